@@ -1,0 +1,23 @@
+/// <summary>
+/// Holds a colour, a set flag and a property bag; the colour constructor chains to the
+/// parameterless one, so its initial call always runs before the colour is stored.
+/// </summary>
+internal sealed class ActionSetup : ColumnSpecBase
+{
+	private ColorValue color;
+
+	private bool isSet;
+
+	private PropertyBag entries = new PropertyBag();
+
+	public ActionSetup()
+	{
+		__n1a1a3ab21745b1e30d09adf7();
+	}
+
+	public ActionSetup(ColorValue initialColor)
+		: this()
+	{
+		color = initialColor;
+	}
+}

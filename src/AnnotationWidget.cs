@@ -1,0 +1,244 @@
+/*
+ * Abstract base for an annotation widget. Its bounds, location, size, colours, border, highlight
+ * mode and rotation are stored in a style object. Each setter writes into that object, calls
+ * MarkBorderChanged or MarkBackColorChanged where needed, and then raises a property-changed
+ * notification. The public constructor records the name and binds the renderer to the widget data.
+ * The parameterless internal one leaves all of this unset.
+ */
+using System;
+using System.Drawing;
+using System.Security.Cryptography.X509Certificates;
+
+internal abstract partial class AnnotationWidget : ControlBase2
+{
+    public AnnotationWidget(DocumentRenderer c, string x) : base(c, x)
+    {
+        this.name = x;
+        this.Bind(c, this.GetWidgetData());
+    }
+    internal AnnotationWidget()
+    {
+    }
+    public virtual Rect Bounds
+    {
+        get
+        {
+            return this.style.Bounds;
+        }
+        set
+        {
+            this.style.Bounds = value;
+            this.RaisePropertyChanged(StringLookup.sfz(-1029649661));
+        }
+    }
+    public int RotationAngle
+    {
+        get
+        {
+            // Reads the value held by the appearance, which is where the setter writes the snapped
+            // angle.
+            return this.style.WidgetAppearance.tyh();
+        }
+        set
+        {
+            // Values of 360 or more are first reduced modulo 360: 400 becomes 40, and 720 becomes
+            // 0.
+            this.rotationDegrees = value;
+            int num = 360;
+            if (this.rotationDegrees >= num)
+            {
+                this.rotationDegrees %= num;
+            }
+            // Snaps to the nearest quarter turn: 40 becomes 0, 100 becomes 90, 200 becomes 180,
+            // 300 becomes 270, and 330 wraps to 0. A negative value is below 45, so it also
+            // becomes 0.
+            if (this.rotationDegrees < 45)
+            {
+                this.rotationDegrees = 0;
+            }
+            else
+            {
+                if (this.rotationDegrees >= 45 && this.rotationDegrees < 135)
+                {
+                    this.rotationDegrees = 90;
+                }
+                else
+                {
+                    if (this.rotationDegrees >= 135 && this.rotationDegrees < 225)
+                    {
+                        this.rotationDegrees = 180;
+                    }
+                    else
+                    {
+                        if (this.rotationDegrees >= 225 && this.rotationDegrees < 315)
+                        {
+                            this.rotationDegrees = 270;
+                        }
+                        else
+                        {
+                            this.rotationDegrees = 0;
+                        }
+                    }
+                }
+            }
+            int num2 = this.rotationDegrees;
+            // Only the snapped value reaches the appearance, so through this property it is always
+            // 0, 90, 180 or 270.
+            this.style.WidgetAppearance.tyh(num2);
+            this.RaisePropertyChanged(StringLookup.sfz(-1029579744));
+        }
+    }
+    public FloatPoint Location
+    {
+        get
+        {
+            return this.style.Location;
+        }
+        set
+        {
+            // ymq is called with a point here and with a size in Size; overload resolution picks
+            // the method by argument type.
+            this.style.ymq(value);
+            this.RaisePropertyChanged(StringLookup.sfz(-1029595388));
+        }
+    }
+    public AssetIndex Size
+    {
+        get
+        {
+            return this.style.Size;
+        }
+        set
+        {
+            this.style.ymq(value);
+            this.RaisePropertyChanged(StringLookup.sfz(-1029323148));
+        }
+    }
+    public ColorValue BorderColor
+    {
+        get
+        {
+            return this.style.WidgetAppearance.amvm();
+        }
+        set
+        {
+            // Writes the colour into the appearance, then calls MarkBorderChanged before the
+            // notification.
+            this.style.WidgetAppearance.tyh(value);
+            this.MarkBorderChanged();
+            this.RaisePropertyChanged(StringLookup.sfz(-1029602494));
+        }
+    }
+    public ColorValue BackColor
+    {
+        get
+        {
+            return this.style.WidgetAppearance.tyi();
+        }
+        set
+        {
+            this.style.WidgetAppearance.tyi(value);
+            this.MarkBackColorChanged();
+            // backColorChanged is set on every assignment, even one that repeats the current
+            // colour.
+            this.backColorChanged = true;
+            this.RaisePropertyChanged(StringLookup.sfz(-1029600955));
+        }
+    }
+    public float BorderWidth
+    {
+        get
+        {
+            return this.style.WidgetBorder.ydm();
+        }
+        set
+        {
+            // The width is compared with Equals, so MarkBorderChanged runs only when the value
+            // actually differs. borderWidthChanged and the notification follow on every
+            // assignment, including one that changes nothing.
+            if (!this.style.WidgetBorder.ydm().Equals(value))
+            {
+                this.style.WidgetBorder.ydm(value);
+                this.MarkBorderChanged();
+            }
+            this.borderWidthChanged = true;
+            this.RaisePropertyChanged(StringLookup.sfz(-1029603159));
+        }
+    }
+    public HighlightMode HighlightMode
+    {
+        get
+        {
+            return this.style.HighlightMode;
+        }
+        set
+        {
+            this.style.HighlightMode = value;
+            this.RaisePropertyChanged(StringLookup.sfz(-1029599519));
+        }
+    }
+    public ActionList Actions
+    {
+        get
+        {
+            // Created on first read from the widget data's actions and registered with the action
+            // host once; later reads return the same list.
+            if (this.actions == null)
+            {
+                this.actions = new ActionList(this.GetWidgetData().Actions);
+                this.GetActionHost().lwx(StringLookup.sfz(-1029666617), this.actions);
+            }
+            return this.actions;
+        }
+    }
+    public BorderStyle3 BorderStyle
+    {
+        get
+        {
+            // Goes through GetWidgetData instead of the style field that the other properties use.
+            return this.GetWidgetData().WidgetBorder.anxf();
+        }
+        set
+        {
+            this.GetWidgetData().WidgetBorder.ydm(value);
+            this.MarkBorderChanged();
+            this.RaisePropertyChanged(StringLookup.sfz(-1029603109));
+        }
+    }
+    public bool Visible
+    {
+        get
+        {
+            return this.visible;
+        }
+        set
+        {
+            // Only a change from true to false takes effect: the field is cleared and Hidden is
+            // assigned to the annotation flags. Assigning true changes nothing, but the
+            // notification is still raised.
+            if (this.visible != value && !value)
+            {
+                this.visible = value;
+                this.style.AnnotationFlags = AnnotationFlag.Hidden;
+            }
+            this.RaisePropertyChanged(StringLookup.sfz(-1029579692));
+        }
+    }
+    /// <summary>
+    /// Holds the last snapped angle written through RotationAngle.
+    /// </summary>
+    internal int rotationDegrees;
+    private WidgetStyle style;
+    private ActionList actions;
+    private ContentStream3 contentStream;
+    private LayoutNode layoutNode;
+    private ColorFill fill;
+    private LayoutNode secondLayoutNode;
+    /// <summary>
+    /// A widget starts visible.
+    /// </summary>
+    private bool visible = true;
+    private string name;
+    internal bool borderWidthChanged;
+    internal bool backColorChanged;
+}

@@ -1,0 +1,26 @@
+/// <summary>
+/// Holds normal, rollover, down and disabled ContentStream3 appearances for one Annotation; the
+/// constructor hands itself to that owner through ymq.
+/// </summary>
+internal sealed class AppearanceSettings : ColumnSpecBase
+{
+	private ContentStream3 normal;
+
+	private ContentStream3 rollover;
+
+	private ContentStream3 down;
+
+	private Annotation annotation;
+
+	private ContentStream3 disabled;
+
+	private PropertyBag entries = new PropertyBag();
+
+	internal bool IsDirty;
+
+	public AppearanceSettings(Annotation owner)
+	{
+		annotation = owner;
+		annotation.ymq(this);
+	}
+}

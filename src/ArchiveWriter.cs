@@ -1,0 +1,75 @@
+/*
+ * Holds archive entries both in a list and in a case-insensitive name map, with compression on at
+ * Best level by default, optional password encryption settings and a progress callback. Dispose
+ * releases every entry and drops the lookup state.
+ */
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+internal sealed partial class ArchiveWriter : IDisposable
+{
+	public delegate Stream StreamFilter(Stream input);
+
+	public delegate void ProgressCallback(object sender, um args);
+
+	private bool isClosed;
+
+	private List<csv> entries = new List<csv>();
+
+	private bool isModified;
+
+	/// <summary>
+	/// Because the map uses OrdinalIgnoreCase, names that differ only in letter case map to the
+	/// same key.
+	/// </summary>
+	private Dictionary<string, csv> entriesByName = new Dictionary<string, csv>(StringComparer.OrdinalIgnoreCase);
+
+	private bool compress = true;
+
+	private CompressionLevel2 level = CompressionLevel2.Best;
+
+	private bfi output;
+
+	public StreamFilter filter;
+
+	private bool encrypt;
+
+	private string password;
+
+	private AesKeyInfo keyInfo;
+
+	private bool useExtendedInfo;
+
+	private ProgressCallback progress;
+
+	public ArchiveWriter()
+	{
+		filter = amry;
+	}
+
+	public void Dispose()
+	{
+		if (entries != null)
+		{
+			int i = 0;
+			int count = entries.Count;
+			while (i < count)
+			{
+				entries[i].Dispose();
+				i++;
+			}
+		}
+		if (password != null)
+		{
+			password = null;
+		}
+		if (entriesByName != null)
+		{
+			entriesByName.Clear();
+			entriesByName = null;
+		}
+		progress = null;
+		GC.SuppressFinalize(this);
+	}
+}

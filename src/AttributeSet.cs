@@ -1,0 +1,76 @@
+/*
+ * Reads a NodeList that begins with up to three fixed elements (version, digest set and context),
+ * followed by any number of tagged certificate or revocation collections and untagged signer
+ * collections.
+ */
+using System;
+using System.Collections;
+
+internal sealed class AttributeSet : IdentifiedValue
+{
+    private ByteData version;
+    private ObjectCollection3 digestSet;
+    private RenderContext3 context;
+    private ObjectCollection3 certificates;
+    private ObjectCollection3 revocations;
+    private ObjectCollection3 signers;
+    private bool hasExplicitCertificates;
+    private bool hasExplicitRevocations;
+    internal AttributeSet(NodeList nodes)
+    {
+        IEnumerator enumerator = nodes.GetEnumerator();
+        enumerator.MoveNext();
+        // Each of the first three slots may be null, and a null slot leaves its field null.
+        if (enumerator.Current != null)
+        {
+            version = (ByteData)enumerator.Current;
+        }
+        enumerator.MoveNext();
+        if (enumerator.Current != null)
+        {
+            digestSet = (ObjectCollection3)enumerator.Current;
+        }
+        enumerator.MoveNext();
+        if (enumerator.Current != null)
+        {
+            context = RenderContext3.GetInstance(enumerator.Current);
+        }
+        // The rest of the elements can come in any order; each one is sorted by whether it is
+        // tagged.
+        while (enumerator.MoveNext())
+        {
+            EncodedValue2 item = (EncodedValue2)enumerator.Current;
+            if ((object)item is TaggedObject)
+            {
+                TaggedObject tagged = (TaggedObject)(object)item;
+                // Tag 0 holds certificates and tag 1 holds revocations. Any other tag number
+                // throws ArgumentException with that number appended to the message.
+                switch (tagged.GetVersion())
+                {
+                    case 0:
+                        // Records whether the tag was explicit, so this form can be told apart
+                        // later.
+                        hasExplicitCertificates = (object)tagged is ExplicitTag;
+                        certificates = ObjectCollection3.GetInstance(tagged, false);
+                        break;
+                    case 1:
+                        hasExplicitRevocations = (object)tagged is ExplicitTag;
+                        revocations = ObjectCollection3.GetInstance(tagged, false);
+                        break;
+                    default:
+                        throw new ArgumentException(StringLookup.Get(-1029509077) + tagged.GetVersion().ToString());
+                }
+            }
+            else
+            {
+                // Any untagged element is taken as the signer collection. If several appear, the
+                // last one wins.
+                signers = (ObjectCollection3)(object)item;
+            }
+        }
+        if ((object)enumerator is IDisposable)
+        {
+            ((object)enumerator as IDisposable).Dispose();
+        }
+    }
+}

@@ -1,0 +1,36 @@
+/*
+ * Yields up to two byte arrays from a stream object, first from alon and then from alod. A call
+ * that throws or returns null is skipped, so the sequence may be empty.
+ */
+using System;
+using System.Buffers;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.IO.Compression;
+using System.Security.Cryptography;
+using SelectPdf.Universal;
+
+internal static class BlobSources
+    {
+        private static IEnumerable<byte[]> EnumerateBlobs(ContentStream2 stream)
+        {
+            byte[] first = null;
+            try
+            {
+                first = stream.alon();
+            }
+            catch (Exception)
+            {
+            }
+            if (first != null) yield return first;
+            byte[] second = null;
+            try
+            {
+                second = stream.alod();
+            }
+            catch (Exception)
+            {
+            }
+            if (second != null) yield return second;
+        }
+    }

@@ -1,0 +1,12 @@
+/// <summary>
+/// ObjectEnumerable that keeps a reference to one ListBoxControl.
+/// </summary>
+internal sealed class BlockWrapper : ObjectEnumerable
+{
+	private ListBoxControl listBox;
+
+	internal BlockWrapper(ListBoxControl control)
+	{
+		listBox = control;
+	}
+}

@@ -1,0 +1,40 @@
+internal sealed partial class BooleanValue : EncodedValue2
+{
+  private byte value;
+  
+  internal BooleanValue(byte[] data)
+  {
+    // Input must be exactly one byte, otherwise an ArgumentException is thrown. That byte is kept
+    // unchanged, so any non-zero value is stored as is.
+    if (data.Length != 1)
+    {
+      throw new System.ArgumentException(StringLookup.sfz(-1029560903));
+    }
+    
+    this.value = data[0];
+  }
+  
+  private BooleanValue(bool value)
+  {
+    // True is stored as 255 and false as 0.
+    this.value = value ? (byte)255 : (byte)0;
+  }
+  
+  /// <summary>
+  /// Shared instances for the two values, created once with the type.
+  /// </summary>
+  internal static readonly BooleanValue FalseValue = new BooleanValue(false);
+  
+  internal static readonly BooleanValue TrueValue = new BooleanValue(true);
+  
+  public override string ToString()
+  {
+    // Which of the two lookup strings is returned depends on nrv(), not on the raw byte directly.
+    if (this.nrv())
+    {
+      return StringLookup.sfz(-1029615733);
+    }
+    
+    return StringLookup.sfz(-1029562219);
+  }
+}

@@ -1,0 +1,21 @@
+/*
+ * Reads a two-part record of a SequenceNode and an octet string from a NodeList.
+ */
+using System;
+
+internal sealed class BoundedRecord : IdentifiedValue
+{
+    private SequenceNode sequence;
+    private OctetStringValue octets;
+    private BoundedRecord(NodeList nodes)
+    {
+        // Anything other than exactly two items throws ArgumentException before either part is
+        // read.
+        if (nodes.GetCount() != 2)
+        {
+            throw new ArgumentException(StringLookup.Get(-1029555890));
+        }
+        sequence = SequenceNode.GetInstance((object)nodes[0]);
+        octets = OctetStringValue.GetInstance((object)nodes[1]);
+    }
+}

@@ -1,0 +1,22 @@
+/*
+ * Wraps an IStreamEncoder with a byte buffer whose size the encoder supplies. The position starts
+ * at zero, and a null encoder is rejected.
+ */
+#pragma warning disable CS1591
+
+internal class BufferedSource : pu
+{
+    internal byte[] Buffer;
+    internal int BufferPosition;
+    internal bool IsEndOfStream;
+    internal IStreamEncoder Source;
+    internal BufferedSource(IStreamEncoder encoder)
+    {
+        if (encoder == null) {
+            throw new System.ArgumentNullException(StringLookup.Get(-1029561119));
+        }
+        Source = encoder;
+        Buffer = new byte[encoder.__n84848483d51f44b3b5bf3830()];
+        BufferPosition = 0;
+    }
+}

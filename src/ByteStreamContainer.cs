@@ -1,0 +1,37 @@
+/*
+ * A property bag that also carries a byte stream. A new container starts with a memory stream of
+ * initial capacity 100 and an empty filter list. A container built from existing properties takes
+ * the given bytes as its data and leaves filters unset.
+ */
+using System.IO;
+
+internal sealed partial class ByteStreamContainer : PropertyBag, IStreamSink
+{
+   private byte[] data;
+   private ScaledSource2 source;
+   private int length;
+   private Model3DFormat format;
+   private FilterList filters;
+   private MemoryStream stream;
+   private bool isCompressed;
+   private bool isDecoded;
+   private bool isNew;
+   private string filter;
+
+   internal ByteStreamContainer()
+   {
+      this.stream = new MemoryStream(100);
+      this.isNew = true;
+      this.filters = new FilterList();
+   }
+
+   internal ByteStreamContainer(PropertyBag properties, byte[] data)
+      : base(properties)
+   {
+      // A null data array throws NullReferenceException here, after the base constructor has
+      // already run.
+      this.stream = new MemoryStream(data.Length);
+      this.SetData(data);
+      this.isNew = false;
+   }
+}

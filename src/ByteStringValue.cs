@@ -1,0 +1,23 @@
+/*
+ * Parses exactly two items into an object identifier and an octet-string value; any other count
+ * throws ArgumentException before either item is read.
+ */
+using System;
+
+#pragma warning disable
+internal sealed class ByteStringValue : IdentifiedValue
+{
+	private ObjectIdentifier identifier;
+
+	private OctetStringValue value;
+
+	private ByteStringValue(NodeList items)
+	{
+		if (items.__n1f6a7560501ada1e7547e62c() != 2)
+		{
+			throw new ArgumentException(",C=4B?$5:6#05?%;ks| Ms_LkQl{j_`e>|Ms>Cz~EjY`K&*^8mfanX~y7Yr+Y¹<5");
+		}
+		identifier = ObjectIdentifier.kqo(items[0]);
+		value = OctetStringValue.leu(items[1]);
+	}
+}

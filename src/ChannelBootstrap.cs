@@ -1,0 +1,57 @@
+/*
+ * Builds an optional sequence node for one channel from connection settings, choosing its
+ * identifier by option name from a static name-to-identifier table. The static constructor fills
+ * the table once. The instance constructor then reads the settings' option name and either leaves
+ * the sequence null or looks the name up.
+ */
+using System;
+
+internal sealed class ChannelBootstrap : IBitWriter
+{
+      private readonly ResolverContract resolver;
+      private readonly SequenceNode sequence;
+      private readonly ConnectionSettings2 settings;
+      private bool active;
+	  /// <summary>
+	  /// Shared by every instance and written only in the static constructor.
+	  /// </summary>
+	  private static readonly System.Collections.Generic.Dictionary<string, ObjectIdentifier> identifiersByName;
+
+      static ChannelBootstrap()
+      {
+            System.Collections.Generic.Dictionary<string, ObjectIdentifier> dictionary;
+            identifiersByName = dictionary = new System.Collections.Generic.Dictionary<string, ObjectIdentifier>();
+            // Entries are set through the indexer, so a repeated key replaces the earlier
+            // identifier instead of throwing.
+            string key1 = StringLookup.sfz(-1029531108);
+            ObjectIdentifier identifier1 = KnownIdentifiers.NinthIdentifier;
+            dictionary[key1] = identifier1;
+            string key2 = StringLookup.sfz(-1029531128);
+            ObjectIdentifier identifier2 = ExtendedTypes.aarb;
+            dictionary[key2] = identifier2;
+            string key3 = StringLookup.sfz(-1029531082);
+            ObjectIdentifier identifier3 = ExtendedTypes.aarc;
+            dictionary[key3] = identifier3;
+            string key4 = StringLookup.sfz(-1029531100);
+            ObjectIdentifier identifier4 = ExtendedTypes.aard;
+            dictionary[key4] = identifier4;
+            string key5 = StringLookup.sfz(-1029530967);
+            ObjectIdentifier identifier5 = ExtendedTypes.aarj;
+            dictionary[key5] = identifier5;
+      }
+
+      internal ChannelBootstrap(ConnectionSettings2 c)
+      {
+            resolver = new DefaultResolver(new ResolverOptions());
+            settings = c;
+            // A match on this one reserved name leaves the sequence null. A null option name would
+            // throw here.
+            if (c.__n2c50d4af294e0a14ffe4f494().Equals(StringLookup.sfz(-1029575753)))
+            {
+                  sequence = null;
+                  return;
+            }
+            // An option name that is not in the table throws KeyNotFoundException.
+            sequence = new SequenceNode(identifiersByName[c.__n2c50d4af294e0a14ffe4f494()], (IdentifiedValue)DefaultState.zzr);
+      }
+}

@@ -1,0 +1,29 @@
+/*
+ * Registry node that holds tables, readers, writers, maps and a cache. The constructor sets the
+ * timestamp to zero and then resets state, so every new instance starts from the same baseline.
+ */
+using System.Collections.Generic;
+
+internal sealed partial class ChannelRegistry : HuffmanNode
+{
+    public ChannelRegistry(czr c) : base(c)
+    {
+        this.SetTimestamp(0);
+        this.ResetState();
+    }
+    private Dictionary<ushort, IndexedChild> children;
+    private aoy source;
+    private TextRunTable textRuns;
+    private atw layout;
+    private OpenTypeHeaderTable header;
+    private Dictionary<uint, PackedVersion> versions;
+    private chc channel;
+    private bjg reader;
+    private bjs writer;
+    private aqm mapping;
+    private cwq cache;
+    private cuz converter;
+    private BindingPair binding;
+    private cgq options;
+    private long timestamp;
+}

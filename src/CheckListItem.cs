@@ -1,0 +1,118 @@
+/// <summary>
+/// A checkbox form item whose checked state lives in its default item when items exist, and
+/// otherwise in the control itself; its color and style setters also call vgn and vgo unless the
+/// form's flag is true.
+/// </summary>
+internal sealed class CheckListItem : dmb
+{
+	public bool Checked
+	{
+		get
+		{
+			bool result = false;
+			if (Items.acri() > 0)
+			{
+				result = Items[DefaultIndex].xwq();
+			}
+			return result;
+		}
+		set
+		{
+			// When bit 0 of this flag value is set, the change is skipped, but ooi still runs.
+			if ((1 & (int)((ControlBase2)this).__n37c1a20fa34283d497883a95()) == 0)
+			{
+				if (Items.acri() > 0)
+				{
+					Items[DefaultIndex].xwq(value);
+				}
+				else
+				{
+					this.abec(value);
+				}
+				((ControlBase2)this).Form.lvv(true);
+				// On read-only forms where acbu() is true, the new state is also copied to the
+				// matching field, looked up by the trimmed Name.
+				if (Form.IsReadOnly && ((FormContext2)Form).acbu())
+				{
+					string name = Name.Replace(StringLookup.sfz(-1029362619), string.Empty);
+					edc field = ((FormContext2)Form).apda(name) as edc;
+					if (field != null)
+					{
+						field.agdc(Checked);
+					}
+				}
+			}
+			ooi(StringLookup.sfz(-1029601301));
+		}
+	}
+
+	public ColorValue BackColor
+	{
+		get
+		{
+			return aohl();
+		}
+		set
+		{
+			zde(value);
+			if (!Form.__na269fd58a01c0c7e2e961967())
+			{
+				this.vgn(true);
+				vgo(true);
+			}
+			ooi(StringLookup.sfz(-1029600955));
+		}
+	}
+
+	public ColorValue ForeColor
+	{
+		get
+		{
+			return this.zdd();
+		}
+		set
+		{
+			this.zdd(value);
+			if (!Form.__na269fd58a01c0c7e2e961967())
+			{
+				this.vgn(true);
+				vgo(true);
+			}
+			ooi(StringLookup.sfz(-1029582703));
+		}
+	}
+
+	public MarkerShape Style
+	{
+		get
+		{
+			return aohc();
+		}
+		set
+		{
+			if (aohc() != value)
+			{
+				vgo(true);
+			}
+			this.zdd(value);
+			if (!Form.__na269fd58a01c0c7e2e961967())
+			{
+				this.vgn(true);
+			}
+			ooi(StringLookup.sfz(-1029601525));
+		}
+	}
+
+	public gy Items
+	{
+		get
+		{
+			// Returns null when the base items are not a gy.
+			return base.Items as gy;
+		}
+		internal set
+		{
+			base.Items = value;
+		}
+	}
+}

@@ -1,0 +1,93 @@
+/*
+ * List-box field built from an existing field dictionary. It turns each entry of the options list
+ * into an item object tagged with its position. It also exposes the complex-script and
+ * multiple-selection switches, both kept in inherited state.
+ */
+using System.Runtime.CompilerServices;
+
+/// <summary>
+/// Represents the list box form field.
+/// </summary>
+internal sealed class ChoiceWidget : ListBoxControl
+{
+	private aqt items;
+
+	/// <summary>
+	/// Initializes a new instance of the ChoiceWidget class.
+	/// </summary>
+	/// <param name="dictionary">The dictionary of the field.</param>
+	/// <param name="reader">The document we'll deal with.</param>
+	internal ChoiceWidget(PropertyBag dictionary, PdfReader reader) : base(dictionary, reader)
+	{
+		ValueList options = aohb();
+		items = new aqt();
+		if (options != null)
+		{
+			for (int i = 0; i < options.wre(); i++)
+			{
+				// Each option is resolved through the reader; one that does not resolve to a
+				// property bag still gets an item, with a null dictionary. A null options list
+				// leaves Items empty.
+				PropertyBag itemDictionary = reader.amxn(options[i]) as PropertyBag;
+				yt item = new yt(this, i, itemDictionary);
+				items.mjn(item);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Gets or sets whether the text of a variable text field is laid out using a complex script writing system.
+	/// </summary>
+	public bool ComplexScript
+	{
+		get
+		{
+			return ooi();
+		}
+		set
+		{
+			ooi(value);
+			ooi(StringLookup.sfz(-1029601313));
+		}
+	}
+
+	/// <summary>
+	/// Gets or sets whether more than one item is selectable at once.
+	/// </summary>
+	public bool MultiSelect
+	{
+		get
+		{
+			// Tests bit 2097152 (1 << 21) of the field flags; the setter sets or clears
+			// FieldFlags.MultiSelect and leaves every other flag untouched.
+			return (2097152 & (int)__n37c1a20fa34283d497883a95()) != 0;
+		}
+		set
+		{
+			if (value)
+			{
+				__n37c1a20fa34283d497883a95(FieldFlags.MultiSelect | __n37c1a20fa34283d497883a95());
+			}
+			else
+			{
+				__n37c1a20fa34283d497883a95(__n37c1a20fa34283d497883a95() & ~FieldFlags.MultiSelect);
+			}
+			ooi(StringLookup.sfz(-1029599723));
+		}
+	}
+
+	/// <summary>
+	/// Gets or sets the list of "on state values" to be exported.
+	/// </summary>
+	public aqt Items
+	{
+		get
+		{
+			return items;
+		}
+		internal set
+		{
+			items = value;
+		}
+	}
+}

@@ -1,0 +1,98 @@
+/// <summary>
+/// Represents a clickable annotation whose activation mode, embedded content and presentation style
+/// are stored in internal fields. Each public setter stores its value and then calls ymq with a key
+/// for that property. The appearance settings are created the first time they are read.
+/// </summary>
+internal sealed class ClickableContentItem : Annotation
+{
+	/// <summary>
+	/// The appearance of the annotation.
+	/// </summary>
+	public AppearanceSettings Appearance
+	{
+		get
+		{
+			if (appearance == null)
+			{
+				appearance = new AppearanceSettings(this);
+				// Creating the appearance also clears the inherited visible flag, and this happens
+				// only on that first read.
+				visible = false;
+			}
+			return appearance;
+		}
+	}
+
+	/// <summary>
+	/// Gets or sets the activation mode.
+	/// </summary>
+	public atl ActivationMode
+	{
+		get
+		{
+			return ActivationKind;
+		}
+		set
+		{
+			ActivationKind = value;
+			ymq(StringLookup.sfz(-1029579320));
+		}
+	}
+
+	/// <summary>
+	/// Gets or sets the content of the annotation.
+	/// </summary>
+	public EmbeddedFile Content
+	{
+		get
+		{
+			return Body;
+		}
+		set
+		{
+			// A null value leaves Body unchanged, but ymq still runs.
+			if (value != null)
+			{
+				Body = value;
+			}
+			ymq(StringLookup.sfz(-1029579265));
+		}
+	}
+
+	/// <summary>
+	/// Gets or sets the presentation style.
+	/// </summary>
+	public chs PresentationStyle
+	{
+		get
+		{
+			return Style;
+		}
+		set
+		{
+			Style = value;
+			ymq(StringLookup.sfz(-1029579283));
+		}
+	}
+
+	/// <summary>
+	/// Specifies how the annotation is activated.
+	/// </summary>
+	internal atl ActivationKind = atl.Click;
+
+	/// <summary>
+	/// Specifies the content to display for the annotation.
+	/// </summary>
+	internal EmbeddedFile Body;
+
+	/// <summary>
+	/// Specifies the presentation style of the annotation.
+	/// </summary>
+	internal chs Style;
+
+	private bool flag;
+
+	private AppearanceSettings appearance;
+
+	public ClickableContentItem(Rect rect) : base(rect) {}
+}

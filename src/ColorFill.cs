@@ -1,0 +1,198 @@
+/*
+ * Holds a stroke-and-fill colour together with line settings (dash pattern and phase, cap, join,
+ * miter limit, width) and derives its ColorValue from whichever source the caller passes: a
+ * ColorValue, a NodeKey, a LayoutNode, or an aen object whose concrete type picks the conversion.
+ * Constructors that take a size first chain to the matching one-argument constructor and then pass
+ * the size to mia, so the colour is always in place before that call.
+ */
+using System;
+
+internal sealed partial class ColorFill : IDuplicable
+{
+   /// <summary>
+   /// Starts from ColorValue.eul(). The FadeLayer and dya branches of the aen constructor only call
+   /// eum, so they adjust this default instead of building a new value.
+   /// </summary>
+   private ColorValue color = ColorValue.eul();
+
+   private float dashPhase = 0.0f;
+
+   /// <summary>
+   /// An empty array rather than null, so the dash pattern is never null after construction.
+   /// </summary>
+   private float[] dashPattern = new float[0];
+
+   private aoi lineCap;
+
+   private Glyphs glyphs;
+
+   private LineJoinStyle lineJoin;
+
+   /// <summary>
+   /// The miter limit starts at 1 on every constructor path, because none of them assigns it.
+   /// </summary>
+   private float miterLimit = 1f;
+
+   private LayoutNode node;
+
+   private float width;
+
+   private ColorSpace colorSpace;
+
+   private aen source;
+
+   private bool isAutomatic = default;
+
+   private float[] components;
+
+   private Glyphs startGlyphs;
+
+   internal bool isVisible = default;
+
+   private Glyphs endGlyphs;
+
+   /// <summary>
+   /// Leaves every field at its initializer value.
+   /// </summary>
+   private ColorFill()
+   {
+   }
+
+   public ColorFill(ColorValue value)
+   {
+      mhz(value);
+   }
+
+   public ColorFill(NodeKey key)
+      : this(new ColorValue(key))
+   {
+   }
+
+   public ColorFill(ColorValue value, float size)
+      : this(value)
+   {
+      mia(size);
+   }
+
+   public ColorFill(NodeKey key, float size)
+      : this(key)
+   {
+      mia(size);
+   }
+
+   public ColorFill(LayoutNode layoutNode)
+   {
+      // A null node fails here, before mia is called.
+      if (layoutNode == null)
+      {
+         throw new System.ArgumentNullException(StringLookup.sfz(-1029639742));
+      }
+
+      mia(layoutNode);
+   }
+
+   public ColorFill(LayoutNode layoutNode, float size)
+      : this(layoutNode)
+   {
+      mia(size);
+   }
+
+   internal ColorFill(ColorValue value, bool automatic)
+      : this(value)
+   {
+      // The flag is set only after the chained constructor has set the colour.
+      isAutomatic = automatic;
+   }
+
+   public ColorFill(aen sourceColor)
+   {
+      clz rgbSource = default(clz);
+      axg graySource = default(axg);
+      sourceColor.kfs();
+      // The caller's aen is kept in source, and the branches below only read from it.
+      source = sourceColor;
+      sourceColor.kfs();
+      source = sourceColor;
+      // The type tests run in order and the first match wins. An aen of none of these types leaves
+      // color at its eul() default.
+      if (sourceColor is clz == true)
+      {
+         clz rgbColor = sourceColor as clz;
+         rgbSource = rgbColor;
+         // Each component is cast to byte, so it must already lie in 0–255 to keep its meaning.
+         color = new ColorValue((byte)rgbSource.wbx(), (byte)rgbSource.wbw(), (byte)rgbSource.wbv());
+      }
+      else if (sourceColor is axg == true)
+      {
+         axg grayColor = sourceColor as axg;
+         graySource = grayColor;
+         // The constructor gets the value after truncation through byte, and eum then gets the
+         // same value without that cast. For a gray value of 0.5 that gives 0 and 0.5.
+         color = new ColorValue((float)(byte)graySource.nlc());
+         color.eum(System.Convert.ToSingle(graySource.nlc()));
+      }
+      else if (sourceColor is dds == true)
+      {
+         dds tripleColor = sourceColor as dds;
+         color = new ColorValue((byte)tripleColor.zsd(), (byte)tripleColor.zsb(), (byte)tripleColor.zsc());
+      }
+      else if (sourceColor is WeightedSource == true)
+      {
+         WeightedSource weighted = sourceColor as WeightedSource;
+         // The type of albu().rku() decides how many entries of nmg() are read: one for dxn, three
+         // for XyzColorSpace and afd, a count that depends on the name for RgbConverter, and three
+         // otherwise.
+         if (weighted.albu().rku() is dxn == true)
+         {
+            color = new ColorValue((float)(byte)weighted.nmg()[0]);
+            color.eum(System.Convert.ToSingle(weighted.nmg()[0]));
+         }
+         else if (weighted.albu().rku() is XyzColorSpace == true)
+         {
+            color = new ColorValue((byte)weighted.nmg()[0], (byte)weighted.nmg()[1], (byte)weighted.nmg()[2]);
+         }
+         else if (weighted.albu().rku() is afd == true)
+         {
+            color = new ColorValue((byte)weighted.nmg()[0], (byte)weighted.nmg()[1], (byte)weighted.nmg()[2]);
+         }
+         else if (weighted.albu().rku() is RgbConverter == true)
+         {
+            // The converter's name is compared with three looked-up names. If none matches, color
+            // keeps its default.
+            string colorSpaceName = ((RgbConverter)weighted.albu().rku()).kgb().ToString();
+            if (colorSpaceName == StringLookup.sfz(-1029361942))
+            {
+               color = new ColorValue((byte)weighted.nmg()[0], (byte)weighted.nmg()[1], (byte)weighted.nmg()[2]);
+            }
+            else if (colorSpaceName == StringLookup.sfz(-1029230211))
+            {
+               color = new ColorValue((float)(byte)weighted.nmg()[0]);
+               color.eum(System.Convert.ToSingle(weighted.nmg()[0]));
+            }
+            else if (colorSpaceName == StringLookup.sfz(-1029362156))
+            {
+               // These four components are passed as floats without the byte cast that the other
+               // branches apply.
+               color = new ColorValue((float)weighted.nmg()[0], (float)weighted.nmg()[1], (float)weighted.nmg()[2], (float)weighted.nmg()[3]);
+            }
+         }
+         else
+         {
+            // This fallback reads three entries, so nmg() must hold at least three values or
+            // indexing throws.
+            color = new ColorValue((byte)weighted.nmg()[0], (byte)weighted.nmg()[1], (byte)weighted.nmg()[2]);
+         }
+      }
+      else if (sourceColor is FadeLayer == true)
+      {
+         FadeLayer fade = sourceColor as FadeLayer;
+         color.eum((float)fade.nnj());
+      }
+      else if (sourceColor is dya == true)
+      {
+         dya alphaColor = sourceColor as dya;
+         // afdi() is cast to byte before it reaches eum, unlike the FadeLayer branch.
+         color.eum((byte)alphaColor.afdi());
+      }
+   }
+}

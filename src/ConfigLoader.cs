@@ -1,0 +1,12 @@
+internal sealed partial class ConfigLoader
+{
+   /// <summary>
+   /// Stays null unless akwo or later code assigns it.
+   /// </summary>
+   private string[] entries = null;
+
+   /// <summary>
+   /// The constructor does nothing but call akwo.
+   /// </summary>
+   internal ConfigLoader() => akwo();
+}

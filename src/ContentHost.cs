@@ -1,0 +1,22 @@
+/*
+ * Proxy host for equations flagged ColorScheme3.Bar; it holds a Border bound to itself, an
+ * int-keyed object cache and an EquationSet container.
+ */
+using System.Collections.Generic;
+
+internal sealed class ContentHost : ProxyBase, awy, IEquationSink, IEquationContext
+{
+	private Border border;
+
+	private Dictionary<int, object> cache;
+
+	internal EquationSet Container;
+
+	internal ContentHost(IEquationContext context)
+		: base(context)
+	{
+		Flags = ColorScheme3.Bar;
+		border = new Border(this);
+		cache = new Dictionary<int, object>();
+	}
+}

@@ -1,0 +1,22 @@
+/*
+ * Equation node whose two Border children both take this node as owner; it is flagged with
+ * ColorScheme3.Radical at construction.
+ */
+using System;
+using System.Collections.Generic;
+
+internal sealed class ContentNode2 : ProxyBase, IEquationElement, IEquationSink, IEquationContext {
+    private Dictionary<int, object> properties;
+
+    public Border PrimaryChild;
+    public Border SecondaryChild;
+
+    internal EquationSet Parent;
+
+    internal ContentNode2(IEquationContext context) : base(context) {
+        Flags = ColorScheme3.Radical;
+
+        SecondaryChild = new Border(this);
+        PrimaryChild = new Border(this);
+    }
+}

@@ -1,0 +1,113 @@
+/*
+ * Keeps a stream object's dictionary and its bytes in a memory buffer, with flags for whether the
+ * stream is new, decoded, modified, loaded, signed or encrypted. The data-taking constructor
+ * copies the bytes in and records their count in the dictionary. When certain entries are present
+ * and decryption is flagged, it decrypts the bytes and recomputes three numeric entries from the
+ * layout of the decrypted text.
+ */
+using System;
+using System.IO;
+using System.Text;
+
+#region ContentStream2 class
+internal partial class ContentStream2 : PropertyBag, IStreamSink
+{
+	#region fields
+	private MemoryStream stream;
+
+	private bool isDecoded;
+
+	private bool needsDecryption;
+
+	private bool isNew;
+
+	private bool isModified;
+
+	private bool isLoaded;
+
+	private long streamOffset = -1;
+
+	private ContentStream2 sourceStream;
+
+	internal bool isSigned;
+
+	internal bool isEncrypted;
+
+	private PdfReader reader;
+	#endregion fields
+
+	#region ctors
+
+	internal ContentStream2()
+	{
+		stream = new MemoryStream(100);
+		isNew = true;
+	}
+
+	internal ContentStream2(PropertyBag dictionary, byte[] data)
+		: base(dictionary)
+	{
+		stream = new MemoryStream(data.Length);
+		this.WriteData(data);
+		isNew = false;
+		// The entry under this key is always set to data.Length, e.g. 1024 for a 1,024-byte array,
+		// before any check below runs.
+		base[StringLookup.Get(-1029361921)] = new NumericValue(data.Length);
+		if (ContainsKey(StringLookup.Get(-1029567410)))
+		{
+			if (ContainsKey(StringLookup.Get(-1029361954)) && needsDecryption)
+			{
+				string[] trailerParts;
+				int i;
+				byte[] decrypted;
+				string[] sections;
+				string zeroRun;
+				int j;
+				int zeroCharCount;
+				string key = this.GetEncryptionKey(this);
+				if (key != null && this.GetItem(StringLookup.Get(-1029567410)) as ItemWrapper != null)
+				{
+					decrypted = this.DecryptData(data, key);
+					// The decrypted bytes are read as UTF-8 and cut at each occurrence of the
+					// separator from StringLookup.Get(-1029567364); sections[0] is the text before
+					// the first one.
+					sections = Encoding.UTF8.GetString(decrypted, 0, decrypted.Length).Split(new string[] { StringLookup.Get(-1029567364) }, System.StringSplitOptions.None);
+					zeroRun = string.Empty;
+					for (j = 0; j < 32; j++)
+					{
+						zeroRun += StringLookup.Get(-1029434808);
+					}
+					// headerLength is the first section's character count plus 7, e.g. 17 for a
+					// 10-character first section.
+					int headerLength = sections[0].Length + 7;
+					if (sections.Length > 1)
+					{
+						trailerParts = sections[1].Split(new string[] { zeroRun }, System.StringSplitOptions.None);
+						zeroCharCount = 0;
+						for (i = 1; i < trailerParts.Length; i++)
+						{
+							zeroCharCount += trailerParts[i].Length;
+						}
+						// Each cut on zeroRun counts as 32 characters, so trailer parts whose
+						// later pieces hold 5 and 0 characters give 32 * 2 + 5 = 69.
+						int trailerLength = 32 * (trailerParts.Length - 1) + zeroCharCount;
+						base[StringLookup.Get(-1029651599)] = new NumericValue(headerLength);
+						// The middle value is what remains, e.g. 500 decrypted bytes with header
+						// 17 and trailer 69 leave 414.
+						base[StringLookup.Get(-1029567384)] = new NumericValue(decrypted.Length - headerLength - trailerLength);
+						base[StringLookup.Get(-1029567410)] = new NumericValue(trailerLength);
+					}
+				}
+			}
+		}
+		// When the first entry is an indirect wrapper and the second is a list, the first is reset
+		// to the full data length, replacing any value computed above.
+		if (ContainsKey(StringLookup.Get(-1029651599)) && ContainsKey(StringLookup.Get(-1029361954)) && this.GetItem(StringLookup.Get(-1029651599)) as ItemWrapper != null && this.GetItem(StringLookup.Get(-1029361954)) as ValueList != null)
+		{
+			base[StringLookup.Get(-1029651599)] = new NumericValue(data.Length);
+		}
+	}
+
+	#endregion ctors
+}
+#endregion ContentStream2 class

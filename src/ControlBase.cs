@@ -1,0 +1,18 @@
+internal abstract partial class ControlBase : ResourceBase3
+{
+    private LayoutNode node;
+
+    /// <summary>
+    /// Both constructors first chain to another ControlBase constructor and only then record the
+    /// owning LayoutNode.
+    /// </summary>
+    protected ControlBase(LayoutNode owner) : this()
+    {
+        node = owner;
+    }
+
+    protected ControlBase(ColorFill fill, LayoutNode owner) : this(fill)
+    {
+        node = owner;
+    }
+}

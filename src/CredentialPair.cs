@@ -1,0 +1,67 @@
+/*
+ * Groups an origin, a label, two BigNumber2 values and a salt. Every argument except the salt is
+ * rejected if null, and equality beyond the reference and type checks is left to ryf.
+ */
+using System;
+using System.Runtime.CompilerServices;
+
+internal sealed partial class CredentialPair
+{
+	internal KeyPairBase Origin;
+
+	internal byte[] Salt;
+
+	internal PairedValueBase Label;
+
+	internal BigNumber2 First;
+
+	internal BigNumber2 Second;
+
+	internal CredentialPair(KeyPairBase origin, PairedValueBase label, BigNumber2 first, BigNumber2 second, byte[] salt)
+	{
+		if (origin == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029543445));
+		}
+		if (label == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029543660));
+		}
+		if (first == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029543679));
+		}
+		if (second == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029543670));
+		}
+		Origin = origin;
+		Label = label;
+		First = first;
+		Second = second;
+		// The salt is the one argument not checked here; it goes through ByteArrayHelper.apvt
+		// before being stored.
+		Salt = ByteArrayHelper.apvt(salt);
+	}
+
+	public override bool Equals(object obj)
+	{
+		if (obj == this)
+		{
+			return true;
+		}
+		CredentialPair other = obj as CredentialPair;
+		if (other == null)
+		{
+			return false;
+		}
+		return ryf(other);
+	}
+
+	public override int GetHashCode()
+	{
+		// XOR ignores order, so swapping First and Second gives the same hash. Two parts with
+		// equal hashes cancel each other: 5 ^ 5 is 0.
+		return Origin.GetHashCode() ^ Label.GetHashCode() ^ First.GetHashCode() ^ ByteArrayHelper.apvs(Salt) ^ Second.GetHashCode();
+	}
+}

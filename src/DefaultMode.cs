@@ -1,0 +1,7 @@
+/// <summary>
+/// Mode enum with a single member, Standard, valued 0.
+/// </summary>
+internal enum DefaultMode
+{
+	Standard
+}

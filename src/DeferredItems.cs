@@ -1,0 +1,17 @@
+/*
+ * bdv subclass that passes host, index and offsets on, then creates an empty MappingTables list
+ * before its final call.
+ */
+using System.Collections.Generic;
+
+internal sealed class DeferredItems : bdv
+{
+	private readonly IList<MappingTables> tables;
+
+	internal DeferredItems(ListHost host, int index, int[] offsets)
+		: base(host, index, offsets)
+	{
+		tables = new List<MappingTables>();
+		__nd51732bfe59719ae65726002();
+	}
+}

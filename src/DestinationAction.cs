@@ -1,0 +1,34 @@
+internal sealed partial class DestinationAction : MarkupAnnotation
+{
+	private PdfReader reader;
+	private PageLayoutBuilder destination;
+
+	internal DestinationAction(PropertyBag dictionary, PdfReader reader, Rect bounds) : base(dictionary, reader)
+	{
+		SetDictionary(dictionary);
+		this.reader = reader;
+	}
+
+	/// <summary>
+	/// Specifies the destination where the link goes.
+	///	</summary>
+	public PageLayoutBuilder Destination
+	{
+		get
+		{
+			// Computed by GetDestination on the first read, then returned from the destination
+			// field.
+			if (destination == null)
+			{
+				destination = GetDestination();
+			}
+
+			return destination;
+		}
+
+		set
+		{
+			GetDictionary().Set(StringLookup.Get(-1029332606), value);
+		}
+	}
+}

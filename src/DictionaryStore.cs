@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+
+internal sealed partial class DictionaryStore : ForwardingNode, INodeStore
+{
+    private byte _kind;
+    private StoreKind _storeKind;
+    private Dictionary<int, object> _entries;
+
+    /// <summary>
+    /// Marks the store active at once; _entries is not created here and stays null.
+    /// </summary>
+    internal DictionaryStore(IEquationContext context)
+        : base(context)
+    {
+        SetActive(true);
+    }
+}

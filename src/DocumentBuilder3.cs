@@ -1,0 +1,23 @@
+internal sealed partial class DocumentBuilder3 : ColumnSpecBase
+{
+	public DocumentBuilder3()
+	{
+		// Field initializers run first, so isEnabled is already true and properties is an empty
+		// bag when this setup method runs.
+		this.__n2026787f4b4c113b6380e515();
+	}
+
+	private bjy layout;
+
+	private doq options;
+
+	private ActivationEndReason endReason;
+
+	private apf provider;
+
+	private bool isClosed;
+
+	private bool isEnabled = true;
+
+	private PropertyBag properties = new PropertyBag();
+}

@@ -1,0 +1,30 @@
+internal sealed partial class DocumentProperties : ColumnSpecBase {
+    /// <summary>
+    /// Revision numbering starts at 1.
+    /// </summary>
+    private int revision = 1;
+
+    private int count;
+
+    private string title = string.Empty;
+
+    internal ControlBase2 Content;
+
+    internal int PageIndex = -1;
+
+    private string subject = string.Empty;
+
+    private ValueList values = new ValueList();
+
+    /// <summary>
+    /// Passes the title and subject fields, already set by their initialisers, so both constructors
+    /// go through Initialize.
+    /// </summary>
+    public DocumentProperties() {
+        Initialize(title, subject);
+    }
+
+    public DocumentProperties(string titleText, string subjectText) {
+        Initialize(titleText, subjectText);
+    }
+}

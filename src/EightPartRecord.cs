@@ -1,0 +1,49 @@
+/*
+ * Holds eight big numbers of a private key record: modulus, public and private exponents, two
+ * primes, two prime exponents and a coefficient. They are either passed in directly or read from a
+ * nine-element list whose first element must hold zero and whose remaining eight elements are
+ * taken in order.
+ */
+using System;
+
+internal sealed class EightPartRecord : IdentifiedValue
+{
+   private BigNumber2 modulus;
+   private BigNumber2 publicExponent;
+   private BigNumber2 privateExponent;
+   private BigNumber2 prime1;
+   private BigNumber2 prime2;
+   private BigNumber2 exponent1;
+   private BigNumber2 exponent2;
+   private BigNumber2 coefficient;
+
+   internal EightPartRecord(BigNumber2 modulus, BigNumber2 publicExponent, BigNumber2 privateExponent, BigNumber2 prime1, BigNumber2 prime2, BigNumber2 exponent1, BigNumber2 exponent2, BigNumber2 coefficient)
+   {
+      this.modulus = modulus;
+      this.publicExponent = publicExponent;
+      this.privateExponent = privateExponent;
+      this.prime1 = prime1;
+      this.prime2 = prime2;
+      this.exponent1 = exponent1;
+      this.exponent2 = exponent2;
+      this.coefficient = coefficient;
+   }
+
+   public EightPartRecord(NodeList list)
+   {
+      // Any value other than zero in the first element throws before any field is read. Elements
+      // that are not ByteData fail the cast with InvalidCastException.
+      if (((ByteData) list[0]).GetNumber().ToInt32() != 0)
+      {
+         throw new ArgumentException(StringLookup.Get(-1029523201));
+      }
+      this.modulus = ((ByteData) list[1]).GetNumber();
+      this.publicExponent = ((ByteData) list[2]).GetNumber();
+      this.privateExponent = ((ByteData) list[3]).GetNumber();
+      this.prime1 = ((ByteData) list[4]).GetNumber();
+      this.prime2 = ((ByteData) list[5]).GetNumber();
+      this.exponent1 = ((ByteData) list[6]).GetNumber();
+      this.exponent2 = ((ByteData) list[7]).GetNumber();
+      this.coefficient = ((ByteData) list[8]).GetNumber();
+   }
+}

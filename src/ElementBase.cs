@@ -1,0 +1,14 @@
+internal abstract partial class ElementBase : ColumnSpecBase
+{
+    private ElementBase parent;
+    private PropertyBag properties = new PropertyBag();
+
+    /// <summary>
+    /// The field initializer runs first, so properties is already a new bag when Initialize is
+    /// called.
+    /// </summary>
+    protected ElementBase()
+    {
+        Initialize();
+    }
+}

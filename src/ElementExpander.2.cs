@@ -1,0 +1,31 @@
+/*
+ * Yields the values stored under one key of a node, unwrapped first. A list is expanded entry by
+ * entry, a single value is yielded alone, and an absent value yields nothing.
+ */
+using System.Buffers;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.IO.Compression;
+using System.Security.Cryptography;
+using SelectPdf.Universal;
+using System.Security.Cryptography.X509Certificates;
+
+internal static partial class ElementExpander
+    {
+        private static IEnumerable<NodeValue> EnumerateChildren(NodeValue node)
+        {
+            NodeValue value = Unwrap(node.lwx(StringLookup.sfz(-1029435931)));
+            if (value is ValueList items)
+            {
+                // List entries are yielded as stored, without being unwrapped themselves.
+                for (int i = 0; i < items.wre(); i++)
+                {
+                    yield return items[i];
+                }
+            }
+            else if (value != null)
+            {
+                yield return value;
+            }
+        }
+    }

@@ -1,0 +1,59 @@
+/*
+ * Embedded file entry built either from caller data or from a path. Caller data is wrapped in a
+ * StreamEntry named from the file name and extension; the path form keeps the stream as its
+ * source.
+ */
+using System;
+using System.IO;
+
+internal sealed partial class EmbeddedFile
+{
+    private Stream source;
+    private MediaKind mediaKind;
+    internal StreamEntry OutputWriter;
+    internal bool IsEmbedded;
+    private string name;
+    private string description;
+    private string extension;
+
+    public EmbeddedFile(string fileName, Stream data, string fileExtension)
+    {
+        if (data == null)
+            throw new ArgumentNullException(StringLookup.Get(-1029579535));
+        // This constructor also rejects a null or empty extension; the explicit-kind constructor
+        // checks only data.
+        if (string.IsNullOrEmpty(fileExtension))
+            throw new ArgumentNullException(StringLookup.Get(-1029579526));
+        extension = NormalizeExtension(fileExtension);
+        // The entry name joins fileName, a looked-up separator and the normalized extension, in
+        // that order.
+        OutputWriter = new StreamEntry(fileName + StringLookup.Get(-1029362036) + extension, data);
+        // The media kind is detected from the data here, while the four-argument constructor takes
+        // the caller's kind.
+        mediaKind = DetectMediaKind(data);
+        name = fileName;
+    }
+
+    public EmbeddedFile(string fileName, Stream data, string fileExtension, MediaKind kind)
+    {
+        if (data == null)
+            throw new ArgumentNullException(StringLookup.Get(-1029579545));
+        extension = NormalizeExtension(fileExtension);
+        OutputWriter = new StreamEntry(fileName + StringLookup.Get(-1029362036) + extension, data);
+        mediaKind = kind;
+        name = fileName;
+    }
+
+    /// <summary>
+    /// Derives the name and extension from the path and keeps the stream in source; OutputWriter
+    /// stays null on this path.
+    /// </summary>
+    internal EmbeddedFile(string path, Stream data, bool embedded)
+    {
+        mediaKind = DetectMediaKind(data);
+        source = data;
+        IsEmbedded = embedded;
+        name = GetFileName(path);
+        extension = GetExtension(path);
+    }
+}

@@ -1,0 +1,369 @@
+/*
+ * Builds a font object from a name, a stream, another EmbeddedFont or a FontOptions bundle. Each
+ * constructor first decides whether the font is embedded, simple, compact, subset-skipped, bold or
+ * vertical, and calls a Load overload last, so Load always sees the final flags. The constructors
+ * that copy an existing font take its name and then either reload from it or take its Load()
+ * result and release it. Dispose delegates to Release(true).
+ */
+using System;
+using System.Text;
+using SkiaSharp;
+internal sealed partial class EmbeddedFont : FontBase, IDisposable
+{
+    private bool isStandard;
+
+    private FontProgram fontProgram = null;
+
+    private bool isSimple;
+
+    private bool initialized = false;
+
+    private FontMetrics metrics = null;
+
+    private bool useCompact;
+
+    private bool isCopied = false;
+
+    private bool skipSubset;
+
+    private bool isBold;
+
+    private bool isVertical = false;
+
+    private string fontName;
+
+    private EncodingInfo encodingInfo = null;
+
+    private bool disposed = false;
+
+    internal bool IsEmbedded = false;
+
+    internal int Weight;
+
+    private bool released = false;
+
+    /// <summary>
+    /// Starts true, so constructors without an embed argument embed the font unless options change
+    /// it.
+    /// </summary>
+    private bool embedFont = true;
+
+    private string encodingName = string.Empty;
+
+    public EmbeddedFont(string name, float size) : base(size)
+    {
+        this.Load(name, FontStyleFlags.Regular);
+    }
+    public EmbeddedFont(string name, float size, FontStyleFlags style) : base(size)
+    {
+        // Only the exact value Bold sets isBold; any other style value leaves it false.
+        if (style == FontStyleFlags.Bold)
+        {
+            this.isBold = true;
+        }
+        this.Load(name, style);
+    }
+    public EmbeddedFont(string name, bool embed, FontStyleFlags style, float size) : base(size)
+    {
+        embedFont = embed;
+        // Not embedding makes the font simple and, below, compact; embedding leaves both at false.
+        if (!embed)
+        {
+            isSimple = !embed;
+        }
+        if (style == FontStyleFlags.Bold)
+        {
+            isBold = true;
+        }
+        useCompact = !embed;
+        this.Load(name, style);
+    }
+    public EmbeddedFont(System.IO.Stream stream, float size, FontStyleFlags style) : base(size)
+    {
+        if (stream == null)
+        {
+            throw new System.ArgumentNullException("stream");
+        }
+        // The stream must allow seeking and reading because it is rewound to the start before Load
+        // reads it; otherwise FontException is thrown.
+        if (!stream.CanSeek || !stream.CanRead)
+        {
+            throw new FontException("Stream not readable while embedding font");
+        }
+        if (style == FontStyleFlags.Bold)
+        {
+            isBold = true;
+        }
+        stream.Seek(0, System.IO.SeekOrigin.Begin);
+        this.Load(stream, style);
+    }
+    /// <summary>
+    /// Unlike the stream constructor above, this one neither checks CanSeek and CanRead nor rewinds
+    /// the stream itself.
+    /// </summary>
+    public EmbeddedFont(System.IO.Stream stream, bool embed, FontStyleFlags style, float size) : base(size)
+    {
+        if (stream == null)
+        {
+            throw new System.ArgumentNullException("stream");
+        }
+        embedFont = embed;
+        if (!embed)
+        {
+            isSimple = !embed;
+        }
+        if (style == FontStyleFlags.Bold)
+        {
+            isBold = true;
+        }
+        useCompact = !embed;
+        this.Load(stream, style);
+    }
+    /// <summary>
+    /// The subset choice is stored only when embedding; a font that is not embedded becomes simple
+    /// and compact instead, and skipSubset stays false.
+    /// </summary>
+    public EmbeddedFont(System.IO.Stream stream, float size, bool embed, bool subset) : base(size)
+    {
+        if (!embed)
+        {
+            isSimple = true;
+            useCompact = true;
+        }
+        else
+        {
+            skipSubset = !subset;
+        }
+        embedFont = embed;
+        this.Load(stream, FontStyleFlags.Regular);
+    }
+    public EmbeddedFont(EmbeddedFont font, float size) : base(size, font.ajwl())
+    {
+        if (font == null)
+        {
+            throw new System.ArgumentNullException("font");
+        }
+        if (font.fontName != null)
+        {
+            fontName = font.fontName;
+        }
+        // A compact source is reloaded through Load(font) and nothing more is copied; otherwise
+        // the copy takes isCopied, stores the source's Load() result as embedFont and calls
+        // Release with the source.
+        if (font.useCompact)
+        {
+            this.Load(font);
+            return;
+        }
+        isCopied = font.isCopied;
+        embedFont = font.Load();
+        Release(font);
+    } 
+    /// <summary>
+    /// Here ydz() drives three flags: false makes the font simple, compact and not embedded, while
+    /// true embeds it and sets skipSubset to the negation of anxh().
+    /// </summary>
+    public EmbeddedFont(System.IO.Stream stream, FontOptions options) : base(options.ydy())
+    {
+        if (stream == null)
+        {
+            throw new System.ArgumentNullException("stream");
+        }
+        if (options == null)
+        {
+            throw new System.ArgumentNullException("fontDefinition");
+        }
+        if (!options.ydz())
+        {
+            isSimple = !options.ydz();
+            useCompact = !options.ydz();
+        }
+        else
+        {
+            skipSubset = !options.anxh();
+        }
+        embedFont = options.ydz();
+        isVertical = options.yea();
+        this.Load(stream, options.anxi());
+    }
+    internal EmbeddedFont(System.IO.Stream stream, FontOptions options, EncodingInfo encoding) : base(options.ydy())
+    {
+        if (stream == null)
+        {
+            throw new System.ArgumentNullException("stream");
+        }
+        if (options == null)
+        {
+            throw new System.ArgumentNullException("fontDefinition");
+        }
+        // Because && binds tighter than ||, options.ydy(true) is called when conformance is
+        // neither 0 nor Pdf_X1A2001, or whenever the document is already initialized; this happens
+        // before any option is read.
+        if (!options.yec())
+        {
+            if (PdfDocument3.Conformance != 0 && PdfDocument3.Conformance != DocumentSource.Pdf_X1A2001 || PdfDocument3.IsInitialized)
+            {
+                options.ydy(true);
+            }
+        } 
+        isStandard = options.ydz();
+        isVertical = options.yea();
+        embedFont = options.yec();
+        isSimple = options.yeb();
+        encodingInfo = encoding;
+        encodingName = options.anxj();
+        // Compact output is forced only for a font that is neither simple, embedded nor standard;
+        // every other case takes options.yee().
+        if (!isSimple && !embedFont && !isStandard)
+        {
+            useCompact = true;
+        }
+        else
+        {
+            useCompact = options.yee();
+        }
+        skipSubset = options.yed();
+        if (options.anxi() == FontStyleFlags.Bold)
+        {
+            isBold = true;
+        }
+        this.Load(stream, options.anxi());
+    }
+    internal EmbeddedFont(System.IO.Stream stream, float size, FontStyleFlags style, bool simple) : base(size)
+    {
+        if (stream == null)
+        {
+            throw new System.ArgumentNullException("stream");
+        }
+        if (!stream.CanSeek || !stream.CanRead)
+        {
+            throw new FontException("Stream not readable while embedding font");
+        }
+        isSimple = simple;
+        embedFont = true;
+        if (style == FontStyleFlags.Bold)
+        {
+            isBold = true;
+        }
+        this.Load(stream, style);
+    }
+    internal EmbeddedFont(EmbeddedFont font, FontOptions options, float size, EncodingInfo encoding) : base(size, font.ajwl())
+    {
+        if (font == null)
+        {
+            throw new System.ArgumentNullException("font");
+        }
+        if (font.fontName != null)
+        {
+            fontName = font.fontName;
+        }
+        encodingInfo = encoding;
+        if (options != null)
+        {
+            // Captured before the flags change; a source name containing '+' is rewritten through
+            // akpg only when the source's Load() result differs from options.yec().
+            bool sameEmbedding = font.Load().Equals(options.yec());
+            isStandard = options.ydz();
+            isVertical = options.yea();
+            embedFont = options.yec();
+            isSimple = options.yeb();
+            encodingName = options.anxj();
+            if (!isSimple && !embedFont && !isStandard)
+            {
+                useCompact = true;
+            }
+            else
+            {
+                useCompact = options.yee();
+            }
+            skipSubset = options.yed();
+            if (options.anxi() == FontStyleFlags.Bold)
+            {
+                isBold = true;
+            }
+            IsEmbedded = options.ydx;
+            jto(options.anxi());
+            if (font.ajwn().tzz != null && font.ajwn().tzz.Contains("+") && !sameEmbedding)
+            {
+                fontName = akpg(font.ajwn().tzz);
+            }
+        }
+        // Runs whether or not options were given; with null options only the name and encodingInfo
+        // are taken over and the flags keep their defaults.
+        this.Load(font);
+    }
+    internal EmbeddedFont(System.IO.Stream stream, float size, string encoding, bool subset, FontStyleFlags style) : base(size)
+    {
+        embedFont = true;
+        encodingName = encoding;
+        if (style == FontStyleFlags.Bold)
+        {
+            isBold = true;
+        }
+        this.Load(stream, style);
+    }
+    internal EmbeddedFont(System.IO.Stream stream, float size, bool embed, string encoding, FontStyleFlags style) : base(size)
+    {
+        embedFont = embed;
+        encodingName = encoding;
+        if (!embed)
+        {
+            isSimple = true;
+        }
+        useCompact = !embed;
+        this.Load(stream, style);
+    }
+    internal EmbeddedFont(System.IO.Stream stream, float size, bool embed, FontStyleFlags style) : base(size)
+    {
+        embedFont = true;
+        if (style == FontStyleFlags.Bold)
+        {
+            this.isBold = true;
+        }
+        this.Load(stream, style);
+    }
+    /// <summary>
+    /// Name-based counterpart of the options constructor above: it never reads options.yee(), so
+    /// useCompact becomes true only for a font that is neither simple, embedded nor standard, and
+    /// isBold is not set.
+    /// </summary>
+    internal EmbeddedFont(string name, FontOptions options, EncodingInfo encoding) : base(options.ydy())
+    {
+        if (name == null)
+        {
+            throw new System.ArgumentNullException("name");
+        }
+        if (options == null)
+        {
+            throw new System.ArgumentNullException("fontDefinition");
+        }
+        if (!options.yec())
+        {
+            if (PdfDocument3.Conformance != 0 && PdfDocument3.Conformance != DocumentSource.Pdf_X1A2001 || PdfDocument3.IsInitialized)
+            {
+                options.ydy(true);
+            }
+        }
+        isStandard = options.ydz();
+        isVertical = options.yea();
+        embedFont = options.yec();
+        isSimple = options.yeb();
+        encodingInfo = encoding;
+        encodingName = options.anxj();
+        if (!isSimple)
+        {
+            if (!embedFont && !isStandard)
+            {
+                useCompact = true;
+            }
+        }
+        skipSubset = options.yed();
+        this.Load(name, options.anxi());
+    }
+    internal static readonly System.Text.Encoding DefaultEncoding = new CustomEncoding();
+    private static object syncRoot = new object();
+    public void Dispose()
+    {
+        Release(true);
+    }
+}

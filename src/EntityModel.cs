@@ -1,0 +1,29 @@
+/// <summary>
+/// Item and document source that keeps a writer and optional name. All other fields keep their
+/// defaults from either constructor, such as null settings, isLoaded false and index 0.
+/// </summary>
+internal sealed class EntityModel : Item, IDocumentSource
+{
+    private ObjectWriter writer;
+    private ObjectReference2 reference;
+    private RunContext context;
+    private ExportSettings defaultSettings;
+    private ExportSettings settings;
+    private PolicyRule policy;
+    private string name;
+    private string title;
+    private string path;
+    private bool isLoaded;
+    private int index;
+
+    internal EntityModel(ObjectWriter writer, string name)
+    {
+        this.writer = writer;
+        this.name = name;
+    }
+
+    internal EntityModel(ObjectWriter writer)
+    {
+        this.writer = writer;
+    }
+}

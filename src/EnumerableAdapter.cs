@@ -1,0 +1,24 @@
+using System.Collections;
+
+internal sealed partial class EnumerableAdapter : EnumerableBase, IEnumerable
+{
+   private IEnumerable source;
+
+   public EnumerableAdapter(IEnumerable source) : base(EnumerableAdapter.Wrap(source))
+   {
+      this.source = source;
+   }
+
+   /// <summary>
+   /// Enumerates the original source when there is one; otherwise falls back to the base items
+   /// built from Wrap(source).
+   /// </summary>
+   public IEnumerator GetEnumerator()
+   {
+      if (this.source != null)
+      {
+         return this.source.GetEnumerator();
+      }
+      return this.GetItems().GetEnumerator();
+   }
+}

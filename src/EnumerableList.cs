@@ -1,0 +1,85 @@
+/*
+ * A column spec that can be enumerated over its own items. A nested struct enumerator walks
+ * indices from 0 up to GetCount, reading each entry through the list indexer.
+ */
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+internal sealed partial class EnumerableList : ColumnSpecBase, IEnumerable
+{
+    private ValueList values;
+    private PropertyBag properties;
+    private NumericValue number;
+    private LazyCollection lazyItems;
+    private PropertyBag extraProperties;
+    private ElementStyle style;
+    private FlagHolder flags;
+    private CellProperties cellProperties;
+    private bool hasStyle;
+    private ElementStyle baseStyle;
+    private GridOptions options;
+    private bool isLocked;
+    private ExtendedInfo extendedInfo;
+    internal AnimationInfo owner;
+    private bool isVisible;
+    internal bool isActive;
+    private NodeEventHandler nodeHandler;
+    private List<DocumentRenderer> renderers = new List<DocumentRenderer>();
+    private EnumerableList()
+    {
+        Initialize();
+    }
+    /// <summary>
+    /// The private constructor runs Initialize first. style is then a clone of sourceStyle, and
+    /// baseStyle is a separate clone of style, so later edits to style change neither baseStyle nor
+    /// the caller's object.
+    /// </summary>
+    internal EnumerableList(AnimationInfo animation, ElementStyle sourceStyle) : this()
+    {
+        owner = animation;
+        style = (ElementStyle)sourceStyle.Clone();
+        baseStyle = (ElementStyle)style.Clone();
+    }
+    public IEnumerator GetEnumerator()
+    {
+        // The struct is boxed here, so its position lives in the returned box and advances there.
+        return (IEnumerator)new EnumerableList.ListEnumerator(this);
+    }
+    private partial struct ListEnumerator : IEnumerator
+    {
+        private EnumerableList list;
+        private int position;
+        internal ListEnumerator(EnumerableList source)
+        {
+            if (source == null)
+            {
+                throw new ArgumentNullException(StringLookup.Get(-1029569197));
+            }
+            list = source;
+            // Starts before the first item, so the first MoveNext moves to index 0.
+            position = -1;
+        }
+        public object Current
+        {
+            get
+            {
+                // CheckPosition runs before indexing, so Current is never read at a position that
+                // has not been checked.
+                CheckPosition();
+                return list[position];
+            }
+        }
+        public bool MoveNext()
+        {
+            position++;
+            // Once position reaches GetCount, MoveNext returns false; further calls keep
+            // increasing position and keep returning false.
+            return position < list.GetCount();
+        }
+        public void Reset()
+        {
+            position = -1;
+        }
+    }
+}

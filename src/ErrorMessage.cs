@@ -1,0 +1,18 @@
+/*
+ * Stores a message text; a null text throws ArgumentNullException, while an empty string is
+ * accepted as it is.
+ */
+#pragma warning disable
+internal sealed class ErrorMessage : DisplayNamedObject
+{
+	private string message;
+
+	public ErrorMessage(string text)
+	{
+		if (text == null)
+		{
+			throw new System.ArgumentNullException(",C=4B?$5:6#05?%;ks| Ms_LkQl{j_`e>|Ms>Cz~EdnAftr\\D");
+		}
+		message = text;
+	}
+}

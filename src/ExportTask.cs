@@ -1,0 +1,122 @@
+/*
+ * Attachment annotation whose two constructors reject a null destination, pass the dictionary to
+ * ymq and keep the reader for later lookups. FileName and DestinationArray setters resolve the "F"
+ * entry of aoak() through the reader and write into the resolved dictionaries. They then call akow
+ * on aoak() and pass the property name to ymq. Without "F", FileName does nothing, while
+ * DestinationArray still rebuilds its list.
+ */
+using System;
+
+internal sealed partial class ExportTask : MarkupAnnotation
+{
+	internal ExportTask(PropertyBag dictionary, PdfReader reader, Rect bounds, string destination)
+		: base(dictionary, reader)
+	{
+		if (destination == null)
+		{
+			throw new ArgumentNullException("destination");
+		}
+		this.ymq(dictionary);
+		this.reader = reader;
+		// This constructor wraps destination in a FileFontSource.
+		this.fileSource = new FileFontSource(destination, true);
+	}
+
+	internal ExportTask(PropertyBag dictionary, PdfReader reader, ValueList values, Rect bounds, string destination)
+		: base(dictionary, reader)
+	{
+		if (destination == null)
+		{
+			throw new ArgumentNullException("destination");
+		}
+		this.ymq(dictionary);
+		this.reader = reader;
+		// Here destination is only null-checked; the value list goes to ffj instead.
+		this.ffj(values);
+	}
+
+	public string FileName
+	{
+		get
+		{
+			return this.aikx();
+		}
+		set
+		{
+			PropertyBag fileSpec = this.aoak();
+			// Without an "F" entry the setter writes nothing and never reaches ymq.
+			if (this.aoak().akol("F"))
+			{
+				fileSpec = this.reader.amxn(this.aoak().lwx("F")) as PropertyBag;
+				PropertyBag stream = this.reader.amxn(fileSpec.lwx("FS")) as PropertyBag;
+				// The name is written under "FS", and under "UF" only when that key already
+				// exists.
+				stream.akox("FS", value);
+				if (stream.akol("UF"))
+				{
+					stream.akox("UF", value);
+				}
+				this.aoak().akow();
+				this.ymq("FileName");
+			}
+		}
+	}
+
+	public int[] DestinationArray
+	{
+		get
+		{
+			return this.aiky();
+		}
+		set
+		{
+			if (value == null)
+			{
+				throw new NullReferenceException(StringLookup.sfz(-1029600229));
+			}
+			// The comparison is by reference, so reassigning the same array skips the rebuild even
+			// if its elements changed. ymq below still runs.
+			if (value != this.destination)
+			{
+				this.destination = value;
+				if (this.ffj() != null)
+				{
+					this.ffj().anoc();
+				}
+				else
+				{
+					this.ffj(new ValueList());
+				}
+				// Builds a PDF XYZ destination from the first three elements, so value needs at
+				// least three. {3, 100, 700} yields 2, XYZ, 100, 700 and an empty entry.
+				this.ffj().wre(new NumericValue(value[0] - 1));
+				this.ffj().wre(new NormalizedString("XYZ"));
+				this.ffj().wre(new NumericValue(value[1]));
+				this.ffj().wre(new NumericValue(value[2]));
+				this.ffj().wre(new EmptyValue());
+				PropertyBag fileSpec = this.aoak();
+				if (this.aoak().akol("F"))
+				{
+					fileSpec = (this.reader.amxn(this.aoak().lwx("F")) as PropertyBag);
+					// The "EF" entry is cleared through lwy and then set to the rebuilt list.
+					fileSpec.lwy("EF");
+					fileSpec.lwy("EF", this.ffj());
+					if (fileSpec.akol("UF"))
+					{
+						fileSpec["RelationshipType"] = new NormalizedString("Alternative");
+					}
+					this.aoak().akow();
+				}
+			}
+			this.ymq("DestinationArray");
+		}
+	}
+
+	private int[] destination;
+
+	private PdfReader reader;
+
+	private FileFontSource fileSource;
+
+	private ValueList destinationList;
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// Color-space-based layer whose opacity starts fully opaque at 1.
+/// </summary>
+internal sealed class FadeLayer : aen
+{
+  private double opacity = 1;
+  
+  public FadeLayer(ColorSpaceBase colorSpace) : base(colorSpace)
+  {
+  }
+}

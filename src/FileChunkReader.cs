@@ -1,0 +1,21 @@
+/*
+ * State for reading a FileStream in chunks: chunk size, count, offset, position and buffer.
+ */
+using System.IO;
+
+internal sealed class FileChunkReader
+{
+	private aff entries = new aff();
+
+	private int position;
+
+	private FileStream file;
+
+	private int chunkSize;
+
+	private int chunkCount;
+
+	private int offset;
+
+	private byte[] buffer;
+}

@@ -1,0 +1,34 @@
+/// <summary>
+/// Declares an abstract file name and an appearance that is created lazily. The first read builds
+/// AppearanceSettings for this resource, and a null set is replaced by a new instance on the next
+/// read.
+/// </summary>
+internal abstract class FileResource : Annotation
+{
+    private AppearanceSettings appearance;
+
+    public abstract string FileName
+    {
+        get;
+        set;
+    }
+
+    public AppearanceSettings Appearance
+    {
+        get
+        {
+            if (appearance == null)
+            {
+                appearance = new AppearanceSettings(this);
+            }
+            return appearance;
+        }
+        set
+        {
+            if (appearance != value)
+            {
+                appearance = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,103 @@
+/*
+ * Reads a font file from a BinaryReader. Both constructors reject null, wrap the reader in a
+ * BinaryTableReader and call akmw, so an instance is read as soon as it is built. The results go
+ * into fields such as a string-keyed table directory, a width array, several int-keyed maps to vl,
+ * and internal flags and metrics. The static constructor sets the shared tables once: a
+ * case-insensitive set of reserved names, two name arrays and a small level table.
+ */
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using Newtonsoft.Json;
+using SkiaSharp;
+
+internal sealed partial class FontFileReader {
+    internal static readonly Encoding DefaultEncoding;
+    private static readonly string[] standardNames;
+    private static readonly string[] extendedNames;
+    private static readonly short[] levelTable;
+    private BinaryTableReader reader;
+    private Dictionary<string, TableHeader> tables;
+    private StringTable stringTable;
+    private int[] widths;
+    private Dictionary<int, vl> characterMap;
+    private Dictionary<int, vl> glyphMap;
+    private Dictionary<int, vl> unicodeMap;
+    private Dictionary<int, vl> codeMap;
+    internal bool IsCompact;
+    private bool isSymbolic;
+    private char firstChar;
+    private long dataOffset;
+    private int tableCount;
+    private bool isEmbedded;
+    internal int Version;
+    private bool hasKerning;
+    private bool isSubset;
+    private string familyName;
+    private bool isLoaded;
+    private Dictionary<int, vl> extraMap;
+    internal int Ascent;
+    private Dictionary<int, vl> fallbackMap;
+    private PrimaryLayout layout;
+    private TableLocator locator;
+    private bps metrics;
+    internal bool IsFixedPitch;
+    internal bool IsItalic;
+    internal int Weight;
+    private string fontName;
+    private static HashSet<string> reservedNames;
+    static FontFileReader() {
+        // Encoding.Unicode is UTF-16 little-endian.
+        DefaultEncoding = System.Text.Encoding.Unicode;
+        // StringComparer.OrdinalIgnoreCase makes lookups in this set ignore letter case.
+        reservedNames = new HashSet<string>(new string[]{StringLookup.sfz(-1029247695), StringLookup.sfz(-1029247681), StringLookup.sfz(-1029247701), StringLookup.sfz(-1029247658), StringLookup.sfz(-1029247675), StringLookup.sfz(-1029247631)}, StringComparer.OrdinalIgnoreCase);
+        standardNames = new string[9];
+        standardNames[0] = StringLookup.sfz(-1029247620);
+        standardNames[1] = StringLookup.sfz(-1029247639);
+        standardNames[2] = StringLookup.sfz(-1029322990);
+        standardNames[3] = StringLookup.sfz(-1029322810);
+        standardNames[4] = StringLookup.sfz(-1029323000);
+        standardNames[5] = StringLookup.sfz(-1029322955);
+        standardNames[6] = StringLookup.sfz(-1029322775);
+        standardNames[7] = StringLookup.sfz(-1029322765);
+        standardNames[8] = StringLookup.sfz(-1029247854);
+        // extendedNames holds one leading entry, followed by the same nine strings as
+        // standardNames in the same order.
+        extendedNames = new string[10];
+        extendedNames[0] = StringLookup.sfz(-1029322800);
+        extendedNames[1] = StringLookup.sfz(-1029247620);
+        extendedNames[2] = StringLookup.sfz(-1029247639);
+        extendedNames[3] = StringLookup.sfz(-1029322990);
+        extendedNames[4] = StringLookup.sfz(-1029322810);
+        extendedNames[5] = StringLookup.sfz(-1029323000);
+        extendedNames[6] = StringLookup.sfz(-1029322955);
+        extendedNames[7] = StringLookup.sfz(-1029322775);
+        extendedNames[8] = StringLookup.sfz(-1029322765);
+        extendedNames[9] = StringLookup.sfz(-1029247854);
+        // For n from 1 to 20, entry n is the largest k with 2 to the power k not above n, so 1
+        // gives 0, 5 gives 2 and 16 gives 4. Entry 0 is 0.
+        levelTable = new short[]{0, 0, 1, 1, 2, 2, 2, 2, 3, 3, 3, 3, 3, 3, 3, 3, 4, 4, 4, 4, 4};
+    }
+    private string sourcePath = string.Empty;
+    internal List<ScriptKind> scripts = new List<ScriptKind>();
+    internal FontFileReader(BinaryReader input, string path) {
+        sourcePath = path;
+        if (input == null) {
+            throw new System.ArgumentNullException(StringLookup.sfz(-1029247841));
+        }
+        reader = new BinaryTableReader(input);
+        // akmw runs only after reader has been assigned.
+        akmw();
+    }
+    /// <summary>
+    /// This overload leaves sourcePath as the empty string from its initializer.
+    /// </summary>
+    public FontFileReader(BinaryReader input) {
+        if (input == null) {
+            throw new System.ArgumentNullException(StringLookup.sfz(-1029247864));
+        }
+        reader = new BinaryTableReader(input);
+        akmw();
+    }
+}

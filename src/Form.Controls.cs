@@ -1,0 +1,838 @@
+/*
+ * Exposes a form widget's event actions, page-relative bounds, border, font, default index,
+ * visibility and rotation as properties that read from and write back to the widget's merged and
+ * widget dictionaries. Getters for the six event actions resolve lazily and cache in fields, and
+ * their setters rebuild the action dictionary, store one trigger entry, set the dirty flag and
+ * raise a change notification. Bounds converts between the stored rectangle and one with y counted
+ * from the top, using the page size and whichever of two page box entries is present. Location and
+ * Size round-trip through Bounds. Most setters also raise a per-property dirty flag, and
+ * SavedState snapshots these values, correcting the bounds on rotated pages.
+ */
+using System;
+using System.Collections.Generic;
+
+internal partial class WidgetElement : FormElement
+{
+    /// <summary>
+    /// Rebuilt from the owner document's actions by every event setter before its own trigger entry
+    /// is stored.
+    /// </summary>
+    private ActionList actionList;
+    private ElementBase mouseEnterAction;
+    private ElementBase mouseLeaveAction;
+    private ElementBase mouseDownAction;
+    private ElementBase mouseUpAction;
+    private ElementBase gotFocusAction;
+    private ElementBase lostFocusAction;
+    private ColorFill colorFill;
+
+    private WidgetStyle widgetStyle = new WidgetStyle();
+
+    internal ValueList ValueBuffer = new ValueList();
+    /// <summary>
+    /// Cached default-appearance font; the Font getter returns it without reparsing when there is
+    /// no kids entry or at most one kid, and the Font setter replaces it.
+    /// </summary>
+    internal FontBase CurrentFont;
+    /// <summary>
+    /// Per-kid font cache keyed by kid index; the Font setter fills it for each kid it updates, and
+    /// with several kids the getter serves DefaultIndex from it.
+    /// </summary>
+    private Dictionary<int, FontBase> fontsByIndex = new Dictionary<int, FontBase>();
+
+    /// <summary>
+    /// Last visibility read or assigned; the Visibility getter refreshes it on every read.
+    /// </summary>
+    private FlagVisibility visibility;
+    internal bool IsLocked;
+    internal bool IsDirty;
+    /// <summary>
+    /// Set by the border setters, while RotationDirty, FontDirty and BoundsDirty are set by the
+    /// rotation setter, the font setter and the Bounds getter respectively.
+    /// </summary>
+    internal bool StyleDirty;
+    internal int Rotation;
+    internal bool RotationDirty;
+    internal bool VisibleDirty;
+    internal bool FontDirty;
+    internal bool BoundsDirty;
+    /// <summary>
+    /// True only while the MouseUp getter is fetching its merged action.
+    /// </summary>
+    private bool readingMouseUp;
+    internal bool IsHidden;
+
+    internal WidgetElement(PropertyBag dictionary, PdfReader reader)
+        : base(dictionary, reader)
+    {
+    }
+
+    /// <summary>
+    /// Lazily resolves the merged action for this trigger key and caches it; a null result is not
+    /// cached, so the lookup repeats on later reads, and assigning null is ignored.
+    /// </summary>
+    public ElementBase MouseEnter
+    {
+        get
+        {
+            if (mouseEnterAction == null)
+                mouseEnterAction = GetMergedAction(StringLookup.Get(-1029433035));
+            return mouseEnterAction;
+        }
+        set
+        {
+            if (value != null)
+            {
+                mouseEnterAction = value;
+
+                // A fresh ActionList is stored under the action key and then resolved back to a
+                // dictionary, so that the single trigger can be added to it and the dictionary put
+                // back; every event setter repeats this sequence with its own trigger key.
+                actionList = new ActionList(GetOwnerDocument().Actions);
+                PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
+                pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
+
+                PropertyBag actDict = GetReader().Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
+                actDict.Set(StringLookup.Get(-1029433035), (ColumnSpecBase)mouseEnterAction);
+                pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
+                SetDirtyFlag(true);
+
+                MarkChanged(StringLookup.Get(-1029574869));
+            }
+        }
+    }
+
+    public ElementBase MouseUp
+    {
+        get
+        {
+            if (mouseUpAction == null)
+            {
+                // The flag is raised just around this lookup and cleared once the lookup returns.
+                readingMouseUp = true;
+                mouseUpAction = GetMergedAction(StringLookup.Get(-1029424492));
+                readingMouseUp = false;
+            }
+            return mouseUpAction;
+        }
+        set
+        {
+            if (value != null)
+            {
+                mouseUpAction = value;
+
+                actionList = new ActionList(GetOwnerDocument().Actions);
+                PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
+                pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
+
+                PropertyBag actDict = GetReader().Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
+                actDict.Set(StringLookup.Get(-1029424492), (ColumnSpecBase)mouseUpAction);
+                pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
+                SetDirtyFlag(true);
+
+                MarkChanged(StringLookup.Get(-1029574822));
+            }
+        }
+    }
+
+    public ElementBase MouseDown
+    {
+        get
+        {
+            if (mouseDownAction == null)
+                mouseDownAction = GetMergedAction(StringLookup.Get(-1029432553));
+            return mouseDownAction;
+        }
+        set
+        {
+            if (value != null)
+            {
+                mouseDownAction = value;
+
+                actionList = new ActionList(GetOwnerDocument().Actions);
+                PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
+                pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
+
+                PropertyBag actDict = GetReader().Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
+                actDict.Set(StringLookup.Get(-1029432553), (ColumnSpecBase)mouseDownAction);
+                pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
+                SetDirtyFlag(true);
+
+                MarkChanged(StringLookup.Get(-1029574840));
+            }
+        }
+    }
+
+    public ElementBase MouseLeave
+    {
+        get
+        {
+            if (mouseLeaveAction == null)
+                mouseLeaveAction = GetMergedAction(StringLookup.Get(-1029429854));
+            return mouseLeaveAction;
+        }
+        set
+        {
+            if (value != null)
+            {
+                mouseLeaveAction = value;
+
+                actionList = new ActionList(GetOwnerDocument().Actions);
+                PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
+                pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
+
+                PropertyBag actDict = GetReader().Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
+                actDict.Set(StringLookup.Get(-1029429854), (ColumnSpecBase)mouseLeaveAction);
+                pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
+                SetDirtyFlag(true);
+
+                MarkChanged(StringLookup.Get(-1029574792));
+            }
+        }
+    }
+
+    /// <summary>
+    /// The focus actions follow the same lazy-cache and rebuild pattern as the mouse actions, each
+    /// keyed by its own trigger name.
+    /// </summary>
+    public ElementBase GotFocus
+    {
+        get
+        {
+            if (gotFocusAction == null)
+                gotFocusAction = GetMergedAction(StringLookup.Get(-1029596308));
+            return gotFocusAction;
+        }
+        set
+        {
+            if (value != null)
+            {
+                gotFocusAction = value;
+
+                actionList = new ActionList(GetOwnerDocument().Actions);
+                PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
+                pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
+
+                PropertyBag actDict = GetReader().Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
+                actDict.Set(StringLookup.Get(-1029596308), (ColumnSpecBase)gotFocusAction);
+                pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
+                SetDirtyFlag(true);
+
+                MarkChanged(StringLookup.Get(-1029574805));
+            }
+        }
+    }
+
+    public ElementBase LostFocus
+    {
+        get
+        {
+            if (lostFocusAction == null)
+                lostFocusAction = GetMergedAction(StringLookup.Get(-1029596521));
+            return lostFocusAction;
+        }
+        set
+        {
+            if (value != null)
+            {
+                lostFocusAction = value;
+
+                actionList = new ActionList(GetOwnerDocument().Actions);
+                PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
+                pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
+
+                PropertyBag actDict = GetReader().Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
+                actDict.Set(StringLookup.Get(-1029596521), (ColumnSpecBase)lostFocusAction);
+                pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
+                SetDirtyFlag(true);
+
+                MarkChanged(StringLookup.Get(-1029575016));
+            }
+        }
+
+    }
+
+    /// <summary>
+    /// Returns the stored rectangle with y flipped to count from the top of the reference box, and
+    /// with an x shift when that box is offset; reading does not change the dictionary, but it sets
+    /// BoundsDirty when the first box entry exists.
+    /// </summary>
+    public Rect Bounds
+    {
+        get
+        {
+            Rect recf = GetRectangle(GetMergedDictionary(), GetReader());
+            // The first box entry wins, and when it is present the second entry is never
+            // consulted.
+            if (Page != null && Page.GetDictionary().ContainsKey(StringLookup.Get(-1029332491)))
+            {
+                BoundsDirty = true;
+                ValueList ar = null;
+                // The entry may be an inline array or an indirect object whose base data object is
+                // the array.
+                if (Page.GetDictionary().Get(StringLookup.Get(-1029332491)) is ValueList)
+                    ar = Page.GetDictionary().Get(StringLookup.Get(-1029332491)) as ValueList;
+                else
+                    ar = (Page.GetDictionary().Get(StringLookup.Get(-1029332491)) as ItemWrapper).GetBaseDataObject() as ValueList;
+
+                // With fewer than four entries the rectangle is returned as stored, without
+                // conversion.
+                if (ar != null && ar.GetCount() > 3)
+                {
+                    NumericValue llx = PdfReader.Dereference(ar[0]) as NumericValue, lly = PdfReader.Dereference(ar[1]) as NumericValue, urx = PdfReader.Dereference(ar[2]) as NumericValue, ury = PdfReader.Dereference(ar[3]) as NumericValue;
+                    // Offset boxes, and boxes whose upper corner matches the page size, are
+                    // converted against the box itself; for example, box [10 0 612 800] with rect
+                    // x 50, y 100, height 20 gives x 40 and y 800 − 120 = 680. Otherwise y is
+                    // flipped about the page height.
+                    if (llx.GetFloat() != 0 || lly.GetFloat() != 0 || Page.GetSize().GetWidth() == urx.GetFloat() || Page.GetSize().GetHeight() == ury.GetFloat())
+                    {
+                        recf.SetX(recf.GetX() - llx.GetFloat());
+                        recf.SetY(ury.GetFloat() - (recf.GetY() + recf.GetHeight()));
+                    }
+                    else
+                        recf.SetY(Page.GetSize().GetHeight() - (recf.GetY() + recf.GetHeight()));
+                }
+                return recf;
+            }
+
+            // For the second box, missing or non-numeric corners leave all four values at zero,
+            // which leads to the plain page-height flip.
+            if (Page != null && Page.GetDictionary().ContainsKey(StringLookup.Get(-1029332593)))
+            {
+                ValueList ar = null;
+                float fx, fy, fwidth, fheight;
+                fx = fy = fwidth = fheight = 0;
+                if (PdfReader.Dereference(Page.GetDictionary().Get(StringLookup.Get(-1029332593))) is ValueList)
+                    ar = PdfReader.Dereference(Page.GetDictionary().Get(StringLookup.Get(-1029332593))) as ValueList;
+
+                if (ar != null && ar.GetCount() > 3)
+                {
+                    NumericValue llx = PdfReader.Dereference(ar[0]) as NumericValue, lly = PdfReader.Dereference(ar[1]) as NumericValue, urx = PdfReader.Dereference(ar[2]) as NumericValue, ury = PdfReader.Dereference(ar[3]) as NumericValue;
+                    if (llx != null && lly != null && urx != null && ury != null)
+                    {
+                        fx = llx.GetFloat();
+                        fy = lly.GetFloat();
+                        fwidth = urx.GetFloat();
+                        fheight = ury.GetFloat();
+                    }
+                }
+                // Unlike the first-box branch, only positive offsets or a size match take this
+                // path, and y is flipped about the box's top only when that top is positive.
+                if (fx > 0 || fy > 0 || Page.GetSize().GetWidth() == fwidth || Page.GetSize().GetHeight() == fheight)
+                {
+                    recf.SetX(recf.GetX() - fx);
+                    if (fheight > 0)
+                        recf.SetY(fheight - (recf.GetY() + recf.GetHeight()));
+                    else
+                        recf.SetY(Page.GetSize().GetHeight() - (recf.GetY() + recf.GetHeight()));
+                }
+                else
+                {
+                    recf.SetY(Page.GetSize().GetHeight() - (recf.GetY() + recf.GetHeight()));
+                    // This branch is reached only with zero or negative corners that do not match
+                    // the page size; for example, llx −10 and lly −20 add 10 to x and subtract 20
+                    // from y after the flip.
+                    if (fx != 0 || fy != 0)
+                    {
+                        float x = recf.GetX();
+                        float y = recf.GetY();
+                        recf.SetX(x - fx);
+                        recf.SetY(fy + y);
+                    }
+                }
+            }
+            else if (Page != null)
+                recf.SetY(Page.GetSize().GetHeight() - (recf.GetY() + recf.GetHeight()));
+            else
+                recf.SetY(recf.GetY() + recf.GetHeight());
+
+            // With no box entry, y is flipped about the page height; with no page at all, y is
+            // only increased by the height.
+            return recf;
+        }
+        // Inverts the getter: x offsets are added back, and the flip y' = top − (y + h) is
+        // reapplied because it is its own inverse; for example, x 40, y 680, height 20 with box
+        // [10 0 612 800] stores x 50, y 100.
+        set
+        {
+            Rect bounds = value;
+            // An empty rectangle is rejected with NullReferenceException instead of being stored.
+            if (bounds == Rect.Empty)
+            {
+                throw new NullReferenceException(StringLookup.Get(-1029582325));
+            }
+            // This height is used for the flip when there is no box entry, and again for the upper
+            // y in the stored array.
+            float height = Page.GetSize().GetHeight();
+            if (Page != null && Page.GetDictionary().ContainsKey(StringLookup.Get(-1029332491)))
+            {
+                ValueList ar = null;
+                if (Page.GetDictionary().Get(StringLookup.Get(-1029332491)) is ValueList)
+                    ar = Page.GetDictionary().Get(StringLookup.Get(-1029332491)) as ValueList;
+                else
+                    ar = (Page.GetDictionary().Get(StringLookup.Get(-1029332491)) as ItemWrapper).GetBaseDataObject() as ValueList;
+
+                NumericValue llx = PdfReader.Dereference(ar[0]) as NumericValue, lly = PdfReader.Dereference(ar[1]) as NumericValue, urx = PdfReader.Dereference(ar[2]) as NumericValue, ury = PdfReader.Dereference(ar[3]) as NumericValue;
+                if (llx.GetFloat() != 0 || lly.GetFloat() != 0 || Page.GetSize().GetWidth() == urx.GetFloat() || Page.GetSize().GetHeight() == ury.GetFloat())
+                {
+                    bounds.SetX(bounds.GetX() + llx.GetFloat());
+                    bounds.SetY(ury.GetFloat() - (bounds.GetY() + bounds.GetHeight()));
+                }
+                else
+                    bounds.SetY(Page.GetSize().GetHeight() - (bounds.GetY() + bounds.GetHeight()));
+            }
+            else if (Page != null && Page.GetDictionary().ContainsKey(StringLookup.Get(-1029332593)))
+            {
+                ValueList ar = null;
+                if (PdfReader.Dereference(Page.GetDictionary().Get(StringLookup.Get(-1029332593))) is ValueList)
+                    ar = PdfReader.Dereference(Page.GetDictionary().Get(StringLookup.Get(-1029332593))) as ValueList;
+
+                NumericValue llx = PdfReader.Dereference(ar[0]) as NumericValue, lly = PdfReader.Dereference(ar[1]) as NumericValue, urx = PdfReader.Dereference(ar[2]) as NumericValue, ury = PdfReader.Dereference(ar[3]) as NumericValue;
+                // Same condition as the getter's second-box branch: positive offsets or a size
+                // match convert against the box's top.
+                if (llx.GetFloat() > 0 || lly.GetFloat() > 0 || Page.GetSize().GetWidth() == urx.GetFloat() || Page.GetSize().GetHeight() == ury.GetFloat())
+                {
+                    bounds.SetX(bounds.GetX() + llx.GetFloat());
+                    bounds.SetY(ury.GetFloat() - (bounds.GetY() + bounds.GetHeight()));
+                }
+                else
+                    bounds.SetY(Page.GetSize().GetHeight() - (bounds.GetY() + bounds.GetHeight()));
+            }
+            else
+                bounds.SetY(height - (bounds.GetY() + bounds.GetHeight()));
+
+            // The fourth value reduces to y + height, so the array is [x, y, x + width, y +
+            // height]; with the example above it is [50, 100, 50 + width, 120].
+            NodeValue[] args = new NumericValue[] { new NumericValue(bounds.GetX()), new NumericValue(bounds.GetY()), new NumericValue(bounds.GetX() + bounds.GetWidth()), new NumericValue(height - (height - (bounds.GetY() + bounds.GetHeight()))) };
+
+            // The array goes to the merged dictionary when that dictionary already holds the
+            // rectangle key, and otherwise to the widget dictionary.
+            PropertyBag kids = GetMergedDictionary();
+            if (!kids.ContainsKey(StringLookup.Get(-1029347113)))
+                kids = GetWidgetDictionary(GetMergedDictionary(), GetReader());
+
+            kids.Set(StringLookup.Get(-1029347113), args);
+            MarkChanged(StringLookup.Get(-1029649661));
+            SetDirtyFlag(true);
+        }
+
+    }
+
+    /// <summary>
+    /// Round-trips through Bounds, so the current size is read through the getter's conversion and
+    /// the new point goes through the setter's conversion.
+    /// </summary>
+    public FloatPoint Location
+    {
+        get
+        {
+            return this.Bounds.GetLocation();
+        }
+        set
+        {
+            Bounds = new Rect(value, Bounds.GetSize());
+            MarkChanged(StringLookup.Get(-1029595388));
+        }
+    }
+
+    /// <summary>
+    /// Gets/sets the widget size.
+    /// </summary>
+    public AssetIndex Size
+    {
+        get
+        {
+            return this.Bounds.GetSize();
+        }
+        set
+        {
+            Bounds = new Rect(Bounds.GetLocation(), value);
+            MarkChanged(StringLookup.Get(-1029323148));
+        }
+    }
+
+    public BorderStyle3 BorderStyle
+    {
+        get
+        {
+            return this.GetBorderStyle();
+        }
+        set
+        {
+            SetBorderStyle(value);
+            // UpdateWidget runs after SetBorderStyle, so it sees the new style.
+            this.UpdateWidget();
+            StyleDirty = true;
+            MarkChanged(StringLookup.Get(-1029603109));
+
+        }
+    }
+
+    /// <summary>
+    /// Falls back to transparent when the widget dictionary lacks the nested entry or its colour
+    /// entry, or when that colour entry is not an array.
+    /// </summary>
+    public ColorValue BorderColor
+    {
+        get
+        {
+            PropertyBag apDic = GetWidgetDictionary(GetMergedDictionary(), GetReader());
+            ColorValue returnValue = new ColorValue(NodeKey.Transparent());
+
+            if (apDic.ContainsKey(StringLookup.Get(-1029333725)))
+            {
+                // The nested entry may be indirect, so it is resolved before its colour array is
+                // read.
+                PropertyBag NDic = GetReader().Resolve(apDic.Get(StringLookup.Get(-1029333725))) as PropertyBag;
+                ValueList ar;
+                if (NDic.ContainsKey(StringLookup.Get(-1029666697)))
+                {
+                    ar = NDic.Get(StringLookup.Get(-1029666697)) as ValueList;
+                    if (ar != null)
+                        returnValue = GetPdfColor(ar);
+                }
+            }
+            return returnValue;
+        }
+        // Marks the whole form modified and updates both the cached widget style and the
+        // dictionary before Refresh(true) is called.
+        set
+        {
+            ((ControlBase2)this).Form.SetModified(true);
+            widgetStyle.WidgetAppearance.Apply(value);
+            SetBorderColor(value);
+            Refresh(true);
+            StyleDirty = true;
+            MarkChanged(StringLookup.Get(-1029602494));
+        }
+    }
+
+    public float BorderWidth
+    {
+        get
+        {
+            return this.GetBorderWidth();
+        }
+        set
+        {
+            // The width is kept both in the cached style and in the dictionary; unlike the colour
+            // setter, no refresh follows.
+            widgetStyle.WidgetBorder.SetWidth(value);
+            this.SetBorderWidth(value);
+            StyleDirty = true;
+            MarkChanged(StringLookup.Get(-1029603159));
+        }
+    }
+
+    /// <summary>
+    /// Gets/sets the default appearance of the widget.
+    /// </summary>
+    public FontBase Font
+    {
+        get
+        {
+            ValueList kids = null;
+            // The cached font is reused when there is no kids entry or at most one kid; with
+            // several kids only a font cached for DefaultIndex is reused, and otherwise the
+            // appearance string is parsed again.
+            if (CurrentFont != null)
+            {
+                if (GetMergedDictionary().ContainsKey(StringLookup.Get(-1029351516)))
+                {
+                    kids = PdfReader.Dereference(GetMergedDictionary().Get(StringLookup.Get(-1029351516))) as ValueList;
+                    if (kids != null && kids.GetCount() <= 1)
+                        return CurrentFont;
+                    if (fontsByIndex.ContainsKey(DefaultIndex))
+                        return fontsByIndex[DefaultIndex];
+                }
+                else
+                    return CurrentFont;
+            }
+
+            EncodedText appDit = null;
+            FontBase wa = null;
+            // Starts from the document's default font, which is kept when no appearance string is
+            // found.
+            wa = PdfDocument3.GetDefaultFont();
+            PropertyBag asd = GetWidgetDictionary(GetMergedDictionary(), GetReader());
+            if (asd != null)
+            {
+                // The appearance string is taken from the widget dictionary, falling back to the
+                // merged dictionary when the widget copy does not resolve to text.
+                if (asd.ContainsKey(StringLookup.Get(-1029333718)) || GetMergedDictionary().ContainsKey(StringLookup.Get(-1029333718)))
+                {
+                    appDit = GetReader().Resolve(asd.Get(StringLookup.Get(-1029333718))) as EncodedText;
+                    if (appDit == null)
+                        appDit = GetReader().Resolve(GetMergedDictionary().Get(StringLookup.Get(-1029333718))) as EncodedText;
+
+                    bool isNotImported = false;
+                    string oldFont = null;
+                    if (appDit != null)
+                    {
+                        wa = GetFontData(appDit.GetText(), out isNotImported, out oldFont);
+                        // When GetFontData reports an imported font together with an old name,
+                        // that name is replaced in the appearance text by a fixed name and written
+                        // back, so reading Font can modify the widget dictionary.
+                        if (!isNotImported && oldFont != null)
+                        {
+                            string newFont = StringLookup.Get(-1029575032);
+                            asd.Put(StringLookup.Get(-1029333718), (NodeValue)new EncodedText(appDit.GetText().Replace(oldFont, newFont)));
+                        }
+                    }
+                }
+            }
+            CurrentFont = wa;
+
+            // kids is set only when the getter began with a cached font, so a first read never
+            // fills the per-index cache.
+            if (CurrentFont != null && kids != null && kids.GetCount() > 1)
+                fontsByIndex[DefaultIndex] = CurrentFont;
+
+            EmbeddedFont embeddedFont = CurrentFont as EmbeddedFont;
+            // Load receives the reader's document, or null when there is no reader.
+            EmbeddedFont.Load(ref embeddedFont, GetReader()?.GetDocument(), (TextLayoutEngine2)null);
+
+            return wa;
+        }
+        set
+        {
+            // Null throws, and assigning the same instance again does nothing and raises no
+            // notification.
+            if (value == null)
+            {
+                throw new NullReferenceException(StringLookup.Get(-1029361692));
+            }
+
+            if (!ReferenceEquals(CurrentFont, value))
+            {
+                CurrentFont = value;
+
+                if (((ControlBase2)this).Form != null)
+                    ((ControlBase2)this).Form.SetModified(true);
+
+                // The appearance text is built in this order: the font's appearance data, the
+                // border data, then the name the form's font registry assigns, which is omitted
+                // when there is no form.
+                BorderStyle2 DA = new BorderStyle2();
+                DA.Append(CurrentFont.GetAppearanceData());
+                DA.Append(this.GetBorderData());
+                if (((ControlBase2)this).Form != null)
+                {
+                    NormalizedString fontName = ((ControlBase2)this).Form.GetFontRegistry().AddFont((ColumnSpecBase)CurrentFont);
+                    DA.Append(fontName.GetText());
+                }
+                FontDirty = true;
+                PropertyBag checkBox = null;
+                PdfDocument2 document = GetReader().GetDocument() as PdfDocument2;
+                // On a writable PdfDocument2 with a kids entry, every kid dictionary that has an
+                // appearance string, or whose parent has one, receives the new text and caches the
+                // font at its index; otherwise only the widget dictionary is updated, under the
+                // same condition.
+                if (document != null && !document.IsReadOnly() && GetMergedDictionary().ContainsKey(StringLookup.Get(-1029351516)))
+                {
+                    ValueList kids = GetMergedDictionary().Get(StringLookup.Get(-1029351516)) as ValueList;
+                    for (int i = 0; i < kids.GetCount(); i++)
+                    {
+                        // Kids are read as indirect wrappers, and a kid whose base object is not a
+                        // dictionary is skipped.
+                        checkBox = (kids[i] as ItemWrapper).GetBaseDataObject() as PropertyBag;
+                        if (checkBox != null)
+                        {
+                            if (GetMergedDictionary().ContainsKey(StringLookup.Get(-1029333718)) || checkBox.ContainsKey(StringLookup.Get(-1029333718)))
+                            {
+                                checkBox.Set(StringLookup.Get(-1029333718), (NodeValue)new EncodedText(DA.ToString()));
+                                if (GetMergedDictionary().ContainsKey(StringLookup.Get(-1029333718)))
+                                    GetMergedDictionary().Set(StringLookup.Get(-1029333718), (NodeValue)new EncodedText(DA.ToString()));
+                                fontsByIndex[i] = CurrentFont;
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    PropertyBag asd = GetWidgetDictionary(GetMergedDictionary(), GetReader());
+                    if (asd != null)
+                    {
+                        if (GetMergedDictionary().ContainsKey(StringLookup.Get(-1029333718)) || asd.ContainsKey(StringLookup.Get(-1029333718)))
+                        {
+                            asd.Set(StringLookup.Get(-1029333718), (NodeValue)new EncodedText(DA.ToString()));
+                            if (GetMergedDictionary().ContainsKey(StringLookup.Get(-1029333718)))
+                                GetMergedDictionary().Set(StringLookup.Get(-1029333718), (NodeValue)new EncodedText(DA.ToString()));
+                        }
+                    }
+                }
+
+                MarkChanged(StringLookup.Get(-1029361692));
+            }
+        }
+    }
+
+    public int DefaultIndex
+    {
+        get
+        {
+            return GetDefaultValue();
+        }
+        set
+        {
+            // Zero is allowed; only negative indexes throw.
+            if (value < 0)
+            {
+                throw new IndexOutOfRangeException(StringLookup.Get(-1029578919));
+            }
+            SetDefaultValue(value);
+            MarkChanged(StringLookup.Get(-1029574988));
+        }
+    }
+
+    public bool Visible
+    {
+        get
+        {
+            return GetVisibility();
+        }
+    }
+
+    public FlagVisibility Visibility
+    {
+        get
+        {
+            visibility = GetFormFieldVisibility();
+            return visibility;
+        }
+        set
+        {
+            // The field is assigned before SetFormFieldVisibility, which takes no argument.
+            visibility = value;
+            SetFormFieldVisibility();
+            MarkChanged(StringLookup.Get(-1029579927));
+        }
+    }
+
+    public int RotationAngle
+    {
+        get
+        {
+            return GetRotationAngle();
+        }
+        // Snaps to a quarter turn: values of 360 or more are reduced mod 360, then under 45 gives
+        // 0, 45–134 gives 90, 135–224 gives 180 and 225–314 gives 270, while 315–359 are kept. For
+        // example, 400 → 40 → 0, 100 → 90, 330 stays 330, and any negative value becomes 0.
+        set
+        {
+            Rotation = value;
+            int fullAngle = 360;
+            if (Rotation >= fullAngle)
+                Rotation = Rotation % fullAngle;
+
+            if (Rotation < 45)
+                Rotation = 0;
+            else if (Rotation >= 45 && Rotation < 135)
+                Rotation = 90;
+            else if (Rotation >= 135 && Rotation < 225)
+                Rotation = 180;
+            else if (Rotation >= 225 && Rotation < 315)
+                Rotation = 270;
+
+            int rotation = Rotation;
+            ((ControlBase2)this).Form.SetModified(true);
+            // The snapped value goes to the cached style and the dictionary, and RotationDirty is
+            // set last, after the change notification.
+            widgetStyle.WidgetAppearance.Apply(rotation);
+            SetRotationAngle(rotation);
+            MarkChanged(StringLookup.Get(-1029579744));
+            RotationDirty = true;
+        }
+    }
+    /// <summary>
+    /// Value snapshot of a widget's layout settings, built either from a live widget or from a
+    /// binding record.
+    /// </summary>
+    protected struct SavedState
+    {
+        public Rect SavedBounds;
+        public ColorFill SavedLayout;
+        public BorderStyle3 SavedBorderStyle;
+        public float SavedBorderWidth;
+        public LayoutNode SavedPadding;
+        public LayoutNode SavedMargin;
+        public LayoutNode SavedInset;
+        public FontBase SavedFont;
+        public LayoutData SavedLayoutData;
+        public int SavedRotation;
+        /// <summary>
+        /// Values are read through the public properties, so taking a snapshot can set BoundsDirty
+        /// and, through Font, rewrite the appearance string.
+        /// </summary>
+        public SavedState(WidgetElement refill)
+        {
+            if (refill == null)
+            {
+                throw new ArgumentNullException(StringLookup.Get(-1029574859));
+            }
+            SavedBounds = refill.Bounds;
+            SavedLayout = refill.GetLayout();
+            SavedBorderStyle = refill.BorderStyle;
+            SavedBorderWidth = refill.BorderWidth;
+            SavedPadding = refill.GetPadding();
+            SavedMargin = refill.GetMargin();
+            SavedInset = refill.GetInset();
+            SavedFont = refill.Font;
+            SavedLayoutData = refill.GetLayoutData();
+            SavedRotation = refill.RotationAngle;
+
+            // On a rotated page the bounds are replaced by the rotated form of Bounds, computed
+            // from the page size and rotation.
+            if (refill.Page != null)
+            {
+                if (refill.Page.GetRotation() != PageRotation.Normal)
+                    SavedBounds = GetRotateRectangle(refill.Bounds, refill.Page.GetSize(), refill.Page.GetRotation());
+            }
+        }
+
+        /// <summary>
+        /// Rotation is read from the record's nested dictionary, resolved first when wrapped, and
+        /// stays 0 if that entry or its numeric rotation value is absent.
+        /// </summary>
+        public SavedState(BindingRecord refill)
+        {
+            if (refill == null)
+            {
+                throw new ArgumentNullException(StringLookup.Get(-1029574850));
+            }
+            SavedBounds = refill.GetBounds();
+            SavedLayout = refill.GetLayout();
+            SavedBorderStyle = refill.GetBorderStyle();
+            SavedBorderWidth = refill.GetBorderWidth();
+            SavedPadding = refill.GetPadding();
+            SavedMargin = refill.GetMargin();
+            SavedInset = refill.GetInset();
+            SavedFont = refill.GetFont();
+            SavedLayoutData = refill.GetLayoutData();
+            SavedRotation = 0;
+
+            NormalizedString mkName = new NormalizedString(StringLookup.Get(-1029333725));
+            if (refill.GetDictionary().ContainsKey(mkName))
+            {
+                PropertyBag mcDic = null;
+                if (refill.GetDictionary().Get(StringLookup.Get(-1029333725)) is ItemWrapper)
+                    mcDic = PdfReader.Dereference(refill.GetDictionary().Get(StringLookup.Get(-1029333725))) as PropertyBag;
+                else
+                    mcDic = refill.GetDictionary().Get(StringLookup.Get(-1029333725)) as PropertyBag;
+
+                NormalizedString rotationName = new NormalizedString(StringLookup.Get(-1029426505));
+                if (mcDic != null && mcDic.ContainsKey(rotationName))
+                {
+                    NumericValue temp = mcDic.GetItems()[new NormalizedString(StringLookup.Get(-1029426505))] as NumericValue;
+                    if (temp != null)
+                        SavedRotation = temp.GetInt();
+                }
+            }
+
+            // Same rotated-page correction as the widget constructor, using the record's own
+            // bounds and page.
+            if (refill.GetPage() != null && refill.GetPage().GetRotation() != PageRotation.Normal)
+                SavedBounds = GetRotateRectangle(refill.GetBounds(), refill.GetPage().GetSize(), refill.GetPage().GetRotation());
+        }
+    }
+}

@@ -1,0 +1,102 @@
+/*
+ * Holds the form state of a document read through a PdfReader: field dictionaries, controls and
+ * their names, field values, and flags for appearances, signatures and flattening. The reader
+ * constructor copies a fields entry from the catalog's form dictionary into this object's
+ * dictionary. It then attaches OnItemActivated to the document root and loads the form from the
+ * root when the root has the expected key. The dictionary constructor runs all of that first and
+ * then loads from the given dictionary as well.
+ */
+using System.Collections.Generic;
+
+internal sealed partial class FormContext2 : Session
+{
+    private ObjectCollection2 _objects;
+    private FieldArrangement _arrangement;
+    private PdfReader _reader;
+    private bool _isLoaded;
+    private bool _isModified;
+    private bool _hasSignatures;
+    internal bool NeedAppearances;
+    private XmlRenderContext _xmlContext;
+    internal Dictionary<string, List<PropertyBag>> FieldsByName;
+    private bool _isFlattened;
+    private bool _isReadOnly;
+    private Dictionary<string, PropertyBag> _fieldMap;
+    private Dictionary<string, List<string>> _parentNames;
+    private Dictionary<string, List<string>> _childNames;
+    private bool _hasCalculationOrder;
+    private bool _hasXfa;
+    private List<string> _calculationOrder;
+    internal bool IsImported;
+    private bool _isInitialized;
+
+    /// <summary>
+    /// ControlsByName maps a name to a list of controls, so one name can hold several; both
+    /// collections start empty.
+    /// </summary>
+    internal List<ControlBase2> Controls = new List<ControlBase2>();
+    private Registry _registry = new Registry();
+    private FieldGroupList _groups = new FieldGroupList();
+    private List<PropertyBag> _fieldDictionaries = new List<PropertyBag>();
+    private string _defaultAppearance = string.Empty;
+    private Dictionary<string, string> _fieldValues = new Dictionary<string, string>();
+    private Dictionary<string, string> _exportValues = new Dictionary<string, string>();
+    internal List<string> FieldNames = new List<string>();
+    private string _defaultFontName = StringLookup.Get(-1029608710);
+    internal bool SetDefaultAppearance = true;
+    private string _fieldPrefix = string.Empty;
+    private string _fieldSuffix = string.Empty;
+    internal Dictionary<string, List<ControlBase2>> ControlsByName = new Dictionary<string, List<ControlBase2>>();
+    internal bool AutoNaming = true;
+
+    internal FormContext2(PropertyBag dictionary, PdfReader reader)
+        : this(reader)
+    {
+        // Runs after the reader constructor, which may already have called LoadForm on the
+        // document root.
+        LoadForm(dictionary, reader);
+    }
+
+    internal FormContext2(PdfReader reader)
+    {
+        _reader = reader;
+        // reader must not be null, since it is used before any check.
+        if (reader.GetCatalog() != null)
+        {
+            if (reader.GetCatalog().ContainsKey(StringLookup.Get(-1029363600)))
+            {
+                PropertyBag formDictionary = PdfReader.Resolve(reader.GetCatalog().Get(StringLookup.Get(-1029363600))) as PropertyBag;
+                if (formDictionary != null && formDictionary.ContainsKey(StringLookup.Get(-1029316487)))
+                {
+                    GetDictionary().Set(StringLookup.Get(-1029316487), GetFields());
+                }
+            }
+        }
+        GetReader().GetDocument().GetRoot().AddHandler(new ItemActivatedHandler(OnItemActivated));
+        // Clears the root's modified flag after the handler is attached and before any form
+        // loading.
+        GetReader().GetDocument().GetRoot().ClearModified();
+        if (reader.GetDocument().GetRoot().ContainsKey(StringLookup.Get(-1029363629)))
+        {
+            LoadForm(reader.GetDocument().GetRoot());
+        }
+    }
+
+    /// <summary>
+    /// Position of an element inside a value list.
+    /// </summary>
+    private sealed class ElementPosition
+    {
+        private int _index;
+        private ValueList _list;
+
+        /// <summary>
+        /// Pairs a value list with an index into it; neither is checked here.
+        /// </summary>
+        internal ElementPosition(ValueList list, int index)
+        {
+            _list = list;
+            _index = index;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Form field holding its FormFieldInfo and a SecureRandom instance.
+/// </summary>
+internal sealed class FormFieldContainer : FormFieldBase
+{
+	private FormFieldInfo fieldInfo;
+
+	private SecureRandom random;
+}

@@ -1,0 +1,20 @@
+internal sealed partial class GradientStop
+{
+    private Vector2D2 point;
+    private byte flag;
+    private byte state;
+
+    public GradientStop(byte fl)
+    {
+        AppearanceOptedData(fl);
+    }
+
+    /// <summary>
+    /// Applies the flag through the one-argument constructor first, then the point built from both
+    /// coordinates.
+    /// </summary>
+    public GradientStop(double tp, double lt, byte fl) : this(fl)
+    {
+        AppearanceOptedData(new Vector2D2(tp, lt));
+    }
+}

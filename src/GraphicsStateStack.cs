@@ -1,0 +1,30 @@
+/*
+ * Keeps text layout state for a line source: offsets, bounds, scale, font, fill, node and a depth
+ * counter, plus a stack of LayoutInfo2 entries. It starts enabled.
+ */
+using System.Collections.Generic;
+
+internal sealed class GraphicsStateStack : ConfigSource
+{
+    private TextLayoutEngine2 _layoutEngine;
+    private bool _isOpen;
+    private LineTextSource _source;
+    private int _depth;
+    private float _offsetX;
+    private float _offsetY;
+    private Rect _bounds;
+    private ViewHost _host;
+    private AssetIndex _assets;
+    private LayoutNode _node;
+    private ColorFill _fill;
+    private FontBase _font;
+    private LayoutData _layout;
+    private float _scale;
+    private Stack<LayoutInfo2> _states = new Stack<LayoutInfo2>();
+    private bool _isEnabled = true;
+
+    public GraphicsStateStack(LineTextSource source)
+        : base(source)
+    {
+    }
+}

@@ -1,0 +1,451 @@
+/// <summary>
+/// Holds unrelated internal building blocks that do not call one another. RasterGlyph keeps raster
+/// bytes and a width decoded from them. ByteKey is a record key over a byte array.
+/// ConnectionProfile is filled from layered settings, and two comparers match objects by identity.
+/// NativeContext checks a color profile through native transform calls and releases every native
+/// handle when disposed. The rest are an options bag, the state of an asynchronous counting gate
+/// and the fields of a text writer.
+/// </summary>
+internal sealed class RasterGlyph : GlyphBase
+{
+    private readonly byte[] data;
+    private readonly float x;
+    private readonly float y;
+    private readonly float width;
+    private readonly float height;
+    private readonly float imageWidth;
+
+    /// <summary>
+    /// Both flags start true and are visible across the assembly, so callers switch them off
+    /// directly.
+    /// </summary>
+    internal bool IsEnabled = true;
+    internal bool IsSmooth = true;
+
+    internal RasterGlyph(byte[] data, float x, float y, float width, float height)
+    {
+        // The array is stored by reference, so later changes the caller makes to it show through.
+        this.data = data;
+        this.x = x;
+        this.y = y;
+        this.width = width;
+        this.height = height;
+        // ImageDecoder.aawt reports two floats from the raw bytes. Only the first is kept as
+        // imageWidth and the second is discarded.
+        ImageDecoder.aawt(data, out float first, out float second);
+        this.imageWidth = first;
+    }
+}
+
+internal sealed class ByteKey : RecordBase, System.IEquatable<ByteKey>
+{
+    private readonly byte[] bytes;
+
+    public ByteKey(byte[] bytes)
+    {
+        this.bytes = bytes;
+    }
+
+    /// <summary>
+    /// The copy shares the original's array instance, so both keys hash and compare alike.
+    /// </summary>
+    private ByteKey(ByteKey original) : base(original)
+    {
+        this.bytes = original.bytes;
+    }
+
+    public override string ToString()
+    {
+        System.Text.StringBuilder builder = new System.Text.StringBuilder(StringLookup.sfz(-1029324573));
+        builder.Append(StringLookup.sfz(-1029323819));
+        // A space goes before the closing brace only when base.anw returns true.
+        if (base.anw(builder))
+        {
+            builder.Append(' ');
+        }
+        builder.Append('}');
+        return builder.ToString();
+    }
+
+    public static bool operator !=(ByteKey left, ByteKey right)
+    {
+        return !(left == right);
+    }
+
+    public static bool operator ==(ByteKey left, ByteKey right)
+    {
+        // This covers both operands being null as well as the same instance. A null left with a
+        // non-null right gives false, and every other case goes to Equals(ByteKey).
+        if (object.ReferenceEquals(left, right))
+        {
+            return true;
+        }
+        if (object.ReferenceEquals(left, null))
+        {
+            return false;
+        }
+        return left.Equals(right);
+    }
+
+    public override int GetHashCode()
+    {
+        // The base hash is multiplied by -1521134295 and the array's default hash is added. Keys
+        // with equal base state and the same array therefore hash alike.
+        return base.GetHashCode() * -1521134295
+            + System.Collections.Generic.EqualityComparer<byte[]>.Default.GetHashCode(this.bytes);
+    }
+
+    public override bool Equals(object obj)
+    {
+        // Any object that is not a ByteKey becomes null through the as cast and is then handled by
+        // Equals(ByteKey).
+        return this.Equals(obj as ByteKey);
+    }
+
+    public override sealed bool Equals(RecordBase other)
+    {
+        // This routes through the object overload, so a RecordBase of another type turns into null
+        // instead of failing a cast.
+        return this.Equals((object)other);
+    }
+
+    public bool Equals(ByteKey other)
+    {
+        if (object.ReferenceEquals(this, other))
+        {
+            return true;
+        }
+        // Base state must match before the arrays are compared, and the array comparison uses the
+        // default comparer for byte[].
+        if (!base.Equals((RecordBase)other))
+        {
+            return false;
+        }
+        return System.Collections.Generic.EqualityComparer<byte[]>.Default.Equals(this.bytes, other.bytes);
+    }
+}
+
+internal sealed partial class ConnectionProfile
+{
+    private readonly BackendKind backend;
+    private ConnectionTarget target;
+    private string name;
+    private string value;
+    private System.Nullable<System.TimeSpan> timeout;
+
+    internal ConnectionProfile(BackendKind backend)
+    {
+        this.backend = backend;
+        // The steps run in a fixed order. Base values come first, then a value parsed from one
+        // setting (or CreateDefault when parsing yields null), then a name parsed from a second
+        // setting, and extra values last.
+        this.ApplyValue(this.LoadBase());
+        this.ApplyValue(this.ParseValue(this.GetSetting(StringLookup.sfz(-1029303525))) ?? this.CreateDefault());
+        this.ApplyName(this.ParseValue(this.GetSetting(StringLookup.sfz(-1029303830))));
+        this.ApplyValue(this.LoadExtras());
+    }
+}
+
+internal static class LookupTable
+{
+    /// <summary>
+    /// This is one fixed entry whose key and value both come from StringLookup. It is built once,
+    /// when the type is first used.
+    /// </summary>
+    private static readonly System.Collections.Generic.Dictionary<string, string> Entries = new System.Collections.Generic.Dictionary<string, string>()
+    {
+        { StringLookup.sfz(-1029316049), StringLookup.sfz(-1029329554) }
+    };
+}
+
+internal static class SetHelpers
+{
+    /// <summary>
+    /// A mutable scratch record for a walk: found paths collect in Paths while CurrentNode, Depth
+    /// and Index track the position.
+    /// </summary>
+    private sealed class TraversalState
+    {
+        public readonly System.Collections.Generic.List<int[]> Paths = new System.Collections.Generic.List<int[]>();
+        public ContentAnalyzer.Match2 CurrentNode;
+        public int Depth;
+        public int Index;
+
+        public TraversalState()
+        {
+        }
+    }
+
+    /// <summary>
+    /// Objects compare by identity and hash with RuntimeHelpers.GetHashCode, so the hash agrees
+    /// with ReferenceEquals even when the types override Equals or GetHashCode. Two nulls count as
+    /// equal.
+    /// </summary>
+    internal sealed class ReferenceComparer : System.Collections.Generic.IEqualityComparer<PropertyBag>, System.Collections.Generic.IEqualityComparer<ContentStream2>
+    {
+        public static readonly SetHelpers.ReferenceComparer Instance = new SetHelpers.ReferenceComparer();
+        /// <summary>
+        /// This is the same object as Instance, so either field can be used.
+        /// </summary>
+        public static readonly SetHelpers.ReferenceComparer DefaultInstance = Instance;
+
+        public bool Equals(PropertyBag left, PropertyBag right)
+        {
+            return object.ReferenceEquals(left, right);
+        }
+
+        public int GetHashCode(PropertyBag value)
+        {
+            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(value);
+        }
+
+        public bool Equals(ContentStream2 left, ContentStream2 right)
+        {
+            return object.ReferenceEquals(left, right);
+        }
+
+        public int GetHashCode(ContentStream2 value)
+        {
+            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(value);
+        }
+    }
+}
+
+internal sealed class NativeContext : SampleProcessor, System.IDisposable
+{
+    private readonly System.IntPtr profileHandle;
+    private readonly uint intent;
+    private readonly uint flags;
+    private NativeContext.NativeSection defaultSection;
+    private bool disposed;
+
+    /// <summary>
+    /// Keys match by identity through IdentityComparer, so two distinct NodeValue objects that are
+    /// equal by value still get separate sections.
+    /// </summary>
+    private readonly System.Collections.Generic.Dictionary<NodeValue, NativeContext.NativeSection> sections = new System.Collections.Generic.Dictionary<NodeValue, NativeContext.NativeSection>(new NativeContext.IdentityComparer());
+
+    internal NativeContext(byte[] profile, bool perceptual = false, bool blackPointCompensation = true)
+    {
+        // A profile that is null or shorter than 128 bytes is rejected before any native call.
+        if (profile == null || profile.Length < 128)
+        {
+            throw new System.ArgumentException(StringLookup.sfz(-1029321562));
+        }
+        this.profileHandle = LcmsNative.OpenProfileFromMem(profile, (uint)profile.Length);
+        if (this.profileHandle == System.IntPtr.Zero)
+        {
+            throw new System.ArgumentException(StringLookup.sfz(-1029321482));
+        }
+        // Only a profile whose color space equals this constant is accepted. The handle is closed
+        // before throwing, because a constructor that throws leaves no object to dispose.
+        if (LcmsNative.GetColorSpace(this.profileHandle) != 1129142603u)
+        {
+            LcmsNative.CloseProfile(this.profileHandle);
+            throw new System.ArgumentException(StringLookup.sfz(-1029321726));
+        }
+        // perceptual true gives intent 0 and false gives 1. blackPointCompensation true gives
+        // flags 8192 and false gives 0.
+        this.intent = (uint)(!perceptual ? 1 : 0);
+        this.flags = (uint)(blackPointCompensation ? 8192 : 0);
+        System.IntPtr srgb = LcmsNative.CreateSRgbProfile();
+        // The transform is only a trial that sRGB input can reach this profile with the chosen
+        // intent and flags. It is deleted at once and nothing from it is kept.
+        System.IntPtr transform = srgb == System.IntPtr.Zero
+            ? System.IntPtr.Zero
+            : LcmsNative.CreateTransform(srgb, LcmsNative.RgbPixelType, this.profileHandle, LcmsNative.CmykPixelType, this.intent, this.flags);
+        if (transform != System.IntPtr.Zero)
+        {
+            LcmsNative.DeleteTransform(transform);
+        }
+        if (srgb != System.IntPtr.Zero)
+        {
+            LcmsNative.CloseProfile(srgb);
+        }
+        // The check comes after cleanup so the temporary sRGB profile is closed on the failure
+        // path too. A failed sRGB creation also ends here, as a zero transform.
+        if (transform == System.IntPtr.Zero)
+        {
+            LcmsNative.CloseProfile(this.profileHandle);
+            throw new System.ArgumentException(StringLookup.sfz(-1029321646));
+        }
+    }
+
+    public void Dispose()
+    {
+        // A second call returns here, so this method never frees the native handles twice.
+        if (this.disposed)
+        {
+            return;
+        }
+        this.disposed = true;
+        // The default section lives outside the dictionary, so it is added to a copy of the cached
+        // sections and released in the same loop.
+        System.Collections.Generic.List<NativeContext.NativeSection> all = new System.Collections.Generic.List<NativeContext.NativeSection>(this.sections.Values);
+        if (this.defaultSection != null)
+        {
+            all.Add(this.defaultSection);
+        }
+        foreach (NativeContext.NativeSection section in all)
+        {
+            // Each section's two transforms are deleted before its own profile handle is closed,
+            // and zero handles are skipped. The main profile is closed last of all.
+            if (section.ViewHandle != System.IntPtr.Zero)
+            {
+                LcmsNative.DeleteTransform(section.ViewHandle);
+            }
+            if (section.MapHandle != System.IntPtr.Zero)
+            {
+                LcmsNative.DeleteTransform(section.MapHandle);
+            }
+            if (section.Handle != System.IntPtr.Zero)
+            {
+                LcmsNative.CloseProfile(section.Handle);
+            }
+        }
+        LcmsNative.CloseProfile(this.profileHandle);
+    }
+
+    private sealed class IdentityComparer : System.Collections.Generic.IEqualityComparer<NodeValue>
+    {
+        public bool Equals(NodeValue left, NodeValue right)
+        {
+            return object.ReferenceEquals(left, right);
+        }
+
+        public int GetHashCode(NodeValue value)
+        {
+            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(value);
+        }
+    }
+
+    private sealed class NativeSection
+    {
+        /// <summary>
+        /// Dispose treats Handle as a native profile and ViewHandle and MapHandle as transforms,
+        /// releasing each accordingly.
+        /// </summary>
+        internal System.IntPtr Handle;
+        internal BlobSources.ColorSpaceKind Layout;
+        internal System.IntPtr ViewHandle;
+        internal System.IntPtr MapHandle;
+        internal bool IsMapped;
+        internal double[] Samples;
+    }
+}
+
+internal sealed class RenderOptions2
+{
+    internal string Label = string.Empty;
+    internal bool IsCompact;
+    internal bool IsLocked;
+    internal int Width;
+    internal int Height;
+    /// <summary>
+    /// Priority starts at -1 and the border, header, footer and layout switches start enabled. The
+    /// remaining flags and numbers start at false or zero.
+    /// </summary>
+    internal int Priority = -1;
+    internal bool UseCache;
+    internal bool IsStrict;
+    internal bool IsDirty;
+    internal bool ShowBorders = true;
+    internal bool ShowHeaders = true;
+    internal bool ShowFooters = true;
+    internal bool AllowWrap = true;
+    internal bool AllowSplit = true;
+    internal bool AllowBreak = true;
+    internal bool AllowHyphens = true;
+    internal bool AllowJustify = true;
+    internal int MaxDepth;
+    internal int MinDepth;
+
+    public RenderOptions2()
+    {
+    }
+}
+
+internal sealed class AsyncGate
+{
+    private readonly int maxCount;
+    private readonly object syncRoot = new object();
+    private readonly System.Collections.Generic.LinkedList<AsyncGate.Waiter> waiters
+        = new System.Collections.Generic.LinkedList<AsyncGate.Waiter>();
+    private int currentCount;
+
+    internal AsyncGate(int maxCount)
+    {
+        // A non-positive limit means no practical limit. AsyncGate(0) or AsyncGate(-3) stores
+        // int.MaxValue, while AsyncGate(4) stores 4.
+        this.maxCount = (maxCount <= 0) ? int.MaxValue : maxCount;
+    }
+
+    private sealed class Waiter
+    {
+        /// <summary>
+        /// Continuations run asynchronously, so completing a waiter does not run the awaiting code
+        /// inline on the completing thread.
+        /// </summary>
+        public readonly System.Threading.Tasks.TaskCompletionSource<bool> Completion
+            = new System.Threading.Tasks.TaskCompletionSource<bool>(System.Threading.Tasks.TaskCreationOptions.RunContinuationsAsynchronously);
+        /// <summary>
+        /// Keeping the waiter's own list node lets it be removed from waiters without searching the
+        /// list.
+        /// </summary>
+        public System.Collections.Generic.LinkedListNode<AsyncGate.Waiter> Node;
+
+        public Waiter()
+        {
+        }
+    }
+
+    private sealed class WaitRequest
+    {
+        public AsyncGate Owner;
+        public AsyncGate.Waiter Waiter;
+        public System.Threading.CancellationToken Token;
+    }
+
+    private sealed class CancelRegistration
+    {
+        public System.Threading.CancellationTokenRegistration Registration;
+    }
+}
+
+internal sealed class DocumentWriter : TextWriterBase
+{
+    private readonly ObjectWriter writer;
+    private int position;
+    private int level;
+    /// <summary>
+    /// List type starts as NotDefined, the bullet as '•', the prefix as empty and nodeKey as
+    /// NodeKey.Empty. All other fields start at their type defaults.
+    /// </summary>
+    private ListType listType = ListType.NotDefined;
+    private ColorScheme2 colorScheme;
+    private StyleSheetModel styleSheet;
+    private string currentText;
+    private string currentStyle;
+    private ValueUnit unit;
+    private bool hasContent;
+    private byte[] imageData;
+    private ImageReader2 imageReader;
+    private string prefix = string.Empty;
+    private bool isOpen;
+    private NodeKey nodeKey = NodeKey.Empty;
+    private char bulletChar = '•';
+    private bool inList;
+    private bool inTable;
+    private string linkTarget;
+    private bool inLink;
+    private bool inHeader;
+    private string anchorName;
+    private bool isBold;
+    private bool isItalic;
+
+    internal DocumentWriter(ObjectWriter writer)
+    {
+        // The given ObjectWriter is held in a readonly field, so this instance never replaces it.
+        this.writer = writer;
+    }
+}

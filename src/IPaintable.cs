@@ -1,0 +1,7 @@
+/// <summary>
+/// Paintable item that draws itself for a given page index.
+/// </summary>
+internal interface IPaintable : IRenderable, IMarkup
+{
+	void Paint(int pageIndex);
+}

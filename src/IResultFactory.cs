@@ -1,0 +1,7 @@
+/// <summary>
+/// Creates an OctetStringValue from an ObjectIdentifier.
+/// </summary>
+internal interface IResultFactory
+{
+	OctetStringValue Create(ObjectIdentifier identifier);
+}

@@ -1,0 +1,31 @@
+/// <summary>
+/// Routes equality and hashing through the encoded value that Identity returns. Two objects are
+/// equal when they are the same reference, or when their identities are the same instance or
+/// compare equal by content. The hash comes from that same identity, so equal objects hash alike.
+/// Both overrides are sealed, so subclasses only supply Identity.
+/// </summary>
+internal abstract class IdentifiedValue : IStyleSource
+{
+	public sealed override int GetHashCode()
+	{
+		return this.Identity().ComputeHashCode();
+	}
+
+	public sealed override bool Equals(object obj)
+	{
+		if (obj == this)
+		{
+			return true;
+		}
+		IStyleSource other = obj as IStyleSource;
+		if (other == null)
+		{
+			return false;
+		}
+		EncodedValue2 mine = this.Identity();
+		EncodedValue2 theirs = other.Identity();
+		return mine == theirs || mine.ContentEquals(theirs);
+	}
+
+	public abstract EncodedValue2 Identity();
+}

@@ -1,0 +1,64 @@
+/*
+ * Reads image information from a readable, seekable stream. The static constructor fills four byte
+ * signatures, 2, 8, 3 and 3 bytes long, once per process. The instance constructor checks the
+ * stream's capabilities, keeps the stream and then calls aihl. Resolution defaults to 96 by 96
+ * unless changed later.
+ */
+using System;
+using System.IO;
+
+internal sealed partial class ImageReader
+{
+  private static readonly byte[] jpegSignature;
+  private static readonly byte[] pngSignature;
+  private static readonly byte[] tiffLittleEndianSignature;
+  private static readonly byte[] tiffBigEndianSignature;
+  private StreamHeader header;
+  private int format;
+  private byte[] buffer;
+  private Stream stream;
+  private int position;
+  private int dpiX = 96;
+  private int dpiY = 96;
+
+  public ImageReader(Stream stream)
+  {
+    // Both reading and seeking are required; otherwise ArgumentException is thrown before any
+    // state is stored. A null stream fails here with NullReferenceException.
+    if (!stream.CanRead || !stream.CanSeek)
+      throw new ArgumentException(StringLookup.sfz(-1029291033));
+    this.stream = stream;
+    this.aihl();
+  }
+
+  static ImageReader()
+  {
+    byte[] numArray1 = new byte[2]{ byte.MaxValue, (byte) 216 };
+    jpegSignature = numArray1;
+    byte[] numArray2 = new byte[8]
+    {
+      (byte) 137,
+      (byte) 80,
+      (byte) 78,
+      (byte) 71,
+      (byte) 13,
+      (byte) 10,
+      (byte) 26,
+      (byte) 10
+    };
+    pngSignature = numArray2;
+    byte[] numArray3 = new byte[3]
+    {
+      (byte) 73,
+      (byte) 73,
+      (byte) 42
+    };
+    tiffLittleEndianSignature = numArray3;
+    tiffBigEndianSignature = new byte[3]
+    {
+      (byte) 77,
+      (byte) 77,
+      (byte) 0
+    };
+  }
+}

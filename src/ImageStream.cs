@@ -1,0 +1,162 @@
+/*
+ * A MemoryStream over an SKImage whose bytes are produced on demand. Every override that reads,
+ * writes, measures, seeks or exposes the buffer calls almo first and then defers to MemoryStream,
+ * including the async and copy members. The one exception is setting Position to 0 before loading,
+ * which only records a pending rewind. Dispose releases the SKImage together with the stream.
+ */
+using System;
+using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
+
+internal sealed partial class ImageStream : MemoryStream
+{
+	/// <summary>
+	/// Owned by the stream; it is set to null once released, so repeated Dispose calls release it
+	/// only once.
+	/// </summary>
+	private SkiaSharp.SKImage image;
+
+	private bool isLoaded;
+
+	private bool isRewindPending;
+
+	public override long Position
+	{
+		get
+		{
+			almo();
+			return base.Position;
+		}
+		set
+		{
+			// Rewinding an unloaded stream records the request instead of calling almo, so
+			// resetting a fresh stream does not force loading; any other value loads first.
+			if (!isLoaded && value == 0L)
+			{
+				isRewindPending = true;
+				return;
+			}
+			almo();
+			base.Position = value;
+		}
+	}
+
+	public override long Length
+	{
+		get
+		{
+			almo();
+			return base.Length;
+		}
+	}
+
+	public override int Capacity
+	{
+		get
+		{
+			almo();
+			return base.Capacity;
+		}
+		set
+		{
+			almo();
+			base.Capacity = value;
+		}
+	}
+
+	internal ImageStream(SkiaSharp.SKImage source)
+	{
+		image = source;
+	}
+
+	public override int Read(byte[] buffer, int offset, int count)
+	{
+		almo();
+		return base.Read(buffer, offset, count);
+	}
+
+	public override int ReadByte()
+	{
+		almo();
+		return base.ReadByte();
+	}
+
+	public override long Seek(long offset, SeekOrigin origin)
+	{
+		almo();
+		return base.Seek(offset, origin);
+	}
+
+	public override void SetLength(long value)
+	{
+		almo();
+		base.SetLength(value);
+	}
+
+	public override byte[] ToArray()
+	{
+		almo();
+		return base.ToArray();
+	}
+
+	public override void Write(byte[] buffer, int offset, int count)
+	{
+		almo();
+		base.Write(buffer, offset, count);
+	}
+
+	public override void WriteByte(byte value)
+	{
+		almo();
+		base.WriteByte(value);
+	}
+
+	public override void WriteTo(Stream stream)
+	{
+		almo();
+		base.WriteTo(stream);
+	}
+
+	public override byte[] GetBuffer()
+	{
+		almo();
+		return base.GetBuffer();
+	}
+
+	public override bool TryGetBuffer(out ArraySegment<byte> buffer)
+	{
+		almo();
+		return base.TryGetBuffer(out buffer);
+	}
+
+	public override Task<int> ReadAsync(byte[] buffer, int offset, int count, CancellationToken cancellationToken)
+	{
+		almo();
+		return base.ReadAsync(buffer, offset, count, cancellationToken);
+	}
+
+	public override Task WriteAsync(byte[] buffer, int offset, int count, CancellationToken cancellationToken)
+	{
+		almo();
+		return base.WriteAsync(buffer, offset, count, cancellationToken);
+	}
+
+	public override Task CopyToAsync(Stream destination, int bufferSize, CancellationToken cancellationToken)
+	{
+		almo();
+		return base.CopyToAsync(destination, bufferSize, cancellationToken);
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		// Runs only on explicit disposal; a finalizer pass leaves the image to its own
+		// finalization.
+		if (disposing && image != null)
+		{
+			((SkiaSharp.SKObject)image).Dispose();
+			image = null;
+		}
+		base.Dispose(disposing);
+	}
+}

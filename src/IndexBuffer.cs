@@ -1,0 +1,13 @@
+internal sealed partial class IndexBuffer {
+    private int size;
+    private int[] items;
+    /// <summary>
+    /// Allocates items with size zeroed entries before aknh runs. A negative size throws
+    /// OverflowException.
+    /// </summary>
+    internal IndexBuffer(int size) {
+        this.size = size;
+        items = new int[size];
+        aknh();
+    }
+}

@@ -1,0 +1,14 @@
+internal partial class IndexedChild : SizedTableBase
+{
+    /// <summary>
+    /// Stores the given index unchanged and starts from the state that Rect4.apqc() returns.
+    /// </summary>
+    public IndexedChild(HuffmanNode c, ushort x) : base(c)
+    {
+        this.index = x;
+        this.AssignState(Rect4.apqc());
+    }
+    private readonly ushort index;
+    private short offset;
+    private Insets insets;
+}

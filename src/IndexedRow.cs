@@ -1,0 +1,13 @@
+/// <summary>
+/// A dlo built from a font and a node that also stores a row index.
+/// </summary>
+internal sealed class IndexedRow : dlo
+{
+	private int index;
+
+	public IndexedRow(FontBase font, LayoutNode node, int rowIndex)
+		: base(font, node)
+	{
+		index = rowIndex;
+	}
+}

@@ -1,0 +1,15 @@
+/// <summary>
+/// Holds an owner, an ImageType array that starts empty and a modified flag; the constructor sets
+/// none of them.
+/// </summary>
+internal sealed class ItemCollection
+{
+    private cxo owner;
+    private ImageType[] imageTypes = new ImageType[0];
+
+    private bool modified;
+
+    public ItemCollection()
+    {
+    }
+}

@@ -1,0 +1,121 @@
+/// <summary>
+/// Holds a list of items with one current selection and copies each selection change into the store
+/// that aliy() returns. The item collection is built the first time Items is read and is registered
+/// in that store once. The selection setters write the chosen index as a one-element ValueList and
+/// the chosen item's txs() text as EncodedText, then call ooi. The selection starts at -1.
+/// </summary>
+internal abstract class ItemListControl : dmt
+{
+	/// <summary>
+	/// Gets the items of the control.
+	/// </summary>
+	public cvy Items
+	{
+		get
+		{
+			if (items == null)
+			{
+				items = new cvy((ControlBase2)this);
+				// This runs only once, because later reads of Items return the same instance.
+				aliy().lwx(StringLookup.sfz(-1029302694), (ColumnSpecBase)items);
+			}
+			return items;
+		}
+	}
+
+	/// <summary>
+	/// Gets or sets the index of the currently selected item.
+	/// </summary>
+	public int SelectedIndex
+	{
+		get
+		{
+			return selectedIndex;
+		}
+		set
+		{
+			// Reading Items creates the collection if it does not exist yet. With three items,
+			// only 0, 1 and 2 pass this check, and 3 throws.
+			if (value < 0 || value >= Items.acri())
+			{
+				throw new System.IndexOutOfRangeException(StringLookup.sfz(-1029599737));
+			}
+			if (selectedIndex != value)
+			{
+				selectedIndex = value;
+				DocumentProperties item = items[selectedIndex];
+				aliy().lwy(StringLookup.sfz(-1029439341), (NodeValue)new ValueList(new int[]{ selectedIndex }));
+				aliy().lwy(StringLookup.sfz(-1029429632), (NodeValue)new EncodedText(item.txs()));
+			}
+			// This call runs even when the index is unchanged, although the two store writes above
+			// are skipped in that case.
+			ooi(StringLookup.sfz(-1029599737));
+		}
+	}
+
+	/// <summary>
+	/// Gets or sets the value of the currently selected item.
+	/// </summary>
+	public string SelectedValue
+	{
+		get
+		{
+			return items[selectedIndex].txs();
+		}
+		set
+		{
+			if (value == null)
+			{
+				throw new System.NullReferenceException(StringLookup.sfz(-1029599685));
+			}
+			// This loop uses the items field directly, so Items must have been read before. The
+			// first item whose txr() equals the value wins. If no item matches, selectedIndex
+			// keeps its old value.
+			for (int i = 0; i < items.acri(); i++)
+			{
+				if (value == items[i].txr())
+				{
+					selectedIndex = i;
+					break;
+				}
+			}
+			DocumentProperties item = items[selectedIndex];
+			if (item.txs() != value)
+			{
+				item.txs(value);
+			}
+			// Unlike SelectedIndex, these writes happen on every set, whether or not anything
+			// changed.
+			aliy().lwy(StringLookup.sfz(-1029439341), (NodeValue)new ValueList(new int[]{ selectedIndex }));
+			aliy().lwy(StringLookup.sfz(-1029429632), (NodeValue)new EncodedText(item.txs()));
+			ooi(StringLookup.sfz(-1029599685));
+		}
+	}
+
+	/// <summary>
+	/// Gets the currently selected item.
+	/// </summary>
+	public DocumentProperties SelectedItem
+	{
+		get
+		{
+			return items[selectedIndex];
+		}
+	}
+
+	private cvy items;
+
+	/// <summary>
+	/// The index of the currently selected item.
+	/// </summary>
+	private int selectedIndex = -1;
+
+	/// <summary>
+	/// The list of indexes currently selected.
+	/// </summary>
+	private int[] selectedIndices = new int[0];
+
+	public ItemListControl(DocumentRenderer renderer, string name) : base(renderer, name) {}
+
+	internal ItemListControl() : base() {}
+}

@@ -1,0 +1,28 @@
+/*
+ * Reads a two- or three-item list into a reference number, an offset and a name built from that
+ * number. A list of any other length leaves every field null.
+ */
+#pragma warning disable
+internal sealed class ItemReference : IdentifiedValue
+{
+	internal NodeList rawArgs;
+
+	internal ByteData referenceValue;
+
+	internal nu offsetValue;
+
+	internal cpx locationInfo;
+
+	internal string resolvedName;
+
+	internal ItemReference(NodeList items)
+	{
+		if (items.__n1f6a7560501ada1e7547e62c() >= 2 && items.__n1f6a7560501ada1e7547e62c() <= 3)
+		{
+			rawArgs = items;
+			referenceValue = ByteData.rwc(items[0]);
+			offsetValue = nu.hhs(items[1]);
+			resolvedName = EncodedText.kor(referenceValue.rwc().aizk());
+		}
+	}
+}

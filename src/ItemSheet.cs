@@ -1,0 +1,17 @@
+/*
+ * Passes owner, position and values to the base, creates an empty mapping list, then calls
+ * Initialize.
+ */
+using System.Collections.Generic;
+
+internal sealed class ItemSheet : SheetBase
+{
+	private readonly IList<MappingTables> mappings;
+
+	internal ItemSheet(ListHost owner, int position, int[] values)
+		: base(owner, position, values)
+	{
+		mappings = new List<MappingTables>();
+		Initialize();
+	}
+}

@@ -1,0 +1,106 @@
+/// <summary>
+/// Private item types used in page layout. BoundsSpec and Padding are identical frames of four
+/// fixed float edges. LabelItem wraps a rectangle and its text with a builder and options.
+/// StyledItem carries glyphs, positions, fill and stroke colours and a line width for a given
+/// config. TextBox holds text with its geometry, font, colour, border and bold and italic flags.
+/// </summary>
+internal static class ItemTypes
+{
+  private sealed class BoundsSpec : Frame2
+  {
+    /// <summary>
+    /// Readonly, so a frame's edges cannot change after construction.
+    /// </summary>
+    private readonly float left;
+    private readonly float top;
+    private readonly float right;
+    private readonly float bottom;
+
+    internal BoundsSpec(float left, float top, float right, float bottom)
+    {
+      this.left = left;
+      this.top = top;
+      this.right = right;
+      this.bottom = bottom;
+    }
+  }
+
+  private sealed class LabelItem : BaseRow, IBinding
+  {
+    private readonly PageLayoutBuilder builder;
+    private readonly ConfigSource2 config;
+    private readonly PdfExportOptions options;
+    private readonly Rect bounds;
+
+    internal LabelItem(
+      Rect bounds,
+      PageLayoutBuilder builder,
+      string text,
+      PdfExportOptions options)
+    {
+      this.bounds = bounds;
+      this.builder = builder;
+      // Each label gets its own new ConfigSource2 holding the text in xvr, so labels never share a
+      // config.
+      ConfigSource2 config = new ConfigSource2();
+      config.xvr = text;
+      this.config = config;
+      this.options = options;
+    }
+  }
+
+  private sealed class StyledItem : BindingBase, IBinding
+  {
+    internal float[] positions;
+    internal Glyphs glyphs;
+    /// <summary>
+    /// Fill and stroke both start from ColorValue.eul(), and the line width starts at 1.
+    /// </summary>
+    internal ColorValue fill = ColorValue.eul();
+    internal ColorValue stroke = ColorValue.eul();
+    internal float lineWidth = 1f;
+    private readonly ConfigSource2 config;
+    private readonly PdfExportOptions options;
+
+    internal StyledItem(ConfigSource2 config, PdfExportOptions options)
+    {
+      this.config = config;
+      this.options = options;
+    }
+  }
+
+  private sealed class Padding : Frame2
+  {
+    private readonly float left;
+    private readonly float top;
+    private readonly float right;
+    private readonly float bottom;
+
+    internal Padding(float left, float top, float right, float bottom)
+    {
+      this.left = left;
+      this.top = top;
+      this.right = right;
+      this.bottom = bottom;
+    }
+  }
+
+  /// <summary>
+  /// Has only the implicit constructor, so text and font start null, geometry starts at zero and
+  /// both flags start false.
+  /// </summary>
+  private sealed class TextBox : Container
+  {
+    private string text;
+    private float x;
+    private float y;
+    private float width;
+    private float height;
+    private float fontSize;
+    private FontBase font;
+    private ColorValue color;
+    internal Border2 border;
+    internal bool isBold;
+    internal bool isItalic;
+  }
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Encoded value whose ToString returns one fixed looked-up string.
+/// </summary>
+internal abstract class LabeledEncodedValue : EncodedValue2
+{
+	public override string ToString()
+	{
+		return StringLookup.sfz(-1029575753);
+	}
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// Layer that keeps a line text source alongside the bounds and host passed to LayerBase.
+/// </summary>
+internal sealed class LayerSettings : LayerBase
+{
+    private LineTextSource textSource;
+
+    internal LayerSettings(Rect bounds, ViewHost host, LineTextSource source) : base(bounds, host)
+    {
+        textSource = source;
+    }
+}

@@ -1,0 +1,64 @@
+/*
+ * Holds one node of a layout tree. It has links to a parent, a next sibling and its child
+ * containers, and keeps its own content stream, attribute and style bags, class names, an offset
+ * and an origin. Renderers are kept in their own list, separate from the child containers and the
+ * pending nodes. Two maps hold text engines, one keyed by engine and one keyed by renderer.
+ */
+using System.Collections.Generic;
+
+/// <summary>
+/// A container of layout nodes with its own content stream.
+/// </summary>
+internal sealed class LayoutContainer : ColumnSpecBase
+{
+    #region Class Fields
+
+    private DocumentRenderer renderer;
+    private TextLayoutEngine2 textEngine;
+    internal ContentStream2 contentStream;
+    private LayoutContext2 layoutContext;
+    private bool isInitialized;
+    private bool isClipped;
+    private ColorSpace colorSpace;
+    private string name;
+    private string tag;
+    internal PropertyBag attributes;
+    internal PropertyBag resolvedAttributes;
+    private LayoutInfo layoutInfo;
+    internal bool isHidden;
+    private ItemWrapper item;
+    private LayoutContainer parent;
+    private AnimationInfo animation;
+    private RenderHint renderHint;
+    private bool isMeasured;
+    internal int depth;
+    internal bool isSelected;
+    internal ValueList origin;
+    internal LayoutContainer nextSibling;
+    private bool isFloating;
+    private bool isPositioned;
+    internal bool isEnabled = true;
+    private PropertyBag styles = new PropertyBag();
+    /// <summary>
+    /// These are renderers; child containers are kept in childNodes instead.
+    /// </summary>
+    internal List<DocumentRenderer> children = new List<DocumentRenderer>();
+    internal ValueList offset = new ValueList();
+    internal List<LayoutContainer> childNodes = new List<LayoutContainer>();
+    internal List<LayoutContainer> pendingNodes = new List<LayoutContainer>();
+    private Dictionary<TextLayoutEngine2, TextLayoutEngine2> engineMap = new Dictionary<TextLayoutEngine2, TextLayoutEngine2>();
+    private Dictionary<DocumentRenderer, TextLayoutEngine2> engineByRenderer = new Dictionary<DocumentRenderer, TextLayoutEngine2>();
+    internal List<string> classNames = new List<string>();
+
+    #endregion
+
+    /// <summary>
+    /// Only the content stream is created here. The renderer, the text engine, the layout context
+    /// and the tree links stay null after construction.
+    /// </summary>
+    internal LayoutContainer()
+    {
+        isInitialized = true;
+        contentStream = new ContentStream2();
+    }
+}

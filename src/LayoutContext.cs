@@ -1,0 +1,37 @@
+/*
+ * Holds layout state for a page session: its render options, regions, viewport, command and a
+ * pixel ratio starting at 1.3333. The constructor stores the session and options before calling
+ * akie.
+ */
+using System.Collections.Generic;
+
+#pragma warning disable
+internal sealed partial class LayoutContext
+{
+	internal DrawSurface pageInfo;
+
+	internal CharacterTable fontInfo;
+
+	private PageSession session;
+
+	private List<RenderOptions3> renderOptions;
+
+	private List<Rect> regions = new List<Rect>();
+
+	internal CameraModel viewport;
+
+	private RenderCommand command;
+
+	private bxh state;
+
+	internal bool isDirty;
+
+	private float pixelRatio = 1.3333f;
+
+	internal LayoutContext(PageSession pageSession, List<RenderOptions3> options)
+	{
+		session = pageSession;
+		renderOptions = options;
+		akie();
+	}
+}

@@ -1,0 +1,28 @@
+/// <summary>
+/// Base for a laid-out span under a parent container. Length is read from the target's ColorBuffer
+/// at construction and start stays 0. Subclasses supply range tests and stepping to the next or
+/// previous index.
+/// </summary>
+internal abstract class LayoutElement : IPaintable, IRenderable, IMarkup
+{
+	internal RenderTargetSet document;
+
+	internal Container2 parent;
+
+	internal int start;
+
+	internal int length;
+
+	internal LayoutElement(Container2 owner, RenderTargetSet target)
+	{
+		parent = owner;
+		document = target;
+		length = target.ColorBuffer.__n3b58d126136755811473d346();
+	}
+
+	public abstract bool IsInRange(int first, int last);
+
+	public abstract int GetNext(int index);
+
+	public abstract int GetPrevious(int index);
+}

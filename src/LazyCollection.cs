@@ -1,0 +1,67 @@
+internal sealed partial class LazyCollection : ColumnSpecBase, System.Collections.IEnumerable {
+	private ValueList values;
+	private PropertyBag properties;
+	private NumericValue number;
+	private PdfDocument3 document;
+	private System.Collections.Generic.List<EnumerableList>
+		lists
+		= new System.Collections.Generic.List<EnumerableList>();
+
+	/// <summary>
+	/// document must not be null, and it is stored before Load runs, so Load always sees it.
+	/// </summary>
+	internal LazyCollection(PdfDocument3 document) {
+		if (document == null) {
+			throw new System.ArgumentNullException(
+				StringLookup.Get(-1029569571));
+		}
+
+		this.document = document;
+		Load();
+	}
+
+	/// <summary>
+	/// Each call returns a new enumerator positioned before the first item. The struct is boxed
+	/// because it is returned as IEnumerator.
+	/// </summary>
+	public System.Collections.IEnumerator GetEnumerator() {
+		return new LazyCollection.ItemEnumerator(this);
+	}
+
+	private partial struct ItemEnumerator : System.Collections.IEnumerator {
+		private LazyCollection collection;
+		private int index;
+		internal ItemEnumerator(LazyCollection collection) {
+			if (collection
+				== null) {
+				throw new System.ArgumentNullException(
+					StringLookup.Get(-1029569584));
+			}
+
+			this.collection = collection;
+			index = -1;
+		}
+
+		public object Current {
+			get {
+				// CheckIndex runs on every read, before the indexer is used.
+				CheckIndex();
+				return collection[index];
+			}
+		}
+
+		/// <summary>
+		/// The count is read again on every step. For example, with 2 items the calls return true,
+		/// true, then false, leaving index at 2.
+		/// </summary>
+		public bool MoveNext() {
+			index++;
+			return index
+				< collection.GetCount();
+		}
+
+		public void Reset() {
+			index = -1;
+		}
+	}
+}

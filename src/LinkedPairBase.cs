@@ -1,0 +1,23 @@
+/*
+ * A pair whose two components must both be present or both absent, or ArgumentException is thrown.
+ * When present, dij.aaqk runs on the first with the second, then with encodingInfo.afqx().
+ */
+using System;
+
+#pragma warning disable
+internal sealed class LinkedPairBase : bca
+{
+	internal LinkedPairBase(KeyPairBase keyPair, ox first, ox second, bool leaf)
+		: base(keyPair, first, second, leaf)
+	{
+		if ((first != null && second == null) || (first == null && second != null))
+		{
+			throw new ArgumentException(",C=4B?$5:6#05?%;ks| Ms\u007f@tp@Sj!x!\u007fh9ff@le1'idf;hb+#hk)#`A");
+		}
+		if (first != null)
+		{
+			dij.aaqk(firstValue, second);
+			dij.aaqk(firstValue, encodingInfo.afqx());
+		}
+	}
+}

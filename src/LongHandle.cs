@@ -1,0 +1,36 @@
+internal sealed partial class LongHandle
+{
+	private EntryKind kind;
+
+	private gk token;
+
+	public NodeValue Key;
+
+	/// <summary>
+	/// Starts at -1 rather than at a valid offset.
+	/// </summary>
+	internal long lastOffset = -1L;
+
+	private PdfLexer lexer;
+
+	private long offset;
+
+	private PdfDocumentReader reader;
+
+	public LongHandle(EntryKind entryKind, long position, gk entryToken, PdfDocumentReader documentReader)
+	{
+		kind = entryKind;
+		offset = position;
+		token = entryToken;
+		reader = documentReader;
+	}
+
+	/// <summary>
+	/// Lets a handle stand wherever a long is expected, giving almg()'s result; a null handle
+	/// throws NullReferenceException.
+	/// </summary>
+	public static implicit operator long(LongHandle handle)
+	{
+		return handle.almg();
+	}
+}

@@ -1,0 +1,13 @@
+/// <summary>
+/// Pairs a fresh ConverterSettings instance with an array of names that starts null.
+/// </summary>
+internal sealed class NameList
+{
+	private ConverterSettings settings = new ConverterSettings();
+
+	private string[] names;
+
+	public NameList()
+	{
+	}
+}

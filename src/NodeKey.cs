@@ -1,0 +1,147 @@
+/*
+ * A value key made of an id, a kind bit set, a type code and an optional name. Equality and ==
+ * compare all four, but the hash leaves out the name, so keys that differ only by name share a
+ * hash bucket yet stay unequal.
+ */
+using System;
+using System.Text;
+
+internal partial struct NodeKey
+{
+	private static short simpleKind = 1;
+
+	private static short fullKind = 2;
+
+	/// <summary>
+	/// The default kind is the same bit as fullKind, which is 2.
+	/// </summary>
+	private static short defaultKind = fullKind;
+
+	private static short namedKind = 8;
+
+	private static long baseId = 0L;
+
+	/// <summary>
+	/// Every field is zero and the name is null; kind 0 makes ToString take the last fallback
+	/// branch.
+	/// </summary>
+	public static readonly NodeKey Empty = default(NodeKey);
+
+	private readonly string name;
+
+	private readonly long id;
+
+	private readonly short type;
+
+	private readonly short kind;
+
+	/// <summary>
+	/// Builds an unnamed key with id 0 and the simple kind bit.
+	/// </summary>
+	internal NodeKey(cth keyType)
+	{
+		id = 0L;
+		kind = simpleKind;
+		name = null;
+		type = (short)keyType;
+	}
+
+	private NodeKey(long keyId, short keyKind, string keyName, cth keyType)
+	{
+		id = keyId;
+		kind = keyKind;
+		name = keyName;
+		type = (short)keyType;
+	}
+
+	public override string ToString()
+	{
+		StringBuilder stringBuilder = new StringBuilder(32);
+		stringBuilder.Append(GetType().Name);
+		stringBuilder.Append(StringLookup.sfz(-1029290577));
+		// Bits are tested in the order 8, 1, 2, so a kind of 3 prints as simple, and the named bit
+		// wins over both.
+		if ((kind & namedKind) != 0)
+		{
+			stringBuilder.Append(amsy());
+		}
+		else if ((kind & simpleKind) != 0)
+		{
+			stringBuilder.Append(amsy());
+		}
+		else if ((kind & defaultKind) != 0)
+		{
+			stringBuilder.Append(StringLookup.sfz(-1029290538));
+			stringBuilder.Append(amtd());
+			stringBuilder.Append(StringLookup.sfz(-1029292577));
+			stringBuilder.Append(amsp());
+			stringBuilder.Append(StringLookup.sfz(-1029292600));
+			stringBuilder.Append(amsw());
+			stringBuilder.Append(StringLookup.sfz(-1029292555));
+			stringBuilder.Append(amta());
+		}
+		else
+		{
+			stringBuilder.Append(StringLookup.sfz(-1029290559));
+		}
+		stringBuilder.Append(']');
+		return stringBuilder.ToString();
+	}
+
+	public static bool operator ==(NodeKey left, NodeKey right)
+	{
+		if (left.id != right.id)
+		{
+			return false;
+		}
+		if (left.kind != right.kind)
+		{
+			return false;
+		}
+		if (left.type == right.type)
+		{
+			// String == compares by value: two null names match, but a single null does not.
+			if (left.name == right.name)
+			{
+				return true;
+			}
+			if (left.name == null || right.name == null)
+			{
+				return false;
+			}
+			return left.name.Equals(right.name);
+		}
+		return false;
+	}
+
+	public static bool operator !=(NodeKey left, NodeKey right)
+	{
+		return !(left == right);
+	}
+
+	public override bool Equals(object obj)
+	{
+		if (obj is NodeKey)
+		{
+			NodeKey other = (NodeKey)obj;
+			if (id == other.id && kind == other.kind && type == other.type)
+			{
+				if (name == other.name)
+				{
+					return true;
+				}
+				if (name == null || other.name == null)
+				{
+					return false;
+				}
+				return name.Equals(other.name);
+			}
+		}
+		return false;
+	}
+
+	public override int GetHashCode()
+	{
+		return id.GetHashCode() ^ kind.GetHashCode() ^ type.GetHashCode();
+	}
+}

@@ -1,0 +1,18 @@
+/*
+ * Links a list control to a value list and two event handler fields; the constructor only stores
+ * the list.
+ */
+using System;
+
+internal sealed class NotifyingModel : ObjectEnumerable, ColumnSpecBase
+{
+    private ListControl list;
+    private EventHandler<SelectionEventArgs> selectionChanged;
+    private EventHandler<ChangeEventArgs2> changed;
+    private ValueList values = new ValueList();
+
+    public NotifyingModel(ListControl list)
+    {
+        this.list = list;
+    }
+}

@@ -1,0 +1,14 @@
+internal sealed partial class ObjectBuffer2
+{
+   private object[] items;
+
+   /// <summary>
+   /// Runs the parameterless constructor first, then keeps the given array as passed, without
+   /// copying it.
+   /// </summary>
+   internal ObjectBuffer2(object[] items)
+      : this()
+   {
+      this.items = items;
+   }
+}

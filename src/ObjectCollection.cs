@@ -1,0 +1,21 @@
+/*
+ * Enumerates, in order, an object list that lbf fills from the constructor's values.
+ */
+using System.Collections;
+using System.Collections.Generic;
+
+#pragma warning disable
+internal sealed partial class ObjectCollection : IEnumerable
+{
+	private List<object> items = new List<object>();
+
+	internal ObjectCollection(params IdentifiedValue[] values)
+	{
+		lbf(values);
+	}
+
+	public IEnumerator GetEnumerator()
+	{
+		return items.GetEnumerator();
+	}
+}

@@ -1,0 +1,89 @@
+/*
+ * Collects form field controls from a FormContext2 and keeps name-to-index and object-number
+ * lookups. The visited set is keyed by object identity, so a walk over shared NodeValue objects
+ * tells one instance from another even when they compare equal.
+ */
+using System;
+using System.Collections.Generic;
+
+internal sealed partial class ObjectCollection2 : NamedItem {
+    /// <summary>
+    /// Ordinal comparison makes names that differ only in case or culture separate keys.
+    /// </summary>
+    private readonly System.Collections.Generic.Dictionary<string, int> indexByName = new System.Collections.Generic.Dictionary<string, int>(System.StringComparer.Ordinal);
+
+    internal System.Collections.Generic.List<string> KeyList = new System.Collections.Generic.List<string>();
+
+    private System.Collections.Generic.List<string> fieldNames;
+    private System.Collections.Generic.List<string> kidNames;
+    private System.Collections.Generic.List<string> calculationOrder;
+    private System.Collections.Generic.List<string> exportNames;
+
+    private FormContext2 formContext;
+
+    private ValueList fieldArray;
+
+    internal bool IsEnabled = true;
+    private bool needAppearances;
+    internal bool IsNamed;
+    private System.Collections.Generic.List<PropertyBag> dictionaries;
+    internal System.Collections.Generic.List<ControlBase2> Items;
+
+    private int fieldCount;
+
+    private bool isLoaded;
+
+    /// <summary>
+    /// One list shared by every instance.
+    /// </summary>
+    private static readonly System.Collections.Generic.List<NodeValue> emptyValues = new System.Collections.Generic.List<NodeValue>();
+
+    internal System.Collections.Generic.Dictionary<long, NodeValue> ObjectsByNumber;
+    internal System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<NodeValue>> ObjectsByName;
+
+    private readonly System.Collections.Generic.HashSet<NodeValue> visited = new System.Collections.Generic.HashSet<NodeValue>(ReferenceComparer.Instance);
+
+    /// <summary>
+    /// Compares by reference, and GetHashCode uses the runtime identity hash while ignoring any
+    /// override, so hashing and equality agree.
+    /// </summary>
+    private sealed class ReferenceComparer : System.Collections.Generic.IEqualityComparer<NodeValue> {
+        internal static readonly ReferenceComparer Instance = new ReferenceComparer();
+
+        public bool Equals(NodeValue left, NodeValue right) {
+            NodeValue first = left;
+            NodeValue second = right;
+
+            return (object)first == (object)second;
+        }
+
+        public int GetHashCode(NodeValue value) {
+            NodeValue item = value;
+            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(item);
+        }
+    }
+
+    /// <summary>
+    /// A null context throws ArgumentException before anything is read.
+    /// </summary>
+    public ObjectCollection2(FormContext2 context) {
+        if (context == null) {
+            throw new System.ArgumentException(StringLookup.Get(-1029577606));
+        }
+        formContext = context;
+
+        // total is taken once, so fields added during the loop are not visited; indexes where
+        // GetItem returns null are skipped rather than added.
+        for (int index = 0, total = formContext.GetFields().Count; index < total; index++) {
+            ControlBase2 item = GetItem(index);
+            if (item != null) {
+                AddItem(item);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Leaves formContext null and adds no items.
+    /// </summary>
+    public ObjectCollection2() { }
+}

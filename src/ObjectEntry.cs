@@ -1,0 +1,9 @@
+/// <summary>
+/// Pairs an int offset with an ObjectReference.
+/// </summary>
+internal struct ObjectEntry
+{
+	public int entryOffset;
+
+	public ObjectReference entryRef;
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Start and end page numbers as ints.
+/// </summary>
+internal struct PageRange
+{
+	public int startPage;
+
+	public int endPage;
+}

@@ -1,0 +1,107 @@
+/*
+ * Base class for page resources that are read through a pdf reader. The constructor needs both a
+ * property bag and a reader. It applies the properties through Update and only then stores the
+ * reader. CreationDate returns the stored date when hasCreationDate is set; otherwise it calls
+ * GetCreationDate on every read. The Type and Page setters store the new value first and then call
+ * Update with a looked-up key.
+ */
+using System;
+
+/// <summary>
+/// A resource that belongs to a pdf page and is read through a pdf reader.
+/// </summary>
+internal abstract partial class PageResource : Annotation
+{
+    #region Class Fields
+
+    private PageResource.StatusHandler statusHandler;
+    public int Slot;
+    private PdfReader reader;
+    private bool isLoaded;
+    private int index;
+    private string name;
+    internal PageSession pageData;
+    private string title;
+    private Annotation parent;
+    private bool hasCreationDate;
+    private DateTime creationDate;
+    internal ImageType currentType = ImageType.Null;
+
+    #endregion
+
+    #region Constructors
+
+    internal PageResource(PropertyBag properties, PdfReader reader)
+    {
+        // Both arguments are checked before anything is applied, so a null argument leaves the
+        // instance untouched.
+        if (properties == null)
+        {
+            throw new ArgumentNullException(StringLookup.Get(-1029599837));
+        }
+
+        if (reader == null)
+        {
+            throw new ArgumentNullException(StringLookup.Get(-1029599828));
+        }
+
+        Update(properties);
+        this.reader = reader;
+    }
+
+    #endregion
+
+    #region Public Properties
+
+    /// <summary>
+    /// The creation date of this resource.
+    /// </summary>
+    public DateTime CreationDate
+    {
+        get
+        {
+            if (hasCreationDate)
+            {
+                return creationDate;
+            }
+
+            return GetCreationDate();
+        }
+    }
+
+    /// <summary>
+    /// The type of this resource.
+    /// </summary>
+    public ImageType Type
+    {
+        get
+        {
+            return currentType;
+        }
+        internal set
+        {
+            currentType = value;
+            Update(StringLookup.Get(-1029353013));
+        }
+    }
+
+    /// <summary>
+    /// The page that holds this resource.
+    /// </summary>
+    public PageSession Page
+    {
+        get
+        {
+            return pageData;
+        }
+        set
+        {
+            pageData = value;
+            Update(StringLookup.Get(-1029323709));
+        }
+    }
+
+    #endregion
+
+    internal delegate void StatusHandler(string message);
+}

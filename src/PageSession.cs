@@ -1,0 +1,66 @@
+/*
+ * Per-page rendering session built from a property bag. It holds the reader, animation info, child
+ * annotations, resources and several rectangles that start empty. The constructor validates its
+ * arguments, registers the root in the reader's page map and, for interactive animations, attaches
+ * activation and deactivation handlers to the root.
+ */
+using System;
+using System.Collections.Generic;
+
+internal sealed partial class PageSession : DocumentRenderer
+{
+    private PdfReader reader;
+    private bool loaded;
+    private AnimationInfo animation;
+    private ChildLayout layout;
+    private Dictionary<long, NodeValue> valueCache;
+    private HashSet<ValueList> visitedLists;
+    
+    internal List<Annotation> children = new List<Annotation>();
+    private List<PropertyBag> resources = new List<PropertyBag>();
+    private CssRules cssRules;
+    /// <summary>
+    /// The rectangles start as Rect.Empty and the origin as FloatPoint.Origin, not as default
+    /// structs.
+    /// </summary>
+    private Rect bounds = Rect.Empty;
+    private AssetIndex assetIndex = AssetIndex.Default;
+    private Rect contentArea = Rect.Empty;
+    private Rect clipArea = Rect.Empty;
+    private Rect marginArea = Rect.Empty;
+    private Rect viewArea = Rect.Empty;
+    private FloatPoint origin = FloatPoint.Origin;
+    private ValueList values = new ValueList();
+
+    internal bool IsProcessing;
+    private List<object> pendingItems;
+    private List<SceneNode> sceneNodes;
+    internal List<ReviewPanel> ReviewPanels;
+    private EventHandler changed;
+    
+    internal PageSession(AnimationInfo animationInfo, PdfReader pdfReader, PropertyBag properties) : base(properties)
+    {
+        // animationInfo is checked before pdfReader, so when both are null the animation argument
+        // is the one reported.
+        if (animationInfo == null)
+            throw new ArgumentNullException(StringLookup.Get(-1029563450));
+        
+        if(pdfReader == null)
+            throw new ArgumentNullException(StringLookup.Get(-1029563405));
+        
+        animation = animationInfo;
+        reader = pdfReader;
+        // The root is added with a null value only when it is absent, so an existing entry for the
+        // same root is kept.
+        if (!pdfReader.GetPageMap().ContainsKey(GetRoot()))
+            pdfReader.GetPageMap().Add(GetRoot(), null);
+
+        // Handlers are attached only when IsInteractive is true; otherwise this constructor wires
+        // neither OnItemActivated nor OnItemDeactivated.
+        if (animation.IsInteractive())
+        {
+            GetRoot().AddActivatedHandler(new ItemActivatedHandler(OnItemActivated));
+            GetRoot().AddDeactivatedHandler(new ItemActivatedHandler(OnItemDeactivated));
+        }
+    }
+}

@@ -1,0 +1,40 @@
+internal sealed partial class PageStyle2 : ColumnSpecBase
+{
+	private ProjectionMode projection;
+
+	private NearFarMode nearFar;
+
+	private arf style;
+
+	private float offsetX;
+
+	private float offsetY;
+
+	private float width;
+
+	private float height;
+
+	/// <summary>
+	/// Each instance owns a fresh property bag, never shared with another style.
+	/// </summary>
+	private PropertyBag properties = new PropertyBag();
+
+	/// <summary>
+	/// Initializes a new instance of the PageStyle2 class.
+	/// </summary>
+	public PageStyle2()
+	{
+		InitializeSettings();
+	}
+
+	/// <summary>
+	/// Initializes a new instance of the PageStyle2 class.
+	/// </summary>
+	/// <param name="projection">The projection mode.</param>
+	public PageStyle2(ProjectionMode projection) : this()
+	{
+		// Chaining to the parameterless constructor means InitializeSettings has already run when
+		// the projection mode is stored.
+		this.projection = projection;
+	}
+}

@@ -1,0 +1,29 @@
+/// <summary>
+/// Base for drawable items that paint onto either a TextLayoutEngine2 or a DocumentRenderer, at a
+/// given point or without one. Only the style sheet is created up front; the other fields keep
+/// their defaults.
+/// </summary>
+internal abstract class PaintableBase
+{
+	private string name;
+	private ColorValue color;
+	private FloatPoint location;
+	private StyleSheet styleSheet;
+	private float size;
+	private AssetIndex assets;
+	private ColorValue secondaryColor;
+	private byte[] data;
+
+	public abstract void Draw(TextLayoutEngine2 engine);
+
+	public abstract void Draw(TextLayoutEngine2 engine, FloatPoint point);
+
+	public abstract void Draw(DocumentRenderer renderer, FloatPoint point);
+
+	public abstract void Draw(DocumentRenderer renderer);
+
+	public PaintableBase()
+	{
+		styleSheet = new StyleSheet();
+	}
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// Holds an ObjectHandle and a ByteData taken from a NodeList's first two elements.
+/// </summary>
+internal sealed class PairedValue : IdentifiedValue
+{
+   private ObjectHandle handle;
+   private ByteData data;
+
+   internal PairedValue(NodeList list)
+   {
+      this.handle = ObjectHandle.GetInstance(list[0]);
+      this.data = (ByteData) list[1];
+   }
+}

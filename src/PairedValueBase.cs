@@ -1,0 +1,77 @@
+/*
+ * Abstract base for values made of a required key-pair setting, two components and a leaf flag.
+ * Subclasses provide encoding, merging, applying, cloning, normalizing and reading, while equality
+ * and hashing are fixed here.
+ */
+using System;
+
+#pragma warning disable
+internal abstract partial class PairedValueBase
+{
+	internal readonly KeyPairBase encodingInfo;
+
+	internal readonly ox firstValue;
+
+	internal readonly ox secondValue;
+
+	internal readonly bool isLeaf;
+
+	internal bav attributes;
+
+	internal dgq ownerTag;
+
+	protected internal PairedValueBase(KeyPairBase keyPair, ox first, ox second, bool leaf)
+	{
+		if (keyPair == null)
+		{
+			throw new ArgumentNullException(",C=4B?$5:6#05?%;ks| Ms「Ms After Ms「Ms");
+		}
+		encodingInfo = keyPair;
+		firstValue = first;
+		secondValue = second;
+		isLeaf = leaf;
+	}
+
+	internal abstract byte[] EncodeBytes(bool compressed);
+
+	internal abstract PairedValueBase MergeWith(PairedValueBase other);
+
+	internal abstract PairedValueBase ApplyWith(PairedValueBase other);
+
+	internal abstract PairedValueBase CloneValue();
+
+	internal abstract PairedValueBase Normalize();
+
+	internal abstract PairedValueBase ReadFrom(BigNumber2 value);
+
+	public override bool Equals(object obj)
+	{
+		if (obj == this)
+		{
+			return true;
+		}
+		PairedValueBase other = obj as PairedValueBase;
+		if (other == null)
+		{
+			return false;
+		}
+		// When akha() holds here, equality depends only on akha() also holding for the other, not
+		// on the components.
+		if (akha())
+		{
+			return other.akha();
+		}
+		return firstValue.Equals(other.firstValue) && secondValue.Equals(other.secondValue);
+	}
+
+	public override int GetHashCode()
+	{
+		if (akha())
+		{
+			// Every instance where akha() holds hashes to 0, which matches Equals treating all
+			// such instances as equal.
+			return 0;
+		}
+		return firstValue.GetHashCode() ^ secondValue.GetHashCode();
+	}
+}

@@ -1,0 +1,55 @@
+/*
+ * Builds a structured value from a NodeList in a fixed order: an optional version tagged 0, then
+ * algorithm, content and items, then an optional tagged extra. A node of the wrong type fails its
+ * cast.
+ */
+#pragma warning disable CS1591
+
+
+internal sealed class ParsedSequence : IdentifiedValue
+{
+    private bool isVersionPresent;
+    private ByteData version;
+    private bdm algorithm;
+    private nm content;
+    private NodeList items;
+    private cpx extra;
+    private ParsedSequence(NodeList nodes)
+    {
+        int i = 0;
+        IdentifiedValue first = nodes[0];
+        // The version counts as present only if the first node is a TaggedObject whose GetVersion
+        // returns 0. Otherwise DefaultVersion is used and no node is consumed.
+        if ((object)first is TaggedObject)
+        {
+            TaggedObject taggedObject = (TaggedObject)(object)first;
+            if (taggedObject.GetVersion() == 0)
+            {
+                isVersionPresent = true;
+                version = ByteData.rwc(taggedObject, true);
+                i++;
+            }
+            else
+            {
+                version = DefaultVersion;
+            }
+        }
+        else
+        {
+            version = DefaultVersion;
+        }
+        algorithm = new bdm().ohh(nodes[i++]);
+        content = (nm)(object)nodes[i++];
+        items = (NodeList)(object)nodes[i++];
+        // The extra is read only when nodes.__n1f6a7560501ada1e7547e62c() exceeds i. For example,
+        // with a version present, i is 4 at this point.
+        if (nodes.__n1f6a7560501ada1e7547e62c() > i)
+        {
+            extra = cpx.wyg((TaggedObject)(object)nodes[i], true);
+        }
+    }
+    /// <summary>
+    /// A single shared instance used whenever no version is present.
+    /// </summary>
+    private static readonly ByteData DefaultVersion = new ByteData(0);
+}

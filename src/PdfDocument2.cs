@@ -1,0 +1,464 @@
+/*
+ * Loads a PDF document from a byte array or a stream, optionally with a password, a read-only flag
+ * and a leave-open flag, and tracks parsing, ownership and lifecycle state in many flags.
+ * Byte-array overloads turn the data into a stream with mru, chain to the matching stream
+ * overload, and then mark the stream as owned. Stream overloads reject null and zero-length input
+ * before calling mru. The overload with an errors list records failures instead of throwing.
+ * Dispose chooses between two cleanup paths based on jks().
+ */
+using System;
+using System.Collections.Generic;
+using System.IO;
+using SkiaSharp;
+
+internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
+{
+   internal bool isEncrypted;
+
+   internal int currentIndex = -1;
+
+   internal bool isLinearized;
+
+   internal bool isStrict = false;
+
+   /// <summary>
+   /// The password-taking stream constructors store the password here.
+   /// </summary>
+   internal string sourceName;
+
+   internal Stream sourceStream;
+
+   private bool autoClose = true;
+
+   private bool isLoaded = false;
+
+   private FormContext2 formContext;
+
+   private dnb securityHandler;
+
+   /// <summary>
+   /// Set to true only by the byte-array constructors.
+   /// </summary>
+   private bool ownsStream = false;
+
+   private bool isClosed = false;
+
+   internal DocumentWriter3 resources;
+
+   private ColorSpace colorSpace;
+
+   private MemoryStream buffer = new MemoryStream();
+
+   private ResourceCatalog catalog;
+
+   private string fileName;
+
+   private cpo pageTree;
+
+   private ContentGroup contentGroup;
+
+   private bool isModified;
+
+   private bool isCompressed;
+
+   private bool isTagged;
+
+   internal string version;
+
+   private DocumentSource source;
+
+   private bool isParsed;
+
+   private bool isRepaired;
+
+   /// <summary>
+   /// Set only by the internal overloads that take leaveOpen.
+   /// </summary>
+   internal bool keepOpen;
+
+   private FolderView folderView;
+
+   /// <summary>
+   /// Static, so one value is shared by every document.
+   /// </summary>
+   private static Stream sharedStream = null;
+
+   internal List<ImageType> pages = null;
+
+   private bool fromBytes;
+
+   private bool isImported;
+
+   internal bool isReadOnly = default;
+
+   private int pageCount;
+
+   private bool isOptimized;
+
+   private List<long> offsets = new List<long>();
+
+   internal bool isEnabled = true;
+
+   internal bool useCompression;
+
+   private bool hasSignatures;
+
+   internal bool hasLinks;
+
+   internal Dictionary<string, string> metaDictionary = new Dictionary<string, string>();
+
+   internal Dictionary<long, FontBase> objectOffsets = new Dictionary<long, FontBase>();
+
+   private bool hasJavaScript;
+
+   private tf trailer = null;
+
+   private fu fontCache = null;
+
+   private Dictionary<DocumentRenderer, object> renderers = null;
+
+   internal bool warnOnly;
+
+   internal bool isBlank;
+
+   internal DocumentSource firstPage;
+
+   internal List<PageSession> blocks = new List<PageSession>();
+
+   /// <summary>
+   /// The overload with an errors list hands this same list to its caller.
+   /// </summary>
+   internal List<FontException> failures = new List<FontException>();
+
+   internal bool parsingFailed;
+
+   private bool isMerged = false;
+
+   private AnimationInfo parent;
+
+   private bool isCopy = false;
+
+   private bool hasXfa;
+
+   private bool hasAcroForm;
+
+   internal List<Annotation> objectRefs = new List<Annotation>();
+
+   private bool isSplit;
+
+   private ItemCollection items = new ItemCollection();
+
+   internal DocumentSource lastPage;
+
+   private bool isPortfolio;
+
+   private SceneNode sceneRoot;
+
+   private int revision = 0;
+
+   private List<bjm> layers = null;
+
+   private bool isFlattened;
+
+   private bool isEmbedded;
+
+   private bool isSubset;
+
+   private dgn structureTree;
+
+   internal bool isMarked;
+
+   private DictionaryHolder dictionaryHolder;
+
+   internal List<EmbeddedFont> annotations = null;
+
+   internal bool isDirty;
+
+   private bool isSaving = false;
+
+   private bool isPrinting;
+
+   private bool isRendering;
+
+   private ErrorHandler errorHandler;
+
+   private AfterSaveHandler afterSaveHandler;
+
+   private ContentLoadHandler contentLoadHandler;
+
+   private BeforeRenderHandler beforeRenderHandler;
+
+   private ResourceHandler resourceHandler;
+
+   private RenderContext6 renderContext;
+
+   internal bool isStreaming = false;
+
+   /// <summary>
+   /// Static and initially true, shared by all instances.
+   /// </summary>
+   internal static bool isDebug = true;
+
+   private acd settings;
+
+   private bool isDisposed = false;
+
+   public PdfDocument2()
+   {
+   }
+
+   public PdfDocument2(byte[] data)
+      : this(mru(data))
+   {
+      // These lines run after the chained stream constructor has finished, so fromBytes and
+      // ownsStream are still false while that constructor calls mru.
+      fromBytes = true;
+      ownsStream = true;
+   }
+
+   public PdfDocument2(byte[] data, bool readOnly)
+      : this(mru(data), readOnly)
+   {
+      fromBytes = true;
+      ownsStream = true;
+   }
+
+   public PdfDocument2(byte[] data, string password)
+      : this(mru(data), password)
+   {
+      fromBytes = true;
+      // akuo receives the password after the chained stream overload has already stored it in
+      // sourceName.
+      akuo(password);
+      ownsStream = true;
+   }
+
+   public PdfDocument2(byte[] data, string password, bool readOnly)
+      : this(mru(data), password, readOnly)
+   {
+      fromBytes = true;
+      akuo(password);
+      ownsStream = true;
+   }
+
+   public PdfDocument2(Stream stream)
+   {
+      if (stream == null)
+      {
+         throw new System.ArgumentNullException(StringLookup.sfz(-1029570950));
+      }
+
+      // Stream.Length is read, so the stream must support seeking. A zero length is reported as a
+      // FontException, not an ArgumentException.
+      if (stream.Length == 0L)
+      {
+         throw new FontException(StringLookup.sfz(-1029570644));
+      }
+
+      if (stream.Position != 0L)
+      {
+         // Moves the stream back to position 0 before mru sees it.
+         stream.Position = 0L;
+      }
+
+      mru(stream);
+   }
+
+   public PdfDocument2(Stream stream, bool readOnly)
+   {
+      if (stream == null)
+      {
+         throw new System.ArgumentNullException(StringLookup.sfz(-1029570969));
+      }
+
+      if (stream.Length == 0L)
+      {
+         throw new FontException(StringLookup.sfz(-1029570644));
+      }
+
+      // It is akwf's result, not the caller's stream, that is rewound and passed to mru.
+      Stream input = akwf(stream);
+      isReadOnly = readOnly;
+      if (input.Position != 0L)
+      {
+         input.Position = 0L;
+      }
+
+      mru(input);
+   }
+
+   internal PdfDocument2(Stream stream, bool readOnly, bool leaveOpen)
+   {
+      if (stream == null)
+      {
+         throw new System.ArgumentNullException(StringLookup.sfz(-1029571184));
+      }
+
+      if (stream.Length == 0L)
+      {
+         throw new FontException(StringLookup.sfz(-1029570644));
+      }
+
+      Stream input = akwf(stream);
+      isReadOnly = readOnly;
+      keepOpen = leaveOpen;
+      if (input.Position != 0L)
+      {
+         input.Position = 0L;
+      }
+
+      mru(input);
+   }
+
+   public PdfDocument2(Stream stream, string password)
+   {
+      if (stream == null)
+      {
+         throw new System.ArgumentNullException(StringLookup.sfz(-1029571171));
+      }
+
+      if (stream.Length == 0L)
+      {
+         throw new FontException(StringLookup.sfz(-1029570644));
+      }
+
+      // Only null is rejected, so an empty password gets through. The password overloads neither
+      // pass the stream through akwf nor rewind it.
+      if (password == null)
+      {
+         throw new System.ArgumentNullException(StringLookup.sfz(-1029571194));
+      }
+
+      sourceName = password;
+      mru(stream);
+   }
+
+   public PdfDocument2(Stream stream, string password, bool readOnly)
+   {
+      if (stream == null)
+      {
+         throw new System.ArgumentNullException(StringLookup.sfz(-1029571149));
+      }
+
+      if (stream.Length == 0L)
+      {
+         throw new FontException(StringLookup.sfz(-1029570644));
+      }
+
+      if (password == null)
+      {
+         throw new System.ArgumentNullException(StringLookup.sfz(-1029571140));
+      }
+
+      isReadOnly = readOnly;
+      sourceName = password;
+      mru(stream);
+   }
+
+   internal PdfDocument2(Stream stream, string password, bool readOnly, bool leaveOpen)
+   {
+      if (stream == null)
+      {
+         throw new System.ArgumentNullException(StringLookup.sfz(-1029571159));
+      }
+
+      if (stream.Length == 0L)
+      {
+         throw new FontException(StringLookup.sfz(-1029570644));
+      }
+
+      if (password == null)
+      {
+         throw new System.ArgumentNullException(StringLookup.sfz(-1029571118));
+      }
+
+      isReadOnly = readOnly;
+      keepOpen = leaveOpen;
+      sourceName = password;
+      mru(stream);
+   }
+
+   internal PdfDocument2(Stream stream, string password, out List<FontException> errors)
+   {
+      try
+      {
+         // Set before any check, and this constructor never resets it.
+         parsingFailed = true;
+         if (stream == null)
+         {
+            throw new System.ArgumentNullException(StringLookup.sfz(-1029571105));
+         }
+
+         if (stream.Length == 0L)
+         {
+            throw new FontException(StringLookup.sfz(-1029570644));
+         }
+
+         sourceName = password;
+         Stream input = akwf(stream);
+         if (input.Position != 0L)
+         {
+            input.Position = 0L;
+         }
+
+         mru(input);
+      }
+      catch (Exception ex)
+      {
+         // Any exception, including one from the null or length checks, is caught here. Only its
+         // message survives, wrapped in a new FontException.
+         failures.Add(new FontException(ex.Message));
+      }
+
+      // errors refers to the live failures list itself, so entries added later also show up to the
+      // caller.
+      errors = failures;
+   }
+
+   public void Dispose()
+   {
+      if (jks())
+      {
+         __n2f7471798746a9521521554e(true);
+      }
+      else
+      {
+         msc(true);
+      }
+
+      // Called on either cleanup path, once that path has run.
+      GC.SuppressFinalize(this);
+   }
+
+   /// <summary>
+   /// These signatures match the handler fields declared above.
+   /// </summary>
+   public delegate void ErrorHandler(object sender, dmo args);
+
+   public delegate void AfterSaveHandler(object sender, SpacingInfo args);
+
+   public delegate void ContentLoadHandler(object sender, ScaleSettings args);
+
+   public delegate void ResourceHandler(object sender, czk args);
+
+   public delegate void BeforeRenderHandler(object sender, TextRun args);
+
+   private sealed partial class ItemCursor
+   {
+      public int position;
+
+      public ItemCursor(List<NativeBookmarkCollection> bookmarks)
+      {
+         // Keeps the bookmark list and starts at position 0. The two-argument constructor then
+         // overrides the position.
+         mso = bookmarks;
+         position = 0;
+      }
+
+      public ItemCursor(List<NativeBookmarkCollection> bookmarks, int start)
+         : this(bookmarks)
+      {
+         position = start;
+      }
+   }
+}

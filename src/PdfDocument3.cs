@@ -1,0 +1,156 @@
+/*
+ * Sets up a PDF document. The internal constructor wires a resource table, a reader owned by this
+ * document and an annotation builder attached to a lazy item collection. The DocumentSource
+ * constructor then applies archive or print conformance settings. Conformance is thread-static, so
+ * every document created on one thread shares and overwrites it, while embedFonts, subsetFonts and
+ * useCache are static and shared by all documents.
+ */
+using System;
+using System.Collections.Generic;
+
+internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
+    internal static FontBase Shared = null;
+    [ThreadStatic]
+    private static DocumentBuffers buffers = new DocumentBuffers();
+
+    internal Dictionary<string, PropertyBag> Fonts = new Dictionary<string, PropertyBag>();
+
+    internal Dictionary<string, ShapeBase> NamedObjects;
+
+    private CatalogBuilder catalogBuilder;
+
+    private ResourceCatalog resourceCatalog;
+
+    private ItemEnumerable2 items;
+
+    private LazyCollection lazyItems;
+
+    private DocumentEvents events;
+
+    private bool compressStreams = true;
+    private bool isModified;
+    private bool isLoaded;
+
+    private EncryptionSettings encryption;
+
+    private ColorSpace colorSpace;
+
+    [ThreadStatic]
+    internal static DocumentSource Conformance;
+
+    private static bool embedFonts = true;
+    private static bool subsetFonts = true;
+    private static bool useCache = false;
+
+    private bool hasOutlines;
+    private bool hasForms;
+
+    private ScopeState scope;
+
+    private bool isTagged;
+
+    private bool optimizeResources = true;
+
+    private ComplianceLevel complianceLevel;
+
+    private BookmarkTree bookmarks;
+
+    private static object syncRoot = new object();
+    private static object fontLock = new object();
+
+    private DictionaryHolder dictionaries = new DictionaryHolder();
+
+    internal bool IsFlushedToDisk;
+
+    [ThreadStatic]
+    internal static bool IsInitialized = false;
+
+    internal bool IsClosed;
+
+    /// <summary>
+    /// Chains to the internal constructor as a new document rather than a load, then resets the
+    /// thread's conformance to None.
+    /// </summary>
+    public PdfDocument3() : this(false) {
+        Conformance = DocumentSource.None;
+    }
+
+    internal PdfDocument3(bool isLoading) {
+        ResourceTable2 table = new ResourceTable2();
+        Register(table);
+
+        PdfReader reader = new PdfReader();
+        reader.SetOwner(this);
+        Register(reader);
+
+        AnnotationBuilder builder = new AnnotationBuilder();
+        Register(builder);
+        table.Add(builder);
+
+        // Only new documents set the builder's page index to -1; a loading document leaves it
+        // untouched.
+        if (!isLoading) {
+            builder.SetPageIndex(-1);
+        }
+
+        lazyItems = new LazyCollection(this);
+        items = new ItemEnumerable2(this);
+
+        // Attach must come after lazyItems is created, or the builder would receive null.
+        builder.Attach(lazyItems);
+    }
+
+    /// <summary>
+    /// The parameterless constructor runs first and sets Conformance to None, so the assignment
+    /// below must follow it and happen before the branch reads conformance.
+    /// </summary>
+    public PdfDocument3(DocumentSource source) : this() {
+        // Tagging is switched off at the end unless it was already on when a PDF/A-1, 2 or 3
+        // branch checked it; the PDF/X-1a and PDF/A-4 paths always end with it off.
+        bool resetTagging = true;
+        Conformance = source;
+
+        if (GetConformance() == DocumentSource.Pdf_A1B || GetConformance() == DocumentSource.Pdf_A1A
+            || GetConformance() == DocumentSource.Pdf_A3B || GetConformance() == DocumentSource.Pdf_A2B
+            || GetConformance() == DocumentSource.Pdf_A2A || GetConformance() == DocumentSource.Pdf_A2U
+            || GetConformance() == DocumentSource.Pdf_A3A || GetConformance() == DocumentSource.Pdf_A3U) {
+            // The PDF/A-1, 2 and 3 levels use a classic cross-reference table and the Version1_4
+            // setting, and their A levels also request tagging.
+            GetSettings().Set(XRefStorageKind.CrossReferenceTable);
+            GetSettings().Set(FrameworkVersion.Version1_4);
+
+            if (UseTaggedPdf()) {
+                resetTagging = false;
+            }
+            if (source == DocumentSource.Pdf_A1A || source == DocumentSource.Pdf_A2A || source == DocumentSource.Pdf_A3A) {
+                UseTaggedPdf(true);
+            }
+
+            ApplyArchiveSettings();
+        } else if (source == DocumentSource.Pdf_X1A2001) {
+            GetSettings().Set(FrameworkVersion.Version1_3);
+            GetSettings().Set(XRefStorageKind.CrossReferenceTable);
+        } else if (source == DocumentSource.Pdf_A4 || source == DocumentSource.Pdf_A4E || source == DocumentSource.Pdf_A4F) {
+            GetSettings().Set(XRefStorageKind.CrossReferenceTable);
+            GetSettings().Set(FrameworkVersion.Version2_0);
+            ApplyArchiveSettings();
+        }
+
+        if (resetTagging) {
+            UseTaggedPdf(false);
+        }
+    }
+
+    /// <summary>
+    /// OwnsContent picks full or partial disposal, and finalization is suppressed either way.
+    /// </summary>
+    public void Dispose() {
+        if (OwnsContent()) {
+            Dispose(true);
+        } else {
+            Dispose(false);
+        }
+
+        GC.SuppressFinalize(this);
+    }
+}

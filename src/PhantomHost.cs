@@ -1,0 +1,25 @@
+/*
+ * Proxy host for equations flagged ColorScheme3.Phantom; the constructor sets the flags, creates a
+ * Border bound to this host and an int-keyed cache, then calls pdo(true).
+ */
+using System.Collections.Generic;
+
+internal sealed partial class PhantomHost : ProxyBase, azv, IEquationSink, IEquationContext
+{
+	private Border border;
+
+	private Dictionary<int, object> cache;
+
+	private byte mode;
+
+	internal EquationSet Container;
+
+	internal PhantomHost(IEquationContext context)
+		: base(context)
+	{
+		Flags = ColorScheme3.Phantom;
+		border = new Border(this);
+		cache = new Dictionary<int, object>();
+		pdo(true);
+	}
+}

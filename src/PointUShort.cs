@@ -1,0 +1,9 @@
+/// <summary>
+/// Point with unsigned 16-bit x and y.
+/// </summary>
+internal struct PointUShort
+{
+	public ushort pointX;
+
+	public ushort pointY;
+}

@@ -1,0 +1,17 @@
+internal sealed partial class Position {
+    private int x;
+    private int y;
+
+    /// <summary>
+    /// Sets Y before X, and both end at zero.
+    /// </summary>
+    public Position() {
+        SetY(0);
+        SetX(0);
+    }
+
+    public Position(int left, int top) {
+        SetX(left);
+        SetY(top);
+    }
+}

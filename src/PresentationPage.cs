@@ -1,0 +1,118 @@
+/*
+ * A 3D presentation page resource built from a stream that is wrapped in a dna asset. It exposes
+ * the asset's views, default view, format, instantiate script, file name and animation. Each
+ * setter writes through asset.abjg() or asset, then calls ymq with a looked-up key.
+ */
+using System;
+using System.IO.Compression;
+using System.IO;
+
+internal sealed class PresentationPage : FileResource
+{
+   private DocumentBuilder3 activation;
+
+   private dna asset;
+
+   private ContentStream3 appearance = default(ContentStream3);
+
+   public PresentationPage(Rect bounds, Stream stream)
+      : base(bounds)
+   {
+      if (stream == null)
+      {
+         // A null stream fails before the asset is created.
+         throw new System.ArgumentNullException(StringLookup.sfz(-1029354187));
+      }
+
+      asset = new dna(stream);
+   }
+
+   /// <summary>
+   /// Recomputed from the asset on every read, so no copy is cached here.
+   /// </summary>
+   public cwv Views => asset.abjg().apsu();
+
+   public int DefaultView
+   {
+      get => asset.abjg().apsr();
+      set
+      {
+         // DefaultView, Type and OnInstantiate all go through the afsf overload that matches the
+         // type of the value passed.
+         asset.abjg().afsf(value);
+         ymq(StringLookup.sfz(-1029598245));
+      }
+   }
+
+   public Model3DFormat Type
+   {
+      get => asset.abjg().apss();
+      set
+      {
+         asset.abjg().afsf(value);
+         ymq(StringLookup.sfz(-1029353013));
+      }
+   }
+
+   public string OnInstantiate
+   {
+      get => asset.abjg().apst();
+      set
+      {
+         asset.abjg().afsf(value);
+         ymq(StringLookup.sfz(-1029598259));
+      }
+   }
+
+   public DocumentBuilder3 Activation
+   {
+      get => activation;
+      set
+      {
+         // Activation is held only in this object and is not written into the asset.
+         activation = value;
+         ymq(StringLookup.sfz(-1029598239));
+      }
+   }
+
+   public override string FileName
+   {
+      get => asset.aozb();
+      set
+      {
+         // Null throws NullReferenceException and empty throws ArgumentException. The asset is
+         // renamed only when the name differs, but ymq is called in either case.
+         if (value == null)
+         {
+            throw new System.NullReferenceException(StringLookup.sfz(-1029598448));
+         }
+
+         if (value.Length == 0)
+         {
+            throw new System.ArgumentException(StringLookup.sfz(-1029598450));
+         }
+
+         if (asset != null && asset.aozb() != value)
+         {
+            asset.abjg(value);
+         }
+
+         ymq(StringLookup.sfz(-1029598420));
+      }
+   }
+
+   public ScaledSource2 Animation
+   {
+      get => asset.abjg().afsf();
+      set
+      {
+         // Unlike the other setters, this one does nothing at all, including no ymq call, when the
+         // asset or abjg() is null.
+         if (asset != null && asset.abjg() != null)
+         {
+            asset.abjg().afsf(value);
+            ymq(StringLookup.sfz(-1029598371));
+         }
+      }
+   }
+}

@@ -1,0 +1,75 @@
+internal sealed partial class Quad : afs
+{
+  private BigNumber2 second;
+  
+  private BigNumber2 fourth;
+  
+  private BigNumber2 fifth;
+  
+  private BigNumber2 sixth;
+  
+  private BigNumber2 seventh;
+  
+  private BigNumber2 eighth;
+  
+  internal Quad(BigNumber2 first, BigNumber2 second, BigNumber2 third, BigNumber2 fourth, BigNumber2 fifth, BigNumber2 sixth, BigNumber2 seventh, BigNumber2 eighth) : base(true, first, third)
+  {
+    // First and third go to the base constructor with true. Each of the other six values is passed
+    // to nqr before being stored.
+    this.nqr(second);
+    
+    this.nqr(fourth);
+    
+    this.nqr(fifth);
+    
+    this.nqr(sixth);
+    
+    this.nqr(seventh);
+    
+    this.nqr(eighth);
+    
+    this.second = second;
+    
+    this.fourth = fourth;
+    
+    this.fifth = fifth;
+    
+    this.sixth = sixth;
+    
+    this.seventh = seventh;
+    
+    this.eighth = eighth;
+  }
+  
+  /// <summary>
+  /// Reference equality short-circuits to true, and any object that is not a Quad gives false.
+  /// </summary>
+  public override bool Equals(object obj)
+  {
+    if (obj == this)
+    {
+      return true;
+    }
+    
+    Quad other = obj as Quad;
+    
+    if (other == null)
+    {
+      return false;
+    }
+    
+    // Compares the other Quad's accessors with this instance's stored values: nqu with sixth, nqv
+    // with seventh, nqs with fourth, nqt with fifth, nqr with second, nqw with eighth, and kkd and
+    // kkc with this instance's own kkd and kkc. Any change to these pairings must be matched in
+    // GetHashCode.
+    return other.nqu().Equals(this.sixth) && other.nqv().Equals(this.seventh) && other.kkd().Equals(this.kkd()) && other.kkc().Equals(this.kkc()) && other.nqs().Equals(this.fourth) && other.nqt().Equals(this.fifth) && other.nqr().Equals(this.second) && other.nqw().Equals(this.eighth);
+  }
+  
+  public override int GetHashCode()
+  {
+    // XORs the hashes of the same eight accessors that Equals compares, so equal Quads hash alike.
+    // Because XOR ignores order, two Quads whose values are swapped between slots also share a
+    // hash.
+    return this.nqu().GetHashCode() ^ this.nqv().GetHashCode() ^ this.kkd().GetHashCode() ^ this.kkc().GetHashCode() ^ this.nqs().GetHashCode() ^ this.nqt().GetHashCode() ^ this.nqr().GetHashCode() ^ this.nqw().GetHashCode();
+  }
+}

@@ -1,0 +1,21 @@
+internal sealed partial class RangeBinding : ResourceBase2
+{
+    private ColorValue startColor;
+    private ColorValue endColor;
+    private TextDirection direction;
+    /// <summary>
+    /// The two-colour form leaves direction at its default. The three-colour form also sets
+    /// direction, and all values go through setters.
+    /// </summary>
+    public RangeBinding(ColorValue start, ColorValue end)
+    {
+        SetStartColor(start);
+        SetEndColor(end);
+    }
+    public RangeBinding(ColorValue start, ColorValue end, TextDirection textDirection)
+    {
+        SetStartColor(start);
+        SetEndColor(end);
+        SetDirection(textDirection);
+    }
+}

@@ -1,0 +1,14 @@
+/*
+ * Readable source that is both a LayoutElement and an ImageReader3, leaving ReadCount, Transform
+ * and Convert to subclasses.
+ */
+using System;
+
+internal abstract class ReadableSourceBase : LayoutElement, ImageReader3, IMarkup
+{
+	public abstract int ReadCount(int index);
+
+	public abstract StatusRecord Transform(StatusRecord record, int index);
+
+	public abstract StatusRecord Convert(StatusRecord record, int index);
+}

@@ -1,0 +1,93 @@
+/*
+ * Holds a rectangle as four floats, with value equality over four accessors, text output built
+ * from looked-up text and numbers, and a conversion from Insets.
+ */
+using System.Globalization;
+
+internal partial struct Rect
+{
+    private float x;
+    private float y;
+    private float width;
+    private float height;
+    /// <summary>
+    /// The all-zero default value, assigned once by the static constructor.
+    /// </summary>
+    public static readonly Rect Empty;
+    static Rect()
+    {
+        Empty = default(Rect);
+    }
+    public Rect(float x, float y, float width, float height)
+    {
+        this.x = x;
+        this.y = y;
+        this.width = width;
+        this.height = height;
+    }
+    /// <summary>
+    /// Takes two values from the point and two from the size, filling the four fields.
+    /// </summary>
+    public Rect(FloatPoint location, AssetIndex size)
+    {
+        x = location.amdd();
+        y = location.qzh();
+        width = size.akbq();
+        height = size.kel();
+    }
+    public override bool Equals(object obj)
+    {
+        // A null or any object that is not a boxed Rect yields false.
+        if (!(obj is Rect))
+        {
+            return false;
+        }
+        var other = (Rect)obj;
+        if (other.vzd() == this.vzd())
+        {
+            if (other.vze() == this.vze() && other.vzf() == vzf())
+            {
+                return other.vzg() == vzg();
+            }
+        }
+        return false;
+    }
+    public override int GetHashCode()
+    {
+        return base.GetHashCode();
+    }
+    public override string ToString()
+    {
+        // The nine pieces alternate looked-up text with the four values, so the result starts and
+        // ends with looked-up text, and the numbers follow the current culture, so output differs
+        // between locales.
+        var parts = new string[9];
+        parts[0] = StringLookup.sfz(-1029292546);
+        parts[1] = vzd().ToString(CultureInfo.CurrentCulture);
+        parts[2] = StringLookup.sfz(-1029289914);
+        parts[3] = vze().ToString(CultureInfo.CurrentCulture);
+        parts[4] = StringLookup.sfz(-1029289872);
+        parts[5] = vzf().ToString(CultureInfo.CurrentCulture);
+        parts[6] = StringLookup.sfz(-1029289858);
+        parts[7] = vzg().ToString(CultureInfo.CurrentCulture);
+        parts[8] = StringLookup.sfz(-1029301294);
+        return string.Concat(parts);
+    }
+    /// <summary>
+    /// Each of the four Insets values is cast to float and passed in the four-float constructor's
+    /// order.
+    /// </summary>
+    public static implicit operator Rect(Insets value)
+    {
+        return new Rect((float)value.apln(), (float)value.aevr(), (float)value.aevs(), (float)value.aevt());
+    }
+    public static bool operator ==(Rect value, Rect value_2)
+    {
+        // Compares the same four accessors as Equals, so both give the same answer.
+        return value.vzd() == value_2.vzd() && value.vze() == value_2.vze() && value.vzf() == value_2.vzf() && value.vzg() == value_2.vzg();
+    }
+    public static bool operator !=(Rect value, Rect value_2)
+    {
+        return !(value == value_2);
+    }
+}

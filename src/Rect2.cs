@@ -1,0 +1,64 @@
+internal partial struct Rect2
+{
+    /// <summary>
+    /// The four fields are edge coordinates, not a position plus a size. Width and height come from
+    /// differences between edges, as in the IntSize conversion.
+    /// </summary>
+    public int Left;
+
+    public int Top;
+
+    public int Right;
+
+    public int Bottom;
+
+    public Rect2(int left, int top, int right, int bottom)
+    {
+        Left = left;
+        Top = top;
+        Right = right;
+        Bottom = bottom;
+    }
+
+    public override string ToString()
+    {
+        return string.Format(StringLookup.sfz(-1029249157), aish(), aisi());
+    }
+
+	public static implicit operator Insets(Rect2 value)
+	{
+		return Insets.aevq(value.Left, value.Top, value.Right, value.Bottom);
+	}
+
+	public static implicit operator Rect(Rect2 value)
+	{
+		// Each edge is widened to float, and ints larger than 16,777,216 in magnitude can lose
+		// their exact value in that step.
+		return Rect.vzd((float)value.Left, (float)value.Top, (float)value.Right, (float)value.Bottom);
+	}
+
+	/// <summary>
+	/// Width is Right - Left and height is Bottom - Top, so edges (10, 20, 110, 70) give 100 by 50.
+	/// An inverted rectangle gives negative sizes, and in the default unchecked context a
+	/// difference outside int range wraps around.
+	/// </summary>
+	public static implicit operator IntSize(Rect2 value)
+	{
+		return new IntSize(value.Right - value.Left, value.Bottom - value.Top);
+	}
+
+	/// <summary>
+	/// Explicit, so callers must write a cast. Each edge is read through its own Insets accessor
+	/// and assigned by name in the initializer.
+	/// </summary>
+	public static explicit operator Rect2(Insets value)
+	{
+		return new Rect2
+		{
+			Left = value.aevu(),
+			Right = value.aevw(),
+			Top = value.aevv(),
+			Bottom = value.aevx()
+		};
+	}
+}

@@ -1,0 +1,42 @@
+/*
+ * Carries DPI-based resolution settings and their scale factors; both constructors go through
+ * SetDpi.
+ */
+using SkiaSharp;
+
+#region ResolutionSettings class
+internal sealed partial class ResolutionSettings
+{
+	#region consts
+	internal static readonly float DefaultDpiX = 96;
+
+	internal static readonly float DefaultDpiY = 96;
+
+	internal static readonly float MinDpi;
+
+	internal static readonly float MaxDpi;
+
+	internal static readonly float DpiStep;
+
+	internal static readonly float DpiTolerance;
+	#endregion consts
+
+	#region private variables
+	private double[] scaleFactors;
+	#endregion private variables
+
+	#region ctors
+	public ResolutionSettings()
+	{
+		// The parameterless form passes only the X default of 96; SetDpi takes a single value, so
+		// DefaultDpiY is not used here.
+		SetDpi(DefaultDpiX);
+	}
+
+	public ResolutionSettings(float dpi)
+	{
+		SetDpi(dpi);
+	}
+	#endregion ctors
+}
+#endregion ResolutionSettings class

@@ -1,0 +1,12 @@
+internal abstract partial class ResourceBase3 : StyleBase
+{
+    private ColorFill fill;
+
+    /// <summary>
+    /// The parameterless constructor runs first, and then the fill is stored.
+    /// </summary>
+    protected ResourceBase3(ColorFill fill) : this()
+    {
+        this.fill = fill;
+    }
+}

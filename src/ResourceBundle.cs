@@ -1,0 +1,20 @@
+/*
+ * Holds a PropertyBag-based resource set filled by mta from the given properties. The values and
+ * streams lists start null.
+ */
+using System.Collections.Generic;
+using System.IO;
+
+internal sealed partial class ResourceBundle
+{
+   private PropertyBag dictionary = null;
+
+   private List<NodeValue> values = null;
+
+   private List<Stream> streams = null;
+
+   internal ResourceBundle(PropertyBag properties)
+   {
+      mta(properties);
+   }
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// Resource wrapper that holds a single ColorValue given at construction.
+/// </summary>
+internal sealed class ResourceHolder : ResourceBase2
+{
+	private ColorValue value;
+
+	public ResourceHolder(ColorValue matrix)
+	{
+		value = matrix;
+	}
+}

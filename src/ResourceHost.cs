@@ -1,0 +1,15 @@
+internal sealed partial class ResourceHost : ColumnSpecBase {
+    private ContentStream3 primaryStream;
+    private ContentStream3 secondaryStream;
+
+    private PropertyBag properties = new PropertyBag();
+
+    private string firstName = StringLookup.Get(-1029333703);
+    private string secondName = StringLookup.Get(-1029333745);
+
+    public ResourceHost() {
+        // The property bag already exists before the constructor body runs, so OnItemActivated can
+        // be registered as its handler here.
+        properties.AddHandler(new ItemActivatedHandler(OnItemActivated));
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds an array of ResourceItem entries.
+/// </summary>
+internal sealed class ResourceList
+{
+	private ResourceItem[] items;
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// Abstract loader with overloads taking bytes or names; each instance starts with a default abo
+/// node.
+/// </summary>
+internal abstract class ResourceLoader
+{
+	private LayoutNode defaultNode = new abo((ColorValue)NodeKey.tfc());
+
+	internal abstract NodeKey Load(byte[] data, int length);
+
+	internal abstract LayoutNode Load(string[] names, NamedObjectStore store);
+
+	internal abstract NodeKey Load(string[] names);
+}

@@ -1,0 +1,19 @@
+internal sealed partial class ResourceReference
+{
+	private ContentStream3 content;
+
+	private string name = string.Empty;
+
+	public ResourceReference()
+	{
+	}
+
+	/// <summary>
+	/// The stream and the name each go through their own SetValue overload.
+	/// </summary>
+	public ResourceReference(ContentStream3 stream, string resourceName)
+	{
+		SetValue(stream);
+		SetValue(resourceName);
+	}
+}

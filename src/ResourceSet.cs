@@ -1,0 +1,9 @@
+/// <summary>
+/// Resource set with an array of paired entries and a default entry.
+/// </summary>
+internal sealed class ResourceSet : ResourceSetBase
+{
+	private PairedValueBase[] entries;
+
+	private PairedValueBase defaultEntry;
+}

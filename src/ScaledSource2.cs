@@ -1,0 +1,19 @@
+internal sealed partial class ScaledSource2 : ColumnSpecBase {
+    private ImageSource source;
+    private int index;
+    private float scale;
+
+    private PropertyBag properties = new PropertyBag();
+
+    public ScaledSource2() {
+        InitializeDefaults();
+    }
+
+    /// <summary>
+    /// InitializeDefaults runs through the parameterless constructor before the image is stored, so
+    /// the defaults never overwrite it.
+    /// </summary>
+    public ScaledSource2(ImageSource image) : this() {
+        source = image;
+    }
+}

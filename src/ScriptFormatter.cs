@@ -1,0 +1,25 @@
+/*
+ * An equation proxy node flagged ColorScheme3.LeftSubSuperscript that owns three Border objects,
+ * each created with this node as its argument after the flags are set.
+ */
+using System;
+
+internal sealed class ScriptFormatter : ProxyBase, dek, IEquationSink, IEquationContext
+{
+   private Border baseBorder = default(Border);
+
+   private Border subscriptBorder = default(Border);
+
+   private Border superscriptBorder = default(Border);
+
+   internal EquationSet equations;
+
+   internal ScriptFormatter(IEquationContext context)
+      : base(context)
+   {
+      Flags = ColorScheme3.LeftSubSuperscript;
+      baseBorder = new Border(this);
+      subscriptBorder = new Border(this);
+      superscriptBorder = new Border(this);
+   }
+}

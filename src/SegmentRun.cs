@@ -1,0 +1,13 @@
+internal sealed partial class SegmentRun : CodeTableBase {
+    private ushort[] codes;
+    private CodeEntry[] entries;
+    /// <summary>
+    /// count and limit are ushort, so neither can exceed 65535.
+    /// </summary>
+    private ushort count;
+    private ushort limit;
+
+    public SegmentRun(HuffmanNode node, ushort size) : base(node) {
+        Initialize(size);
+    }
+}

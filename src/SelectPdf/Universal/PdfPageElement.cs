@@ -1,0 +1,238 @@
+/*
+ * Base class for elements drawn on PDF pages, holding the accessibility settings that
+ * CreateTagInfo packs into a StructureAttributes for every marking call. Render and RenderWithin
+ * produce a PdfRenderingResult, which converts to and from RenderState so the page index and last
+ * rectangle pass both ways. Drawing requests that arrive through IDrawable go to DrawGraphics and
+ * DrawShape, which do nothing unless a subclass overrides them. BeginMarking and EndMarking must
+ * be called as a pair around drawing, because EndMarking uses the flag that BeginMarking stored.
+ */
+using SelectPdf.Universal.Drawing;
+
+namespace SelectPdf.Universal
+{
+	public abstract class PdfPageElement : PdfElementBase, IDrawable
+	{
+		#region Debug
+
+		/// <summary>
+		/// Null means the element has no tag, and CreateTagInfo then sets both tag-derived
+		/// attributes to null.
+		/// </summary>
+		private ElementTag? tag = null;
+
+		internal ElementTag? GetTag()
+		{
+			ElementTag? result = this.tag;
+			return result;
+		}
+
+		internal void SetTag(ElementTag? value)
+		{
+			this.tag = value;
+		}
+
+		private string label = null;
+
+		internal string GetLabel()
+		{
+			string result = this.label;
+			return result;
+		}
+
+		internal void SetLabel(string value)
+		{
+			this.label = value;
+		}
+
+		private string language = null;
+
+		internal string GetLanguage()
+		{
+			string result = this.language;
+			return result;
+		}
+
+		internal void SetLanguage(string value)
+		{
+			this.language = value;
+		}
+
+		private bool hidden = false;
+
+		internal bool IsHidden()
+		{
+			bool result = this.hidden;
+			return result;
+		}
+
+		internal void SetHidden(bool value)
+		{
+			this.hidden = value;
+		}
+
+		#endregion
+
+		#region Inner-Methods
+
+		/// <summary>
+		/// Uses c.qrt as the page index and reads the rectangle through vzd, vze, vzf and vzg as X,
+		/// Y, width and height; ToRenderState does the reverse, so a round trip keeps the same five
+		/// numbers.
+		/// </summary>
+		internal static PdfRenderingResult ToRenderingResult(RenderState c)
+		{
+			RectangleData rectangle = c.qru;
+			PdfRenderingResult pdfRenderingResult;
+			pdfRenderingResult = new PdfRenderingResult(c.qrt, new RectangleF(rectangle.vzd(), rectangle.vze(), rectangle.vzf(), rectangle.vzg()));
+			return pdfRenderingResult;
+		}
+
+		internal static RenderState ToRenderState(PdfRenderingResult c)
+		{
+			RectangleF rectangleF = c.PdfPageLastRectangle;
+			RenderState state = new RenderState(c.PdfPageLastIndex, new RectangleData(rectangleF.X, rectangleF.Y, rectangleF.Width, rectangleF.Height));
+			return state;
+		}
+
+		/// <summary>
+		/// Null gives null and an empty array gives an empty array; otherwise entries map one to
+		/// one in the same order.
+		/// </summary>
+		internal static RectangleF[] ToRectangles(RectangleData[] c)
+		{
+			if (c == null)
+			{
+				return null;
+			}
+			RectangleF[] array = new RectangleF[c.Length];
+			for (int i = 0; i < c.Length; i++)
+			{
+				array[i] = new RectangleF(c[i].vzd(), c[i].vze(), c[i].vzf(), c[i].vzg());
+			}
+			return array;
+		}
+
+		internal abstract PdfRenderingResult Render(RenderContext c);
+
+		#endregion
+
+		ElementContext PdfElementBase.__n3e3ff26296ccfe5fb74d32b0()
+		{
+			return Defaults.icw;
+		}
+
+		internal virtual System.Threading.Tasks.Task RenderAsync(RenderContext c, System.Threading.CancellationToken token)
+		{
+			return System.Threading.Tasks.Task.CompletedTask;
+		}
+
+		internal virtual void DrawGraphics(PdfGraphics g, float x, float y, int width, int height)
+		{
+		}
+
+		internal virtual void DrawShape(PdfShape g, float x, float y)
+		{
+		}
+
+		/// <summary>
+		/// Both IDrawable entry points only forward, so subclasses change drawing by overriding
+		/// DrawGraphics or DrawShape.
+		/// </summary>
+		void IDrawable.__n0279438b403104191e38654a(PdfGraphics g, float x, float y, int width, int height)
+		{
+			this.DrawGraphics(g, x, y, width, height);
+		}
+
+		void IDrawable.__n0279438b403104191e38654a(PdfShape g, float x, float y)
+		{
+			this.DrawShape(g, x, y);
+		}
+
+		internal PdfRenderingResult RenderWithin(RenderContext c, RectangleF rectangle)
+		{
+			PdfPage2 page = c.__naf849cb47d452fc0731d77a7();
+			// A current page is required, and the method fails before changing anything when the
+			// context has none.
+			if (page == null)
+			{
+				throw new PdfDocumentException(StringResources.sfz(-1029362074));
+			}
+			page.xkg(this);
+			PdfRenderingResult pdfRenderingResult;
+			// The returned rectangle is exactly the one passed in; the element's content never
+			// changes it.
+			pdfRenderingResult = new PdfRenderingResult(c.__naf849cb47d452fc0731d77a7(), rectangle);
+			return pdfRenderingResult;
+		}
+
+		internal virtual bool IsVisible()
+		{
+			return true;
+		}
+
+		internal virtual bool CanSplit()
+		{
+			return false;
+		}
+
+		#region Tagging Faelds
+		/// <summary>
+		/// Stores the result of the last BeginMarking for EndMarking, which then resets it, so an
+		/// EndMarking with no matching BeginMarking passes false.
+		/// </summary>
+		private bool isMarked = false;
+
+		internal void BeginMarking(PdfGraphics c, PdfShape rt)
+		{
+			this.isMarked = MarkedContentHelper.abdg(this.CreateTagInfo(), c, rt);
+		}
+		internal void EndMarking(PdfGraphics c)
+		{
+			MarkedContentHelper.abdh(c, this.isMarked);
+			this.isMarked = false;
+		}
+
+		/// <summary>
+		/// A new object is built on each call, so changes to tag, label, language or hidden show up
+		/// in the next marking. Example: with tag TableHeader, xvq is true and xvo and xvp come
+		/// from that tag; with no tag, xvo and xvp are null and xvq is false.
+		/// </summary>
+		internal StructureAttributes CreateTagInfo()
+		{
+			StructureAttributes attributes = new StructureAttributes();
+			attributes.xvo = this.GetTag().HasValue ? (AttributeValue?)StructureUtils.lqt((TagName)this.GetTag().Value) : null;
+			attributes.xvp = this.GetTag() == null ? null : StructureUtils.aknp((TagName)this.GetTag().Value);
+			attributes.xvq = this.GetTag() == ElementTag.TableHeader;
+			attributes.xvr = this.GetLabel();
+			attributes.xvs = this.GetLanguage();
+			attributes.xvt = this.IsHidden();
+			return attributes;
+		}
+
+		internal bool TryMark(PdfGraphics c, PdfShape rt)
+		{
+			return MarkedContentHelper.abdh(this.CreateTagInfo(), c, rt);
+		}
+
+		internal MarkedContent GetMarker(PdfShape rt)
+		{
+			return MarkedContentHelper.abdg(this.CreateTagInfo(), rt);
+		}
+
+		internal void ApplyTag(PdfGraphics c, PdfShape rt)
+		{
+			MarkedContentHelper.aovw(this.CreateTagInfo(), c, rt);
+		}
+
+		internal void DrawText(TextRun c, PdfShape rt, string text)
+		{
+			MarkedContentHelper.abdg(this.CreateTagInfo(), c, rt, text);
+		}
+
+		internal void AppendText(TextRun c, PdfShape rt, string text)
+		{
+			MarkedContentHelper.abdi(this.CreateTagInfo(), c, rt, text);
+		}
+		#endregion
+	}
+}

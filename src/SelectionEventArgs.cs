@@ -1,0 +1,22 @@
+/*
+ * Event data for a selection on a control. The index starts at -1 until it is set.
+ */
+using System;
+
+internal sealed class SelectionEventArgs : EventArgs
+{
+	private ControlBase2 control;
+
+	private DocumentProperties properties;
+
+	private ListEntry2 entry;
+
+	private string text;
+
+	private int index = -1;
+
+	internal SelectionEventArgs(ControlBase2 c)
+	{
+		control = c;
+	}
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// Wraps one LocaleVariants instance fixed at construction.
+/// </summary>
+internal sealed class ServiceHandle
+{
+	private readonly LocaleVariants variants;
+
+	internal ServiceHandle(LocaleVariants localeVariants)
+	{
+		variants = localeVariants;
+	}
+}

@@ -1,0 +1,46 @@
+/*
+ * Holds the state of one session: status flags, event handlers, name-keyed lists of ControlBase2
+ * bindings, and a map from PropertyBag to DocumentRenderer. The constructor links a new bly back
+ * to this session through pzx and stores it in the PropertyBag under a fixed key. It registers an
+ * ItemActivatedHandler only when columnSpec.pzx() does not return a FormContext2.
+ */
+using System;
+using System.Collections.Generic;
+
+internal partial class Session : ColumnSpecBase {
+    private CssRules cssRules;
+    private bool isDirty;
+    private DocumentChangeState changeState;
+    private bool isLocked;
+    private bool isClosing;
+    private bool isOpening;
+    private bool isInitialized;
+    private bool isUpdating;
+    internal bool IsVisible;
+    private bool isSuspended;
+    internal bool IsReadOnly;
+    private SettingsStore2 settingsStore;
+    private System.EventHandler<OpenEventArgs> opened;
+    private System.EventHandler<SelectionEventArgs> selectionChanged;
+    private System.EventHandler<ChangeEventArgs2> changed;
+    internal System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ControlBase2>> Bindings = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ControlBase2>>();
+    internal bool AutoSave = true;
+    private bly columnSpec = new bly();
+    private PropertyBag properties = new PropertyBag();
+    private bool isEnabled = true;
+    private bool trackChanges = true;
+    private System.Collections.Generic.List<string> pendingNames = new System.Collections.Generic.List<string>();
+    private System.Collections.Generic.List<string> removedNames = new System.Collections.Generic.List<string>();
+    internal System.Collections.Generic.Dictionary<PropertyBag, DocumentRenderer> ItemMap = new System.Collections.Generic.Dictionary<PropertyBag, DocumentRenderer>();
+    private bool allowEdit = true;
+    public Session() {
+        columnSpec.pzx(this);
+        properties.lwx(StringLookup.sfz(-1029351548), (ColumnSpecBase)columnSpec);
+        if (!(columnSpec.pzx() is FormContext2)) {
+            properties.lwx(new ItemActivatedHandler(__n396fb4fd02068204cf289133));
+        }
+        // Assigned last, so isInitialized becomes true only after the wiring above completes
+        // without an exception.
+        isInitialized = true;
+    }
+}

@@ -1,0 +1,49 @@
+/*
+ * Copies the text and numeric entries of a PropertyBag into a string-to-string dictionary and
+ * keeps a reference to the bag they came from.
+ */
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+internal sealed partial class SettingsSnapshot : ColumnSpecBase
+{
+	private PropertyBag source;
+
+	private string[] keys;
+
+	private Dictionary<string, string> values = new Dictionary<string, string>();
+
+	private dfh state = new dfh();
+
+	public SettingsSnapshot()
+	{
+		amii();
+	}
+
+	/// <summary>
+	/// One key name from sfz is skipped. EncodedText is stored as koq() and NumericValue as
+	/// amic().ToString(); other value kinds are dropped. If two entries have the same nxf() key,
+	/// Add throws ArgumentException.
+	/// </summary>
+	internal SettingsSnapshot(PropertyBag properties)
+	{
+		if (source == null)
+		{
+			source = properties;
+			foreach (KeyValuePair<NormalizedString, NodeValue> item in properties.akos())
+			{
+				if (!(item.Key.nxf() == StringLookup.sfz(-1029353013)))
+				{
+					if ((object)item.Value is EncodedText)
+					{
+						values.Add(item.Key.nxf(), ((EncodedText)(object)item.Value).koq());
+					}
+					else if ((object)item.Value is NumericValue)
+					{
+						values.Add(item.Key.nxf(), ((NumericValue)(object)item.Value).amic().ToString());
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,53 @@
+internal partial class ShapeBase3
+{
+    protected internal Rect Frame;
+
+    private ColorValue firstColor;
+
+    private ColorValue secondColor;
+
+    private ColorValue thirdColor;
+
+    private float firstValue;
+
+    private float secondValue;
+
+    private FloatPoint origin;
+
+    protected internal AssetIndex Size;
+
+    /// <summary>
+    /// The name and text fields start as empty strings rather than null.
+    /// </summary>
+    private string name = string.Empty;
+
+    private StyleSheet style;
+
+    private float thirdValue;
+
+    private float fourthValue;
+
+    private string text = string.Empty;
+
+    protected float Radius;
+
+    internal bool IsVisible;
+
+    internal bool IsEnabled;
+
+    /// <summary>
+    /// Every construction path runs aolj first, because the text constructor chains here.
+    /// </summary>
+    public ShapeBase3()
+    {
+        aolj();
+    }
+
+    /// <summary>
+    /// znf receives the text only after the parameterless setup has run.
+    /// </summary>
+    public ShapeBase3(string text) : this()
+    {
+        znf(text);
+    }
+}

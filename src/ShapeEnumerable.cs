@@ -1,0 +1,65 @@
+/*
+ * Enumerates a list of aal items gathered for an xf owner. Each GetEnumerator call returns a new
+ * struct cursor, boxed as IEnumerator, that starts before the first item, steps forward with
+ * MoveNext against the count from mss(), and reads items through the collection's indexer.
+ */
+using System.Collections;
+using System.Collections.Generic;
+using System;
+
+internal sealed partial class ShapeEnumerable : IEnumerable
+{
+   private xf owner = null;
+
+   private List<aal> items = new List<aal>();
+
+   internal ShapeEnumerable(xf source)
+   {
+      owner = source;
+   }
+
+   public IEnumerator GetEnumerator() => new ShapeEnumerator(this);
+
+   private partial struct ShapeEnumerator : IEnumerator
+   {
+      private ShapeEnumerable enumerable;
+
+      private int index;
+
+      internal ShapeEnumerator(ShapeEnumerable source)
+      {
+         if (source == null)
+         {
+            throw new ArgumentNullException(StringLookup.sfz(-1029618775));
+         }
+
+         enumerable = source;
+         // -1 means MoveNext has not run yet, so the first MoveNext moves to item 0.
+         index = -1;
+      }
+
+      public object Current
+      {
+         get
+         {
+            // msv() runs before every indexed read of the current item.
+            msv();
+            object current = enumerable[index];
+            return current;
+         }
+      }
+
+      public bool MoveNext()
+      {
+         ++index;
+         // The index keeps growing on each further call past the end, and the method keeps
+         // returning false.
+         return index < enumerable.mss();
+      }
+
+      public void Reset()
+      {
+         index = -1;
+      }
+   }
+}

@@ -1,0 +1,17 @@
+/*
+ * A bdv built from a ListHost, an index and values. It creates an empty MappingTables list and
+ * then calls __nd51732bfe59719ae65726002.
+ */
+using System.Collections.Generic;
+
+internal sealed class ShapeList : bdv
+{
+   private readonly IList<MappingTables> tables = null;
+   internal ShapeList(ListHost host, int index, int[] values)
+      : base(host, index, values)
+   {
+      // The list is created before the call, so it is in place when the call runs.
+      tables = new List<MappingTables>();
+      __nd51732bfe59719ae65726002();
+   }
+}

@@ -1,0 +1,393 @@
+/*
+ * Creates a signature and the form field behind it. Each full constructor registers the field with
+ * the page's form and hooks change handlers on both the page and the field. Unless the field
+ * already holds a signature, it also builds a dih appearance, adds that to the page and stores it
+ * in the field. The constructors differ in where the document, form and page come from, whether a
+ * certificate is supplied, and whether a new field is created or an existing one is reused.
+ * DownloadAsync writes a payload to a stream obtained from a URL, then reads the reply of a second
+ * request to that URL into a byte array.
+ */
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Security.Cryptography.X509Certificates;
+using System.Threading;
+using System.Threading.Tasks;
+using SelectPdf;
+
+internal sealed partial class Signature
+{
+	/// <summary>
+	/// Initializes a new instance of the <see cref="Signature"/> class.
+	/// The constructor PdfSignature(PdfPage page, PdfCertificate cert, string signatureName) should be used instead.
+	/// </summary>
+	[Obsolete("Please use PdfSignature(PdfPage page, PdfCertificate cert, string signatureName)instead")]
+	public Signature()
+	{
+		// Only sets the legacy flag; no document, field, page or appearance is set up on this
+		// path.
+		isLegacy = true;
+	}
+
+	/// <summary>
+	/// <b>Initializes a new instance of the Signature class.</b>
+	/// </summary>
+	public Signature(ViewHost context, CertificateData certificateInfo, string signatureName, DateTime? signingDate = null)
+	{
+		if (context == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029525458));
+		}
+		if (certificateInfo == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029525413));
+		}
+		document = context;
+		certificate = certificateInfo;
+		// Only an explicit date overrides SigningTime; otherwise it keeps the DateTime default,
+		// DateTime.MinValue.
+		if (signingDate.HasValue)
+		{
+			SigningTime = signingDate.Value;
+		}
+		xdi(context, signatureName);
+		fieldData = new bht(context, signatureName);
+		PdfDocument3 pdfPage = context.ammg();
+		Page = pdfPage;
+		// Adds the new field to the page's form before any appearance exists; the next call passes
+		// DocumentChangeState.None to that form.
+		pdfPage.amvx().akob().trt(fieldData);
+		pdfPage.amvx().__n396fb4fd02068204cf289133(DocumentChangeState.None);
+		// xdi listens on the page and xdj on the field's dictionary, so both sides are notified
+		// when items are activated.
+		pdfPage.ajrx().lwx(new ItemActivatedHandler(xdi));
+		fieldData.aliy().lwx(new ItemActivatedHandler(xdj));
+		// A field that is already signed keeps its existing look; only an unsigned field gets a
+		// freshly built appearance.
+		if (!fieldData.isSigned)
+		{
+			Appearance = new dih(pdfPage, this, certificateInfo);
+			pdfPage.ajru().ixp(Appearance.__ne9fc941690d5cdcb2864f5f7());
+			// -1 is passed to the appearance's element only when the page's uce() test is false.
+			if (!pdfPage.ajrw().uce())
+			{
+				Appearance.__ne9fc941690d5cdcb2864f5f7().__n09d0ebd9560cb889c62b1ec5(-1);
+			}
+			// Stores the appearance in the field under a fixed looked-up key, wrapped in an
+			// ItemWrapper, and only then calls aapq(false) on it.
+			fieldData.alam().aoak().lwy(StringLookup.sfz(-1029429632), new ItemWrapper(Appearance));
+			Appearance.aapq(false);
+		}
+	}
+
+	/// <summary>
+	/// <b>Initializes a new instance of the Signature class.</b>
+	/// </summary>
+	public Signature(ViewHost context, string signatureName, DateTime? signingDate = null)
+	{
+		if (context == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029525436));
+		}
+		document = context;
+		if (signingDate.HasValue)
+		{
+			SigningTime = signingDate.Value;
+		}
+		xdi(context, signatureName);
+		fieldData = new bht(context, signatureName);
+		// The constructors without a certificate mark the signature as named.
+		IsNamed = true;
+		PdfDocument3 pdfPage = context.ammg();
+		Page = pdfPage;
+		pdfPage.amvx().akob().trt(fieldData);
+		pdfPage.amvx().__n396fb4fd02068204cf289133(DocumentChangeState.None);
+		pdfPage.ajrx().lwx(new ItemActivatedHandler(xdi));
+		fieldData.aliy().lwx(new ItemActivatedHandler(xdj));
+		if (!fieldData.isSigned)
+		{
+			// This dih is built without certificate data, unlike the certificate constructors.
+			Appearance = new dih(pdfPage, this);
+			pdfPage.ajru().ixp(Appearance.__ne9fc941690d5cdcb2864f5f7());
+			if (!pdfPage.ajrw().uce())
+			{
+				Appearance.__ne9fc941690d5cdcb2864f5f7().__n09d0ebd9560cb889c62b1ec5(-1);
+			}
+			fieldData.alam().aoak().lwy(StringLookup.sfz(-1029429632), new ItemWrapper(Appearance));
+			Appearance.aapq(false);
+		}
+	}
+
+	/// <summary>
+	/// <b>Initializes a new instance of the Signature class.</b>
+	/// </summary>
+	public Signature(PageSession context, string signatureName, DateTime? signingDate = null)
+	{
+		if (context == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029525391));
+		}
+		document = context;
+		if (signingDate.HasValue)
+		{
+			SigningTime = signingDate.Value;
+		}
+		xdi(context, signatureName);
+		fieldData = new bht(context, signatureName);
+		IsNamed = true;
+		// This path expects the session's page to be a PdfDocument2 and registers the field
+		// through akux().apcr() rather than amvx().akob().
+		PdfDocument2 page = context.alzu() as PdfDocument2;
+		Page = page;
+		page.akux().apcr().trt(fieldData);
+		page.akux().__n396fb4fd02068204cf289133(DocumentChangeState.None);
+		page.ajrx().lwx(new ItemActivatedHandler(xdi));
+		fieldData.aliy().lwx(new ItemActivatedHandler(xdj));
+		if (!fieldData.isSigned)
+		{
+			Appearance = new dih(page, this);
+			page.ajru().ixp(Appearance.__ne9fc941690d5cdcb2864f5f7());
+			if (!page.ajrw().uce())
+			{
+				Appearance.__ne9fc941690d5cdcb2864f5f7().__n09d0ebd9560cb889c62b1ec5(-1);
+			}
+			fieldData.alam().aoak().lwy(StringLookup.sfz(-1029429632), new ItemWrapper(Appearance));
+			Appearance.aapq(false);
+		}
+	}
+
+	/// <summary>
+	/// <b>Initializes a new instance of the Signature class.</b>
+	/// </summary>
+	public Signature(AnimationInfo page, DocumentRenderer renderer, CertificateData certificateInfo, string signatureName, DateTime? signingDate = null)
+	{
+		if (page == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029525382));
+		}
+		if (renderer == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029525401));
+		}
+		document = renderer;
+		certificate = certificateInfo;
+		Page = page;
+		if (signingDate.HasValue)
+		{
+			SigningTime = signingDate.Value;
+		}
+		xdi(renderer, signatureName);
+		fieldData = new bht(renderer, signatureName);
+		// When the field already holds a list under the looked-up key, each entry that
+		// PdfReader.ucc resolves to a PropertyBag also gets xdj; entries resolving to anything
+		// else are skipped by the null-conditional call.
+		if (fieldData.aliy().akol(StringLookup.sfz(-1029351516)))
+		{
+			ValueList valueList = fieldData.aliy().lwx(StringLookup.sfz(-1029351516)) as ValueList;
+			for (int num = 0; num < valueList.wre(); num++)
+			{
+				PropertyBag propertyBag = PdfReader.ucc(valueList[num]) as PropertyBag;
+				propertyBag?.lwx(new ItemActivatedHandler(xdj));
+			}
+		}
+		Session session = page.__n1699a0bb2e324d844efd111c();
+		// A FormContext2 session keeps its fields in apcr(); any other session keeps them in
+		// akob().
+		if (session is FormContext2 formContext)
+		{
+			formContext.apcr().trt(fieldData);
+		}
+		else
+		{
+			session.akob().trt(fieldData);
+		}
+		session.__n396fb4fd02068204cf289133(DocumentChangeState.None);
+		page.ajrx().lwx(new ItemActivatedHandler(xdi));
+		fieldData.aliy().lwx(new ItemActivatedHandler(xdj));
+		if (!fieldData.isSigned)
+		{
+			Appearance = new dih(page, this, certificateInfo);
+			page.ajru().ixp(Appearance.__ne9fc941690d5cdcb2864f5f7());
+			if (!page.ajrw().uce())
+			{
+				Appearance.__ne9fc941690d5cdcb2864f5f7().__n09d0ebd9560cb889c62b1ec5(-1);
+			}
+			// Here the appearance is stored directly in the field's aliy() dictionary, not through
+			// alam().aoak().
+			fieldData.aliy().lwy(StringLookup.sfz(-1029429632), new ItemWrapper(Appearance));
+			Appearance.aapq(false);
+		}
+	}
+
+	/// <summary>
+	/// <b>Initializes a new instance of the Signature class.</b>
+	/// </summary>
+	public Signature(AnimationInfo page, DocumentRenderer renderer, CertificateData certificateInfo, string signatureName, SignatureField field, DateTime? signingDate = null)
+	{
+		if (page == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029521520));
+		}
+		if (renderer == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029521507));
+		}
+		document = renderer;
+		certificate = certificateInfo;
+		Page = page;
+		// Reuses the caller's field instead of creating a bht, so isSigned is never checked on
+		// this path.
+		signatureField = field;
+		if (signingDate.HasValue)
+		{
+			SigningTime = signingDate.Value;
+		}
+		FormContext2 formContext = page.__n1699a0bb2e324d844efd111c() as FormContext2;
+		// The field is added to the form only when the session is a FormContext2 and the field has
+		// no form yet, so a field already attached to a form is not registered twice.
+		if (formContext != null && signatureField.Form == null)
+		{
+			formContext.apcr().trt(signatureField);
+		}
+		formContext.__n396fb4fd02068204cf289133(DocumentChangeState.None);
+		page.ajrx().lwx(new ItemActivatedHandler(xdi));
+		signatureField.aliy().lwx(new ItemActivatedHandler(xdj));
+		Appearance = new dih(page, this, certificateInfo);
+		page.ajru().ixp(Appearance.__ne9fc941690d5cdcb2864f5f7());
+		if (!page.ajrw().uce())
+		{
+			Appearance.__ne9fc941690d5cdcb2864f5f7().__n09d0ebd9560cb889c62b1ec5(-1);
+		}
+		signatureField.aliy().lwy(StringLookup.sfz(-1029429632), new ItemWrapper(Appearance));
+		// Copies the field's Bounds onto the object returned by aogw(), so both hold the same
+		// rectangle.
+		signatureField.aogw().Bounds = signatureField.Bounds;
+		Appearance.aapq(false);
+	}
+
+	/// <summary>
+	/// Returns the body of the GET reply for url; the payload is written to the stream from the
+	/// first call and that stream is disposed before the GET is sent.
+	/// </summary>
+	private static async Task<byte[]> DownloadAsync(string url, byte[] payload)
+	{
+		HttpClient client = new HttpClient();
+		client.BaseAddress = new Uri(url);
+		Stream requestStream = await client.GetStreamAsync(url);
+		requestStream.Write(payload, 0, payload.Length);
+		requestStream.Dispose();
+		HttpResponseMessage response = await client.GetAsync(url);
+		Stream responseStream = await response.Content.ReadAsStreamAsync();
+		MemoryStream memoryStream = new MemoryStream();
+		byte[] buffer = new byte[1024];
+		int read;
+		// Copies the reply in reads of up to 1024 bytes until Read returns 0, then returns
+		// everything collected as a single array.
+		while ((read = responseStream.Read(buffer, 0, buffer.Length)) > 0)
+		{
+			memoryStream.Write(buffer, 0, read);
+		}
+		return memoryStream.ToArray();
+	}
+
+	/// <summary>
+	/// Starts as ForbidChanges until changed elsewhere.
+	/// </summary>
+	private DocumentPermission permission = DocumentPermission.ForbidChanges;
+
+	internal dih Appearance;
+
+	private bht fieldData;
+
+	private SignatureField signatureField;
+
+	private CertificateData certificate;
+
+	private string firstText;
+
+	private DocumentRenderer document;
+
+	private PropertyBag properties;
+
+	private string secondText;
+
+	private string thirdText;
+
+	private ValueList valueList;
+
+	private bool flagA;
+
+	private ConnectionInfo connection;
+
+	private bool flagB;
+
+	internal AnimationInfo Page;
+
+	private bool isLegacy;
+
+	private bool flagC;
+
+	private AssetIndex assetIndex;
+
+	internal bool IsNamed;
+
+	private PropertyBag extraProperties;
+
+	private bool flagD;
+
+	internal DateTime SigningTime;
+
+	internal string DisplayName;
+
+	/// <summary>
+	/// Created with the instance, so options are never null after construction.
+	/// </summary>
+	private SignatureOptions options = new SignatureOptions();
+
+	private djx helper;
+
+	/// <summary>
+	/// Starts as an empty array rather than null.
+	/// </summary>
+	private byte[] contents = new byte[0];
+
+	private ICollection<byte[]> chunks;
+
+	private bool flagE;
+
+	private List<X509Certificate2> certificates;
+
+	private List<SerialNumber> serialNumbers;
+
+	private byte[] data;
+
+	private System.IO.Stream stream;
+
+	/// <summary>
+	/// Created unsignalled.
+	/// </summary>
+	private ManualResetEvent completedEvent = new ManualResetEvent(false);
+
+	private uint counter;
+
+	private byte[] buffer;
+
+	private List<byte[]> blocks;
+
+	internal bool IsEnabled;
+
+	internal bool IsReady;
+
+	private byte[] result;
+
+	internal bool HasSigned;
+
+	internal bool IsValid;
+
+	private DocumentEventHandler documentEventHandler;
+
+	private AsyncEventHandler asyncHandler;
+
+	private int count;
+}

@@ -1,0 +1,68 @@
+/*
+ * Collects the parts of a signed structure from info. It unpacks the content into a KeyedSequence,
+ * copies two nodes, two collections and the raw bytes, and keeps the given object identifier and
+ * bitmap.
+ */
+using System;
+
+internal sealed class SignatureContext
+{
+	/// <summary>
+	/// <b>Initializes a new instance of the SignatureContext class.</b>
+	/// </summary>
+	internal SignatureContext(od info, ObjectIdentifier objectId, Bitmap bitmap)
+	{
+		this.info = info;
+		sequence = new KeyedSequence();
+		this.objectId = objectId;
+		try
+		{
+			cnv content = info.hir();
+			// When wnd() is true the content is read as a single octet string that adds one value;
+			// otherwise a paired value adds two.
+			if (content.wnd())
+			{
+				OctetStringValue octetString = OctetStringValue.leu(content.anns());
+				sequence.rvg(octetString.kqs());
+			}
+			else
+			{
+				PairedValue pairedValue = PairedValue.afrb(content.anns());
+				sequence.rvg(pairedValue.afrb());
+				sequence.rvg(pairedValue.apsh().rwc());
+			}
+		}
+		catch (Exception)
+		{
+			// Any failure while unpacking, whatever its type, is rethrown as an ArgumentException
+			// with a fixed message, so the original exception is not carried along.
+			throw new ArgumentException(StringLookup.sfz(-1029561638));
+		}
+		firstNode = info.ajba();
+		firstCollection = info.ajaz();
+		secondCollection = info.ajbc();
+		secondNode = info.his();
+		bytes = info.ajbb().__nbf8289c5a570d7a7ae7ad635();
+		this.bitmap = bitmap;
+	}
+
+	private KeyedSequence sequence;
+
+	private od info;
+
+	private SequenceNode firstNode;
+
+	private SequenceNode secondNode;
+
+	private readonly ObjectCollection3 firstCollection;
+
+	private readonly ObjectCollection3 secondCollection;
+
+	private Bitmap bitmap;
+
+	private byte[] bytes;
+
+	private ObjectIdentifier objectId;
+
+	private GroupedEntries groups;
+}

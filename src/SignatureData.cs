@@ -1,0 +1,27 @@
+/*
+ * Reads signer info and signature bytes from the first two items. A third item supplies the number
+ * only when exactly three items exist; otherwise the number is BigNumber2.hdx.
+ */
+#pragma warning disable
+internal sealed class SignatureData : IdentifiedValue
+{
+	internal bdh signerInfo;
+
+	internal byte[] signatureBytes;
+
+	internal BigNumber2 timestamp;
+
+	private SignatureData(NodeList items)
+	{
+		signerInfo = bdh.ogr(items[0]);
+		signatureBytes = ((OctetStringValue)items[1]).__nbf8289c5a570d7a7ae7ad635();
+		if (items.__n1f6a7560501ada1e7547e62c() == 3)
+		{
+			timestamp = ((ByteData)items[2]).rwc();
+		}
+		else
+		{
+			timestamp = BigNumber2.hdx;
+		}
+	}
+}

@@ -1,0 +1,52 @@
+/*
+ * Collects the non-empty byte content of every stream in a value list. The value and each entry
+ * are resolved through PatternTools.vrq, and entries of other kinds are skipped. A stream whose
+ * phc or alod call throws is passed over rather than ending the sequence.
+ */
+using System.Buffers;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.IO.Compression;
+using System.Security.Cryptography;
+using SelectPdf.Universal;
+
+internal static class SignatureVerifier
+    {
+        private static IEnumerable<byte[]> EnumerateByteChunks(NodeValue value)
+        {
+            ValueList items = PatternTools.vrq(value) as ValueList;
+            if (items == null)
+            {
+                yield break;
+            }
+
+            for (int i = 0; i < items.wre(); i++)
+            {
+                ContentStream2 cs = PatternTools.vrq(items[i]) as ContentStream2;
+                if (cs == null)
+                {
+                    continue;
+                }
+
+                byte[] data;
+                try
+                {
+                    // phc runs before alod on each stream, and a throw from either drops only that
+                    // entry.
+                    cs.phc();
+                    data = cs.alod();
+                }
+                catch
+                {
+                    continue;
+                }
+
+                // Null and zero-length arrays are dropped too, so callers only see data with
+                // content.
+                if (data != null && data.Length > 0)
+                {
+                    yield return data;
+                }
+            }
+        }
+    }

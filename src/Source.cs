@@ -1,0 +1,975 @@
+#pragma warning disable 1591
+
+internal sealed partial class LocalizedStrings {
+    /// <summary>
+    /// Holds the registered strings; it is created at the start of the constructor, before any
+    /// Register or RegisterAlias call runs.
+    /// </summary>
+    private readonly System.Collections.Generic.Dictionary<string, string> entries;
+
+    /// <summary>
+    /// Registers each string fetched by its lookup number in a fixed order, then adds two aliases.
+    /// Each alias's second argument uses the same lookup number as one of the Register calls above,
+    /// so the aliased string is already registered when RegisterAlias runs.
+    /// </summary>
+    internal LocalizedStrings() {
+        entries = new System.Collections.Generic.Dictionary<string, string>();
+        Register(StringLookup.Get(-1029483168));
+        Register(StringLookup.Get(-1029483371));
+        Register(StringLookup.Get(-1029483387));
+        Register(StringLookup.Get(-1029483344));
+        Register(StringLookup.Get(-1029483329));
+        Register(StringLookup.Get(-1029483345));
+        Register(StringLookup.Get(-1029483299));
+        Register(StringLookup.Get(-1029483318));
+        Register(StringLookup.Get(-1029483272));
+        Register(StringLookup.Get(-1029483291));
+        Register(StringLookup.Get(-1029483497));
+        Register(StringLookup.Get(-1029483514));
+        Register(StringLookup.Get(-1029483461));
+        Register(StringLookup.Get(-1029433943));
+        Register(StringLookup.Get(-1029311302));
+        Register(StringLookup.Get(-1029483438));
+        Register(StringLookup.Get(-1029244719));
+        Register(StringLookup.Get(-1029483452));
+        Register(StringLookup.Get(-1029483424));
+        Register(StringLookup.Get(-1029483619));
+        Register(StringLookup.Get(-1029483640));
+        Register(StringLookup.Get(-1029483592));
+        Register(StringLookup.Get(-1029483610));
+        Register(StringLookup.Get(-1029483559));
+        Register(StringLookup.Get(-1029483576));
+        Register(StringLookup.Get(-1029483530));
+        Register(StringLookup.Get(-1029483757));
+        Register(StringLookup.Get(-1029483773));
+        Register(StringLookup.Get(-1029483715));
+        Register(StringLookup.Get(-1029483693));
+        Register(StringLookup.Get(-1029483659));
+        Register(StringLookup.Get(-1029483667));
+        Register(StringLookup.Get(-1029483902));
+        Register(StringLookup.Get(-1029483847));
+        Register(StringLookup.Get(-1029483860));
+        Register(StringLookup.Get(-1029483834));
+        Register(StringLookup.Get(-1029483785));
+        Register(StringLookup.Get(-1029483797));
+        Register(StringLookup.Get(-1029484004));
+        Register(StringLookup.Get(-1029666292));
+        Register(StringLookup.Get(-1029483982));
+        Register(StringLookup.Get(-1029244782));
+        Register(StringLookup.Get(-1029483994));
+        Register(StringLookup.Get(-1029483939));
+        Register(StringLookup.Get(-1029332936));
+        Register(StringLookup.Get(-1029638406));
+        Register(StringLookup.Get(-1029483956));
+        Register(StringLookup.Get(-1029483910));
+        Register(StringLookup.Get(-1029483926));
+        Register(StringLookup.Get(-1029484155));
+        Register(StringLookup.Get(-1029484109));
+        Register(StringLookup.Get(-1029484127));
+        Register(StringLookup.Get(-1029484113));
+        Register(StringLookup.Get(-1029484066));
+        Register(StringLookup.Get(-1029484046));
+        Register(StringLookup.Get(-1029484061));
+        Register(StringLookup.Get(-1029484270));
+        Register(StringLookup.Get(-1029484281));
+        Register(StringLookup.Get(-1029484252));
+        Register(StringLookup.Get(-1029484222));
+        Register(StringLookup.Get(-1029484175));
+        Register(StringLookup.Get(-1029484192));
+        Register(StringLookup.Get(-1029434476));
+        Register(StringLookup.Get(-1029484400));
+        Register(StringLookup.Get(-1029484415));
+        Register(StringLookup.Get(-1029484402));
+        Register(StringLookup.Get(-1029484358));
+        Register(StringLookup.Get(-1029363332));
+        Register(StringLookup.Get(-1029311259));
+        Register(StringLookup.Get(-1029484334));
+        Register(StringLookup.Get(-1029311440));
+        Register(StringLookup.Get(-1029484341));
+        Register(StringLookup.Get(-1029484314));
+        Register(StringLookup.Get(-1029484522));
+        Register(StringLookup.Get(-1029484539));
+        Register(StringLookup.Get(-1029484494));
+        Register(StringLookup.Get(-1029484505));
+        Register(StringLookup.Get(-1029484454));
+        Register(StringLookup.Get(-1029484432));
+        Register(StringLookup.Get(-1029484444));
+        Register(StringLookup.Get(-1029480552));
+        Register(StringLookup.Get(-1029480528));
+        Register(StringLookup.Get(-1029480543));
+        Register(StringLookup.Get(-1029480491));
+        Register(StringLookup.Get(-1029480511));
+        Register(StringLookup.Get(-1029480454));
+        Register(StringLookup.Get(-1029480679));
+        Register(StringLookup.Get(-1029480645));
+        Register(StringLookup.Get(-1029480620));
+        Register(StringLookup.Get(-1029480588));
+        Register(StringLookup.Get(-1029480816));
+        Register(StringLookup.Get(-1029480829));
+        Register(StringLookup.Get(-1029480776));
+        Register(StringLookup.Get(-1029480751));
+        Register(StringLookup.Get(-1029332964));
+        Register(StringLookup.Get(-1029480760));
+        Register(StringLookup.Get(-1029480714));
+        Register(StringLookup.Get(-1029480726));
+        Register(StringLookup.Get(-1029332754));
+        Register(StringLookup.Get(-1029480955));
+        Register(StringLookup.Get(-1029480946));
+        Register(StringLookup.Get(-1029480925));
+        Register(StringLookup.Get(-1029480866));
+        Register(StringLookup.Get(-1029480860));
+        Register(StringLookup.Get(-1029481087));
+        Register(StringLookup.Get(-1029481052));
+        Register(StringLookup.Get(-1029481008));
+        Register(StringLookup.Get(-1029480972));
+        Register(StringLookup.Get(-1029480981));
+        Register(StringLookup.Get(-1029481215));
+        Register(StringLookup.Get(-1029313903));
+        Register(StringLookup.Get(-1029481165));
+        Register(StringLookup.Get(-1029481184));
+        Register(StringLookup.Get(-1029481172));
+        Register(StringLookup.Get(-1029481123));
+        Register(StringLookup.Get(-1029481097));
+        Register(StringLookup.Get(-1029481114));
+        Register(StringLookup.Get(-1029481313));
+        Register(StringLookup.Get(-1029481290));
+        Register(StringLookup.Get(-1029481300));
+        Register(StringLookup.Get(-1029481253));
+        Register(StringLookup.Get(-1029481229));
+        Register(StringLookup.Get(-1029481242));
+        Register(StringLookup.Get(-1029481443));
+        Register(StringLookup.Get(-1029481418));
+        Register(StringLookup.Get(-1029481432));
+        Register(StringLookup.Get(-1029481384));
+        Register(StringLookup.Get(-1029481399));
+        Register(StringLookup.Get(-1029311633));
+        Register(StringLookup.Get(-1029481351));
+        Register(StringLookup.Get(-1029481369));
+        Register(StringLookup.Get(-1029481579));
+        Register(StringLookup.Get(-1029481598));
+        Register(StringLookup.Get(-1029244800));
+        Register(StringLookup.Get(-1029481544));
+        Register(StringLookup.Get(-1029481561));
+        Register(StringLookup.Get(-1029481517));
+        Register(StringLookup.Get(-1029481534));
+        Register(StringLookup.Get(-1029481482));
+        Register(StringLookup.Get(-1029481711));
+        Register(StringLookup.Get(-1029481728));
+        Register(StringLookup.Get(-1029481677));
+        Register(StringLookup.Get(-1029311313));
+        Register(StringLookup.Get(-1029481686));
+        Register(StringLookup.Get(-1029481636));
+        Register(StringLookup.Get(-1029244742));
+        Register(StringLookup.Get(-1029481605));
+        Register(StringLookup.Get(-1029481622));
+        Register(StringLookup.Get(-1029481832));
+        Register(StringLookup.Get(-1029481846));
+        Register(StringLookup.Get(-1029481794));
+        Register(StringLookup.Get(-1029481811));
+        Register(StringLookup.Get(-1029481765));
+        Register(StringLookup.Get(-1029313141));
+        Register(StringLookup.Get(-1029481733));
+        Register(StringLookup.Get(-1029481749));
+        Register(StringLookup.Get(-1029311708));
+        Register(StringLookup.Get(-1029311689));
+        Register(StringLookup.Get(-1029311662));
+        Register(StringLookup.Get(-1029311622));
+        Register(StringLookup.Get(-1029311674));
+        Register(StringLookup.Get(-1029481980));
+        Register(StringLookup.Get(-1029481921));
+        Register(StringLookup.Get(-1029481939));
+        Register(StringLookup.Get(-1029481919));
+        Register(StringLookup.Get(-1029481869));
+        Register(StringLookup.Get(-1029481857));
+        Register(StringLookup.Get(-1029482091));
+        Register(StringLookup.Get(-1029482101));
+        Register(StringLookup.Get(-1029482053));
+        Register(StringLookup.Get(-1029482069));
+        Register(StringLookup.Get(-1029482026));
+        Register(StringLookup.Get(-1029312954));
+        Register(StringLookup.Get(-1029482037));
+        Register(StringLookup.Get(-1029481990));
+        Register(StringLookup.Get(-1029311844));
+        Register(StringLookup.Get(-1029482001));
+        Register(StringLookup.Get(-1029482238));
+        Register(StringLookup.Get(-1029482190));
+        Register(StringLookup.Get(-1029482203));
+        Register(StringLookup.Get(-1029482145));
+        Register(StringLookup.Get(-1029311554));
+        Register(StringLookup.Get(-1029482124));
+        Register(StringLookup.Get(-1029482129));
+        Register(StringLookup.Get(-1029482364));
+        Register(StringLookup.Get(-1029482318));
+        Register(StringLookup.Get(-1029482332));
+        Register(StringLookup.Get(-1029482275));
+        Register(StringLookup.Get(-1029482255));
+        Register(StringLookup.Get(-1029482242));
+        Register(StringLookup.Get(-1029482470));
+        Register(StringLookup.Get(-1029482447));
+        Register(StringLookup.Get(-1029482453));
+        Register(StringLookup.Get(-1029482412));
+        Register(StringLookup.Get(-1029482425));
+        Register(StringLookup.Get(-1029482378));
+        Register(StringLookup.Get(-1029482386));
+        Register(StringLookup.Get(-1029486713));
+        Register(StringLookup.Get(-1029486667));
+        Register(StringLookup.Get(-1029486683));
+        Register(StringLookup.Get(-1029486638));
+        Register(StringLookup.Get(-1029486644));
+        Register(StringLookup.Get(-1029486620));
+        Register(StringLookup.Get(-1029486847));
+        Register(StringLookup.Get(-1029486834));
+        Register(StringLookup.Get(-1029486813));
+        Register(StringLookup.Get(-1029486768));
+        Register(StringLookup.Get(-1029486784));
+        Register(StringLookup.Get(-1029486772));
+        Register(StringLookup.Get(-1029486722));
+        Register(StringLookup.Get(-1029486742));
+        Register(StringLookup.Get(-1029486968));
+        Register(StringLookup.Get(-1029486937));
+        Register(StringLookup.Get(-1029486892));
+        Register(StringLookup.Get(-1029486897));
+        Register(StringLookup.Get(-1029486871));
+        Register(StringLookup.Get(-1029487085));
+        Register(StringLookup.Get(-1029487098));
+        Register(StringLookup.Get(-1029487046));
+        Register(StringLookup.Get(-1029487057));
+        Register(StringLookup.Get(-1029487039));
+        Register(StringLookup.Get(-1029486990));
+        Register(StringLookup.Get(-1029363580));
+        Register(StringLookup.Get(-1029486999));
+        Register(StringLookup.Get(-1029487231));
+        Register(StringLookup.Get(-1029434749));
+        Register(StringLookup.Get(-1029487179));
+        Register(StringLookup.Get(-1029487191));
+        Register(StringLookup.Get(-1029487137));
+        Register(StringLookup.Get(-1029311422));
+        Register(StringLookup.Get(-1029311614));
+        Register(StringLookup.Get(-1029311451));
+        Register(StringLookup.Get(-1029487158));
+        Register(StringLookup.Get(-1029487134));
+        Register(StringLookup.Get(-1029311383));
+        Register(StringLookup.Get(-1029311596));
+        Register(StringLookup.Get(-1029487360));
+        Register(StringLookup.Get(-1029487310));
+        Register(StringLookup.Get(-1029487325));
+        Register(StringLookup.Get(-1029487279));
+        Register(StringLookup.Get(-1029434201));
+        Register(StringLookup.Get(-1029487265));
+        Register(StringLookup.Get(-1029487286));
+        Register(StringLookup.Get(-1029487261));
+        Register(StringLookup.Get(-1029487469));
+        Register(StringLookup.Get(-1029487475));
+        Register(StringLookup.Get(-1029487408));
+        Register(StringLookup.Get(-1029434371));
+        Register(StringLookup.Get(-1029487418));
+        Register(StringLookup.Get(-1029487391));
+        Register(StringLookup.Get(-1029487598));
+        Register(StringLookup.Get(-1029487586));
+        Register(StringLookup.Get(-1029487568));
+        Register(StringLookup.Get(-1029487582));
+        Register(StringLookup.Get(-1029487531));
+        Register(StringLookup.Get(-1029487549));
+        Register(StringLookup.Get(-1029487502));
+        Register(StringLookup.Get(-1029487513));
+        Register(StringLookup.Get(-1029487723));
+        Register(StringLookup.Get(-1029363552));
+        Register(StringLookup.Get(-1029487714));
+        Register(StringLookup.Get(-1029487731));
+        Register(StringLookup.Get(-1029487712));
+        Register(StringLookup.Get(-1029487698));
+        Register(StringLookup.Get(-1029487676));
+        Register(StringLookup.Get(-1029487629));
+        Register(StringLookup.Get(-1029665164));
+        Register(StringLookup.Get(-1029487648));
+        Register(StringLookup.Get(-1029487854));
+        Register(StringLookup.Get(-1029487868));
+        // The alias calls come last so that both of their targets have been registered before
+        // them.
+        RegisterAlias(StringLookup.Get(-1029434158), StringLookup.Get(-1029433943));
+        RegisterAlias(StringLookup.Get(-1029434266), StringLookup.Get(-1029434476));
+    }
+}
+
+internal sealed partial class CacheKey2 {
+    /// <summary>
+    /// Part of the key's identity: Equals and GetHashCode both take this flag into account along
+    /// with Artifact.
+    /// </summary>
+    internal bool IsEnabled;
+    internal OctetStringValue Artifact;
+
+    internal CacheKey2(bool isEnabled, OctetStringValue artifact) {
+        IsEnabled = isEnabled;
+        Artifact = artifact;
+    }
+
+    /// <summary>
+    /// Uses the artifact's hash and complements it when the key is disabled. For example, an
+    /// artifact hash of 5 gives 5 when enabled and ~5 = -6 when disabled, so keys that differ only
+    /// in the flag usually fall into different buckets.
+    /// </summary>
+    public override int GetHashCode() {
+        int hash = GetArtifact().GetHash();
+        if (!GetIsEnabled()) {
+            return ~hash;
+        }
+        return hash;
+    }
+
+    /// <summary>
+    /// Two keys are equal only when their artifacts are equal and their flags match; null or an
+    /// object of another type gives false.
+    /// </summary>
+    public override bool Equals(object obj) {
+        CacheKey2 other = obj as CacheKey2;
+        if (other == null) {
+            return false;
+        }
+        return GetArtifact().Equals(other.GetArtifact()) && GetIsEnabled() == other.GetIsEnabled();
+    }
+}
+
+/// <summary>
+/// Holds the state flags and helpers of a session; all flags start false and loadState starts at
+/// LoadState.None.
+/// </summary>
+internal sealed class Session2 : ColumnSpecBase {
+    private bool isInitialized;
+    private bool isModified;
+    private bool isReadOnly;
+    private bool isLoading;
+    private bool isClosing;
+    private bool isDisposed;
+    private PageMode pageMode;
+    private ProjectModel projectModel;
+    private AnnotationBuilder annotationBuilder;
+    private ViewState viewState;
+    /// <summary>
+    /// Created per instance by the field initializer, so every session has its own bag whichever
+    /// constructor runs.
+    /// </summary>
+    private PropertyBag properties = new PropertyBag();
+    private LoadState loadState = LoadState.None;
+
+    /// <summary>
+    /// Leaves annotationBuilder null; only the other constructor sets it.
+    /// </summary>
+    internal Session2() {
+    }
+
+    /// <summary>
+    /// Requires a builder and throws ArgumentNullException for null, so sessions built this way
+    /// always have an annotation builder.
+    /// </summary>
+    internal Session2(AnnotationBuilder builder) {
+        if (builder == null) {
+            throw new System.ArgumentNullException(StringLookup.Get(-1029569946));
+        }
+        annotationBuilder = builder;
+    }
+}
+
+internal sealed class ArgumentBinding : IdentifiedValue {
+    private ValueWrapper2 value;
+    private ByteStringValue bytes;
+
+    /// <summary>
+    /// Reads a node list whose first item is always wrapped as the value. A byte string is parsed
+    /// from the second item only when the list has exactly two items. With one item bytes stays
+    /// null, and with three or more items nothing after the first is read.
+    /// </summary>
+    private ArgumentBinding(NodeList items) {
+        NodeFactory factory = new NodeFactory();
+        value = new ValueWrapper2(factory.Create((object)items[0]));
+        if (items.GetCount() == 2) {
+            ByteStringValue parser = new ByteStringValue();
+            // The second item is cast to TaggedObject, so a second item of another type makes this
+            // cast throw.
+            bytes = parser.FromTagged((TaggedObject)(object)items[1], true);
+        }
+    }
+}
+
+internal sealed class Triple : IdentifiedValue {
+    private ObjectIdentifier first;
+    private ObjectIdentifier second;
+    private ObjectIdentifier third;
+
+    /// <summary>
+    /// Only the first two identifiers are required and each null one throws NullReferenceException;
+    /// the third may be null and is stored as given.
+    /// </summary>
+    public Triple(ObjectIdentifier first, ObjectIdentifier second, ObjectIdentifier third) {
+        if (first == null) {
+            throw new System.NullReferenceException(StringLookup.Get(-1029550441));
+        }
+        if (second == null) {
+            throw new System.NullReferenceException(StringLookup.Get(-1029550457));
+        }
+        this.first = first;
+        this.second = second;
+        this.third = third;
+    }
+}
+
+/// <summary>
+/// Holds text style options: underline flag, font names, outline style and width, and a rounding
+/// mode that starts at RoundingMode.Round while the other fields take their type defaults.
+/// </summary>
+internal sealed class TextStyle4 : AnnotationBase {
+    internal bool IsUnderlined;
+    internal string FontName;
+    internal string FontFamilyName;
+    private OutlineStyle outlineStyle;
+    private RoundingMode roundingMode = RoundingMode.Round;
+    private float outlineWidth;
+
+    public TextStyle4() {
+    }
+}
+
+internal sealed partial class Sha256Hasher : BlockDigest {
+    /// <summary>
+    /// The eight 32-bit chaining words of the hash state, which are copied one by one when the
+    /// hasher is cloned.
+    /// </summary>
+    private uint h1;
+    private uint h2;
+    private uint h3;
+    private uint h4;
+    private uint h5;
+    private uint h6;
+    private uint h7;
+    private uint h8;
+    /// <summary>
+    /// Message schedule of 64 words, one per round; each instance gets its own array from this
+    /// initializer.
+    /// </summary>
+    private uint[] schedule = new uint[64];
+    /// <summary>
+    /// Position within the schedule, copied along with the words so that a clone continues exactly
+    /// where the source stopped.
+    /// </summary>
+    private int scheduleOffset;
+    private readonly uint[] roundConstants;
+
+    /// <summary>
+    /// Builds the round constants before calling Reset, so they already exist when Reset runs.
+    /// </summary>
+    internal Sha256Hasher() {
+        roundConstants = CreateRoundConstants();
+        Reset();
+    }
+
+    /// <summary>
+    /// Clones a running hash: the base state, the eight chaining words, the schedule contents and
+    /// the offset are copied. Reset is not called, so the copy continues from the same point as the
+    /// source. The schedule values are copied into this instance's own array, so later updates to
+    /// one hasher do not change the other.
+    /// </summary>
+    internal Sha256Hasher(Sha256Hasher other) : base(other) {
+        h1 = other.h1;
+        h2 = other.h2;
+        h3 = other.h3;
+        h4 = other.h4;
+        h5 = other.h5;
+        h6 = other.h6;
+        h7 = other.h7;
+        h8 = other.h8;
+        System.Array.Copy(other.schedule, 0, schedule, 0, other.schedule.Length);
+        scheduleOffset = other.scheduleOffset;
+        // Round constants are built again for the copy instead of taking the other instance's
+        // array.
+        roundConstants = CreateRoundConstants();
+    }
+}
+
+internal partial struct Vector2D : System.IFormattable {
+    internal double X;
+    internal double Y;
+
+    public Vector2D(double x, double y) {
+        X = x;
+        Y = y;
+    }
+
+    /// <summary>
+    /// Null or a boxed value of another type gives false; otherwise the comparison is done by
+    /// AreEqual.
+    /// </summary>
+    public override bool Equals(object obj) {
+        if (obj == null || !(obj is Vector2D)) {
+            return false;
+        }
+        Vector2D other = (Vector2D)obj;
+        return AreEqual(this, other);
+    }
+
+    /// <summary>
+    /// Combines the component hashes with XOR, so (1, 2) and (2, 1) get the same hash and any
+    /// vector with equal components, such as (3, 3), hashes to 0.
+    /// </summary>
+    public override int GetHashCode() {
+        double x = GetX();
+        double y = GetY();
+        return x.GetHashCode() ^ y.GetHashCode();
+    }
+
+    public static Vector2D operator +(Vector2D left, Vector2D right) {
+        return new Vector2D(left.X + right.X, left.Y + right.Y);
+    }
+
+    /// <summary>
+    /// Moves a Vector2D2 point by this vector and returns a point rather than a vector, e.g. point
+    /// (10, 20) plus vector (1, -2) gives (11, 18).
+    /// </summary>
+    public static Vector2D2 operator +(Vector2D vector, Vector2D2 point) {
+        return new Vector2D2(point.Horizontal + vector.X, point.Vertical + vector.Y);
+    }
+
+    /// <summary>
+    /// Division is done as multiplication by the reciprocal, e.g. (4, 6) / 2 becomes (4, 6) * 0.5 =
+    /// (2, 3). An exact zero divisor throws DivideByZeroException instead of producing infinite
+    /// components.
+    /// </summary>
+    public static Vector2D operator /(Vector2D vector, double scalar) {
+        if (scalar == 0d) {
+            throw new System.DivideByZeroException(StringLookup.Get(-1029488632));
+        }
+        return vector * (1d / scalar);
+    }
+
+    /// <summary>
+    /// Compares components with double.Equals, so two vectors holding NaN in the same component
+    /// count as equal here, unlike a plain == on doubles.
+    /// </summary>
+    public static bool operator ==(Vector2D left, Vector2D right) {
+        if (left.GetX().Equals(right.GetX())) {
+            return left.GetY().Equals(right.GetY());
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Takes the absolute value of each component, e.g. (-3, 4) becomes (3, 4).
+    /// </summary>
+    public static explicit operator AbsoluteVector2D(Vector2D vector) {
+        return new AbsoluteVector2D(System.Math.Abs(vector.X), System.Math.Abs(vector.Y));
+    }
+
+    public static explicit operator Vector2D2(Vector2D vector) {
+        return new Vector2D2(vector.X, vector.Y);
+    }
+
+    public static bool operator !=(Vector2D left, Vector2D right) {
+        return !(left == right);
+    }
+
+    public static Vector2D operator *(Vector2D vector, double scalar) {
+        return new Vector2D(vector.X * scalar, vector.Y * scalar);
+    }
+
+    public static Vector2D operator *(double scalar, Vector2D vector) {
+        return new Vector2D(vector.X * scalar, vector.Y * scalar);
+    }
+
+    /// <summary>
+    /// Vector times vector is the dot product, a scalar: (1, 2) * (3, 4) = 1*3 + 2*4 = 11.
+    /// </summary>
+    public static double operator *(Vector2D left, Vector2D right) {
+        return left.X * right.X + left.Y * right.Y;
+    }
+
+    public static Vector2D operator -(Vector2D left, Vector2D right) {
+        return new Vector2D(left.X - right.X, left.Y - right.Y);
+    }
+
+    /// <summary>
+    /// Unary minus flips both components, e.g. (2, -5) becomes (-2, 5).
+    /// </summary>
+    public static Vector2D operator -(Vector2D vector) {
+        return new Vector2D(-vector.X, -vector.Y);
+    }
+}
+
+internal sealed class StatusMessage : MessageBase {
+    public override string ToString() {
+        return StringLookup.Get(-1029504899);
+    }
+}
+
+/// <summary>
+/// Holds a name with either a string array or a byte array; each constructor sets only one of them
+/// and leaves the other null.
+/// </summary>
+internal sealed class ResourceEntry2 {
+    private string name;
+    private string[] values;
+    private byte[] bytes;
+
+    public ResourceEntry2(string name, string[] values) {
+        this.name = name;
+        this.values = values;
+    }
+
+    internal ResourceEntry2(string name, byte[] bytes) {
+        this.name = name;
+        this.bytes = bytes;
+    }
+}
+
+internal sealed partial class FixedPointNumber {
+    /// <summary>
+    /// Stored as a whole number, with scale giving the count of binary fraction digits used when
+    /// the value is printed.
+    /// </summary>
+    private readonly BigNumber2 value;
+    private readonly int scale;
+
+    /// <summary>
+    /// Scale must be zero or more; a negative scale throws ArgumentException, while zero means the
+    /// value is printed as a plain integer.
+    /// </summary>
+    public FixedPointNumber(BigNumber2 value, int scale) {
+        if (scale < 0) {
+            throw new System.ArgumentException(StringLookup.Get(-1029530658));
+        }
+        this.value = value;
+        this.scale = scale;
+    }
+
+    /// <summary>
+    /// Prints the integer part, a dot, and exactly scale fraction digits taken from
+    /// fraction.ToString(2), padded with leading zeros. For example, with scale 2 and value 13, if
+    /// Floor yields 3 then fraction = 13 - (3 &lt;&lt; 2) = 1, printed "1" and padded to "01",
+    /// giving "3.01".
+    /// </summary>
+    public override string ToString() {
+        if (scale == 0) {
+            return value.ToString();
+        }
+        BigNumber2 floor = Floor();
+        BigNumber2 fraction = value.Subtract(floor.ShiftLeft(scale));
+        // For negative values the fraction is taken as its complement against 1 << scale. For
+        // example, with scale 2 and value -13, if Floor yields -4 then fraction = -13 + 16 = 3 and
+        // becomes 4 - 3 = 1.
+        if (value.GetSign() < 0) {
+            fraction = BigNumber2.One.ShiftLeft(scale).Subtract(fraction);
+        }
+        // A negative integer part with a non-zero fraction is moved up by one, so the -4 in the
+        // example above becomes -3 and the text reads "-3.01".
+        if (floor.GetSign() == -1 && !fraction.Equals(BigNumber2.Zero)) {
+            floor = floor.Add(BigNumber2.One);
+        }
+        string integerText = floor.ToString();
+        char[] fractionChars = new char[scale];
+        string fractionBits = fraction.ToString(2);
+        int bitCount = fractionBits.Length;
+        // Number of leading zeros needed so that the fraction digits fill exactly scale
+        // characters, e.g. 2 - 1 = 1 for the digits "1".
+        int padding = scale - bitCount;
+        for (int i = 0; i < padding; i++) {
+            fractionChars[i] = '0';
+        }
+        for (int j = 0; j < bitCount; j++) {
+            fractionChars[padding + j] = fractionBits[j];
+        }
+        string fractionText = new string(fractionChars);
+        System.Text.StringBuilder builder = new System.Text.StringBuilder(integerText);
+        builder.Append('.');
+        builder.Append(fractionText);
+        return builder.ToString();
+    }
+
+    /// <summary>
+    /// Equal only when both the raw value and the scale match, so the same amount stored at
+    /// different scales counts as different.
+    /// </summary>
+    public override bool Equals(object obj) {
+        if ((object)this == obj) {
+            return true;
+        }
+        FixedPointNumber other = obj as FixedPointNumber;
+        if (other == null) {
+            return false;
+        }
+        return value.Equals(other.value) && scale == other.scale;
+    }
+
+    /// <summary>
+    /// XORs the value's hash with the scale, so equal numbers always hash alike, as Equals
+    /// requires.
+    /// </summary>
+    public override int GetHashCode() {
+        return value.GetHashCode() ^ scale;
+    }
+}
+
+internal sealed partial class TemplateEngine {
+    private readonly System.Collections.Generic.Dictionary<string, Handler> handlers;
+    private readonly Scope globalScope;
+    private OrderedQueue pendingQueue;
+    private System.Collections.Generic.Stack<Scope> scopes;
+    private System.Collections.Generic.Stack<ObjectList> listStack;
+    private TokenReader tokenReader;
+    private ObjectList currentList;
+    private ObjectList outputList;
+    private ObjectList argumentList;
+
+    /// <summary>
+    /// Creates the handler table and the global scope exactly once, since both fields are readonly,
+    /// and only then calls Reset; the other fields are not assigned in this constructor.
+    /// </summary>
+    public TemplateEngine() {
+        handlers = new System.Collections.Generic.Dictionary<string, Handler>();
+        globalScope = new Scope();
+        Reset();
+    }
+}
+
+/// <summary>
+/// Keeps the item owner passed in at construction and nothing else.
+/// </summary>
+internal sealed class LayerWrapper : LayerBase2, IStyleSource {
+    private ItemOwner owner;
+
+    internal LayerWrapper(ItemOwner owner) {
+        this.owner = owner;
+    }
+}
+
+/// <summary>
+/// Page options that start disabled, with an empty name and PageBoxType.PageArea as the box type.
+/// </summary>
+internal sealed class PageOptions {
+    private bool isEnabled;
+    private string name = string.Empty;
+    private PageBoxType boxType = PageBoxType.PageArea;
+
+    public PageOptions() {
+    }
+}
+
+/// <summary>
+/// Base for XML node wrappers that keeps the wrapped element together with its prefix, local name
+/// and namespace; subclasses provide Initialize and BuildElement, and this constructor calls
+/// neither.
+/// </summary>
+internal abstract class NamedXmlNode {
+    private System.Xml.Linq.XElement element;
+    private string prefix;
+    private string localName;
+    private string namespaceUri;
+
+    protected abstract void Initialize();
+
+    protected abstract System.Xml.Linq.XElement BuildElement();
+
+    /// <summary>
+    /// Node and local name are required and throw ArgumentNullException when null, while prefix and
+    /// namespace may be null. A local name that is not a valid XML name is encoded with
+    /// XmlConvert.EncodeName, e.g. "my name" becomes "my_x0020_name", so the stored name is always
+    /// usable in XML.
+    /// </summary>
+    protected internal NamedXmlNode(System.Xml.Linq.XNode node, string prefix, string localName, string namespaceUri) {
+        if (node == null) {
+            throw new System.ArgumentNullException(StringLookup.Get(-1029493077));
+        }
+        if (localName == null) {
+            throw new System.ArgumentNullException(StringLookup.Get(-1029493036));
+        }
+        if (!System.Xml.XmlReader.IsName(localName)) {
+            localName = System.Xml.XmlConvert.EncodeName(localName);
+        }
+        // A node that is not an XElement, such as a text node, passes the checks above but leaves
+        // element null.
+        element = node as System.Xml.Linq.XElement;
+        this.prefix = prefix;
+        this.localName = localName;
+        this.namespaceUri = namespaceUri;
+    }
+}
+
+internal sealed class ArgumentParser : IdentifiedValue {
+    private StreamSelector selector;
+    private ArgumentLoader loader;
+
+    /// <summary>
+    /// Reads each item as a tagged object and picks the field by tag number: tag 0 fills selector
+    /// with the explicit flag set to true, tag 2 fills loader with it set to false. Items with any
+    /// other tag are ignored, and a repeated tag replaces the value read earlier, so the last one
+    /// wins.
+    /// </summary>
+    private ArgumentParser(NodeList items) {
+        for (int i = 0; i != items.GetCount(); i++) {
+            TaggedObject tagged = TaggedObject.GetInstance(items[i]);
+            int tag = tagged.GetVersion();
+            if (tag == 0) {
+                StreamSelector selectorParser = new StreamSelector();
+                selector = selectorParser.FromTagged(tagged, true);
+            } else if (tag == 2) {
+                ArgumentLoader loaderParser = new ArgumentLoader();
+                loader = loaderParser.FromTagged(tagged, false);
+            }
+        }
+    }
+}
+
+internal sealed partial class LayoutBox : BoxBase {
+    /// <summary>
+    /// The links make a two-way tree: each box points to its parent, its first and last child, and
+    /// its neighbours on either side, so all of them must be updated together when boxes are
+    /// inserted or removed.
+    /// </summary>
+    public LayoutBox Parent;
+    public LayoutBox FirstChild;
+    public LayoutBox NextSibling;
+    public LayoutBox PreviousSibling;
+    public LayoutBox LastChild;
+    public DrawingSurface StartAnchor;
+    public DrawingSurface EndAnchor;
+    /// <summary>
+    /// Starts at -1 unless set later.
+    /// </summary>
+    public float Priority = -1f;
+    public float Weight;
+
+    public LayoutBox() {
+    }
+
+    /// <summary>
+    /// Passes position, size, kind and the opening and closing drawing primitives to the base
+    /// class, then runs Initialize once that base state is in place.
+    /// </summary>
+    internal LayoutBox(int x, int y, int width, int height, int kind, DrawingPrimitive[] openPrimitives, DrawingPrimitive[] closePrimitives) : base(x, y, width, height, kind, openPrimitives, closePrimitives) {
+        Initialize();
+    }
+}
+
+internal sealed class IndexedTable : ActionBase {
+    private System.Collections.Generic.IDictionary<int, int[]> index;
+
+    /// <summary>
+    /// Creates the empty index before calling BuildIndex, so the dictionary already exists when the
+    /// index is built from the values the base class received.
+    /// </summary>
+    internal IndexedTable(LayoutBlockBase block, int id, int[] values) : base(block, id, values) {
+        index = new System.Collections.Generic.Dictionary<int, int[]>();
+        BuildIndex();
+    }
+}
+
+internal sealed class RenderOptions3 {
+    private Rect bounds;
+    /// <summary>
+    /// Every instance gets a new key from NodeKey.Create, even when the second constructor then
+    /// replaces it with the given key, because field initializers run before the constructor body.
+    /// </summary>
+    private NodeKey key = NodeKey.Create();
+    private ContentStream3 contentStream;
+    internal bool IsEnabled;
+    internal bool IsVisible;
+    internal bool IsLocked;
+    internal PageSession Session;
+    internal bool IsCached;
+    private bool isDirty;
+    private bool isClipped;
+    internal bool IsOpaque;
+    /// <summary>
+    /// Starts as Rect.Empty until clip bounds are assigned.
+    /// </summary>
+    internal Rect ClipBounds = Rect.Empty;
+
+    public RenderOptions3(Rect bounds) {
+        this.bounds = bounds;
+    }
+
+    public RenderOptions3(Rect bounds, NodeKey key) {
+        this.bounds = bounds;
+        this.key = key;
+    }
+}
+
+internal sealed class DocumentInfo {
+    private string name;
+    private string title;
+    private ArchiveCipher cipher;
+    internal bool IsCompressed;
+    internal bool IsHidden;
+    internal ChannelInfo Channel;
+
+    /// <summary>
+    /// Starts with an empty name and title rather than null, and each document gets its own new
+    /// cipher.
+    /// </summary>
+    public DocumentInfo() {
+        name = string.Empty;
+        title = string.Empty;
+        cipher = new ArchiveCipher();
+    }
+}
+
+internal sealed partial class ShapeElement : ShapeBase2 {
+    /// <summary>
+    /// NaN until an angle is set.
+    /// </summary>
+    private double angle = double.NaN;
+    private int index;
+    private ShapeLayer layer;
+    /// <summary>
+    /// Starts with a zero margin on all four sides.
+    /// </summary>
+    private Thickness margin = new Thickness(0f, 0f, 0f, 0f);
+    private StyledText styledText = new StyledText();
+    private string text = string.Empty;
+    private string tooltip = string.Empty;
+    internal TextElement Element;
+
+    /// <summary>
+    /// Takes its size from the asset and otherwise matches the other constructor: height first,
+    /// then width, then text, left alignment, and 3 units of padding on the left and right.
+    /// </summary>
+    public ShapeElement(string text, AssetIndex asset) {
+        SetHeight(asset.GetHeight());
+        SetWidth(asset.GetWidth());
+        SetText(text);
+        SetAlignment(HorizontalAlignment.Left);
+        GetPadding().SetLeft(3f);
+        GetPadding().SetRight(3f);
+    }
+
+    /// <summary>
+    /// Sets the given size and text, aligns left, and pads 3 units on each side while leaving top
+    /// and bottom padding unchanged.
+    /// </summary>
+    public ShapeElement(string text, float width, float height) {
+        SetHeight(height);
+        SetWidth(width);
+        SetText(text);
+        SetAlignment(HorizontalAlignment.Left);
+        GetPadding().SetLeft(3f);
+        GetPadding().SetRight(3f);
+    }
+}
+
+internal sealed class ImageLoader {
+    private Bitmap bitmap;
+    private AttributeSet attributes;
+    private RenderContext3 context;
+    private ResourceLoader3 resourceLoader;
+
+    /// <summary>
+    /// Reads the context value as a node list; a value of another type gives null to AttributeSet.
+    /// A bitmap is built from the attribute data's octets only when that data value is not null,
+    /// otherwise bitmap stays null. A non-null data value that is not an OctetStringValue makes the
+    /// cast throw.
+    /// </summary>
+    internal ImageLoader(RenderContext3 context) {
+        this.context = context;
+        attributes = new AttributeSet(this.context.GetValue() as NodeList);
+        if (attributes.GetData().GetValue() != null) {
+            bitmap = new Bitmap(((OctetStringValue)attributes.GetData().GetValue()).GetOctets());
+        }
+    }
+}

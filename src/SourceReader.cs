@@ -1,0 +1,14 @@
+/// <summary>
+/// Holds a required source provider. Passing null to the constructor throws ArgumentNullException.
+/// </summary>
+internal sealed class SourceReader : IdentifiedValue {
+	private ISourceProvider source;
+	public SourceReader(ISourceProvider source) {
+		if (source == null) {
+			throw new System.ArgumentNullException(
+				StringLookup.Get(-1029527588));
+		}
+
+		this.source = source;
+	}
+}

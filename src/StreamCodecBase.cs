@@ -1,0 +1,26 @@
+/*
+ * Abstract base for index-driven codecs that transform and convert StatusRecord values; subclasses
+ * share the segmentCount, segmentSize and segmentTotal counters, which start at zero.
+ */
+using System;
+
+internal abstract class StreamCodecBase : ImageReader3, IMarkup
+{
+	internal int segmentCount;
+
+	internal int segmentSize;
+
+	internal int segmentTotal;
+
+	public abstract void Reset();
+
+	public abstract bool TryAdvance(int count);
+
+	public abstract int ReadCount(int index);
+
+	public abstract StatusRecord Transform(StatusRecord record, int index);
+
+	public abstract int ComputeOffset(int index);
+
+	public abstract StatusRecord Convert(StatusRecord record, int index);
+}

@@ -1,0 +1,24 @@
+/*
+ * Wraps a tagged object. Version 0 is read through an ArgumentLoader and any other version through
+ * ObjectCollection3.wjs.
+ */
+using SelectPdf;
+
+internal sealed class StreamSelector : IdentifiedValue
+{
+	internal StreamSelector(TaggedObject tagged)
+	{
+		version = tagged.GetVersion();
+		if (version == 0)
+		{
+			ArgumentLoader loader = new ArgumentLoader();
+			inner = loader.agdk(tagged, false);
+			return;
+		}
+		inner = ObjectCollection3.wjs(tagged, false);
+	}
+
+	private IdentifiedValue inner;
+
+	private int version;
+}

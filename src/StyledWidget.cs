@@ -1,0 +1,31 @@
+internal partial class StyledWidget : djz
+{
+	private MarkerShape style;
+
+	private ContentStream3 appearance1;
+
+	private ContentStream3 appearance2;
+
+	private ContentStream3 appearance3;
+
+	private ContentStream3 appearance4;
+
+	public MarkerShape Style
+	{
+		get
+		{
+			return style;
+		}
+		set
+		{
+			// Only a changed value is stored and passed to the widget appearance, but ooi runs on
+			// every set, even an unchanged one.
+			if (style != value)
+			{
+				style = value;
+				aoui().WidgetAppearance.tyh(tbm(style));
+			}
+			ooi(StringLookup.sfz(-1029601525));
+		}
+	}
+}

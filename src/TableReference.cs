@@ -1,0 +1,29 @@
+/*
+ * Reads two or three items: a reference key, data, and an optional signature bit string that is
+ * only present in the three-item form. The error message for a wrong count ends with the count it
+ * received.
+ */
+using System;
+
+internal sealed class TableReference : IdentifiedValue
+{
+	private TableReference(NodeList sequence)
+	{
+		if (sequence.Count() != 2 && sequence.Count() != 3)
+		{
+			throw new ArgumentException(StringLookup.Get(-1029511335) + sequence.Count());
+		}
+		this.key = ReferenceKey.FromObject(sequence[0]);
+		this.data = ByteData.FromObject(sequence[1]);
+		if (sequence.Count() == 3)
+		{
+			this.signature = BitStringValue.FromObject(sequence[2]);
+		}
+	}
+
+	private ReferenceKey key;
+
+	private ByteData data;
+
+	private BitStringValue signature;
+}

@@ -1,0 +1,56 @@
+/*
+ * Holds a tagged envelope made of a SequenceNode, encoded content and an optional attribute
+ * collection. It is built either from those parts directly or by reading a NodeList in a fixed
+ * order.
+ */
+using System;
+using System.Collections;
+using System.IO;
+
+internal sealed class TaggedEnvelope : IdentifiedValue
+{
+    private EncodedValue2 content;
+    private SequenceNode sequence;
+    private ObjectCollection3 attributes;
+    public TaggedEnvelope(SequenceNode sequenceNode, EncodedValue2 value, ObjectCollection3 attributeSet)
+    {
+        content = value;
+        sequence = sequenceNode;
+        attributes = attributeSet;
+    }
+    private TaggedEnvelope(NodeList nodes)
+    {
+        IEnumerator enumerator = nodes.GetEnumerator();
+        enumerator.MoveNext();
+        // The first element, when present, is read as ByteData and its value is discarded. It is
+        // only checked for its cast.
+        if (enumerator.Current != null)
+        {
+            ((ByteData)enumerator.Current).GetValue();
+        }
+        enumerator.MoveNext();
+        sequence = SequenceNode.GetInstance((object)enumerator.Current);
+        try
+        {
+            // The third element must be an octet string. Its bytes are decoded into content, and
+            // an IOException from decoding is rethrown as ArgumentException; a wrong element type
+            // throws InvalidCastException instead.
+            enumerator.MoveNext();
+            OctetStringValue octets = (OctetStringValue)enumerator.Current;
+            content = EncodedValue2.FromBytes(octets.GetOctets());
+        }
+        catch (IOException)
+        {
+            throw new ArgumentException(StringLookup.Get(-1029530544));
+        }
+        // A fourth element is optional. When it is absent, attributes stays null.
+        if (enumerator.MoveNext())
+        {
+            attributes = ObjectCollection3.GetInstance((TaggedObject)enumerator.Current, false);
+        }
+        if ((object)enumerator is IDisposable)
+        {
+            ((object)enumerator as IDisposable).Dispose();
+        }
+    }
+}

@@ -1,0 +1,18 @@
+/// <summary>
+/// Reads a NodeList: item 0 is cast to ByteData and its value discarded, item 1 becomes the
+/// context, and item 2 becomes the signature only when exactly three items exist.
+/// </summary>
+internal sealed class TaggedSigner : IdentifiedValue
+{
+    private RenderContext3 context;
+    private SignatureData signature;
+    internal TaggedSigner(NodeList nodes)
+    {
+        ((ByteData)(object)nodes[0]).GetValue();
+        context = RenderContext3.GetInstance((object)nodes[1]);
+        if (nodes.GetCount() == 3)
+        {
+            signature = SignatureData.GetInstance(nodes[2]);
+        }
+    }
+}

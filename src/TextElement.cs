@@ -1,0 +1,143 @@
+/*
+ * Holds one piece of text with its orientation, font, size and a set of layout fields, including
+ * links to a parent and a next element. Every public constructor follows one order: set the
+ * orientation, store the font directly in source if one is given, set the text through aant, pass
+ * a null pi to rzl, then apply the font size.
+ */
+using System.Xml;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+internal sealed partial class TextElement : ShapeBase4, IDuplicable
+{
+	private int level = 1;
+
+	private Orientation orientation;
+
+	private CounterSeed seed;
+
+	internal XmlWriter Writer;
+
+	internal ValueList Measurements = new ValueList();
+
+	internal PdfDocument3 Appearance;
+
+	private pi style;
+
+	private float size;
+
+	private bool measured;
+
+	private dik source;
+
+	internal ViewHost Parent;
+
+	internal TextElement Next;
+
+	internal dzw Transform;
+
+	internal SettingsStore2 Metrics;
+
+	/// <summary>
+	/// Both modes and the three AssetIndex fields start at the shared defaults qzf and keh, not at
+	/// their type's zero value.
+	/// </summary>
+	internal FloatPoint StartMode = FloatPoint.qzf;
+
+	internal FloatPoint EndMode = FloatPoint.qzf;
+
+	internal AssetIndex Kind = AssetIndex.keh;
+
+	internal string Caption = string.Empty;
+
+	internal NamedItem Metadata = new NamedItem();
+
+	internal List<string> Lines = new List<string>();
+
+	internal List<string> Words = new List<string>();
+
+	internal AssetIndex Role = AssetIndex.keh;
+
+	private AssetIndex alignment = AssetIndex.keh;
+
+	private FloatPoint offset = FloatPoint.qzf;
+
+	private AssetIndex secondaryKind = AssetIndex.keh;
+
+	private float extent;
+
+	private List<float> stops = new List<float>();
+
+	private int index;
+
+	private dik fallback;
+
+	internal bool IsHidden;
+
+	public TextElement(float fontSize)
+	{
+		// Orientation is always set first; constructors without a direction argument use Vertical.
+		rzl(Orientation.Vertical);
+		// The cast makes null bind to the rzl overload that takes pi.
+		rzl((pi)null);
+		rzl(fontSize);
+	}
+
+	public TextElement(string text, float fontSize)
+	{
+		rzl(Orientation.Vertical);
+		aant(text);
+		rzl((pi)null);
+		rzl(fontSize);
+	}
+
+	public TextElement(string text, dik font, float fontSize)
+	{
+		rzl(Orientation.Vertical);
+		// The font is assigned before aant runs, so it is already in place by then.
+		source = font;
+		aant(text);
+		rzl((pi)null);
+		rzl(fontSize);
+	}
+
+	public TextElement(string text, Orientation direction, float fontSize)
+	{
+		rzl(direction);
+		aant(text);
+		rzl((pi)null);
+		rzl(fontSize);
+	}
+
+	public TextElement(dik font, Orientation direction, float fontSize)
+	{
+		rzl(direction);
+		source = font;
+		rzl((pi)null);
+		rzl(fontSize);
+	}
+
+	public TextElement(Orientation direction, float fontSize)
+	{
+		rzl(direction);
+		rzl((pi)null);
+		rzl(fontSize);
+	}
+
+	public TextElement(string text, dik font, Orientation direction, float fontSize)
+	{
+		rzl(direction);
+		source = font;
+		aant(text);
+		rzl((pi)null);
+		rzl(fontSize);
+	}
+
+	/// <summary>
+	/// Calls no rzl, so orientation keeps its enum default rather than Vertical, and no font size
+	/// is applied.
+	/// </summary>
+	internal TextElement()
+	{
+	}
+}

@@ -1,0 +1,26 @@
+/// <summary>
+/// FloatVector2 subclass carrying colours and an optional owning layout node; isEnabled starts
+/// true.
+/// </summary>
+internal sealed class TextRunCollection : FloatVector2
+{
+	private ColorValue[] colors;
+
+	private LayoutNode owner;
+
+	internal bool isEnabled = true;
+
+	public TextRunCollection()
+	{
+	}
+
+	public TextRunCollection(int capacity)
+		: base(capacity)
+	{
+	}
+
+	internal TextRunCollection(LayoutNode node)
+	{
+		owner = node;
+	}
+}

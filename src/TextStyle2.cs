@@ -1,0 +1,53 @@
+/*
+ * Holds a text's placement settings: bounds, a separator, a start index and length, visibility,
+ * alignment, a lock flag, a font and an optional inset. The constructors pass the text to aant and
+ * then the style to kzg.
+ */
+#pragma warning disable
+internal sealed partial class TextStyle2 : AnnotationBase
+{
+	internal string description = string.Empty;
+
+	private string styleName;
+
+	private float left;
+
+	private float top;
+
+	private float width;
+
+	private float height;
+
+	private char separator;
+
+	private int startIndex;
+
+	private int length;
+
+	private bool isVisible;
+
+	private azb alignment;
+
+	internal bool isLocked2;
+
+	private string fontName;
+
+	private RectangleInset inset;
+
+	private bool hasInset;
+
+	internal TextStyle2(string text)
+	{
+		aant(text);
+	}
+
+	internal TextStyle2()
+	{
+	}
+
+	internal TextStyle2(string text, string style)
+	{
+		aant(text);
+		kzg(style);
+	}
+}

@@ -1,0 +1,163 @@
+/*
+ * Sets grid-wide, row, column and cell integer values for a rowCount by columnCount grid from the
+ * spec stored under name in settings. With no spec, the whole grid takes the integer stored under
+ * the same name in the map returned by settings.plu(). Otherwise lowercase t and c tokens select
+ * rows and columns, and every other token is an integer applied to the current selection. If no
+ * grid-wide value results, the code falls back to the plu() map when some cell in iiq has code 0,
+ * or else takes cell (0,0)'s value.
+ */
+using System;
+
+internal sealed class TileLoader : TileBase {
+    internal TileLoader(int rowCount, int columnCount, byte kind, NestedStringMap settings, string name) : base(rowCount, columnCount, kind) {
+        byte scope;
+        bool[] selectedRows, selectedColumns;
+        string spec = settings.__n775ec131a3cf0dfc3f629baa(name);
+        if (spec == null) {
+            spec = settings.plu().__n775ec131a3cf0dfc3f629baa(name);
+            // A fallback that is not a valid integer becomes an ArgumentException.
+            try {
+                __nd9e668088a2fe423a39fb7a2((object)int.Parse(spec));
+            } catch (System.FormatException) {
+                throw new System.ArgumentException(StringLookup.sfz(-1029597973));
+            }
+            return;
+        }
+        string token;
+        int rowIndex, columnIndex, targetRow, targetColumn, firstColumn, firstRow, value, countRow, countColumn, defaultCount;
+        ame.TokenReader reader = new ame.TokenReader(spec);
+        scope = 0;
+        selectedRows = null;
+        selectedColumns = null;
+        // Prefixes are case-sensitive here: only lowercase c and t select. Any other token,
+        // including uppercase T or C, must parse as an integer.
+        while (reader.akkt()) {
+            token = reader.llr();
+            char prefix = token[0];
+            switch (prefix) {
+            case 'c':
+                selectedColumns = TileBase.SplitCells(token, iip);
+                // scope is 0 for none, 1 for columns, 2 for rows and 3 for both. A c after a t, or
+                // a t after a c, gives 3.
+                if (scope == 2) {
+                    scope = 3;
+                    break;
+                } else {
+                    scope = 1;
+                    break;
+                }
+            case 't':
+                selectedRows = TileBase.SplitCells(token, iio);
+                if (scope == 1) {
+                    scope = 3;
+                    break;
+                } else {
+                    scope = 2;
+                    break;
+                }
+            default:
+                try {
+                    value = int.Parse(token);
+                } catch (System.FormatException) {
+                    // The message carries the setting name and the token that failed to parse.
+                    throw new System.ArgumentException(StringLookup.sfz(-1029598200) + name + StringLookup.sfz(-1029333770) + token);
+                }
+                // For example, the tokens t… then 5 put 5 on each selected row, while a bare 7
+                // with no selection before it sets 7 grid-wide.
+                if (scope == 0) {
+                    __nd9e668088a2fe423a39fb7a2((object)value);
+                } else if (scope == 2) {
+                    if (selectedRows != null) {
+                        for (rowIndex = selectedRows.Length - 1; rowIndex >= 0; rowIndex--) {
+                            if (selectedRows[rowIndex]) {
+                                __nc429d321023fa8d93c0097cf(rowIndex, (object)value);
+                            }
+                        }
+                    }
+                } else if (scope == 1) {
+                    if (selectedColumns != null) {
+                        for (columnIndex = selectedColumns.Length - 1; columnIndex >= 0; columnIndex--) {
+                            if (selectedColumns[columnIndex]) {
+                                __nd9e668088a2fe423a39fb7a2(columnIndex, (object)value);
+                            }
+                        }
+                    }
+                } else {
+                    // Scope 3 writes only the cells where both the row flag and the column flag
+                    // are set.
+                    if (selectedRows != null) {
+                        if (selectedColumns != null) {
+                            for (targetRow = selectedRows.Length - 1; targetRow >= 0; targetRow--) {
+                                for (targetColumn = selectedColumns.Length - 1; targetColumn >= 0; targetColumn--) {
+                                    if (selectedRows[targetRow] && selectedColumns[targetColumn]) {
+                                        __nd9e668088a2fe423a39fb7a2(targetRow, targetColumn, (object)value);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                // The value consumes the selection, so the next value starts from scope 0 unless
+                // new t or c tokens come first.
+                scope = 0;
+                selectedRows = null;
+                selectedColumns = null;
+                break;
+            }
+        }
+        // A cell still on code 0 needs a grid-wide value, so the plu() fallback is parsed. If no
+        // cell has code 0, the value of (0,0) is promoted instead.
+        if (__nc429d321023fa8d93c0097cf() == null) {
+            defaultCount = 0;
+            for (countRow = rowCount - 1; countRow >= 0; countRow--) {
+                for (countColumn = columnCount - 1; countColumn >= 0; countColumn--) {
+                    if (iiq[countRow][countColumn] == 0) {
+                        defaultCount++;
+                    }
+                }
+            }
+            if (defaultCount != 0) {
+                spec = settings.plu().__n775ec131a3cf0dfc3f629baa(name);
+                try {
+                    __nd9e668088a2fe423a39fb7a2((object)int.Parse(spec));
+                } catch (System.FormatException) {
+                    throw new System.ArgumentException(StringLookup.sfz(-1029598200) + name + StringLookup.sfz(-1029333770) + spec);
+                }
+            } else {
+                __nd9e668088a2fe423a39fb7a2(__nd9e668088a2fe423a39fb7a2(0, 0));
+                // After promotion, code 2 resets row 0's code-2 cells to 0 and clears iit[0], and
+                // code 1 resets column 0's code-1 cells and clears iis[0]. Code 3 breaks out to
+                // the two lines below, which reset only (0,0) and null its iiu entry. Any other
+                // code returns.
+                switch (iiq[0][0]) {
+                default:
+                    return;
+                case 2:
+                    for (firstColumn = columnCount - 1; firstColumn >= 0; firstColumn--) {
+                        if (iiq[0][firstColumn] == 2) {
+                            iiq[0][firstColumn] = 0;
+                        }
+                    }
+                    iit[0] = null;
+                    return;
+                case 3:
+                    break;
+                case 1:
+                    for (firstRow = rowCount - 1; firstRow >= 0; firstRow--) {
+                        if (iiq[firstRow][0] == 1) {
+                            iiq[firstRow][0] = 0;
+                        }
+                    }
+                    iis[0] = null;
+                    return;
+                }
+                iiq[0][0] = 0;
+                iiu[StringLookup.sfz(-1029238480)] = null;
+            }
+        }
+    }
+    /// <summary>
+    /// Equals int.MaxValue. It is a static field that is not readonly, so it can be reassigned.
+    /// </summary>
+    internal static int MaxValue = 2147483647;
+}

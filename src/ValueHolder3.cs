@@ -1,0 +1,7 @@
+/// <summary>
+/// Wraps a single Rect2 reference.
+/// </summary>
+internal struct ValueHolder3
+{
+	public Rect2 valueRef;
+}

@@ -1,0 +1,15 @@
+/// <summary>
+/// Wraps a color space. The controller is set only when that color space is an AnimationController,
+/// and is null otherwise.
+/// </summary>
+internal sealed class WeightedSource : aen
+{
+  private double[] weights;
+  
+  private AnimationController controller;
+  
+  public WeightedSource(ColorSpaceBase colorSpace) : base(colorSpace)
+  {
+    this.controller = colorSpace as AnimationController;
+  }
+}

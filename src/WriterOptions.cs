@@ -1,0 +1,29 @@
+/// <summary>
+/// Writer settings whose defaults are Version1_5, a cross-reference stream, Plain serialization,
+/// compression on, incremental writing off, no progress handler and leaveOpen false.
+/// </summary>
+internal sealed class WriterOptions
+{
+   private FrameworkVersion version;
+
+   private XRefStorageKind xrefKind;
+
+   private SerializationMode mode;
+
+   private bool compress;
+
+   private bool incremental = false;
+
+   private System.EventHandler progressHandler = null;
+
+   internal bool leaveOpen = false;
+
+   public WriterOptions()
+   {
+      version = FrameworkVersion.Version1_5;
+      xrefKind = XRefStorageKind.CrossReferenceStream;
+      mode = SerializationMode.Plain;
+      compress = true;
+      incremental = false;
+   }
+}

@@ -1,0 +1,34 @@
+/*
+ * Flattens node values into sequences: one helper yields a looked-up entry's list items or its
+ * single value, the other yields every value in a keyed collection.
+ */
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>
+/// Internal implementation details - not a public API.
+/// </summary>
+internal static partial class ItemSequences {
+    /// <summary>
+    /// Enumerates the values held by a looked-up entry: each item of a list, or the single value.
+    /// </summary>
+    private static IEnumerable<NodeValue> EnumerateChildren(bsx source) {
+        var value = Unwrap(source.lwx(StringLookup.sfz(-1029435931)));
+        // A list yields each item in order; a null value yields an empty sequence.
+        if ((object)value is ValueList list) {
+            for (int index = 0; index < list.wre(); index++)
+                yield return list[index];
+        } else if (value != null) {
+            yield return value;
+        }
+    }
+}
+
+internal static class LookupSequences {
+    private static IEnumerable<NodeValue> EnumerateValues(ccz lookup) {
+        if (lookup != null) {
+            // Keys are copied into a new list before any value is read.
+            foreach (var key in new List<NormalizedString>(lookup.akor())) yield return lookup[key];
+        }
+    }
+}
