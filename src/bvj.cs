@@ -1,0 +1,10 @@
+/*
+ * Another name of the numbered-string lookup; forwards to StringLookup.
+ */
+internal static class bvj
+{
+	public static string sfz(int key)
+	{
+		return StringLookup.sfz(key);
+	}
+}
