@@ -39,3 +39,139 @@ internal sealed partial class NumericValue : NodeValue
         rsh((float)num);
     }
 }
+
+/*
+ * The PDF number. It is kept as an int, a long or a float, whichever it was built or last set
+ * from, with the other two forms derived from it.
+ */
+internal sealed partial class NumericValue
+{
+	/// <summary>
+	/// Sets an integer number.
+	/// </summary>
+	internal void rsh(int num)
+	{
+		intValue = num;
+		longValue = num;
+		floatValue = num;
+		isInteger = true;
+		isReal = false;
+	}
+
+	/// <summary>
+	/// Sets a long integer number.
+	/// </summary>
+	internal void rsh(long num)
+	{
+		longValue = num;
+		intValue = (int)num;
+		floatValue = num;
+		isInteger = false;
+		isReal = false;
+	}
+
+	/// <summary>
+	/// Sets a real number.
+	/// </summary>
+	internal void rsh(float num)
+	{
+		floatValue = num;
+		intValue = (int)num;
+		longValue = (long)num;
+		isInteger = false;
+		isReal = true;
+	}
+
+	/// <summary>
+	/// The number as a long.
+	/// </summary>
+	internal long rsh()
+	{
+		return longValue;
+	}
+
+	/// <summary>
+	/// The number as a float.
+	/// </summary>
+	internal float amic()
+	{
+		return floatValue;
+	}
+
+	/// <summary>
+	/// The number as an int.
+	/// </summary>
+	internal int amib()
+	{
+		return intValue;
+	}
+
+	/// <summary>
+	/// Whether the number is held as an int.
+	/// </summary>
+	internal bool amid()
+	{
+		return isInteger;
+	}
+
+	/// <summary>
+	/// Whether the number is held as a long.
+	/// </summary>
+	internal bool rsi()
+	{
+		return !isInteger && !isReal;
+	}
+
+	internal float GetFloat()
+	{
+		return floatValue;
+	}
+
+	internal float FloatValue()
+	{
+		return floatValue;
+	}
+
+	internal float ToSingle()
+	{
+		return floatValue;
+	}
+
+	internal float GetValue()
+	{
+		return floatValue;
+	}
+
+	internal int ToInt32()
+	{
+		return intValue;
+	}
+
+	internal int IntValue()
+	{
+		return intValue;
+	}
+
+	internal int GetIntValue()
+	{
+		return intValue;
+	}
+
+	internal int GetInt()
+	{
+		return intValue;
+	}
+
+	/// <summary>
+	/// The number in PDF syntax: integers as they are, reals in plain decimal notation with up to
+	/// five decimals ("0.5", "-12.25", "3").
+	/// </summary>
+	public override string ToString()
+	{
+		if (!isReal)
+		{
+			return longValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
+		}
+		return ((decimal)floatValue).ToString("0.#####", System.Globalization.CultureInfo.InvariantCulture);
+	}
+}

@@ -12,8 +12,8 @@ internal sealed class ResourceTable2
 {
     private int nextId;
     internal int Version;
-    private List<ReferenceWrapper> entries = new List<ReferenceWrapper>();
-    internal Dictionary<long, ReferenceWrapper> entriesById = new Dictionary<long, ReferenceWrapper>();
+    private List<ItemWrapper> entries = new List<ItemWrapper>();
+    internal Dictionary<long, ItemWrapper> entriesById = new Dictionary<long, ItemWrapper>();
     /// <summary>
     /// This map and pendingValues both use ReferenceComparer.Instance, so they agree on when two
     /// values count as the same key.

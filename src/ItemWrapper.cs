@@ -1,11 +1,12 @@
 /*
  * Wraps a NodeValue either directly or together with a parent TreeNode2, and compares wrappers by
  * the values they hold. The == operator and Equals accept either a NodeValue or another wrapper,
- * so a wrapper can be compared with a raw value.
+ * so a wrapper can be compared with a raw value. A wrapper with a parent object id is a PDF indirect
+ * reference ("n g R"); a wrapper may also point at a class that stands for a PDF object.
  */
 using System;
 
-internal sealed partial class ReferenceWrapper
+internal sealed partial class ItemWrapper : NodeValue
 {
 	private bool isDirect;
 
@@ -13,7 +14,12 @@ internal sealed partial class ReferenceWrapper
 
 	private TreeNode2 owner;
 
-	internal ReferenceWrapper(NodeValue target)
+	/// <summary>
+	/// The object-standing class this wrapper refers to, when built from one.
+	/// </summary>
+	private ColumnSpecBase spec;
+
+	internal ItemWrapper(NodeValue target)
 	{
 		if (target == null)
 		{
@@ -25,7 +31,7 @@ internal sealed partial class ReferenceWrapper
 		isDirect = true;
 	}
 
-	internal ReferenceWrapper(NodeValue target, TreeNode2 parent)
+	internal ItemWrapper(NodeValue target, TreeNode2 parent)
 	{
 		if (target == null)
 		{
@@ -39,13 +45,58 @@ internal sealed partial class ReferenceWrapper
 		owner = parent;
 	}
 
+	internal ItemWrapper(ColumnSpecBase target)
+	{
+		if (target == null)
+		{
+			throw new ArgumentNullException(nameof(target));
+		}
+		spec = target;
+	}
+
+	/// <summary>
+	/// The value referred to.
+	/// </summary>
+	internal NodeValue GetValue()
+	{
+		return value;
+	}
+
+	internal NodeValue zxa()
+	{
+		return value;
+	}
+
+	internal NodeValue GetTarget()
+	{
+		return value;
+	}
+
+	internal NodeValue GetItem()
+	{
+		return value;
+	}
+
+	internal NodeValue GetBaseDataObject()
+	{
+		return value;
+	}
+
+	/// <summary>
+	/// The object id of the value referred to, or null for a direct wrapper.
+	/// </summary>
+	internal TreeNode2 aona()
+	{
+		return owner;
+	}
+
 	public override string ToString()
 	{
 		string prefix = ((owner != null) ? owner.ToString() : string.Empty);
 		return prefix + StringLookup.Get(-1029668252) + GetValue().GetType().Name;
 	}
 
-	public static bool operator ==(ReferenceWrapper wrapper, object other)
+	public static bool operator ==(ItemWrapper wrapper, object other)
 	{
 		bool result = false;
 		// A null left side yields false, even when the right side is null too.
@@ -56,7 +107,7 @@ internal sealed partial class ReferenceWrapper
 		return result;
 	}
 
-	public static bool operator !=(ReferenceWrapper wrapper, object other)
+	public static bool operator !=(ItemWrapper wrapper, object other)
 	{
 		return !(wrapper == other);
 	}
@@ -64,12 +115,12 @@ internal sealed partial class ReferenceWrapper
 	public override bool Equals(object other)
 	{
 		NodeValue otherValue = null;
-		ReferenceWrapper otherWrapper = null;
+		ItemWrapper otherWrapper = null;
 		bool result = false;
 		if (other != null)
 		{
 			NodeValue asValue = other as NodeValue;
-			ReferenceWrapper asWrapper = other as ReferenceWrapper;
+			ItemWrapper asWrapper = other as ItemWrapper;
 			if (asValue != null)
 			{
 				otherValue = asValue;

@@ -1,0 +1,45 @@
+/*
+ * A point with float coordinates.
+ */
+
+/// <summary>
+/// A point with float coordinates.
+/// </summary>
+internal struct FloatPoint
+{
+	private float x;
+	private float y;
+
+	/// <summary>
+	/// The point at 0, 0 (all three names are used).
+	/// </summary>
+	public static readonly FloatPoint Empty = default(FloatPoint);
+	public static readonly FloatPoint Origin = default(FloatPoint);
+	public static readonly FloatPoint qzf = default(FloatPoint);
+
+	public FloatPoint(float x, float y)
+	{
+		this.x = x;
+		this.y = y;
+	}
+
+	public float GetX()
+	{
+		return x;
+	}
+
+	public float GetY()
+	{
+		return y;
+	}
+
+	public float amdd()
+	{
+		return x;
+	}
+
+	public float qzh()
+	{
+		return y;
+	}
+}

@@ -1,0 +1,108 @@
+/*
+ * The PDF array: an ordered list of PDF values.
+ */
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>
+/// The PDF array: an ordered list of PDF values.
+/// </summary>
+internal sealed class ValueList : NodeValue, IEnumerable<NodeValue>
+{
+	private List<NodeValue> items = new List<NodeValue>();
+
+	internal ValueList()
+	{
+	}
+
+	internal NodeValue this[int index]
+	{
+		get { return items[index]; }
+		set { items[index] = value; }
+	}
+
+	/// <summary>
+	/// The number of items.
+	/// </summary>
+	internal int wre()
+	{
+		return items.Count;
+	}
+
+	/// <summary>
+	/// Appends an item.
+	/// </summary>
+	internal void wre(NodeValue value)
+	{
+		items.Add(value);
+	}
+
+	/// <summary>
+	/// Inserts an item at the index.
+	/// </summary>
+	internal void wre(int index, NodeValue value)
+	{
+		items.Insert(index, value);
+	}
+
+	/// <summary>
+	/// Removes the item at the index.
+	/// </summary>
+	internal void annx(int index)
+	{
+		items.RemoveAt(index);
+	}
+
+	/// <summary>
+	/// The items themselves (changes show in the array).
+	/// </summary>
+	internal List<NodeValue> annz()
+	{
+		return items;
+	}
+
+	internal List<NodeValue> GetItems()
+	{
+		return items;
+	}
+
+	internal int Count()
+	{
+		return items.Count;
+	}
+
+	internal int GetCount()
+	{
+		return items.Count;
+	}
+
+	internal int Size()
+	{
+		return items.Count;
+	}
+
+	internal void Add(NodeValue value)
+	{
+		items.Add(value);
+	}
+
+	internal void Insert(int index, NodeValue value)
+	{
+		items.Insert(index, value);
+	}
+
+	internal void RemoveAt(int index)
+	{
+		items.RemoveAt(index);
+	}
+
+	public IEnumerator<NodeValue> GetEnumerator()
+	{
+		return items.GetEnumerator();
+	}
+
+	IEnumerator IEnumerable.GetEnumerator()
+	{
+		return items.GetEnumerator();
+	}
+}
