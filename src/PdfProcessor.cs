@@ -92,11 +92,6 @@ internal enum VerificationOptions : int
     None = 0,
 }
 
-internal sealed class TextHolder
-{
-    private string value;
-}
-
 internal enum ValidationState : int
 {
     Unknown = 0,
@@ -304,7 +299,7 @@ internal abstract class Renderer
 /// out sequentially by default, so the declaration order is the memory order if the struct crosses
 /// into native code.
 /// </summary>
-internal struct NativeBufferInfo
+internal struct NativeBufferInfo2
 {
     public uint Size;
     public uint Flags;
@@ -653,7 +648,7 @@ internal enum InstanceState : int
     Live = 1,
 }
 
-internal struct HandleEntry
+internal struct HandleEntry2
 {
     public int Index;
     public int Type;
@@ -739,7 +734,7 @@ internal enum ListOptions : int
     Format3 = 2,
 }
 
-internal sealed class TextBlock
+internal sealed class TextBlock2
 {
     private string text;
     private FontBase font;
@@ -1860,7 +1855,7 @@ internal interface IEquationElement : IEquationSink, IEquationContext
 /// The class has no initializers, so positions and counts start at zero and source and buffer start
 /// null.
 /// </summary>
-internal sealed class BitReader
+internal sealed class BitSourceReader
 {
     private int position;
     private int bitOffset;

@@ -1,0 +1,10 @@
+/*
+ * Brush state applied to or released from a drawing target (no member is read).
+ */
+
+/// <summary>
+/// Brush state applied to or released from a drawing target.
+/// </summary>
+internal sealed class BrushInfo
+{
+}

@@ -1,0 +1,10 @@
+/*
+ * Base of index mappings.
+ */
+
+/// <summary>
+/// Base of index mappings.
+/// </summary>
+internal abstract class MappingBase
+{
+}

@@ -1,0 +1,10 @@
+/*
+ * Base of text options.
+ */
+
+/// <summary>
+/// Base of text options.
+/// </summary>
+internal abstract class OptionBase
+{
+}

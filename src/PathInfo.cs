@@ -1,0 +1,10 @@
+/*
+ * Path state applied to or released from a drawing target (no member is read).
+ */
+
+/// <summary>
+/// Path state applied to or released from a drawing target.
+/// </summary>
+internal sealed class PathInfo
+{
+}

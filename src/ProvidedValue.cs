@@ -1,0 +1,10 @@
+/*
+ * Value created once by a cached provider (no member is read).
+ */
+
+/// <summary>
+/// Value created once by a cached provider.
+/// </summary>
+internal sealed class ProvidedValue
+{
+}

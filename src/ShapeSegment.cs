@@ -1,0 +1,10 @@
+/*
+ * Base of shape segments.
+ */
+
+/// <summary>
+/// Base of shape segments.
+/// </summary>
+internal abstract class ShapeSegment
+{
+}

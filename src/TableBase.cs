@@ -1,0 +1,10 @@
+/*
+ * Base of table layouts.
+ */
+
+/// <summary>
+/// Base of table layouts.
+/// </summary>
+internal abstract class TableBase
+{
+}

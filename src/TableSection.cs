@@ -1,0 +1,10 @@
+/*
+ * Base of sections of a font table.
+ */
+
+/// <summary>
+/// Base of sections of a font table.
+/// </summary>
+internal abstract class TableSection
+{
+}

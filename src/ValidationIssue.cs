@@ -1,0 +1,10 @@
+/*
+ * Issue reported by a validation exception (held only; no member is read).
+ */
+
+/// <summary>
+/// Issue reported by a validation exception.
+/// </summary>
+internal sealed class ValidationIssue
+{
+}
