@@ -210,6 +210,155 @@ internal sealed partial class EncodedText : NodeValue, IStreamSink
 	}
 	#endregion
 
+	/// <summary>
+	/// The text.
+	/// </summary>
+	internal string koq()
+	{
+		return text;
+	}
+
+	internal string GetValue()
+	{
+		return text;
+	}
+
+	internal string GetText()
+	{
+		return text;
+	}
+
+	internal string Decode()
+	{
+		return text;
+	}
+
+	/// <summary>
+	/// The bytes of the string as written in the file; a string built from text alone gets its
+	/// bytes from EncodeText.
+	/// </summary>
+	internal byte[] akdt()
+	{
+		if (bytes == null && text != null)
+		{
+			bool isAscii;
+			bytes = EncodeText(text, out isAscii);
+		}
+		return bytes;
+	}
+
+	/// <summary>
+	/// Text of PDF string bytes: big-endian UTF-16 after a 254, 255 marker, otherwise one character
+	/// per byte.
+	/// </summary>
+	internal static string kor(byte[] value)
+	{
+		if (value.Length >= 2 && value[0] == 254 && value[1] == 255)
+		{
+			return System.Text.Encoding.BigEndianUnicode.GetString(value, 2, value.Length - 2);
+		}
+		return BytesToString(value);
+	}
+
+	internal void SetEncoding(TextEncodingKind kind)
+	{
+		encodingKind = kind;
+	}
+
+	/// <summary>
+	/// Bytes of a text: one byte per character when every character is ASCII (isAscii is then
+	/// true), otherwise the 254, 255 marker followed by big-endian UTF-16.
+	/// </summary>
+	private byte[] EncodeText(string value, out bool isAscii)
+	{
+		foreach (char c in value)
+		{
+			if (c > 127)
+			{
+				isAscii = false;
+				return ToUnicodeBytes(value);
+			}
+		}
+		isAscii = true;
+		return StringToBytes(value);
+	}
+
+	/// <summary>
+	/// One byte per character (the low eight bits).
+	/// </summary>
+	private static byte[] StringToBytes(string value)
+	{
+		byte[] result = new byte[value.Length];
+		for (int i = 0; i < value.Length; i++)
+		{
+			result[i] = (byte)value[i];
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// One character per byte.
+	/// </summary>
+	private static string BytesToString(byte[] value)
+	{
+		char[] result = new char[value.Length];
+		for (int i = 0; i < value.Length; i++)
+		{
+			result[i] = (char)value[i];
+		}
+		return new string(result);
+	}
+
+	/// <summary>
+	/// The 254, 255 marker followed by the text in big-endian UTF-16.
+	/// </summary>
+	private static byte[] ToUnicodeBytes(string value)
+	{
+		byte[] body = System.Text.Encoding.BigEndianUnicode.GetBytes(value);
+		byte[] result = new byte[body.Length + 2];
+		result[0] = 254;
+		result[1] = 255;
+		body.CopyTo(result, 2);
+		return result;
+	}
+
+	/// <summary>
+	/// The string in PDF syntax: hexadecimal ("&lt;48656C6C6F&gt;") when it was read as hex,
+	/// otherwise a literal ("(Hello)") with backslash, parentheses and bytes outside the printable
+	/// ASCII range escaped.
+	/// </summary>
+	public override string ToString()
+	{
+		byte[] data = akdt() ?? new byte[0];
+		System.Text.StringBuilder result = new System.Text.StringBuilder(data.Length + 2);
+		if (isHex)
+		{
+			result.Append('<');
+			foreach (byte b in data)
+			{
+				result.Append(b.ToString("X2"));
+			}
+			return result.Append('>').ToString();
+		}
+		result.Append('(');
+		foreach (byte b in data)
+		{
+			if (b == '\\' || b == '(' || b == ')')
+			{
+				result.Append('\\').Append((char)b);
+			}
+			else if (b < 32 || b > 126)
+			{
+				result.Append('\\').Append(System.Convert.ToString(b, 8).PadLeft(3, '0'));
+			}
+			else
+			{
+				result.Append((char)b);
+			}
+		}
+		return result.Append(')').ToString();
+	}
+
 	internal enum TextEncodingKind : int
 	{
 		None,

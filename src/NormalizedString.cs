@@ -124,4 +124,81 @@ internal sealed partial class NormalizedString : NodeValue
     {
         return !(left == right);
     }
+
+    /// <summary>
+    /// The name's text (without the leading slash and unescaped).
+    /// </summary>
+    internal string nxf()
+    {
+        return value;
+    }
+
+    internal string GetText()
+    {
+        return value;
+    }
+
+    internal string GetName()
+    {
+        return value;
+    }
+
+    internal string GetString()
+    {
+        return value;
+    }
+
+    /// <summary>
+    /// Turns tabs, line feeds and carriage returns into spaces.
+    /// </summary>
+    private static string Normalize(string text)
+    {
+        return text.Replace('\t', ' ').Replace('\n', ' ').Replace('\r', ' ');
+    }
+
+    /// <summary>
+    /// The text in PDF name syntax: every byte of its UTF-8 form outside '!'..'~', and every '#'
+    /// or delimiter, is written as '#' and two hex digits ("A B" gives "A#20B").
+    /// </summary>
+    internal static string Escape(string text)
+    {
+        System.Text.StringBuilder result = new System.Text.StringBuilder(text.Length);
+        foreach (byte b in System.Text.Encoding.UTF8.GetBytes(text))
+        {
+            if (b < 0x21 || b > 0x7E || "#()<>[]{}/%".IndexOf((char)b) >= 0)
+            {
+                result.Append('#').Append(b.ToString("X2"));
+            }
+            else
+            {
+                result.Append((char)b);
+            }
+        }
+        return result.ToString();
+    }
+
+    /// <summary>
+    /// Escapes the text for output as Escape does, but keeps a '#' that already starts a two-digit
+    /// hex escape, so a name made with Escape is written unchanged.
+    /// </summary>
+    private static string Format(string text)
+    {
+        System.Text.StringBuilder result = new System.Text.StringBuilder(text.Length);
+        int start = 0;
+        for (int i = 0; i < text.Length; i++)
+        {
+            if (text[i] == '#' && i + 2 < text.Length && IsHex(text[i + 1]) && IsHex(text[i + 2]))
+            {
+                result.Append(Escape(text.Substring(start, i - start))).Append(text, i, 3);
+                i += 2;
+                start = i + 1;
+            }
+        }
+        return result.Append(Escape(text.Substring(start))).ToString();
+    }
+
+    private static bool IsHex(char c)
+    {
+        return (c >= '0' && c <= '9') || (c >= 'A' && c <= 'F') || (c >= 'a' && c <= 'f');
+    }
 }

@@ -362,12 +362,6 @@ internal enum FileRelationship : int
     Unspecified = 4,
 }
 
-internal enum RegistrationState : int
-{
-    None = 0,
-    Registered = 1,
-}
-
 /// <summary>
 /// The three Custom members, 5 to 7, come after the fixed icon shapes, so a test of value &gt;=
 /// CustomString catches exactly those three.
@@ -1370,20 +1364,6 @@ internal interface INodeKeyList
     void SetKeys(NodeKey[] keys);
     float[] GetValues();
     void SetKeys(float[] values);
-}
-
-/// <summary>
-/// Because of the Flags attribute, Bold | Italic (3) prints as "Bold, Italic". Regular is 0, so
-/// HasFlag(Regular) is true for every value; test for regular by comparing with 0.
-/// </summary>
-[Flags]
-internal enum FontStyleFlags2 : int
-{
-    Bold = 1,
-    Italic = 2,
-    Regular = 0,
-    Strikeout = 8,
-    Underline = 4,
 }
 
 internal struct HeaderMetrics

@@ -57,4 +57,266 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
         isInitialized = true;
         primaryHandler = source.primaryHandler;
     }
+
+    /// <summary>
+    /// The value under the key, or null when the key is absent.
+    /// </summary>
+    internal NodeValue this[NormalizedString key] {
+        get {
+            NodeValue value;
+            return entries.TryGetValue(key, out value) ? value : null;
+        }
+        set { Store(key, value); }
+    }
+
+    internal NodeValue this[string key] {
+        get { return this[new NormalizedString(key)]; }
+        set { Store(new NormalizedString(key), value); }
+    }
+
+    /// <summary>
+    /// Sets the value under the key; a null value removes the key, as a PDF null entry is the same
+    /// as no entry.
+    /// </summary>
+    private void Store(NormalizedString key, NodeValue value) {
+        if (value == null) {
+            entries.Remove(key);
+        } else {
+            entries[key] = value;
+        }
+        isChanged = true;
+    }
+
+    internal NodeValue lwx(string key) {
+        return this[key];
+    }
+
+    internal NodeValue Get(string key) {
+        return this[key];
+    }
+
+    internal NodeValue GetItem(string key) {
+        return this[key];
+    }
+
+    internal NodeValue Entry(string key) {
+        return this[key];
+    }
+
+    internal void lwx(string key, NodeValue value) {
+        this[key] = value;
+    }
+
+    internal void lwy(string key, NodeValue value) {
+        this[key] = value;
+    }
+
+    internal void Set(string key, NodeValue value) {
+        this[key] = value;
+    }
+
+    internal void Put(string key, NodeValue value) {
+        this[key] = value;
+    }
+
+    internal void SetItem(string key, NodeValue value) {
+        this[key] = value;
+    }
+
+    internal void SetValue(string key, NodeValue value) {
+        this[key] = value;
+    }
+
+    /// <summary>
+    /// Stores a reference to the object that the given class stands for.
+    /// </summary>
+    internal void lwx(string key, ColumnSpecBase value) {
+        this[key] = value == null ? null : new ItemWrapper(value);
+    }
+
+    internal void Set(string key, ColumnSpecBase value) {
+        lwx(key, value);
+    }
+
+    internal void lwx(string key, int value) {
+        this[key] = new NumericValue(value);
+    }
+
+    /// <summary>
+    /// Stores the values as an array.
+    /// </summary>
+    internal void lwx(string key, NodeValue[] values) {
+        ValueList list = new ValueList();
+        foreach (NodeValue value in values) {
+            list.Add(value);
+        }
+        this[key] = list;
+    }
+
+    internal void Set(string key, NodeValue[] values) {
+        lwx(key, values);
+    }
+
+    /// <summary>
+    /// Stores the text as a PDF string.
+    /// </summary>
+    internal void akox(string key, string text) {
+        this[key] = new EncodedText(text);
+    }
+
+    internal void SetString(string key, string text) {
+        akox(key, text);
+    }
+
+    /// <summary>
+    /// Stores the time as a PDF date string, e.g. D:20240131143000+01'00'.
+    /// </summary>
+    internal void Entry(string key, DateTime time) {
+        TimeSpan offset = TimeZoneInfo.Local.GetUtcOffset(time);
+        string zone = offset == TimeSpan.Zero ? "Z" : (offset < TimeSpan.Zero ? "-" : "+") + Math.Abs(offset.Hours).ToString("00") + "'" + Math.Abs(offset.Minutes).ToString("00") + "'";
+        akox(key, "D:" + time.ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture) + zone);
+    }
+
+    /// <summary>
+    /// Removes the key.
+    /// </summary>
+    internal void lwy(string key) {
+        akoj(new NormalizedString(key));
+    }
+
+    internal void akoj(NormalizedString key) {
+        if (entries.Remove(key)) {
+            isChanged = true;
+        }
+    }
+
+    /// <summary>
+    /// The number of entries.
+    /// </summary>
+    internal int lwx() {
+        return entries.Count;
+    }
+
+    internal bool akol(string key) {
+        return entries.ContainsKey(new NormalizedString(key));
+    }
+
+    internal bool akoi(NormalizedString key) {
+        return entries.ContainsKey(key);
+    }
+
+    internal bool ContainsKey(string key) {
+        return akol(key);
+    }
+
+    internal bool ContainsKey(NormalizedString key) {
+        return entries.ContainsKey(key);
+    }
+
+    /// <summary>
+    /// The keys.
+    /// </summary>
+    internal ICollection<NormalizedString> akor() {
+        return entries.Keys;
+    }
+
+    /// <summary>
+    /// The values.
+    /// </summary>
+    internal ICollection<NodeValue> akop() {
+        return entries.Values;
+    }
+
+    /// <summary>
+    /// The entries themselves (changes show in this dictionary).
+    /// </summary>
+    internal Dictionary<NormalizedString, NodeValue> akos() {
+        return entries;
+    }
+
+    internal Dictionary<NormalizedString, NodeValue> GetEntries() {
+        return entries;
+    }
+
+    internal Dictionary<NormalizedString, NodeValue> GetItems() {
+        return entries;
+    }
+
+    /// <summary>
+    /// Looks the key up here and then in the ancestors reached through parentKey (e.g. a form
+    /// field's inheritable entries); null when no dictionary on the way has it.
+    /// </summary>
+    internal NodeValue GetInherited(PdfReader source, string key, string parentKey) {
+        PropertyBag node = this;
+        HashSet<PropertyBag> seen = new HashSet<PropertyBag>();
+        while (node != null && seen.Add(node)) {
+            NodeValue value = node[key];
+            if (value != null) {
+                return value;
+            }
+            NodeValue parent = node[parentKey];
+            ItemWrapper reference = parent as ItemWrapper;
+            node = (reference != null ? reference.GetValue() : parent) as PropertyBag;
+        }
+        return null;
+    }
+
+    internal NodeValue Get(PdfReader source, string key, string parentKey) {
+        return GetInherited(source, key, parentKey);
+    }
+
+    /// <summary>
+    /// Marks the dictionary as changed.
+    /// </summary>
+    internal void akow() {
+        SetValue(this);
+    }
+
+    internal void ClearModified() {
+        isChanged = false;
+    }
+
+    /// <summary>
+    /// Whether the dictionary changed since it was loaded or last cleared.
+    /// </summary>
+    public bool GetValue() {
+        return isChanged;
+    }
+
+    /// <summary>
+    /// Marks the dictionary as changed by the given sender.
+    /// </summary>
+    public void SetValue(object sender) {
+        isChanged = true;
+        version++;
+    }
+
+    /// <summary>
+    /// The reader the dictionary was loaded from, if any.
+    /// </summary>
+    internal PdfReader __n424920b447176a3af5a3a471() {
+        return reader;
+    }
+
+    internal void __n424920b447176a3af5a3a471(PdfReader source) {
+        reader = source;
+    }
+
+    /// <summary>
+    /// Adds a handler to the primary handler slot.
+    /// </summary>
+    internal void lwx(ItemActivatedHandler handler) {
+        primaryHandler += handler;
+    }
+
+    internal void AddHandler(ItemActivatedHandler handler) {
+        primaryHandler += handler;
+    }
+
+    /// <summary>
+    /// Adds a handler to the secondary handler slot.
+    /// </summary>
+    internal void lwz(ItemActivatedHandler handler) {
+        secondaryHandler += handler;
+    }
 }

@@ -15,6 +15,28 @@ internal sealed class ValueList : NodeValue, IEnumerable<NodeValue>
 	{
 	}
 
+	/// <summary>
+	/// An array of integer numbers.
+	/// </summary>
+	internal ValueList(int[] values)
+	{
+		foreach (int value in values)
+		{
+			items.Add(new NumericValue(value));
+		}
+	}
+
+	/// <summary>
+	/// An array of real numbers.
+	/// </summary>
+	internal ValueList(float[] values)
+	{
+		foreach (float value in values)
+		{
+			items.Add(new NumericValue(value));
+		}
+	}
+
 	internal NodeValue this[int index]
 	{
 		get { return items[index]; }
