@@ -87,4 +87,62 @@ internal partial struct GridOffset
 		// Casting to int truncates toward zero, so 2.7 becomes 2 and -2.7 becomes -2.
 		return new GridOffset((int)point.amdd(), (int)point.qzh());
 	}
+
+	/// <summary>
+	/// The x value.
+	/// </summary>
+	public int aiuo()
+	{
+		return x;
+	}
+
+	/// <summary>
+	/// The y value.
+	/// </summary>
+	public int gsk()
+	{
+		return y;
+	}
+
+	public int GetX()
+	{
+		return x;
+	}
+
+	public int GetY()
+	{
+		return y;
+	}
+
+	/// <summary>
+	/// The low 16 bits of a packed value (the x part).
+	/// </summary>
+	private static int aiuq(int packed)
+	{
+		return packed & 0xFFFF;
+	}
+
+	/// <summary>
+	/// The high 16 bits of a packed value (the y part).
+	/// </summary>
+	private static int aiup(int packed)
+	{
+		return (packed >> 16) & 0xFFFF;
+	}
+
+	/// <summary>
+	/// The offset moved by the size.
+	/// </summary>
+	public static GridOffset gsj(GridOffset offset, IntSize size)
+	{
+		return new GridOffset(offset.x + size.aokr(), offset.y + size.zjx());
+	}
+
+	/// <summary>
+	/// The offset moved back by the size.
+	/// </summary>
+	public static GridOffset gsk(GridOffset offset, IntSize size)
+	{
+		return new GridOffset(offset.x - size.aokr(), offset.y - size.zjx());
+	}
 }

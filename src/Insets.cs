@@ -92,4 +92,84 @@ internal partial struct Insets
         parts[8] = StringLookup.GetString(-1029301294);
         return string.Concat(parts);
     }
+
+    public int GetX()
+    {
+        return x;
+    }
+
+    public int GetY()
+    {
+        return y;
+    }
+
+    public int GetWidth()
+    {
+        return width;
+    }
+
+    public int GetHeight()
+    {
+        return height;
+    }
+
+    public int apln()
+    {
+        return x;
+    }
+
+    public int aevr()
+    {
+        return y;
+    }
+
+    public int aevs()
+    {
+        return width;
+    }
+
+    public int aevt()
+    {
+        return height;
+    }
+
+    /// <summary>
+    /// The left edge (x).
+    /// </summary>
+    public int aevu()
+    {
+        return x;
+    }
+
+    /// <summary>
+    /// The top edge (y).
+    /// </summary>
+    public int aevv()
+    {
+        return y;
+    }
+
+    /// <summary>
+    /// The right edge (x + width).
+    /// </summary>
+    public int aevw()
+    {
+        return x + width;
+    }
+
+    /// <summary>
+    /// The bottom edge (y + height).
+    /// </summary>
+    public int aevx()
+    {
+        return y + height;
+    }
+
+    /// <summary>
+    /// The rectangle with the given left, top, right and bottom edges.
+    /// </summary>
+    public static Insets aevq(int left, int top, int right, int bottom)
+    {
+        return new Insets(left, top, right - left, bottom - top);
+    }
 }

@@ -152,4 +152,46 @@ internal partial struct IntSize
         // Concatenates three looked-up pieces around the width and height values.
         return StringLookup.sfz(-1029292750) + this.width + StringLookup.sfz(-1029292798) + this.height + StringLookup.sfz(-1029301294);
     }
+
+    /// <summary>
+    /// The width.
+    /// </summary>
+    public int aokr()
+    {
+        return width;
+    }
+
+    /// <summary>
+    /// The height.
+    /// </summary>
+    public int zjx()
+    {
+        return height;
+    }
+
+    public int GetWidth()
+    {
+        return width;
+    }
+
+    public int GetHeight()
+    {
+        return height;
+    }
+
+    /// <summary>
+    /// The sum of two sizes.
+    /// </summary>
+    public static IntSize zjw(IntSize left, IntSize right)
+    {
+        return new IntSize(left.width + right.width, left.height + right.height);
+    }
+
+    /// <summary>
+    /// The difference of two sizes.
+    /// </summary>
+    public static IntSize zjx(IntSize left, IntSize right)
+    {
+        return new IntSize(left.width - right.width, left.height - right.height);
+    }
 }

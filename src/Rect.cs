@@ -90,4 +90,156 @@ internal partial struct Rect
     {
         return !(value == value_2);
     }
+
+    /// <summary>
+    /// The x value (left edge).
+    /// </summary>
+    public float vzd()
+    {
+        return x;
+    }
+
+    /// <summary>
+    /// The y value (top edge).
+    /// </summary>
+    public float vze()
+    {
+        return y;
+    }
+
+    /// <summary>
+    /// The width.
+    /// </summary>
+    public float vzf()
+    {
+        return width;
+    }
+
+    /// <summary>
+    /// The height.
+    /// </summary>
+    public float vzg()
+    {
+        return height;
+    }
+
+    public void vzd(float value)
+    {
+        x = value;
+    }
+
+    public void vze(float value)
+    {
+        y = value;
+    }
+
+    /// <summary>
+    /// Moves the rectangle to the point.
+    /// </summary>
+    public void vzd(FloatPoint location)
+    {
+        x = location.amdd();
+        y = location.qzh();
+    }
+
+    /// <summary>
+    /// Gives the rectangle the size.
+    /// </summary>
+    public void vzd(AssetIndex size)
+    {
+        width = size.akbq();
+        height = size.kel();
+    }
+
+    /// <summary>
+    /// The rectangle with the given left, top, right and bottom edges.
+    /// </summary>
+    public static Rect vzd(float left, float top, float right, float bottom)
+    {
+        return new Rect(left, top, right - left, bottom - top);
+    }
+
+    public float GetX()
+    {
+        return x;
+    }
+
+    public float GetY()
+    {
+        return y;
+    }
+
+    public float GetLeft()
+    {
+        return x;
+    }
+
+    public float GetTop()
+    {
+        return y;
+    }
+
+    public float GetWidth()
+    {
+        return width;
+    }
+
+    public float GetHeight()
+    {
+        return height;
+    }
+
+    public float GetRight()
+    {
+        return x + width;
+    }
+
+    public float GetBottom()
+    {
+        return y + height;
+    }
+
+    public void SetX(float value)
+    {
+        x = value;
+    }
+
+    public void SetY(float value)
+    {
+        y = value;
+    }
+
+    /// <summary>
+    /// The position (x, y).
+    /// </summary>
+    public FloatPoint ankr()
+    {
+        return new FloatPoint(x, y);
+    }
+
+    public FloatPoint GetLocation()
+    {
+        return ankr();
+    }
+
+    /// <summary>
+    /// The size (width, height).
+    /// </summary>
+    public AssetIndex anks()
+    {
+        return new AssetIndex(width, height);
+    }
+
+    public AssetIndex GetSize()
+    {
+        return anks();
+    }
+
+    /// <summary>
+    /// Whether all four values are zero.
+    /// </summary>
+    public bool ankt()
+    {
+        return x == 0f && y == 0f && width == 0f && height == 0f;
+    }
 }

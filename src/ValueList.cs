@@ -118,6 +118,30 @@ internal sealed class ValueList : NodeValue, IEnumerable<NodeValue>
 		items.RemoveAt(index);
 	}
 
+	/// <summary>
+	/// The PDF rectangle array [left bottom right top] of the rectangle: x, y, x + width,
+	/// y + height.
+	/// </summary>
+	internal static ValueList wre(Rect rect)
+	{
+		return new ValueList(new float[] { rect.vzd(), rect.vze(), rect.vzd() + rect.vzf(), rect.vze() + rect.vzg() });
+	}
+
+	/// <summary>
+	/// The rectangle of a PDF rectangle array, corners in either order; items that are not
+	/// numbers count as 0.
+	/// </summary>
+	internal Rect anod()
+	{
+		float[] corners = new float[4];
+		for (int i = 0; i < 4 && i < items.Count; i++)
+		{
+			NumericValue number = items[i] as NumericValue;
+			corners[i] = number != null ? number.amic() : 0f;
+		}
+		return Rect.vzd(System.Math.Min(corners[0], corners[2]), System.Math.Min(corners[1], corners[3]), System.Math.Max(corners[0], corners[2]), System.Math.Max(corners[1], corners[3]));
+	}
+
 	public IEnumerator<NodeValue> GetEnumerator()
 	{
 		return items.GetEnumerator();
