@@ -19,4 +19,14 @@ internal sealed partial class Bounds2
 	private int width;
 
 	private int height;
+
+	internal void SetWidth(int value)
+	{
+		width = value;
+	}
+
+	internal void SetHeight(int value)
+	{
+		height = value;
+	}
 }

@@ -11,6 +11,13 @@ internal abstract class Bounds3
   
   public int Bottom;
   
+  /// <summary>
+  /// All four edges at zero.
+  /// </summary>
+  protected Bounds3()
+  {
+  }
+
   public Bounds3(int left, int top, int right, int bottom)
   {
     this.Left = left;

@@ -4,6 +4,13 @@
 /// </summary>
 internal sealed class Coordinate
 {
+	/// <summary>
+	/// Row and column at zero.
+	/// </summary>
+	public Coordinate()
+	{
+	}
+
 	public Coordinate(int row, int column)
 	{
 		this.row = row;

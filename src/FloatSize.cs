@@ -18,4 +18,14 @@ internal sealed partial class FloatSize
     }
     private float width;
     private float height;
+
+    internal void SetWidth(float value)
+    {
+        width = value;
+    }
+
+    internal void SetHeight(float value)
+    {
+        height = value;
+    }
 }

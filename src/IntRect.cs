@@ -92,4 +92,20 @@ internal partial struct IntRect
         // Reads Left from aevu, Right from aevw, Top from aevv and Bottom from aevx.
         return new IntRect { Left = insets.aevu(), Right = insets.aevw(), Top = insets.aevv(), Bottom = insets.aevx() };
     }
+
+    /// <summary>
+    /// The top-left corner.
+    /// </summary>
+    public GridOffset aokb()
+    {
+        return new GridOffset(Left, Top);
+    }
+
+    /// <summary>
+    /// The size (right minus left, bottom minus top).
+    /// </summary>
+    public IntSize aokc()
+    {
+        return new IntSize(Right - Left, Bottom - Top);
+    }
 }

@@ -14,4 +14,12 @@ internal sealed partial class Position {
         SetX(left);
         SetY(top);
     }
+
+    internal void SetX(int value) {
+        x = value;
+    }
+
+    internal void SetY(int value) {
+        y = value;
+    }
 }

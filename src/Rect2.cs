@@ -61,4 +61,20 @@ internal partial struct Rect2
 			Bottom = value.aevx()
 		};
 	}
+
+	/// <summary>
+	/// The top-left corner.
+	/// </summary>
+	public GridOffset aish()
+	{
+		return new GridOffset(Left, Top);
+	}
+
+	/// <summary>
+	/// The size (right minus left, bottom minus top).
+	/// </summary>
+	public IntSize aisi()
+	{
+		return new IntSize(Right - Left, Bottom - Top);
+	}
 }

@@ -118,4 +118,84 @@ internal partial struct Rect4 : IFormattable
    {
       return !(left == right);
    }
+
+   /// <summary>
+   /// The empty rectangle: at positive infinity with negative infinite width and height, so it
+   /// contains nothing.
+   /// </summary>
+   private static Rect4 CreateEmpty()
+   {
+      Rect4 result = default(Rect4);
+      result.x = double.PositiveInfinity;
+      result.y = double.PositiveInfinity;
+      result.width = double.NegativeInfinity;
+      result.height = double.NegativeInfinity;
+      return result;
+   }
+
+   /// <summary>
+   /// The empty rectangle.
+   /// </summary>
+   internal static Rect4 apqc()
+   {
+      return Rect4.empty;
+   }
+
+   /// <summary>
+   /// Whether this is the empty rectangle (negative width).
+   /// </summary>
+   public bool IsEmpty()
+   {
+      return this.width < 0.0;
+   }
+
+   public double GetLeft()
+   {
+      return this.x;
+   }
+
+   public double GetTop()
+   {
+      return this.y;
+   }
+
+   public double GetWidth()
+   {
+      return this.width;
+   }
+
+   public double GetHeight()
+   {
+      return this.height;
+   }
+
+   /// <summary>
+   /// Two empty rectangles are equal; otherwise the four values must be equal.
+   /// </summary>
+   public static bool AreEqual(Rect4 left, Rect4 right)
+   {
+      if (left.IsEmpty())
+      {
+         return right.IsEmpty();
+      }
+      return left.x.Equals(right.x) && left.y.Equals(right.y) && left.width.Equals(right.width) && left.height.Equals(right.height);
+   }
+
+   public override string ToString()
+   {
+      return this.ToString(null, System.Globalization.CultureInfo.CurrentCulture);
+   }
+
+   /// <summary>
+   /// "Empty" for the empty rectangle, otherwise x, y, width and height formatted with the format
+   /// and provider, separated by commas.
+   /// </summary>
+   public string ToString(string format, IFormatProvider provider)
+   {
+      if (this.IsEmpty())
+      {
+         return "Empty";
+      }
+      return this.x.ToString(format, provider) + "," + this.y.ToString(format, provider) + "," + this.width.ToString(format, provider) + "," + this.height.ToString(format, provider);
+   }
 }

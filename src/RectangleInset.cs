@@ -10,4 +10,53 @@ internal sealed partial class RectangleInset : IDuplicable {
     public RectangleInset() {
         SetAll(0f);
     }
+
+    /// <summary>
+    /// Sets all four edges to the value.
+    /// </summary>
+    internal void SetAll(float value) {
+        left = value;
+        top = value;
+        right = value;
+        bottom = value;
+    }
+
+    internal float GetLeft() {
+        return left;
+    }
+
+    internal float GetTop() {
+        return top;
+    }
+
+    internal float GetRight() {
+        return right;
+    }
+
+    internal float GetBottom() {
+        return bottom;
+    }
+
+    internal void SetLeft(float value) {
+        left = value;
+    }
+
+    internal void SetTop(float value) {
+        top = value;
+    }
+
+    internal void SetRight(float value) {
+        right = value;
+    }
+
+    internal void SetBottom(float value) {
+        bottom = value;
+    }
+
+    /// <summary>
+    /// A copy with the same four edges.
+    /// </summary>
+    public object Clone() {
+        return MemberwiseClone();
+    }
 }

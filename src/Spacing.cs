@@ -22,4 +22,14 @@ internal sealed partial class Spacing
 		this.SetWidth(width);
 		SetHeight(height);
 	}
+
+	internal void SetWidth(float value)
+	{
+		width = value;
+	}
+
+	internal void SetHeight(float value)
+	{
+		height = value;
+	}
 }

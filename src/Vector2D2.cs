@@ -131,4 +131,34 @@ internal partial struct Vector2D2 : System.IFormattable {
 			left.Horizontal - right.Horizontal,
 			left.Vertical - right.Vertical);
 	}
+
+	public double GetHorizontal() {
+		return Horizontal;
+	}
+
+	public double GetVertical() {
+		return Vertical;
+	}
+
+	/// <summary>
+	/// Whether both components are equal (exact double comparison).
+	/// </summary>
+	public static bool AreEqual(
+			Vector2D2 left,
+			Vector2D2 right) {
+		return left == right;
+	}
+
+	public override string ToString() {
+		return ToString(null, System.Globalization.CultureInfo.CurrentCulture);
+	}
+
+	/// <summary>
+	/// The two components, each formatted with the format and provider, separated by a comma.
+	/// </summary>
+	public string ToString(
+			string format,
+			System.IFormatProvider provider) {
+		return Horizontal.ToString(format, provider) + "," + Vertical.ToString(format, provider);
+	}
 }
