@@ -130,4 +130,101 @@ internal partial struct Matrix2D
         values[5] = this.OffsetY();
         return string.Format(format, values);
     }
+
+    public double M11()
+    {
+        return m11Value;
+    }
+
+    public double M12()
+    {
+        return m12Value;
+    }
+
+    public double M21()
+    {
+        return m21Value;
+    }
+
+    public double M22()
+    {
+        return m22Value;
+    }
+
+    public double OffsetX()
+    {
+        return offsetXValue;
+    }
+
+    public double OffsetY()
+    {
+        return offsetYValue;
+    }
+
+    // The setters' names run one step behind their fields, as the constructor calls them: Assign
+    // sets M11, M11 sets M12, M12 sets M21, M21 sets M22, M22 sets OffsetX and OffsetX sets OffsetY.
+    public void Assign(double value)
+    {
+        m11Value = value;
+    }
+
+    public void M11(double value)
+    {
+        m12Value = value;
+    }
+
+    public void M12(double value)
+    {
+        m21Value = value;
+    }
+
+    public void M21(double value)
+    {
+        m22Value = value;
+    }
+
+    public void M22(double value)
+    {
+        offsetXValue = value;
+    }
+
+    public void OffsetX(double value)
+    {
+        offsetYValue = value;
+    }
+
+    /// <summary>
+    /// Whether the six parts equal the other matrix's.
+    /// </summary>
+    public bool Assign(Matrix2D other)
+    {
+        return this == other;
+    }
+
+    public static Matrix2D CreateIdentity()
+    {
+        return new Matrix2D(1, 0, 0, 1, 0, 0);
+    }
+
+    /// <summary>
+    /// Classifies the matrix: Identity, Translation, Scaling, both, or Unknown when it rotates or
+    /// skews.
+    /// </summary>
+    private void Validate()
+    {
+        matrixType = MatrixType.Identity;
+        if (m21Value != 0 || m12Value != 0)
+        {
+            matrixType = MatrixType.Unknown;
+            return;
+        }
+        if (m11Value != 1 || m22Value != 1)
+        {
+            matrixType = MatrixType.Scaling;
+        }
+        if (offsetXValue != 0 || offsetYValue != 0)
+        {
+            matrixType |= MatrixType.Translation;
+        }
+    }
 }

@@ -4,7 +4,7 @@ internal partial struct Matrix2D2
    /// Classification of the matrix, recomputed by DeriveKind in the constructor; GetHashCode mixes
    /// it in, but == ignores it.
    /// </summary>
-   private StateKind kind;
+   private MatrixType kind;
    private double m11;
    private double m12;
    private double m21;
@@ -25,7 +25,7 @@ internal partial struct Matrix2D2
       this.SetOffsetY(offsetY);
       // kind is marked Unknown so that DeriveKind classifies the matrix from the six values just
       // stored.
-      this.kind = StateKind.Unknown;
+      this.kind = MatrixType.Unknown;
       this.DeriveKind();
    }
 
@@ -79,5 +79,147 @@ internal partial struct Matrix2D2
    {
       // The six elements are passed in the order m11, m12, m21, m22, offsetX, offsetY.
       return string.Format(StringLookup.Get(-1029575670), this.GetM11(), this.GetM12(), this.GetM21(), this.GetM22(), this.GetOffsetX(), this.GetOffsetY());
+   }
+
+   public double GetM11()
+   {
+      return this.m11;
+   }
+
+   public double GetM12()
+   {
+      return this.m12;
+   }
+
+   public double GetM21()
+   {
+      return this.m21;
+   }
+
+   public double GetM22()
+   {
+      return this.m22;
+   }
+
+   public double GetOffsetX()
+   {
+      return this.offsetX;
+   }
+
+   public double GetOffsetY()
+   {
+      return this.offsetY;
+   }
+
+   public void SetM11(double value)
+   {
+      this.m11 = value;
+   }
+
+   public void SetM12(double value)
+   {
+      this.m12 = value;
+   }
+
+   public void SetM21(double value)
+   {
+      this.m21 = value;
+   }
+
+   public void SetM22(double value)
+   {
+      this.m22 = value;
+   }
+
+   public void SetOffsetX(double value)
+   {
+      this.offsetX = value;
+   }
+
+   public void SetOffsetY(double value)
+   {
+      this.offsetY = value;
+   }
+
+   /// <summary>
+   /// The horizontal scale (M11).
+   /// </summary>
+   public double afin()
+   {
+      return this.m11;
+   }
+
+   /// <summary>
+   /// The vertical scale (M22).
+   /// </summary>
+   public double afiq()
+   {
+      return this.m22;
+   }
+
+   /// <summary>
+   /// The horizontal offset.
+   /// </summary>
+   public double afir()
+   {
+      return this.offsetX;
+   }
+
+   /// <summary>
+   /// The vertical offset.
+   /// </summary>
+   public double afis()
+   {
+      return this.offsetY;
+   }
+
+   /// <summary>
+   /// The identity matrix.
+   /// </summary>
+   public static Matrix2D2 afim()
+   {
+      return new Matrix2D2(1, 0, 0, 1, 0, 0);
+   }
+
+   public static Matrix2D2 Identity()
+   {
+      return afim();
+   }
+
+   /// <summary>
+   /// Appends a translation by (x, y): the offsets grow by x and y.
+   /// </summary>
+   public void afim(float x, float y)
+   {
+      this.offsetX += x;
+      this.offsetY += y;
+      this.DeriveKind();
+   }
+
+   public bool Equals(Matrix2D2 other)
+   {
+      return this == other;
+   }
+
+   /// <summary>
+   /// Classifies the matrix: Identity, Translation, Scaling, both, or Unknown when it rotates or
+   /// skews.
+   /// </summary>
+   private void DeriveKind()
+   {
+      this.kind = MatrixType.Identity;
+      if (this.m21 != 0 || this.m12 != 0)
+      {
+         this.kind = MatrixType.Unknown;
+         return;
+      }
+      if (this.m11 != 1 || this.m22 != 1)
+      {
+         this.kind = MatrixType.Scaling;
+      }
+      if (this.offsetX != 0 || this.offsetY != 0)
+      {
+         this.kind |= MatrixType.Translation;
+      }
    }
 }
