@@ -144,4 +144,86 @@ internal partial struct NodeKey
 	{
 		return id.GetHashCode() ^ kind.GetHashCode() ^ type.GetHashCode();
 	}
+
+	/// <summary>
+	/// The colour from its alpha, red, green and blue bytes.
+	/// </summary>
+	internal static NodeKey FromArgb(int alpha, int red, int green, int blue)
+	{
+		long argb = (uint)((alpha & 0xFF) << 24 | (red & 0xFF) << 16 | (green & 0xFF) << 8 | (blue & 0xFF));
+		return new NodeKey(argb, fullKind, null, 0);
+	}
+
+	/// <summary>
+	/// Transparent: white with alpha 0.
+	/// </summary>
+	internal static NodeKey Transparent()
+	{
+		return FromArgb(0, 255, 255, 255);
+	}
+
+	/// <summary>
+	/// The 32-bit ARGB value.
+	/// </summary>
+	private long Argb()
+	{
+		return id;
+	}
+
+	internal byte GetA()
+	{
+		return (byte)(Argb() >> 24);
+	}
+
+	internal byte GetR()
+	{
+		return (byte)(Argb() >> 16);
+	}
+
+	internal byte GetG()
+	{
+		return (byte)(Argb() >> 8);
+	}
+
+	internal byte GetB()
+	{
+		return (byte)Argb();
+	}
+
+	/// <summary>
+	/// The name: the given one, else the colour kind's name for a kind-built key, else the ARGB
+	/// value in hex.
+	/// </summary>
+	private string amsy()
+	{
+		if (name != null)
+		{
+			return name;
+		}
+		if ((kind & simpleKind) != 0)
+		{
+			return ((cth)type).ToString();
+		}
+		return Argb().ToString("x");
+	}
+
+	private byte amtd()
+	{
+		return GetA();
+	}
+
+	private byte amsp()
+	{
+		return GetR();
+	}
+
+	private byte amsw()
+	{
+		return GetG();
+	}
+
+	private byte amta()
+	{
+		return GetB();
+	}
 }

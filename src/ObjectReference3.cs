@@ -27,4 +27,27 @@ internal sealed partial class ObjectReference3
         object objectNumber = Value();
         return string.Format(format, objectNumber, (object)GetState());
     }
+
+    /// <summary>
+    /// The object number.
+    /// </summary>
+    internal ushort Value()
+    {
+        return number;
+    }
+
+    internal void Value(ushort value)
+    {
+        number = value;
+    }
+
+    internal void Value(ObjectState value)
+    {
+        state = value;
+    }
+
+    internal ObjectState GetState()
+    {
+        return state;
+    }
 }
