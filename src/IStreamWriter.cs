@@ -1,6 +1,7 @@
 /*
- * Disposable writer that writes at a stream position, either alone or from a buffer slice given by
- * offset and count.
+ * Disposable source read by absolute position: WriteAt(position) gives the byte there (-1 past the
+ * end), WriteAt(position, buffer, offset, count) copies bytes into the buffer slice and gives how
+ * many (-1 past the end), and GetLength gives the source's length.
  */
 using System;
 
@@ -9,4 +10,6 @@ internal interface IStreamWriter : IDisposable
 	int WriteAt(long position);
 
 	int WriteAt(long position, byte[] buffer, int offset, int count);
+
+	long GetLength();
 }

@@ -26,4 +26,42 @@ internal sealed partial class SliceView : IStreamWriter, IDisposable
 	private readonly long offset;
 
 	private readonly long length;
+
+	/// <summary>
+	/// The byte at the position within the window, or -1 past its end.
+	/// </summary>
+	public int WriteAt(long position)
+	{
+		if (position >= length)
+		{
+			return -1;
+		}
+		return baseStream.WriteAt(offset + position);
+	}
+
+	/// <summary>
+	/// Copies up to count bytes from the position within the window; -1 past its end.
+	/// </summary>
+	public int WriteAt(long position, byte[] buffer, int bufferOffset, int count)
+	{
+		if (position >= length)
+		{
+			return -1;
+		}
+		int available = (int)Math.Min(count, length - position);
+		return baseStream.WriteAt(offset + position, buffer, bufferOffset, available);
+	}
+
+	public long GetLength()
+	{
+		return length;
+	}
+
+	/// <summary>
+	/// Disposes the base writer.
+	/// </summary>
+	private void __n9fc791e3d6248a20cc3cfce2()
+	{
+		baseStream.Dispose();
+	}
 }

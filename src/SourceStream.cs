@@ -52,7 +52,7 @@ internal sealed class SourceStream : System.IO.Stream {
 	/// the Stream convention, and leaves the position unchanged.
 	/// </summary>
 	public override int Read(byte[] buffer, int offset, int count) {
-		int read = source.ReadAt(position, buffer, offset, count);
+		int read = source.WriteAt(position, buffer, offset, count);
 		if (read == -1) {
 			return 0;
 		}
@@ -65,7 +65,7 @@ internal sealed class SourceStream : System.IO.Stream {
 	/// A negative value means end of data and is returned without advancing the position.
 	/// </summary>
 	public override int ReadByte() {
-		int value = source.ReadAt(position);
+		int value = source.WriteAt(position);
 		if (value >= 0) {
 			position++;
 		}
