@@ -86,4 +86,16 @@ internal sealed partial class ByteSequence
 		return builder.ToString().Trim();
 	}
 
+	/// <summary>
+	/// Computes and caches the hash of the bytes (the same bytes give the same hash).
+	/// </summary>
+	private void aphh()
+	{
+		int hash = 17;
+		foreach (byte value in bytes)
+		{
+			hash = unchecked(hash * 31 + value);
+		}
+		hashCode = hash;
+	}
 }

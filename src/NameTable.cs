@@ -13,4 +13,12 @@ internal sealed partial class NameTable : ObjectEnumerable
     {
         this.Initialize((PropertyBag)builder);
     }
+
+    /// <summary>
+    /// Keeps the dictionary the table reads from.
+    /// </summary>
+    private void Initialize(PropertyBag bag)
+    {
+        properties = bag;
+    }
 }

@@ -94,6 +94,11 @@ internal sealed class ObjectList2 : NamedResourceTable, IList<object>, ICollecti
 		ObjectList2 self = this; return self.items.Remove(item);
 	}
 
+	IEnumerator IEnumerable.GetEnumerator()
+	{
+		return items.GetEnumerator();
+	}
+
 	public IEnumerator<object> GetEnumerator()
 	{
 		ObjectList2 self = this; return self.items.GetEnumerator();

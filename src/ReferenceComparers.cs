@@ -7,6 +7,11 @@ using System.Runtime.CompilerServices;
 
 internal static class ReferenceComparers
 {
+    /// <summary>
+    /// The comparer.
+    /// </summary>
+    internal static readonly IEqualityComparer<NodeValue> Instance = new ReferenceComparer();
+
     private sealed class ReferenceComparer : IEqualityComparer<NodeValue>
     {
         public bool Equals(NodeValue left, NodeValue right)

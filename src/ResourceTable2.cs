@@ -15,11 +15,11 @@ internal sealed class ResourceTable2
     private List<ItemWrapper> entries = new List<ItemWrapper>();
     internal Dictionary<long, ItemWrapper> entriesById = new Dictionary<long, ItemWrapper>();
     /// <summary>
-    /// This map and pendingValues both use ReferenceComparer.Instance, so they agree on when two
+    /// This map and pendingValues both use ReferenceComparers.Instance, so they agree on when two
     /// values count as the same key.
     /// </summary>
-    private Dictionary<NodeValue, long> idsByValue = new Dictionary<NodeValue, long>(ReferenceComparer.Instance);
-    private HashSet<NodeValue> pendingValues = new HashSet<NodeValue>(ReferenceComparer.Instance);
+    private Dictionary<NodeValue, long> idsByValue = new Dictionary<NodeValue, long>(ReferenceComparers.Instance);
+    private HashSet<NodeValue> pendingValues = new HashSet<NodeValue>(ReferenceComparers.Instance);
 
     internal ResourceTable2()
     {

@@ -14,4 +14,12 @@ internal sealed partial class StreamSource
     {
         waq(new StreamBuffer(value_28));
     }
+
+    /// <summary>
+    /// Takes the source.
+    /// </summary>
+    private void waq(ShapeBase value)
+    {
+        source = value;
+    }
 }
