@@ -34,4 +34,46 @@ internal sealed partial class ByteStreamContainer : PropertyBag, IStreamSink
       this.SetData(data);
       this.isNew = false;
    }
+
+   private bool isEncrypted;
+
+   /// <summary>
+   /// Replaces the bytes.
+   /// </summary>
+   internal void SetData(byte[] value)
+   {
+      this.data = value;
+      this.length = value.Length;
+      this.stream.SetLength(0);
+      this.stream.Write(value, 0, value.Length);
+   }
+
+   /// <summary>
+   /// Whether the bytes are plain (not encrypted).
+   /// </summary>
+   public bool IsOpen()
+   {
+      return !this.isEncrypted;
+   }
+
+   /// <summary>
+   /// Whether the bytes have been encrypted.
+   /// </summary>
+   public bool IsComplete()
+   {
+      return this.isEncrypted;
+   }
+
+   /// <summary>
+   /// Encrypts the bytes once, for the object with the given number (generation 0).
+   /// </summary>
+   public void Write(ArchiveCipher cipher, long objectNumber)
+   {
+      if (this.isEncrypted)
+      {
+         return;
+      }
+      this.SetData(cipher.Encrypt(this.stream.ToArray(), (int)objectNumber, 0));
+      this.isEncrypted = true;
+   }
 }

@@ -109,5 +109,162 @@ internal partial class ContentStream2 : PropertyBag, IStreamSink
 	}
 
 	#endregion ctors
+
+	/// <summary>
+	/// The stream's bytes as held (still encoded when the dictionary names a filter).
+	/// </summary>
+	internal byte[] alod()
+	{
+		return stream.ToArray();
+	}
+
+	internal byte[] GetRawBytes()
+	{
+		return alod();
+	}
+
+	/// <summary>
+	/// The decoded bytes: the held bytes run through the filters named under Filter, in order.
+	/// FlateDecode (zlib) is decoded; another filter throws NotSupportedException.
+	/// </summary>
+	internal byte[] alon()
+	{
+		byte[] data = alod();
+		NodeValue filter = this["Filter"];
+		ItemWrapper reference = filter as ItemWrapper;
+		if (reference != null)
+		{
+			filter = reference.GetValue();
+		}
+		ValueList filters = filter as ValueList;
+		if (filter is NormalizedString)
+		{
+			filters = new ValueList();
+			filters.Add(filter);
+		}
+		if (filters == null)
+		{
+			return data;
+		}
+		foreach (NodeValue item in filters)
+		{
+			string name = (item as NormalizedString)?.nxf();
+			if (name == "FlateDecode" || name == "Fl")
+			{
+				data = Inflate(data);
+			}
+			else
+			{
+				throw new NotSupportedException(name);
+			}
+		}
+		return data;
+	}
+
+	internal byte[] GetDecodedBytes()
+	{
+		return alon();
+	}
+
+	/// <summary>
+	/// Inflates zlib data: a two-byte header, then DEFLATE blocks (the Adler-32 trailer is not
+	/// checked).
+	/// </summary>
+	private static byte[] Inflate(byte[] data)
+	{
+		if (data.Length < 2)
+		{
+			return new byte[0];
+		}
+		using (MemoryStream output = new MemoryStream(data.Length * 4))
+		using (System.IO.Compression.DeflateStream inflater = new System.IO.Compression.DeflateStream(new MemoryStream(data, 2, data.Length - 2), System.IO.Compression.CompressionMode.Decompress))
+		{
+			inflater.CopyTo(output);
+			return output.ToArray();
+		}
+	}
+
+	/// <summary>
+	/// Decodes the bytes in place: afterwards they are the decoded bytes, the dictionary names no
+	/// filter, and the stream counts as decoded (to be encoded again when written).
+	/// </summary>
+	internal void phc()
+	{
+		byte[] data = alon();
+		phb(data);
+		lwy("Filter");
+		lwy("DecodeParms");
+		isDecoded = true;
+	}
+
+	/// <summary>
+	/// Replaces the bytes.
+	/// </summary>
+	internal void phb(byte[] data)
+	{
+		stream = new MemoryStream(data.Length);
+		WriteData(data);
+		isModified = true;
+	}
+
+	internal void phc(byte[] data)
+	{
+		phb(data);
+	}
+
+	/// <summary>
+	/// Whether the bytes are decoded, so that writing encodes them (true), or are written as they
+	/// are (false).
+	/// </summary>
+	internal void phb(bool decoded)
+	{
+		isDecoded = decoded;
+	}
+
+	/// <summary>
+	/// The stream that holds the bytes; what is written to it is appended to them.
+	/// </summary>
+	internal Stream phb()
+	{
+		isModified = true;
+		return stream;
+	}
+
+	/// <summary>
+	/// Appends bytes.
+	/// </summary>
+	internal void WriteData(byte[] data)
+	{
+		stream.Write(data, 0, data.Length);
+	}
+
+	/// <summary>
+	/// Whether the bytes are plain (not encrypted).
+	/// </summary>
+	public bool IsOpen()
+	{
+		return !isEncrypted;
+	}
+
+	/// <summary>
+	/// Whether the bytes have been encrypted.
+	/// </summary>
+	public bool IsComplete()
+	{
+		return isEncrypted;
+	}
+
+	/// <summary>
+	/// Encrypts the bytes once, for the object with the given number (generation 0).
+	/// </summary>
+	public void Write(ArchiveCipher cipher, long objectNumber)
+	{
+		if (isEncrypted)
+		{
+			return;
+		}
+		phb(cipher.Encrypt(alod(), (int)objectNumber, 0));
+		isEncrypted = true;
+	}
 }
 #endregion ContentStream2 class

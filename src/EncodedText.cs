@@ -359,6 +359,36 @@ internal sealed partial class EncodedText : NodeValue, IStreamSink
 		return result.Append(')').ToString();
 	}
 
+	/// <summary>
+	/// Whether the bytes are plain (decrypted after reading, or never encrypted).
+	/// </summary>
+	public bool IsOpen()
+	{
+		return isDecrypted || !isEncrypted;
+	}
+
+	/// <summary>
+	/// Whether the bytes have been encrypted.
+	/// </summary>
+	public bool IsComplete()
+	{
+		return isEncrypted;
+	}
+
+	/// <summary>
+	/// Encrypts the string's bytes once, for the object with the given number (generation 0).
+	/// </summary>
+	public void Write(ArchiveCipher cipher, long objectNumber)
+	{
+		if (isEncrypted)
+		{
+			return;
+		}
+		bytes = cipher.Encrypt(akdt(), (int)objectNumber, 0);
+		isEncrypted = true;
+		isDecrypted = false;
+	}
+
 	internal enum TextEncodingKind : int
 	{
 		None,

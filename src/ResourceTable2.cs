@@ -29,4 +29,24 @@ internal sealed class ResourceTable2
     /// Static, so every table shares this one lock object.
     /// </summary>
     protected static object syncRoot = new object();
+
+    /// <summary>
+    /// Registers the value as an indirect object and gives its reference; a value already
+    /// registered keeps its number. Numbers start at 1.
+    /// </summary>
+    internal ItemWrapper Add(NodeValue value)
+    {
+        long id;
+        if (idsByValue.TryGetValue(value, out id))
+        {
+            return entriesById[id];
+        }
+        id = ++nextId;
+        ItemWrapper reference = new ItemWrapper(value, new TreeNode2(id, 0));
+        entries.Add(reference);
+        entriesById[id] = reference;
+        idsByValue[value] = id;
+        Version++;
+        return reference;
+    }
 }
