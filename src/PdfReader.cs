@@ -180,6 +180,17 @@ internal sealed partial class PdfReader : IDisposable {
     }
 
     /// <summary>
+    /// Closes the input stream (when disposing) and marks the reader closed.
+    /// </summary>
+    private void Dispose(bool disposing) {
+        if (disposing && stream != null) {
+            stream.Dispose();
+            stream = null;
+        }
+        isOpen = false;
+    }
+
+    /// <summary>
     /// Pairs a parsed object with the object-stream reference it came from.
     /// </summary>
     internal sealed class ObjectEntry {
@@ -246,5 +257,34 @@ internal sealed partial class PdfReader : IDisposable {
             offset = node.ObjectNumber;
             Mode = EntryKind.Packed;
         }
+    }
+
+    /// <summary>
+    /// The value an indirect reference points at (following references to references); any other
+    /// value, or null, as it is.
+    /// </summary>
+    internal static NodeValue ucc(NodeValue value) {
+        ItemWrapper reference = value as ItemWrapper;
+        while (reference != null) {
+            value = reference.GetValue();
+            reference = value as ItemWrapper;
+        }
+        return value;
+    }
+
+    internal static NodeValue Dereference(NodeValue value) {
+        return ucc(value);
+    }
+
+    internal static NodeValue Resolve(NodeValue value) {
+        return ucc(value);
+    }
+
+    internal NodeValue amxn(NodeValue value) {
+        return ucc(value);
+    }
+
+    internal NodeValue ResolveObject(NodeValue value) {
+        return ucc(value);
     }
 }
