@@ -105,6 +105,24 @@ internal abstract partial class RecordBase : System.IEquatable<RecordBase>
         return GetComparisonType() == other.GetComparisonType();
     } 
     #endregion
+
+    /// <summary>
+    /// The type records are compared by: the record's own type, so records of different types are
+    /// never equal.
+    /// </summary>
+    protected virtual Type GetComparisonType()
+    {
+        return GetType();
+    }
+
+    /// <summary>
+    /// Writes the record's members for ToString and tells whether it wrote any; the base record has
+    /// none of its own.
+    /// </summary>
+    protected virtual bool AppendMembers(System.Text.StringBuilder builder)
+    {
+        return false;
+    }
 }
 
 internal static class PageContextUtilities
