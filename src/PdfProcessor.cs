@@ -561,9 +561,10 @@ internal enum FileAttachmentIcon : int
 }
 
 /// <summary>
-/// count is a ushort, so it can record at most 65535 entries no matter how long keys is.
+/// count is a ushort, so it can record at most 65535 entries no matter how long keys is. Abstract:
+/// how its records are read and written is not known, and nothing creates one.
 /// </summary>
-internal sealed class PositionRecordWriter : RecordWriterBase
+internal abstract class PositionRecordWriter : RecordWriterBase
 {
     private PositionKey[] keys;
     private ushort count;
@@ -605,19 +606,17 @@ internal enum HatchStyle : int
     Vertical = 3,
 }
 
-internal sealed class BytePairOperation : PaintOperation
+/// <summary>
+/// Abstract: what its Execute does is not known, and nothing creates one.
+/// </summary>
+internal abstract class BytePairOperation : PaintOperation
 {
     private byte high;
     private byte low;
-}
 
-/// <summary>
-/// Each list entry is a whole array of GradientStop, so one group object holds several stop
-/// sequences.
-/// </summary>
-internal sealed class GradientStopGroup : IndexedChild
-{
-    private List<GradientStop[]> groups;
+    protected BytePairOperation(OwnerControl owner, long id) : base(owner, id)
+    {
+    }
 }
 
 /// <summary>
@@ -1687,6 +1686,14 @@ internal sealed class TableLayout : TableBase
 internal sealed class DashedShapeOptions : ShapeOptions
 {
     private float[] pattern;
+
+    /// <summary>
+    /// Takes the dash pattern (a float array).
+    /// </summary>
+    public override void Kind(object value)
+    {
+        pattern = (float[])value;
+    }
 }
 
 /// <summary>
