@@ -96,5 +96,31 @@ internal sealed partial class ResourceCatalog : ObjectEnumerable, ColumnSpecBase
 	}
 
 	#endregion ctors
+
+	/// <summary>
+	/// Takes the entries of a name-tree leaf: its list alternates a key string and the value's
+	/// reference. Each key is recorded with its reference; pairs whose value is not a reference
+	/// are skipped.
+	/// </summary>
+	private void AddEntries(ValueList entries)
+	{
+		if (names == null)
+		{
+			names = new List<string>();
+		}
+		for (int i = 0; i + 1 < entries.Count(); i += 2)
+		{
+			EncodedText key = PdfReader.Resolve(entries[i]) as EncodedText;
+			ItemWrapper reference = entries[i + 1] as ItemWrapper;
+			if (key == null || reference == null)
+			{
+				continue;
+			}
+			string name = key.koq();
+			names.Add(name);
+			references[name] = reference;
+			count++;
+		}
+	}
 }
 #endregion ResourceCatalog class
