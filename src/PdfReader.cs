@@ -287,4 +287,32 @@ internal sealed partial class PdfReader : IDisposable {
     internal NodeValue ResolveObject(NodeValue value) {
         return ucc(value);
     }
+
+    /// <summary>
+    /// The document catalog: the root the reader found, resolved.
+    /// </summary>
+    internal PropertyBag GetCatalog() {
+        return ucc(root) as PropertyBag;
+    }
+
+    internal PropertyBag amwq() {
+        return GetCatalog();
+    }
+
+    /// <summary>
+    /// The map of objects seen by the reader, keyed by value identity (created on first use).
+    /// </summary>
+    internal Dictionary<NodeValue, object> GetPageMap() {
+        if (cache == null) {
+            cache = new Dictionary<NodeValue, object>(ReferenceComparers.Instance);
+        }
+        return cache;
+    }
+
+    /// <summary>
+    /// Sets the document the reader belongs to.
+    /// </summary>
+    internal void SetOwner(AnimationInfo document) {
+        owner = document;
+    }
 }
