@@ -10,7 +10,7 @@ using System.IO.Compression;
 using System.Security.Cryptography;
 using SelectPdf.Universal;
 
-internal static class BlobSources
+internal static partial class BlobSources
     {
         private static IEnumerable<byte[]> EnumerateBlobs(ContentStream2 stream)
         {

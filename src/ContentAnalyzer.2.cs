@@ -71,7 +71,7 @@ internal static partial class ContentAnalyzer
 
                 string tok = t.Substring(start, i - start);
                 bool nm = tok.Length > 0 && (char.IsDigit(tok[0]) || tok[0] == '-' || tok[0] == '+' || tok[0] == '.');
-                yield return new CssToken { Text = tok, agta = c != '/' && !nm };
+                yield return new CssToken { Text = tok, IsOperator = c != '/' && !nm };
                 // After one specific keyword, the delimited section that follows is skipped rather
                 // than tokenized.
                 if (tok == StringLookup.sfz(-1029361919))

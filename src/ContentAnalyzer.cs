@@ -207,13 +207,6 @@ internal static partial class ContentAnalyzer
         return 0;
     }
 
-    private static IEnumerable<CssToken> Tokenize(string input)
-    {
-        var enumerator = new TokenEnumerator(-2);
-        enumerator.agsn = input;
-        return enumerator;
-    }
-
     /// <summary>
     /// Returns the index just past the ')' that closes the first '(' at or after start, skipping
     /// any character that follows a backslash; for "(a(b)c) Tj" from 0 it returns 7. An unclosed
