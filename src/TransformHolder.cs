@@ -11,4 +11,12 @@ internal sealed class TransformHolder
 	public TransformHolder()
 	{
 	}
+
+	/// <summary>
+	/// The transform.
+	/// </summary>
+	internal Matrix2D2 ldx()
+	{
+		return transform;
+	}
 }
