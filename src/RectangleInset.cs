@@ -12,41 +12,38 @@ internal sealed partial class RectangleInset : IDuplicable {
     }
 
     /// <summary>
-    /// Sets all four edges to the value.
+    /// Sets the same inset on all four sides.
     /// </summary>
     internal void SetAll(float value) {
-        left = value;
-        top = value;
-        right = value;
-        bottom = value;
+        left = top = right = bottom = value;
     }
 
     internal float GetLeft() {
         return left;
     }
 
-    internal float GetTop() {
-        return top;
-    }
-
-    internal float GetRight() {
-        return right;
-    }
-
-    internal float GetBottom() {
-        return bottom;
-    }
-
     internal void SetLeft(float value) {
         left = value;
+    }
+
+    internal float GetTop() {
+        return top;
     }
 
     internal void SetTop(float value) {
         top = value;
     }
 
+    internal float GetRight() {
+        return right;
+    }
+
     internal void SetRight(float value) {
         right = value;
+    }
+
+    internal float GetBottom() {
+        return bottom;
     }
 
     internal void SetBottom(float value) {
@@ -54,7 +51,7 @@ internal sealed partial class RectangleInset : IDuplicable {
     }
 
     /// <summary>
-    /// A copy with the same four edges.
+    /// A new inset with the same four values.
     /// </summary>
     public object Clone() {
         return MemberwiseClone();
