@@ -17,4 +17,12 @@ internal sealed partial class ResourceBundle
    {
       mta(properties);
    }
+
+   /// <summary>
+   /// Takes the dictionary the resources come from.
+   /// </summary>
+   private void mta(PropertyBag properties)
+   {
+      dictionary = properties;
+   }
 }

@@ -1,0 +1,10 @@
+/*
+ * Base of transforms (TransformGroup).
+ */
+
+/// <summary>
+/// Base of transforms.
+/// </summary>
+internal abstract class TransformBase
+{
+}
