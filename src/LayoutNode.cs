@@ -23,4 +23,9 @@ internal abstract class LayoutNode : IDuplicable
 	internal abstract void Arrange(LayoutArea area);
 
 	public abstract LayoutNode Clone();
+
+	object IDuplicable.Clone()
+	{
+		return Clone();
+	}
 }
