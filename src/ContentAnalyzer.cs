@@ -727,5 +727,38 @@ internal static partial class ContentAnalyzer
         public double Value4;
         public double Value5;
         public double Value6;
+
+        /// <summary>
+        /// The identity matrix.
+        /// </summary>
+        public static Matrix agth()
+        {
+            return new Matrix { Value1 = 1, Value4 = 1 };
+        }
+
+        /// <summary>
+        /// This matrix followed by other (this × other), as "cm" concatenates onto the current
+        /// matrix.
+        /// </summary>
+        public Matrix agth(Matrix other)
+        {
+            return new Matrix
+            {
+                Value1 = Value1 * other.Value1 + Value2 * other.Value3,
+                Value2 = Value1 * other.Value2 + Value2 * other.Value4,
+                Value3 = Value3 * other.Value1 + Value4 * other.Value3,
+                Value4 = Value3 * other.Value2 + Value4 * other.Value4,
+                Value5 = Value5 * other.Value1 + Value6 * other.Value3 + other.Value5,
+                Value6 = Value5 * other.Value2 + Value6 * other.Value4 + other.Value6
+            };
+        }
+
+        /// <summary>
+        /// The y coordinate of the point (x, y) mapped through the matrix.
+        /// </summary>
+        public double agth(double x, double y)
+        {
+            return Value2 * x + Value4 * y + Value6;
+        }
     }
 }
