@@ -148,17 +148,31 @@ internal partial class ContentStream2 : PropertyBag, IStreamSink
 		}
 		foreach (NodeValue item in filters)
 		{
-			string name = (item as NormalizedString)?.nxf();
-			if (name == "FlateDecode" || name == "Fl")
-			{
-				data = Inflate(data);
-			}
-			else
-			{
-				throw new NotSupportedException(name);
-			}
+			data = DecryptData(data, (item as NormalizedString)?.nxf());
 		}
 		return data;
+	}
+
+	/// <summary>
+	/// The name of the stream's single filter (the constructor decodes a font file with it to
+	/// measure its parts), or null when it names none or several.
+	/// </summary>
+	private string GetEncryptionKey(ContentStream2 source)
+	{
+		return (PdfReader.ucc(source["Filter"]) as NormalizedString)?.nxf();
+	}
+
+	/// <summary>
+	/// The data decoded with the named filter: FlateDecode (zlib) is decoded; another filter
+	/// throws NotSupportedException.
+	/// </summary>
+	private byte[] DecryptData(byte[] data, string filter)
+	{
+		if (filter == "FlateDecode" || filter == "Fl")
+		{
+			return Inflate(data);
+		}
+		throw new NotSupportedException(filter);
 	}
 
 	internal byte[] GetDecodedBytes()
