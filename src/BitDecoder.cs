@@ -19,4 +19,13 @@ internal sealed partial class BitDecoder
         // before use.
         this.Reset2();
     }
+
+    /// <summary>
+    /// Returns to the start state: no current value and position 0.
+    /// </summary>
+    private void Reset2()
+    {
+        current = -1;
+        position = 0;
+    }
 }
