@@ -92,11 +92,6 @@ internal enum VerificationOptions : int
     None = 0,
 }
 
-internal sealed class TextHolder
-{
-    private string value;
-}
-
 internal enum ValidationState : int
 {
     Unknown = 0,
@@ -304,7 +299,7 @@ internal abstract class Renderer
 /// out sequentially by default, so the declaration order is the memory order if the struct crosses
 /// into native code.
 /// </summary>
-internal struct NativeBufferInfo
+internal struct NativeBufferInfo2
 {
     public uint Size;
     public uint Flags;
@@ -365,12 +360,6 @@ internal enum FileRelationship : int
     Alternative = 2,
     Supplement = 3,
     Unspecified = 4,
-}
-
-internal enum RegistrationState : int
-{
-    None = 0,
-    Registered = 1,
 }
 
 /// <summary>
@@ -653,7 +642,7 @@ internal enum InstanceState : int
     Live = 1,
 }
 
-internal struct HandleEntry
+internal struct HandleEntry2
 {
     public int Index;
     public int Type;
@@ -739,7 +728,7 @@ internal enum ListOptions : int
     Format3 = 2,
 }
 
-internal sealed class TextBlock
+internal sealed class TextBlock2
 {
     private string text;
     private FontBase font;
@@ -1377,20 +1366,6 @@ internal interface INodeKeyList
     void SetKeys(float[] values);
 }
 
-/// <summary>
-/// Because of the Flags attribute, Bold | Italic (3) prints as "Bold, Italic". Regular is 0, so
-/// HasFlag(Regular) is true for every value; test for regular by comparing with 0.
-/// </summary>
-[Flags]
-internal enum FontStyleFlags2 : int
-{
-    Bold = 1,
-    Italic = 2,
-    Regular = 0,
-    Strikeout = 8,
-    Underline = 4,
-}
-
 internal struct HeaderMetrics
 {
     public float Version;
@@ -1860,7 +1835,7 @@ internal interface IEquationElement : IEquationSink, IEquationContext
 /// The class has no initializers, so positions and counts start at zero and source and buffer start
 /// null.
 /// </summary>
-internal sealed class BitReader
+internal sealed class BitSourceReader
 {
     private int position;
     private int bitOffset;
