@@ -520,7 +520,7 @@ namespace SelectPdf.Universal
         {
             // Casts the public relationship enum to the engine's AttachmentRelationship. The cast
             // keeps the numeric value, so the two enums must stay aligned member for member.
-            this.impl.AddAssociatedFile(filePath, (AttachmentRelationship)relationship, mimeType, description);
+            this.impl.AddAssociatedFile(filePath, (FileRelationship)relationship, mimeType, description);
         }
 
         /// <summary>
@@ -559,7 +559,7 @@ namespace SelectPdf.Universal
         {
             // Stream variant: fileName supplies the name that a path would otherwise provide, and
             // the same relationship cast applies.
-            this.impl.AddAssociatedFile(stream, fileName, (AttachmentRelationship)relationship, mimeType, description);
+            this.impl.AddAssociatedFile(stream, fileName, (FileRelationship)relationship, mimeType, description);
         }
 
         internal void EmbedFile(String path, String name, String mimeType, IDictionary<String, String> xmpProperties) 
@@ -580,7 +580,7 @@ namespace SelectPdf.Universal
             // Three enum casts carry the numeric values across to the engine's conformance,
             // relationship and attachment profile types before the invoice XML is embedded from
             // the stream.
-            this.impl.EmbedInvoiceXml(data, (ConformanceProfile)referenceData, (AttachmentRelationship)relationship, (AttachmentProfile)options);
+            this.impl.EmbedInvoiceXml(data, (ConformanceProfile)referenceData, (FileRelationship)relationship, (AttachmentProfile)options);
         }
 
         internal void EmbedFileWithData(String path, AttachmentData referenceData, PdfAttachmentRelationship relationship)
@@ -594,7 +594,7 @@ namespace SelectPdf.Universal
         {
             // Same casts as EmbedStreamWithProfile, but the engine reads the XML from the file at
             // path.
-            this.impl.EmbedInvoiceXmlFromFile(path, (ConformanceProfile)referenceData, (AttachmentRelationship)relationship, (AttachmentProfile)options);
+            this.impl.EmbedInvoiceXmlFromFile(path, (ConformanceProfile)referenceData, (FileRelationship)relationship, (AttachmentProfile)options);
         }
 
         internal bool IsModifiable() 

@@ -219,7 +219,7 @@ namespace SelectPdf.Universal
             }
             set
             {
-                GetSecurity().SetAlgorithm((EncryptionAlgorithmType)value);
+                GetSecurity().SetAlgorithm((FillStyle)value);
             }
         }
     }

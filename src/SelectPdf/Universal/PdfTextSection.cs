@@ -199,7 +199,7 @@ namespace SelectPdf.Universal
         {
             // The alignment enums are cast directly, so the public and internal alignment enums
             // must share numeric values; Text is read through the property at call time.
-            return LayoutFactory.Create((TextHorizontalAlignment)horizontalAlign, (TextVerticalAlignment)verticalAlign, rightToLeft, characterSpacing, wordSpacing, leading, Text);
+            return LayoutFactory.Create((TextAlignment)horizontalAlign, (VerticalAlignment)verticalAlign, rightToLeft, characterSpacing, wordSpacing, leading, Text);
         }
 
         /// <summary>

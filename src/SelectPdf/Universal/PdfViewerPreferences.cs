@@ -135,7 +135,7 @@ namespace SelectPdf.Universal
             {
                 // Relies on NativePageMode members having the same numeric values as
                 // PdfViewerPageMode; a C# enum cast does no range check.
-                _viewerPreferences.SetPageMode((NativePageMode)value);
+                _viewerPreferences.SetPageMode((PageMode)value);
             }
         }
         /// <summary>
