@@ -10,7 +10,7 @@ using System.Security.Authentication;
 
 namespace SelectPdf.Universal
 {
-    public partial class HtmlToPdf : IHtmlConverter, IPdfHtmlSource
+    public partial class HtmlToPdf : IHtmlConverter, PdfElementBase
     {
         private IEnumerable<SectionRenderer> GetSectionsToConvert(bool isHeader)
         {

@@ -20,7 +20,7 @@ namespace SelectPdf.Universal
     /// <summary>
     /// HTML to PDF converter.
     /// </summary>
-    public partial class HtmlToPdf : IHtmlConverter, IPdfHtmlSource
+    public partial class HtmlToPdf : IHtmlConverter, PdfElementBase
     {
         /// <summary>
         /// Options, header and footer are created once per converter and returned by reference, so
@@ -293,7 +293,7 @@ namespace SelectPdf.Universal
             return conversionResult;
         }
 
-        PdfExportOptions IPdfHtmlSource.__n3e3ff26296ccfe5fb74d32b0()
+        PdfExportOptions PdfElementBase.__n3e3ff26296ccfe5fb74d32b0()
         {
             return DefaultValues.icw;
         }

@@ -141,8 +141,8 @@ namespace SelectPdf.Universal
                     // FirstPageNumber 1 gives index 0, and 5 gives index 4. These values are set
                     // again on every draw, so a change to the footer takes effect on the next page
                     // drawn.
-                    ts.SetCurrentPageIndex(this.firstPageNumber - 1);
-                    ts.SetTotalPageCountOffset(this.totalPagesOffset);
+                    ts.SetPageNumber(this.firstPageNumber - 1);
+                    ts.SetTotalPages(this.totalPagesOffset);
                 }
                 // Every element, text or not, is drawn with the same position, page index, page
                 // count and odd-page flag that were passed in.

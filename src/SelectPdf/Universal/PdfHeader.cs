@@ -140,8 +140,8 @@ namespace SelectPdf.Universal
                     // For example, FirstPageNumber 3 gives index 2. The values are applied again
                     // each time the header is drawn, so later property changes affect the next
                     // page drawn.
-                    ts.SetCurrentPageIndex(this.firstPageNumber - 1);
-                    ts.SetTotalPageCountOffset(this.totalPagesOffset);
+                    ts.SetPageNumber(this.firstPageNumber - 1);
+                    ts.SetTotalPages(this.totalPagesOffset);
                 }
                 // Text and non-text elements alike are drawn at the same x and y, with the
                 // caller's page index, page count and odd-page flag.

@@ -12,7 +12,7 @@ namespace SelectPdf.Universal {
     /// <summary>
     /// Represents a html section added in PDF document.
     /// </summary>
-    public class PdfHtmlSection : PdfSectionElement, IPdfPositionedElement, IPdfSettingsProvider, IConversionRequest, IPdfHtmlSource, IConverterOptions {
+    public class PdfHtmlSection : PdfSectionElement, IPdfPositionedElement, IPdfSettingsProvider, IConversionRequest, PdfElementBase, IConverterOptions {
         /// <summary>
         /// Html section constructor
         /// </summary>
@@ -218,25 +218,25 @@ namespace SelectPdf.Universal {
         /// mapping goes by underlying number with no range check, so a member means the same on
         /// both sides only if their numbers line up.
         /// </summary>
-        CssMediaTypeCode IPdfSettingsProvider.__n03369d0647d254d240ffdd73() {
+        CssMediaTypeCode IPdfSettingsProvider.GetCssMediaType() {
             return (CssMediaTypeCode)this.CssMediaType;
         }
 
         /// <summary>
         /// Always reports AutoMode.Automatic; no property of this class changes it.
         /// </summary>
-        AutoMode IConversionRequest.__n0750a746f2e9176ab6d20178() {
+        AutoMode IConversionRequest.GetAuthenticationMode() {
             return AutoMode.Automatic;
         }
 
         /// <summary>
         /// Always null for a section, as are the next two members; no field here backs them.
         /// </summary>
-        string IConversionRequest.__n49520e4945ab8ba9164361c1() {
+        string IConversionRequest.GetDownloadCookieDomain() {
             return null;
         }
 
-        string IConversionRequest.__n6bfe9f04aa0408ee7486dfa9() {
+        string IConversionRequest.GetDownloadCookieName() {
             return null;
         }
 
@@ -244,7 +244,7 @@ namespace SelectPdf.Universal {
         /// Returns null rather than an empty array, so a consumer of this member gets no array at
         /// all.
         /// </summary>
-        string[] IConversionRequest.__nafb82dc6fb11ed7a74f20ff8() {
+        string[] IConversionRequest.GetDownloadCookieNames() {
             return null;
         }
 
@@ -780,7 +780,7 @@ namespace SelectPdf.Universal {
         /// <summary>
         /// Username for Basic/ Digest authentication
         /// </summary>
-        string IConversionRequest.__nd15513c4d699006b72ea179a() {
+        string IConversionRequest.GetLoginUsername() {
             // Reads straight from the Authentication object, which is readonly and created with
             // the section, so it is never null here.
             return this.Authentication.Username;
@@ -789,7 +789,7 @@ namespace SelectPdf.Universal {
         /// <summary>
         /// Password for Basic/ Digest authentication
         /// </summary>
-        string IConversionRequest.__n550dbf43bd779d4dffc0c042() {
+        string IConversionRequest.GetLoginPassword() {
             return this.Authentication.Password;
         }
 
@@ -797,7 +797,7 @@ namespace SelectPdf.Universal {
         /// Reads the property rather than the field so the global fallback applies, then casts by
         /// underlying value.
         /// </summary>
-        PdfRenderingEngine IConversionRequest.__n2452bfc1fb5a80c493e26aee() {
+        PdfRenderingEngine IConversionRequest.GetRenderingEngine() {
             return (PdfRenderingEngine)this.RenderingEngine;
         }
 
@@ -805,7 +805,7 @@ namespace SelectPdf.Universal {
         /// Casts by underlying value, so an HttpCacheMode member maps to the HttpCacheCode with the
         /// same number.
         /// </summary>
-        HttpCacheCode IConversionRequest.__n27ab64c971989b5adce544fa() {
+        HttpCacheCode IConversionRequest.GetHttpCache() {
             return (HttpCacheCode)this.HttpCache;
         }
 
@@ -813,7 +813,7 @@ namespace SelectPdf.Universal {
         /// Converts the proxy options with ToNativeProxy, and returns null when the options object
         /// is null.
         /// </summary>
-        ProxyConfig IConversionRequest.__n9d815eb2fe675523228435ef() {
+        ProxyConfig IConversionRequest.GetProxyConfig() {
             var proxy = this.ProxyOptions;
             if(proxy == null) {
                 return null;
@@ -826,7 +826,7 @@ namespace SelectPdf.Universal {
         /// LoginOptions has a public setter, so it can be null. In that case this returns null and
         /// ToNativeLogin is not called.
         /// </summary>
-        LoginConfig IConversionRequest.__nd60435d8be74ae510315fe46() {
+        LoginConfig IConversionRequest.GetLoginConfig() {
             var login = this.LoginOptions;
             if(login == null) {
                 return null;
@@ -839,7 +839,7 @@ namespace SelectPdf.Universal {
         /// Casts the trimming mode by underlying value. The ManagedContentTrimming on/off flag is
         /// not consulted here.
         /// </summary>
-        ContentTrimmingCode IPdfSettingsProvider.__n222a8fcc857a30cf46213e57() {
+        ContentTrimmingCode IPdfSettingsProvider.GetContentTrimmingMode() {
             return (ContentTrimmingCode)this.ManagedContentTrimmingMode;
         }
     }

@@ -4,7 +4,7 @@
  * and then load the image bytes. Any failure while loading is turned into an HtmlToPdfException
  * that carries only the cause's message. Transparency starts at 100 and can be changed at any time
  * before drawing. DrawSection passes the stored stream, rectangle, X scale, transparency and the
- * element's links to the image renderer.
+ * element's export options to the image renderer.
  */
 using System;
 using System.IO;
@@ -124,7 +124,7 @@ namespace SelectPdf.Universal {
             float pdfGraphicsScaleY, int splittedXIndex, int splittedYIndex, bool forceNoClip) {
             // render image section
             ImageRenderer.RenderFromImage(pdfContext, _imageStream, X, Y, Width, Height,
-                pdfGraphicsScaleX, _transparency, ((PdfElementBase)this).GetLinks());
+                pdfGraphicsScaleX, _transparency, ((PdfElementBase)this).__n3e3ff26296ccfe5fb74d32b0());
         }
     }
 }

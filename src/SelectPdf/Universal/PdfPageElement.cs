@@ -116,9 +116,9 @@ namespace SelectPdf.Universal
 
 		#endregion
 
-		ElementContext PdfElementBase.__n3e3ff26296ccfe5fb74d32b0()
+		PdfExportOptions PdfElementBase.__n3e3ff26296ccfe5fb74d32b0()
 		{
-			return Defaults.icw;
+			return DefaultValues.icw;
 		}
 
 		internal virtual System.Threading.Tasks.Task RenderAsync(RenderContext c, System.Threading.CancellationToken token)

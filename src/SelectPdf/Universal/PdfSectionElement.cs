@@ -75,9 +75,9 @@ namespace SelectPdf.Universal
 
 		#region Inner-Methods
 
-		internal abstract void DrawSection(PdfGraphics g, float x, float y, int width, int height, bool avoidCutText);
+		internal abstract void DrawSection(IPdfCanvas g, float x, float y, int width, int height, bool avoidCutText);
 
-		internal virtual IList<ContentItem> GetElements()
+		internal virtual IList<IRenderItem> GetElements()
 		{
 			return null;
 		}
