@@ -31,6 +31,12 @@ namespace SelectPdf.Universal {
         float _bottom;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="PdfMargins"/> class with all four margins 0.
+        /// </summary>
+        public PdfMargins() {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="PdfMargins"/> class.
         /// </summary>
         /// <param name="all">The margin for all sides.</param>
