@@ -1464,7 +1464,7 @@ namespace SelectPdf.Universal
             return null;
         }
 
-        ConverterHandle IPdfConversionSettings.GetFooterFont()
+        FontHandle IPdfConversionSettings.GetFooterFont()
         {
             return null;
         }

@@ -518,7 +518,7 @@ namespace SelectPdf.Universal
         /// </remarks>
         public void AddAssociatedFile(string filePath, PdfAttachmentRelationship relationship, string mimeType, string description)
         {
-            // Casts the public relationship enum to the engine's AttachmentRelationship. The cast
+            // Casts the public relationship enum to the engine's FileRelationship. The cast
             // keeps the numeric value, so the two enums must stay aligned member for member.
             this.impl.AddAssociatedFile(filePath, (FileRelationship)relationship, mimeType, description);
         }
