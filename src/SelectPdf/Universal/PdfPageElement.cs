@@ -126,7 +126,7 @@ namespace SelectPdf.Universal
 			return System.Threading.Tasks.Task.CompletedTask;
 		}
 
-		internal virtual void DrawGraphics(PdfGraphics g, float x, float y, int width, int height)
+		internal virtual void DrawGraphics(IPdfCanvas g, float x, float y, int width, int height)
 		{
 		}
 
@@ -138,7 +138,7 @@ namespace SelectPdf.Universal
 		/// Both IDrawable entry points only forward, so subclasses change drawing by overriding
 		/// DrawGraphics or DrawShape.
 		/// </summary>
-		void IDrawable.__n0279438b403104191e38654a(PdfGraphics g, float x, float y, int width, int height)
+		void IDrawable.__n0279438b403104191e38654a(IPdfCanvas g, float x, float y, int width, int height)
 		{
 			this.DrawGraphics(g, x, y, width, height);
 		}
@@ -182,11 +182,11 @@ namespace SelectPdf.Universal
 		/// </summary>
 		private bool isMarked = false;
 
-		internal void BeginMarking(PdfGraphics c, PdfShape rt)
+		internal void BeginMarking(IPdfCanvas c, PdfShape rt)
 		{
 			this.isMarked = MarkedContentHelper.abdg(this.CreateTagInfo(), c, rt);
 		}
-		internal void EndMarking(PdfGraphics c)
+		internal void EndMarking(IPdfCanvas c)
 		{
 			MarkedContentHelper.abdh(c, this.isMarked);
 			this.isMarked = false;
@@ -209,7 +209,7 @@ namespace SelectPdf.Universal
 			return attributes;
 		}
 
-		internal bool TryMark(PdfGraphics c, PdfShape rt)
+		internal bool TryMark(IPdfCanvas c, PdfShape rt)
 		{
 			return MarkedContentHelper.abdh(this.CreateTagInfo(), c, rt);
 		}
@@ -219,7 +219,7 @@ namespace SelectPdf.Universal
 			return MarkedContentHelper.abdg(this.CreateTagInfo(), rt);
 		}
 
-		internal void ApplyTag(PdfGraphics c, PdfShape rt)
+		internal void ApplyTag(IPdfCanvas c, PdfShape rt)
 		{
 			MarkedContentHelper.aovw(this.CreateTagInfo(), c, rt);
 		}
