@@ -31,9 +31,9 @@ namespace SelectPdf.Universal {
         float _bottom;
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="PdfMargins"/> class with all four margins 0.
+        /// Margins of 0 on every side.
         /// </summary>
-        public PdfMargins() {
+        public PdfMargins() : this(0f) {
         }
 
         /// <summary>
