@@ -1,45 +1,322 @@
 /*
- * Lists lookup candidates for a locale name, most specific first. It yields the full name, then
- * the part before the first hyphen, then the name with each of three fixed suffixes removed where
- * it ends with one.
+ * The document engine behind PdfDocument: it keeps the pages, the document-level settings
+ * (standard, compression, default page margins, image options, file name, language) and the
+ * closed state, and writes the whole document as a PDF file: catalog, page tree, one page object
+ * and content stream per page, information dictionary, cross-reference table and trailer.
  */
 using System;
-using System.Buffers;
 using System.Collections.Generic;
-using System.Net.Http;
-using System.IO.Compression;
-using System.Security.Cryptography;
-using SelectPdf.Universal;
-using System.Security.Cryptography.X509Certificates;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Threading.Tasks;
 
 internal sealed class LocaleVariants
-    {
-        private static IEnumerable<string> EnumerateVariants(string locale)
-        {
-            if (string.IsNullOrEmpty(locale))
-            {
-                yield break;
-            }
+{
+	/// <summary>
+	/// The public object that owns this engine (a PdfDocument).
+	/// </summary>
+	internal readonly object _owner;
 
-            yield return locale;
+	private readonly DefaultValues defaults;
 
-            int sep = locale.IndexOf('-');
-            // sep > 0 keeps a leading hyphen from producing an empty prefix; e.g. "en-US" adds
-            // "en".
-            if (sep > 0)
-            {
-                yield return locale.Substring(0, sep);
-            }
+	private readonly List<PageContent> pages = new List<PageContent>();
 
-            string[] suffixes = { StringLookup.sfz(-1029433956), StringLookup.sfz(-1029363339), StringLookup.sfz(-1029433975) };
-            foreach (var suffix in suffixes)
-            {
-                // The length check stops a locale equal to a suffix from yielding an empty string.
-                // Repeated candidates are not removed.
-                if (locale.EndsWith(suffix, StringComparison.Ordinal) && locale.Length > suffix.Length)
-                {
-                    yield return locale.Substring(0, locale.Length - suffix.Length);
-                }
-            }
-        }
-    }
+	private readonly List<Task> pending = new List<Task>();
+
+	private PdfStandardCode level;
+
+	private bool locked;
+
+	private bool closed;
+
+	private float marginLeft;
+
+	private float marginRight;
+
+	private float marginTop;
+
+	private float marginBottom;
+
+	private string subject;
+
+	internal PdfCompressionCode Compression;
+
+	internal string FileName;
+
+	internal bool ImagesCompression;
+
+	internal int JpegQuality;
+
+	internal int MaxImageSize;
+
+	internal LocaleVariants(object owner, DefaultValues defaults)
+	{
+		_owner = owner;
+		this.defaults = defaults;
+		Compression = defaults.Compression;
+	}
+
+	/// <summary>
+	/// Brings the engine to the state of a new, empty document of the full standard.
+	/// </summary>
+	internal void Reset()
+	{
+		ThrowIfClosed();
+		pages.Clear();
+		level = PdfStandardCode.Full;
+		locked = false;
+		Compression = defaults.Compression;
+	}
+
+	/// <summary>
+	/// Resets the engine for the given standard. A locked engine (the one the converter builds)
+	/// keeps its header and footer as the converter sets them.
+	/// </summary>
+	internal void InitializeWithLevel(PdfStandardCode code, bool isLocked)
+	{
+		Reset();
+		level = code;
+		locked = isLocked;
+	}
+
+	internal PdfStandardCode GetLevel()
+	{
+		return level;
+	}
+
+	internal bool IsLocked()
+	{
+		return locked;
+	}
+
+	internal bool IsClosed()
+	{
+		return closed;
+	}
+
+	internal void ThrowIfClosed()
+	{
+		if (closed)
+		{
+			throw new ObjectDisposedException(GetType().Name);
+		}
+	}
+
+	internal void SetCompression(PdfCompressionCode code)
+	{
+		Compression = code;
+	}
+
+	internal void SetOptimizeImages(bool value)
+	{
+		ImagesCompression = value;
+	}
+
+	internal void SetImageQuality(int value)
+	{
+		JpegQuality = value;
+	}
+
+	internal string GetDocumentSubject()
+	{
+		return subject;
+	}
+
+	internal void SetDocumentSubject(string value)
+	{
+		subject = value;
+	}
+
+	/// <summary>
+	/// Sets the margins new pages get when none are given (left, right, top, bottom).
+	/// </summary>
+	internal void SetPageMargins(float left, float right, float top, float bottom)
+	{
+		marginLeft = left;
+		marginRight = right;
+		marginTop = top;
+		marginBottom = bottom;
+	}
+
+	internal int GetPageCount()
+	{
+		return pages.Count;
+	}
+
+	internal PageContent GetPage(int index)
+	{
+		return pages[index];
+	}
+
+	/// <summary>
+	/// Creates a page and places it at <paramref name="index"/> (the end for -1). A missing size
+	/// gives the default size, missing margins the document margins; the orientation turns the
+	/// size (see PageContent).
+	/// </summary>
+	internal PageContent InsertPage(int index, PageDimensions? size, float[] margins, OrientationValue? orientation)
+	{
+		ThrowIfClosed();
+		PageContent page = new PageContent(this, size ?? defaults.PageSize, orientation);
+		page.Left = margins != null ? margins[0] : marginLeft;
+		page.Right = margins != null ? margins[1] : marginRight;
+		page.Top = margins != null ? margins[2] : marginTop;
+		page.Bottom = margins != null ? margins[3] : marginBottom;
+		InsertPage(index, page);
+		return page;
+	}
+
+	/// <summary>
+	/// Places an existing page at <paramref name="index"/> (the end for -1) and binds it to this
+	/// document.
+	/// </summary>
+	internal void InsertPage(int index, PageContent page)
+	{
+		ThrowIfClosed();
+		page._pdfDocument = this;
+		pages.Insert(index < 0 ? pages.Count : index, page);
+		for (int i = 0; i < pages.Count; i++)
+		{
+			pages[i]._pageIndex = i;
+		}
+	}
+
+	/// <summary>
+	/// Takes the page out of the document; the pages after it move up one place.
+	/// </summary>
+	internal void RemovePage(PageContent page)
+	{
+		ThrowIfClosed();
+		if (pages.Remove(page))
+		{
+			page._pdfDocument = null;
+			for (int i = 0; i < pages.Count; i++)
+			{
+				pages[i]._pageIndex = i;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Registers work that adds content asynchronously, so that closing waits for it.
+	/// </summary>
+	internal void AddPending(Task task)
+	{
+		lock (pending)
+		{
+			pending.Add(task);
+		}
+	}
+
+	internal void WaitForPending()
+	{
+		Task[] tasks;
+		lock (pending)
+		{
+			tasks = pending.ToArray();
+			pending.Clear();
+		}
+		Task.WaitAll(tasks);
+	}
+
+	/// <summary>
+	/// Closes the engine: no page can be added or written afterwards. With
+	/// <paramref name="completely"/> the pages and their content are released too.
+	/// </summary>
+	internal void Dispose2(bool completely)
+	{
+		closed = true;
+		if (completely)
+		{
+			foreach (PageContent page in pages)
+			{
+				page.Content.Dispose();
+				page._pdfDocument = null;
+			}
+			pages.Clear();
+		}
+	}
+
+	internal byte[] ToBytes()
+	{
+		MemoryStream output = new MemoryStream();
+		WriteToStream(output);
+		return output.ToArray();
+	}
+
+	/// <summary>
+	/// Writes the document as a PDF file to <paramref name="output"/>.
+	/// </summary>
+	internal void WriteToStream(Stream output)
+	{
+		if (output == null)
+		{
+			throw new ArgumentNullException(nameof(output));
+		}
+		ThrowIfClosed();
+		WriterState writer = new WriterState();
+		int catalog = writer.ReserveObject();
+		int tree = writer.ReserveObject();
+		int info = writer.ReserveObject();
+		int[] pageObjects = new int[pages.Count];
+		int[] contentObjects = new int[pages.Count];
+		for (int i = 0; i < pages.Count; i++)
+		{
+			pageObjects[i] = writer.ReserveObject();
+			contentObjects[i] = writer.ReserveObject();
+		}
+
+		writer.WriteHeader(output, level == PdfStandardCode.PdfA ? "1.4" : "1.7");
+		string lang = string.IsNullOrEmpty(subject) ? "" : " /Lang " + TextString(subject);
+		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + " >>");
+
+		StringBuilder kids = new StringBuilder();
+		foreach (int number in pageObjects)
+		{
+			kids.Append(kids.Length == 0 ? "" : " ").Append(number).Append(" 0 R");
+		}
+		writer.WriteObject(output, tree, "<< /Type /Pages /Kids [" + kids + "] /Count " + pages.Count + " >>");
+		writer.WriteObject(output, info, "<< /CreationDate " + TextString(DateString(DateTime.Now)) + " >>");
+
+		for (int i = 0; i < pages.Count; i++)
+		{
+			PageContent page = pages[i];
+			writer.WriteObject(output, pageObjects[i], "<< /Type /Page /Parent " + tree + " 0 R /MediaBox [0 0 "
+				+ WriterState.Number(page.Size.GetWidth()) + " " + WriterState.Number(page.Size.GetHeight())
+				+ "] /Rotate " + page.GetRotation() + " /Resources << >> /Contents " + contentObjects[i] + " 0 R >>");
+			writer.WriteStreamObject(output, contentObjects[i], "", page.Content.ToArray(), Compression);
+		}
+		writer.WriteXrefAndTrailer(output, catalog, info);
+	}
+
+	/// <summary>
+	/// A PDF date string: D:YYYYMMDDHHmmSS followed by the offset from UTC as +HH'mm'.
+	/// </summary>
+	private static string DateString(DateTime time)
+	{
+		TimeSpan offset = TimeZoneInfo.Local.GetUtcOffset(time);
+		return "D:" + time.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture) + (offset < TimeSpan.Zero ? "-" : "+")
+			+ offset.ToString("hh", CultureInfo.InvariantCulture) + "'" + offset.ToString("mm", CultureInfo.InvariantCulture) + "'";
+	}
+
+	/// <summary>
+	/// A PDF literal string: ASCII text in parentheses with \, ( and ) escaped; other text as UTF-16BE
+	/// with a byte-order mark in hex.
+	/// </summary>
+	private static string TextString(string text)
+	{
+		foreach (char c in text)
+		{
+			if (c < 32 || c > 126)
+			{
+				StringBuilder hex = new StringBuilder("<FEFF");
+				foreach (char d in text)
+				{
+					hex.Append(((int)d).ToString("X4", CultureInfo.InvariantCulture));
+				}
+				return hex.Append('>').ToString();
+			}
+		}
+		return "(" + text.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ")";
+	}
+}

@@ -45,7 +45,7 @@ namespace SelectPdf.Universal
 		readonly PdfBookmark _parent;
 
 		/// <summary>
-		/// Builds the top-level collection of a document; the document.ahis.agqb() test decides
+		/// Builds the top-level collection of a document; the document.impl.agqb() test decides
 		/// which outline root is fetched and where the entry list comes from.
 		/// </summary>
 		internal PdfBookmarksCollection(PdfDocument document)
@@ -55,14 +55,14 @@ namespace SelectPdf.Universal
 
 			_document = document;
 
-			if (document.ahis.agqb())
+			if (document.impl.agqb())
 			{
-				_rootOutline = document.ahis.aqan();
+				_rootOutline = document.impl.aqan();
 				_children = ((AnimationInfo)_rootOutline).__n1699a0bb2e324d844efd111c();
 			}
 			else
 			{
-				_outlines = document.ahis.aqam();
+				_outlines = document.impl.aqam();
 				_children = ((AnimationInfo)_outlines).__n1699a0bb2e324d844efd111c();
 			}
 		}
@@ -406,7 +406,7 @@ namespace SelectPdf.Universal
 		{
 			var document = __n2e194aa86ae66722040f38ae();
 			if (document != null)
-				document.ahis.aqbg();
+				document.impl.aqbg();
 
 			// The canvas object is fetched a second time here and handed to the element, which
 			// draws itself onto it.

@@ -336,7 +336,7 @@ namespace SelectPdf.Universal
 
         LocaleVariants IHtmlConverter.__n285dc7fd91b2971c323815c9(PdfStandardCode document)
         {
-            return new PdfDocument(document).ahis;
+            return new PdfDocument(document).impl;
         }
 
         void IHtmlConverter.__n285dc7fd91b2971c323815c9(LocaleVariants result)

@@ -41,7 +41,7 @@ namespace SelectPdf.Universal
         /// </summary>
         private ServiceHandle GetInformation()
         {
-            return GetDocument().document.GetInformation();
+            return GetDocument().impl.GetInformation();
         }
 
         /// <summary>

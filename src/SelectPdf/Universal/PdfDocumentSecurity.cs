@@ -22,7 +22,7 @@ namespace SelectPdf.Universal
         {
             // Fetched here, once, unlike the information wrapper, which asks the document again on
             // every access.
-            _security = document.document.GetSecurity();
+            _security = document.impl.GetSecurity();
         }
 
         /// <summary>

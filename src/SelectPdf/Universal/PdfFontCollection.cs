@@ -73,7 +73,7 @@ namespace SelectPdf.Universal
         {
             // This check runs before the font is created, so if the document state refuses the
             // change, no font is built and nothing is added.
-            this.document.state.EnsureNotInitialized();
+            this.document.impl.EnsureNotInitialized();
             // Every factory overload in this class passes the same value 10 as the second
             // argument.
             PdfFont font = PdfFont.CreateStandardFont(stdFont, 10);
@@ -86,7 +86,7 @@ namespace SelectPdf.Universal
         /// </summary>
         public PdfFont Add(PdfStandardCJKFont stdCJKFont)
         {
-            this.document.state.EnsureNotInitialized();
+            this.document.impl.EnsureNotInitialized();
             PdfFont font = PdfFont.CreateCJKFont(stdCJKFont, 10);
             this.fonts.Add(font);
             return font;
@@ -97,7 +97,7 @@ namespace SelectPdf.Universal
         /// </summary>
         public PdfFont Add(string fontFilename)
         {
-            this.document.state.EnsureNotInitialized();
+            this.document.impl.EnsureNotInitialized();
             PdfFont font = PdfFont.CreateFromFile(fontFilename, 10);
             this.fonts.Add(font);
             return font;
@@ -108,7 +108,7 @@ namespace SelectPdf.Universal
         /// </summary>
         public PdfFont Add(byte[] fontData)
         {
-            this.document.state.EnsureNotInitialized();
+            this.document.impl.EnsureNotInitialized();
             PdfFont font = PdfFont.CreateFromBytes(fontData, 10);
             this.fonts.Add(font);
             return font;
@@ -119,7 +119,7 @@ namespace SelectPdf.Universal
         /// </summary>
         public PdfFont Add(Stream fontStream)
         {
-            this.document.state.EnsureNotInitialized();
+            this.document.impl.EnsureNotInitialized();
             PdfFont font = PdfFont.CreateFromStream(fontStream, 10);
             this.fonts.Add(font);
             return font;
@@ -149,7 +149,7 @@ namespace SelectPdf.Universal
 
             // The null check runs first, so a null argument throws ArgumentNullException even when
             // the state check would also fail.
-            this.document.state.EnsureNotInitialized();
+            this.document.impl.EnsureNotInitialized();
             PdfFont font = PdfFont.CreateFromSystemFont(systemFont);
             this.fonts.Add(font);
             return font;

@@ -342,7 +342,7 @@ namespace SelectPdf.Universal {
             // A page not attached to a document skips the closed check but is still validated and
             // rendered.
             if (doc != null) {
-                doc._impl.ThrowIfClosed();
+                doc.impl.ThrowIfClosed();
             }
 
             // add element do current page;
@@ -368,7 +368,7 @@ namespace SelectPdf.Universal {
             PdfDocument document = GetDocument();
             // The tag checks apply only when the page belongs to a document that creates tagged
             // PDF.
-            if (document == null || !document._impl.IsCreateTaggedPdf()) {
+            if (document == null || !document.impl.IsCreateTaggedPdf()) {
                 return;
             }
 

@@ -34,7 +34,7 @@ namespace SelectPdf.Universal {
         internal GraphicsState GetPageTree() {
             // The tree is fetched again on every call rather than cached, so each member sees its
             // current state.
-            return Document._impl.GetPages();
+            return Document.impl.GetPages();
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace SelectPdf.Universal {
         public int Count {
             get {
                 // make sure document is not closed
-                Document._impl.ThrowIfClosed();
+                Document.impl.ThrowIfClosed();
 
                 // Count reads the tree each time, so it reflects adds and removes immediately.
                 return GetPageTree().Count();
@@ -73,7 +73,7 @@ namespace SelectPdf.Universal {
         public PdfPage this[int index] {
             get {
                 // make sure document is not closed
-                Document._impl.ThrowIfClosed();
+                Document.impl.ThrowIfClosed();
 
                 // check that index is valid
                 if (index < 0 || index >= Count) {
@@ -87,7 +87,7 @@ namespace SelectPdf.Universal {
             }
             set {
                 // make sure document is not closed
-                Document._impl.ThrowIfClosed();
+                Document.impl.ThrowIfClosed();
 
                 // check that value is valid
                 if (value == null) {
@@ -95,7 +95,7 @@ namespace SelectPdf.Universal {
                 }
 
                 // check that the page is not already closed
-                if (Document._impl.IsClosed()) {
+                if (Document.impl.IsClosed()) {
                     throw new PdfDocumentException("The page is already closed.");
                 }
 
@@ -164,7 +164,7 @@ namespace SelectPdf.Universal {
         /// <returns>The PdfPage object that represents the added page.</returns>
         internal PdfPage AddWithSettings(PdfCustomPageSize pageSize, PdfMargins pageMargins, PdfPageOrientation? pageOrientation) {
             // make sure document is not closed
-            Document._impl.ThrowIfClosed();
+            Document.impl.ThrowIfClosed();
 
             // add page to document
             return PdfPage.GetOrCreate(GetPageTree().AddPage(GetNullableSize(pageSize),
@@ -228,7 +228,7 @@ namespace SelectPdf.Universal {
         /// <returns>The zero-based index of the newly added page.</returns>
         public int Add(PdfPage existingPage) {
             // make sure document is not closed
-            Document._impl.ThrowIfClosed();
+            Document.impl.ThrowIfClosed();
 
             // check that page value is valid
             if (existingPage == null) {
@@ -236,7 +236,7 @@ namespace SelectPdf.Universal {
             }
 
             // check the document state
-            if (Document._impl.IsClosed()) {
+            if (Document.impl.IsClosed()) {
                 throw new PdfDocumentException("Only closed pages can be added to an opened document.");
             }
 
@@ -244,7 +244,7 @@ namespace SelectPdf.Universal {
             GetPageTree().AddPage(existingPage.content);
 
             // get the index of page added
-            return Document._impl.GetPdfPages().GetChildElements().Size() - 1;
+            return Document.impl.GetPdfPages().GetChildElements().Size() - 1;
         }
 
         /// <summary>
@@ -253,7 +253,7 @@ namespace SelectPdf.Universal {
         /// <param name="pages">The pages to add.</param>
         public void Add(PdfPage[] pages) {
             // make sure document is not closed
-            Document._impl.ThrowIfClosed();
+            Document.impl.ThrowIfClosed();
 
             // check that specified pages are valid
             if (pages == null) {
@@ -280,7 +280,7 @@ namespace SelectPdf.Universal {
         public PdfPage Insert(int index, PdfCustomPageSize pageSize, 
             PdfMargins pageMargins, PdfPageOrientation pageOrientation) {
             // make sure document is not closed
-            Document._impl.ThrowIfClosed();
+            Document.impl.ThrowIfClosed();
 
             // insert new page in position
             return InsertWithSettings(index, pageSize, pageMargins, pageOrientation);
@@ -297,12 +297,12 @@ namespace SelectPdf.Universal {
         internal PdfPage InsertWithSettings(int index, PdfCustomPageSize pageSize,
             PdfMargins pageMargins, PdfPageOrientation? pageOrientation) {
             // check that the page is not already closed
-            if (Document._impl.IsClosed()) {
+            if (Document.impl.IsClosed()) {
                 throw new PdfDocumentException("The page is already closed.");
             }
 
             // check that index is valid
-            if (index < 0 || index > Document._impl.GetPdfPages().GetChildElements().Size()) {
+            if (index < 0 || index > Document.impl.GetPdfPages().GetChildElements().Size()) {
                 // The upper bound counts the child elements of GetPdfPages. Index equal to that
                 // size is allowed and places the page after the last one; for example, with 4
                 // pages, indexes 0 to 4 are accepted.
@@ -321,7 +321,7 @@ namespace SelectPdf.Universal {
         /// <param name="existingPage">The page to insert.</param>
         public void Insert(int index, PdfPage existingPage) {
             // make sure document is not closed
-            Document._impl.ThrowIfClosed();
+            Document.impl.ThrowIfClosed();
 
             // check that page value is valid
             if (existingPage == null) {
@@ -329,12 +329,12 @@ namespace SelectPdf.Universal {
             }
 
             // check that the page is not already closed
-            if (Document._impl.IsClosed()) {
+            if (Document.impl.IsClosed()) {
                 throw new PdfDocumentException("The page is already closed.");
             }
 
             // check that index is valid
-            if (index < 0 || index > Document._impl.GetPdfPages().GetChildElements().Size()) {
+            if (index < 0 || index > Document.impl.GetPdfPages().GetChildElements().Size()) {
                 // The same range as in InsertWithSettings applies: 0 up to and including the
                 // current page count.
                 throw new ArgumentOutOfRangeException("index");
@@ -350,7 +350,7 @@ namespace SelectPdf.Universal {
         /// <param name="page">The page to remove.</param>
         public void Remove(PdfPage page) {
             // make sure document is not closed
-            Document._impl.ThrowIfClosed();
+            Document.impl.ThrowIfClosed();
 
             // check that page value is valid
             if (page == null) {
@@ -367,7 +367,7 @@ namespace SelectPdf.Universal {
         /// <param name="index">The zero-based index of the page to remove.</param>
         public void RemoveAt(int index) {
             // make sure document is not closed
-            Document._impl.ThrowIfClosed();
+            Document.impl.ThrowIfClosed();
 
             // check that index is valid
             if (index < 0 || index >= Count) {
@@ -387,7 +387,7 @@ namespace SelectPdf.Universal {
         /// <returns>True if found; false otherwise.</returns>
         public bool Contains(PdfPage page) {
             // make sure document is not closed
-            Document._impl.ThrowIfClosed();
+            Document.impl.ThrowIfClosed();
 
             if (page == null) {
                 // A null page is reported as absent instead of throwing.
@@ -415,7 +415,7 @@ namespace SelectPdf.Universal {
         /// <returns>The zero-based index of the first occurrence of the page</returns>
         public int IndexOf(PdfPage page) {
             // make sure document is not closed
-            Document._impl.ThrowIfClosed();
+            Document.impl.ThrowIfClosed();
 
             if (page == null) {
                 // A null page gives -1, the same result as a page that is not found.
@@ -440,7 +440,7 @@ namespace SelectPdf.Universal {
         /// <returns>An IEnumerator object that can be used to iterate through the collection.</returns>
         public IEnumerator<PdfPage> GetEnumerator() {
             // make sure document is not closed
-            Document._impl.ThrowIfClosed();
+            Document.impl.ThrowIfClosed();
 
             // Because this is an iterator, the closed check above runs on the first MoveNext, not
             // when GetEnumerator is called. Count is captured once, so pages added during

@@ -77,7 +77,7 @@ namespace SelectPdf.Universal
             this.document = document;
             // The options receive this template as their first argument; the collection later
             // casts each entry's Owner back to PdfTemplate, which depends on that link.
-            templateOptions = new TemplateOptions(this, drawable, type, document?.InternalDocument);
+            templateOptions = new TemplateOptions(this, drawable, type, document?.impl);
             // New templates start in the foreground, so Foreground reads true and Background false
             // until changed.
             drawable.SetForeground(true);
@@ -338,7 +338,7 @@ namespace SelectPdf.Universal
             // validation and rendering.
             if (document != null)
             {
-                document.InternalDocument.CheckState();
+                document.impl.CheckState();
             }
 
             // Validation runs before rendering, so a null element throws before anything reaches

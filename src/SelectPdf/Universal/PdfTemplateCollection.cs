@@ -26,7 +26,7 @@ namespace SelectPdf.Universal
         internal PdfTemplateCollection(PdfDocument document)
         {
             this.document = document;
-            templateList = new TemplateList(document.InternalDocument);
+            templateList = new TemplateList(document.impl);
         }
 
         /// <summary>

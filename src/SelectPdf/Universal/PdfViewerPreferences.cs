@@ -30,7 +30,7 @@ namespace SelectPdf.Universal
                 throw new PdfDocumentException(StringResources.sfz(-1029299811));
             // All later reads and writes through this wrapper go to whatever preference set the
             // container returns here.
-            _viewerPreferences = pdfDocument._container.GetViewerPreferences();
+            _viewerPreferences = pdfDocument.impl.GetViewerPreferences();
         }
         #endregion
         #region Properties

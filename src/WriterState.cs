@@ -1,0 +1,132 @@
+/*
+ * Byte position and object offsets of a PDF file being written, and the writing of its parts: the
+ * header, numbered objects, stream objects (Flate-compressed by the compression level), the
+ * cross-reference table and the trailer. Object numbers are handed out from 1 in order.
+ */
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+
+internal sealed class WriterState
+{
+	private readonly List<long> offsets = new List<long>();
+
+	private long position;
+
+	/// <summary>
+	/// Hands out the next object number; its offset is set when the object is written.
+	/// </summary>
+	internal int ReserveObject()
+	{
+		offsets.Add(-1);
+		return offsets.Count;
+	}
+
+	internal void Write(Stream output, string text)
+	{
+		byte[] data = Encoding.GetEncoding(28591).GetBytes(text);
+		output.Write(data, 0, data.Length);
+		position += data.Length;
+	}
+
+	internal void Write(Stream output, byte[] data)
+	{
+		output.Write(data, 0, data.Length);
+		position += data.Length;
+	}
+
+	/// <summary>
+	/// Writes the version line and a comment of four bytes above 127 that marks the file as binary.
+	/// </summary>
+	internal void WriteHeader(Stream output, string version)
+	{
+		Write(output, "%PDF-" + version + "\n");
+		Write(output, new byte[] { (byte)'%', 0xE2, 0xE3, 0xCF, 0xD3, (byte)'\n' });
+	}
+
+	/// <summary>
+	/// Writes object <paramref name="number"/> holding the given dictionary or other value.
+	/// </summary>
+	internal void WriteObject(Stream output, int number, string value)
+	{
+		offsets[number - 1] = position;
+		Write(output, number + " 0 obj\n" + value + "\nendobj\n");
+	}
+
+	/// <summary>
+	/// Writes a stream object. The dictionary entries given (without brackets) get /Length added,
+	/// and /Filter /FlateDecode when the level asks for compression.
+	/// </summary>
+	internal void WriteStreamObject(Stream output, int number, string entries, byte[] data, PdfCompressionCode level)
+	{
+		if (level != PdfCompressionCode.NoCompression)
+		{
+			data = Deflate(data, level);
+			entries += " /Filter /FlateDecode";
+		}
+		offsets[number - 1] = position;
+		Write(output, number + " 0 obj\n<< " + entries + " /Length " + data.Length + " >>\nstream\n");
+		Write(output, data);
+		Write(output, "\nendstream\nendobj\n");
+	}
+
+	/// <summary>
+	/// Writes the cross-reference table of all objects and the trailer naming the catalog and the
+	/// information dictionary, then the offset of the table and the end-of-file marker.
+	/// </summary>
+	internal void WriteXrefAndTrailer(Stream output, int root, int info)
+	{
+		long xref = position;
+		StringBuilder sb = new StringBuilder();
+		sb.Append("xref\n0 ").Append(offsets.Count + 1).Append("\n0000000000 65535 f\r\n");
+		foreach (long offset in offsets)
+		{
+			sb.Append(offset.ToString("D10", CultureInfo.InvariantCulture)).Append(" 00000 n\r\n");
+		}
+		sb.Append("trailer\n<< /Size ").Append(offsets.Count + 1).Append(" /Root ").Append(root).Append(" 0 R");
+		if (info > 0)
+		{
+			sb.Append(" /Info ").Append(info).Append(" 0 R");
+		}
+		sb.Append(" >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
+		Write(output, sb.ToString());
+	}
+
+	/// <summary>
+	/// Compresses the data into a zlib stream (RFC 1950: header, deflate data, Adler-32 of the
+	/// input), the form a /FlateDecode filter reads. Best uses the smallest output setting.
+	/// </summary>
+	internal static byte[] Deflate(byte[] data, PdfCompressionCode level)
+	{
+		MemoryStream ms = new MemoryStream();
+		ms.WriteByte(0x78);
+		ms.WriteByte(level == PdfCompressionCode.Best ? (byte)0xDA : (byte)0x9C);
+		using (DeflateStream deflate = new DeflateStream(ms, level == PdfCompressionCode.Best ? CompressionLevel.Optimal : CompressionLevel.Fastest, true))
+		{
+			deflate.Write(data, 0, data.Length);
+		}
+		uint a = 1, b = 0;
+		foreach (byte x in data)
+		{
+			a = (a + x) % 65521;
+			b = (b + a) % 65521;
+		}
+		uint adler = (b << 16) | a;
+		ms.WriteByte((byte)(adler >> 24));
+		ms.WriteByte((byte)(adler >> 16));
+		ms.WriteByte((byte)(adler >> 8));
+		ms.WriteByte((byte)adler);
+		return ms.ToArray();
+	}
+
+	/// <summary>
+	/// A number as PDF writes it: invariant culture, at most four decimals, no exponent.
+	/// </summary>
+	internal static string Number(float value)
+	{
+		return Math.Round((decimal)value, 4).ToString("0.####", CultureInfo.InvariantCulture);
+	}
+}
