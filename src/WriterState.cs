@@ -65,10 +65,10 @@ internal sealed class WriterState
 		if (level != PdfCompressionCode.NoCompression)
 		{
 			data = Deflate(data, level);
-			entries += " /Filter /FlateDecode";
+			entries = (entries + " /Filter /FlateDecode").TrimStart();
 		}
 		offsets[number - 1] = position;
-		Write(output, number + " 0 obj\n<< " + entries + " /Length " + data.Length + " >>\nstream\n");
+		Write(output, number + " 0 obj\n<< " + entries + (entries.Length == 0 ? "" : " ") + "/Length " + data.Length + " >>\nstream\n");
 		Write(output, data);
 		Write(output, "\nendstream\nendobj\n");
 	}
@@ -107,6 +107,12 @@ internal sealed class WriterState
 		using (DeflateStream deflate = new DeflateStream(ms, level == PdfCompressionCode.Best ? CompressionLevel.Optimal : CompressionLevel.Fastest, true))
 		{
 			deflate.Write(data, 0, data.Length);
+		}
+		if (ms.Length == 2)
+		{
+			// DeflateStream writes nothing for empty input; a final empty fixed block stands for it.
+			ms.WriteByte(0x03);
+			ms.WriteByte(0x00);
 		}
 		uint a = 1, b = 0;
 		foreach (byte x in data)
