@@ -31,6 +31,12 @@ namespace SelectPdf.Universal {
         float _bottom;
 
         /// <summary>
+        /// Margins of 0 on every side.
+        /// </summary>
+        public PdfMargins() : this(0f) {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="PdfMargins"/> class.
         /// </summary>
         /// <param name="all">The margin for all sides.</param>
