@@ -26,6 +26,8 @@ internal sealed class LocaleVariants
 
 	private PdfStandardCode level;
 
+	private WriterOptions settings = new WriterOptions();
+
 	private bool locked;
 
 	private bool closed;
@@ -65,12 +67,14 @@ internal sealed class LocaleVariants
 		ThrowIfClosed();
 		pages.Clear();
 		level = PdfStandardCode.Full;
+		settings = new WriterOptions();
 		locked = false;
 		Compression = defaults.Compression;
 	}
 
 	/// <summary>
-	/// Resets the engine for the given standard. A locked engine (the one the converter builds)
+	/// Resets the engine for the given standard. PDF/A is written as version 1.4 and PDF/X as 1.3,
+	/// both with a classic cross-reference table. A locked engine (the one the converter builds)
 	/// keeps its header and footer as the converter sets them.
 	/// </summary>
 	internal void InitializeWithLevel(PdfStandardCode code, bool isLocked)
@@ -78,6 +82,11 @@ internal sealed class LocaleVariants
 		Reset();
 		level = code;
 		locked = isLocked;
+		if (code != PdfStandardCode.Full)
+		{
+			settings.Set(XRefStorageKind.CrossReferenceTable);
+			settings.Set(code == PdfStandardCode.PdfA ? FrameworkVersion.Version1_4 : FrameworkVersion.Version1_3);
+		}
 	}
 
 	internal PdfStandardCode GetLevel()
@@ -266,7 +275,7 @@ internal sealed class LocaleVariants
 			contentObjects[i] = writer.ReserveObject();
 		}
 
-		writer.WriteHeader(output, level == PdfStandardCode.PdfA ? "1.4" : "1.7");
+		writer.WriteHeader(output, settings.mmm());
 		string lang = string.IsNullOrEmpty(subject) ? "" : " /Lang " + TextString(subject);
 		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + " >>");
 
@@ -286,7 +295,7 @@ internal sealed class LocaleVariants
 				+ "] /Rotate " + page.GetRotation() + " /Resources << >> /Contents " + contentObjects[i] + " 0 R >>");
 			writer.WriteStreamObject(output, contentObjects[i], "", page.Content.ToArray(), Compression);
 		}
-		writer.WriteXrefAndTrailer(output, catalog, info);
+		writer.WriteXrefAndTrailer(output, catalog, info, settings.GetXRefKind(), Compression);
 	}
 
 	/// <summary>

@@ -26,4 +26,27 @@ internal sealed class WriterOptions
       compress = true;
       incremental = false;
    }
+
+   internal void Set(FrameworkVersion value)
+   {
+      version = value;
+   }
+
+   internal void Set(XRefStorageKind value)
+   {
+      xrefKind = value;
+   }
+
+   /// <summary>
+   /// The PDF version to write.
+   /// </summary>
+   internal FrameworkVersion mmm()
+   {
+      return version;
+   }
+
+   internal XRefStorageKind GetXRefKind()
+   {
+      return xrefKind;
+   }
 }

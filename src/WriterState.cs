@@ -41,9 +41,9 @@ internal sealed class WriterState
 	/// <summary>
 	/// Writes the version line and a comment of four bytes above 127 that marks the file as binary.
 	/// </summary>
-	internal void WriteHeader(Stream output, string version)
+	internal void WriteHeader(Stream output, FrameworkVersion version)
 	{
-		Write(output, "%PDF-" + version + "\n");
+		Write(output, "%PDF-" + version.ToString().Substring(7).Replace('_', '.') + "\n");
 		Write(output, new byte[] { (byte)'%', 0xE2, 0xE3, 0xCF, 0xD3, (byte)'\n' });
 	}
 
@@ -74,25 +74,44 @@ internal sealed class WriterState
 	}
 
 	/// <summary>
-	/// Writes the cross-reference table of all objects and the trailer naming the catalog and the
-	/// information dictionary, then the offset of the table and the end-of-file marker.
+	/// Writes the cross-reference section of all objects, as a table followed by a trailer or as a
+	/// cross-reference stream (an object of its own whose dictionary is the trailer), naming the
+	/// catalog and the information dictionary; then the offset of the section and the end marker.
 	/// </summary>
-	internal void WriteXrefAndTrailer(Stream output, int root, int info)
+	internal void WriteXrefAndTrailer(Stream output, int root, int info, XRefStorageKind kind, PdfCompressionCode level)
 	{
+		string trailer = " /Root " + root + " 0 R" + (info > 0 ? " /Info " + info + " 0 R" : "");
 		long xref = position;
-		StringBuilder sb = new StringBuilder();
-		sb.Append("xref\n0 ").Append(offsets.Count + 1).Append("\n0000000000 65535 f\r\n");
-		foreach (long offset in offsets)
+		if (kind == XRefStorageKind.CrossReferenceStream)
 		{
-			sb.Append(offset.ToString("D10", CultureInfo.InvariantCulture)).Append(" 00000 n\r\n");
+			int number = ReserveObject();
+			offsets[number - 1] = position;
+			// One row per object: type (1 byte, 0 free, 1 in use), offset (4 bytes), generation (2 bytes).
+			byte[] rows = new byte[(offsets.Count + 1) * 7];
+			rows[5] = rows[6] = 0xFF;
+			for (int i = 0; i < offsets.Count; i++)
+			{
+				long offset = offsets[i];
+				rows[7 * i + 7] = 1;
+				rows[7 * i + 8] = (byte)(offset >> 24);
+				rows[7 * i + 9] = (byte)(offset >> 16);
+				rows[7 * i + 10] = (byte)(offset >> 8);
+				rows[7 * i + 11] = (byte)offset;
+			}
+			WriteStreamObject(output, number, "/Type /XRef /Size " + (offsets.Count + 1) + " /W [1 4 2]" + trailer, rows, level);
 		}
-		sb.Append("trailer\n<< /Size ").Append(offsets.Count + 1).Append(" /Root ").Append(root).Append(" 0 R");
-		if (info > 0)
+		else
 		{
-			sb.Append(" /Info ").Append(info).Append(" 0 R");
+			StringBuilder sb = new StringBuilder();
+			sb.Append("xref\n0 ").Append(offsets.Count + 1).Append("\n0000000000 65535 f\r\n");
+			foreach (long offset in offsets)
+			{
+				sb.Append(offset.ToString("D10", CultureInfo.InvariantCulture)).Append(" 00000 n\r\n");
+			}
+			sb.Append("trailer\n<< /Size ").Append(offsets.Count + 1).Append(trailer).Append(" >>\n");
+			Write(output, sb.ToString());
 		}
-		sb.Append(" >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
-		Write(output, sb.ToString());
+		Write(output, "startxref\n" + xref + "\n%%EOF\n");
 	}
 
 	/// <summary>
