@@ -42,6 +42,8 @@ internal sealed class LocaleVariants
 
 	private string subject;
 
+	private ServiceHandle information;
+
 	internal PdfCompressionCode Compression;
 
 	internal string FileName;
@@ -68,6 +70,7 @@ internal sealed class LocaleVariants
 		pages.Clear();
 		level = PdfStandardCode.Full;
 		settings = new WriterOptions();
+		information = null;
 		locked = false;
 		Compression = defaults.Compression;
 	}
@@ -125,6 +128,18 @@ internal sealed class LocaleVariants
 	internal void SetImageQuality(int value)
 	{
 		JpegQuality = value;
+	}
+
+	/// <summary>
+	/// The document information (title, author, ...), created on first use.
+	/// </summary>
+	internal ServiceHandle GetInformation()
+	{
+		if (information == null)
+		{
+			information = new ServiceHandle(this);
+		}
+		return information;
 	}
 
 	internal string GetDocumentSubject()
@@ -285,7 +300,10 @@ internal sealed class LocaleVariants
 			kids.Append(kids.Length == 0 ? "" : " ").Append(number).Append(" 0 R");
 		}
 		writer.WriteObject(output, tree, "<< /Type /Pages /Kids [" + kids + "] /Count " + pages.Count + " >>");
-		writer.WriteObject(output, info, "<< /CreationDate " + TextString(DateString(DateTime.Now)) + " >>");
+		ServiceHandle data = GetInformation();
+		writer.WriteObject(output, info, "<<" + InfoEntry("Title", data.GetTitle()) + InfoEntry("Author", data.GetAuthor())
+			+ InfoEntry("Subject", data.GetSubject()) + InfoEntry("Keywords", data.GetKeywords()) + InfoEntry("Producer", data.GetProducer())
+			+ InfoEntry("CreationDate", DateString(data.GetCreationDate())) + " >>");
 
 		for (int i = 0; i < pages.Count; i++)
 		{
@@ -296,6 +314,11 @@ internal sealed class LocaleVariants
 			writer.WriteStreamObject(output, contentObjects[i], "", page.Content.ToArray(), Compression);
 		}
 		writer.WriteXrefAndTrailer(output, catalog, info, settings.GetXRefKind(), Compression);
+	}
+
+	private static string InfoEntry(string key, string value)
+	{
+		return string.IsNullOrEmpty(value) ? "" : " /" + key + " " + TextString(value);
 	}
 
 	/// <summary>
