@@ -5,7 +5,7 @@
  */
 using System.IO;
 
-internal sealed class PageContent
+internal sealed class PageContent : ContentBase
 {
 	internal LocaleVariants _pdfDocument;
 
