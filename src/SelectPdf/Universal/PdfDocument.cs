@@ -219,7 +219,7 @@ namespace SelectPdf.Universal
                 // Every read stamps the current LFN onto the template, so a header read after LFN
                 // changes carries the new value. A null header is returned as is.
                 if (header != null)
-                    header.Impl.SetLfn(this.LFN);
+                    header.templateOptions.SetLfn(this.LFN);
                 return header; 
             }
             set
@@ -245,7 +245,7 @@ namespace SelectPdf.Universal
                 // current LFN on a non-null footer.
                 var footer = Templates.Footer;
                 if (footer != null)
-                    footer.Impl.SetLfn(this.LFN); 
+                    footer.templateOptions.SetLfn(this.LFN); 
                 return footer;
             }
             set
@@ -273,7 +273,7 @@ namespace SelectPdf.Universal
             // Stamps the document's current LFN onto the new template before returning it, as
             // Header and Footer do on every read.
             var template = this.Templates.Add(width, height);
-            template.Impl.SetLfn(this.LFN); 
+            template.templateOptions.SetLfn(this.LFN); 
 
             return template;
         }
@@ -292,7 +292,7 @@ namespace SelectPdf.Universal
             // Same as the width and height overload, but the size and position come from a
             // rectangle.
             var template = this.Templates.Add(bounds);
-            template.Impl.SetLfn(this.LFN);
+            template.templateOptions.SetLfn(this.LFN);
 
             return template;
         }
@@ -305,7 +305,7 @@ namespace SelectPdf.Universal
         private void PerformPostExternalParserWork()
         {
             if (this._templates != null)
-                this._templates.Impl.FixPageRefs();
+                this._templates.templateList.FixPageRefs();
         }
 
         #endregion Methods

@@ -184,11 +184,11 @@ namespace SelectPdf.Universal {
 
                 // set custom header to current value and turn it on for document
                 if (value != null) {
-                    value._template.SetIsApplied(true);
+                    value.templateOptions.SetIsApplied(true);
                 }
                 // A null value clears the custom header. The content keeps the inner _template,
                 // not the PdfTemplate itself.
-                content._customHeaderTemplate = value == null ? null : value._template;
+                content._customHeaderTemplate = value == null ? null : value.templateOptions;
             }
         }
         /// <summary>
@@ -218,9 +218,9 @@ namespace SelectPdf.Universal {
 
                 // set custom footer to current value and turn it on for document
                 if (value != null) {
-                    value._template.SetIsApplied(true);
+                    value.templateOptions.SetIsApplied(true);
                 }
-                content._customFooterTemplate = value == null ? null : value._template;
+                content._customFooterTemplate = value == null ? null : value.templateOptions;
             }
         }
 
