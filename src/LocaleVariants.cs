@@ -97,6 +97,14 @@ internal sealed class LocaleVariants
 		return level;
 	}
 
+	/// <summary>
+	/// Whether the document follows a standard (PDF/A, PDF/X) whose rules it must keep.
+	/// </summary>
+	internal bool IsConformanceRequired()
+	{
+		return level != PdfStandardCode.Full;
+	}
+
 	internal bool IsLocked()
 	{
 		return locked;
@@ -218,6 +226,33 @@ internal sealed class LocaleVariants
 			{
 				pages[i]._pageIndex = i;
 			}
+		}
+	}
+
+	/// <summary>
+	/// Appends copies of the pages of another document (size, margins, rotation, header and footer
+	/// flags and content) after the pages of this one.
+	/// </summary>
+	internal void Merge(LocaleVariants other)
+	{
+		if (other == null)
+		{
+			throw new ArgumentNullException(nameof(other));
+		}
+		ThrowIfClosed();
+		other.ThrowIfClosed();
+		foreach (PageContent source in other.pages.ToArray())
+		{
+			PageContent page = new PageContent(this, source.Size, null);
+			page.Left = source.Left;
+			page.Top = source.Top;
+			page.Right = source.Right;
+			page.Bottom = source.Bottom;
+			page.SetRotation(source.GetRotation());
+			page._displayHeader = source._displayHeader;
+			page._displayFooter = source._displayFooter;
+			source.Content.WriteTo(page.Content);
+			InsertPage(-1, page);
 		}
 	}
 
