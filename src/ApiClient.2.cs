@@ -1,8 +1,6 @@
 /*
- * Finds where the library's files may live and removes a temporary folder. Search bases come from
- * the entry assembly, the executing assembly and the app base directory, and each base is tried
- * both directly and under a platform-specific subfolder. CloseAsync deletes the folder named by
- * agty, retrying after any exception.
+ * Removes the session folder of an asynchronous call. CloseAsync deletes the folder named by
+ * sessionFolder, retrying after any exception.
  */
 using System;
 using System.Buffers;
@@ -19,42 +17,9 @@ using System.Security.Cryptography.X509Certificates;
 
 internal sealed partial class ApiClient
     {
-        private static IEnumerable<string> GetSearchLocations()
-        {
-            var entryAssembly = Assembly.GetEntryAssembly();
-            var executingAssembly = Assembly.GetExecutingAssembly();
-
-            // The order sets priority: working directories, then install paths, then the base
-            // directory. FindFileCandidates skips null or empty results.
-            yield return WorkingDirectory(entryAssembly);
-            yield return WorkingDirectory(executingAssembly);
-            yield return InstallPath(entryAssembly);
-            yield return InstallPath(executingAssembly);
-            yield return AppContext.BaseDirectory;
-        }
-
-        private static IEnumerable<string> FindFileCandidates(string fileName)
-        {
-            string subFolder = Path.Combine(StringLookup.sfz(-1029334744), PathHelper.akcy(), StringLookup.sfz(-1029334695));
-            using var enumerator = GetSearchLocations().GetEnumerator();
-            while (enumerator.MoveNext())
-            {
-                string basePath = enumerator.Current;
-                if (string.IsNullOrEmpty(basePath))
-                {
-                    continue;
-                }
-
-                // Each base gives two candidates, the direct path first. Duplicates across bases
-                // are kept.
-                yield return Path.Combine(basePath, fileName);
-                yield return Path.Combine(basePath, subFolder, fileName);
-            }
-        }
-
         private async Task CloseAsync()
         {
-            string folder = agty;
+            string folder = sessionFolder;
             // There are 40 attempts. The first 10 failures wait 100 ms and the other 30 wait 300
             // ms, so the worst case is 10*100 + 30*300 = 10,000 ms.
             for (int attempt = 0; attempt < 40; attempt++)
@@ -79,6 +44,66 @@ internal sealed partial class ApiClient
                 }
 
                 await Task.Delay(attempt < 10 ? 100 : 300).ConfigureAwait(false);
+            }
+        }
+
+        private sealed partial class UrlRewriter
+        {
+            /// <summary>
+            /// The data URI that stands for a local file, built once per file: a remote engine
+            /// cannot read the caller's files, so they travel inside the HTML. Other addresses are
+            /// returned unchanged.
+            /// </summary>
+            public string agzs(string address)
+            {
+                string alias;
+                if (Aliases.TryGetValue(address, out alias))
+                {
+                    return alias;
+                }
+                alias = address;
+                Uri uri;
+                if (Uri.TryCreate(address, UriKind.Absolute, out uri) && uri.IsFile && File.Exists(uri.LocalPath))
+                {
+                    alias = "data:" + GetMimeType(uri.LocalPath) + ";base64," + Convert.ToBase64String(File.ReadAllBytes(uri.LocalPath));
+                    NextAlias++;
+                }
+                Aliases[address] = alias;
+                return alias;
+            }
+
+            public string agzs(System.Text.RegularExpressions.Match match)
+            {
+                return Rewrite(match);
+            }
+
+            public string agzt(System.Text.RegularExpressions.Match match)
+            {
+                return Rewrite(match);
+            }
+
+            public string agzu(System.Text.RegularExpressions.Match match)
+            {
+                return Rewrite(match);
+            }
+
+            public string agzw(System.Text.RegularExpressions.Match match)
+            {
+                return Rewrite(match);
+            }
+
+            /// <summary>
+            /// Replaces the address (the pattern's last group) inside the matched text by its alias.
+            /// </summary>
+            private string Rewrite(System.Text.RegularExpressions.Match match)
+            {
+                System.Text.RegularExpressions.Group address = match.Groups[match.Groups.Count - 1];
+                if (address.Length == 0)
+                {
+                    return match.Value;
+                }
+                int start = address.Index - match.Index;
+                return match.Value.Substring(0, start) + AliasFor(address.Value) + match.Value.Substring(start + address.Length);
             }
         }
     }

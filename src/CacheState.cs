@@ -8,4 +8,40 @@ internal static class CacheState
   private static volatile AsyncGate gate;
   private static int limit = 8;
   private static readonly object syncRoot = new object();
+
+  /// <summary>
+  /// The process-wide gate, created on first use with the current limit.
+  /// </summary>
+  internal static AsyncGate aihb()
+  {
+    if (gate == null)
+    {
+      lock (syncRoot)
+      {
+        if (gate == null)
+        {
+          gate = new AsyncGate(limit);
+          IsInitialized = true;
+        }
+      }
+    }
+    return gate;
+  }
+
+  internal static int aiha()
+  {
+    return limit;
+  }
+
+  /// <summary>
+  /// Sets the limit; the gate is rebuilt with it on next use.
+  /// </summary>
+  internal static void ekh(int value)
+  {
+    lock (syncRoot)
+    {
+      limit = value;
+      gate = null;
+    }
+  }
 }

@@ -16,4 +16,27 @@ internal sealed partial class DocumentException : Exception
         this.zfo(code);
         this.zfo(detail);
     }
+
+    internal void zfo(int value)
+    {
+        this.code = value;
+    }
+
+    internal void zfo(string value)
+    {
+        this.detail = value;
+    }
+
+    /// <summary>
+    /// The exception to keep as the cause of an engine failure: single-item aggregates (from
+    /// tasks) are unwrapped to the exception they carry.
+    /// </summary>
+    internal static Exception zfo(Exception ex)
+    {
+        while (ex is AggregateException aggregate && aggregate.InnerExceptions.Count == 1)
+        {
+            ex = aggregate.InnerExceptions[0];
+        }
+        return ex;
+    }
 }

@@ -365,53 +365,6 @@ internal sealed class RenderOptions2
     }
 }
 
-internal sealed class AsyncGate
-{
-    private readonly int maxCount;
-    private readonly object syncRoot = new object();
-    private readonly System.Collections.Generic.LinkedList<AsyncGate.Waiter> waiters
-        = new System.Collections.Generic.LinkedList<AsyncGate.Waiter>();
-    private int currentCount;
-
-    internal AsyncGate(int maxCount)
-    {
-        // A non-positive limit means no practical limit. AsyncGate(0) or AsyncGate(-3) stores
-        // int.MaxValue, while AsyncGate(4) stores 4.
-        this.maxCount = (maxCount <= 0) ? int.MaxValue : maxCount;
-    }
-
-    private sealed class Waiter
-    {
-        /// <summary>
-        /// Continuations run asynchronously, so completing a waiter does not run the awaiting code
-        /// inline on the completing thread.
-        /// </summary>
-        public readonly System.Threading.Tasks.TaskCompletionSource<bool> Completion
-            = new System.Threading.Tasks.TaskCompletionSource<bool>(System.Threading.Tasks.TaskCreationOptions.RunContinuationsAsynchronously);
-        /// <summary>
-        /// Keeping the waiter's own list node lets it be removed from waiters without searching the
-        /// list.
-        /// </summary>
-        public System.Collections.Generic.LinkedListNode<AsyncGate.Waiter> Node;
-
-        public Waiter()
-        {
-        }
-    }
-
-    private sealed class WaitRequest
-    {
-        public AsyncGate Owner;
-        public AsyncGate.Waiter Waiter;
-        public System.Threading.CancellationToken Token;
-    }
-
-    private sealed class CancelRegistration
-    {
-        public System.Threading.CancellationTokenRegistration Registration;
-    }
-}
-
 internal sealed class DocumentWriter : TextWriterBase
 {
     private readonly ObjectWriter writer;

@@ -10,9 +10,9 @@ using System.Security.Cryptography;
 using SelectPdf.Universal;
 using System.Security.Cryptography.X509Certificates;
 
-internal static class NativeAssetLoader
+internal static partial class NativeAssetLoader
     {
-        private static IEnumerable<string> GetPpaCandidates(bool isStatic, bool isPublic)
+        private static IEnumerable<string> EnumerateCandidates(bool isStatic, bool isPublic)
         {
             // The static-only and public-only names are the second and third entries of the
             // combined list.

@@ -1358,13 +1358,6 @@ internal interface SourceDocument : IBinding
     LocaleVariants GetAssets(PdfDocument2 document);
 }
 
-internal enum ClearMode : int
-{
-    Clear = 0,
-    ThirdParty = 1,
-    All = 2,
-}
-
 /// <summary>
 /// SetKeys has two overloads: one takes NodeKey[] and the other float[], the same type GetValues
 /// returns.

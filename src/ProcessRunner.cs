@@ -1,9 +1,57 @@
+/*
+ * Runs the local engine program for one request: alas writes the request JSON into the call's
+ * folder and describes the process (install path + engine file name, with the folder and the
+ * request, output and statistics file names as arguments); the state machine below starts it,
+ * waits at most the request's timeout, kills it on timeout or cancellation and returns its exit
+ * code. ndf tells whether the engine program is installed.
+ */
 internal sealed partial class ProcessRunner : LoaderBase
 {
   /// <summary>
   /// One process-wide instance, created when the type is first initialized.
   /// </summary>
   internal static readonly ProcessRunner Instance = new ProcessRunner();
+
+  internal override int __n8bdb2aad0244ced16149e463(LoadRequest request)
+  {
+    return this.__n8bdb2aad0244ced16149e463(request, System.Threading.CancellationToken.None).GetAwaiter().GetResult();
+  }
+
+  internal override System.Threading.Tasks.Task<int> __n8bdb2aad0244ced16149e463(LoadRequest request, System.Threading.CancellationToken cancellationToken)
+  {
+    ProcessRunner.ProcessWaitStateMachine machine = default(ProcessRunner.ProcessWaitStateMachine);
+    machine.Builder = System.Runtime.CompilerServices.AsyncTaskMethodBuilder<int>.Create();
+    machine.Request = request;
+    machine.Token = cancellationToken;
+    machine.State = -1;
+    machine.Builder.Start(ref machine);
+    return machine.Builder.Task;
+  }
+
+  /// <summary>
+  /// True when the engine program of the given kind exists in the install folder.
+  /// </summary>
+  internal static bool ndf(string installPath, bool autoUpdate, BackendKind backend)
+  {
+    return System.IO.File.Exists(System.IO.Path.Combine(installPath, backend.ztr()));
+  }
+
+  /// <summary>
+  /// Writes the request JSON to xpk/xpl and returns the start info of the engine program, run in
+  /// the call's folder with its output and error streams redirected.
+  /// </summary>
+  private static System.Diagnostics.ProcessStartInfo alas(LoadRequest request)
+  {
+    System.IO.File.WriteAllText(System.IO.Path.Combine(request.xpk, request.xpl), request.xpo, new System.Text.UTF8Encoding(false));
+    System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo(System.IO.Path.Combine(request.xpp, request.xpu.ztr()));
+    info.Arguments = "\"" + request.xpk + "\" \"" + request.xpl + "\" \"" + request.xpm + "\" \"" + request.xpn + "\"";
+    info.WorkingDirectory = request.xpk;
+    info.UseShellExecute = false;
+    info.CreateNoWindow = true;
+    info.RedirectStandardOutput = true;
+    info.RedirectStandardError = true;
+    return info;
+  }
   
   [System.Serializable]
   private sealed partial class HandlerCache
@@ -21,6 +69,25 @@ internal sealed partial class ProcessRunner : LoaderBase
     public static System.Diagnostics.DataReceivedEventHandler OutputHandler;
     
     public static System.Diagnostics.DataReceivedEventHandler ErrorHandler;
+
+    /// <summary>
+    /// Engine output lines go to the trace.
+    /// </summary>
+    internal void ndn(object sender, System.Diagnostics.DataReceivedEventArgs e)
+    {
+      if (e.Data != null)
+      {
+        System.Diagnostics.Trace.WriteLine(e.Data);
+      }
+    }
+
+    internal void ndo(object sender, System.Diagnostics.DataReceivedEventArgs e)
+    {
+      if (e.Data != null)
+      {
+        System.Diagnostics.Trace.TraceWarning(e.Data);
+      }
+    }
   }
   
   /// <summary>
@@ -315,5 +382,22 @@ internal sealed partial class ProcessRunner : LoaderBase
     public System.Threading.Tasks.TaskCompletionSource<bool> ReadyTcs;
     
     public System.Threading.Tasks.TaskCompletionSource<bool> ExitTcs;
+
+    /// <summary>
+    /// The process exited: the run is ready and a wait after a kill ends.
+    /// </summary>
+    internal void ndr(object sender, System.EventArgs e)
+    {
+      this.ExitTcs.TrySetResult(true);
+      this.ReadyTcs.TrySetResult(true);
+    }
+
+    /// <summary>
+    /// Timeout or caller cancellation: the wait for the process ends as cancelled.
+    /// </summary>
+    internal void ndr()
+    {
+      this.ReadyTcs.TrySetCanceled();
+    }
   }
 }

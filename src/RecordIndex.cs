@@ -24,4 +24,16 @@ internal static class RecordIndex
 
 		public int Priority;
 	}
+
+	/// <summary>
+	/// Script prefix sent before the custom script: the stored location, or empty while no
+	/// records were registered (nothing in the library registers any yet).
+	/// </summary>
+	internal static string alla()
+	{
+		lock (syncRoot)
+		{
+			return records == null ? string.Empty : location ?? string.Empty;
+		}
+	}
 }

@@ -1,0 +1,23 @@
+/*
+ * What an asynchronous ApiClient call returns: the output bytes, the statistics (null when not
+ * collected) and the conversion log. GetData/oqv, aljp and GetText/aljq read them.
+ */
+internal sealed class ResponseInfo
+{
+	private readonly byte[] data;
+	private readonly ben stats;
+	private readonly string text;
+
+	internal ResponseInfo(byte[] data, ben stats, string text)
+	{
+		this.data = data;
+		this.stats = stats;
+		this.text = text;
+	}
+
+	internal byte[] GetData() { return this.data; }
+	internal byte[] oqv() { return this.data; }
+	internal ben aljp() { return this.stats; }
+	internal string GetText() { return this.text; }
+	internal string aljq() { return this.text; }
+}
