@@ -1,7 +1,7 @@
 /*
  * Chooses how ApiClient reaches the engine: acvs(target) tells whether the target is a remote
- * service, acvs(target, backend) returns the object that runs a request, and aphq prepares a
- * local engine before its install path is checked.
+ * service, acvs(target, backend) returns the object that runs a request (the engine program as a
+ * child process), and aphq prepares a local engine before its install path is checked.
  */
 internal static class ServiceHost
 {
@@ -18,16 +18,20 @@ internal static class ServiceHost
 	{
 		if (acvs(target))
 		{
-			throw new System.NotSupportedException(StringLookup.sfz(-1029302995) + target.ServiceUrl);
+			throw new System.NotSupportedException("No remote converter service client in this build: " + target.ServiceUrl);
 		}
 		return ProcessRunner.Instance;
 	}
 
 	/// <summary>
-	/// Makes sure the engine program of the given kind is executable before the install path is
-	/// checked; on Windows nothing is needed.
+	/// Local set-up before the install path is checked: native files embedded in the library (the
+	/// engine's fonts) are extracted to a folder named after the engine program.
 	/// </summary>
 	internal static void aphq(BackendKind backend)
 	{
+		if (NativeAssetLoader.IsAvailable())
+		{
+			NativeAssetLoader.ExtractNativeFolder(backend.ztr());
+		}
 	}
 }
