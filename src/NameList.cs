@@ -10,4 +10,14 @@ internal sealed class NameList
 	public NameList()
 	{
 	}
+
+	internal ConverterSettings amsf()
+	{
+		return this.settings;
+	}
+
+	internal string[] tde()
+	{
+		return this.names;
+	}
 }
