@@ -1,6 +1,7 @@
 /*
- * Removes the session folder of an asynchronous call. CloseAsync deletes the folder named by
- * sessionFolder, retrying after any exception.
+ * Removes the session folder of an asynchronous call (CloseAsync deletes the folder named by
+ * sessionFolder, retrying after any exception), gives the HTML section loader its names for the
+ * asynchronous conversions, and inlines local files for a remote engine (UrlRewriter).
  */
 using System;
 using System.Buffers;
@@ -17,6 +18,30 @@ using System.Security.Cryptography.X509Certificates;
 
 internal sealed partial class ApiClient
     {
+        /// <summary>
+        /// The HTML section loader's name for ConvertHtmlAsync.
+        /// </summary>
+        internal Task<ResponseInfo> WorkingDirectory(string html, string baseUrl, System.Threading.CancellationToken cancellationToken)
+        {
+            return this.ConvertHtmlAsync(html, baseUrl, cancellationToken);
+        }
+
+        /// <summary>
+        /// The HTML section loader's name for ConvertUrlAsync.
+        /// </summary>
+        internal Task<ResponseInfo> WorkingDirectory(string url, System.Threading.CancellationToken cancellationToken)
+        {
+            return this.ConvertUrlAsync(url, cancellationToken);
+        }
+
+        /// <summary>
+        /// The layout data of the last response.
+        /// </summary>
+        internal ResponseData GetResponse()
+        {
+            return this.LayoutData();
+        }
+
         private async Task CloseAsync()
         {
             string folder = sessionFolder;

@@ -17,9 +17,9 @@ namespace SelectPdf.Universal
             List<PdfSectionElement> list;
 
             if (isHeader)
-                list = Header.ahkb;
+                list = Header.elements;
             else
-                list = Footer.ahjt;
+                list = Footer.elements;
 
             // A List<T> changed while this enumeration is in progress makes the next step throw
             // InvalidOperationException.

@@ -156,6 +156,22 @@ namespace SelectPdf.Universal
         }
 
         /// <summary>
+        /// Asynchronously converts URL to PDF document.
+        /// </summary>
+        /// <param name="url">URL to be converted</param>
+        /// <param name="cancellationToken">Token that cancels the conversion</param>
+        /// <returns>Task tracking the asynchronous operation</returns>
+        public Task<PdfDocument> ConvertUrlAsync(string url, CancellationToken cancellationToken)
+        {
+            // Same check as ConvertUrl, reported through the returned task.
+            if (String.IsNullOrEmpty(url))
+            {
+                return FaultedTask<PdfDocument>(new HtmlToPdfException(StringResources.sfz(-1029292915)));
+            }
+            return ConvertInternalAsync(url, null, null, true, cancellationToken);
+        }
+
+        /// <summary>
         /// Asynchronously converts HTML string to PDF document.
         /// </summary>
         /// <param name="htmlString">The HTML string</param>
@@ -179,6 +195,23 @@ namespace SelectPdf.Universal
         public Task<PdfDocument> ConvertHtmlStringAsync(string htmlString, string baseUrl)
         {
             return ConvertHtmlStringAsync(htmlString, baseUrl, CancellationToken.None);
+        }
+
+        /// <summary>
+        /// Asynchronously converts HTML string to PDF document.
+        /// </summary>
+        /// <param name="htmlString">The HTML string</param>
+        /// <param name="baseUrl">The Base URL used to resolve all relative URLs in the given HTML string.</param>
+        /// <param name="cancellationToken">Token that cancels the conversion</param>
+        /// <returns>Task tracking the asynchronous operation</returns>
+        public Task<PdfDocument> ConvertHtmlStringAsync(string htmlString, string baseUrl, CancellationToken cancellationToken)
+        {
+            // Same check as ConvertHtmlString, reported through the returned task.
+            if (htmlString == null)
+            {
+                return FaultedTask<PdfDocument>(new HtmlToPdfException(StringResources.sfz(-1029292846)));
+            }
+            return ConvertInternalAsync(null, htmlString, baseUrl, false, cancellationToken);
         }
 
         /// <summary>
@@ -315,12 +348,9 @@ namespace SelectPdf.Universal
 
         IEnumerable<SectionRenderer> IHtmlConverter.__n285dc7fd91b2971c323815c9(bool printMediaType)
         {
-            // The iterator is returned without being enumerated here. It carries this converter
-            // and the print media flag.
-            OptionsIterator iterator = new OptionsIterator(-2);
-            iterator.ahcm = this;
-            iterator.ahcl = printMediaType;
-            return iterator;
+            // The iterator is returned without being enumerated here. The flag selects the
+            // header (true) or the footer (false).
+            return GetSectionsToConvert(printMediaType);
         }
 
         int IHtmlConverter.__n9cb1b2bf59d7e5c60357732d(bool isHeader)
