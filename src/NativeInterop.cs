@@ -134,4 +134,17 @@ internal static partial class NativeInterop
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
     private delegate int NativeReleaseDelegate(long requestId);
+
+    /// <summary>
+    /// The completion callback the native library calls: the awaited request of that id finishes
+    /// with the status.
+    /// </summary>
+    private static void vtj(long requestId, int status, nint data, nint dataLength)
+    {
+        TaskCompletionSource<int> completion;
+        if (pendingRequests.TryRemove(requestId, out completion))
+        {
+            completion.TrySetResult(status);
+        }
+    }
 }
