@@ -176,4 +176,134 @@ internal sealed partial class ArchiveCipher
          0
       };
    }
+
+   internal void SetPadding(byte[] value) => this.padding = value;
+
+   /// <summary>
+   /// Stores the 256-byte state array the constructor hands in.
+   /// </summary>
+   internal void SetState(byte[] value) => this.hashBuffer = value;
+
+   internal void SetEnabled(bool value) => this.isEnabled = value;
+
+   internal void SetTextFormat(TextFormat value) => this.textFormat = value;
+
+   /// <summary>
+   /// Sets up encryption for writing: the passwords, the P value (StandardSecurity.Permissions),
+   /// key length and algorithm, whether metadata is encrypted and the first file identifier.
+   /// Computes the file key and the O, U (and for 256-bit keys OE, UE, Perms) values, which the
+   /// writer reads back for the encryption dictionary.
+   /// </summary>
+   internal void Setup(string userPassword, string ownerPassword, int permissions, EncryptionKeyLength keyLength, FillStyle algorithm, bool encryptMetadata, byte[] fileId)
+   {
+      this.userPassword = userPassword ?? string.Empty;
+      this.ownerPassword = ownerPassword ?? string.Empty;
+      this.hasUserPassword = this.userPassword.Length > 0;
+      this.hasOwnerPassword = this.ownerPassword.Length > 0;
+      this.permissions = permissions;
+      this.keyLength = keyLength == 0 ? this.defaultKeyLength : keyLength;
+      this.algorithm = algorithm;
+      this.encryptMetadata = encryptMetadata;
+      this.fileId = fileId;
+      byte[] pad = this.padding ?? StandardSecurity.Padding;
+      // Key40Bit: RC4 40 (V1 R2); Key128Bit: RC4 128 (V2 R3) or AES-128 (V4 R4); Key256Bit:
+      // AES-256 (V5 R5); Key256BitRevision6: AES-256 (V5 R6).
+      switch (this.keyLength)
+      {
+         case EncryptionKeyLength.Key40Bit:
+            this.version = 1; this.revision = 2; this.keySize = 40; this.useAes = false;
+            break;
+         case EncryptionKeyLength.Key128Bit:
+            this.useAes = algorithm != FillStyle.RC4;
+            this.version = this.useAes ? 4 : 2; this.revision = this.useAes ? 4 : 3; this.keySize = 128;
+            break;
+         default:
+            this.version = 5; this.revision = this.keyLength == EncryptionKeyLength.Key256Bit ? 5 : 6; this.keySize = 256; this.useAes = true;
+            break;
+      }
+      if (this.revision <= 4)
+      {
+         this.ownerValue = StandardSecurity.OwnerValue(this.ownerPassword, this.userPassword, this.revision, this.keySize / 8, pad);
+         this.fileKey = StandardSecurity.FileKey(this.userPassword, this.ownerValue, permissions, fileId, this.revision, this.keySize / 8, encryptMetadata, pad);
+         this.userValue = StandardSecurity.UserValue(this.fileKey, fileId, this.revision, pad);
+      }
+      else
+      {
+         this.fileKey = RandomBytes(32);
+         this.validationSalt = RandomBytes(8);
+         this.keySalt = RandomBytes(8);
+         this.ownerSalt = RandomBytes(16);
+         StandardSecurity.UserValues(StandardSecurity.Utf8Password(this.userPassword), this.fileKey, this.validationSalt, this.keySalt, this.revision, out this.userValue, out this.userEncryptedKey);
+         // The owner password defaults to the user password, as in revisions 2 to 4.
+         byte[] owner = StandardSecurity.Utf8Password(this.hasOwnerPassword ? this.ownerPassword : this.userPassword);
+         byte[] ownerValidation = new byte[8], ownerKey = new byte[8];
+         Array.Copy(this.ownerSalt, 0, ownerValidation, 0, 8);
+         Array.Copy(this.ownerSalt, 8, ownerKey, 0, 8);
+         StandardSecurity.OwnerValues(owner, this.fileKey, ownerValidation, ownerKey, this.userValue, this.revision, out this.ownerValue, out this.ownerEncryptedKey);
+         this.permsBlock = StandardSecurity.Perms(permissions, encryptMetadata, this.fileKey, RandomBytes(4));
+      }
+      this.encryptionKey = this.fileKey;
+      this.isEncrypted = true;
+      this.isInitialized = true;
+   }
+
+   /// <summary>
+   /// Encrypts one string or stream of the object with the given numbers under its object key.
+   /// Returns the data unchanged when encryption is off or not set up.
+   /// </summary>
+   internal byte[] Encrypt(byte[] data, int objectNumber, int generationNumber)
+   {
+      if (!this.isEnabled || !this.isInitialized)
+      {
+         return data;
+      }
+      if (this.objectKey == null || objectNumber != this.objectNumber || generationNumber != this.generationNumber)
+      {
+         this.objectNumber = objectNumber;
+         this.generationNumber = generationNumber;
+         this.objectKey = StandardSecurity.ObjectKey(this.fileKey, objectNumber, generationNumber, this.useAes, this.revision);
+      }
+      return StandardSecurity.Encrypt(this.objectKey, data, this.useAes);
+   }
+
+   internal bool IsEncrypted() => this.isEncrypted;
+
+   /// <summary>V of the encryption dictionary: 1, 2, 4 or 5.</summary>
+   internal int GetVersion() => this.version;
+
+   /// <summary>R of the encryption dictionary: 2 to 6.</summary>
+   internal int GetRevision() => this.revision;
+
+   /// <summary>Length of the key in bits.</summary>
+   internal int GetKeySize() => this.keySize;
+
+   /// <summary>True when strings and streams use AES (crypt filter AESV2 for V4, AESV3 for V5).</summary>
+   internal bool UsesAes() => this.useAes;
+
+   internal int GetPermissions() => this.permissions;
+
+   internal bool GetEncryptMetadata() => this.encryptMetadata;
+
+   internal byte[] GetOwnerValue() => this.ownerValue;
+
+   internal byte[] GetUserValue() => this.userValue;
+
+   /// <summary>OE (V5 only).</summary>
+   internal byte[] GetOwnerEncryptedKey() => this.ownerEncryptedKey;
+
+   /// <summary>UE (V5 only).</summary>
+   internal byte[] GetUserEncryptedKey() => this.userEncryptedKey;
+
+   /// <summary>Perms (V5 only).</summary>
+   internal byte[] GetPerms() => this.permsBlock;
+
+   private static byte[] RandomBytes(int count)
+   {
+      byte[] bytes = new byte[count];
+      using (System.Security.Cryptography.RandomNumberGenerator rng = System.Security.Cryptography.RandomNumberGenerator.Create())
+      {
+         rng.GetBytes(bytes);
+      }
+      return bytes;
+   }
 }
