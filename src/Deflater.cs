@@ -34,7 +34,7 @@ internal sealed partial class Deflater
     private int neededBits;
 
     private int remaining;
-    private dob codeLengthTree;
+    private HuffmanTree codeLengthTree;
 
     private cdo blockDecoder;
 
@@ -51,11 +51,11 @@ internal sealed partial class Deflater
 
     private static readonly byte[] reversedBits;
 
-    private dob literalTree;
+    private HuffmanTree literalTree;
 
-    private dob distanceTree;
+    private HuffmanTree distanceTree;
 
-    private InflateState state = null;
+    private InflateState state;
 
     private bool finished;
     internal Deflater()
@@ -240,5 +240,340 @@ internal sealed partial class Deflater
             15,
             31
         };
+    }
+
+    /// <summary>
+    /// Starts a new raw DEFLATE stream at its first block header.
+    /// </summary>
+    internal void Reset()
+    {
+        this.state = InflateState.ReadingBFinal;
+        this.finished = false;
+    }
+
+    /// <summary>
+    /// Hands in the next compressed bytes. Call it when Inflate returns less than asked for and
+    /// IsFinished is false.
+    /// </summary>
+    internal void SetInput(byte[] data, int offset, int count) => this.input.SetInput(data, offset, count);
+
+    /// <summary>
+    /// True once the final block has ended.
+    /// </summary>
+    internal bool IsFinished() => this.finished;
+
+    /// <summary>
+    /// Decompresses into output up to count bytes and returns how many it wrote; fewer means it
+    /// needs more input or the data has ended.
+    /// </summary>
+    internal int Inflate(byte[] output, int offset, int count)
+    {
+        int total = 0;
+        do
+        {
+            int copied = this.window.CopyTo(output, offset, count);
+            offset += copied;
+            count -= copied;
+            total += copied;
+            if (count == 0)
+            {
+                break;
+            }
+        }
+        while (!this.finished && this.Decode());
+        return total;
+    }
+
+    /// <summary>
+    /// Runs the decoder until the window fills, a block ends or the input runs out; false when
+    /// it stopped for want of input.
+    /// </summary>
+    private bool Decode()
+    {
+        if (this.state == InflateState.ReadingBFinal)
+        {
+            int last = this.input.GetBits(1);
+            if (last < 0)
+            {
+                return false;
+            }
+            this.mode = last;
+            this.state = InflateState.ReadingBType;
+        }
+        if (this.state == InflateState.ReadingBType)
+        {
+            int type = this.input.GetBits(2);
+            if (type < 0)
+            {
+                return false;
+            }
+            this.blockDecoder = (cdo)type;
+            switch (this.blockDecoder)
+            {
+                case cdo.Dynamic:
+                    this.state = InflateState.ReadingNLCodes;
+                    break;
+                case cdo.Static:
+                    this.literalTree = HuffmanTree.StaticLiteralTree;
+                    this.state = InflateState.DecodeTop;
+                    break;
+                case cdo.Uncompressed:
+                    this.state = InflateState.UnCompressedAligning;
+                    break;
+                default:
+                    throw new System.IO.InvalidDataException();
+            }
+        }
+        bool endOfBlock = false;
+        bool result;
+        if (this.blockDecoder == cdo.Uncompressed)
+        {
+            result = this.DecodeStored(out endOfBlock);
+        }
+        else if (this.state < InflateState.DecodeTop)
+        {
+            result = this.DecodeDynamicHeader();
+        }
+        else
+        {
+            result = this.DecodeBlock(out endOfBlock);
+        }
+        if (endOfBlock)
+        {
+            this.state = InflateState.ReadingBFinal;
+            if (this.mode == 1)
+            {
+                this.state = InflateState.Done;
+                this.finished = true;
+            }
+        }
+        return result;
+    }
+
+    private bool DecodeStored(out bool endOfBlock)
+    {
+        endOfBlock = false;
+        if (this.state == InflateState.UnCompressedAligning)
+        {
+            this.input.SkipToByteBoundary();
+            this.state = InflateState.UnCompressedByte1;
+        }
+        // LEN and NLEN, two bytes each, kept in buffer while they arrive.
+        while (this.state >= InflateState.UnCompressedByte1 && this.state <= InflateState.UnCompressedByte4)
+        {
+            int value = this.input.GetBits(8);
+            if (value < 0)
+            {
+                return false;
+            }
+            this.buffer[this.state - InflateState.UnCompressedByte1] = (byte)value;
+            this.state++;
+            if (this.state == InflateState.DecodeUnCompressedBytes)
+            {
+                int len = this.buffer[0] | (this.buffer[1] << 8);
+                if (len != (~(this.buffer[2] | (this.buffer[3] << 8)) & 0xFFFF))
+                {
+                    throw new System.IO.InvalidDataException();
+                }
+                this.remaining = len;
+            }
+        }
+        this.remaining -= this.window.CopyFrom(this.input, this.remaining);
+        if (this.remaining == 0)
+        {
+            endOfBlock = true;
+            return true;
+        }
+        return this.window.FreeBytes() == 0;
+    }
+
+    private bool DecodeDynamicHeader()
+    {
+        switch (this.state)
+        {
+            case InflateState.ReadingNLCodes:
+            {
+                int n = this.input.GetBits(5);
+                if (n < 0)
+                {
+                    return false;
+                }
+                this.literalCount = n + 257;
+                this.state = InflateState.ReadingNDCodes;
+                goto case InflateState.ReadingNDCodes;
+            }
+            case InflateState.ReadingNDCodes:
+            {
+                int n = this.input.GetBits(5);
+                if (n < 0)
+                {
+                    return false;
+                }
+                this.distanceCount = n + 1;
+                this.state = InflateState.ReadingNCLCodes;
+                goto case InflateState.ReadingNCLCodes;
+            }
+            case InflateState.ReadingNCLCodes:
+            {
+                int n = this.input.GetBits(4);
+                if (n < 0)
+                {
+                    return false;
+                }
+                this.codeLengthCount = n + 4;
+                this.codeIndex = 0;
+                this.state = InflateState.ReadingCLCodes;
+                goto case InflateState.ReadingCLCodes;
+            }
+            case InflateState.ReadingCLCodes:
+                while (this.codeIndex < this.codeLengthCount)
+                {
+                    int n = this.input.GetBits(3);
+                    if (n < 0)
+                    {
+                        return false;
+                    }
+                    this.codeLengthCodeLengths[codeLengthOrder[this.codeIndex++]] = (byte)n;
+                }
+                for (int i = this.codeLengthCount; i < codeLengthOrder.Length; i++)
+                {
+                    this.codeLengthCodeLengths[codeLengthOrder[i]] = 0;
+                }
+                this.codeLengthTree = new HuffmanTree(this.codeLengthCodeLengths);
+                this.repeatCount = this.literalCount + this.distanceCount;
+                this.codeIndex = 0;
+                this.state = InflateState.ReadingTCBefore;
+                goto case InflateState.ReadingTCBefore;
+            case InflateState.ReadingTCBefore:
+            case InflateState.ReadingTCAfter:
+                while (this.codeIndex < this.repeatCount)
+                {
+                    if (this.state == InflateState.ReadingTCBefore)
+                    {
+                        int symbol = this.codeLengthTree.GetNextSymbol(this.input);
+                        if (symbol < 0)
+                        {
+                            return false;
+                        }
+                        this.repeatValue = symbol;
+                        this.state = InflateState.ReadingTCAfter;
+                    }
+                    if (this.repeatValue < 16)
+                    {
+                        this.codeLengths[this.codeIndex++] = (byte)this.repeatValue;
+                    }
+                    else
+                    {
+                        // 16 repeats the previous length 3-6 times, 17 and 18 write 3-10 and
+                        // 11-138 zeros.
+                        int extra = this.repeatValue == 16 ? 2 : this.repeatValue == 17 ? 3 : 7;
+                        int n = this.input.GetBits(extra);
+                        if (n < 0)
+                        {
+                            return false;
+                        }
+                        int times = (this.repeatValue == 18 ? 11 : 3) + n;
+                        if (this.repeatValue == 16 && this.codeIndex == 0 || this.codeIndex + times > this.repeatCount)
+                        {
+                            throw new System.IO.InvalidDataException();
+                        }
+                        byte value = this.repeatValue == 16 ? this.codeLengths[this.codeIndex - 1] : (byte)0;
+                        while (times-- > 0)
+                        {
+                            this.codeLengths[this.codeIndex++] = value;
+                        }
+                    }
+                    this.state = InflateState.ReadingTCBefore;
+                }
+                byte[] literalLengths = new byte[this.literalCount];
+                byte[] distanceLengths = new byte[this.distanceCount];
+                System.Array.Copy(this.codeLengths, literalLengths, this.literalCount);
+                System.Array.Copy(this.codeLengths, this.literalCount, distanceLengths, 0, this.distanceCount);
+                this.literalTree = new HuffmanTree(literalLengths);
+                this.distanceTree = new HuffmanTree(distanceLengths);
+                this.state = InflateState.DecodeTop;
+                return true;
+            default:
+                throw new System.IO.InvalidDataException();
+        }
+    }
+
+    private bool DecodeBlock(out bool endOfBlock)
+    {
+        endOfBlock = false;
+        // A match writes at most 258 bytes, so decoding stops while that much room is left.
+        while (this.window.FreeBytes() > 258)
+        {
+            switch (this.state)
+            {
+                case InflateState.DecodeTop:
+                {
+                    int symbol = this.literalTree.GetNextSymbol(this.input);
+                    if (symbol < 0)
+                    {
+                        return false;
+                    }
+                    if (symbol < 256)
+                    {
+                        this.window.Write((byte)symbol);
+                        continue;
+                    }
+                    if (symbol == 256)
+                    {
+                        endOfBlock = true;
+                        return true;
+                    }
+                    if (symbol > 285)
+                    {
+                        throw new System.IO.InvalidDataException();
+                    }
+                    this.length = symbol - 257;
+                    this.state = InflateState.ILength;
+                    goto case InflateState.ILength;
+                }
+                case InflateState.ILength:
+                {
+                    int n = this.input.GetBits(lengthExtraBits[this.length]);
+                    if (n < 0)
+                    {
+                        return false;
+                    }
+                    this.length = lengthBase[this.length] + n;
+                    this.state = InflateState.FLength;
+                    goto case InflateState.FLength;
+                }
+                case InflateState.FLength:
+                {
+                    // The fixed code writes distance codes as five bits, highest bit first.
+                    int code = this.blockDecoder == cdo.Static ? this.input.GetBits(5) : this.distanceTree.GetNextSymbol(this.input);
+                    if (code < 0)
+                    {
+                        return false;
+                    }
+                    this.distance = this.blockDecoder == cdo.Static ? reversedBits[code] : code;
+                    if (this.distance > 29)
+                    {
+                        throw new System.IO.InvalidDataException();
+                    }
+                    this.state = InflateState.DCode;
+                    goto case InflateState.DCode;
+                }
+                case InflateState.DCode:
+                {
+                    this.neededBits = this.distance < 4 ? 0 : (this.distance - 2) >> 1;
+                    int n = this.input.GetBits(this.neededBits);
+                    if (n < 0)
+                    {
+                        return false;
+                    }
+                    this.window.WriteMatch(this.length, distanceBase[this.distance] + n);
+                    this.state = InflateState.DecodeTop;
+                    break;
+                }
+                default:
+                    throw new System.IO.InvalidDataException();
+            }
+        }
+        return true;
     }
 }

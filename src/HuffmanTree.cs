@@ -46,4 +46,68 @@ internal sealed partial class HuffmanTree
   }
 
   public HuffmanTree(byte[] codeLengths) => this.emj(codeLengths);
+
+  /// <summary>The shared tree of the fixed literal/length code.</summary>
+  internal static HuffmanTree StaticLiteralTree => HuffmanTree.literalTree;
+
+  /// <summary>The shared tree of the fixed distance code.</summary>
+  internal static HuffmanTree StaticDistanceTree => HuffmanTree.distanceTree;
+
+  /// <summary>
+  /// Builds the canonical code: tree[1..15] count the codes of each length, and from index 16 on
+  /// the symbols follow ordered by code length and then by value.
+  /// </summary>
+  private void emj(byte[] codeLengths)
+  {
+    this.tree = new short[16 + codeLengths.Length];
+    foreach (byte length in codeLengths)
+    {
+      if (length > HuffmanTree.maxBits)
+        throw new System.IO.InvalidDataException();
+      ++this.tree[length];
+    }
+    int[] offsets = new int[16];
+    for (int length = 1; length < 15; ++length)
+      offsets[length + 1] = offsets[length] + this.tree[length];
+    for (int symbol = 0; symbol < codeLengths.Length; ++symbol)
+    {
+      if (codeLengths[symbol] != 0)
+        this.tree[16 + offsets[codeLengths[symbol]]++] = (short) symbol;
+    }
+  }
+
+  /// <summary>
+  /// Decodes the next symbol from the bits the reader holds, reading one bit of the code at a
+  /// time. Returns -1 without using any bits when the reader does not yet hold the whole code.
+  /// </summary>
+  internal int GetNextSymbol(BitReader2 input)
+  {
+    int available = input.Load(HuffmanTree.maxBits);
+    int symbol = this.Decode(input.Peek(), available, out int length);
+    if (symbol >= 0)
+      input.Skip(length);
+    return symbol;
+  }
+
+  /// <summary>
+  /// Decodes a symbol from the lowest of the available bits, next bit lowest; length tells how
+  /// many bits it took. Returns -1 when more bits are needed.
+  /// </summary>
+  internal int Decode(uint bits, int available, out int length)
+  {
+    int code = 0, first = 0, index = 0;
+    for (length = 1; length <= HuffmanTree.maxBits; ++length)
+    {
+      if (length > available)
+        return -1;
+      code |= (int) (bits >> (length - 1)) & 1;
+      int count = this.tree[length];
+      if (code - count < first)
+        return this.tree[16 + index + (code - first)];
+      index += count;
+      first = (first + count) << 1;
+      code <<= 1;
+    }
+    throw new System.IO.InvalidDataException();
+  }
 }

@@ -1,6 +1,6 @@
 /*
  * Tests of the PDF standard security handler computations (StandardSecurity) and of the Flate
- * writer, each checked against values derived here with the framework's primitives.
+ * writer and decoder, each checked against values derived here with the framework's primitives.
  */
 using System.IO.Compression;
 using System.Security.Cryptography;
@@ -95,6 +95,32 @@ public class EncryptionTests
 		uint a = 1, b = 0;
 		foreach (byte c in data) { a = (a + c) % 65521; b = (b + a) % 65521; }
 		Assert.Equal((b << 16) | a, (uint)(z[^4] << 24 | z[^3] << 16 | z[^2] << 8 | z[^1]));
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void FlateRoundTripsThroughWriterAndDecodingStream(bool compress)
+	{
+		var rnd = new Random(5);
+		byte[] data = new byte[150000];
+		for (int i = 0; i < data.Length; i++) data[i] = i % 7000 < 3000 ? (byte)rnd.Next(256) : (byte)"0123 456 re f\n"[rnd.Next(14)];
+		var target = new MemoryStream();
+		var flate = new WriteOnlyStream(compress ? CompressionLevel2.Best : CompressionLevel2.None, target);
+		flate.Write(data, 0, data.Length);
+		flate.Flush();
+		// The decoder reads raw DEFLATE: skip the zlib header, and feed it a few bytes per read.
+		var trickle = new Trickle(target.ToArray()[2..]);
+		var inflate = new DecodingStream(trickle, CompressionDirection.Decompress, false);
+		var back = new MemoryStream();
+		byte[] buf = new byte[1000];
+		for (int n; (n = inflate.Read(buf, 0, buf.Length)) > 0;) back.Write(buf, 0, n);
+		Assert.Equal(data, back.ToArray());
+	}
+
+	private sealed class Trickle(byte[] data) : MemoryStream(data)
+	{
+		public override int Read(byte[] buffer, int offset, int count) => base.Read(buffer, offset, Math.Min(count, 7));
 	}
 
 	private static byte[] Pad(string pw) => Encoding.ASCII.GetBytes(pw).Concat(StandardSecurity.Padding).Take(32).ToArray();
