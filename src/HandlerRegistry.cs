@@ -61,6 +61,16 @@ internal sealed partial class HandlerRegistry
 	}
 
 	/// <summary>
+	/// Records one registration in all three maps: name to key, key to handler, key to name.
+	/// </summary>
+	private static void rue(string name, ObjectIdentifier key, dyl handler)
+	{
+		KeysByName.Add(name, key);
+		HandlersByKey.Add(key, handler);
+		NamesByKey.Add(key, name);
+	}
+
+	/// <summary>
 	/// Declares nothing besides its shared instance, so all its behavior comes from dyl. Handler02
 	/// to Handler23 follow the same one-field pattern, so adding a handler takes both such a class
 	/// and a matching rue call in the static constructor.

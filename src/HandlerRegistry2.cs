@@ -5,8 +5,8 @@ internal sealed partial class HandlerRegistry2 {
 	/// writer runs at the same time, so any change made after the static constructor has to be
 	/// coordinated by the caller.
 	/// </summary>
-	internal static System.Collections.Generic.Dictionary<ObjectIdentifier, HandlerBase>
-		HandlersByKey = new System.Collections.Generic.Dictionary<ObjectIdentifier, HandlerBase>();
+	internal static System.Collections.Generic.Dictionary<ObjectIdentifier, dyl>
+		HandlersByKey = new System.Collections.Generic.Dictionary<ObjectIdentifier, dyl>();
 	/// <summary>
 	/// Maps names to identifiers using the default ordinal, case-sensitive string comparer, so two
 	/// names that differ only in letter case are separate keys.
@@ -68,115 +68,123 @@ internal sealed partial class HandlerRegistry2 {
 		Register(StringLookup.Get(-1029508858), KnownIdentifiers.BrassId, BrassHandler.BrassInstance);
 	}
 	/// <summary>
-	/// Each nested handler is a sealed subclass of HandlerBase that declares no members of its own
+	/// Records one registration in all three maps: name to key, key to handler, key to name.
+	/// </summary>
+	private static void Register(string name, ObjectIdentifier key, dyl handler) {
+		KeysByName.Add(name, key);
+		HandlersByKey.Add(key, handler);
+		NamesByKey.Add(key, name);
+	}
+	/// <summary>
+	/// Each nested handler is a sealed subclass of dyl that declares no members of its own
 	/// apart from one static readonly instance. The registry passes that instance around, so every
 	/// lookup of the same identifier gets the same object.
 	/// </summary>
-	internal sealed class AlphaHandler : HandlerBase {
-		internal static readonly HandlerBase AlphaInstance = new HandlerRegistry2.AlphaHandler();
+	internal sealed class AlphaHandler : dyl {
+		internal static readonly dyl AlphaInstance = new HandlerRegistry2.AlphaHandler();
 	}
-	internal sealed class BravoHandler : HandlerBase {
-		internal static readonly HandlerBase BravoInstance = new HandlerRegistry2.BravoHandler();
+	internal sealed class BravoHandler : dyl {
+		internal static readonly dyl BravoInstance = new HandlerRegistry2.BravoHandler();
 	}
-	internal sealed class CharlieHandler : HandlerBase {
-		internal static readonly HandlerBase CharlieInstance = new HandlerRegistry2.CharlieHandler();
+	internal sealed class CharlieHandler : dyl {
+		internal static readonly dyl CharlieInstance = new HandlerRegistry2.CharlieHandler();
 	}
-	internal sealed class DeltaHandler : HandlerBase {
-		internal static readonly HandlerBase DeltaInstance = new HandlerRegistry2.DeltaHandler();
+	internal sealed class DeltaHandler : dyl {
+		internal static readonly dyl DeltaInstance = new HandlerRegistry2.DeltaHandler();
 	}
-	internal sealed class EchoHandler : HandlerBase {
-		internal static readonly HandlerBase EchoInstance = new HandlerRegistry2.EchoHandler();
+	internal sealed class EchoHandler : dyl {
+		internal static readonly dyl EchoInstance = new HandlerRegistry2.EchoHandler();
 	}
-	internal sealed class FoxtrotHandler : HandlerBase {
-		internal static readonly HandlerBase FoxtrotInstance = new HandlerRegistry2.FoxtrotHandler();
+	internal sealed class FoxtrotHandler : dyl {
+		internal static readonly dyl FoxtrotInstance = new HandlerRegistry2.FoxtrotHandler();
 	}
-	internal sealed class GolfHandler : HandlerBase {
-		internal static readonly HandlerBase GolfInstance = new HandlerRegistry2.GolfHandler();
+	internal sealed class GolfHandler : dyl {
+		internal static readonly dyl GolfInstance = new HandlerRegistry2.GolfHandler();
 	}
-	internal sealed class HotelHandler : HandlerBase {
-		internal static readonly HandlerBase HotelInstance = new HandlerRegistry2.HotelHandler();
+	internal sealed class HotelHandler : dyl {
+		internal static readonly dyl HotelInstance = new HandlerRegistry2.HotelHandler();
 	}
-	internal sealed class IndiaHandler : HandlerBase {
-		internal static readonly HandlerBase IndiaInstance = new HandlerRegistry2.IndiaHandler();
+	internal sealed class IndiaHandler : dyl {
+		internal static readonly dyl IndiaInstance = new HandlerRegistry2.IndiaHandler();
 	}
-	internal sealed class JulietHandler : HandlerBase {
-		internal static readonly HandlerBase JulietInstance = new HandlerRegistry2.JulietHandler();
+	internal sealed class JulietHandler : dyl {
+		internal static readonly dyl JulietInstance = new HandlerRegistry2.JulietHandler();
 	}
-	internal sealed class KiloHandler : HandlerBase {
-		internal static readonly HandlerBase KiloInstance = new HandlerRegistry2.KiloHandler();
+	internal sealed class KiloHandler : dyl {
+		internal static readonly dyl KiloInstance = new HandlerRegistry2.KiloHandler();
 	}
-	internal sealed class LimaHandler : HandlerBase {
-		internal static readonly HandlerBase LimaInstance = new HandlerRegistry2.LimaHandler();
+	internal sealed class LimaHandler : dyl {
+		internal static readonly dyl LimaInstance = new HandlerRegistry2.LimaHandler();
 	}
-	internal sealed class MikeHandler : HandlerBase {
-		internal static readonly HandlerBase MikeInstance = new HandlerRegistry2.MikeHandler();
+	internal sealed class MikeHandler : dyl {
+		internal static readonly dyl MikeInstance = new HandlerRegistry2.MikeHandler();
 	}
-	internal sealed class NovemberHandler : HandlerBase {
-		internal static readonly HandlerBase NovemberInstance = new HandlerRegistry2.NovemberHandler();
+	internal sealed class NovemberHandler : dyl {
+		internal static readonly dyl NovemberInstance = new HandlerRegistry2.NovemberHandler();
 	}
-	internal sealed class OscarHandler : HandlerBase {
-		internal static readonly HandlerBase OscarInstance = new HandlerRegistry2.OscarHandler();
+	internal sealed class OscarHandler : dyl {
+		internal static readonly dyl OscarInstance = new HandlerRegistry2.OscarHandler();
 	}
-	internal sealed class PapaHandler : HandlerBase {
-		internal static readonly HandlerBase PapaInstance = new HandlerRegistry2.PapaHandler();
+	internal sealed class PapaHandler : dyl {
+		internal static readonly dyl PapaInstance = new HandlerRegistry2.PapaHandler();
 	}
-	internal sealed class QuebecHandler : HandlerBase {
-		internal static readonly HandlerBase QuebecInstance = new HandlerRegistry2.QuebecHandler();
+	internal sealed class QuebecHandler : dyl {
+		internal static readonly dyl QuebecInstance = new HandlerRegistry2.QuebecHandler();
 	}
-	internal sealed class RomeoHandler : HandlerBase {
-		internal static readonly HandlerBase RomeoInstance = new HandlerRegistry2.RomeoHandler();
+	internal sealed class RomeoHandler : dyl {
+		internal static readonly dyl RomeoInstance = new HandlerRegistry2.RomeoHandler();
 	}
-	internal sealed class SierraHandler : HandlerBase {
-		internal static readonly HandlerBase SierraInstance = new HandlerRegistry2.SierraHandler();
+	internal sealed class SierraHandler : dyl {
+		internal static readonly dyl SierraInstance = new HandlerRegistry2.SierraHandler();
 	}
-	internal sealed class TangoHandler : HandlerBase {
-		internal static readonly HandlerBase TangoInstance = new HandlerRegistry2.TangoHandler();
+	internal sealed class TangoHandler : dyl {
+		internal static readonly dyl TangoInstance = new HandlerRegistry2.TangoHandler();
 	}
-	internal sealed class UniformHandler : HandlerBase {
-		internal static readonly HandlerBase UniformInstance = new HandlerRegistry2.UniformHandler();
+	internal sealed class UniformHandler : dyl {
+		internal static readonly dyl UniformInstance = new HandlerRegistry2.UniformHandler();
 	}
-	internal sealed class VictorHandler : HandlerBase {
-		internal static readonly HandlerBase VictorInstance = new HandlerRegistry2.VictorHandler();
+	internal sealed class VictorHandler : dyl {
+		internal static readonly dyl VictorInstance = new HandlerRegistry2.VictorHandler();
 	}
-	internal sealed class WhiskeyHandler : HandlerBase {
-		internal static readonly HandlerBase WhiskeyInstance = new HandlerRegistry2.WhiskeyHandler();
+	internal sealed class WhiskeyHandler : dyl {
+		internal static readonly dyl WhiskeyInstance = new HandlerRegistry2.WhiskeyHandler();
 	}
-	internal sealed class XrayHandler : HandlerBase {
-		internal static readonly HandlerBase XrayInstance = new HandlerRegistry2.XrayHandler();
+	internal sealed class XrayHandler : dyl {
+		internal static readonly dyl XrayInstance = new HandlerRegistry2.XrayHandler();
 	}
-	internal sealed class YankeeHandler : HandlerBase {
-		internal static readonly HandlerBase YankeeInstance = new HandlerRegistry2.YankeeHandler();
+	internal sealed class YankeeHandler : dyl {
+		internal static readonly dyl YankeeInstance = new HandlerRegistry2.YankeeHandler();
 	}
-	internal sealed class ZuluHandler : HandlerBase {
-		internal static readonly HandlerBase ZuluInstance = new HandlerRegistry2.ZuluHandler();
+	internal sealed class ZuluHandler : dyl {
+		internal static readonly dyl ZuluInstance = new HandlerRegistry2.ZuluHandler();
 	}
-	internal sealed class AmberHandler : HandlerBase {
-		internal static readonly HandlerBase AmberInstance = new HandlerRegistry2.AmberHandler();
+	internal sealed class AmberHandler : dyl {
+		internal static readonly dyl AmberInstance = new HandlerRegistry2.AmberHandler();
 	}
 	/// <summary>
 	/// Registered by the final call in the static constructor, although it is declared near the end
 	/// of the alphabet-ordered group that starts with AmberHandler.
 	/// </summary>
-	internal sealed class BrassHandler : HandlerBase {
-		internal static readonly HandlerBase BrassInstance = new HandlerRegistry2.BrassHandler();
+	internal sealed class BrassHandler : dyl {
+		internal static readonly dyl BrassInstance = new HandlerRegistry2.BrassHandler();
 	}
-	internal sealed class CobaltHandler : HandlerBase {
-		internal static readonly HandlerBase CobaltInstance = new HandlerRegistry2.CobaltHandler();
+	internal sealed class CobaltHandler : dyl {
+		internal static readonly dyl CobaltInstance = new HandlerRegistry2.CobaltHandler();
 	}
-	internal sealed class DuneHandler : HandlerBase {
-		internal static readonly HandlerBase DuneInstance = new HandlerRegistry2.DuneHandler();
+	internal sealed class DuneHandler : dyl {
+		internal static readonly dyl DuneInstance = new HandlerRegistry2.DuneHandler();
 	}
-	internal sealed class EmberHandler : HandlerBase {
-		internal static readonly HandlerBase EmberInstance = new HandlerRegistry2.EmberHandler();
+	internal sealed class EmberHandler : dyl {
+		internal static readonly dyl EmberInstance = new HandlerRegistry2.EmberHandler();
 	}
-	internal sealed class FernHandler : HandlerBase {
-		internal static readonly HandlerBase FernInstance = new HandlerRegistry2.FernHandler();
+	internal sealed class FernHandler : dyl {
+		internal static readonly dyl FernInstance = new HandlerRegistry2.FernHandler();
 	}
 	/// <summary>
 	/// Last nested handler. Its instance is registered under KnownIdentifiers.GarnetId, paired with
 	/// one of the lookup names.
 	/// </summary>
-	internal sealed class GarnetHandler : HandlerBase {
-		internal static readonly HandlerBase GarnetInstance = new HandlerRegistry2.GarnetHandler();
+	internal sealed class GarnetHandler : dyl {
+		internal static readonly dyl GarnetInstance = new HandlerRegistry2.GarnetHandler();
 	}
 }

@@ -40,6 +40,16 @@ internal sealed partial class TypeRegistry
     }
 
     /// <summary>
+    /// Records one registration in all three maps: name to key, key to handler, key to name.
+    /// </summary>
+    private static void rpx(string name, ObjectIdentifier key, dyl handler)
+    {
+        KeysByName.Add(name, key);
+        HandlersByKey.Add(key, handler);
+        NamesByKey.Add(key, name);
+    }
+
+    /// <summary>
     /// Each handler's Instance is created when its class is first initialised. This happens at the
     /// latest during the registry's static constructor, which reads every Instance.
     /// </summary>

@@ -1,0 +1,121 @@
+/*
+ * BigNumber2: an immutable arbitrary-precision signed integer for the key, curve and ASN.1 INTEGER
+ * records. The arithmetic is done by System.Numerics.BigInteger; this type adds the small named
+ * API its callers use (constants, ValueOf, Add/Subtract/ShiftLeft/Negate, radix text and the
+ * big-endian two's-complement bytes of a DER INTEGER).
+ */
+using System;
+using System.Numerics;
+using System.Text;
+
+/// <summary>
+/// Immutable signed integer of any size.
+/// </summary>
+internal sealed class BigNumber2 : IComparable<BigNumber2>
+{
+	private readonly BigInteger value;
+
+	internal static readonly BigNumber2 Zero = new BigNumber2(BigInteger.Zero);
+	internal static readonly BigNumber2 One = new BigNumber2(BigInteger.One);
+	internal static readonly BigNumber2 Two = new BigNumber2(new BigInteger(2));
+	internal static readonly BigNumber2 Three = new BigNumber2(new BigInteger(3));
+
+	/// <summary>
+	/// The value one, used as the default of an optional count (e.g. an iteration count that a
+	/// record leaves out).
+	/// </summary>
+	internal static readonly BigNumber2 hdx = One;
+
+	internal BigNumber2(BigInteger value)
+	{
+		this.value = value;
+	}
+
+	/// <summary>
+	/// Reads a big-endian two's-complement byte array, the content of a DER INTEGER.
+	/// </summary>
+	internal BigNumber2(byte[] bytes)
+	{
+		byte[] little = new byte[bytes.Length];
+		for (int i = 0; i < bytes.Length; i++)
+		{
+			little[i] = bytes[bytes.Length - 1 - i];
+		}
+		value = new BigInteger(little);
+	}
+
+	internal static BigNumber2 ValueOf(long number)
+	{
+		return new BigNumber2(new BigInteger(number));
+	}
+
+	internal static BigNumber2 hes(int number)
+	{
+		return ValueOf(number);
+	}
+
+	internal BigInteger Value => value;
+
+	internal BigNumber2 Add(BigNumber2 other) => new BigNumber2(value + other.value);
+
+	internal BigNumber2 Subtract(BigNumber2 other) => new BigNumber2(value - other.value);
+
+	internal BigNumber2 Negate() => new BigNumber2(-value);
+
+	/// <summary>
+	/// Multiplies by 2^count (a negative count shifts right, rounding toward minus infinity).
+	/// </summary>
+	internal BigNumber2 ShiftLeft(int count) => new BigNumber2(value << count);
+
+	/// <summary>
+	/// -1, 0 or 1.
+	/// </summary>
+	internal int GetSign() => value.Sign;
+
+	public int CompareTo(BigNumber2 other) => value.CompareTo(other.value);
+
+	public override bool Equals(object obj) => obj is BigNumber2 other && value.Equals(other.value);
+
+	public override int GetHashCode() => value.GetHashCode();
+
+	public override string ToString() => value.ToString();
+
+	/// <summary>
+	/// Writes the value in the given radix (2 to 36), lower-case digits, with a leading '-' when
+	/// negative.
+	/// </summary>
+	internal string ToString(int radix)
+	{
+		if (radix < 2 || radix > 36)
+		{
+			throw new ArgumentOutOfRangeException(nameof(radix));
+		}
+		if (value.IsZero)
+		{
+			return "0";
+		}
+		BigInteger rest = BigInteger.Abs(value);
+		StringBuilder digits = new StringBuilder();
+		while (!rest.IsZero)
+		{
+			int digit = (int)(rest % radix);
+			digits.Insert(0, (char)(digit < 10 ? '0' + digit : 'a' + digit - 10));
+			rest /= radix;
+		}
+		if (value.Sign < 0)
+		{
+			digits.Insert(0, '-');
+		}
+		return digits.ToString();
+	}
+
+	/// <summary>
+	/// The shortest big-endian two's-complement bytes of the value (the content of a DER INTEGER).
+	/// </summary>
+	internal byte[] aizk()
+	{
+		byte[] little = value.ToByteArray();
+		Array.Reverse(little);
+		return little;
+	}
+}
