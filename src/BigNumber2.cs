@@ -72,6 +72,11 @@ internal sealed class BigNumber2 : IComparable<BigNumber2>
 	/// </summary>
 	internal int GetSign() => value.Sign;
 
+	/// <summary>
+	/// The low 32 bits of the value.
+	/// </summary>
+	internal int ToInt32() => (int)(uint)(value & uint.MaxValue);
+
 	public int CompareTo(BigNumber2 other) => value.CompareTo(other.value);
 
 	public override bool Equals(object obj) => obj is BigNumber2 other && value.Equals(other.value);

@@ -37,4 +37,27 @@ internal sealed partial class BooleanValue : EncodedValue2
     
     return StringLookup.sfz(-1029562219);
   }
+  /// <summary>
+  /// True for any non-zero byte.
+  /// </summary>
+  internal bool nrv()
+  {
+    return this.value != 0;
+  }
+
+  internal override void WriteTo(StreamWrapper3 output)
+  {
+    // DER writes true as 0xFF.
+    WriteElement(output, 0, (int)ValueKind.Boolean, new byte[] { this.value != 0 ? (byte)255 : (byte)0 });
+  }
+
+  protected override bool IsEqualTo(EncodedValue2 other)
+  {
+    return this.nrv() == ((BooleanValue)other).nrv();
+  }
+
+  public override int GetKind()
+  {
+    return (int)ValueKind.Boolean;
+  }
 }

@@ -32,4 +32,78 @@ internal sealed partial class ByteData : EncodedValue2
 	{
 		return rwc().ToString();
 	}
+	/// <summary>
+	/// The integer value of the two's-complement bytes.
+	/// </summary>
+	internal BigNumber2 rwc()
+	{
+		return new BigNumber2(Data);
+	}
+
+	internal BigNumber2 GetNumber()
+	{
+		return rwc();
+	}
+
+	internal BigNumber2 GetValue()
+	{
+		return rwc();
+	}
+
+	internal static ByteData FromObject(object obj)
+	{
+		if (obj == null || obj is ByteData)
+		{
+			return (ByteData)obj;
+		}
+		if (obj is IdentifiedValue value && value.Identity() is ByteData integer)
+		{
+			return integer;
+		}
+		throw new ArgumentException(StringLookup.sfz(-1029562239));
+	}
+
+	/// <summary>
+	/// The integer inside a tagged value: its single element when explicit (or when the inner
+	/// value already is an integer), otherwise the implicit contents.
+	/// </summary>
+	internal static ByteData FromObject(TaggedObject tagged, bool isExplicit)
+	{
+		IdentifiedValue inner = tagged.ToEncodedValue();
+		if (isExplicit || inner is ByteData)
+		{
+			return FromObject(inner);
+		}
+		return new ByteData(((OctetStringValue)inner).GetOctets());
+	}
+
+	internal static ByteData FromTagged(TaggedObject tagged, bool isExplicit)
+	{
+		return FromObject(tagged, isExplicit);
+	}
+
+	internal static BigNumber2 rwc(object obj)
+	{
+		return FromObject(obj).rwc();
+	}
+
+	internal static BigNumber2 rwc(TaggedObject tagged, bool isExplicit)
+	{
+		return FromObject(tagged, isExplicit).rwc();
+	}
+
+	internal override void WriteTo(StreamWrapper3 output)
+	{
+		WriteElement(output, 0, (int)ValueKind.Integer, Data);
+	}
+
+	protected override bool IsEqualTo(EncodedValue2 other)
+	{
+		return ByteArrayHelper.AreEqual(Data, ((ByteData)other).Data);
+	}
+
+	public override int GetKind()
+	{
+		return (int)ValueKind.Integer;
+	}
 }

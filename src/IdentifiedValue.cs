@@ -28,4 +28,13 @@ internal abstract class IdentifiedValue : IStyleSource
 	}
 
 	public abstract EncodedValue2 Identity();
+
+	/// <summary>
+	/// The DER encoding of the value's identity (the encoding name is not consulted: DER is the
+	/// only encoding written).
+	/// </summary>
+	internal byte[] kqs(string encoding)
+	{
+		return this.Identity().GetEncoded();
+	}
 }

@@ -11,7 +11,7 @@ internal class OctetStringValue : EncodedValue2, IStreamSource, IStyleSource
 	internal byte[] rawBytes;
 
 	internal OctetStringValue(byte[] data)
-		: base(cqe.OctetString)
+		: base(ValueKind.OctetString)
 	{
 		if (data == null)
 		{
@@ -36,5 +36,79 @@ internal class OctetStringValue : EncodedValue2, IStreamSource, IStyleSource
 	{
 		// byte[] does not override ToString, so this returns the type name, not the bytes.
 		return rawBytes.ToString();
+	}
+	internal byte[] GetOctets()
+	{
+		return rawBytes;
+	}
+
+	internal byte[] __nbf8289c5a570d7a7ae7ad635()
+	{
+		return rawBytes;
+	}
+
+	public System.IO.Stream GetStream()
+	{
+		return new MemoryStream(rawBytes, false);
+	}
+
+	/// <summary>
+	/// obj itself when it is an octet string (or an encodable whose identity is one); the octets
+	/// of a tagged value read implicitly; null stays null, anything else throws.
+	/// </summary>
+	internal static OctetStringValue GetInstance(object obj)
+	{
+		if (obj == null || obj is OctetStringValue)
+		{
+			return (OctetStringValue)obj;
+		}
+		if (obj is TaggedObject tagged)
+		{
+			return FromObject(tagged, false);
+		}
+		if (obj is IdentifiedValue value && value.Identity() is OctetStringValue octets)
+		{
+			return octets;
+		}
+		throw new ArgumentException(StringLookup.Get(-1029555890));
+	}
+
+	internal static OctetStringValue FromObject(object obj)
+	{
+		return GetInstance(obj);
+	}
+
+	internal static OctetStringValue leu(object obj)
+	{
+		return GetInstance(obj);
+	}
+
+	/// <summary>
+	/// The octet string inside a tagged value: its single element when explicit, otherwise its
+	/// implicit contents.
+	/// </summary>
+	internal static OctetStringValue FromObject(TaggedObject tagged, bool isExplicit)
+	{
+		IdentifiedValue inner = tagged.ToEncodedValue();
+		if (isExplicit || inner is OctetStringValue)
+		{
+			return GetInstance(inner);
+		}
+		return new OctetStringValue(((EncodedValue2)inner).GetEncoded());
+	}
+
+	internal override void WriteTo(StreamWrapper3 output)
+	{
+		WriteElement(output, 0, (int)ValueKind.OctetString, rawBytes);
+	}
+
+	protected override bool IsEqualTo(EncodedValue2 other)
+	{
+		return ByteArrayHelper.AreEqual(rawBytes, ((OctetStringValue)other).rawBytes);
+	}
+
+	public override int GetKind()
+	{
+		return (int)ValueKind.OctetString;
 	}
 }

@@ -57,11 +57,6 @@ internal enum PageBoxType : int
     PageArea = 1,
 }
 
-internal interface IStyleSource
-{
-    EncodedValue2 Identity();
-}
-
 /// <summary>
 /// Four states numbered 0 to 3; Visible is the default.
 /// </summary>
@@ -239,27 +234,6 @@ internal enum Edge : int
     Bottom = 2,
     Left = 3,
     Right = 4,
-}
-
-/// <summary>
-/// Write(byte[]) and WriteRaw(byte[]) have the same parameter shape but are separate members, so an
-/// implementation may handle them differently. The three-argument Write takes a slice given by
-/// offset and count.
-/// </summary>
-internal interface IStreamWriter2
-{
-    void Write(byte[] buffer);
-    void Write(long value);
-    void WriteRaw(byte[] buffer);
-    void Write(byte[] buffer, int offset, int count);
-}
-
-/// <summary>
-/// Extends IStyleSource, so every implementer must also supply Identity alongside GetStream.
-/// </summary>
-internal interface IStreamSource : IStyleSource
-{
-    Stream GetStream();
 }
 
 /// <summary>

@@ -357,16 +357,6 @@ internal sealed class HexCharacterCodec : ByteEncoderBase
 	/// </summary>
 	private static readonly byte[] decodingTable = BuildDecodingTable(encodingTable);
 }
-internal abstract class DisplayNamedObject : EncodedValue2, ITextValue
-{
-	public abstract string GetDisplayText();
-
-	public override string ToString()
-	{
-		// Text conversion is left entirely to the derived class's GetDisplayText.
-		return GetDisplayText();
-	}
-}
 internal sealed class CipherSetup
 {
 	private BufferedSource cipher;

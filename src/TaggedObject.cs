@@ -30,4 +30,98 @@ internal class TaggedObject : EncodedValue2, IVersionedItem, IStyleSource
         string value0 = key != null ? key.ToString() : null;
         return s0 + value + s1 + value0;
     }
+    /// <summary>
+    /// The tag number.
+    /// </summary>
+    public int GetVersion()
+    {
+        return Tag;
+    }
+
+    internal int __nfd4c876b509179a83606284e()
+    {
+        return Tag;
+    }
+
+    /// <summary>
+    /// The value inside the tag (for an implicit tag, the contents as they were read).
+    /// </summary>
+    internal IdentifiedValue ToEncodedValue()
+    {
+        return Value;
+    }
+
+    /// <summary>
+    /// The inner value read as the universal type with the given tag number (SEQUENCE, SET or
+    /// OCTET STRING), or as it stands when explicit.
+    /// </summary>
+    public IStyleSource WithVersion(int version, bool copy)
+    {
+        if (copy)
+        {
+            return Value;
+        }
+        switch ((ValueKind)version)
+        {
+            case ValueKind.Sequence:
+                return NodeList.GetInstance(Value);
+            case ValueKind.Set:
+                return ObjectCollection3.GetInstance(this, false);
+            case ValueKind.OctetString:
+                return OctetStringValue.FromObject(this, false);
+            default:
+                throw new System.ArgumentException(StringLookup.Get(-1029434824));
+        }
+    }
+
+    internal static TaggedObject GetInstance(object obj)
+    {
+        if (obj == null || obj is TaggedObject)
+        {
+            return (TaggedObject)obj;
+        }
+        throw new System.ArgumentException(StringLookup.Get(-1029434824));
+    }
+
+    /// <summary>
+    /// Explicit: a context tag around the inner value's whole encoding. Implicit: the inner
+    /// value's encoding with its identifier replaced by the context tag.
+    /// </summary>
+    internal override void WriteTo(StreamWrapper3 output)
+    {
+        byte[] inner = Value.Identity().GetEncoded();
+        if (IsExplicit)
+        {
+            WriteElement(output, 0xA0, Tag, inner);
+            return;
+        }
+        int start = 1;
+        while ((inner[0] & 0x1F) == 0x1F && (inner[start] & 0x80) != 0)
+        {
+            start++;
+        }
+        if ((inner[0] & 0x1F) == 0x1F)
+        {
+            start++;
+        }
+        int length = inner[start++];
+        if (length > 0x80)
+        {
+            start += length & 0x7F;
+        }
+        byte[] contents = new byte[inner.Length - start];
+        System.Array.Copy(inner, start, contents, 0, contents.Length);
+        WriteElement(output, 0x80 | (inner[0] & 0x20), Tag, contents);
+    }
+
+    protected override bool IsEqualTo(EncodedValue2 other)
+    {
+        TaggedObject tagged = (TaggedObject)other;
+        return Tag == tagged.Tag && IsExplicit == tagged.IsExplicit && Equals(Value, tagged.Value);
+    }
+
+    public override int GetKind()
+    {
+        return Tag;
+    }
 }

@@ -15,4 +15,48 @@ internal sealed class TextValue : DisplayNamedObject
         }
         text = value;
     }
+    /// <summary>
+    /// The universal string type the text was read as (UTF8String unless read otherwise).
+    /// </summary>
+    private int tag = (int)ValueKind.Utf8String;
+
+    /// <summary>
+    /// Reads the contents of a string element with the given universal tag: BMPString (30) is
+    /// UTF-16 big-endian, UniversalString (28) UTF-32 big-endian, the others UTF-8 (a superset of
+    /// the ASCII types).
+    /// </summary>
+    internal TextValue(int tag, byte[] contents)
+    {
+        this.tag = tag;
+        text = GetEncoding(tag).GetString(contents);
+    }
+
+    private static System.Text.Encoding GetEncoding(int tag)
+    {
+        if (tag == 30)
+        {
+            return System.Text.Encoding.BigEndianUnicode;
+        }
+        return tag == 28 ? new System.Text.UTF32Encoding(true, false) : System.Text.Encoding.UTF8;
+    }
+
+    public override string GetDisplayText()
+    {
+        return text;
+    }
+
+    internal override void WriteTo(StreamWrapper3 output)
+    {
+        WriteElement(output, 0, tag, GetEncoding(tag).GetBytes(text));
+    }
+
+    protected override bool IsEqualTo(EncodedValue2 other)
+    {
+        return text == ((TextValue)other).text;
+    }
+
+    public override int GetKind()
+    {
+        return tag;
+    }
 }

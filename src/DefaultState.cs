@@ -1,0 +1,36 @@
+/*
+ * DefaultState: the ASN.1 NULL value (an empty universal element 5), e.g. the absent parameters
+ * of an algorithm identifier. One shared instance serves everywhere.
+ */
+
+/// <summary>
+/// ASN.1 NULL.
+/// </summary>
+internal sealed class DefaultState : EncodedValue2
+{
+	internal static readonly DefaultState zzr = new DefaultState(0);
+
+	internal static readonly DefaultState Value = zzr;
+
+	/// <summary>
+	/// The argument carries nothing; every NULL is alike.
+	/// </summary>
+	internal DefaultState(int unused) : base(ValueKind.Null)
+	{
+	}
+
+	internal override void WriteTo(StreamWrapper3 output)
+	{
+		WriteElement(output, 0, (int)ValueKind.Null, new byte[0]);
+	}
+
+	protected override bool IsEqualTo(EncodedValue2 other)
+	{
+		return true;
+	}
+
+	public override int GetKind()
+	{
+		return (int)ValueKind.Null;
+	}
+}

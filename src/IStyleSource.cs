@@ -1,0 +1,8 @@
+/*
+ * IStyleSource: the identity contract of the ASN.1 values (their encoded form, used for equality and hashing).
+ * (Moved unchanged out of PdfProcessor.cs, which is not compiled yet.)
+ */
+internal interface IStyleSource
+{
+    EncodedValue2 Identity();
+}

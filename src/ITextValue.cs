@@ -1,0 +1,7 @@
+/*
+ * ITextValue: an ASN.1 value that has a text form (the string types).
+ */
+internal interface ITextValue
+{
+	string GetDisplayText();
+}

@@ -1,0 +1,87 @@
+/*
+ * NodeList: an ASN.1 SEQUENCE, an ordered list of encoded values, written in DER as the
+ * universal constructed tag 16 followed by the encodings of its items.
+ */
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>
+/// Ordered list of ASN.1 values (SEQUENCE).
+/// </summary>
+internal class NodeList : EncodedValue2, IEnumerable
+{
+	private readonly List<object> items = new List<object>();
+
+	internal NodeList()
+	{
+	}
+
+	/// <summary>
+	/// The item list itself; adding to it adds to the sequence.
+	/// </summary>
+	internal List<object> GetItems() => items;
+
+	internal List<object> hff() => items;
+
+	internal int Count() => items.Count;
+
+	internal int GetCount() => items.Count;
+
+	internal int __n1f6a7560501ada1e7547e62c() => items.Count;
+
+	internal IdentifiedValue this[int index] => (IdentifiedValue)items[index];
+
+	public IEnumerator GetEnumerator() => items.GetEnumerator();
+
+	/// <summary>
+	/// obj itself when it is a sequence, its inner value when it is an explicit tag around one,
+	/// the decoded sequence when it is DER bytes; null stays null, anything else throws.
+	/// </summary>
+	internal static NodeList GetInstance(object obj)
+	{
+		if (obj == null || obj is NodeList)
+		{
+			return (NodeList)obj;
+		}
+		if (obj is byte[] bytes)
+		{
+			return GetInstance(FromBytes(bytes));
+		}
+		if (obj is TaggedObject tagged)
+		{
+			return GetInstance(tagged.ToEncodedValue());
+		}
+		if (obj is IdentifiedValue value && value.Identity() is NodeList list)
+		{
+			return list;
+		}
+		throw new ArgumentException(StringLookup.Get(-1029555890));
+	}
+
+	internal static NodeList FromObject(object obj) => GetInstance(obj);
+
+	internal override void WriteTo(StreamWrapper3 output)
+	{
+		WriteElement(output, 0x20, (int)ValueKind.Sequence, EncodeAll(items));
+	}
+
+	protected override bool IsEqualTo(EncodedValue2 other)
+	{
+		NodeList list = (NodeList)other;
+		if (list.items.Count != items.Count)
+		{
+			return false;
+		}
+		for (int i = 0; i < items.Count; i++)
+		{
+			if (!items[i].Equals(list.items[i]))
+			{
+				return false;
+			}
+		}
+		return true;
+	}
+
+	public override int GetKind() => (int)ValueKind.Sequence;
+}
