@@ -18,4 +18,13 @@ internal sealed class AlgorithmChoiceReader : IdentifiedValue
 			parameters = new DefaultState(0);
 		}
 	}
+
+	/// <summary>
+	/// The choice as an implicitly tagged value: the tag read, around the parameters (NULL when
+	/// none were set).
+	/// </summary>
+	public override EncodedValue2 Identity()
+	{
+		return new ContextValue(false, choiceTag, parameters ?? DefaultState.zzr);
+	}
 }

@@ -77,6 +77,8 @@ internal sealed class BigNumber2 : IComparable<BigNumber2>
 	/// </summary>
 	internal int ToInt32() => (int)(uint)(value & uint.MaxValue);
 
+	internal int IntValue() => ToInt32();
+
 	public int CompareTo(BigNumber2 other) => value.CompareTo(other.value);
 
 	public override bool Equals(object obj) => obj is BigNumber2 other && value.Equals(other.value);

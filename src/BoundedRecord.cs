@@ -18,4 +18,21 @@ internal sealed class BoundedRecord : IdentifiedValue
         sequence = SequenceNode.GetInstance((object)nodes[0]);
         octets = OctetStringValue.GetInstance((object)nodes[1]);
     }
+
+    internal static BoundedRecord GetInstance(object obj)
+    {
+        if (obj == null || obj is BoundedRecord)
+        {
+            return (BoundedRecord)obj;
+        }
+        return new BoundedRecord(NodeList.GetInstance(obj));
+    }
+
+    /// <summary>
+    /// SEQUENCE { algorithm, octets }.
+    /// </summary>
+    public override EncodedValue2 Identity()
+    {
+        return NodeList.Of(sequence, octets);
+    }
 }

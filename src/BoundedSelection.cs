@@ -41,7 +41,7 @@ internal sealed class BoundedSelection : IdentifiedValue {
 		for (int index = 0; index < items.Count(); index++) {
 			if (items[index] is ByteData itemData) {
 				data = itemData;
-			} else if (items[index] is ContextEntry entry) {
+			} else if (items[index] is TaggedObject entry) {
 				switch (entry.GetVersion()) {
 					case 0: {
 						first = ByteData.FromTagged((TaggedObject)entry, false);
@@ -72,5 +72,19 @@ internal sealed class BoundedSelection : IdentifiedValue {
 				}
 			}
 		}
+	}
+
+	internal static BoundedSelection GetInstance(object obj) {
+		if (obj == null || obj is BoundedSelection) {
+			return (BoundedSelection)obj;
+		}
+		return new BoundedSelection(NodeList.GetInstance(obj));
+	}
+
+	/// <summary>
+	/// SEQUENCE { data OPTIONAL, [0] IMPLICIT first OPTIONAL, [1] IMPLICIT second OPTIONAL }.
+	/// </summary>
+	public override EncodedValue2 Identity() {
+		return NodeList.Of(data, first == null ? null : new ContextValue(false, 0, first), second == null ? null : new ContextValue(false, 1, second));
 	}
 }

@@ -82,14 +82,14 @@ internal sealed partial class ByteData : EncodedValue2
 		return FromObject(tagged, isExplicit);
 	}
 
-	internal static BigNumber2 rwc(object obj)
+	internal static ByteData rwc(object obj)
 	{
-		return FromObject(obj).rwc();
+		return FromObject(obj);
 	}
 
-	internal static BigNumber2 rwc(TaggedObject tagged, bool isExplicit)
+	internal static ByteData rwc(TaggedObject tagged, bool isExplicit)
 	{
-		return FromObject(tagged, isExplicit).rwc();
+		return FromObject(tagged, isExplicit);
 	}
 
 	internal override void WriteTo(StreamWrapper3 output)

@@ -20,4 +20,21 @@ internal sealed class ByteStringValue : IdentifiedValue
 		identifier = ObjectIdentifier.kqo(items[0]);
 		value = OctetStringValue.leu(items[1]);
 	}
+
+	internal static ByteStringValue GetInstance(object obj)
+	{
+		if (obj == null || obj is ByteStringValue)
+		{
+			return (ByteStringValue)obj;
+		}
+		return new ByteStringValue(NodeList.GetInstance(obj));
+	}
+
+	/// <summary>
+	/// SEQUENCE { identifier, value }.
+	/// </summary>
+	public override EncodedValue2 Identity()
+	{
+		return NodeList.Of(identifier, value);
+	}
 }

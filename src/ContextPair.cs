@@ -22,4 +22,12 @@ internal sealed class ContextPair : IdentifiedValue
             second = NodeList.GetInstance((object)nodes[1]);
         }
     }
+
+    /// <summary>
+    /// SEQUENCE { first, second OPTIONAL }.
+    /// </summary>
+    public override EncodedValue2 Identity()
+    {
+        return NodeList.Of(first, second);
+    }
 }

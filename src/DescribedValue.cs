@@ -40,4 +40,13 @@ internal sealed class DescribedValue : IdentifiedValue
       }
       return stringBuilder.ToString();
    }
+
+   /// <summary>
+   /// The value tagged with its kind: kind 4 (a name, itself a choice) explicitly, the others
+   /// implicitly.
+   /// </summary>
+   public override EncodedValue2 Identity()
+   {
+      return new ContextValue(this.kind == 4, this.kind, this.value);
+   }
 }

@@ -46,4 +46,13 @@ internal sealed class EightPartRecord : IdentifiedValue
       this.exponent2 = ((ByteData) list[7]).GetNumber();
       this.coefficient = ((ByteData) list[8]).GetNumber();
    }
+
+   /// <summary>
+   /// SEQUENCE { 0, modulus, publicExponent, privateExponent, prime1, prime2, exponent1,
+   /// exponent2, coefficient }.
+   /// </summary>
+   public override EncodedValue2 Identity()
+   {
+      return NodeList.Of(new ByteData(0), new ByteData(modulus), new ByteData(publicExponent), new ByteData(privateExponent), new ByteData(prime1), new ByteData(prime2), new ByteData(exponent1), new ByteData(exponent2), new ByteData(coefficient));
+   }
 }

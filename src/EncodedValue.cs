@@ -35,4 +35,12 @@ internal sealed class EncodedValue : IdentifiedValue
 	internal OctetStringValue Header;
 
 	internal ByteData Body;
+
+	/// <summary>
+	/// SEQUENCE { [0] IMPLICIT Header OPTIONAL, [2] IMPLICIT Body OPTIONAL }.
+	/// </summary>
+	public override EncodedValue2 Identity()
+	{
+		return NodeList.Of(this.Header == null ? null : new ContextValue(false, 0, this.Header), this.Body == null ? null : new ContextValue(false, 2, this.Body));
+	}
 }

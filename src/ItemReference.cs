@@ -25,4 +25,12 @@ internal sealed class ItemReference : IdentifiedValue
 			resolvedName = EncodedText.kor(referenceValue.rwc().aizk());
 		}
 	}
+
+	/// <summary>
+	/// The list the reference was read from.
+	/// </summary>
+	public override EncodedValue2 Identity()
+	{
+		return rawArgs;
+	}
 }

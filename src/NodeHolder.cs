@@ -16,4 +16,9 @@ internal sealed class NodeHolder : IdentifiedValue
       }
       this.nodes = nodes;
    }
+
+   public override EncodedValue2 Identity()
+   {
+      return this.nodes;
+   }
 }

@@ -84,4 +84,21 @@ internal class NodeList : EncodedValue2, IEnumerable
 	}
 
 	public override int GetKind() => (int)ValueKind.Sequence;
+
+	/// <summary>
+	/// A sequence of the given values in order, leaving out the null ones (absent optional
+	/// fields).
+	/// </summary>
+	internal static NodeList Of(params IdentifiedValue[] values)
+	{
+		NodeList list = new NodeList();
+		foreach (IdentifiedValue value in values)
+		{
+			if (value != null)
+			{
+				list.items.Add(value);
+			}
+		}
+		return list;
+	}
 }

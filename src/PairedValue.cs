@@ -11,4 +11,21 @@ internal sealed class PairedValue : IdentifiedValue
       this.handle = ObjectHandle.GetInstance(list[0]);
       this.data = (ByteData) list[1];
    }
+
+   internal static PairedValue GetInstance(object obj)
+   {
+      if (obj == null || obj is PairedValue)
+      {
+         return (PairedValue)obj;
+      }
+      return new PairedValue(NodeList.GetInstance(obj));
+   }
+
+   /// <summary>
+   /// SEQUENCE { handle, data }.
+   /// </summary>
+   public override EncodedValue2 Identity()
+   {
+      return NodeList.Of(this.handle, this.data);
+   }
 }
