@@ -15,4 +15,23 @@ internal sealed class FlagState : EncodedValue2
 	private NamedBlob name;
 
 	private BooleanValue2 flag;
+
+	/// <summary>
+	/// SEQUENCE { version, name OPTIONAL, flag }.
+	/// </summary>
+	internal override void WriteTo(StreamWrapper3 output)
+	{
+		WriteElement(output, 0x20, (int)ValueKind.Sequence, EncodeAll(NodeList.Of(this.version, this.name, this.flag)));
+	}
+
+	protected override bool IsEqualTo(EncodedValue2 other)
+	{
+		FlagState state = (FlagState)other;
+		return Equals(this.version, state.version) && Equals(this.name, state.name) && Equals(this.flag, state.flag);
+	}
+
+	public override int GetKind()
+	{
+		return (int)ValueKind.Sequence;
+	}
 }

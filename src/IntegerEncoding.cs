@@ -14,4 +14,24 @@ internal sealed partial class IntegerEncoding : EncodedValue2 {
 	public IntegerEncoding(byte[] bytes) : base(ValueKind.Integer) {
 		this.bytes = bytes;
 	}
+
+	/// <summary>
+	/// The big-endian two's-complement contents: the bytes as given, or the shortest form of the
+	/// long value.
+	/// </summary>
+	private byte[] GetContents() {
+		return bytes ?? BigNumber2.ValueOf(value).aizk();
+	}
+
+	internal override void WriteTo(StreamWrapper3 output) {
+		WriteElement(output, 0, (int)ValueKind.Integer, GetContents());
+	}
+
+	protected override bool IsEqualTo(EncodedValue2 other) {
+		return ByteArrayHelper.AreEqual(GetContents(), ((IntegerEncoding)other).GetContents());
+	}
+
+	public override int GetKind() {
+		return (int)ValueKind.Integer;
+	}
 }

@@ -26,4 +26,45 @@ internal sealed partial class ObjectIdentifierValue : EncodedValue2
         // null stays null.
         data = ((bytes == null) ? (null) : ((byte[])bytes.Clone()));
     }
+
+    /// <summary>
+    /// Dotted text of DER contents (base-128 arcs, the first holding 40 * first + second); the
+    /// same rule ObjectIdentifier reads with.
+    /// </summary>
+    private string Decode(byte[] bytes)
+    {
+        return new ObjectIdentifier(bytes).GetId();
+    }
+
+    internal string GetId()
+    {
+        return id;
+    }
+
+    internal override void WriteTo(StreamWrapper3 output)
+    {
+        if (data == null)
+        {
+            stream = new MemoryStream();
+            new ObjectIdentifier(id).WriteTo(new StreamWrapper3(stream));
+            output.BaseStream.Write(stream.ToArray(), 0, (int)stream.Length);
+            return;
+        }
+        WriteElement(output, 0, (int)ValueKind.ObjectIdentifier, data);
+    }
+
+    protected override bool IsEqualTo(EncodedValue2 other)
+    {
+        return id == ((ObjectIdentifierValue)other).id;
+    }
+
+    public override int GetKind()
+    {
+        return (int)ValueKind.ObjectIdentifier;
+    }
+
+    internal override int ComputeHashCode()
+    {
+        return id.GetHashCode();
+    }
 }

@@ -48,4 +48,57 @@ internal sealed class SequenceNode : IdentifiedValue
             parameters = list[1];
         }
     }
+
+    internal static SequenceNode GetInstance(object obj)
+    {
+        if (obj == null || obj is SequenceNode)
+        {
+            return (SequenceNode)obj;
+        }
+        if (obj is ObjectIdentifier id)
+        {
+            return new SequenceNode(id);
+        }
+        return new SequenceNode(NodeList.GetInstance(obj));
+    }
+
+    internal static SequenceNode FromObject(object obj)
+    {
+        return GetInstance(obj);
+    }
+
+    internal static SequenceNode nvs(object obj)
+    {
+        return GetInstance(obj);
+    }
+
+    /// <summary>
+    /// The algorithm identifier, whichever form the node was built in.
+    /// </summary>
+    internal ObjectIdentifier GetAlgorithm()
+    {
+        if (identifier == null && nodes != null)
+        {
+            return new ObjectIdentifier(((ObjectIdentifierValue)nodes[0]).GetId());
+        }
+        return identifier;
+    }
+
+    internal IdentifiedValue GetParameters()
+    {
+        return nodes != null ? nodes[1] : parameters;
+    }
+
+    /// <summary>
+    /// SEQUENCE { algorithm, parameters OPTIONAL }; parameters given explicitly as null are
+    /// written as NULL.
+    /// </summary>
+    public override EncodedValue2 Identity()
+    {
+        if (nodes != null)
+        {
+            return nodes;
+        }
+        return NodeList.Of(identifier, hasParameters ? parameters ?? DefaultState.zzr : null);
+    }
 }
