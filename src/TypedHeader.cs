@@ -64,4 +64,36 @@ internal sealed class TypedHeader : IdentifiedValue
 	private NodeList entries;
 
 	private ExtensionSet extensions;
+
+	internal static TypedHeader FromObject(object obj)
+	{
+		if (obj == null || obj is TypedHeader)
+		{
+			return (TypedHeader)obj;
+		}
+		return new TypedHeader(NodeList.GetInstance(obj));
+	}
+
+	internal ObjectHandle GetIssuer()
+	{
+		return this.issuer;
+	}
+
+	internal NodeList GetEntries()
+	{
+		return this.entries;
+	}
+
+	internal ExtensionSet GetExtensions()
+	{
+		return this.extensions;
+	}
+
+	/// <summary>
+	/// The sequence the header was read from, so its encoding is the one that was signed.
+	/// </summary>
+	public override EncodedValue2 Identity()
+	{
+		return this.sequence;
+	}
 }

@@ -1,0 +1,56 @@
+/*
+ * ExtensionSet: the extensions of a certificate or revocation list, a SEQUENCE of
+ * { identifier, critical BOOLEAN OPTIONAL, value OCTET STRING }, usually inside an explicit
+ * context tag.
+ */
+using System;
+
+/// <summary>
+/// X.509 extensions, kept as the sequence they were read from.
+/// </summary>
+internal sealed class ExtensionSet : IdentifiedValue
+{
+	private readonly NodeList sequence;
+
+	private ExtensionSet(NodeList sequence)
+	{
+		this.sequence = sequence;
+	}
+
+	/// <summary>
+	/// Reads the sequence itself, or the one an explicit tag holds.
+	/// </summary>
+	internal static ExtensionSet FromObject(object obj)
+	{
+		if (obj == null || obj is ExtensionSet)
+		{
+			return (ExtensionSet)obj;
+		}
+		if (obj is TaggedObject tagged)
+		{
+			return FromObject(tagged.ToEncodedValue());
+		}
+		return new ExtensionSet(NodeList.GetInstance(obj));
+	}
+
+	/// <summary>
+	/// The value octets of the extension with the given identifier, or null when it is absent.
+	/// </summary>
+	internal byte[] GetValue(ObjectIdentifier identifier)
+	{
+		foreach (object item in sequence)
+		{
+			NodeList extension = NodeList.GetInstance(item);
+			if (identifier.Equals(extension[0]))
+			{
+				return OctetStringValue.GetInstance(extension[extension.Count() - 1]).GetOctets();
+			}
+		}
+		return null;
+	}
+
+	public override EncodedValue2 Identity()
+	{
+		return sequence;
+	}
+}
