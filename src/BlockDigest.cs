@@ -28,4 +28,66 @@ internal abstract class BlockDigest : ConnectionSettings2
         bufferOffset = source.bufferOffset;
         byteCount = source.byteCount;
     }
+
+    /// <summary>
+    /// Collects bytes into 32-bit words and hands each full word to Absorb.
+    /// </summary>
+    internal override void Update(byte input)
+    {
+        buffer[bufferOffset++] = input;
+        if (bufferOffset == buffer.Length)
+        {
+            Absorb(buffer, 0);
+            bufferOffset = 0;
+        }
+        byteCount++;
+    }
+
+    internal override void BlockUpdate(byte[] input, int offset, int length)
+    {
+        // Whole words go straight to Absorb once the partial word is filled.
+        while (bufferOffset != 0 && length > 0)
+        {
+            Update(input[offset++]);
+            length--;
+        }
+        while (length >= buffer.Length)
+        {
+            Absorb(input, offset);
+            offset += buffer.Length;
+            length -= buffer.Length;
+            byteCount += buffer.Length;
+        }
+        while (length-- > 0)
+        {
+            Update(input[offset++]);
+        }
+    }
+
+    /// <summary>
+    /// Pads the message (a 1 bit, zeros, the bit length) and processes the last block.
+    /// </summary>
+    protected void FinishMessage()
+    {
+        long bitLength = byteCount << 3;
+        Update((byte)128);
+        while (bufferOffset != 0)
+        {
+            Update((byte)0);
+        }
+        AbsorbLength(bitLength);
+        Finish();
+    }
+
+    internal override void Reset()
+    {
+        byteCount = 0;
+        bufferOffset = 0;
+        Array.Clear(buffer, 0, buffer.Length);
+    }
+
+    internal override int GetBlockSize()
+    {
+        return 64;
+    }
 }

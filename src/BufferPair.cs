@@ -18,9 +18,9 @@ internal sealed class BufferPair : IStreamWriter2
 	internal BufferPair(ConnectionSettings2 connectionSettings)
 	{
 		settings = connectionSettings;
-		readBuffer = new byte[connectionSettings.__n2c50d4af294e0a14ffe4f494()];
+		readBuffer = new byte[connectionSettings.GetDigestSize()];
 		readCounter = 1L;
-		writeBuffer = new byte[connectionSettings.__n2c50d4af294e0a14ffe4f494()];
+		writeBuffer = new byte[connectionSettings.GetDigestSize()];
 		writeCounter = 1L;
 	}
 }

@@ -1,0 +1,34 @@
+/*
+ * ConnectionSettings2: the common shape of the message digests (MD5, SHA-1, ...): feed bytes,
+ * then finish into an output buffer; the digest and block sizes and the algorithm name.
+ */
+
+/// <summary>
+/// Base of the message digests.
+/// </summary>
+internal abstract class ConnectionSettings2
+{
+	/// <summary>
+	/// The algorithm name.
+	/// </summary>
+	internal abstract string __n2c50d4af294e0a14ffe4f494();
+
+	/// <summary>
+	/// Length of the result in bytes.
+	/// </summary>
+	internal abstract int GetDigestSize();
+
+	/// <summary>
+	/// Length of the compression block in bytes.
+	/// </summary>
+	internal abstract int GetBlockSize();
+
+	internal abstract void Update(byte input);
+
+	internal abstract void BlockUpdate(byte[] input, int offset, int length);
+
+	/// <summary>
+	/// Back to the state of a new digest.
+	/// </summary>
+	internal abstract void Reset();
+}
