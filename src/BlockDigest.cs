@@ -86,6 +86,11 @@ internal abstract class BlockDigest : ConnectionSettings2
         Array.Clear(buffer, 0, buffer.Length);
     }
 
+    internal override int DoFinal(byte[] output, int offset)
+    {
+        return Process(output, offset);
+    }
+
     internal override int GetBlockSize()
     {
         return 64;

@@ -28,6 +28,11 @@ internal abstract class ConnectionSettings2
 	internal abstract void BlockUpdate(byte[] input, int offset, int length);
 
 	/// <summary>
+	/// Finishes the message, writes the result at offset, resets, and returns the result length.
+	/// </summary>
+	internal abstract int DoFinal(byte[] output, int offset);
+
+	/// <summary>
 	/// Back to the state of a new digest.
 	/// </summary>
 	internal abstract void Reset();

@@ -25,4 +25,12 @@ internal abstract partial class FlaggedKey : KeyMaterial {
 	public override int GetHashCode() {
 		return flag.GetHashCode();
 	}
+
+	/// <summary>
+	/// Keys of one kind are the same when their flag (private or public) agrees; subclasses add
+	/// their own fields to the comparison.
+	/// </summary>
+	protected virtual bool IsSameAs(FlaggedKey other) {
+		return flag == other.flag;
+	}
 }

@@ -90,12 +90,53 @@ internal sealed partial class SecureRandom : Random
     }
     public override void NextBytes(byte[] buffer)
     {
-        source.Fill(buffer);
+        source.WriteRaw(buffer);
     }
     public override double NextDouble()
     {
         // Treats the 64 random bits as unsigned and divides by 2^64.
         double sample = Convert.ToDouble((ulong)this.NextLong());
         return sample / scale;
+    }
+
+    /// <summary>
+    /// A generator over SHA-1 seeded from the system's cryptographic random source and the clock
+    /// (RandomSeedSource).
+    /// </summary>
+    internal SecureRandom() : this(CreateDefaultGenerator())
+    {
+    }
+
+    private static IStreamWriter2 CreateDefaultGenerator()
+    {
+        BufferPair generator = new BufferPair(new Sha1Engine());
+        byte[] seed = new byte[32];
+        using (System.Security.Cryptography.RandomNumberGenerator system = System.Security.Cryptography.RandomNumberGenerator.Create())
+        {
+            system.GetBytes(seed);
+        }
+        generator.Write(seed);
+        generator.Write(RandomSeedSource.Seed);
+        return generator;
+    }
+
+    /// <summary>
+    /// 32 random bits.
+    /// </summary>
+    internal int NextInt()
+    {
+        byte[] bytes = new byte[4];
+        this.NextBytes(bytes);
+        return BitConverter.ToInt32(bytes, 0);
+    }
+
+    /// <summary>
+    /// 64 random bits.
+    /// </summary>
+    internal long NextLong()
+    {
+        byte[] bytes = new byte[8];
+        this.NextBytes(bytes);
+        return BitConverter.ToInt64(bytes, 0);
     }
 }
