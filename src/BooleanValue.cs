@@ -60,4 +60,17 @@ internal sealed partial class BooleanValue : EncodedValue2
   {
     return (int)ValueKind.Boolean;
   }
+
+  internal static BooleanValue nrv(object obj)
+  {
+    if (obj == null || obj is BooleanValue)
+    {
+      return (BooleanValue)obj;
+    }
+    if (obj is IdentifiedValue value && value.Identity() is BooleanValue flag)
+    {
+      return flag;
+    }
+    throw new System.ArgumentException(StringLookup.sfz(-1029560903));
+  }
 }

@@ -49,4 +49,12 @@ internal sealed class ContentNode : IdentifiedValue
         identifier = (ObjectIdentifier)(object)nodes[0];
         content = (EncodedValue2)(object)nodes[1];
     }
+
+    /// <summary>
+    /// SEQUENCE { identifier, content }.
+    /// </summary>
+    public override EncodedValue2 Identity()
+    {
+        return NodeList.Of(identifier, content);
+    }
 }

@@ -18,4 +18,17 @@ internal sealed partial class ObjectCollection : IEnumerable
 	{
 		return items.GetEnumerator();
 	}
+
+	/// <summary>
+	/// Appends the values in order.
+	/// </summary>
+	internal void lbf(params IdentifiedValue[] values)
+	{
+		items.AddRange(values);
+	}
+
+	internal void AddRange(params IdentifiedValue[] values)
+	{
+		lbf(values);
+	}
 }

@@ -8,4 +8,19 @@ internal sealed class ProviderAdapter : IStreamSource, IStyleSource
     {
         stream = source;
     }
+
+    public System.IO.Stream GetStream()
+    {
+        return stream;
+    }
+
+    /// <summary>
+    /// Reads the rest of the stream into an octet string.
+    /// </summary>
+    public EncodedValue2 Identity()
+    {
+        System.IO.MemoryStream contents = new System.IO.MemoryStream();
+        stream.CopyTo(contents);
+        return new OctetStringValue(contents.ToArray());
+    }
 }

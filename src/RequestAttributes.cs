@@ -44,4 +44,20 @@ internal sealed partial class RequestAttributes : IdentifiedValue
 		}
 		return ",C=4B?$5:6#05?%;ks| Ms⋮EfYx⋮E0nUr⋮Y³E³Mh−Mh³ Ms" + akhj().ToString() + "⋮Y⋮Y⋮I᜗⋮Y᜘᜗⋮Y⋮Y⋮I᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜙Ms3 ᜙⋮Y−᜘᜙⋮Y⋮Y⋮Y 9EsYx9E³Mh−Mh³ Ms" + pathLength.rwc()?.ToString();
 	}
+
+	/// <summary>
+	/// Whether the flag is present and true.
+	/// </summary>
+	internal bool akhj()
+	{
+		return authorityFlag != null && authorityFlag.nrv();
+	}
+
+	/// <summary>
+	/// SEQUENCE { flag OPTIONAL, number OPTIONAL }.
+	/// </summary>
+	public override EncodedValue2 Identity()
+	{
+		return NodeList.Of(authorityFlag, pathLength);
+	}
 }

@@ -53,4 +53,13 @@ internal sealed class TaggedEnvelope : IdentifiedValue
             ((object)enumerator as IDisposable).Dispose();
         }
     }
+
+    /// <summary>
+    /// SEQUENCE { 0, algorithm, OCTET STRING (the content's encoding), [0] IMPLICIT attributes
+    /// OPTIONAL }.
+    /// </summary>
+    public override EncodedValue2 Identity()
+    {
+        return NodeList.Of(new ByteData(0), sequence, new OctetStringValue(content.GetEncoded()), attributes == null ? null : new ContextValue(false, 0, attributes));
+    }
 }

@@ -10,4 +10,12 @@ internal sealed class WrappedFrame : IdentifiedValue
         inner = value;
         index = frameIndex;
     }
+
+    /// <summary>
+    /// The inner value under an explicit tag numbered by the index.
+    /// </summary>
+    public override EncodedValue2 Identity()
+    {
+        return new ContextValue(true, index, inner);
+    }
 }

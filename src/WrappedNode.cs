@@ -11,4 +11,9 @@ internal sealed class WrappedNode : IdentifiedValue
 	}
 
 	private readonly NodeList nodes;
+
+	public override EncodedValue2 Identity()
+	{
+		return this.nodes;
+	}
 }
