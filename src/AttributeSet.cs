@@ -73,4 +73,13 @@ internal sealed class AttributeSet : IdentifiedValue
             ((object)enumerator as IDisposable).Dispose();
         }
     }
+
+    /// <summary>
+    /// SEQUENCE { version, digest set, content, [0] IMPLICIT certificates OPTIONAL, [1] IMPLICIT
+    /// revocations OPTIONAL, signers }.
+    /// </summary>
+    public override EncodedValue2 Identity()
+    {
+        return NodeList.Of(version, digestSet, context, certificates == null ? null : new ContextValue(false, 0, certificates), revocations == null ? null : new ContextValue(false, 1, revocations), signers);
+    }
 }

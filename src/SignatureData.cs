@@ -24,4 +24,22 @@ internal sealed class SignatureData : IdentifiedValue
 			timestamp = BigNumber2.hdx;
 		}
 	}
+
+	internal static SignatureData GetInstance(object obj)
+	{
+		if (obj == null || obj is SignatureData)
+		{
+			return (SignatureData)obj;
+		}
+		return new SignatureData(NodeList.GetInstance(obj));
+	}
+
+	/// <summary>
+	/// SEQUENCE { signerInfo, OCTET STRING, number } (the number left out when it is one, its
+	/// default).
+	/// </summary>
+	public override EncodedValue2 Identity()
+	{
+		return NodeList.Of(signerInfo, new OctetStringValue(signatureBytes), timestamp.Equals(BigNumber2.One) ? null : new ByteData(timestamp));
+	}
 }

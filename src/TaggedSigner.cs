@@ -15,4 +15,21 @@ internal sealed class TaggedSigner : IdentifiedValue
             signature = SignatureData.GetInstance(nodes[2]);
         }
     }
+
+    internal static TaggedSigner GetInstance(object obj)
+    {
+        if (obj == null || obj is TaggedSigner)
+        {
+            return (TaggedSigner)obj;
+        }
+        return new TaggedSigner(NodeList.GetInstance(obj));
+    }
+
+    /// <summary>
+    /// SEQUENCE { 3, context, signature OPTIONAL }.
+    /// </summary>
+    public override EncodedValue2 Identity()
+    {
+        return NodeList.Of(new ByteData(3), context, signature);
+    }
 }
