@@ -17,4 +17,9 @@ internal sealed class AccentPanel : ProxyBase, IHost, IEquationSink, IEquationCo
     this.Flags = ColorScheme3.Accent;
     this.border = new Border(this);
   }
+
+  internal override ProxyBase CreateFrom(IEquationContext context)
+  {
+    return new AccentPanel(context);
+  }
 }

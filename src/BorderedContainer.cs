@@ -18,4 +18,9 @@ internal sealed class BorderedContainer : ProxyBase, bvy, IEquationSink, IEquati
 		Flags = ColorScheme3.BorderBox;
 		border = new Border(this);
 	}
+
+	internal override ProxyBase CreateFrom(IEquationContext context)
+	{
+		return new BorderedContainer(context);
+	}
 }

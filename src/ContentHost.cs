@@ -19,4 +19,9 @@ internal sealed class ContentHost : ProxyBase, awy, IEquationSink, IEquationCont
 		border = new Border(this);
 		cache = new Dictionary<int, object>();
 	}
+
+	internal override ProxyBase CreateFrom(IEquationContext context)
+	{
+		return new ContentHost(context);
+	}
 }

@@ -19,4 +19,9 @@ internal sealed class ContentNode2 : ProxyBase, IEquationElement, IEquationSink,
         SecondaryChild = new Border(this);
         PrimaryChild = new Border(this);
     }
+
+    internal override ProxyBase CreateFrom(IEquationContext context)
+    {
+        return new ContentNode2(context);
+    }
 }

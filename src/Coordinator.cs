@@ -15,4 +15,9 @@ internal sealed class Coordinator : ProxyBase, INodeContainer, IEquationSink, IE
 		Flags = ColorScheme3.GroupCharacter;
 		item = new Border(this);
 	}
+
+	internal override ProxyBase CreateFrom(IEquationContext context)
+	{
+		return new Coordinator(context);
+	}
 }

@@ -14,4 +14,12 @@ internal sealed partial class DictionaryStore : ForwardingNode, INodeStore
     {
         SetActive(true);
     }
+
+    /// <summary>
+    /// Sets or clears the active bit (bit 0) of _kind.
+    /// </summary>
+    private void SetActive(bool active)
+    {
+        _kind = (byte)(active ? _kind | 1 : _kind & ~1);
+    }
 }

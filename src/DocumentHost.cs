@@ -27,4 +27,12 @@ internal sealed partial class DocumentHost : ForwardingNode, INodeContainer, IEq
 		source = hostSource;
 		SetInitialized(true);
 	}
+
+	/// <summary>
+	/// Sets or clears the initialized bit (bit 0) of state.
+	/// </summary>
+	private void SetInitialized(bool initialized)
+	{
+		state = (byte)(initialized ? state | 1 : state & ~1);
+	}
 }

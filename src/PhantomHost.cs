@@ -22,4 +22,17 @@ internal sealed partial class PhantomHost : ProxyBase, azv, IEquationSink, IEqua
 		cache = new Dictionary<int, object>();
 		pdo(true);
 	}
+
+	internal override ProxyBase CreateFrom(IEquationContext context)
+	{
+		return new PhantomHost(context);
+	}
+
+	/// <summary>
+	/// Sets or clears bit 0 of mode (set by the constructor).
+	/// </summary>
+	private void pdo(bool value)
+	{
+		mode = (byte)(value ? mode | 1 : mode & ~1);
+	}
 }

@@ -22,4 +22,9 @@ internal sealed class ScriptFormatter : ProxyBase, dek, IEquationSink, IEquation
       subscriptBorder = new Border(this);
       superscriptBorder = new Border(this);
    }
+
+   internal override ProxyBase CreateFrom(IEquationContext context)
+   {
+      return new ScriptFormatter(context);
+   }
 }

@@ -19,4 +19,9 @@ internal sealed class ScriptRun : ProxyBase, cqj, IEquationSink, IEquationContex
         secondBorder = new Border(this);
         this.Flags = ColorScheme3.SubSuperscript;
     }
+
+    internal override ProxyBase CreateFrom(IEquationContext context)
+    {
+        return new ScriptRun(context);
+    }
 }

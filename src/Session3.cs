@@ -21,4 +21,9 @@ internal sealed class Session3 : ProxyBase, afv, IEquationSink, IEquationContext
 	private Border trailing;
 
 	internal EquationSet channel;
+
+	internal override ProxyBase CreateFrom(IEquationContext context)
+	{
+		return new Session3(context);
+	}
 }

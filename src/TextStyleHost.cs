@@ -24,4 +24,9 @@ internal sealed class TextStyleHost : ProxyBase, dfg, IEquationSink, IEquationCo
       secondBorder = new Border(this);
       thirdBorder = new Border(this);
    }
+
+   internal override ProxyBase CreateFrom(IEquationContext context)
+   {
+      return new TextStyleHost(context);
+   }
 }

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using SkiaSharp;
 
 #region RenderContext
-internal sealed class RenderContext : ProxyBase, IRenderTarget, IEquationSink, IEquationContext
+internal sealed class EquationMatrix : ProxyBase, IRenderTarget, IEquationSink, IEquationContext
 {
 	#region private variables
 	internal GraphicsStateTracker stateTracker;
@@ -24,7 +24,7 @@ internal sealed class RenderContext : ProxyBase, IRenderTarget, IEquationSink, I
 	#endregion private variables
 
 	#region ctors
-	internal RenderContext(IEquationContext context)
+	internal EquationMatrix(IEquationContext context)
 		: base(context)
 	{
 		Flags = ColorScheme3.Matrix;
@@ -36,5 +36,10 @@ internal sealed class RenderContext : ProxyBase, IRenderTarget, IEquationSink, I
 		pendingCommands = new List<DrawingCommand>();
 	}
 	#endregion ctors
+
+	internal override ProxyBase CreateFrom(IEquationContext context)
+	{
+		return new EquationMatrix(context);
+	}
 }
 #endregion RenderContext class

@@ -1,0 +1,18 @@
+/*
+ * ColorScheme3: the kind of an equation node, set as ProxyBase.Flags by each node constructor.
+ */
+internal enum ColorScheme3
+{
+	Accent,
+	Bar,
+	BorderBox,
+	EquationArray,
+	GroupCharacter,
+	LeftSubSuperscript,
+	Limit,
+	Matrix,
+	NArray,
+	Phantom,
+	Radical,
+	SubSuperscript
+}

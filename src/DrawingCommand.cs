@@ -1,0 +1,6 @@
+/*
+ * DrawingCommand: one pending drawing command in the list of an equation matrix node.
+ */
+internal sealed class DrawingCommand
+{
+}

@@ -1,0 +1,6 @@
+/*
+ * IHost: the node-kind interface of the accent node (AccentPanel).
+ */
+internal interface IHost
+{
+}

@@ -1,0 +1,6 @@
+/*
+ * awy: the node-kind interface of the equation bar node (ContentHost).
+ */
+internal interface awy
+{
+}

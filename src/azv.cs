@@ -1,0 +1,6 @@
+/*
+ * azv: the node-kind interface of the equation phantom node (PhantomHost).
+ */
+internal interface azv
+{
+}

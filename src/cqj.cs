@@ -1,0 +1,6 @@
+/*
+ * cqj: the node-kind interface of the equation sub/superscript node (ScriptRun).
+ */
+internal interface cqj
+{
+}

@@ -1,0 +1,6 @@
+/*
+ * dek: the node-kind interface of the equation left sub/superscript node (ScriptFormatter).
+ */
+internal interface dek
+{
+}

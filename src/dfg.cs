@@ -1,0 +1,6 @@
+/*
+ * dfg: the node-kind interface of the equation n-ary node (TextStyleHost).
+ */
+internal interface dfg
+{
+}
