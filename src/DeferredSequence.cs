@@ -14,15 +14,15 @@ internal abstract class DeferredSequence<T0> : OrderedSequence2<T0>, IEnumerable
 
 	public IEnumerator<T0> GetEnumerator()
 	{
-		ArrayBuilder2<T0> buffer = new ArrayBuilder2<T0>(source);
+		ArrayBuilder<T0> buffer = new ArrayBuilder<T0>(source);
 		// An empty source yields nothing and never builds a sorter.
-		if (buffer.fmv > 0)
+		if (buffer.count > 0)
 		{
 			IndexSorter<T0> sorter = Materialize(null);
-			int[] indices = sorter.GetSortedIndices(buffer.fmu, buffer.fmv);
-			for (int i = 0; i < buffer.fmv; i++)
+			int[] indices = sorter.GetSortedIndices(buffer.items, buffer.count);
+			for (int i = 0; i < buffer.count; i++)
 			{
-				yield return buffer.fmu[indices[i]];
+				yield return buffer.items[indices[i]];
 			}
 		}
 	}

@@ -3,7 +3,7 @@
 /// prepares the next level, so it must run before any Compare call. Compare orders by this level's
 /// key and falls through to Next on a tie.
 /// </summary>
-internal sealed class KeyedComparer2<TElement, TKey> : Enumerator2<TElement>
+internal sealed class KeyedComparer2<TElement, TKey> : IndexSorter<TElement>
 {
   internal System.Func<TElement, TKey> KeySelector;
   
@@ -11,11 +11,11 @@ internal sealed class KeyedComparer2<TElement, TKey> : Enumerator2<TElement>
   
   internal bool Descending;
   
-  internal Enumerator2<TElement> Next;
+  internal IndexSorter<TElement> Next;
   
   internal TKey[] Keys;
   
-  internal KeyedComparer2(System.Func<TElement, TKey> keySelector, System.Collections.Generic.IComparer<TKey> comparer, bool descending, Enumerator2<TElement> next)
+  internal KeyedComparer2(System.Func<TElement, TKey> keySelector, System.Collections.Generic.IComparer<TKey> comparer, bool descending, IndexSorter<TElement> next)
   {
     this.KeySelector = keySelector;
     

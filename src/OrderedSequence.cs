@@ -29,11 +29,11 @@ internal sealed class OrderedSequence<TSource, TKey> : SequenceBase2<TSource>
 		}
 	}
 
-	internal override Enumerator2<TSource> WrapEnumerator(Enumerator2<TSource> next)
+	internal override IndexSorter<TSource> WrapEnumerator(IndexSorter<TSource> next)
 	{
 		// This step's comparer is placed innermost, directly around next. Source is set to null in
 		// the constructor, so it only wraps when it is assigned afterwards.
-		Enumerator2<TSource> enumerator = new KeyedComparer2<TSource, TKey>(this.KeySelector, this.Comparer, this.Descending, next);
+		IndexSorter<TSource> enumerator = new KeyedComparer2<TSource, TKey>(this.KeySelector, this.Comparer, this.Descending, next);
 		if (this.Source != null)
 		{
 			enumerator = this.Source.WrapEnumerator(enumerator);

@@ -222,8 +222,8 @@ internal static class SequenceOperators
 		{
 			throw new System.Exception("source");
 		}
-		// Only null is checked here; building the array is left to ArrayBuilder2.
-		return new ArrayBuilder2<TSource>(source).fmw();
+		// Only null is checked here; building the array is left to ArrayBuilder.
+		return new ArrayBuilder<TSource>(source).ToArray();
 	}
 
 	public static System.Collections.Generic.List<TSource> ToList<TSource>(System.Collections.Generic.IEnumerable<TSource> source)

@@ -213,7 +213,7 @@ internal static class SequenceOps
 
 	public static System.Collections.Generic.IEnumerable<TResult> Empty<TResult>()
 	{
-		return dfd<TResult>.zzb();
+		return EmptyArray<TResult>.GetEmpty();
 	}
 
 	/// <summary>
@@ -366,12 +366,12 @@ internal static class SequenceOps
 	/// Builds an OrderedSequence with a null comparer and false as its last argument; the sorting
 	/// happens there.
 	/// </summary>
-	public static cqb<TSource> OrderBy<TSource, TKey>(System.Collections.Generic.IEnumerable<TSource> source, System.Func<TSource, TKey> keySelector)
+	public static OrderedSequence2<TSource> OrderBy<TSource, TKey>(System.Collections.Generic.IEnumerable<TSource> source, System.Func<TSource, TKey> keySelector)
 	{
 		return new OrderedSequence<TSource, TKey>(source, keySelector, null, false);
 	}
 
-	public static cqb<TSource> OrderBy<TSource, TKey>(System.Collections.Generic.IEnumerable<TSource> source, System.Func<TSource, TKey> keySelector, System.Collections.Generic.IComparer<TKey> comparer)
+	public static OrderedSequence2<TSource> OrderBy<TSource, TKey>(System.Collections.Generic.IEnumerable<TSource> source, System.Func<TSource, TKey> keySelector, System.Collections.Generic.IComparer<TKey> comparer)
 	{
 		return new OrderedSequence<TSource, TKey>(source, keySelector, comparer, false);
 	}
