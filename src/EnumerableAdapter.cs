@@ -21,4 +21,20 @@ internal sealed partial class EnumerableAdapter : EnumerableBase, IEnumerable
       }
       return this.GetItems().GetEnumerator();
    }
+
+   /// <summary>
+   /// Copies the items of source (none for null) into the list the base keeps.
+   /// </summary>
+   private static System.Collections.Generic.List<object> Wrap(IEnumerable source)
+   {
+      System.Collections.Generic.List<object> items = new System.Collections.Generic.List<object>();
+      if (source != null)
+      {
+         foreach (object item in source)
+         {
+            items.Add(item);
+         }
+      }
+      return items;
+   }
 }

@@ -123,6 +123,11 @@ internal sealed class ObjectList : dgi, IList<object>, ICollection<object>, IEnu
 		return items.GetEnumerator();
 	}
 
+	IEnumerator IEnumerable.GetEnumerator()
+	{
+		return GetEnumerator();
+	}
+
 	public override string ToString()
 	{
 		object value = null;
