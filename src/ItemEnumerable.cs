@@ -24,6 +24,22 @@ internal sealed partial class ItemEnumerable : IEnumerable
 		return new ItemEnumerator(this);
 	}
 
+	/// <summary>
+	/// The item at index.
+	/// </summary>
+	internal xf this[int index]
+	{
+		get { return items[index]; }
+	}
+
+	/// <summary>
+	/// The number of items, read by the enumerator on every step.
+	/// </summary>
+	internal int pee()
+	{
+		return items.Count;
+	}
+
 	private partial struct ItemEnumerator : IEnumerator
 	{
 		private ItemEnumerable owner;
@@ -60,6 +76,17 @@ internal sealed partial class ItemEnumerable : IEnumerable
 		public void Reset()
 		{
 			index = -1;
+		}
+
+		/// <summary>
+		/// Throws when the enumerator is not on an item (before MoveNext or past the end).
+		/// </summary>
+		private void peh()
+		{
+			if (index < 0 || index >= owner.pee())
+			{
+				throw new InvalidOperationException();
+			}
 		}
 	}
 }

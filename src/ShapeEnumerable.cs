@@ -20,6 +20,22 @@ internal sealed partial class ShapeEnumerable : IEnumerable
 
    public IEnumerator GetEnumerator() => new ShapeEnumerator(this);
 
+   /// <summary>
+   /// The shape at index.
+   /// </summary>
+   internal aal this[int index]
+   {
+      get { return items[index]; }
+   }
+
+   /// <summary>
+   /// The number of shapes, read by the enumerator on every step.
+   /// </summary>
+   internal int mss()
+   {
+      return items.Count;
+   }
+
    private partial struct ShapeEnumerator : IEnumerator
    {
       private ShapeEnumerable enumerable;
@@ -60,6 +76,17 @@ internal sealed partial class ShapeEnumerable : IEnumerable
       public void Reset()
       {
          index = -1;
+      }
+
+      /// <summary>
+      /// Throws when the enumerator is not on a shape (before MoveNext or past the end).
+      /// </summary>
+      private void msv()
+      {
+         if (index < 0 || index >= enumerable.mss())
+         {
+            throw new InvalidOperationException();
+         }
       }
    }
 }

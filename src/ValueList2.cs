@@ -39,6 +39,22 @@ internal sealed partial class ValueList2 : IEnumerable
 		return new Enumerator2(this);
 	}
 
+	/// <summary>
+	/// The element layout at index.
+	/// </summary>
+	internal ElementLayout this[int index]
+	{
+		get { return layouts[index]; }
+	}
+
+	/// <summary>
+	/// The number of element layouts, read by the enumerator on every step.
+	/// </summary>
+	internal int yne()
+	{
+		return layouts.Count;
+	}
+
 	private partial struct Enumerator2 : IEnumerator
 	{
 		private ValueList2 list;
@@ -92,6 +108,17 @@ internal sealed partial class ValueList2 : IEnumerable
 		public void Reset()
 		{
 			index = -1;
+		}
+
+		/// <summary>
+		/// Throws when the enumerator is not on an element (before MoveNext or past the end).
+		/// </summary>
+		private void yni()
+		{
+			if (index < 0 || index >= list.yne())
+			{
+				throw new InvalidOperationException();
+			}
 		}
 	}
 }

@@ -1,0 +1,7 @@
+/*
+ * gz: a layout that owns lists of layout items (ItemList, ItemEnumerable) and of element layouts
+ * (ValueList2); those lists only keep a reference to it.
+ */
+internal sealed class gz
+{
+}
