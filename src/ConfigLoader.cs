@@ -9,4 +9,12 @@ internal sealed partial class ConfigLoader
    /// The constructor does nothing but call akwo.
    /// </summary>
    internal ConfigLoader() => akwo();
+
+   /// <summary>
+   /// Starts the loader with an empty entry list.
+   /// </summary>
+   private void akwo()
+   {
+      entries = new string[0];
+   }
 }

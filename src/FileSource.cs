@@ -26,4 +26,12 @@ internal sealed partial class FileSource
     this.emb(path);
     this.id = id;
   }
+
+  /// <summary>
+  /// Stores the path of the source.
+  /// </summary>
+  private void emb(string path)
+  {
+    this.path = path;
+  }
 }

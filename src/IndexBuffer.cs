@@ -10,4 +10,13 @@ internal sealed partial class IndexBuffer {
         items = new int[size];
         aknh();
     }
+
+    /// <summary>
+    /// Fills items with the identity order 0..size-1.
+    /// </summary>
+    private void aknh() {
+        for (int i = 0; i < size; i++) {
+            items[i] = i;
+        }
+    }
 }

@@ -13,4 +13,13 @@ internal sealed partial class ItemCollection3
     private bool isSorted;
     private bool isLocked;
     private Vector2D2 offset;
+
+    /// <summary>
+    /// Replaces the item list; the new list counts as unsorted.
+    /// </summary>
+    internal void SetItems(List<czy> list)
+    {
+        items = list;
+        isSorted = false;
+    }
 }

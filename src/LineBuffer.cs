@@ -7,4 +7,12 @@ internal sealed partial class LineBuffer
 	}
 
 	private string[] lines;
+
+	/// <summary>
+	/// Empties the buffer.
+	/// </summary>
+	internal void Reset()
+	{
+		lines = new string[0];
+	}
 }

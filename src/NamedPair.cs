@@ -10,4 +10,14 @@ internal sealed partial class NamedPair
         SetName(pairName);
         SetOptions(searchOptions);
     }
+
+    internal void SetName(string value)
+    {
+        name = value;
+    }
+
+    internal void SetOptions(SearchOptions value)
+    {
+        options = value;
+    }
 }

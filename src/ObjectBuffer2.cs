@@ -11,4 +11,12 @@ internal sealed partial class ObjectBuffer2
    {
       this.items = items;
    }
+
+   /// <summary>
+   /// Starts with an empty item array.
+   /// </summary>
+   internal ObjectBuffer2()
+   {
+      items = new object[0];
+   }
 }

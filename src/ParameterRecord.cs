@@ -13,4 +13,19 @@ internal sealed partial class ParameterRecord
         Assign(enabled);
         Assign(value);
     }
+
+    private void Assign(string value)
+    {
+        name = value;
+    }
+
+    private void Assign(bool value)
+    {
+        enabled = value;
+    }
+
+    private void Assign(int value)
+    {
+        this.value = value;
+    }
 }

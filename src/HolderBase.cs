@@ -1,0 +1,6 @@
+/*
+ * HolderBase: base of the path holders (ItemHolderBase).
+ */
+internal abstract class HolderBase
+{
+}

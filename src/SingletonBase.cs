@@ -1,0 +1,6 @@
+/*
+ * SingletonBase: base of the shared single-instance objects (DefaultSingleton).
+ */
+internal abstract class SingletonBase
+{
+}

@@ -1,0 +1,6 @@
+/*
+ * ValueHolder2: base of the int-array buffers (IntBuffer).
+ */
+internal abstract class ValueHolder2
+{
+}

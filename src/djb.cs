@@ -1,0 +1,6 @@
+/*
+ * djb: base of the counted int-array records (IndexedArray).
+ */
+internal abstract class djb
+{
+}

@@ -1,0 +1,6 @@
+/*
+ * dpq: base of the flag records (FlagHolder).
+ */
+internal abstract class dpq
+{
+}

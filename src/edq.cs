@@ -1,0 +1,6 @@
+/*
+ * edq: base of the entries that EntryComparer orders (crx).
+ */
+internal abstract class edq
+{
+}

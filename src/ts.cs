@@ -1,0 +1,6 @@
+/*
+ * ts: base of the array-backed value records (FloatVector).
+ */
+internal abstract class ts
+{
+}
