@@ -79,4 +79,56 @@ internal sealed partial class OffsetRange : SortItem
 
 		return false;
 	}
+
+	/// <summary>
+	/// Clears the offsets to -1, the segment count to 0 and both flags.
+	/// </summary>
+	private void Initialize()
+	{
+		startOffset = -1;
+		endOffset = -1;
+		segmentCount = 0;
+		hasStart = false;
+		hasEnd = false;
+	}
+
+	internal int GetStartOffset()
+	{
+		return startOffset;
+	}
+
+	internal void SetStartOffset(int value)
+	{
+		startOffset = value;
+	}
+
+	internal int GetEndOffset()
+	{
+		return endOffset;
+	}
+
+	internal void SetEndOffset(int value)
+	{
+		endOffset = value;
+	}
+
+	internal int GetSegmentCount()
+	{
+		return segmentCount;
+	}
+
+	internal void SetSegmentCount(int value)
+	{
+		segmentCount = value;
+	}
+
+	internal bool HasStart()
+	{
+		return hasStart;
+	}
+
+	internal bool HasEnd()
+	{
+		return hasEnd;
+	}
 }

@@ -26,4 +26,20 @@ internal sealed partial class ValueBundle
 	{
 		pax(new cfb[] { first, second, third, fourth });
 	}
+
+	private cfb[] values;
+
+	/// <summary>
+	/// Keeps the values; isUniform tells whether all of them are the same value.
+	/// </summary>
+	private void pax(cfb[] items)
+	{
+		values = items;
+		hasValue = true;
+		isUniform = true;
+		foreach (cfb item in items)
+		{
+			isUniform &= Equals(item, items[0]);
+		}
+	}
 }
