@@ -16,4 +16,14 @@ internal sealed partial class ChartStyles
 		SetItems(new List<ItemCollection3>());
 		SetTransform(Matrix2D.CreateIdentity());
 	}
+
+	internal void SetItems(List<ItemCollection3> value)
+	{
+		items = value;
+	}
+
+	internal void SetTransform(Matrix2D value)
+	{
+		transform = value;
+	}
 }

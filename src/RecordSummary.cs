@@ -39,4 +39,29 @@ internal sealed partial class RecordSummary
 		stringBuilder.Append(amts().ToString(StringLookup.sfz(-1029293375)));
 		return stringBuilder.ToString();
 	}
+
+	internal bhe tpg()
+	{
+		return kind;
+	}
+
+	internal cug tph()
+	{
+		return source;
+	}
+
+	internal string tpj()
+	{
+		return name;
+	}
+
+	internal string amtr()
+	{
+		return reference;
+	}
+
+	internal DateTime amts()
+	{
+		return expires;
+	}
 }
