@@ -360,6 +360,134 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         skipSubset = options.yed();
         this.Load(name, options.anxi());
     }
+    /// <summary>
+    /// Loads the installed font of the family that best matches the style.
+    /// </summary>
+    private void Load(string name, FontStyleFlags style)
+    {
+        FontMetrics found = FontCatalog.Find(name, style);
+        if (found == null)
+        {
+            throw new FontException("Font family not installed: " + name);
+        }
+        SetMetrics(found);
+    }
+    /// <summary>
+    /// Reads the whole stream from its current position; a collection file gives its first font.
+    /// </summary>
+    private void Load(System.IO.Stream stream, FontStyleFlags style)
+    {
+        System.IO.MemoryStream buffer = new System.IO.MemoryStream();
+        stream.CopyTo(buffer);
+        byte[] data = buffer.ToArray();
+        FontMetrics read = null;
+        foreach (uint offset in FontMetrics.GetFontOffsets(data))
+        {
+            read = FontMetrics.Read(data, offset);
+            break;
+        }
+        if (read == null)
+        {
+            throw new FontException("Not a TrueType or OpenType font");
+        }
+        SetMetrics(read);
+    }
+    /// <summary>
+    /// Takes the metrics and the program of another font.
+    /// </summary>
+    private void Load(EmbeddedFont font)
+    {
+        SetMetrics(font.metrics);
+        fontProgram = font.fontProgram;
+    }
+    /// <summary>
+    /// Whether the font program is embedded in the PDF.
+    /// </summary>
+    internal bool Load()
+    {
+        return embedFont;
+    }
+    private void SetMetrics(FontMetrics read)
+    {
+        metrics = read;
+        if (fontName == null)
+        {
+            fontName = read.tzz;
+        }
+        Weight = read.Weight;
+        initialized = true;
+    }
+    /// <summary>
+    /// Takes over the metrics and program of the font this one is copied from.
+    /// </summary>
+    private void Release(EmbeddedFont font)
+    {
+        if (!initialized && font.metrics != null)
+        {
+            SetMetrics(font.metrics);
+        }
+        fontProgram = font.fontProgram;
+    }
+    private void Release(bool disposing)
+    {
+        if (released)
+        {
+            return;
+        }
+        if (disposing)
+        {
+            metrics = null;
+            fontProgram = null;
+        }
+        released = true;
+        disposed = true;
+    }
+    internal FontMetrics ajwn()
+    {
+        return metrics;
+    }
+    /// <summary>
+    /// The name without its subset tag (the six letters and '+' in front).
+    /// </summary>
+    private static string akpg(string name)
+    {
+        return name.Substring(name.IndexOf('+') + 1);
+    }
+    internal override string GetName()
+    {
+        return fontName;
+    }
+    internal override float GetCharWidth(char c)
+    {
+        return metrics.GetWidth(c);
+    }
+    internal override int GetAscent()
+    {
+        return metrics.ToThousandths(metrics.Ascent);
+    }
+    internal override int GetDescent()
+    {
+        return metrics.ToThousandths(metrics.Descent);
+    }
+    /// <summary>
+    /// The font file when the font is embedded, otherwise null.
+    /// </summary>
+    internal override byte[] GetFontProgram()
+    {
+        return embedFont ? metrics.Data : null;
+    }
+    /// <summary>
+    /// Flags (fixed pitch 1, symbolic 4 or nonsymbolic 32, italic 64, force bold 262144),
+    /// bounding box, italic angle, ascent, descent, cap height and a stem width estimated from the
+    /// weight.
+    /// </summary>
+    internal override int[] GetDescriptor()
+    {
+        FontMetrics m = metrics;
+        int flags = (m.IsFixedPitch ? 1 : 0) | 32 | (m.IsItalic ? 64 : 0) | (isBold && !m.IsBold ? 262144 : 0);
+        int stem = 50 + (int)System.Math.Pow(m.Weight / 65.0, 2);
+        return new int[] { flags, m.ToThousandths(m.BoundingBox[0]), m.ToThousandths(m.BoundingBox[1]), m.ToThousandths(m.BoundingBox[2]), m.ToThousandths(m.BoundingBox[3]), (int)m.ItalicAngle, GetAscent(), GetDescent(), m.ToThousandths(m.CapHeight), stem };
+    }
     internal static readonly System.Text.Encoding DefaultEncoding = new CustomEncoding();
     private static object syncRoot = new object();
     public void Dispose()

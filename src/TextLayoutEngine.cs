@@ -47,4 +47,96 @@ internal sealed partial class TextLayoutEngine : FontBase
     private int[] lengthTable;
     private int[] flagTable;
     private int[] indexTable;
+    public TextLayoutEngine(FontFamilyName c, float x) : this(c, x, FontStyleFlags.Regular)
+    {
+    }
+    /// <summary>
+    /// The installed font whose widths stand in for this standard font's, or null when none of the
+    /// metric-compatible families is installed.
+    /// </summary>
+    internal FontMetrics Substitute;
+    /// <summary>
+    /// Installed families with the widths of Helvetica, Times and Courier, best match first;
+    /// Symbol and ZapfDingbats take the widths of the first sans family found.
+    /// </summary>
+    private static readonly string[][] substituteFamilies = new string[][]
+    {
+        new string[] { "Liberation Mono", "Cousine", "Courier New", "DejaVu Sans Mono" },
+        new string[] { "Liberation Sans", "Arimo", "Arial", "Helvetica", "DejaVu Sans" },
+        new string[] { "Liberation Serif", "Tinos", "Times New Roman", "DejaVu Serif" },
+        new string[] { "DejaVu Sans", "Liberation Sans" },
+        new string[] { "DejaVu Sans", "Liberation Sans" }
+    };
+    private void ResetMetrics()
+    {
+        CharWidths.Clear();
+        Substitute = null;
+    }
+    /// <summary>
+    /// Finds the metric-compatible installed font for the family and style; the widths are read
+    /// from it per character as text is measured.
+    /// </summary>
+    private void LoadMetrics()
+    {
+        foreach (string family in substituteFamilies[(int)fontFamily])
+        {
+            Substitute = FontCatalog.Find(family, ajwl() & (FontStyleFlags.Bold | FontStyleFlags.Italic));
+            if (Substitute != null)
+                break;
+        }
+    }
+    /// <summary>
+    /// With the flag set the metrics are loaded now; without it they stay reset.
+    /// </summary>
+    private void ConfigureLayout(bool by)
+    {
+        if (by)
+            this.LoadMetrics();
+    }
+    internal FontFamilyName GetFamily()
+    {
+        return fontFamily;
+    }
+    /// <summary>
+    /// The standard PDF name of the font: family, then Bold and Oblique or Italic.
+    /// </summary>
+    internal override string GetName()
+    {
+        bool bold = (ajwl() & FontStyleFlags.Bold) != 0, italic = (ajwl() & FontStyleFlags.Italic) != 0;
+        switch (fontFamily)
+        {
+            case FontFamilyName.Courier:
+            case FontFamilyName.Helvetica:
+                string suffix = (bold ? "Bold" : "") + (italic ? "Oblique" : "");
+                return fontFamily.ToString() + (suffix.Length > 0 ? "-" + suffix : "");
+            case FontFamilyName.TimesRoman:
+                return bold || italic ? "Times-" + (bold ? "Bold" : "") + (italic ? "Italic" : "") : "Times-Roman";
+            default:
+                return fontFamily.ToString();
+        }
+    }
+    /// <summary>
+    /// Courier is fixed at 600 by the format; the other widths come from the substitute font and
+    /// are remembered per character. Without a substitute every character is half an em.
+    /// </summary>
+    internal override float GetCharWidth(char c)
+    {
+        if (fontFamily == FontFamilyName.Courier)
+            return 600f;
+        float width;
+        if (!CharWidths.TryGetValue(c, out width))
+        {
+            width = Substitute != null ? Substitute.GetWidth(c) : 500f;
+            CharWidths[c] = width;
+        }
+        return width;
+    }
+    internal override int GetAscent()
+    {
+        return Substitute != null ? Substitute.ToThousandths(Substitute.Ascent) : 750;
+    }
+    internal override int GetDescent()
+    {
+        return Substitute != null ? Substitute.ToThousandths(Substitute.Descent) : -250;
+    }
 }
