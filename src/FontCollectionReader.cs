@@ -296,7 +296,7 @@ internal static partial class FontCollectionReader
     /// </summary>
     private static System.Collections.Generic.IEnumerable<string> GetFontDirectories()
     {
-        return new UserFontFolderEnumerator(-2);
+        return EnumerateFontFolders();
     }
 
     /// <summary>
@@ -357,7 +357,7 @@ internal static partial class FontCollectionReader
 
     private static System.Collections.Generic.IEnumerable<uint> EnumerateTableOffsets(byte[] data)
     {
-        return new FontOffsetEnumerator(-2) { agnl = data };
+        return EnumerateFontOffsets(data);
     }
 
     /// <summary>

@@ -113,7 +113,7 @@ internal sealed class FontMetrics
 				m.ItalicAngle = (int)U32(data, post + 4) / 65536f;
 				m.IsFixedPitch = U32(data, post + 12) != 0;
 			}
-			m.ReadCmap(cmap);
+			ReadCmap(data, cmap, m.glyphs);
 			m.ReadNames();
 			if (string.IsNullOrEmpty(m.FamilyName))
 				return null;
@@ -169,18 +169,18 @@ internal sealed class FontMetrics
 	}
 
 	/// <summary>
-	/// Fills the code point map from the best Unicode subtable: format 12 (full range) before
+	/// Fills a code point to glyph map from the best Unicode subtable: format 12 (full range) before
 	/// format 4 (basic plane); a symbol subtable (3,0) maps its codes as they are and also from
 	/// 0xF000 down to the single-byte range.
 	/// </summary>
-	private void ReadCmap(int cmap)
+	internal static void ReadCmap(byte[] data, int cmap, Dictionary<int, int> glyphs)
 	{
-		int count = U16(Data, cmap + 2), best = -1, bestRank = 0;
+		int count = U16(data, cmap + 2), best = -1, bestRank = 0;
 		for (int i = 0; i < count; i++)
 		{
-			int platform = U16(Data, cmap + 4 + i * 8), encoding = U16(Data, cmap + 6 + i * 8);
-			int sub = cmap + (int)U32(Data, cmap + 8 + i * 8);
-			int format = U16(Data, sub);
+			int platform = U16(data, cmap + 4 + i * 8), encoding = U16(data, cmap + 6 + i * 8);
+			int sub = cmap + (int)U32(data, cmap + 8 + i * 8);
+			int format = U16(data, sub);
 			int rank = format == 12 && (platform == 0 || platform == 3 && encoding == 10) ? 4
 				: format == 4 && (platform == 0 || platform == 3 && encoding == 1) ? 3
 				: format == 4 && platform == 3 && encoding == 0 ? 2 : 0;
@@ -192,24 +192,24 @@ internal sealed class FontMetrics
 		}
 		if (best < 0)
 			return;
-		if (U16(Data, best) == 12)
+		if (U16(data, best) == 12)
 		{
-			int groups = (int)U32(Data, best + 12);
+			int groups = (int)U32(data, best + 12);
 			for (int g = 0; g < groups; g++)
 			{
 				int p = best + 16 + g * 12;
-				uint start = U32(Data, p), end = U32(Data, p + 4), glyph = U32(Data, p + 8);
+				uint start = U32(data, p), end = U32(data, p + 4), glyph = U32(data, p + 8);
 				for (uint c = start; c <= end && c <= 0x10FFFF; c++)
 					glyphs[(int)c] = (int)(glyph + c - start);
 			}
 			return;
 		}
-		int segments = U16(Data, best + 6) / 2;
+		int segments = U16(data, best + 6) / 2;
 		int ends = best + 14, starts = ends + segments * 2 + 2, deltas = starts + segments * 2, ranges = deltas + segments * 2;
 		for (int s = 0; s < segments; s++)
 		{
-			int end = U16(Data, ends + s * 2), start = U16(Data, starts + s * 2);
-			int delta = S16(Data, deltas + s * 2), range = U16(Data, ranges + s * 2);
+			int end = U16(data, ends + s * 2), start = U16(data, starts + s * 2);
+			int delta = S16(data, deltas + s * 2), range = U16(data, ranges + s * 2);
 			for (int c = start; c <= end && c != 0xFFFF; c++)
 			{
 				int glyph;
@@ -217,7 +217,7 @@ internal sealed class FontMetrics
 					glyph = (c + delta) & 0xFFFF;
 				else
 				{
-					glyph = U16(Data, ranges + s * 2 + range + (c - start) * 2);
+					glyph = U16(data, ranges + s * 2 + range + (c - start) * 2);
 					if (glyph != 0)
 						glyph = (glyph + delta) & 0xFFFF;
 				}
