@@ -470,11 +470,11 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         return metrics.ToThousandths(metrics.Descent);
     }
     /// <summary>
-    /// The font file when the font is embedded, otherwise null.
+    /// The font as a file of its own when the font is embedded, otherwise null.
     /// </summary>
     internal override byte[] GetFontProgram()
     {
-        return embedFont ? metrics.Data : null;
+        return embedFont ? metrics.GetFontFile() : null;
     }
     /// <summary>
     /// Flags (fixed pitch 1, symbolic 4 or nonsymbolic 32, italic 64, force bold 262144),

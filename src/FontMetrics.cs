@@ -149,6 +149,33 @@ internal sealed class FontMetrics
 	}
 
 	/// <summary>
+	/// The bytes of this one font as a file of its own: the file itself, or for a font inside a
+	/// collection a new file with its table directory and tables, each table 4-byte aligned.
+	/// </summary>
+	internal byte[] GetFontFile()
+	{
+		if (Offset == 0 && !(Data[0] == 't' && Data[1] == 't' && Data[2] == 'c' && Data[3] == 'f'))
+			return Data;
+		int count = U16(Data, (int)Offset + 4), header = 12 + count * 16, size = header;
+		for (int i = 0; i < count; i++)
+			size += (int)(U32(Data, (int)Offset + 12 + i * 16 + 12) + 3 & ~3u);
+		byte[] file = new byte[size];
+		Array.Copy(Data, Offset, file, 0, header);
+		int position = header;
+		for (int i = 0; i < count; i++)
+		{
+			int record = 12 + i * 16, length = (int)U32(file, record + 12);
+			Array.Copy(Data, U32(file, record + 8), file, position, length);
+			file[record + 8] = (byte)(position >> 24);
+			file[record + 9] = (byte)(position >> 16);
+			file[record + 10] = (byte)(position >> 8);
+			file[record + 11] = (byte)position;
+			position += length + 3 & ~3;
+		}
+		return file;
+	}
+
+	/// <summary>
 	/// Converts a value in font units to thousandths of the em.
 	/// </summary>
 	internal int ToThousandths(int value)
