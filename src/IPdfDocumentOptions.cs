@@ -20,7 +20,7 @@ internal interface IPdfDocumentOptions
 	/// <summary>
 	/// The page size in points, before the orientation is applied.
 	/// </summary>
-	PageDimensions GetPageDimensions();
+	AssetIndex GetPageDimensions();
 
 	PdfStandardCode GetPdfStandard();
 }
