@@ -404,13 +404,12 @@ namespace SelectPdf.Universal
 		/// </summary>
 		internal PdfRenderingResult RenderElement(PdfPageElement element)
 		{
-			var document = __n2e194aa86ae66722040f38ae();
+			var document = Document;
 			if (document != null)
 				document.impl.aqbg();
 
-			// The canvas object is fetched a second time here and handed to the element, which
-			// draws itself onto it.
-			return element.Render(__n2e194aa86ae66722040f38ae());
+			// The canvas is handed to the element, which draws itself onto it.
+			return element.Render(Canvas);
 		}
 
 		/// <summary>
@@ -421,7 +420,7 @@ namespace SelectPdf.Universal
 			get
 			{
 				// A canvas with no underlying page reports RectangleF.Empty rather than throwing.
-				IPdfCanvas page = this.__n2e194aa86ae66722040f38ae();
+				IPdfCanvas page = this.Canvas;
 				if (page == null)
 					return RectangleF.Empty;
 

@@ -35,28 +35,28 @@ namespace SelectPdf.Universal {
         /// Gets the canvas.
         /// </summary>
         /// <returns>The canvas.</returns>
-        internal override IPdfCanvas GetCanvas() {
+        internal override IPdfCanvas Canvas { get {
             // Content without an underlying page yields a null canvas instead of an exception, so
-            // callers of GetCanvas must handle null.
+            // callers of Canvas must handle null.
             if (content.GetPage() == null) {
                 return null;
             }
             return content.GetPage().GetCanvas();
-        }
+        } }
 
         /// <summary>
         /// Gets the PDF page.
         /// </summary>
         /// <value>The PDF page.</value>
-        internal override ContentBase GetPdfPage() {
+        internal override ContentBase Content { get {
             return content;
-        }
+        } }
 
         /// <summary>
         /// Gets the page index.
         /// </summary>
         /// <returns>The page index.</returns>
-        internal override int GetPageIndex() {
+        internal int GetPageIndex() {
             return PageIndex;
         }
 
@@ -356,9 +356,9 @@ namespace SelectPdf.Universal {
         /// Gets the PDF document.
         /// </summary>
         /// <returns>The PDF document.</returns>
-        internal override PdfDocument GetPdfDocument() {
+        internal override PdfDocument Document { get {
             return GetDocument();
-        }
+        } }
 
         /// <summary>
         /// Handles the page element tagged PDF conditions.

@@ -112,7 +112,7 @@ namespace SelectPdf.Universal
 			return array;
 		}
 
-		internal abstract PdfRenderingResult Render(RenderContext c);
+		internal abstract PdfRenderingResult Render(IPdfCanvas c);
 
 		#endregion
 
@@ -121,7 +121,7 @@ namespace SelectPdf.Universal
 			return DefaultValues.icw;
 		}
 
-		internal virtual System.Threading.Tasks.Task RenderAsync(RenderContext c, System.Threading.CancellationToken token)
+		internal virtual System.Threading.Tasks.Task RenderAsync(IPdfCanvas c, System.Threading.CancellationToken token)
 		{
 			return System.Threading.Tasks.Task.CompletedTask;
 		}
