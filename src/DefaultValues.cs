@@ -9,7 +9,7 @@ internal sealed class DefaultValues
 
 	internal static readonly DefaultValues Standard = new DefaultValues(PdfCompressionCode.Normal);
 
-	internal readonly PageDimensions PageSize = new PageDimensions(595.28f, 841.89f);
+	internal readonly AssetIndex PageSize = new AssetIndex(595.28f, 841.89f);
 
 	internal readonly PdfCompressionCode Compression;
 

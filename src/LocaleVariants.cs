@@ -186,7 +186,7 @@ internal sealed class LocaleVariants
 	/// gives the default size, missing margins the document margins; the orientation turns the
 	/// size (see PageContent).
 	/// </summary>
-	internal PageContent InsertPage(int index, PageDimensions? size, float[] margins, OrientationValue? orientation)
+	internal PageContent InsertPage(int index, AssetIndex? size, float[] margins, OrientationValue? orientation)
 	{
 		ThrowIfClosed();
 		PageContent page = new PageContent(this, size ?? defaults.PageSize, orientation);

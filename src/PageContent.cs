@@ -17,7 +17,7 @@ internal sealed class PageContent : ContentBase
 
 	internal bool _displayFooter = true;
 
-	internal PageDimensions Size;
+	internal AssetIndex Size;
 
 	internal float Left;
 
@@ -35,14 +35,14 @@ internal sealed class PageContent : ContentBase
 	/// A page of the given size; a landscape orientation turns the size so that it is wider than
 	/// tall, a portrait one so that it is at least as tall as wide.
 	/// </summary>
-	internal PageContent(LocaleVariants document, PageDimensions size, OrientationValue? orientation)
+	internal PageContent(LocaleVariants document, AssetIndex size, OrientationValue? orientation)
 	{
 		_pdfDocument = document;
 		float w = size.GetWidth();
 		float h = size.GetHeight();
 		if (orientation.HasValue && (orientation.Value == OrientationValue.Landscape) != (w > h))
 		{
-			Size = new PageDimensions(h, w);
+			Size = new AssetIndex(h, w);
 		}
 		else
 		{

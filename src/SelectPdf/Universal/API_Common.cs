@@ -428,9 +428,9 @@ namespace SelectPdf.Universal
 				// The rectangle always starts at 0, 0; only its width and height come from the
 				// page size.
 				float x = 0, y = 0;
-				PageDimensions trSize = page.pqk();
+				AssetIndex trSize = page.pqk();
 				float width = trSize.akbq();
-				PageDimensions brSize = page.pqk();
+				AssetIndex brSize = page.pqk();
 				float height = brSize.kel();
 				return new RectangleF(x, y, width, height);
 			}
@@ -449,7 +449,7 @@ namespace SelectPdf.Universal
 
 			// Null text is measured as an empty string, so the result depends only on the font for
 			// that case.
-			PageDimensions size = font.GetFontObject().jto(text ?? string.Empty, PdfFont.GetFontInfo());
+			AssetIndex size = font.GetFontObject().jto(text ?? string.Empty, PdfFont.GetFontInfo());
 			return new SizeF(size.akbq(), size.kel());
 		}
 	}

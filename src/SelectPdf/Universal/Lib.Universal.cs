@@ -241,17 +241,17 @@ namespace SelectPdf.Universal
 
         /// <summary>
         /// Named sizes are resolved by PageSizeResolver.ioa. Only Custom reads PdfPageCustomSize,
-        /// and its Width and Height are copied into a new PageDimensions. Orientation is not
+        /// and its Width and Height are copied into a new AssetIndex. Orientation is not
         /// applied here; it travels separately through GetPageOrientation.
         /// </summary>
-        PageDimensions IPdfDocumentOptions.GetPageDimensions()
+        AssetIndex IPdfDocumentOptions.GetPageDimensions()
         {
             if (this.PdfPageSize != SelectPdf.Universal.PdfPageSize.Custom)
             {
                 return PageSizeResolver.ioa(this.PdfPageSize);
             }
             SelectPdf.Universal.Drawing.SizeF pdfPageCustomSize = PdfPageCustomSize;
-            return new PageDimensions(pdfPageCustomSize.Width, PdfPageCustomSize.Height);
+            return new AssetIndex(pdfPageCustomSize.Width, PdfPageCustomSize.Height);
         }
 
         /// <summary>

@@ -169,7 +169,7 @@ namespace SelectPdf.Universal
         {
             // The handle returns its own dimension type; its width and height are copied into the
             // library's SizeF.
-            PageDimensions size = NativeFont.GetTextSize(text);
+            AssetIndex size = NativeFont.GetTextSize(text);
 
             return new SizeF(size.GetWidth(), size.GetHeight());
         }

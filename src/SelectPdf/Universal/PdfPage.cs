@@ -251,7 +251,7 @@ namespace SelectPdf.Universal {
         public PdfCustomPageSize PageSize {
             get {
                 // get height and width
-                PageDimensions rectangle = content.GetPage().GetSize();
+                AssetIndex rectangle = content.GetPage().GetSize();
                 float width = rectangle.GetWidth();
                 rectangle = content.GetPage().GetSize();
                 // A new PdfCustomPageSize is returned, so changing it does not resize the page.
@@ -269,7 +269,7 @@ namespace SelectPdf.Universal {
         public PdfPageOrientation Orientation {
             get {
                 // get page size
-                PageDimensions rectangle = content.GetPage().GetSize();
+                AssetIndex rectangle = content.GetPage().GetSize();
                 // The page is Landscape only when its width is strictly greater than its height. A
                 // square page, for example 612 by 612, reports Portrait.
                 if (rectangle.GetWidth() > rectangle.GetHeight()) {

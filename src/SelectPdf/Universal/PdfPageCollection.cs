@@ -176,10 +176,10 @@ namespace SelectPdf.Universal {
         /// </summary>
         /// <param name="pageSize">Size of the page.</param>
         /// <returns>The nullable size</returns>
-        private static PageDimensions? GetNullableSize(PdfCustomPageSize pageSize) {
+        private static AssetIndex? GetNullableSize(PdfCustomPageSize pageSize) {
             // A null size stays null; otherwise only the width and height are copied.
-            return (pageSize == null) ? (PageDimensions?)null : 
-                new PageDimensions(pageSize.Width, pageSize.Height);
+            return (pageSize == null) ? (AssetIndex?)null : 
+                new AssetIndex(pageSize.Width, pageSize.Height);
         }
 
         /// <summary>
