@@ -32,13 +32,7 @@ internal sealed class LocaleVariants
 
 	private bool closed;
 
-	private float marginLeft;
-
-	private float marginRight;
-
-	private float marginTop;
-
-	private float marginBottom;
+	private RectangleInset margins = new RectangleInset();
 
 	private string subject;
 
@@ -165,10 +159,15 @@ internal sealed class LocaleVariants
 	/// </summary>
 	internal void SetPageMargins(float left, float right, float top, float bottom)
 	{
-		marginLeft = left;
-		marginRight = right;
-		marginTop = top;
-		marginBottom = bottom;
+		margins.SetLeft(left);
+		margins.SetRight(right);
+		margins.SetTop(top);
+		margins.SetBottom(bottom);
+	}
+
+	internal RectangleInset GetPageMargins()
+	{
+		return margins;
 	}
 
 	internal int GetPageCount()
@@ -183,17 +182,14 @@ internal sealed class LocaleVariants
 
 	/// <summary>
 	/// Creates a page and places it at <paramref name="index"/> (the end for -1). A missing size
-	/// gives the default size, missing margins the document margins; the orientation turns the
+	/// gives the default size, missing margins a copy of the document margins; the orientation turns the
 	/// size (see PageContent).
 	/// </summary>
-	internal PageContent InsertPage(int index, AssetIndex? size, float[] margins, OrientationValue? orientation)
+	internal PageContent InsertPage(int index, AssetIndex? size, RectangleInset pageMargins, OrientationValue? orientation)
 	{
 		ThrowIfClosed();
 		PageContent page = new PageContent(this, size ?? defaults.PageSize, orientation);
-		page.Left = margins != null ? margins[0] : marginLeft;
-		page.Right = margins != null ? margins[1] : marginRight;
-		page.Top = margins != null ? margins[2] : marginTop;
-		page.Bottom = margins != null ? margins[3] : marginBottom;
+		page.Margins = (RectangleInset)(pageMargins ?? margins).Clone();
 		InsertPage(index, page);
 		return page;
 	}
@@ -244,10 +240,7 @@ internal sealed class LocaleVariants
 		foreach (PageContent source in other.pages.ToArray())
 		{
 			PageContent page = new PageContent(this, source.Size, null);
-			page.Left = source.Left;
-			page.Top = source.Top;
-			page.Right = source.Right;
-			page.Bottom = source.Bottom;
+			page.Margins = (RectangleInset)source.Margins.Clone();
 			page.SetRotation(source.GetRotation());
 			page._displayHeader = source._displayHeader;
 			page._displayFooter = source._displayFooter;

@@ -19,13 +19,7 @@ internal sealed class PageContent : ContentBase
 
 	internal AssetIndex Size;
 
-	internal float Left;
-
-	internal float Top;
-
-	internal float Right;
-
-	internal float Bottom;
+	internal RectangleInset Margins = new RectangleInset();
 
 	private int rotation;
 
@@ -48,6 +42,20 @@ internal sealed class PageContent : ContentBase
 		{
 			Size = size;
 		}
+	}
+
+	internal RectangleInset PageMargins()
+	{
+		return Margins;
+	}
+
+	/// <summary>
+	/// The area inside the margins, from the top-left corner of the page.
+	/// </summary>
+	internal Rect GetMargins()
+	{
+		return new Rect(Margins.GetLeft(), Margins.GetTop(), Size.GetWidth() - Margins.GetLeft() - Margins.GetRight(),
+			Size.GetHeight() - Margins.GetTop() - Margins.GetBottom());
 	}
 
 	internal int GetRotation()
