@@ -38,6 +38,8 @@ internal sealed class LocaleVariants
 
 	private ServiceHandle information;
 
+	private ViewerPreferenceSet viewerPreferences;
+
 	internal PdfCompressionCode Compression;
 
 	internal string FileName;
@@ -65,6 +67,7 @@ internal sealed class LocaleVariants
 		level = PdfStandardCode.Full;
 		settings = new WriterOptions();
 		information = null;
+		viewerPreferences = null;
 		locked = false;
 		Compression = defaults.Compression;
 	}
@@ -142,6 +145,18 @@ internal sealed class LocaleVariants
 			information = new ServiceHandle(this);
 		}
 		return information;
+	}
+
+	/// <summary>
+	/// The viewer preferences, created on first use.
+	/// </summary>
+	internal ViewerPreferenceSet GetViewerPreferences()
+	{
+		if (viewerPreferences == null)
+		{
+			viewerPreferences = new ViewerPreferenceSet();
+		}
+		return viewerPreferences;
 	}
 
 	internal string GetDocumentSubject()
@@ -320,7 +335,8 @@ internal sealed class LocaleVariants
 
 		writer.WriteHeader(output, settings.mmm());
 		string lang = string.IsNullOrEmpty(subject) ? "" : " /Lang " + TextString(subject);
-		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + " >>");
+		string viewer = viewerPreferences == null ? "" : viewerPreferences.ToCatalogEntries();
+		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + viewer + " >>");
 
 		StringBuilder kids = new StringBuilder();
 		foreach (int number in pageObjects)
