@@ -19,6 +19,7 @@ internal sealed class DeflateWriter
 	private uint adlerA = 1;
 	private uint adlerB;
 	private bool finished;
+	private bool hasInput;
 
 	internal DeflateWriter(Stream output, bool zlibFormat, CompressionLevel2 level, bool closeOutput)
 	{
@@ -39,6 +40,7 @@ internal sealed class DeflateWriter
 		}
 		Start();
 		deflate.Write(buffer, offset, count);
+		hasInput |= count > 0;
 		// Adler-32 over the uncompressed bytes, reduced often enough that the sums never overflow.
 		int end = offset + count;
 		while (offset < end)
@@ -71,6 +73,11 @@ internal sealed class DeflateWriter
 		Start();
 		finished = true;
 		deflate.Dispose();
+		if (!hasInput)
+		{
+			// DeflateStream writes nothing for no input; one empty final fixed block stands for it.
+			output.Write(new byte[] { 0x03, 0x00 }, 0, 2);
+		}
 		if (zlibFormat)
 		{
 			uint adler = (adlerB << 16) | adlerA;

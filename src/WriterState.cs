@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.IO.Compression;
 using System.Text;
 
 internal sealed class WriterState
@@ -115,35 +114,13 @@ internal sealed class WriterState
 	}
 
 	/// <summary>
-	/// Compresses the data into a zlib stream (RFC 1950: header, deflate data, Adler-32 of the
-	/// input), the form a /FlateDecode filter reads. Best uses the smallest output setting.
+	/// Compresses the data into a zlib stream, the form a /FlateDecode filter reads. Best uses the
+	/// smallest output setting, Normal the fast one.
 	/// </summary>
 	internal static byte[] Deflate(byte[] data, PdfCompressionCode level)
 	{
 		MemoryStream ms = new MemoryStream();
-		ms.WriteByte(0x78);
-		ms.WriteByte(level == PdfCompressionCode.Best ? (byte)0xDA : (byte)0x9C);
-		using (DeflateStream deflate = new DeflateStream(ms, level == PdfCompressionCode.Best ? CompressionLevel.Optimal : CompressionLevel.Fastest, true))
-		{
-			deflate.Write(data, 0, data.Length);
-		}
-		if (ms.Length == 2)
-		{
-			// DeflateStream writes nothing for empty input; a final empty fixed block stands for it.
-			ms.WriteByte(0x03);
-			ms.WriteByte(0x00);
-		}
-		uint a = 1, b = 0;
-		foreach (byte x in data)
-		{
-			a = (a + x) % 65521;
-			b = (b + a) % 65521;
-		}
-		uint adler = (b << 16) | a;
-		ms.WriteByte((byte)(adler >> 24));
-		ms.WriteByte((byte)(adler >> 16));
-		ms.WriteByte((byte)(adler >> 8));
-		ms.WriteByte((byte)adler);
+		new DeflateWriter(ms, true, level == PdfCompressionCode.Best ? CompressionLevel2.Best : CompressionLevel2.Fast, false).xop(data, 0, data.Length, true);
 		return ms.ToArray();
 	}
 
