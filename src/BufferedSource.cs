@@ -19,4 +19,14 @@ internal class BufferedSource : pu
         Buffer = new byte[encoder.__n84848483d51f44b3b5bf3830()];
         BufferPosition = 0;
     }
+
+    /// <summary>
+    /// Empties the buffer and sets up the encoder for the direction with the key material.
+    /// </summary>
+    internal void Initialize(bool forEncryption, KeyMaterial parameters)
+    {
+        BufferPosition = 0;
+        System.Array.Clear(Buffer, 0, Buffer.Length);
+        Source.Encode(forEncryption, parameters);
+    }
 }

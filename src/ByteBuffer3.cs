@@ -36,4 +36,9 @@ internal class ByteBuffer3 : KeyMaterial
       this.data = new byte[count];
       Array.Copy(data, offset, this.data, 0, count);
    }
+
+   /// <summary>
+   /// The key bytes held (the array itself, not a copy).
+   /// </summary>
+   internal byte[] GetKey() => this.data;
 }

@@ -77,6 +77,23 @@ public class EncryptionTests
 	}
 
 	[Fact]
+	public void CbcBlockBuffersMatchFrameworkAndDecrypt()
+	{
+		byte[] key = RandomNumberGenerator.GetBytes(32), iv = RandomNumberGenerator.GetBytes(16), data = RandomNumberGenerator.GetBytes(64);
+		byte[] c = new byte[64];
+		var enc = new BlockBuffers(new DefaultCipher());
+		enc.Encode(true, new IvKeyMaterial(new ByteBuffer3(key), iv));
+		for (int o = 0; o < 64; o += 16) enc.EncodeBlock(data, o, c, o);
+		using Aes aes = Aes.Create();
+		aes.Key = key;
+		Assert.Equal(aes.EncryptCbc(data, iv, PaddingMode.None), c);
+		var dec = new BlockBuffers(new DefaultCipher());
+		dec.Encode(false, new IvKeyMaterial(new ByteBuffer3(key), iv));
+		for (int o = 0; o < 64; o += 16) dec.EncodeBlock(c, o, c, o);
+		Assert.Equal(data, c);
+	}
+
+	[Fact]
 	public void FlateWriterWritesZlibThatInflates()
 	{
 		byte[] data = Encoding.ASCII.GetBytes(string.Concat(Enumerable.Repeat("q 1 0 0 1 0 0 cm Q\n", 200)));
