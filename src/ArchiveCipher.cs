@@ -297,13 +297,10 @@ internal sealed partial class ArchiveCipher
    /// <summary>Perms (V5 only).</summary>
    internal byte[] GetPerms() => this.permsBlock;
 
-   private static byte[] RandomBytes(int count)
+   private byte[] RandomBytes(int count)
    {
       byte[] bytes = new byte[count];
-      using (System.Security.Cryptography.RandomNumberGenerator rng = System.Security.Cryptography.RandomNumberGenerator.Create())
-      {
-         rng.GetBytes(bytes);
-      }
+      this.random.NextBytes(bytes);
       return bytes;
    }
 }
