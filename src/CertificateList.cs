@@ -11,7 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-internal sealed class CertificateList
+internal sealed partial class CertificateList
 {
 	private readonly List<System.Security.Cryptography.X509Certificates.X509Certificate2> certificates;
 

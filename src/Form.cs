@@ -14,7 +14,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 
-internal sealed partial class SignatureField : WidgetElement
+internal sealed partial class LoadedSignatureField : WidgetElement
 {
 	/// <summary>
 	/// Stays null until the Signature getter finds one of its two dictionary keys and hands the
@@ -62,7 +62,7 @@ internal sealed partial class SignatureField : WidgetElement
 	/// position as its index. Other kids are skipped, so indices can have gaps: kids [dict, number,
 	/// dict] give items with indices 0 and 2.
 	/// </summary>
-	internal SignatureField(PropertyBag dictionary, PdfReader reader) : base(dictionary, reader)
+	internal LoadedSignatureField(PropertyBag dictionary, PdfReader reader) : base(dictionary, reader)
 	{
 		ValueList kids = aohb();
 		items = new WidgetList();

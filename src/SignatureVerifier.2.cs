@@ -10,7 +10,7 @@ using System.IO.Compression;
 using System.Security.Cryptography;
 using SelectPdf.Universal;
 
-internal static class SignatureVerifier
+internal static partial class SignatureVerifier
     {
         private static IEnumerable<byte[]> EnumerateByteChunks(NodeValue value)
         {

@@ -13,7 +13,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
 
-internal static class SignatureVerifier
+internal static partial class SignatureVerifier
 {
     /// <summary>
     /// Each list keeps only the entries that parsed, so a list can be shorter than the array it
@@ -43,7 +43,7 @@ internal static class SignatureVerifier
         {
             // When there are several signature fields, the one whose byte range ends furthest is
             // chosen. A null result means no field had a usable four-element range.
-            SignatureField field = FindLargestSignature(document, bytes.Length);
+            LoadedSignatureField field = FindLargestSignature(document, bytes.Length);
             if (field == null) { throw options.aokz().oni(StringLookup.sfz(-1029321197)); }
             // The chain passed here starts with the signer certificate, followed by whatever
             // issuers BuildChain found.
@@ -403,14 +403,14 @@ internal static class SignatureVerifier
     /// Example: ranges [0 100 300 50] and [0 100 500 20] end at 350 and 520, so the second field
     /// wins.
     /// </summary>
-    private static SignatureField FindLargestSignature(PdfDocument2 document, long length)
+    private static LoadedSignatureField FindLargestSignature(PdfDocument2 document, long length)
     {
         if (document.akux() == null) { return null; }
-        SignatureField best = null;
+        LoadedSignatureField best = null;
         long bestEnd = -1;
         foreach (object item in document.akux().apcr())
         {
-            SignatureField field = item as SignatureField;
+            LoadedSignatureField field = item as LoadedSignatureField;
             if (field != null)
             {
                 PropertyBag value = Unwrap(field.aliy().lwx(StringLookup.sfz(-1029429632))) as PropertyBag;
@@ -459,7 +459,7 @@ internal static class SignatureVerifier
 
         SignatureData data = new SignatureData();
 
-        foreach (byte[] value in EnumerateAttributeBytes(
+        foreach (byte[] value in EnumerateByteChunks(
                 dictionary.lwx(StringLookup.sfz(-1029321576)) ))
         {
             try
@@ -473,7 +473,7 @@ internal static class SignatureVerifier
             catch { }
         }
 
-        foreach (byte[] value in EnumerateAttributeBytes(
+        foreach (byte[] value in EnumerateByteChunks(
                     dictionary.lwx(StringLookup.sfz(-1029321596)) ))
         {
             try
@@ -487,7 +487,7 @@ internal static class SignatureVerifier
             catch { }
         }
 
-        foreach (byte[] value in EnumerateAttributeBytes(
+        foreach (byte[] value in EnumerateByteChunks(
                dictionary.lwx(StringLookup.sfz(-1029321551)) ))
         {
             try
@@ -501,21 +501,6 @@ internal static class SignatureVerifier
         }
 
         return data;
-    }
-
-    /// <summary>
-    /// Lazy: Unwrap runs only during enumeration. A non-list yields nothing, and elements that are
-    /// not streams are skipped.
-    /// </summary>
-    private static IEnumerable<byte[]> EnumerateAttributeBytes(NodeValue node)
-    {
-        ValueList list = Unwrap(node) as ValueList;
-        if (list == null) { yield break; }
-        for (int index = 0; index < list.wre(); index++)
-        {
-            ContentStream2 stream = Unwrap(list[index]) as ContentStream2;
-            if (stream != null) { yield return stream.alod(); }
-        }
     }
 
     private static bool IsSelfIssued(X509Certificate2 certificate)
