@@ -87,11 +87,6 @@ internal enum VerificationOptions : int
     None = 0,
 }
 
-internal sealed class TextHolder
-{
-    private string value;
-}
-
 internal enum ValidationState : int
 {
     Unknown = 0,
@@ -278,7 +273,7 @@ internal abstract class Renderer
 /// out sequentially by default, so the declaration order is the memory order if the struct crosses
 /// into native code.
 /// </summary>
-internal struct NativeBufferInfo
+internal struct NativeBufferInfo2
 {
     public uint Size;
     public uint Flags;
@@ -339,12 +334,6 @@ internal enum FileRelationship : int
     Alternative = 2,
     Supplement = 3,
     Unspecified = 4,
-}
-
-internal enum RegistrationState : int
-{
-    None = 0,
-    Registered = 1,
 }
 
 /// <summary>
@@ -627,7 +616,7 @@ internal enum InstanceState : int
     Live = 1,
 }
 
-internal struct HandleEntry
+internal struct HandleEntry2
 {
     public int Index;
     public int Type;
@@ -713,7 +702,7 @@ internal enum ListOptions : int
     Format3 = 2,
 }
 
-internal sealed class TextBlock
+internal sealed class TextBlock2
 {
     private string text;
     private FontBase font;
@@ -1332,13 +1321,6 @@ internal interface SourceDocument : IBinding
     LocaleVariants GetAssets(PdfDocument2 document);
 }
 
-internal enum ClearMode : int
-{
-    Clear = 0,
-    ThirdParty = 1,
-    All = 2,
-}
-
 /// <summary>
 /// SetKeys has two overloads: one takes NodeKey[] and the other float[], the same type GetValues
 /// returns.
@@ -1349,20 +1331,6 @@ internal interface INodeKeyList
     void SetKeys(NodeKey[] keys);
     float[] GetValues();
     void SetKeys(float[] values);
-}
-
-/// <summary>
-/// Because of the Flags attribute, Bold | Italic (3) prints as "Bold, Italic". Regular is 0, so
-/// HasFlag(Regular) is true for every value; test for regular by comparing with 0.
-/// </summary>
-[Flags]
-internal enum FontStyleFlags2 : int
-{
-    Bold = 1,
-    Italic = 2,
-    Regular = 0,
-    Strikeout = 8,
-    Underline = 4,
 }
 
 internal struct HeaderMetrics
@@ -1834,7 +1802,7 @@ internal interface IEquationElement : IEquationSink, IEquationContext
 /// The class has no initializers, so positions and counts start at zero and source and buffer start
 /// null.
 /// </summary>
-internal sealed class BitReader
+internal sealed class BitSourceReader
 {
     private int position;
     private int bitOffset;

@@ -10,16 +10,16 @@ using System.Security.Authentication;
 
 namespace SelectPdf.Universal
 {
-    public partial class HtmlToPdf : IHtmlConverter, IPdfHtmlSource
+    public partial class HtmlToPdf : IHtmlConverter, PdfElementBase
     {
         private IEnumerable<SectionRenderer> GetSectionsToConvert(bool isHeader)
         {
             List<PdfSectionElement> list;
 
             if (isHeader)
-                list = Header.ahkb;
+                list = Header.elements;
             else
-                list = Footer.ahjt;
+                list = Footer.elements;
 
             // A List<T> changed while this enumeration is in progress makes the next step throw
             // InvalidOperationException.
