@@ -1997,7 +1997,7 @@ internal sealed partial class DocumentBuilder
 	/// </summary>
 	private static IEnumerable<PropertyBag> EnumerateChildren(PropertyBag node)
 	{
-		return new SubItemEnumerator(-2) { agkq = node };
+		return EnumerateSubItems(node);
 	}
 
 	/// <summary>

@@ -12,7 +12,7 @@ using System.Security.Cryptography.X509Certificates;
 
 internal static partial class ElementExpander
     {
-        private static IEnumerable<NodeValue> EnumerateChildren(NodeValue node)
+        private static IEnumerable<NodeValue> EnumerateChildren(PropertyBag node)
         {
             NodeValue value = Unwrap(node.lwx(StringLookup.sfz(-1029435931)));
             if (value is ValueList items)

@@ -1167,13 +1167,6 @@ internal static partial class ElementExpander
         return null;
     }
 
-    private static IEnumerable<NodeValue> EnumerateChildren(PropertyBag bag)
-    {
-        ChildIterator iterator = new ChildIterator(-2);
-        iterator.agme = bag;
-        return iterator;
-    }
-
     private static string ReadName(NodeValue value)
     {
         NormalizedString name = Unwrap(value) as NormalizedString;

@@ -650,17 +650,6 @@ internal static partial class ItemSequences
     }
 
     /// <summary>
-    /// A new iterator is built on each call, so nested enumerations of different nodes do not share
-    /// state.
-    /// </summary>
-    private static IEnumerable<NodeValue> EnumerateChildren(PropertyBag node)
-    {
-        ChildIterator iterator = new ChildIterator(-2);
-        iterator.ahzv = node;
-        return iterator;
-    }
-
-    /// <summary>
     /// Returns the nxf() text after resolving, or null when the value is not a NormalizedString.
     /// </summary>
     private static string GetKeyName(NodeValue value)

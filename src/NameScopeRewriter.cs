@@ -10,7 +10,7 @@
  */
 #define TRACE
 
-internal static class NameScopeRewriter {
+internal static partial class NameScopeRewriter {
     /// <summary>
     /// Its first capture group is read as an integer in CollectRenamePlan to find the next free
     /// index in a page's content.

@@ -12,7 +12,7 @@ internal static partial class ItemSequences {
     /// <summary>
     /// Enumerates the values held by a looked-up entry: each item of a list, or the single value.
     /// </summary>
-    private static IEnumerable<NodeValue> EnumerateChildren(bsx source) {
+    private static IEnumerable<NodeValue> EnumerateChildren(PropertyBag source) {
         var value = Unwrap(source.lwx(StringLookup.sfz(-1029435931)));
         // A list yields each item in order; a null value yields an empty sequence.
         if ((object)value is ValueList list) {
@@ -24,8 +24,8 @@ internal static partial class ItemSequences {
     }
 }
 
-internal static class LookupSequences {
-    private static IEnumerable<NodeValue> EnumerateValues(ccz lookup) {
+internal static partial class LookupSequences {
+    private static IEnumerable<NodeValue> EnumerateChildren(PropertyBag lookup) {
         if (lookup != null) {
             // Keys are copied into a new list before any value is read.
             foreach (var key in new List<NormalizedString>(lookup.akor())) yield return lookup[key];
