@@ -172,4 +172,25 @@ internal partial struct BigCounter
         // Returns the stored integer value, not a hash of the bytes.
         return GetValue();
     }
+
+    internal int GetLength()
+    {
+        return bytes.Length;
+    }
+
+    internal int GetValue()
+    {
+        return value;
+    }
+
+    /// <summary>
+    /// Counters of different widths cannot be compared.
+    /// </summary>
+    private static void CheckLengths(BigCounter left, BigCounter right)
+    {
+        if (left.bytes.Length != right.bytes.Length)
+        {
+            throw new ArgumentException(StringLookup.Get(-1029567912));
+        }
+    }
 }

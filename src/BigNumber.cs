@@ -508,4 +508,78 @@ internal sealed partial class BigNumber
         }
         return result;
     }
+
+    /// <summary>
+    /// Divides a non-negative dividend by a one-limb divisor: the quotient goes into quotient and
+    /// the remainder into remainder (both overwritten).
+    /// </summary>
+    private static void SingleLimbDivide(BigNumber dividend, BigNumber divisor, BigNumber quotient, BigNumber remainder)
+    {
+        DivideLimbs(dividend, divisor, quotient, remainder);
+    }
+
+    /// <summary>
+    /// Divides a non-negative dividend by a divisor of several limbs, like SingleLimbDivide.
+    /// </summary>
+    private static void MultiLimbDivide(BigNumber dividend, BigNumber divisor, BigNumber quotient, BigNumber remainder)
+    {
+        DivideLimbs(dividend, divisor, quotient, remainder);
+    }
+
+    /// <summary>
+    /// Long division of the used limbs, done by System.Numerics.BigInteger.
+    /// </summary>
+    private static void DivideLimbs(BigNumber dividend, BigNumber divisor, BigNumber quotient, BigNumber remainder)
+    {
+        System.Numerics.BigInteger q = System.Numerics.BigInteger.DivRem(ToMagnitude(dividend), ToMagnitude(divisor), out System.Numerics.BigInteger r);
+        FromMagnitude(q, quotient);
+        FromMagnitude(r, remainder);
+    }
+
+    private static System.Numerics.BigInteger ToMagnitude(BigNumber value)
+    {
+        System.Numerics.BigInteger result = System.Numerics.BigInteger.Zero;
+        for (int i = value.dataLength - 1; i >= 0; i--)
+        {
+            result = (result << 32) | value.data[i];
+        }
+        return result;
+    }
+
+    private static void FromMagnitude(System.Numerics.BigInteger magnitude, BigNumber target)
+    {
+        System.Array.Clear(target.data, 0, target.data.Length);
+        int length = 0;
+        while (!magnitude.IsZero)
+        {
+            target.data[length++] = (uint)(magnitude & uint.MaxValue);
+            magnitude >>= 32;
+        }
+        target.dataLength = length == 0 ? 1 : length;
+    }
+
+    /// <summary>
+    /// Shifts the limbs left by shift bits in place (bits above limb 69 are lost) and returns the
+    /// number of limbs then in use.
+    /// </summary>
+    private static int ShiftLeft(uint[] buffer, int shift)
+    {
+        int limbs = shift >> 5;
+        int bits = shift & 31;
+        for (int i = buffer.Length - 1; i >= 0; i--)
+        {
+            ulong value = i - limbs >= 0 ? (ulong)buffer[i - limbs] << bits : 0;
+            if (bits != 0 && i - limbs - 1 >= 0)
+            {
+                value |= buffer[i - limbs - 1] >> (32 - bits);
+            }
+            buffer[i] = (uint)value;
+        }
+        int length = buffer.Length;
+        while (length > 1 && buffer[length - 1] == 0u)
+        {
+            length--;
+        }
+        return length;
+    }
 }

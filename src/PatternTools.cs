@@ -71,4 +71,32 @@ internal static partial class PatternTools
         public Rect Source;
         public string FileName;
     }
+
+    /// <summary>
+    /// Follows reference wrappers to the value they hold; any other value is returned as it is.
+    /// </summary>
+    internal static NodeValue vrq(NodeValue value)
+    {
+        while (value is ItemWrapper wrapper)
+        {
+            value = wrapper.GetValue();
+        }
+        return value;
+    }
+
+    /// <summary>
+    /// Search text with each run of white space made one space (null stays null).
+    /// </summary>
+    internal static string vrr(string text)
+    {
+        return text == null ? null : Regex.Replace(text, @"\s+", " ");
+    }
+
+    /// <summary>
+    /// Search text in the case it is compared in: lower case when case is ignored.
+    /// </summary>
+    internal static string vrr(string text, bool ignoreCase)
+    {
+        return ignoreCase && text != null ? text.ToLowerInvariant() : text;
+    }
 }
