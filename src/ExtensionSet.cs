@@ -34,16 +34,16 @@ internal sealed class ExtensionSet : IdentifiedValue
 	}
 
 	/// <summary>
-	/// The value octets of the extension with the given identifier, or null when it is absent.
+	/// The value of the extension with the given identifier, or null when it is absent.
 	/// </summary>
-	internal byte[] GetValue(ObjectIdentifier identifier)
+	internal OctetStringValue GetValue(ObjectIdentifier identifier)
 	{
 		foreach (object item in sequence)
 		{
 			NodeList extension = NodeList.GetInstance(item);
 			if (identifier.Equals(extension[0]))
 			{
-				return OctetStringValue.GetInstance(extension[extension.Count() - 1]).GetOctets();
+				return OctetStringValue.GetInstance(extension[extension.Count() - 1]);
 			}
 		}
 		return null;

@@ -3,5 +3,14 @@
 /// </summary>
 internal abstract class ResultProviderBase : IResultFactory
 {
-	protected abstract ResultProvider CreateProvider();
+	protected abstract ExtensionSet CreateProvider();
+
+	/// <summary>
+	/// The value of the extension with the given identifier, or null when there is none.
+	/// </summary>
+	public OctetStringValue Create(ObjectIdentifier identifier)
+	{
+		ExtensionSet extensions = CreateProvider();
+		return extensions == null ? null : extensions.GetValue(identifier);
+	}
 }
