@@ -72,4 +72,50 @@ internal sealed partial class Quad : afs
     // hash.
     return this.nqu().GetHashCode() ^ this.nqv().GetHashCode() ^ this.kkd().GetHashCode() ^ this.kkc().GetHashCode() ^ this.nqs().GetHashCode() ^ this.nqt().GetHashCode() ^ this.nqr().GetHashCode() ^ this.nqw().GetHashCode();
   }
+
+  /// <summary>
+  /// A number of the private key must be positive.
+  /// </summary>
+  private BigNumber2 nqr(BigNumber2 number)
+  {
+    if (number == null)
+    {
+      throw new System.ArgumentNullException(nameof(number));
+    }
+    if (number.GetSign() <= 0)
+    {
+      throw new System.ArgumentException(nameof(number));
+    }
+    return number;
+  }
+
+  /// <summary>
+  /// The public exponent.
+  /// </summary>
+  internal BigNumber2 nqr() => this.second;
+
+  /// <summary>
+  /// The first prime.
+  /// </summary>
+  internal BigNumber2 nqs() => this.fourth;
+
+  /// <summary>
+  /// The second prime.
+  /// </summary>
+  internal BigNumber2 nqt() => this.fifth;
+
+  /// <summary>
+  /// The private exponent modulo the first prime less one.
+  /// </summary>
+  internal BigNumber2 nqu() => this.sixth;
+
+  /// <summary>
+  /// The private exponent modulo the second prime less one.
+  /// </summary>
+  internal BigNumber2 nqv() => this.seventh;
+
+  /// <summary>
+  /// The inverse of the second prime modulo the first.
+  /// </summary>
+  internal BigNumber2 nqw() => this.eighth;
 }
