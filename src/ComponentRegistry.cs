@@ -15,4 +15,19 @@ internal sealed partial class ComponentRegistry {
     static ComponentRegistry() {
         akog();
     }
+
+    private void lwa(Position[] value) {
+        positions = value;
+    }
+
+    private void lwa(string[] value) {
+        names = value;
+    }
+
+    /// <summary>
+    /// Creates the empty list of instances.
+    /// </summary>
+    private static void akog() {
+        instances = new List<ComponentRegistry>();
+    }
 }

@@ -1,10 +1,10 @@
 /// <summary>
-/// Binary source with two Read forms: one returns BinaryData, and the other takes a target object
+/// Binary source with two Read forms: one returns DataSource, and the other takes a target object
 /// and returns a bool.
 /// </summary>
 internal interface IBinarySource
 {
-	BinaryData Read();
+	DataSource Read();
 
 	bool Read(object target);
 }

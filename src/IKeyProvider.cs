@@ -1,9 +1,9 @@
 /// <summary>
-/// Key provider that returns a KeyInfo and checks whether it holds a given key.
+/// Key provider that returns a PropertyKey and checks whether it holds a given key.
 /// </summary>
 internal interface IKeyProvider
 {
-	KeyInfo GetKey();
+	PropertyKey GetKey();
 
 	bool HasKey(object key);
 }

@@ -1,0 +1,7 @@
+/*
+ * PropertyKey: the key a ValueHolder belongs to, given by IKeyProvider.GetKey (held only; no member
+ * is read).
+ */
+internal sealed class PropertyKey
+{
+}
