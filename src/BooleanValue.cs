@@ -37,4 +37,40 @@ internal sealed partial class BooleanValue : EncodedValue2
     
     return StringLookup.sfz(-1029562219);
   }
+  /// <summary>
+  /// True for any non-zero byte.
+  /// </summary>
+  internal bool nrv()
+  {
+    return this.value != 0;
+  }
+
+  internal override void WriteTo(StreamWrapper3 output)
+  {
+    // DER writes true as 0xFF.
+    WriteElement(output, 0, (int)ValueKind.Boolean, new byte[] { this.value != 0 ? (byte)255 : (byte)0 });
+  }
+
+  protected override bool IsEqualTo(EncodedValue2 other)
+  {
+    return this.nrv() == ((BooleanValue)other).nrv();
+  }
+
+  public override int GetKind()
+  {
+    return (int)ValueKind.Boolean;
+  }
+
+  internal static BooleanValue nrv(object obj)
+  {
+    if (obj == null || obj is BooleanValue)
+    {
+      return (BooleanValue)obj;
+    }
+    if (obj is IdentifiedValue value && value.Identity() is BooleanValue flag)
+    {
+      return flag;
+    }
+    throw new System.ArgumentException(StringLookup.sfz(-1029560903));
+  }
 }

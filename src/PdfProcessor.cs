@@ -57,11 +57,6 @@ internal enum PageBoxType : int
     PageArea = 1,
 }
 
-internal interface IStyleSource
-{
-    EncodedValue2 Identity();
-}
-
 /// <summary>
 /// Four states numbered 0 to 3; Visible is the default.
 /// </summary>
@@ -90,11 +85,6 @@ internal sealed class ProgressEventArgs2 : EventArgs
 internal enum VerificationOptions : int
 {
     None = 0,
-}
-
-internal sealed class TextHolder
-{
-    private string value;
 }
 
 internal enum ValidationState : int
@@ -242,27 +232,6 @@ internal enum Edge : int
 }
 
 /// <summary>
-/// Write(byte[]) and WriteRaw(byte[]) have the same parameter shape but are separate members, so an
-/// implementation may handle them differently. The three-argument Write takes a slice given by
-/// offset and count.
-/// </summary>
-internal interface IStreamWriter2
-{
-    void Write(byte[] buffer);
-    void Write(long value);
-    void WriteRaw(byte[] buffer);
-    void Write(byte[] buffer, int offset, int count);
-}
-
-/// <summary>
-/// Extends IStyleSource, so every implementer must also supply Identity alongside GetStream.
-/// </summary>
-internal interface IStreamSource : IStyleSource
-{
-    Stream GetStream();
-}
-
-/// <summary>
 /// Has the same fields in the same order as HeaderMetrics, so values can be copied member by
 /// member. Caret slope is a rise over run pair; rise 1 with run 0 describes an upright caret.
 /// </summary>
@@ -304,7 +273,7 @@ internal abstract class Renderer
 /// out sequentially by default, so the declaration order is the memory order if the struct crosses
 /// into native code.
 /// </summary>
-internal struct NativeBufferInfo
+internal struct NativeBufferInfo2
 {
     public uint Size;
     public uint Flags;
@@ -365,12 +334,6 @@ internal enum FileRelationship : int
     Alternative = 2,
     Supplement = 3,
     Unspecified = 4,
-}
-
-internal enum RegistrationState : int
-{
-    None = 0,
-    Registered = 1,
 }
 
 /// <summary>
@@ -653,7 +616,7 @@ internal enum InstanceState : int
     Live = 1,
 }
 
-internal struct HandleEntry
+internal struct HandleEntry2
 {
     public int Index;
     public int Type;
@@ -739,7 +702,7 @@ internal enum ListOptions : int
     Format3 = 2,
 }
 
-internal sealed class TextBlock
+internal sealed class TextBlock2
 {
     private string text;
     private FontBase font;
@@ -1358,13 +1321,6 @@ internal interface SourceDocument : IBinding
     LocaleVariants GetAssets(PdfDocument2 document);
 }
 
-internal enum ClearMode : int
-{
-    Clear = 0,
-    ThirdParty = 1,
-    All = 2,
-}
-
 /// <summary>
 /// SetKeys has two overloads: one takes NodeKey[] and the other float[], the same type GetValues
 /// returns.
@@ -1375,20 +1331,6 @@ internal interface INodeKeyList
     void SetKeys(NodeKey[] keys);
     float[] GetValues();
     void SetKeys(float[] values);
-}
-
-/// <summary>
-/// Because of the Flags attribute, Bold | Italic (3) prints as "Bold, Italic". Regular is 0, so
-/// HasFlag(Regular) is true for every value; test for regular by comparing with 0.
-/// </summary>
-[Flags]
-internal enum FontStyleFlags2 : int
-{
-    Bold = 1,
-    Italic = 2,
-    Regular = 0,
-    Strikeout = 8,
-    Underline = 4,
 }
 
 internal struct HeaderMetrics
@@ -1860,7 +1802,7 @@ internal interface IEquationElement : IEquationSink, IEquationContext
 /// The class has no initializers, so positions and counts start at zero and source and buffer start
 /// null.
 /// </summary>
-internal sealed class BitReader
+internal sealed class BitSourceReader
 {
     private int position;
     private int bitOffset;

@@ -219,7 +219,7 @@ namespace SelectPdf.Universal
                 // Every read stamps the current LFN onto the template, so a header read after LFN
                 // changes carries the new value. A null header is returned as is.
                 if (header != null)
-                    header.Impl.SetLfn(this.LFN);
+                    header.templateOptions.SetLfn(this.LFN);
                 return header; 
             }
             set
@@ -245,7 +245,7 @@ namespace SelectPdf.Universal
                 // current LFN on a non-null footer.
                 var footer = Templates.Footer;
                 if (footer != null)
-                    footer.Impl.SetLfn(this.LFN); 
+                    footer.templateOptions.SetLfn(this.LFN); 
                 return footer;
             }
             set
@@ -273,7 +273,7 @@ namespace SelectPdf.Universal
             // Stamps the document's current LFN onto the new template before returning it, as
             // Header and Footer do on every read.
             var template = this.Templates.Add(width, height);
-            template.Impl.SetLfn(this.LFN); 
+            template.templateOptions.SetLfn(this.LFN); 
 
             return template;
         }
@@ -292,7 +292,7 @@ namespace SelectPdf.Universal
             // Same as the width and height overload, but the size and position come from a
             // rectangle.
             var template = this.Templates.Add(bounds);
-            template.Impl.SetLfn(this.LFN);
+            template.templateOptions.SetLfn(this.LFN);
 
             return template;
         }
@@ -305,7 +305,7 @@ namespace SelectPdf.Universal
         private void PerformPostExternalParserWork()
         {
             if (this._templates != null)
-                this._templates.Impl.FixPageRefs();
+                this._templates.templateList.FixPageRefs();
         }
 
         #endregion Methods
@@ -518,9 +518,9 @@ namespace SelectPdf.Universal
         /// </remarks>
         public void AddAssociatedFile(string filePath, PdfAttachmentRelationship relationship, string mimeType, string description)
         {
-            // Casts the public relationship enum to the engine's AttachmentRelationship. The cast
+            // Casts the public relationship enum to the engine's FileRelationship. The cast
             // keeps the numeric value, so the two enums must stay aligned member for member.
-            this.impl.AddAssociatedFile(filePath, (AttachmentRelationship)relationship, mimeType, description);
+            this.impl.AddAssociatedFile(filePath, (FileRelationship)relationship, mimeType, description);
         }
 
         /// <summary>
@@ -559,7 +559,7 @@ namespace SelectPdf.Universal
         {
             // Stream variant: fileName supplies the name that a path would otherwise provide, and
             // the same relationship cast applies.
-            this.impl.AddAssociatedFile(stream, fileName, (AttachmentRelationship)relationship, mimeType, description);
+            this.impl.AddAssociatedFile(stream, fileName, (FileRelationship)relationship, mimeType, description);
         }
 
         internal void EmbedFile(String path, String name, String mimeType, IDictionary<String, String> xmpProperties) 
@@ -580,7 +580,7 @@ namespace SelectPdf.Universal
             // Three enum casts carry the numeric values across to the engine's conformance,
             // relationship and attachment profile types before the invoice XML is embedded from
             // the stream.
-            this.impl.EmbedInvoiceXml(data, (ConformanceProfile)referenceData, (AttachmentRelationship)relationship, (AttachmentProfile)options);
+            this.impl.EmbedInvoiceXml(data, (ConformanceProfile)referenceData, (FileRelationship)relationship, (AttachmentProfile)options);
         }
 
         internal void EmbedFileWithData(String path, AttachmentData referenceData, PdfAttachmentRelationship relationship)
@@ -594,7 +594,7 @@ namespace SelectPdf.Universal
         {
             // Same casts as EmbedStreamWithProfile, but the engine reads the XML from the file at
             // path.
-            this.impl.EmbedInvoiceXmlFromFile(path, (ConformanceProfile)referenceData, (AttachmentRelationship)relationship, (AttachmentProfile)options);
+            this.impl.EmbedInvoiceXmlFromFile(path, (ConformanceProfile)referenceData, (FileRelationship)relationship, (AttachmentProfile)options);
         }
 
         internal bool IsModifiable() 
