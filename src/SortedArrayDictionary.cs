@@ -87,6 +87,18 @@ internal partial class SortedArrayDictionary<TKey, TValue> :
 	/// A null comparer leaves Comparer&lt;TKey&gt;.Default in place, so there is always a comparer
 	/// for sorting and searching.
 	/// </summary>
+	/// <summary>
+	/// An empty dictionary with room for capacity keys; a null comparer keeps the default one.
+	/// </summary>
+	public SortedArrayDictionary(IComparer<TKey> comparer, int capacity) : this(capacity)
+	{
+		if (comparer != null)
+		{
+			this.comparer = comparer;
+		}
+	}
+
+	
 	public SortedArrayDictionary(IComparer<TKey> Icomparer) : this()
 	{
 		if (Icomparer != null)

@@ -183,6 +183,14 @@ internal partial class SortedKeyedList : System.Collections.IDictionary, System.
 		private bool current;
 		private int kind;
 
+		/// <summary>
+		/// A copy at the same position over the same list.
+		/// </summary>
+		public object Clone()
+		{
+			return MemberwiseClone();
+		}
+
 		internal SortedEnumerator(SortedKeyedList owner, int index, int count, int kind)
 		{
 			list = owner;
@@ -327,6 +335,19 @@ internal partial class SortedKeyedList : System.Collections.IDictionary, System.
 		{
 			list = owner;
 			UpdateValues();
+		}
+
+		/// <summary>
+		/// Copies the owner's values, in key order, into vals.
+		/// </summary>
+		private void UpdateValues()
+		{
+			object[] copy = new object[list.size];
+			for (int i = 0; i < list.size; i++)
+			{
+				copy[i] = list.values[list.keys[i]];
+			}
+			vals = copy;
 		}
 
 		public int Count
@@ -802,6 +823,119 @@ internal partial class SortedKeyedList : System.Collections.IDictionary, System.
 	public virtual System.Collections.IDictionaryEnumerator GetEnumerator()
 	{
 		return new SortedEnumerator(this, 0, size, 3);
+	}
+
+	private System.Collections.IList GetKeyList()
+	{
+		if (keyList == null)
+		{
+			keyList = new KeyList(this);
+		}
+		return keyList;
+	}
+
+	/// <summary>
+	/// A new value view on every call, since the view copies the values when it is built.
+	/// </summary>
+	private System.Collections.IList GetValueList()
+	{
+		valueList = new ValueList(this);
+		return valueList;
+	}
+
+	/// <summary>
+	/// Index of key in the sorted keys, or -1.
+	/// </summary>
+	public virtual int IndexOfKey(object key)
+	{
+		if (key == null)
+		{
+			throw new System.ArgumentNullException("key");
+		}
+		int index = System.Array.BinarySearch(keys, 0, size, key, comparer);
+		return index >= 0 ? index : -1;
+	}
+
+	public virtual bool ContainsValue(object value)
+	{
+		return values.ContainsValue(value);
+	}
+
+	public virtual object GetKey(int index)
+	{
+		CheckIndex(index);
+		return keys[index];
+	}
+
+	public virtual object GetByIndex(int index)
+	{
+		CheckIndex(index);
+		return values[keys[index]];
+	}
+
+	public virtual void SetByIndex(int index, object value)
+	{
+		CheckIndex(index);
+		values[keys[index]] = value;
+		version++;
+	}
+
+	public virtual void RemoveAt(int index)
+	{
+		CheckIndex(index);
+		object key = keys[index];
+		size--;
+		System.Array.Copy(keys, index + 1, keys, index, size - index);
+		keys[size] = null;
+		values.Remove(key);
+		version++;
+	}
+
+	/// <summary>
+	/// Puts key at index of the sorted keys (growing the array by doubling, to at least 16 slots)
+	/// and maps it to value.
+	/// </summary>
+	private void Insert(int index, object key, object value)
+	{
+		if (size == keys.Length)
+		{
+			object[] grown = new object[System.Math.Max(16, keys.Length * 2)];
+			System.Array.Copy(keys, 0, grown, 0, size);
+			keys = grown;
+		}
+		System.Array.Copy(keys, index, keys, index + 1, size - index);
+		keys[index] = key;
+		values[key] = value;
+		size++;
+		version++;
+	}
+
+	private void CheckIndex(int index)
+	{
+		if (index < 0 || index >= size)
+		{
+			throw new System.ArgumentOutOfRangeException("index");
+		}
+	}
+
+	System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+	{
+		return GetEnumerator();
+	}
+
+	/// <summary>
+	/// Shallow copy: new key array and Dictionary holding the same keys and values; the comparer and
+	/// version carry over.
+	/// </summary>
+	public virtual object Clone()
+	{
+		SortedKeyedList copy = new SortedKeyedList(keys.Length);
+		System.Array.Copy(keys, 0, copy.keys, 0, size);
+		copy.values = new System.Collections.Generic.Dictionary<object, object>(values);
+		copy.size = size;
+		copy.version = version;
+		copy.comparer = comparer;
+		return copy;
 	}
 	#region декл. полей 
 
