@@ -1,7 +1,7 @@
 /*
  * Reads a series of streams one after another as one forward-only, read-only stream. Each
  * IStreamSource comes from calling __ne7d38fa33d0d3b35dc6c44fb on the owner, and its stream comes
- * from __n479d402d42a5bd229a17176a; a null source ends the chain. Seeking, length, position and
+ * from GetStream; a null source ends the chain. Seeking, length, position and
  * writing all throw NotSupportedException.
  */
 using System;
@@ -40,7 +40,7 @@ internal sealed class ChainedStream : Stream
 				return 0;
 			}
 			first = false;
-			current = source.__n479d402d42a5bd229a17176a();
+			current = source.GetStream();
 		}
 		int total = 0;
 		// Keeps reading until count bytes are in. With count 10 and sources of 4 and 6 bytes, it
@@ -64,7 +64,7 @@ internal sealed class ChainedStream : Stream
 				current = null;
 				break;
 			}
-			current = next.__n479d402d42a5bd229a17176a();
+			current = next.GetStream();
 		}
 		return total;
 	}
@@ -87,7 +87,7 @@ internal sealed class ChainedStream : Stream
 				return -1;
 			}
 			first = false;
-			current = source.__n479d402d42a5bd229a17176a();
+			current = source.GetStream();
 		}
 		while (true)
 		{
@@ -101,7 +101,7 @@ internal sealed class ChainedStream : Stream
 			{
 				break;
 			}
-			current = next.__n479d402d42a5bd229a17176a();
+			current = next.GetStream();
 		}
 		current = null;
 		return -1;
