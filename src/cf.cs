@@ -603,6 +603,32 @@ internal partial class PageLayoutBuilder : ColumnSpecBase
   internal PageLayoutBuilder()
   {
   }
+
+  /// <summary>
+  /// The page the destination points at.
+  /// </summary>
+  internal DocumentRenderer GetPage()
+  {
+    return this.page;
+  }
+
+  internal void SetPageIndex(int index)
+  {
+    this.pageIndex = index;
+  }
+
+  /// <summary>
+  /// The point on the page the destination shows at its top left.
+  /// </summary>
+  internal void SetLocation(FloatPoint value)
+  {
+    this.location = value;
+  }
+
+  internal void vms(FloatPoint value)
+  {
+    this.SetLocation(value);
+  }
 }
 
 internal sealed class ItemComparer2 : System.Collections.IComparer
