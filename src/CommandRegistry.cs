@@ -14,4 +14,13 @@ internal abstract partial class CommandRegistry
    {
       CommandRegistry.RegisterCommands();
    }
+
+   /// <summary>
+   /// Creates the command table. No subclass of CommandRegistry exists in the code, so it starts
+   /// and stays empty.
+   /// </summary>
+   private static void RegisterCommands()
+   {
+      commands = new Dictionary<string, CommandRegistry>();
+   }
 }

@@ -1,5 +1,5 @@
 /*
- * Handler: an operator of the TemplateEngine, kept by name in its handler table and run when the
- * engine meets that name.
+ * Handler: an operator of the TemplateEngine, kept by name in its handler table and run on the
+ * engine.
  */
-internal delegate void Handler();
+internal delegate void Handler(TemplateEngine engine);

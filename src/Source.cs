@@ -359,28 +359,6 @@ internal sealed partial class FixedPointNumber {
     }
 }
 
-internal sealed partial class TemplateEngine {
-    private readonly System.Collections.Generic.Dictionary<string, Handler> handlers;
-    private readonly Scope globalScope;
-    private OrderedQueue pendingQueue;
-    private System.Collections.Generic.Stack<Scope> scopes;
-    private System.Collections.Generic.Stack<ObjectList> listStack;
-    private TokenReader tokenReader;
-    private ObjectList currentList;
-    private ObjectList outputList;
-    private ObjectList argumentList;
-
-    /// <summary>
-    /// Creates the handler table and the global scope exactly once, since both fields are readonly,
-    /// and only then calls Reset; the other fields are not assigned in this constructor.
-    /// </summary>
-    public TemplateEngine() {
-        handlers = new System.Collections.Generic.Dictionary<string, Handler>();
-        globalScope = new Scope();
-        Reset();
-    }
-}
-
 /// <summary>
 /// Keeps the item owner passed in at construction and nothing else.
 /// </summary>
