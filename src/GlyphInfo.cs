@@ -2,6 +2,10 @@
  * GlyphInfo: one shaped glyph (index, advance, text, cluster) (moved unchanged out of cf.cs, which
  * is not compiled yet).
  */
+/// <summary>
+/// Stores a glyph index, its advance, its text and its cluster value; all are set once in the
+/// constructor and never change.
+/// </summary>
 internal sealed class GlyphInfo
 {
   private readonly int glyphIndex;

@@ -918,8 +918,3 @@ internal sealed partial class BoolFlagSet : RecordBase, IEquatable<BoolFlagSet>
     return base.Equals((RecordBase) other) && EqualityComparer<bool>.Default.Equals(this.value, other.value);
   }
 }
-
-/// <summary>
-/// Stores a glyph index, its advance, its text and its cluster value; all are set once in the
-/// constructor and never change.
-/// </summary>
