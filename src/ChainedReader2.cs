@@ -6,4 +6,19 @@ internal sealed class ChainedReader2 : ResourceLoader
 	private ResourceLoader innerLoader;
 
 	private ReaderState readerState;
+
+	internal override NodeKey Load(byte[] data, int length)
+	{
+		return innerLoader.Load(data, length);
+	}
+
+	internal override LayoutNode Load(string[] names, NamedObjectStore store)
+	{
+		return innerLoader.Load(names, store);
+	}
+
+	internal override NodeKey Load(string[] names)
+	{
+		return innerLoader.Load(names);
+	}
 }

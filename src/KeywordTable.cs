@@ -1,5 +1,5 @@
 /*
- * Loads a keyword table once, from a ResourceLoader stream, into static sets. Each line that is
+ * Loads a keyword table once, from an embedded resource, into static sets. Each line that is
  * not skipped is split on semicolons. The first field is the keyword, the second and third decide
  * membership in primaryKeys and secondaryKeys, and any further fields are lowercased aliases that
  * map to the keyword.
@@ -28,7 +28,7 @@ internal sealed class KeywordTable
 		StreamReader reader;
 		string line;
 		Dictionary<string, string> aliases = new Dictionary<string, string>();
-		reader = new StreamReader(ResourceLoader.GetStream(StringLookup.Get(-1029564467)));
+		reader = new StreamReader(ResourceStreams.GetStream(StringLookup.Get(-1029564467)));
 		try
 		{
 			while ((line = reader.ReadLine()) != null)

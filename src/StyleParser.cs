@@ -30,5 +30,13 @@ internal sealed partial class StyleParser
 		Load(styles);
 	}
 	#endregion ctors
+
+	/// <summary>
+	/// Takes a copy of the name-to-key map.
+	/// </summary>
+	private void Load(Dictionary<string, NodeKey> styles)
+	{
+		styleMap = new Dictionary<string, NodeKey>(styles);
+	}
 }
 #endregion StyleParser class
