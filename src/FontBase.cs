@@ -4,8 +4,9 @@
  * from the per-character widths, ascent and descent that each kind of font supplies in thousandths
  * of the em. For the writer of the PDF /Font dictionary it gives the base font name, the widths of
  * a character range, the font descriptor values and, for embedded fonts, the font program bytes.
+ * It stands for the PDF font object.
  */
-internal abstract class FontBase
+internal abstract class FontBase : ColumnSpecBase
 {
 	private float size;
 
@@ -115,6 +116,14 @@ internal abstract class FontBase
 	internal float GetLineHeight()
 	{
 		return (GetAscent() - GetDescent()) * size / 1000f;
+	}
+
+	/// <summary>
+	/// Size of the text: its width, as GetTextWidth, and the height of one line, in points.
+	/// </summary>
+	internal PageDimensions jto(string text, LayoutData layout)
+	{
+		return new PageDimensions(GetTextWidth(text, layout), GetLineHeight());
 	}
 
 	/// <summary>
