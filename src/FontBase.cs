@@ -121,9 +121,9 @@ internal abstract class FontBase : ColumnSpecBase
 	/// <summary>
 	/// Size of the text: its width, as GetTextWidth, and the height of one line, in points.
 	/// </summary>
-	internal PageDimensions jto(string text, LayoutData layout)
+	internal AssetIndex jto(string text, LayoutData layout)
 	{
-		return new PageDimensions(GetTextWidth(text, layout), GetLineHeight());
+		return new AssetIndex(GetTextWidth(text, layout), GetLineHeight());
 	}
 
 	/// <summary>
