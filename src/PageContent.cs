@@ -1,0 +1,73 @@
+/*
+ * One page of a document as the engine keeps it: the owning engine, the public wrapper cached on
+ * it, its index, the header and footer flags, the media size, the margins, the rotation in degrees
+ * and the bytes of its content stream.
+ */
+using System.IO;
+
+internal sealed class PageContent : ContentBase
+{
+	internal LocaleVariants _pdfDocument;
+
+	internal object _pdfPage;
+
+	internal int _pageIndex;
+
+	internal bool _displayHeader = true;
+
+	internal bool _displayFooter = true;
+
+	internal AssetIndex Size;
+
+	internal RectangleInset Margins = new RectangleInset();
+
+	private int rotation;
+
+	internal readonly MemoryStream Content = new MemoryStream();
+
+	/// <summary>
+	/// A page of the given size; a landscape orientation turns the size so that it is wider than
+	/// tall, a portrait one so that it is at least as tall as wide.
+	/// </summary>
+	internal PageContent(LocaleVariants document, AssetIndex size, OrientationValue? orientation)
+	{
+		_pdfDocument = document;
+		float w = size.GetWidth();
+		float h = size.GetHeight();
+		if (orientation.HasValue && (orientation.Value == OrientationValue.Landscape) != (w > h))
+		{
+			Size = new AssetIndex(h, w);
+		}
+		else
+		{
+			Size = size;
+		}
+	}
+
+	internal RectangleInset PageMargins()
+	{
+		return Margins;
+	}
+
+	/// <summary>
+	/// The area inside the margins, from the top-left corner of the page.
+	/// </summary>
+	internal Rect GetMargins()
+	{
+		return new Rect(Margins.GetLeft(), Margins.GetTop(), Size.GetWidth() - Margins.GetLeft() - Margins.GetRight(),
+			Size.GetHeight() - Margins.GetTop() - Margins.GetBottom());
+	}
+
+	internal int GetRotation()
+	{
+		return rotation;
+	}
+
+	/// <summary>
+	/// Stores the rotation in degrees, brought into 0..359 (for example -90 becomes 270).
+	/// </summary>
+	internal void SetRotation(int degrees)
+	{
+		rotation = ((degrees % 360) + 360) % 360;
+	}
+}
