@@ -395,4 +395,120 @@ internal sealed class LocaleVariants
 		}
 		return "(" + text.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ")";
 	}
+
+	/// <summary>
+	/// The number of pages of the PDF file (the /Count of its page tree).
+	/// </summary>
+	internal static int CountPagesInFile(string file, DefaultValues defaults)
+	{
+		using (FileStream input = File.OpenRead(file))
+		{
+			return CountPagesInStream(input, defaults);
+		}
+	}
+
+	/// <summary>
+	/// The number of pages of the PDF in the stream (the /Count of its page tree). A stream that
+	/// cannot seek is read into memory first.
+	/// </summary>
+	internal static int CountPagesInStream(Stream stream, DefaultValues defaults)
+	{
+		XrefTableReader reader = OpenReader(stream);
+		object count = reader.Get(PageTree(reader), "Count");
+		return count is long ? (int)(long)count : 0;
+	}
+
+	/// <summary>
+	/// Appends the pages of the PDF file after the existing ones.
+	/// </summary>
+	internal void LoadFileBytes(string file)
+	{
+		using (FileStream input = File.OpenRead(file))
+		{
+			LoadFromStreamBytes(input);
+		}
+	}
+
+	/// <summary>
+	/// Parses the PDF in the stream and appends its pages after the existing ones: the size from
+	/// the media box, the rotation and the content streams, joined into the page's content (moved
+	/// so that the media box starts at the origin). Attributes missing on a page are inherited from
+	/// its parents in the page tree.
+	/// </summary>
+	internal void LoadFromStreamBytes(Stream stream)
+	{
+		ThrowIfClosed();
+		XrefTableReader reader = OpenReader(stream);
+		List<PageContent> loaded = new List<PageContent>();
+		AddPages(reader, PageTree(reader), null, null, loaded, new HashSet<Dictionary<string, object>>());
+		foreach (PageContent page in loaded)
+		{
+			InsertPage(-1, page);
+		}
+	}
+
+	private static XrefTableReader OpenReader(Stream stream)
+	{
+		if (stream != null && !stream.CanSeek)
+		{
+			MemoryStream copy = new MemoryStream();
+			stream.CopyTo(copy);
+			stream = copy;
+		}
+		XrefTableReader reader = new XrefTableReader(stream);
+		reader.ReadDocument();
+		return reader;
+	}
+
+	private static Dictionary<string, object> PageTree(XrefTableReader reader)
+	{
+		Dictionary<string, object> tree = reader.Get(reader.Get(reader.Trailer, "Root") as Dictionary<string, object>, "Pages") as Dictionary<string, object>;
+		if (tree == null)
+		{
+			throw new FontException("Invalid PDF file");
+		}
+		return tree;
+	}
+
+	private void AddPages(XrefTableReader reader, Dictionary<string, object> node, List<object> mediaBox, object rotate, List<PageContent> loaded, HashSet<Dictionary<string, object>> seen)
+	{
+		if (node == null || !seen.Add(node))
+		{
+			return;
+		}
+		mediaBox = reader.Get(node, "MediaBox") as List<object> ?? mediaBox;
+		rotate = reader.Get(node, "Rotate") ?? rotate;
+		List<object> kids = reader.Get(node, "Kids") as List<object>;
+		if (kids != null && !"Page".Equals(reader.Get(node, "Type")))
+		{
+			foreach (object kid in kids)
+			{
+				AddPages(reader, reader.Resolve(kid) as Dictionary<string, object>, mediaBox, rotate, loaded, seen);
+			}
+			return;
+		}
+		float[] box = { 0f, 0f, defaults.PageSize.GetWidth(), defaults.PageSize.GetHeight() };
+		for (int i = 0; mediaBox != null && i < 4 && i < mediaBox.Count; i++)
+		{
+			box[i] = Convert.ToSingle(reader.Resolve(mediaBox[i]), CultureInfo.InvariantCulture);
+		}
+		PageContent page = new PageContent(this, new AssetIndex(box[2] - box[0], box[3] - box[1]), null);
+		page.SetRotation(rotate is long ? (int)(long)rotate : 0);
+		if (box[0] != 0f || box[1] != 0f)
+		{
+			byte[] shift = Encoding.ASCII.GetBytes("1 0 0 1 " + WriterState.Number(-box[0]) + " " + WriterState.Number(-box[1]) + " cm\n");
+			page.Content.Write(shift, 0, shift.Length);
+		}
+		object contents = reader.Get(node, "Contents");
+		foreach (object part in contents is List<object> ? (List<object>)contents : new List<object> { contents })
+		{
+			byte[] data = reader.GetStreamData(reader.Resolve(part) as Dictionary<string, object>);
+			if (data != null)
+			{
+				page.Content.Write(data, 0, data.Length);
+				page.Content.WriteByte(10);
+			}
+		}
+		loaded.Add(page);
+	}
 }

@@ -1,10 +1,17 @@
 /*
  * Wraps a stream, with an optional label, after refusing a null stream with NullReferenceException
- * and an empty one with FontException.
+ * and an empty one with FontException, and reads the PDF in it: the header, startxref, the
+ * cross-reference tables and streams with their trailers along the /Prev chain, and the indirect
+ * objects, also those packed in object streams, with Flate-encoded streams decoded.
+ * Values are read as: null, bool, long (integer), double (real), string (name, without the
+ * slash), byte[] (string), List<object> (array), Dictionary<string, object> (dictionary or
+ * stream dictionary; the stream's data is kept apart) and TreeNode2 (indirect reference).
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Text;
 
 internal sealed class XrefTableReader
 {
@@ -40,5 +47,510 @@ internal sealed class XrefTableReader
 		}
 		stream = input;
 		this.label = label;
+	}
+
+	ObjectReader reader;
+
+	/// <summary>
+	/// Per object number: { 1, offset } for an object in the file, { 2, object stream, index } for
+	/// one packed in an object stream. The newest section's entry wins.
+	/// </summary>
+	Dictionary<long, long[]> entries = new Dictionary<long, long[]>();
+
+	Dictionary<long, object> objects = new Dictionary<long, object>();
+
+	Dictionary<Dictionary<string, object>, byte[]> streamData = new Dictionary<Dictionary<string, object>, byte[]>();
+
+	/// <summary>
+	/// The newest trailer (for a cross-reference stream, its dictionary).
+	/// </summary>
+	internal Dictionary<string, object> Trailer;
+
+	/// <summary>
+	/// Reads the header and the cross-reference sections from startxref along the /Prev chain.
+	/// A stream without the %PDF- header or without startxref is not a PDF.
+	/// </summary>
+	internal void ReadDocument()
+	{
+		reader = new ObjectReader(stream);
+		reader.yvj(0L);
+		if (reader.yvr("%PDF-") == -1L || reader.yvi() > 1024L)
+		{
+			throw new FontException("Invalid PDF file");
+		}
+		reader.yvx(0L, SeekOrigin.End);
+		if (reader.yvq("startxref") == -1L)
+		{
+			throw new FontException("Invalid PDF file");
+		}
+		reader.yvv();
+		long offset = ParseLong(reader.yvv());
+		while (offset >= 0L && !offsets.Contains(offset))
+		{
+			offsets.Add(offset);
+			Dictionary<string, object> section = ReadSection(offset);
+			if (Trailer == null)
+			{
+				Trailer = section;
+			}
+			object hybrid;
+			if (section.TryGetValue("XRefStm", out hybrid) && hybrid is long && !offsets.Contains((long)hybrid))
+			{
+				offsets.Add((long)hybrid);
+				ReadSection((long)hybrid);
+			}
+			object prev;
+			offset = section.TryGetValue("Prev", out prev) && prev is long ? (long)prev : -1L;
+		}
+		if (Trailer.ContainsKey("Encrypt"))
+		{
+			throw new FontException("Encrypted PDF documents cannot be read");
+		}
+	}
+
+	/// <summary>
+	/// Reads one cross-reference section (a table and its trailer, or a cross-reference stream)
+	/// and gives its trailer.
+	/// </summary>
+	Dictionary<string, object> ReadSection(long offset)
+	{
+		reader.yvj(offset);
+		string token = reader.yvv();
+		if (token == "xref")
+		{
+			while (true)
+			{
+				token = reader.yvv();
+				if (token == "trailer" || token.Length == 0)
+				{
+					break;
+				}
+				long first = ParseLong(token);
+				long count = ParseLong(reader.yvv());
+				for (long i = 0; i < count; i++)
+				{
+					long position = ParseLong(reader.yvv());
+					reader.yvv();
+					string kind = reader.yvv();
+					if (kind == "n" && !entries.ContainsKey(first + i))
+					{
+						entries[first + i] = new long[] { 1L, position };
+					}
+					else if (!entries.ContainsKey(first + i))
+					{
+						entries[first + i] = null;
+					}
+				}
+			}
+			return ReadValue(reader) as Dictionary<string, object> ?? throw new FontException("Trailer not found");
+		}
+		reader.yvj(offset);
+		Dictionary<string, object> xref = ReadIndirect(reader) as Dictionary<string, object>;
+		if (xref == null || !"XRef".Equals(Get(xref, "Type")))
+		{
+			throw new FontException("Trailer not found");
+		}
+		byte[] data = GetStreamData(xref);
+		List<object> widths = (List<object>)Get(xref, "W");
+		int w0 = (int)(long)widths[0], w1 = (int)(long)widths[1], w2 = (int)(long)widths[2];
+		List<object> index = Get(xref, "Index") as List<object> ?? new List<object> { 0L, Get(xref, "Size") };
+		int p = 0;
+		for (int s = 0; s + 1 < index.Count; s += 2)
+		{
+			long first = (long)index[s];
+			long count = (long)index[s + 1];
+			for (long i = 0; i < count && p + w0 + w1 + w2 <= data.Length; i++)
+			{
+				long type = w0 == 0 ? 1L : Field(data, p, w0);
+				long f1 = Field(data, p + w0, w1);
+				long f2 = Field(data, p + w0 + w1, w2);
+				p += w0 + w1 + w2;
+				if (entries.ContainsKey(first + i))
+				{
+					continue;
+				}
+				entries[first + i] = type == 1L ? new long[] { 1L, f1 } : type == 2L ? new long[] { 2L, f1, f2 } : null;
+			}
+		}
+		return xref;
+	}
+
+	static long Field(byte[] data, int position, int width)
+	{
+		long value = 0L;
+		for (int i = 0; i < width; i++)
+		{
+			value = (value << 8) | data[position + i];
+		}
+		return value;
+	}
+
+	/// <summary>
+	/// The object with the given number (null for a free or missing one), read once and kept.
+	/// </summary>
+	internal object GetObject(long number)
+	{
+		object value;
+		if (objects.TryGetValue(number, out value))
+		{
+			return value;
+		}
+		long[] entry;
+		objects[number] = null;
+		if (entries.TryGetValue(number, out entry) && entry != null)
+		{
+			if (entry[0] == 1L)
+			{
+				reader.yvj(entry[1]);
+				value = ReadIndirect(reader);
+			}
+			else
+			{
+				Dictionary<string, object> container = GetObject(entry[1]) as Dictionary<string, object>;
+				ObjectReader packed = new ObjectReader(new MemoryStream(GetStreamData(container)));
+				int first = (int)(long)Get(container, "First");
+				for (long i = 0; i <= entry[2]; i++)
+				{
+					packed.yvv();
+					long position = ParseLong(packed.yvv());
+					if (i == entry[2])
+					{
+						packed.yvj(first + position);
+						value = ReadValue(packed);
+					}
+				}
+			}
+		}
+		objects[number] = value;
+		return value;
+	}
+
+	/// <summary>
+	/// The value an indirect reference points at (following references to references); any other
+	/// value as it is.
+	/// </summary>
+	internal object Resolve(object value)
+	{
+		int depth = 0;
+		while (value is TreeNode2 && depth++ < 32)
+		{
+			value = GetObject(((TreeNode2)value).ObjectNumber);
+		}
+		return value;
+	}
+
+	/// <summary>
+	/// The resolved value of a dictionary entry, or null.
+	/// </summary>
+	internal object Get(Dictionary<string, object> dictionary, string key)
+	{
+		object value;
+		return dictionary != null && dictionary.TryGetValue(key, out value) ? Resolve(value) : null;
+	}
+
+	/// <summary>
+	/// The data of a stream, decoded when its filter is FlateDecode (with the PNG predictors a
+	/// /DecodeParms may name); null for a dictionary that is not a stream.
+	/// </summary>
+	internal byte[] GetStreamData(Dictionary<string, object> dictionary)
+	{
+		byte[] data;
+		if (dictionary == null || !streamData.TryGetValue(dictionary, out data))
+		{
+			return null;
+		}
+		object filter = Get(dictionary, "Filter");
+		if (filter is List<object>)
+		{
+			filter = ((List<object>)filter).Count == 1 ? Resolve(((List<object>)filter)[0]) : filter;
+		}
+		if (filter == null)
+		{
+			return data;
+		}
+		if (!"FlateDecode".Equals(filter))
+		{
+			throw new FontException("Unsupported stream filter");
+		}
+		MemoryStream output = new MemoryStream();
+		using (DecodingStream inflater = new DecodingStream(new MemoryStream(data, 2, data.Length - 2), CompressionDirection.Decompress, false))
+		{
+			inflater.CopyTo(output);
+		}
+		data = output.ToArray();
+		Dictionary<string, object> parameters = Get(dictionary, "DecodeParms") as Dictionary<string, object>;
+		object predictor = Get(parameters, "Predictor");
+		if (predictor is long && (long)predictor >= 10L)
+		{
+			object columns = Get(parameters, "Columns");
+			data = Unpredict(data, columns is long ? (int)(long)columns : 1);
+		}
+		return data;
+	}
+
+	/// <summary>
+	/// Undoes the PNG predictors (one filter byte before each row of <paramref name="columns"/> bytes).
+	/// </summary>
+	static byte[] Unpredict(byte[] data, int columns)
+	{
+		int rows = data.Length / (columns + 1);
+		byte[] result = new byte[rows * columns];
+		for (int r = 0; r < rows; r++)
+		{
+			int filter = data[r * (columns + 1)];
+			for (int c = 0; c < columns; c++)
+			{
+				int raw = data[r * (columns + 1) + 1 + c];
+				int left = c > 0 ? result[r * columns + c - 1] : 0;
+				int up = r > 0 ? result[(r - 1) * columns + c] : 0;
+				int upLeft = r > 0 && c > 0 ? result[(r - 1) * columns + c - 1] : 0;
+				int add = filter == 1 ? left : filter == 2 ? up : filter == 3 ? (left + up) / 2 : filter == 4 ? Paeth(left, up, upLeft) : 0;
+				result[r * columns + c] = (byte)(raw + add);
+			}
+		}
+		return result;
+	}
+
+	static int Paeth(int a, int b, int c)
+	{
+		int p = a + b - c, pa = Math.Abs(p - a), pb = Math.Abs(p - b), pc = Math.Abs(p - c);
+		return pa <= pb && pa <= pc ? a : pb <= pc ? b : c;
+	}
+
+	/// <summary>
+	/// Reads "n g obj", the value and, for a stream, its data.
+	/// </summary>
+	object ReadIndirect(ObjectReader source)
+	{
+		source.yvv();
+		source.yvv();
+		if (source.yvv() != "obj")
+		{
+			throw new FontException("Invalid PDF object");
+		}
+		object value = ReadValue(source);
+		Dictionary<string, object> dictionary = value as Dictionary<string, object>;
+		long position = source.yvi();
+		if (dictionary != null && source.yvv() == "stream")
+		{
+			int b = source.yvl();
+			if (b == 13)
+			{
+				b = source.yvl();
+			}
+			long start = b == 10 ? source.yvi() : source.yvi() - 1;
+			object length = Get(dictionary, "Length");
+			int count = length is long ? (int)(long)length : 0;
+			if (!(length is long))
+			{
+				source.yvj(start);
+				count = (int)(source.yvr("endstream") - start);
+			}
+			byte[] data = new byte[count];
+			source.yvj(start);
+			int read = 0;
+			while (read < count)
+			{
+				int n = source.yvk().Read(data, read, count - read);
+				if (n <= 0)
+				{
+					break;
+				}
+				read += n;
+			}
+			streamData[dictionary] = data;
+		}
+		else
+		{
+			source.yvj(position);
+		}
+		return value;
+	}
+
+	/// <summary>
+	/// Reads one direct value; an integer followed by another and R is a reference.
+	/// </summary>
+	object ReadValue(ObjectReader source)
+	{
+		source.yvu();
+		while (source.yvm() == '%')
+		{
+			source.ReadLine();
+			source.yvu();
+		}
+		int b = source.yvm();
+		if (b == '/')
+		{
+			source.yvl();
+			return ReadName(source);
+		}
+		if (b == '(')
+		{
+			source.yvl();
+			return ReadLiteral(source);
+		}
+		if (b == '[')
+		{
+			source.yvl();
+			List<object> array = new List<object>();
+			while (true)
+			{
+				source.yvu();
+				if (source.yvm() == ']' || source.yvm() == -1)
+				{
+					source.yvl();
+					return array;
+				}
+				array.Add(ReadValue(source));
+			}
+		}
+		if (b == '<')
+		{
+			source.yvl();
+			if (source.yvm() != '<')
+			{
+				return ReadHex(source);
+			}
+			source.yvl();
+			Dictionary<string, object> dictionary = new Dictionary<string, object>();
+			while (true)
+			{
+				source.yvu();
+				int c = source.yvl();
+				if (c == '>' || c == -1)
+				{
+					source.yvl();
+					return dictionary;
+				}
+				if (c != '/')
+				{
+					throw new FontException("Invalid PDF dictionary");
+				}
+				string key = ReadName(source);
+				dictionary[key] = ReadValue(source);
+			}
+		}
+		string token = source.yvv();
+		long number;
+		if (long.TryParse(token, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out number))
+		{
+			long position = source.yvi();
+			long generation;
+			if (long.TryParse(source.yvv(), NumberStyles.None, CultureInfo.InvariantCulture, out generation) && source.yvv() == "R")
+			{
+				return new TreeNode2(number, (int)generation);
+			}
+			source.yvj(position);
+			return number;
+		}
+		double real;
+		if (double.TryParse(token, NumberStyles.Float, CultureInfo.InvariantCulture, out real))
+		{
+			return real;
+		}
+		if (token == "true" || token == "false")
+		{
+			return token == "true";
+		}
+		if (token == "null")
+		{
+			return null;
+		}
+		throw new FontException("Invalid PDF token: " + token);
+	}
+
+	static string ReadName(ObjectReader source)
+	{
+		StringBuilder name = new StringBuilder();
+		int b;
+		while ((b = source.yvm()) != -1 && !ObjectReader.IsWhiteSpace(b) && !ObjectReader.IsDelimiter(b))
+		{
+			source.yvl();
+			if (b == '#')
+			{
+				b = Convert.ToInt32(((char)source.yvl()).ToString() + (char)source.yvl(), 16);
+			}
+			name.Append((char)b);
+		}
+		return name.ToString();
+	}
+
+	static byte[] ReadLiteral(ObjectReader source)
+	{
+		MemoryStream text = new MemoryStream();
+		int depth = 1;
+		int b;
+		while ((b = source.yvl()) != -1)
+		{
+			if (b == '\\')
+			{
+				b = source.yvl();
+				int e = "nrtbf".IndexOf((char)b);
+				if (e >= 0)
+				{
+					b = "\n\r\t\b\f"[e];
+				}
+				else if (b >= '0' && b <= '7')
+				{
+					int code = b - '0';
+					for (int i = 0; i < 2 && source.yvm() >= '0' && source.yvm() <= '7'; i++)
+					{
+						code = code * 8 + source.yvl() - '0';
+					}
+					b = code & 0xFF;
+				}
+				else if (b == 13 || b == 10)
+				{
+					if (b == 13 && source.yvm() == 10)
+					{
+						source.yvl();
+					}
+					continue;
+				}
+			}
+			else if (b == '(')
+			{
+				depth++;
+			}
+			else if (b == ')' && --depth == 0)
+			{
+				break;
+			}
+			text.WriteByte((byte)b);
+		}
+		return text.ToArray();
+	}
+
+	static byte[] ReadHex(ObjectReader source)
+	{
+		StringBuilder digits = new StringBuilder();
+		int b;
+		while ((b = source.yvl()) != -1 && b != '>')
+		{
+			if (!ObjectReader.IsWhiteSpace(b))
+			{
+				digits.Append((char)b);
+			}
+		}
+		if (digits.Length % 2 == 1)
+		{
+			digits.Append('0');
+		}
+		byte[] bytes = new byte[digits.Length / 2];
+		for (int i = 0; i < bytes.Length; i++)
+		{
+			bytes[i] = Convert.ToByte(digits.ToString(2 * i, 2), 16);
+		}
+		return bytes;
+	}
+
+	static long ParseLong(string token)
+	{
+		long value;
+		if (!long.TryParse(token, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out value))
+		{
+			throw new FontException("Invalid PDF file");
+		}
+		return value;
 	}
 }
