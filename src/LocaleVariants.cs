@@ -456,7 +456,7 @@ internal sealed class LocaleVariants
 			stream = copy;
 		}
 		XrefTableReader reader = new XrefTableReader(stream);
-		reader.ReadDocument();
+		reader.ReadDocument(null);
 		return reader;
 	}
 

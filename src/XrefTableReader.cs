@@ -66,11 +66,15 @@ internal sealed class XrefTableReader
 	/// </summary>
 	internal Dictionary<string, object> Trailer;
 
+	long encryptNumber = -1L;
+
 	/// <summary>
-	/// Reads the header and the cross-reference sections from startxref along the /Prev chain.
-	/// A stream without the %PDF- header or without startxref is not a PDF.
+	/// Reads the header and the cross-reference sections from startxref along the /Prev chain,
+	/// and for an encrypted document works out its key from the password (null for none). A
+	/// stream without the %PDF- header or without startxref is not a PDF; a password that opens
+	/// neither as user nor as owner gives UnauthorizedAccessException.
 	/// </summary>
-	internal void ReadDocument()
+	internal void ReadDocument(string password)
 	{
 		reader = new ObjectReader(stream);
 		reader.yvj(0L);
@@ -102,9 +106,22 @@ internal sealed class XrefTableReader
 			object prev;
 			offset = section.TryGetValue("Prev", out prev) && prev is long ? (long)prev : -1L;
 		}
-		if (Trailer.ContainsKey("Encrypt"))
+		Dictionary<string, object> encrypt = Get(Trailer, "Encrypt") as Dictionary<string, object>;
+		if (encrypt != null)
 		{
-			throw new FontException("Encrypted PDF documents cannot be read");
+			objects.Clear();
+			streamData.Clear();
+			if (!SetupDecryption(encrypt, password))
+			{
+				throw new UnauthorizedAccessException("Invalid password");
+			}
+			foreach (KeyValuePair<string, object> entry in Trailer)
+			{
+				if (entry.Value is TreeNode2 && entry.Key == "Encrypt")
+				{
+					encryptNumber = ((TreeNode2)entry.Value).ObjectNumber;
+				}
+			}
 		}
 	}
 
@@ -318,17 +335,24 @@ internal sealed class XrefTableReader
 	}
 
 	/// <summary>
-	/// Reads "n g obj", the value and, for a stream, its data.
+	/// Reads "n g obj", the value and, for a stream, its data; in an encrypted document the
+	/// strings and the stream data (not those of the encryption dictionary or of a cross-reference
+	/// stream) are decrypted with the object's key.
 	/// </summary>
 	object ReadIndirect(ObjectReader source)
 	{
-		source.yvv();
-		source.yvv();
+		long number = ParseLong(source.yvv());
+		int generation = (int)ParseLong(source.yvv());
 		if (source.yvv() != "obj")
 		{
 			throw new FontException("Invalid PDF object");
 		}
 		object value = ReadValue(source);
+		byte[] key = fileKey == null || number == encryptNumber ? null : StandardSecurity.ObjectKey(fileKey, (int)number, generation, aesStrings, revision);
+		if (key != null)
+		{
+			value = DecryptValue(value, key);
+		}
 		Dictionary<string, object> dictionary = value as Dictionary<string, object>;
 		long position = source.yvi();
 		if (dictionary != null && source.yvv() == "stream")
@@ -357,6 +381,10 @@ internal sealed class XrefTableReader
 					break;
 				}
 				read += n;
+			}
+			if (fileKey != null && !plainStreams && number != encryptNumber && !"XRef".Equals(Get(dictionary, "Type")))
+			{
+				data = Decrypt(StandardSecurity.ObjectKey(fileKey, (int)number, generation, aesStreams, revision), data, aesStreams);
 			}
 			streamData[dictionary] = data;
 		}
@@ -552,5 +580,197 @@ internal sealed class XrefTableReader
 			throw new FontException("Invalid PDF file");
 		}
 		return value;
+	}
+
+	byte[] fileKey;
+
+	bool aesStrings;
+
+	bool aesStreams;
+
+	bool plainStreams;
+
+	bool plainStrings;
+
+	int revision;
+
+	/// <summary>
+	/// Works out the file key of a document encrypted with the standard security handler from
+	/// the password, tried as the user and then as the owner password (null is the empty
+	/// password). Gives false when the password fits neither.
+	/// </summary>
+	bool SetupDecryption(Dictionary<string, object> encrypt, string password)
+	{
+		if (!"Standard".Equals(Get(encrypt, "Filter")))
+		{
+			throw new FontException("Unsupported security handler");
+		}
+		int version = Get(encrypt, "V") is long ? (int)(long)Get(encrypt, "V") : 0;
+		revision = (int)(long)Get(encrypt, "R");
+		byte[] o = (byte[])Get(encrypt, "O");
+		byte[] u = (byte[])Get(encrypt, "U");
+		if (version >= 4)
+		{
+			Dictionary<string, object> filters = Get(encrypt, "CF") as Dictionary<string, object>;
+			string stmF = Get(encrypt, "StmF") as string ?? "Identity";
+			string strF = Get(encrypt, "StrF") as string ?? "Identity";
+			object method = Get(Get(filters, stmF) as Dictionary<string, object>, "CFM");
+			aesStreams = "AESV2".Equals(method) || "AESV3".Equals(method);
+			plainStreams = stmF == "Identity";
+			method = Get(Get(filters, strF) as Dictionary<string, object>, "CFM");
+			aesStrings = "AESV2".Equals(method) || "AESV3".Equals(method);
+			plainStrings = strF == "Identity";
+		}
+		if (revision >= 5)
+		{
+			byte[] pwd = StandardSecurity.Utf8Password(password);
+			byte[] u48 = Slice(u, 0, 48);
+			if (Equal(StandardSecurity.Hash(pwd, Slice(u, 32, 8), new byte[0], revision), u, 32))
+			{
+				fileKey = AesDecryptBlock(StandardSecurity.Hash(pwd, Slice(u, 40, 8), new byte[0], revision), (byte[])Get(encrypt, "UE"));
+			}
+			else if (Equal(StandardSecurity.Hash(pwd, Slice(o, 32, 8), u48, revision), o, 32))
+			{
+				fileKey = AesDecryptBlock(StandardSecurity.Hash(pwd, Slice(o, 40, 8), u48, revision), (byte[])Get(encrypt, "OE"));
+			}
+			return fileKey != null;
+		}
+		int keyBytes = Get(encrypt, "Length") is long ? (int)(long)Get(encrypt, "Length") / 8 : 5;
+		int permissions = (int)(long)Get(encrypt, "P");
+		List<object> ids = Get(Trailer, "ID") as List<object>;
+		byte[] fileId = ids != null && ids.Count > 0 ? Resolve(ids[0]) as byte[] ?? new byte[0] : new byte[0];
+		bool encryptMetadata = !false.Equals(Get(encrypt, "EncryptMetadata"));
+		string[] candidates = { password, OwnerToUserPassword(password, o, keyBytes) };
+		foreach (string candidate in candidates)
+		{
+			byte[] key = StandardSecurity.FileKey(candidate, o, permissions, fileId, revision, keyBytes, encryptMetadata, StandardSecurity.Padding);
+			if (Equal(StandardSecurity.UserValue(key, fileId, revision, StandardSecurity.Padding), u, revision == 2 ? 32 : 16))
+			{
+				fileKey = key;
+				return true;
+			}
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// The user password that the O value holds, decrypted with the key of the owner password
+	/// (algorithm 7), without its padding.
+	/// </summary>
+	string OwnerToUserPassword(string owner, byte[] o, int keyBytes)
+	{
+		byte[] hash;
+		using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+		{
+			hash = md5.ComputeHash(StandardSecurity.PadPassword(owner, StandardSecurity.Padding));
+			for (int i = 0; revision >= 3 && i < 50; i++)
+			{
+				hash = md5.ComputeHash(hash, 0, keyBytes);
+			}
+		}
+		byte[] key = Slice(hash, 0, revision >= 3 ? keyBytes : 5);
+		byte[] value = Slice(o, 0, 32);
+		for (int round = revision >= 3 ? 19 : 0; round >= 0; round--)
+		{
+			byte[] k = new byte[key.Length];
+			for (int i = 0; i < k.Length; i++)
+			{
+				k[i] = (byte)(key[i] ^ round);
+			}
+			value = StandardSecurity.Rc4(k, value);
+		}
+		int length = 32;
+		for (int n = 0; n <= 32; n++)
+		{
+			if (Equal(Slice(value, n, 32 - n), StandardSecurity.Padding, 32 - n))
+			{
+				length = n;
+				break;
+			}
+		}
+		return System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(value, 0, length);
+	}
+
+	/// <summary>
+	/// Decrypts the strings of an indirect object in place (and gives the decrypted value).
+	/// </summary>
+	object DecryptValue(object value, byte[] key)
+	{
+		byte[] text = value as byte[];
+		if (text != null)
+		{
+			return plainStrings ? text : Decrypt(key, text, aesStrings);
+		}
+		List<object> array = value as List<object>;
+		for (int i = 0; array != null && i < array.Count; i++)
+		{
+			array[i] = DecryptValue(array[i], key);
+		}
+		Dictionary<string, object> dictionary = value as Dictionary<string, object>;
+		if (dictionary != null)
+		{
+			foreach (string name in new List<string>(dictionary.Keys))
+			{
+				dictionary[name] = DecryptValue(dictionary[name], key);
+			}
+		}
+		return value;
+	}
+
+	static byte[] Decrypt(byte[] key, byte[] data, bool aes)
+	{
+		if (!aes)
+		{
+			return StandardSecurity.Rc4(key, data);
+		}
+		if (data.Length < 32)
+		{
+			return new byte[0];
+		}
+		using (System.Security.Cryptography.Aes cipher = System.Security.Cryptography.Aes.Create())
+		{
+			cipher.Mode = System.Security.Cryptography.CipherMode.CBC;
+			cipher.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
+			using (System.Security.Cryptography.ICryptoTransform t = cipher.CreateDecryptor(key, Slice(data, 0, 16)))
+			{
+				return t.TransformFinalBlock(data, 16, data.Length - 16);
+			}
+		}
+	}
+
+	static byte[] AesDecryptBlock(byte[] key, byte[] data)
+	{
+		using (System.Security.Cryptography.Aes cipher = System.Security.Cryptography.Aes.Create())
+		{
+			cipher.Mode = System.Security.Cryptography.CipherMode.CBC;
+			cipher.Padding = System.Security.Cryptography.PaddingMode.None;
+			using (System.Security.Cryptography.ICryptoTransform t = cipher.CreateDecryptor(key, new byte[16]))
+			{
+				return t.TransformFinalBlock(data, 0, 32);
+			}
+		}
+	}
+
+	static byte[] Slice(byte[] data, int start, int count)
+	{
+		byte[] part = new byte[Math.Max(0, Math.Min(count, data.Length - start))];
+		Array.Copy(data, start, part, 0, part.Length);
+		return part;
+	}
+
+	static bool Equal(byte[] a, byte[] b, int count)
+	{
+		if (a.Length < count || b.Length < count)
+		{
+			return false;
+		}
+		for (int i = 0; i < count; i++)
+		{
+			if (a[i] != b[i])
+			{
+				return false;
+			}
+		}
+		return true;
 	}
 }
