@@ -461,4 +461,55 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
          position = start;
       }
    }
+
+   /// <summary>
+   /// The stream the byte-array constructors read from.
+   /// </summary>
+   private static Stream mru(byte[] data)
+   {
+      return new MemoryStream(data);
+   }
+
+   /// <summary>
+   /// Parses the PDF in the stream: the header version, the cross-reference sections and trailer,
+   /// the encryption (opened with the password kept in sourceName, none when null) and the number
+   /// of pages. A file that is not a PDF gives FontException.
+   /// </summary>
+   private void mru(Stream stream)
+   {
+      sourceStream = stream;
+      XrefTableReader reader = new XrefTableReader(stream);
+      reader.ReadDocument(sourceName);
+      stream.Position = 0L;
+      byte[] header = new byte[8];
+      stream.Read(header, 0, header.Length);
+      version = System.Text.Encoding.ASCII.GetString(header, 5, 3);
+      isEncrypted = reader.Trailer.ContainsKey("Encrypt");
+      object count = reader.Get(reader.Get(reader.Get(reader.Trailer, "Root") as Dictionary<string, object>, "Pages") as Dictionary<string, object>, "Count");
+      pageCount = count is long ? (int)(long)count : 0;
+      isParsed = true;
+      isLoaded = true;
+   }
+
+   /// <summary>
+   /// Keeps the password the document was opened with.
+   /// </summary>
+   private void akuo(string password)
+   {
+      sourceName = password;
+   }
+
+   /// <summary>
+   /// The stream to parse: the given one when it can seek, otherwise a copy of it in memory.
+   /// </summary>
+   private Stream akwf(Stream stream)
+   {
+      if (stream.CanSeek)
+      {
+         return stream;
+      }
+      MemoryStream copy = new MemoryStream();
+      stream.CopyTo(copy);
+      return copy;
+   }
 }
