@@ -165,4 +165,41 @@ internal static class DocumentSerializer2
 		Password = 2,
 		Unreadable = 3
 	}
+
+	/// <summary>
+	/// Parses the PDF bytes (an encrypted document opened with the password) and gives them back
+	/// linearized, with the status None. Fails with Password when the password opens the document
+	/// neither as user nor as owner, Signed when it carries a digital signature (rewriting would
+	/// break it) and Unreadable when the bytes cannot be parsed; errors, when given, gets the
+	/// failure.
+	/// </summary>
+	internal static bool ParseFromStream(byte[] input, string password, System.Collections.Generic.List<FontException> errors, out byte[] output, out SignatureStatus status)
+	{
+		output = null;
+		try
+		{
+			XrefTableReader reader = new XrefTableReader(new System.IO.MemoryStream(input));
+			reader.ReadDocument(password);
+			object flags = reader.Get(reader.Get(reader.Get(reader.Trailer, "Root") as System.Collections.Generic.Dictionary<string, object>, "AcroForm") as System.Collections.Generic.Dictionary<string, object>, "SigFlags");
+			if (flags is long && ((long)flags & 1L) != 0L)
+			{
+				status = SignatureStatus.Signed;
+				return false;
+			}
+			output = Linearizer.Linearize(reader);
+			status = SignatureStatus.None;
+			return true;
+		}
+		catch (System.UnauthorizedAccessException ex)
+		{
+			errors?.Add(new FontException(ex.Message));
+			status = SignatureStatus.Password;
+		}
+		catch (System.Exception ex)
+		{
+			errors?.Add(new FontException(ex.Message));
+			status = SignatureStatus.Unreadable;
+		}
+		return false;
+	}
 }

@@ -306,6 +306,16 @@ internal sealed class XrefTableReader
 	}
 
 	/// <summary>
+	/// The data of a stream as it stands in the file (decrypted, not decoded); null for a
+	/// dictionary that is not a stream.
+	/// </summary>
+	internal byte[] GetRawStreamData(Dictionary<string, object> dictionary)
+	{
+		byte[] data;
+		return dictionary != null && streamData.TryGetValue(dictionary, out data) ? data : null;
+	}
+
+	/// <summary>
 	/// Undoes the PNG predictors (one filter byte before each row of <paramref name="columns"/> bytes).
 	/// </summary>
 	static byte[] Unpredict(byte[] data, int columns)
@@ -651,6 +661,20 @@ internal sealed class XrefTableReader
 			}
 		}
 		return false;
+	}
+
+	/// <summary>
+	/// Encrypts a string or a stream's data for the object with the given number (generation 0)
+	/// with the document's key; the data as they are when the document is not encrypted.
+	/// </summary>
+	internal byte[] EncryptFor(int number, byte[] data, bool isStream)
+	{
+		if (fileKey == null || (isStream ? plainStreams : plainStrings))
+		{
+			return data;
+		}
+		bool aes = isStream ? aesStreams : aesStrings;
+		return StandardSecurity.Encrypt(StandardSecurity.ObjectKey(fileKey, number, 0, aes, revision), data, aes);
 	}
 
 	/// <summary>

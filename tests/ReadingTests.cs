@@ -73,6 +73,16 @@ public class ReadingTests
 	}
 
 	[Fact]
+	public void LinearizedSaveCountsAgain()
+	{
+		XrefTableReader reader = new XrefTableReader(new MemoryStream(NewDocument(3, 300f, "1 1 m").ToBytes()));
+		reader.ReadDocument(null);
+		byte[] linearized = Linearizer.Linearize(reader);
+		Assert.Contains("/Linearized 1 /L " + linearized.Length + " ", Encoding.ASCII.GetString(linearized));
+		Assert.Equal(3, LocaleVariants.CountPagesInStream(new MemoryStream(linearized), DefaultValues.SdkPro));
+	}
+
+	[Fact]
 	public void NotAPdfGivesError()
 	{
 		Assert.Throws<FontException>(() => LocaleVariants.CountPagesInStream(new MemoryStream(Encoding.ASCII.GetBytes("hello, world")), DefaultValues.SdkPro));
