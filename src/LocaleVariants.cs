@@ -40,6 +40,8 @@ internal sealed class LocaleVariants
 
 	private ViewerPreferenceSet viewerPreferences;
 
+	private DocumentSecuritySettings security;
+
 	internal PdfCompressionCode Compression;
 
 	internal string FileName;
@@ -68,6 +70,7 @@ internal sealed class LocaleVariants
 		settings = new WriterOptions();
 		information = null;
 		viewerPreferences = null;
+		security = null;
 		locked = false;
 		Compression = defaults.Compression;
 	}
@@ -157,6 +160,26 @@ internal sealed class LocaleVariants
 			viewerPreferences = new ViewerPreferenceSet();
 		}
 		return viewerPreferences;
+	}
+
+	/// <summary>
+	/// The security settings (passwords, permissions, key length), created on first use.
+	/// </summary>
+	internal DocumentSecuritySettings GetSecurity()
+	{
+		if (security == null)
+		{
+			security = new DocumentSecuritySettings();
+		}
+		return security;
+	}
+
+	/// <summary>
+	/// The settings that hold the document passwords (the security settings).
+	/// </summary>
+	internal DocumentSecuritySettings GetFormHelper()
+	{
+		return GetSecurity();
 	}
 
 	internal string GetDocumentSubject()
