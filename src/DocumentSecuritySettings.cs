@@ -1,8 +1,7 @@
 /*
  * The security settings of a document: user and owner passwords, the permission flags, whether
- * metadata is encrypted, the key length and the algorithm. Permissions start
- * allowed, metadata encrypted, 128-bit RC4 (the security
- * handler's own defaults).
+ * metadata is encrypted, the key length and the algorithm. Permissions start allowed, metadata
+ * encrypted, 128-bit RC4 (the security handler's own defaults).
  */
 internal sealed class DocumentSecuritySettings
 {
