@@ -180,6 +180,17 @@ internal sealed partial class PdfReader : IDisposable {
     }
 
     /// <summary>
+    /// Closes the input stream (when disposing) and marks the reader closed.
+    /// </summary>
+    private void Dispose(bool disposing) {
+        if (disposing && stream != null) {
+            stream.Dispose();
+            stream = null;
+        }
+        isOpen = false;
+    }
+
+    /// <summary>
     /// Pairs a parsed object with the object-stream reference it came from.
     /// </summary>
     internal sealed class ObjectEntry {
@@ -246,5 +257,62 @@ internal sealed partial class PdfReader : IDisposable {
             offset = node.ObjectNumber;
             Mode = EntryKind.Packed;
         }
+    }
+
+    /// <summary>
+    /// The value an indirect reference points at (following references to references); any other
+    /// value, or null, as it is.
+    /// </summary>
+    internal static NodeValue ucc(NodeValue value) {
+        ItemWrapper reference = value as ItemWrapper;
+        while (reference != null) {
+            value = reference.GetValue();
+            reference = value as ItemWrapper;
+        }
+        return value;
+    }
+
+    internal static NodeValue Dereference(NodeValue value) {
+        return ucc(value);
+    }
+
+    internal static NodeValue Resolve(NodeValue value) {
+        return ucc(value);
+    }
+
+    internal NodeValue amxn(NodeValue value) {
+        return ucc(value);
+    }
+
+    internal NodeValue ResolveObject(NodeValue value) {
+        return ucc(value);
+    }
+
+    /// <summary>
+    /// The document catalog: the root the reader found, resolved.
+    /// </summary>
+    internal PropertyBag GetCatalog() {
+        return ucc(root) as PropertyBag;
+    }
+
+    internal PropertyBag amwq() {
+        return GetCatalog();
+    }
+
+    /// <summary>
+    /// The map of objects seen by the reader, keyed by value identity (created on first use).
+    /// </summary>
+    internal Dictionary<NodeValue, object> GetPageMap() {
+        if (cache == null) {
+            cache = new Dictionary<NodeValue, object>(ReferenceComparers.Instance);
+        }
+        return cache;
+    }
+
+    /// <summary>
+    /// Sets the document the reader belongs to.
+    /// </summary>
+    internal void SetOwner(AnimationInfo document) {
+        owner = document;
     }
 }
