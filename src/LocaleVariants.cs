@@ -123,6 +123,22 @@ internal sealed class LocaleVariants
 		}
 	}
 
+	/// <summary>
+	/// The check templates make before an element is added to them: the document is still open.
+	/// </summary>
+	internal void CheckState()
+	{
+		ThrowIfClosed();
+	}
+
+	/// <summary>
+	/// The check the font collection makes before a font is added: the document is still open.
+	/// </summary>
+	internal void EnsureNotInitialized()
+	{
+		ThrowIfClosed();
+	}
+
 	internal void SetCompression(PdfCompressionCode code)
 	{
 		Compression = code;
