@@ -119,7 +119,7 @@ internal sealed class LocaleVariants
 	{
 		if (closed)
 		{
-			throw new ObjectDisposedException(GetType().Name);
+			throw new SelectPdf.Universal.PdfDocumentException("The document is closed.");
 		}
 	}
 
