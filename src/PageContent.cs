@@ -44,6 +44,18 @@ internal sealed class PageContent : ContentBase
 		}
 	}
 
+	/// <summary>
+	/// Throws when the setting named <paramref name="name"/> can no longer be changed: the page
+	/// was removed from its document or the document is closed.
+	/// </summary>
+	internal void CheckModifiable(string name)
+	{
+		if (_pdfDocument == null || _pdfDocument.IsClosed())
+		{
+			throw new SelectPdf.Universal.PdfDocumentException(name + ": the page is no longer part of an open document.");
+		}
+	}
+
 	internal RectangleInset PageMargins()
 	{
 		return Margins;
