@@ -45,14 +45,14 @@ internal sealed class PageContent : ContentBase
 	}
 
 	/// <summary>
-	/// Throws when the setting named <paramref name="name"/> can no longer be changed: the page
-	/// was removed from its document or the document is closed.
+	/// Throws when the setting named <paramref name="name"/> can no longer be changed because the
+	/// page's document is closed.
 	/// </summary>
 	internal void CheckModifiable(string name)
 	{
-		if (_pdfDocument == null || _pdfDocument.IsClosed())
+		if (_pdfDocument != null && _pdfDocument.IsClosed())
 		{
-			throw new SelectPdf.Universal.PdfDocumentException(name + ": the page is no longer part of an open document.");
+			throw new SelectPdf.Universal.PdfDocumentException(name + ": the document is closed.");
 		}
 	}
 
