@@ -337,7 +337,6 @@ internal sealed class LocaleVariants
 			foreach (PageContent page in pages)
 			{
 				page.Content.Dispose();
-				page._pdfDocument = null;
 			}
 			pages.Clear();
 		}
