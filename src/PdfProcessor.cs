@@ -1348,14 +1348,6 @@ internal struct HeaderMetrics
     public short CaretOffset;
 }
 
-internal sealed class FontEntry
-{
-    internal FontFace[] faces;
-    internal string name;
-    internal AssetIndex assets;
-    internal float size;
-}
-
 /// <summary>
 /// Uses the same numbers as FontStyleFlags2, so a cast between the two keeps the meaning. Without a
 /// Flags attribute, though, ToString of 3 prints "3".
