@@ -224,7 +224,7 @@ internal sealed partial class ArchiveCipher
       if (this.revision <= 4)
       {
          this.ownerValue = StandardSecurity.OwnerValue(this.ownerPassword, this.userPassword, this.revision, this.keySize / 8, pad);
-         this.fileKey = StandardSecurity.FileKey(this.userPassword, this.ownerValue, permissions, fileId, this.revision, this.keySize / 8, encryptMetadata, pad);
+         this.fileKey = StandardSecurity.FileKey(StandardSecurity.PadPassword(this.userPassword, pad), this.ownerValue, permissions, fileId, this.revision, this.keySize / 8, encryptMetadata);
          this.userValue = StandardSecurity.UserValue(this.fileKey, fileId, this.revision, pad);
       }
       else
@@ -243,6 +243,7 @@ internal sealed partial class ArchiveCipher
          this.permsBlock = StandardSecurity.Perms(permissions, encryptMetadata, this.fileKey, RandomBytes(4));
       }
       this.encryptionKey = this.fileKey;
+      this.objectKey = null;
       this.isEncrypted = true;
       this.isInitialized = true;
    }
@@ -257,13 +258,61 @@ internal sealed partial class ArchiveCipher
       {
          return data;
       }
+      this.SetObject(objectNumber, generationNumber);
+      return StandardSecurity.Encrypt(this.objectKey, data, this.useAes);
+   }
+
+   /// <summary>
+   /// Sets up decryption of a read document from the values of its encryption dictionary (V, R,
+   /// Length in bits, O, U, OE, UE, P, EncryptMetadata, whether the crypt filter is AES) and its
+   /// first file identifier. Returns false when the password is neither the owner nor the user
+   /// password.
+   /// </summary>
+   internal bool Open(string password, int version, int revision, int keyBits, byte[] ownerValue, byte[] userValue, byte[] ownerKey, byte[] userKey, int permissions, bool encryptMetadata, bool aes, byte[] fileId)
+   {
+      this.version = version;
+      this.revision = revision;
+      this.keySize = revision == 2 ? 40 : revision >= 5 ? 256 : keyBits;
+      this.ownerValue = ownerValue;
+      this.userValue = userValue;
+      this.ownerEncryptedKey = ownerKey;
+      this.userEncryptedKey = userKey;
+      this.permissions = permissions;
+      this.encryptMetadata = encryptMetadata;
+      this.useAes = aes;
+      this.fileId = fileId;
+      this.fileKey = StandardSecurity.Authenticate(password ?? string.Empty, revision, this.keySize / 8, ownerValue, userValue, ownerKey, userKey, permissions, fileId, encryptMetadata, this.padding ?? StandardSecurity.Padding);
+      this.objectKey = null;
+      this.isEncrypted = true;
+      this.isInitialized = this.fileKey != null;
+      return this.isInitialized;
+   }
+
+   /// <summary>
+   /// Decrypts one string or stream of the object with the given numbers. Returns the data
+   /// unchanged when decryption is off or not set up.
+   /// </summary>
+   internal byte[] Decrypt(byte[] data, int objectNumber, int generationNumber)
+   {
+      if (!this.isEnabled || !this.isInitialized)
+      {
+         return data;
+      }
+      this.SetObject(objectNumber, generationNumber);
+      return StandardSecurity.Decrypt(this.objectKey, data, this.useAes);
+   }
+
+   /// <summary>
+   /// Makes objectKey the key of the object with the given numbers, reusing it for the same one.
+   /// </summary>
+   private void SetObject(int objectNumber, int generationNumber)
+   {
       if (this.objectKey == null || objectNumber != this.objectNumber || generationNumber != this.generationNumber)
       {
          this.objectNumber = objectNumber;
          this.generationNumber = generationNumber;
          this.objectKey = StandardSecurity.ObjectKey(this.fileKey, objectNumber, generationNumber, this.useAes, this.revision);
       }
-      return StandardSecurity.Encrypt(this.objectKey, data, this.useAes);
    }
 
    internal bool IsEncrypted() => this.isEncrypted;

@@ -3,8 +3,9 @@
  * RC4, the owner (O) and user (U) values and the file key of revisions 2 to 4 (ISO 32000-1,
  * algorithms 2 to 5), the hash of revisions 5 and 6 with the U/UE, O/OE and Perms values
  * (ISO 32000-2, algorithms 2.A, 2.B, 8, 9 and 10), the per-object key and the encryption of one
- * string or stream (RC4, or AES-CBC with a random IV in front). ArchiveCipher keeps the state and
- * calls these.
+ * string or stream (RC4, or AES-CBC with a random IV in front), and for a read document the file
+ * key from a password and the decryption of a string or stream. ArchiveCipher keeps the state
+ * and calls these.
  */
 using System;
 using System.Security.Cryptography;
@@ -84,9 +85,19 @@ internal static class StandardSecurity
 	/// </summary>
 	internal static byte[] OwnerValue(string ownerPassword, string userPassword, int revision, int keyBytes, byte[] padding)
 	{
+		byte[] key = OwnerKey(string.IsNullOrEmpty(ownerPassword) ? userPassword : ownerPassword, revision, keyBytes, padding);
+		byte[] value = Rc4(key, PadPassword(userPassword, padding));
+		return revision >= 3 ? Rc4Rounds(key, value) : value;
+	}
+
+	/// <summary>
+	/// The RC4 key that O is made with, from the owner password (algorithm 3, steps a to d).
+	/// </summary>
+	private static byte[] OwnerKey(string ownerPassword, int revision, int keyBytes, byte[] padding)
+	{
 		using (MD5 md5 = MD5.Create())
 		{
-			byte[] hash = md5.ComputeHash(PadPassword(string.IsNullOrEmpty(ownerPassword) ? userPassword : ownerPassword, padding));
+			byte[] hash = md5.ComputeHash(PadPassword(ownerPassword, padding));
 			if (revision >= 3)
 			{
 				for (int i = 0; i < 50; i++)
@@ -94,26 +105,19 @@ internal static class StandardSecurity
 					hash = md5.ComputeHash(hash, 0, keyBytes);
 				}
 			}
-			byte[] key = new byte[revision >= 3 ? keyBytes : 5];
-			Array.Copy(hash, key, key.Length);
-			byte[] value = Rc4(key, PadPassword(userPassword, padding));
-			if (revision >= 3)
-			{
-				value = Rc4Rounds(key, value);
-			}
-			return value;
+			return Slice(hash, 0, revision >= 3 ? keyBytes : 5);
 		}
 	}
 
 	/// <summary>
-	/// The file key of revisions 2 to 4 (algorithm 2) from the user password, O, P and the first
-	/// file identifier.
+	/// The file key of revisions 2 to 4 (algorithm 2) from the padded user password, O, P and the
+	/// first file identifier.
 	/// </summary>
-	internal static byte[] FileKey(string userPassword, byte[] ownerValue, int permissions, byte[] fileId, int revision, int keyBytes, bool encryptMetadata, byte[] padding)
+	internal static byte[] FileKey(byte[] paddedUserPassword, byte[] ownerValue, int permissions, byte[] fileId, int revision, int keyBytes, bool encryptMetadata)
 	{
 		using (MD5 md5 = MD5.Create())
 		{
-			md5.TransformBlock(PadPassword(userPassword, padding), 0, 32, null, 0);
+			md5.TransformBlock(paddedUserPassword, 0, 32, null, 0);
 			md5.TransformBlock(ownerValue, 0, ownerValue.Length, null, 0);
 			md5.TransformBlock(BitConverter.GetBytes(permissions), 0, 4, null, 0);
 			md5.TransformBlock(fileId, 0, fileId.Length, null, 0);
@@ -313,15 +317,95 @@ internal static class StandardSecurity
 	}
 
 	/// <summary>
-	/// AES-CBC with a zero IV and no padding (one block for Perms is the same as ECB).
+	/// The file key of a read document: the password is tried as the owner password (algorithms 7
+	/// and 12), then as the user password (algorithms 6 and 11). Null when it is neither.
 	/// </summary>
-	private static byte[] AesNoPadding(byte[] key, byte[] data)
+	internal static byte[] Authenticate(string password, int revision, int keyBytes, byte[] o, byte[] u, byte[] oe, byte[] ue, int permissions, byte[] fileId, bool encryptMetadata, byte[] padding)
+	{
+		if (revision >= 5)
+		{
+			byte[] pw = Utf8Password(password);
+			byte[] userKey = Slice(u, 0, 48);
+			if (Same(Hash(pw, Slice(o, 32, 8), userKey, revision), o, 32))
+			{
+				return AesNoPadding(Hash(pw, Slice(o, 40, 8), userKey, revision), oe, false);
+			}
+			if (Same(Hash(pw, Slice(u, 32, 8), new byte[0], revision), u, 32))
+			{
+				return AesNoPadding(Hash(pw, Slice(u, 40, 8), new byte[0], revision), ue, false);
+			}
+			return null;
+		}
+		// As owner: undo the RC4 passes on O to get the padded user password back.
+		byte[] ownerKey = OwnerKey(password, revision, keyBytes, padding);
+		byte[] user = Slice(o, 0, 32);
+		for (int round = revision >= 3 ? 19 : 0; round >= 0; round--)
+		{
+			byte[] k = new byte[ownerKey.Length];
+			for (int i = 0; i < k.Length; i++)
+			{
+				k[i] = (byte)(ownerKey[i] ^ round);
+			}
+			user = Rc4(k, user);
+		}
+		foreach (byte[] candidate in new[] { user, PadPassword(password, padding) })
+		{
+			byte[] key = FileKey(candidate, o, permissions, fileId, revision, keyBytes, encryptMetadata);
+			if (Same(UserValue(key, fileId, revision, padding), u, revision == 2 ? 32 : 16))
+			{
+				return key;
+			}
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// Decrypts one string or stream: RC4, or AES-CBC whose IV is the first 16 bytes.
+	/// </summary>
+	internal static byte[] Decrypt(byte[] objectKey, byte[] data, bool aes)
+	{
+		if (!aes)
+		{
+			return Rc4(objectKey, data);
+		}
+		using (Aes cipher = Aes.Create())
+		{
+			cipher.Mode = CipherMode.CBC;
+			cipher.Padding = PaddingMode.PKCS7;
+			using (ICryptoTransform t = cipher.CreateDecryptor(objectKey, Slice(data, 0, 16)))
+			{
+				return t.TransformFinalBlock(data, 16, data.Length - 16);
+			}
+		}
+	}
+
+	private static bool Same(byte[] a, byte[] b, int count)
+	{
+		if (a.Length < count || b.Length < count)
+		{
+			return false;
+		}
+		for (int i = 0; i < count; i++)
+		{
+			if (a[i] != b[i])
+			{
+				return false;
+			}
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// AES-CBC with a zero IV and no padding (one block for Perms is the same as ECB), encrypting
+	/// or decrypting.
+	/// </summary>
+	private static byte[] AesNoPadding(byte[] key, byte[] data, bool encrypt = true)
 	{
 		using (Aes aes = Aes.Create())
 		{
 			aes.Mode = CipherMode.CBC;
 			aes.Padding = PaddingMode.None;
-			using (ICryptoTransform t = aes.CreateEncryptor(key, new byte[16]))
+			using (ICryptoTransform t = encrypt ? aes.CreateEncryptor(key, new byte[16]) : aes.CreateDecryptor(key, new byte[16]))
 			{
 				return t.TransformFinalBlock(data, 0, data.Length);
 			}

@@ -25,7 +25,7 @@ public class EncryptionTests
 	{
 		int p = StandardSecurity.Permissions(true, false, false, false, false, false, false, false);
 		byte[] o = StandardSecurity.OwnerValue("owner", "user", revision, keyBytes, StandardSecurity.Padding);
-		byte[] key = StandardSecurity.FileKey("user", o, p, Id, revision, keyBytes, true, StandardSecurity.Padding);
+		byte[] key = StandardSecurity.FileKey(Pad("user"), o, p, Id, revision, keyBytes, true);
 		byte[] u = StandardSecurity.UserValue(key, Id, revision, StandardSecurity.Padding);
 
 		// Owner password check (ISO 32000-1 algorithm 7): undo the RC4 passes on O and get the
@@ -44,6 +44,11 @@ public class EncryptionTests
 		byte[] check = revision == 2 ? StandardSecurity.Padding : MD5.HashData(StandardSecurity.Padding.Concat(Id).ToArray());
 		for (int r = 0; r <= (revision == 2 ? 0 : 19); r++) check = StandardSecurity.Rc4(key.Select(b => (byte)(b ^ r)).ToArray(), check);
 		Assert.Equal(check, u[..check.Length]);
+
+		// Reading: either password gives the file key back, another one nothing.
+		foreach (string pw in new[] { "owner", "user" })
+			Assert.Equal(key, StandardSecurity.Authenticate(pw, revision, keyBytes, o, u, null, null, p, Id, true, StandardSecurity.Padding));
+		Assert.Null(StandardSecurity.Authenticate("other", revision, keyBytes, o, u, null, null, p, Id, true, StandardSecurity.Padding));
 	}
 
 	[Fact]
@@ -59,12 +64,16 @@ public class EncryptionTests
 		Assert.Equal(Hash2B(Encoding.UTF8.GetBytes("own"), vs, u), o[..32]);
 		Assert.Equal(fileKey, AesDecrypt(Hash2B(Encoding.UTF8.GetBytes("own"), ks, u), oe));
 
+		foreach (string password in new[] { "own", "pässword" })
+			Assert.Equal(fileKey, StandardSecurity.Authenticate(password, 6, 32, o, u, oe, ue, -4, Id, true, null));
+		Assert.Null(StandardSecurity.Authenticate("x", 6, 32, o, u, oe, ue, -4, Id, true, null));
+
 		byte[] perms = AesDecrypt(fileKey, StandardSecurity.Perms(-4, true, fileKey, new byte[4]));
 		Assert.Equal("FCFFFFFFFFFFFFFF54616462", Convert.ToHexString(perms[..12]));
 	}
 
 	[Fact]
-	public void AesObjectEncryptionDecryptsWithPrefixedIv()
+	public void AesObjectEncryptionRoundTripsWithPrefixedIv()
 	{
 		byte[] fileKey = RandomNumberGenerator.GetBytes(16);
 		byte[] key = StandardSecurity.ObjectKey(fileKey, 7, 0, true, 4);
@@ -74,6 +83,7 @@ public class EncryptionTests
 		using Aes aes = Aes.Create();
 		aes.Key = key;
 		Assert.Equal(data, aes.DecryptCbc(enc[16..], enc[..16]));
+		Assert.Equal(data, StandardSecurity.Decrypt(key, enc, true));
 	}
 
 	[Fact]
