@@ -1,9 +1,9 @@
 internal abstract partial class KeyPairBase
 {
-   internal FieldElement first;
-   internal FieldElement second;
+   internal ox first;
+   internal ox second;
 
-   public abstract FieldElement Resolve(BigNumber2 value);
+   public abstract ox Resolve(BigNumber2 value);
 
    public abstract PairedValueBase CreateValue(BigNumber2 x, BigNumber2 y, bool flag);
 
@@ -30,5 +30,26 @@ internal abstract partial class KeyPairBase
       // Swapping first and second gives the same hash. Both must be non-null, or this throws
       // NullReferenceException.
       return this.first.GetHashCode() ^ this.second.GetHashCode();
+   }
+
+   /// <summary>
+   /// The curve coefficient a.
+   /// </summary>
+   internal ox afqx()
+   {
+      return this.first;
+   }
+
+   /// <summary>
+   /// The point at infinity of this curve.
+   /// </summary>
+   internal abstract PairedValueBase GetInfinity();
+
+   /// <summary>
+   /// Same coefficients.
+   /// </summary>
+   protected bool EqualsCore(KeyPairBase other)
+   {
+      return this.first.Equals(other.first) && this.second.Equals(other.second);
    }
 }

@@ -7,6 +7,14 @@ using System;
 #pragma warning disable
 internal sealed class LinkedPairBase : bca
 {
+	/// <summary>
+	/// An uncompressed point (or, with both coordinates null, the point at infinity).
+	/// </summary>
+	internal LinkedPairBase(KeyPairBase keyPair, ox first, ox second)
+		: this(keyPair, first, second, false)
+	{
+	}
+
 	internal LinkedPairBase(KeyPairBase keyPair, ox first, ox second, bool leaf)
 		: base(keyPair, first, second, leaf)
 	{

@@ -84,4 +84,56 @@ internal sealed partial class PairRange : KeyPairBase
 	private sbyte tag;
 
 	private BigNumber2[] cache;
+
+	public override ox Resolve(BigNumber2 value)
+	{
+		return new dij(fieldDegree, firstTerm, secondTerm, thirdTerm, value);
+	}
+
+	public override PairedValueBase CreateValue(BigNumber2 x, BigNumber2 y, bool flag)
+	{
+		return new LinkedPairBase(this, Resolve(x), Resolve(y), flag);
+	}
+
+	/// <summary>
+	/// The point with the given x whose y/x has low bit index (a compressed point): y is x times
+	/// a root z of z^2 + z = x + a + b/x^2; for x = 0, y is the square root of b.
+	/// </summary>
+	protected override PairedValueBase CreateValue(int index, BigNumber2 value)
+	{
+		dij x = (dij)Resolve(value);
+		ox y;
+		if (x.IsZero())
+		{
+			y = ((dij)second).Sqrt();
+		}
+		else
+		{
+			dij beta = (dij)x.Add(first).Add(second.Multiply(x.Square().Invert()));
+			dij z = beta.SolveQuadratic();
+			if (z == null)
+			{
+				throw new ArgumentException(StringLookup.sfz(-1029529772));
+			}
+			if (z.TestBitZero() != (index == 1))
+			{
+				z = (dij)z.Add(Resolve(BigNumber2.One));
+			}
+			y = x.Multiply(z);
+		}
+		return new LinkedPairBase(this, x, y, true);
+	}
+
+	internal override PairedValueBase GetInfinity()
+	{
+		return infinity;
+	}
+
+	/// <summary>
+	/// Same field and coefficients.
+	/// </summary>
+	private bool xel(PairRange other)
+	{
+		return fieldDegree == other.fieldDegree && firstTerm == other.firstTerm && secondTerm == other.secondTerm && thirdTerm == other.thirdTerm && EqualsCore(other);
+	}
 }

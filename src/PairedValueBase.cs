@@ -74,4 +74,12 @@ internal abstract partial class PairedValueBase
 		}
 		return firstValue.GetHashCode() ^ secondValue.GetHashCode();
 	}
+
+	/// <summary>
+	/// The point at infinity (the group's neutral element) has no coordinates.
+	/// </summary>
+	internal bool akha()
+	{
+		return firstValue == null && secondValue == null;
+	}
 }
