@@ -79,6 +79,19 @@ internal sealed class BigNumber2 : IComparable<BigNumber2>
 
 	internal int IntValue() => ToInt32();
 
+	/// <summary>
+	/// The number of bits of the magnitude (0 for zero).
+	/// </summary>
+	internal int GetSize()
+	{
+		int bits = 0;
+		for (BigInteger rest = BigInteger.Abs(value); !rest.IsZero; rest >>= 1)
+		{
+			bits++;
+		}
+		return bits;
+	}
+
 	public int CompareTo(BigNumber2 other) => value.CompareTo(other.value);
 
 	public override bool Equals(object obj) => obj is BigNumber2 other && value.Equals(other.value);

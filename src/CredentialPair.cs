@@ -64,4 +64,20 @@ internal sealed partial class CredentialPair
 		// equal hashes cancel each other: 5 ^ 5 is 0.
 		return Origin.GetHashCode() ^ Label.GetHashCode() ^ First.GetHashCode() ^ ByteArrayHelper.apvs(Salt) ^ Second.GetHashCode();
 	}
+
+	/// <summary>
+	/// Same curve, base point, numbers and salt.
+	/// </summary>
+	private bool ryf(CredentialPair other)
+	{
+		return Origin.Equals(other.Origin) && Label.Equals(other.Label) && First.Equals(other.First) && Second.Equals(other.Second) && ByteArrayHelper.AreEqual(Salt, other.Salt);
+	}
+
+	/// <summary>
+	/// The order of the base point.
+	/// </summary>
+	internal BigNumber2 GetKey()
+	{
+		return First;
+	}
 }

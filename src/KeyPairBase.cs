@@ -52,4 +52,31 @@ internal abstract partial class KeyPairBase
    {
       return this.first.Equals(other.first) && this.second.Equals(other.second);
    }
+
+   /// <summary>
+   /// Reads a point's encoding: 0x00 (infinity), 0x02/0x03 and X (compressed, the last bit of
+   /// the prefix choosing y), or 0x04, X and Y.
+   /// </summary>
+   internal PairedValueBase Resolve(byte[] encoded)
+   {
+      if (encoded.Length == 1 && encoded[0] == 0)
+      {
+         return this.GetInfinity();
+      }
+      int size = encoded[0] == 4 ? (encoded.Length - 1) / 2 : encoded.Length - 1;
+      byte[] x = new byte[size + 1];
+      System.Array.Copy(encoded, 1, x, 1, size);
+      switch (encoded[0])
+      {
+         case 2:
+         case 3:
+            return this.CreateValue(encoded[0] & 1, new BigNumber2(x));
+         case 4:
+            byte[] y = new byte[size + 1];
+            System.Array.Copy(encoded, 1 + size, y, 1, size);
+            return this.CreateValue(new BigNumber2(x), new BigNumber2(y), false);
+         default:
+            throw new System.FormatException(StringLookup.sfz(-1029529772));
+      }
+   }
 }

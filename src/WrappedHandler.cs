@@ -15,4 +15,12 @@ internal sealed class WrappedHandler : IdentifiedValue
     {
         pair = keyPair.Resolve(octets.__nbf8289c5a570d7a7ae7ad635());
     }
+
+    /// <summary>
+    /// The point's encoding (compressed when the point says so) as an octet string.
+    /// </summary>
+    public override EncodedValue2 Identity()
+    {
+        return new OctetStringValue(pair.EncodeBytes(pair.isLeaf));
+    }
 }

@@ -1,11 +1,11 @@
 /*
- * bav: attributes a curve point carries besides its coordinates (PairedValueBase.attributes); no
- * code sets or reads any yet.
+ * bav: what a curve point keeps besides its coordinates (PairedValueBase.attributes): values
+ * worked out once to speed up later multiplications (ResourceSet holds precomputed multiples).
  */
 
 /// <summary>
-/// Attributes attached to a curve point.
+/// Base of the data precomputed for a curve point.
 /// </summary>
-internal sealed class bav
+internal class bav
 {
 }
