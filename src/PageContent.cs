@@ -17,15 +17,9 @@ internal sealed class PageContent : ContentBase
 
 	internal bool _displayFooter = true;
 
-	internal PageDimensions Size;
+	internal AssetIndex Size;
 
-	internal float Left;
-
-	internal float Top;
-
-	internal float Right;
-
-	internal float Bottom;
+	internal RectangleInset Margins = new RectangleInset();
 
 	private int rotation;
 
@@ -35,19 +29,33 @@ internal sealed class PageContent : ContentBase
 	/// A page of the given size; a landscape orientation turns the size so that it is wider than
 	/// tall, a portrait one so that it is at least as tall as wide.
 	/// </summary>
-	internal PageContent(LocaleVariants document, PageDimensions size, OrientationValue? orientation)
+	internal PageContent(LocaleVariants document, AssetIndex size, OrientationValue? orientation)
 	{
 		_pdfDocument = document;
 		float w = size.GetWidth();
 		float h = size.GetHeight();
 		if (orientation.HasValue && (orientation.Value == OrientationValue.Landscape) != (w > h))
 		{
-			Size = new PageDimensions(h, w);
+			Size = new AssetIndex(h, w);
 		}
 		else
 		{
 			Size = size;
 		}
+	}
+
+	internal RectangleInset PageMargins()
+	{
+		return Margins;
+	}
+
+	/// <summary>
+	/// The area inside the margins, from the top-left corner of the page.
+	/// </summary>
+	internal Rect GetMargins()
+	{
+		return new Rect(Margins.GetLeft(), Margins.GetTop(), Size.GetWidth() - Margins.GetLeft() - Margins.GetRight(),
+			Size.GetHeight() - Margins.GetTop() - Margins.GetBottom());
 	}
 
 	internal int GetRotation()

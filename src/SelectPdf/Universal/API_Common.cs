@@ -404,13 +404,12 @@ namespace SelectPdf.Universal
 		/// </summary>
 		internal PdfRenderingResult RenderElement(PdfPageElement element)
 		{
-			var document = __n2e194aa86ae66722040f38ae();
+			var document = Document;
 			if (document != null)
 				document.impl.aqbg();
 
-			// The canvas object is fetched a second time here and handed to the element, which
-			// draws itself onto it.
-			return element.Render(__n2e194aa86ae66722040f38ae());
+			// The canvas is handed to the element, which draws itself onto it.
+			return element.Render(Canvas);
 		}
 
 		/// <summary>
@@ -421,16 +420,16 @@ namespace SelectPdf.Universal
 			get
 			{
 				// A canvas with no underlying page reports RectangleF.Empty rather than throwing.
-				IPdfCanvas page = this.__n2e194aa86ae66722040f38ae();
+				IPdfCanvas page = this.Canvas;
 				if (page == null)
 					return RectangleF.Empty;
 
 				// The rectangle always starts at 0, 0; only its width and height come from the
 				// page size.
 				float x = 0, y = 0;
-				PageDimensions trSize = page.pqk();
+				AssetIndex trSize = page.pqk();
 				float width = trSize.akbq();
-				PageDimensions brSize = page.pqk();
+				AssetIndex brSize = page.pqk();
 				float height = brSize.kel();
 				return new RectangleF(x, y, width, height);
 			}
@@ -449,7 +448,7 @@ namespace SelectPdf.Universal
 
 			// Null text is measured as an empty string, so the result depends only on the font for
 			// that case.
-			PageDimensions size = font.GetFontObject().jto(text ?? string.Empty, PdfFont.GetFontInfo());
+			AssetIndex size = font.GetFontObject().jto(text ?? string.Empty, PdfFont.GetFontInfo());
 			return new SizeF(size.akbq(), size.kel());
 		}
 	}
