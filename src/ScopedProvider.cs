@@ -8,4 +8,17 @@ internal sealed class ScopedProvider : LayerBase2, IStyleSource
     {
         owner = itemOwner;
     }
+
+    /// <summary>
+    /// Reads the remaining parts from the owner into a sequence.
+    /// </summary>
+    public EncodedValue2 Identity()
+    {
+        NodeList list = new NodeList();
+        for (object part = owner.__ne7d38fa33d0d3b35dc6c44fb(); part != null; part = owner.__ne7d38fa33d0d3b35dc6c44fb())
+        {
+            list.GetItems().Add(part is IStyleSource source ? source.Identity() : part);
+        }
+        return list;
+    }
 }

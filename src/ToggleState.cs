@@ -13,4 +13,43 @@ internal sealed class ToggleState : IVersionedItem, IStyleSource
       this.index = index;
       this.owner = owner;
    }
+
+   /// <summary>
+   /// The tag number.
+   /// </summary>
+   public int GetVersion()
+   {
+      return this.index;
+   }
+
+   /// <summary>
+   /// The tagged content: explicitly, the next value read; implicitly as a SEQUENCE, a reader
+   /// over the remaining parts.
+   /// </summary>
+   public IStyleSource WithVersion(int version, bool copy)
+   {
+      if (copy)
+      {
+         return this.owner.__ne7d38fa33d0d3b35dc6c44fb() as IStyleSource;
+      }
+      if (version == (int)ValueKind.Sequence)
+      {
+         return new ScopedProvider(this.owner);
+      }
+      throw new System.ArgumentException(StringLookup.Get(-1029434824));
+   }
+
+   /// <summary>
+   /// The tagged value read whole: explicit around a single part, otherwise implicit around the
+   /// sequence of the parts.
+   /// </summary>
+   public EncodedValue2 Identity()
+   {
+      NodeList parts = (NodeList)new ScopedProvider(this.owner).Identity();
+      if (parts.Count() == 1 && this.isOn)
+      {
+         return new ContextValue(true, this.index, parts[0]);
+      }
+      return new ContextValue(false, this.index, parts);
+   }
 }
