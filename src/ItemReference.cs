@@ -9,7 +9,7 @@ internal sealed class ItemReference : IdentifiedValue
 
 	internal ByteData referenceValue;
 
-	internal nu offsetValue;
+	internal TimeValue offsetValue;
 
 	internal cpx locationInfo;
 
@@ -21,7 +21,7 @@ internal sealed class ItemReference : IdentifiedValue
 		{
 			rawArgs = items;
 			referenceValue = ByteData.rwc(items[0]);
-			offsetValue = nu.hhs(items[1]);
+			offsetValue = TimeValue.hhs(items[1]);
 			resolvedName = EncodedText.kor(referenceValue.rwc().aizk());
 		}
 	}

@@ -24,4 +24,58 @@ internal sealed class LinkedHeader : IdentifiedValue
 	private readonly BitStringValue signature;
 
 	private ItemReference[] items;
+
+	internal static LinkedHeader kvn(object obj)
+	{
+		if (obj == null || obj is LinkedHeader)
+		{
+			return (LinkedHeader)obj;
+		}
+		return new LinkedHeader(NodeList.GetInstance(obj));
+	}
+
+	/// <summary>
+	/// The issuer of the list.
+	/// </summary>
+	internal ObjectHandle akgf()
+	{
+		return this.header.GetIssuer();
+	}
+
+	/// <summary>
+	/// Whether the certificate's serial number is among the revoked entries.
+	/// </summary>
+	internal bool kvn(SerialNumber certificate)
+	{
+		NodeList entries = this.header.GetEntries();
+		if (entries == null)
+		{
+			return false;
+		}
+		BigNumber2 serial = certificate.GetSerial();
+		foreach (object entry in entries)
+		{
+			if (ByteData.FromObject(NodeList.GetInstance(entry)[0]).GetNumber().Equals(serial))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Whether the list's signature verifies with the issuer's key.
+	/// </summary>
+	internal bool VerifyWith(System.Security.Cryptography.AsymmetricAlgorithm key)
+	{
+		return SerialNumber.VerifySignature(key, this.algorithm, this.header.Identity().GetEncoded(), this.signature.GetBytes());
+	}
+
+	/// <summary>
+	/// SEQUENCE { header, algorithm, signature }.
+	/// </summary>
+	public override EncodedValue2 Identity()
+	{
+		return NodeList.Of(this.header, this.algorithm, this.signature);
+	}
 }

@@ -75,4 +75,12 @@ internal sealed class ObjectHandle : IdentifiedValue
 		}
 		return text.ToString();
 	}
+
+ /// <summary>
+ /// Whether the other name is the same name (equal encodings).
+ /// </summary>
+ internal bool aalm(ObjectHandle other)
+ {
+  return other != null && Equals(other);
+ }
 }

@@ -11,7 +11,7 @@ internal sealed class ParsedSequence : IdentifiedValue
     private bool isVersionPresent;
     private ByteData version;
     private bdm algorithm;
-    private nm content;
+    private TimeString content;
     private NodeList items;
     private cpx extra;
     private ParsedSequence(NodeList nodes)
@@ -39,7 +39,7 @@ internal sealed class ParsedSequence : IdentifiedValue
             version = DefaultVersion;
         }
         algorithm = new bdm().ohh(nodes[i++]);
-        content = (nm)(object)nodes[i++];
+        content = (TimeString)(object)nodes[i++];
         items = (NodeList)(object)nodes[i++];
         // The extra is read only when nodes.__n1f6a7560501ada1e7547e62c() exceeds i. For example,
         // with a version present, i is 4 at this point.
@@ -52,4 +52,22 @@ internal sealed class ParsedSequence : IdentifiedValue
     /// A single shared instance used whenever no version is present.
     /// </summary>
     private static readonly ByteData DefaultVersion = new ByteData(0);
+
+    internal static ParsedSequence GetInstance(object obj)
+    {
+        if (obj == null || obj is ParsedSequence)
+        {
+            return (ParsedSequence)obj;
+        }
+        return new ParsedSequence(NodeList.GetInstance(obj));
+    }
+
+    /// <summary>
+    /// SEQUENCE { [0] EXPLICIT version OPTIONAL, responder, produced at, responses, [1] EXPLICIT
+    /// extensions OPTIONAL }.
+    /// </summary>
+    public override EncodedValue2 Identity()
+    {
+        return NodeList.Of(isVersionPresent ? new ContextValue(true, 0, version) : null, algorithm, content, items, extra == null ? null : new ContextValue(true, 1, extra));
+    }
 }

@@ -3,14 +3,14 @@
 /// </summary>
 internal abstract class ResultProviderBase : IResultFactory
 {
-	protected abstract ExtensionSet CreateProvider();
+	protected abstract cpx CreateProvider();
 
 	/// <summary>
 	/// The value of the extension with the given identifier, or null when there is none.
 	/// </summary>
 	public OctetStringValue Create(ObjectIdentifier identifier)
 	{
-		ExtensionSet extensions = CreateProvider();
+		cpx extensions = CreateProvider();
 		return extensions == null ? null : extensions.GetValue(identifier);
 	}
 }

@@ -41,4 +41,9 @@ internal sealed class TimeValue : IdentifiedValue
 	{
 		return time;
 	}
+
+	internal static TimeValue hhs(object obj)
+	{
+		return FromObject(obj);
+	}
 }

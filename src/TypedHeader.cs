@@ -45,7 +45,7 @@ internal sealed class TypedHeader : IdentifiedValue
 		// read.
 		if (index < sequence.Count() && sequence[index] is ContextValue)
 		{
-			this.extensions = ExtensionSet.FromObject(sequence[index++]);
+			this.extensions = cpx.FromObject(sequence[index++]);
 		}
 	}
 
@@ -63,7 +63,7 @@ internal sealed class TypedHeader : IdentifiedValue
 
 	private NodeList entries;
 
-	private ExtensionSet extensions;
+	private cpx extensions;
 
 	internal static TypedHeader FromObject(object obj)
 	{
@@ -84,7 +84,7 @@ internal sealed class TypedHeader : IdentifiedValue
 		return this.entries;
 	}
 
-	internal ExtensionSet GetExtensions()
+	internal cpx GetExtensions()
 	{
 		return this.extensions;
 	}

@@ -1,5 +1,5 @@
 /*
- * ExtensionSet: the extensions of a certificate or revocation list, a SEQUENCE of
+ * cpx: the extensions of a certificate or revocation list, a SEQUENCE of
  * { identifier, critical BOOLEAN OPTIONAL, value OCTET STRING }, usually inside an explicit
  * context tag.
  */
@@ -8,11 +8,11 @@ using System;
 /// <summary>
 /// X.509 extensions, kept as the sequence they were read from.
 /// </summary>
-internal sealed class ExtensionSet : IdentifiedValue
+internal sealed class cpx : IdentifiedValue
 {
 	private readonly NodeList sequence;
 
-	private ExtensionSet(NodeList sequence)
+	private cpx(NodeList sequence)
 	{
 		this.sequence = sequence;
 	}
@@ -20,17 +20,17 @@ internal sealed class ExtensionSet : IdentifiedValue
 	/// <summary>
 	/// Reads the sequence itself, or the one an explicit tag holds.
 	/// </summary>
-	internal static ExtensionSet FromObject(object obj)
+	internal static cpx FromObject(object obj)
 	{
-		if (obj == null || obj is ExtensionSet)
+		if (obj == null || obj is cpx)
 		{
-			return (ExtensionSet)obj;
+			return (cpx)obj;
 		}
 		if (obj is TaggedObject tagged)
 		{
 			return FromObject(tagged.ToEncodedValue());
 		}
-		return new ExtensionSet(NodeList.GetInstance(obj));
+		return new cpx(NodeList.GetInstance(obj));
 	}
 
 	/// <summary>
@@ -53,4 +53,12 @@ internal sealed class ExtensionSet : IdentifiedValue
 	{
 		return sequence;
 	}
+
+ /// <summary>
+ /// The extensions inside a tagged value (explicitly tagged, as they always are).
+ /// </summary>
+ internal static cpx wyg(TaggedObject tagged, bool isExplicit)
+ {
+  return FromObject(tagged.ToEncodedValue());
+ }
 }
