@@ -59,6 +59,14 @@ internal sealed class SerialNumber
 	}
 
 	/// <summary>
+	/// The DER encoding of the subject's public key record (algorithm and key bits).
+	/// </summary>
+	internal byte[] GetKeyInfo()
+	{
+		return tbs[offset + 5].Identity().GetEncoded();
+	}
+
+	/// <summary>
 	/// The subject's public key (RSA or elliptic curve).
 	/// </summary>
 	internal AsymmetricAlgorithm __n12e167cd0e6c3d7168758849()

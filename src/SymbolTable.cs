@@ -92,5 +92,60 @@ internal sealed partial class SymbolTable
 		private readonly Dictionary<string, object> primary = new Dictionary<string, object>();
 
 		private readonly Dictionary<string, object> secondary = new Dictionary<string, object>();
+
+		/// <summary>
+		/// Stores the value under the alias; the secondary map finds the alias in any letter case.
+		/// </summary>
+		internal void Add(string alias, object value)
+		{
+			this.primary[alias] = value;
+			this.secondary[alias.ToLowerInvariant()] = alias;
+		}
+	}
+
+	/// <summary>
+	/// Reads a password-protected key store (PKCS #12; decrypted by
+	/// System.Security.Cryptography): every certificate goes into the certificate entries under
+	/// its friendly name (or thumbprint) and is indexed by its public key; a certificate with a
+	/// private key also puts that key into the key entries under the same alias.
+	/// </summary>
+	private void Load(Stream input, char[] password)
+	{
+		MemoryStream bytes = new MemoryStream();
+		input.CopyTo(bytes);
+		System.Security.Cryptography.X509Certificates.X509Certificate2Collection collection = new System.Security.Cryptography.X509Certificates.X509Certificate2Collection();
+		collection.Import(bytes.ToArray(), new string(password), System.Security.Cryptography.X509Certificates.X509KeyStorageFlags.Exportable);
+		foreach (System.Security.Cryptography.X509Certificates.X509Certificate2 certificate in collection)
+		{
+			SerialNumber parsed = new CertificateParser().ofv(certificate.RawData);
+			CertificateKey entry = new CertificateKey(parsed);
+			string alias = string.IsNullOrEmpty(certificate.FriendlyName) ? certificate.Thumbprint : certificate.FriendlyName;
+			this.certificateEntries.Add(alias, entry);
+			this.chainCertificates[new SymbolTable.ByteKey(parsed.GetKeyInfo())] = entry;
+			if (certificate.HasPrivateKey)
+			{
+				object key = System.Security.Cryptography.X509Certificates.RSACertificateExtensions.GetRSAPrivateKey(certificate);
+				this.keyEntries.Add(alias, key ?? System.Security.Cryptography.X509Certificates.ECDsaCertificateExtensions.GetECDsaPrivateKey(certificate));
+				this.keyCertificates[alias] = entry;
+				this.localIds[certificate.Thumbprint] = alias;
+			}
+		}
+	}
+
+	/// <summary>
+	/// The public key record of an RSA key: SEQUENCE { rsaEncryption, NULL }, BIT STRING
+	/// { modulus, exponent }.
+	/// </summary>
+	private static EncodedValue2 GetKeyInfo(FlaggedKey key)
+	{
+		afs rsa = key as afs;
+		if (rsa == null)
+		{
+			throw new System.ArgumentException(StringLookup.Get(-1029555890));
+		}
+		byte[] publicKey = NodeList.Of(new ByteData(rsa.kkc()), new ByteData(rsa.kkd())).GetEncoded();
+		byte[] bits = new byte[publicKey.Length + 1];
+		System.Array.Copy(publicKey, 0, bits, 1, publicKey.Length);
+		return NodeList.Of(new SequenceNode(new ObjectIdentifier("1.2.840.113549.1.1.1"), DefaultState.zzr), new BitStringValue(bits));
 	}
 }
