@@ -14,17 +14,42 @@ internal sealed class BitStringValue : EncodedValue2
 	private readonly int unusedBits;
 
 	/// <summary>
+	/// The given bytes as the bits (all eight bits of each byte used).
+	/// </summary>
+	internal BitStringValue(byte[] data) : this(data, 0)
+	{
+	}
+
+	/// <summary>
+	/// The DER encoding of a value as the bits (a key or a signature held in a bit string).
+	/// </summary>
+	internal BitStringValue(IdentifiedValue value) : this(value.Identity().GetEncoded(), 0)
+	{
+	}
+
+	private BitStringValue(byte[] data, int unusedBits) : base(ValueKind.BitString)
+	{
+		this.data = data;
+		this.unusedBits = unusedBits;
+	}
+
+	/// <summary>
 	/// Reads DER contents: the unused-bit count, then the bits.
 	/// </summary>
-	internal BitStringValue(byte[] contents) : base(ValueKind.BitString)
+	internal static BitStringValue FromContents(byte[] contents)
 	{
 		if (contents.Length == 0 || contents[0] > 7)
 		{
 			throw new ArgumentException(StringLookup.Get(-1029555890));
 		}
-		unusedBits = contents[0];
-		data = new byte[contents.Length - 1];
+		byte[] data = new byte[contents.Length - 1];
 		Array.Copy(contents, 1, data, 0, data.Length);
+		return new BitStringValue(data, contents[0]);
+	}
+
+	internal static BitStringValue GetInstance(object obj)
+	{
+		return FromObject(obj);
 	}
 
 	internal static BitStringValue FromObject(object obj)

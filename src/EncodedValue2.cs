@@ -232,7 +232,7 @@ internal abstract class EncodedValue2 : IdentifiedValue {
 			case ValueKind.Integer:
 				return new ByteData(contents);
 			case ValueKind.BitString:
-				return new BitStringValue(contents);
+				return BitStringValue.FromContents(contents);
 			case ValueKind.OctetString:
 				return new OctetStringValue(contents);
 			case ValueKind.Null:

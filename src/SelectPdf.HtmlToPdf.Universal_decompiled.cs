@@ -373,36 +373,6 @@ internal sealed class CipherSetup
 		cipher.Initialize(forEncryption, parameters);
 	}
 }
-internal sealed class KeyIdentifierSequence : IdentifiedValue
-{
-	private SequenceNode identifier;
-
-	private DataValue data;
-
-	internal KeyIdentifierSequence(SequenceNode identifier, IdentifiedValue value)
-	{
-		data = new DataValue(value);
-		this.identifier = identifier;
-	}
-
-	internal KeyIdentifierSequence(SequenceNode identifier, byte[] bytes)
-	{
-		data = new DataValue(bytes);
-		this.identifier = identifier;
-	}
-
-	private KeyIdentifierSequence(NodeList items)
-	{
-		// Exactly two items are required, an identifier then the data; any other count throws
-		// ArgumentException before either is read.
-		if (items.GetCount() != 2)
-		{
-			throw new ArgumentException(StringLookup.Get(-1029555890));
-		}
-		identifier = SequenceNode.GetInstance(items[0]);
-		data = DataValue.GetInstance(items[1]);
-	}
-}
 internal sealed class TableLayoutEntry
 {
 	private ushort start;

@@ -51,17 +51,9 @@ internal sealed class SerialNumber
 	}
 
 	/// <summary>
-	/// The bits of the subject's public key (the key itself, without its algorithm).
-	/// </summary>
-	internal byte[] GetKeyBytes()
-	{
-		return BitStringValue.FromObject(NodeList.GetInstance(tbs[offset + 5])[1]).GetBytes();
-	}
-
-	/// <summary>
 	/// The DER encoding of the subject's public key record (algorithm and key bits).
 	/// </summary>
-	internal byte[] GetKeyInfo()
+	internal byte[] GetKeyBytes()
 	{
 		return tbs[offset + 5].Identity().GetEncoded();
 	}

@@ -121,7 +121,7 @@ internal sealed partial class SymbolTable
 			CertificateKey entry = new CertificateKey(parsed);
 			string alias = string.IsNullOrEmpty(certificate.FriendlyName) ? certificate.Thumbprint : certificate.FriendlyName;
 			this.certificateEntries.Add(alias, entry);
-			this.chainCertificates[new SymbolTable.ByteKey(parsed.GetKeyInfo())] = entry;
+			this.chainCertificates[new SymbolTable.ByteKey(parsed.GetKeyBytes())] = entry;
 			if (certificate.HasPrivateKey)
 			{
 				object key = System.Security.Cryptography.X509Certificates.RSACertificateExtensions.GetRSAPrivateKey(certificate);
@@ -143,9 +143,6 @@ internal sealed partial class SymbolTable
 		{
 			throw new System.ArgumentException(StringLookup.Get(-1029555890));
 		}
-		byte[] publicKey = NodeList.Of(new ByteData(rsa.kkc()), new ByteData(rsa.kkd())).GetEncoded();
-		byte[] bits = new byte[publicKey.Length + 1];
-		System.Array.Copy(publicKey, 0, bits, 1, publicKey.Length);
-		return NodeList.Of(new SequenceNode(new ObjectIdentifier("1.2.840.113549.1.1.1"), DefaultState.zzr), new BitStringValue(bits));
+		return NodeList.Of(new SequenceNode(new ObjectIdentifier("1.2.840.113549.1.1.1"), DefaultState.zzr), new BitStringValue(NodeList.Of(new ByteData(rsa.kkc()), new ByteData(rsa.kkd()))));
 	}
 }

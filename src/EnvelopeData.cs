@@ -1,0 +1,31 @@
+/*
+ * EnvelopeData: the identification of a certificate in a status request or response: the hash
+ * algorithm, the hashes of the issuer's name and key, and the certificate's serial number.
+ */
+
+/// <summary>
+/// SEQUENCE { hash algorithm, issuer name hash, issuer key hash, serial number }.
+/// </summary>
+internal sealed class EnvelopeData : IdentifiedValue
+{
+	private readonly SequenceNode algorithm;
+
+	private readonly OctetStringValue nameHash;
+
+	private readonly OctetStringValue keyHash;
+
+	private readonly ByteData serial;
+
+	internal EnvelopeData(SequenceNode algorithm, OctetStringValue nameHash, OctetStringValue keyHash, ByteData serial)
+	{
+		this.algorithm = algorithm;
+		this.nameHash = nameHash;
+		this.keyHash = keyHash;
+		this.serial = serial;
+	}
+
+	public override EncodedValue2 Identity()
+	{
+		return NodeList.Of(algorithm, nameHash, keyHash, serial);
+	}
+}
