@@ -27,4 +27,12 @@ internal sealed class AlgorithmChoiceReader : IdentifiedValue
 	{
 		return new ContextValue(false, choiceTag, parameters ?? DefaultState.zzr);
 	}
+
+	/// <summary>
+	/// The tag of the choice.
+	/// </summary>
+	internal int kyi()
+	{
+		return choiceTag;
+	}
 }

@@ -3,11 +3,46 @@
 /// </summary>
 internal sealed class CertificateHolder : ResultProviderBase
 {
-    private CertificateData certificate;
+    private SignedResponse certificate;
     private ParsedSequence sequence;
-    internal CertificateHolder(CertificateData data)
+    internal CertificateHolder(SignedResponse data)
     {
         certificate = data;
         sequence = data.GetSequence();
+    }
+
+    /// <summary>
+    /// Whether the response's signature verifies with the key.
+    /// </summary>
+    internal bool nzv(System.Security.Cryptography.AsymmetricAlgorithm key)
+    {
+        return certificate.Verify(key);
+    }
+
+    /// <summary>
+    /// The certificates sent with the response.
+    /// </summary>
+    internal SerialNumber[] aleg()
+    {
+        return certificate.GetCertificates();
+    }
+
+    /// <summary>
+    /// One entry per certificate the response is about.
+    /// </summary>
+    internal WrappedSource2[] alef()
+    {
+        NodeList responses = sequence.GetResponses();
+        WrappedSource2[] entries = new WrappedSource2[responses.Count()];
+        for (int i = 0; i < entries.Length; i++)
+        {
+            entries[i] = new WrappedSource2(ResultSource.GetInstance(responses[i]));
+        }
+        return entries;
+    }
+
+    protected override cpx CreateProvider()
+    {
+        return sequence.GetExtensions();
     }
 }

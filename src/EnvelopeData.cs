@@ -28,4 +28,22 @@ internal sealed class EnvelopeData : IdentifiedValue
 	{
 		return NodeList.Of(algorithm, nameHash, keyHash, serial);
 	}
+
+	internal static EnvelopeData GetInstance(object obj)
+	{
+		if (obj == null || obj is EnvelopeData)
+		{
+			return (EnvelopeData)obj;
+		}
+		NodeList list = NodeList.GetInstance(obj);
+		return new EnvelopeData(SequenceNode.GetInstance(list[0]), OctetStringValue.GetInstance(list[1]), OctetStringValue.GetInstance(list[2]), ByteData.FromObject(list[3]));
+	}
+
+	/// <summary>
+	/// The certificate's serial number.
+	/// </summary>
+	internal ByteData hll()
+	{
+		return serial;
+	}
 }

@@ -70,4 +70,17 @@ internal sealed class ParsedSequence : IdentifiedValue
     {
         return NodeList.Of(isVersionPresent ? new ContextValue(true, 0, version) : null, algorithm, content, items, extra == null ? null : new ContextValue(true, 1, extra));
     }
+
+    /// <summary>
+    /// The entries of the response, one per certificate.
+    /// </summary>
+    internal NodeList GetResponses()
+    {
+        return items;
+    }
+
+    internal cpx GetExtensions()
+    {
+        return extra;
+    }
 }

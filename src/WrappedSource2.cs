@@ -9,4 +9,27 @@ internal sealed class WrappedSource2 : ResultProviderBase
    {
       this.source = source;
    }
+
+   /// <summary>
+   /// The identification of the certificate this entry is about.
+   /// </summary>
+   internal EnvelopeData apta()
+   {
+      return this.source.GetCertificateId();
+   }
+
+   /// <summary>
+   /// The certificate's status: null when good, otherwise the revoked (tag 1) or unknown (tag 2)
+   /// status.
+   /// </summary>
+   internal IdentifiedValue aptb()
+   {
+      TaggedObject status = this.source.GetStatus();
+      return status.GetVersion() == 0 ? null : new AlgorithmChoiceReader(status);
+   }
+
+   protected override cpx CreateProvider()
+   {
+      return this.source.GetExtensions();
+   }
 }
