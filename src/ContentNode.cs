@@ -57,4 +57,14 @@ internal sealed class ContentNode : IdentifiedValue
     {
         return NodeList.Of(identifier, content);
     }
+
+    internal ObjectIdentifier GetIdentifier()
+    {
+        return identifier;
+    }
+
+    internal EncodedValue2 GetParameters()
+    {
+        return content;
+    }
 }

@@ -10,6 +10,13 @@ internal sealed partial class PairRange : KeyPairBase
 	/// <summary>
 	/// <b>Initializes a new instance of the PairRange class.</b>
 	/// </summary>
+	/// <summary>
+	/// A curve whose order and cofactor are not given.
+	/// </summary>
+	public PairRange(int m, int k1, int k2, int k3, BigNumber2 a, BigNumber2 b) : this(m, k1, k2, k3, a, b, null, null)
+	{
+	}
+
 	public PairRange(int m, int k1, int k2, int k3, BigNumber2 a, BigNumber2 b, BigNumber2 order, BigNumber2 cofactor)
 	{
 		fieldDegree = m;

@@ -50,19 +50,19 @@ sealed class ProjectionCompiler : IdentifiedValue
 		}
 
 		identifier = node.GetIdentifier();
-		BigNumber2 modulus; int degree; ValueSequence parameters; int term2; int term3;
+		BigNumber2 modulus; int degree; NodeList parameters; int term2; int term3;
 		if (identifier.Equals(OidRegistry.OidRootAA)) 
 		{
 			modulus = ((ByteData)node.GetParameters()).GetValue();
 			// values[0] and values[1] are read as octet strings and turned into numbers under the
 			// modulus to form the pair.
-			FieldValue first = new FieldValue(modulus, (OctetStringValue)values[0]);
-			FieldValue second = new FieldValue(modulus, (OctetStringValue)values[1]);
+			CurveFieldValue first = new CurveFieldValue(modulus, (OctetStringValue)values[0]);
+			CurveFieldValue second = new CurveFieldValue(modulus, (OctetStringValue)values[1]);
 			pair = new ModulusPair(modulus, first.GetElement().ToBigNumber(), second.GetElement().ToBigNumber());
 		}
 		else if (identifier.Equals(OidRegistry.OidRootAB)) 
 		{
-			parameters = (ValueSequence)node.GetParameters();
+			parameters = (NodeList)node.GetParameters();
 			degree = ((ByteData)parameters[0]).GetValue().ToInt32();
 			ObjectIdentifier basis = (ObjectIdentifier)parameters[1];
 			int term1 = 0;
@@ -77,14 +77,14 @@ sealed class ProjectionCompiler : IdentifiedValue
 			}
 			else
 			{
-				ValueSequence terms = (ValueSequence)parameters[2];
+				NodeList terms = (NodeList)parameters[2];
 				term1 = ((ByteData)terms[0]).GetValue().ToInt32();
 				term2 = ((ByteData)terms[1]).GetValue().ToInt32();
 				term3 = ((ByteData)terms[2]).GetValue().ToInt32();
 			}
 
-			FieldValue first = new FieldValue(degree, term1, term2, term3, (OctetStringValue)values[0]);
-			FieldValue second = new FieldValue(degree, term1, term2, term3, (OctetStringValue)values[1]);
+			CurveFieldValue first = new CurveFieldValue(degree, term1, term2, term3, (OctetStringValue)values[0]);
+			CurveFieldValue second = new CurveFieldValue(degree, term1, term2, term3, (OctetStringValue)values[1]);
 			pair = new PairRange(degree, term1, term2, term3, first.GetElement().ToBigNumber(), second.GetElement().ToBigNumber());
 		}
 
@@ -94,5 +94,22 @@ sealed class ProjectionCompiler : IdentifiedValue
 		{
 			seed = ((BitStringValue)values[2]).GetBytes();
 		}
+	}
+
+	/// <summary>
+	/// SEQUENCE { a, b (octet strings of the field size), seed BIT STRING OPTIONAL }.
+	/// </summary>
+	public override EncodedValue2 Identity()
+	{
+		int size = pair is ModulusPair prime ? (prime.GetModulus().GetSize() + 7) / 8 : (((dij)pair.afqx()).GetFieldSize() + 7) / 8;
+		return NodeList.Of(new OctetStringValue(Pad(pair.afqx().ToBigNumber().aizk(), size)), new OctetStringValue(Pad(pair.second.ToBigNumber().aizk(), size)), seed == null ? null : new BitStringValue(seed));
+	}
+
+	private static byte[] Pad(byte[] bytes, int size)
+	{
+		byte[] result = new byte[size];
+		int skip = Math.Max(0, bytes.Length - size);
+		Array.Copy(bytes, skip, result, size - (bytes.Length - skip), bytes.Length - skip);
+		return result;
 	}
 }

@@ -1,0 +1,39 @@
+/*
+ * CurveFieldValue: a curve coefficient as written in curve parameters: the big-endian bytes of a
+ * field element, read in a prime field (by its modulus) or a binary field (by its degree and
+ * reduction terms).
+ */
+
+/// <summary>
+/// Field element read from an octet string.
+/// </summary>
+internal sealed class CurveFieldValue
+{
+	private readonly ox element;
+
+	internal CurveFieldValue(BigNumber2 modulus, OctetStringValue octets)
+	{
+		element = new OrderedPair(modulus, ToNumber(octets));
+	}
+
+	internal CurveFieldValue(int m, int k1, int k2, int k3, OctetStringValue octets)
+	{
+		element = new dij(m, k1, k2, k3, ToNumber(octets));
+	}
+
+	/// <summary>
+	/// The octets as an unsigned big-endian number.
+	/// </summary>
+	private static BigNumber2 ToNumber(OctetStringValue octets)
+	{
+		byte[] bytes = octets.GetOctets();
+		byte[] unsigned = new byte[bytes.Length + 1];
+		System.Array.Copy(bytes, 0, unsigned, 1, bytes.Length);
+		return new BigNumber2(unsigned);
+	}
+
+	internal ox GetElement()
+	{
+		return element;
+	}
+}

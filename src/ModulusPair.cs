@@ -1,0 +1,116 @@
+/*
+ * ModulusPair: an elliptic curve y^2 = x^3 + ax + b over the prime field of a modulus q.
+ */
+using System;
+using System.Numerics;
+
+/// <summary>
+/// Prime-field curve.
+/// </summary>
+internal sealed class ModulusPair : KeyPairBase
+{
+	private readonly BigNumber2 modulus;
+
+	private readonly PrimePoint infinity;
+
+	internal ModulusPair(BigNumber2 q, BigNumber2 a, BigNumber2 b)
+	{
+		modulus = q;
+		infinity = new PrimePoint(this, null, null, false);
+		first = Resolve(a);
+		second = Resolve(b);
+	}
+
+	internal BigNumber2 GetModulus()
+	{
+		return modulus;
+	}
+
+	public override ox Resolve(BigNumber2 value)
+	{
+		return new OrderedPair(modulus, value);
+	}
+
+	public override PairedValueBase CreateValue(BigNumber2 x, BigNumber2 y, bool flag)
+	{
+		return new PrimePoint(this, Resolve(x), Resolve(y), flag);
+	}
+
+	/// <summary>
+	/// The point with the given x whose y has the given low bit: y is a square root of
+	/// x^3 + ax + b (Tonelli-Shanks).
+	/// </summary>
+	protected override PairedValueBase CreateValue(int index, BigNumber2 value)
+	{
+		BigInteger p = modulus.Value;
+		ox x = Resolve(value);
+		BigInteger alpha = x.Square().Multiply(x).Add(first.Multiply(x)).Add(second).ToBigNumber().Value;
+		BigInteger y = SquareRoot(alpha, p);
+		if ((y * y - alpha) % p != 0)
+		{
+			throw new ArgumentException(StringLookup.sfz(-1029529772));
+		}
+		if ((int)(y & 1) != index)
+		{
+			y = p - y;
+		}
+		return new PrimePoint(this, x, Resolve(new BigNumber2(y)), true);
+	}
+
+	private static BigInteger SquareRoot(BigInteger n, BigInteger p)
+	{
+		if (n.IsZero)
+		{
+			return n;
+		}
+		BigInteger q = p - 1;
+		int s = 0;
+		while (q.IsEven)
+		{
+			q >>= 1;
+			s++;
+		}
+		BigInteger z = 2;
+		while (BigInteger.ModPow(z, (p - 1) / 2, p) != p - 1)
+		{
+			z++;
+		}
+		BigInteger c = BigInteger.ModPow(z, q, p);
+		BigInteger r = BigInteger.ModPow(n, (q + 1) / 2, p);
+		BigInteger t = BigInteger.ModPow(n, q, p);
+		int m = s;
+		while (t != 1)
+		{
+			int i = 0;
+			for (BigInteger u = t; u != 1 && i < m; u = u * u % p)
+			{
+				i++;
+			}
+			if (i == m)
+			{
+				return BigInteger.Zero;
+			}
+			BigInteger b = BigInteger.ModPow(c, BigInteger.One << (m - i - 1), p);
+			r = r * b % p;
+			c = b * b % p;
+			t = t * c % p;
+			m = i;
+		}
+		return r;
+	}
+
+	internal override PairedValueBase GetInfinity()
+	{
+		return infinity;
+	}
+
+	public override bool Equals(object obj)
+	{
+		return obj == this || (obj is ModulusPair other && modulus.Equals(other.modulus) && EqualsCore(other));
+	}
+
+	public override int GetHashCode()
+	{
+		return base.GetHashCode() ^ modulus.GetHashCode();
+	}
+}
