@@ -58,4 +58,11 @@ public class PkiTests
 			Assert.Equal("2.5.4.3=Test", parsed.__n373026c719f434b3e436815e().ToString());
 		}
 	}
+
+	[Fact]
+	public void RegistriesKeyedByHiddenIdentifiersLoad()
+	{
+		Assert.Equal(23, HandlerRegistry.HandlersByKey.Count);
+		Assert.Same(HandlerRegistry.Handler18.Instance18, HandlerRegistry.HandlersByKey[new ObjectIdentifier(OidRegistry.OidRootDBA.GetId())]);
+	}
 }
