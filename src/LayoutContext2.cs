@@ -1,12 +1,12 @@
 /*
- * Layout state built around a required TextLayoutEngine2 and LayoutSettings; the offsets start at
+ * Layout state built around a required TextLayoutEngine2 and TextLayoutSettings; the offsets start at
  * zero and the scale at 100.
  */
 using System;
 
 internal sealed class LayoutContext2 {
     private TextLayoutEngine2 engine;
-    private LayoutSettings settings;
+    private TextLayoutSettings settings;
 
     private LineBreaker lineBreaker;
 
@@ -31,7 +31,7 @@ internal sealed class LayoutContext2 {
     /// <summary>
     /// Each argument is checked, the engine first, before either one is stored.
     /// </summary>
-    internal LayoutContext2(TextLayoutEngine2 layoutEngine, LayoutSettings layoutSettings) {
+    internal LayoutContext2(TextLayoutEngine2 layoutEngine, TextLayoutSettings layoutSettings) {
         if (layoutEngine == null) {
             throw new ArgumentNullException(StringLookup.Get(-1029638921));
         }

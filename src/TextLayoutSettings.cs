@@ -1,0 +1,7 @@
+/*
+ * TextLayoutSettings: the settings a LayoutContext2 lays text out with (held only; no member is
+ * read). LayoutSettings is the EAN barcode symbol, an unrelated class.
+ */
+internal sealed class TextLayoutSettings
+{
+}
