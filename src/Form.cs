@@ -568,6 +568,11 @@ internal sealed class EquationHost : ProxyBase, IEquationHost, IEquationSink, IE
 		formulaEngine = new FormulaEngine(this);
 		cache = new Dictionary<int, object>();
 	}
+
+	internal override ProxyBase CreateFrom(IEquationContext context)
+	{
+		return new EquationHost(context);
+	}
 }
 
 internal partial class ListBoxControl : WidgetElement
