@@ -306,6 +306,102 @@ internal sealed class NativeContext : SampleProcessor, System.IDisposable
         LcmsNative.CloseProfile(this.profileHandle);
     }
 
+    /// <summary>
+    /// Whether colours of this space can be converted to the profile's CMYK: device RGB (through
+    /// an sRGB source profile) and Lab (through a D50 Lab profile) can, other spaces cannot.
+    /// </summary>
+    internal override bool Process(NodeValue node)
+    {
+        return GetSection(node) != null;
+    }
+
+    /// <summary>
+    /// Converts one colour (RGB components 0..1, or L*a*b* values) to CMYK components 0..1, or
+    /// gives null for a space that cannot be converted.
+    /// </summary>
+    internal override double[] Process(NodeValue node, double[] values)
+    {
+        NativeContext.NativeSection section = GetSection(node);
+        if (section == null)
+        {
+            return null;
+        }
+        double[] cmyk = new double[4];
+        LcmsNative.DoTransform(section.ViewHandle, values, cmyk, 1u);
+        for (int i = 0; i < 4; i++)
+        {
+            // The float CMYK of the library runs from 0 to 100.
+            cmyk[i] /= 100d;
+        }
+        return cmyk;
+    }
+
+    /// <summary>
+    /// Converts length 8-bit RGB pixels to 8-bit CMYK pixels (four bytes each), or gives null for
+    /// a space that has no 8-bit transform.
+    /// </summary>
+    internal override byte[] Process(NodeValue node, byte[] data, int length)
+    {
+        NativeContext.NativeSection section = GetSection(node);
+        if (section == null || !section.IsMapped)
+        {
+            return null;
+        }
+        byte[] cmyk = new byte[length * 4];
+        LcmsNative.DoTransform(section.MapHandle, data, cmyk, (uint)length);
+        return cmyk;
+    }
+
+    /// <summary>
+    /// The transforms for a colour space, built on first use: one shared section for RGB, one per
+    /// Lab space object; null for any other space or when the transform cannot be built.
+    /// </summary>
+    private NativeContext.NativeSection GetSection(NodeValue node)
+    {
+        BlobSources.ColorSpaceKind kind = BlobSources.ClassifyColorSpace(node, 0);
+        if (kind == BlobSources.ColorSpaceKind.Rgb)
+        {
+            if (this.defaultSection == null)
+            {
+                this.defaultSection = CreateSection(kind, LcmsNative.CreateSRgbProfile(), LcmsNative.RgbFloatPixelType, LcmsNative.RgbPixelType);
+            }
+            return this.defaultSection.ViewHandle != System.IntPtr.Zero ? this.defaultSection : null;
+        }
+        if (kind != BlobSources.ColorSpaceKind.Lab)
+        {
+            return null;
+        }
+        NativeContext.NativeSection section;
+        if (!this.sections.TryGetValue(node, out section))
+        {
+            LcmsNative.CieXyy whitePoint = new LcmsNative.CieXyy { X = 0.3457, Y = 0.3585, Luminance = 1.0 };
+            section = CreateSection(kind, LcmsNative.CreateLab4Profile(ref whitePoint), LcmsNative.LabFloatPixelType, 0u);
+            this.sections[node] = section;
+        }
+        return section.ViewHandle != System.IntPtr.Zero ? section : null;
+    }
+
+    /// <summary>
+    /// Builds the double transform (ViewHandle) and, when byteFormat is not 0, the 8-bit transform
+    /// (MapHandle) from the source profile to this CMYK profile.
+    /// </summary>
+    private NativeContext.NativeSection CreateSection(BlobSources.ColorSpaceKind kind, System.IntPtr source, uint floatFormat, uint byteFormat)
+    {
+        NativeContext.NativeSection section = new NativeContext.NativeSection();
+        section.Handle = source;
+        section.Layout = kind;
+        if (source != System.IntPtr.Zero)
+        {
+            section.ViewHandle = LcmsNative.CreateTransform(source, floatFormat, this.profileHandle, LcmsNative.CmykFloatPixelType, this.intent, this.flags);
+            if (byteFormat != 0u)
+            {
+                section.MapHandle = LcmsNative.CreateTransform(source, byteFormat, this.profileHandle, LcmsNative.CmykPixelType, this.intent, this.flags);
+            }
+        }
+        section.IsMapped = section.MapHandle != System.IntPtr.Zero;
+        return section;
+    }
+
     private sealed class IdentityComparer : System.Collections.Generic.IEqualityComparer<NodeValue>
     {
         public bool Equals(NodeValue left, NodeValue right)
