@@ -35,28 +35,28 @@ namespace SelectPdf.Universal {
         /// Gets the canvas.
         /// </summary>
         /// <returns>The canvas.</returns>
-        internal override IPdfCanvas GetCanvas() {
+        internal override IPdfCanvas Canvas { get {
             // Content without an underlying page yields a null canvas instead of an exception, so
-            // callers of GetCanvas must handle null.
+            // callers of Canvas must handle null.
             if (content.GetPage() == null) {
                 return null;
             }
             return content.GetPage().GetCanvas();
-        }
+        } }
 
         /// <summary>
         /// Gets the PDF page.
         /// </summary>
         /// <value>The PDF page.</value>
-        internal override ContentBase GetPdfPage() {
+        internal override ContentBase Content { get {
             return content;
-        }
+        } }
 
         /// <summary>
         /// Gets the page index.
         /// </summary>
         /// <returns>The page index.</returns>
-        internal override int GetPageIndex() {
+        internal int GetPageIndex() {
             return PageIndex;
         }
 
@@ -251,7 +251,7 @@ namespace SelectPdf.Universal {
         public PdfCustomPageSize PageSize {
             get {
                 // get height and width
-                PageDimensions rectangle = content.GetPage().GetSize();
+                AssetIndex rectangle = content.GetPage().GetSize();
                 float width = rectangle.GetWidth();
                 rectangle = content.GetPage().GetSize();
                 // A new PdfCustomPageSize is returned, so changing it does not resize the page.
@@ -269,7 +269,7 @@ namespace SelectPdf.Universal {
         public PdfPageOrientation Orientation {
             get {
                 // get page size
-                PageDimensions rectangle = content.GetPage().GetSize();
+                AssetIndex rectangle = content.GetPage().GetSize();
                 // The page is Landscape only when its width is strictly greater than its height. A
                 // square page, for example 612 by 612, reports Portrait.
                 if (rectangle.GetWidth() > rectangle.GetHeight()) {
@@ -356,9 +356,9 @@ namespace SelectPdf.Universal {
         /// Gets the PDF document.
         /// </summary>
         /// <returns>The PDF document.</returns>
-        internal override PdfDocument GetPdfDocument() {
+        internal override PdfDocument Document { get {
             return GetDocument();
-        }
+        } }
 
         /// <summary>
         /// Handles the page element tagged PDF conditions.
