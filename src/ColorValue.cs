@@ -173,4 +173,118 @@ internal partial struct ColorValue
 	{
 		sharedCache = new Dictionary<int, object>();
 	}
+
+	/// <summary>
+	/// An opaque colour from red, green and blue bytes.
+	/// </summary>
+	internal ColorValue(byte redByte, byte greenByte, byte blueByte)
+		: this(255, redByte, greenByte, blueByte)
+	{
+	}
+
+	/// <summary>
+	/// Opaque black, the starting fill and stroke colour.
+	/// </summary>
+	internal static ColorValue eul()
+	{
+		return new ColorValue(255, 0, 0, 0);
+	}
+
+	internal byte GetRed()
+	{
+		return red;
+	}
+
+	internal byte GetGreen()
+	{
+		return green;
+	}
+
+	internal byte GetBlue()
+	{
+		return blue;
+	}
+
+	internal byte GetAlpha()
+	{
+		return alpha;
+	}
+
+	internal float GetCyan()
+	{
+		return cyan;
+	}
+
+	internal float GetMagenta()
+	{
+		return magenta;
+	}
+
+	internal float GetYellow()
+	{
+		return yellow;
+	}
+
+	internal float GetBlack()
+	{
+		return black;
+	}
+
+	internal float GetGray()
+	{
+		return gray;
+	}
+
+	/// <summary>
+	/// Derives the CMYK levels (black from the darkest channel, e.g. pure red gives 0, 1, 1, 0) and
+	/// the gray level (weighted 0.3, 0.59, 0.11) from red, green and blue.
+	/// </summary>
+	private void ApplyRgb(byte redByte, byte greenByte, byte blueByte)
+	{
+		float r = redByte / 255f;
+		float g = greenByte / 255f;
+		float b = blueByte / 255f;
+		black = 1f - Math.Max(r, Math.Max(g, b));
+		if (black < 1f)
+		{
+			cyan = (1f - r - black) / (1f - black);
+			magenta = (1f - g - black) / (1f - black);
+			yellow = (1f - b - black) / (1f - black);
+		}
+		else
+		{
+			cyan = 0f;
+			magenta = 0f;
+			yellow = 0f;
+		}
+		gray = 0.3f * r + 0.59f * g + 0.11f * b;
+	}
+
+	/// <summary>
+	/// Derives red, green and blue ((1 - c)(1 - k), ...) and the gray level from CMYK levels.
+	/// </summary>
+	private void ApplyCmyk(float cyanValue, float magentaValue, float yellowValue, float blackValue)
+	{
+		red = (byte)(255f * (1f - Math.Min(1f, cyanValue)) * (1f - Math.Min(1f, blackValue)));
+		green = (byte)(255f * (1f - Math.Min(1f, magentaValue)) * (1f - Math.Min(1f, blackValue)));
+		blue = (byte)(255f * (1f - Math.Min(1f, yellowValue)) * (1f - Math.Min(1f, blackValue)));
+		gray = (0.3f * red + 0.59f * green + 0.11f * blue) / 255f;
+	}
+
+	/// <summary>
+	/// Same defined flag, alpha, red, green and blue bytes and CMYK and gray levels.
+	/// </summary>
+	internal bool IsSameAs(ColorValue other)
+	{
+		return isDefined == other.isDefined && alpha == other.alpha && red == other.red && green == other.green && blue == other.blue
+			&& cyan == other.cyan && magenta == other.magenta && yellow == other.yellow && black == other.black && gray == other.gray;
+	}
+
+	/// <summary>
+	/// Whether two keys carry the same alpha, red, green and blue bytes.
+	/// </summary>
+	private static bool AreSame(NodeKey left, NodeKey right)
+	{
+		return left.GetA() == right.GetA() && left.GetR() == right.GetR() && left.GetG() == right.GetG() && left.GetB() == right.GetB();
+	}
 }
