@@ -50,4 +50,21 @@ internal partial class ShapeBase3
     {
         znf(text);
     }
+
+    /// <summary>
+    /// Common setup of every constructor: the shape starts visible and enabled.
+    /// </summary>
+    private void aolj()
+    {
+        IsVisible = true;
+        IsEnabled = true;
+    }
+
+    /// <summary>
+    /// Sets the text of the shape.
+    /// </summary>
+    internal void znf(string value)
+    {
+        text = value;
+    }
 }
