@@ -1,0 +1,7 @@
+/*
+ * axc: the vertical alignment of a TextRendererBase; it starts at Bottom.
+ */
+internal enum axc
+{
+	Bottom
+}

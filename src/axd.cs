@@ -1,0 +1,7 @@
+/*
+ * axd: the horizontal alignment of a TextRendererBase; it starts at Center.
+ */
+internal enum axd
+{
+	Center
+}
