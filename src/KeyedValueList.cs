@@ -49,7 +49,7 @@ internal sealed class KeyedValueList : RecordBase, IEquatable<KeyedValueList>
         var builder = new StringBuilder(StringLookup.sfz(-1029323797));
         builder.Append(StringLookup.sfz(-1029323819));
         // A space goes before the closing brace only when this call on the builder returns true.
-        if (__nb5409a4d7e0c92c67cc224db(builder))
+        if (AppendMembers(builder))
         {
             builder.Append(' ');
         }

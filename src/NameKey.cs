@@ -18,7 +18,7 @@ internal sealed partial class NameKey : RecordBase, System.IEquatable<NameKey>
 		// A space goes before the closing brace only when the helper returns true.
 		System.Text.StringBuilder sb = new System.Text.StringBuilder(StringLookup.sfz(-1029323950));
 		sb.Append(StringLookup.sfz(-1029323819));
-		if (__nb5409a4d7e0c92c67cc224db(sb))
+		if (AppendMembers(sb))
 		{
 			sb.Append(' ');
 		}

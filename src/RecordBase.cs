@@ -10,6 +10,17 @@ using System.Collections.Generic;
 
 internal abstract partial class RecordBase : System.IEquatable<RecordBase>
 {
+    protected RecordBase()
+    {
+    }
+
+    /// <summary>
+    /// Copy constructor of the derived records; the base holds no state of its own to copy.
+    /// </summary>
+    protected RecordBase(RecordBase original)
+    {
+    }
+
     #region Public Methods
 
     /// <summary>

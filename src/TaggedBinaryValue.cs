@@ -53,7 +53,7 @@ internal sealed class TaggedBinaryValue : RecordBase, IEquatable<TaggedBinaryVal
         var builder = new StringBuilder(StringLookup.sfz(-1029324587));
         builder.Append(StringLookup.sfz(-1029323819));
         // A space goes before the closing brace only when this call on the builder returns true.
-        if (__nb5409a4d7e0c92c67cc224db(builder))
+        if (AppendMembers(builder))
         {
             builder.Append(' ');
         }
