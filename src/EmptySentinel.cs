@@ -15,7 +15,7 @@ internal sealed partial class EmptySentinel : RecordBase, IEquatable<EmptySentin
     {
         StringBuilder stringBuilder = new StringBuilder(StringLookup.sfz(-1029323996));
         stringBuilder.Append(StringLookup.sfz(-1029323819));
-        if (this.HasContent(stringBuilder))
+        if (this.AppendMembers(stringBuilder))
         {
             stringBuilder.Append(' ');
         }

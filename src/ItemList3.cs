@@ -27,11 +27,11 @@ internal sealed partial class ItemList3 : RecordBase, IEquatable<ItemList3>
 
     public override string ToString()
     {
-        // The text is two looked-up strings, then whatever PrintMembers writes, then a space only
-        // if PrintMembers reports it wrote something, then a closing brace.
+        // The text is two looked-up strings, then whatever AppendMembers writes, then a space only
+        // if AppendMembers reports it wrote something, then a closing brace.
         StringBuilder builder = new StringBuilder(StringLookup.GetString(-1029323868));
         builder.Append(StringLookup.GetString(-1029323819));
-        if (this.PrintMembers(builder))
+        if (this.AppendMembers(builder))
         {
             builder.Append(' ');
         }
