@@ -19,4 +19,14 @@ internal sealed partial class SessionTimer : ColumnSpecBase
 		SetCreated(DateTime.Now);
 		SetModified(DateTime.Now);
 	}
+
+	internal void SetCreated(DateTime value)
+	{
+		created = value;
+	}
+
+	internal void SetModified(DateTime value)
+	{
+		modified = value;
+	}
 }
