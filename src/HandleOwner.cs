@@ -1,5 +1,6 @@
 /*
- * HandleOwner: the object that owns a native handle of a HandleEntry (held only, like HandleRef's wrapper).
+ * HandleOwner: the object that owns a native handle of a HandleEntry (held only, like HandleRef's
+ * wrapper).
  */
 internal sealed class HandleOwner
 {

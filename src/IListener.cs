@@ -1,5 +1,6 @@
 /*
- * IListener: marks equation contexts that hold a list of child items (ObjectListBase, IEquationSinkList).
+ * IListener: marks equation contexts that hold a list of child items (ObjectListBase,
+ * IEquationSinkList).
  */
 internal interface IListener
 {

@@ -1,5 +1,6 @@
 /*
- * INodeStore: marks an equation context that stores its properties by integer key (DictionaryStore).
+ * INodeStore: marks an equation context that stores its properties by integer key
+ * (DictionaryStore).
  */
 internal interface INodeStore
 {

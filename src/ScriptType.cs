@@ -1,6 +1,6 @@
 /*
- * ScriptType: the writing systems (plus mathematics, symbols and emoji) that FontFallbackTables maps
- * to fallback font families.
+ * ScriptType: the writing systems (plus mathematics, symbols and emoji) that FontFallbackTables
+ * maps to fallback font families.
  */
 internal enum ScriptType
 {

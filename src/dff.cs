@@ -1,5 +1,6 @@
 /*
- * dff: a layout option value (LayoutOptions holds three; ChangeEventArgs carries one); held only, no member is read.
+ * dff: a layout option value (LayoutOptions holds three; ChangeEventArgs carries one); held only,
+ * no member is read.
  */
 internal sealed class dff
 {
