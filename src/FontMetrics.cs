@@ -71,9 +71,10 @@ internal sealed class FontMetrics
 
 	/// <summary>
 	/// Reads the font at offset; null when the bytes are not a font with head, hhea, hmtx and cmap
-	/// tables.
+	/// tables. Without glyphs only the names, metrics and style are read, which is all an index of
+	/// installed fonts needs.
 	/// </summary>
-	internal static FontMetrics Read(byte[] data, uint offset)
+	internal static FontMetrics Read(byte[] data, uint offset, bool withGlyphs = true)
 	{
 		try
 		{
@@ -89,10 +90,14 @@ internal sealed class FontMetrics
 			m.IsItalic = (macStyle & 2) != 0;
 			m.Ascent = S16(data, hhea + 4);
 			m.Descent = S16(data, hhea + 6);
-			int metricCount = U16(data, hhea + 34);
-			m.advances = new ushort[metricCount];
-			for (int i = 0; i < metricCount; i++)
-				m.advances[i] = (ushort)U16(data, hmtx + i * 4);
+			if (withGlyphs)
+			{
+				int metricCount = U16(data, hhea + 34);
+				m.advances = new ushort[metricCount];
+				for (int i = 0; i < metricCount; i++)
+					m.advances[i] = (ushort)U16(data, hmtx + i * 4);
+				ReadCmap(data, cmap, m.glyphs);
+			}
 			int os2 = m.FindTable("OS/2");
 			if (os2 >= 0)
 			{
@@ -113,7 +118,6 @@ internal sealed class FontMetrics
 				m.ItalicAngle = (int)U32(data, post + 4) / 65536f;
 				m.IsFixedPitch = U32(data, post + 12) != 0;
 			}
-			ReadCmap(data, cmap, m.glyphs);
 			m.ReadNames();
 			if (string.IsNullOrEmpty(m.FamilyName))
 				return null;

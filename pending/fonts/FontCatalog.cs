@@ -103,7 +103,7 @@ internal static class FontCatalog
 							byte[] data = File.ReadAllBytes(file);
 							foreach (uint offset in FontMetrics.GetFontOffsets(data))
 							{
-								FontMetrics font = FontMetrics.Read(data, offset);
+								FontMetrics font = FontMetrics.Read(data, offset, false);
 								if (font != null)
 									fonts.Add(new Entry { FilePath = file, Offset = offset, FamilyName = font.FamilyName, IsBold = font.IsBold, IsItalic = font.IsItalic, Weight = font.Weight });
 							}
