@@ -15,11 +15,11 @@ internal sealed class ResourceTable2
     private List<ItemWrapper> entries = new List<ItemWrapper>();
     internal Dictionary<long, ItemWrapper> entriesById = new Dictionary<long, ItemWrapper>();
     /// <summary>
-    /// This map and pendingValues both use ReferenceComparer.Instance, so they agree on when two
+    /// This map and pendingValues both use ReferenceComparers.Instance, so they agree on when two
     /// values count as the same key.
     /// </summary>
-    private Dictionary<NodeValue, long> idsByValue = new Dictionary<NodeValue, long>(ReferenceComparer.Instance);
-    private HashSet<NodeValue> pendingValues = new HashSet<NodeValue>(ReferenceComparer.Instance);
+    private Dictionary<NodeValue, long> idsByValue = new Dictionary<NodeValue, long>(ReferenceComparers.Instance);
+    private HashSet<NodeValue> pendingValues = new HashSet<NodeValue>(ReferenceComparers.Instance);
 
     internal ResourceTable2()
     {
@@ -29,4 +29,24 @@ internal sealed class ResourceTable2
     /// Static, so every table shares this one lock object.
     /// </summary>
     protected static object syncRoot = new object();
+
+    /// <summary>
+    /// Registers the value as an indirect object and gives its reference; a value already
+    /// registered keeps its number. Numbers start at 1.
+    /// </summary>
+    internal ItemWrapper Add(NodeValue value)
+    {
+        long id;
+        if (idsByValue.TryGetValue(value, out id))
+        {
+            return entriesById[id];
+        }
+        id = ++nextId;
+        ItemWrapper reference = new ItemWrapper(value, new TreeNode2(id, 0));
+        entries.Add(reference);
+        entriesById[id] = reference;
+        idsByValue[value] = id;
+        Version++;
+        return reference;
+    }
 }

@@ -603,6 +603,32 @@ internal partial class PageLayoutBuilder : ColumnSpecBase
   internal PageLayoutBuilder()
   {
   }
+
+  /// <summary>
+  /// The page the destination points at.
+  /// </summary>
+  internal DocumentRenderer GetPage()
+  {
+    return this.page;
+  }
+
+  internal void SetPageIndex(int index)
+  {
+    this.pageIndex = index;
+  }
+
+  /// <summary>
+  /// The point on the page the destination shows at its top left.
+  /// </summary>
+  internal void SetLocation(FloatPoint value)
+  {
+    this.location = value;
+  }
+
+  internal void vms(FloatPoint value)
+  {
+    this.SetLocation(value);
+  }
 }
 
 internal sealed class ItemComparer2 : System.Collections.IComparer
@@ -890,25 +916,5 @@ internal sealed partial class BoolFlagSet : RecordBase, IEquatable<BoolFlagSet>
       return true;
     // Equal only when the base parts match and the two flag values are equal.
     return base.Equals((RecordBase) other) && EqualityComparer<bool>.Default.Equals(this.value, other.value);
-  }
-}
-
-/// <summary>
-/// Stores a glyph index, its advance, its text and its cluster value; all are set once in the
-/// constructor and never change.
-/// </summary>
-internal sealed class GlyphInfo
-{
-  private readonly int glyphIndex;
-  private readonly float advance;
-  private readonly string text;
-  private readonly int cluster;
-
-  public GlyphInfo(int glyphIndex, float advance, string text, int cluster)
-  {
-    this.glyphIndex = glyphIndex;
-    this.advance = advance;
-    this.text = text;
-    this.cluster = cluster;
   }
 }
