@@ -179,7 +179,7 @@ internal sealed class FontHandle
 	/// <summary>
 	/// Width of the text and the height of one line, in points.
 	/// </summary>
-	internal PageDimensions GetTextSize(string text)
+	internal AssetIndex GetTextSize(string text)
 	{
 		return font.jto(text ?? string.Empty, null);
 	}
