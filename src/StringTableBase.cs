@@ -1,0 +1,6 @@
+/*
+ * Base of the font tables that hold a list of strings.
+ */
+internal abstract class StringTableBase
+{
+}
