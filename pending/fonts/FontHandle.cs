@@ -63,7 +63,9 @@ internal sealed class FontHandle
 
 	internal static FontHandle CreateFromBytes(byte[] data, float size, FontStyleFlags style, DefaultValues options)
 	{
-		return new FontHandle(new EmbeddedFont(new MemoryStream(data), size, style), options);
+		FontHandle handle = new FontHandle(new EmbeddedFont(new MemoryStream(data), size, style), options);
+		handle.font.jto(style);
+		return handle;
 	}
 
 	/// <summary>
@@ -98,7 +100,7 @@ internal sealed class FontHandle
 		if (!embed || standard == null || standard.Substitute == null)
 			return font;
 		if (embeddedCopy == null)
-			embeddedCopy = new EmbeddedFont(new MemoryStream(standard.Substitute.Data), font.GetSize(), font.ajwl());
+			embeddedCopy = new EmbeddedFont(new MemoryStream(standard.Substitute.GetFontFile()), font.GetSize(), font.ajwl());
 		embeddedCopy.SetSize(font.GetSize());
 		embeddedCopy.jto(font.ajwl());
 		return embeddedCopy;
