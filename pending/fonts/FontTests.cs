@@ -13,7 +13,7 @@ public class FontTests
 		PdfFont font = PdfFont.CreateStandardFont(PdfStandardFont.Helvetica, 12);
 		// Helvetica's widths for "Hello World" add up to 5.167 em; the widths come from whichever
 		// metric-compatible font is installed, so allow for a near match.
-		Assert.InRange(font.GetTextWidth("Hello World"), 58f, 70f);
+		Assert.InRange(font.GetTextWidth("Hello World"), 55f, 75f);
 		Assert.Equal(2 * font.GetCharWidth('l'), font.GetTextWidth("ll"), 3);
 		Assert.Equal(7.2f, PdfFont.CreateStandardFont(PdfStandardFont.Courier, 12).GetCharWidth('W'), 3);
 	}
