@@ -16,6 +16,16 @@ internal sealed partial class LookupKey
 		style = x;
 	}
 
+	internal string umj()
+	{
+		return name;
+	}
+
+	internal FontStyleFlags2 anbt()
+	{
+		return style;
+	}
+
 	public static bool operator ==(LookupKey c, LookupKey x)
 	{
 		// Casting to object avoids calling this operator again; two nulls are equal, a null and a
