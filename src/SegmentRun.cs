@@ -10,4 +10,14 @@ internal sealed partial class SegmentRun : CodeTableBase {
     public SegmentRun(HuffmanNode node, ushort size) : base(node) {
         Initialize(size);
     }
+
+    /// <summary>
+    /// Makes room for size codes and their entries; the run starts empty.
+    /// </summary>
+    private void Initialize(ushort size) {
+        codes = new ushort[size];
+        entries = new CodeEntry[size];
+        limit = size;
+        count = 0;
+    }
 }

@@ -1,0 +1,6 @@
+/*
+ * One entry of a segment run, kept beside its code.
+ */
+internal struct CodeEntry
+{
+}
