@@ -15,4 +15,13 @@ internal sealed class OpenTypeHeaderTable : SizedTableBase
 	private FeatureListTable featureList;
 
 	private LookupListTable lookupList;
+
+	/// <summary>
+	/// Bytes of the header: the version and three list offsets, plus the feature variations
+	/// offset from version 1.1 on.
+	/// </summary>
+	internal override uint GetSize()
+	{
+		return majorVersion == 1 && minorVersion == 0 ? 10u : 14u;
+	}
 }

@@ -1,0 +1,6 @@
+/*
+ * The feature list of a layout table: the features and the lookups each uses.
+ */
+internal sealed class FeatureListTable
+{
+}
