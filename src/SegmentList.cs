@@ -55,4 +55,36 @@ internal partial class SegmentList
         // becomes 2.
         SetOffset(source.GetOffset() - from);
     }
+    internal List<SortItem> GetItems()
+    {
+        return items;
+    }
+    internal void SetItems(List<SortItem> value)
+    {
+        items = value;
+    }
+    internal List<string> GetTexts()
+    {
+        return texts;
+    }
+    internal void SetTexts(List<string> value)
+    {
+        texts = value;
+    }
+    internal void SetStart(int value)
+    {
+        start = value;
+    }
+    internal void SetLength(int value)
+    {
+        length = value;
+    }
+    internal int GetOffset()
+    {
+        return offset;
+    }
+    internal void SetOffset(int value)
+    {
+        offset = value;
+    }
 }
