@@ -1,0 +1,6 @@
+/*
+ * Base of the character map tables read from a font.
+ */
+internal abstract class CMapTableBase
+{
+}

@@ -1,0 +1,6 @@
+/*
+ * The font a recorded piece of text (TextGlyph) was drawn with.
+ */
+internal sealed class GlyphFont
+{
+}

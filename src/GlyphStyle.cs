@@ -1,0 +1,6 @@
+/*
+ * The style a recorded piece of text (TextGlyph) was drawn with.
+ */
+internal sealed class GlyphStyle
+{
+}

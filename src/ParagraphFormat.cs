@@ -1,0 +1,6 @@
+/*
+ * The format of a paragraph style.
+ */
+internal sealed class ParagraphFormat
+{
+}

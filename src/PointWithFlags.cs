@@ -1,0 +1,6 @@
+/*
+ * A point of a glyph outline with its flags (on or off the curve).
+ */
+internal struct PointWithFlags
+{
+}

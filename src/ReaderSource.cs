@@ -1,0 +1,6 @@
+/*
+ * The data a font structure reader (ReaderBase) reads from.
+ */
+internal class ReaderSource
+{
+}
