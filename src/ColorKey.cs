@@ -7,6 +7,31 @@ internal sealed partial class ColorKey
     private ushort part5;
     private ushort part6;
 
+    internal ushort GetFirst()
+    {
+        return part1;
+    }
+
+    internal ushort GetSecond()
+    {
+        return part2;
+    }
+
+    internal ushort GetThird()
+    {
+        return part3;
+    }
+
+    internal ushort GetFourth()
+    {
+        return part4;
+    }
+
+    internal ushort GetFifth()
+    {
+        return part5;
+    }
+
     /// <summary>
     /// Equal only to another ColorKey whose five getter values all match; null or any other type
     /// gives false.
