@@ -384,7 +384,7 @@ internal sealed class XrefTableReader
 			}
 			if (fileKey != null && !plainStreams && number != encryptNumber && !"XRef".Equals(Get(dictionary, "Type")))
 			{
-				data = Decrypt(StandardSecurity.ObjectKey(fileKey, (int)number, generation, aesStreams, revision), data, aesStreams);
+				data = StandardSecurity.Decrypt(StandardSecurity.ObjectKey(fileKey, (int)number, generation, aesStreams, revision), data, aesStreams);
 			}
 			streamData[dictionary] = data;
 		}
@@ -621,74 +621,13 @@ internal sealed class XrefTableReader
 			aesStrings = "AESV2".Equals(method) || "AESV3".Equals(method);
 			plainStrings = strF == "Identity";
 		}
-		if (revision >= 5)
-		{
-			byte[] pwd = StandardSecurity.Utf8Password(password);
-			byte[] u48 = Slice(u, 0, 48);
-			if (Equal(StandardSecurity.Hash(pwd, Slice(u, 32, 8), new byte[0], revision), u, 32))
-			{
-				fileKey = AesDecryptBlock(StandardSecurity.Hash(pwd, Slice(u, 40, 8), new byte[0], revision), (byte[])Get(encrypt, "UE"));
-			}
-			else if (Equal(StandardSecurity.Hash(pwd, Slice(o, 32, 8), u48, revision), o, 32))
-			{
-				fileKey = AesDecryptBlock(StandardSecurity.Hash(pwd, Slice(o, 40, 8), u48, revision), (byte[])Get(encrypt, "OE"));
-			}
-			return fileKey != null;
-		}
 		int keyBytes = Get(encrypt, "Length") is long ? (int)(long)Get(encrypt, "Length") / 8 : 5;
 		int permissions = (int)(long)Get(encrypt, "P");
 		List<object> ids = Get(Trailer, "ID") as List<object>;
 		byte[] fileId = ids != null && ids.Count > 0 ? Resolve(ids[0]) as byte[] ?? new byte[0] : new byte[0];
 		bool encryptMetadata = !false.Equals(Get(encrypt, "EncryptMetadata"));
-		string[] candidates = { password, OwnerToUserPassword(password, o, keyBytes) };
-		foreach (string candidate in candidates)
-		{
-			byte[] key = StandardSecurity.FileKey(candidate, o, permissions, fileId, revision, keyBytes, encryptMetadata, StandardSecurity.Padding);
-			if (Equal(StandardSecurity.UserValue(key, fileId, revision, StandardSecurity.Padding), u, revision == 2 ? 32 : 16))
-			{
-				fileKey = key;
-				return true;
-			}
-		}
-		return false;
-	}
-
-	/// <summary>
-	/// The user password that the O value holds, decrypted with the key of the owner password
-	/// (algorithm 7), without its padding.
-	/// </summary>
-	string OwnerToUserPassword(string owner, byte[] o, int keyBytes)
-	{
-		byte[] hash;
-		using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
-		{
-			hash = md5.ComputeHash(StandardSecurity.PadPassword(owner, StandardSecurity.Padding));
-			for (int i = 0; revision >= 3 && i < 50; i++)
-			{
-				hash = md5.ComputeHash(hash, 0, keyBytes);
-			}
-		}
-		byte[] key = Slice(hash, 0, revision >= 3 ? keyBytes : 5);
-		byte[] value = Slice(o, 0, 32);
-		for (int round = revision >= 3 ? 19 : 0; round >= 0; round--)
-		{
-			byte[] k = new byte[key.Length];
-			for (int i = 0; i < k.Length; i++)
-			{
-				k[i] = (byte)(key[i] ^ round);
-			}
-			value = StandardSecurity.Rc4(k, value);
-		}
-		int length = 32;
-		for (int n = 0; n <= 32; n++)
-		{
-			if (Equal(Slice(value, n, 32 - n), StandardSecurity.Padding, 32 - n))
-			{
-				length = n;
-				break;
-			}
-		}
-		return System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(value, 0, length);
+		fileKey = StandardSecurity.Authenticate(password ?? string.Empty, revision, keyBytes, o, u, Get(encrypt, "OE") as byte[], Get(encrypt, "UE") as byte[], permissions, fileId, encryptMetadata, StandardSecurity.Padding);
+		return fileKey != null;
 	}
 
 	/// <summary>
@@ -699,7 +638,7 @@ internal sealed class XrefTableReader
 		byte[] text = value as byte[];
 		if (text != null)
 		{
-			return plainStrings ? text : Decrypt(key, text, aesStrings);
+			return plainStrings ? text : StandardSecurity.Decrypt(key, text, aesStrings);
 		}
 		List<object> array = value as List<object>;
 		for (int i = 0; array != null && i < array.Count; i++)
@@ -715,62 +654,5 @@ internal sealed class XrefTableReader
 			}
 		}
 		return value;
-	}
-
-	static byte[] Decrypt(byte[] key, byte[] data, bool aes)
-	{
-		if (!aes)
-		{
-			return StandardSecurity.Rc4(key, data);
-		}
-		if (data.Length < 32)
-		{
-			return new byte[0];
-		}
-		using (System.Security.Cryptography.Aes cipher = System.Security.Cryptography.Aes.Create())
-		{
-			cipher.Mode = System.Security.Cryptography.CipherMode.CBC;
-			cipher.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
-			using (System.Security.Cryptography.ICryptoTransform t = cipher.CreateDecryptor(key, Slice(data, 0, 16)))
-			{
-				return t.TransformFinalBlock(data, 16, data.Length - 16);
-			}
-		}
-	}
-
-	static byte[] AesDecryptBlock(byte[] key, byte[] data)
-	{
-		using (System.Security.Cryptography.Aes cipher = System.Security.Cryptography.Aes.Create())
-		{
-			cipher.Mode = System.Security.Cryptography.CipherMode.CBC;
-			cipher.Padding = System.Security.Cryptography.PaddingMode.None;
-			using (System.Security.Cryptography.ICryptoTransform t = cipher.CreateDecryptor(key, new byte[16]))
-			{
-				return t.TransformFinalBlock(data, 0, 32);
-			}
-		}
-	}
-
-	static byte[] Slice(byte[] data, int start, int count)
-	{
-		byte[] part = new byte[Math.Max(0, Math.Min(count, data.Length - start))];
-		Array.Copy(data, start, part, 0, part.Length);
-		return part;
-	}
-
-	static bool Equal(byte[] a, byte[] b, int count)
-	{
-		if (a.Length < count || b.Length < count)
-		{
-			return false;
-		}
-		for (int i = 0; i < count; i++)
-		{
-			if (a[i] != b[i])
-			{
-				return false;
-			}
-		}
-		return true;
 	}
 }

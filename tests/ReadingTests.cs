@@ -98,7 +98,7 @@ public class ReadingTests
 		else
 		{
 			byte[] o = StandardSecurity.OwnerValue(owner, user, revision, 16, StandardSecurity.Padding);
-			key = StandardSecurity.FileKey(user, o, p, id, revision, 16, true, StandardSecurity.Padding);
+			key = StandardSecurity.FileKey(StandardSecurity.PadPassword(user, StandardSecurity.Padding), o, p, id, revision, 16, true);
 			byte[] u = StandardSecurity.UserValue(key, id, revision, StandardSecurity.Padding);
 			enc = "<< /Filter /Standard /V " + (aes ? 4 : 2) + " /R " + revision + " /Length 128" + (aes ? " /CF << /StdCF << /CFM /AESV2 >> >> /StmF /StdCF /StrF /StdCF" : "") + " /P " + p
 				+ " /O <" + Convert.ToHexString(o) + "> /U <" + Convert.ToHexString(u) + "> >>";
