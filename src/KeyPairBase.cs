@@ -1,9 +1,9 @@
 internal abstract partial class KeyPairBase
 {
-   internal FieldElement first;
-   internal FieldElement second;
+   internal ox first;
+   internal ox second;
 
-   public abstract FieldElement Resolve(BigNumber2 value);
+   public abstract ox Resolve(BigNumber2 value);
 
    public abstract PairedValueBase CreateValue(BigNumber2 x, BigNumber2 y, bool flag);
 
@@ -30,5 +30,53 @@ internal abstract partial class KeyPairBase
       // Swapping first and second gives the same hash. Both must be non-null, or this throws
       // NullReferenceException.
       return this.first.GetHashCode() ^ this.second.GetHashCode();
+   }
+
+   /// <summary>
+   /// The curve coefficient a.
+   /// </summary>
+   internal ox afqx()
+   {
+      return this.first;
+   }
+
+   /// <summary>
+   /// The point at infinity of this curve.
+   /// </summary>
+   internal abstract PairedValueBase GetInfinity();
+
+   /// <summary>
+   /// Same coefficients.
+   /// </summary>
+   protected bool EqualsCore(KeyPairBase other)
+   {
+      return this.first.Equals(other.first) && this.second.Equals(other.second);
+   }
+
+   /// <summary>
+   /// Reads a point's encoding: 0x00 (infinity), 0x02/0x03 and X (compressed, the last bit of
+   /// the prefix choosing y), or 0x04, X and Y.
+   /// </summary>
+   internal PairedValueBase Resolve(byte[] encoded)
+   {
+      if (encoded.Length == 1 && encoded[0] == 0)
+      {
+         return this.GetInfinity();
+      }
+      int size = encoded[0] == 4 ? (encoded.Length - 1) / 2 : encoded.Length - 1;
+      byte[] x = new byte[size + 1];
+      System.Array.Copy(encoded, 1, x, 1, size);
+      switch (encoded[0])
+      {
+         case 2:
+         case 3:
+            return this.CreateValue(encoded[0] & 1, new BigNumber2(x));
+         case 4:
+            byte[] y = new byte[size + 1];
+            System.Array.Copy(encoded, 1 + size, y, 1, size);
+            return this.CreateValue(new BigNumber2(x), new BigNumber2(y), false);
+         default:
+            throw new System.FormatException(StringLookup.sfz(-1029529772));
+      }
    }
 }

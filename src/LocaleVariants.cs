@@ -40,6 +40,8 @@ internal sealed class LocaleVariants
 
 	private ViewerPreferenceSet viewerPreferences;
 
+	private DocumentSecuritySettings security;
+
 	internal PdfCompressionCode Compression;
 
 	internal string FileName;
@@ -68,6 +70,7 @@ internal sealed class LocaleVariants
 		settings = new WriterOptions();
 		information = null;
 		viewerPreferences = null;
+		security = null;
 		locked = false;
 		Compression = defaults.Compression;
 	}
@@ -116,8 +119,24 @@ internal sealed class LocaleVariants
 	{
 		if (closed)
 		{
-			throw new ObjectDisposedException(GetType().Name);
+			throw new SelectPdf.Universal.PdfDocumentException("The document is closed.");
 		}
+	}
+
+	/// <summary>
+	/// The check templates make before an element is added to them: the document is still open.
+	/// </summary>
+	internal void CheckState()
+	{
+		ThrowIfClosed();
+	}
+
+	/// <summary>
+	/// The check the font collection makes before a font is added: the document is still open.
+	/// </summary>
+	internal void EnsureNotInitialized()
+	{
+		ThrowIfClosed();
 	}
 
 	internal void SetCompression(PdfCompressionCode code)
@@ -157,6 +176,26 @@ internal sealed class LocaleVariants
 			viewerPreferences = new ViewerPreferenceSet();
 		}
 		return viewerPreferences;
+	}
+
+	/// <summary>
+	/// The security settings (passwords, permissions, key length), created on first use.
+	/// </summary>
+	internal DocumentSecuritySettings GetSecurity()
+	{
+		if (security == null)
+		{
+			security = new DocumentSecuritySettings();
+		}
+		return security;
+	}
+
+	/// <summary>
+	/// The settings that hold the document passwords (the security settings).
+	/// </summary>
+	internal DocumentSecuritySettings GetFormHelper()
+	{
+		return GetSecurity();
 	}
 
 	internal string GetDocumentSubject()
@@ -298,7 +337,6 @@ internal sealed class LocaleVariants
 			foreach (PageContent page in pages)
 			{
 				page.Content.Dispose();
-				page._pdfDocument = null;
 			}
 			pages.Clear();
 		}
