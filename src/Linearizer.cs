@@ -578,61 +578,11 @@ internal sealed class Linearizer
 
 	/// <summary>
 	/// The value in PDF syntax, references given their new numbers (null for an object that is
-	/// not written).
+	/// not written), strings encrypted for the object being written.
 	/// </summary>
 	private string Serialize(object value)
 	{
-		if (value == null)
-		{
-			return "null";
-		}
-		if (value is bool)
-		{
-			return (bool)value ? "true" : "false";
-		}
-		if (value is long)
-		{
-			return ((long)value).ToString(CultureInfo.InvariantCulture);
-		}
-		if (value is double)
-		{
-			return ((double)value).ToString("0.######", CultureInfo.InvariantCulture);
-		}
-		if (value is string)
-		{
-			StringBuilder name = new StringBuilder("/");
-			foreach (char c in (string)value)
-			{
-				name.Append(c > 32 && c < 127 && c != '#' && !ObjectReader.IsDelimiter(c) ? c.ToString() : "#" + ((int)c).ToString("X2"));
-			}
-			return name.ToString();
-		}
-		if (value is byte[])
-		{
-			byte[] text = current > 0 ? reader.EncryptFor(current, (byte[])value, false) : (byte[])value;
-			return "<" + BitConverter.ToString(text).Replace("-", "") + ">";
-		}
-		if (value is TreeNode2)
-		{
-			int number;
-			return numbers.TryGetValue(((TreeNode2)value).ObjectNumber, out number) ? number + " 0 R" : "null";
-		}
-		StringBuilder sb = new StringBuilder();
-		if (value is List<object>)
-		{
-			sb.Append('[');
-			foreach (object item in (List<object>)value)
-			{
-				sb.Append(sb.Length > 1 ? " " : "").Append(Serialize(item));
-			}
-			return sb.Append(']').ToString();
-		}
-		sb.Append("<<");
-		foreach (KeyValuePair<string, object> entry in (Dictionary<string, object>)value)
-		{
-			sb.Append(' ').Append(Serialize(entry.Key)).Append(' ').Append(Serialize(entry.Value));
-		}
-		return sb.Append(" >>").ToString();
+		return reader.Serialize(value, n => numbers.TryGetValue(n, out int number) ? number : 0, current);
 	}
 
 	private static byte[] Latin(string text)

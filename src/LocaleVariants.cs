@@ -299,6 +299,8 @@ internal sealed class LocaleVariants
 			page._displayHeader = source._displayHeader;
 			page._displayFooter = source._displayFooter;
 			source.Content.WriteTo(page.Content);
+			page.Source = source.Source;
+			page.Resources = source.Resources;
 			InsertPage(-1, page);
 		}
 	}
@@ -387,12 +389,14 @@ internal sealed class LocaleVariants
 			+ InfoEntry("Subject", data.GetSubject()) + InfoEntry("Keywords", data.GetKeywords()) + InfoEntry("Producer", data.GetProducer())
 			+ InfoEntry("CreationDate", DateString(data.GetCreationDate())) + " >>");
 
+		Dictionary<XrefTableReader, Dictionary<long, int>> imported = new Dictionary<XrefTableReader, Dictionary<long, int>>();
 		for (int i = 0; i < pages.Count; i++)
 		{
 			PageContent page = pages[i];
+			string resources = page.Source == null ? "<< >>" : WriteImported(writer, output, page.Source, page.Resources, imported);
 			writer.WriteObject(output, pageObjects[i], "<< /Type /Page /Parent " + tree + " 0 R /MediaBox [0 0 "
 				+ WriterState.Number(page.Size.GetWidth()) + " " + WriterState.Number(page.Size.GetHeight())
-				+ "] /Rotate " + page.GetRotation() + " /Resources << >> /Contents " + contentObjects[i] + " 0 R >>");
+				+ "] /Rotate " + page.GetRotation() + " /Resources " + resources + " /Contents " + contentObjects[i] + " 0 R >>");
 			writer.WriteStreamObject(output, contentObjects[i], "", page.Content.ToArray(), Compression);
 		}
 		writer.WriteXrefAndTrailer(output, catalog, info, settings.GetXRefKind(), Compression);
@@ -478,7 +482,7 @@ internal sealed class LocaleVariants
 		ThrowIfClosed();
 		XrefTableReader reader = OpenReader(stream);
 		List<PageContent> loaded = new List<PageContent>();
-		AddPages(reader, PageTree(reader), null, null, loaded, new HashSet<Dictionary<string, object>>());
+		AddPages(reader, PageTree(reader), null, null, null, loaded, new HashSet<Dictionary<string, object>>());
 		foreach (PageContent page in loaded)
 		{
 			InsertPage(-1, page);
@@ -508,7 +512,7 @@ internal sealed class LocaleVariants
 		return tree;
 	}
 
-	private void AddPages(XrefTableReader reader, Dictionary<string, object> node, List<object> mediaBox, object rotate, List<PageContent> loaded, HashSet<Dictionary<string, object>> seen)
+	private void AddPages(XrefTableReader reader, Dictionary<string, object> node, List<object> mediaBox, object rotate, object resources, List<PageContent> loaded, HashSet<Dictionary<string, object>> seen)
 	{
 		if (node == null || !seen.Add(node))
 		{
@@ -516,12 +520,13 @@ internal sealed class LocaleVariants
 		}
 		mediaBox = reader.Get(node, "MediaBox") as List<object> ?? mediaBox;
 		rotate = reader.Get(node, "Rotate") ?? rotate;
+		resources = node.ContainsKey("Resources") ? node["Resources"] : resources;
 		List<object> kids = reader.Get(node, "Kids") as List<object>;
 		if (kids != null && !"Page".Equals(reader.Get(node, "Type")))
 		{
 			foreach (object kid in kids)
 			{
-				AddPages(reader, reader.Resolve(kid) as Dictionary<string, object>, mediaBox, rotate, loaded, seen);
+				AddPages(reader, reader.Resolve(kid) as Dictionary<string, object>, mediaBox, rotate, resources, loaded, seen);
 			}
 			return;
 		}
@@ -532,6 +537,9 @@ internal sealed class LocaleVariants
 		}
 		PageContent page = new PageContent(this, new AssetIndex(box[2] - box[0], box[3] - box[1]), null);
 		page.SetRotation(rotate is long ? (int)(long)rotate : 0);
+		reader.Load(resources);
+		page.Source = resources == null ? null : reader;
+		page.Resources = resources;
 		if (box[0] != 0f || box[1] != 0f)
 		{
 			byte[] shift = Encoding.ASCII.GetBytes("1 0 0 1 " + WriterState.Number(-box[0]) + " " + WriterState.Number(-box[1]) + " cm\n");
@@ -548,5 +556,47 @@ internal sealed class LocaleVariants
 			}
 		}
 		loaded.Add(page);
+	}
+
+	/// <summary>
+	/// Writes the objects a loaded page's resources refer to (once per source document) as new
+	/// objects, stream data as they were read, and gives the resource dictionary with the new
+	/// numbers.
+	/// </summary>
+	private static string WriteImported(WriterState writer, Stream output, XrefTableReader source, object resources, Dictionary<XrefTableReader, Dictionary<long, int>> imported)
+	{
+		Dictionary<long, int> numbers;
+		if (!imported.TryGetValue(source, out numbers))
+		{
+			imported[source] = numbers = new Dictionary<long, int>();
+		}
+		Queue<long> pending = new Queue<long>();
+		Func<long, int> number = original =>
+		{
+			int n;
+			if (!numbers.TryGetValue(original, out n) && source.GetObject(original) != null)
+			{
+				numbers[original] = n = writer.ReserveObject();
+				pending.Enqueue(original);
+			}
+			return n;
+		};
+		string text = source.Serialize(source.Resolve(resources) ?? new Dictionary<string, object>(), number, 0);
+		while (pending.Count > 0)
+		{
+			long original = pending.Dequeue();
+			object value = source.GetObject(original);
+			byte[] data = source.GetRawStreamData(value as Dictionary<string, object>);
+			if (data == null)
+			{
+				writer.WriteObject(output, numbers[original], source.Serialize(value, number, 0));
+				continue;
+			}
+			Dictionary<string, object> entries = new Dictionary<string, object>((Dictionary<string, object>)value);
+			entries.Remove("Length");
+			string dictionary = source.Serialize(entries, number, 0);
+			writer.WriteStreamObject(output, numbers[original], dictionary.Substring(2, dictionary.Length - 4).Trim(), data, PdfCompressionCode.NoCompression);
+		}
+		return text;
 	}
 }

@@ -26,6 +26,13 @@ internal sealed class PageContent : ContentBase
 	internal readonly MemoryStream Content = new MemoryStream();
 
 	/// <summary>
+	/// For a page read from a PDF: the reader holding its objects and its resource dictionary.
+	/// </summary>
+	internal XrefTableReader Source;
+
+	internal object Resources;
+
+	/// <summary>
 	/// A page of the given size; a landscape orientation turns the size so that it is wider than
 	/// tall, a portrait one so that it is at least as tall as wide.
 	/// </summary>

@@ -243,6 +243,36 @@ internal sealed class XrefTableReader
 	}
 
 	/// <summary>
+	/// Reads every object the value refers to, directly or through others, so that they stay
+	/// available when the stream is closed.
+	/// </summary>
+	internal void Load(object value)
+	{
+		TreeNode2 reference = value as TreeNode2;
+		if (reference != null)
+		{
+			if (!objects.ContainsKey(reference.ObjectNumber))
+			{
+				Load(GetObject(reference.ObjectNumber));
+			}
+		}
+		else if (value is List<object>)
+		{
+			foreach (object item in (List<object>)value)
+			{
+				Load(item);
+			}
+		}
+		else if (value is Dictionary<string, object>)
+		{
+			foreach (object item in ((Dictionary<string, object>)value).Values)
+			{
+				Load(item);
+			}
+		}
+	}
+
+	/// <summary>
 	/// The value an indirect reference points at (following references to references); any other
 	/// value as it is.
 	/// </summary>
@@ -638,6 +668,66 @@ internal sealed class XrefTableReader
 		bool encryptMetadata = !false.Equals(Get(encrypt, "EncryptMetadata"));
 		fileKey = StandardSecurity.Authenticate(password ?? string.Empty, revision, keyBytes, o, u, Get(encrypt, "OE") as byte[], Get(encrypt, "UE") as byte[], permissions, fileId, encryptMetadata, StandardSecurity.Padding);
 		return fileKey != null;
+	}
+
+	/// <summary>
+	/// The value in PDF syntax. A reference gets the number <paramref name="number"/> gives for the
+	/// object (null for 0); strings are encrypted for object <paramref name="owner"/> when it is
+	/// not 0.
+	/// </summary>
+	internal string Serialize(object value, Func<long, int> number, int owner)
+	{
+		if (value == null)
+		{
+			return "null";
+		}
+		if (value is bool)
+		{
+			return (bool)value ? "true" : "false";
+		}
+		if (value is long)
+		{
+			return ((long)value).ToString(CultureInfo.InvariantCulture);
+		}
+		if (value is double)
+		{
+			return ((double)value).ToString("0.######", CultureInfo.InvariantCulture);
+		}
+		if (value is string)
+		{
+			StringBuilder name = new StringBuilder("/");
+			foreach (char c in (string)value)
+			{
+				name.Append(c > 32 && c < 127 && c != '#' && !ObjectReader.IsDelimiter(c) ? c.ToString() : "#" + ((int)c).ToString("X2"));
+			}
+			return name.ToString();
+		}
+		if (value is byte[])
+		{
+			byte[] text = owner > 0 ? EncryptFor(owner, (byte[])value, false) : (byte[])value;
+			return "<" + BitConverter.ToString(text).Replace("-", "") + ">";
+		}
+		if (value is TreeNode2)
+		{
+			int target = number(((TreeNode2)value).ObjectNumber);
+			return target > 0 ? target + " 0 R" : "null";
+		}
+		StringBuilder sb = new StringBuilder();
+		if (value is List<object>)
+		{
+			sb.Append('[');
+			foreach (object item in (List<object>)value)
+			{
+				sb.Append(sb.Length > 1 ? " " : "").Append(Serialize(item, number, owner));
+			}
+			return sb.Append(']').ToString();
+		}
+		sb.Append("<<");
+		foreach (KeyValuePair<string, object> entry in (Dictionary<string, object>)value)
+		{
+			sb.Append(' ').Append(Serialize(entry.Key, number, owner)).Append(' ').Append(Serialize(entry.Value, number, owner));
+		}
+		return sb.Append(" >>").ToString();
 	}
 
 	/// <summary>

@@ -73,6 +73,28 @@ public class ReadingTests
 	}
 
 	[Fact]
+	public void AppendKeepsResources()
+	{
+		string[] objects = { "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 /Resources << /Font << /F1 4 0 R >> >> >>",
+			"<< /Type /Page /Parent 2 0 R /MediaBox [0 0 200 100] >>", "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>" };
+		StringBuilder pdf = new StringBuilder("%PDF-1.4\n");
+		StringBuilder xref = new StringBuilder("xref\n0 5\n0000000000 65535 f\r\n");
+		for (int i = 0; i < objects.Length; i++)
+		{
+			xref.Append(pdf.Length.ToString("D10")).Append(" 00000 n\r\n");
+			pdf.Append(i + 1).Append(" 0 obj\n").Append(objects[i]).Append("\nendobj\n");
+		}
+		string file = pdf.ToString() + xref + "trailer\n<< /Size 5 /Root 1 0 R >>\nstartxref\n" + pdf.Length + "\n%%EOF\n";
+		LocaleVariants target = NewDocument(1, 300f, "1 1 m");
+		target.LoadFromStreamBytes(new MemoryStream(Encoding.ASCII.GetBytes(file)));
+		XrefTableReader reader = new XrefTableReader(new MemoryStream(target.ToBytes()));
+		reader.ReadDocument(null);
+		Dictionary<string, object> page = reader.Resolve(((List<object>)reader.Get(reader.Get(reader.Get(reader.Trailer, "Root") as Dictionary<string, object>, "Pages") as Dictionary<string, object>, "Kids"))[1]) as Dictionary<string, object>;
+		Dictionary<string, object> font = reader.Get(reader.Get(reader.Get(page, "Resources") as Dictionary<string, object>, "Font") as Dictionary<string, object>, "F1") as Dictionary<string, object>;
+		Assert.Equal("Helvetica", reader.Get(font, "BaseFont"));
+	}
+
+	[Fact]
 	public void LinearizedSaveCountsAgain()
 	{
 		XrefTableReader reader = new XrefTableReader(new MemoryStream(NewDocument(3, 300f, "1 1 m").ToBytes()));
