@@ -73,18 +73,18 @@ internal partial class ObjectCollection3 : EncodedValue2, IEnumerable
 	internal IdentifiedValue this[int index] => (IdentifiedValue)items[index];
 
 	/// <summary>
-	/// The set inside a tagged value: an explicit tag's single element (a set itself, or one
-	/// element made into a set), or the elements an implicit tag holds.
+	/// The set inside a tagged value: read explicitly, the tag's one element is the set; read
+	/// implicitly, the tag's elements are the set's (one element when the reader saw one).
 	/// </summary>
 	internal static ObjectCollection3 GetInstance(TaggedObject tagged, bool isExplicit)
 	{
 		IdentifiedValue inner = tagged.ToEncodedValue();
-		if (inner is ObjectCollection3 set && (isExplicit || tagged.IsExplicit))
+		if (isExplicit)
 		{
-			return set;
+			return (ObjectCollection3)inner.Identity();
 		}
 		ObjectCollection3 result = new ObjectCollection3(1);
-		if (inner is NodeList list)
+		if (!tagged.IsExplicit && inner is NodeList list)
 		{
 			foreach (object item in list)
 			{

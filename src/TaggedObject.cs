@@ -64,7 +64,8 @@ internal class TaggedObject : EncodedValue2, IVersionedItem, IStyleSource
         switch ((ValueKind)version)
         {
             case ValueKind.Sequence:
-                return NodeList.GetInstance(Value);
+                // Read implicitly, the tag's elements are the sequence's.
+                return IsExplicit ? NodeList.Of(Value) : NodeList.GetInstance(Value);
             case ValueKind.Set:
                 return ObjectCollection3.GetInstance(this, false);
             case ValueKind.OctetString:
