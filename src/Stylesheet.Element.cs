@@ -1,6 +1,7 @@
 /*
  * Stylesheet: the base of the tagged-structure elements (SceneNode) that drawn content, pages and
- * annotations are tagged with.
+ * annotations are tagged with. (The file is not named Stylesheet.cs because StyleSheet.cs holds
+ * another type and the build compares file names without case.)
  */
 
 /// <summary>
