@@ -49,4 +49,17 @@ internal sealed class DescribedValue : IdentifiedValue
    {
       return new ContextValue(this.kind == 4, this.kind, this.value);
    }
+
+   /// <summary>
+   /// The name in a tagged value: its tag is the kind, its content the value.
+   /// </summary>
+   internal static DescribedValue GetInstance(object obj)
+   {
+      if (obj == null || obj is DescribedValue)
+      {
+         return (DescribedValue)obj;
+      }
+      TaggedObject tagged = TaggedObject.GetInstance(obj);
+      return new DescribedValue(tagged.GetVersion(), tagged.ToEncodedValue());
+   }
 }

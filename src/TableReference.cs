@@ -26,4 +26,21 @@ internal sealed class TableReference : IdentifiedValue
 	private ByteData data;
 
 	private BitStringValue signature;
+
+	internal static TableReference GetInstance(object obj)
+	{
+		if (obj == null || obj is TableReference)
+		{
+			return (TableReference)obj;
+		}
+		return new TableReference(NodeList.GetInstance(obj));
+	}
+
+	/// <summary>
+	/// SEQUENCE { names, number, bit string OPTIONAL }.
+	/// </summary>
+	public override EncodedValue2 Identity()
+	{
+		return NodeList.Of(this.key, this.data, this.signature);
+	}
 }
