@@ -21,4 +21,12 @@ internal sealed class StreamSelector : IdentifiedValue
 	private IdentifiedValue inner;
 
 	private int version;
+
+	/// <summary>
+	/// The choice as an implicitly tagged value (tag 0 names, otherwise a relative name).
+	/// </summary>
+	public override EncodedValue2 Identity()
+	{
+		return new ContextValue(false, version, inner);
+	}
 }

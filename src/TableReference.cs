@@ -13,7 +13,7 @@ internal sealed class TableReference : IdentifiedValue
 		{
 			throw new ArgumentException(StringLookup.Get(-1029511335) + sequence.Count());
 		}
-		this.key = ReferenceKey.FromObject(sequence[0]);
+		this.key = ArgumentLoader.FromObject(sequence[0]);
 		this.data = ByteData.FromObject(sequence[1]);
 		if (sequence.Count() == 3)
 		{
@@ -21,7 +21,7 @@ internal sealed class TableReference : IdentifiedValue
 		}
 	}
 
-	private ReferenceKey key;
+	private ArgumentLoader key;
 
 	private ByteData data;
 
