@@ -1,8 +1,10 @@
 /*
  * The document engine behind PdfDocument: it keeps the pages, the document-level settings
- * (standard, compression, default page margins, image options, file name, language) and the
- * closed state, and writes the whole document as a PDF file: catalog, page tree, one page object
- * and content stream per page, information dictionary, cross-reference table and trailer.
+ * (standard, compression, default page margins, image options, file name, language), the document
+ * information, viewer preferences and security settings, and the closed state. It writes the whole
+ * document as a PDF file: catalog, page tree, one page object and content stream per page,
+ * information dictionary, cross-reference table or stream and trailer. It also reads PDF files
+ * back to count or append their pages.
  */
 using System;
 using System.Collections.Generic;
@@ -90,11 +92,6 @@ internal sealed class LocaleVariants
 			settings.Set(XRefStorageKind.CrossReferenceTable);
 			settings.Set(code == PdfStandardCode.PdfA ? FrameworkVersion.Version1_4 : FrameworkVersion.Version1_3);
 		}
-	}
-
-	internal PdfStandardCode GetLevel()
-	{
-		return level;
 	}
 
 	/// <summary>
