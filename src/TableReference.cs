@@ -13,7 +13,7 @@ internal sealed class TableReference : IdentifiedValue
 		{
 			throw new ArgumentException(StringLookup.Get(-1029511335) + sequence.Count());
 		}
-		this.key = ReferenceKey.FromObject(sequence[0]);
+		this.key = ArgumentLoader.FromObject(sequence[0]);
 		this.data = ByteData.FromObject(sequence[1]);
 		if (sequence.Count() == 3)
 		{
@@ -21,9 +21,26 @@ internal sealed class TableReference : IdentifiedValue
 		}
 	}
 
-	private ReferenceKey key;
+	private ArgumentLoader key;
 
 	private ByteData data;
 
 	private BitStringValue signature;
+
+	internal static TableReference GetInstance(object obj)
+	{
+		if (obj == null || obj is TableReference)
+		{
+			return (TableReference)obj;
+		}
+		return new TableReference(NodeList.GetInstance(obj));
+	}
+
+	/// <summary>
+	/// SEQUENCE { names, number, bit string OPTIONAL }.
+	/// </summary>
+	public override EncodedValue2 Identity()
+	{
+		return NodeList.Of(this.key, this.data, this.signature);
+	}
 }
