@@ -544,4 +544,45 @@ internal sealed partial class PdfDocumentReader
 		readerOptions = x;
 		objectCache = new Dictionary<long, LongHandle>();
 	}
+
+	/// <summary>
+	/// The position of the %PDF- header within the first 1024 bytes, or -1.
+	/// </summary>
+	private int andr()
+	{
+		byte[] head = new byte[1024];
+		stream.Position = 0L;
+		int length = stream.Read(head, 0, head.Length);
+		return System.Text.Encoding.ASCII.GetString(head, 0, length).IndexOf("%PDF-", StringComparison.Ordinal);
+	}
+
+	/// <summary>
+	/// Builds the byte-level reader over the stream.
+	/// </summary>
+	private ObjectReader andk()
+	{
+		objectReader = new ObjectReader(stream);
+		return objectReader;
+	}
+
+	/// <summary>
+	/// Builds the lexer over the byte-level reader.
+	/// </summary>
+	private PdfLexer andl()
+	{
+		lexer = new PdfLexer(this, objectReader, readerOptions);
+		return lexer;
+	}
+
+	/// <summary>
+	/// The offsets of the older sections reached through /Prev (created on first use).
+	/// </summary>
+	private List<long> andp()
+	{
+		if (previousOffsets == null)
+		{
+			previousOffsets = new List<long>();
+		}
+		return previousOffsets;
+	}
 }

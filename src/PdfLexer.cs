@@ -115,4 +115,40 @@ internal sealed class PdfLexer
         objectReader = new ObjectReader(new MemoryStream(data));
         tokenizer = new ContentTokenizer(objectReader);
     }
+
+    /// <summary>
+    /// Set when the offset alxp read is not a usable cross-reference offset.
+    /// </summary>
+    private bool badOffset;
+
+    /// <summary>
+    /// Moves to the given offset, dropping any bytes queued from the old position.
+    /// </summary>
+    internal void alxt(long offset)
+    {
+        pendingBytes.Clear();
+        HasPendingToken = false;
+        objectReader.yvj(offset);
+    }
+
+    /// <summary>
+    /// Reads the startxref keyword at the current position and the offset after it. An offset
+    /// that is not a nonnegative integer inside the stream sets the flag qcb gives and reads as -1.
+    /// </summary>
+    internal long alxp()
+    {
+        objectReader.yvv();
+        long offset;
+        badOffset = !long.TryParse(objectReader.yvv(), System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out offset)
+            || offset >= objectReader.yvk().Length;
+        return badOffset ? -1L : offset;
+    }
+
+    /// <summary>
+    /// True when the last offset alxp read was unusable.
+    /// </summary>
+    internal bool qcb()
+    {
+        return badOffset;
+    }
 }

@@ -77,8 +77,10 @@ internal sealed class XrefTableReader
 	internal void ReadDocument(string password)
 	{
 		reader = new ObjectReader(stream);
-		reader.yvj(0L);
-		if (reader.yvr("%PDF-") == -1L || reader.yvi() > 1024L)
+		byte[] head = new byte[1024];
+		stream.Position = 0L;
+		int length = stream.Read(head, 0, head.Length);
+		if (Encoding.ASCII.GetString(head, 0, length).IndexOf("%PDF-", StringComparison.Ordinal) < 0)
 		{
 			throw new FontException("Invalid PDF file");
 		}
