@@ -84,29 +84,40 @@ internal sealed class XrefTableReader
 		{
 			throw new FontException("Invalid PDF file");
 		}
-		reader.yvx(0L, SeekOrigin.End);
-		if (reader.yvq("startxref") == -1L)
+		try
 		{
-			throw new FontException("Invalid PDF file");
+			reader.yvx(0L, SeekOrigin.End);
+			if (reader.yvq("startxref") == -1L)
+			{
+				throw new FontException("Invalid PDF file");
+			}
+			reader.yvv();
+			long offset = ParseLong(reader.yvv());
+			while (offset >= 0L && !offsets.Contains(offset))
+			{
+				offsets.Add(offset);
+				Dictionary<string, object> section = ReadSection(offset);
+				if (Trailer == null)
+				{
+					Trailer = section;
+				}
+				object hybrid;
+				if (section.TryGetValue("XRefStm", out hybrid) && hybrid is long && !offsets.Contains((long)hybrid))
+				{
+					offsets.Add((long)hybrid);
+					ReadSection((long)hybrid);
+				}
+				object prev;
+				offset = section.TryGetValue("Prev", out prev) && prev is long ? (long)prev : -1L;
+			}
+			if (!(Get(Trailer, "Root") is Dictionary<string, object>))
+			{
+				throw new FontException("Invalid PDF file");
+			}
 		}
-		reader.yvv();
-		long offset = ParseLong(reader.yvv());
-		while (offset >= 0L && !offsets.Contains(offset))
+		catch (Exception)
 		{
-			offsets.Add(offset);
-			Dictionary<string, object> section = ReadSection(offset);
-			if (Trailer == null)
-			{
-				Trailer = section;
-			}
-			object hybrid;
-			if (section.TryGetValue("XRefStm", out hybrid) && hybrid is long && !offsets.Contains((long)hybrid))
-			{
-				offsets.Add((long)hybrid);
-				ReadSection((long)hybrid);
-			}
-			object prev;
-			offset = section.TryGetValue("Prev", out prev) && prev is long ? (long)prev : -1L;
+			Rebuild();
 		}
 		Dictionary<string, object> encrypt = Get(Trailer, "Encrypt") as Dictionary<string, object>;
 		if (encrypt != null)
@@ -125,6 +136,63 @@ internal sealed class XrefTableReader
 				}
 			}
 		}
+	}
+
+	/// <summary>
+	/// Recovers a document whose cross-reference data is missing or broken: every "n g obj" in
+	/// the file is taken as the start of that object (the last one of a number wins), and the
+	/// trailer is the last "trailer" dictionary or, failing that, one naming the catalog found
+	/// among the objects.
+	/// </summary>
+	void Rebuild()
+	{
+		entries.Clear();
+		objects.Clear();
+		streamData.Clear();
+		Trailer = null;
+		stream.Position = 0L;
+		MemoryStream copy = new MemoryStream();
+		stream.CopyTo(copy);
+		string text = Encoding.GetEncoding("ISO-8859-1").GetString(copy.ToArray());
+		foreach (System.Text.RegularExpressions.Match match in System.Text.RegularExpressions.Regex.Matches(text, @"(?<![0-9])([0-9]+)[ \t\r\n]+([0-9]+)[ \t\r\n]+obj\b"))
+		{
+			entries[long.Parse(match.Groups[1].Value, CultureInfo.InvariantCulture)] = new long[] { 1L, match.Index };
+		}
+		int position = text.LastIndexOf("trailer", StringComparison.Ordinal);
+		if (position >= 0)
+		{
+			reader.yvj(position + 7);
+			try
+			{
+				Trailer = ReadValue(reader) as Dictionary<string, object>;
+			}
+			catch (FontException)
+			{
+				// A damaged trailer: the catalog is looked for among the objects below.
+			}
+		}
+		if (Get(Trailer, "Root") is Dictionary<string, object>)
+		{
+			return;
+		}
+		foreach (long number in new List<long>(entries.Keys))
+		{
+			Dictionary<string, object> value = null;
+			try
+			{
+				value = GetObject(number) as Dictionary<string, object>;
+			}
+			catch (FontException)
+			{
+				// A damaged object is skipped.
+			}
+			if (value != null && "Catalog".Equals(Get(value, "Type")))
+			{
+				Trailer = new Dictionary<string, object> { { "Root", new TreeNode2(number, 0) } };
+				return;
+			}
+		}
+		throw new FontException("Invalid PDF file");
 	}
 
 	/// <summary>

@@ -105,6 +105,15 @@ public class ReadingTests
 	}
 
 	[Fact]
+	public void CountsPagesWithBrokenCrossReference()
+	{
+		string pdf = Encoding.Latin1.GetString(NewDocument(3, 300f, "0 0 m").ToBytes());
+		int start = pdf.LastIndexOf("startxref\n") + 10;
+		pdf = pdf.Substring(0, start) + "17\n%%EOF\n";
+		Assert.Equal(3, LocaleVariants.CountPagesInStream(new MemoryStream(Encoding.Latin1.GetBytes(pdf)), DefaultValues.SdkPro));
+	}
+
+	[Fact]
 	public void NotAPdfGivesError()
 	{
 		Assert.Throws<FontException>(() => LocaleVariants.CountPagesInStream(new MemoryStream(Encoding.ASCII.GetBytes("hello, world")), DefaultValues.SdkPro));
