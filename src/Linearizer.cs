@@ -77,6 +77,15 @@ internal sealed class Linearizer
 		{
 			structural.Add(page);
 		}
+		// Objects the catalog (beside the page tree) or the information dictionary use belong to
+		// the document, not to a page.
+		List<long> documentLevel = new List<long>();
+		Collect(catalog, documentLevel, new HashSet<long>(structural), "Pages");
+		if (reader.Trailer.ContainsKey("Info"))
+		{
+			Collect(reader.Trailer["Info"], documentLevel, new HashSet<long>(structural), null);
+		}
+		structural.UnionWith(documentLevel);
 		// The objects each page uses (not other pages or tree nodes) and how many pages use each.
 		List<List<long>> used = new List<List<long>>();
 		Dictionary<long, int> users = new Dictionary<long, int>();
