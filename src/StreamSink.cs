@@ -43,4 +43,17 @@ internal sealed class StreamSink : StreamBase, IDisposable
     {
         aisd();
     }
+
+    /// <summary>
+    /// Flushes what was written and lets go of the output stream; the stream itself stays open,
+    /// as it belongs to the caller.
+    /// </summary>
+    private void aisd()
+    {
+        if (BaseStream != null)
+        {
+            BaseStream.Flush();
+            BaseStream = null;
+        }
+    }
 }
