@@ -1,0 +1,33 @@
+/*
+ * Tests of HTML conversion. Until the public HtmlToPdf class compiles they run through the engine
+ * runner: an engine program that hangs is stopped after the request's timeout and the conversion
+ * fails instead of waiting for it.
+ */
+using System.Diagnostics;
+using Xunit;
+
+public class ConversionTests
+{
+	[Fact]
+	public void HangingEngineIsStoppedAtTheTimeout()
+	{
+		string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+		Directory.CreateDirectory(folder);
+		try
+		{
+			string engine = Path.Combine(folder, BackendKind.ztb.ztr());
+			File.WriteAllText(engine, "#!/bin/sh\nexec sleep 30\n");
+			File.SetUnixFileMode(engine, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+			LoadRequest request = new LoadRequest { xpk = folder, xpl = "request", xpm = "output", xpn = "stats", xpo = "{}", xpp = folder, xpt = 1000, xpu = BackendKind.ztb };
+
+			Stopwatch watch = Stopwatch.StartNew();
+			Assert.ThrowsAny<Exception>(() => ProcessRunner.Instance.__n8bdb2aad0244ced16149e463(request));
+			Assert.InRange(watch.ElapsedMilliseconds, 900, 15000);
+			Assert.False(File.Exists(Path.Combine(folder, "output")));
+		}
+		finally
+		{
+			Directory.Delete(folder, true);
+		}
+	}
+}
