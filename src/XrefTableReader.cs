@@ -77,34 +77,47 @@ internal sealed class XrefTableReader
 	internal void ReadDocument(string password)
 	{
 		reader = new ObjectReader(stream);
-		reader.yvj(0L);
-		if (reader.yvr("%PDF-") == -1L || reader.yvi() > 1024L)
+		byte[] head = new byte[1024];
+		stream.Position = 0L;
+		int length = stream.Read(head, 0, head.Length);
+		if (Encoding.ASCII.GetString(head, 0, length).IndexOf("%PDF-", StringComparison.Ordinal) < 0)
 		{
 			throw new FontException("Invalid PDF file");
 		}
-		reader.yvx(0L, SeekOrigin.End);
-		if (reader.yvq("startxref") == -1L)
+		try
 		{
-			throw new FontException("Invalid PDF file");
+			reader.yvx(0L, SeekOrigin.End);
+			if (reader.yvq("startxref") == -1L)
+			{
+				throw new FontException("Invalid PDF file");
+			}
+			reader.yvv();
+			long offset = ParseLong(reader.yvv());
+			while (offset >= 0L && !offsets.Contains(offset))
+			{
+				offsets.Add(offset);
+				Dictionary<string, object> section = ReadSection(offset);
+				if (Trailer == null)
+				{
+					Trailer = section;
+				}
+				object hybrid;
+				if (section.TryGetValue("XRefStm", out hybrid) && hybrid is long && !offsets.Contains((long)hybrid))
+				{
+					offsets.Add((long)hybrid);
+					ReadSection((long)hybrid);
+				}
+				object prev;
+				offset = section.TryGetValue("Prev", out prev) && prev is long ? (long)prev : -1L;
+			}
+			if (!(Get(Trailer, "Root") is Dictionary<string, object>))
+			{
+				throw new FontException("Invalid PDF file");
+			}
 		}
-		reader.yvv();
-		long offset = ParseLong(reader.yvv());
-		while (offset >= 0L && !offsets.Contains(offset))
+		catch (Exception)
 		{
-			offsets.Add(offset);
-			Dictionary<string, object> section = ReadSection(offset);
-			if (Trailer == null)
-			{
-				Trailer = section;
-			}
-			object hybrid;
-			if (section.TryGetValue("XRefStm", out hybrid) && hybrid is long && !offsets.Contains((long)hybrid))
-			{
-				offsets.Add((long)hybrid);
-				ReadSection((long)hybrid);
-			}
-			object prev;
-			offset = section.TryGetValue("Prev", out prev) && prev is long ? (long)prev : -1L;
+			Rebuild();
 		}
 		Dictionary<string, object> encrypt = Get(Trailer, "Encrypt") as Dictionary<string, object>;
 		if (encrypt != null)
@@ -123,6 +136,63 @@ internal sealed class XrefTableReader
 				}
 			}
 		}
+	}
+
+	/// <summary>
+	/// Recovers a document whose cross-reference data is missing or broken: every "n g obj" in
+	/// the file is taken as the start of that object (the last one of a number wins), and the
+	/// trailer is the last "trailer" dictionary or, failing that, one naming the catalog found
+	/// among the objects.
+	/// </summary>
+	void Rebuild()
+	{
+		entries.Clear();
+		objects.Clear();
+		streamData.Clear();
+		Trailer = null;
+		stream.Position = 0L;
+		MemoryStream copy = new MemoryStream();
+		stream.CopyTo(copy);
+		string text = Encoding.GetEncoding("ISO-8859-1").GetString(copy.ToArray());
+		foreach (System.Text.RegularExpressions.Match match in System.Text.RegularExpressions.Regex.Matches(text, @"(?<![0-9])([0-9]+)[ \t\r\n]+([0-9]+)[ \t\r\n]+obj\b"))
+		{
+			entries[long.Parse(match.Groups[1].Value, CultureInfo.InvariantCulture)] = new long[] { 1L, match.Index };
+		}
+		int position = text.LastIndexOf("trailer", StringComparison.Ordinal);
+		if (position >= 0)
+		{
+			reader.yvj(position + 7);
+			try
+			{
+				Trailer = ReadValue(reader) as Dictionary<string, object>;
+			}
+			catch (FontException)
+			{
+				// A damaged trailer: the catalog is looked for among the objects below.
+			}
+		}
+		if (Get(Trailer, "Root") is Dictionary<string, object>)
+		{
+			return;
+		}
+		foreach (long number in new List<long>(entries.Keys))
+		{
+			Dictionary<string, object> value = null;
+			try
+			{
+				value = GetObject(number) as Dictionary<string, object>;
+			}
+			catch (FontException)
+			{
+				// A damaged object is skipped.
+			}
+			if (value != null && "Catalog".Equals(Get(value, "Type")))
+			{
+				Trailer = new Dictionary<string, object> { { "Root", new TreeNode2(number, 0) } };
+				return;
+			}
+		}
+		throw new FontException("Invalid PDF file");
 	}
 
 	/// <summary>
@@ -240,6 +310,36 @@ internal sealed class XrefTableReader
 		}
 		objects[number] = value;
 		return value;
+	}
+
+	/// <summary>
+	/// Reads every object the value refers to, directly or through others, so that they stay
+	/// available when the stream is closed.
+	/// </summary>
+	internal void Load(object value)
+	{
+		TreeNode2 reference = value as TreeNode2;
+		if (reference != null)
+		{
+			if (!objects.ContainsKey(reference.ObjectNumber))
+			{
+				Load(GetObject(reference.ObjectNumber));
+			}
+		}
+		else if (value is List<object>)
+		{
+			foreach (object item in (List<object>)value)
+			{
+				Load(item);
+			}
+		}
+		else if (value is Dictionary<string, object>)
+		{
+			foreach (object item in ((Dictionary<string, object>)value).Values)
+			{
+				Load(item);
+			}
+		}
 	}
 
 	/// <summary>
@@ -638,6 +738,66 @@ internal sealed class XrefTableReader
 		bool encryptMetadata = !false.Equals(Get(encrypt, "EncryptMetadata"));
 		fileKey = StandardSecurity.Authenticate(password ?? string.Empty, revision, keyBytes, o, u, Get(encrypt, "OE") as byte[], Get(encrypt, "UE") as byte[], permissions, fileId, encryptMetadata, StandardSecurity.Padding);
 		return fileKey != null;
+	}
+
+	/// <summary>
+	/// The value in PDF syntax. A reference gets the number <paramref name="number"/> gives for the
+	/// object (null for 0); strings are encrypted for object <paramref name="owner"/> when it is
+	/// not 0.
+	/// </summary>
+	internal string Serialize(object value, Func<long, int> number, int owner)
+	{
+		if (value == null)
+		{
+			return "null";
+		}
+		if (value is bool)
+		{
+			return (bool)value ? "true" : "false";
+		}
+		if (value is long)
+		{
+			return ((long)value).ToString(CultureInfo.InvariantCulture);
+		}
+		if (value is double)
+		{
+			return ((double)value).ToString("0.######", CultureInfo.InvariantCulture);
+		}
+		if (value is string)
+		{
+			StringBuilder name = new StringBuilder("/");
+			foreach (char c in (string)value)
+			{
+				name.Append(c > 32 && c < 127 && c != '#' && !ObjectReader.IsDelimiter(c) ? c.ToString() : "#" + ((int)c).ToString("X2"));
+			}
+			return name.ToString();
+		}
+		if (value is byte[])
+		{
+			byte[] text = owner > 0 ? EncryptFor(owner, (byte[])value, false) : (byte[])value;
+			return "<" + BitConverter.ToString(text).Replace("-", "") + ">";
+		}
+		if (value is TreeNode2)
+		{
+			int target = number(((TreeNode2)value).ObjectNumber);
+			return target > 0 ? target + " 0 R" : "null";
+		}
+		StringBuilder sb = new StringBuilder();
+		if (value is List<object>)
+		{
+			sb.Append('[');
+			foreach (object item in (List<object>)value)
+			{
+				sb.Append(sb.Length > 1 ? " " : "").Append(Serialize(item, number, owner));
+			}
+			return sb.Append(']').ToString();
+		}
+		sb.Append("<<");
+		foreach (KeyValuePair<string, object> entry in (Dictionary<string, object>)value)
+		{
+			sb.Append(' ').Append(Serialize(entry.Key, number, owner)).Append(' ').Append(Serialize(entry.Value, number, owner));
+		}
+		return sb.Append(" >>").ToString();
 	}
 
 	/// <summary>
