@@ -1,8 +1,12 @@
 /*
  * Constructs a node under a NativeBookmarkCollection parent. The parent is kept in a field and
- * also stored as an ItemWrapper entry, then previous, next and title go to helper calls.
+ * also stored as an ItemWrapper entry, then previous, next and title go to helper calls. Each
+ * node also keeps what a writer of /Outlines needs: its destination, colour, style and open state.
+ * NativeBookmarkCollection, the outline tree NodeLink derives from, stands here as well until this
+ * file compiles (it needs PropertyBag and PageLayoutBuilder); it then moves to its own file.
  */
 using System;
+using System.Collections.Generic;
 
 internal class NodeLink : NativeBookmarkCollection
     {
@@ -24,4 +28,185 @@ internal class NodeLink : NativeBookmarkCollection
             __n5f806661992172fd7decee58(next);
             __n17b847ddc9eddc7bc7443126(title);
         }
+
+        private PropertyBag dictionary;
+
+        private string title;
+
+        private PageLayoutBuilder destination;
+
+        private ColorValue color;
+
+        private FontStyle2 style;
+
+        /// <summary>
+        /// The sibling before and after this node in its parent, null at either end.
+        /// </summary>
+        internal NodeLink previous;
+
+        internal NodeLink next;
+
+        /// <summary>
+        /// Whether the node shows its children open in the viewer.
+        /// </summary>
+        internal bool IsOpen;
+
+        /// <summary>
+        /// The outline item dictionary of this node.
+        /// </summary>
+        internal PropertyBag amyl()
+        {
+            if (dictionary == null)
+            {
+                dictionary = new PropertyBag();
+            }
+            return dictionary;
+        }
+
+        internal string GetTitle()
+        {
+            return title;
+        }
+
+        internal void __n17b847ddc9eddc7bc7443126(string value)
+        {
+            title = value;
+        }
+
+        internal void __n17b847ddc9eddc7bc7443126(NodeLink value)
+        {
+            previous = value;
+        }
+
+        internal void __n5f806661992172fd7decee58(NodeLink value)
+        {
+            next = value;
+        }
+
+        /// <summary>
+        /// The page, fit mode and location the node opens; null when none was set.
+        /// </summary>
+        internal PageLayoutBuilder GetDestination()
+        {
+            return destination;
+        }
+
+        internal void __n17b847ddc9eddc7bc7443126(PageLayoutBuilder value)
+        {
+            destination = value;
+        }
+
+        /// <summary>
+        /// The text colour; the default (empty) ColorValue means none.
+        /// </summary>
+        internal ColorValue GetColor()
+        {
+            return color;
+        }
+
+        internal void SetColor(ColorValue value)
+        {
+            color = value;
+        }
+
+        internal FontStyle2 GetStyle()
+        {
+            return style;
+        }
+
+        internal void SetStyle(FontStyle2 value)
+        {
+            style = value;
+        }
     }
+
+/// <summary>
+/// The outline (bookmark) tree of a document: the root outline, and through NodeLink every item with
+/// its children, kept in order with their previous and next links in step; parent in yie.
+/// </summary>
+internal class NativeBookmarkCollection : ColumnSpecBase
+{
+	/// <summary>
+	/// The parent outline, null for the root.
+	/// </summary>
+	internal NativeBookmarkCollection yie;
+
+	private readonly List<NodeLink> items = new List<NodeLink>();
+
+	/// <summary>
+	/// The number of child items.
+	/// </summary>
+	internal int ues()
+	{
+		return items.Count;
+	}
+
+	internal NodeLink this[int index]
+	{
+		get
+		{
+			return items[index];
+		}
+	}
+
+	/// <summary>
+	/// Appends a new child item with the given title.
+	/// </summary>
+	internal NodeLink ues(string title)
+	{
+		return ues(items.Count, title);
+	}
+
+	/// <summary>
+	/// Inserts a new child item with the given title at index and links it between its neighbours.
+	/// </summary>
+	internal NodeLink ues(int index, string title)
+	{
+		NodeLink previous = index > 0 ? items[index - 1] : null;
+		NodeLink next = index < items.Count ? items[index] : null;
+		NodeLink item = new NodeLink(title, this, previous, next);
+		items.Insert(index, item);
+		if (previous != null)
+		{
+			previous.__n5f806661992172fd7decee58(item);
+		}
+		if (next != null)
+		{
+			next.__n17b847ddc9eddc7bc7443126(item);
+		}
+		return item;
+	}
+
+	/// <summary>
+	/// Removes the child item at index and joins its neighbours.
+	/// </summary>
+	internal void amyp(int index)
+	{
+		NodeLink previous = index > 0 ? items[index - 1] : null;
+		NodeLink next = index + 1 < items.Count ? items[index + 1] : null;
+		items.RemoveAt(index);
+		if (previous != null)
+		{
+			previous.__n5f806661992172fd7decee58(next);
+		}
+		if (next != null)
+		{
+			next.__n17b847ddc9eddc7bc7443126(previous);
+		}
+	}
+
+	/// <summary>
+	/// Removes the first child item with the given title; nothing happens when none has it.
+	/// </summary>
+	internal void amyq(string title)
+	{
+		for (int i = 0; i < items.Count; i++)
+		{
+			if (items[i].GetTitle() == title)
+			{
+				amyp(i);
+				return;
+			}
+		}
+	}
+}

@@ -81,7 +81,7 @@ namespace SelectPdf.Universal
 			}
 			set
 			{
-				GetNativeBookmark().SetTitle(value);
+				GetNativeBookmark().__n17b847ddc9eddc7bc7443126(value);
 			}
 		}
 
@@ -157,7 +157,7 @@ namespace SelectPdf.Universal
 				{
 					throw new ArgumentNullException("Destination", "Destination can not be null.");
 				}
-				GetNativeBookmark().SetDestination(value.GetState());
+				GetNativeBookmark().__n17b847ddc9eddc7bc7443126(value.GetState());
 			}
 		}
 
@@ -255,11 +255,11 @@ namespace SelectPdf.Universal
 			DocumentRenderer page;
 			if (GetNativePages() != null)
 			{
-				if (pageIndex < 0 || pageIndex >= GetNativePages().GetPages().GetCount())
+				if (pageIndex < 0 || pageIndex >= GetNativePages().amvs().pvw())
 				{
 					throw new ArgumentOutOfRangeException("Invalid page index.");
 				}
-				page = GetNativePages().GetPages()[pageIndex];
+				page = GetNativePages().amvs()[pageIndex];
 			}
 			else
 			{
@@ -267,17 +267,17 @@ namespace SelectPdf.Universal
 				{
 					throw new InvalidOperationException("Invalid document.");
 				}
-				if (pageIndex < 0 || pageIndex >= GetNativePageList().GetPages().GetCount())
+				if (pageIndex < 0 || pageIndex >= GetNativePageList().akuy().abkj())
 				{
 					throw new ArgumentOutOfRangeException("Invalid page index.");
 				}
-				page = GetNativePageList().GetPages()[pageIndex];
+				page = GetNativePageList().akuy()[pageIndex];
 			}
 			// A new PageLayoutBuilder replaces the earlier destination object as a whole, so only
 			// the given page and location make up the result.
 			PageLayoutBuilder destination = new PageLayoutBuilder(page);
 			destination.SetLocation(new FloatPoint(x, y));
-			GetNativeBookmark().SetDestination(destination);
+			GetNativeBookmark().__n17b847ddc9eddc7bc7443126(destination);
 		}
 
 		/// <summary>
@@ -296,7 +296,7 @@ namespace SelectPdf.Universal
 				ViewHost view = c.GetPage() as ViewHost;
 				if (view != null)
 				{
-					int num = GetNativePages().GetPages().IndexOf(view);
+					int num = GetNativePages().amvs().IndexOf(view);
 					if (num >= 0)
 					{
 						return new PdfPage((DocumentRenderer)view, num);
@@ -308,11 +308,11 @@ namespace SelectPdf.Universal
 			// does not match.
 			if (GetNativePageList() != null)
 			{
-				for (int i = 0; i < GetNativePageList().GetPages().GetCount(); i++)
+				for (int i = 0; i < GetNativePageList().akuy().abkj(); i++)
 				{
-					if ((object)GetNativePageList().GetPages()[i] == (object)c.GetPage())
+					if ((object)GetNativePageList().akuy()[i] == (object)c.GetPage())
 					{
-						return new PdfPage(GetNativePageList().GetPages()[i], i);
+						return new PdfPage(GetNativePageList().akuy()[i], i);
 					}
 				}
 			}
