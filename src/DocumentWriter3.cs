@@ -28,7 +28,7 @@ internal sealed class DocumentWriter3 : ColumnSpecBase
     internal bool useTaggedPdf;
     private StringMapEnumerable customProperties;
     private ComplianceLevel complianceLevel;
-    private BookmarkTree bookmarks;
+    private NativeBookmarkCollection bookmarks;
     private string pageMode;
     internal bool includeXmp;
     private string pageLayout;

@@ -79,6 +79,12 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
    private FolderView folderView;
 
    /// <summary>
+   /// The root of the outline (bookmark) tree that bookmarks added to this document go to; it
+   /// starts empty, the outline of the loaded file is not read into it.
+   /// </summary>
+   private NativeBookmarkCollection outlines;
+
+   /// <summary>
    /// Static, so one value is shared by every document.
    /// </summary>
    private static Stream sharedStream = null;
@@ -511,5 +517,17 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
       MemoryStream copy = new MemoryStream();
       stream.CopyTo(copy);
       return copy;
+   }
+
+   /// <summary>
+   /// The root of the outline (bookmark) tree, created on first use.
+   /// </summary>
+   internal NativeBookmarkCollection __n1699a0bb2e324d844efd111c()
+   {
+      if (outlines == null)
+      {
+         outlines = new NativeBookmarkCollection();
+      }
+      return outlines;
    }
 }

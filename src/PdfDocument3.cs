@@ -53,7 +53,7 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
 
     private ComplianceLevel complianceLevel;
 
-    private BookmarkTree bookmarks;
+    private NativeBookmarkCollection bookmarks;
 
     private static object syncRoot = new object();
     private static object fontLock = new object();
@@ -152,5 +152,15 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
         }
 
         GC.SuppressFinalize(this);
+    }
+
+    /// <summary>
+    /// The root of the document's outline (bookmark) tree, created empty on first use.
+    /// </summary>
+    internal NativeBookmarkCollection __n1699a0bb2e324d844efd111c() {
+        if (bookmarks == null) {
+            bookmarks = new NativeBookmarkCollection();
+        }
+        return bookmarks;
     }
 }
