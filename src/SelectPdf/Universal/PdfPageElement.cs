@@ -1,7 +1,7 @@
 /*
  * Base class for elements drawn on PDF pages, holding the accessibility settings that
  * CreateTagInfo packs into a StructureAttributes for every marking call. Render and RenderWithin
- * produce a PdfRenderingResult, which converts to and from RenderState so the page index and last
+ * produce a PdfRenderingResult, which converts to and from ElementRenderState so the page index and last
  * rectangle pass both ways. Drawing requests that arrive through IDrawable go to DrawGraphics and
  * DrawShape, which do nothing unless a subclass overrides them. BeginMarking and EndMarking must
  * be called as a pair around drawing, because EndMarking uses the flag that BeginMarking stored.
@@ -79,18 +79,18 @@ namespace SelectPdf.Universal
 		/// Y, width and height; ToRenderState does the reverse, so a round trip keeps the same five
 		/// numbers.
 		/// </summary>
-		internal static PdfRenderingResult ToRenderingResult(RenderState c)
+		internal static PdfRenderingResult ToRenderingResult(ElementRenderState c)
 		{
-			RectangleData rectangle = c.qru;
+			Rect rectangle = c.qru;
 			PdfRenderingResult pdfRenderingResult;
 			pdfRenderingResult = new PdfRenderingResult(c.qrt, new RectangleF(rectangle.vzd(), rectangle.vze(), rectangle.vzf(), rectangle.vzg()));
 			return pdfRenderingResult;
 		}
 
-		internal static RenderState ToRenderState(PdfRenderingResult c)
+		internal static ElementRenderState ToRenderState(PdfRenderingResult c)
 		{
 			RectangleF rectangleF = c.PdfPageLastRectangle;
-			RenderState state = new RenderState(c.PdfPageLastIndex, new RectangleData(rectangleF.X, rectangleF.Y, rectangleF.Width, rectangleF.Height));
+			ElementRenderState state = new ElementRenderState(c.PdfPageLastIndex, new Rect(rectangleF.X, rectangleF.Y, rectangleF.Width, rectangleF.Height));
 			return state;
 		}
 
@@ -98,7 +98,7 @@ namespace SelectPdf.Universal
 		/// Null gives null and an empty array gives an empty array; otherwise entries map one to
 		/// one in the same order.
 		/// </summary>
-		internal static RectangleF[] ToRectangles(RectangleData[] c)
+		internal static RectangleF[] ToRectangles(Rect[] c)
 		{
 			if (c == null)
 			{
