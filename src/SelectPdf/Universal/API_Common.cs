@@ -323,7 +323,7 @@ namespace SelectPdf.Universal
 			// while enumerating change what the loop sees.
 			for (int i = 0; i < _children.ues(); i++)
 			{
-				PdfBookmark b = new PdfBookmark(_children[i], _outlines, _rootOutline);
+				PdfBookmark b = new PdfBookmark(_children[i], _outlines, _rootOutline, _parent);
 				yield return b;
 			}
 		}

@@ -16,6 +16,8 @@ namespace SelectPdf.Universal
 	/// </summary>
 	public partial class PdfBookmark
 	{
+		private NodeLink ahho;
+
 		private PdfDocument3 nativePages;
 
 		private PdfDocument2 nativePageList;
