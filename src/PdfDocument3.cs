@@ -155,6 +155,13 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
     }
 
     /// <summary>
+    /// The document's pages.
+    /// </summary>
+    internal ItemEnumerable2 amvs() {
+        return items;
+    }
+
+    /// <summary>
     /// The root of the document's outline (bookmark) tree, created empty on first use.
     /// </summary>
     internal NativeBookmarkCollection __n1699a0bb2e324d844efd111c() {
