@@ -34,7 +34,7 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
 
    private FormContext2 formContext;
 
-   private dnb securityHandler;
+   private ArchiveCipher securityHandler;
 
    /// <summary>
    /// Set to true only by the byte-array constructors.

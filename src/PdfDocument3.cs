@@ -31,7 +31,7 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
     private bool isModified;
     private bool isLoaded;
 
-    private EncryptionSettings encryption;
+    private DocumentSecuritySettings encryption;
 
     private ColorSpace colorSpace;
 

@@ -1,0 +1,10 @@
+/*
+ * The catalog builder a generated document (PdfDocument3) keeps (held only; no member is read).
+ */
+
+/// <summary>
+/// Builds the catalog of a generated document.
+/// </summary>
+internal sealed class CatalogBuilder
+{
+}

@@ -1,0 +1,10 @@
+/*
+ * One optional-content layer of a loaded document (PdfDocument2 keeps a list; held only, no member is read).
+ */
+
+/// <summary>
+/// An optional-content layer.
+/// </summary>
+internal sealed class bjm
+{
+}

@@ -1,0 +1,10 @@
+/*
+ * The metadata settings a loaded document (PdfDocument2) keeps and hands to its SchemaRegistry (held only; no member is read).
+ */
+
+/// <summary>
+/// Metadata settings of a loaded document.
+/// </summary>
+internal sealed class fu
+{
+}

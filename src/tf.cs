@@ -1,0 +1,10 @@
+/*
+ * The metadata source a loaded document (PdfDocument2) and an XML metadata reader keep (held only; no member is read).
+ */
+
+/// <summary>
+/// A document metadata source.
+/// </summary>
+internal sealed class tf
+{
+}
