@@ -34,7 +34,7 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
 
    private FormContext2 formContext;
 
-   private dnb securityHandler;
+   private ArchiveCipher securityHandler;
 
    /// <summary>
    /// Set to true only by the byte-array constructors.
@@ -77,6 +77,12 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
    internal bool keepOpen;
 
    private FolderView folderView;
+
+   /// <summary>
+   /// The root of the outline (bookmark) tree that bookmarks added to this document go to; it
+   /// starts empty, the outline of the loaded file is not read into it.
+   /// </summary>
+   private NativeBookmarkCollection outlines;
 
    /// <summary>
    /// Static, so one value is shared by every document.
@@ -511,5 +517,17 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
       MemoryStream copy = new MemoryStream();
       stream.CopyTo(copy);
       return copy;
+   }
+
+   /// <summary>
+   /// The root of the outline (bookmark) tree, created on first use.
+   /// </summary>
+   internal NativeBookmarkCollection __n1699a0bb2e324d844efd111c()
+   {
+      if (outlines == null)
+      {
+         outlines = new NativeBookmarkCollection();
+      }
+      return outlines;
    }
 }
