@@ -1,0 +1,158 @@
+/*
+ * Runs one HtmlToPdf conversion: builds an ApiClient from the converter's options (engine path,
+ * temporary folder, page size and orientation, margins, viewport, media type, scripts,
+ * background, delays, cookies, headers, CSS, page ranges, file access), has the engine render the
+ * URL or HTML string, puts the engine's PDF into a new document of the chosen standard (passed
+ * through as it is: the library cannot re-read the engine's PDF yet), applies document
+ * information, security and viewer preferences, and keeps the figures for HtmlToPdfResult.
+ */
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using SelectPdf.Universal;
+
+internal sealed class ConversionRunner
+{
+	private readonly IHtmlConverter converter;
+
+	private readonly ConversionData data = new ConversionData();
+
+	internal ConversionRunner(IHtmlConverter converter)
+	{
+		this.converter = converter;
+	}
+
+	internal LocaleVariants gwm(string url, string html, string baseUrl, bool isUrl)
+	{
+		ApiClient client = this.CreateClient();
+		ben stats;
+		string log;
+		byte[] pdf = isUrl ? client.ConvertUrl(url, out stats, out log) : client.ConvertHtml(html, baseUrl, out stats, out log);
+		return this.CreateDocument(client, pdf, stats, log);
+	}
+
+	internal async Task<LocaleVariants> gwm(string url, string html, string baseUrl, bool isUrl, CancellationToken cancellationToken)
+	{
+		ApiClient client = this.CreateClient();
+		ResponseInfo response = isUrl
+			? await client.ConvertUrlAsync(url, cancellationToken).ConfigureAwait(false)
+			: await client.ConvertHtmlAsync(html, baseUrl, cancellationToken).ConfigureAwait(false);
+		return this.CreateDocument(client, response.oqv(), response.aljp(), response.aljq());
+	}
+
+	internal ConversionData gwm()
+	{
+		return this.data;
+	}
+
+	private HtmlToPdfOptions Options()
+	{
+		return (HtmlToPdfOptions)this.converter.__nbb2b20f675d7f64d9410c98f();
+	}
+
+	/// <summary>
+	/// The page size in points with the orientation applied (landscape swaps width and height).
+	/// </summary>
+	private AssetIndex PageSize()
+	{
+		HtmlToPdfOptions options = this.Options();
+		AssetIndex size = ((IPdfDocumentOptions)options).GetPageDimensions();
+		if (options.PdfPageOrientation == PdfPageOrientation.Landscape)
+		{
+			return new AssetIndex(size.GetHeight(), size.GetWidth());
+		}
+		return size;
+	}
+
+	private ApiClient CreateClient()
+	{
+		HtmlToPdfOptions options = this.Options();
+		ApiClient client = new ApiClient();
+		if (!string.IsNullOrEmpty(options.ChromiumEnginePath))
+		{
+			client.InstallPath(options.ChromiumEnginePath);
+		}
+		client.WorkingDirectory(options.ChromiumEngineTemporaryFilesPath);
+		AssetIndex size = this.PageSize();
+		client.PageSize(new AssetIndex(size.GetWidth(), size.GetHeight()));
+		client.MarginLeft(options.MarginLeft);
+		client.MarginRight(options.MarginRight);
+		client.MarginTop(options.MarginTop);
+		client.MarginBottom(options.MarginBottom);
+		// The engine's PDF is kept as it is, so the engine is asked for the final page: a viewport
+		// as wide as the page (4/3 px per pt) and the web page width scaled onto it.
+		int pageWidthPx = (int)System.Math.Round(size.GetWidth() * 4.0 / 3.0);
+		int webPageWidth = options.WebPageWidth > 0 ? options.WebPageWidth : 1024;
+		client.ViewportWidth(pageWidthPx);
+		client.ScalePercent((int)System.Math.Round(100.0 * pageWidthPx / webPageWidth));
+		client.ViewportHeight(options.WebPageHeight);
+		client.MediaType(options.CssMediaType == HtmlToPdfCssMediaType.Print ? aun.Print : aun.Screen);
+		client.JavaScriptEnabled(options.JavaScriptEnabled);
+		client.TransparentBackground(!options.DrawBackground);
+		client.RenderDelay(options.ConversionDelay * 1000);
+		client.ScriptTimeout(options.MaxPageLoadTime * 1000);
+		client.RestrictFileAccess(options.DenyLocalFileAccess);
+		client.Cookies(ToDictionary(options.HttpCookies));
+		client.HttpHeaders(ToDictionary(options.HttpHeaders));
+		client.CustomCss(options.CustomCSS);
+		client.CustomScript(options.PostLoadingScript);
+		client.PageBreaks(options.PageRanges);
+		return client;
+	}
+
+	private static Dictionary<string, string> ToDictionary(System.Collections.Specialized.NameValueCollection values)
+	{
+		Dictionary<string, string> result = new Dictionary<string, string>();
+		if (values != null)
+		{
+			foreach (string name in values.AllKeys)
+			{
+				if (name != null)
+				{
+					result[name] = values[name];
+				}
+			}
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Puts the engine's PDF into a new document and records the result figures; the scale factor
+	/// is the one the web page was printed with.
+	/// </summary>
+	private LocaleVariants CreateDocument(ApiClient client, byte[] pdf, ben stats, string log)
+	{
+		HtmlToPdfOptions options = this.Options();
+		LocaleVariants document = this.converter.__n285dc7fd91b2971c323815c9(((IPdfDocumentOptions)options).GetPdfStandard());
+		// The pages are loaded for their count and sizes; the engine's bytes are what the document
+		// writes out, as the page resources are not copied yet.
+		document.LoadFromStreamBytes(new System.IO.MemoryStream(pdf));
+		document.PassThrough = pdf;
+		this.converter.__n285dc7fd91b2971c323815c9(document);
+
+		AssetIndex size = this.PageSize();
+		float scale = client.ScalePercent() / 100f;
+		int pages = document.GetPageCount();
+		this.data.xkm = pages;
+		this.data.xkn = 0;
+		this.data.xkp = new AssetIndex(size.GetWidth(), size.GetHeight());
+		this.data.xkq = scale;
+		this.data.xkr = pages - 1;
+		this.data.xkt = new Rect[pages];
+		for (int i = 0; i < pages; i++)
+		{
+			this.data.xkt[i] = new Rect(options.MarginLeft, options.MarginTop, size.GetWidth() - options.MarginLeft - options.MarginRight, size.GetHeight() - options.MarginTop - options.MarginBottom);
+		}
+		this.data.xks = pages > 0 ? this.data.xkt[pages - 1] : new Rect(0, 0, 0, 0);
+		this.data.xky = log;
+		if (stats != null)
+		{
+			this.data.xko = new AssetIndex(stats.ContentWidth(), stats.aliu());
+			this.data.xku = true;
+			this.data.xkv = stats.Title();
+			this.data.xkw = stats.Keywords();
+			this.data.xkx = stats.Description();
+		}
+		return document;
+	}
+}
