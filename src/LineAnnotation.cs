@@ -82,7 +82,7 @@ internal sealed partial class LineAnnotation : MarkupAnnotation
          ValueList endings = aksu();
          if (endings == null)
          {
-            endings.wre(1, new NormalizedString(LineEndingKind.Square));
+            endings.wre(1, new NormalizedString(LineEndingKind.Square.ToString()));
          }
          else
          {
@@ -104,7 +104,7 @@ internal sealed partial class LineAnnotation : MarkupAnnotation
          ValueList endings = aksu();
          if (endings == null)
          {
-            endings.wre(0, new NormalizedString(LineEndingKind.Square));
+            endings.wre(0, new NormalizedString(LineEndingKind.Square.ToString()));
          }
          else
          {

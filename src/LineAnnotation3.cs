@@ -122,7 +122,7 @@ internal sealed partial class LineAnnotation3 : MarkupAnnotation {
             ValueList endings = GetLineEndings();
             if (endings == null) {
                 endings = new ValueList();
-                endings.Insert(0, new NormalizedString(LineEndingKind.None));
+                endings.Insert(0, new NormalizedString(LineEndingKind.None.ToString()));
             } else if (endings.Count() > 1) {
                 endings.RemoveAt(1);
             }
