@@ -1,0 +1,11 @@
+/*
+ * chs: how an interactive content annotation presents its content.
+ */
+/// <summary>
+/// Presentation style: inside the annotation's rectangle, or in a separate window.
+/// </summary>
+internal enum chs
+{
+	Embedded,
+	Windowed
+}
