@@ -337,22 +337,6 @@ internal enum FileRelationship : int
 }
 
 /// <summary>
-/// The three Custom members, 5 to 7, come after the fixed icon shapes, so a test of value &gt;=
-/// CustomString catches exactly those three.
-/// </summary>
-internal enum AnnotationIcon : int
-{
-    None = 0,
-    Disk = 1,
-    Square = 2,
-    Asterisk = 3,
-    Circle = 4,
-    CustomString = 5,
-    CustomImage = 6,
-    CustomTemplate = 7,
-}
-
-/// <summary>
 /// length is a separate int, not derived from data.Length, so code that replaces data must also set
 /// length to keep the pair in step.
 /// </summary>
@@ -526,14 +510,6 @@ internal struct OutlineTextMetric
     public nint FullName;
 }
 
-internal enum FileAttachmentIcon : int
-{
-    PushPin = 0,
-    Tag = 1,
-    Graph = 2,
-    Paperclip = 3,
-}
-
 /// <summary>
 /// count is a ushort, so it can record at most 65535 entries no matter how long keys is. Abstract:
 /// how its records are read and written is not known, and nothing creates one.
@@ -694,13 +670,6 @@ internal class DrawableCache
     internal RectangleInset document;
 }
 
-internal enum ListOptions : int
-{
-    Format1 = 0,
-    Format2 = 1,
-    Format3 = 2,
-}
-
 internal sealed class TextBlock2
 {
     private string text;
@@ -797,36 +766,6 @@ internal struct Os2Metrics
     public ushort MaxContext;
 }
 
-/// <summary>
-/// Apart from Default, each member is one bit, so flags combine with OR; ReadOnly | Required is 3.
-/// RichText and RadiosInUnison share 33554432, and in PDF form fields that bit means rich text on
-/// text fields and unison radios on button fields, so the field type decides its meaning. Without a
-/// Flags attribute, ToString of a combination prints the number.
-/// </summary>
-internal enum FieldFlags : int
-{
-    Default = 0,
-    ReadOnly = 1,
-    Required = 2,
-    NoExport = 4,
-    Multiline = 4096,
-    Password = 8192,
-    FileSelect = 1048576,
-    DoNotSpellCheck = 4194304,
-    DoNotScroll = 8388608,
-    Comb = 16777216,
-    RichText = 33554432,
-    NoToggleToOff = 16384,
-    Radio = 32768,
-    PushButton = 65536,
-    RadiosInUnison = 33554432,
-    Combo = 131072,
-    Edit = 262144,
-    Sort = 524288,
-    MultiSelect = 2097152,
-    CommitOnSelChange = 67108864,
-}
-
 internal delegate void FieldWidgetEventHandler(object sender, FieldWidget e);
 
 /// <summary>
@@ -850,14 +789,6 @@ internal struct BitBltRecord
     public int SourceBitmapInfoSize;
     public int SourceBitsOffset;
     public uint SourceBitsSize;
-}
-
-internal enum FlagVisibility : int
-{
-    Visible = 0,
-    Hidden = 1,
-    VisibleNotPrintable = 2,
-    HiddenPrintable = 3,
 }
 
 internal sealed class HashTableSection : TableSection
@@ -894,16 +825,6 @@ internal enum NativePenStyle : int
     PS_INSIDEFRAME = 6,
     PS_USERSTYLE = 7,
     PS_ALTERNATE = 8,
-}
-
-internal enum MarkerShape : int
-{
-    Check = 0,
-    Circle = 1,
-    Cross = 2,
-    Diamond = 3,
-    Square = 4,
-    Star = 5,
 }
 
 internal sealed class FontErrorCollector : ErrorCollectorBase
