@@ -206,7 +206,37 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	internal Annotation(PropertyBag annotationDictionary, PdfReader reader, Rect bounds)
 	{
 		InitializeFields();
+		dictionary = annotationDictionary;
 		Bounds = bounds;
+	}
+
+	/// <summary>
+	/// The annotation dictionary.
+	/// </summary>
+	internal PropertyBag aoak()
+	{
+		return dictionary;
+	}
+
+	internal PropertyBag GetDictionary()
+	{
+		return dictionary;
+	}
+
+	/// <summary>
+	/// Starts the dictionary of a new annotation with its type entry.
+	/// </summary>
+	private void InitializeFields()
+	{
+		dictionary.lwy("Type", new NormalizedString("Annot"));
+	}
+
+	/// <summary>
+	/// Reports a changed property to the PropertyChanged handlers.
+	/// </summary>
+	internal void ymq(string propertyName)
+	{
+		propertyChangedHandler?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 	}
 
 	/// <summary>
