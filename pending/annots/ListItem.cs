@@ -1,0 +1,31 @@
+/*
+ * ListItem: one widget (kid) of a combo box field read from a document: the field it belongs to, its
+ * position in the field's kids array and its widget dictionary (null when the kid did not resolve
+ * to a dictionary).
+ */
+/// <summary>
+/// A widget of a ListControl2.
+/// </summary>
+internal sealed class ListItem
+{
+	private readonly ListControl2 field;
+
+	private readonly int index;
+
+	private readonly PropertyBag dictionary;
+
+	internal ListItem(ListControl2 field, int index, PropertyBag dictionary)
+	{
+		this.field = field;
+		this.index = index;
+		this.dictionary = dictionary;
+	}
+
+	/// <summary>
+	/// The widget dictionary.
+	/// </summary>
+	internal PropertyBag GetDictionary()
+	{
+		return dictionary;
+	}
+}
