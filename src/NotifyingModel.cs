@@ -15,4 +15,9 @@ internal sealed class NotifyingModel : ObjectEnumerable, ColumnSpecBase
     {
         this.list = list;
     }
+
+    /// <summary>
+    /// The radio button at the index.
+    /// </summary>
+    internal ListEntry2 this[int index] => (ListEntry2)GetItems()[index];
 }

@@ -18,4 +18,20 @@ internal class ObjectEnumerable : IEnumerable
 	{
 		ObjectEnumerable self = this; self.items = new List<object>();
 	}
+
+	/// <summary>
+	/// The number of items.
+	/// </summary>
+	internal int acri()
+	{
+		return items.Count;
+	}
+
+	/// <summary>
+	/// The item list, which derived collections fill and index.
+	/// </summary>
+	internal List<object> GetItems()
+	{
+		return items;
+	}
 }
