@@ -963,30 +963,6 @@ internal struct NativeBuffer
     public nint Context;
 }
 
-/// <summary>
-/// Sixteen modes numbered 0 to 15 with Normal as the default. In the PDF blend model the first
-/// twelve work on each colour channel separately, while Hue, Saturation, Color and Luminosity mix
-/// channels.
-/// </summary>
-internal enum BlendMode : int
-{
-    Normal = 0,
-    Multiply = 1,
-    Screen = 2,
-    Overlay = 3,
-    Darken = 4,
-    Lighten = 5,
-    ColorDodge = 6,
-    ColorBurn = 7,
-    HardLight = 8,
-    SoftLight = 9,
-    Difference = 10,
-    Exclusion = 11,
-    Hue = 12,
-    Saturation = 13,
-    Color = 14,
-    Luminosity = 15,
-}
 
 /// <summary>
 /// Wraps one NativeObject reference in a struct, so copying a HandleWrapper copies the reference,
@@ -997,11 +973,6 @@ internal struct HandleWrapper
     public NativeObject Value;
 }
 
-internal enum MediaKind : int
-{
-    Video = 0,
-    Sound = 1,
-}
 
 /// <summary>
 /// value is private, so derived classes cannot read or set it and only supply CreateValue.
@@ -1096,12 +1067,6 @@ internal enum PageParity : int
     Even = 2,
 }
 
-internal enum DocumentChangeState : int
-{
-    None = 0,
-    SignaturesExists = 1,
-    AppendOnly = 2,
-}
 
 internal delegate void ChangeEventHandler(object sender, ChangeEventArgs e);
 
