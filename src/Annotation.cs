@@ -95,7 +95,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	/// </summary>
 	internal bool authorChanged;
 
-	private dny action;
+	private object action;
 
 	private LayoutContainer layer;
 

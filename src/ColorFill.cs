@@ -22,9 +22,9 @@ internal sealed partial class ColorFill : IDuplicable
    /// </summary>
    private float[] dashPattern = new float[0];
 
-   private aoi lineCap;
+   private object lineCap;
 
-   private Glyphs glyphs;
+   private object glyphs;
 
    private LineJoinStyle lineJoin;
 
@@ -45,11 +45,11 @@ internal sealed partial class ColorFill : IDuplicable
 
    private float[] components;
 
-   private Glyphs startGlyphs;
+   private object startGlyphs;
 
    internal bool isVisible = default;
 
-   private Glyphs endGlyphs;
+   private object endGlyphs;
 
    /// <summary>
    /// Leaves every field at its initializer value.

@@ -23,7 +23,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private List<NodeValue> pendingValues;
 
-    private CssRules cssRules;
+    private object cssRules;
 
     private DocumentBuilder2 builder;
 
@@ -121,7 +121,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private Dictionary<int, Dictionary<Rect, bool>> regionsByIndex;
 
-    private PathWriter pathWriter;
+    private object pathWriter;
 
     internal bool IsAutoSize = true;
 
@@ -191,7 +191,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private ResolutionSettings resolution;
 
-    private CacheSlot cacheSlot;
+    private object cacheSlot;
 
     private bool isCached;
 

@@ -15,12 +15,12 @@ internal sealed partial class EnumerableList : ColumnSpecBase, IEnumerable
     private PropertyBag extraProperties;
     private ElementStyle style;
     private FlagHolder flags;
-    private CellProperties cellProperties;
+    private object cellProperties;
     private bool hasStyle;
     private ElementStyle baseStyle;
-    private GridOptions options;
+    private object options;
     private bool isLocked;
-    private ExtendedInfo extendedInfo;
+    private object extendedInfo;
     internal AnimationInfo owner;
     private bool isVisible;
     internal bool isActive;

@@ -24,12 +24,12 @@ internal sealed class LayoutContainer : ColumnSpecBase
     private string tag;
     internal PropertyBag attributes;
     internal PropertyBag resolvedAttributes;
-    private LayoutInfo layoutInfo;
+    private object layoutInfo;
     internal bool isHidden;
     private ItemWrapper item;
     private LayoutContainer parent;
     private AnimationInfo animation;
-    private RenderHint renderHint;
+    private object renderHint;
     private bool isMeasured;
     internal int depth;
     internal bool isSelected;

@@ -8,7 +8,7 @@ internal sealed class LayoutContext2 {
     private TextLayoutEngine2 engine;
     private TextLayoutSettings settings;
 
-    private LineBreaker lineBreaker;
+    private object lineBreaker;
 
     private float offsetX;
     private float offsetY;

@@ -18,7 +18,7 @@ internal sealed partial class PageSession : DocumentRenderer
     
     internal List<Annotation> children = new List<Annotation>();
     private List<PropertyBag> resources = new List<PropertyBag>();
-    private CssRules cssRules;
+    private object cssRules;
     /// <summary>
     /// The rectangles start as Rect.Empty and the origin as FloatPoint.Origin, not as default
     /// structs.

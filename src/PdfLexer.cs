@@ -15,7 +15,7 @@ internal sealed class PdfLexer
     private readonly ObjectReader objectReader;
     private readonly ContentTokenizer tokenizer;
     private readonly Queue<int> pendingBytes = new Queue<int>();
-    private readonly OperandStack operands;
+    private readonly object operands;
     private readonly PdfReader pdfReader;
     private bool inArray;
     private bool inDictionary;

@@ -36,7 +36,7 @@ internal sealed class RenderContext6
 
 	internal bool IsActive = true;
 
-	private ShaderProgram shader;
+	private object shader;
 
-	private List<RenderCommand> commands;
+	private List<object> commands;
 }

@@ -8,7 +8,7 @@ using System;
 using System.Collections.Generic;
 
 internal partial class Session : ColumnSpecBase {
-    private CssRules cssRules;
+    private object cssRules;
     private bool isDirty;
     private DocumentChangeState changeState;
     private bool isLocked;

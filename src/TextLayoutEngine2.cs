@@ -77,25 +77,25 @@ internal sealed partial class TextLayoutEngine2
 
 	private Stack<LayoutContext2> contextStack;
 
-	private ClipRegion clipRegion;
+	private object clipRegion;
 
-	private TransformMatrix transform;
+	private object transform;
 
 	private float offsetX = default(float);
 
 	private float offsetY = default(float);
 
-	private System.Collections.Generic.Dictionary<GlyphKey, GlyphCacheEntry> glyphCache;
+	private System.Collections.Generic.Dictionary<GlyphKey, object> glyphCache;
 
 	private LayoutData layoutData;
 
-	private HyphenationRules hyphenation;
+	private object hyphenation;
 
 	private LayoutContainer container;
 
 	private PathBuilder pathBuilder;
 
-	private TextMeasurer measurer;
+	private object measurer;
 
 	private float baseline;
 
@@ -139,7 +139,7 @@ internal sealed partial class TextLayoutEngine2
 
 	private bool hasPendingText;
 
-	private TransformMatrix textMatrix;
+	private object textMatrix;
 
 	private bool inTextBlock;
 
@@ -157,7 +157,7 @@ internal sealed partial class TextLayoutEngine2
 
 	internal bool usesKerning;
 
-	private TextMeasurer fallbackMeasurer;
+	private object fallbackMeasurer;
 
 	private PropertyBag resources;
 
@@ -171,7 +171,7 @@ internal sealed partial class TextLayoutEngine2
 
 	private FontDescriptor fontDescriptor;
 
-	private LayoutEngine layoutEngine;
+	private object layoutEngine;
 
 	private bool clipToBounds = true;
 

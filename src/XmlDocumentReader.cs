@@ -14,12 +14,12 @@ internal sealed partial class XmlDocumentReader : ColumnSpecBase
     private XDocument xDocument;
     private XmlNamespaceManager xmlNamespaceManager;
     private tf source;
-    private crm settings;
-    private dib context;
+    private object settings;
+    private object context;
     private ParseFlags parseFlags;
-    private diw resolver;
-    private ede handler;
-    private bcp cache;
+    private object resolver;
+    private object handler;
+    private object cache;
     private ContentStream2 stream;
     internal bool HasChanges;
     private DocumentWriter3 writer;
