@@ -8,7 +8,7 @@ internal sealed partial class AnnotationBuilder : PropertyBag
 {
 	LazyCollection lazyItems = null;
 	ResourceCatalog resourceCatalog = null;
-	Session2 session2 = null;
+	object session2 = null;
 	ContextHolder contextHolder = null;
 	XmlDocumentReader xmlReader = null;
 	Session session = null;

@@ -69,7 +69,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private FieldArrangement fieldArrangement;
 
-    private ColorDef color;
+    private RotateAngle color;
 
     internal bool IsEnabled;
 
@@ -223,7 +223,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private SettingsCache settingsCache = new SettingsCache();
 
-    private Document document;
+    private object document;
 
     /// <summary>
     /// Created empty along with the renderer, so pushing and popping stores needs no null check on

@@ -4,7 +4,7 @@ internal sealed partial class FolderView : ColumnSpecBase
    private PropertyBag properties = new PropertyBag();
    private ViewSettings settings;
    private ViewMode viewMode;
-   private ColumnSet columns;
+   private object columns;
 
    /// <summary>
    /// Only this constructor calls Initialize; the property-bag constructor does not.

@@ -4,7 +4,7 @@
 /// </summary>
 internal sealed class ItemCollection
 {
-    private cxo owner;
+    private object owner;
     private ImageType[] imageTypes = new ImageType[0];
 
     private bool modified;

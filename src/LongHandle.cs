@@ -2,7 +2,7 @@ internal sealed partial class LongHandle
 {
 	private EntryKind kind;
 
-	private gk token;
+	private object token;
 
 	public NodeValue Key;
 
@@ -17,7 +17,7 @@ internal sealed partial class LongHandle
 
 	private PdfDocumentReader reader;
 
-	public LongHandle(EntryKind entryKind, long position, gk entryToken, PdfDocumentReader documentReader)
+	public LongHandle(EntryKind entryKind, long position, object entryToken, PdfDocumentReader documentReader)
 	{
 		kind = entryKind;
 		offset = position;

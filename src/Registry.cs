@@ -7,7 +7,7 @@ internal sealed class Registry
 	{
 	}
 
-	private apk owner;
+	private object owner;
 
 	internal bool isReady;
 
