@@ -195,4 +195,16 @@ internal sealed partial class ColorFill : IDuplicable
          color.eum((byte)alphaColor.afdi());
       }
    }
+
+   /// <summary>
+   /// Copies every setting; the dash pattern and components arrays are copied too, so changing
+   /// them on the copy leaves this fill unchanged.
+   /// </summary>
+   public object Clone()
+   {
+      ColorFill copy = (ColorFill)MemberwiseClone();
+      copy.dashPattern = (float[])dashPattern.Clone();
+      copy.components = components == null ? null : (float[])components.Clone();
+      return copy;
+   }
 }

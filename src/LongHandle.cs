@@ -33,4 +33,22 @@ internal sealed partial class LongHandle
 	{
 		return handle.almg();
 	}
+
+	/// <summary>The byte offset of the entry (for a Packed entry, as recorded in the cross-reference data).</summary>
+	internal long almg()
+	{
+		return offset;
+	}
+
+	/// <summary>The token the entry was created with.</summary>
+	internal object almh()
+	{
+		return token;
+	}
+
+	/// <summary>The kind of the cross-reference entry.</summary>
+	internal EntryKind pbj()
+	{
+		return kind;
+	}
 }

@@ -34,7 +34,7 @@ internal sealed partial class TextLayoutEngine2
 	/// </summary>
 	internal float zoomFactor = 0f;
 
-	private FontProvider fontProvider;
+	private object fontProvider;
 
 	private LayoutFactory layoutFactory;
 
@@ -234,7 +234,7 @@ internal sealed partial class TextLayoutEngine2
 	#endregion private variables
 
 	#region ctors
-	internal TextLayoutEngine2(AssetIndex assets, LayoutFactory factory, FontProvider provider)
+	internal TextLayoutEngine2(AssetIndex assets, LayoutFactory factory, object provider)
 	{
 		if (provider == null)
 		{

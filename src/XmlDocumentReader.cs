@@ -16,7 +16,7 @@ internal sealed partial class XmlDocumentReader : ColumnSpecBase
     private tf source;
     private object settings;
     private object context;
-    private ParseFlags parseFlags;
+    private object parseFlags;
     private object resolver;
     private object handler;
     private object cache;
