@@ -22,9 +22,9 @@ internal sealed partial class ColorFill : IDuplicable
    /// </summary>
    private float[] dashPattern = new float[0];
 
-   private aoi lineCap;
+   private object lineCap;
 
-   private Glyphs glyphs;
+   private object glyphs;
 
    private LineJoinStyle lineJoin;
 
@@ -45,11 +45,11 @@ internal sealed partial class ColorFill : IDuplicable
 
    private float[] components;
 
-   private Glyphs startGlyphs;
+   private object startGlyphs;
 
    internal bool isVisible = default;
 
-   private Glyphs endGlyphs;
+   private object endGlyphs;
 
    /// <summary>
    /// Leaves every field at its initializer value.
@@ -194,5 +194,17 @@ internal sealed partial class ColorFill : IDuplicable
          // afdi() is cast to byte before it reaches eum, unlike the FadeLayer branch.
          color.eum((byte)alphaColor.afdi());
       }
+   }
+
+   /// <summary>
+   /// Copies every setting; the dash pattern and components arrays are copied too, so changing
+   /// them on the copy leaves this fill unchanged.
+   /// </summary>
+   public object Clone()
+   {
+      ColorFill copy = (ColorFill)MemberwiseClone();
+      copy.dashPattern = (float[])dashPattern.Clone();
+      copy.components = components == null ? null : (float[])components.Clone();
+      return copy;
    }
 }
