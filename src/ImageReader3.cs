@@ -1,12 +1,12 @@
 /*
- * A source of image tiles: how many colour components and dimensions it has and where its origin
+ * A source of image tiles (an IMarkup): how many colour components and dimensions it has and where its origin
  * lies.
  */
 
 /// <summary>
 /// A source of image tiles.
 /// </summary>
-internal interface ImageReader3
+internal interface ImageReader3 : IMarkup
 {
 	int GetComponentCount();
 
