@@ -1,0 +1,90 @@
+/*
+ * Tests of the document jobs through the public API: creating a document, adding, inserting and
+ * removing pages with size, orientation, margins and rotation, saving to a stream and to bytes,
+ * closing, and the error for a page index that is not there. They read the saved PDF bytes.
+ */
+using System.Text;
+using System.Text.RegularExpressions;
+using SelectPdf.Universal;
+using Xunit;
+
+public class DocumentTests
+{
+	private static string Text(byte[] pdf)
+	{
+		return Encoding.Latin1.GetString(pdf);
+	}
+
+	[Fact]
+	public void NewDocumentSavesAnEmptyPageTree()
+	{
+		string pdf = Text(new PdfDocument().Save());
+		Assert.StartsWith("%PDF-1.", pdf);
+		Assert.Contains("/Type /Pages /Kids [] /Count 0", pdf);
+		Assert.EndsWith("%%EOF\n", pdf);
+	}
+
+	[Fact]
+	public void PdfAStandardWritesVersion14WithXrefTable()
+	{
+		string pdf = Text(new PdfDocument(PdfStandard.PdfA).Save());
+		Assert.StartsWith("%PDF-1.4", pdf);
+		Assert.Contains("\ntrailer\n", pdf);
+	}
+
+	[Fact]
+	public void PagesKeepSizeOrientationAndRotation()
+	{
+		PdfDocument doc = new PdfDocument();
+		doc.AddPage();
+		PdfPage page = doc.AddPage(new PdfCustomPageSize(300, 500), new PdfMargins(10), PdfPageOrientation.Landscape);
+		page.Rotation = PdfPageRotation.Rotate90;
+		string pdf = Text(doc.Save());
+		Assert.Contains("/MediaBox [0 0 595.28 841.89] /Rotate 0", pdf);
+		Assert.Contains("/MediaBox [0 0 500 300] /Rotate 90", pdf);
+		Assert.Contains("/Count 2", pdf);
+		Assert.Equal(2, Regex.Matches(pdf, "/Type /Page ").Count);
+	}
+
+	[Fact]
+	public void InsertAndRemoveChangeThePageOrder()
+	{
+		PdfDocument doc = new PdfDocument();
+		doc.AddPage();
+		doc.AddPage(new PdfCustomPageSize(200, 200), PdfMargins.Empty);
+		doc.InsertPage(0, new PdfCustomPageSize(100, 150), PdfMargins.Empty, PdfPageOrientation.Portrait);
+		doc.RemovePageAt(1);
+		Assert.Equal(2, doc.Pages.Count);
+		Assert.Equal(1, doc.Pages[1].PageIndex);
+		string pdf = Text(doc.Save());
+		Assert.True(pdf.IndexOf("[0 0 100 150]") < pdf.IndexOf("[0 0 200 200]"));
+		Assert.DoesNotContain("841.89", pdf);
+	}
+
+	[Fact]
+	public void SaveToStreamWritesTheSameDocumentAsSave()
+	{
+		PdfDocument doc = new PdfDocument();
+		doc.AddPage();
+		MemoryStream stream = new MemoryStream();
+		doc.Save(stream);
+		Assert.Equal(doc.Save().Length, stream.Length);
+	}
+
+	[Fact]
+	public void ClosedDocumentRejectsPages()
+	{
+		PdfDocument doc = new PdfDocument();
+		doc.AddPage();
+		doc.Close();
+		Assert.ThrowsAny<Exception>(() => doc.AddPage());
+	}
+
+	[Fact]
+	public void RemovingAMissingPageIndexThrows()
+	{
+		PdfDocument doc = new PdfDocument();
+		doc.AddPage();
+		Assert.Throws<ArgumentOutOfRangeException>(() => doc.RemovePageAt(1));
+	}
+}
