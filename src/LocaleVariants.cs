@@ -3,8 +3,9 @@
  * (standard, compression, default page margins, image options, file name, language), the document
  * information, viewer preferences and security settings, and the closed state. It writes the whole
  * document as a PDF file: catalog, page tree, one page object and content stream per page,
- * information dictionary, cross-reference table or stream and trailer. It also reads PDF files
- * back to count or append their pages.
+ * information dictionary, associated (embedded) files, cross-reference table or stream and trailer,
+ * encrypted by the security settings when they set a password. It also reads PDF files back to
+ * count or append their pages.
  */
 using System;
 using System.Collections.Generic;
@@ -44,6 +45,8 @@ internal sealed class LocaleVariants
 
 	private DocumentSecuritySettings security;
 
+	private readonly List<AssociatedFile> associatedFiles = new List<AssociatedFile>();
+
 	internal PdfCompressionCode Compression;
 
 	internal string FileName;
@@ -73,6 +76,7 @@ internal sealed class LocaleVariants
 		information = null;
 		viewerPreferences = null;
 		security = null;
+		associatedFiles.Clear();
 		locked = false;
 		Compression = defaults.Compression;
 	}
@@ -371,9 +375,10 @@ internal sealed class LocaleVariants
 		}
 
 		writer.WriteHeader(output, settings.mmm());
-		string lang = string.IsNullOrEmpty(subject) ? "" : " /Lang " + TextString(subject);
+		writer.WriteEncryption(output, security);
+		string lang = string.IsNullOrEmpty(subject) ? "" : " /Lang " + writer.String(catalog, subject);
 		string viewer = viewerPreferences == null ? "" : viewerPreferences.ToCatalogEntries();
-		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + viewer + " >>");
+		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + viewer + WriteAssociatedFiles(writer, output, catalog) + " >>");
 
 		StringBuilder kids = new StringBuilder();
 		foreach (int number in pageObjects)
@@ -382,9 +387,9 @@ internal sealed class LocaleVariants
 		}
 		writer.WriteObject(output, tree, "<< /Type /Pages /Kids [" + kids + "] /Count " + pages.Count + " >>");
 		ServiceHandle data = GetInformation();
-		writer.WriteObject(output, info, "<<" + InfoEntry("Title", data.GetTitle()) + InfoEntry("Author", data.GetAuthor())
-			+ InfoEntry("Subject", data.GetSubject()) + InfoEntry("Keywords", data.GetKeywords()) + InfoEntry("Producer", data.GetProducer())
-			+ InfoEntry("CreationDate", DateString(data.GetCreationDate())) + " >>");
+		writer.WriteObject(output, info, "<<" + InfoEntry(writer, info, "Title", data.GetTitle()) + InfoEntry(writer, info, "Author", data.GetAuthor())
+			+ InfoEntry(writer, info, "Subject", data.GetSubject()) + InfoEntry(writer, info, "Keywords", data.GetKeywords()) + InfoEntry(writer, info, "Producer", data.GetProducer())
+			+ InfoEntry(writer, info, "CreationDate", DateString(data.GetCreationDate())) + " >>");
 
 		Dictionary<XrefTableReader, Dictionary<long, int>> imported = new Dictionary<XrefTableReader, Dictionary<long, int>>();
 		for (int i = 0; i < pages.Count; i++)
@@ -399,9 +404,9 @@ internal sealed class LocaleVariants
 		writer.WriteXrefAndTrailer(output, catalog, info, settings.GetXRefKind(), Compression);
 	}
 
-	private static string InfoEntry(string key, string value)
+	private static string InfoEntry(WriterState writer, int number, string key, string value)
 	{
-		return string.IsNullOrEmpty(value) ? "" : " /" + key + " " + TextString(value);
+		return string.IsNullOrEmpty(value) ? "" : " /" + key + " " + writer.String(number, value);
 	}
 
 	/// <summary>
@@ -415,24 +420,60 @@ internal sealed class LocaleVariants
 	}
 
 	/// <summary>
-	/// A PDF literal string: ASCII text in parentheses with \, ( and ) escaped; other text as UTF-16BE
-	/// with a byte-order mark in hex.
+	/// Attaches the file at <paramref name="filePath"/> to the document as an associated file
+	/// under its file name.
 	/// </summary>
-	private static string TextString(string text)
+	internal void AddAssociatedFile(string filePath, FileRelationship relationship, string mimeType, string description)
 	{
-		foreach (char c in text)
+		ThrowIfClosed();
+		associatedFiles.Add(new AssociatedFile(Path.GetFileName(filePath), File.ReadAllBytes(filePath), relationship, mimeType, description, File.GetLastWriteTime(filePath)));
+	}
+
+	/// <summary>
+	/// Attaches the rest of <paramref name="stream"/> to the document as an associated file named
+	/// <paramref name="fileName"/>.
+	/// </summary>
+	internal void AddAssociatedFile(Stream stream, string fileName, FileRelationship relationship, string mimeType, string description)
+	{
+		if (stream == null)
 		{
-			if (c < 32 || c > 126)
-			{
-				StringBuilder hex = new StringBuilder("<FEFF");
-				foreach (char d in text)
-				{
-					hex.Append(((int)d).ToString("X4", CultureInfo.InvariantCulture));
-				}
-				return hex.Append('>').ToString();
-			}
+			throw new ArgumentNullException(nameof(stream));
 		}
-		return "(" + text.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ")";
+		ThrowIfClosed();
+		MemoryStream data = new MemoryStream();
+		stream.CopyTo(data);
+		associatedFiles.Add(new AssociatedFile(fileName, data.ToArray(), relationship, mimeType, description, DateTime.Now));
+	}
+
+	/// <summary>
+	/// Writes each associated file as an /EmbeddedFile stream (mime type as /Subtype, /Params with
+	/// size and dates) and a /Filespec naming it, and gives the catalog entries that list them:
+	/// /Names /EmbeddedFiles (sorted by name, as a name tree needs) and /AF.
+	/// </summary>
+	private string WriteAssociatedFiles(WriterState writer, Stream output, int catalog)
+	{
+		if (associatedFiles.Count == 0)
+		{
+			return "";
+		}
+		List<AssociatedFile> files = new List<AssociatedFile>(associatedFiles);
+		files.Sort((a, b) => string.CompareOrdinal(a.Name, b.Name));
+		StringBuilder names = new StringBuilder();
+		StringBuilder af = new StringBuilder();
+		foreach (AssociatedFile file in files)
+		{
+			int stream = writer.ReserveObject();
+			int spec = writer.ReserveObject();
+			string dates = " /CreationDate " + writer.String(stream, DateString(file.Date)) + " /ModDate " + writer.String(stream, DateString(file.Date));
+			writer.WriteStreamObject(output, stream, "/Type /EmbeddedFile" + (string.IsNullOrEmpty(file.MimeType) ? "" : " /Subtype " + WriterState.Name(file.MimeType))
+				+ " /Params << /Size " + file.Data.Length + dates + " >>", file.Data, Compression);
+			writer.WriteObject(output, spec, "<< /Type /Filespec /F " + writer.String(spec, file.Name) + " /UF " + writer.String(spec, file.Name)
+				+ " /AFRelationship /" + file.Relationship + (string.IsNullOrEmpty(file.Description) ? "" : " /Desc " + writer.String(spec, file.Description))
+				+ " /EF << /F " + stream + " 0 R /UF " + stream + " 0 R >> >>");
+			names.Append(names.Length == 0 ? "" : " ").Append(writer.String(catalog, file.Name)).Append(' ').Append(spec).Append(" 0 R");
+			af.Append(af.Length == 0 ? "" : " ").Append(spec).Append(" 0 R");
+		}
+		return " /Names << /EmbeddedFiles << /Names [" + names + "] >> >> /AF [" + af + "]";
 	}
 
 	/// <summary>

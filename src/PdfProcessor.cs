@@ -327,15 +327,6 @@ internal enum LineJoin : int
     Round = 1,
 }
 
-internal enum FileRelationship : int
-{
-    Source = 0,
-    Data = 1,
-    Alternative = 2,
-    Supplement = 3,
-    Unspecified = 4,
-}
-
 /// <summary>
 /// length is a separate int, not derived from data.Length, so code that replaces data must also set
 /// length to keep the pair in step.
