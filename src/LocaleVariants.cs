@@ -3,7 +3,8 @@
  * (standard, compression, default page margins, image options, file name, language), the document
  * information, viewer preferences and security settings, and the closed state. It writes the whole
  * document as a PDF file: catalog, page tree, one page object and content stream per page,
- * information dictionary, associated (embedded) files, cross-reference table or stream and trailer,
+ * information dictionary, associated (embedded) files with their XMP metadata (e-invoice data),
+ * cross-reference table or stream and trailer,
  * encrypted by the security settings when they set a password. It also reads PDF files back to
  * count or append their pages.
  */
@@ -47,6 +48,10 @@ internal sealed class LocaleVariants
 
 	private readonly List<AssociatedFile> associatedFiles = new List<AssociatedFile>();
 
+	private readonly Dictionary<string, string> xmpProperties = new Dictionary<string, string>();
+
+	private bool outputMode;
+
 	internal PdfCompressionCode Compression;
 
 	internal string FileName;
@@ -77,6 +82,7 @@ internal sealed class LocaleVariants
 		viewerPreferences = null;
 		security = null;
 		associatedFiles.Clear();
+		xmpProperties.Clear();
 		locked = false;
 		Compression = defaults.Compression;
 	}
@@ -104,6 +110,19 @@ internal sealed class LocaleVariants
 	internal bool IsConformanceRequired()
 	{
 		return level != PdfStandardCode.Full;
+	}
+
+	/// <summary>
+	/// Whether the engine works on an imported output document (set when one is installed).
+	/// </summary>
+	internal void SetOutputMode(bool value)
+	{
+		outputMode = value;
+	}
+
+	internal bool UsesOutputDocument()
+	{
+		return outputMode;
 	}
 
 	internal bool IsLocked()
@@ -378,7 +397,7 @@ internal sealed class LocaleVariants
 		writer.WriteEncryption(output, security);
 		string lang = string.IsNullOrEmpty(subject) ? "" : " /Lang " + writer.String(catalog, subject);
 		string viewer = viewerPreferences == null ? "" : viewerPreferences.ToCatalogEntries();
-		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + viewer + WriteAssociatedFiles(writer, output, catalog) + " >>");
+		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + viewer + WriteAssociatedFiles(writer, output, catalog) + WriteMetadata(writer, output) + " >>");
 
 		StringBuilder kids = new StringBuilder();
 		foreach (int number in pageObjects)
@@ -443,6 +462,68 @@ internal sealed class LocaleVariants
 		MemoryStream data = new MemoryStream();
 		stream.CopyTo(data);
 		associatedFiles.Add(new AssociatedFile(fileName, data.ToArray(), relationship, mimeType, description, DateTime.Now));
+	}
+
+	/// <summary>
+	/// Attaches the file at <paramref name="path"/> under <paramref name="name"/> (relationship
+	/// Unspecified) and keeps the given properties for the document's XMP metadata, in the
+	/// Factur-X extension schema that describes embedded invoice data.
+	/// </summary>
+	internal void AddAssociatedFile(string path, string name, string mimeType, IDictionary<string, string> xmpProperties)
+	{
+		ThrowIfClosed();
+		associatedFiles.Add(new AssociatedFile(name, File.ReadAllBytes(path), FileRelationship.Unspecified, mimeType, null, File.GetLastWriteTime(path)));
+		foreach (KeyValuePair<string, string> property in xmpProperties ?? new Dictionary<string, string>())
+		{
+			this.xmpProperties[property.Key] = property.Value;
+		}
+	}
+
+	/// <summary>
+	/// Embeds e-invoice XML from the stream as the associated file the Factur-X format names
+	/// (factur-x.xml, or xrechnung.xml for the XRechnung profile) and records the document type,
+	/// file name, version and conformance level in the XMP metadata.
+	/// </summary>
+	internal void EmbedInvoiceXml(Stream data, ConformanceProfile profile, FileRelationship relationship, AttachmentProfile version)
+	{
+		string name = profile == ConformanceProfile.XRechnung ? "xrechnung.xml" : "factur-x.xml";
+		AddAssociatedFile(data, name, relationship, "text/xml", "Factur-X invoice");
+		string[] levels = { "MINIMUM", "BASIC WL", "BASIC", "EN 16931", "EXTENDED", "XRECHNUNG" };
+		xmpProperties["DocumentType"] = "INVOICE";
+		xmpProperties["DocumentFileName"] = name;
+		xmpProperties["Version"] = version == AttachmentProfile.FacturX10 ? "1.0" : version.ToString();
+		xmpProperties["ConformanceLevel"] = levels[(int)profile];
+	}
+
+	internal void EmbedInvoiceXmlFromFile(string path, ConformanceProfile profile, FileRelationship relationship, AttachmentProfile version)
+	{
+		using (FileStream input = File.OpenRead(path))
+		{
+			EmbedInvoiceXml(input, profile, relationship, version);
+		}
+	}
+
+	/// <summary>
+	/// Writes the kept XMP properties as the catalog's /Metadata stream (left unencrypted when the
+	/// writer keeps metadata in clear) and gives the catalog entry; empty without any.
+	/// </summary>
+	private string WriteMetadata(WriterState writer, Stream output)
+	{
+		if (xmpProperties.Count == 0)
+		{
+			return "";
+		}
+		StringBuilder xmp = new StringBuilder("<?xpacket begin=\"\uFEFF\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?>\n<x:xmpmeta xmlns:x=\"adobe:ns:meta/\">\n"
+			+ "<rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\">\n"
+			+ "<rdf:Description rdf:about=\"\" xmlns:fx=\"urn:factur-x:pdfa:CrossIndustryDocument:invoice:1p0#\">\n");
+		foreach (KeyValuePair<string, string> property in xmpProperties)
+		{
+			xmp.Append("<fx:").Append(property.Key).Append('>').Append(System.Security.SecurityElement.Escape(property.Value)).Append("</fx:").Append(property.Key).Append(">\n");
+		}
+		xmp.Append("</rdf:Description>\n</rdf:RDF>\n</x:xmpmeta>\n<?xpacket end=\"w\"?>");
+		int number = writer.ReserveObject();
+		writer.WriteStreamObject(output, number, "/Type /Metadata /Subtype /XML", Encoding.UTF8.GetBytes(xmp.ToString()), PdfCompressionCode.NoCompression, !writer.PlainMetadata);
+		return " /Metadata " + number + " 0 R";
 	}
 
 	/// <summary>

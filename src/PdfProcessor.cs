@@ -1294,19 +1294,6 @@ internal enum AutoFitMode : sbyte
 }
 
 /// <summary>
-/// Six consecutive values with Minimum as the default.
-/// </summary>
-internal enum ConformanceProfile : int
-{
-    Minimum = 0,
-    BasicWL = 1,
-    Basic = 2,
-    En16931 = 3,
-    Extended = 4,
-    XRechnung = 5,
-}
-
-/// <summary>
 /// Eighteen consecutive members from 0 to 17 on an sbyte base.
 /// </summary>
 internal enum UnderlineStyle : sbyte

@@ -29,6 +29,12 @@ internal sealed class WriterState
 	private int encryptObject;
 
 	/// <summary>
+	/// Whether the metadata stream stays unencrypted: set for revision 4 and later when the
+	/// settings do not encrypt metadata (earlier revisions encrypt every stream).
+	/// </summary>
+	internal bool PlainMetadata;
+
+	/// <summary>
 	/// Hands out the next object number; its offset is set when the object is written.
 	/// </summary>
 	internal int ReserveObject()
@@ -77,7 +83,10 @@ internal sealed class WriterState
 		WriteStreamObject(output, number, entries, data, level, true);
 	}
 
-	private void WriteStreamObject(Stream output, int number, string entries, byte[] data, PdfCompressionCode level, bool encrypt)
+	/// <summary>
+	/// Writes a stream object, encrypted (when the document is) only if <paramref name="encrypt"/>.
+	/// </summary>
+	internal void WriteStreamObject(Stream output, int number, string entries, byte[] data, PdfCompressionCode level, bool encrypt)
 	{
 		if (level != PdfCompressionCode.NoCompression)
 		{
@@ -201,9 +210,10 @@ internal sealed class WriterState
 			entries = (revision == 2 ? " /V 1 /Length 40" : revision == 3 ? " /V 2 /Length 128" : " /V 4 /Length 128 /CF << /StdCF << /CFM /AESV2 /AuthEvent /DocOpen /Length 16 >> >> /StmF /StdCF /StrF /StdCF")
 				+ " /O " + Hex(o) + " /U " + Hex(StandardSecurity.UserValue(fileKey, fileId, revision, StandardSecurity.Padding));
 		}
+		PlainMetadata = revision >= 4 && !metadata;
 		encryptObject = ReserveObject();
 		WriteObject(output, encryptObject, "<< /Filter /Standard" + entries + " /R " + revision + " /P " + p
-			+ (revision >= 4 && !metadata ? " /EncryptMetadata false" : "") + " >>");
+			+ (PlainMetadata ? " /EncryptMetadata false" : "") + " >>");
 	}
 
 	/// <summary>
