@@ -414,7 +414,7 @@ internal sealed class LocaleVariants
 		for (int i = 0; i < pages.Count; i++)
 		{
 			PageContent page = pages[i];
-			string resources = page.Source == null ? "<< >>" : WriteImported(writer, output, page.Source, page.Resources, imported);
+			string resources = page.Source == null ? "<< >>" : WriteImported(writer, output, page.Source, page.Resources, imported, pageObjects[i]);
 			writer.WriteObject(output, pageObjects[i], "<< /Type /Page /Parent " + tree + " 0 R /MediaBox [0 0 "
 				+ WriterState.Number(page.Size.GetWidth()) + " " + WriterState.Number(page.Size.GetHeight())
 				+ "] /Rotate " + page.GetRotation() + " /Resources " + resources + " /Contents " + contentObjects[i] + " 0 R >>");
@@ -680,9 +680,9 @@ internal sealed class LocaleVariants
 	/// <summary>
 	/// Writes the objects a loaded page's resources refer to (once per source document) as new
 	/// objects, stream data as they were read, and gives the resource dictionary with the new
-	/// numbers.
+	/// numbers (its strings encrypted for the page object <paramref name="page"/> when the document is).
 	/// </summary>
-	private static string WriteImported(WriterState writer, Stream output, XrefTableReader source, object resources, Dictionary<XrefTableReader, Dictionary<long, int>> imported)
+	private static string WriteImported(WriterState writer, Stream output, XrefTableReader source, object resources, Dictionary<XrefTableReader, Dictionary<long, int>> imported, int page)
 	{
 		Dictionary<long, int> numbers;
 		if (!imported.TryGetValue(source, out numbers))
@@ -700,7 +700,7 @@ internal sealed class LocaleVariants
 			}
 			return n;
 		};
-		string text = source.Serialize(source.Resolve(resources) ?? new Dictionary<string, object>(), number, 0);
+		string text = source.Serialize(writer.EncryptStrings(page, source.Resolve(resources) ?? new Dictionary<string, object>()), number, 0);
 		while (pending.Count > 0)
 		{
 			long original = pending.Dequeue();
@@ -708,12 +708,12 @@ internal sealed class LocaleVariants
 			byte[] data = source.GetRawStreamData(value as Dictionary<string, object>);
 			if (data == null)
 			{
-				writer.WriteObject(output, numbers[original], source.Serialize(value, number, 0));
+				writer.WriteObject(output, numbers[original], source.Serialize(writer.EncryptStrings(numbers[original], value), number, 0));
 				continue;
 			}
 			Dictionary<string, object> entries = new Dictionary<string, object>((Dictionary<string, object>)value);
 			entries.Remove("Length");
-			string dictionary = source.Serialize(entries, number, 0);
+			string dictionary = source.Serialize(writer.EncryptStrings(numbers[original], entries), number, 0);
 			writer.WriteStreamObject(output, numbers[original], dictionary.Substring(2, dictionary.Length - 4).Trim(), data, PdfCompressionCode.NoCompression);
 		}
 		return text;

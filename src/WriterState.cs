@@ -226,6 +226,39 @@ internal sealed class WriterState
 	}
 
 	/// <summary>
+	/// A copy of a parsed value (dictionaries, arrays, byte-string strings) whose strings are
+	/// encrypted for object <paramref name="number"/>; the value itself when the document is not
+	/// encrypted.
+	/// </summary>
+	internal object EncryptStrings(int number, object value)
+	{
+		if (fileKey == null)
+		{
+			return value;
+		}
+		if (value is byte[])
+		{
+			return Encrypt(number, (byte[])value);
+		}
+		List<object> array = value as List<object>;
+		if (array != null)
+		{
+			return array.ConvertAll(item => EncryptStrings(number, item));
+		}
+		Dictionary<string, object> dictionary = value as Dictionary<string, object>;
+		if (dictionary != null)
+		{
+			Dictionary<string, object> copy = new Dictionary<string, object>();
+			foreach (KeyValuePair<string, object> entry in dictionary)
+			{
+				copy[entry.Key] = EncryptStrings(number, entry.Value);
+			}
+			return copy;
+		}
+		return value;
+	}
+
+	/// <summary>
 	/// A text string of object <paramref name="number"/>: ASCII text as a literal in parentheses with
 	/// \, ( and ) escaped, other text as UTF-16BE with a byte-order mark in hex; encrypted (in hex)
 	/// when the document is.
