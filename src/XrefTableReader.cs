@@ -492,7 +492,7 @@ internal sealed class XrefTableReader
 				}
 				read += n;
 			}
-			if (fileKey != null && !plainStreams && number != encryptNumber && !"XRef".Equals(Get(dictionary, "Type")))
+			if (fileKey != null && !plainStreams && number != encryptNumber && !"XRef".Equals(Get(dictionary, "Type")) && (encryptMetadata || !"Metadata".Equals(Get(dictionary, "Type"))))
 			{
 				data = StandardSecurity.Decrypt(StandardSecurity.ObjectKey(fileKey, (int)number, generation, aesStreams, revision), data, aesStreams);
 			}
@@ -705,6 +705,11 @@ internal sealed class XrefTableReader
 	int revision;
 
 	/// <summary>
+	/// False when the metadata stream was left unencrypted (/EncryptMetadata false).
+	/// </summary>
+	bool encryptMetadata = true;
+
+	/// <summary>
 	/// Works out the file key of a document encrypted with the standard security handler from
 	/// the password, tried as the user and then as the owner password (null is the empty
 	/// password). Gives false when the password fits neither.
@@ -735,7 +740,7 @@ internal sealed class XrefTableReader
 		int permissions = (int)(long)Get(encrypt, "P");
 		List<object> ids = Get(Trailer, "ID") as List<object>;
 		byte[] fileId = ids != null && ids.Count > 0 ? Resolve(ids[0]) as byte[] ?? new byte[0] : new byte[0];
-		bool encryptMetadata = !false.Equals(Get(encrypt, "EncryptMetadata"));
+		encryptMetadata = !false.Equals(Get(encrypt, "EncryptMetadata"));
 		fileKey = StandardSecurity.Authenticate(password ?? string.Empty, revision, keyBytes, o, u, Get(encrypt, "OE") as byte[], Get(encrypt, "UE") as byte[], permissions, fileId, encryptMetadata, StandardSecurity.Padding);
 		return fileKey != null;
 	}

@@ -2,7 +2,7 @@
  * Tests of documents the engine saves encrypted by its security settings: each key size and
  * algorithm path reads back, with the user and with the owner password, through the library's
  * reader (strings and streams decrypted) and through qpdf when it is installed; a wrong password
- * is refused.
+ * is refused; metadata stays readable in clear when it is not to be encrypted.
  */
 using System.Diagnostics;
 using System.Text;
@@ -78,5 +78,23 @@ public class SecurityTests
 		Assert.Throws<UnauthorizedAccessException>(() => Open(Save(EncryptionKeyLength.Key128Bit, FillStyle.AES, "user", "owner"), "guess"));
 		byte[] ownerOnly = Save(EncryptionKeyLength.Key256Bit, FillStyle.AES, null, "owner");
 		Assert.Equal(1, LocaleVariants.CountPagesInStream(new MemoryStream(ownerOnly), DefaultValues.SdkPro));
+	}
+
+	[Fact]
+	public void MetadataLeftPlainWhenNotEncrypted()
+	{
+		LocaleVariants engine = new LocaleVariants(new object(), DefaultValues.SdkPro);
+		engine.Reset();
+		engine.InsertPage(-1, null, null, null);
+		engine.EmbedInvoiceXml(new MemoryStream(Encoding.ASCII.GetBytes("<rsm/>")), ConformanceProfile.Basic, FileRelationship.Data, AttachmentProfile.FacturX10);
+		engine.GetSecurity().SetUserPassword("user");
+		engine.GetSecurity().SetAlgorithm(FillStyle.AES);
+		engine.GetSecurity().SetEncryptMetadata(false);
+		byte[] pdf = engine.ToBytes();
+		Assert.Contains("/EncryptMetadata false", Encoding.Latin1.GetString(pdf));
+		Assert.Contains("<fx:ConformanceLevel>BASIC</fx:ConformanceLevel>", Encoding.Latin1.GetString(pdf));
+		XrefTableReader reader = Open(pdf, "user");
+		Dictionary<string, object> metadata = (Dictionary<string, object>)reader.Get((Dictionary<string, object>)reader.Get(reader.Trailer, "Root"), "Metadata");
+		Assert.Contains("<fx:Version>1.0</fx:Version>", Encoding.UTF8.GetString(reader.GetStreamData(metadata)));
 	}
 }
