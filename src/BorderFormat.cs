@@ -1,7 +1,7 @@
 /*
- * BorderFormat: an annotation's border style (the /BS dictionary): line width (/W), style (/S:
- * S solid, D dashed, B beveled, I inset, U underline) and dash pattern (/D). Annotations store it
- * in their dictionary as the object it stands for.
+ * BorderFormat: an annotation's border style (the /BS dictionary): line width (/W), style (/S)
+ * and dash pattern (/D). Annotations store it in their dictionary as the object it stands for;
+ * a widget's style keeps one as its WidgetBorder.
  */
 /// <summary>
 /// Border style of an annotation, with the PDF defaults: width 1, solid, dash [3].
@@ -10,7 +10,32 @@ internal sealed class BorderFormat : ColumnSpecBase
 {
 	internal float Width = 1f;
 
-	internal string Style = "S";
+	internal BorderStyle3 Style = BorderStyle3.Solid;
 
 	internal float[] Dash = { 3f };
+
+	internal float ydm()
+	{
+		return Width;
+	}
+
+	internal void ydm(float width)
+	{
+		Width = width;
+	}
+
+	internal void SetWidth(float width)
+	{
+		Width = width;
+	}
+
+	internal BorderStyle3 anxf()
+	{
+		return Style;
+	}
+
+	internal void ydm(BorderStyle3 style)
+	{
+		Style = style;
+	}
 }

@@ -16,5 +16,4 @@ internal sealed class cvy : ObjectEnumerable, ColumnSpecBase
 	}
 
 	internal DocumentProperties this[int index] => (DocumentProperties)GetItems()[index];
-
 }

@@ -1,0 +1,46 @@
+/*
+ * WidgetStyle: the look of a form field's widget annotation: its rectangle (with location and
+ * size views), highlighting mode, annotation flags, appearance characteristics (/MK) and border
+ * style (/BS).
+ */
+/// <summary>
+/// Position and look of a widget.
+/// </summary>
+internal sealed class WidgetStyle
+{
+	private Rect bounds = Rect.Empty;
+
+	internal HighlightMode HighlightMode = HighlightMode.Invert;
+
+	internal AnnotationFlag AnnotationFlags;
+
+	internal WidgetAppearance WidgetAppearance = new WidgetAppearance();
+
+	internal BorderFormat WidgetBorder = new BorderFormat();
+
+	internal Rect Bounds
+	{
+		get { return bounds; }
+		set { bounds = value; }
+	}
+
+	internal FloatPoint Location => bounds.ankr();
+
+	internal AssetIndex Size => bounds.anks();
+
+	/// <summary>
+	/// Moves the rectangle, keeping its size.
+	/// </summary>
+	internal void ymq(FloatPoint location)
+	{
+		bounds.vzd(location);
+	}
+
+	/// <summary>
+	/// Resizes the rectangle, keeping its location.
+	/// </summary>
+	internal void ymq(AssetIndex size)
+	{
+		bounds.vzd(size);
+	}
+}
