@@ -28,4 +28,21 @@ internal partial class StyledWidget : djz
 			ooi(StringLookup.sfz(-1029601525));
 		}
 	}
+
+	/// <summary>
+	/// The ZapfDingbats character a check box or radio button with the given mark shows (its
+	/// /MK /CA caption).
+	/// </summary>
+	private static string tbm(MarkerShape shape)
+	{
+		switch (shape)
+		{
+			case MarkerShape.Circle: return "l";
+			case MarkerShape.Cross: return "8";
+			case MarkerShape.Diamond: return "u";
+			case MarkerShape.Square: return "n";
+			case MarkerShape.Star: return "H";
+			default: return "4";
+		}
+	}
 }

@@ -1,6 +1,7 @@
 /*
  * WidgetAppearance: the appearance characteristics of a form field's widget (the /MK
- * dictionary): rotation (/R, a multiple of 90), border colour (/BC) and background colour (/BG).
+ * dictionary): rotation (/R, a multiple of 90), border colour (/BC), background colour (/BG)
+ * and the normal caption (/CA, the mark character of a check box or radio button).
  */
 /// <summary>
 /// Rotation and colours a widget is drawn with.
@@ -12,6 +13,8 @@ internal sealed class WidgetAppearance
 	private ColorValue borderColor = ColorValue.eul();
 
 	private ColorValue backColor = ColorValue.eul();
+
+	private string caption = string.Empty;
 
 	internal int tyh()
 	{
@@ -51,5 +54,10 @@ internal sealed class WidgetAppearance
 	internal void tyi(ColorValue color)
 	{
 		backColor = color;
+	}
+
+	internal void tyh(string normalCaption)
+	{
+		caption = normalCaption;
 	}
 }
