@@ -19,7 +19,7 @@ internal abstract class AnnotationBase : NodeSettingsBase
 
 	private AnnotationIcon icon;
 
-	private AnnotationFlags flags;
+	private AnnotationFlag flags;
 
 	private string annotationName;
 

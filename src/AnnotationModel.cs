@@ -8,7 +8,7 @@ using System.IO;
 
 internal sealed partial class AnnotationModel : MarkupAnnotation
 {
-	private cwb border = new cwb();
+	private BorderFormat border = new BorderFormat();
 
 	private PdfReader reader;
 
