@@ -1,6 +1,41 @@
 internal abstract partial class SyntaxEditor : Annotation
 {
     private HighlightMode highlightMode;
+    private ElementBase action;
+
+    protected SyntaxEditor(Rect bounds) : base(bounds)
+    {
+    }
+
+    /// <summary>
+    /// The action the link runs when it is activated, kept under /A.
+    /// </summary>
+    public virtual ElementBase Action
+    {
+        get
+        {
+            return action;
+        }
+        set
+        {
+            action = value;
+            this.aoak().lwx("A", value);
+        }
+    }
+
+    /// <summary>
+    /// The /H name of a highlighting mode: N, I, O or P.
+    /// </summary>
+    private string GetModeName(HighlightMode mode)
+    {
+        switch (mode)
+        {
+            case HighlightMode.NoHighlighting: return "N";
+            case HighlightMode.Outline: return "O";
+            case HighlightMode.Push: return "P";
+            default: return "I";
+        }
+    }
     public HighlightMode HighlightMode
     {
         get

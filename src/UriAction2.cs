@@ -4,7 +4,7 @@
  */
 using System;
 
-internal sealed class UriAction2 : ActionBase2
+internal sealed class UriAction2 : SyntaxEditor
 {
 	private TextHolder uriHolder = new TextHolder();
 
