@@ -2,7 +2,7 @@
 /// Lazily creates and caches two PageView objects over this annotation, one built with true and one
 /// with false.
 /// </summary>
-internal sealed class AnnotationSet : BaseAnnotation
+internal sealed class AnnotationSet : Annotation
 {
 	public PageView ReviewHistory
 	{

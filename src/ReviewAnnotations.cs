@@ -2,7 +2,7 @@
 /// Annotation with two PageView collections, each built on first access and cached in the inherited
 /// normalAppearance and downAppearance fields.
 /// </summary>
-internal sealed class ReviewAnnotations : AnnotationBase
+internal sealed class ReviewAnnotations : Annotation
 {
     /// <summary>
     /// Gets the collection of reviews for this annotation.
