@@ -2,7 +2,7 @@
 /// Wraps a property bag and pulls up to three array entries out of it at construction. Indirect
 /// ItemWrapper values are resolved through PdfReader.Resolve.
 /// </summary>
-internal sealed class AppearanceDictionary : DictionaryWrapper
+internal sealed class AppearanceDictionary : BoundBase
 {
     private ValueList clipArray;
     private ValueList boxArray;
