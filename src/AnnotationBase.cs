@@ -13,7 +13,7 @@ internal abstract class AnnotationBase : NodeSettingsBase
 
 	private ColorValue color;
 
-	private BorderInfo border;
+	private object border;
 
 	private string subject;
 
@@ -33,9 +33,9 @@ internal abstract class AnnotationBase : NodeSettingsBase
 
 	private bool isHidden;
 
-	private AppearanceStream appearance;
+	private object appearance;
 
-	private BorderInfo interiorBorder;
+	private object interiorBorder;
 
 	internal bool isLocked;
 

@@ -7,13 +7,13 @@ internal sealed partial class DocumentBuilder3 : ColumnSpecBase
 		this.__n2026787f4b4c113b6380e515();
 	}
 
-	private bjy layout;
+	private object layout;
 
-	private doq options;
+	private object options;
 
 	private ActivationEndReason endReason;
 
-	private apf provider;
+	private object provider;
 
 	private bool isClosed;
 

@@ -17,9 +17,9 @@ internal sealed class LabelOptions : AnnotationBase
 
 	private int height;
 
-	private dzj style;
+	private object style;
 
-	private bsu items;
+	private object items;
 
 	private float firstFactor;
 

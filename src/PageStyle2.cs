@@ -4,7 +4,7 @@ internal sealed partial class PageStyle2 : ColumnSpecBase
 
 	private NearFarMode nearFar;
 
-	private arf style;
+	private object style;
 
 	private float offsetX;
 

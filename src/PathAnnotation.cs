@@ -9,7 +9,7 @@ internal sealed partial class PathAnnotation : cxa
 	ContentStream2 contentStream;
 	string[] names;
 	int count;
-	List<cww> states;
+	List<object> states;
 	double[] values;
 	int[] indices;
 	int index;

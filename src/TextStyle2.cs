@@ -26,7 +26,7 @@ internal sealed partial class TextStyle2 : AnnotationBase
 
 	private bool isVisible;
 
-	private azb alignment;
+	private object alignment;
 
 	internal bool isLocked2;
 
