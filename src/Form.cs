@@ -165,7 +165,7 @@ internal partial class CopyableState
 
 	private Rect bounds;
 
-	private ColorSpace2 colorSpace;
+	private object colorSpace;
 
 	private ZoomMode zoomMode;
 
@@ -352,11 +352,11 @@ internal sealed partial class ResourceRegistry
 	/// Shared by all instances; the static constructor creates it before alwc is called, so alwc
 	/// never finds it null.
 	/// </summary>
-	private static readonly Dictionary<ByteSequence, FontEntry2> fontCache;
+	private static readonly Dictionary<ByteSequence, object> fontCache;
 
 	private static ByteSequence defaultFontKey;
 
-	private static FontDescriptor2 defaultDescriptor;
+	private static object defaultDescriptor;
 
 	/// <summary>
 	/// Set once in the constructor; it may be null, since no check is made.
@@ -369,7 +369,7 @@ internal sealed partial class ResourceRegistry
 
 	private ItemCollection3 items;
 
-	private ContentStream contentStream;
+	private object contentStream;
 
 	private Vector2D2 offset;
 
@@ -391,7 +391,7 @@ internal sealed partial class ResourceRegistry
 	/// </summary>
 	static ResourceRegistry()
 	{
-		fontCache = new Dictionary<ByteSequence, FontEntry2>();
+		fontCache = new Dictionary<ByteSequence, object>();
 		alwc();
 	}
 
