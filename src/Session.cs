@@ -43,4 +43,38 @@ internal partial class Session : ColumnSpecBase {
         // without an exception.
         isInitialized = true;
     }
+
+    /// <summary>
+    /// The AcroForm dictionary.
+    /// </summary>
+    internal PropertyBag GetAcroForm() {
+        return properties;
+    }
+
+    internal bool IsDirty() {
+        return isDirty;
+    }
+
+    /// <summary>
+    /// Marks the form changed (or saved).
+    /// </summary>
+    internal void SetModified(bool modified) {
+        isDirty = modified;
+    }
+
+    internal void lvv(bool modified) {
+        SetModified(modified);
+    }
+
+    /// <summary>
+    /// Whether viewers are asked to build the fields' appearances themselves (/NeedAppearances).
+    /// </summary>
+    internal bool __na269fd58a01c0c7e2e961967() {
+        BlobValue needAppearances = PdfReader.ucc(properties.lwx("NeedAppearances")) as BlobValue;
+        return needAppearances != null && needAppearances.aach();
+    }
+
+    internal void SetNeedAppearances(bool needAppearances) {
+        properties.lwy("NeedAppearances", new BlobValue(needAppearances));
+    }
 }

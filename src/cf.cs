@@ -445,11 +445,11 @@ internal abstract partial class FormElement : ControlBase2
   public override bool ReadOnly
   {
     // True when the field's own ReadOnly bit is set or the whole form is read-only.
-    get => (this.GetFlags() & FieldFlags.ReadOnly) != 0 || this.Form.IsReadOnly();
+    get => (this.GetFlags() & FieldFlags.ReadOnly) != 0 || this.Form.IsReadOnly;
     set
     {
       // A read-only form forces the bit on, even when false is assigned.
-      if (value || this.Form.IsReadOnly())
+      if (value || this.Form.IsReadOnly)
       {
         this.SetFlags(this.GetFlags() | FieldFlags.ReadOnly);
       }
