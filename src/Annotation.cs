@@ -232,6 +232,20 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	}
 
 	/// <summary>
+	/// The bounds in PDF space for the /Rect entry: y is flipped against the page height, as the
+	/// Bounds of a loaded annotation flip it back.
+	/// </summary>
+	private Rect aoas()
+	{
+		Rect rect = bounds;
+		if (page != null)
+		{
+			rect.vze(((DocumentRenderer)page).__nc68e4691e7111ba64cb6abd2().kel() - (bounds.vze() + bounds.vzg()));
+		}
+		return rect;
+	}
+
+	/// <summary>
 	/// Reports a changed property to the PropertyChanged handlers.
 	/// </summary>
 	internal void ymq(string propertyName)
