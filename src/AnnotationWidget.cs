@@ -19,6 +19,21 @@ internal abstract partial class AnnotationWidget : ControlBase2
     internal AnnotationWidget()
     {
     }
+    /// <summary>
+    /// The widget's style, made on first use.
+    /// </summary>
+    internal WidgetStyle GetWidgetData()
+    {
+        if (this.style == null)
+        {
+            this.style = new WidgetStyle();
+        }
+        return this.style;
+    }
+    internal WidgetStyle GetAppearance()
+    {
+        return this.GetWidgetData();
+    }
     public virtual Rect Bounds
     {
         get

@@ -4,7 +4,7 @@
 /// in that store once. The selection setters write the chosen index as a one-element ValueList and
 /// the chosen item's txs() text as EncodedText, then call ooi. The selection starts at -1.
 /// </summary>
-internal abstract class ItemListControl : dmt
+internal abstract class ItemListControl : AnnotationWidget
 {
 	/// <summary>
 	/// Gets the items of the control.

@@ -4,7 +4,7 @@
  */
 using System;
 
-internal sealed class LabelWidget : WidgetBase
+internal sealed class LabelWidget : AnnotationWidget
 {
     private string caption = string.Empty;
 

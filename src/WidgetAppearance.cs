@@ -60,4 +60,9 @@ internal sealed class WidgetAppearance
 	{
 		caption = normalCaption;
 	}
+
+	internal void SetCaption(string normalCaption)
+	{
+		caption = normalCaption;
+	}
 }

@@ -1,7 +1,7 @@
 /*
  * WidgetStyle: the look of a form field's widget annotation: its rectangle (with location and
- * size views), highlighting mode, annotation flags, appearance characteristics (/MK) and border
- * style (/BS).
+ * size views), highlighting mode, text alignment (/Q), annotation flags, appearance
+ * characteristics (/MK) and border style (/BS).
  */
 /// <summary>
 /// Position and look of a widget.
@@ -11,6 +11,8 @@ internal sealed class WidgetStyle
 	private Rect bounds = Rect.Empty;
 
 	internal HighlightMode HighlightMode = HighlightMode.Invert;
+
+	internal TextAlignment TextAlignment;
 
 	internal AnnotationFlag AnnotationFlags;
 
