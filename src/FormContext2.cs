@@ -82,6 +82,125 @@ internal sealed partial class FormContext2 : Session
         }
     }
 
+    internal PdfReader GetReader()
+    {
+        return _reader;
+    }
+
+    /// <summary>
+    /// The AcroForm dictionary this form writes.
+    /// </summary>
+    internal PropertyBag GetDictionary()
+    {
+        return GetAcroForm();
+    }
+
+    /// <summary>
+    /// The /Fields array of the document's AcroForm dictionary; an empty array when there is none.
+    /// </summary>
+    internal ValueList GetFields()
+    {
+        PropertyBag catalog = _reader.GetCatalog();
+        PropertyBag form = catalog == null ? null : PdfReader.Resolve(catalog.Get("AcroForm")) as PropertyBag;
+        ValueList fields = form == null ? null : PdfReader.Resolve(form.Get("Fields")) as ValueList;
+        return fields ?? new ValueList();
+    }
+
+    /// <summary>
+    /// The fields of the document read so far, made on first use.
+    /// </summary>
+    internal ObjectCollection2 apcr()
+    {
+        if (_objects == null)
+        {
+            _objects = new ObjectCollection2(this);
+        }
+        return _objects;
+    }
+
+    /// <summary>
+    /// A change reported by the document root marks the form modified.
+    /// </summary>
+    private void OnItemActivated(object sender, ReportEventArgs e)
+    {
+        _isModified = true;
+    }
+
+    /// <summary>
+    /// Loads the form of a catalog (its /AcroForm entry).
+    /// </summary>
+    private void LoadForm(PropertyBag root)
+    {
+        LoadForm(PdfReader.Resolve(root.Get("AcroForm")) as PropertyBag, _reader);
+    }
+
+    /// <summary>
+    /// Reads an AcroForm dictionary: the signature, appearance, default appearance, XFA and
+    /// calculation-order entries, and every terminal field under /Fields with its fully qualified
+    /// name (the /T names of its ancestors joined by dots).
+    /// </summary>
+    private void LoadForm(PropertyBag form, PdfReader reader)
+    {
+        if (form == null)
+            return;
+        NumericValue sigFlags = PdfReader.Resolve(form.Get("SigFlags")) as NumericValue;
+        _hasSignatures = sigFlags != null && (sigFlags.amib() & 1) != 0;
+        BlobValue needAppearances = PdfReader.Resolve(form.Get("NeedAppearances")) as BlobValue;
+        NeedAppearances = needAppearances != null && needAppearances.aach();
+        EncodedText defaultAppearance = PdfReader.Resolve(form.Get("DA")) as EncodedText;
+        if (defaultAppearance != null)
+            _defaultAppearance = defaultAppearance.Decode();
+        _hasXfa = form.ContainsKey("XFA");
+        _hasCalculationOrder = PdfReader.Resolve(form.Get("CO")) is ValueList;
+        if (FieldsByName == null)
+            FieldsByName = new Dictionary<string, List<PropertyBag>>();
+        ValueList fields = PdfReader.Resolve(form.Get("Fields")) as ValueList;
+        if (fields != null)
+        {
+            foreach (NodeValue field in fields)
+                AddField(reader.amxn(field) as PropertyBag, string.Empty);
+        }
+        _isLoaded = true;
+    }
+
+    /// <summary>
+    /// Registers a terminal field, or walks the kids of a field whose kids are fields (kids
+    /// without /T are its widgets). A dictionary met twice is skipped.
+    /// </summary>
+    private void AddField(PropertyBag field, string parentName)
+    {
+        if (field == null || _fieldDictionaries.Contains(field))
+            return;
+        EncodedText partialName = PdfReader.Resolve(field.Get("T")) as EncodedText;
+        string name = partialName == null ? parentName
+            : parentName.Length == 0 ? partialName.Decode() : parentName + "." + partialName.Decode();
+        bool hasFieldKids = false;
+        ValueList kids = PdfReader.Resolve(field.Get("Kids")) as ValueList;
+        if (kids != null)
+        {
+            foreach (NodeValue kid in kids)
+            {
+                PropertyBag kidField = _reader.amxn(kid) as PropertyBag;
+                if (kidField != null && kidField.ContainsKey("T"))
+                {
+                    hasFieldKids = true;
+                    AddField(kidField, name);
+                }
+            }
+        }
+        if (hasFieldKids)
+            return;
+        _fieldDictionaries.Add(field);
+        FieldNames.Add(name);
+        List<PropertyBag> sameName;
+        if (!FieldsByName.TryGetValue(name, out sameName))
+        {
+            sameName = new List<PropertyBag>();
+            FieldsByName[name] = sameName;
+        }
+        sameName.Add(field);
+    }
+
     /// <summary>
     /// Position of an element inside a value list.
     /// </summary>

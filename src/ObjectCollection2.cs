@@ -74,7 +74,7 @@ internal sealed partial class ObjectCollection2 : NamedItem {
 
         // total is taken once, so fields added during the loop are not visited; indexes where
         // GetItem returns null are skipped rather than added.
-        for (int index = 0, total = formContext.GetFields().Count; index < total; index++) {
+        for (int index = 0, total = formContext.GetFields().Count(); index < total; index++) {
             ControlBase2 item = GetItem(index);
             if (item != null) {
                 AddItem(item);
