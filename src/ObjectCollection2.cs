@@ -86,4 +86,58 @@ internal sealed partial class ObjectCollection2 : NamedItem {
     /// Leaves formContext null and adds no items.
     /// </summary>
     public ObjectCollection2() { }
+
+    /// <summary>
+    /// The control of the form's field at the index, chosen by the field type (/FT, which a kid
+    /// may inherit): a text field, a combo box or list box (by the Combo flag) or a signature
+    /// field; null for a field that is not a dictionary or of another type.
+    /// </summary>
+    private ControlBase2 GetItem(int index) {
+        PdfReader reader = formContext.GetReader();
+        PropertyBag field = reader.amxn(formContext.GetFields()[index]) as PropertyBag;
+        if (field == null) {
+            return null;
+        }
+        NormalizedString type = PdfReader.Resolve(field.GetInherited(reader, "FT", "Parent")) as NormalizedString;
+        switch (type == null ? null : type.nxf()) {
+            case "Tx":
+                return new TextBoxControl(field, reader);
+            case "Ch":
+                NumericValue flags = PdfReader.Resolve(field.GetInherited(reader, "Ff", "Parent")) as NumericValue;
+                if (flags != null && (flags.amib() & (int)FieldFlags.Combo) != 0) {
+                    return new ListControl2(field, reader);
+                }
+                return new ChoiceWidget(field, reader);
+            case "Sig":
+                return new LoadedSignatureField(field, reader);
+            default:
+                return null;
+        }
+    }
+
+    /// <summary>
+    /// Lists a control and makes this collection's form its form.
+    /// </summary>
+    private void AddItem(ControlBase2 item) {
+        item.Form = formContext;
+        GetItems().Add(item);
+        if (Items == null) {
+            Items = new System.Collections.Generic.List<ControlBase2>();
+        }
+        Items.Add(item);
+    }
+
+    /// <summary>
+    /// Adds a new field to the form: lists it and appends it to the /Fields array of the form's
+    /// dictionary, which gets one when it has none.
+    /// </summary>
+    internal void trt(ControlBase2 field) {
+        AddItem(field);
+        ValueList fields = PdfReader.Resolve(formContext.GetDictionary().Get("Fields")) as ValueList;
+        if (fields == null) {
+            fields = formContext.GetFields();
+            formContext.GetDictionary().Set("Fields", fields);
+        }
+        fields.wre(new ItemWrapper(field));
+    }
 }
