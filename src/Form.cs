@@ -577,6 +577,13 @@ internal sealed class EquationHost : ProxyBase, IEquationHost, IEquationSink, IE
 
 internal partial class ListBoxControl : WidgetElement
 {
+	/// <summary>
+	/// A choice field read from a document.
+	/// </summary>
+	internal ListBoxControl(PropertyBag dictionary, PdfReader reader) : base(dictionary, reader)
+	{
+	}
+
 	#region Properties
 
 	public BlockWrapper Values
