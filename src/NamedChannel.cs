@@ -8,7 +8,7 @@ internal sealed class NamedChannel : ContentVisibility
 {
 	readonly string target;
 	cft requestMethod = cft.Post;
-	cgc mode;
+	object mode;
 	bool firstFlag;
 	bool secondFlag;
 	bool thirdFlag, fourthFlag, fifthFlag, sixthFlag, seventhFlag;
