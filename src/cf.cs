@@ -392,7 +392,7 @@ internal abstract partial class FormElement : ControlBase2
       string mappingName = base.MappingName;
       if (mappingName == null || mappingName == string.Empty)
       {
-        EncodedText encodedText = this.GetInheritedValue(this.GetFieldDictionary(), this.reader, "TU", false) as EncodedText;
+        EncodedText encodedText = GetInheritedValue(this.GetFieldDictionary(), this.reader, "TU", false) as EncodedText;
         if (encodedText != null)
           mappingName = encodedText.Decode();
       }
@@ -414,7 +414,7 @@ internal abstract partial class FormElement : ControlBase2
     {
       // Reads only the inherited "TM" entry and does not consult base.ToolTip. It returns null
       // when the entry is absent or is not EncodedText.
-      EncodedText encodedText = this.GetInheritedValue(this.GetFieldDictionary(), this.reader, "TM", false) as EncodedText;
+      EncodedText encodedText = GetInheritedValue(this.GetFieldDictionary(), this.reader, "TM", false) as EncodedText;
       string toolTip = (string) null;
       if (encodedText != null)
         toolTip = encodedText.Decode();
@@ -498,6 +498,50 @@ internal abstract partial class FormElement : ControlBase2
   /// A field-specific form context overrides the form obtained from the base class.
   /// </summary>
   public Session Form => this.formContext != null ? (Session) this.formContext : base.Form;
+
+  /// <summary>
+  /// Takes the field dictionary read from the document.
+  /// </summary>
+  internal void Refresh(PropertyBag dictionary) => this.aliy(dictionary);
+
+  internal PropertyBag GetFieldDictionary() => this.aliy();
+
+  /// <summary>
+  /// The resolved value of the key in the dictionary; with inherit, from the nearest ancestor
+  /// (/Parent) that has it when the dictionary itself does not.
+  /// </summary>
+  internal static NodeValue GetInheritedValue(PropertyBag dictionary, PdfReader reader, string key, bool inherit)
+  {
+    NodeValue value = inherit ? dictionary.GetInherited(reader, key, "Parent") : dictionary.Get(key);
+    return PdfReader.Resolve(value);
+  }
+
+  /// <summary>
+  /// The fully qualified field name: the partial names (/T) of the field and its ancestors,
+  /// joined by dots from the top.
+  /// </summary>
+  internal string GetName()
+  {
+    List<string> parts = new List<string>();
+    HashSet<PropertyBag> seen = new HashSet<PropertyBag>();
+    for (PropertyBag node = this.GetFieldDictionary(); node != null && seen.Add(node); node = PdfReader.Resolve(node.Get("Parent")) as PropertyBag)
+    {
+      EncodedText partialName = PdfReader.Resolve(node.Get("T")) as EncodedText;
+      if (partialName != null)
+        parts.Insert(0, partialName.Decode());
+    }
+    return string.Join(".", parts);
+  }
+
+  /// <summary>
+  /// Records a change of the field; a change also marks its form changed.
+  /// </summary>
+  internal void MarkModified(bool modified)
+  {
+    this.isModified = modified;
+    if (modified && this.Form != null)
+      this.Form.SetModified(true);
+  }
 
   internal delegate void NameChangedHandler(string name);
 }
