@@ -506,6 +506,34 @@ internal abstract partial class FormElement : ControlBase2
 
   internal PropertyBag GetFieldDictionary() => this.aliy();
 
+  internal PropertyBag GetDictionary() => this.aliy();
+
+  /// <summary>
+  /// The field dictionary, which holds the widget entries too when the field has one widget.
+  /// </summary>
+  internal PropertyBag GetMergedDictionary() => this.aliy();
+
+  internal PdfReader GetReader() => this.reader;
+
+  /// <summary>
+  /// The field's /Kids array (its widgets or child fields); null when it has none.
+  /// </summary>
+  internal ValueList GetKids() => PdfReader.Resolve(this.aliy().Get("Kids")) as ValueList;
+
+  internal ValueList aohb() => this.GetKids();
+
+  /// <summary>
+  /// The widget annotation of a field: its first kid when it has kids, else the field dictionary
+  /// itself (a field merged with its one widget).
+  /// </summary>
+  internal PropertyBag GetWidgetDictionary(PropertyBag field, PdfReader reader)
+  {
+    ValueList kids = PdfReader.Resolve(field.Get("Kids")) as ValueList;
+    if (kids != null && kids.wre() > 0)
+      return reader.amxn(kids[0]) as PropertyBag;
+    return field;
+  }
+
   /// <summary>
   /// The resolved value of the key in the dictionary; with inherit, from the nearest ancestor
   /// (/Parent) that has it when the dictionary itself does not.
