@@ -17,6 +17,7 @@ internal sealed partial class AnnotationBuilder : PropertyBag
 	PropertyBag properties = new PropertyBag();
 	FolderView folderView = null;
 	bool noContext = false;
+	int pageIndex;
 	/// <summary>
 	/// ThreadStatic, so each thread sees its own value, and that value starts as null.
 	/// </summary>
@@ -45,5 +46,18 @@ internal sealed partial class AnnotationBuilder : PropertyBag
 		}
 		self.acnh();
 		SetValue(this);
+	}
+
+	internal void SetPageIndex(int index)
+	{
+		pageIndex = index;
+	}
+
+	/// <summary>
+	/// Ties the builder to the document's lazy item collection.
+	/// </summary>
+	internal void Attach(LazyCollection items)
+	{
+		lazyItems = items;
 	}
 }

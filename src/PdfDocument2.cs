@@ -453,6 +453,8 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
    {
       public int position;
 
+      private List<NativeBookmarkCollection> mso;
+
       public ItemCursor(List<NativeBookmarkCollection> bookmarks)
       {
          // Keeps the bookmark list and starts at position 0. The two-argument constructor then
@@ -529,5 +531,41 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
          outlines = new NativeBookmarkCollection();
       }
       return outlines;
+   }
+
+   /// <summary>
+   /// True when disposing also closes the source stream: the document made the stream itself (the
+   /// byte-array constructors) or the caller did not ask to leave it open.
+   /// </summary>
+   internal bool jks()
+   {
+      return ownsStream || !keepOpen;
+   }
+
+   /// <summary>
+   /// Full cleanup: closes the source stream, then runs the cleanup that msc does.
+   /// </summary>
+   private void __n2f7471798746a9521521554e(bool disposing)
+   {
+      if (disposing && sourceStream != null)
+      {
+         sourceStream.Dispose();
+         sourceStream = null;
+      }
+      msc(disposing);
+   }
+
+   /// <summary>
+   /// Cleanup that leaves the source stream open: releases the document's own buffer and marks
+   /// the document closed.
+   /// </summary>
+   private void msc(bool disposing)
+   {
+      if (disposing)
+      {
+         buffer.Dispose();
+      }
+      isClosed = true;
+      isLoaded = false;
    }
 }

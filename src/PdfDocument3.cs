@@ -67,6 +67,11 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
 
     internal bool IsClosed;
 
+    private ResourceTable2 objectTable;
+    private PdfReader documentReader;
+    private AnnotationBuilder catalog;
+    private WriterOptions settings = new WriterOptions();
+
     /// <summary>
     /// Chains to the internal constructor as a new document rather than a load, then resets the
     /// thread's conformance to None.
@@ -169,5 +174,64 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
             bookmarks = new NativeBookmarkCollection();
         }
         return bookmarks;
+    }
+
+    /// <summary>The document's object table.</summary>
+    private void Register(ResourceTable2 table) {
+        objectTable = table;
+    }
+
+    /// <summary>The reader the document owns.</summary>
+    private void Register(PdfReader reader) {
+        documentReader = reader;
+    }
+
+    /// <summary>The document's catalog.</summary>
+    private void Register(AnnotationBuilder builder) {
+        catalog = builder;
+    }
+
+    /// <summary>The conformance level set for documents of this thread.</summary>
+    internal static DocumentSource GetConformance() {
+        return Conformance;
+    }
+
+    /// <summary>The writer settings (PDF version, cross-reference kind) of this document.</summary>
+    internal WriterOptions GetSettings() {
+        return settings;
+    }
+
+    internal bool UseTaggedPdf() {
+        return isTagged;
+    }
+
+    internal void UseTaggedPdf(bool tagged) {
+        isTagged = tagged;
+    }
+
+    /// <summary>
+    /// PDF/A documents embed their fonts and cannot be encrypted.
+    /// </summary>
+    private void ApplyArchiveSettings() {
+        embedFonts = true;
+        encryption = null;
+    }
+
+    /// <summary>
+    /// True while the document still holds its content in memory (it has not been flushed to disk).
+    /// </summary>
+    internal bool OwnsContent() {
+        return !IsFlushedToDisk;
+    }
+
+    /// <summary>
+    /// Closes the document; a full disposal also drops the fonts and named objects it holds.
+    /// </summary>
+    private void Dispose(bool full) {
+        if (full) {
+            Fonts.Clear();
+            NamedObjects = null;
+        }
+        IsClosed = true;
     }
 }
