@@ -46,6 +46,27 @@ internal sealed partial class EnumerableList : ColumnSpecBase, IEnumerable
         // The struct is boxed here, so its position lives in the returned box and advances there.
         return (IEnumerator)new EnumerableList.ListEnumerator(this);
     }
+    /// <summary>
+    /// Builds the section's page tree node: a Pages dictionary with an empty Kids array and a
+    /// Count of 0.
+    /// </summary>
+    private void Initialize()
+    {
+        properties = new PropertyBag();
+        values = new ValueList();
+        number = new NumericValue(0);
+        properties["Type"] = new NormalizedString("Pages");
+        properties["Kids"] = values;
+        properties["Count"] = number;
+    }
+    internal int GetCount()
+    {
+        return renderers.Count;
+    }
+    internal DocumentRenderer this[int index]
+    {
+        get { return renderers[index]; }
+    }
     private partial struct ListEnumerator : IEnumerator
     {
         private EnumerableList list;
@@ -80,6 +101,16 @@ internal sealed partial class EnumerableList : ColumnSpecBase, IEnumerable
         public void Reset()
         {
             position = -1;
+        }
+        /// <summary>
+        /// Current is only valid between a MoveNext that returned true and the end of the items.
+        /// </summary>
+        private void CheckPosition()
+        {
+            if (position < 0 || position >= list.GetCount())
+            {
+                throw new InvalidOperationException();
+            }
         }
     }
 }

@@ -58,4 +58,17 @@ internal sealed partial class FolderView : ColumnSpecBase
          }
       }
    }
+
+   /// <summary>
+   /// A new collection dictionary names its type.
+   /// </summary>
+   private void Initialize()
+   {
+      properties["Type"] = new NormalizedString("Collection");
+   }
+
+   internal void SetViewMode(ViewMode mode)
+   {
+      viewMode = mode;
+   }
 }

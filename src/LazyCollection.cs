@@ -28,6 +28,26 @@ internal sealed partial class LazyCollection : ColumnSpecBase, System.Collection
 		return new LazyCollection.ItemEnumerator(this);
 	}
 
+	/// <summary>
+	/// Builds the page tree node: a Pages dictionary with an empty Kids array and a Count of 0.
+	/// </summary>
+	private void Load() {
+		properties = new PropertyBag();
+		values = new ValueList();
+		number = new NumericValue(0);
+		properties["Type"] = new NormalizedString("Pages");
+		properties["Kids"] = values;
+		properties["Count"] = number;
+	}
+
+	internal int GetCount() {
+		return lists.Count;
+	}
+
+	internal EnumerableList this[int index] {
+		get { return lists[index]; }
+	}
+
 	private partial struct ItemEnumerator : System.Collections.IEnumerator {
 		private LazyCollection collection;
 		private int index;
@@ -62,6 +82,15 @@ internal sealed partial class LazyCollection : ColumnSpecBase, System.Collection
 
 		public void Reset() {
 			index = -1;
+		}
+
+		/// <summary>
+		/// Current is only valid between a MoveNext that returned true and the end of the items.
+		/// </summary>
+		private void CheckIndex() {
+			if (index < 0 || index >= collection.GetCount()) {
+				throw new System.InvalidOperationException();
+			}
 		}
 	}
 }
