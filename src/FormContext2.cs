@@ -36,7 +36,7 @@ internal sealed partial class FormContext2 : Session
     /// </summary>
     internal List<ControlBase2> Controls = new List<ControlBase2>();
     private Registry _registry = new Registry();
-    private FieldGroupList _groups = new FieldGroupList();
+    private object _groups = new object();
     private List<PropertyBag> _fieldDictionaries = new List<PropertyBag>();
     private string _defaultAppearance = string.Empty;
     private Dictionary<string, string> _fieldValues = new Dictionary<string, string>();

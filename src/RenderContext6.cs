@@ -8,19 +8,19 @@ using System.Collections.Generic;
 
 internal sealed class RenderContext6
 {
-	internal DrawSurface Surface;
+	internal object Surface;
 
-	internal CharacterTable Viewport;
+	internal object Viewport;
 
-	internal CameraModel Camera;
+	internal object Camera;
 
 	internal float Scale = 1f;
 
 	private ResolutionSettings resolution = new ResolutionSettings();
 
-	private MatrixPool matrixPool = new MatrixPool();
+	private object matrixPool = new object();
 
-	private SettingsStore settings = new SettingsStore();
+	private object settings = new object();
 
 	private Dictionary<int, string> names = new Dictionary<int, string>();
 

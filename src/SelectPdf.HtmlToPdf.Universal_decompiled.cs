@@ -332,17 +332,6 @@ internal static partial class ServiceRegistry2
 		Register(new FallbackService());
 	}
 }
-internal sealed class NamedObjectStore
-{
-	private Dictionary<string, object> objects;
-
-	internal Dictionary<string, HandlerEntry> Handlers = new Dictionary<string, HandlerEntry>();
-
-	public NamedObjectStore()
-	{
-		objects = new Dictionary<string, object>();
-	}
-}
 internal sealed class HexCharacterCodec : ByteEncoderBase
 {
 	private static readonly byte[] encodingTable = new byte[16]

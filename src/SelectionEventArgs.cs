@@ -9,7 +9,7 @@ internal sealed class SelectionEventArgs : EventArgs
 
 	private DocumentProperties properties;
 
-	private ListEntry2 entry;
+	private object entry;
 
 	private string text;
 

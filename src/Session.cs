@@ -20,9 +20,9 @@ internal partial class Session : ColumnSpecBase {
     private bool isSuspended;
     internal bool IsReadOnly;
     private SettingsStore2 settingsStore;
-    private System.EventHandler<OpenEventArgs> opened;
+    private object opened;
     private System.EventHandler<SelectionEventArgs> selectionChanged;
-    private System.EventHandler<ChangeEventArgs2> changed;
+    private object changed;
     internal System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ControlBase2>> Bindings = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ControlBase2>>();
     internal bool AutoSave = true;
     private bly columnSpec = new bly();
