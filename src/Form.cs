@@ -1335,36 +1335,6 @@ internal sealed partial class ItemEnumerable2 : IEnumerable
 	}
 }
 
-internal sealed partial class BorderStyle : ColumnSpecBase
-{
-	private float horizontalRadius;
-
-	private float verticalRadius;
-
-	private float width = 1f;
-
-	private ValueList dashPattern = new ValueList();
-
-	/// <summary>
-	/// Field initializers run first, so pxu receives width 1 and radii of 0.
-	/// </summary>
-	public BorderStyle()
-	{
-		pxu(width, horizontalRadius, verticalRadius);
-	}
-
-	public BorderStyle(float borderWidth)
-	{
-		pxu(borderWidth, horizontalRadius, verticalRadius);
-		// Only this constructor also calls pxw with the width after pxu.
-		pxw(borderWidth);
-	}
-
-	public BorderStyle(float borderWidth, float horizontal, float vertical)
-	{
-		pxu(borderWidth, horizontal, vertical);
-	}
-}
 
 internal abstract class NamedResourceTable
 {
