@@ -117,7 +117,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private Dictionary<int, string> textByIndex;
 
-    private Dictionary<int, List<RuleEntry>> rulesByIndex;
+    private Dictionary<int, List<object>> rulesByIndex;
 
     private Dictionary<int, Dictionary<Rect, bool>> regionsByIndex;
 

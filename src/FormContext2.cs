@@ -17,7 +17,7 @@ internal sealed partial class FormContext2 : Session
     private bool _isModified;
     private bool _hasSignatures;
     internal bool NeedAppearances;
-    private XmlRenderContext _xmlContext;
+    private object _xmlContext;
     internal Dictionary<string, List<PropertyBag>> FieldsByName;
     private bool _isFlattened;
     private bool _isReadOnly;
