@@ -60,4 +60,12 @@ internal sealed partial class AnnotationBuilder : PropertyBag
 	{
 		lazyItems = items;
 	}
+
+	/// <summary>
+	/// The scope state of the current thread (currentScope), null until one is set.
+	/// </summary>
+	internal static ScopeState apfi()
+	{
+		return currentScope;
+	}
 }

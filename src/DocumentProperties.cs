@@ -27,4 +27,14 @@ internal sealed partial class DocumentProperties : ColumnSpecBase {
     public DocumentProperties(string titleText, string subjectText) {
         Initialize(titleText, subjectText);
     }
+
+    /// <summary>
+    /// Keeps the two texts and puts them, in that order, into the item's array.
+    /// </summary>
+    private void Initialize(string titleText, string subjectText) {
+        title = titleText;
+        subject = subjectText;
+        values.Add(new EncodedText(titleText));
+        values.Add(new EncodedText(subjectText));
+    }
 }

@@ -11,4 +11,12 @@ internal abstract partial class ElementBase : ColumnSpecBase
     {
         Initialize();
     }
+
+    /// <summary>
+    /// Marks the new dictionary as an action.
+    /// </summary>
+    private void Initialize()
+    {
+        properties["Type"] = new NormalizedString("Action");
+    }
 }

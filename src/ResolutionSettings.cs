@@ -37,6 +37,15 @@ internal sealed partial class ResolutionSettings
 	{
 		SetDpi(dpi);
 	}
+
+	/// <summary>
+	/// Keeps the scale from PDF points (72 per inch) to device pixels at the given DPI, the same
+	/// for both axes.
+	/// </summary>
+	private void SetDpi(float dpi)
+	{
+		scaleFactors = new double[] { dpi / 72.0, dpi / 72.0 };
+	}
 	#endregion ctors
 }
 #endregion ResolutionSettings class

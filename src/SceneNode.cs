@@ -68,11 +68,11 @@ internal sealed class SceneNode : Stylesheet
         structureType = StructureType.None;
         tagName = string.Empty;
 
-        // When apfi() returns null, a new ScopeState is assigned to AnnotationBuilder.acne before
-        // the node is used.
+        // When apfi() returns null, a new ScopeState is assigned to AnnotationBuilder.currentScope
+        // before the node is used.
         if (AnnotationBuilder.apfi() == null)
         {
-            AnnotationBuilder.acne = new ScopeState();
+            AnnotationBuilder.currentScope = new ScopeState();
         }
     }
     public SceneNode(StructureType type) : this()

@@ -253,6 +253,18 @@ internal sealed partial class TextLayoutEngine2
 		// Initialize runs last, after all three dependencies are stored.
 		Initialize();
 	}
+
+	/// <summary>
+	/// Creates the per-engine state: the saved-context stack, the glyph cache and the resource
+	/// dictionary.
+	/// </summary>
+	private void Initialize()
+	{
+		contextStack = new Stack<LayoutContext2>();
+		glyphCache = new System.Collections.Generic.Dictionary<GlyphKey, object>();
+		resources = new PropertyBag();
+		isInitialized = true;
+	}
 	#endregion ctors
 
 	#region private classes
