@@ -269,6 +269,14 @@ internal abstract class DocumentRenderer : ColumnSpecBase
     }
 
     /// <summary>
+    /// The dictionary this renderer stands for.
+    /// </summary>
+    internal PropertyBag GetRoot()
+    {
+        return properties;
+    }
+
+    /// <summary>
     /// Pairs a string with a flag. The constructor stores both exactly as given, with no null
     /// check, so Text may be null.
     /// </summary>

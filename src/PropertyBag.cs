@@ -319,4 +319,12 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     internal void lwz(ItemActivatedHandler handler) {
         secondaryHandler += handler;
     }
+
+    internal void AddActivatedHandler(ItemActivatedHandler handler) {
+        primaryHandler += handler;
+    }
+
+    internal void AddDeactivatedHandler(ItemActivatedHandler handler) {
+        secondaryHandler += handler;
+    }
 }
