@@ -99,4 +99,9 @@ internal sealed partial class FormContext2 : Session
             _index = index;
         }
     }
+
+    internal PdfReader GetReader()
+    {
+        return _reader;
+    }
 }

@@ -315,4 +315,11 @@ internal sealed partial class PdfReader : IDisposable {
     internal void SetOwner(AnimationInfo document) {
         owner = document;
     }
+
+    /// <summary>
+    /// The document this reader belongs to (set through SetOwner).
+    /// </summary>
+    internal AnimationInfo GetDocument() {
+        return owner;
+    }
 }

@@ -43,4 +43,11 @@ internal partial class Session : ColumnSpecBase {
         // without an exception.
         isInitialized = true;
     }
+
+    /// <summary>
+    /// The form's own dictionary.
+    /// </summary>
+    internal PropertyBag GetDictionary() {
+        return properties;
+    }
 }
