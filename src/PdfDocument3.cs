@@ -160,6 +160,13 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
     }
 
     /// <summary>
+    /// The page tree sections of the document.
+    /// </summary>
+    internal LazyCollection GetSections() {
+        return lazyItems;
+    }
+
+    /// <summary>
     /// The document's pages.
     /// </summary>
     internal ItemEnumerable2 amvs() {
