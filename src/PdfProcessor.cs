@@ -1660,9 +1660,3 @@ internal struct ClipState
     internal int Height;
 }
 
-internal enum EncodingInfo : int
-{
-    None = 0,
-    Pdf = 1,
-    Exclude = 2,
-}
