@@ -17,4 +17,12 @@ internal sealed class ViewHost : DocumentRenderer
     {
         this.ammk();
     }
+
+    /// <summary>
+    /// Marks the new dictionary as a page.
+    /// </summary>
+    private void ammk()
+    {
+        GetRoot()["Type"] = new NormalizedString("Page");
+    }
 }
