@@ -32,7 +32,7 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
 
     private string fontName;
 
-    private EncodingInfo encodingInfo = null;
+    private EncodingInfo encodingInfo;
 
     private bool disposed = false;
 
