@@ -68,4 +68,12 @@ internal sealed partial class AnnotationBuilder : PropertyBag
 	{
 		return currentScope;
 	}
+
+	/// <summary>
+	/// The catalog's metadata stream, resolved; null when the catalog has none.
+	/// </summary>
+	internal NodeValue GetMetadata()
+	{
+		return PdfReader.ucc(this.lwx("Metadata"));
+	}
 }
