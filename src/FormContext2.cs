@@ -17,7 +17,7 @@ internal sealed partial class FormContext2 : Session
     private bool _isModified;
     private bool _hasSignatures;
     internal bool NeedAppearances;
-    private XmlRenderContext _xmlContext;
+    private object _xmlContext;
     internal Dictionary<string, List<PropertyBag>> FieldsByName;
     private bool _isFlattened;
     private bool _isReadOnly;
@@ -36,7 +36,7 @@ internal sealed partial class FormContext2 : Session
     /// </summary>
     internal List<ControlBase2> Controls = new List<ControlBase2>();
     private Registry _registry = new Registry();
-    private FieldGroupList _groups = new FieldGroupList();
+    private object _groups = new object();
     private List<PropertyBag> _fieldDictionaries = new List<PropertyBag>();
     private string _defaultAppearance = string.Empty;
     private Dictionary<string, string> _fieldValues = new Dictionary<string, string>();
@@ -217,5 +217,10 @@ internal sealed partial class FormContext2 : Session
             _list = list;
             _index = index;
         }
+    }
+
+    internal PdfReader GetReader()
+    {
+        return _reader;
     }
 }

@@ -1638,9 +1638,3 @@ internal struct ClipState
     internal int Height;
 }
 
-internal enum EncodingInfo : int
-{
-    None = 0,
-    Pdf = 1,
-    Exclude = 2,
-}
