@@ -19,7 +19,7 @@ internal sealed class GridSpecifier : TileBase {
 			columns,
 			kind) {
 		byte state;
-		string value = settings.Get(key);
+		string value = settings.__n775ec131a3cf0dfc3f629baa(key);
 		string token;
 		bool[] rowMask,
 			columnMask;
@@ -34,7 +34,7 @@ internal sealed class GridSpecifier : TileBase {
 		// Missing key: the parent's value for the same key is checked against allowedValues and
 		// becomes the whole-grid value. No tokens are parsed in this case.
 		if (value == null) {
-			value = settings.GetParent().Get(
+			value = settings.plu().__n775ec131a3cf0dfc3f629baa(
 				key);
 			for (firstCheck = allowedValues.Length - 1; firstCheck >= 0; firstCheck--) {
 				if (value.ToUpper().Equals(
@@ -48,7 +48,7 @@ internal sealed class GridSpecifier : TileBase {
 					StringLookup.Get(-1029499014));
 			}
 
-			Assign(value);
+			__nd9e668088a2fe423a39fb7a2(value);
 			return;
 		}
 
@@ -75,7 +75,7 @@ internal sealed class GridSpecifier : TileBase {
 			if (prefix == 'c') {
 				columnMask = SplitCells(
 					token,
-					ColumnCount);
+					iip);
 				if (state == 2) {
 					state = 3;
 					continue;
@@ -88,7 +88,7 @@ internal sealed class GridSpecifier : TileBase {
 			if (prefix == 't') {
 				rowMask = SplitCells(
 					token,
-					RowCount);
+					iio);
 				if (state == 1) {
 					state = 3;
 					continue;
@@ -114,10 +114,10 @@ internal sealed class GridSpecifier : TileBase {
 			}
 
 			// Depending on state, the value goes to the whole grid, to each selected row through
-			// Entry, to each selected column, or to each cell that lies in both masks. The loops
+			// the tile default, to each selected column, or to each cell that lies in both masks. The loops
 			// walk from the highest index down.
 			if (state == 0) {
-				Assign(token);
+				__nd9e668088a2fe423a39fb7a2(token);
 			} else if (state == 2) {
 				if (rowMask != null) {
 					for (
@@ -125,7 +125,7 @@ internal sealed class GridSpecifier : TileBase {
 							rowSlot >= 0;
 							rowSlot--) {
 						if (rowMask[rowSlot]) {
-							Entry(
+							__nc429d321023fa8d93c0097cf(
 								rowSlot,
 								token);
 						}
@@ -135,7 +135,7 @@ internal sealed class GridSpecifier : TileBase {
 				if (columnMask != null) {
 					for (columnSlot = columnMask.Length - 1; columnSlot >= 0; columnSlot--) {
 						if (columnMask[columnSlot]) {
-							Assign(
+							__nd9e668088a2fe423a39fb7a2(
 								columnSlot,
 								token);
 						}
@@ -150,7 +150,7 @@ internal sealed class GridSpecifier : TileBase {
 							innerColumn--) {
 						if (rowMask[outerRow]
 							&& columnMask[innerColumn]) {
-							Assign(
+							__nd9e668088a2fe423a39fb7a2(
 								outerRow,
 								innerColumn,
 								token);
@@ -166,16 +166,16 @@ internal sealed class GridSpecifier : TileBase {
 			columnMask = null;
 		}
 
-		// This step runs only when Entry() returns null. A Cells entry of 0 counts as an unset
+		// This step runs only when no whole-grid value is set. An iiq entry of 0 counts as an unset
 		// cell.
-		if (Entry()
+		if (__nc429d321023fa8d93c0097cf()
 				== null) {
 			emptyCells = 0;
 			for (
 					row = rows - 1; row >= 0; row--) {
 				for (
 						column = columns - 1; column >= 0; column--) {
-					if (Cells[row][column] == 0) {
+					if (iiq[row][column] == 0) {
 						emptyCells++;
 					}
 				}
@@ -184,7 +184,7 @@ internal sealed class GridSpecifier : TileBase {
 			// If any cell is unset, the parent's value for key becomes the whole-grid value and
 			// the constructor returns, skipping the (0,0) handling below.
 			if (emptyCells != 0) {
-				value = settings.GetParent().Get(
+				value = settings.plu().__n775ec131a3cf0dfc3f629baa(
 					key);
 				for (
 						fallbackCheck = allowedValues.Length - 1; fallbackCheck >= 0; fallbackCheck--) {
@@ -204,45 +204,45 @@ internal sealed class GridSpecifier : TileBase {
 						+ value);
 				}
 
-				Assign(value);
+				__nd9e668088a2fe423a39fb7a2(value);
 				return;
 			}
 
 			// Every cell is set, so cell (0,0)'s entry becomes the whole-grid value. The marker
-			// stored at Cells[0][0] then decides what gets cleared.
-			Assign(
-				Entry(
+			// stored at iiq[0][0] then decides what gets cleared.
+			__nd9e668088a2fe423a39fb7a2(
+				__nd9e668088a2fe423a39fb7a2(
 					0,
 					0));
-			switch (Cells[0][0]) {
-				// Any marker other than 1, 2 or 3 leaves Cells unchanged.
+			switch (iiq[0][0]) {
+				// Any marker other than 1, 2 or 3 leaves iiq unchanged.
 				default: {
 					return;
 				}
 
-				// Marker 2: every 2 in row 0 is reset to 0, and row 0's slot in RowEntries is set
+				// Marker 2: every 2 in row 0 is reset to 0, and row 0's slot in iit is set
 				// to null.
 				case 2: {
 					for (clearColumn = columns - 1; clearColumn >= 0; clearColumn--) {
-						if (Cells[0][clearColumn] == 2) {
-							Cells[0][clearColumn] = 0;
+						if (iiq[0][clearColumn] == 2) {
+							iiq[0][clearColumn] = 0;
 						}
 					}
 
-					RowEntries[0] = null;
+					iit[0] = null;
 					return;
 				}
 
 				// Marker 1: every 1 in column 0 is reset to 0, and column 0's slot in
-				// ColumnEntries is set to null.
+				// iis is set to null.
 				case 1: {
 					for (clearRow = rows - 1; clearRow >= 0; clearRow--) {
-						if (Cells[clearRow][0] == 1) {
-							Cells[clearRow][0] = 0;
+						if (iiq[clearRow][0] == 1) {
+							iiq[clearRow][0] = 0;
 						}
 					}
 
-					ColumnEntries[0] = null;
+					iis[0] = null;
 					return;
 				}
 
@@ -251,10 +251,10 @@ internal sealed class GridSpecifier : TileBase {
 				}
 			}
 
-			// Reached only for marker 3. Only cell (0,0) is reset, and one Extras entry is set to
+			// Reached only for marker 3. Only cell (0,0) is reset, and one iiu entry is set to
 			// null.
-			Cells[0][0] = 0;
-			Extras[StringLookup.Get(-1029238480)] = null;
+			iiq[0][0] = 0;
+			iiu[StringLookup.Get(-1029238480)] = null;
 		}
 	}
 }

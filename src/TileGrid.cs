@@ -113,8 +113,8 @@ internal sealed partial class TileGrid : TileBase {
         scope = 0;
         selectedRows = null;
         selectedColumns = null;
-        while (reader.akkt()) {
-            token = reader.llr();
+        while (reader.HasMoreTokens()) {
+            token = reader.NextToken();
             prefix = token[0];
             switch (prefix) {
             case 'T':

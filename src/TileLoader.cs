@@ -31,8 +31,8 @@ internal sealed class TileLoader : TileBase {
         selectedColumns = null;
         // Prefixes are case-sensitive here: only lowercase c and t select. Any other token,
         // including uppercase T or C, must parse as an integer.
-        while (reader.akkt()) {
-            token = reader.llr();
+        while (reader.HasMoreTokens()) {
+            token = reader.NextToken();
             char prefix = token[0];
             switch (prefix) {
             case 'c':

@@ -15,7 +15,7 @@ internal sealed class ValueRangeParser : TileBase
         : base(tileCount, componentCount, specType)
     {
         // A missing setting is an error rather than a fallback to defaults.
-        string parameter = settings.GetString(StringLookup.Get(-1029618936));
+        string parameter = settings.__n775ec131a3cf0dfc3f629baa(StringLookup.Get(-1029618936));
         if (parameter == null)
         {
             throw new ArgumentException(StringLookup.Get(-1029618886));
@@ -33,7 +33,7 @@ internal sealed class ValueRangeParser : TileBase
             char first = token[0];
             if (first == 't')
             {
-                tileFlags = SplitCells(token, TileCount);
+                tileFlags = SplitCells(token, iio);
                 // A tile selector after a component selector (state 1) gives state 3; in any other
                 // state it gives 2. Repeating a selector, or adding a third one, therefore drops
                 // back to a single kind. Example: a tile token, a component token, then 8 moves
@@ -43,7 +43,7 @@ internal sealed class ValueRangeParser : TileBase
             }
             if (first == 'c')
             {
-                componentFlags = SplitCells(token, ComponentCount);
+                componentFlags = SplitCells(token, iip);
                 state = state == 2 ? (byte)3 : (byte)1;
                 continue;
             }
@@ -65,7 +65,7 @@ internal sealed class ValueRangeParser : TileBase
 
             if (state == 0)
             {
-                SetDefault(value);
+                __nd9e668088a2fe423a39fb7a2((object)value);
             }
             else if (state == 2)
             {
@@ -75,7 +75,7 @@ internal sealed class ValueRangeParser : TileBase
                     {
                         if (tileFlags[tile])
                         {
-                            SetTileDefault(tile, value);
+                            __nc429d321023fa8d93c0097cf(tile, (object)value);
                         }
                     }
                 }
@@ -88,7 +88,7 @@ internal sealed class ValueRangeParser : TileBase
                     {
                         if (componentFlags[component])
                         {
-                            SetComponentDefault(component, value);
+                            __nd9e668088a2fe423a39fb7a2(component, (object)value);
                         }
                     }
                 }
@@ -101,7 +101,7 @@ internal sealed class ValueRangeParser : TileBase
                     {
                         if (tileFlags[tile] && componentFlags[component])
                         {
-                            SetTileComponentValue(tile, component, value);
+                            __nd9e668088a2fe423a39fb7a2(tile, component, (object)value);
                         }
                     }
                 }
@@ -114,15 +114,15 @@ internal sealed class ValueRangeParser : TileBase
             componentFlags = null;
         }
 
-        // No overall default was given, so count the cells whose SpecTypes entry is still 0.
-        if (GetDefault() == null)
+        // No overall default was given, so count the cells whose iiq entry is still 0.
+        if (__nc429d321023fa8d93c0097cf() == null)
         {
             int unspecified = 0;
             for (int tile = tileCount - 1; tile >= 0; tile--)
             {
                 for (int component = componentCount - 1; component >= 0; component--)
                 {
-                    if (SpecTypes[tile][component] == 0)
+                    if (iiq[tile][component] == 0)
                     {
                         unspecified++;
                     }
@@ -133,7 +133,7 @@ internal sealed class ValueRangeParser : TileBase
             {
                 // At least one cell has no value, so the default comes from the settings' defaults
                 // under the same key.
-                SetDefault(int.Parse(settings.GetDefaults().GetString(StringLookup.Get(-1029618936))));
+                __nd9e668088a2fe423a39fb7a2((object)int.Parse(settings.plu().__n775ec131a3cf0dfc3f629baa(StringLookup.Get(-1029618936))));
                 return;
             }
 
@@ -141,32 +141,32 @@ internal sealed class ValueRangeParser : TileBase
             // default. The branches below reset to 0 only entries of that same kind in tile 0's
             // row or component 0's column, then drop the matching tile default, component default
             // or pair entry.
-            SetDefault(GetTileComponentValue(0, 0));
-            switch (SpecTypes[0][0])
+            __nd9e668088a2fe423a39fb7a2(__nd9e668088a2fe423a39fb7a2(0, 0));
+            switch (iiq[0][0])
             {
                 case 2:
                     for (int component = componentCount - 1; component >= 0; component--)
                     {
-                        if (SpecTypes[0][component] == 2)
+                        if (iiq[0][component] == 2)
                         {
-                            SpecTypes[0][component] = 0;
+                            iiq[0][component] = 0;
                         }
                     }
-                    TileDefaults[0] = null;
+                    iit[0] = null;
                     return;
                 case 1:
                     for (int tile = tileCount - 1; tile >= 0; tile--)
                     {
-                        if (SpecTypes[tile][0] == 1)
+                        if (iiq[tile][0] == 1)
                         {
-                            SpecTypes[tile][0] = 0;
+                            iiq[tile][0] = 0;
                         }
                     }
-                    ComponentDefaults[0] = null;
+                    iis[0] = null;
                     return;
                 case 3:
-                    SpecTypes[0][0] = 0;
-                    TileComponentValues[StringLookup.Get(-1029238480)] = null;
+                    iiq[0][0] = 0;
+                    iiu[StringLookup.Get(-1029238480)] = null;
                     return;
                 default:
                     return;
