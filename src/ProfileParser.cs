@@ -113,7 +113,7 @@ internal sealed partial class ProfileParser : bqr
             }
             // Each token is handled by its first character or by matching one of two fixed
             // keywords. Any other token throws, with the whole profile appended to the message.
-            ame.TokenReader tokenReader = new ame.TokenReader(profile);
+            TokenReader tokenReader = new TokenReader(profile);
             while (tokenReader.akkt())
             {
                 string token = tokenReader.llr();

@@ -106,7 +106,7 @@ internal sealed partial class TileGrid : TileBase {
         // Explicit mode reads tokens in order. A T or C token (either case) selects rows or
         // columns through SplitCells, and a W token applies lnf of itself to the current
         // selection.
-        ame.TokenReader reader = new ame.TokenReader(spec);
+        TokenReader reader = new TokenReader(spec);
         // scope tracks the selection: 0 none, 1 columns only, 2 rows only, 3 both. For example,
         // the tokens T…, C…, W… move scope from 0 to 2 to 3, so the value lands on every selected
         // row and column intersection.

@@ -25,7 +25,7 @@ internal sealed class TileLoader : TileBase {
         }
         string token;
         int rowIndex, columnIndex, targetRow, targetColumn, firstColumn, firstRow, value, countRow, countColumn, defaultCount;
-        ame.TokenReader reader = new ame.TokenReader(spec);
+        TokenReader reader = new TokenReader(spec);
         scope = 0;
         selectedRows = null;
         selectedColumns = null;
