@@ -75,6 +75,19 @@ internal abstract class DrawingSurface : DrawingPrimitive
   public abstract bool TryMeasure(int first, int second, int third);
 
   /// <summary>
+  /// The kind of this filter; 0 is looked for in the component-transform choice.
+  /// </summary>
+  public abstract int __n5b02231d39abfaf9d0b7304d();
+
+  /// <summary>
+  /// The option table of the filters: one row with the option name first.
+  /// </summary>
+  internal static string[][] epj()
+  {
+    return names;
+  }
+
+  /// <summary>
   /// One row of three strings looked up through StringLookup, followed by a null entry that any
   /// reader of the row must handle.
   /// </summary>
