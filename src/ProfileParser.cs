@@ -114,9 +114,9 @@ internal sealed partial class ProfileParser : bqr
             // Each token is handled by its first character or by matching one of two fixed
             // keywords. Any other token throws, with the whole profile appended to the message.
             TokenReader tokenReader = new TokenReader(profile);
-            while (tokenReader.akkt())
+            while (tokenReader.HasMoreTokens())
             {
-                string token = tokenReader.llr();
+                string token = tokenReader.NextToken();
                 // An empty token would throw IndexOutOfRangeException here, because its first
                 // character is read without a length check.
                 char c = token[0];
