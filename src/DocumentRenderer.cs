@@ -23,7 +23,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private List<NodeValue> pendingValues;
 
-    private CssRules cssRules;
+    private object cssRules;
 
     private DocumentBuilder2 builder;
 
@@ -69,7 +69,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private FieldArrangement fieldArrangement;
 
-    private ColorDef color;
+    private RotateAngle color;
 
     internal bool IsEnabled;
 
@@ -121,7 +121,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private Dictionary<int, Dictionary<Rect, bool>> regionsByIndex;
 
-    private PathWriter pathWriter;
+    private object pathWriter;
 
     internal bool IsAutoSize = true;
 
@@ -191,7 +191,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private ResolutionSettings resolution;
 
-    private CacheSlot cacheSlot;
+    private object cacheSlot;
 
     private bool isCached;
 
@@ -223,7 +223,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private SettingsCache settingsCache = new SettingsCache();
 
-    private Document document;
+    private object document;
 
     /// <summary>
     /// Created empty along with the renderer, so pushing and popping stores needs no null check on

@@ -2,7 +2,7 @@ internal sealed partial class LongHandle
 {
 	private EntryKind kind;
 
-	private gk token;
+	private object token;
 
 	public NodeValue Key;
 
@@ -17,7 +17,7 @@ internal sealed partial class LongHandle
 
 	private PdfDocumentReader reader;
 
-	public LongHandle(EntryKind entryKind, long position, gk entryToken, PdfDocumentReader documentReader)
+	public LongHandle(EntryKind entryKind, long position, object entryToken, PdfDocumentReader documentReader)
 	{
 		kind = entryKind;
 		offset = position;
@@ -32,5 +32,23 @@ internal sealed partial class LongHandle
 	public static implicit operator long(LongHandle handle)
 	{
 		return handle.almg();
+	}
+
+	/// <summary>The byte offset of the entry (for a Packed entry, as recorded in the cross-reference data).</summary>
+	internal long almg()
+	{
+		return offset;
+	}
+
+	/// <summary>The token the entry was created with.</summary>
+	internal object almh()
+	{
+		return token;
+	}
+
+	/// <summary>The kind of the cross-reference entry.</summary>
+	internal EntryKind pbj()
+	{
+		return kind;
 	}
 }
