@@ -15,13 +15,9 @@ internal sealed class SurfaceRenderer : IDisposable
 
     internal SKCanvas Canvas;
     internal SKSurface Surface;
-    private ResourceSet2 resources;
-    private PageInfo pageInfo;
-    private LayoutEngine layoutEngine;
     internal bool IsScaled;
     internal static bool UseHighQuality;
     internal bool IsTransparent;
-    private Pipeline pipeline;
     private float dpiX = 96f;
     private int pageIndex = -1;
     internal double PointScale = 1.3333333333333333;
