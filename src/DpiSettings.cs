@@ -33,4 +33,14 @@ internal sealed partial class DpiSettings
 	{
 		SetDpi(dpi);
 	}
+
+	/// <summary>
+	/// Sets the resolution: transform becomes the matrix (a b c d e f) that scales PDF points
+	/// (72 per inch) to pixels at dpi, moved to OriginX, OriginY.
+	/// </summary>
+	private void SetDpi(float dpi)
+	{
+		double scale = dpi / 72.0;
+		transform = new double[] { scale, 0, 0, scale, OriginX, OriginY };
+	}
 }
