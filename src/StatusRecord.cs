@@ -42,4 +42,9 @@ internal abstract partial class StatusRecord
 	}
 
 	public abstract void GetKind(object value);
+
+	/// <summary>
+	/// The kind of the sample array this block holds (0 bytes, 1 shorts, 3 ints, 4 floats).
+	/// </summary>
+	public abstract int GetKind();
 }
