@@ -73,4 +73,67 @@ internal sealed partial class TiledLayout : ImageReader3, IMarkup
     private int[] componentIndices;
     private int[] horizontalFactors, verticalFactors;
     private int maxTileWidth, maxTileHeight, componentCount;
+
+    /// <summary>
+    /// The joined image is as wide and high as its largest component.
+    /// </summary>
+    public int GetWidth()
+    {
+        return this.maxTileWidth;
+    }
+
+    public int GetHeight()
+    {
+        return this.maxTileHeight;
+    }
+
+    /// <summary>
+    /// Component c keeps the size it has in its own source.
+    /// </summary>
+    public int GetTileWidth(int c)
+    {
+        return ((IMarkup)this.components[c]).GetTileWidth(this.componentIndices[c]);
+    }
+
+    public int GetTileHeight(int c)
+    {
+        return ((IMarkup)this.components[c]).GetTileHeight(this.componentIndices[c]);
+    }
+
+    /// <summary>
+    /// The constructor accepts only components without an offset, so every component starts at 0.
+    /// </summary>
+    public int GetPaddingX(int c)
+    {
+        return 0;
+    }
+
+    public int GetPaddingY(int c)
+    {
+        return 0;
+    }
+
+    public int GetComponentCount()
+    {
+        return this.componentCount;
+    }
+
+    /// <summary>
+    /// The joined image is one tile (the constructor accepts only untiled components) placed at
+    /// the origin.
+    /// </summary>
+    public int GetDimensionCount()
+    {
+        return 1;
+    }
+
+    public int GetOriginX()
+    {
+        return 0;
+    }
+
+    public int GetOriginY()
+    {
+        return 0;
+    }
 }
