@@ -148,6 +148,32 @@ internal sealed partial class ImageStream : MemoryStream
 		return base.CopyToAsync(destination, bufferSize, cancellationToken);
 	}
 
+	/// <summary>
+	/// Loads the stream once: the image is encoded (PNG, SkiaSharp's default) into the buffer and
+	/// the stream starts at its first byte. A stream whose image is already released stays empty.
+	/// </summary>
+	private void almo()
+	{
+		if (isLoaded)
+		{
+			return;
+		}
+		isLoaded = true;
+		if (image != null)
+		{
+			using (SkiaSharp.SKData data = image.Encode())
+			{
+				if (data != null)
+				{
+					byte[] bytes = data.ToArray();
+					base.Write(bytes, 0, bytes.Length);
+				}
+			}
+		}
+		base.Position = 0L;
+		isRewindPending = false;
+	}
+
 	protected override void Dispose(bool disposing)
 	{
 		// Runs only on explicit disposal; a finalizer pass leaves the image to its own
