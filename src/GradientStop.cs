@@ -17,4 +17,20 @@ internal sealed partial class GradientStop
     {
         AppearanceOptedData(new Vector2D2(tp, lt));
     }
+
+    /// <summary>
+    /// Sets the flag of this stop.
+    /// </summary>
+    private void AppearanceOptedData(byte fl)
+    {
+        flag = fl;
+    }
+
+    /// <summary>
+    /// Sets the point of this stop.
+    /// </summary>
+    private void AppearanceOptedData(Vector2D2 p)
+    {
+        point = p;
+    }
 }
