@@ -57,4 +57,12 @@ internal sealed partial class TagDataType
 	{
 		return this.xis();
 	}
+
+	/// <summary>
+	/// The display name of this type.
+	/// </summary>
+	internal string xis()
+	{
+		return this.name;
+	}
 }
