@@ -23,4 +23,27 @@ internal abstract class StreamCodecBase : ImageReader3, IMarkup
 	public abstract int ComputeOffset(int index);
 
 	public abstract StatusRecord Convert(StatusRecord record, int index);
+
+	/// <summary>
+	/// The image geometry (IMarkup and ImageReader3) comes from each codec.
+	/// </summary>
+	public abstract int GetWidth();
+
+	public abstract int GetHeight();
+
+	public abstract int GetTileWidth(int component);
+
+	public abstract int GetTileHeight(int component);
+
+	public abstract int GetPaddingX(int component);
+
+	public abstract int GetPaddingY(int component);
+
+	public abstract int GetComponentCount();
+
+	public abstract int GetDimensionCount();
+
+	public abstract int GetOriginX();
+
+	public abstract int GetOriginY();
 }
