@@ -88,5 +88,45 @@ internal sealed partial class DataModel
 		private int cachedSample = -1;
 
 		private int cachedFactor = -1;
+
+		/// <summary>
+		/// Keeps the model this header belongs to.
+		/// </summary>
+		private void fdz(DataModel model)
+		{
+			this.owner = model;
+		}
+
+		/// <summary>
+		/// The original bit depth of component i: the low seven bits of its sample entry plus 1.
+		/// </summary>
+		public int __n262e2e216b8c8ce373056024(int i)
+		{
+			if (this.entryOrder == null)
+			{
+				this.entryOrder = new int[this.entryCount];
+				for (int c = 0; c < this.entryCount; c++)
+				{
+					this.entryOrder[c] = (this.firstValues[c] & 0x7F) + 1;
+				}
+			}
+			return this.entryOrder[i];
+		}
+
+		/// <summary>
+		/// Whether the samples of component i were signed: the top bit of its sample entry.
+		/// </summary>
+		public bool __ne7eac184ccf05e8f4eef5ef6(int i)
+		{
+			if (this.validEntries == null)
+			{
+				this.validEntries = new bool[this.entryCount];
+				for (int c = 0; c < this.entryCount; c++)
+				{
+					this.validEntries[c] = (this.firstValues[c] >> 7 & 1) == 1;
+				}
+			}
+			return this.validEntries[i];
+		}
 	}
 }
