@@ -36,5 +36,13 @@ internal sealed partial class DataModel
 		public int isCompressed;
 
 		public int checksum;
+
+		/// <summary>
+		/// Keeps the model this part belongs to.
+		/// </summary>
+		private void fca(DataModel model)
+		{
+			this.owner = model;
+		}
 	}
 }

@@ -38,5 +38,13 @@ internal sealed partial class DataModel
 		public int[] keys;
 
 		public int[] values;
+
+		/// <summary>
+		/// Keeps the model this part belongs to.
+		/// </summary>
+		private void fee(DataModel model)
+		{
+			this.owner = model;
+		}
 	}
 }

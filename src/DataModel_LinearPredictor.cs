@@ -118,5 +118,13 @@ internal sealed partial class DataModel
 		private int cachedKind = -1;
 
 		private int cachedCount = -1;
+
+		/// <summary>
+		/// Keeps the model this part belongs to.
+		/// </summary>
+		private void fci(DataModel model)
+		{
+			this.owner = model;
+		}
 	}
 }

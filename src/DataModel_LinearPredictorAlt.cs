@@ -116,5 +116,13 @@ internal sealed partial class DataModel
 		private int cachedKind = -1;
 
 		private int cachedCount = -1;
+
+		/// <summary>
+		/// Keeps the model this part belongs to.
+		/// </summary>
+		private void fcp(DataModel model)
+		{
+			this.owner = model;
+		}
 	}
 }

@@ -58,5 +58,13 @@ internal sealed partial class DataModel
 		public int[] extra;
 
 		public int[] kinds;
+
+		/// <summary>
+		/// Keeps the model this part belongs to.
+		/// </summary>
+		private void fen(DataModel model)
+		{
+			this.owner = model;
+		}
 	}
 }

@@ -149,5 +149,13 @@ internal sealed partial class DataModel
 		public int[] indices;
 
 		public int[] status = new int[1];
+
+		/// <summary>
+		/// Keeps the model this part belongs to.
+		/// </summary>
+		private void fdc(DataModel model)
+		{
+			this.owner = model;
+		}
 	}
 }

@@ -122,5 +122,13 @@ internal sealed partial class DataModel
 		public int[] offsets;
 
 		public int[] stateCode = new int[1];
+
+		/// <summary>
+		/// Keeps the model this part belongs to.
+		/// </summary>
+		private void fbu(DataModel model)
+		{
+			this.owner = model;
+		}
 	}
 }

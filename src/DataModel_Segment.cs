@@ -35,5 +35,13 @@ internal sealed partial class DataModel
 		public int kind;
 
 		public byte[] payload;
+
+		/// <summary>
+		/// Keeps the model this part belongs to.
+		/// </summary>
+		private void fes(DataModel model)
+		{
+			this.owner = model;
+		}
 	}
 }

@@ -26,5 +26,13 @@ internal sealed partial class DataModel
 		public int minimum;
 
 		public int maximum;
+
+		/// <summary>
+		/// Keeps the model this part belongs to.
+		/// </summary>
+		private void fez(DataModel model)
+		{
+			this.owner = model;
+		}
 	}
 }
