@@ -126,5 +126,30 @@ internal sealed partial class DataModel
 		{
 			this.owner = model;
 		}
+
+		/// <summary>
+		/// The quantization kind: the style value without its guard-bit count (0 none, 1 derived,
+		/// 2 expounded).
+		/// </summary>
+		public int __n9eb84bc70e38cabc2447ffa5()
+		{
+			if (this.cachedKind == -1)
+			{
+				this.cachedKind = this.bias & ~(7 << 5);
+			}
+			return this.cachedKind;
+		}
+
+		/// <summary>
+		/// The number of guard bits: bits 5 to 7 of the style value.
+		/// </summary>
+		public int __n560d47c5835d624ebcf198fd()
+		{
+			if (this.cachedCount == -1)
+			{
+				this.cachedCount = this.bias >> 5 & 7;
+			}
+			return this.cachedCount;
+		}
 	}
 }

@@ -124,5 +124,30 @@ internal sealed partial class DataModel
 		{
 			this.owner = model;
 		}
+
+		/// <summary>
+		/// The quantization kind: the style value without its guard-bit count (0 none, 1 derived,
+		/// 2 expounded).
+		/// </summary>
+		public int __nde5915c06f364fce9b6078dc()
+		{
+			if (this.cachedKind == -1)
+			{
+				this.cachedKind = this.precision & ~(7 << 5);
+			}
+			return this.cachedKind;
+		}
+
+		/// <summary>
+		/// The number of guard bits: bits 5 to 7 of the style value.
+		/// </summary>
+		public int __nfed2ad9eefff49a0cdf6ec87()
+		{
+			if (this.cachedCount == -1)
+			{
+				this.cachedCount = this.precision >> 5 & 7;
+			}
+			return this.cachedCount;
+		}
 	}
 }
