@@ -3,8 +3,10 @@
  * (standard, compression, default page margins, image options, file name, language), the document
  * information, viewer preferences and security settings, and the closed state. It writes the whole
  * document as a PDF file: catalog, page tree, one page object and content stream per page,
- * information dictionary, cross-reference table or stream and trailer. It also reads PDF files
- * back to count or append their pages.
+ * information dictionary, associated (embedded) files with their XMP metadata (e-invoice data),
+ * cross-reference table or stream and trailer,
+ * encrypted by the security settings when they set a password. It also reads PDF files back to
+ * count or append their pages.
  */
 using System;
 using System.Collections.Generic;
@@ -44,6 +46,12 @@ internal sealed class LocaleVariants
 
 	private DocumentSecuritySettings security;
 
+	private readonly List<AssociatedFile> associatedFiles = new List<AssociatedFile>();
+
+	private readonly Dictionary<string, string> xmpProperties = new Dictionary<string, string>();
+
+	private bool outputMode;
+
 	internal PdfCompressionCode Compression;
 
 	internal string FileName;
@@ -73,6 +81,8 @@ internal sealed class LocaleVariants
 		information = null;
 		viewerPreferences = null;
 		security = null;
+		associatedFiles.Clear();
+		xmpProperties.Clear();
 		locked = false;
 		Compression = defaults.Compression;
 	}
@@ -100,6 +110,19 @@ internal sealed class LocaleVariants
 	internal bool IsConformanceRequired()
 	{
 		return level != PdfStandardCode.Full;
+	}
+
+	/// <summary>
+	/// Whether the engine works on an imported output document (set when one is installed).
+	/// </summary>
+	internal void SetOutputMode(bool value)
+	{
+		outputMode = value;
+	}
+
+	internal bool UsesOutputDocument()
+	{
+		return outputMode;
 	}
 
 	internal bool IsLocked()
@@ -371,9 +394,10 @@ internal sealed class LocaleVariants
 		}
 
 		writer.WriteHeader(output, settings.mmm());
-		string lang = string.IsNullOrEmpty(subject) ? "" : " /Lang " + TextString(subject);
+		writer.WriteEncryption(output, security);
+		string lang = string.IsNullOrEmpty(subject) ? "" : " /Lang " + writer.String(catalog, subject);
 		string viewer = viewerPreferences == null ? "" : viewerPreferences.ToCatalogEntries();
-		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + viewer + " >>");
+		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + viewer + WriteAssociatedFiles(writer, output, catalog) + WriteMetadata(writer, output) + " >>");
 
 		StringBuilder kids = new StringBuilder();
 		foreach (int number in pageObjects)
@@ -382,15 +406,15 @@ internal sealed class LocaleVariants
 		}
 		writer.WriteObject(output, tree, "<< /Type /Pages /Kids [" + kids + "] /Count " + pages.Count + " >>");
 		ServiceHandle data = GetInformation();
-		writer.WriteObject(output, info, "<<" + InfoEntry("Title", data.GetTitle()) + InfoEntry("Author", data.GetAuthor())
-			+ InfoEntry("Subject", data.GetSubject()) + InfoEntry("Keywords", data.GetKeywords()) + InfoEntry("Producer", data.GetProducer())
-			+ InfoEntry("CreationDate", DateString(data.GetCreationDate())) + " >>");
+		writer.WriteObject(output, info, "<<" + InfoEntry(writer, info, "Title", data.GetTitle()) + InfoEntry(writer, info, "Author", data.GetAuthor())
+			+ InfoEntry(writer, info, "Subject", data.GetSubject()) + InfoEntry(writer, info, "Keywords", data.GetKeywords()) + InfoEntry(writer, info, "Producer", data.GetProducer())
+			+ InfoEntry(writer, info, "CreationDate", DateString(data.GetCreationDate())) + " >>");
 
 		Dictionary<XrefTableReader, Dictionary<long, int>> imported = new Dictionary<XrefTableReader, Dictionary<long, int>>();
 		for (int i = 0; i < pages.Count; i++)
 		{
 			PageContent page = pages[i];
-			string resources = page.Source == null ? "<< >>" : WriteImported(writer, output, page.Source, page.Resources, imported);
+			string resources = page.Source == null ? "<< >>" : WriteImported(writer, output, page.Source, page.Resources, imported, pageObjects[i]);
 			writer.WriteObject(output, pageObjects[i], "<< /Type /Page /Parent " + tree + " 0 R /MediaBox [0 0 "
 				+ WriterState.Number(page.Size.GetWidth()) + " " + WriterState.Number(page.Size.GetHeight())
 				+ "] /Rotate " + page.GetRotation() + " /Resources " + resources + " /Contents " + contentObjects[i] + " 0 R >>");
@@ -399,9 +423,9 @@ internal sealed class LocaleVariants
 		writer.WriteXrefAndTrailer(output, catalog, info, settings.GetXRefKind(), Compression);
 	}
 
-	private static string InfoEntry(string key, string value)
+	private static string InfoEntry(WriterState writer, int number, string key, string value)
 	{
-		return string.IsNullOrEmpty(value) ? "" : " /" + key + " " + TextString(value);
+		return string.IsNullOrEmpty(value) ? "" : " /" + key + " " + writer.String(number, value);
 	}
 
 	/// <summary>
@@ -415,24 +439,122 @@ internal sealed class LocaleVariants
 	}
 
 	/// <summary>
-	/// A PDF literal string: ASCII text in parentheses with \, ( and ) escaped; other text as UTF-16BE
-	/// with a byte-order mark in hex.
+	/// Attaches the file at <paramref name="filePath"/> to the document as an associated file
+	/// under its file name.
 	/// </summary>
-	private static string TextString(string text)
+	internal void AddAssociatedFile(string filePath, FileRelationship relationship, string mimeType, string description)
 	{
-		foreach (char c in text)
+		ThrowIfClosed();
+		associatedFiles.Add(new AssociatedFile(Path.GetFileName(filePath), File.ReadAllBytes(filePath), relationship, mimeType, description, File.GetLastWriteTime(filePath)));
+	}
+
+	/// <summary>
+	/// Attaches the rest of <paramref name="stream"/> to the document as an associated file named
+	/// <paramref name="fileName"/>.
+	/// </summary>
+	internal void AddAssociatedFile(Stream stream, string fileName, FileRelationship relationship, string mimeType, string description)
+	{
+		if (stream == null)
 		{
-			if (c < 32 || c > 126)
-			{
-				StringBuilder hex = new StringBuilder("<FEFF");
-				foreach (char d in text)
-				{
-					hex.Append(((int)d).ToString("X4", CultureInfo.InvariantCulture));
-				}
-				return hex.Append('>').ToString();
-			}
+			throw new ArgumentNullException(nameof(stream));
 		}
-		return "(" + text.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ")";
+		ThrowIfClosed();
+		MemoryStream data = new MemoryStream();
+		stream.CopyTo(data);
+		associatedFiles.Add(new AssociatedFile(fileName, data.ToArray(), relationship, mimeType, description, DateTime.Now));
+	}
+
+	/// <summary>
+	/// Attaches the file at <paramref name="path"/> under <paramref name="name"/> (relationship
+	/// Unspecified) and keeps the given properties for the document's XMP metadata, in the
+	/// Factur-X extension schema that describes embedded invoice data.
+	/// </summary>
+	internal void AddAssociatedFile(string path, string name, string mimeType, IDictionary<string, string> xmpProperties)
+	{
+		ThrowIfClosed();
+		associatedFiles.Add(new AssociatedFile(name, File.ReadAllBytes(path), FileRelationship.Unspecified, mimeType, null, File.GetLastWriteTime(path)));
+		foreach (KeyValuePair<string, string> property in xmpProperties ?? new Dictionary<string, string>())
+		{
+			this.xmpProperties[property.Key] = property.Value;
+		}
+	}
+
+	/// <summary>
+	/// Embeds e-invoice XML from the stream as the associated file the Factur-X format names
+	/// (factur-x.xml, or xrechnung.xml for the XRechnung profile) and records the document type,
+	/// file name, version and conformance level in the XMP metadata.
+	/// </summary>
+	internal void EmbedInvoiceXml(Stream data, ConformanceProfile profile, FileRelationship relationship, AttachmentProfile version)
+	{
+		string name = profile == ConformanceProfile.XRechnung ? "xrechnung.xml" : "factur-x.xml";
+		AddAssociatedFile(data, name, relationship, "text/xml", "Factur-X invoice");
+		string[] levels = { "MINIMUM", "BASIC WL", "BASIC", "EN 16931", "EXTENDED", "XRECHNUNG" };
+		xmpProperties["DocumentType"] = "INVOICE";
+		xmpProperties["DocumentFileName"] = name;
+		xmpProperties["Version"] = version == AttachmentProfile.FacturX10 ? "1.0" : version.ToString();
+		xmpProperties["ConformanceLevel"] = levels[(int)profile];
+	}
+
+	internal void EmbedInvoiceXmlFromFile(string path, ConformanceProfile profile, FileRelationship relationship, AttachmentProfile version)
+	{
+		using (FileStream input = File.OpenRead(path))
+		{
+			EmbedInvoiceXml(input, profile, relationship, version);
+		}
+	}
+
+	/// <summary>
+	/// Writes the kept XMP properties as the catalog's /Metadata stream (left unencrypted when the
+	/// writer keeps metadata in clear) and gives the catalog entry; empty without any.
+	/// </summary>
+	private string WriteMetadata(WriterState writer, Stream output)
+	{
+		if (xmpProperties.Count == 0)
+		{
+			return "";
+		}
+		StringBuilder xmp = new StringBuilder("<?xpacket begin=\"\uFEFF\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?>\n<x:xmpmeta xmlns:x=\"adobe:ns:meta/\">\n"
+			+ "<rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\">\n"
+			+ "<rdf:Description rdf:about=\"\" xmlns:fx=\"urn:factur-x:pdfa:CrossIndustryDocument:invoice:1p0#\">\n");
+		foreach (KeyValuePair<string, string> property in xmpProperties)
+		{
+			xmp.Append("<fx:").Append(property.Key).Append('>').Append(System.Security.SecurityElement.Escape(property.Value)).Append("</fx:").Append(property.Key).Append(">\n");
+		}
+		xmp.Append("</rdf:Description>\n</rdf:RDF>\n</x:xmpmeta>\n<?xpacket end=\"w\"?>");
+		int number = writer.ReserveObject();
+		writer.WriteStreamObject(output, number, "/Type /Metadata /Subtype /XML", Encoding.UTF8.GetBytes(xmp.ToString()), PdfCompressionCode.NoCompression, !writer.PlainMetadata);
+		return " /Metadata " + number + " 0 R";
+	}
+
+	/// <summary>
+	/// Writes each associated file as an /EmbeddedFile stream (mime type as /Subtype, /Params with
+	/// size and dates) and a /Filespec naming it, and gives the catalog entries that list them:
+	/// /Names /EmbeddedFiles (sorted by name, as a name tree needs) and /AF.
+	/// </summary>
+	private string WriteAssociatedFiles(WriterState writer, Stream output, int catalog)
+	{
+		if (associatedFiles.Count == 0)
+		{
+			return "";
+		}
+		List<AssociatedFile> files = new List<AssociatedFile>(associatedFiles);
+		files.Sort((a, b) => string.CompareOrdinal(a.Name, b.Name));
+		StringBuilder names = new StringBuilder();
+		StringBuilder af = new StringBuilder();
+		foreach (AssociatedFile file in files)
+		{
+			int stream = writer.ReserveObject();
+			int spec = writer.ReserveObject();
+			string dates = " /CreationDate " + writer.String(stream, DateString(file.Date)) + " /ModDate " + writer.String(stream, DateString(file.Date));
+			writer.WriteStreamObject(output, stream, "/Type /EmbeddedFile" + (string.IsNullOrEmpty(file.MimeType) ? "" : " /Subtype " + WriterState.Name(file.MimeType))
+				+ " /Params << /Size " + file.Data.Length + dates + " >>", file.Data, Compression);
+			writer.WriteObject(output, spec, "<< /Type /Filespec /F " + writer.String(spec, file.Name) + " /UF " + writer.String(spec, file.Name)
+				+ " /AFRelationship /" + file.Relationship + (string.IsNullOrEmpty(file.Description) ? "" : " /Desc " + writer.String(spec, file.Description))
+				+ " /EF << /F " + stream + " 0 R /UF " + stream + " 0 R >> >>");
+			names.Append(names.Length == 0 ? "" : " ").Append(writer.String(catalog, file.Name)).Append(' ').Append(spec).Append(" 0 R");
+			af.Append(af.Length == 0 ? "" : " ").Append(spec).Append(" 0 R");
+		}
+		return " /Names << /EmbeddedFiles << /Names [" + names + "] >> >> /AF [" + af + "]";
 	}
 
 	/// <summary>
@@ -558,9 +680,9 @@ internal sealed class LocaleVariants
 	/// <summary>
 	/// Writes the objects a loaded page's resources refer to (once per source document) as new
 	/// objects, stream data as they were read, and gives the resource dictionary with the new
-	/// numbers.
+	/// numbers (its strings encrypted for the page object <paramref name="page"/> when the document is).
 	/// </summary>
-	private static string WriteImported(WriterState writer, Stream output, XrefTableReader source, object resources, Dictionary<XrefTableReader, Dictionary<long, int>> imported)
+	private static string WriteImported(WriterState writer, Stream output, XrefTableReader source, object resources, Dictionary<XrefTableReader, Dictionary<long, int>> imported, int page)
 	{
 		Dictionary<long, int> numbers;
 		if (!imported.TryGetValue(source, out numbers))
@@ -578,7 +700,7 @@ internal sealed class LocaleVariants
 			}
 			return n;
 		};
-		string text = source.Serialize(source.Resolve(resources) ?? new Dictionary<string, object>(), number, 0);
+		string text = source.Serialize(writer.EncryptStrings(page, source.Resolve(resources) ?? new Dictionary<string, object>()), number, 0);
 		while (pending.Count > 0)
 		{
 			long original = pending.Dequeue();
@@ -586,12 +708,12 @@ internal sealed class LocaleVariants
 			byte[] data = source.GetRawStreamData(value as Dictionary<string, object>);
 			if (data == null)
 			{
-				writer.WriteObject(output, numbers[original], source.Serialize(value, number, 0));
+				writer.WriteObject(output, numbers[original], source.Serialize(writer.EncryptStrings(numbers[original], value), number, 0));
 				continue;
 			}
 			Dictionary<string, object> entries = new Dictionary<string, object>((Dictionary<string, object>)value);
 			entries.Remove("Length");
-			string dictionary = source.Serialize(entries, number, 0);
+			string dictionary = source.Serialize(writer.EncryptStrings(numbers[original], entries), number, 0);
 			writer.WriteStreamObject(output, numbers[original], dictionary.Substring(2, dictionary.Length - 4).Trim(), data, PdfCompressionCode.NoCompression);
 		}
 		return text;

@@ -327,15 +327,6 @@ internal enum LineJoin : int
     Round = 1,
 }
 
-internal enum FileRelationship : int
-{
-    Source = 0,
-    Data = 1,
-    Alternative = 2,
-    Supplement = 3,
-    Unspecified = 4,
-}
-
 /// <summary>
 /// length is a separate int, not derived from data.Length, so code that replaces data must also set
 /// length to keep the pair in step.
@@ -1300,19 +1291,6 @@ internal enum AutoFitMode : sbyte
     TextShapeAutoFit = 1,
     NormalAutoFit = 2,
     NoAutoFit = 3,
-}
-
-/// <summary>
-/// Six consecutive values with Minimum as the default.
-/// </summary>
-internal enum ConformanceProfile : int
-{
-    Minimum = 0,
-    BasicWL = 1,
-    Basic = 2,
-    En16931 = 3,
-    Extended = 4,
-    XRechnung = 5,
 }
 
 /// <summary>
