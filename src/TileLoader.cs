@@ -25,14 +25,14 @@ internal sealed class TileLoader : TileBase {
         }
         string token;
         int rowIndex, columnIndex, targetRow, targetColumn, firstColumn, firstRow, value, countRow, countColumn, defaultCount;
-        ame.TokenReader reader = new ame.TokenReader(spec);
+        TokenReader reader = new TokenReader(spec);
         scope = 0;
         selectedRows = null;
         selectedColumns = null;
         // Prefixes are case-sensitive here: only lowercase c and t select. Any other token,
         // including uppercase T or C, must parse as an integer.
-        while (reader.akkt()) {
-            token = reader.llr();
+        while (reader.HasMoreTokens()) {
+            token = reader.NextToken();
             char prefix = token[0];
             switch (prefix) {
             case 'c':
