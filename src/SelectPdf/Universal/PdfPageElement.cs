@@ -1,6 +1,6 @@
 /*
  * Base class for elements drawn on PDF pages, holding the accessibility settings that
- * CreateTagInfo packs into a StructureAttributes for every marking call. Render and RenderWithin
+ * CreateTagInfo packs into a ConfigSource2 (its structure attributes) for every marking call. Render and RenderWithin
  * produce a PdfRenderingResult, which converts to and from ElementRenderState so the page index and last
  * rectangle pass both ways. Drawing requests that arrive through IDrawable go to DrawGraphics and
  * DrawShape, which do nothing unless a subclass overrides them. BeginMarking and EndMarking must
@@ -197,9 +197,9 @@ namespace SelectPdf.Universal
 		/// in the next marking. Example: with tag TableHeader, xvq is true and xvo and xvp come
 		/// from that tag; with no tag, xvo and xvp are null and xvq is false.
 		/// </summary>
-		internal StructureAttributes CreateTagInfo()
+		internal ConfigSource2 CreateTagInfo()
 		{
-			StructureAttributes attributes = new StructureAttributes();
+			ConfigSource2 attributes = new ConfigSource2();
 			attributes.xvo = this.GetTag().HasValue ? (AttributeValue?)StructureUtils.lqt((TagName)this.GetTag().Value) : null;
 			attributes.xvp = this.GetTag() == null ? null : StructureUtils.aknp((TagName)this.GetTag().Value);
 			attributes.xvq = this.GetTag() == ElementTag.TableHeader;
