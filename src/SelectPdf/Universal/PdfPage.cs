@@ -165,11 +165,11 @@ namespace SelectPdf.Universal {
         public PdfTemplate CustomHeader {
             get {
                 // The content stores the inner template; the PdfTemplate set earlier is read back
-                // through its _pdfTemplate reference.
+                // through the inner template's Owner.
                 if (content._customHeaderTemplate == null) {
                     return null;
                 }
-                return (PdfTemplate)content._customHeaderTemplate._pdfTemplate;
+                return (PdfTemplate)content._customHeaderTemplate.Owner;
             }
             set {
                 content.CheckModifiable(StringResources.GetString(-1029298971));
@@ -203,7 +203,7 @@ namespace SelectPdf.Universal {
                 if (content._customFooterTemplate == null) {
                     return null;
                 }
-                return (PdfTemplate)content._customFooterTemplate._pdfTemplate;
+                return (PdfTemplate)content._customFooterTemplate.Owner;
             }
             set {
                 content.CheckModifiable(StringResources.GetString(-1029299175));

@@ -161,7 +161,7 @@ namespace SelectPdf.Universal
 			PdfRenderingResult pdfRenderingResult;
 			// The returned rectangle is exactly the one passed in; the element's content never
 			// changes it.
-			pdfRenderingResult = new PdfRenderingResult(c.__naf849cb47d452fc0731d77a7(), rectangle);
+			pdfRenderingResult = new PdfRenderingResult(page.GetIndex(), rectangle);
 			return pdfRenderingResult;
 		}
 

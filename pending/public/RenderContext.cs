@@ -1,0 +1,29 @@
+/*
+ * The context an element is rendered in when it is placed on a page (PdfPageElement.RenderWithin,
+ * PageRenderer): the page being drawn and the export options in force.
+ */
+internal sealed class RenderContext
+{
+	private readonly PdfPage2 page;
+
+	private readonly PdfExportOptions options;
+
+	internal RenderContext(PdfPage2 page, PdfExportOptions options)
+	{
+		this.page = page;
+		this.options = options;
+	}
+
+	/// <summary>
+	/// The page being drawn; null when the context has none.
+	/// </summary>
+	internal PdfPage2 __naf849cb47d452fc0731d77a7()
+	{
+		return page;
+	}
+
+	internal PdfExportOptions GetExportOptions()
+	{
+		return options;
+	}
+}
