@@ -1,0 +1,44 @@
+/*
+ * Tests of the marked content that tagged-PDF page elements write into a content stream: a tagged
+ * sequence gets its own MCID and escaped properties and is closed in the stream it was opened in;
+ * hidden content is an artifact; untagged content and untagged documents write nothing.
+ */
+using System.IO;
+using System.Text;
+using Xunit;
+
+public class TaggedContentTests
+{
+	private sealed class Canvas : IPdfCanvas
+	{
+		public AssetIndex pqk() { return default(AssetIndex); }
+	}
+
+	private static string Text(MemoryStream s) { return Encoding.GetEncoding(28591).GetString(s.ToArray()); }
+
+	[Fact]
+	public void TaggedContentIsWrappedWithMcidAndClosedInItsStream()
+	{
+		MemoryStream stream = new MemoryStream();
+		PdfShape shape = new PdfShape(stream, true);
+		Canvas canvas = new Canvas();
+		ConfigSource2 th = new ConfigSource2 { xvp = StructureUtils.aknp(TagName.TableHeader), xvr = "Total (net)", xvs = "en" };
+		Assert.True(MarkedContentHelper.abdg(th, canvas, shape));
+		Assert.True(MarkedContentHelper.abdg(new ConfigSource2 { xvp = "Span" }, canvas, shape));
+		MarkedContentHelper.abdh(canvas, true);
+		MarkedContentHelper.abdh(canvas, true);
+		MarkedContentHelper.abdh(canvas, true);
+		Assert.Equal("/TH <</MCID 0/Alt (Total \\(net\\))/Lang (en)>> BDC\n/Span <</MCID 1>> BDC\nEMC\nEMC\n", Text(stream));
+	}
+
+	[Fact]
+	public void HiddenIsArtifactAndUntaggedIsNotMarked()
+	{
+		MemoryStream stream = new MemoryStream();
+		Canvas canvas = new Canvas();
+		Assert.False(MarkedContentHelper.abdg(new ConfigSource2(), canvas, new PdfShape(stream, true)));
+		Assert.False(MarkedContentHelper.abdg(new ConfigSource2 { xvp = "P" }, canvas, new PdfShape(stream, false)));
+		Assert.True(MarkedContentHelper.abdg(new ConfigSource2 { xvp = "P", xvt = true }, canvas, new PdfShape(stream, true)));
+		Assert.Equal("/Artifact BMC\n", Text(stream));
+	}
+}
