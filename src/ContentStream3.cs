@@ -439,4 +439,12 @@ internal sealed partial class ContentStream3 : StyleBase, ColumnSpecBase
 		// defaults.
 		content = new ContentStream2();
 	}
+
+	/// <summary>
+	/// The size of the content (its box), as the constructors and yru set it.
+	/// </summary>
+	internal AssetIndex GetSize()
+	{
+		return pageSize;
+	}
 }

@@ -1,4 +1,4 @@
-internal sealed partial class Drawable
+internal sealed partial class Drawable : IPdfCanvas
 {
   private bool visible;
   
@@ -13,6 +13,15 @@ internal sealed partial class Drawable
   private FloatPoint origin;
   
   private Stylesheet stylesheet;
+  
+  private bool foreground;
+  
+  /// <summary>
+  /// A drawable at the rectangle's position with its size (a template's bounds).
+  /// </summary>
+  internal Drawable(Rect bounds) : this(bounds.vzd(), bounds.vze(), bounds.vzf(), bounds.vzg())
+  {
+  }
   
   public Drawable(float left, float top, float width, float height)
   {
@@ -45,5 +54,95 @@ internal sealed partial class Drawable
     // This call dereferences host and host.ammg() without the checks above, so both must be
     // non-null.
     this.alcs().pqj(host.ammg().amvy());
+  }
+
+  /// <summary>
+  /// Moves the drawable horizontally: its left position.
+  /// </summary>
+  internal void nre(float left)
+  {
+    this.origin = new FloatPoint(left, this.origin.GetY());
+  }
+  
+  /// <summary>
+  /// Moves the drawable vertically: its top position.
+  /// </summary>
+  internal void nrf(float top)
+  {
+    this.origin = new FloatPoint(this.origin.GetX(), top);
+  }
+  
+  /// <summary>
+  /// The drawable is the canvas its elements are drawn on; the canvas size is the content size.
+  /// </summary>
+  internal IPdfCanvas GetCanvas()
+  {
+    return this;
+  }
+  
+  AssetIndex IPdfCanvas.pqk()
+  {
+    return this.content.GetSize();
+  }
+  
+  internal float GetWidth()
+  {
+    return this.content.GetSize().GetWidth();
+  }
+  
+  internal void SetWidth(float width)
+  {
+    this.content.yru(new AssetIndex(width, this.GetHeight()));
+  }
+  
+  internal float GetHeight()
+  {
+    return this.content.GetSize().GetHeight();
+  }
+  
+  internal void SetHeight(float height)
+  {
+    this.content.yru(new AssetIndex(this.GetWidth(), height));
+  }
+  
+  internal Rect GetBounds()
+  {
+    return new Rect(this.origin.GetX(), this.origin.GetY(), this.GetWidth(), this.GetHeight());
+  }
+  
+  internal void SetBounds(Rect bounds)
+  {
+    this.nre(bounds.vzd());
+    this.nrf(bounds.vze());
+    this.content.yru(new AssetIndex(bounds.vzf(), bounds.vzg()));
+  }
+  
+  /// <summary>
+  /// The side of the page the drawable is docked to.
+  /// </summary>
+  internal void SetLayoutStyle(DockStyle dock)
+  {
+    this.dock = dock;
+  }
+  
+  /// <summary>
+  /// The edge the docked drawable is held to across the page.
+  /// </summary>
+  internal void SetLayoutStyle(Edge edge)
+  {
+    this.edge = edge;
+  }
+  
+  /// <summary>
+  /// Whether the drawable is drawn over the page content (true) or under it.
+  /// </summary>
+  internal bool IsForeground()
+  {
+    return this.foreground;
+  }
+  
+  internal void SetForeground(bool value)
+  {
+    this.foreground = value;
   }
 }
