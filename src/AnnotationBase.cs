@@ -13,13 +13,13 @@ internal abstract class AnnotationBase : NodeSettingsBase
 
 	private ColorValue color;
 
-	private BorderInfo border;
+	private object border;
 
 	private string subject;
 
 	private AnnotationIcon icon;
 
-	private AnnotationFlags flags;
+	private AnnotationFlag flags;
 
 	private string annotationName;
 
@@ -33,9 +33,9 @@ internal abstract class AnnotationBase : NodeSettingsBase
 
 	private bool isHidden;
 
-	private AppearanceStream appearance;
+	private object appearance;
 
-	private BorderInfo interiorBorder;
+	private object interiorBorder;
 
 	internal bool isLocked;
 

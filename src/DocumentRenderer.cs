@@ -117,7 +117,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private Dictionary<int, string> textByIndex;
 
-    private Dictionary<int, List<RuleEntry>> rulesByIndex;
+    private Dictionary<int, List<object>> rulesByIndex;
 
     private Dictionary<int, Dictionary<Rect, bool>> regionsByIndex;
 
@@ -266,6 +266,14 @@ internal abstract class DocumentRenderer : ColumnSpecBase
             throw new ArgumentNullException(StringLookup.sfz(-1029563840));
         }
         properties = bag;
+    }
+
+    /// <summary>
+    /// The dictionary this renderer stands for.
+    /// </summary>
+    internal PropertyBag GetRoot()
+    {
+        return properties;
     }
 
     /// <summary>

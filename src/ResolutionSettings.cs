@@ -37,6 +37,25 @@ internal sealed partial class ResolutionSettings
 	{
 		SetDpi(dpi);
 	}
+
+	/// <summary>
+	/// Keeps the scale from PDF points (72 per inch) to device pixels at the given DPI, the same
+	/// for both axes.
+	/// </summary>
+	private void SetDpi(float dpi)
+	{
+		scaleFactors = new double[] { dpi / 72.0, dpi / 72.0 };
+	}
 	#endregion ctors
+
+	/// <summary>
+	/// Sets the resolution: the scale factors turn PDF points (72 per inch) into pixels at dpi,
+	/// the same along x and y.
+	/// </summary>
+	private void SetDpi(float dpi)
+	{
+		double scale = dpi / 72.0;
+		scaleFactors = new double[] { scale, scale };
+	}
 }
 #endregion ResolutionSettings class

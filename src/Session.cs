@@ -20,9 +20,9 @@ internal partial class Session : ColumnSpecBase {
     private bool isSuspended;
     internal bool IsReadOnly;
     private SettingsStore2 settingsStore;
-    private System.EventHandler<OpenEventArgs> opened;
+    private object opened;
     private System.EventHandler<SelectionEventArgs> selectionChanged;
-    private System.EventHandler<ChangeEventArgs2> changed;
+    private object changed;
     internal System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ControlBase2>> Bindings = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ControlBase2>>();
     internal bool AutoSave = true;
     private bly columnSpec = new bly();
@@ -42,5 +42,46 @@ internal partial class Session : ColumnSpecBase {
         // Assigned last, so isInitialized becomes true only after the wiring above completes
         // without an exception.
         isInitialized = true;
+    }
+
+    /// <summary>
+    /// The AcroForm dictionary.
+    /// </summary>
+    internal PropertyBag GetAcroForm() {
+        return properties;
+    }
+
+    internal bool IsDirty() {
+        return isDirty;
+    }
+
+    /// <summary>
+    /// Marks the form changed (or saved).
+    /// </summary>
+    internal void SetModified(bool modified) {
+        isDirty = modified;
+    }
+
+    internal void lvv(bool modified) {
+        SetModified(modified);
+    }
+
+    /// <summary>
+    /// Whether viewers are asked to build the fields' appearances themselves (/NeedAppearances).
+    /// </summary>
+    internal bool __na269fd58a01c0c7e2e961967() {
+        BlobValue needAppearances = PdfReader.ucc(properties.lwx("NeedAppearances")) as BlobValue;
+        return needAppearances != null && needAppearances.aach();
+    }
+
+    internal void SetNeedAppearances(bool needAppearances) {
+        properties.lwy("NeedAppearances", new BlobValue(needAppearances));
+    }
+
+    /// <summary>
+    /// The form's own dictionary.
+    /// </summary>
+    internal PropertyBag GetDictionary() {
+        return properties;
     }
 }
