@@ -1,5 +1,5 @@
 /*
- * Assembly attributes. The build file names the test assembly in an InternalsVisibleTo item, but
- * it turns off the generated assembly info that would carry it, so the attribute is given here.
+ * Assembly attributes. The build file turns off the generated assembly info, so the test
+ * assembly's access to internal types is given here.
  */
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
