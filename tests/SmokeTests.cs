@@ -1,5 +1,0 @@
-namespace Tests;
-
-public class PlaceholderTests
-{
-}
