@@ -67,6 +67,19 @@ internal partial class WidgetElement : FormElement
     {
     }
 
+    internal void SetDirtyFlag(bool dirty)
+    {
+        IsDirty = dirty;
+    }
+
+    /// <summary>
+    /// Reports a changed property to the PropertyChanged handlers.
+    /// </summary>
+    internal void MarkChanged(string propertyName)
+    {
+        ooi(propertyName);
+    }
+
     /// <summary>
     /// Lazily resolves the merged action for this trigger key and caches it; a null result is not
     /// cached, so the lookup repeats on later reads, and assigning null is ignored.
