@@ -224,6 +224,14 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	}
 
 	/// <summary>
+	/// Takes the annotation dictionary read from a document.
+	/// </summary>
+	internal void aoak(PropertyBag annotationDictionary)
+	{
+		dictionary = annotationDictionary;
+	}
+
+	/// <summary>
 	/// Starts the dictionary of a new annotation with its type entry.
 	/// </summary>
 	private void InitializeFields()

@@ -51,6 +51,22 @@ internal abstract partial class PageResource : Annotation
 
     #endregion
 
+    /// <summary>
+    /// Takes the annotation dictionary read through the reader.
+    /// </summary>
+    internal void Update(PropertyBag properties)
+    {
+        aoak(properties);
+    }
+
+    /// <summary>
+    /// Reports a changed property.
+    /// </summary>
+    internal void Update(string propertyName)
+    {
+        ymq(propertyName);
+    }
+
     #region Public Properties
 
     /// <summary>
