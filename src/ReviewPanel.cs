@@ -159,4 +159,67 @@ internal sealed partial class ReviewPanel : MarkupAnnotation
             RaisePropertyChanged(StringLookup.Get(-1029601231));
         }
     }
+
+    /// <summary>
+    /// Takes the annotation dictionary read from the document.
+    /// </summary>
+    private void Initialize(PropertyBag properties)
+    {
+        aoak(properties);
+    }
+
+    private void RaisePropertyChanged(string propertyName)
+    {
+        ymq(propertyName);
+    }
+
+    /// <summary>
+    /// The text or name stored under the key, or null.
+    /// </summary>
+    private string ReadText(string key)
+    {
+        NodeValue value = PdfReader.Resolve(GetDictionary().Get(key));
+        if (value is EncodedText)
+            return ((EncodedText)value).Decode();
+        if (value is NormalizedString)
+            return ((NormalizedString)value).nxf();
+        return null;
+    }
+
+    private ReviewState GetState()
+    {
+        ReviewState result;
+        return Enum.TryParse(ReadText(StringLookup.Get(-1029601028)), out result) ? result : state;
+    }
+
+    private ReviewStatus GetStateModel()
+    {
+        ReviewStatus result;
+        return Enum.TryParse(ReadText(StringLookup.Get(-1029601048)), out result) ? result : stateModel;
+    }
+
+    private bool GetOpen()
+    {
+        BlobValue value = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029601253))) as BlobValue;
+        return value != null ? value.aach() : open;
+    }
+
+    private string ReadIconName()
+    {
+        return ReadText(StringLookup.Get(-1029351698)) ?? iconName;
+    }
+
+    private NoteIcon GetIcon()
+    {
+        return ParseIcon(ReadIconName());
+    }
+
+    /// <summary>
+    /// The standard icon of the name; Note for a custom or missing name.
+    /// </summary>
+    private static NoteIcon ParseIcon(string name)
+    {
+        NoteIcon icon;
+        return Enum.TryParse(name, out icon) ? icon : NoteIcon.Note;
+    }
 }
