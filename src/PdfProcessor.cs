@@ -327,15 +327,6 @@ internal enum LineJoin : int
     Round = 1,
 }
 
-internal enum FileRelationship : int
-{
-    Source = 0,
-    Data = 1,
-    Alternative = 2,
-    Supplement = 3,
-    Unspecified = 4,
-}
-
 /// <summary>
 /// length is a separate int, not derived from data.Length, so code that replaces data must also set
 /// length to keep the pair in step.
@@ -1303,19 +1294,6 @@ internal enum AutoFitMode : sbyte
 }
 
 /// <summary>
-/// Six consecutive values with Minimum as the default.
-/// </summary>
-internal enum ConformanceProfile : int
-{
-    Minimum = 0,
-    BasicWL = 1,
-    Basic = 2,
-    En16931 = 3,
-    Extended = 4,
-    XRechnung = 5,
-}
-
-/// <summary>
 /// Eighteen consecutive members from 0 to 17 on an sbyte base.
 /// </summary>
 internal enum UnderlineStyle : sbyte
@@ -1660,9 +1638,3 @@ internal struct ClipState
     internal int Height;
 }
 
-internal enum EncodingInfo : int
-{
-    None = 0,
-    Pdf = 1,
-    Exclude = 2,
-}
