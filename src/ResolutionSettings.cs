@@ -47,15 +47,5 @@ internal sealed partial class ResolutionSettings
 		scaleFactors = new double[] { dpi / 72.0, dpi / 72.0 };
 	}
 	#endregion ctors
-
-	/// <summary>
-	/// Sets the resolution: the scale factors turn PDF points (72 per inch) into pixels at dpi,
-	/// the same along x and y.
-	/// </summary>
-	private void SetDpi(float dpi)
-	{
-		double scale = dpi / 72.0;
-		scaleFactors = new double[] { scale, scale };
-	}
 }
 #endregion ResolutionSettings class
