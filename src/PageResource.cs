@@ -67,6 +67,43 @@ internal abstract partial class PageResource : Annotation
         ymq(propertyName);
     }
 
+    /// <summary>
+    /// The /CreationDate entry, a PDF date (D:YYYYMMDDHHmmSS followed by Z or +HH'mm' / -HH'mm';
+    /// every part after the year optional), in local time; DateTime.MinValue when there is none
+    /// or it does not parse.
+    /// </summary>
+    private DateTime GetCreationDate()
+    {
+        EncodedText value = PdfReader.Resolve(aoak().Get("CreationDate")) as EncodedText;
+        string text = value == null ? string.Empty : value.Decode();
+        if (text.StartsWith("D:"))
+            text = text.Substring(2);
+        int digits = 0;
+        while (digits < text.Length && digits < 14 && char.IsDigit(text[digits]))
+            digits++;
+        if (digits < 4)
+            return DateTime.MinValue;
+        string stamp = text.Substring(0, digits) + "0101000000".Substring(digits - 4);
+        DateTime time;
+        if (!DateTime.TryParseExact(stamp, "yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out time))
+            return DateTime.MinValue;
+        string zone = text.Substring(digits);
+        if (zone.Length == 0)
+            return time;
+        TimeSpan offset = TimeSpan.Zero;
+        if (zone[0] == '+' || zone[0] == '-')
+        {
+            string[] parts = zone.Substring(1).Split('\'');
+            int hours, minutes;
+            int.TryParse(parts[0], out hours);
+            int.TryParse(parts.Length > 1 ? parts[1] : "0", out minutes);
+            offset = new TimeSpan(hours, minutes, 0);
+            if (zone[0] == '-')
+                offset = offset.Negate();
+        }
+        return new DateTimeOffset(time, offset).LocalDateTime;
+    }
+
     #region Public Properties
 
     /// <summary>
