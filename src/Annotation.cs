@@ -224,6 +224,14 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	}
 
 	/// <summary>
+	/// The page session the annotation was read from or placed on.
+	/// </summary>
+	internal PageSession GetOwnerPage()
+	{
+		return source;
+	}
+
+	/// <summary>
 	/// Takes the annotation dictionary read from a document.
 	/// </summary>
 	internal void aoak(PropertyBag annotationDictionary)

@@ -20,7 +20,6 @@ internal abstract partial class PageResource : Annotation
     private bool isLoaded;
     private int index;
     private string name;
-    internal PageSession pageData;
     private string title;
     private Annotation parent;
     private bool hasCreationDate;
@@ -145,11 +144,11 @@ internal abstract partial class PageResource : Annotation
     {
         get
         {
-            return pageData;
+            return source;
         }
         set
         {
-            pageData = value;
+            source = value;
             Update(StringLookup.Get(-1029323709));
         }
     }
