@@ -810,4 +810,51 @@ internal sealed partial class TextBoxControl : WidgetElement
 			SetModified(StringLookup.Get(-1029285219));
 		}
 	}
+
+	/// <summary>
+	/// The widget dictionary of the field (see GetWidgetDictionary).
+	/// </summary>
+	private PropertyBag ResolveWidget(PropertyBag field, PdfReader reader)
+	{
+		return GetWidgetDictionary(field, reader);
+	}
+
+	/// <summary>
+	/// The /H name of a highlighting mode: N, I, O or P.
+	/// </summary>
+	private static string GetHighlightName(HighlightMode mode)
+	{
+		switch (mode)
+		{
+			case HighlightMode.NoHighlighting: return "N";
+			case HighlightMode.Outline: return "O";
+			case HighlightMode.Push: return "P";
+			default: return "I";
+		}
+	}
+
+	/// <summary>
+	/// The highlighting mode of an /H name; T (toggle) counts as push, and an unknown or missing
+	/// name as invert, the PDF default.
+	/// </summary>
+	private static HighlightMode GetHighlightMode(NormalizedString name)
+	{
+		switch (name == null ? null : name.nxf())
+		{
+			case "N": return HighlightMode.NoHighlighting;
+			case "O": return HighlightMode.Outline;
+			case "P":
+			case "T": return HighlightMode.Push;
+			default: return HighlightMode.Invert;
+		}
+	}
+
+	/// <summary>
+	/// Records a change of the field and reports the changed property.
+	/// </summary>
+	private void SetModified(string propertyName)
+	{
+		MarkModified(true);
+		ooi(propertyName);
+	}
 }
