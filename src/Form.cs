@@ -584,6 +584,118 @@ internal partial class ListBoxControl : WidgetElement
 	{
 	}
 
+	/// <summary>
+	/// The export values of the options (/Opt, inherited): a plain string entry is its own export
+	/// value, an [export display] pair gives its first item.
+	/// </summary>
+	private List<string> GetOptionValues()
+	{
+		List<string> values = new List<string>();
+		ValueList options = PdfReader.Resolve(GetDictionary().GetInherited(GetReader(), "Opt", "Parent")) as ValueList;
+		if (options == null)
+			return values;
+		foreach (NodeValue option in options)
+		{
+			NodeValue item = PdfReader.Resolve(option);
+			ValueList pair = item as ValueList;
+			if (pair != null && pair.wre() > 0)
+				item = PdfReader.Resolve(pair[0]);
+			EncodedText text = item as EncodedText;
+			values.Add(text != null ? text.Decode() : string.Empty);
+		}
+		return values;
+	}
+
+	/// <summary>
+	/// The selected values (/V, inherited): one text or an array of texts.
+	/// </summary>
+	internal string[] alwn()
+	{
+		NodeValue value = PdfReader.Resolve(GetDictionary().GetInherited(GetReader(), "V", "Parent"));
+		List<string> selected = new List<string>();
+		ValueList list = value as ValueList;
+		if (list != null)
+		{
+			foreach (NodeValue item in list)
+			{
+				EncodedText text = PdfReader.Resolve(item) as EncodedText;
+				if (text != null)
+					selected.Add(text.Decode());
+			}
+		}
+		else if (value is EncodedText)
+		{
+			selected.Add(((EncodedText)value).Decode());
+		}
+		return selected.ToArray();
+	}
+
+	/// <summary>
+	/// The selected option indices: /I when present, else the options whose export value is
+	/// selected in /V.
+	/// </summary>
+	internal int[] pzn()
+	{
+		ValueList indices = PdfReader.Resolve(GetDictionary().Get("I")) as ValueList;
+		List<int> selected = new List<int>();
+		if (indices != null)
+		{
+			foreach (NodeValue item in indices)
+			{
+				NumericValue index = PdfReader.Resolve(item) as NumericValue;
+				if (index != null)
+					selected.Add(index.amib());
+			}
+			return selected.ToArray();
+		}
+		List<string> options = GetOptionValues();
+		foreach (string value in alwn())
+		{
+			int index = options.IndexOf(value);
+			if (index >= 0)
+				selected.Add(index);
+		}
+		return selected.ToArray();
+	}
+
+	/// <summary>
+	/// Selects the options at the indices: /I gets the sorted indices and /V their export values
+	/// (one text, or an array for several).
+	/// </summary>
+	internal void pzn(int[] indices)
+	{
+		List<string> options = GetOptionValues();
+		List<int> sorted = new List<int>(indices);
+		sorted.Sort();
+		ValueList values = new ValueList();
+		foreach (int index in sorted)
+		{
+			if (index >= 0 && index < options.Count)
+				values.wre(new EncodedText(options[index]));
+		}
+		GetDictionary().Set("I", new ValueList(sorted.ToArray()));
+		if (values.wre() == 1)
+			GetDictionary().Set("V", values[0]);
+		else
+			GetDictionary().Set("V", values);
+	}
+
+	/// <summary>
+	/// Selects the options with the given export values; values that match no option are skipped.
+	/// </summary>
+	internal void pzn(string[] values)
+	{
+		List<string> options = GetOptionValues();
+		List<int> indices = new List<int>();
+		foreach (string value in values)
+		{
+			int index = options.IndexOf(value);
+			if (index >= 0)
+				indices.Add(index);
+		}
+		pzn(indices.ToArray());
+	}
+
 	#region Properties
 
 	public BlockWrapper Values

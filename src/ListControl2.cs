@@ -175,4 +175,33 @@ internal sealed class ListControl2 : ListBoxControl
             MarkModified(StringLookup.Get(-1029599685));
         }
     }
+
+    private int[] GetSelectedIndices()
+    {
+        return pzn();
+    }
+
+    private void SetSelectedIndices(int[] indices)
+    {
+        pzn(indices);
+    }
+
+    private string[] GetSelectedValues()
+    {
+        return alwn();
+    }
+
+    private void SetSelectedValues(string[] values)
+    {
+        pzn(values);
+    }
+
+    /// <summary>
+    /// Records a change of the field and reports the changed property.
+    /// </summary>
+    private void MarkModified(string propertyName)
+    {
+        MarkModified(true);
+        ooi(propertyName);
+    }
 }
