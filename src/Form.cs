@@ -523,6 +523,36 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 	}
 
 	#endregion
+
+	/// <summary>
+	/// The sound the annotation plays.
+	/// </summary>
+	private SoundData alwi()
+	{
+		return sound;
+	}
+
+	/// <summary>
+	/// The file name stored in the sound dictionary (the entry the constructor reads), or an empty
+	/// name when there is none.
+	/// </summary>
+	private string pyv()
+	{
+		PropertyBag soundDictionary = PdfReader.ucc(this.aoak().lwx(StringLookup.sfz(-1029307047))) as PropertyBag;
+		EncodedText title = soundDictionary == null ? null : PdfReader.ucc(soundDictionary.lwx(StringLookup.sfz(-1029423772))) as EncodedText;
+		return title == null ? string.Empty : title.koq();
+	}
+
+	/// <summary>
+	/// The icon named under the key the Icon setter writes; the last icon set (Speaker at first)
+	/// when the entry is absent or names no AudioDevice.
+	/// </summary>
+	private AudioDevice alwh()
+	{
+		NormalizedString name = PdfReader.ucc(this.aoak().lwx(StringLookup.sfz(-1029351698))) as NormalizedString;
+		AudioDevice device;
+		return name != null && Enum.TryParse(name.nxf(), out device) ? device : icon;
+	}
 }
 
 internal sealed class CompressionState
