@@ -34,6 +34,14 @@ internal abstract partial class AnnotationWidget : ControlBase2
     {
         return this.GetWidgetData();
     }
+    /// <summary>
+    /// The dictionary the widget's actions (/AA) are stored in: the field dictionary, which a new
+    /// field shares with its one widget.
+    /// </summary>
+    internal PropertyBag GetActionHost()
+    {
+        return this.aliy();
+    }
     public virtual Rect Bounds
     {
         get
