@@ -315,5 +315,27 @@ internal sealed partial class FreeTextAnnotation : MarkupAnnotation
 		}
 	}
 	#endregion properties
+
+	/// <summary>
+	/// The callout's line ending, a name under the key the LineEndingStyle setter writes; the last
+	/// style set when the entry is absent or names no LineEndingKind.
+	/// </summary>
+	private LineEndingKind ReadLineEndingStyle()
+	{
+		NormalizedString name = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029602951))) as NormalizedString;
+		LineEndingKind kind;
+		return name != null && Enum.TryParse(name.nxf(), out kind) ? kind : lineEndingStyle;
+	}
+
+	/// <summary>
+	/// The intent, a name under the key the AnnotationIntent setter writes; the last intent set
+	/// when the entry is absent or names no AnnotationIntentKind.
+	/// </summary>
+	private AnnotationIntentKind ReadAnnotationIntent()
+	{
+		NormalizedString name = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029602675))) as NormalizedString;
+		AnnotationIntentKind kind;
+		return name != null && Enum.TryParse(name.nxf(), out kind) ? kind : intent;
+	}
 }
 #endregion FreeTextAnnotation class

@@ -116,4 +116,32 @@ internal sealed partial class LineAnnotation : MarkupAnnotation
          ymq(StringLookup.sfz(-1029599234));
       }
    }
+
+   /// <summary>
+   /// The line-ending array (/LE), or null.
+   /// </summary>
+   private ValueList aksu()
+   {
+      return PdfReader.ucc(aoak().lwx(StringLookup.sfz(-1029602951))) as ValueList;
+   }
+
+   /// <summary>
+   /// The line ending at the index (0 begin, 1 end); None when absent or not a known name.
+   /// </summary>
+   private LineEndingKind mij(int index)
+   {
+      ValueList endings = aksu();
+      NormalizedString name = endings != null && index < endings.wre() ? PdfReader.ucc(endings[index]) as NormalizedString : null;
+      LineEndingKind kind;
+      return name != null && Enum.TryParse(name.nxf(), out kind) ? kind : LineEndingKind.None;
+   }
+
+   /// <summary>
+   /// The PDF name of the line ending with the member name; None for any other text.
+   /// </summary>
+   private string mij(string name)
+   {
+      LineEndingKind kind;
+      return (Enum.TryParse(name, out kind) ? kind : LineEndingKind.None).ToString();
+   }
 }

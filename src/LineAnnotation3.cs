@@ -251,4 +251,29 @@ internal sealed partial class LineAnnotation3 : MarkupAnnotation {
             MarkModified(StringLookup.Get(-1029599483));
         }
     }
+
+    /// <summary>
+    /// The line-ending array (/LE), or null.
+    /// </summary>
+    private ValueList GetLineEndings() {
+        return PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029602951))) as ValueList;
+    }
+
+    /// <summary>
+    /// The line ending at the index (0 begin, 1 end); None when absent or not a known name.
+    /// </summary>
+    private LineEndingKind GetLineEnding(int index) {
+        ValueList endings = GetLineEndings();
+        NormalizedString name = endings != null && index < endings.wre() ? PdfReader.Resolve(endings[index]) as NormalizedString : null;
+        LineEndingKind kind;
+        return name != null && Enum.TryParse(name.nxf(), out kind) ? kind : LineEndingKind.None;
+    }
+
+    /// <summary>
+    /// The PDF name of the line ending with the member name; None for any other text.
+    /// </summary>
+    private static string ParseLineEnding(string name) {
+        LineEndingKind kind;
+        return (Enum.TryParse(name, out kind) ? kind : LineEndingKind.None).ToString();
+    }
 }
