@@ -104,4 +104,16 @@ internal sealed partial class MarkupAnnotation2 : MarkupAnnotation
 		dictionary = c;
 		reader = x;
 	}
+
+	/// <summary>
+	/// The markup type, read back by name from the entry the TextMarkupAnnotationType setter
+	/// writes; the last type set when the entry is absent or names no MarkupType.
+	/// </summary>
+	private MarkupType anek()
+	{
+		NodeValue value = PdfReader.ucc(aoak().lwx("TextMarkupAnnotationType"));
+		string name = value is NormalizedString ? ((NormalizedString)value).nxf() : value is EncodedText ? ((EncodedText)value).Decode() : null;
+		MarkupType type;
+		return name != null && System.Enum.TryParse(name, out type) ? type : markupType;
+	}
 }
