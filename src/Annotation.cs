@@ -224,6 +224,22 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	}
 
 	/// <summary>
+	/// The page session the annotation was read from or placed on.
+	/// </summary>
+	internal PageSession GetOwnerPage()
+	{
+		return source;
+	}
+
+	/// <summary>
+	/// Takes the annotation dictionary read from a document.
+	/// </summary>
+	internal void aoak(PropertyBag annotationDictionary)
+	{
+		dictionary = annotationDictionary;
+	}
+
+	/// <summary>
 	/// Starts the dictionary of a new annotation with its type entry.
 	/// </summary>
 	private void InitializeFields()
