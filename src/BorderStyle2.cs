@@ -31,4 +31,12 @@ internal sealed partial class BorderStyle2
 		string result = builder.ToString();
 		return result;
 	}
+
+	/// <summary>
+	/// The name written after the '/'.
+	/// </summary>
+	private string actw()
+	{
+		return name;
+	}
 }

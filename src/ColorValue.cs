@@ -7,6 +7,8 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
 
 internal partial struct ColorValue
 {
@@ -183,11 +185,12 @@ internal partial struct ColorValue
 	}
 
 	/// <summary>
-	/// Opaque black, the starting fill and stroke colour.
+	/// The empty colour (all bytes 0, not defined): the value behind PdfColor.Empty and the
+	/// starting fill and stroke colour.
 	/// </summary>
 	internal static ColorValue eul()
 	{
-		return new ColorValue(255, 0, 0, 0);
+		return new ColorValue(0, 0, 0, 0);
 	}
 
 	internal byte GetRed()
@@ -278,6 +281,182 @@ internal partial struct ColorValue
 	{
 		return isDefined == other.isDefined && alpha == other.alpha && red == other.red && green == other.green && blue == other.blue
 			&& cyan == other.cyan && magenta == other.magenta && yellow == other.yellow && black == other.black && gray == other.gray;
+	}
+
+	/// <summary>
+	/// Whether this is the empty colour (never defined, or made with alpha 0).
+	/// </summary>
+	internal bool aiiz()
+	{
+		return !isDefined;
+	}
+
+	internal byte aijg()
+	{
+		return red;
+	}
+
+	internal byte aijf()
+	{
+		return green;
+	}
+
+	internal byte aija()
+	{
+		return blue;
+	}
+
+	internal byte aijh()
+	{
+		return alpha;
+	}
+
+	internal float euo()
+	{
+		return gray;
+	}
+
+	internal float eum()
+	{
+		return cyan;
+	}
+
+	internal float euq()
+	{
+		return magenta;
+	}
+
+	internal float eus()
+	{
+		return yellow;
+	}
+
+	internal float eup()
+	{
+		return black;
+	}
+
+	/// <summary>
+	/// Sets red; the CMYK and gray levels follow from the new red, green and blue.
+	/// </summary>
+	internal void eun(byte value)
+	{
+		red = value;
+		SetRgb();
+	}
+
+	internal void eum(byte value)
+	{
+		green = value;
+		SetRgb();
+	}
+
+	internal void eul(byte value)
+	{
+		blue = value;
+		SetRgb();
+	}
+
+	/// <summary>
+	/// Sets the gray level (clamped to 0..1); red, green and blue become that level and the CMYK
+	/// levels follow from them.
+	/// </summary>
+	internal void eum(float value)
+	{
+		value = Math.Max(0f, Math.Min(1f, value));
+		red = green = blue = (byte)(value * 255f);
+		SetRgb();
+		gray = value;
+	}
+
+	/// <summary>
+	/// Sets cyan; red, green, blue and gray follow from the new CMYK levels.
+	/// </summary>
+	internal void eul(float value)
+	{
+		cyan = value;
+		SetCmyk();
+	}
+
+	internal void euo(float value)
+	{
+		magenta = value;
+		SetCmyk();
+	}
+
+	internal void eup(float value)
+	{
+		yellow = value;
+		SetCmyk();
+	}
+
+	internal void eun(float value)
+	{
+		black = value;
+		SetCmyk();
+	}
+
+	private void SetRgb()
+	{
+		MarkDefined();
+		ApplyRgb(red, green, blue);
+	}
+
+	private void SetCmyk()
+	{
+		MarkDefined();
+		ApplyCmyk(cyan, magenta, yellow, black);
+	}
+
+	/// <summary>
+	/// A colour given a component is no longer empty; an empty one becomes opaque.
+	/// </summary>
+	private void MarkDefined()
+	{
+		if (!isDefined)
+		{
+			isDefined = true;
+			alpha = 255;
+		}
+	}
+
+	/// <summary>
+	/// The components of this colour in a colour space, as PDF numbers: red, green and blue
+	/// (0..1), cyan, magenta, yellow and black, or the gray level.
+	/// </summary>
+	internal ValueList eul(ColorSpace colorSpace)
+	{
+		return new ValueList(GetComponents(colorSpace));
+	}
+
+	/// <summary>
+	/// The PDF operator that sets this colour in a colour space: "r g b rg", "c m y k k" or
+	/// "g g" for filling, and RG, K or G for stroking.
+	/// </summary>
+	internal string eul(ColorSpace colorSpace, bool stroke)
+	{
+		StringBuilder builder = new StringBuilder();
+		foreach (float component in GetComponents(colorSpace))
+		{
+			builder.Append(component.ToString("0.####", CultureInfo.InvariantCulture));
+			builder.Append(' ');
+		}
+		string op = colorSpace == ColorSpace.CMYK ? "k" : (colorSpace == ColorSpace.GrayScale ? "g" : "rg");
+		builder.Append(stroke ? op.ToUpperInvariant() : op);
+		return builder.ToString();
+	}
+
+	private float[] GetComponents(ColorSpace colorSpace)
+	{
+		switch (colorSpace)
+		{
+			case ColorSpace.CMYK:
+				return new float[] { cyan, magenta, yellow, black };
+			case ColorSpace.GrayScale:
+				return new float[] { gray };
+			default:
+				return new float[] { red / 255f, green / 255f, blue / 255f };
+		}
 	}
 
 	/// <summary>
