@@ -37,16 +37,15 @@ internal sealed partial class ResolutionSettings
 	{
 		SetDpi(dpi);
 	}
-	#endregion ctors
 
 	/// <summary>
-	/// Sets the resolution: the scale factors turn PDF points (72 per inch) into pixels at dpi,
-	/// the same along x and y.
+	/// Keeps the scale from PDF points (72 per inch) to device pixels at the given DPI, the same
+	/// for both axes.
 	/// </summary>
 	private void SetDpi(float dpi)
 	{
-		double scale = dpi / 72.0;
-		scaleFactors = new double[] { scale, scale };
+		scaleFactors = new double[] { dpi / 72.0, dpi / 72.0 };
 	}
+	#endregion ctors
 }
 #endregion ResolutionSettings class
