@@ -1,5 +1,6 @@
 /// <summary>
-/// Container filter that wraps an inner container and records a level.
+/// Container filter that wraps an inner container, records a level and passes the component
+/// count on from the inner container.
 /// </summary>
 internal abstract class FilterBase : Container2
 {
@@ -10,5 +11,10 @@ internal abstract class FilterBase : Container2
   internal FilterBase(Container2 inner)
   {
     this.Inner = inner;
+  }
+
+  public virtual int __ne67198d7150641994fc77e1e()
+  {
+    return Inner.__ne67198d7150641994fc77e1e();
   }
 }
