@@ -25,4 +25,22 @@ internal abstract class LayoutElement : IPaintable, IRenderable, IMarkup
 	public abstract int GetNext(int index);
 
 	public abstract int GetPrevious(int index);
+
+	/// <summary>
+	/// The resolution level to decode (IPaintable) and the image geometry (IMarkup) come from each
+	/// stage.
+	/// </summary>
+	public abstract void Paint(int pageIndex);
+
+	public abstract int GetWidth();
+
+	public abstract int GetHeight();
+
+	public abstract int GetTileWidth(int component);
+
+	public abstract int GetTileHeight(int component);
+
+	public abstract int GetPaddingX(int component);
+
+	public abstract int GetPaddingY(int component);
 }

@@ -11,4 +11,15 @@ internal abstract class ReadableSourceBase : LayoutElement, ImageReader3, IMarku
 	public abstract StatusRecord Transform(StatusRecord record, int index);
 
 	public abstract StatusRecord Convert(StatusRecord record, int index);
+
+	/// <summary>
+	/// Tile count and origin (ImageReader3) come from each source.
+	/// </summary>
+	public abstract int GetComponentCount();
+
+	public abstract int GetDimensionCount();
+
+	public abstract int GetOriginX();
+
+	public abstract int GetOriginY();
 }

@@ -160,4 +160,20 @@ internal sealed class TileLoader : TileBase {
     /// Equals int.MaxValue. It is a static field that is not readonly, so it can be reassigned.
     /// </summary>
     internal static int MaxValue = 2147483647;
+
+    /// <summary>
+    /// The smallest value over the whole-image value and every tile-component cell.
+    /// </summary>
+    internal int __n3b58d126136755811473d346() {
+        int min = (int)__nc429d321023fa8d93c0097cf();
+        for (int t = 0; t < iio; t++) {
+            for (int c = 0; c < iip; c++) {
+                int value = (int)__nd9e668088a2fe423a39fb7a2(t, c);
+                if (value < min) {
+                    min = value;
+                }
+            }
+        }
+        return min;
+    }
 }
