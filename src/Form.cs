@@ -296,33 +296,6 @@ internal sealed class ListWidgetInfo : ListFieldBase
 	#endregion
 }
 
-internal sealed class BinaryStringReader
-{
-	private BinaryReader reader;
-
-	/// <summary>
-	/// The encoding is looked up by name during field initialization, before the constructor body
-	/// runs. An unknown name therefore throws at construction, even before the null check on the
-	/// reader.
-	/// </summary>
-	private readonly Encoding encoding = Encoding.GetEncoding(StringLookup.sfz(-1029277809));
-
-	#region PreBuild
-
-	public BinaryStringReader(BinaryReader binaryReader)
-	{
-		if (binaryReader == null)
-		{
-			throw new ArgumentNullException(StringLookup.sfz(-1029605172));
-		}
-		// The reader is kept by reference, so reads through this object advance the caller's
-		// stream position too.
-		reader = binaryReader;
-	}
-
-	#endregion
-}
-
 internal sealed partial class TextLineCollection : ObjectEnumerable
 {
 	#region PreBuild
@@ -574,35 +547,6 @@ internal sealed class CompressionState
 	}
 
 	#endregion
-}
-
-internal sealed class EquationHost : ProxyBase, IEquationHost, IEquationSink, IEquationContext
-{
-	#region Locals
-
-	internal FormulaEngine formulaEngine;
-
-	private Dictionary<int, object> cache;
-
-	internal EquationSet equationSet;
-
-	#endregion
-
-	/// <summary>
-	/// Flags is set before the engine is created with this host. The cache is created after the
-	/// engine, so anything the engine's constructor does through this host sees a null cache.
-	/// </summary>
-	internal EquationHost(IEquationContext context) : base(context)
-	{
-		Flags = ColorScheme3.EquationArray;
-		formulaEngine = new FormulaEngine(this);
-		cache = new Dictionary<int, object>();
-	}
-
-	internal override ProxyBase CreateFrom(IEquationContext context)
-	{
-		return new EquationHost(context);
-	}
 }
 
 internal partial class ListBoxControl : WidgetElement
@@ -1484,17 +1428,6 @@ internal sealed partial class ItemEnumerable2 : IEnumerable
 	}
 }
 
-
-internal abstract class NamedResourceTable
-{
-	private readonly Dictionary<string, IBinarySource> sources;
-
-	public NamedResourceTable()
-	{
-		// Starts with an empty table keyed by name.
-		sources = new Dictionary<string, IBinarySource>();
-	}
-}
 
 internal sealed class MeasurementAnnotation : Annotation
 {

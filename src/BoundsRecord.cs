@@ -1,0 +1,8 @@
+/*
+ * BoundsRecord: the struct BoundsRecord.
+ * (Moved unchanged out of PdfProcessor.cs, which is not compiled yet.)
+ */
+internal struct BoundsRecord
+{
+    public Rect2 Bounds;
+}

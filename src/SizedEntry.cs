@@ -1,0 +1,9 @@
+/*
+ * SizedEntry: the struct SizedEntry.
+ * (Moved unchanged out of PdfProcessor.cs, which is not compiled yet.)
+ */
+internal struct SizedEntry
+{
+    public PackedSize Size;
+    public int Index;
+}

@@ -1,0 +1,10 @@
+/*
+ * VerticalAlignment: the enum VerticalAlignment (Top, Middle, Bottom).
+ * (Moved unchanged out of PdfProcessor.cs, which is not compiled yet.)
+ */
+internal enum VerticalAlignment : int
+{
+    Top = 0,
+    Middle = 1,
+    Bottom = 2,
+}
