@@ -574,14 +574,6 @@ internal abstract partial class FormElement : ControlBase2
   internal delegate void NameChangedHandler(string name);
 }
 
-/// <summary>
-/// A single static dictionary shared by every user in the process.
-/// </summary>
-internal sealed class ObjectCache
-{
-  private static Dictionary<object, object> cache = new Dictionary<object, object>();
-}
-
 internal partial class PageLayoutBuilder : ColumnSpecBase
 {
   private FloatPoint location = FloatPoint.Empty;
