@@ -528,27 +528,6 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 	}
 }
 
-internal sealed class CompressionState
-{
-	private readonly ColumnSource source;
-
-	private uint[] codes;
-
-	private HuffmanNode[] nodes;
-
-	#region PreBuild
-
-	/// <summary>
-	/// Only the source is set here; the code and node arrays start null.
-	/// </summary>
-	public CompressionState(ColumnSource columnSource)
-	{
-		source = columnSource;
-	}
-
-	#endregion
-}
-
 internal partial class ListBoxControl : WidgetElement
 {
 	/// <summary>
