@@ -2,10 +2,43 @@
  * The abstract base of the internal documents (PdfDocument2, a loaded PDF, and PdfDocument3, a
  * generated one). Despite its name it holds no animation data: readers, ciphers and pages keep a
  * reference to the document they belong to under this type. FrameInfo is the per-document state a
- * cipher keeps a reference to.
+ * cipher keeps a reference to. The base holds the font names and character maps that the pages of
+ * one document share (ContentStream3 takes them over).
  */
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+
 internal abstract class AnimationInfo
 {
+	private List<string> fontNames;
+
+	private Dictionary<string, ConcurrentDictionary<char, char>> charMaps;
+
+	/// <summary>
+	/// The font names used in the document, shared by its pages; created empty on first use.
+	/// </summary>
+	internal List<string> ajsd()
+	{
+		if (fontNames == null)
+		{
+			fontNames = new List<string>();
+		}
+		return fontNames;
+	}
+
+	/// <summary>
+	/// The character maps of the document's fonts, by font name, shared by its pages; created
+	/// empty on first use.
+	/// </summary>
+	internal Dictionary<string, ConcurrentDictionary<char, char>> ajse()
+	{
+		if (charMaps == null)
+		{
+			charMaps = new Dictionary<string, ConcurrentDictionary<char, char>>();
+		}
+		return charMaps;
+	}
+
 	internal sealed class FrameInfo
 	{
 	}
