@@ -63,4 +63,59 @@ internal sealed partial class PageSession : DocumentRenderer
             GetRoot().AddDeactivatedHandler(new ItemActivatedHandler(OnItemDeactivated));
         }
     }
+    /// <summary>
+    /// The document the page belongs to.
+    /// </summary>
+    internal AnimationInfo alzu()
+    {
+        return animation;
+    }
+
+    /// <summary>
+    /// The page's MediaBox, inherited through the page tree; Rect.Empty when there is none.
+    /// </summary>
+    internal Rect alzt()
+    {
+        return ReadBox("MediaBox");
+    }
+
+    /// <summary>
+    /// The page's CropBox, inherited through the page tree; Rect.Empty when there is none.
+    /// </summary>
+    internal Rect amaa()
+    {
+        return ReadBox("CropBox");
+    }
+
+    /// <summary>
+    /// The visible rectangle: the CropBox clipped to the MediaBox, or the MediaBox when the page
+    /// has no CropBox.
+    /// </summary>
+    internal Rect qit()
+    {
+        Rect media = alzt();
+        Rect crop = amaa();
+        if (crop == Rect.Empty)
+        {
+            return media;
+        }
+        if (media == Rect.Empty)
+        {
+            return crop;
+        }
+        float left = Math.Max(crop.vzd(), media.vzd());
+        float bottom = Math.Max(crop.vze(), media.vze());
+        float right = Math.Min(crop.vzd() + crop.vzf(), media.vzd() + media.vzf());
+        float top = Math.Min(crop.vze() + crop.vzg(), media.vze() + media.vzg());
+        return Rect.vzd(left, bottom, Math.Max(left, right), Math.Max(bottom, top));
+    }
+
+    /// <summary>
+    /// A box entry of the page read as a rectangle; a missing or short array gives Rect.Empty.
+    /// </summary>
+    private Rect ReadBox(string key)
+    {
+        ValueList box = PdfReader.ucc(GetRoot().GetInherited(reader, key, "Parent")) as ValueList;
+        return box != null && box.wre() > 3 ? box.anod() : Rect.Empty;
+    }
 }
