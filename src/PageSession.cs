@@ -63,6 +63,7 @@ internal sealed partial class PageSession : DocumentRenderer
             GetRoot().AddDeactivatedHandler(new ItemActivatedHandler(OnItemDeactivated));
         }
     }
+
     /// <summary>
     /// The document the page belongs to.
     /// </summary>
