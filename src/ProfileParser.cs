@@ -9,7 +9,7 @@
  */
 using System;
 
-internal sealed partial class ProfileParser : bqr
+internal sealed partial class ProfileParser : BlendBuffer
 {
     /// <summary>
     /// count bounds every per-channel loop. pos is compared against 3 on both paths.

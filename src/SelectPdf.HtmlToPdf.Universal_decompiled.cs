@@ -163,7 +163,7 @@ internal sealed class RenderTargetSet
 		BaseLayer = new TileBase(width, height, 1);
 		// The validity buffer is the only one explicitly set to false after creation. SourceStream
 		// is never assigned here and stays null.
-		ValidityBuffer.SetValue(false);
+		ValidityBuffer.__nd9e668088a2fe423a39fb7a2((object)false);
 	}
 }
 internal sealed class AsyncReadState

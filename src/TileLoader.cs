@@ -9,6 +9,12 @@
 using System;
 
 internal sealed class TileLoader : TileBase {
+    /// <summary>
+    /// An empty table, filled later from an image's headers.
+    /// </summary>
+    internal TileLoader(int rowCount, int columnCount, byte kind) : base(rowCount, columnCount, kind) {
+    }
+
     internal TileLoader(int rowCount, int columnCount, byte kind, NestedStringMap settings, string name) : base(rowCount, columnCount, kind) {
         byte scope;
         bool[] selectedRows, selectedColumns;

@@ -11,6 +11,14 @@ using System;
 /// </summary>
 internal sealed class ValueRangeParser : TileBase
 {
+    /// <summary>
+    /// An empty table, filled later from an image's headers.
+    /// </summary>
+    internal ValueRangeParser(int tileCount, int componentCount, byte specType)
+        : base(tileCount, componentCount, specType)
+    {
+    }
+
     internal ValueRangeParser(int tileCount, int componentCount, byte specType, NestedStringMap settings)
         : base(tileCount, componentCount, specType)
     {
