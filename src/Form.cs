@@ -523,6 +523,36 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 	}
 
 	#endregion
+
+	/// <summary>
+	/// The sound the annotation plays.
+	/// </summary>
+	private SoundData alwi()
+	{
+		return sound;
+	}
+
+	/// <summary>
+	/// The file name stored in the sound dictionary (the entry the constructor reads), or an empty
+	/// name when there is none.
+	/// </summary>
+	private string pyv()
+	{
+		PropertyBag soundDictionary = PdfReader.ucc(this.aoak().lwx(StringLookup.sfz(-1029307047))) as PropertyBag;
+		EncodedText title = soundDictionary == null ? null : PdfReader.ucc(soundDictionary.lwx(StringLookup.sfz(-1029423772))) as EncodedText;
+		return title == null ? string.Empty : title.koq();
+	}
+
+	/// <summary>
+	/// The icon named under the key the Icon setter writes; the last icon set (Speaker at first)
+	/// when the entry is absent or names no AudioDevice.
+	/// </summary>
+	private AudioDevice alwh()
+	{
+		NormalizedString name = PdfReader.ucc(this.aoak().lwx(StringLookup.sfz(-1029351698))) as NormalizedString;
+		AudioDevice device;
+		return name != null && Enum.TryParse(name.nxf(), out device) ? device : icon;
+	}
 }
 
 internal sealed class CompressionState
@@ -582,6 +612,118 @@ internal partial class ListBoxControl : WidgetElement
 	/// </summary>
 	internal ListBoxControl(PropertyBag dictionary, PdfReader reader) : base(dictionary, reader)
 	{
+	}
+
+	/// <summary>
+	/// The export values of the options (/Opt, inherited): a plain string entry is its own export
+	/// value, an [export display] pair gives its first item.
+	/// </summary>
+	private List<string> GetOptionValues()
+	{
+		List<string> values = new List<string>();
+		ValueList options = PdfReader.Resolve(GetDictionary().GetInherited(GetReader(), "Opt", "Parent")) as ValueList;
+		if (options == null)
+			return values;
+		foreach (NodeValue option in options)
+		{
+			NodeValue item = PdfReader.Resolve(option);
+			ValueList pair = item as ValueList;
+			if (pair != null && pair.wre() > 0)
+				item = PdfReader.Resolve(pair[0]);
+			EncodedText text = item as EncodedText;
+			values.Add(text != null ? text.Decode() : string.Empty);
+		}
+		return values;
+	}
+
+	/// <summary>
+	/// The selected values (/V, inherited): one text or an array of texts.
+	/// </summary>
+	internal string[] alwn()
+	{
+		NodeValue value = PdfReader.Resolve(GetDictionary().GetInherited(GetReader(), "V", "Parent"));
+		List<string> selected = new List<string>();
+		ValueList list = value as ValueList;
+		if (list != null)
+		{
+			foreach (NodeValue item in list)
+			{
+				EncodedText text = PdfReader.Resolve(item) as EncodedText;
+				if (text != null)
+					selected.Add(text.Decode());
+			}
+		}
+		else if (value is EncodedText)
+		{
+			selected.Add(((EncodedText)value).Decode());
+		}
+		return selected.ToArray();
+	}
+
+	/// <summary>
+	/// The selected option indices: /I when present, else the options whose export value is
+	/// selected in /V.
+	/// </summary>
+	internal int[] pzn()
+	{
+		ValueList indices = PdfReader.Resolve(GetDictionary().Get("I")) as ValueList;
+		List<int> selected = new List<int>();
+		if (indices != null)
+		{
+			foreach (NodeValue item in indices)
+			{
+				NumericValue index = PdfReader.Resolve(item) as NumericValue;
+				if (index != null)
+					selected.Add(index.amib());
+			}
+			return selected.ToArray();
+		}
+		List<string> options = GetOptionValues();
+		foreach (string value in alwn())
+		{
+			int index = options.IndexOf(value);
+			if (index >= 0)
+				selected.Add(index);
+		}
+		return selected.ToArray();
+	}
+
+	/// <summary>
+	/// Selects the options at the indices: /I gets the sorted indices and /V their export values
+	/// (one text, or an array for several).
+	/// </summary>
+	internal void pzn(int[] indices)
+	{
+		List<string> options = GetOptionValues();
+		List<int> sorted = new List<int>(indices);
+		sorted.Sort();
+		ValueList values = new ValueList();
+		foreach (int index in sorted)
+		{
+			if (index >= 0 && index < options.Count)
+				values.wre(new EncodedText(options[index]));
+		}
+		GetDictionary().Set("I", new ValueList(sorted.ToArray()));
+		if (values.wre() == 1)
+			GetDictionary().Set("V", values[0]);
+		else
+			GetDictionary().Set("V", values);
+	}
+
+	/// <summary>
+	/// Selects the options with the given export values; values that match no option are skipped.
+	/// </summary>
+	internal void pzn(string[] values)
+	{
+		List<string> options = GetOptionValues();
+		List<int> indices = new List<int>();
+		foreach (string value in values)
+		{
+			int index = options.IndexOf(value);
+			if (index >= 0)
+				indices.Add(index);
+		}
+		pzn(indices.ToArray());
 	}
 
 	#region Properties
