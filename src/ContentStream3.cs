@@ -447,4 +447,101 @@ internal sealed partial class ContentStream3 : StyleBase, ColumnSpecBase
 	{
 		return pageSize;
 	}
+	/// <summary>
+	/// The layout engine the content is drawn with; null until one is attached.
+	/// </summary>
+	internal TextLayoutEngine2 yrt()
+	{
+		return layoutEngine;
+	}
+
+	/// <summary>
+	/// Sets the size, keeping the position, and writes the box entry.
+	/// </summary>
+	internal void yru(AssetIndex size)
+	{
+		yrt(new Rect(position, size));
+	}
+
+	/// <summary>
+	/// Sets position and size together and writes the box entry.
+	/// </summary>
+	internal void yrt(FloatPoint location, AssetIndex size)
+	{
+		yrt(new Rect(location, size));
+	}
+
+	/// <summary>
+	/// Takes position and size from the rectangle and writes it as the box entry
+	/// [x y x+width y+height].
+	/// </summary>
+	internal void yrt(Rect rect)
+	{
+		position = rect.ankr();
+		pageSize = rect.anks();
+		((PropertyBag)content)[StringLookup.sfz(-1029333675)] = ValueList.wre(rect);
+	}
+
+	/// <summary>
+	/// Marks the content as a form XObject (its type and subtype entries).
+	/// </summary>
+	internal void aocr()
+	{
+		((PropertyBag)content)[StringLookup.sfz(-1029353013)] = new NormalizedString("XObject");
+		((PropertyBag)content)[StringLookup.sfz(-1029433788)] = new NormalizedString("Form");
+	}
+
+	/// <summary>
+	/// The rectangle covering the box's four corners mapped through the matrix [a b c d e f]
+	/// (x' = a x + c y + e, y' = b x + d y + f); a matrix of fewer than six entries leaves the box.
+	/// </summary>
+	internal Rect yrt(Rect box, float[] matrix)
+	{
+		if (matrix == null || matrix.Length < 6)
+		{
+			return box;
+		}
+		float[] xs = new float[] { box.vzd(), box.vzd() + box.vzf() };
+		float[] ys = new float[] { box.vze(), box.vze() + box.vzg() };
+		float left = float.MaxValue;
+		float bottom = float.MaxValue;
+		float right = float.MinValue;
+		float top = float.MinValue;
+		foreach (float x in xs)
+		{
+			foreach (float y in ys)
+			{
+				float tx = matrix[0] * x + matrix[2] * y + matrix[4];
+				float ty = matrix[1] * x + matrix[3] * y + matrix[5];
+				left = Math.Min(left, tx);
+				bottom = Math.Min(bottom, ty);
+				right = Math.Max(right, tx);
+				top = Math.Max(top, ty);
+			}
+		}
+		return Rect.vzd(left, bottom, right, top);
+	}
+
+	/// <summary>
+	/// The matrix that scales the box to the size of the bounds: the given matrix with entries 0
+	/// and 3 multiplied by the width and height ratios. Null when either list has fewer than four
+	/// entries or the box has no width or height.
+	/// </summary>
+	internal double[] yrt(ValueList bounds, ValueList box, double[] matrix)
+	{
+		if (bounds == null || box == null || matrix == null || matrix.Length < 4 || bounds.wre() < 4 || box.wre() < 4)
+		{
+			return null;
+		}
+		Rect target = bounds.anod();
+		Rect source = box.anod();
+		if (source.vzf() == 0f || source.vzg() == 0f)
+		{
+			return null;
+		}
+		double[] result = (double[])matrix.Clone();
+		result[0] *= (double)target.vzf() / source.vzf();
+		result[3] *= (double)target.vzg() / source.vzg();
+		return result;
+	}
 }
