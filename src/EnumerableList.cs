@@ -59,6 +59,13 @@ internal sealed partial class EnumerableList : ColumnSpecBase, IEnumerable
         properties["Kids"] = values;
         properties["Count"] = number;
     }
+    /// <summary>
+    /// The document the section belongs to.
+    /// </summary>
+    internal AnimationInfo aleu()
+    {
+        return owner;
+    }
     internal int GetCount()
     {
         return renderers.Count;

@@ -19,6 +19,30 @@ internal sealed class ViewHost : DocumentRenderer
     }
 
     /// <summary>
+    /// The section (page tree node) the page belongs to; null until the page is added to one.
+    /// </summary>
+    internal EnumerableList sip()
+    {
+        return Model;
+    }
+
+    /// <summary>
+    /// The generated document that owns the page's section, or null.
+    /// </summary>
+    internal PdfDocument3 ammg()
+    {
+        return sip()?.aleu() as PdfDocument3;
+    }
+
+    /// <summary>
+    /// The loaded document that owns the page's section, or null.
+    /// </summary>
+    internal AnimationInfo ammh()
+    {
+        return sip()?.aleu() as PdfDocument2;
+    }
+
+    /// <summary>
     /// Marks the new dictionary as a page.
     /// </summary>
     private void ammk()
