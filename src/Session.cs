@@ -56,6 +56,22 @@ internal partial class Session : ColumnSpecBase {
     }
 
     /// <summary>
+    /// A change to the form dictionary marks the form changed.
+    /// </summary>
+    internal void __n396fb4fd02068204cf289133(object sender, ReportEventArgs e) {
+        isDirty = true;
+    }
+
+    /// <summary>
+    /// Records the form's change state (how signatures restrict changes) and marks the form
+    /// changed.
+    /// </summary>
+    internal void __n396fb4fd02068204cf289133(DocumentChangeState state) {
+        changeState = state;
+        isDirty = true;
+    }
+
+    /// <summary>
     /// Marks the form changed (or saved).
     /// </summary>
     internal void SetModified(bool modified) {
