@@ -277,6 +277,16 @@ internal abstract class DocumentRenderer : ColumnSpecBase
     }
 
     /// <summary>
+    /// The page size: the width and height of the page's MediaBox, inherited through the page
+    /// tree; AssetIndex.Default when the page has none.
+    /// </summary>
+    internal AssetIndex __nc68e4691e7111ba64cb6abd2()
+    {
+        ValueList box = PdfReader.ucc(GetRoot().GetInherited(null, "MediaBox", "Parent")) as ValueList;
+        return box != null && box.wre() > 3 ? box.anod().anks() : AssetIndex.Default;
+    }
+
+    /// <summary>
     /// Pairs a string with a flag. The constructor stores both exactly as given, with no null
     /// check, so Text may be null.
     /// </summary>
