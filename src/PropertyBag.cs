@@ -169,6 +169,24 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     }
 
     /// <summary>
+    /// Stores the text as a PDF name.
+    /// </summary>
+    internal void lwy(string key, string name) {
+        this[key] = new NormalizedString(name);
+    }
+
+    /// <summary>
+    /// Stores the text as a PDF name when asName is set, otherwise as a PDF string.
+    /// </summary>
+    internal void lwx(string key, string text, bool asName) {
+        if (asName) {
+            lwy(key, text);
+        } else {
+            akox(key, text);
+        }
+    }
+
+    /// <summary>
     /// Stores the time as a PDF date string, e.g. D:20240131143000+01'00'.
     /// </summary>
     internal void Entry(string key, DateTime time) {
