@@ -430,6 +430,15 @@ internal partial struct ColorValue
 	}
 
 	/// <summary>
+	/// The RGB components of this colour as a PDF array (red, green and blue, 0..1), as a colour
+	/// entry such as /C or /IC stores them.
+	/// </summary>
+	internal ValueList aijd()
+	{
+		return eul(ColorSpace.RGB);
+	}
+
+	/// <summary>
 	/// The PDF operator that sets this colour in a colour space: "r g b rg", "c m y k k" or
 	/// "g g" for filling, and RG, K or G for stroking.
 	/// </summary>

@@ -73,7 +73,16 @@ internal abstract partial class PageResource : Annotation
     /// </summary>
     private DateTime GetCreationDate()
     {
-        EncodedText value = PdfReader.Resolve(aoak().Get("CreationDate")) as EncodedText;
+        return ReadDate("CreationDate");
+    }
+
+    /// <summary>
+    /// A PDF date entry of the annotation dictionary (as for /CreationDate); DateTime.MinValue
+    /// when there is none or it does not parse.
+    /// </summary>
+    internal DateTime ReadDate(string key)
+    {
+        EncodedText value = PdfReader.Resolve(aoak().Get(key)) as EncodedText;
         string text = value == null ? string.Empty : value.Decode();
         if (text.StartsWith("D:"))
             text = text.Substring(2);

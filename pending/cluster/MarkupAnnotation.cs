@@ -477,4 +477,193 @@ internal partial class MarkupAnnotation : PageResource
 		}
 	}
 	#endregion
+
+	#region Dictionary readers
+
+	/// <summary>
+	/// The reader the annotation was loaded through.
+	/// </summary>
+	internal PdfReader ajml()
+	{
+		return reader;
+	}
+
+	/// <summary>
+	/// The /Rect entry of the dictionary as a rectangle in PDF space: x and y are the lower-left
+	/// corner; an empty rectangle when there is none.
+	/// </summary>
+	internal Rect pva(PropertyBag dictionary, PdfReader pdfReader)
+	{
+		ValueList box = PdfReader.ucc(dictionary.lwx("Rect")) as ValueList;
+		if (box == null || box.Count() < 4)
+		{
+			return Rect.Empty;
+		}
+		float x1 = ReadNumber(box[0]);
+		float y1 = ReadNumber(box[1]);
+		float x2 = ReadNumber(box[2]);
+		float y2 = ReadNumber(box[3]);
+		return new Rect(Math.Min(x1, x2), Math.Min(y1, y2), Math.Abs(x2 - x1), Math.Abs(y2 - y1));
+	}
+
+	/// <summary>
+	/// The dictionary that takes the /Rect entry: the annotation dictionary as the reader
+	/// resolves it (a reference is followed), or the dictionary itself.
+	/// </summary>
+	internal PropertyBag iva(PropertyBag dictionary, PdfReader pdfReader)
+	{
+		PropertyBag resolved = PdfReader.ucc(dictionary) as PropertyBag;
+		return resolved ?? dictionary;
+	}
+
+	/// <summary>
+	/// Marks the annotation for a refresh of its appearance and its dictionary as changed.
+	/// </summary>
+	internal void iva(bool refresh)
+	{
+		isRefreshPending = refresh;
+		if (refresh)
+		{
+			aoak().akow();
+		}
+	}
+
+	/// <summary>
+	/// The colour in /C (set through Color, else read from the dictionary).
+	/// </summary>
+	internal ColorValue aluc()
+	{
+		if (color.aijh() != 0)
+		{
+			return color;
+		}
+		return ReadColor("C", color);
+	}
+
+	/// <summary>
+	/// The interior colour in /IC (set through InnerColor, else read from the dictionary).
+	/// </summary>
+	internal ColorValue alul()
+	{
+		if (innerColor.aijh() != 0)
+		{
+			return innerColor;
+		}
+		return ReadColor("IC", innerColor);
+	}
+
+	/// <summary>
+	/// The constant opacity in /CA, or the last value set (1 by default).
+	/// </summary>
+	internal float alud()
+	{
+		NumericValue stored = PdfReader.ucc(aoak().lwx("CA")) as NumericValue;
+		return stored != null ? stored.amic() : opacity;
+	}
+
+	/// <summary>
+	/// The text in /Contents, or the rich text in /RC when there is no plain text.
+	/// </summary>
+	internal string altz()
+	{
+		string contents = ReadText("Contents");
+		if (string.IsNullOrEmpty(contents))
+		{
+			contents = ReadText("RC");
+		}
+		return contents;
+	}
+
+	/// <summary>
+	/// The author: the title entry /T.
+	/// </summary>
+	internal string pvb()
+	{
+		string stored = ReadText("T");
+		return stored.Length != 0 ? stored : (author ?? string.Empty);
+	}
+
+	/// <summary>
+	/// The subject entry /Subj.
+	/// </summary>
+	internal string pvc()
+	{
+		string stored = ReadText("Subj");
+		return stored.Length != 0 ? stored : (subject ?? string.Empty);
+	}
+
+	/// <summary>
+	/// The modification date /M, or the last value set.
+	/// </summary>
+	internal DateTime alua()
+	{
+		DateTime stored = ReadDate("M");
+		return stored != DateTime.MinValue ? stored : modifiedDate;
+	}
+
+	/// <summary>
+	/// The border read from /BS (width /W) or /Border ([horizontal vertical width]); a default
+	/// border of width 1 when there is neither.
+	/// </summary>
+	internal BorderStyle alub()
+	{
+		PropertyBag style = PdfReader.ucc(aoak().lwx("BS")) as PropertyBag;
+		if (style != null && style.akol("W"))
+		{
+			return new BorderStyle(ReadNumber(style.lwx("W")));
+		}
+		ValueList border = PdfReader.ucc(aoak().lwx("Border")) as ValueList;
+		if (border != null && border.Count() >= 3)
+		{
+			return new BorderStyle(ReadNumber(border[2]), ReadNumber(border[0]), ReadNumber(border[1]));
+		}
+		return new BorderStyle();
+	}
+
+	/// <summary>
+	/// The flags in /F.
+	/// </summary>
+	internal AnnotationFlag alue()
+	{
+		NumericValue stored = PdfReader.ucc(aoak().lwx("F")) as NumericValue;
+		return stored != null ? (AnnotationFlag)stored.amib() : base.AnnotationFlags;
+	}
+
+	private static float ReadNumber(NodeValue value)
+	{
+		NumericValue number = PdfReader.ucc(value) as NumericValue;
+		return number != null ? number.amic() : 0f;
+	}
+
+	private string ReadText(string key)
+	{
+		EncodedText stored = PdfReader.ucc(aoak().lwx(key)) as EncodedText;
+		return stored != null ? stored.koq() : string.Empty;
+	}
+
+	/// <summary>
+	/// A colour array: one component is gray, three are RGB (0..1), four are CMYK; no array
+	/// leaves the fallback.
+	/// </summary>
+	private ColorValue ReadColor(string key, ColorValue fallback)
+	{
+		ValueList components = PdfReader.ucc(aoak().lwx(key)) as ValueList;
+		if (components == null)
+		{
+			return fallback;
+		}
+		switch (components.Count())
+		{
+			case 1:
+				return new ColorValue(ReadNumber(components[0]));
+			case 3:
+				return new ColorValue((byte)Math.Round(ReadNumber(components[0]) * 255f), (byte)Math.Round(ReadNumber(components[1]) * 255f), (byte)Math.Round(ReadNumber(components[2]) * 255f));
+			case 4:
+				return new ColorValue(ReadNumber(components[0]), ReadNumber(components[1]), ReadNumber(components[2]), ReadNumber(components[3]));
+			default:
+				return fallback;
+		}
+	}
+
+	#endregion
 }
