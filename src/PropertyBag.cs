@@ -142,6 +142,17 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
         this[key] = new NumericValue(value);
     }
 
+    internal void lwx(string key, float value) {
+        this[key] = new NumericValue(value);
+    }
+
+    /// <summary>
+    /// Stores the time as a PDF date string (see Entry).
+    /// </summary>
+    internal void lwx(string key, DateTime time) {
+        Entry(key, time);
+    }
+
     /// <summary>
     /// Stores the values as an array.
     /// </summary>
