@@ -44,4 +44,90 @@ internal sealed partial class XmlDocumentReader : ColumnSpecBase
         this.stream.lwz(new ItemActivatedHandler(this.Initialize));
         this.Load(xDocument1);
     }
+
+    private static readonly XNamespace MetaNamespace = "adobe:ns:meta/";
+    private static readonly XNamespace RdfNamespace = "http://www.w3.org/1999/02/22-rdf-syntax-ns#";
+
+    /// <summary>
+    /// Starts the XMP metadata of the document the writer describes: an x:xmpmeta element holding
+    /// an empty rdf:RDF, which the schema nodes fill.
+    /// </summary>
+    internal void Initialize(DocumentWriter3 documentWriter)
+    {
+        writer = documentWriter;
+        Load(new XDocument(new XElement(MetaNamespace + "xmpmeta",
+            new XAttribute(XNamespace.Xmlns + "x", MetaNamespace.NamespaceName),
+            new XElement(RdfNamespace + "RDF", new XAttribute(XNamespace.Xmlns + "rdf", RdfNamespace.NamespaceName)))));
+        HasChanges = true;
+    }
+
+    /// <summary>
+    /// Takes an XMP document: every namespace it declares goes into Prefixes and the namespace
+    /// manager (the first declaration of a prefix wins); the document counts as unchanged.
+    /// </summary>
+    internal void Load(XDocument document)
+    {
+        xDocument = document;
+        xmlNamespaceManager = new XmlNamespaceManager(new NameTable());
+        Prefixes.Clear();
+        foreach (XElement element in document.Descendants())
+        {
+            foreach (XAttribute attribute in element.Attributes())
+            {
+                if (!attribute.IsNamespaceDeclaration)
+                {
+                    continue;
+                }
+                string prefix = attribute.Name.Namespace == XNamespace.None ? string.Empty : attribute.Name.LocalName;
+                if (!Prefixes.ContainsKey(prefix))
+                {
+                    Prefixes.Add(prefix, attribute.Value);
+                    xmlNamespaceManager.AddNamespace(prefix, attribute.Value);
+                }
+            }
+        }
+        HasChanges = false;
+    }
+
+    /// <summary>
+    /// The metadata stream's bytes changed: the XMP document is read again from them.
+    /// </summary>
+    private void Load(object sender, ReportEventArgs e)
+    {
+        byte[] data = stream.alon();
+        if (data == null || data.Length == 0)
+        {
+            return;
+        }
+        using (System.IO.MemoryStream input = new System.IO.MemoryStream(data))
+        {
+            Load(XDocument.Load(input));
+        }
+    }
+
+    /// <summary>
+    /// The metadata stream is about to be written: a changed XMP document is stored in it as UTF-8
+    /// inside an xpacket wrapper.
+    /// </summary>
+    private void Initialize(object sender, ReportEventArgs e)
+    {
+        if (!HasChanges || xDocument == null)
+        {
+            return;
+        }
+        string packet = "<?xpacket begin=\"\uFEFF\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?>\n"
+            + xDocument.Root.ToString(SaveOptions.DisableFormatting) + "\n<?xpacket end=\"w\"?>";
+        stream.phb(new System.Text.UTF8Encoding(false).GetBytes(packet));
+        HasChanges = false;
+    }
+
+    /// <summary>
+    /// The rdf:RDF element that holds the schema descriptions (the root when there is none).
+    /// </summary>
+    internal XElement slw()
+    {
+        XElement root = xDocument.Root;
+        XElement rdf = root.Name == RdfNamespace + "RDF" ? root : root.Element(RdfNamespace + "RDF");
+        return rdf ?? root;
+    }
 }
