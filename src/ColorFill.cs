@@ -197,6 +197,30 @@ internal sealed partial class ColorFill : IDuplicable
    }
 
    /// <summary>
+   /// Sets the colour.
+   /// </summary>
+   internal void mhz(ColorValue value)
+   {
+      color = value;
+   }
+
+   /// <summary>
+   /// Sets the line width.
+   /// </summary>
+   internal void mia(float size)
+   {
+      width = size;
+   }
+
+   /// <summary>
+   /// Sets the layout node the fill belongs to.
+   /// </summary>
+   internal void mia(LayoutNode layoutNode)
+   {
+      node = layoutNode;
+   }
+
+   /// <summary>
    /// Copies every setting; the dash pattern and components arrays are copied too, so changing
    /// them on the copy leaves this fill unchanged.
    /// </summary>

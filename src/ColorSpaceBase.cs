@@ -12,4 +12,13 @@ internal abstract class ColorSpaceBase
 	protected ColorSpaceBase()
 	{
 	}
+
+	/// <summary>
+	/// The space whose components a colour in this space carries (ColorFill reads them by its
+	/// type): the space itself.
+	/// </summary>
+	internal ColorSpaceBase rku()
+	{
+		return this;
+	}
 }

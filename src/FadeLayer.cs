@@ -8,4 +8,12 @@ internal sealed class FadeLayer : aen
   public FadeLayer(ColorSpaceBase colorSpace) : base(colorSpace)
   {
   }
+
+  /// <summary>
+  /// The opacity, 0..1.
+  /// </summary>
+  internal double nnj()
+  {
+    return opacity;
+  }
 }

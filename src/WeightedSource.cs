@@ -12,4 +12,12 @@ internal sealed class WeightedSource : aen
   {
     this.controller = colorSpace as AnimationController;
   }
+
+  /// <summary>
+  /// The colour's components in its colour space.
+  /// </summary>
+  internal double[] nmg()
+  {
+    return weights;
+  }
 }
