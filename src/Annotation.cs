@@ -773,6 +773,21 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	}
 
 	/// <summary>
+	/// The rotation stored under /Rotate (degrees, a multiple of 90, negative or past 360 taken
+	/// modulo 360), or the last value set when there is none.
+	/// </summary>
+	private RotateAngle aoar()
+	{
+		NumericValue degrees = PdfReader.ucc(aoak().lwx("Rotate")) as NumericValue;
+		if (degrees == null)
+		{
+			return rotate;
+		}
+		int steps = ((degrees.amib() / 90) % 4 + 4) % 4;
+		return (RotateAngle)steps;
+	}
+
+	/// <summary>
 	/// Gets or sets the name of the annotation.
 	/// </summary>
 	public string Name

@@ -142,6 +142,20 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
         this[key] = new NumericValue(value);
     }
 
+    /// <summary>
+    /// Stores a PDF boolean.
+    /// </summary>
+    internal void SetFlag(string key, bool value) {
+        this[key] = new BlobValue(value);
+    }
+
+    /// <summary>
+    /// Stores the text as a PDF name.
+    /// </summary>
+    internal void SetValue(string key, string name) {
+        this[key] = new NormalizedString(name);
+    }
+
     internal void lwx(string key, float value) {
         this[key] = new NumericValue(value);
     }
