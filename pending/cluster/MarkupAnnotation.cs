@@ -481,6 +481,28 @@ internal partial class MarkupAnnotation : PageResource
 	#region Dictionary readers
 
 	/// <summary>
+	/// Takes the annotation dictionary (the subclasses' constructors call it before storing their
+	/// reader).
+	/// </summary>
+	internal void LoadFrom(PropertyBag dictionary)
+	{
+		aoak(dictionary);
+	}
+
+	internal void SetDictionary(PropertyBag dictionary)
+	{
+		aoak(dictionary);
+	}
+
+	/// <summary>
+	/// Reports a changed property.
+	/// </summary>
+	internal void MarkModified(string propertyName)
+	{
+		ymq(propertyName);
+	}
+
+	/// <summary>
 	/// The reader the annotation was loaded through.
 	/// </summary>
 	internal PdfReader ajml()
