@@ -585,4 +585,80 @@ internal sealed partial class PdfDocumentReader
 		}
 		return previousOffsets;
 	}
+
+	/// <summary>
+	/// Steps back from the current position (the end of the file) over trailing white space and
+	/// gives the position reached.
+	/// </summary>
+	private long andq()
+	{
+		long position = objectReader.yvi();
+		while (position > 0L)
+		{
+			objectReader.yvj(position - 1L);
+			if (!ObjectReader.IsWhiteSpace(objectReader.yvm()))
+			{
+				break;
+			}
+			position--;
+		}
+		objectReader.yvj(position);
+		return position;
+	}
+
+	/// <summary>
+	/// Reads the trailer dictionary after the last "trailer" keyword of the file, or at the offset
+	/// a repair found; the object offsets are rebuilt first when none are known. Null when there is
+	/// none.
+	/// </summary>
+	private PropertyBag uqf(PdfLexer c)
+	{
+		if (objectCache.Count == 0)
+		{
+			c.alxu(objectCache, this);
+		}
+		objectReader.yvx(0L, SeekOrigin.End);
+		long offset = objectReader.yvq("trailer");
+		if (offset == -1L)
+		{
+			offset = recoveredOffset;
+		}
+		if (offset == -1L)
+		{
+			return null;
+		}
+		c.alxt(offset);
+		return c.qca(objectCache, this) as PropertyBag;
+	}
+
+	/// <summary>
+	/// Checks that every object offset in the table points at its "N G obj" header; when one does
+	/// not, the offsets are rebuilt by scanning the file.
+	/// </summary>
+	private void uqf(Dictionary<long, LongHandle> c, PdfLexer x)
+	{
+		ObjectReader probe = new ObjectReader(objectReader.yvk());
+		foreach (KeyValuePair<long, LongHandle> entry in c)
+		{
+			if (entry.Value == null || entry.Value.pbj() != EntryKind.Normal)
+			{
+				continue;
+			}
+			if (entry.Value.almg() >= 0L && entry.Value.almg() < probe.yvk().Length)
+			{
+				probe.yvj(entry.Value.almg());
+				if (probe.yvv() == entry.Key.ToString(System.Globalization.CultureInfo.InvariantCulture))
+				{
+					probe.yvv();
+					if (probe.yvv() == "obj")
+					{
+						continue;
+					}
+				}
+			}
+			x.alxu(c, this);
+			isRepaired = true;
+			return;
+		}
+	}
 }

@@ -8,6 +8,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
+using System.Text;
+using System.Text.RegularExpressions;
 
 internal sealed class PdfLexer
 {
@@ -150,5 +153,492 @@ internal sealed class PdfLexer
     internal bool qcb()
     {
         return badOffset;
+    }
+
+    /// <summary>
+    /// The cross-reference entry of the indirect object being read, so a dictionary or array can
+    /// be stored as its value before its contents are read and references back to it resolve.
+    /// </summary>
+    private LongHandle loadingEntry;
+
+    /// <summary>
+    /// Reads the next object at the current position. At "xref" the table's entries are added to
+    /// cache (entries already there, from newer sections, stay) and the trailer dictionary after it
+    /// is returned; at "trailer" the dictionary after it; at "N G obj" the object, with a
+    /// cross-reference stream's entries added to cache; otherwise the value found there.
+    /// </summary>
+    internal NodeValue qca(Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
+    {
+        // The sections this one names (XRefStm, then Prev, and theirs) are read first with
+        // references left unread, so that the references of the section read for the caller find
+        // every object of the file.
+        long start = objectReader.yvi();
+        deferReferences = true;
+        try
+        {
+            ReadOlderSections(ReadSection(cache, reader) as PropertyBag, cache, reader, new HashSet<long> { start });
+        }
+        finally
+        {
+            deferReferences = false;
+        }
+        objectReader.yvj(start);
+        return ReadSection(cache, reader);
+    }
+
+    /// <summary>
+    /// True while sections are read ahead: a reference then reads as a wrapper over null.
+    /// </summary>
+    private bool deferReferences;
+
+    private void ReadOlderSections(PropertyBag section, Dictionary<long, LongHandle> cache, PdfDocumentReader reader, HashSet<long> visited)
+    {
+        if (section == null)
+            return;
+        foreach (string key in new[] { "XRefStm", "Prev" })
+        {
+            NumericValue offset = section.lwx(key) as NumericValue;
+            if (offset != null && offset.amib() >= 0 && offset.amib() < objectReader.yvk().Length && visited.Add(offset.amib()))
+            {
+                objectReader.yvj(offset.amib());
+                ReadOlderSections(ReadSection(cache, reader) as PropertyBag, cache, reader, visited);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Reads one section or object at the current position, as qca describes.
+    /// </summary>
+    private NodeValue ReadSection(Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
+    {
+        long start = objectReader.yvi();
+        if (!tokenizer.Next())
+            return null;
+
+        if (tokenizer.IsKeyword("xref"))
+        {
+            ReadXrefTable(cache, reader);
+            return tokenizer.IsKeyword("trailer") ? ReadValue(cache, reader, tokenizer.Next()) : null;
+        }
+
+        if (tokenizer.IsKeyword("trailer"))
+            return ReadValue(cache, reader, tokenizer.Next());
+
+        if (tokenizer.Kind == ContentTokenizer.TokenKind.Number && tokenizer.Next() && tokenizer.Kind == ContentTokenizer.TokenKind.Number
+            && tokenizer.Next() && tokenizer.IsKeyword("obj"))
+        {
+            NodeValue value = ReadIndirect(cache, reader);
+            ContentStream2 stream = value as ContentStream2;
+            NormalizedString type = stream == null ? null : PdfReader.ucc(stream.lwx("Type")) as NormalizedString;
+            if (type != null && type.GetText() == "XRef")
+                ReadXrefStream(stream, cache, reader);
+            return value;
+        }
+
+        // Not an object header: the value starts at the first token.
+        objectReader.yvj(start);
+        return ReadValue(cache, reader, tokenizer.Next());
+    }
+
+    /// <summary>
+    /// Rebuilds the object offsets by scanning the whole file for "N G obj" headers; a later header
+    /// for the same number replaces an earlier one, and objects packed in object streams keep their
+    /// entries. The last "trailer" (or, without one, the last cross-reference stream object) becomes
+    /// the reader's recoveredOffset.
+    /// </summary>
+    internal void alxu(Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
+    {
+        Stream input = objectReader.yvk();
+        long saved = input.Position;
+        byte[] data = new byte[input.Length];
+        input.Position = 0L;
+        int count = 0;
+        int n;
+        while (count < data.Length && (n = input.Read(data, count, data.Length - count)) > 0)
+            count += n;
+        input.Position = saved;
+        string text = Encoding.GetEncoding(28591).GetString(data, 0, count);
+        long lastXrefObject = -1L;
+        foreach (Match match in Regex.Matches(text, @"(?<![0-9])([0-9]+)[ \t\r\n\f\0]+[0-9]+[ \t\r\n\f\0]+obj\b"))
+        {
+            long number;
+            if (!long.TryParse(match.Groups[1].Value, out number))
+                continue;
+            LongHandle entry;
+            if (!cache.TryGetValue(number, out entry) || entry == null || entry.pbj() != EntryKind.Packed)
+                cache[number] = new LongHandle(EntryKind.Normal, match.Index, null, reader);
+            int end = text.IndexOf("endobj", match.Index, StringComparison.Ordinal);
+            if (Regex.IsMatch(end < 0 ? text.Substring(match.Index) : text.Substring(match.Index, end - match.Index), @"/Type\s*/XRef\b"))
+                lastXrefObject = match.Index;
+        }
+        int trailerPosition = text.LastIndexOf("trailer", StringComparison.Ordinal);
+        if (trailerPosition >= 0)
+            reader.recoveredOffset = trailerPosition;
+        else if (lastXrefObject >= 0)
+            reader.recoveredOffset = lastXrefObject;
+    }
+
+    /// <summary>
+    /// Reads the subsections of a cross-reference table after "xref", up to "trailer".
+    /// </summary>
+    private void ReadXrefTable(Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
+    {
+        while (tokenizer.Next() && tokenizer.Kind == ContentTokenizer.TokenKind.Number)
+        {
+            long first = long.Parse(tokenizer.Text, System.Globalization.CultureInfo.InvariantCulture);
+            if (!tokenizer.Next() || tokenizer.Kind != ContentTokenizer.TokenKind.Number)
+                return;
+            long count = long.Parse(tokenizer.Text, System.Globalization.CultureInfo.InvariantCulture);
+            for (long i = 0; i < count; i++)
+            {
+                if (!tokenizer.Next())
+                    return;
+                long offset = long.Parse(tokenizer.Text, System.Globalization.CultureInfo.InvariantCulture);
+                tokenizer.Next();
+                tokenizer.Next();
+                if (!cache.ContainsKey(first + i))
+                    cache[first + i] = new LongHandle(tokenizer.IsKeyword("n") ? EntryKind.Normal : EntryKind.Free, offset, null, reader);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Adds the entries of a cross-reference stream (type 0 free, 1 at an offset, 2 packed in an
+    /// object stream with its index) that are not in cache yet.
+    /// </summary>
+    private void ReadXrefStream(ContentStream2 stream, Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
+    {
+        ValueList widths = PdfReader.ucc(stream.lwx("W")) as ValueList;
+        if (widths == null || widths.Count() < 3)
+            return;
+        int[] w = new int[3];
+        for (int i = 0; i < 3; i++)
+            w[i] = (PdfReader.ucc(widths[i]) as NumericValue).amib();
+        ValueList index = PdfReader.ucc(stream.lwx("Index")) as ValueList;
+        List<long> ranges = new List<long>();
+        if (index == null)
+        {
+            ranges.Add(0);
+            ranges.Add((PdfReader.ucc(stream.lwx("Size")) as NumericValue).amib());
+        }
+        else
+        {
+            for (int i = 0; i < index.Count(); i++)
+                ranges.Add((PdfReader.ucc(index[i]) as NumericValue).amib());
+        }
+        byte[] data = Decode(stream, rawStreams[stream]);
+        int row = w[0] + w[1] + w[2];
+        int position = 0;
+        for (int r = 0; r + 1 < ranges.Count; r += 2)
+        {
+            for (long number = ranges[r]; number < ranges[r] + ranges[r + 1] && position + row <= data.Length; number++)
+            {
+                long type = w[0] == 0 ? 1 : Field(data, position, w[0]);
+                long second = Field(data, position + w[0], w[1]);
+                long third = Field(data, position + w[0] + w[1], w[2]);
+                position += row;
+                if (cache.ContainsKey(number))
+                    continue;
+                if (type == 1)
+                    cache[number] = new LongHandle(EntryKind.Normal, second, null, reader);
+                else if (type == 2)
+                    cache[number] = new LongHandle(EntryKind.Packed, second, (int)third, reader);
+                else
+                    cache[number] = new LongHandle(EntryKind.Free, second, null, reader);
+            }
+        }
+    }
+
+    private static long Field(byte[] data, int position, int width)
+    {
+        long value = 0;
+        for (int i = 0; i < width; i++)
+            value = (value << 8) | data[position + i];
+        return value;
+    }
+
+    /// <summary>
+    /// The raw (still encoded) bytes of each stream read.
+    /// </summary>
+    private readonly Dictionary<ContentStream2, byte[]> rawStreams = new Dictionary<ContentStream2, byte[]>();
+
+    /// <summary>
+    /// For a lexer over the decoded bytes of an object stream, the file's lexer, which resolves
+    /// the references.
+    /// </summary>
+    private PdfLexer owner;
+
+    /// <summary>
+    /// Decodes FlateDecode data (with the PNG predictors of DecodeParms); data with no filter is
+    /// returned as it is.
+    /// </summary>
+    private static byte[] Decode(PropertyBag dictionary, byte[] data)
+    {
+        NodeValue filter = PdfReader.ucc(dictionary.lwx("Filter"));
+        ValueList filters = filter as ValueList;
+        if (filters != null && filters.Count() > 0)
+            filter = PdfReader.ucc(filters[0]);
+        if (!(filter is NormalizedString) || ((NormalizedString)filter).GetText() != "FlateDecode" || data.Length < 2)
+            return data;
+        MemoryStream output = new MemoryStream();
+        using (DeflateStream inflater = new DeflateStream(new MemoryStream(data, 2, data.Length - 2), CompressionMode.Decompress))
+        {
+            try
+            {
+                inflater.CopyTo(output);
+            }
+            catch (InvalidDataException)
+            {
+                // A damaged end keeps the bytes inflated so far.
+            }
+        }
+        byte[] result = output.ToArray();
+        PropertyBag parameters = PdfReader.ucc(dictionary.lwx("DecodeParms")) as PropertyBag;
+        NumericValue predictor = parameters == null ? null : PdfReader.ucc(parameters.lwx("Predictor")) as NumericValue;
+        if (predictor == null || predictor.amib() < 10)
+            return result;
+        NumericValue columnsValue = PdfReader.ucc(parameters.lwx("Columns")) as NumericValue;
+        int columns = columnsValue == null ? 1 : columnsValue.amib();
+        MemoryStream rows = new MemoryStream();
+        byte[] previous = new byte[columns];
+        for (int p = 0; p + columns < result.Length; p += columns + 1)
+        {
+            int kind = result[p];
+            byte[] current = new byte[columns];
+            for (int i = 0; i < columns; i++)
+            {
+                int left = i > 0 ? current[i - 1] : 0;
+                int up = previous[i];
+                int upLeft = i > 0 ? previous[i - 1] : 0;
+                int raw = result[p + 1 + i];
+                if (kind == 1)
+                    raw += left;
+                else if (kind == 2)
+                    raw += up;
+                else if (kind == 3)
+                    raw += (left + up) / 2;
+                else if (kind == 4)
+                {
+                    int estimate = left + up - upLeft;
+                    int a = Math.Abs(estimate - left), b = Math.Abs(estimate - up), c = Math.Abs(estimate - upLeft);
+                    raw += a <= b && a <= c ? left : b <= c ? up : upLeft;
+                }
+                current[i] = (byte)raw;
+            }
+            rows.Write(current, 0, columns);
+            previous = current;
+        }
+        return rows.ToArray();
+    }
+
+    /// <summary>
+    /// Reads the value after an "N G obj" header; a dictionary followed by "stream" becomes a
+    /// ContentStream2 over the raw bytes (Length, or up to "endstream" when Length is unusable).
+    /// </summary>
+    private NodeValue ReadIndirect(Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
+    {
+        NodeValue value = ReadValue(cache, reader, tokenizer.Next());
+        loadingEntry = null;
+        PropertyBag dictionary = value as PropertyBag;
+        long afterValue = objectReader.yvi();
+        if (dictionary == null || !tokenizer.Next() || !tokenizer.IsKeyword("stream"))
+        {
+            objectReader.yvj(afterValue);
+            return value;
+        }
+        int b = objectReader.yvl();
+        if (b == 13 && objectReader.yvm() == 10)
+            objectReader.yvl();
+        else if (b != 10 && b != 13)
+            objectReader.yvj(objectReader.yvi() - 1);
+        long start = objectReader.yvi();
+        NumericValue lengthValue = PdfReader.ucc(dictionary.lwx("Length")) as NumericValue;
+        long length = lengthValue == null ? -1L : lengthValue.amib();
+        bool usable = length >= 0 && start + length <= objectReader.yvk().Length;
+        if (usable)
+        {
+            objectReader.yvj(start + length);
+            string next = objectReader.yvv();
+            usable = next.StartsWith("endstream", StringComparison.Ordinal);
+        }
+        if (!usable)
+        {
+            objectReader.yvj(start);
+            long end = objectReader.yvr("endstream");
+            length = (end < 0 ? objectReader.yvk().Length : end) - start;
+        }
+        byte[] data = new byte[length];
+        objectReader.yvj(start);
+        int count = 0;
+        int n;
+        while (count < data.Length && (n = objectReader.yvk().Read(data, count, data.Length - count)) > 0)
+            count += n;
+        objectReader.yvj(start + length);
+        objectReader.yvv();
+        ContentStream2 stream = new ContentStream2(dictionary, data);
+        rawStreams[stream] = data;
+        return stream;
+    }
+
+    /// <summary>
+    /// Builds the value that starts with the current token: a number followed by "G R" is an
+    /// indirect reference, given as an ItemWrapper over the object it names (read on first use).
+    /// </summary>
+    private NodeValue ReadValue(Dictionary<long, LongHandle> cache, PdfDocumentReader reader, bool hasToken)
+    {
+        if (!hasToken)
+            return null;
+
+        switch (tokenizer.Kind)
+        {
+            case ContentTokenizer.TokenKind.Name:
+                return new NormalizedString(tokenizer.Text);
+            case ContentTokenizer.TokenKind.String:
+            case ContentTokenizer.TokenKind.HexString:
+                return new EncodedText(tokenizer.Bytes);
+            case ContentTokenizer.TokenKind.DictionaryStart:
+            {
+                PropertyBag dictionary = new PropertyBag();
+                Register(dictionary);
+                while (tokenizer.Next() && tokenizer.Kind == ContentTokenizer.TokenKind.Name)
+                {
+                    string key = tokenizer.Text;
+                    NodeValue entry = ReadValue(cache, reader, tokenizer.Next());
+                    if (entry != null)
+                        dictionary.lwx(key, entry);
+                    if (tokenizer.Kind == ContentTokenizer.TokenKind.DictionaryEnd)
+                        break;
+                }
+                return dictionary;
+            }
+            case ContentTokenizer.TokenKind.ArrayStart:
+            {
+                ValueList array = new ValueList();
+                Register(array);
+                while (tokenizer.Next() && tokenizer.Kind != ContentTokenizer.TokenKind.ArrayEnd)
+                {
+                    NodeValue item = ReadValue(cache, reader, true);
+                    if (item != null)
+                        array.wre(item);
+                }
+                return array;
+            }
+            case ContentTokenizer.TokenKind.Number:
+                return ReadNumberOrReference(cache, reader);
+            case ContentTokenizer.TokenKind.Keyword:
+                if (tokenizer.Text == "true" || tokenizer.Text == "false")
+                    return new BlobValue(tokenizer.Text == "true");
+                if (tokenizer.Text == "null")
+                    return new EmptyValue();
+                return null;
+        }
+        return null;
+    }
+
+    private void Register(NodeValue container)
+    {
+        if (loadingEntry != null)
+        {
+            loadingEntry.Key = container;
+            loadingEntry = null;
+        }
+    }
+
+    private NodeValue ReadNumberOrReference(Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
+    {
+        string text = tokenizer.Text;
+        long after = objectReader.yvi();
+        long number;
+        if (long.TryParse(text, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out number))
+        {
+            if (tokenizer.Next() && tokenizer.Kind == ContentTokenizer.TokenKind.Number && tokenizer.Next() && tokenizer.IsKeyword("R"))
+                return new ItemWrapper((deferReferences ? null : Load(number, cache, reader)) ?? new EmptyValue());
+            objectReader.yvj(after);
+            tokenizer.Kind = ContentTokenizer.TokenKind.Number;
+            tokenizer.Text = text;
+            if (number <= int.MaxValue)
+                return new NumericValue((int)number);
+            return new NumericValue(number);
+        }
+        long whole;
+        if (long.TryParse(text, System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture, out whole))
+            return whole >= int.MinValue && whole <= int.MaxValue ? new NumericValue((int)whole) : new NumericValue(whole);
+        return new NumericValue(double.Parse(text, System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture));
+    }
+
+    /// <summary>
+    /// The value of the indirect object with the number, read from its offset (or from its object
+    /// stream) the first time and kept in its entry's Key; null for a free or unknown number.
+    /// </summary>
+    private NodeValue Load(long number, Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
+    {
+        if (owner != null)
+            return owner.Load(number, cache, reader);
+        LongHandle entry;
+        if (!cache.TryGetValue(number, out entry) || entry == null || entry.pbj() == EntryKind.Free)
+            return null;
+        if (entry.Key != null)
+            return entry.Key;
+        long saved = objectReader.yvi();
+        LongHandle outerLoading = loadingEntry;
+        try
+        {
+            if (entry.pbj() == EntryKind.Normal)
+            {
+                objectReader.yvj(entry.almg());
+                if (tokenizer.Next() && tokenizer.Next() && tokenizer.Next() && tokenizer.IsKeyword("obj"))
+                {
+                    loadingEntry = entry;
+                    entry.Key = ReadIndirect(cache, reader);
+                }
+            }
+            else
+            {
+                ContentStream2 container = PdfReader.ucc(Load(entry.almg(), cache, reader)) as ContentStream2;
+                if (container != null)
+                {
+                    PdfLexer packed = new PdfLexer(Decode(container, rawStreams[container]));
+                    packed.owner = this;
+                    entry.Key = packed.ReadPacked(number, container, entry, cache, reader);
+                }
+            }
+        }
+        finally
+        {
+            loadingEntry = outerLoading;
+            objectReader.yvj(saved);
+        }
+        return entry.Key;
+    }
+
+    /// <summary>
+    /// Reads the object with the number from a decoded object stream: the header's pairs of object
+    /// number and offset (the pair at the entry's index is preferred), then the value at First plus
+    /// the offset.
+    /// </summary>
+    private NodeValue ReadPacked(long number, ContentStream2 container, LongHandle entry, Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
+    {
+        NumericValue count = PdfReader.ucc(container.lwx("N")) as NumericValue;
+        NumericValue first = PdfReader.ucc(container.lwx("First")) as NumericValue;
+        if (count == null || first == null)
+            return null;
+        int index = entry.almh() is int ? (int)entry.almh() : -1;
+        long offset = -1L;
+        for (int i = 0; i < count.amib() && tokenizer.Next(); i++)
+        {
+            long objectNumber;
+            long.TryParse(tokenizer.Text, out objectNumber);
+            tokenizer.Next();
+            long objectOffset;
+            if (long.TryParse(tokenizer.Text, out objectOffset) && objectNumber == number && (offset < 0 || i == index))
+                offset = objectOffset;
+        }
+        if (offset < 0)
+            return null;
+        objectReader.yvj(first.amib() + offset);
+        loadingEntry = entry;
+        NodeValue value = ReadValue(cache, reader, tokenizer.Next());
+        loadingEntry = null;
+        return value;
     }
 }

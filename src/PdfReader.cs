@@ -265,7 +265,7 @@ internal sealed partial class PdfReader : IDisposable {
     /// </summary>
     internal static NodeValue ucc(NodeValue value) {
         ItemWrapper reference = value as ItemWrapper;
-        while (reference != null) {
+        while (!ReferenceEquals(reference, null)) {
             value = reference.GetValue();
             reference = value as ItemWrapper;
         }
