@@ -506,7 +506,7 @@ internal sealed class PdfLexer
                     NodeValue entry = ReadValue(cache, reader, tokenizer.Next());
                     if (entry != null)
                         dictionary.lwx(key, entry);
-                    if (tokenizer.Kind == ContentTokenizer.TokenKind.DictionaryEnd)
+                    else if (tokenizer.Kind == ContentTokenizer.TokenKind.DictionaryEnd)
                         break;
                 }
                 return dictionary;
