@@ -3,7 +3,9 @@
  * comments and inline images, plus a nesting depth, a token start index and a queue of pending
  * bytes. The public constructor checks its three collaborators and builds a ContentTokenizer over
  * the given ObjectReader. A private constructor reads from an in-memory byte array instead. The
- * nested enum lists the kinds of parse failure.
+ * nested enum lists the kinds of parse failure. qca reads cross-reference sections, trailers and
+ * objects (indirect references become ItemWrappers over the objects, read on first use through the
+ * cross-reference entries); alxu rebuilds the entries by scanning the file for object headers.
  */
 using System;
 using System.Collections.Generic;
@@ -165,7 +167,8 @@ internal sealed class PdfLexer
     /// Reads the next object at the current position. At "xref" the table's entries are added to
     /// cache (entries already there, from newer sections, stay) and the trailer dictionary after it
     /// is returned; at "trailer" the dictionary after it; at "N G obj" the object, with a
-    /// cross-reference stream's entries added to cache; otherwise the value found there.
+    /// cross-reference stream's entries added to cache; otherwise the value found there. Throws
+    /// InvalidPdfException when no value is found.
     /// </summary>
     internal NodeValue qca(Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
     {
@@ -183,7 +186,10 @@ internal sealed class PdfLexer
             deferReferences = false;
         }
         objectReader.yvj(start);
-        return ReadSection(cache, reader);
+        NodeValue value = ReadSection(cache, reader);
+        if (value == null)
+            throw new InvalidPdfException("No PDF object at offset " + start);
+        return value;
     }
 
     /// <summary>
