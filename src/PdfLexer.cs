@@ -265,6 +265,7 @@ internal sealed class PdfLexer
         input.Position = saved;
         string text = Encoding.GetEncoding(28591).GetString(data, 0, count);
         long lastXrefObject = -1L;
+        Regex xrefType = new Regex(@"/Type\s*/XRef\b");
         foreach (Match match in Regex.Matches(text, @"(?<![0-9])([0-9]+)[ \t\r\n\f\0]+[0-9]+[ \t\r\n\f\0]+obj\b"))
         {
             long number;
@@ -274,7 +275,7 @@ internal sealed class PdfLexer
             if (!cache.TryGetValue(number, out entry) || entry == null || entry.pbj() != EntryKind.Packed)
                 cache[number] = new LongHandle(EntryKind.Normal, match.Index, null, reader);
             int end = text.IndexOf("endobj", match.Index, StringComparison.Ordinal);
-            if (Regex.IsMatch(end < 0 ? text.Substring(match.Index) : text.Substring(match.Index, end - match.Index), @"/Type\s*/XRef\b"))
+            if (xrefType.Match(text, match.Index, (end < 0 ? text.Length : end) - match.Index).Success)
                 lastXrefObject = match.Index;
         }
         int trailerPosition = text.LastIndexOf("trailer", StringComparison.Ordinal);
