@@ -219,8 +219,4 @@ internal sealed partial class FormContext2 : Session
         }
     }
 
-    internal PdfReader GetReader()
-    {
-        return _reader;
-    }
 }
