@@ -218,5 +218,4 @@ internal sealed partial class FormContext2 : Session
             _index = index;
         }
     }
-
 }
