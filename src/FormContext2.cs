@@ -218,9 +218,4 @@ internal sealed partial class FormContext2 : Session
             _index = index;
         }
     }
-
-    internal PdfReader GetReader()
-    {
-        return _reader;
-    }
 }

@@ -143,6 +143,31 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     }
 
     /// <summary>
+    /// Stores a PDF boolean.
+    /// </summary>
+    internal void SetFlag(string key, bool value) {
+        this[key] = new BlobValue(value);
+    }
+
+    /// <summary>
+    /// Stores the text as a PDF name.
+    /// </summary>
+    internal void SetValue(string key, string name) {
+        this[key] = new NormalizedString(name);
+    }
+
+    internal void lwx(string key, float value) {
+        this[key] = new NumericValue(value);
+    }
+
+    /// <summary>
+    /// Stores the time as a PDF date string (see Entry).
+    /// </summary>
+    internal void lwx(string key, DateTime time) {
+        Entry(key, time);
+    }
+
+    /// <summary>
     /// Stores the values as an array.
     /// </summary>
     internal void lwx(string key, NodeValue[] values) {
@@ -166,6 +191,24 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
 
     internal void SetString(string key, string text) {
         akox(key, text);
+    }
+
+    /// <summary>
+    /// Stores the text as a PDF name.
+    /// </summary>
+    internal void lwy(string key, string name) {
+        this[key] = new NormalizedString(name);
+    }
+
+    /// <summary>
+    /// Stores the text as a PDF name when asName is set, otherwise as a PDF string.
+    /// </summary>
+    internal void lwx(string key, string text, bool asName) {
+        if (asName) {
+            lwy(key, text);
+        } else {
+            akox(key, text);
+        }
     }
 
     /// <summary>
