@@ -524,13 +524,29 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
    /// <summary>
    /// The root of the outline (bookmark) tree, created on first use.
    /// </summary>
-   internal NativeBookmarkCollection __n1699a0bb2e324d844efd111c()
+   internal NativeBookmarkCollection GetOutlines()
    {
       if (outlines == null)
       {
          outlines = new NativeBookmarkCollection();
       }
       return outlines;
+   }
+
+   /// <summary>
+   /// The document's form (its fields), as AnimationInfo gives it to signatures and fields.
+   /// </summary>
+   internal Session __n1699a0bb2e324d844efd111c()
+   {
+      return formContext;
+   }
+
+   /// <summary>
+   /// The document's form, typed as the loaded form.
+   /// </summary>
+   internal FormContext2 akux()
+   {
+      return formContext;
    }
 
    /// <summary>

@@ -176,7 +176,7 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
     /// <summary>
     /// The root of the document's outline (bookmark) tree, created empty on first use.
     /// </summary>
-    internal NativeBookmarkCollection __n1699a0bb2e324d844efd111c() {
+    internal NativeBookmarkCollection GetOutlines() {
         if (bookmarks == null) {
             bookmarks = new NativeBookmarkCollection();
         }
@@ -196,6 +196,11 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
     /// <summary>The document's catalog.</summary>
     private void Register(AnnotationBuilder builder) {
         catalog = builder;
+    }
+
+    /// <summary>The document's catalog, the root dictionary of the file.</summary>
+    internal PropertyBag GetRoot() {
+        return catalog;
     }
 
     /// <summary>The conformance level set for documents of this thread.</summary>

@@ -58,12 +58,12 @@ namespace SelectPdf.Universal
 			if (document.impl.agqb())
 			{
 				_rootOutline = document.impl.aqan();
-				_children = ((AnimationInfo)_rootOutline).__n1699a0bb2e324d844efd111c();
+				_children = _rootOutline.GetOutlines();
 			}
 			else
 			{
 				_outlines = document.impl.aqam();
-				_children = ((AnimationInfo)_outlines).__n1699a0bb2e324d844efd111c();
+				_children = _outlines.GetOutlines();
 			}
 		}
 
