@@ -54,6 +54,7 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
     private ComplianceLevel complianceLevel;
 
     private NativeBookmarkCollection bookmarks;
+    private Session form;
 
     private static object syncRoot = new object();
     private static object fontLock = new object();
@@ -181,6 +182,23 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
             bookmarks = new NativeBookmarkCollection();
         }
         return bookmarks;
+    }
+
+    /// <summary>
+    /// The document's form (AcroForm and its fields), created empty on first use.
+    /// </summary>
+    internal Session amvx() {
+        if (form == null) {
+            form = new Session();
+        }
+        return form;
+    }
+
+    /// <summary>
+    /// The document's form, as AnimationInfo gives it to signatures and fields.
+    /// </summary>
+    internal Session __n1699a0bb2e324d844efd111c() {
+        return amvx();
     }
 
     /// <summary>The document's object table.</summary>
