@@ -188,6 +188,48 @@ internal partial class CopyableState
 	}
 
 	#endregion
+
+	/// <summary>
+	/// Leaves every value at its default.
+	/// </summary>
+	public CopyableState()
+	{
+	}
+
+	internal Rect altu()
+	{
+		return bounds;
+	}
+
+	internal void pue(Rect value)
+	{
+		bounds = value;
+	}
+
+	internal object pue()
+	{
+		return colorSpace;
+	}
+
+	internal void pue(object value)
+	{
+		colorSpace = value;
+	}
+
+	internal ZoomMode altv()
+	{
+		return zoomMode;
+	}
+
+	internal void pue(ZoomMode value)
+	{
+		zoomMode = value;
+	}
+
+	internal bool altw()
+	{
+		return isVisible;
+	}
 }
 
 /// <summary>
@@ -317,6 +359,18 @@ internal sealed partial class TextLineCollection : ObjectEnumerable
 	}
 
 	#endregion
+
+	public TextLineCollection()
+	{
+	}
+
+	/// <summary>
+	/// Appends one line to the item list.
+	/// </summary>
+	internal void pxm(string line)
+	{
+		GetItems().Add(line);
+	}
 }
 
 internal sealed partial class ResourceRegistry
@@ -1271,6 +1325,11 @@ internal sealed class ElementList : IEnumerable<ObjectReference3>, IEnumerable
 		// Casting the list's struct enumerator to the interface boxes it, so one boxed enumerator
 		// is returned per call.
 		return (IEnumerator<ObjectReference3>)items.GetEnumerator();
+	}
+
+	IEnumerator IEnumerable.GetEnumerator()
+	{
+		return GetEnumerator();
 	}
 
 	/// <summary>
