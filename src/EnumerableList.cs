@@ -66,6 +66,13 @@ internal sealed partial class EnumerableList : ColumnSpecBase, IEnumerable
     {
         return owner;
     }
+    /// <summary>
+    /// The document's page collection the section belongs to.
+    /// </summary>
+    internal LazyCollection aler()
+    {
+        return lazyItems;
+    }
     internal int GetCount()
     {
         return renderers.Count;

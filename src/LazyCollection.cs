@@ -40,6 +40,13 @@ internal sealed partial class LazyCollection : ColumnSpecBase, System.Collection
 		properties["Count"] = number;
 	}
 
+	/// <summary>
+	/// The document the collection belongs to.
+	/// </summary>
+	internal PdfDocument3 ajfd() {
+		return document;
+	}
+
 	internal int GetCount() {
 		return lists.Count;
 	}

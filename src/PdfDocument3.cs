@@ -160,6 +160,13 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
     }
 
     /// <summary>
+    /// The colour space the document's colours are built in.
+    /// </summary>
+    internal ColorSpace amvy() {
+        return colorSpace;
+    }
+
+    /// <summary>
     /// The page tree sections of the document.
     /// </summary>
     internal LazyCollection GetSections() {

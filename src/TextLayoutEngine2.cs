@@ -267,6 +267,14 @@ internal sealed partial class TextLayoutEngine2
 	}
 	#endregion ctors
 
+	/// <summary>
+	/// Attaches the document the engine draws for.
+	/// </summary>
+	internal void pqj(AnimationInfo document)
+	{
+		animation = document;
+	}
+
 	#region private classes
 	/// <summary>
 	/// Key for glyphCache. Two keys are equal when x, y and styleKey all match, and because
