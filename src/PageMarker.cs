@@ -15,4 +15,17 @@ internal sealed class PageMarker
 		self.index = index;
 	}
 
+	/// <summary>
+	/// The index of the page the marker is on.
+	/// </summary>
+	internal int GetPageIndex()
+	{
+		return index;
+	}
+
+	internal Rect GetBounds()
+	{
+		return bounds;
+	}
+
 }

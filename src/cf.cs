@@ -882,6 +882,14 @@ internal static partial class FontFallbackTables
     /// The single shared instance whose methods back the lazy initializers above.
     /// </summary>
     public static readonly FontFallbackTables.FallbackDelegates Instance = new FontFallbackTables.FallbackDelegates();
+
+    /// <summary>
+    /// The family names of the fonts installed on the machine, as the platform's font manager lists them.
+    /// </summary>
+    public string[] LoadFontNames()
+    {
+      return SKFontManager.Default.GetFontFamilies();
+    }
   }
 
   private sealed class StringCapture
