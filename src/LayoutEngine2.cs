@@ -11,9 +11,9 @@ internal sealed class LayoutEngine2
 
 	private readonly cso source;
 
-	private readonly IHeaderFooter header;
+	private readonly ISectionContainer header;
 
-	private readonly IHeaderFooter footer;
+	private readonly ISectionContainer footer;
 
 	private readonly System.Collections.Generic.Dictionary<Drawable, bool> drawnStates = new System.Collections.Generic.Dictionary<Drawable, bool>();
 
@@ -39,7 +39,7 @@ internal sealed class LayoutEngine2
 
 	private System.Collections.Generic.List<PendingItem> completedItems;
 
-	internal LayoutEngine2(cso source, IHeaderFooter header, IHeaderFooter footer, PdfExportOptions options = null)
+	internal LayoutEngine2(cso source, ISectionContainer header, ISectionContainer footer, PdfExportOptions options = null)
 	{
 		// Without options, the option name falls back to a fixed lookup string. With options, it
 		// is whatever aoks() returns.
