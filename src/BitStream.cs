@@ -1,0 +1,58 @@
+/*
+ * BitStream: a seekable big-endian reader over the bytes of an image code stream. DataDecoder
+ * reads the 16-bit markers from it (the start-of-code-stream marker 0xFF4F reads as -177) and
+ * StreamAnalyzer seeks it from packet to packet. Reading past the end throws EndOfStreamException,
+ * which the packet scan catches.
+ */
+using System.IO;
+
+internal sealed class BitStream
+{
+	private readonly byte[] data;
+
+	private readonly int length;
+
+	private int position;
+
+	internal BitStream(byte[] data)
+	{
+		this.data = data;
+		length = data.Length;
+	}
+
+	/// <summary>
+	/// The read position, in bytes from the start of the data.
+	/// </summary>
+	internal int GetPosition() => position;
+
+	/// <summary>
+	/// The number of bytes in the stream.
+	/// </summary>
+	internal int GetLength() => length;
+
+	internal void Seek(int offset) => position = offset;
+
+	/// <summary>
+	/// The read position (the same as GetPosition).
+	/// </summary>
+	internal int __n4febe1766904655d12fb5d40() => position;
+
+	/// <summary>
+	/// Moves the read position (the same as Seek); the decoder steps back over a marker it has read.
+	/// </summary>
+	internal void __n4febe1766904655d12fb5d40(int offset) => position = offset;
+
+	/// <summary>
+	/// Reads a signed 16-bit big-endian value, such as a marker.
+	/// </summary>
+	internal short __n0c4e0b51c30b346054ac24fa()
+	{
+		if (position < 0 || position + 2 > length)
+		{
+			throw new EndOfStreamException();
+		}
+		short value = (short)(data[position] << 8 | data[position + 1]);
+		position += 2;
+		return value;
+	}
+}
