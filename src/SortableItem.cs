@@ -1,0 +1,23 @@
+/*
+ * Base of the items that ItemComparer orders (NamedFontSource, ScaleOperation, ShapeStyle2,
+ * WrappedItem): each carries a primary key, sorted ascending, and a secondary key, sorted
+ * descending.
+ */
+internal abstract class SortableItem
+{
+	private float primaryKey;
+
+	private float secondaryKey;
+
+	/// <summary>The key compared first (ascending).</summary>
+	internal float __n818aaec3859234199d04a136()
+	{
+		return primaryKey;
+	}
+
+	/// <summary>The key compared last (descending).</summary>
+	internal float __n8ff8d1fcebf23b4f84c31980()
+	{
+		return secondaryKey;
+	}
+}
