@@ -30,7 +30,7 @@ internal sealed partial class EncodedStream : FontProgram
     internal bool IsCompressed;
     private string _name;
     internal TextStyle5 ResourceCache;
-    private FontEmbedOptions _options;
+    private FontOptions _options;
     private bool _isLoaded;
     private bool _isParsed;
     private bool _isEmbedded;
@@ -47,7 +47,7 @@ internal sealed partial class EncodedStream : FontProgram
     /// </summary>
     private static object _syncRoot = new object();
 
-    internal EncodedStream(Stream stream, float size, FontEmbedOptions options, string fontKey)
+    internal EncodedStream(Stream stream, float size, FontOptions options, string fontKey)
     {
         _fontKey = fontKey;
         if (stream == null)
@@ -64,7 +64,7 @@ internal sealed partial class EncodedStream : FontProgram
         LoadFromStream(buffer);
     }
 
-    public EncodedStream(Stream stream, float size, FontEmbedOptions options, bool keepSourceStream)
+    public EncodedStream(Stream stream, float size, FontOptions options, bool keepSourceStream)
     {
         if (stream == null)
         {
@@ -96,7 +96,7 @@ internal sealed partial class EncodedStream : FontProgram
         _size = source.GetSize();
     }
 
-    internal EncodedStream(string path, float size, FontEmbedOptions options)
+    internal EncodedStream(string path, float size, FontOptions options)
     {
         if (path == null)
         {
