@@ -12,7 +12,7 @@ internal sealed class RenderContext6
 
 	internal object Viewport;
 
-	internal object Camera;
+	internal CameraModel Camera;
 
 	internal float Scale = 1f;
 
