@@ -18,4 +18,17 @@ internal sealed partial class RangeBinding : ResourceBase2
         SetEndColor(end);
         SetDirection(textDirection);
     }
+
+    internal void SetStartColor(ColorValue value)
+    {
+        startColor = value;
+    }
+    internal void SetEndColor(ColorValue value)
+    {
+        endColor = value;
+    }
+    internal void SetDirection(TextDirection value)
+    {
+        direction = value;
+    }
 }
