@@ -29,4 +29,20 @@ internal sealed partial class KeyPair
             return GetIndex() == switchonValue.GetIndex() && GetItem().Equals(switchonValue.GetItem());
         }
     }
+    private void SetItem(po value)
+    {
+        item = value;
+    }
+    private void SetIndex(int value)
+    {
+        index = value;
+    }
+    internal po GetItem()
+    {
+        return item;
+    }
+    internal int GetIndex()
+    {
+        return index;
+    }
 }

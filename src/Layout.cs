@@ -18,4 +18,14 @@ internal sealed partial class Layout
 		rxz(new List<ow>());
 		rxz(Matrix2D2.afim());
 	}
+
+	private void rxz(List<ow> value)
+	{
+		items = value;
+	}
+
+	private void rxz(Matrix2D2 value)
+	{
+		matrix = value;
+	}
 }
