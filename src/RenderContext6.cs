@@ -8,9 +8,9 @@ using System.Collections.Generic;
 
 internal sealed class RenderContext6
 {
-	internal object Surface;
+	internal DrawSurface Surface;
 
-	internal object Viewport;
+	internal CharacterTable Viewport;
 
 	internal CameraModel Camera;
 
