@@ -1,5 +1,5 @@
 /// <summary>
-/// Three lookups keyed by integer: single adx entries, awu arrays, and lists of awu arrays.
+/// Three lookups keyed by integer: single adx entries, crt arrays, and lists of crt arrays.
 /// </summary>
 internal sealed class Catalog
 {
@@ -9,16 +9,16 @@ internal sealed class Catalog
   /// </summary>
   internal System.Collections.Generic.IDictionary<int, adx> Sprites;
   
-  internal System.Collections.Generic.IDictionary<int, awu[]> Frames;
+  internal System.Collections.Generic.IDictionary<int, crt[]> Frames;
   
-  internal System.Collections.Generic.IDictionary<int, System.Collections.Generic.IList<awu[]>> Sequences;
+  internal System.Collections.Generic.IDictionary<int, System.Collections.Generic.IList<crt[]>> Sequences;
   
   internal Catalog()
   {
     this.Sprites = new System.Collections.Generic.Dictionary<int, adx>();
     
-    this.Frames = new System.Collections.Generic.Dictionary<int, awu[]>();
+    this.Frames = new System.Collections.Generic.Dictionary<int, crt[]>();
     
-    this.Sequences = new System.Collections.Generic.Dictionary<int, System.Collections.Generic.IList<awu[]>>();
+    this.Sequences = new System.Collections.Generic.Dictionary<int, System.Collections.Generic.IList<crt[]>>();
   }
 }
