@@ -40,4 +40,11 @@ internal abstract partial class LineTextSource : cdg
     private SelectionChangedHandler selectionChanged;
     private StatusChangedHandler statusChanged;
     #endregion
+    /// <summary>
+    /// Makes the given font the one this source draws its text with.
+    /// </summary>
+    private void AttachSource(FontBase c)
+    {
+        this.font = c;
+    }
 }
