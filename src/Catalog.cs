@@ -1,5 +1,5 @@
 /// <summary>
-/// Three lookups keyed by integer: single adx entries, crt arrays, and lists of crt arrays.
+/// Three lookups keyed by integer: single edp entries, crt arrays, and lists of crt arrays.
 /// </summary>
 internal sealed class Catalog
 {
@@ -7,7 +7,7 @@ internal sealed class Catalog
   /// All three start as empty Dictionary instances, but they are typed as IDictionary, so any
   /// implementation can be assigned later.
   /// </summary>
-  internal System.Collections.Generic.IDictionary<int, adx> Sprites;
+  internal System.Collections.Generic.IDictionary<int, edp> Sprites;
   
   internal System.Collections.Generic.IDictionary<int, crt[]> Frames;
   
@@ -15,7 +15,7 @@ internal sealed class Catalog
   
   internal Catalog()
   {
-    this.Sprites = new System.Collections.Generic.Dictionary<int, adx>();
+    this.Sprites = new System.Collections.Generic.Dictionary<int, edp>();
     
     this.Frames = new System.Collections.Generic.Dictionary<int, crt[]>();
     
