@@ -417,7 +417,7 @@ internal sealed partial class ShapeElement : ShapeBase2 {
         SetHeight(asset.GetHeight());
         SetWidth(asset.GetWidth());
         SetText(text);
-        SetAlignment(HorizontalAlignment.Left);
+        SetAlignment(TextAlignment.Left);
         GetPadding().SetLeft(3f);
         GetPadding().SetRight(3f);
     }
@@ -430,7 +430,7 @@ internal sealed partial class ShapeElement : ShapeBase2 {
         SetHeight(height);
         SetWidth(width);
         SetText(text);
-        SetAlignment(HorizontalAlignment.Left);
+        SetAlignment(TextAlignment.Left);
         GetPadding().SetLeft(3f);
         GetPadding().SetRight(3f);
     }

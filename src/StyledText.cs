@@ -22,7 +22,7 @@ internal sealed partial class StyledText
 
 	private FontBase font;
 
-	private HorizontalAlignment horizontalAlignment;
+	private TextAlignment horizontalAlignment;
 
 	/// <summary>
 	/// Vertical alignment defaults to the middle, while horizontal alignment keeps its enum

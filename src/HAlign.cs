@@ -1,0 +1,8 @@
+/*
+ * HAlign: the horizontal alignment of an item placed by a LayoutContext3; it starts at Center.
+ * Only Center is used in this code.
+ */
+internal enum HAlign
+{
+	Center
+}
