@@ -26,4 +26,9 @@ internal sealed partial class EntityCollection : EntityBase, IEnumerable<EntityI
     {
         return items.GetEnumerator();
     }
+
+    IEnumerator IEnumerable.GetEnumerator()
+    {
+        return GetEnumerator();
+    }
 }

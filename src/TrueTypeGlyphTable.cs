@@ -1,7 +1,7 @@
 /// <summary>
 /// Font table that keeps a 16-bit glyph count alongside glyph index, glyph run and location data.
 /// </summary>
-internal sealed class TrueTypeGlyphTable : FontTable
+internal sealed class TrueTypeGlyphTable : FontTableBase
 {
     private ushort glyphCount;
 
