@@ -1,0 +1,7 @@
+/*
+ * ICodec: an interface ProtocolCodecBase implements. No member of it is used in this code, so it
+ * declares nothing yet.
+ */
+internal interface ICodec
+{
+}
