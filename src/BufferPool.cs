@@ -1,5 +1,6 @@
 /*
- * BufferPool: the pool of buffers that StatusDescriptor creates for itself. No member of it is called in this code, so it holds nothing yet.
+ * BufferPool: the pool of buffers that StatusDescriptor creates for itself. No member of it is
+ * called in this code, so it holds nothing yet.
  */
 internal sealed class BufferPool
 {

@@ -1,5 +1,6 @@
 /*
- * CacheSlot: the cache slot that RenderState2 keeps. No member of it is called in this code, so it holds nothing yet.
+ * CacheSlot: the cache slot that RenderState2 keeps. No member of it is called in this code, so it
+ * holds nothing yet.
  */
 internal sealed class CacheSlot
 {

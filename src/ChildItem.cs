@@ -1,5 +1,6 @@
 /*
- * ChildItem: one entry of the children list of an ObjectWriter. No member of it is called in this code, so it holds nothing yet.
+ * ChildItem: one entry of the children list of an ObjectWriter. No member of it is called in this
+ * code, so it holds nothing yet.
  */
 internal sealed class ChildItem
 {

@@ -1,5 +1,6 @@
 /*
- * ContentInfo: the content description a ContentItem ties to a Rect2 reference and a content index. No member of it is used in this code, so it holds nothing yet.
+ * ContentInfo: the content description a ContentItem ties to a Rect2 reference and a content index.
+ * No member of it is used in this code, so it holds nothing yet.
  */
 internal sealed class ContentInfo
 {

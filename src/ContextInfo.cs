@@ -1,5 +1,6 @@
 /*
- * ContextInfo: the context an ObjectWriter writes in (its Context field). No member of it is called in this code, so it holds nothing yet.
+ * ContextInfo: the context an ObjectWriter writes in (its Context field). No member of it is called
+ * in this code, so it holds nothing yet.
  */
 internal sealed class ContextInfo
 {
