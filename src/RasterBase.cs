@@ -1,0 +1,7 @@
+/*
+ * RasterBase: base of RasterInfo. The derived class uses no member of it, so it holds nothing
+ * yet.
+ */
+internal abstract class RasterBase
+{
+}
