@@ -1,0 +1,16 @@
+/*
+ * ParentNode: base of DestinationWrapper, which hands it the node built from the wrapped
+ * destination's state through lrc. It keeps that node; no other member is used.
+ */
+internal abstract class ParentNode
+{
+	private czc node;
+
+	/// <summary>
+	/// Sets the node this parent holds.
+	/// </summary>
+	protected void lrc(czc value)
+	{
+		node = value;
+	}
+}
