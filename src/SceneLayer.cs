@@ -1,0 +1,7 @@
+/*
+ * SceneLayer: the layer that SceneState keeps in a field. No member of it is called in this code
+ * and nothing assigns it, so it holds nothing yet.
+ */
+internal sealed class SceneLayer
+{
+}
