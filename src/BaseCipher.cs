@@ -3,7 +3,7 @@ internal abstract partial class BaseCipher
     private readonly Bounds2 bounds;
     private static LookupTable firstTable;
     private static LookupTable secondTable;
-    public abstract object Transform(TransformInput input);
+    public abstract object Transform(StreamWrapper input);
     /// <summary>
     /// Fills both shared lookup tables once, before the first instance is built or a static member
     /// is used, so every instance reads tables that are already initialized.
