@@ -24,4 +24,9 @@ internal sealed partial class ItemCollection4 : SequenceBase, IEnumerable<Item>,
     {
         return this.items.GetEnumerator();
     }
+
+    IEnumerator IEnumerable.GetEnumerator()
+    {
+        return GetEnumerator();
+    }
 }

@@ -1,0 +1,7 @@
+/*
+ * ResourceResolver: the resolver a ResourceProvider keeps (a ResourceLoader2 bound to the
+ * provider). No member of it is called in this code, so it holds nothing yet.
+ */
+internal abstract class ResourceResolver
+{
+}
