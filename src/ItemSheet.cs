@@ -4,7 +4,7 @@
  */
 using System.Collections.Generic;
 
-internal sealed class ItemSheet : SheetBase
+internal sealed class ItemSheet : bdv
 {
 	private readonly IList<MappingTables> mappings;
 
@@ -12,6 +12,6 @@ internal sealed class ItemSheet : SheetBase
 		: base(owner, position, values)
 	{
 		mappings = new List<MappingTables>();
-		Initialize();
+		__nd51732bfe59719ae65726002();
 	}
 }
