@@ -1,0 +1,6 @@
+/*
+ * dg: the base of BindingPair. No member of it is used in this code, so it holds nothing yet.
+ */
+internal abstract class dg
+{
+}
