@@ -1,0 +1,6 @@
+/*
+ * bpt: the paint state held by RenderOptions4 (paintState). No member of it is called in this code, so it holds nothing yet.
+ */
+internal sealed class bpt
+{
+}

@@ -1,0 +1,6 @@
+/*
+ * bum: the source held by LabelWidget2 (source). No member of it is called in this code, so it holds nothing yet.
+ */
+internal sealed class bum
+{
+}
