@@ -1,7 +1,7 @@
 /// <summary>
-/// A dlo built from a font and a node that also stores a row index.
+/// A dlq built from a font and a node that also stores a row index.
 /// </summary>
-internal sealed class IndexedRow : dlo
+internal sealed class IndexedRow : dlq
 {
 	private int index;
 

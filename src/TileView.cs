@@ -1,7 +1,7 @@
 /// <summary>
-/// Passes font and node to ViewBase2 and keeps its own index.
+/// Passes font and node to dlq and keeps its own index.
 /// </summary>
-internal sealed class TileView : ViewBase2 {
+internal sealed class TileView : dlq {
     private int index;
     public TileView(FontBase font, LayoutNode node, int index) : base(font, node) {
         this.index = index;

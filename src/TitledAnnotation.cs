@@ -1,9 +1,9 @@
 /// <summary>
-/// Annotation subtype built on cui. Its four constructors only forward the optional font, layout
+/// Annotation subtype built on dlq. Its four constructors only forward the optional font, layout
 /// node or bounds to the matching base constructor and add no logic of their own. Its one field
 /// holds a default text looked up from the string table when an instance is created.
 /// </summary>
-internal sealed class TitledAnnotation : cui
+internal sealed class TitledAnnotation : dlq
 {
 	private string defaultText = StringLookup.sfz(-1029565893);
 

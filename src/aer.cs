@@ -1,0 +1,6 @@
+/*
+ * aer: an interface TiledLayoutBase implements. No member of it is used in this code, so it declares nothing yet.
+ */
+internal interface aer
+{
+}

@@ -1,0 +1,6 @@
+/*
+ * axk: the base of TiledLayoutBase. No member of it is used in this code, so it holds nothing yet.
+ */
+internal abstract class axk
+{
+}

@@ -1,0 +1,6 @@
+/*
+ * dhj: an interface DrawingCanvas implements. No member of it is used in this code, so it declares nothing yet.
+ */
+internal interface dhj
+{
+}
