@@ -22,7 +22,7 @@ internal sealed class LayoutContext3
   internal bool isWrapping;
   internal bool isVisible;
   internal HAlign horizontalAlign;
-  internal VAlign verticalAlign;
+  internal VerticalAlignment verticalAlign;
   internal bool isDirty;
 
   /// <summary>
@@ -34,7 +34,7 @@ internal sealed class LayoutContext3
     this.isWrapping = true;
     this.isVisible = true;
     this.horizontalAlign = HAlign.Center;
-    this.verticalAlign = VAlign.Middle;
+    this.verticalAlign = VerticalAlignment.Middle;
     this.source = document;
     // The options are fetched from the document once, here, and kept in a readonly field.
     this.options = document.__n3e3ff26296ccfe5fb74d32b0();

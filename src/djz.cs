@@ -1,0 +1,6 @@
+/*
+ * djz: the base of StyledWidget. No member of it is used in this code, so it holds nothing yet.
+ */
+internal abstract class djz
+{
+}
