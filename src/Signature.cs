@@ -52,7 +52,7 @@ internal sealed partial class Signature
 			SigningTime = signingDate.Value;
 		}
 		xdi(context, signatureName);
-		fieldData = new bht(context, signatureName);
+		fieldData = new SignatureField(context, signatureName);
 		PdfDocument3 pdfPage = context.ammg();
 		Page = pdfPage;
 		// Adds the new field to the page's form before any appearance exists; the next call passes
@@ -96,7 +96,7 @@ internal sealed partial class Signature
 			SigningTime = signingDate.Value;
 		}
 		xdi(context, signatureName);
-		fieldData = new bht(context, signatureName);
+		fieldData = new SignatureField(context, signatureName);
 		// The constructors without a certificate mark the signature as named.
 		IsNamed = true;
 		PdfDocument3 pdfPage = context.ammg();
@@ -134,7 +134,7 @@ internal sealed partial class Signature
 			SigningTime = signingDate.Value;
 		}
 		xdi(context, signatureName);
-		fieldData = new bht(context, signatureName);
+		fieldData = new SignatureField(context, signatureName);
 		IsNamed = true;
 		// This path expects the session's page to be a PdfDocument2 and registers the field
 		// through akux().apcr() rather than amvx().akob().
@@ -178,7 +178,7 @@ internal sealed partial class Signature
 			SigningTime = signingDate.Value;
 		}
 		xdi(renderer, signatureName);
-		fieldData = new bht(renderer, signatureName);
+		fieldData = new SignatureField(renderer, signatureName);
 		// When the field already holds a list under the looked-up key, each entry that
 		// PdfReader.ucc resolves to a PropertyBag also gets xdj; entries resolving to anything
 		// else are skipped by the null-conditional call.
@@ -298,7 +298,7 @@ internal sealed partial class Signature
 
 	internal dih Appearance;
 
-	private bht fieldData;
+	private SignatureField fieldData;
 
 	private SignatureField signatureField;
 
