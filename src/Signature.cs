@@ -236,7 +236,7 @@ internal sealed partial class Signature
 		document = renderer;
 		certificate = certificateInfo;
 		Page = page;
-		// Reuses the caller's field instead of creating a bht, so isSigned is never checked on
+		// Reuses the caller's field instead of creating a SignatureField, so isSigned is never checked on
 		// this path.
 		signatureField = field;
 		if (signingDate.HasValue)
