@@ -1,0 +1,7 @@
+/*
+ * ContentStream: the stream that IndexedRef keeps. No member of it is called in this code, so it holds
+ * nothing yet.
+ */
+internal sealed class ContentStream
+{
+}

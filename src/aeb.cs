@@ -1,0 +1,6 @@
+/*
+ * aeb: the options TileIndex keeps. No member of it is called in this code, so it holds nothing yet.
+ */
+internal sealed class aeb
+{
+}
