@@ -1,0 +1,7 @@
+/*
+ * cuj: the digest information CertificateSigningHandler keeps. No member of it is called in this code,
+ * so it holds nothing yet.
+ */
+internal sealed class cuj
+{
+}
