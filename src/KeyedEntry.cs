@@ -40,6 +40,11 @@ internal sealed partial class KeyedEntry : ph
 		return sfl(other);
 	}
 
+	private bool sfl(KeyedEntry other)
+	{
+		return value.Equals(other.value) && base.sfl(other);
+	}
+
 	public override int GetHashCode()
 	{
 		// Combines the number's hash with the base hash by XOR; equality beyond the reference and
