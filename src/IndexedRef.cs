@@ -17,4 +17,16 @@ internal sealed partial class IndexedRef {
             Assign(true);
         }
     }
+
+    private void Assign(ContentStream source) {
+        stream = source;
+    }
+
+    private void Assign(ushort position) {
+        index = position;
+    }
+
+    private void Assign(bool present) {
+        hasIndex = present;
+    }
 }

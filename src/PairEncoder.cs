@@ -14,4 +14,16 @@ internal sealed partial class PairEncoder {
 			Set(true);
 		}
 	}
+
+	private void Set(EncodingKind value) {
+		encoding = value;
+	}
+
+	private void Set(ushort value) {
+		code = value;
+	}
+
+	private void Set(bool value) {
+		hasCode = value;
+	}
 }
