@@ -20,4 +20,19 @@ internal sealed partial class PairBinding : ResourceBase2
       this.SetSecond(second);
       this.SetOptions(options);
    }
+
+   private void SetFirst(ColorValue value)
+   {
+      first = value;
+   }
+
+   private void SetSecond(ColorValue value)
+   {
+      second = value;
+   }
+
+   private void SetOptions(BindingOptions value)
+   {
+      options = value;
+   }
 }
