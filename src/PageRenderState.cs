@@ -13,4 +13,17 @@ internal abstract class PageRenderState : IDuplicable
 	private FontBase font;
 
 	private Thickness margins;
+
+	/// <summary>
+	/// A copy with its own header and footer nodes, fill and font; the margins are shared.
+	/// </summary>
+	public object Clone()
+	{
+		PageRenderState copy = (PageRenderState)MemberwiseClone();
+		copy.headerNode = headerNode?.Clone();
+		copy.footerNode = footerNode?.Clone();
+		copy.background = (ColorFill)background?.Clone();
+		copy.font = font?.Clone();
+		return copy;
+	}
 }
