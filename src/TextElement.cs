@@ -140,4 +140,16 @@ internal sealed partial class TextElement : ShapeBase4, IDuplicable
 	internal TextElement()
 	{
 	}
+
+	/// <summary>
+	/// A copy of this element with its own lists; fonts, links and writers are shared.
+	/// </summary>
+	public object Clone()
+	{
+		TextElement copy = (TextElement)MemberwiseClone();
+		copy.Lines = new List<string>(Lines);
+		copy.Words = new List<string>(Words);
+		copy.stops = new List<float>(stops);
+		return copy;
+	}
 }
