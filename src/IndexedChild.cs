@@ -11,4 +11,12 @@ internal partial class IndexedChild : SizedTableBase
     private readonly ushort index;
     private short offset;
     private Insets insets;
+
+    /// <summary>
+    /// Bytes of the entry's header: the 16-bit offset and the four 16-bit bounds of insets.
+    /// </summary>
+    internal override uint GetSize()
+    {
+        return 10u;
+    }
 }
