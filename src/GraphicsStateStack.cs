@@ -27,4 +27,12 @@ internal sealed class GraphicsStateStack : ConfigSource
         : base(source)
     {
     }
+
+    /// <summary>
+    /// The item placed by this source: its view host at its bounds.
+    /// </summary>
+    protected override PositionedItem BuildResult(dpk context)
+    {
+        return new PositionedItem(_host, _bounds);
+    }
 }

@@ -47,4 +47,12 @@ internal sealed class TextLayout2 : ConfigSource
       public int cachedStart;
       public int cachedEnd;
    }
+
+   /// <summary>
+   /// The item placed by this source: its view host at its bounds.
+   /// </summary>
+   protected override PositionedItem BuildResult(dpk context)
+   {
+      return new PositionedItem(fontFace, bounds);
+   }
 }
