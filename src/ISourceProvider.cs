@@ -1,7 +1,7 @@
 /*
- * ISourceProvider: the source SourceReader requires. No member of it is called in this code, so it
- * declares nothing yet.
+ * ISourceProvider: the source SourceReader requires; SourceReader takes its identity from it, so it
+ * is an IStyleSource and declares nothing more.
  */
-internal interface ISourceProvider
+internal interface ISourceProvider : IStyleSource
 {
 }

@@ -11,4 +11,11 @@ internal sealed class SourceReader : IdentifiedValue {
 
 		this.source = source;
 	}
+
+	/// <summary>
+	/// The identity of the held source.
+	/// </summary>
+	public override EncodedValue2 Identity() {
+		return source.Identity();
+	}
 }
