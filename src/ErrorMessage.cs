@@ -15,4 +15,27 @@ internal sealed class ErrorMessage : DisplayNamedObject
 		}
 		message = text;
 	}
+
+	public override string GetDisplayText()
+	{
+		return message;
+	}
+
+	/// <summary>
+	/// Written as a VisibleString: the text in ASCII.
+	/// </summary>
+	internal override void WriteTo(StreamWrapper3 output)
+	{
+		WriteElement(output, 0, (int)ValueKind.VisibleString, System.Text.Encoding.ASCII.GetBytes(message));
+	}
+
+	protected override bool IsEqualTo(EncodedValue2 other)
+	{
+		return message == ((ErrorMessage)other).message;
+	}
+
+	public override int GetKind()
+	{
+		return (int)ValueKind.VisibleString;
+	}
 }

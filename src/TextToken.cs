@@ -12,4 +12,23 @@ internal sealed class TextToken : DisplayNamedObject {
 
 		this.text = text;
 	}
+
+	public override string GetDisplayText() {
+		return text;
+	}
+
+	/// <summary>
+	/// Written as a BMPString: the text in UTF-16 big-endian.
+	/// </summary>
+	internal override void WriteTo(StreamWrapper3 output) {
+		WriteElement(output, 0, (int)ValueKind.BmpString, System.Text.Encoding.BigEndianUnicode.GetBytes(text));
+	}
+
+	protected override bool IsEqualTo(EncodedValue2 other) {
+		return text == ((TextToken)other).text;
+	}
+
+	public override int GetKind() {
+		return (int)ValueKind.BmpString;
+	}
 }

@@ -20,4 +20,6 @@ internal enum ValueKind
 	Ia5String = 22,
 	UtcTime = 23,
 	GeneralizedTime = 24,
+	VisibleString = 26,
+	BmpString = 30,
 }
