@@ -289,6 +289,14 @@ internal sealed class TaggedPairSequence : IdentifiedValue
 			attributes = (AttributeSet)items[2];
 		}
 	}
+
+	/// <summary>
+	/// SEQUENCE { identifier, [0] EXPLICIT value, attributes OPTIONAL }.
+	/// </summary>
+	public override EncodedValue2 Identity()
+	{
+		return NodeList.Of(identifier, new ContextValue(true, 0, value), attributes);
+	}
 }
 internal abstract class XmlElementFilterBase : XmlBackedNode
 {

@@ -98,6 +98,13 @@ internal sealed class ArgumentBinding : IdentifiedValue {
             bytes = parser.FromTagged((TaggedObject)(object)items[1], true);
         }
     }
+
+    /// <summary>
+    /// SEQUENCE { value, [0] EXPLICIT bytes OPTIONAL }.
+    /// </summary>
+    public override EncodedValue2 Identity() {
+        return NodeList.Of(value, bytes == null ? null : new ContextValue(true, 0, bytes));
+    }
 }
 
 internal sealed class Triple : IdentifiedValue {
