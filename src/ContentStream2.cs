@@ -191,7 +191,7 @@ internal partial class ContentStream2 : PropertyBag, IStreamSink
 			return new byte[0];
 		}
 		using (MemoryStream output = new MemoryStream(data.Length * 4))
-		using (System.IO.Compression.DeflateStream inflater = new System.IO.Compression.DeflateStream(new MemoryStream(data, 2, data.Length - 2), System.IO.Compression.CompressionMode.Decompress))
+		using (DecodingStream inflater = new DecodingStream(new MemoryStream(data, 2, data.Length - 2), CompressionDirection.Decompress, false))
 		{
 			inflater.CopyTo(output);
 			return output.ToArray();
