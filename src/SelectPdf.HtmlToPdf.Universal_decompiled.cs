@@ -56,21 +56,6 @@ internal abstract class ProtocolCodecBase : FilterBase, ICodec, IMatrixSource, C
 		Context = context;
 	}
 }
-internal sealed class StringMapEnumerable : IEnumerable
-{
-	private PropertyBag properties;
-
-	private XmlDocumentReader reader;
-
-	private Dictionary<string, string> entries = new Dictionary<string, string>();
-
-	public IEnumerator GetEnumerator()
-	{
-		// Enumerates the entries dictionary itself, so the items are its key/value pairs in the
-		// dictionary's own order.
-		return entries.GetEnumerator();
-	}
-}
 internal sealed partial class VertexIndexData : BoundBase
 {
 	internal VertexIndexData(float[] xValues, float[] yValues, int[] indices, byte[] data)

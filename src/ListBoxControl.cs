@@ -1,0 +1,232 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+internal partial class ListBoxControl : WidgetElement
+{
+	/// <summary>
+	/// A choice field read from a document.
+	/// </summary>
+	internal ListBoxControl(PropertyBag dictionary, PdfReader reader) : base(dictionary, reader)
+	{
+	}
+
+	/// <summary>
+	/// The export values of the options (/Opt, inherited): a plain string entry is its own export
+	/// value, an [export display] pair gives its first item.
+	/// </summary>
+	private List<string> GetOptionValues()
+	{
+		List<string> values = new List<string>();
+		ValueList options = PdfReader.Resolve(GetDictionary().GetInherited(GetReader(), "Opt", "Parent")) as ValueList;
+		if (options == null)
+			return values;
+		foreach (NodeValue option in options)
+		{
+			NodeValue item = PdfReader.Resolve(option);
+			ValueList pair = item as ValueList;
+			if (pair != null && pair.wre() > 0)
+				item = PdfReader.Resolve(pair[0]);
+			EncodedText text = item as EncodedText;
+			values.Add(text != null ? text.Decode() : string.Empty);
+		}
+		return values;
+	}
+
+	/// <summary>
+	/// The selected values (/V, inherited): one text or an array of texts.
+	/// </summary>
+	internal string[] alwn()
+	{
+		NodeValue value = PdfReader.Resolve(GetDictionary().GetInherited(GetReader(), "V", "Parent"));
+		List<string> selected = new List<string>();
+		ValueList list = value as ValueList;
+		if (list != null)
+		{
+			foreach (NodeValue item in list)
+			{
+				EncodedText text = PdfReader.Resolve(item) as EncodedText;
+				if (text != null)
+					selected.Add(text.Decode());
+			}
+		}
+		else if (value is EncodedText)
+		{
+			selected.Add(((EncodedText)value).Decode());
+		}
+		return selected.ToArray();
+	}
+
+	/// <summary>
+	/// The selected option indices: /I when present, else the options whose export value is
+	/// selected in /V.
+	/// </summary>
+	internal int[] pzn()
+	{
+		ValueList indices = PdfReader.Resolve(GetDictionary().Get("I")) as ValueList;
+		List<int> selected = new List<int>();
+		if (indices != null)
+		{
+			foreach (NodeValue item in indices)
+			{
+				NumericValue index = PdfReader.Resolve(item) as NumericValue;
+				if (index != null)
+					selected.Add(index.amib());
+			}
+			return selected.ToArray();
+		}
+		List<string> options = GetOptionValues();
+		foreach (string value in alwn())
+		{
+			int index = options.IndexOf(value);
+			if (index >= 0)
+				selected.Add(index);
+		}
+		return selected.ToArray();
+	}
+
+	/// <summary>
+	/// Selects the options at the indices: /I gets the sorted indices and /V their export values
+	/// (one text, or an array for several).
+	/// </summary>
+	internal void pzn(int[] indices)
+	{
+		List<string> options = GetOptionValues();
+		List<int> sorted = new List<int>(indices);
+		sorted.Sort();
+		ValueList values = new ValueList();
+		foreach (int index in sorted)
+		{
+			if (index >= 0 && index < options.Count)
+				values.wre(new EncodedText(options[index]));
+		}
+		GetDictionary().Set("I", new ValueList(sorted.ToArray()));
+		if (values.wre() == 1)
+			GetDictionary().Set("V", values[0]);
+		else
+			GetDictionary().Set("V", values);
+	}
+
+	/// <summary>
+	/// Selects the options with the given export values; values that match no option are skipped.
+	/// </summary>
+	internal void pzn(string[] values)
+	{
+		List<string> options = GetOptionValues();
+		List<int> indices = new List<int>();
+		foreach (string value in values)
+		{
+			int index = options.IndexOf(value);
+			if (index >= 0)
+				indices.Add(index);
+		}
+		pzn(indices.ToArray());
+	}
+
+	#region Properties
+
+	public BlockWrapper Values
+	{
+		get
+		{
+			return alwo();
+		}
+	}
+
+	public int[] SelectedIndex
+	{
+		get
+		{
+			return pzn();
+		}
+		// The index and value setters both pass through pzn overloads and report with the same ooi
+		// key.
+		set
+		{
+			pzn(value);
+			ooi(StringLookup.sfz(-1029599737));
+		}
+	}
+
+	public string[] SelectedValue
+	{
+		get
+		{
+			return alwn();
+		}
+		set
+		{
+			pzn(value);
+			ooi(StringLookup.sfz(-1029599737));
+		}
+	}
+
+	public BlockWrapper SelectedItem
+	{
+		// Builds a new wrapper on every read from the current SelectedIndex, skipping negative
+		// indices and any index at or past the value count. For example, with three values and the
+		// selection {-1, 1, 5}, only the item at index 1 is added.
+		get
+		{
+			var selection = new BlockWrapper(this);
+			foreach (int index in this.SelectedIndex)
+			{
+				if (index > -1
+					&& this.Values.acri() > 0
+					&& this.Values.acri() > index)
+				{
+					NamedReference item = this.Values[index];
+					selection.peb(item);
+				}
+			}
+			return selection;
+		}
+	}
+
+	public ColorValue BackColor
+	{
+		get
+		{
+			return aohl();
+		}
+		// Stores the color through zde. Unless the form's check returns true, it marks this
+		// element and its base with vgn and vgo. The ooi report always follows.
+		set
+		{
+			var color = value;
+			this.zde(color);
+			if (!base.Form.__na269fd58a01c0c7e2e961967())
+			{
+				this.vgn(true);
+				base.vgo(true);
+			}
+			ooi(StringLookup.sfz(-1029600955));
+		}
+	}
+
+	public ColorValue ForeColor
+	{
+		get
+		{
+			var color = this.zdd();
+			return color;
+		}
+		// Same steps as the BackColor setter, but no ooi report follows.
+		set
+		{
+			var color = value;
+			this.zdd(color);
+			if (!base.Form.__na269fd58a01c0c7e2e961967())
+			{
+				this.vgn(true);
+				base.vgo(true);
+			}
+		}
+	}
+
+	#endregion
+
+}
