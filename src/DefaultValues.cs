@@ -9,6 +9,11 @@ internal sealed class DefaultValues
 
 	internal static readonly DefaultValues Standard = new DefaultValues(PdfCompressionCode.Normal);
 
+	/// <summary>
+	/// The export options the public objects share: the library's own name as producer text.
+	/// </summary>
+	internal static readonly PdfExportOptions icw = new PdfExportOptions(typeof(DefaultValues).Assembly.GetName().Name, null, null, 0, 0, null);
+
 	internal readonly AssetIndex PageSize = new AssetIndex(595.28f, 841.89f);
 
 	internal readonly PdfCompressionCode Compression;

@@ -96,9 +96,9 @@ internal sealed class DeflateWriter
 		{
 			return;
 		}
-		CompressionLevel frameworkLevel = level == CompressionLevel2.None ? CompressionLevel.NoCompression
-			: level == CompressionLevel2.Best || level == CompressionLevel2.Default ? CompressionLevel.Optimal
-			: CompressionLevel.Fastest;
+		System.IO.Compression.CompressionLevel frameworkLevel = level == CompressionLevel2.None ? System.IO.Compression.CompressionLevel.NoCompression
+			: level == CompressionLevel2.Best || level == CompressionLevel2.Default ? System.IO.Compression.CompressionLevel.Optimal
+			: System.IO.Compression.CompressionLevel.Fastest;
 		if (zlibFormat)
 		{
 			// CMF 0x78 (deflate, 32 KB window); FLG carries the level hint and makes CMF*256+FLG a

@@ -287,6 +287,14 @@ internal abstract class DocumentRenderer : ColumnSpecBase
     }
 
     /// <summary>
+    /// The canvas elements are drawn on: the page object itself when it is one.
+    /// </summary>
+    internal IPdfCanvas GetCanvas()
+    {
+        return this as IPdfCanvas;
+    }
+
+    /// <summary>
     /// Pairs a string with a flag. The constructor stores both exactly as given, with no null
     /// check, so Text may be null.
     /// </summary>

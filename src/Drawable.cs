@@ -73,6 +73,14 @@ internal sealed partial class Drawable : IPdfCanvas
   }
   
   /// <summary>
+  /// The graphics engine of the drawable's content.
+  /// </summary>
+  internal TextLayoutEngine2 alcs()
+  {
+    return this.content.yrt();
+  }
+
+  /// <summary>
   /// The drawable is the canvas its elements are drawn on; the canvas size is the content size.
   /// </summary>
   internal IPdfCanvas GetCanvas()

@@ -125,6 +125,180 @@ internal sealed class LocaleVariants
 		return outputMode;
 	}
 
+	/// <summary>
+	/// The public document that owns the engine (what a conversion hands back).
+	/// </summary>
+	internal object agoe
+	{
+		get
+		{
+			return _owner;
+		}
+	}
+
+	private PdfDocument3 contentDocument;
+
+	private PdfDocument2 outputDocument;
+
+	/// <summary>
+	/// The structure elements opened for tagged content, and the errors of untagged elements.
+	/// </summary>
+	internal StructureTree _pdfStructures = new StructureTree();
+
+	/// <summary>
+	/// The catalog flags handed in by SetAccessibility.
+	/// </summary>
+	internal OptionFlags catalog;
+
+	private bool finalizeFlag;
+
+	private bool hasSignatures;
+
+	/// <summary>
+	/// Installs a parsed document whose objects the engine's generated document model is.
+	/// </summary>
+	internal void SetContentDocument(PdfDocument3 document)
+	{
+		contentDocument = document;
+	}
+
+	/// <summary>
+	/// Installs an imported document that the engine works on as its output.
+	/// </summary>
+	internal void SetOutputDocument(PdfDocument2 document)
+	{
+		outputDocument = document;
+	}
+
+	/// <summary>
+	/// Whether bookmarks and pages live in the imported output document.
+	/// </summary>
+	internal bool agqb()
+	{
+		return outputMode && outputDocument != null;
+	}
+
+	/// <summary>
+	/// The imported output document.
+	/// </summary>
+	internal PdfDocument2 aqan()
+	{
+		return outputDocument;
+	}
+
+	/// <summary>
+	/// The generated document model (its outlines); made on first use.
+	/// </summary>
+	internal PdfDocument3 aqam()
+	{
+		if (contentDocument == null)
+		{
+			contentDocument = new PdfDocument3();
+		}
+		return contentDocument;
+	}
+
+	/// <summary>
+	/// Gives a document without pages of its own the default page margins of its defaults.
+	/// </summary>
+	internal void ApplyDefaultLayout()
+	{
+		margins = new RectangleInset();
+	}
+
+	/// <summary>
+	/// Continues the numbering of structure elements after the highest id the pages tree keeps
+	/// (its /StructParents), so that new tagged content does not reuse an id.
+	/// </summary>
+	internal void SetMaxStructId(PropertyBag pages)
+	{
+		_pdfStructures.SetNextId(pages);
+	}
+
+	/// <summary>
+	/// Records whether the output document carries signature fields: such a document is saved
+	/// without rewriting its signed objects.
+	/// </summary>
+	internal void DetectSignatures()
+	{
+		PropertyBag root = outputDocument == null ? null : outputDocument.GetRoot();
+		PropertyBag form = root == null ? null : PdfReader.Resolve(root.Get("AcroForm")) as PropertyBag;
+		NumericValue flags = form == null ? null : PdfReader.Resolve(form.Get("SigFlags")) as NumericValue;
+		hasSignatures = flags != null && (flags.ToInt32() & 1) != 0;
+	}
+
+	internal bool HasSignatures()
+	{
+		return hasSignatures;
+	}
+
+	/// <summary>
+	/// Loads the structure tree (/StructTreeRoot) of the held document, so that new tagged content
+	/// continues it.
+	/// </summary>
+	internal void LoadStructureTree()
+	{
+		_pdfStructures.Load(outputDocument != null ? outputDocument.GetRoot() : contentDocument != null ? contentDocument.GetRoot() : null);
+	}
+
+	/// <summary>
+	/// Whether elements added to pages must be tagged: a PDF/A or PDF/UA level, or tagged
+	/// output asked for by the document model.
+	/// </summary>
+	internal bool IsCreateTaggedPdf()
+	{
+		return (contentDocument != null && contentDocument.UseTaggedPdf()) || _pdfStructures.IsTagged();
+	}
+
+	internal void SetFinalizeFlag(bool value)
+	{
+		finalizeFlag = value;
+	}
+
+	internal void SetAccessibility(OptionFlags flags)
+	{
+		catalog = flags;
+		_pdfStructures.SetTagged(flags != OptionFlags.None);
+	}
+
+	internal void BeginStructureElement(string type)
+	{
+		_pdfStructures.Begin(type);
+	}
+
+	internal void EndStructureElement()
+	{
+		_pdfStructures.End();
+	}
+
+	/// <summary>
+	/// Runs before an element is drawn on a page: waits for the pages still being produced.
+	/// </summary>
+	internal void aqbg()
+	{
+		ThrowIfClosed();
+		WaitForPending();
+	}
+
+	/// <summary>
+	/// The page tree over the engine's pages.
+	/// </summary>
+	internal GraphicsState GetPages()
+	{
+		return new GraphicsState(this);
+	}
+
+	internal GraphicsState GetPdfPages()
+	{
+		return GetPages();
+	}
+
+	/// <summary>
+	/// The engine's PDF of an HTML conversion, written out unchanged; its pages are loaded as
+	/// well, for their count and sizes, but their resources are not copied yet.
+	/// </summary>
+	internal byte[] PassThrough;
+
 	internal bool IsLocked()
 	{
 		return locked;
@@ -381,6 +555,11 @@ internal sealed class LocaleVariants
 			throw new ArgumentNullException(nameof(output));
 		}
 		ThrowIfClosed();
+		if (PassThrough != null)
+		{
+			output.Write(PassThrough, 0, PassThrough.Length);
+			return;
+		}
 		WriterState writer = new WriterState();
 		int catalog = writer.ReserveObject();
 		int tree = writer.ReserveObject();

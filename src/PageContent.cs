@@ -89,4 +89,55 @@ internal sealed class PageContent : ContentBase
 	{
 		rotation = ((degrees % 360) + 360) % 360;
 	}
+
+	/// <summary>
+	/// The header and footer templates set for this page alone (PdfPage.CustomHeader/Footer).
+	/// </summary>
+	internal TemplateOptions _customHeaderTemplate;
+
+	internal TemplateOptions _customFooterTemplate;
+
+	private ViewHost page;
+
+	/// <summary>
+	/// The page object of this page: a page dictionary kept in step with the page's size and
+	/// rotation; it is the canvas elements are drawn on.
+	/// </summary>
+	internal DocumentRenderer GetPage()
+	{
+		if (page == null)
+		{
+			page = new ViewHost();
+			page.Page = this;
+		}
+		page.GetRoot()["MediaBox"] = new ValueList(new float[] { 0, 0, Size.GetWidth(), Size.GetHeight() });
+		page.GetRoot()["Rotate"] = new NumericValue(rotation);
+		return page;
+	}
+
+	internal DocumentRenderer GetPageObject()
+	{
+		return GetPage();
+	}
+
+	/// <summary>
+	/// The page itself takes layout changes (orientation) while nothing is drawn on it.
+	/// </summary>
+	internal PageContent GetAlternateImpl()
+	{
+		return this;
+	}
+
+	/// <summary>
+	/// Turns the page so that it is wider than tall (landscape) or at least as tall as wide.
+	/// </summary>
+	internal void SetPageOrientation(OrientationValue orientation)
+	{
+		float w = Size.GetWidth();
+		float h = Size.GetHeight();
+		if ((orientation == OrientationValue.Landscape) != (w > h) && w != h)
+		{
+			Size = new AssetIndex(h, w);
+		}
+	}
 }

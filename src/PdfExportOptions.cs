@@ -49,6 +49,22 @@ internal sealed partial class PdfExportOptions
         public static Func<string, Exception> ErrorFactory;
 
         public static readonly PdfExportOptions.DefaultFactories Instance = new PdfExportOptions.DefaultFactories();
+
+        /// <summary>
+        /// The default error factory: an error with the given message.
+        /// </summary>
+        internal Exception zoo(string message)
+        {
+            return new InvalidOperationException(message);
+        }
+    }
+
+    /// <summary>
+    /// The producer text of documents made with these options.
+    /// </summary>
+    internal string zmm()
+    {
+        return primaryText;
     }
 
     internal PdfExportOptions(string primaryText, string secondaryText, string[] items, int firstLimit, int secondLimit, Func<string, Exception> errorFactory, FormatRule firstRule = null, FormatRule secondRule = null, FormatRule thirdRule = null, FormatRule fourthRule = null, Func<string> textProvider = null, Dictionary<ErrorCode, string> errorMessages = null, int level = 0, string css = "spdfdest", BackendKind backend = null, bool enabled = false, string tocClass = "product-toc")

@@ -275,6 +275,14 @@ internal sealed partial class TextLayoutEngine2
 		animation = document;
 	}
 
+	/// <summary>
+	/// Sets the document's default colour space, the one colours are given in.
+	/// </summary>
+	internal void pqj(ColorSpace space)
+	{
+		colorSpace = space;
+	}
+
 	#region private classes
 	/// <summary>
 	/// Key for glyphCache. Two keys are equal when x, y and styleKey all match, and because

@@ -6,8 +6,13 @@
 
 using System;
 
-internal sealed class ViewHost : DocumentRenderer
+internal sealed class ViewHost : DocumentRenderer, IPdfCanvas
 {
+    /// <summary>
+    /// The engine page this page object stands for, when it is one.
+    /// </summary>
+    internal PageContent Page;
+
     internal EnumerableList Model;
     private ContentResourceMap resources;
     internal bool isLoaded;
@@ -48,5 +53,18 @@ internal sealed class ViewHost : DocumentRenderer
     private void ammk()
     {
         GetRoot()["Type"] = new NormalizedString("Page");
+    }
+
+    /// <summary>
+    /// The page while it can still be laid out again: no content drawn on it yet; otherwise null.
+    /// </summary>
+    internal PageContent GetQueueWriter()
+    {
+        return Page != null && Page.Content.Length == 0 ? Page : null;
+    }
+
+    AssetIndex IPdfCanvas.pqk()
+    {
+        return Page != null ? Page.Size : __nc68e4691e7111ba64cb6abd2();
     }
 }

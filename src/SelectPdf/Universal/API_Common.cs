@@ -404,7 +404,7 @@ namespace SelectPdf.Universal
 		/// </summary>
 		internal PdfRenderingResult RenderElement(PdfPageElement element)
 		{
-			var document = Document;
+			var document = CanvasDocument;
 			if (document != null)
 				document.impl.aqbg();
 

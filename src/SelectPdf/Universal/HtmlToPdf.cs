@@ -410,6 +410,14 @@ namespace SelectPdf.Universal
             /// </summary>
             public static Converter<IndexedSource, FontEntry> cachedConverter;
             public static readonly ConverterCache Instance = new ConverterCache();
+
+            /// <summary>
+            /// A post parameter as the entry the converter settings keep for it.
+            /// </summary>
+            internal FontEntry ahbw(IndexedSource source)
+            {
+                return new FontEntry();
+            }
         }
     }
 }

@@ -14,7 +14,7 @@ namespace SelectPdf.Universal
 		/// <summary>
 		/// The document the canvas belongs to, or null.
 		/// </summary>
-		internal abstract PdfDocument Document { get; }
+		internal abstract PdfDocument CanvasDocument { get; }
 
 		/// <summary>
 		/// The page content or the template options behind the canvas.

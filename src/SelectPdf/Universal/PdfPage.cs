@@ -356,7 +356,7 @@ namespace SelectPdf.Universal {
         /// Gets the PDF document.
         /// </summary>
         /// <returns>The PDF document.</returns>
-        internal override PdfDocument Document { get {
+        internal override PdfDocument CanvasDocument { get {
             return GetDocument();
         } }
 

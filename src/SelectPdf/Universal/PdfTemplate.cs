@@ -35,7 +35,7 @@ namespace SelectPdf.Universal
         /// <summary>
         /// Reference to the pdf document.
         /// </summary>
-        internal override PdfDocument Document
+        internal override PdfDocument CanvasDocument
         {
             get
             {
