@@ -23,4 +23,34 @@ internal sealed partial class AnimationController : ColorSpaceBase, ColumnSpecBa
         amgy();
     }
     
+
+    /// <summary>
+    /// The defaults for componentCount components: the range 0 to 1 for each, and as alternate
+    /// the device space with as many components.
+    /// </summary>
+    private void amgy()
+    {
+        range = new double[componentCount * 2];
+        for (int i = 0; i < componentCount; i++)
+            range[2 * i + 1] = 1;
+        baseSpace = new RgbConverter(componentCount == 1 ? ColorSpace.GrayScale : componentCount == 4 ? ColorSpace.CMYK : ColorSpace.RGB);
+    }
+
+    /// <summary>
+    /// Runs before the stream is written: it takes the component count, the range, the alternate
+    /// space and the profile bytes.
+    /// </summary>
+    private void rku(object sender, ReportEventArgs e)
+    {
+        stream.lwx("N", (int)componentCount);
+        ValueList bounds = new ValueList();
+        foreach (double value in range)
+            bounds.Add(new NumericValue(value));
+        stream.lwx("Range", bounds);
+        RgbConverter device = baseSpace as RgbConverter;
+        if (device != null)
+            stream.lwx("Alternate", new NormalizedString(device.kgb()));
+        if (lookup != null)
+            stream.phb(lookup);
+    }
 }

@@ -42,4 +42,13 @@ internal abstract class AnimationInfo
 	internal sealed class FrameInfo
 	{
 	}
+
+	/// <summary>
+	/// Whether the document is edited and written back, so that its pages take part in writing
+	/// (a generated document writes its pages itself).
+	/// </summary>
+	internal virtual bool IsInteractive()
+	{
+		return false;
+	}
 }

@@ -39,4 +39,28 @@ internal sealed partial class BorderStyle2
 	{
 		return name;
 	}
+
+	/// <summary>
+	/// Sets the font resource name written after the '/'.
+	/// </summary>
+	internal void Append(string fontName)
+	{
+		name = fontName;
+	}
+
+	/// <summary>
+	/// Sets the font size.
+	/// </summary>
+	internal void Append(float size)
+	{
+		width = size;
+	}
+
+	/// <summary>
+	/// Sets the text colour.
+	/// </summary>
+	internal void Append(ColorValue textColor)
+	{
+		color = textColor;
+	}
 }

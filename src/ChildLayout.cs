@@ -32,4 +32,29 @@ internal sealed partial class ChildLayout : ContentResourceMap
 		}
 		acta(this.session);
 	}
+
+	/// <summary>
+	/// The page's annotation at the index.
+	/// </summary>
+	private Annotation acta(int index)
+	{
+		return session.alzw()[index];
+	}
+
+	/// <summary>
+	/// Adds an annotation to the collection and ties it to the page.
+	/// </summary>
+	private void __n3fa08d2975d3e0eea637a99b(Annotation annotation)
+	{
+		annotation.source = session;
+		GetItems().Add(annotation);
+	}
+
+	/// <summary>
+	/// Marks the collection as holding the annotations of the page.
+	/// </summary>
+	private void acta(PageSession page)
+	{
+		IsLoaded = acri() == page.alzw().Count;
+	}
 }

@@ -177,4 +177,17 @@ internal abstract class ControlBase2 : ColumnSpecBase, INotifyPropertyChanged
 	{
 		ooi(propertyName);
 	}
+
+	/// <summary>
+	/// The field flags (/Ff), as the text and list fields read them.
+	/// </summary>
+	internal FieldFlags GetFieldFlags()
+	{
+		return GetFlags();
+	}
+
+	internal void SetFieldFlags(FieldFlags flags)
+	{
+		SetFlags(flags);
+	}
 }

@@ -848,4 +848,20 @@ internal partial class WidgetElement : FormElement
                 SavedBounds = GetRotateRectangle(refill.GetBounds(), refill.GetPage().GetSize(), refill.GetPage().GetRotation());
         }
     }
+
+    /// <summary>
+    /// Whether the text is laid out with complex-script shaping; held in memory only, as PDF has
+    /// no entry for it.
+    /// </summary>
+    private bool complexScript;
+
+    internal bool GetComplexScript()
+    {
+        return complexScript;
+    }
+
+    internal void SetComplexScript(bool value)
+    {
+        complexScript = value;
+    }
 }

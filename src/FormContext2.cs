@@ -218,4 +218,40 @@ internal sealed partial class FormContext2 : Session
             _index = index;
         }
     }
+
+    /// <summary>
+    /// Whether a text field whose value is set keeps the values of its kids in step with it when
+    /// the field is written.
+    /// </summary>
+    internal bool AccumulateKidsValues;
+
+    /// <summary>
+    /// The fields of the form's XFA part by name (filled by whoever reads the XFA).
+    /// </summary>
+    internal Dictionary<string, NodeSettingsBase> XfaFields = new Dictionary<string, NodeSettingsBase>();
+
+    /// <summary>
+    /// Whether the form carries an XFA part, whose fields compute their values from scripts.
+    /// </summary>
+    internal bool IsAdvancedCalculations()
+    {
+        return _hasXfa;
+    }
+
+    /// <summary>
+    /// Whether the form names calculated fields (/CO).
+    /// </summary>
+    internal bool IsCustomCalculations()
+    {
+        return _hasCalculationOrder;
+    }
+
+    /// <summary>
+    /// The XFA field of the name; null when there is none.
+    /// </summary>
+    internal NodeSettingsBase GetField(string name)
+    {
+        NodeSettingsBase field;
+        return XfaFields.TryGetValue(name, out field) ? field : null;
+    }
 }

@@ -98,4 +98,19 @@ internal sealed partial class IntPair : RecordBase, IEquatable<IntPair>
         }
         return false;
     }
+
+    /// <summary>
+    /// Writes the base record's members and then both ints, as "name = value" separated by
+    /// commas; it always writes something.
+    /// </summary>
+    private bool PrintMembers(StringBuilder builder)
+    {
+        if (AppendMembers(builder))
+        {
+            builder.Append(", ");
+        }
+        builder.Append(nameof(first)).Append(" = ").Append(first);
+        builder.Append(", ").Append(nameof(second)).Append(" = ").Append(second);
+        return true;
+    }
 }

@@ -119,4 +119,62 @@ internal sealed partial class PageSession : DocumentRenderer
         ValueList box = PdfReader.ucc(GetRoot().GetInherited(reader, key, "Parent")) as ValueList;
         return box != null && box.wre() > 3 ? box.anod() : Rect.Empty;
     }
+
+    /// <summary>
+    /// The page dictionary.
+    /// </summary>
+    internal PropertyBag aiql()
+    {
+        return GetRoot();
+    }
+
+    /// <summary>
+    /// The document the page belongs to.
+    /// </summary>
+    internal AnimationInfo GetDocument()
+    {
+        return animation;
+    }
+
+    /// <summary>
+    /// The annotations of the page.
+    /// </summary>
+    internal List<Annotation> alzw()
+    {
+        return children;
+    }
+
+    /// <summary>
+    /// Runs before the page dictionary is written: each annotation of the page that /Annots does
+    /// not list yet is added to it.
+    /// </summary>
+    private void OnItemActivated(object sender, ReportEventArgs e)
+    {
+        IsProcessing = true;
+        ValueList annots = PdfReader.Resolve(GetRoot().Get("Annots")) as ValueList;
+        foreach (Annotation child in children)
+        {
+            PropertyBag dictionary = child.GetDictionary();
+            if (dictionary == null)
+                continue;
+            if (annots == null)
+            {
+                annots = new ValueList();
+                GetRoot().Set("Annots", annots);
+            }
+            bool listed = false;
+            foreach (NodeValue entry in annots)
+                listed |= ReferenceEquals(PdfReader.Resolve(entry), dictionary);
+            if (!listed)
+                annots.Add(dictionary);
+        }
+    }
+
+    /// <summary>
+    /// Runs after the page dictionary is written.
+    /// </summary>
+    private void OnItemDeactivated(object sender, ReportEventArgs e)
+    {
+        IsProcessing = false;
+    }
 }

@@ -584,4 +584,20 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
       isClosed = true;
       isLoaded = false;
    }
+
+   /// <summary>
+   /// The document's loaded form (its AcroForm).
+   /// </summary>
+   internal FormContext2 GetAcroForm()
+   {
+      return formContext;
+   }
+
+   /// <summary>
+   /// A loaded document is written back unless it was opened read-only.
+   /// </summary>
+   internal override bool IsInteractive()
+   {
+      return !isReadOnly;
+   }
 }

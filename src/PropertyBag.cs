@@ -370,4 +370,11 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     internal void AddDeactivatedHandler(ItemActivatedHandler handler) {
         secondaryHandler += handler;
     }
+
+    /// <summary>
+    /// Adds a handler to the primary handler slot (the one a change of the dictionary reports to).
+    /// </summary>
+    internal void Subscribe(ItemActivatedHandler handler) {
+        primaryHandler += handler;
+    }
 }

@@ -8,6 +8,8 @@
  * may also reformat the value and start field calculations.
  */
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -45,7 +47,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 			{
 				// A kid that does not resolve to a dictionary gives a null kidDictionary, which is
 				// still wrapped.
-				PropertyBag kidDictionary = reader.Resolve(kids[i]) as PropertyBag;
+				PropertyBag kidDictionary = PdfReader.Resolve(kids[i]) as PropertyBag;
 				// Passing i keeps each entry's index equal to its kid's position, so items[i]
 				// matches kids[i].
 				ItemEntry item = new ItemEntry(this, i, kidDictionary);
@@ -103,14 +105,14 @@ internal sealed partial class TextBoxControl : WidgetElement
 				// The entry may be stored as a string or as a name, so both forms are tried. A
 				// value of any other type leaves daValue empty, and the cached colour is returned
 				// unchanged.
-				EncodedText daString = GetReader().Resolve(widget.Get(StringLookup.Get(-1029333718))) as EncodedText;
+				EncodedText daString = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029333718))) as EncodedText;
 				if (daString != null)
 				{
 					daValue = daString.GetValue();
 				}
 				else
 				{
-					NormalizedString daName = GetReader().Resolve(widget.Get(StringLookup.Get(-1029333718))) as NormalizedString;
+					NormalizedString daName = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029333718))) as NormalizedString;
 					if (daName != null)
 					{
 						daValue = daName.ToString();
@@ -148,7 +150,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 			float daFontSize = 0f;
 			// If the form has no -1029361692 dictionary, both branches below are skipped and
 			// fontName stays null, so the fallback that uses the Font property is taken.
-			PropertyBag resources = GetReader().Resolve(Form.GetAcroForm().Get(StringLookup.Get(-1029361692))) as PropertyBag;
+			PropertyBag resources = PdfReader.Resolve(Form.GetAcroForm().Get(StringLookup.Get(-1029361692))) as PropertyBag;
 
 			// The first branch parses the widget's own entry. The else-if parses the field
 			// dictionary's entry when only the field has one. Both take the font name and size
@@ -223,7 +225,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 				{
 					for (int i = 0; i < kids.Size(); i++)
 					{
-						(GetReader().Resolve(kids[i]) as PropertyBag).Set(StringLookup.Get(-1029333718), new EncodedText(appearance.ToString()));
+						(PdfReader.Resolve(kids[i]) as PropertyBag).Set(StringLookup.Get(-1029333718), new EncodedText(appearance.ToString()));
 					}
 				}
 				else
@@ -285,9 +287,9 @@ internal sealed partial class TextBoxControl : WidgetElement
 			// enum's integer.
 			if (GetDictionary().ContainsKey(StringLookup.Get(-1029351516)))
 			{
-				ValueList currentAnnots = GetReader().Resolve(GetDictionary().Get(StringLookup.Get(-1029351516))) as ValueList;
+				ValueList currentAnnots = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029351516))) as ValueList;
 				for (int i = 0; i < currentAnnots.Size(); i++)
-					(PdfReader.ResolveObject(currentAnnots[i]) as PropertyBag).Put(StringLookup.Get(-1029426333), new NumericValue((int)value));
+					(GetReader().ResolveObject(currentAnnots[i]) as PropertyBag).Put(StringLookup.Get(-1029426333), new NumericValue((int)value));
 			}
 			else
 				this.ResolveWidget(GetDictionary(), GetReader()).Put(StringLookup.Get(-1029426333), new NumericValue((int)value));
@@ -311,7 +313,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 
 			if (widget.ContainsKey(StringLookup.Get(-1029438748)))
 			{
-				NormalizedString pdfName = GetReader().Resolve(widget.Get(StringLookup.Get(-1029438748))) as NormalizedString;
+				NormalizedString pdfName = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029438748))) as NormalizedString;
 				mode = GetHighlightMode(pdfName);
 			}
 
@@ -341,7 +343,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 			ItemWrapper currentValue = GetDictionary().Get(StringLookup.Get(-1029429632)) as ItemWrapper;
 			if (currentValue != null)
 			{
-				NodeValue resolved = PdfReader.ResolveObject(currentValue);
+				NodeValue resolved = GetReader().ResolveObject(currentValue);
 				if (resolved is ContentStream2)
 				{
 					// A value stored as a stream is decoded and read as UTF-8.
@@ -445,7 +447,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 				}
 
 				PropertyBag widget = this.ResolveWidget(GetDictionary(), GetReader());
-				GetReader().Resolve(widget.Get(StringLookup.Get(-1029333725)));
+				PdfReader.Resolve(widget.Get(StringLookup.Get(-1029333725)));
 
 				SetNeedsAppearance(true);
 
@@ -469,11 +471,11 @@ internal sealed partial class TextBoxControl : WidgetElement
 				// removed. RunCalculations runs only when advanced and custom calculations are
 				// both on and a field is found.
 				string name = Name.Replace(StringLookup.Get(-1029362619), string.Empty);
-				NodeSettingsBase field = form.GetField(name);
+				NodeSettingsBase @field = form.GetField(name);
 
-				if (field != null)
+				if (@field != null)
 				{
-					RunCalculations(field);
+					RunCalculations(@field);
 				}
 			}
 
@@ -684,7 +686,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 			int length = value;
 			// Written to the field dictionary without any range check, so 0 or a negative number
 			// is stored as given.
-			GetDictionary().Set(StringLookup.Get(-1029580242), length);
+			GetDictionary().Set(StringLookup.Get(-1029580242), new NumericValue(length));
 			SetModified(StringLookup.Get(-1029580195));
 			SetNeedsAppearance(true);
 		}
@@ -856,5 +858,202 @@ internal sealed partial class TextBoxControl : WidgetElement
 	{
 		MarkModified(true);
 		ooi(propertyName);
+	}
+
+	/// <summary>
+	/// Whether the Text setter leaves the value as given instead of formatting it by the field's
+	/// format action.
+	/// </summary>
+	internal bool DisableAutoFormat;
+
+	/// <summary>
+	/// Marks whether the field's appearance has to be built again; a field that needs one also
+	/// asks the form to have viewers build the appearances.
+	/// </summary>
+	private void SetNeedsAppearance(bool needsAppearance)
+	{
+		SetDirtyFlag(needsAppearance);
+		if (needsAppearance && Form != null)
+		{
+			Form.SetNeedAppearances(true);
+		}
+	}
+
+	/// <summary>
+	/// Runs before the field dictionary is written: each kid that holds a value of its own takes
+	/// the field's value.
+	/// </summary>
+	private void OnItemActivated(object sender, ReportEventArgs e)
+	{
+		string key = StringLookup.Get(-1029429632);
+		NodeValue value = GetDictionary().Get(key);
+		for (int i = 0; value != null && i < Items.Count(); i++)
+		{
+			PropertyBag kid = Items[i].GetDictionary();
+			if (kid != null && kid.ContainsKey(key))
+			{
+				kid.Put(key, value);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Marks a field of the form's XFA part as changed, so that its value is computed again.
+	/// </summary>
+	private void RunCalculations(NodeSettingsBase field)
+	{
+		field.isDirty = true;
+	}
+
+	/// <summary>
+	/// The background colour (the widget's appearance characteristics); transparent when there
+	/// is none.
+	/// </summary>
+	private ColorValue GetBackColor()
+	{
+		PropertyBag characteristics = PdfReader.Resolve(ResolveWidget(GetDictionary(), GetReader()).Get(StringLookup.Get(-1029333725))) as PropertyBag;
+		ValueList components = characteristics == null ? null : PdfReader.Resolve(characteristics.Get(StringLookup.Get(-1029599148))) as ValueList;
+		List<float> values = new List<float>();
+		for (int i = 0; components != null && i < components.Count(); i++)
+		{
+			NumericValue number = PdfReader.Resolve(components[i]) as NumericValue;
+			values.Add(number == null ? 0f : number.amic());
+		}
+		return ToColor(values, new ColorValue(NodeKey.Transparent()));
+	}
+
+	private void SetBackColor(ColorValue value)
+	{
+		PropertyBag widget = ResolveWidget(GetDictionary(), GetReader());
+		PropertyBag characteristics = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029333725))) as PropertyBag;
+		if (characteristics == null)
+		{
+			characteristics = new PropertyBag();
+			widget.Set(StringLookup.Get(-1029333725), characteristics);
+		}
+		characteristics.Set(StringLookup.Get(-1029599148), value.aijd());
+	}
+
+	/// <summary>
+	/// The text colour a default appearance string sets (its last g, rg or k operator); the colour
+	/// parsed before when it sets none.
+	/// </summary>
+	private ColorValue ParseAppearance(string appearance)
+	{
+		ColorValue color = foreColor;
+		List<float> operands = new List<float>();
+		foreach (string token in appearance.Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
+		{
+			float number;
+			if (float.TryParse(token, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+			{
+				operands.Add(number);
+				continue;
+			}
+			if (token == "g" || token == "rg" || token == "k")
+			{
+				int count = token == "g" ? 1 : token == "rg" ? 3 : 4;
+				if (operands.Count >= count)
+				{
+					color = ToColor(operands.GetRange(operands.Count - count, count), color);
+				}
+			}
+			operands.Clear();
+		}
+		return color;
+	}
+
+	/// <summary>
+	/// The font resource name and size a default appearance string sets ("/Helv 12 Tf"); null and
+	/// 0 when it has no Tf operator.
+	/// </summary>
+	private string ParseAppearance(string appearance, out float fontSize)
+	{
+		string fontName = null;
+		fontSize = 0f;
+		string[] tokens = appearance.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		for (int i = 2; i < tokens.Length; i++)
+		{
+			float size;
+			if (tokens[i] == "Tf" && tokens[i - 2].StartsWith("/") && float.TryParse(tokens[i - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out size))
+			{
+				fontName = tokens[i - 2].Substring(1);
+				fontSize = size;
+			}
+		}
+		return fontName;
+	}
+
+	/// <summary>
+	/// A colour from PDF components: one gray level, red, green and blue, or cyan, magenta,
+	/// yellow and black (all 0..1); the fallback for any other count.
+	/// </summary>
+	private static ColorValue ToColor(List<float> c, ColorValue fallback)
+	{
+		switch (c.Count)
+		{
+			case 1: return new ColorValue(c[0]);
+			case 3: return new ColorValue(ToByte(c[0]), ToByte(c[1]), ToByte(c[2]));
+			case 4: return new ColorValue(c[0], c[1], c[2], c[3]);
+			default: return fallback;
+		}
+	}
+
+	private static byte ToByte(float component)
+	{
+		return (byte)Math.Round(Math.Max(0f, Math.Min(1f, component)) * 255f);
+	}
+
+	/// <summary>
+	/// The value as the field's format action shows it: a number put through AFNumber_Format or
+	/// AFPercent_Format in the JavaScript of the format entry of the field's additional actions
+	/// (looked up through the parent fields when inherit is set). applied is false, and formatted
+	/// the value, when there is no such action or the value is not a number.
+	/// </summary>
+	private void ApplyAutoFormat(string value, bool inherit, out string formatted, out bool applied)
+	{
+		formatted = value;
+		applied = false;
+		PropertyBag actions = FormElement.GetInheritedValue(GetDictionary(), GetReader(), StringLookup.Get(-1029666617), inherit) as PropertyBag;
+		PropertyBag format = actions == null ? null : PdfReader.Resolve(actions.Get("F")) as PropertyBag;
+		NodeValue script = format == null ? null : PdfReader.Resolve(format.Get("JS"));
+		string js = script is EncodedText ? ((EncodedText)script).GetValue() : script is ContentStream2 ? Encoding.UTF8.GetString(((ContentStream2)script).GetDecodedBytes()) : null;
+		Match call = js == null ? Match.Empty : Regex.Match(js, @"AF(Number|Percent)_Format\(([^)]*)\)");
+		double number;
+		if (!call.Success || !double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+		{
+			return;
+		}
+		string[] args = call.Groups[2].Value.Split(',');
+		bool percent = call.Groups[1].Value == "Percent";
+		int decimals = IntArgument(args, 0), separators = IntArgument(args, 1);
+		NumberFormatInfo numberFormat = new NumberFormatInfo();
+		numberFormat.NumberDecimalSeparator = separators >= 2 ? "," : ".";
+		numberFormat.NumberGroupSeparator = separators == 0 ? "," : separators == 2 ? "." : string.Empty;
+		string text = Math.Abs(percent ? number * 100 : number).ToString("N" + decimals, numberFormat);
+		if (percent)
+		{
+			text += "%";
+		}
+		else if (args.Length > 4)
+		{
+			string currency = args[4].Trim().Trim('"', '\'');
+			text = args.Length > 5 && args[5].Trim() == "false" ? text + currency : currency + text;
+		}
+		if (number < 0)
+		{
+			text = !percent && IntArgument(args, 2) >= 2 ? "(" + text + ")" : "-" + text;
+		}
+		formatted = text;
+		applied = true;
+	}
+
+	/// <summary>
+	/// The whole-number argument at the index of a format call; 0 when missing.
+	/// </summary>
+	private static int IntArgument(string[] args, int index)
+	{
+		int number;
+		return index < args.Length && int.TryParse(args[index].Trim(), out number) ? number : 0;
 	}
 }

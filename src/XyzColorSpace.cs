@@ -21,4 +21,14 @@ internal sealed class XyzColorSpace : ColorSpaceBase, ColumnSpecBase
     {
         aolt();
     }
+
+    /// <summary>
+    /// The defaults of the other entries: black point 0 0 0, gamma 1 1 1 and the identity matrix.
+    /// </summary>
+    private void aolt()
+    {
+        firstValues = new double[] { 0, 0, 0 };
+        secondValues = new double[] { 1, 1, 1 };
+        thirdValues = new double[] { 1, 0, 0, 0, 1, 0, 0, 0, 1 };
+    }
 }
