@@ -51,7 +51,7 @@ internal sealed partial class ChildLayout : ContentResourceMap
 	}
 
 	/// <summary>
-	/// Marks the collection as holding the annotations of the page.
+	/// Marks the collection loaded when it holds every annotation of the page.
 	/// </summary>
 	private void acta(PageSession page)
 	{

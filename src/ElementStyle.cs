@@ -64,4 +64,46 @@ internal sealed partial class ElementStyle : cxa
         styleName = this.Parse(properties);
         this.Parse(properties as ContentStream2);
     }
+
+    /// <summary>
+    /// Reads the sample grid: for each input (one count per entry of values), the range of sample
+    /// indices it is mapped onto, from the pairs of appearance when it has one per input, else 0
+    /// to the count less one. Gives the name of the filter the samples are stored with; null when
+    /// they are stored as they are.
+    /// </summary>
+    private string Parse(PropertyBag dictionary)
+    {
+        int inputs = values == null ? 0 : values.Count();
+        bool encoded = appearance != null && appearance.Count() >= 2 * inputs;
+        ranges = new int[inputs][];
+        for (int i = 0; i < inputs; i++)
+        {
+            ranges[i] = encoded ? new int[] { Whole(appearance, 2 * i), Whole(appearance, 2 * i + 1) } : new int[] { 0, Whole(values, i) - 1 };
+        }
+        NormalizedString filter = dictionary == null ? null : PdfReader.ucc(dictionary.lwx("Filter")) as NormalizedString;
+        return filter == null ? null : filter.nxf();
+    }
+
+    /// <summary>
+    /// Reads the sample data: offset becomes its length in bytes and selection the number of
+    /// samples it holds at widthValue bits each. A dictionary that is not a stream has none.
+    /// </summary>
+    private void Parse(ContentStream2 stream)
+    {
+        if (stream == null)
+        {
+            return;
+        }
+        offset = stream.GetDecodedBytes().Length;
+        selection = widthValue > 0 ? offset * 8 / widthValue : 0;
+    }
+
+    /// <summary>
+    /// The number at the index of the array as a whole number; 0 when it is not a number.
+    /// </summary>
+    private static int Whole(ValueList list, int index)
+    {
+        NumericValue number = PdfReader.ucc(list[index]) as NumericValue;
+        return number == null ? 0 : (int)number.amic();
+    }
 }
