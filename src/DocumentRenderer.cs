@@ -287,6 +287,33 @@ internal abstract class DocumentRenderer : ColumnSpecBase
     }
 
     /// <summary>
+    /// The page size (see __nc68e4691e7111ba64cb6abd2).
+    /// </summary>
+    internal AssetIndex GetSize()
+    {
+        return __nc68e4691e7111ba64cb6abd2();
+    }
+
+    /// <summary>
+    /// The page dictionary.
+    /// </summary>
+    internal PropertyBag GetDictionary()
+    {
+        return GetRoot();
+    }
+
+    /// <summary>
+    /// The page's /Rotate (inherited through the page tree) as a quarter turn; a negative angle
+    /// turns the other way, so -90 is RotateAngle270.
+    /// </summary>
+    internal RotateAngle GetRotation()
+    {
+        NumericValue rotate = PdfReader.ucc(GetRoot().GetInherited(null, "Rotate", "Parent")) as NumericValue;
+        int quarters = rotate == null ? 0 : rotate.amib() / 90 % 4;
+        return (RotateAngle)(quarters < 0 ? quarters + 4 : quarters);
+    }
+
+    /// <summary>
     /// Pairs a string with a flag. The constructor stores both exactly as given, with no null
     /// check, so Text may be null.
     /// </summary>

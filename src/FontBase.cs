@@ -133,4 +133,12 @@ internal abstract class FontBase : ColumnSpecBase
 	{
 		return (FontBase)MemberwiseClone();
 	}
+
+	/// <summary>
+	/// The size a default-appearance string sets the font at.
+	/// </summary>
+	internal float GetAppearanceData()
+	{
+		return GetSize();
+	}
 }

@@ -105,7 +105,7 @@ internal partial class WidgetElement : FormElement
                 PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
                 pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
 
-                PropertyBag actDict = GetReader().Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
+                PropertyBag actDict = PdfReader.Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
                 actDict.Set(StringLookup.Get(-1029433035), (ColumnSpecBase)mouseEnterAction);
                 pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
                 SetDirtyFlag(true);
@@ -138,7 +138,7 @@ internal partial class WidgetElement : FormElement
                 PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
                 pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
 
-                PropertyBag actDict = GetReader().Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
+                PropertyBag actDict = PdfReader.Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
                 actDict.Set(StringLookup.Get(-1029424492), (ColumnSpecBase)mouseUpAction);
                 pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
                 SetDirtyFlag(true);
@@ -166,7 +166,7 @@ internal partial class WidgetElement : FormElement
                 PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
                 pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
 
-                PropertyBag actDict = GetReader().Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
+                PropertyBag actDict = PdfReader.Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
                 actDict.Set(StringLookup.Get(-1029432553), (ColumnSpecBase)mouseDownAction);
                 pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
                 SetDirtyFlag(true);
@@ -194,7 +194,7 @@ internal partial class WidgetElement : FormElement
                 PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
                 pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
 
-                PropertyBag actDict = GetReader().Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
+                PropertyBag actDict = PdfReader.Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
                 actDict.Set(StringLookup.Get(-1029429854), (ColumnSpecBase)mouseLeaveAction);
                 pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
                 SetDirtyFlag(true);
@@ -226,7 +226,7 @@ internal partial class WidgetElement : FormElement
                 PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
                 pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
 
-                PropertyBag actDict = GetReader().Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
+                PropertyBag actDict = PdfReader.Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
                 actDict.Set(StringLookup.Get(-1029596308), (ColumnSpecBase)gotFocusAction);
                 pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
                 SetDirtyFlag(true);
@@ -254,7 +254,7 @@ internal partial class WidgetElement : FormElement
                 PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
                 pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
 
-                PropertyBag actDict = GetReader().Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
+                PropertyBag actDict = PdfReader.Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
                 actDict.Set(StringLookup.Get(-1029596521), (ColumnSpecBase)lostFocusAction);
                 pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
                 SetDirtyFlag(true);
@@ -496,7 +496,7 @@ internal partial class WidgetElement : FormElement
             {
                 // The nested entry may be indirect, so it is resolved before its colour array is
                 // read.
-                PropertyBag NDic = GetReader().Resolve(apDic.Get(StringLookup.Get(-1029333725))) as PropertyBag;
+                PropertyBag NDic = PdfReader.Resolve(apDic.Get(StringLookup.Get(-1029333725))) as PropertyBag;
                 ValueList ar;
                 if (NDic.ContainsKey(StringLookup.Get(-1029666697)))
                 {
@@ -574,9 +574,9 @@ internal partial class WidgetElement : FormElement
                 // merged dictionary when the widget copy does not resolve to text.
                 if (asd.ContainsKey(StringLookup.Get(-1029333718)) || GetMergedDictionary().ContainsKey(StringLookup.Get(-1029333718)))
                 {
-                    appDit = GetReader().Resolve(asd.Get(StringLookup.Get(-1029333718))) as EncodedText;
+                    appDit = PdfReader.Resolve(asd.Get(StringLookup.Get(-1029333718))) as EncodedText;
                     if (appDit == null)
-                        appDit = GetReader().Resolve(GetMergedDictionary().Get(StringLookup.Get(-1029333718))) as EncodedText;
+                        appDit = PdfReader.Resolve(GetMergedDictionary().Get(StringLookup.Get(-1029333718))) as EncodedText;
 
                     bool isNotImported = false;
                     string oldFont = null;
@@ -798,7 +798,7 @@ internal partial class WidgetElement : FormElement
             // from the page size and rotation.
             if (refill.Page != null)
             {
-                if (refill.Page.GetRotation() != PageRotation.Normal)
+                if (refill.Page.GetRotation() != RotateAngle.RotateAngle0)
                     SavedBounds = GetRotateRectangle(refill.Bounds, refill.Page.GetSize(), refill.Page.GetRotation());
             }
         }
@@ -844,8 +844,460 @@ internal partial class WidgetElement : FormElement
 
             // Same rotated-page correction as the widget constructor, using the record's own
             // bounds and page.
-            if (refill.GetPage() != null && refill.GetPage().GetRotation() != PageRotation.Normal)
+            if (refill.GetPage() != null && refill.GetPage().GetRotation() != RotateAngle.RotateAngle0)
                 SavedBounds = GetRotateRectangle(refill.GetBounds(), refill.GetPage().GetSize(), refill.GetPage().GetRotation());
         }
+    }
+
+    /// <summary>
+    /// Index of the kid widget shown as this field's state; see DefaultIndex.
+    /// </summary>
+    private int defaultIndex;
+
+    /// <summary>
+    /// A binding for one of the field's widgets: its position among the kids (-1 when it is not a
+    /// kid) and its dictionary.
+    /// </summary>
+    internal override BindingRecord CreateRenderer(PropertyBag properties)
+    {
+        ValueList kids = GetKids();
+        int position = -1;
+        for (int i = 0; kids != null && i < kids.wre() && position < 0; i++)
+            if (ReferenceEquals(PdfReader.Resolve(kids[i]), properties))
+                position = i;
+        return new BindingRecord(this, position, properties);
+    }
+
+    /// <summary>
+    /// Puts the field back to its default value: /V becomes the (inherited) /DV, or is removed
+    /// when there is none.
+    /// </summary>
+    internal override void ResetState()
+    {
+        NodeValue defaultValue = GetInheritedValue(GetFieldDictionary(), GetReader(), "DV", true);
+        if (defaultValue != null)
+            GetFieldDictionary().Set(StringLookup.Get(-1029429632), defaultValue);
+        else
+            GetFieldDictionary().lwy(StringLookup.Get(-1029429632));
+        SetDirtyFlag(true);
+    }
+
+    /// <summary>
+    /// The action the additional actions (/AA) of the widget, else of the merged field dictionary,
+    /// hold for the trigger; while MouseUp is read, the widget's own action (/A), which runs on
+    /// mouse up, stands in for a missing one. Null when there is none.
+    /// </summary>
+    internal ElementBase GetMergedAction(string trigger)
+    {
+        PropertyBag widget = GetWidgetDictionary(GetMergedDictionary(), GetReader());
+        foreach (PropertyBag owner in new PropertyBag[] { widget, GetMergedDictionary() })
+        {
+            PropertyBag actions = PdfReader.Resolve(owner.Get(StringLookup.Get(-1029666617))) as PropertyBag;
+            PropertyBag action = actions == null ? null : PdfReader.Resolve(actions.Get(trigger)) as PropertyBag;
+            if (action == null && readingMouseUp)
+                action = PdfReader.Resolve(owner.Get("A")) as PropertyBag;
+            if (action != null)
+                return new LoadedAction(action);
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// The widget's cached style, whose actions the event setters start the action list from.
+    /// </summary>
+    internal WidgetStyle GetOwnerDocument()
+    {
+        return widgetStyle;
+    }
+
+    /// <summary>
+    /// The stored rectangle (/Rect) of the field, else of its widget, with the corners in order;
+    /// Rect.Empty when neither has one.
+    /// </summary>
+    internal Rect GetRectangle(PropertyBag field, PdfReader reader)
+    {
+        ValueList box = PdfReader.Resolve(field.Get(StringLookup.Get(-1029347113))) as ValueList;
+        if (box == null)
+            box = PdfReader.Resolve(GetWidgetDictionary(field, reader).Get(StringLookup.Get(-1029347113))) as ValueList;
+        return box != null && box.wre() > 3 ? box.anod() : Rect.Empty;
+    }
+
+    internal BorderStyle3 GetBorderStyle()
+    {
+        return ReadBorderStyle(GetWidgetDictionary(GetMergedDictionary(), GetReader()));
+    }
+
+    /// <summary>
+    /// Stores the style as the name /BS /S of the widget: S, D, B, I or U (Dot is written as
+    /// dashed).
+    /// </summary>
+    internal void SetBorderStyle(BorderStyle3 style)
+    {
+        GetBorderDictionary().SetValue("S", "SDBIUD"[(int)style].ToString());
+        ((ControlBase2)this).Form?.SetModified(true);
+    }
+
+    /// <summary>
+    /// Copies the stored border style and width into the cached style and has the appearance
+    /// rebuilt.
+    /// </summary>
+    internal void UpdateWidget()
+    {
+        widgetStyle.WidgetBorder.ydm(GetBorderStyle());
+        widgetStyle.WidgetBorder.ydm(GetBorderWidth());
+        Refresh(true);
+    }
+
+    /// <summary>
+    /// After a change of the look, the form asks viewers to rebuild the appearances
+    /// (/NeedAppearances) and the field is marked changed.
+    /// </summary>
+    internal void Refresh(bool appearanceChanged)
+    {
+        if (!appearanceChanged)
+            return;
+        ((ControlBase2)this).Form?.SetNeedAppearances(true);
+        SetDirtyFlag(true);
+    }
+
+    /// <summary>
+    /// The colour of a PDF colour array: no items is transparent, one a gray level, three RGB and
+    /// four CMYK components.
+    /// </summary>
+    internal static ColorValue GetPdfColor(ValueList array)
+    {
+        float[] components = new float[array.wre()];
+        for (int i = 0; i < components.Length; i++)
+        {
+            NumericValue number = PdfReader.Resolve(array[i]) as NumericValue;
+            components[i] = number == null ? 0f : number.amic();
+        }
+        return ToColor(components);
+    }
+
+    private static ColorValue ToColor(float[] c)
+    {
+        switch (c == null ? 0 : c.Length)
+        {
+            case 1:
+                return new ColorValue(c[0]);
+            case 3:
+                return new ColorValue((byte)Math.Round(c[0] * 255f), (byte)Math.Round(c[1] * 255f), (byte)Math.Round(c[2] * 255f));
+            case 4:
+                return new ColorValue(c[0], c[1], c[2], c[3]);
+            default:
+                return new ColorValue(NodeKey.Transparent());
+        }
+    }
+
+    /// <summary>
+    /// Stores the border colour (/MK /BC) as RGB components.
+    /// </summary>
+    internal void SetBorderColor(ColorValue color)
+    {
+        GetCharacteristics().Set(StringLookup.Get(-1029666697), color.aijd());
+    }
+
+    internal float GetBorderWidth()
+    {
+        return ReadBorderWidth(GetWidgetDictionary(GetMergedDictionary(), GetReader()));
+    }
+
+    /// <summary>
+    /// Stores the width as /BS /W of the widget.
+    /// </summary>
+    internal void SetBorderWidth(float width)
+    {
+        GetBorderDictionary().Set("W", new NumericValue(width));
+        ((ControlBase2)this).Form?.SetModified(true);
+    }
+
+    /// <summary>
+    /// The font a default-appearance string ("/Name size Tf ...") sets. A name the form's default
+    /// resources (/DR /Font) hold gives the standard font its /BaseFont names (family, bold,
+    /// italic) and sets isNotImported; any other name gives Helvetica and is returned as oldFont,
+    /// for the caller to rename in the string.
+    /// </summary>
+    internal FontBase GetFontData(string appearance, out bool isNotImported, out string oldFont)
+    {
+        string[] tokens = appearance.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+        int tf = Array.LastIndexOf(tokens, "Tf");
+        string name = tf >= 2 ? tokens[tf - 2].TrimStart('/') : null;
+        float size = tf >= 1 ? ReadNumber(tokens[tf - 1]) : 0f;
+        Session form = Form;
+        PropertyBag resources = form == null ? null : PdfReader.Resolve(form.GetDictionary().Get("DR")) as PropertyBag;
+        PropertyBag fonts = resources == null ? null : PdfReader.Resolve(resources.Get("Font")) as PropertyBag;
+        PropertyBag font = fonts == null || name == null ? null : PdfReader.Resolve(fonts.Get(name)) as PropertyBag;
+        NormalizedString baseFont = font == null ? null : PdfReader.Resolve(font.Get("BaseFont")) as NormalizedString;
+        isNotImported = baseFont != null;
+        oldFont = isNotImported ? null : name;
+        string family = baseFont == null ? string.Empty : baseFont.GetText();
+        FontStyleFlags style = (family.Contains("Bold") ? FontStyleFlags.Bold : FontStyleFlags.Regular) | (family.Contains("Italic") || family.Contains("Oblique") ? FontStyleFlags.Italic : FontStyleFlags.Regular);
+        FontFamilyName standard = family.StartsWith("Courier") ? FontFamilyName.Courier : family.StartsWith("Times") ? FontFamilyName.TimesRoman : family.StartsWith("Symbol") ? FontFamilyName.Symbol : family.StartsWith("ZapfDingbats") ? FontFamilyName.ZapfDingbats : FontFamilyName.Helvetica;
+        return new TextLayoutEngine(standard, size, style);
+    }
+
+    /// <summary>
+    /// The text colour the default-appearance string (/DA) sets.
+    /// </summary>
+    internal ColorValue GetBorderData()
+    {
+        return zdd();
+    }
+
+    internal int GetDefaultValue()
+    {
+        return defaultIndex;
+    }
+
+    internal void SetDefaultValue(int index)
+    {
+        defaultIndex = index;
+    }
+
+    /// <summary>
+    /// False when the widget's annotation flags (/F) hold Hidden.
+    /// </summary>
+    internal bool GetVisibility()
+    {
+        return (GetAnnotationFlags() & AnnotationFlag.Hidden) == 0;
+    }
+
+    /// <summary>
+    /// The Hidden and Print annotation flags as a visibility: shown and printed, hidden, shown but
+    /// not printed, or hidden but printed.
+    /// </summary>
+    internal FlagVisibility GetFormFieldVisibility()
+    {
+        AnnotationFlag flags = GetAnnotationFlags();
+        bool hidden = (flags & AnnotationFlag.Hidden) != 0, print = (flags & AnnotationFlag.Print) != 0;
+        return hidden ? (print ? FlagVisibility.HiddenPrintable : FlagVisibility.Hidden) : (print ? FlagVisibility.Visible : FlagVisibility.VisibleNotPrintable);
+    }
+
+    /// <summary>
+    /// Writes the visibility last assigned to Visibility into the Hidden and Print flags of the
+    /// widget, keeping its other flags.
+    /// </summary>
+    internal void SetFormFieldVisibility()
+    {
+        AnnotationFlag flags = GetAnnotationFlags() & ~(AnnotationFlag.Hidden | AnnotationFlag.Print);
+        if (visibility == FlagVisibility.Hidden || visibility == FlagVisibility.HiddenPrintable)
+            flags |= AnnotationFlag.Hidden;
+        if (visibility == FlagVisibility.Visible || visibility == FlagVisibility.HiddenPrintable)
+            flags |= AnnotationFlag.Print;
+        GetWidgetDictionary(GetMergedDictionary(), GetReader()).lwx(StringLookup.Get(-1029438104), (int)flags);
+        IsHidden = (flags & AnnotationFlag.Hidden) != 0;
+        VisibleDirty = true;
+    }
+
+    private AnnotationFlag GetAnnotationFlags()
+    {
+        NumericValue flags = PdfReader.Resolve(GetWidgetDictionary(GetMergedDictionary(), GetReader()).Get(StringLookup.Get(-1029438104))) as NumericValue;
+        return flags == null ? 0 : (AnnotationFlag)flags.amib();
+    }
+
+    /// <summary>
+    /// The rotation of the widget's appearance (/MK /R); 0 when absent.
+    /// </summary>
+    internal int GetRotationAngle()
+    {
+        PropertyBag characteristics = PdfReader.Resolve(GetWidgetDictionary(GetMergedDictionary(), GetReader()).Get(StringLookup.Get(-1029333725))) as PropertyBag;
+        NumericValue angle = characteristics == null ? null : PdfReader.Resolve(characteristics.Get(StringLookup.Get(-1029426505))) as NumericValue;
+        return angle == null ? 0 : angle.amib();
+    }
+
+    internal void SetRotationAngle(int angle)
+    {
+        GetCharacteristics().lwx(StringLookup.Get(-1029426505), angle);
+    }
+
+    /// <summary>
+    /// The pen the border is drawn with: the border colour and width.
+    /// </summary>
+    internal ColorFill GetLayout()
+    {
+        colorFill = new ColorFill(BorderColor, GetBorderWidth());
+        return colorFill;
+    }
+
+    /// <summary>
+    /// The character and word spacing the default-appearance string sets.
+    /// </summary>
+    internal LayoutData GetLayoutData()
+    {
+        return ReadLayoutData(GetWidgetDictionary(GetMergedDictionary(), GetReader()));
+    }
+
+    /// <summary>
+    /// The bounds as they show on a page turned by the rotation (clockwise), within a page of the
+    /// given unturned size.
+    /// </summary>
+    internal static Rect GetRotateRectangle(Rect bounds, AssetIndex pageSize, RotateAngle rotation)
+    {
+        float x = bounds.GetX(), y = bounds.GetY(), width = bounds.GetWidth(), height = bounds.GetHeight();
+        switch (rotation)
+        {
+            case RotateAngle.RotateAngle90:
+                return new Rect(pageSize.GetHeight() - y - height, x, height, width);
+            case RotateAngle.RotateAngle180:
+                return new Rect(pageSize.GetWidth() - x - width, pageSize.GetHeight() - y - height, width, height);
+            case RotateAngle.RotateAngle270:
+                return new Rect(y, pageSize.GetWidth() - x - width, height, width);
+            default:
+                return bounds;
+        }
+    }
+
+    /// <summary>
+    /// Marks the appearance to be rebuilt (StyleDirty).
+    /// </summary>
+    internal void vgn(bool changed)
+    {
+        StyleDirty = changed;
+    }
+
+    /// <summary>
+    /// Marks the field changed (IsDirty).
+    /// </summary>
+    internal void vgo(bool changed)
+    {
+        SetDirtyFlag(changed);
+    }
+
+    /// <summary>
+    /// The background colour (/MK /BG); transparent when absent.
+    /// </summary>
+    internal ColorValue aohl()
+    {
+        return ReadCharacteristicColor(GetWidgetDictionary(GetMergedDictionary(), GetReader()), "BG");
+    }
+
+    internal void zde(ColorValue color)
+    {
+        GetCharacteristics().Set("BG", color.aijd());
+        widgetStyle.WidgetAppearance.tyi(color);
+    }
+
+    /// <summary>
+    /// The text colour the default-appearance string (/DA) sets; black when it sets none.
+    /// </summary>
+    internal ColorValue zdd()
+    {
+        EncodedText appearance = PdfReader.Resolve(GetWidgetDictionary(GetMergedDictionary(), GetReader()).GetInherited(GetReader(), StringLookup.Get(-1029333718), StringLookup.Get(-1029362053))) as EncodedText;
+        float[] color = appearance == null ? null : ReadOperands(appearance.GetText(), "rg", 3) ?? ReadOperands(appearance.GetText(), "k", 4) ?? ReadOperands(appearance.GetText(), "g", 1);
+        return color == null ? new ColorValue(0, 0, 0) : ToColor(color);
+    }
+
+    /// <summary>
+    /// Rewrites the default-appearance string of the widget with the colour, keeping its font.
+    /// </summary>
+    internal void zdd(ColorValue color)
+    {
+        BorderStyle2 appearance = new BorderStyle2();
+        FontBase font = Font;
+        EncodedText current = PdfReader.Resolve(GetWidgetDictionary(GetMergedDictionary(), GetReader()).GetInherited(GetReader(), StringLookup.Get(-1029333718), StringLookup.Get(-1029362053))) as EncodedText;
+        string[] tokens = current == null ? new string[0] : current.GetText().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+        int tf = Array.LastIndexOf(tokens, "Tf");
+        appearance.Append(tf >= 2 ? tokens[tf - 2].TrimStart('/') : font.GetName());
+        appearance.Append(font.GetSize());
+        appearance.Append(color);
+        GetWidgetDictionary(GetMergedDictionary(), GetReader()).Set(StringLookup.Get(-1029333718), new EncodedText(appearance.ToString()));
+    }
+
+    /// <summary>
+    /// The appearance characteristics (/MK) of the widget, added when it has none.
+    /// </summary>
+    private PropertyBag GetCharacteristics()
+    {
+        PropertyBag widget = GetWidgetDictionary(GetMergedDictionary(), GetReader());
+        PropertyBag characteristics = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029333725))) as PropertyBag;
+        if (characteristics == null)
+        {
+            characteristics = new PropertyBag();
+            widget.Set(StringLookup.Get(-1029333725), characteristics);
+        }
+        return characteristics;
+    }
+
+    /// <summary>
+    /// The border style dictionary (/BS) of the widget, added when it has none.
+    /// </summary>
+    private PropertyBag GetBorderDictionary()
+    {
+        PropertyBag widget = GetWidgetDictionary(GetMergedDictionary(), GetReader());
+        PropertyBag border = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029601496))) as PropertyBag;
+        if (border == null)
+        {
+            border = new PropertyBag();
+            widget.Set(StringLookup.Get(-1029601496), border);
+        }
+        return border;
+    }
+
+    /// <summary>
+    /// The border style of a widget dictionary (/BS /S); solid when absent.
+    /// </summary>
+    internal static BorderStyle3 ReadBorderStyle(PropertyBag widget)
+    {
+        PropertyBag border = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029601496))) as PropertyBag;
+        NormalizedString style = border == null ? null : PdfReader.Resolve(border.Get("S")) as NormalizedString;
+        int index = style == null || style.GetText().Length != 1 ? -1 : "SDBIU".IndexOf(style.GetText());
+        return index < 0 ? BorderStyle3.Solid : (BorderStyle3)index;
+    }
+
+    /// <summary>
+    /// The border width of a widget dictionary (/BS /W); 1 when absent.
+    /// </summary>
+    internal static float ReadBorderWidth(PropertyBag widget)
+    {
+        PropertyBag border = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029601496))) as PropertyBag;
+        NumericValue width = border == null ? null : PdfReader.Resolve(border.Get("W")) as NumericValue;
+        return width == null ? 1f : width.amic();
+    }
+
+    /// <summary>
+    /// A colour entry of a widget's appearance characteristics (/MK); transparent when absent.
+    /// </summary>
+    internal static ColorValue ReadCharacteristicColor(PropertyBag widget, string key)
+    {
+        PropertyBag characteristics = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029333725))) as PropertyBag;
+        ValueList color = characteristics == null ? null : PdfReader.Resolve(characteristics.Get(key)) as ValueList;
+        return color == null ? new ColorValue(NodeKey.Transparent()) : GetPdfColor(color);
+    }
+
+    /// <summary>
+    /// The character (Tc) and word (Tw) spacing of a widget's default-appearance string.
+    /// </summary>
+    internal static LayoutData ReadLayoutData(PropertyBag widget)
+    {
+        LayoutData layout = new LayoutData();
+        EncodedText appearance = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029333718))) as EncodedText;
+        float[] characterSpacing = appearance == null ? null : ReadOperands(appearance.GetText(), "Tc", 1);
+        float[] wordSpacing = appearance == null ? null : ReadOperands(appearance.GetText(), "Tw", 1);
+        layout.CharacterSpacing = characterSpacing == null ? 0f : characterSpacing[0];
+        layout.WordSpacing = wordSpacing == null ? 0f : wordSpacing[0];
+        return layout;
+    }
+
+    /// <summary>
+    /// The count numbers in front of the last use of the operator in a content string; null when
+    /// it is not used.
+    /// </summary>
+    private static float[] ReadOperands(string content, string op, int count)
+    {
+        string[] tokens = content.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+        int at = Array.LastIndexOf(tokens, op);
+        if (at < count)
+            return null;
+        float[] operands = new float[count];
+        for (int i = 0; i < count; i++)
+            operands[i] = ReadNumber(tokens[at - count + i]);
+        return operands;
+    }
+
+    private static float ReadNumber(string token)
+    {
+        float number;
+        return float.TryParse(token, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number) ? number : 0f;
     }
 }

@@ -218,4 +218,12 @@ internal sealed partial class FormContext2 : Session
             _index = index;
         }
     }
+
+    /// <summary>
+    /// Whether the form is flattened (its fields drawn into the pages).
+    /// </summary>
+    internal bool IsFlattened()
+    {
+        return _isFlattened;
+    }
 }

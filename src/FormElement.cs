@@ -238,5 +238,43 @@ internal abstract partial class FormElement : ControlBase2
       this.Form.SetModified(true);
   }
 
+  /// <summary>
+  /// After the property behind the key was stored in the field dictionary: an entry left at its
+  /// default (0, or empty text) is dropped, as the format reads a missing entry so, and the
+  /// dictionary is marked changed.
+  /// </summary>
+  internal void Refresh(string key)
+  {
+    NodeValue value = PdfReader.Resolve(this.GetFieldDictionary().Get(key));
+    if (value is NumericValue && ((NumericValue) value).amib() == 0 || value is EncodedText && string.IsNullOrEmpty(((EncodedText) value).Decode()))
+      this.GetFieldDictionary().lwy(key);
+    this.GetFieldDictionary().akow();
+  }
+
+  /// <summary>
+  /// Whether the form the field belongs to is flattened.
+  /// </summary>
+  internal bool IsFlattened() => this.Form is FormContext2 && ((FormContext2) this.Form).IsFlattened();
+
+  internal DocumentRenderer ResolvePage() => this.ResolvePage(this.GetWidgetDictionary(this.GetMergedDictionary(), this.reader));
+
+  /// <summary>
+  /// The page a widget sits on (its /P): the page the reader or the form already keeps for that
+  /// page dictionary, else a new page of the reader's document; null when the widget names none.
+  /// </summary>
+  internal DocumentRenderer ResolvePage(PropertyBag widget)
+  {
+    PropertyBag pageDictionary = PdfReader.Resolve(widget.Get("P")) as PropertyBag;
+    if (pageDictionary == null)
+      return null;
+    object known;
+    if (this.reader.GetPageMap().TryGetValue(pageDictionary, out known) && known is DocumentRenderer)
+      return (DocumentRenderer) known;
+    DocumentRenderer page;
+    if (this.Form != null && this.Form.ItemMap.TryGetValue(pageDictionary, out page))
+      return page;
+    return this.reader.GetDocument() == null ? null : new PageSession(this.reader.GetDocument(), this.reader, pageDictionary);
+  }
+
   internal delegate void NameChangedHandler(string name);
 }

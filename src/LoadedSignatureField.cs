@@ -147,5 +147,68 @@ internal sealed partial class LoadedSignatureField : WidgetElement
 		}
 	}
 
+
+	/// <summary>
+	/// Reads the field's value (/V): a signature dictionary with a byte range marks the field
+	/// signed and gives the ranges.
+	/// </summary>
+	private void altl()
+	{
+		PropertyBag value = PdfReader.Resolve(aliy().lwx(StringLookup.sfz(-1029429632))) as PropertyBag;
+		ValueList ranges = value == null ? null : PdfReader.Resolve(value.lwx(StringLookup.sfz(-1029324475))) as ValueList;
+		if (ranges == null)
+			return;
+		byteRanges = new List<long>();
+		foreach (NodeValue item in ranges)
+		{
+			NumericValue number = PdfReader.Resolve(item) as NumericValue;
+			byteRanges.Add(number == null ? 0 : number.amib());
+		}
+		isSigned = true;
+	}
+
+	/// <summary>
+	/// The signature the signature dictionary describes: the signer's name (/Name) and the signing
+	/// time (/M, a PDF date).
+	/// </summary>
+	private void pts(NodeValue value)
+	{
+		PropertyBag dictionary = PdfReader.Resolve(value) as PropertyBag;
+		if (dictionary == null)
+			return;
+		signature = new Signature();
+		EncodedText name = PdfReader.Resolve(dictionary.Get("Name")) as EncodedText;
+		signature.DisplayName = name == null ? null : name.Decode();
+		EncodedText time = PdfReader.Resolve(dictionary.Get("M")) as EncodedText;
+		string text = time == null ? string.Empty : time.Decode();
+		DateTime signingTime;
+		if (text.StartsWith("D:") && text.Length >= 16 && DateTime.TryParseExact(text.Substring(2, 14), "yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out signingTime))
+			signature.SigningTime = signingTime;
+		signature.HasSigned = true;
+	}
+
+	/// <summary>
+	/// The revision of the document the signature covers: the number of file ends (%%EOF) in the
+	/// bytes up to the end of its byte range; -1 when they cannot be read.
+	/// </summary>
+	private int altq()
+	{
+		Stream source = GetReader().GetStream();
+		if (byteRanges == null || byteRanges.Count < 4 || source == null || !source.CanSeek)
+			return -1;
+		long position = source.Position;
+		byte[] covered = new byte[Math.Min(byteRanges[2] + byteRanges[3], source.Length)];
+		source.Position = 0;
+		int read = 0;
+		for (int n; read < covered.Length && (n = source.Read(covered, read, covered.Length - read)) > 0; )
+			read += n;
+		source.Position = position;
+		string text = Encoding.ASCII.GetString(covered, 0, read);
+		int count = 0;
+		for (int at = text.IndexOf("%%EOF"); at >= 0; at = text.IndexOf("%%EOF", at + 5))
+			count++;
+		return count;
+	}
+
 	#endregion
 }

@@ -584,4 +584,12 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
       isClosed = true;
       isLoaded = false;
    }
+
+   /// <summary>
+   /// Whether the document was opened read-only.
+   /// </summary>
+   internal bool IsReadOnly()
+   {
+      return isReadOnly;
+   }
 }

@@ -271,4 +271,15 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
         }
         IsClosed = true;
     }
+
+    /// <summary>
+    /// The font form fields fall back to: the shared font, regular Helvetica at 8 points until one
+    /// is set.
+    /// </summary>
+    internal static FontBase GetDefaultFont() {
+        if (Shared == null) {
+            Shared = new TextLayoutEngine(FontFamilyName.Helvetica, 8f, FontStyleFlags.Regular);
+        }
+        return Shared;
+    }
 }

@@ -322,4 +322,11 @@ internal sealed partial class PdfReader : IDisposable {
     internal AnimationInfo GetDocument() {
         return owner;
     }
+
+    /// <summary>
+    /// The stream the document is read from.
+    /// </summary>
+    internal Stream GetStream() {
+        return stream;
+    }
 }

@@ -100,4 +100,16 @@ internal partial class Session : ColumnSpecBase {
     internal PropertyBag GetDictionary() {
         return properties;
     }
+
+    private FontRegistry fontRegistry;
+
+    /// <summary>
+    /// The fonts of the form's default resources, which its fields' appearance strings name.
+    /// </summary>
+    internal FontRegistry GetFontRegistry() {
+        if (fontRegistry == null) {
+            fontRegistry = new FontRegistry(properties);
+        }
+        return fontRegistry;
+    }
 }

@@ -45,4 +45,9 @@ internal sealed class WidgetStyle
 	{
 		bounds.vzd(size);
 	}
+
+	/// <summary>
+	/// The widget's mouse and focus actions, which its additional-actions list starts from.
+	/// </summary>
+	internal StyleBundle Actions = new StyleBundle();
 }
