@@ -264,4 +264,49 @@ internal abstract partial class AnnotationWidget : ControlBase2
     private string name;
     internal bool borderWidthChanged;
     internal bool backColorChanged;
+
+    /// <summary>
+    /// Makes the field dictionary the page's widget annotation too (a new field is merged with its
+    /// one widget) and takes the style the widget is drawn with.
+    /// </summary>
+    internal void Bind(DocumentRenderer page, WidgetStyle widget)
+    {
+        this.style = widget;
+        this.aliy().SetValue("Type", "Annot");
+        this.aliy().SetValue("Subtype", "Widget");
+        if (page != null)
+            this.aliy().Set("P", page.GetDictionary());
+    }
+
+    /// <summary>
+    /// Writes the style's border into the widget dictionary: the border style (/BS) and the border
+    /// colour (/MK /BC).
+    /// </summary>
+    internal void MarkBorderChanged()
+    {
+        this.aliy().Set(StringLookup.Get(-1029601496), (ColumnSpecBase)this.style.WidgetBorder);
+        this.GetCharacteristics().Set(StringLookup.Get(-1029666697), this.style.WidgetAppearance.amvm().aijd());
+    }
+
+    /// <summary>
+    /// Writes the style's background colour into the widget dictionary (/MK /BG).
+    /// </summary>
+    internal void MarkBackColorChanged()
+    {
+        this.GetCharacteristics().Set("BG", this.style.WidgetAppearance.tyi().aijd());
+    }
+
+    /// <summary>
+    /// The appearance characteristics (/MK) of the widget dictionary, added when absent.
+    /// </summary>
+    private PropertyBag GetCharacteristics()
+    {
+        PropertyBag characteristics = PdfReader.Resolve(this.aliy().Get(StringLookup.Get(-1029333725))) as PropertyBag;
+        if (characteristics == null)
+        {
+            characteristics = new PropertyBag();
+            this.aliy().Set(StringLookup.Get(-1029333725), characteristics);
+        }
+        return characteristics;
+    }
 }

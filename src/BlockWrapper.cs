@@ -9,4 +9,20 @@ internal sealed class BlockWrapper : ObjectEnumerable
 	{
 		listBox = control;
 	}
+
+	/// <summary>
+	/// The item at the index.
+	/// </summary>
+	internal NamedReference this[int index]
+	{
+		get { return (NamedReference)GetItems()[index]; }
+	}
+
+	/// <summary>
+	/// Adds the item at the end.
+	/// </summary>
+	internal void peb(NamedReference item)
+	{
+		GetItems().Add(item);
+	}
 }

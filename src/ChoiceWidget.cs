@@ -90,4 +90,17 @@ internal sealed class ChoiceWidget : ListBoxControl
 			items = value;
 		}
 	}
+
+	/// <summary>
+	/// Whether the text is laid out with complex-script shaping.
+	/// </summary>
+	internal bool ooi()
+	{
+		return GetComplexScript();
+	}
+
+	internal void ooi(bool complexScript)
+	{
+		SetComplexScript(complexScript);
+	}
 }

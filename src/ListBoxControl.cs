@@ -126,6 +126,32 @@ internal partial class ListBoxControl : WidgetElement
 		pzn(indices.ToArray());
 	}
 
+	/// <summary>
+	/// The options (/Opt, inherited) as items of the text shown and the export value: an [export
+	/// display] pair gives both, a plain string entry is both.
+	/// </summary>
+	internal BlockWrapper alwo()
+	{
+		BlockWrapper values = new BlockWrapper(this);
+		ValueList options = PdfReader.Resolve(GetDictionary().GetInherited(GetReader(), "Opt", "Parent")) as ValueList;
+		if (options == null)
+			return values;
+		foreach (NodeValue option in options)
+		{
+			ValueList pair = PdfReader.Resolve(option) as ValueList;
+			string export = OptionText(pair != null && pair.wre() > 0 ? pair[0] : option);
+			string display = pair != null && pair.wre() > 1 ? OptionText(pair[1]) : export;
+			values.peb(new NamedReference(display, export, this, GetReader()));
+		}
+		return values;
+	}
+
+	private static string OptionText(NodeValue value)
+	{
+		EncodedText text = PdfReader.Resolve(value) as EncodedText;
+		return text != null ? text.Decode() : string.Empty;
+	}
+
 	#region Properties
 
 	public BlockWrapper Values

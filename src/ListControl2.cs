@@ -204,4 +204,12 @@ internal sealed class ListControl2 : ListBoxControl
         MarkModified(true);
         ooi(propertyName);
     }
+
+    /// <summary>
+    /// The field's widgets (its kids), which Items is built from.
+    /// </summary>
+    private ValueList GetOptions()
+    {
+        return GetKids();
+    }
 }
