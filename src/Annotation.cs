@@ -820,13 +820,4 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 			ymq(StringLookup.sfz(-1029351698));
 		}
 	}
-
-	/// <summary>
-	/// Takes the appearance settings that the AppearanceSettings constructor hands over.
-	/// </summary>
-	internal void ymq(AppearanceSettings settings)
-	{
-		appearance = settings;
-		appearanceSet = true;
-	}
 }
