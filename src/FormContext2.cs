@@ -254,4 +254,12 @@ internal sealed partial class FormContext2 : Session
         NodeSettingsBase field;
         return XfaFields.TryGetValue(name, out field) ? field : null;
     }
+
+    /// <summary>
+    /// Whether the form is flattened (its fields drawn into the pages).
+    /// </summary>
+    internal bool IsFlattened()
+    {
+        return _isFlattened;
+    }
 }

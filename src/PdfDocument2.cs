@@ -600,4 +600,12 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
    {
       return !isReadOnly;
    }
+
+   /// <summary>
+   /// Whether the document was opened read-only.
+   /// </summary>
+   internal bool IsReadOnly()
+   {
+      return isReadOnly;
+   }
 }
