@@ -475,4 +475,12 @@ internal partial struct ColorValue
 	{
 		return left.GetA() == right.GetA() && left.GetR() == right.GetR() && left.GetG() == right.GetG() && left.GetB() == right.GetB();
 	}
+
+	/// <summary>
+	/// Whether this is the empty colour, as aiiz gives it.
+	/// </summary>
+	internal bool IsEmpty()
+	{
+		return aiiz();
+	}
 }

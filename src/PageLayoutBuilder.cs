@@ -30,15 +30,15 @@ internal partial class PageLayoutBuilder : ColumnSpecBase
     this.isEnabled = true;
     if (page == null)
       throw new ArgumentNullException("page");
-    ColorDef rotation = ColorDef.RotateAngle0;
-    if (page.GetRotation() != ColorDef.RotateAngle0 && page.GetRotation() != ColorDef.RotateAngle90)
+    RotateAngle rotation = RotateAngle.RotateAngle0;
+    if (page.GetRotation() != RotateAngle.RotateAngle0 && page.GetRotation() != RotateAngle.RotateAngle90)
       rotation = page.GetRotation();
     if ((object) page is ViewHost)
     {
       if (((object) page as ViewHost).Model != null)
       {
-        ColorDef hostRotation = ((object) page as ViewHost).GetViewer().GetPageSettings().GetPageRotation();
-        if (hostRotation != ColorDef.RotateAngle0 && hostRotation != ColorDef.RotateAngle90 && hostRotation != rotation)
+        RotateAngle hostRotation = ((object) page as ViewHost).GetViewer().GetPageSettings().GetPageRotation();
+        if (hostRotation != RotateAngle.RotateAngle0 && hostRotation != RotateAngle.RotateAngle90 && hostRotation != rotation)
           rotation = hostRotation;
       }
     }
@@ -53,13 +53,13 @@ internal partial class PageLayoutBuilder : ColumnSpecBase
     // 0. A page 612 wide rotated 270 starts at (612, 0).
     switch (page.GetRotation())
     {
-      case ColorDef.RotateAngle90:
+      case RotateAngle.RotateAngle90:
         this.location = new FloatPoint(0.0f, 0.0f);
         break;
-      case ColorDef.RotateAngle180:
+      case RotateAngle.RotateAngle180:
         this.location = new FloatPoint(page.GetSize().GetExtentWidth(), this.location.GetY());
         break;
-      case ColorDef.RotateAngle270:
+      case RotateAngle.RotateAngle270:
         this.location = new FloatPoint(page.GetSize().GetExtentWidth(), 0.0f);
         break;
       default:
@@ -124,5 +124,36 @@ internal partial class PageLayoutBuilder : ColumnSpecBase
   internal void vms(FloatPoint value)
   {
     this.SetLocation(value);
+  }
+
+  internal FloatPoint GetLocation()
+  {
+    return this.location;
+  }
+
+  /// <summary>
+  /// The zoom as a fraction (1.5 is 150%); 0 leaves the viewer's zoom as it is.
+  /// </summary>
+  internal float GetZoom()
+  {
+    return this.zoom;
+  }
+
+  internal void SetZoom(float value)
+  {
+    this.zoom = value;
+  }
+
+  /// <summary>
+  /// How the page is shown: at the location (the default) or fitted to the page or its bounding box.
+  /// </summary>
+  internal DestinationFit GetFitMode()
+  {
+    return this.fit;
+  }
+
+  internal void SetFitMode(DestinationFit value)
+  {
+    this.fit = value;
   }
 }

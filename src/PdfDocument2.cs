@@ -584,4 +584,12 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
       isClosed = true;
       isLoaded = false;
    }
+
+   /// <summary>
+   /// The pages of the document (the page sessions kept in blocks), in file order.
+   /// </summary>
+   internal PageSessionList akuy()
+   {
+      return new PageSessionList(blocks);
+   }
 }

@@ -1,0 +1,42 @@
+/*
+ * The pages of a loaded document (PdfDocument2.akuy): a view over the document's list of page
+ * sessions, in file order, with their count (abkj), lookup by index and position of a page.
+ */
+using System.Collections.Generic;
+
+/// <summary>
+/// The pages of a loaded document.
+/// </summary>
+internal sealed class PageSessionList
+{
+	private readonly List<PageSession> pages;
+
+	internal PageSessionList(List<PageSession> pages)
+	{
+		this.pages = pages;
+	}
+
+	/// <summary>
+	/// The number of pages.
+	/// </summary>
+	internal int abkj()
+	{
+		return pages.Count;
+	}
+
+	internal PageSession this[int index]
+	{
+		get
+		{
+			return pages[index];
+		}
+	}
+
+	/// <summary>
+	/// The position of the page, or -1 when it is not a page of this document.
+	/// </summary>
+	internal int IndexOf(DocumentRenderer page)
+	{
+		return pages.IndexOf(page as PageSession);
+	}
+}
