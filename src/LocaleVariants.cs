@@ -3,7 +3,7 @@
  * (standard, compression, default page margins, image options, file name, language), the document
  * information, viewer preferences and security settings, and the closed state. It writes the whole
  * document as a PDF file: catalog, page tree, one page object and content stream per page,
- * information dictionary, associated (embedded) files with their XMP metadata (e-invoice data),
+ * information dictionary, outline (bookmark) tree, associated (embedded) files with their XMP metadata (e-invoice data),
  * cross-reference table or stream and trailer,
  * encrypted by the security settings when they set a password. It also reads PDF files back to
  * count or append their pages.
@@ -397,7 +397,7 @@ internal sealed class LocaleVariants
 		writer.WriteEncryption(output, security);
 		string lang = string.IsNullOrEmpty(subject) ? "" : " /Lang " + writer.String(catalog, subject);
 		string viewer = viewerPreferences == null ? "" : viewerPreferences.ToCatalogEntries();
-		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + viewer + WriteAssociatedFiles(writer, output, catalog) + WriteMetadata(writer, output) + " >>");
+		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + viewer + WriteAssociatedFiles(writer, output, catalog) + WriteMetadata(writer, output) + WriteOutlines(writer, output, pageObjects) + " >>");
 
 		StringBuilder kids = new StringBuilder();
 		foreach (int number in pageObjects)
@@ -717,5 +717,122 @@ internal sealed class LocaleVariants
 			writer.WriteStreamObject(output, numbers[original], dictionary.Substring(2, dictionary.Length - 4).Trim(), data, PdfCompressionCode.NoCompression);
 		}
 		return text;
+	}
+
+	// ---- Outline (bookmarks): the items kept by AddOutlineItem and the writer of /Outlines ----
+
+	/// <summary>
+	/// The outline items handed to the document (action elements). They are kept only: an action
+	/// keeps its dictionary to itself and carries no title, so the writer has nothing to write for them.
+	/// </summary>
+	private readonly List<ElementBase> outlineItems = new List<ElementBase>();
+
+	/// <summary>
+	/// Keeps the element among the document's outline items.
+	/// </summary>
+	internal void AddOutlineItem(ElementBase element)
+	{
+		ThrowIfClosed();
+		outlineItems.Add(element);
+	}
+
+	/// <summary>
+	/// Writes the bookmark tree (the outline root the document's Bookmarks collection fills) as the
+	/// /Outlines dictionary and one outline item object per bookmark, and gives the catalog entry;
+	/// empty without bookmarks.
+	/// </summary>
+	private string WriteOutlines(WriterState writer, Stream output, int[] pageObjects)
+	{
+		NativeBookmarkCollection root = agqb() ? aqan().GetOutlines() : aqam().GetOutlines();
+		if (root.ues() == 0)
+		{
+			return "";
+		}
+		int number = writer.ReserveObject();
+		int[] ends = new int[2];
+		int shown = WriteOutlineItems(writer, output, root, number, pageObjects, ends);
+		writer.WriteObject(output, number, "<< /Type /Outlines /First " + ends[0] + " 0 R /Last " + ends[1] + " 0 R /Count " + shown + " >>");
+		return " /Outlines " + number + " 0 R";
+	}
+
+	/// <summary>
+	/// Writes the children of <paramref name="parent"/> (object <paramref name="parentNumber"/>) as
+	/// outline items linked by /Prev and /Next, puts the first and last object numbers in
+	/// <paramref name="ends"/> and gives the number of items shown when the parent is open. An item's
+	/// /Count is that number for its own children, negative when the item is closed; /C is its colour,
+	/// /F its style (italic 1, bold 2).
+	/// </summary>
+	private int WriteOutlineItems(WriterState writer, Stream output, NativeBookmarkCollection parent, int parentNumber, int[] pageObjects, int[] ends)
+	{
+		int count = parent.ues();
+		int[] numbers = new int[count];
+		for (int i = 0; i < count; i++)
+		{
+			numbers[i] = writer.ReserveObject();
+		}
+		int shown = 0;
+		for (int i = 0; i < count; i++)
+		{
+			NodeLink item = parent[i];
+			int[] kids = new int[2];
+			int below = WriteOutlineItems(writer, output, item, numbers[i], pageObjects, kids);
+			shown += 1 + (item.IsOpen ? below : 0);
+			ColorValue color = item.GetColor();
+			writer.WriteObject(output, numbers[i], "<< /Title " + writer.String(numbers[i], item.GetTitle() ?? "") + " /Parent " + parentNumber + " 0 R"
+				+ (i > 0 ? " /Prev " + numbers[i - 1] + " 0 R" : "") + (i < count - 1 ? " /Next " + numbers[i + 1] + " 0 R" : "")
+				+ (below > 0 ? " /First " + kids[0] + " 0 R /Last " + kids[1] + " 0 R /Count " + (item.IsOpen ? below : -below) : "")
+				+ OutlineDestination(item.GetDestination(), pageObjects)
+				+ (color.IsEmpty() ? "" : " /C [" + WriterState.Number(color.GetRed() / 255f) + " " + WriterState.Number(color.GetGreen() / 255f) + " " + WriterState.Number(color.GetBlue() / 255f) + "]")
+				+ (item.GetStyle() == FontStyle2.Regular ? "" : " /F " + (int)item.GetStyle()) + " >>");
+		}
+		if (count > 0)
+		{
+			ends[0] = numbers[0];
+			ends[1] = numbers[count - 1];
+		}
+		return shown;
+	}
+
+	/// <summary>
+	/// The /Dest entry of a destination on one of the document's pages: the page object and the
+	/// view by fit mode (/XYZ left top zoom for a location, /Fit, /FitH top, /FitV left, /FitB,
+	/// /FitBH top, /FitBV left). The location is measured from the top left corner of the page, PDF
+	/// from the bottom left. Empty without a destination or when its page is not in the document.
+	/// </summary>
+	private string OutlineDestination(PageLayoutBuilder destination, int[] pageObjects)
+	{
+		int index = destination == null ? -1 : pages.FindIndex(page => page.GetPageObject() == destination.GetPage());
+		if (index < 0)
+		{
+			return "";
+		}
+		string left = WriterState.Number(destination.GetLocation().GetX());
+		string top = WriterState.Number(pages[index].Size.GetHeight() - destination.GetLocation().GetY());
+		string view;
+		switch (destination.GetFitMode())
+		{
+			case DestinationFit.FitToPage:
+				view = "/Fit";
+				break;
+			case DestinationFit.FitH:
+				view = "/FitH " + top;
+				break;
+			case DestinationFit.FitV:
+				view = "/FitV " + left;
+				break;
+			case DestinationFit.FitB:
+				view = "/FitB";
+				break;
+			case DestinationFit.FitBH:
+				view = "/FitBH " + top;
+				break;
+			case DestinationFit.FitBV:
+				view = "/FitBV " + left;
+				break;
+			default:
+				view = "/XYZ " + left + " " + top + " " + WriterState.Number(destination.GetZoom());
+				break;
+		}
+		return " /Dest [" + pageObjects[index] + " 0 R " + view + "]";
 	}
 }
