@@ -1,3 +1,8 @@
+/*
+ * A destination in the document (what a bookmark opens): the page, the location on it (from the top
+ * left corner; by default the corner the page's rotation puts at the top left), the zoom and how the
+ * page is fitted (DestinationFit).
+ */
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
