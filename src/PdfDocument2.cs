@@ -608,4 +608,12 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
    {
       return isReadOnly;
    }
+
+   /// <summary>
+   /// The pages of the document (the page sessions kept in blocks), in file order.
+   /// </summary>
+   internal PageSessionList akuy()
+   {
+      return new PageSessionList(blocks);
+   }
 }
