@@ -81,4 +81,17 @@ internal sealed class GraphicsState
 	{
 		Canvas.RemovePage(page);
 	}
+
+	/// <summary>
+	/// The page tree's kids: the tree itself, counted by Size.
+	/// </summary>
+	internal GraphicsState GetChildElements()
+	{
+		return this;
+	}
+
+	internal int Size()
+	{
+		return Count();
+	}
 }

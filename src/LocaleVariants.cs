@@ -593,13 +593,71 @@ internal sealed class LocaleVariants
 		for (int i = 0; i < pages.Count; i++)
 		{
 			PageContent page = pages[i];
-			string resources = page.Source == null ? "<< >>" : WriteImported(writer, output, page.Source, page.Resources, imported, pageObjects[i]);
+			string resources = page.Source == null ? WriteResources(writer, output, page) : WriteImported(writer, output, page.Source, page.Resources, imported, pageObjects[i]);
 			writer.WriteObject(output, pageObjects[i], "<< /Type /Page /Parent " + tree + " 0 R /MediaBox [0 0 "
 				+ WriterState.Number(page.Size.GetWidth()) + " " + WriterState.Number(page.Size.GetHeight())
 				+ "] /Rotate " + page.GetRotation() + " /Resources " + resources + " /Contents " + contentObjects[i] + " 0 R >>");
 			writer.WriteStreamObject(output, contentObjects[i], "", page.Content.ToArray(), Compression);
 		}
 		writer.WriteXrefAndTrailer(output, catalog, info, settings.GetXRefKind(), Compression);
+	}
+
+	/// <summary>
+	/// Writes the fonts and images a generated page's content names and gives its resource
+	/// dictionary: standard fonts as Type1 with WinAnsi encoding, other fonts as TrueType with
+	/// their widths, descriptor and (when they have one) embedded program.
+	/// </summary>
+	private string WriteResources(WriterState writer, Stream output, PageContent page)
+	{
+		StringBuilder fonts = new StringBuilder(), images = new StringBuilder(), states = new StringBuilder();
+		for (int i = 0; i < page.Fonts.Count; i++)
+		{
+			FontBase font = page.Fonts[i];
+			int number = writer.ReserveObject();
+			fonts.Append(" /F").Append(i).Append(' ').Append(number).Append(" 0 R");
+			string name = WriterState.Name(font.GetName());
+			int[] descriptor = font.GetDescriptor();
+			if (descriptor == null)
+			{
+				bool symbolic = name == "/Symbol" || name == "/ZapfDingbats";
+				writer.WriteObject(output, number, "<< /Type /Font /Subtype /Type1 /BaseFont " + name + (symbolic ? "" : " /Encoding /WinAnsiEncoding") + " >>");
+				continue;
+			}
+			int descriptorNumber = writer.ReserveObject();
+			string file = "";
+			byte[] program = font.GetFontProgram();
+			if (program != null)
+			{
+				int fileNumber = writer.ReserveObject();
+				writer.WriteStreamObject(output, fileNumber, "/Length1 " + program.Length, program, Compression);
+				file = " /FontFile2 " + fileNumber + " 0 R";
+			}
+			writer.WriteObject(output, descriptorNumber, "<< /Type /FontDescriptor /FontName " + name + " /Flags " + descriptor[0]
+				+ " /FontBBox [" + descriptor[1] + " " + descriptor[2] + " " + descriptor[3] + " " + descriptor[4] + "] /ItalicAngle " + descriptor[5]
+				+ " /Ascent " + descriptor[6] + " /Descent " + descriptor[7] + " /CapHeight " + descriptor[8] + " /StemV " + descriptor[9] + file + " >>");
+			writer.WriteObject(output, number, "<< /Type /Font /Subtype /TrueType /BaseFont " + name + " /FirstChar 32 /LastChar 255 /Widths ["
+				+ string.Join(" ", font.GetWidths(32, 255)) + "] /Encoding /WinAnsiEncoding /FontDescriptor " + descriptorNumber + " 0 R >>");
+		}
+		for (int i = 0; i < page.Images.Count; i++)
+		{
+			PageContent.PageImage image = page.Images[i];
+			int number = writer.ReserveObject();
+			images.Append(" /Im").Append(i).Append(' ').Append(number).Append(" 0 R");
+			string mask = "";
+			if (image.Alpha != null)
+			{
+				int maskNumber = writer.ReserveObject();
+				writer.WriteStreamObject(output, maskNumber, "/Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height + " /ColorSpace /DeviceGray /BitsPerComponent 8", image.Alpha, Compression);
+				mask = " /SMask " + maskNumber + " 0 R";
+			}
+			writer.WriteStreamObject(output, number, "/Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height + " /ColorSpace /DeviceRGB /BitsPerComponent 8" + mask, image.Rgb, Compression);
+		}
+		for (int i = 0; i < page.Opacities.Count; i++)
+		{
+			states.Append(" /GS").Append(i).Append(" << /ca ").Append(WriterState.Number(page.Opacities[i])).Append(" /CA ").Append(WriterState.Number(page.Opacities[i])).Append(" >>");
+		}
+		return "<<" + (fonts.Length > 0 ? " /Font <<" + fonts + " >>" : "") + (images.Length > 0 ? " /XObject <<" + images + " >>" : "")
+			+ (states.Length > 0 ? " /ExtGState <<" + states + " >>" : "") + " >>";
 	}
 
 	private static string InfoEntry(WriterState writer, int number, string key, string value)

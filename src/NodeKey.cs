@@ -157,6 +157,14 @@ internal partial struct NodeKey
 	/// <summary>
 	/// Transparent: white with alpha 0.
 	/// </summary>
+	/// <summary>
+	/// The colour text is drawn in when none is set: opaque black.
+	/// </summary>
+	internal static ColorValue GetDefaultColor()
+	{
+		return new ColorValue(0, 0, 0);
+	}
+
 	internal static NodeKey Transparent()
 	{
 		return FromArgb(0, 255, 255, 255);

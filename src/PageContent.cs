@@ -3,7 +3,10 @@
  * it, its index, the header and footer flags, the media size, the margins, the rotation in degrees
  * and the bytes of its content stream.
  */
+using System.Collections.Generic;
 using System.IO;
+using System.Text;
+using SkiaSharp;
 
 internal sealed class PageContent : ContentBase
 {
@@ -139,5 +142,82 @@ internal sealed class PageContent : ContentBase
 		{
 			Size = new AssetIndex(h, w);
 		}
+	}
+
+	/// <summary>
+	/// The fonts, images and opacity states the page's drawn content names, in resource order
+	/// (F0, F1, ...; Im0, ...; GS0, ...).
+	/// </summary>
+	internal readonly List<FontBase> Fonts = new List<FontBase>();
+
+	internal readonly List<PageImage> Images = new List<PageImage>();
+
+	internal readonly List<float> Opacities = new List<float>();
+
+	internal void AppendContent(string operators)
+	{
+		byte[] data = Encoding.ASCII.GetBytes(operators);
+		Content.Write(data, 0, data.Length);
+	}
+
+	/// <summary>
+	/// The resource name of the font; fonts of one name and kind share one resource.
+	/// </summary>
+	internal string AddFont(FontBase font)
+	{
+		int index = Fonts.FindIndex(f => f.GetName() == font.GetName() && f.GetType() == font.GetType());
+		if (index < 0)
+		{
+			Fonts.Add(font);
+			index = Fonts.Count - 1;
+		}
+		return "F" + index;
+	}
+
+	internal string AddOpacity(float alpha)
+	{
+		int index = Opacities.IndexOf(alpha);
+		if (index < 0)
+		{
+			Opacities.Add(alpha);
+			index = Opacities.Count - 1;
+		}
+		return "GS" + index;
+	}
+
+	/// <summary>
+	/// Keeps the bitmap as an RGB image (and its alpha as a soft mask when it has one).
+	/// </summary>
+	internal string AddImage(SKBitmap bitmap)
+	{
+		PageImage image = new PageImage { Width = bitmap.Width, Height = bitmap.Height, Rgb = new byte[bitmap.Width * bitmap.Height * 3] };
+		byte[] alpha = new byte[bitmap.Width * bitmap.Height];
+		bool transparent = false;
+		for (int y = 0, n = 0; y < bitmap.Height; y++)
+		{
+			for (int x = 0; x < bitmap.Width; x++, n++)
+			{
+				SKColor c = bitmap.GetPixel(x, y);
+				image.Rgb[n * 3] = c.Red;
+				image.Rgb[n * 3 + 1] = c.Green;
+				image.Rgb[n * 3 + 2] = c.Blue;
+				alpha[n] = c.Alpha;
+				transparent |= c.Alpha != 255;
+			}
+		}
+		image.Alpha = transparent ? alpha : null;
+		Images.Add(image);
+		return "Im" + (Images.Count - 1);
+	}
+
+	internal sealed class PageImage
+	{
+		internal int Width;
+
+		internal int Height;
+
+		internal byte[] Rgb;
+
+		internal byte[] Alpha;
 	}
 }

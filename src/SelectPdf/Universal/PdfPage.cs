@@ -32,6 +32,12 @@ namespace SelectPdf.Universal {
         }
 
         /// <summary>
+        /// The page behind a page object of the engine (a destination's page).
+        /// </summary>
+        internal PdfPage(DocumentRenderer page, int pageIndex) : this(((ViewHost)page).Page, pageIndex) {
+        }
+
+        /// <summary>
         /// Gets the canvas.
         /// </summary>
         /// <returns>The canvas.</returns>
