@@ -39,6 +39,31 @@ internal abstract class AnimationInfo
 		return charMaps;
 	}
 
+	/// <summary>
+	/// The document's catalog, the root dictionary of the file.
+	/// </summary>
+	internal abstract PropertyBag GetRoot();
+
+	internal PropertyBag ajrx()
+	{
+		return GetRoot();
+	}
+
+	/// <summary>
+	/// The reader the document's objects are resolved through.
+	/// </summary>
+	internal abstract PdfReader ajrw();
+
+	/// <summary>
+	/// The document's table of indirect objects.
+	/// </summary>
+	internal abstract ResourceTable2 ajru();
+
+	/// <summary>
+	/// The document's form (its AcroForm and fields).
+	/// </summary>
+	internal abstract Session __n1699a0bb2e324d844efd111c();
+
 	internal sealed class FrameInfo
 	{
 	}

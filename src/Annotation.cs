@@ -223,6 +223,21 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		return dictionary;
 	}
 
+	internal PropertyBag GetAnnotationDictionary()
+	{
+		return dictionary;
+	}
+
+	/// <summary>
+	/// The layer named by the dictionary's optional-content entry, over that entry's dictionary;
+	/// null when there is none.
+	/// </summary>
+	private LayoutContainer aoaq()
+	{
+		PropertyBag layerDictionary = PdfReader.ucc(aoak().lwx(StringLookup.sfz(-1029324986))) as PropertyBag;
+		return layerDictionary == null ? null : new LayoutContainer { attributes = layerDictionary };
+	}
+
 	/// <summary>
 	/// The page session the annotation was read from or placed on.
 	/// </summary>
@@ -267,6 +282,20 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	internal void ymq(string propertyName)
 	{
 		propertyChangedHandler?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+	}
+
+	internal void OnPropertyChanged(string propertyName)
+	{
+		ymq(propertyName);
+	}
+
+	/// <summary>
+	/// Takes the appearance settings made for this annotation.
+	/// </summary>
+	internal void ymq(AppearanceSettings settings)
+	{
+		appearance = settings;
+		appearanceSet = true;
 	}
 
 	/// <summary>

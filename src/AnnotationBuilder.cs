@@ -76,4 +76,13 @@ internal sealed partial class AnnotationBuilder : PropertyBag
 	{
 		return PdfReader.ucc(this.lwx("Metadata"));
 	}
+
+	/// <summary>
+	/// Ties the catalog read from a document to that document: its entries resolve through the
+	/// owner document's reader.
+	/// </summary>
+	private void acnh()
+	{
+		__n424920b447176a3af5a3a471(ownerDocument.ajrw());
+	}
 }

@@ -3,5 +3,33 @@
 /// </summary>
 internal abstract class AppearanceOwner : AnnotationWidget
 {
+	/// <summary>
+	/// The field's widget annotation, made on first use; a new field shares its dictionary with
+	/// its one widget.
+	/// </summary>
+	private Annotation2 widget;
+
+	public AppearanceOwner(DocumentRenderer renderer, string name)
+		: base(renderer, name)
+	{
+	}
+
+	internal AppearanceOwner()
+	{
+	}
+
 	public AppearanceSettings Appearance => GetWidget().Appearance;
+
+	/// <summary>
+	/// The widget annotation of the field, made on first use over the field's dictionary.
+	/// </summary>
+	internal Annotation2 GetWidget()
+	{
+		if (widget == null)
+		{
+			widget = new Annotation2(Rect.Empty, true);
+			widget.aoak(aliy());
+		}
+		return widget;
+	}
 }

@@ -148,4 +148,106 @@ internal sealed partial class CertificateData
     {
         InitialSeparator = 0, QuoteSpearator = 1,
     }
+
+    /// <summary>
+    /// The rest of the stream, from its position to its end.
+    /// </summary>
+    private byte[] ReadAllBytes(Stream stream)
+    {
+        MemoryStream copy = new MemoryStream();
+        stream.CopyTo(copy);
+        return copy.ToArray();
+    }
+
+    /// <summary>
+    /// Loads a password-protected key store (PKCS #12): the store goes into Policy, and the
+    /// certificate that carries the private key gives the details.
+    /// </summary>
+    private void Load(byte[] data, char[] password)
+    {
+        this.Policy = new SymbolTable(new MemoryStream(data), password);
+        this.Load(new X509Certificate2(data, new string(password), X509KeyStorageFlags.Exportable));
+    }
+
+    /// <summary>
+    /// Loads a certificate file (a key store, DER or PEM) read from the stream; the text is its
+    /// password.
+    /// </summary>
+    private void Load(Stream stream, string text)
+    {
+        this.Load(new X509Certificate2(this.ReadAllBytes(stream), text));
+    }
+
+    private void Load(System.IntPtr x509Handle)
+    {
+        this.Load(new X509Certificate2(x509Handle));
+    }
+
+    /// <summary>
+    /// Takes the details of the certificate: issuer and subject (their first-key attribute),
+    /// validity dates, version, serial number and native handle.
+    /// </summary>
+    private void Load(X509Certificate2 x509Cert)
+    {
+        this.certificate = x509Cert;
+        this.handle = x509Cert.Handle;
+        this.issuer = GetNameAttribute(x509Cert.IssuerName.Name, StringLookup.Get(-1029301771));
+        this.subject = GetNameAttribute(x509Cert.SubjectName.Name, StringLookup.Get(-1029301771));
+        this.notBefore = x509Cert.NotBefore;
+        this.notAfter = x509Cert.NotAfter;
+        this.version = x509Cert.Version;
+        this.serialNumber = x509Cert.GetSerialNumber();
+    }
+
+    /// <summary>
+    /// The value of one attribute of a distinguished name ("CN=a, O=\"b, c\""), or an empty
+    /// string when the name has none. Each name is split once, at the commas outside quotes, and
+    /// its attributes are kept in attributes.
+    /// </summary>
+    private string GetNameAttribute(string name, string attribute)
+    {
+        System.Collections.Generic.Dictionary<string, string> values;
+        if (!this.attributes.TryGetValue(name, out values))
+        {
+            values = new System.Collections.Generic.Dictionary<string, string>(System.StringComparer.OrdinalIgnoreCase);
+            ParseState state = ParseState.InitialSeparator;
+            System.Text.StringBuilder part = new System.Text.StringBuilder();
+            foreach (char c in name + ",")
+            {
+                if (c == '"')
+                {
+                    state = state == ParseState.InitialSeparator ? ParseState.QuoteSpearator : ParseState.InitialSeparator;
+                }
+                else if (c == ',' && state == ParseState.InitialSeparator)
+                {
+                    string text = part.ToString();
+                    part.Clear();
+                    int equals = text.IndexOf('=');
+                    if (equals > 0 && !values.ContainsKey(text.Substring(0, equals).Trim()))
+                    {
+                        values[text.Substring(0, equals).Trim()] = text.Substring(equals + 1).Trim();
+                    }
+                }
+                else
+                {
+                    part.Append(c);
+                }
+            }
+            this.attributes[name] = values;
+        }
+        string value;
+        return values.TryGetValue(attribute, out value) ? value : string.Empty;
+    }
+
+    /// <summary>
+    /// Releases the chain and the certificates of its elements.
+    /// </summary>
+    private static void DisposeChain(X509Chain chain)
+    {
+        foreach (X509ChainElement element in chain.ChainElements)
+        {
+            element.Certificate.Dispose();
+        }
+        chain.Dispose();
+    }
 }

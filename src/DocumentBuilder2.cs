@@ -71,4 +71,33 @@ internal sealed partial class DocumentBuilder2 : ObjectEnumerable
 	internal bool IsStrict;
 
 	private bool encoded;
+
+	/// <summary>
+	/// Lists the annotation dictionaries of the renderer's page (its /Annots entry), each resolved
+	/// once; those reached through a reference are also kept by that reference.
+	/// </summary>
+	private void Load(DocumentRenderer source)
+	{
+		ValueList annotations = PdfReader.ucc(source.GetRoot().lwx(StringLookup.sfz(-1029363602))) as ValueList;
+		if (annotations != null)
+		{
+			cache = new Dictionary<ItemWrapper, PropertyBag>();
+			for (int i = 0; i < annotations.wre(); i++)
+			{
+				PropertyBag annotation = PdfReader.ucc(annotations[i]) as PropertyBag;
+				if (annotation == null)
+				{
+					continue;
+				}
+				ItemWrapper reference = annotations[i] as ItemWrapper;
+				if (!ReferenceEquals(reference, null))
+				{
+					cache[reference] = annotation;
+				}
+				GetItems().Add(annotation);
+				count++;
+			}
+		}
+		IsLoaded = true;
+	}
 }

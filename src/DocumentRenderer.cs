@@ -302,4 +302,12 @@ internal abstract class DocumentRenderer : ColumnSpecBase
             Flag = flag;
         }
     }
+
+    /// <summary>
+    /// The page dictionary the renderer stands for (see GetRoot).
+    /// </summary>
+    internal PropertyBag aiql()
+    {
+        return GetRoot();
+    }
 }

@@ -98,4 +98,12 @@ internal sealed partial class IntPair : RecordBase, IEquatable<IntPair>
         }
         return false;
     }
+
+    /// <summary>
+    /// The first int of the pair.
+    /// </summary>
+    internal int acut()
+    {
+        return this.first;
+    }
 }

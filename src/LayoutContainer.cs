@@ -61,4 +61,17 @@ internal sealed class LayoutContainer : ColumnSpecBase
         isInitialized = true;
         contentStream = new ContentStream2();
     }
+
+    /// <summary>
+    /// The reference an annotation's optional-content entry holds for this layer: its dictionary
+    /// when it was read from one, otherwise the layer itself; made on first use.
+    /// </summary>
+    internal ItemWrapper jbw()
+    {
+        if (item == null)
+        {
+            item = attributes != null ? new ItemWrapper(attributes) : new ItemWrapper(this);
+        }
+        return item;
+    }
 }

@@ -34,6 +34,10 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
 
    private FormContext2 formContext;
 
+   private PdfReader documentReader;
+
+   private ResourceTable2 objectTable;
+
    private ArchiveCipher securityHandler;
 
    /// <summary>
@@ -536,7 +540,7 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
    /// <summary>
    /// The document's form (its fields), as AnimationInfo gives it to signatures and fields.
    /// </summary>
-   internal Session __n1699a0bb2e324d844efd111c()
+   internal override Session __n1699a0bb2e324d844efd111c()
    {
       return formContext;
    }
@@ -583,5 +587,39 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
       }
       isClosed = true;
       isLoaded = false;
+   }
+
+   /// <summary>
+   /// The reader the document's objects are resolved through, owned by the document; made on
+   /// first use.
+   /// </summary>
+   internal override PdfReader ajrw()
+   {
+      if (documentReader == null)
+      {
+         documentReader = new PdfReader();
+         documentReader.SetOwner(this);
+      }
+      return documentReader;
+   }
+
+   /// <summary>
+   /// The document's catalog: the root its reader found (null while the reader holds none).
+   /// </summary>
+   internal override PropertyBag GetRoot()
+   {
+      return ajrw().GetCatalog();
+   }
+
+   /// <summary>
+   /// The table of the indirect objects added to the document, made on first use.
+   /// </summary>
+   internal override ResourceTable2 ajru()
+   {
+      if (objectTable == null)
+      {
+         objectTable = new ResourceTable2();
+      }
+      return objectTable;
    }
 }

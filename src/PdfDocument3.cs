@@ -204,7 +204,7 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
     /// <summary>
     /// The document's form, as AnimationInfo gives it to signatures and fields.
     /// </summary>
-    internal Session __n1699a0bb2e324d844efd111c() {
+    internal override Session __n1699a0bb2e324d844efd111c() {
         return amvx();
     }
 
@@ -224,7 +224,7 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
     }
 
     /// <summary>The document's catalog, the root dictionary of the file.</summary>
-    internal PropertyBag GetRoot() {
+    internal override PropertyBag GetRoot() {
         return catalog;
     }
 
@@ -270,5 +270,15 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
             NamedObjects = null;
         }
         IsClosed = true;
+    }
+
+    /// <summary>The reader the document owns.</summary>
+    internal override PdfReader ajrw() {
+        return documentReader;
+    }
+
+    /// <summary>The document's object table.</summary>
+    internal override ResourceTable2 ajru() {
+        return objectTable;
     }
 }

@@ -322,4 +322,11 @@ internal sealed partial class PdfReader : IDisposable {
     internal AnimationInfo GetDocument() {
         return owner;
     }
+
+    /// <summary>
+    /// Whether the reader reads its objects from a file (it has a document reader over a stream).
+    /// </summary>
+    internal bool uce() {
+        return documentReader != null;
+    }
 }

@@ -370,4 +370,13 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     internal void AddDeactivatedHandler(ItemActivatedHandler handler) {
         secondaryHandler += handler;
     }
+
+    /// <summary>
+    /// The revision of the file the dictionary belongs to; -1 for one made in memory.
+    /// </summary>
+    private int revision;
+
+    internal void __n09d0ebd9560cb889c62b1ec5(int value) {
+        revision = value;
+    }
 }

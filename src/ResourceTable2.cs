@@ -49,4 +49,12 @@ internal sealed class ResourceTable2
         Version++;
         return reference;
     }
+
+    /// <summary>
+    /// Adds an object to the document as an indirect object (see Add) and gives its reference.
+    /// </summary>
+    internal ItemWrapper ixp(NodeValue value)
+    {
+        return Add(value);
+    }
 }

@@ -33,6 +33,7 @@ internal partial class Session : ColumnSpecBase {
     private System.Collections.Generic.List<string> removedNames = new System.Collections.Generic.List<string>();
     internal System.Collections.Generic.Dictionary<PropertyBag, DocumentRenderer> ItemMap = new System.Collections.Generic.Dictionary<PropertyBag, DocumentRenderer>();
     private bool allowEdit = true;
+    private NamedItem fields;
     public Session() {
         columnSpec.pzx(this);
         properties.lwx(StringLookup.sfz(-1029351548), (ColumnSpecBase)columnSpec);
@@ -99,5 +100,17 @@ internal partial class Session : ColumnSpecBase {
     /// </summary>
     internal PropertyBag GetDictionary() {
         return properties;
+    }
+
+    /// <summary>
+    /// The form's fields, made on first use; their array becomes the form dictionary's /Fields.
+    /// </summary>
+    internal NamedItem akob() {
+        if (fields == null) {
+            fields = new NamedItem();
+            fields.Form = this;
+            properties.lwy(StringLookup.Get(-1029316487), fields.GetValues());
+        }
+        return fields;
     }
 }

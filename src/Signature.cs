@@ -267,6 +267,31 @@ internal sealed partial class Signature
 	}
 
 	/// <summary>
+	/// Names the signature after its field on the page: the field name becomes its display name.
+	/// </summary>
+	private void xdi(DocumentRenderer page, string signatureName)
+	{
+		DisplayName = signatureName;
+	}
+
+	/// <summary>
+	/// A change of the document catalog: a signature applied before no longer covers the document
+	/// as it is.
+	/// </summary>
+	private void xdi(object sender, ReportEventArgs e)
+	{
+		IsValid = false;
+	}
+
+	/// <summary>
+	/// A change of the field's dictionary: its signature dictionary has to be applied again.
+	/// </summary>
+	private void xdj(object sender, ReportEventArgs e)
+	{
+		Appearance?.aapq(false);
+	}
+
+	/// <summary>
 	/// Returns the body of the GET reply for url; the payload is written to the stream from the
 	/// first call and that stream is disposed before the GET is sent.
 	/// </summary>

@@ -49,4 +49,20 @@ internal sealed partial class SignatureField : AppearanceOwner
 	internal SignatureField()
 	{
 	}
+
+	/// <summary>
+	/// The field's widget annotation (its dictionary is the field's).
+	/// </summary>
+	internal Annotation2 alam()
+	{
+		return GetWidget();
+	}
+
+	/// <summary>
+	/// The widget annotation that places the field on the page.
+	/// </summary>
+	internal Annotation2 aogw()
+	{
+		return GetWidget();
+	}
 }

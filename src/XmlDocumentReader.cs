@@ -68,7 +68,7 @@ internal sealed partial class XmlDocumentReader : ColumnSpecBase
     internal void Load(XDocument document)
     {
         xDocument = document;
-        xmlNamespaceManager = new XmlNamespaceManager(new NameTable());
+        xmlNamespaceManager = new XmlNamespaceManager(new System.Xml.NameTable());
         Prefixes.Clear();
         foreach (XElement element in document.Descendants())
         {
