@@ -23,4 +23,16 @@ internal sealed class AppearanceSettings : ColumnSpecBase
 		annotation = owner;
 		annotation.ymq(this);
 	}
+
+	/// <summary>
+	/// The normal appearance, made on first use at the size of the annotation.
+	/// </summary>
+	internal ContentStream3 GetNormal()
+	{
+		if (normal == null)
+		{
+			normal = new ContentStream3(annotation.Bounds.vzf(), annotation.Bounds.vzg());
+		}
+		return normal;
+	}
 }

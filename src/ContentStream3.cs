@@ -544,4 +544,23 @@ internal sealed partial class ContentStream3 : StyleBase, ColumnSpecBase
 		result[3] *= (double)target.vzg() / source.vzg();
 		return result;
 	}
+
+	/// <summary>
+	/// The graphics states (ExtGState entries) made for this content.
+	/// </summary>
+	private List<GraphicsStateEntry> graphicsStates;
+
+	/// <summary>
+	/// Makes a new graphics state for this content and lists it with the content's graphics states.
+	/// </summary>
+	internal GraphicsStateEntry CreateGState()
+	{
+		if (graphicsStates == null)
+		{
+			graphicsStates = new List<GraphicsStateEntry>();
+		}
+		GraphicsStateEntry state = new GraphicsStateEntry();
+		graphicsStates.Add(state);
+		return state;
+	}
 }

@@ -14,4 +14,12 @@ internal sealed class GraphicsStateEntry
     internal BlendGroup blendGroup;
     private byte[] data;
     private int length;
+
+    /// <summary>
+    /// Sets the opacity (alpha) the state paints with.
+    /// </summary>
+    internal void SetAlpha(float alpha)
+    {
+        opacity = alpha;
+    }
 }

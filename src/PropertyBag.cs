@@ -379,4 +379,18 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     internal void __n09d0ebd9560cb889c62b1ec5(int value) {
         revision = value;
     }
+
+    /// <summary>
+    /// Stores a name (as lwy does).
+    /// </summary>
+    internal void Put(string key, string name) {
+        lwy(key, name);
+    }
+
+    /// <summary>
+    /// Removes the entry (as lwy does).
+    /// </summary>
+    internal void Put(string key) {
+        lwy(key);
+    }
 }
