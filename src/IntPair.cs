@@ -113,4 +113,12 @@ internal sealed partial class IntPair : RecordBase, IEquatable<IntPair>
         builder.Append(", ").Append(nameof(second)).Append(" = ").Append(second);
         return true;
     }
+
+    /// <summary>
+    /// The first int of the pair.
+    /// </summary>
+    internal int acut()
+    {
+        return this.first;
+    }
 }

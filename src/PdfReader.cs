@@ -329,4 +329,11 @@ internal sealed partial class PdfReader : IDisposable {
     internal Stream GetStream() {
         return stream;
     }
+
+    /// <summary>
+    /// Whether the reader reads its objects from a file (it has a document reader over a stream).
+    /// </summary>
+    internal bool uce() {
+        return documentReader != null;
+    }
 }
