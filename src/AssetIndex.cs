@@ -22,6 +22,14 @@ internal struct AssetIndex
 		this.height = height;
 	}
 
+	/// <summary>
+	/// The horizontal extent, the width (what a page rotated by 180 or 270 degrees starts from).
+	/// </summary>
+	internal float GetExtentWidth()
+	{
+		return GetWidth();
+	}
+
 	public float GetWidth()
 	{
 		return width;

@@ -78,4 +78,23 @@ internal class BindingRecord
     {
         return WidgetElement.ReadLayoutData(properties);
     }
+
+    /// <summary>
+    /// The kid's background (/MK /BG) and border (/MK /BC) colours and the field's text colour as
+    /// brushes.
+    /// </summary>
+    internal LayoutNode GetPadding()
+    {
+        return new abo(WidgetElement.ReadCharacteristicColor(GetDictionary(), "BG"));
+    }
+
+    internal LayoutNode GetMargin()
+    {
+        return new abo(WidgetElement.ReadCharacteristicColor(GetDictionary(), StringLookup.Get(-1029666697)));
+    }
+
+    internal LayoutNode GetInset()
+    {
+        return new abo(Target.zdd());
+    }
 }

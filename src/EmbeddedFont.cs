@@ -363,6 +363,21 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
     /// <summary>
     /// Loads the installed font of the family that best matches the style.
     /// </summary>
+    /// <summary>
+    /// Binds a font read from a form to its document: the document's shared font names list it,
+    /// and the engine, when given, draws for that document. Nothing happens without a font or a
+    /// document.
+    /// </summary>
+    internal static void Load(ref EmbeddedFont font, AnimationInfo document, TextLayoutEngine2 engine)
+    {
+        if (font == null || document == null)
+            return;
+        if (!document.ajsd().Contains(font.GetName()))
+            document.ajsd().Add(font.GetName());
+        if (engine != null)
+            engine.pqj(document);
+    }
+
     private void Load(string name, FontStyleFlags style)
     {
         FontMetrics found = FontCatalog.Find(name, style);

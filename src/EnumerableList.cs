@@ -13,11 +13,11 @@ internal sealed partial class EnumerableList : ColumnSpecBase, IEnumerable
     private NumericValue number;
     private LazyCollection lazyItems;
     private PropertyBag extraProperties;
-    private ElementStyle style;
+    private SectionSettings style;
     private FlagHolder flags;
     private object cellProperties;
     private bool hasStyle;
-    private ElementStyle baseStyle;
+    private SectionSettings baseStyle;
     private object options;
     private bool isLocked;
     private object extendedInfo;
@@ -35,11 +35,19 @@ internal sealed partial class EnumerableList : ColumnSpecBase, IEnumerable
     /// baseStyle is a separate clone of style, so later edits to style change neither baseStyle nor
     /// the caller's object.
     /// </summary>
-    internal EnumerableList(AnimationInfo animation, ElementStyle sourceStyle) : this()
+    internal EnumerableList(AnimationInfo animation, SectionSettings sourceStyle) : this()
     {
         owner = animation;
-        style = (ElementStyle)sourceStyle.Clone();
-        baseStyle = (ElementStyle)style.Clone();
+        style = (SectionSettings)sourceStyle.Clone();
+        baseStyle = (SectionSettings)style.Clone();
+    }
+
+    /// <summary>
+    /// The page settings the section's pages inherit.
+    /// </summary>
+    internal SectionSettings GetPageSettings()
+    {
+        return style;
     }
     public IEnumerator GetEnumerator()
     {

@@ -1181,6 +1181,24 @@ internal partial class WidgetElement : FormElement
     }
 
     /// <summary>
+    /// The background (/MK /BG), border (/MK /BC) and text (/DA) colours as brushes.
+    /// </summary>
+    internal LayoutNode GetPadding()
+    {
+        return new abo(aohl());
+    }
+
+    internal LayoutNode GetMargin()
+    {
+        return new abo(ReadCharacteristicColor(GetWidgetDictionary(GetMergedDictionary(), GetReader()), StringLookup.Get(-1029666697)));
+    }
+
+    internal LayoutNode GetInset()
+    {
+        return new abo(zdd());
+    }
+
+    /// <summary>
     /// The background colour (/MK /BG); transparent when absent.
     /// </summary>
     internal ColorValue aohl()

@@ -17,6 +17,25 @@ internal static class LayoutTables
   private static readonly NormalizedString secondKey = new NormalizedString(StringLookup.sfz(-1029432553));
   private static readonly NormalizedString thirdKey = new NormalizedString(StringLookup.sfz(-1029429632));
 
+  /// <summary>
+  /// The engine's PDF cut down to the requested pages (one-based page numbers, in the order
+  /// given; numbers past the last page are skipped), as the remote convert of protected content
+  /// returns it. The page height and margins are those the request asked for; the pages keep
+  /// the size the engine gave them.
+  /// </summary>
+  internal static byte[] eiw(byte[] pdf, double pageHeight, double marginTop, double marginBottom, List<int> pages)
+  {
+    LocaleVariants source = new LocaleVariants(null, DefaultValues.SdkPro);
+    source.LoadFromStreamBytes(new System.IO.MemoryStream(pdf));
+    LocaleVariants result = new LocaleVariants(null, DefaultValues.SdkPro);
+    foreach (int number in pages)
+    {
+      if (number >= 1 && number <= source.GetPageCount())
+        result.InsertPage(result.GetPageCount(), source.GetPage(number - 1));
+    }
+    return result.ToBytes();
+  }
+
   private sealed class ColumnSet
   {
     private readonly double scale;

@@ -171,6 +171,16 @@ internal sealed partial class LoadedSignatureField : WidgetElement
 	/// The signature the signature dictionary describes: the signer's name (/Name) and the signing
 	/// time (/M, a PDF date).
 	/// </summary>
+	/// <summary>
+	/// The field's second signature entry: builds the signature from it, as pts does, when the
+	/// first entry gave none.
+	/// </summary>
+	private void ptr(NodeValue value)
+	{
+		if (signature == null)
+			pts(value);
+	}
+
 	private void pts(NodeValue value)
 	{
 		PropertyBag dictionary = PdfReader.Resolve(value) as PropertyBag;

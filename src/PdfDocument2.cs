@@ -504,6 +504,14 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
    }
 
    /// <summary>
+   /// The number of pages the page tree of the parsed document counts.
+   /// </summary>
+   internal int GetPageCount()
+   {
+      return pageCount;
+   }
+
+   /// <summary>
    /// Keeps the password the document was opened with.
    /// </summary>
    private void akuo(string password)
@@ -633,6 +641,16 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
          documentReader.SetOwner(this);
       }
       return documentReader;
+   }
+
+   /// <summary>
+   /// The root of the page tree (the catalog's /Pages node), wrapped like a page of the document
+   /// for its dictionary; null while the document has no catalog.
+   /// </summary>
+   internal PageSession GetPdfPagesObj()
+   {
+      PropertyBag pages = GetRoot() == null ? null : PdfReader.Resolve(GetRoot().Get("Pages")) as PropertyBag;
+      return pages == null ? null : new PageSession(this, ajrw(), pages);
    }
 
    /// <summary>

@@ -67,4 +67,12 @@ internal sealed class ViewHost : DocumentRenderer, IPdfCanvas
     {
         return Page != null ? Page.Size : __nc68e4691e7111ba64cb6abd2();
     }
+
+    /// <summary>
+    /// The section the page belongs to (its settings), as GetViewer hands it to destinations.
+    /// </summary>
+    internal EnumerableList GetViewer()
+    {
+        return Model;
+    }
 }
