@@ -5,13 +5,14 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 internal sealed partial class EnumerableList : ColumnSpecBase, IEnumerable
 {
     private ValueList values;
     private PropertyBag properties;
     private NumericValue number;
-    private LazyCollection lazyItems;
+    internal LazyCollection lazyItems;
     private PropertyBag extraProperties;
     private SectionSettings style;
     private FlagHolder flags;
@@ -84,6 +85,21 @@ internal sealed partial class EnumerableList : ColumnSpecBase, IEnumerable
     internal int GetCount()
     {
         return renderers.Count;
+    }
+
+    /// <summary>
+    /// Makes the section hold these pages, in this order.
+    /// </summary>
+    internal void SetPages(IEnumerable<DocumentRenderer> pages)
+    {
+        renderers.Clear();
+        renderers.AddRange(pages);
+        foreach (ViewHost view in renderers.OfType<ViewHost>())
+        {
+            view.Model = this;
+        }
+        number = new NumericValue(renderers.Count);
+        properties["Count"] = number;
     }
     internal DocumentRenderer this[int index]
     {

@@ -51,6 +51,14 @@ internal sealed partial class LazyCollection : ColumnSpecBase, System.Collection
 		return lists.Count;
 	}
 
+	/// <summary>
+	/// Adds a section to the document's page tree.
+	/// </summary>
+	internal void Add(EnumerableList section) {
+		section.lazyItems = this;
+		lists.Add(section);
+	}
+
 	internal EnumerableList this[int index] {
 		get { return lists[index]; }
 	}

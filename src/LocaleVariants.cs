@@ -187,7 +187,8 @@ internal sealed class LocaleVariants
 	}
 
 	/// <summary>
-	/// The generated document model (its outlines); made on first use.
+	/// The generated document model (its outlines and, in its one section, the page objects of
+	/// the engine's pages as they are now); made on first use.
 	/// </summary>
 	internal PdfDocument3 aqam()
 	{
@@ -195,6 +196,11 @@ internal sealed class LocaleVariants
 		{
 			contentDocument = new PdfDocument3();
 		}
+		if (contentDocument.GetSections().GetCount() == 0)
+		{
+			contentDocument.GetSections().Add(new EnumerableList(contentDocument, new SectionSettings(RotateAngle.RotateAngle0)));
+		}
+		contentDocument.GetSections()[0].SetPages(pages.ConvertAll(page => page.GetPage()));
 		return contentDocument;
 	}
 
