@@ -2,6 +2,7 @@ using System.IO.Compression;
 using System.Text;
 using System.Text.RegularExpressions;
 using SelectPdf.Universal;
+using Xunit;
 
 namespace Tests;
 
@@ -9,7 +10,7 @@ namespace Tests;
 /// HTML to PDF through the public converter and the stand-in engine (stubs/html-engine, headless
 /// Chromium).
 /// </summary>
-public class ConversionTests
+public class PublicConversionTests
 {
     static readonly string EnginePath = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../stubs"));
 

@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 using SelectPdf.Universal;
 using Xunit;
 
-public class DocumentTests
+public class PublicDocumentTests
 {
 	private static string Text(byte[] pdf)
 	{
