@@ -227,7 +227,7 @@ internal sealed class LocaleVariants
 	/// </summary>
 	internal void DetectSignatures()
 	{
-		PropertyBag root = outputDocument == null ? null : outputDocument.GetRoot();
+		PropertyBag root = outputDocument == null ? importedCatalog : outputDocument.GetRoot();
 		PropertyBag form = root == null ? null : PdfReader.Resolve(root.Get("AcroForm")) as PropertyBag;
 		NumericValue flags = form == null ? null : PdfReader.Resolve(form.Get("SigFlags")) as NumericValue;
 		hasSignatures = flags != null && (flags.ToInt32() & 1) != 0;
@@ -244,7 +244,7 @@ internal sealed class LocaleVariants
 	/// </summary>
 	internal void LoadStructureTree()
 	{
-		_pdfStructures.Load(outputDocument != null ? outputDocument.GetRoot() : contentDocument != null ? contentDocument.GetRoot() : null);
+		_pdfStructures.Load(outputDocument != null ? outputDocument.GetRoot() : importedCatalog != null ? importedCatalog : contentDocument != null ? contentDocument.GetRoot() : null);
 	}
 
 	/// <summary>
@@ -501,8 +501,12 @@ internal sealed class LocaleVariants
 			source.Content.WriteTo(page.Content);
 			page.Source = source.Source;
 			page.Resources = source.Resources;
+			page.SourceNumber = source.SourceNumber;
+			page.Annots = source.Annots;
 			InsertPage(-1, page);
 		}
+		importedForms.AddRange(other.importedForms);
+		ReadImportedCatalog(null, other.outputDocument != null ? other.outputDocument.GetRoot() : other.importedCatalog);
 	}
 
 	/// <summary>
@@ -580,9 +584,12 @@ internal sealed class LocaleVariants
 
 		writer.WriteHeader(output, settings.mmm());
 		writer.WriteEncryption(output, security);
+		Dictionary<XrefTableReader, Dictionary<long, int>> imported = new Dictionary<XrefTableReader, Dictionary<long, int>>();
+		MapImportedPages(imported, pageObjects);
+		string forms = WriteForms(writer, output, imported, catalog);
 		string lang = string.IsNullOrEmpty(subject) ? "" : " /Lang " + writer.String(catalog, subject);
 		string viewer = viewerPreferences == null ? "" : viewerPreferences.ToCatalogEntries();
-		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + viewer + WriteAssociatedFiles(writer, output, catalog) + WriteMetadata(writer, output) + WriteOutlines(writer, output, pageObjects) + " >>");
+		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + viewer + WriteAssociatedFiles(writer, output, catalog) + WriteMetadata(writer, output) + WriteOutlines(writer, output, pageObjects) + forms + " >>");
 
 		StringBuilder kids = new StringBuilder();
 		foreach (int number in pageObjects)
@@ -595,14 +602,13 @@ internal sealed class LocaleVariants
 			+ InfoEntry(writer, info, "Subject", data.GetSubject()) + InfoEntry(writer, info, "Keywords", data.GetKeywords()) + InfoEntry(writer, info, "Producer", data.GetProducer())
 			+ InfoEntry(writer, info, "CreationDate", DateString(data.GetCreationDate())) + " >>");
 
-		Dictionary<XrefTableReader, Dictionary<long, int>> imported = new Dictionary<XrefTableReader, Dictionary<long, int>>();
 		for (int i = 0; i < pages.Count; i++)
 		{
 			PageContent page = pages[i];
 			string resources = page.Source == null ? WriteResources(writer, output, page) : WriteImported(writer, output, page.Source, page.Resources, imported, pageObjects[i]);
 			writer.WriteObject(output, pageObjects[i], "<< /Type /Page /Parent " + tree + " 0 R /MediaBox [0 0 "
 				+ WriterState.Number(page.Size.GetWidth()) + " " + WriterState.Number(page.Size.GetHeight())
-				+ "] /Rotate " + page.GetRotation() + " /Resources " + resources + " /Contents " + contentObjects[i] + " 0 R >>");
+				+ "] /Rotate " + page.GetRotation() + " /Resources " + resources + WriteAnnotations(writer, output, page, imported, pageObjects[i]) + " /Contents " + contentObjects[i] + " 0 R >>");
 			writer.WriteStreamObject(output, contentObjects[i], "", page.Content.ToArray(), Compression);
 		}
 		writer.WriteXrefAndTrailer(output, catalog, info, settings.GetXRefKind(), Compression);
@@ -849,6 +855,7 @@ internal sealed class LocaleVariants
 		{
 			InsertPage(-1, page);
 		}
+		ReadImportedCatalog(reader, ImportedCatalog.Read(reader));
 	}
 
 	private static XrefTableReader OpenReader(Stream stream)
@@ -874,7 +881,7 @@ internal sealed class LocaleVariants
 		return tree;
 	}
 
-	private void AddPages(XrefTableReader reader, Dictionary<string, object> node, List<object> mediaBox, object rotate, object resources, List<PageContent> loaded, HashSet<Dictionary<string, object>> seen)
+	private void AddPages(XrefTableReader reader, Dictionary<string, object> node, List<object> mediaBox, object rotate, object resources, List<PageContent> loaded, HashSet<Dictionary<string, object>> seen, long number = 0)
 	{
 		if (node == null || !seen.Add(node))
 		{
@@ -888,7 +895,7 @@ internal sealed class LocaleVariants
 		{
 			foreach (object kid in kids)
 			{
-				AddPages(reader, reader.Resolve(kid) as Dictionary<string, object>, mediaBox, rotate, resources, loaded, seen);
+				AddPages(reader, reader.Resolve(kid) as Dictionary<string, object>, mediaBox, rotate, resources, loaded, seen, kid is TreeNode2 ? ((TreeNode2)kid).ObjectNumber : 0);
 			}
 			return;
 		}
@@ -902,6 +909,7 @@ internal sealed class LocaleVariants
 		reader.Load(resources);
 		page.Source = resources == null ? null : reader;
 		page.Resources = resources;
+		ReadImportedPage(reader, node, page, number);
 		if (box[0] != 0f || box[1] != 0f)
 		{
 			byte[] shift = Encoding.ASCII.GetBytes("1 0 0 1 " + WriterState.Number(-box[0]) + " " + WriterState.Number(-box[1]) + " cm\n");
@@ -1077,5 +1085,122 @@ internal sealed class LocaleVariants
 				break;
 		}
 		return " /Dest [" + pageObjects[index] + " 0 R " + view + "]";
+	}
+
+	/// <summary>
+	/// The catalog of the document appended last (read from its file, or the imported output
+	/// document of an appended engine), for signature detection and the structure tree.
+	/// </summary>
+	private PropertyBag importedCatalog;
+
+	/// <summary>
+	/// The /AcroForm dictionaries of the appended documents, each with the reader holding it.
+	/// </summary>
+	private readonly List<KeyValuePair<XrefTableReader, object>> importedForms = new List<KeyValuePair<XrefTableReader, object>>();
+
+	/// <summary>
+	/// Keeps what a page read from a PDF carries besides its content: its object number there and
+	/// its annotations (read in full, so that they stay when the file is closed).
+	/// </summary>
+	private static void ReadImportedPage(XrefTableReader reader, Dictionary<string, object> node, PageContent page, long number)
+	{
+		object annots;
+		if (node.TryGetValue("Annots", out annots) && annots != null)
+		{
+			reader.Load(annots);
+			page.Source = reader;
+			page.Annots = annots;
+		}
+		page.SourceNumber = number;
+	}
+
+	/// <summary>
+	/// Runs an appended document through signature detection and the structure tree, as an
+	/// imported document is: the engine then knows whether it carried signatures and continues its
+	/// tagging. A document read by <paramref name="reader"/> also hands over its form.
+	/// </summary>
+	private void ReadImportedCatalog(XrefTableReader reader, PropertyBag catalog)
+	{
+		if (reader != null)
+		{
+			object form;
+			Dictionary<string, object> root = reader.Resolve(reader.Trailer == null ? null : reader.Get(reader.Trailer, "Root")) as Dictionary<string, object>;
+			if (root != null && root.TryGetValue("AcroForm", out form) && reader.Resolve(form) is Dictionary<string, object>)
+			{
+				reader.Load(form);
+				importedForms.Add(new KeyValuePair<XrefTableReader, object>(reader, form));
+			}
+		}
+		if (catalog == null)
+		{
+			return;
+		}
+		importedCatalog = catalog;
+		SetMaxStructId(PdfReader.Resolve(catalog.Get("Pages")) as PropertyBag);
+		DetectSignatures();
+		LoadStructureTree();
+	}
+
+	/// <summary>
+	/// Points the original object numbers of the pages read from PDFs at the page objects they are
+	/// written as, so that annotations (/P), destinations and form widgets refer to the new pages.
+	/// </summary>
+	private void MapImportedPages(Dictionary<XrefTableReader, Dictionary<long, int>> imported, int[] pageObjects)
+	{
+		for (int i = 0; i < pages.Count; i++)
+		{
+			PageContent page = pages[i];
+			if (page.Source == null || page.SourceNumber == 0)
+			{
+				continue;
+			}
+			Dictionary<long, int> numbers;
+			if (!imported.TryGetValue(page.Source, out numbers))
+			{
+				imported[page.Source] = numbers = new Dictionary<long, int>();
+			}
+			numbers[page.SourceNumber] = pageObjects[i];
+		}
+	}
+
+	/// <summary>
+	/// Writes the fields of the appended documents' forms and gives the catalog's /AcroForm entry:
+	/// the /Fields of all of them, the other entries (/DR, /DA, /NeedAppearances, /SigFlags...) of
+	/// the first; empty without a form.
+	/// </summary>
+	private string WriteForms(WriterState writer, Stream output, Dictionary<XrefTableReader, Dictionary<long, int>> imported, int catalog)
+	{
+		if (importedForms.Count == 0)
+		{
+			return "";
+		}
+		StringBuilder fields = new StringBuilder();
+		string entries = null;
+		foreach (KeyValuePair<XrefTableReader, object> form in importedForms)
+		{
+			Dictionary<string, object> others = new Dictionary<string, object>((Dictionary<string, object>)form.Key.Resolve(form.Value));
+			string list = WriteImported(writer, output, form.Key, form.Key.Get(others, "Fields") as List<object> ?? new List<object>(), imported, catalog);
+			fields.Append(fields.Length == 0 || list.Length == 2 ? "" : " ").Append(list, 1, list.Length - 2);
+			others.Remove("Fields");
+			if (entries == null)
+			{
+				entries = WriteImported(writer, output, form.Key, others, imported, catalog);
+				entries = entries.Substring(2, entries.Length - 4);
+			}
+		}
+		return " /AcroForm << /Fields [" + fields + "]" + entries + " >>";
+	}
+
+	/// <summary>
+	/// The /Annots entry of a page read from a PDF, its annotations written as new objects; empty
+	/// for a page without any.
+	/// </summary>
+	private static string WriteAnnotations(WriterState writer, Stream output, PageContent page, Dictionary<XrefTableReader, Dictionary<long, int>> imported, int number)
+	{
+		if (page.Source == null || !(page.Source.Resolve(page.Annots) is List<object>))
+		{
+			return "";
+		}
+		return " /Annots " + WriteImported(writer, output, page.Source, page.Annots, imported, number);
 	}
 }

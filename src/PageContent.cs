@@ -210,6 +210,14 @@ internal sealed class PageContent : ContentBase
 		return "Im" + (Images.Count - 1);
 	}
 
+	/// <summary>
+	/// For a page read from a PDF: its object number there (0 when unknown) and its /Annots value,
+	/// written out with the page so that its annotations and form widgets survive.
+	/// </summary>
+	internal long SourceNumber;
+
+	internal object Annots;
+
 	internal sealed class PageImage
 	{
 		internal int Width;

@@ -94,6 +94,8 @@ namespace SelectPdf.Universal
             // version-code constructor makes the same call with true, so that flag is the only
             // difference between the two paths.
             this.impl.InitializeWithLevel(PdfStandardMapper.GetPdfStandardSettings(pdfStandard), false);
+            this.impl.DetectSignatures();
+            this.impl.LoadStructureTree();
         }
 
         /// <summary>
@@ -104,6 +106,8 @@ namespace SelectPdf.Universal
             this.impl = new LocaleVariants(this, DefaultValues.SdkPro);
 
             this.impl.InitializeWithLevel(fileVersion, true);
+            this.impl.DetectSignatures();
+            this.impl.LoadStructureTree();
         }
 
         /// <summary>
