@@ -849,4 +849,17 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 			ymq(StringLookup.sfz(-1029351698));
 		}
 	}
+
+	/// <summary>
+	/// Reports a changed property, as ymq does (the line annotations' setters call it).
+	/// </summary>
+	internal void NotifyChange(string propertyName)
+	{
+		ymq(propertyName);
+	}
+
+	internal void Update(string propertyName)
+	{
+		ymq(propertyName);
+	}
 }

@@ -129,4 +129,15 @@ internal sealed partial class AttachmentAnnotation : MarkupAnnotation
             return data;
         }
     }
+
+    /// <summary>
+    /// The icon named in the dictionary under the key the Icon setter writes; PushPin when it
+    /// names none of the icons.
+    /// </summary>
+    private FileAttachmentIcon GetIcon()
+    {
+        NodeValue name = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029351698)));
+        FileAttachmentIcon icon;
+        return name != null && Enum.TryParse(name.ToString().TrimStart('/'), out icon) ? icon : FileAttachmentIcon.PushPin;
+    }
 }

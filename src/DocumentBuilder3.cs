@@ -20,4 +20,15 @@ internal sealed partial class DocumentBuilder3 : ColumnSpecBase
 	private bool isEnabled = true;
 
 	private PropertyBag properties = new PropertyBag();
+
+	/// <summary>
+	/// Writes the defaults of a new activation: activated explicitly (/A /XA), deactivated when
+	/// the page becomes invisible (/D /PI).
+	/// </summary>
+	private void __n2026787f4b4c113b6380e515()
+	{
+		endReason = ActivationEndReason.PageInvisible;
+		properties["A"] = new NormalizedString("XA");
+		properties["D"] = new NormalizedString("PI");
+	}
 }

@@ -19,4 +19,12 @@ internal abstract partial class ElementBase : ColumnSpecBase
     {
         properties["Type"] = new NormalizedString("Action");
     }
+
+    /// <summary>
+    /// The action dictionary.
+    /// </summary>
+    internal PropertyBag ajon()
+    {
+        return properties;
+    }
 }

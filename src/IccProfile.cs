@@ -1,7 +1,12 @@
 /*
- * IccProfile: the colour profile an ImageSettings keeps. No member of it is called in this code,
- * so it holds nothing yet.
+ * IccProfile: the style an ImageSettings (an annotation's border effect) names, kept by its name.
  */
 internal sealed class IccProfile
 {
+	internal readonly string Name;
+
+	internal IccProfile(string name)
+	{
+		Name = name;
+	}
 }

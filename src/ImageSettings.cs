@@ -47,4 +47,22 @@ internal sealed partial class ImageSettings : ColumnSpecBase
             properties = settings;
         }
     }
+
+    /// <summary>
+    /// A new effect: no intensity, no style, an empty dictionary.
+    /// </summary>
+    private void SetDefaults()
+    {
+        level = 0f;
+        profile = null;
+        properties = new PropertyBag();
+    }
+
+    /// <summary>
+    /// The effect style named in the dictionary.
+    /// </summary>
+    private static IccProfile LoadProfile(string name)
+    {
+        return new IccProfile(name);
+    }
 }

@@ -142,4 +142,12 @@ internal sealed partial class ItemWrapper : NodeValue
 		}
 		return result;
 	}
+
+	/// <summary>
+	/// The object-standing class this wrapper refers to (null when it wraps a value).
+	/// </summary>
+	internal ColumnSpecBase GetSpec()
+	{
+		return spec;
+	}
 }

@@ -105,5 +105,15 @@ internal sealed partial class LineAnnotation2 : Annotation
 		}
 	}
 	#endregion properties
+
+	private static float[] ToFloats(int[] values)
+	{
+		return System.Array.ConvertAll(values, value => (float)value);
+	}
+
+	private static int[] ToInts(float[] values)
+	{
+		return System.Array.ConvertAll(values, value => (int)System.Math.Round(value));
+	}
 }
 #endregion LineAnnotation2 class

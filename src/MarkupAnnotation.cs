@@ -688,4 +688,86 @@ internal partial class MarkupAnnotation : PageResource
 	}
 
 	#endregion
+
+	/// <summary>
+	/// Takes the annotation dictionary, as LoadFrom does (the subclasses' constructors call it).
+	/// </summary>
+	internal void ymq(PropertyBag dictionary)
+	{
+		LoadFrom(dictionary);
+	}
+
+	/// <summary>
+	/// The border the Border and LineBorder setters store under their key: the BorderFormat put
+	/// there, or one read from a loaded border style dictionary (width /W, style /S, dash /D);
+	/// the defaults when there is none.
+	/// </summary>
+	internal BorderFormat GetBorder()
+	{
+		NodeValue stored = aoak().lwx(StringLookup.sfz(-1029601496));
+		ItemWrapper wrapper = stored as ItemWrapper;
+		if (wrapper != null && wrapper.GetSpec() is BorderFormat)
+		{
+			return (BorderFormat)wrapper.GetSpec();
+		}
+		BorderFormat border = new BorderFormat();
+		PropertyBag style = PdfReader.ucc(stored) as PropertyBag;
+		if (style == null)
+		{
+			return border;
+		}
+		if (style.akol("W"))
+		{
+			border.SetWidth(ReadNumber(style.lwx("W")));
+		}
+		NodeValue name = PdfReader.ucc(style.lwx("S"));
+		int index = name == null ? -1 : "SDBIU".IndexOf(name.ToString().TrimStart('/'));
+		if (index >= 0 && name.ToString().TrimStart('/').Length == 1)
+		{
+			border.ydm((BorderStyle3)index);
+		}
+		ValueList dash = PdfReader.ucc(style.lwx("D")) as ValueList;
+		if (dash != null && dash.Count() > 0)
+		{
+			border.Dash = new float[dash.Count()];
+			for (int i = 0; i < dash.Count(); i++)
+			{
+				border.Dash[i] = ReadNumber(dash[i]);
+			}
+		}
+		return border;
+	}
+
+	internal BorderFormat mlw()
+	{
+		return GetBorder();
+	}
+
+	internal BorderFormat yph()
+	{
+		return GetBorder();
+	}
+
+	internal BorderFormat apgx()
+	{
+		return GetBorder();
+	}
+
+	internal BorderFormat ReadBorder()
+	{
+		return GetBorder();
+	}
+
+	internal BorderFormat aksy()
+	{
+		return GetBorder();
+	}
+
+	/// <summary>
+	/// Takes the annotation dictionary, as LoadFrom does.
+	/// </summary>
+	internal void NotifyChange(PropertyBag dictionary)
+	{
+		LoadFrom(dictionary);
+	}
 }

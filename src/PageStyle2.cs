@@ -37,4 +37,16 @@ internal sealed partial class PageStyle2 : ColumnSpecBase
 		// the projection mode is stored.
 		this.projection = projection;
 	}
+
+	/// <summary>
+	/// Writes the defaults of a new projection: orthographic (/Subtype /O) with the near and far
+	/// clipping planes computed automatically (/CS /ANF).
+	/// </summary>
+	private void InitializeSettings()
+	{
+		projection = ProjectionMode.Orthographic;
+		nearFar = NearFarMode.AutomaticNearFar;
+		properties["Subtype"] = new NormalizedString("O");
+		properties["CS"] = new NormalizedString("ANF");
+	}
 }

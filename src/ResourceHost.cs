@@ -12,4 +12,13 @@ internal sealed partial class ResourceHost : ColumnSpecBase {
         // be registered as its handler here.
         properties.AddHandler(new ItemActivatedHandler(OnItemActivated));
     }
+
+    private bool isModified;
+
+    /// <summary>
+    /// A change reported by the dictionary marks the resources modified.
+    /// </summary>
+    private void OnItemActivated(object sender, ReportEventArgs e) {
+        isModified = true;
+    }
 }
