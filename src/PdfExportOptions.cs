@@ -95,4 +95,46 @@ internal sealed partial class PdfExportOptions
         // passed in is kept by reference.
         this.errorMessages = errorMessages ?? new Dictionary<ErrorCode, string>();
     }
+
+    /// <summary>
+    /// The errors of these options: oni makes them with the error factory.
+    /// </summary>
+    internal PdfExportOptions aokz()
+    {
+        return this;
+    }
+
+    /// <summary>
+    /// The error for the message, made by the error factory.
+    /// </summary>
+    internal Exception oni(string message)
+    {
+        return errorFactory(message);
+    }
+
+    /// <summary>
+    /// The error for the message with <paramref name="inner"/> as its inner exception, when the
+    /// factory's exception type takes one; the factory's error otherwise.
+    /// </summary>
+    internal Exception oni(string message, Exception inner)
+    {
+        Exception error = errorFactory(message);
+        try
+        {
+            return (Exception)Activator.CreateInstance(error.GetType(), message, inner);
+        }
+        catch (MissingMethodException)
+        {
+            return error;
+        }
+    }
+
+    /// <summary>
+    /// Whether the exception is one of these errors (of the type the factory makes), which
+    /// callers let through unwrapped.
+    /// </summary>
+    internal bool oni(Exception error)
+    {
+        return error != null && error.GetType() == errorFactory(string.Empty).GetType();
+    }
 }
