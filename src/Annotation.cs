@@ -862,4 +862,9 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	{
 		ymq(propertyName);
 	}
+
+	internal void SetModified(string propertyName)
+	{
+		ymq(propertyName);
+	}
 }

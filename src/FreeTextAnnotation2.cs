@@ -8,10 +8,10 @@ using System.Collections.Generic;
 
 internal sealed class FreeTextAnnotation2 : Annotation
 {
-	ColorValue borderColor = null;
+	ColorValue borderColor = default(ColorValue);
 
 	ColorValue fillColor = ((ColorValue)NodeKey.teu());
-	ColorValue textColor = null;
+	ColorValue textColor = default(ColorValue);
 	FontBase font = null;
 	TextAlignment alignment;
 	string overlayText = null;

@@ -651,7 +651,7 @@ internal partial class MarkupAnnotation : PageResource
 		return stored != null ? (AnnotationFlag)stored.amib() : base.AnnotationFlags;
 	}
 
-	private static float ReadNumber(NodeValue value)
+	internal static float ReadNumber(NodeValue value)
 	{
 		NumericValue number = PdfReader.ucc(value) as NumericValue;
 		return number != null ? number.amic() : 0f;
@@ -667,7 +667,7 @@ internal partial class MarkupAnnotation : PageResource
 	/// A colour array: one component is gray, three are RGB (0..1), four are CMYK; no array
 	/// leaves the fallback.
 	/// </summary>
-	private ColorValue ReadColor(string key, ColorValue fallback)
+	internal ColorValue ReadColor(string key, ColorValue fallback)
 	{
 		ValueList components = PdfReader.ucc(aoak().lwx(key)) as ValueList;
 		if (components == null)

@@ -116,4 +116,62 @@ internal sealed partial class MarkupAnnotation2 : MarkupAnnotation
 		MarkupType type;
 		return name != null && System.Enum.TryParse(name, out type) ? type : markupType;
 	}
+
+	/// <summary>
+	/// The markup colour in /C (the last one set when the dictionary holds none).
+	/// </summary>
+	private ColorValue anel()
+	{
+		return ReadColor("C", markupColor);
+	}
+
+	/// <summary>
+	/// The marked areas from /QuadPoints (four corners each), as rectangles measured from the top
+	/// of the page when the annotation is on one.
+	/// </summary>
+	private List<Rect> anej()
+	{
+		ValueList points = PdfReader.Resolve(aoak().lwx("QuadPoints")) as ValueList;
+		if (points == null)
+		{
+			return bounds;
+		}
+		float height = Page is DocumentRenderer ? ((DocumentRenderer)Page).__nc68e4691e7111ba64cb6abd2().kel() : 0f;
+		List<Rect> areas = new List<Rect>();
+		for (int i = 0; i + 7 < points.Count(); i += 8)
+		{
+			float left = float.MaxValue, right = float.MinValue, bottom = float.MaxValue, top = float.MinValue;
+			for (int corner = 0; corner < 4; corner++)
+			{
+				float x = ReadNumber(points[i + corner * 2]);
+				float y = ReadNumber(points[i + corner * 2 + 1]);
+				left = System.Math.Min(left, x);
+				right = System.Math.Max(right, x);
+				bottom = System.Math.Min(bottom, y);
+				top = System.Math.Max(top, y);
+			}
+			areas.Add(new Rect(left, height > 0f ? height - top : bottom, right - left, top - bottom));
+		}
+		return areas;
+	}
+
+	/// <summary>
+	/// Writes the areas as /QuadPoints (upper left, upper right, lower left, lower right), their
+	/// top measured from the top of a page of the given size.
+	/// </summary>
+	private void urk(AssetIndex pageSize)
+	{
+		ValueList points = new ValueList();
+		foreach (Rect area in bounds)
+		{
+			float top = pageSize.kel() - area.vze();
+			float bottom = top - area.vzg();
+			float[] corners = { area.vzd(), top, area.vzd() + area.vzf(), top, area.vzd(), bottom, area.vzd() + area.vzf(), bottom };
+			foreach (float value in corners)
+			{
+				points.Add(new NumericValue(value));
+			}
+		}
+		aoak().lwy("QuadPoints", points);
+	}
 }

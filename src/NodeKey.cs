@@ -234,4 +234,12 @@ internal partial struct NodeKey
 	{
 		return GetB();
 	}
+
+	/// <summary>
+	/// The colour of no fill: transparent.
+	/// </summary>
+	internal static NodeKey teu()
+	{
+		return Transparent();
+	}
 }

@@ -400,4 +400,18 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     internal void Put(string key) {
         lwy(key);
     }
+
+    /// <summary>
+    /// Marks the dictionary changed, as akow does.
+    /// </summary>
+    internal void Update() {
+        akow();
+    }
+
+    /// <summary>
+    /// Stores a PDF boolean, as SetFlag does.
+    /// </summary>
+    internal void lwx(string key, bool value) {
+        SetFlag(key, value);
+    }
 }

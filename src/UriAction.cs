@@ -52,7 +52,7 @@ internal partial class UriAction : MarkupAnnotation
 				uri = value;
 				if (GetDictionary().ContainsKey(StringLookup.Get(-1029434923)))
 				{
-					PropertyBag pdfUri = PdfReader.ResolveObject(GetDictionary().Get(StringLookup.Get(-1029434923))) as PropertyBag;
+					PropertyBag pdfUri = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029434923))) as PropertyBag;
 					if (pdfUri != null)
 					{
 						pdfUri.SetString(StringLookup.Get(-1029328224), uri);
@@ -63,5 +63,16 @@ internal partial class UriAction : MarkupAnnotation
 			// Runs even when the value is unchanged or the dictionary has no action entry.
 			SetModified(StringLookup.Get(-1029582525));
 		}
+	}
+
+	/// <summary>
+	/// The URI of the link's action (the string under the key the setter writes), or the one set
+	/// last when the dictionary holds none.
+	/// </summary>
+	private string GetUri()
+	{
+		PropertyBag action = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029434923))) as PropertyBag;
+		EncodedText text = action == null ? null : PdfReader.Resolve(action.Get(StringLookup.Get(-1029328224))) as EncodedText;
+		return text != null ? text.GetText() : uri;
 	}
 }
