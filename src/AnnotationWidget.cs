@@ -309,4 +309,42 @@ internal abstract partial class AnnotationWidget : ControlBase2
         }
         return characteristics;
     }
+
+    /// <summary>
+    /// Whether the text is laid out with complex-script shaping; held in memory only, as PDF has
+    /// no entry for it.
+    /// </summary>
+    private bool complexScript;
+
+    internal bool GetComplexScript()
+    {
+        return complexScript;
+    }
+
+    internal void SetComplexScript(bool value)
+    {
+        complexScript = value;
+    }
+
+    /// <summary>
+    /// Reports a changed property, as ooi does.
+    /// </summary>
+    internal void NotifyChanged(string propertyName)
+    {
+        ooi(propertyName);
+    }
+
+    private LayoutData layout;
+
+    /// <summary>
+    /// How the widget's text is laid out (spacing, alignment), made on first use.
+    /// </summary>
+    internal LayoutData GetLayout()
+    {
+        if (layout == null)
+        {
+            layout = new LayoutData();
+        }
+        return layout;
+    }
 }

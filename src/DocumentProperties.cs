@@ -37,4 +37,23 @@ internal sealed partial class DocumentProperties : ColumnSpecBase {
         values.Add(new EncodedText(titleText));
         values.Add(new EncodedText(subjectText));
     }
+
+    /// <summary>
+    /// The item's value, the first text of its array (the one a field's /V takes).
+    /// </summary>
+    internal string txs() {
+        return title;
+    }
+
+    internal void txs(string value) {
+        title = value;
+        values[0] = new EncodedText(value);
+    }
+
+    /// <summary>
+    /// The item's second text, the one it is shown with.
+    /// </summary>
+    internal string txr() {
+        return subject;
+    }
 }

@@ -16,4 +16,9 @@ internal sealed class LayoutData
 	internal bool RightToLeft;
 
 	internal float Leading = -1f;
+
+	internal void SetAlignment(TextAlignment alignment)
+	{
+		Horizontal = alignment;
+	}
 }
