@@ -50,4 +50,20 @@ internal sealed partial class TextStyle2 : AnnotationBase
 		aant(text);
 		kzg(style);
 	}
+
+	/// <summary>
+	/// Takes the text the settings are for.
+	/// </summary>
+	private void aant(string text)
+	{
+		description = text ?? string.Empty;
+	}
+
+	/// <summary>
+	/// Takes the name of the style the text is placed with.
+	/// </summary>
+	private void kzg(string style)
+	{
+		styleName = style;
+	}
 }

@@ -1,6 +1,14 @@
 /*
- * djz: the base of StyledWidget. No member of it is used in this code, so it holds nothing yet.
+ * djz: the base of StyledWidget, a widget (check box or radio button) that shows a mark: the
+ * widget's appearance characteristics hold the mark's caption.
  */
-internal abstract class djz
+internal abstract class djz : AnnotationWidget
 {
+	/// <summary>
+	/// The widget's appearance settings (its /MK characteristics among them).
+	/// </summary>
+	internal WidgetStyle aoui()
+	{
+		return GetAppearance();
+	}
 }
