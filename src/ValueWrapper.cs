@@ -10,4 +10,19 @@ internal sealed class ValueWrapper : ResultProviderBase
     {
         reader = sourceReader;
     }
+
+    /// <summary>
+    /// The extensions of the held value: its sequence's last element when that is a tagged
+    /// (explicitly tagged) value, as optional extensions are; null when it has none.
+    /// </summary>
+    protected override cpx CreateProvider()
+    {
+        NodeList sequence = reader.Identity() as NodeList;
+        if (sequence == null || sequence.Count() == 0)
+        {
+            return null;
+        }
+        TaggedObject tagged = sequence[sequence.Count() - 1] as TaggedObject;
+        return tagged == null ? null : cpx.wyg(tagged, true);
+    }
 }
