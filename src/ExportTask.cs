@@ -119,4 +119,54 @@ internal sealed partial class ExportTask : MarkupAnnotation
 	private FileFontSource fileSource;
 
 	private ValueList destinationList;
+
+	/// <summary>
+	/// The destination in the target file: [page index, /XYZ, left, top, zoom].
+	/// </summary>
+	private ValueList ffj()
+	{
+		return destinationList;
+	}
+
+	private void ffj(ValueList values)
+	{
+		destinationList = values;
+	}
+
+	/// <summary>
+	/// The target file's name, read where the FileName setter writes it (under "FS" in the
+	/// file specification's "FS" entry); null when the annotation has no "F" entry.
+	/// </summary>
+	private string aikx()
+	{
+		if (!aoak().akol("F"))
+		{
+			return null;
+		}
+		PropertyBag fileSpec = reader.amxn(aoak().lwx("F")) as PropertyBag;
+		PropertyBag stream = fileSpec == null ? null : reader.amxn(fileSpec.lwx("FS")) as PropertyBag;
+		EncodedText name = stream == null ? null : reader.amxn(stream.lwx("FS")) as EncodedText;
+		return name == null ? null : name.GetText();
+	}
+
+	/// <summary>
+	/// The destination as the DestinationArray setter takes it (page number from 1, left, top),
+	/// read from the destination list; the last array set when there is no list.
+	/// </summary>
+	private int[] aiky()
+	{
+		ValueList values = ffj();
+		if (values == null || values.Count() < 4)
+		{
+			return destination;
+		}
+		int[] result = new int[3];
+		for (int i = 0; i < 3; i++)
+		{
+			NumericValue number = reader.amxn(values[i == 0 ? 0 : i + 1]) as NumericValue;
+			result[i] = number == null ? 0 : number.ToInt32();
+		}
+		result[0]++;
+		return result;
+	}
 }

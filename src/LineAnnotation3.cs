@@ -276,4 +276,102 @@ internal sealed partial class LineAnnotation3 : MarkupAnnotation {
         LineEndingKind kind;
         return (Enum.TryParse(name, out kind) ? kind : LineEndingKind.None).ToString();
     }
+
+    /// <summary>
+    /// The colour stored by BackColor (the one set last when there is none).
+    /// </summary>
+    private ColorValue GetBackColor() {
+        return ReadColor(StringLookup.Get(-1029431809), color);
+    }
+
+    /// <summary>
+    /// The colour stored by InnerLineColor (the one set last when there is none).
+    /// </summary>
+    private ColorValue GetInteriorColor() {
+        return ReadColor(StringLookup.Get(-1029613248), color);
+    }
+
+    /// <summary>
+    /// The caption position stored by CaptionType; Inline when absent or not a known name.
+    /// </summary>
+    private LabelPosition GetCaptionPosition() {
+        NormalizedString name = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029599375))) as NormalizedString;
+        LabelPosition position;
+        return name != null && Enum.TryParse(name.nxf(), out position) ? position : LabelPosition.Inline;
+    }
+
+    /// <summary>
+    /// The name of the caption position with the member name; Inline for any other text.
+    /// </summary>
+    private static string ParseCaptionPosition(string name) {
+        LabelPosition position;
+        return (Enum.TryParse(name, out position) ? position : LabelPosition.Inline).ToString();
+    }
+
+    private int GetLeaderLine() {
+        return ReadInteger(StringLookup.Get(-1029436421));
+    }
+
+    private int GetLeaderExtension() {
+        return ReadInteger(StringLookup.Get(-1029599417));
+    }
+
+    private int GetLeaderOffset() {
+        return ReadInteger(StringLookup.Get(-1029599497));
+    }
+
+    /// <summary>
+    /// The whole number under the key; 0 when there is none.
+    /// </summary>
+    private int ReadInteger(string key) {
+        NumericValue number = PdfReader.Resolve(GetDictionary().Get(key)) as NumericValue;
+        return number == null ? 0 : number.ToInt32();
+    }
+
+    /// <summary>
+    /// The line's end points stored by LinePoints (the ones set last when there are none).
+    /// </summary>
+    private int[] GetLinePoints() {
+        ValueList points = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029436472))) as ValueList;
+        if (points == null) {
+            return linePoints;
+        }
+        int[] result = new int[points.Count()];
+        for (int i = 0; i < result.Length; i++) {
+            NumericValue number = PdfReader.Resolve(points[i]) as NumericValue;
+            result[i] = number == null ? 0 : number.ToInt32();
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// The media box of the page the annotation is on; the given box when it is on none or the
+    /// page has no box.
+    /// </summary>
+    private static ValueList GetPageBox(PageSession page, ValueList box) {
+        PropertyBag dictionary = page == null ? null : page.aiql();
+        ValueList media = dictionary == null ? null : PdfReader.Resolve(dictionary.Get("MediaBox")) as ValueList;
+        return media ?? box;
+    }
+
+    /// <summary>
+    /// The annotation's rectangle (/Rect).
+    /// </summary>
+    private Rect GetBounds() {
+        return pva(GetDictionary(), reader);
+    }
+
+    private bool GetLineCaption() {
+        BlobValue flag = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029599368))) as BlobValue;
+        return flag != null && flag.GetValue();
+    }
+
+    /// <summary>
+    /// The intent stored by LineIntent; LineArrow when absent or not a known name.
+    /// </summary>
+    private LineAnnotationKind GetLineIntent() {
+        NormalizedString name = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029602675))) as NormalizedString;
+        LineAnnotationKind kind;
+        return name != null && Enum.TryParse(name.nxf(), out kind) ? kind : LineAnnotationKind.LineArrow;
+    }
 }

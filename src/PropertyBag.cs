@@ -414,4 +414,30 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     internal void lwx(string key, bool value) {
         SetFlag(key, value);
     }
+
+    /// <summary>
+    /// Removes the key, as lwy does.
+    /// </summary>
+    internal void Remove(string key) {
+        lwy(key);
+    }
+
+    internal void SetValue(string key, int value) {
+        lwx(key, value);
+    }
+
+    internal void SetValue(string key, bool value) {
+        SetFlag(key, value);
+    }
+
+    internal void SetValue(string key, ColumnSpecBase value) {
+        lwx(key, value);
+    }
+
+    /// <summary>
+    /// Stores the text as a PDF name, as SetValue does.
+    /// </summary>
+    internal void Set(string key, string name) {
+        SetValue(key, name);
+    }
 }

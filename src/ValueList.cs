@@ -151,4 +151,12 @@ internal sealed class ValueList : NodeValue, IEnumerable<NodeValue>
 	{
 		return items.GetEnumerator();
 	}
+
+	/// <summary>
+	/// Removes all items.
+	/// </summary>
+	internal void anoc()
+	{
+		items.Clear();
+	}
 }
