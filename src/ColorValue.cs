@@ -495,4 +495,19 @@ internal partial struct ColorValue
 		components.Add(new NumericValue(GetBlue() / 255f));
 		return components;
 	}
+
+	internal byte GetR()
+	{
+		return GetRed();
+	}
+
+	internal byte GetG()
+	{
+		return GetGreen();
+	}
+
+	internal byte GetB()
+	{
+		return GetBlue();
+	}
 }

@@ -345,4 +345,12 @@ internal abstract class DocumentRenderer : ColumnSpecBase
     {
         return GetRoot();
     }
+
+    /// <summary>
+    /// The page size, as __nc68e4691e7111ba64cb6abd2 gives it.
+    /// </summary>
+    internal AssetIndex GetPageSize()
+    {
+        return __nc68e4691e7111ba64cb6abd2();
+    }
 }

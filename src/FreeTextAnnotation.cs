@@ -337,5 +337,132 @@ internal sealed partial class FreeTextAnnotation : MarkupAnnotation
 		AnnotationIntentKind kind;
 		return name != null && Enum.TryParse(name.nxf(), out kind) ? kind : intent;
 	}
+
+	/// <summary>
+	/// Set when the font or the text colour changes, so that the appearance is made again.
+	/// </summary>
+	private bool appearanceChanged;
+
+	/// <summary>
+	/// The text, from /Contents (or the rich text in /RC).
+	/// </summary>
+	private string ReadMarkUpText()
+	{
+		return altz();
+	}
+
+	/// <summary>
+	/// The numbers of the default appearance string (/DA), in order.
+	/// </summary>
+	private float[] ReadAppearanceNumbers(string op)
+	{
+		EncodedText appearance = PdfReader.Resolve(GetDictionary().Get("DA")) as EncodedText;
+		string[] parts = appearance == null ? new string[0] : appearance.GetText().Split(new[] { ' ', '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries);
+		int end = Array.LastIndexOf(parts, op);
+		int start = end;
+		float value;
+		while (start > 0 && float.TryParse(parts[start - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+		{
+			start--;
+		}
+		float[] numbers = new float[end < 0 ? 0 : end - start];
+		for (int i = 0; i < numbers.Length; i++)
+		{
+			numbers[i] = float.Parse(parts[start + i], CultureInfo.InvariantCulture);
+		}
+		return numbers;
+	}
+
+	/// <summary>
+	/// A Helvetica font of the size the default appearance string sets (Tf), 10 points when it
+	/// sets none.
+	/// </summary>
+	private FontBase ReadFont()
+	{
+		float[] size = ReadAppearanceNumbers("Tf");
+		return new TextLayoutEngine(FontFamilyName.Helvetica, size.Length > 0 && size[size.Length - 1] > 0f ? size[size.Length - 1] : 10f);
+	}
+
+	/// <summary>
+	/// The text colour the default appearance string sets (rg); the one set last otherwise.
+	/// </summary>
+	private ColorValue ReadTextMarkupColor()
+	{
+		if (hasMarkupColor)
+		{
+			return markupColor;
+		}
+		float[] rgb = ReadAppearanceNumbers("rg");
+		return rgb.Length < 3 ? markupColor : new ColorValue((byte)(rgb[0] * 255f), (byte)(rgb[1] * 255f), (byte)(rgb[2] * 255f));
+	}
+
+	/// <summary>
+	/// Writes the default appearance string (/DA) from the font and the text colour.
+	/// </summary>
+	private void RefreshStyle()
+	{
+		if (isRefreshing || !appearanceChanged)
+		{
+			return;
+		}
+		isRefreshing = true;
+		FontBase current = font ?? ReadFont();
+		ColorValue text = markupColor;
+		GetDictionary().SetItem("DA", new EncodedText(string.Format(CultureInfo.InvariantCulture, "/Helv {0} Tf {1} {2} {3} rg",
+			current.GetSize(), text.GetRed() / 255f, text.GetGreen() / 255f, text.GetBlue() / 255f)));
+		isRefreshing = false;
+	}
+
+	/// <summary>
+	/// The callout line's points, stored by CalloutLines with y measured from the bottom of the
+	/// page, given back with y from the top; the points set last when none are stored.
+	/// </summary>
+	private FloatPoint[] ReadCalloutLines()
+	{
+		ValueList coordinates = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029602976))) as ValueList;
+		if (coordinates == null || !(Page is DocumentRenderer))
+		{
+			return calloutLines;
+		}
+		float height = ((DocumentRenderer)Page).GetPageSize().GetHeight();
+		FloatPoint[] points = new FloatPoint[coordinates.Count() / 2];
+		for (int i = 0; i < points.Length; i++)
+		{
+			points[i] = new FloatPoint(ReadNumber(coordinates[2 * i]), height - ReadNumber(coordinates[2 * i + 1]));
+		}
+		return points;
+	}
+
+	/// <summary>
+	/// The border colour from the text BorderColor stores (its first three numbers, 0 to 1); the
+	/// one set last when there is none.
+	/// </summary>
+	private ColorValue ReadBorderColor()
+	{
+		EncodedText stored = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029333718))) as EncodedText;
+		if (stored == null)
+		{
+			return borderColor;
+		}
+		System.Collections.Generic.List<float> numbers = new System.Collections.Generic.List<float>();
+		foreach (string part in stored.GetText().Split(' '))
+		{
+			float value;
+			if (float.TryParse(part, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+			{
+				numbers.Add(value);
+			}
+		}
+		return numbers.Count < 3 ? borderColor : new ColorValue((byte)(numbers[0] * 255f), (byte)(numbers[1] * 255f), (byte)(numbers[2] * 255f));
+	}
+
+	/// <summary>
+	/// The alignment stored by TextAlignment as its number; the one set last when absent.
+	/// </summary>
+	private TextAlignment ReadTextAlignment()
+	{
+		NumericValue stored = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029426333))) as NumericValue;
+		return stored == null ? alignment : (TextAlignment)stored.ToInt32();
+	}
 }
 #endregion FreeTextAnnotation class
