@@ -59,7 +59,7 @@ internal sealed partial class AnnotationModel : MarkupAnnotation
 			if (extendedAppearance != null)
 			{
 				aoak().lwx("AppearanceX", extendedAppearance);
-				aoak().lwy("Appearance", null);
+				aoak().lwy("Appearance", (NodeValue)null);
 			}
 			else
 			{
@@ -69,10 +69,10 @@ internal sealed partial class AnnotationModel : MarkupAnnotation
 				}
 				else
 				{
-					aoak().lwy("AppearanceX", null);
+					aoak().lwy("AppearanceX", (NodeValue)null);
 				}
 				aoak().lwx("Appearance", colors);
-				aoak().lwy("AppearanceStates", null);
+				aoak().lwy("AppearanceStates", (NodeValue)null);
 			}
 			ymq("ExtendedAppearance");
 		}
@@ -165,5 +165,13 @@ internal sealed partial class AnnotationModel : MarkupAnnotation
 	{
 		ymq(dictionary);
 		reader = pdfReader;
+	}
+
+	/// <summary>
+	/// The PDF name of the highlighting mode (/H): N, I, O or P.
+	/// </summary>
+	private static string pdh(HighlightMode mode)
+	{
+		return "NIOP".Substring((int)mode, 1);
 	}
 }

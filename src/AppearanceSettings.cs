@@ -35,4 +35,20 @@ internal sealed class AppearanceSettings : ColumnSpecBase
 		}
 		return normal;
 	}
+
+	/// <summary>
+	/// The normal appearance, as GetNormal gives it.
+	/// </summary>
+	internal ContentStream3 pcg()
+	{
+		return GetNormal();
+	}
+
+	/// <summary>
+	/// The rollover appearance (null while the annotation has none).
+	/// </summary>
+	internal ContentStream3 pck()
+	{
+		return rollover;
+	}
 }

@@ -31,4 +31,11 @@ internal abstract class FileResource : Annotation
             }
         }
     }
+
+    /// <summary>
+    /// A resource annotation placed at the given bounds.
+    /// </summary>
+    protected FileResource(Rect bounds) : base(bounds)
+    {
+    }
 }

@@ -352,5 +352,13 @@ internal sealed partial class TextLayoutEngine2
 	/// </summary>
 	internal delegate CssRules LayoutFactory();
 	#endregion internal delegates
+
+	/// <summary>
+	/// Sets the opacity the content is drawn with (0 to 1).
+	/// </summary>
+	internal void pqn(float value)
+	{
+		opacity = value;
+	}
 }
 #endregion TextLayoutEngine2
