@@ -35,10 +35,12 @@ public class ImportedDocumentTests
 		PdfDocument doc = new PdfDocument();
 		doc.AddPage();
 		doc.Append(FormPdf("", ""));
+		doc.Append(FormPdf("", ""));
 		XrefTableReader saved = new XrefTableReader(new MemoryStream(doc.Save()));
 		saved.ReadDocument(null);
 		Dictionary<string, object> root = (Dictionary<string, object>)saved.Get(saved.Trailer, "Root");
-		object appended = ((List<object>)saved.Get((Dictionary<string, object>)saved.Get(root, "Pages"), "Kids"))[1];
+		List<object> kids = (List<object>)saved.Get((Dictionary<string, object>)saved.Get(root, "Pages"), "Kids");
+		object appended = kids[1];
 		Dictionary<string, object> page = (Dictionary<string, object>)saved.Resolve(appended);
 		List<object> annots = (List<object>)saved.Get(page, "Annots");
 		Dictionary<string, object> form = (Dictionary<string, object>)saved.Get(root, "AcroForm");
@@ -49,6 +51,10 @@ public class ImportedDocumentTests
 		Assert.Same(page, saved.Get(field, "P"));
 		Assert.Same(page, saved.Resolve(((List<object>)saved.Get((Dictionary<string, object>)saved.Resolve(annots[1]), "Dest"))[0]));
 		Assert.NotNull(saved.Get(form, "DA"));
+		// The second appended form's field is listed too, on the third page.
+		List<object> fields = (List<object>)saved.Get(form, "Fields");
+		Assert.Equal(2, fields.Count);
+		Assert.Same(saved.Resolve(kids[2]), saved.Get((Dictionary<string, object>)saved.Resolve(fields[1]), "P"));
 	}
 
 	[Fact]
