@@ -124,10 +124,9 @@ internal sealed class ConversionRunner
 	{
 		HtmlToPdfOptions options = this.Options();
 		LocaleVariants document = this.converter.__n285dc7fd91b2971c323815c9(((IPdfDocumentOptions)options).GetPdfStandard());
-		// The pages are loaded for their count and sizes; the engine's bytes are what the document
-		// writes out, as the page resources are not copied yet.
+		// The pages are loaded with their resources, so that the document writes them out again
+		// with the information, security and viewer preferences applied below.
 		document.LoadFromStreamBytes(new System.IO.MemoryStream(pdf));
-		document.PassThrough = pdf;
 		this.converter.__n285dc7fd91b2971c323815c9(document);
 
 		AssetIndex size = this.PageSize();

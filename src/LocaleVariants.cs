@@ -646,7 +646,8 @@ internal sealed class LocaleVariants
 		}
 		for (int i = 0; i < page.Images.Count; i++)
 		{
-			PageContent.PageImage image = page.Images[i];
+			byte[] jpeg;
+			PageContent.PageImage image = CompressedImage(page, i, out jpeg);
 			int number = writer.ReserveObject();
 			images.Append(" /Im").Append(i).Append(' ').Append(number).Append(" 0 R");
 			string mask = "";
@@ -656,7 +657,8 @@ internal sealed class LocaleVariants
 				writer.WriteStreamObject(output, maskNumber, "/Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height + " /ColorSpace /DeviceGray /BitsPerComponent 8", image.Alpha, Compression);
 				mask = " /SMask " + maskNumber + " 0 R";
 			}
-			writer.WriteStreamObject(output, number, "/Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height + " /ColorSpace /DeviceRGB /BitsPerComponent 8" + mask, image.Rgb, Compression);
+			writer.WriteStreamObject(output, number, "/Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height + " /ColorSpace /DeviceRGB /BitsPerComponent 8" + mask
+				+ (jpeg == null ? "" : " /Filter /DCTDecode"), jpeg ?? image.Rgb, jpeg == null ? Compression : PdfCompressionCode.NoCompression);
 		}
 		for (int i = 0; i < page.Opacities.Count; i++)
 		{
@@ -960,6 +962,31 @@ internal sealed class LocaleVariants
 			writer.WriteStreamObject(output, numbers[original], dictionary.Substring(2, dictionary.Length - 4).Trim(), data, PdfCompressionCode.NoCompression);
 		}
 		return text;
+	}
+
+	// ---- Image settings: the page images as JpegCompressionEnabled, the compression level and ImagesMaxResolution want them ----
+
+	/// <summary>
+	/// The page's image <paramref name="index"/> resized to MaxImageSize dpi (when set) at the size the
+	/// page's content draws it ("w 0 0 h x y cm /ImN Do", the form the image renderer writes), and its
+	/// colour JPEG-encoded into <paramref name="jpeg"/> when JPEG compression is on, with quality
+	/// 100 minus the compression level (LookupSequences does both); <paramref name="jpeg"/> is null otherwise.
+	/// </summary>
+	private PageContent.PageImage CompressedImage(PageContent page, int index, out byte[] jpeg)
+	{
+		double width = 0, height = 0;
+		System.Text.RegularExpressions.Match drawn = System.Text.RegularExpressions.Regex.Match(Encoding.ASCII.GetString(page.Content.ToArray()), @"(\S+) (\S+) (\S+) (\S+) \S+ \S+ cm /Im" + index + " Do");
+		if (drawn.Success)
+		{
+			double[] m = new double[4];
+			for (int i = 0; i < 4; i++)
+			{
+				double.TryParse(drawn.Groups[i + 1].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out m[i]);
+			}
+			width = Math.Sqrt(m[0] * m[0] + m[1] * m[1]);
+			height = Math.Sqrt(m[2] * m[2] + m[3] * m[3]);
+		}
+		return LookupSequences.CompressPageImage(page.Images[index], width, height, MaxImageSize, ImagesCompression ? Math.Max(1, 100 - JpegQuality) : 0, out jpeg);
 	}
 
 	// ---- Outline (bookmarks): the items kept by AddOutlineItem and the writer of /Outlines ----

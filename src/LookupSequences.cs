@@ -578,6 +578,41 @@ internal static partial class LookupSequences
         return PdfReader.ucc(value);
     }
 
+    /// <summary>
+    /// An engine page image (RGB pixels and their alpha) as the document's image settings want it:
+    /// resized as TryDownsampleImage does when it holds more pixels than <paramref name="resolution"/>
+    /// dpi at the size it is drawn (<paramref name="displayWidth"/> x <paramref name="displayHeight"/>
+    /// points; 0 keeps the size), and its colour JPEG-encoded at <paramref name="jpegQuality"/> into
+    /// <paramref name="jpeg"/> when that is above 0 (else null). The given image is left as it is.
+    /// </summary>
+    internal static PageContent.PageImage CompressPageImage(PageContent.PageImage image, double displayWidth, double displayHeight, int resolution, int jpegQuality, out byte[] jpeg)
+    {
+        PageContent.PageImage result = new PageContent.PageImage { Width = image.Width, Height = image.Height, Rgb = image.Rgb, Alpha = image.Alpha };
+        double scale = Math.Max(displayWidth / 72d * resolution / image.Width, displayHeight / 72d * resolution / image.Height);
+        if (resolution > 0 && displayWidth > 0d && displayHeight > 0d && scale < 0.9)
+        {
+            result.Width = Math.Max(1, (int)Math.Ceiling(image.Width * scale));
+            result.Height = Math.Max(1, (int)Math.Ceiling(image.Height * scale));
+            using (SKBitmap source = CreateBitmapFromPixels(image.Rgb, image.Width, image.Height, 3))
+            using (SKBitmap resized = ResizeBitmap(source, result.Width, result.Height))
+                result.Rgb = ExtractPixelBytes(resized, 3);
+            if (image.Alpha != null)
+            {
+                using (SKBitmap source = CreateBitmapFromPixels(image.Alpha, image.Width, image.Height, 1))
+                using (SKBitmap resized = ResizeBitmap(source, result.Width, result.Height))
+                    result.Alpha = ExtractPixelBytes(resized, 1);
+            }
+        }
+        jpeg = null;
+        if (jpegQuality > 0)
+        {
+            using (SKBitmap bitmap = CreateBitmapFromPixels(result.Rgb, result.Width, result.Height, 3))
+            using (SKData encoded = bitmap.Encode(SKEncodedImageFormat.Jpeg, jpegQuality))
+                jpeg = encoded != null ? encoded.ToArray() : null;
+        }
+        return result;
+    }
+
     internal sealed class ImageUsage
     {
         public int ImageWidth;

@@ -573,7 +573,7 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
    /// <summary>
    /// Full cleanup: closes the source stream, then runs the cleanup that msc does.
    /// </summary>
-   private void __n2f7471798746a9521521554e(bool disposing)
+   internal void __n2f7471798746a9521521554e(bool disposing)
    {
       if (disposing && sourceStream != null)
       {
