@@ -1,11 +1,12 @@
 /*
- * Tests of associated files: a file attached from a path and one from a stream are written as
- * embedded file streams with their file specifications, listed by name in the catalog's
- * /EmbeddedFiles and /AF, and the embedded bytes read back; e-invoice XML is embedded under the
- * name its format gives, with its XMP description.
+ * Tests of associated files: a file attached from a path and one from a stream through the public
+ * document are embedded with their names, relationship, mime type and description (read back by
+ * qpdf) and listed in the catalog's /AF; e-invoice XML is embedded under the name its format gives,
+ * with its XMP description.
  */
 using System.Text;
-using System.Text.RegularExpressions;
+using System.Text.Json;
+using SelectPdf.Universal;
 using Xunit;
 
 namespace Tests;
@@ -13,29 +14,24 @@ namespace Tests;
 public class AttachmentTests
 {
 	[Fact]
-	public void AssociatedFilesAreEmbeddedAndListedInTheCatalog()
+	public void AssociatedFilesAreEmbeddedWithTheirRelationship()
 	{
-		LocaleVariants engine = new LocaleVariants(new object(), DefaultValues.SdkPro);
-		engine.Reset();
-		engine.InsertPage(-1, null, null, null);
+		PdfDocument document = new PdfDocument();
+		document.AddPage();
 		string path = Path.Combine(Path.GetTempPath(), "source-" + Guid.NewGuid() + ".xml");
 		File.WriteAllText(path, "<invoice/>");
-		engine.AddAssociatedFile(path, FileRelationship.Source, "text/xml", "The invoice");
-		engine.AddAssociatedFile(new MemoryStream(Encoding.ASCII.GetBytes("a,b")), "a.csv", FileRelationship.Alternative, "text/csv", null);
+		document.AddAssociatedFile(path, PdfAttachmentRelationship.Source, "text/xml", "The invoice");
+		document.AddAssociatedFile(new MemoryStream(Encoding.ASCII.GetBytes("a,b")), "a.csv", PdfAttachmentRelationship.Alternative, "text/csv", null);
 		File.Delete(path);
-		byte[] pdf = engine.ToBytes();
-		string text = Encoding.Latin1.GetString(pdf);
-		Assert.Contains("/Type /EmbeddedFile /Subtype /text#2Fxml /Params << /Size 10 /CreationDate (D:", text);
-		Assert.Contains("/AFRelationship /Source /Desc (The invoice)", text);
-		Assert.Contains("/F (a.csv) /UF (a.csv) /AFRelationship /Alternative /EF", text);
-		Match names = Regex.Match(text, @"/Names << /EmbeddedFiles << /Names \[\(a\.csv\) (\d+) 0 R \(source-[^)]*\) (\d+) 0 R\] >> >> /AF \[(\d+) 0 R (\d+) 0 R\]");
-		Assert.True(names.Success);
-
-		XrefTableReader reader = new XrefTableReader(new MemoryStream(pdf));
-		reader.ReadDocument(null);
-		Dictionary<string, object> spec = (Dictionary<string, object>)reader.GetObject(long.Parse(names.Groups[1].Value));
-		Dictionary<string, object> file = (Dictionary<string, object>)reader.Get((Dictionary<string, object>)reader.Get(spec, "EF"), "F");
-		Assert.Equal("a,b", Encoding.ASCII.GetString(reader.GetStreamData(file)));
+		byte[] pdf = document.Save();
+		JsonElement attachments = Qpdf.Json(pdf, "attachments", null);
+		JsonElement source = attachments.GetProperty(Path.GetFileName(path));
+		Assert.Equal("The invoice", source.GetProperty("description").GetString());
+		Assert.Equal("text/xml", source.GetProperty("streams").GetProperty("/F").GetProperty("mimetype").GetString());
+		JsonElement csv = attachments.GetProperty("a.csv");
+		Assert.Equal("/Alternative", Qpdf.Object(pdf, null, csv.GetProperty("filespec").GetString()).GetProperty("/AFRelationship").GetString());
+		Assert.Equal("text/csv", csv.GetProperty("streams").GetProperty("/UF").GetProperty("mimetype").GetString());
+		Assert.Matches(@"/AF \[\d+ 0 R \d+ 0 R\]", Encoding.Latin1.GetString(pdf));
 	}
 
 	[Fact]

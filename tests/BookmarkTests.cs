@@ -1,8 +1,10 @@
 /*
  * Tests of bookmarks through the public document: the saved outline tree (titles, nesting, sibling
- * links, counts, colour, style and each destination's view), and the errors of the collection.
+ * links, counts, colour, style and each destination's view; a page of another document gives no
+ * view), and the errors of the collection.
  */
 using System.Text;
+using System.Text.Json;
 using System.Text.RegularExpressions;
 using SelectPdf.Universal;
 using Xunit;
@@ -31,6 +33,30 @@ public class BookmarkTests
 		Assert.Matches(@"/Title \(Section\)[^\n]*/Count -1 /Dest \[" + page2 + @" 0 R /XYZ 5 841.89 0\]", pdf);
 		Assert.Matches(@"/Title \(Start\)[^\n]*/Prev \d+ 0 R /Dest \[", pdf);
 		Assert.Contains("/Title (Detail)", pdf);
+	}
+
+	[Fact]
+	public void EachFitModeGivesItsViewAndAPageOutsideTheDocumentNone()
+	{
+		PdfDocument document = new PdfDocument();
+		PdfPage page = document.AddPage();
+		foreach (PdfDestinationFitMode mode in Enum.GetValues<PdfDestinationFitMode>())
+			document.AddBookmark(mode.ToString(), new PdfDestination(page, 30, 40, mode));
+		PdfDocument other = new PdfDocument();
+		document.AddBookmark("Elsewhere", new PdfDestination(other.AddPage()));
+		byte[] pdf = document.Save();
+		Dictionary<string, string> views = new Dictionary<string, string>();
+		foreach (JsonElement item in Qpdf.Json(pdf, "outlines", null).EnumerateArray())
+			views[item.GetProperty("title").GetString()] = item.GetProperty("dest").ValueKind == JsonValueKind.Array
+				? string.Join(" ", item.GetProperty("dest").EnumerateArray().Skip(1).Select(e => e.ToString())) : null;
+		Assert.Equal("/XYZ 30 801.89 0", views["None"]);
+		Assert.Equal("/Fit", views["EntirePage"]);
+		Assert.Equal("/FitH 801.89", views["EntirePageWidth"]);
+		Assert.Equal("/FitV 30", views["EntirePageHeight"]);
+		Assert.Equal("/FitB", views["BoundingBox"]);
+		Assert.Equal("/FitBH 801.89", views["BoundingBoxWidth"]);
+		Assert.Equal("/FitBV 30", views["BoundingBoxHeight"]);
+		Assert.Null(views["Elsewhere"]);
 	}
 
 	[Fact]

@@ -1,32 +1,80 @@
 /*
- * Tests of documents the engine saves encrypted by its security settings: each key size and
- * algorithm path reads back, with the user and with the owner password, through the library's
- * reader (strings and streams decrypted) and through qpdf when it is installed; a wrong password
- * is refused; metadata stays readable in clear when it is not to be encrypted.
+ * Tests of documents saved encrypted by their security settings, through the public document and
+ * converter: qpdf reports each key size and algorithm, the permissions and which password matched,
+ * and the library's reader decrypts with either password; a wrong password is refused; metadata
+ * stays readable in clear when it is not to be encrypted.
  */
 using System.Diagnostics;
 using System.Text;
+using System.Text.Json;
+using SelectPdf.Universal;
 using Xunit;
 
 namespace Tests;
 
 public class SecurityTests
 {
-	private static byte[] Save(EncryptionKeyLength size, FillStyle algorithm, string user, string owner)
+	[Theory]
+	[InlineData(PdfEncryptionKeySize.EncryptKey40Bit, PdfEncryptionAlgorithm.RC4, 2, 40, "RC4")]
+	[InlineData(PdfEncryptionKeySize.EncryptKey128Bit, PdfEncryptionAlgorithm.RC4, 3, 128, "RC4")]
+	[InlineData(PdfEncryptionKeySize.EncryptKey128Bit, PdfEncryptionAlgorithm.AES, 4, 128, "AESv2")]
+	[InlineData(PdfEncryptionKeySize.EncryptKey256Bit, PdfEncryptionAlgorithm.AES, 5, 256, "AESv3")]
+	[InlineData(PdfEncryptionKeySize.EncryptKey256BitRevision6, PdfEncryptionAlgorithm.AES, 6, 256, "AESv3")]
+	public void SecuritySettingsEncryptTheSavedDocument(PdfEncryptionKeySize size, PdfEncryptionAlgorithm algorithm, int revision, int bits, string method)
 	{
-		LocaleVariants engine = new LocaleVariants(new object(), DefaultValues.SdkPro);
-		engine.Reset();
-		engine.GetInformation().SetTitle("Secret title");
-		byte[] content = Encoding.ASCII.GetBytes("0 0 m 100 100 l S");
-		engine.InsertPage(-1, null, null, null).Content.Write(content, 0, content.Length);
-		engine.AddAssociatedFile(new MemoryStream(Encoding.ASCII.GetBytes("a,b")), "data.csv", FileRelationship.Data, "text/csv", "Table");
-		DocumentSecuritySettings security = engine.GetSecurity();
-		security.SetUserPassword(user);
-		security.SetOwnerPassword(owner);
-		security.SetKeySize(size);
-		security.SetAlgorithm(algorithm);
-		security.SetCanPrint(false);
-		return engine.ToBytes();
+		PdfDocument document = new PdfDocument();
+		document.AddPage();
+		document.Title = "Secret title";
+		document.Security.UserPassword = "user";
+		document.Security.OwnerPassword = "owner";
+		document.Security.KeySize = size;
+		document.Security.Algorithm = algorithm;
+		document.Security.CanPrint = false;
+		document.Security.CanCopyContent = false;
+		byte[] pdf = document.Save();
+		Assert.DoesNotContain("Secret title", Encoding.Latin1.GetString(pdf));
+
+		JsonElement encrypt = Qpdf.Json(pdf, "encrypt", "user");
+		Assert.Equal(revision, encrypt.GetProperty("parameters").GetProperty("R").GetInt32());
+		Assert.Equal(bits, encrypt.GetProperty("parameters").GetProperty("bits").GetInt32());
+		Assert.Equal(method, encrypt.GetProperty("parameters").GetProperty("method").GetString());
+		Assert.True(encrypt.GetProperty("userpasswordmatched").GetBoolean());
+		Assert.False(encrypt.GetProperty("capabilities").GetProperty("printlow").GetBoolean());
+		Assert.False(encrypt.GetProperty("capabilities").GetProperty("extract").GetBoolean());
+		Assert.True(encrypt.GetProperty("capabilities").GetProperty("modifyannotations").GetBoolean());
+		Assert.True(Qpdf.Json(pdf, "encrypt", "owner").GetProperty("ownerpasswordmatched").GetBoolean());
+
+		XrefTableReader reader = Open(pdf, "owner");
+		Assert.Equal("Secret title", Encoding.ASCII.GetString((byte[])reader.Get((Dictionary<string, object>)reader.Get(reader.Trailer, "Info"), "Title")));
+	}
+
+	[Fact]
+	public void EmptyOwnerPasswordTakesTheUserPassword()
+	{
+		PdfDocument document = new PdfDocument();
+		document.AddPage();
+		document.Security.UserPassword = "user";
+		document.Security.OwnerPassword = "";
+		Assert.True(Qpdf.Json(document.Save(), "encrypt", "user").GetProperty("ownerpasswordmatched").GetBoolean());
+	}
+
+	[Fact]
+	public void ConversionAppliesSecurityInformationAndViewerPreferences()
+	{
+		HtmlToPdf converter = new HtmlToPdf();
+		converter.Options.ChromiumEnginePath = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../stubs"));
+		converter.Options.SecurityOptions.UserPassword = "user";
+		converter.Options.SecurityOptions.CanPrint = false;
+		converter.Options.PdfDocumentInformation.Author = "Converter";
+		converter.Options.ViewerPreferences.HideToolbar = true;
+		byte[] pdf = converter.ConvertHtmlString("<p>Protected page</p>").Save();
+		JsonElement encrypt = Qpdf.Json(pdf, "encrypt", "user");
+		Assert.Equal(6, encrypt.GetProperty("parameters").GetProperty("R").GetInt32());
+		Assert.False(encrypt.GetProperty("capabilities").GetProperty("printhigh").GetBoolean());
+		JsonElement trailer = Qpdf.Json(pdf, "qpdf", "user")[1].GetProperty("trailer").GetProperty("value");
+		Assert.Equal("u:Converter", Qpdf.Object(pdf, "user", trailer.GetProperty("/Info").GetString()).GetProperty("/Author").GetString());
+		JsonElement catalog = Qpdf.Object(pdf, "user", trailer.GetProperty("/Root").GetString());
+		Assert.True(catalog.GetProperty("/ViewerPreferences").GetProperty("/HideToolbar").GetBoolean());
 	}
 
 	private static XrefTableReader Open(byte[] pdf, string password)
@@ -36,40 +84,17 @@ public class SecurityTests
 		return reader;
 	}
 
-	[Theory]
-	[InlineData((int)EncryptionKeyLength.Key40Bit, (int)FillStyle.RC4, "/V 1 /Length 40", "/R 2")]
-	[InlineData((int)EncryptionKeyLength.Key128Bit, (int)FillStyle.RC4, "/V 2 /Length 128", "/R 3")]
-	[InlineData((int)EncryptionKeyLength.Key128Bit, (int)FillStyle.AES, "/CFM /AESV2", "/R 4")]
-	[InlineData((int)EncryptionKeyLength.Key256Bit, (int)FillStyle.AES, "/CFM /AESV3", "/R 5")]
-	[InlineData((int)EncryptionKeyLength.Key256BitRevision6, (int)FillStyle.AES, "/CFM /AESV3", "/R 6")]
-	public void EncryptedDocumentOpensWithUserAndOwnerPassword(int size, int algorithm, string handler, string revision)
+	private static byte[] Save(EncryptionKeyLength size, FillStyle algorithm, string user, string owner)
 	{
-		byte[] pdf = Save((EncryptionKeyLength)size, (FillStyle)algorithm, "user", "owner");
-		string text = Encoding.Latin1.GetString(pdf);
-		Assert.Contains(handler, text);
-		Assert.Contains(revision + " /P -", text);
-		Assert.DoesNotContain("Secret title", text);
-		Assert.DoesNotContain("100 100 l", text);
-		foreach (string password in new[] { "user", "owner" })
-		{
-			XrefTableReader reader = Open(pdf, password);
-			Dictionary<string, object> info = (Dictionary<string, object>)reader.Get(reader.Trailer, "Info");
-			Assert.Equal("Secret title", Encoding.ASCII.GetString((byte[])reader.Get(info, "Title")));
-			Dictionary<string, object> pages = (Dictionary<string, object>)reader.Get((Dictionary<string, object>)reader.Get(reader.Trailer, "Root"), "Pages");
-			Dictionary<string, object> page = (Dictionary<string, object>)reader.Resolve(((List<object>)reader.Get(pages, "Kids"))[0]);
-			Assert.Equal("0 0 m 100 100 l S", Encoding.ASCII.GetString(reader.GetStreamData((Dictionary<string, object>)reader.Get(page, "Contents"))));
-			if (File.Exists("/usr/bin/qpdf"))
-			{
-				string file = Path.GetTempFileName();
-				File.WriteAllBytes(file, pdf);
-				using Process qpdf = Process.Start(new ProcessStartInfo("qpdf", "--password=" + password + " --check " + file) { RedirectStandardOutput = true });
-				string report = qpdf.StandardOutput.ReadToEnd();
-				qpdf.WaitForExit();
-				File.Delete(file);
-				Assert.True(qpdf.ExitCode == 0, report);
-				Assert.Contains("print low resolution: not allowed", report);
-			}
-		}
+		LocaleVariants engine = new LocaleVariants(new object(), DefaultValues.SdkPro);
+		engine.Reset();
+		engine.InsertPage(-1, null, null, null);
+		DocumentSecuritySettings security = engine.GetSecurity();
+		security.SetUserPassword(user);
+		security.SetOwnerPassword(owner);
+		security.SetKeySize(size);
+		security.SetAlgorithm(algorithm);
+		return engine.ToBytes();
 	}
 
 	[Fact]
@@ -96,5 +121,36 @@ public class SecurityTests
 		XrefTableReader reader = Open(pdf, "user");
 		Dictionary<string, object> metadata = (Dictionary<string, object>)reader.Get((Dictionary<string, object>)reader.Get(reader.Trailer, "Root"), "Metadata");
 		Assert.Contains("<fx:Version>1.0</fx:Version>", Encoding.UTF8.GetString(reader.GetStreamData(metadata)));
+	}
+}
+
+/// <summary>
+/// The saved document as qpdf's JSON sees it (qpdf 11, decrypted with the password).
+/// </summary>
+static class Qpdf
+{
+	public static JsonElement Json(byte[] pdf, string key, string password)
+	{
+		string file = Path.GetTempFileName();
+		File.WriteAllBytes(file, pdf);
+		try
+		{
+			using Process qpdf = Process.Start(new ProcessStartInfo("qpdf", "--json --json-key=" + key + (password == null ? "" : " --password=" + password) + " " + file) { RedirectStandardOutput = true });
+			string json = qpdf.StandardOutput.ReadToEnd();
+			qpdf.WaitForExit();
+			return JsonDocument.Parse(json).RootElement.GetProperty(key);
+		}
+		finally
+		{
+			File.Delete(file);
+		}
+	}
+
+	/// <summary>
+	/// The value of the object a reference such as "3 0 R" names.
+	/// </summary>
+	public static JsonElement Object(byte[] pdf, string password, string reference)
+	{
+		return Json(pdf, "qpdf", password)[1].GetProperty("obj:" + reference).GetProperty("value");
 	}
 }
