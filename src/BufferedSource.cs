@@ -21,6 +21,13 @@ internal class BufferedSource : pu
     }
 
     /// <summary>
+    /// For subclasses that set the encoder and the buffer themselves.
+    /// </summary>
+    protected BufferedSource()
+    {
+    }
+
+    /// <summary>
     /// Empties the buffer and sets up the encoder for the direction with the key material.
     /// </summary>
     internal void Initialize(bool forEncryption, KeyMaterial parameters)

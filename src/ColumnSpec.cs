@@ -71,4 +71,50 @@ internal sealed partial class ColumnSpec : ColumnSpecBase
 	private ColumnKind kind;
 
 	private PropertyBag properties = new PropertyBag();
+
+	/// <summary>
+	/// Gives a new column its defaults: no name, width 0, the String kind, visible, flag off.
+	/// </summary>
+	private void Initialize()
+	{
+		name = null;
+		width = 0;
+		kind = ColumnKind.String;
+		visible = true;
+		flag = false;
+	}
+
+	/// <summary>
+	/// Sets the column's name.
+	/// </summary>
+	private void Apply(string value)
+	{
+		name = value;
+	}
+
+	/// <summary>
+	/// Sets the column's width (whole points).
+	/// </summary>
+	private void Apply(float value)
+	{
+		width = (int)value;
+	}
+
+	/// <summary>
+	/// Sets whether the column is visible.
+	/// </summary>
+	private void Apply(bool value)
+	{
+		visible = value;
+	}
+
+	private void ApplyFlag(bool value)
+	{
+		flag = value;
+	}
+
+	private void Apply(ColumnKind value)
+	{
+		kind = value;
+	}
 }

@@ -56,4 +56,43 @@ internal sealed partial class EmbeddedFile
         name = GetFileName(path);
         extension = GetExtension(path);
     }
+
+    /// <summary>
+    /// The extension without its leading dots, in lower case ("" for none).
+    /// </summary>
+    private static string NormalizeExtension(string value)
+    {
+        return (value ?? string.Empty).TrimStart('.').ToLowerInvariant();
+    }
+
+    private static string GetFileName(string path)
+    {
+        return Path.GetFileNameWithoutExtension(path);
+    }
+
+    private static string GetExtension(string path)
+    {
+        return NormalizeExtension(Path.GetExtension(path));
+    }
+
+    /// <summary>
+    /// Sound when the data starts as a sound file does (RIFF WAVE, AIFF, FLAC, MP3 with an ID3 tag
+    /// or a frame header), video otherwise. A seekable stream is left where it was; one that cannot
+    /// seek is not read and counts as video.
+    /// </summary>
+    private static MediaKind DetectMediaKind(Stream data)
+    {
+        byte[] head = new byte[12];
+        int count = 0;
+        if (data != null && data.CanSeek)
+        {
+            long position = data.Position;
+            count = data.Read(head, 0, head.Length);
+            data.Position = position;
+        }
+        string text = System.Text.Encoding.ASCII.GetString(head, 0, count);
+        bool sound = (text.StartsWith("RIFF") && text.EndsWith("WAVE")) || (text.StartsWith("FORM") && text.EndsWith("AIFF"))
+            || text.StartsWith("fLaC") || text.StartsWith("ID3") || (count > 1 && head[0] == 0xFF && (head[1] & 0xE0) == 0xE0);
+        return sound ? MediaKind.Sound : MediaKind.Video;
+    }
 }

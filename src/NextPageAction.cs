@@ -7,4 +7,8 @@ internal sealed partial class NextPageAction : ElementBase {
     public NextPageAction(PageActionKind kind) {
         SetActionKind(kind);
     }
+
+    private void SetActionKind(PageActionKind kind) {
+        actionKind = kind;
+    }
 }

@@ -107,4 +107,49 @@ internal sealed partial class StreamCipher : IDisposable
 			disposed = true;
 		}
 	}
+
+	/// <summary>
+	/// The GHASH multiplier the hash subkey is handed to.
+	/// </summary>
+	private IByteSink amim()
+	{
+		return new GcmMultiplier();
+	}
+
+	/// <summary>
+	/// Sets up GCM over the key and nonce: the encoder takes the key, the hash subkey H is the
+	/// encrypted zero block, and the pre-counter block J0 is the 12-byte nonce followed by the
+	/// counter 1 (other lengths: the GHASH of the nonce and its bit length). The counter starts
+	/// from J0's last four bytes; blockA keeps the encrypted J0 that masks the tag.
+	/// </summary>
+	private void rxg(byte[] key, byte[] nonce)
+	{
+		encoder.Encode(true, new ByteBuffer3(key));
+		encoder.EncodeBlock(new byte[16], 0, hashKey, 0);
+		sink.WriteBytes(hashKey);
+		if (nonce.Length == 12)
+		{
+			Array.Copy(nonce, counterBlock, 12);
+			counterBlock[15] = 1;
+		}
+		else
+		{
+			for (int offset = 0; offset < nonce.Length; offset += 16)
+			{
+				for (int i = 0; i < 16 && offset + i < nonce.Length; i++)
+				{
+					counterBlock[i] ^= nonce[offset + i];
+				}
+				sink.WriteBlock(counterBlock);
+			}
+			ulong bits = (ulong)nonce.Length * 8;
+			for (int i = 0; i < 8; i++)
+			{
+				counterBlock[15 - i] ^= (byte)(bits >> (8 * i));
+			}
+			sink.WriteBlock(counterBlock);
+		}
+		counterLow = (uint)(counterBlock[12] << 24 | counterBlock[13] << 16 | counterBlock[14] << 8 | counterBlock[15]);
+		encoder.EncodeBlock(counterBlock, 0, blockA, 0);
+	}
 }
