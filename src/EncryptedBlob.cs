@@ -13,4 +13,19 @@ internal sealed partial class EncryptedBlob
         ByteReader reader = new ByteReader(data);
         Parse(reader);
     }
+
+    /// <summary>
+    /// Reads encrypted data as CMS (RFC 5652) writes it: a SEQUENCE of the version and the
+    /// encrypted content info, which holds the content type, the content encryption algorithm
+    /// (kept as the header) and the encrypted content ([0], kept as the payload, when present).
+    /// </summary>
+    private void Parse(ByteReader reader)
+    {
+        NodeList data = NodeList.GetInstance(reader.akdf());
+        encoding = new IntegerEncoding(ByteData.FromObject(data[0]).GetValue().aizk());
+        NodeList info = NodeList.GetInstance(data[1]);
+        algorithm = new ObjectIdentifierValue(ObjectIdentifier.GetInstance(info[0]).GetId());
+        header = (EncodedValue2)info[1];
+        payload = info.Count() > 2 ? (EncodedValue2)info[2] : null;
+    }
 }
