@@ -578,6 +578,7 @@ internal sealed class LocaleVariants
 			contentObjects[i] = writer.ReserveObject();
 		}
 
+		drawnImports = null;
 		writer.WriteHeader(output, settings.mmm());
 		writer.WriteEncryption(output, security);
 		string lang = string.IsNullOrEmpty(subject) ? "" : " /Lang " + writer.String(catalog, subject);
@@ -927,7 +928,7 @@ internal sealed class LocaleVariants
 	/// objects, stream data as they were read, and gives the resource dictionary with the new
 	/// numbers (its strings encrypted for the page object <paramref name="page"/> when the document is).
 	/// </summary>
-	private static string WriteImported(WriterState writer, Stream output, XrefTableReader source, object resources, Dictionary<XrefTableReader, Dictionary<long, int>> imported, int page)
+	private string WriteImported(WriterState writer, Stream output, XrefTableReader source, object resources, Dictionary<XrefTableReader, Dictionary<long, int>> imported, int page)
 	{
 		Dictionary<long, int> numbers;
 		if (!imported.TryGetValue(source, out numbers))
@@ -958,6 +959,7 @@ internal sealed class LocaleVariants
 			}
 			Dictionary<string, object> entries = new Dictionary<string, object>((Dictionary<string, object>)value);
 			entries.Remove("Length");
+			data = CompressedImport(source, original, entries, data);
 			string dictionary = source.Serialize(writer.EncryptStrings(numbers[original], entries), number, 0);
 			writer.WriteStreamObject(output, numbers[original], dictionary.Substring(2, dictionary.Length - 4).Trim(), data, PdfCompressionCode.NoCompression);
 		}
@@ -967,26 +969,172 @@ internal sealed class LocaleVariants
 	// ---- Image settings: the page images as JpegCompressionEnabled, the compression level and ImagesMaxResolution want them ----
 
 	/// <summary>
-	/// The page's image <paramref name="index"/> resized to MaxImageSize dpi (when set) at the size the
-	/// page's content draws it ("w 0 0 h x y cm /ImN Do", the form the image renderer writes), and its
-	/// colour JPEG-encoded into <paramref name="jpeg"/> when JPEG compression is on, with quality
-	/// 100 minus the compression level (LookupSequences does both); <paramref name="jpeg"/> is null otherwise.
+	/// The page's image <paramref name="index"/> resized to MaxImageSize dpi (when set) at the
+	/// largest size the page's content draws it, and its colour JPEG-encoded into
+	/// <paramref name="jpeg"/> when JPEG compression is on, with quality 100 minus the compression
+	/// level (LookupSequences does both); <paramref name="jpeg"/> is null otherwise.
 	/// </summary>
 	private PageContent.PageImage CompressedImage(PageContent page, int index, out byte[] jpeg)
 	{
-		double width = 0, height = 0;
-		System.Text.RegularExpressions.Match drawn = System.Text.RegularExpressions.Regex.Match(Encoding.ASCII.GetString(page.Content.ToArray()), @"(\S+) (\S+) (\S+) (\S+) \S+ \S+ cm /Im" + index + " Do");
-		if (drawn.Success)
+		double[] size;
+		DrawnSizes(page.Content.ToArray()).TryGetValue("Im" + index, out size);
+		size = size ?? new double[2];
+		return LookupSequences.CompressPageImage(page.Images[index], size[0], size[1], MaxImageSize, ImagesCompression ? Math.Max(1, 100 - JpegQuality) : 0, out jpeg);
+	}
+
+	/// <summary>
+	/// The largest sizes, in points, at which the content draws each XObject it names (Do), from
+	/// the transformation matrices it sets (cm, q and Q).
+	/// </summary>
+	private static Dictionary<string, double[]> DrawnSizes(byte[] content)
+	{
+		Dictionary<string, double[]> sizes = new Dictionary<string, double[]>();
+		Stack<double[]> saved = new Stack<double[]>();
+		double[] ctm = { 1, 0, 0, 1 };
+		List<string> operands = new List<string>();
+		foreach (System.Text.RegularExpressions.Match token in System.Text.RegularExpressions.Regex.Matches(Encoding.ASCII.GetString(content), @"[^\s\[\]<>()/]+|/[^\s\[\]<>()/]+"))
 		{
+			string text = token.Value;
 			double[] m = new double[4];
-			for (int i = 0; i < 4; i++)
+			if (text == "q")
 			{
-				double.TryParse(drawn.Groups[i + 1].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out m[i]);
+				saved.Push(ctm);
 			}
-			width = Math.Sqrt(m[0] * m[0] + m[1] * m[1]);
-			height = Math.Sqrt(m[2] * m[2] + m[3] * m[3]);
+			else if (text == "Q")
+			{
+				ctm = saved.Count > 0 ? saved.Pop() : ctm;
+			}
+			else if (text == "cm" && operands.Count >= 6)
+			{
+				for (int i = 0; i < 4; i++)
+				{
+					double.TryParse(operands[operands.Count - 6 + i], NumberStyles.Float, CultureInfo.InvariantCulture, out m[i]);
+				}
+				ctm = new[] { m[0] * ctm[0] + m[1] * ctm[2], m[0] * ctm[1] + m[1] * ctm[3], m[2] * ctm[0] + m[3] * ctm[2], m[2] * ctm[1] + m[3] * ctm[3] };
+			}
+			else if (text == "Do" && operands.Count > 0 && operands[operands.Count - 1].StartsWith("/"))
+			{
+				string name = operands[operands.Count - 1].Substring(1);
+				double[] size;
+				if (!sizes.TryGetValue(name, out size))
+				{
+					sizes[name] = size = new double[2];
+				}
+				size[0] = Math.Max(size[0], Math.Sqrt(ctm[0] * ctm[0] + ctm[1] * ctm[1]));
+				size[1] = Math.Max(size[1], Math.Sqrt(ctm[2] * ctm[2] + ctm[3] * ctm[3]));
+			}
+			if (char.IsLetter(text[0]) || text[0] == '\'' || text[0] == '"')
+			{
+				operands.Clear();
+			}
+			else
+			{
+				operands.Add(text);
+			}
 		}
-		return LookupSequences.CompressPageImage(page.Images[index], width, height, MaxImageSize, ImagesCompression ? Math.Max(1, 100 - JpegQuality) : 0, out jpeg);
+		return sizes;
+	}
+
+	/// <summary>
+	/// Whether the colour space is DeviceRGB or an ICC-based one of three components.
+	/// </summary>
+	private static bool IsRgb(XrefTableReader source, object space)
+	{
+		List<object> array = space as List<object>;
+		return "DeviceRGB".Equals(space) || (array != null && array.Count == 2 && "ICCBased".Equals(source.Resolve(array[0]))
+			&& 3L.Equals(source.Get(source.Resolve(array[1]) as Dictionary<string, object>, "N")));
+	}
+
+	/// <summary>
+	/// The largest sizes at which the loaded pages of each source document draw its objects (by
+	/// object number), made on first use in a save.
+	/// </summary>
+	private Dictionary<XrefTableReader, Dictionary<long, double[]>> drawnImports;
+
+	/// <summary>
+	/// The data of an imported stream as the image settings want it: an 8-bit RGB image,
+	/// stored plain, Flate-encoded or (only when it is to be made smaller) as JPEG, is resized to
+	/// MaxImageSize dpi at the largest size the pages draw it (not one with a soft mask, which keeps
+	/// the size of its image) and JPEG-encoded when JPEG compression is on, as CompressedImage does;
+	/// <paramref name="entries"/> get its new size and filter. Any other stream is left as it is.
+	/// </summary>
+	private byte[] CompressedImport(XrefTableReader source, long original, Dictionary<string, object> entries, byte[] data)
+	{
+		Dictionary<string, object> image = source.GetObject(original) as Dictionary<string, object>;
+		object filter = source.Get(image, "Filter");
+		filter = filter is List<object> && ((List<object>)filter).Count == 1 ? source.Resolve(((List<object>)filter)[0]) : filter;
+		bool isJpeg = "DCTDecode".Equals(filter);
+		object width = source.Get(image, "Width"), height = source.Get(image, "Height");
+		if ((!ImagesCompression && MaxImageSize <= 0) || !"Image".Equals(source.Get(image, "Subtype")) || !(width is long) || !(height is long)
+			|| !IsRgb(source, source.Get(image, "ColorSpace")) || !8L.Equals(source.Get(image, "BitsPerComponent")) || entries.ContainsKey("Decode")
+			|| (filter != null && !isJpeg && !"FlateDecode".Equals(filter)))
+		{
+			return data;
+		}
+		if (drawnImports == null)
+		{
+			drawnImports = new Dictionary<XrefTableReader, Dictionary<long, double[]>>();
+		}
+		Dictionary<long, double[]> sizes;
+		if (!drawnImports.TryGetValue(source, out sizes))
+		{
+			drawnImports[source] = sizes = new Dictionary<long, double[]>();
+			foreach (PageContent page in pages.FindAll(p => p.Source == source))
+			{
+				Dictionary<string, object> xobjects = source.Get(source.Resolve(page.Resources) as Dictionary<string, object>, "XObject") as Dictionary<string, object>;
+				foreach (KeyValuePair<string, double[]> drawn in DrawnSizes(page.Content.ToArray()))
+				{
+					object reference = null;
+					double[] size;
+					if (xobjects != null && xobjects.TryGetValue(drawn.Key, out reference) && reference is TreeNode2)
+					{
+						long number = ((TreeNode2)reference).ObjectNumber;
+						sizes[number] = sizes.TryGetValue(number, out size) ? new[] { Math.Max(size[0], drawn.Value[0]), Math.Max(size[1], drawn.Value[1]) } : drawn.Value;
+					}
+				}
+			}
+		}
+		double[] shown;
+		shown = entries.ContainsKey("SMask") || !sizes.TryGetValue(original, out shown) ? new double[2] : shown;
+		PageContent.PageImage pixels = new PageContent.PageImage { Width = (int)(long)width, Height = (int)(long)height };
+		if (isJpeg)
+		{
+			using (SkiaSharp.SKBitmap bitmap = SkiaSharp.SKBitmap.Decode(data))
+			{
+				if (bitmap == null || bitmap.Width != pixels.Width || bitmap.Height != pixels.Height)
+				{
+					return data;
+				}
+				pixels.Rgb = new byte[pixels.Width * pixels.Height * 3];
+				SkiaSharp.SKColor[] colors = bitmap.Pixels;
+				for (int i = 0; i < colors.Length; i++)
+				{
+					pixels.Rgb[i * 3] = colors[i].Red;
+					pixels.Rgb[i * 3 + 1] = colors[i].Green;
+					pixels.Rgb[i * 3 + 2] = colors[i].Blue;
+				}
+			}
+		}
+		else
+		{
+			pixels.Rgb = source.GetStreamData(image);
+		}
+		if (pixels.Rgb == null || pixels.Rgb.Length < pixels.Width * pixels.Height * 3)
+		{
+			return data;
+		}
+		byte[] jpeg;
+		PageContent.PageImage result = LookupSequences.CompressPageImage(pixels, shown[0], shown[1], MaxImageSize, ImagesCompression ? Math.Max(1, 100 - JpegQuality) : 0, out jpeg);
+		bool resized = result.Width != pixels.Width;
+		if (jpeg == null && !resized || isJpeg && !resized)
+		{
+			return data;
+		}
+		entries.Remove("DecodeParms");
+		entries["Width"] = (long)result.Width;
+		entries["Height"] = (long)result.Height;
+		entries["Filter"] = jpeg != null ? "DCTDecode" : "FlateDecode";
+		return jpeg ?? WriterState.Deflate(result.Rgb, PdfCompressionCode.Normal);
 	}
 
 	// ---- Outline (bookmarks): the items kept by AddOutlineItem and the writer of /Outlines ----

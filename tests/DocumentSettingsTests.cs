@@ -1,7 +1,8 @@
 /*
  * Tests of the document-level settings through the public document: the information dictionary
  * with language and title, the viewer preferences in the catalog (read back by qpdf), and the image
- * settings (JPEG compression and maximum resolution) applied to an image drawn on a page.
+ * settings (JPEG compression and maximum resolution) applied to an image drawn on a page and to
+ * the image of a loaded (converted) page.
  */
 using System.Text;
 using System.Text.Json;
@@ -90,5 +91,22 @@ public class DocumentSettingsTests
 		Assert.Equal(width, images.GetProperty("width").GetInt32());
 		Assert.Equal(height, images.GetProperty("height").GetInt32());
 		Assert.Equal(filter, images.GetProperty("filter")[0].GetString());
+	}
+
+	[Fact]
+	public void ImageSettingsApplyToImagesOfLoadedPages()
+	{
+		using SKBitmap bitmap = new SKBitmap(1200, 900);
+		using (SKCanvas canvas = new SKCanvas(bitmap))
+			canvas.Clear(SKColors.SteelBlue);
+		string png = Convert.ToBase64String(bitmap.Encode(SKEncodedImageFormat.Png, 100).ToArray());
+		HtmlToPdf converter = new HtmlToPdf();
+		converter.Options.ChromiumEnginePath = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../stubs"));
+		PdfDocument document = converter.ConvertHtmlString("<img style='width:300px;height:225px' src='data:image/png;base64," + png + "'>");
+		document.JpegCompressionEnabled = true;
+		document.ImagesMaxResolution = 72;
+		JsonElement image = Qpdf.Json(document.Save(), "pages", null)[0].GetProperty("images")[0];
+		Assert.Equal("/DCTDecode", image.GetProperty("filter")[0].GetString());
+		Assert.InRange(image.GetProperty("width").GetInt32(), 150, 240);
 	}
 }
