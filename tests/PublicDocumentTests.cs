@@ -6,6 +6,7 @@
 using System.Text;
 using System.Text.RegularExpressions;
 using SelectPdf.Universal;
+using SelectPdf.Universal.Drawing;
 using Xunit;
 
 public class PublicDocumentTests
@@ -24,12 +25,15 @@ public class PublicDocumentTests
 		Assert.EndsWith("%%EOF\n", pdf);
 	}
 
-	[Fact]
-	public void PdfAStandardWritesVersion14WithXrefTable()
+	[Theory]
+	[InlineData(PdfStandard.Full, "%PDF-1.5", false)]
+	[InlineData(PdfStandard.PdfA, "%PDF-1.4", true)]
+	[InlineData(PdfStandard.PdfX, "%PDF-1.3", true)]
+	public void StandardSetsVersionAndXrefForm(PdfStandard standard, string header, bool table)
 	{
-		string pdf = Text(new PdfDocument(PdfStandard.PdfA).Save());
-		Assert.StartsWith("%PDF-1.4", pdf);
-		Assert.Contains("\ntrailer\n", pdf);
+		string pdf = Text(new PdfDocument(standard).Save());
+		Assert.StartsWith(header, pdf);
+		Assert.Equal(table, pdf.Contains("\ntrailer\n"));
 	}
 
 	[Fact]
@@ -39,6 +43,7 @@ public class PublicDocumentTests
 		doc.AddPage();
 		PdfPage page = doc.AddPage(new PdfCustomPageSize(300, 500), new PdfMargins(10), PdfPageOrientation.Landscape);
 		page.Rotation = PdfPageRotation.Rotate90;
+		Assert.Equal(new RectangleF(10, 10, 480, 280), page.ClientRectangle);
 		string pdf = Text(doc.Save());
 		Assert.Contains("/MediaBox [0 0 595.28 841.89] /Rotate 0", pdf);
 		Assert.Contains("/MediaBox [0 0 500 300] /Rotate 90", pdf);
@@ -77,7 +82,18 @@ public class PublicDocumentTests
 		PdfDocument doc = new PdfDocument();
 		doc.AddPage();
 		doc.Close();
-		Assert.ThrowsAny<Exception>(() => doc.AddPage());
+		Assert.Throws<PdfDocumentException>(() => doc.AddPage());
+	}
+
+	[Fact]
+	public void DisposedDocumentCannotBeSaved()
+	{
+		PdfDocument doc = new PdfDocument();
+		using (doc)
+		{
+			doc.AddPage();
+		}
+		Assert.Throws<PdfDocumentException>(() => doc.Save());
 	}
 
 	[Fact]
