@@ -449,14 +449,18 @@ internal sealed class LocaleVariants
 	}
 
 	/// <summary>
-	/// Places an existing page at <paramref name="index"/> (the end for -1) and binds it to this
-	/// document.
+	/// Places an existing page at <paramref name="index"/> (the end for -1 or past it) and binds it to this
+	/// document; a page that is in a document already (this one or another) is moved, not copied.
 	/// </summary>
 	internal void InsertPage(int index, PageContent page)
 	{
 		ThrowIfClosed();
+		if (page._pdfDocument != null && page._pdfDocument.pages.Contains(page))
+		{
+			page._pdfDocument.RemovePage(page);
+		}
 		page._pdfDocument = this;
-		pages.Insert(index < 0 ? pages.Count : index, page);
+		pages.Insert(index < 0 || index > pages.Count ? pages.Count : index, page);
 		for (int i = 0; i < pages.Count; i++)
 		{
 			pages[i]._pageIndex = i;

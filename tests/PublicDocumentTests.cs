@@ -67,6 +67,22 @@ public class PublicDocumentTests
 	}
 
 	[Fact]
+	public void AddingAnExistingPageMovesIt()
+	{
+		PdfDocument source = new PdfDocument();
+		PdfPage page = source.AddPage(PdfCustomPageSize.Letter, PdfMargins.Empty);
+		PdfDocument doc = new PdfDocument();
+		doc.AddPage();
+		doc.AddPage(page);
+		doc.InsertPage(0, page);
+		Assert.Equal(0, source.Pages.Count);
+		Assert.Equal(2, doc.Pages.Count);
+		Assert.Same(doc, page.Document);
+		Assert.Equal(0, page.PageIndex);
+		Assert.Equal(1, Regex.Matches(Text(doc.Save()), "/MediaBox \\[0 0 612 792\\]").Count);
+	}
+
+	[Fact]
 	public void SaveToStreamWritesTheSameDocumentAsSave()
 	{
 		PdfDocument doc = new PdfDocument();
