@@ -6,6 +6,14 @@ internal abstract partial class ControlBase : ResourceBase3
     /// Both constructors first chain to another ControlBase constructor and only then record the
     /// owning LayoutNode.
     /// </summary>
+    protected ControlBase()
+    {
+    }
+
+    protected ControlBase(ColorFill fill) : base(fill)
+    {
+    }
+
     protected ControlBase(LayoutNode owner) : this()
     {
         node = owner;

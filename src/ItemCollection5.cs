@@ -55,4 +55,11 @@ internal sealed partial class ItemCollection5 : ControlBase
 		self.points = new List<FloatPoint>();
 	}
 
+	/// <summary>
+	/// Takes the given points as the control's points, in order.
+	/// </summary>
+	private void acsa(FloatPoint[] values)
+	{
+		points = new List<FloatPoint>(values);
+	}
 }

@@ -63,4 +63,18 @@ internal sealed partial class PathBuilder2 : ControlBase
     {
         Configure(fillMode);
     }
+
+    /// <summary>
+    /// Takes the points and their type bytes (one per point) as the path's.
+    /// </summary>
+    private void Configure(FloatPoint[] points, byte[] types)
+    {
+        this.points = new List<FloatPoint>(points);
+        pointTypes = new List<byte>(types);
+    }
+
+    private void Configure(FillMode fillMode)
+    {
+        this.fillMode = fillMode;
+    }
 }
