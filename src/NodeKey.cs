@@ -234,4 +234,20 @@ internal partial struct NodeKey
 	{
 		return GetB();
 	}
+
+	/// <summary>
+	/// The key of the default colour (opaque black, see GetDefaultColor).
+	/// </summary>
+	internal static NodeKey GetDefault()
+	{
+		return GetDefaultColor();
+	}
+
+	/// <summary>
+	/// A new key, of the default kind, whose id no key made before it has (counted from baseId).
+	/// </summary>
+	internal static NodeKey Create()
+	{
+		return new NodeKey(System.Threading.Interlocked.Increment(ref baseId), defaultKind, null, 0);
+	}
 }

@@ -10,4 +10,20 @@ using System.Collections.Generic;
 internal sealed class ObjectCache
 {
   private static Dictionary<object, object> cache = new Dictionary<object, object>();
+
+  /// <summary>
+  /// The solid brush of the default colour, made once and then shared from the cache.
+  /// </summary>
+  internal static LayoutNode GetDefaultLayout()
+  {
+    lock (cache)
+    {
+      object brush;
+      if (!cache.TryGetValue(typeof(abo), out brush))
+      {
+        cache[typeof(abo)] = brush = new abo(NodeKey.GetDefaultColor());
+      }
+      return (LayoutNode)brush;
+    }
+  }
 }
