@@ -16,4 +16,14 @@ internal sealed partial class ResourceReference
 		SetValue(stream);
 		SetValue(resourceName);
 	}
+
+	internal void SetValue(ContentStream3 stream)
+	{
+		content = stream;
+	}
+
+	internal void SetValue(string resourceName)
+	{
+		name = resourceName;
+	}
 }

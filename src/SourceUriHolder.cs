@@ -26,5 +26,10 @@ internal sealed partial class SourceUriHolder : ElementBase
 		SetSource(source);
 	}
 	#endregion ctors
+
+	internal void SetSource(string source)
+	{
+		uri = source;
+	}
 }
 #endregion SourceUriHolder class

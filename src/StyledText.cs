@@ -45,4 +45,9 @@ internal sealed partial class StyledText
 	private ViewHost view;
 
 	internal ShapeBase4 Outline;
+
+	internal void SetFont(FontBase value)
+	{
+		font = value;
+	}
 }

@@ -22,4 +22,11 @@ internal sealed class TextLayout : ShapeBase4
 	internal TextElement Format;
 
 	private bool wrapped;
+
+	private string text;
+
+	internal void SetText(string value)
+	{
+		text = value;
+	}
 }
