@@ -152,4 +152,29 @@ internal sealed partial class TextElement : ShapeBase4, IDuplicable
 		copy.stops = new List<float>(stops);
 		return copy;
 	}
+
+	private string text;
+
+	private void rzl(Orientation value)
+	{
+		orientation = value;
+	}
+
+	private void rzl(pi value)
+	{
+		style = value;
+	}
+
+	/// <summary>
+	/// Sets the font size.
+	/// </summary>
+	private void rzl(float value)
+	{
+		size = value;
+	}
+
+	private void aant(string value)
+	{
+		text = value;
+	}
 }
