@@ -27,7 +27,7 @@ internal sealed class ConversionRunner
 		ApiClient client = this.CreateClient();
 		ben stats;
 		string log;
-		byte[] pdf = isUrl ? client.ConvertUrl(url, out stats, out log) : client.ConvertHtml(html, baseUrl, out stats, out log);
+		byte[] pdf = isUrl ? client.ConvertUrl(this.WithLogin(url), out stats, out log) : client.ConvertHtml(html, this.WithLogin(baseUrl), out stats, out log);
 		return this.CreateDocument(client, pdf, stats, log);
 	}
 
@@ -35,8 +35,8 @@ internal sealed class ConversionRunner
 	{
 		ApiClient client = this.CreateClient();
 		ResponseInfo response = isUrl
-			? await client.ConvertUrlAsync(url, cancellationToken).ConfigureAwait(false)
-			: await client.ConvertHtmlAsync(html, baseUrl, cancellationToken).ConfigureAwait(false);
+			? await client.ConvertUrlAsync(this.WithLogin(url), cancellationToken).ConfigureAwait(false)
+			: await client.ConvertHtmlAsync(html, this.WithLogin(baseUrl), cancellationToken).ConfigureAwait(false);
 		return this.CreateDocument(client, response.oqv(), response.aljp(), response.aljq());
 	}
 
@@ -84,20 +84,45 @@ internal sealed class ConversionRunner
 		int pageWidthPx = (int)System.Math.Round(size.GetWidth() * 4.0 / 3.0);
 		int webPageWidth = options.WebPageWidth > 0 ? options.WebPageWidth : 1024;
 		client.ViewportWidth(pageWidthPx);
+		client.SourceWidth(webPageWidth);
 		client.ScalePercent((int)System.Math.Round(100.0 * pageWidthPx / webPageWidth));
 		client.ViewportHeight(options.WebPageHeight);
 		client.MediaType(options.CssMediaType == HtmlToPdfCssMediaType.Print ? aun.Print : aun.Screen);
 		client.JavaScriptEnabled(options.JavaScriptEnabled);
 		client.TransparentBackground(!options.DrawBackground);
 		client.RenderDelay(options.ConversionDelay * 1000);
-		client.ScriptTimeout(options.MaxPageLoadTime * 1000);
+		client.ScriptTimeout(options.NavigationTimeout * 1000);
 		client.RestrictFileAccess(options.DenyLocalFileAccess);
 		client.Cookies(ToDictionary(options.HttpCookies));
 		client.HttpHeaders(ToDictionary(options.HttpHeaders));
 		client.CustomCss(options.CustomCSS);
 		client.CustomScript(options.PostLoadingScript);
 		client.PageBreaks(options.PageRanges);
+		ProxyConfig proxy = ((IConversionRequest)options).GetProxyConfig();
+		if (proxy != null && !string.IsNullOrEmpty(proxy.HostName))
+		{
+			client.ProxyAddress(proxy.PortNumber > 0 ? proxy.HostName + ":" + proxy.PortNumber : proxy.HostName);
+			if (!string.IsNullOrEmpty(proxy.Username))
+			{
+				client.ProxyUser(proxy.Username + ":" + proxy.Password);
+			}
+		}
 		return client;
+	}
+
+	/// <summary>
+	/// The page's URL (the base URL of an HTML string) with the authentication options' user name
+	/// and password as its user information: the engine answers the server's challenge with them.
+	/// </summary>
+	private string WithLogin(string url)
+	{
+		IConversionRequest request = this.Options();
+		System.Uri uri;
+		if (string.IsNullOrEmpty(request.GetLoginUsername()) || !System.Uri.TryCreate(url, System.UriKind.Absolute, out uri) || uri.IsFile)
+		{
+			return url;
+		}
+		return new System.UriBuilder(uri) { UserName = System.Uri.EscapeDataString(request.GetLoginUsername()), Password = System.Uri.EscapeDataString(request.GetLoginPassword() ?? "") }.Uri.AbsoluteUri;
 	}
 
 	private static Dictionary<string, string> ToDictionary(System.Collections.Specialized.NameValueCollection values)
@@ -118,7 +143,7 @@ internal sealed class ConversionRunner
 
 	/// <summary>
 	/// Puts the engine's PDF into a new document and records the result figures; the scale factor
-	/// is the one the web page was printed with.
+	/// is the one the web page was printed with (page width in pixels over web page width).
 	/// </summary>
 	private LocaleVariants CreateDocument(ApiClient client, byte[] pdf, ben stats, string log)
 	{
@@ -131,7 +156,7 @@ internal sealed class ConversionRunner
 		this.converter.__n285dc7fd91b2971c323815c9(document);
 
 		AssetIndex size = this.PageSize();
-		float scale = client.ScalePercent() / 100f;
+		float scale = (float)client.ViewportWidth() / client.SourceWidth();
 		int pages = document.GetPageCount();
 		this.data.xkm = pages;
 		this.data.xkn = 0;
