@@ -19,3 +19,58 @@ using (FileStream file = File.Create(output))
 byte[] bytes = doc.Save();
 Console.WriteLine($"{output}: {doc.Pages.Count} pages, {bytes.Length} bytes; first page {first.PageSize.Width}x{first.PageSize.Height}");
 doc.Close();
+
+ConvertHtmlAndUrl(Path.GetDirectoryName(Path.GetFullPath(output)));
+
+// HTML to PDF: serves a stylesheet and a long page on 127.0.0.1 (a free port), converts an HTML
+// string that links the stylesheet relative to that base URL, then the served page by its URL,
+// saves both PDFs beside the first one and prints their page counts and the page titles. The
+// rendering engine is the stand-in built into stubs/bin (or the folder named by HTML_ENGINE_PATH).
+static void ConvertHtmlAndUrl(string folder)
+{
+	string engine = Environment.GetEnvironmentVariable("HTML_ENGINE_PATH");
+	for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); engine == null && dir != null; dir = dir.Parent)
+	{
+		if (File.Exists(Path.Combine(dir.FullName, "stubs", "bin", "html-engine")))
+		{
+			engine = Path.Combine(dir.FullName, "stubs", "bin");
+		}
+	}
+
+	System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+	probe.Start();
+	string site = $"http://127.0.0.1:{((System.Net.IPEndPoint)probe.LocalEndpoint).Port}/";
+	probe.Stop();
+	using System.Net.HttpListener listener = new System.Net.HttpListener();
+	listener.Prefixes.Add(site);
+	listener.Start();
+	Task.Run(async () =>
+	{
+		while (listener.IsListening)
+		{
+			System.Net.HttpListenerContext context = await listener.GetContextAsync();
+			bool css = context.Request.Url.AbsolutePath == "/style.css";
+			string body = css ? "h1 { color: #246; border-bottom: 2px solid #246 } p { font-family: serif }"
+				: "<html><head><title>Served report</title></head><body><h1>Served report</h1>"
+				+ string.Concat(Enumerable.Range(1, 300).Select(i => $"<p>Line {i} of the served report.</p>")) + "</body></html>";
+			byte[] bytes = System.Text.Encoding.UTF8.GetBytes(body);
+			context.Response.ContentType = css ? "text/css" : "text/html; charset=utf-8";
+			context.Response.OutputStream.Write(bytes);
+			context.Response.Close();
+		}
+	});
+
+	HtmlToPdf converter = new HtmlToPdf();
+	converter.Options.ChromiumEnginePath = engine;
+	PdfDocument fromHtml = converter.ConvertHtmlString("<html><head><title>Two sections</title><link rel=\"stylesheet\" href=\"style.css\"></head>"
+		+ "<body><h1>First section</h1><p>Styled by a stylesheet found through the base URL.</p><h1>Second section</h1><p>The end.</p></body></html>", site);
+	string htmlFile = Path.Combine(folder, "example-html.pdf");
+	File.WriteAllBytes(htmlFile, fromHtml.Save());
+	Console.WriteLine($"{htmlFile}: {converter.ConversionResult.PdfPageCount} page(s), title \"{converter.ConversionResult.WebPageInformation.Title}\"");
+
+	PdfDocument fromUrl = converter.ConvertUrl(site + "report.html");
+	string urlFile = Path.Combine(folder, "example-url.pdf");
+	File.WriteAllBytes(urlFile, fromUrl.Save());
+	Console.WriteLine($"{urlFile}: {converter.ConversionResult.PdfPageCount} page(s), title \"{converter.ConversionResult.WebPageInformation.Title}\"");
+	listener.Stop();
+}
