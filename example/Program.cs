@@ -19,3 +19,17 @@ using (FileStream file = File.Create(output))
 byte[] bytes = doc.Save();
 Console.WriteLine($"{output}: {doc.Pages.Count} pages, {bytes.Length} bytes; first page {first.PageSize.Width}x{first.PageSize.Height}");
 doc.Close();
+
+AppendSaved(bytes);
+
+// Appends the saved document to a new one, after a page of its own, and prints the page count of
+// the result read back from its bytes.
+static void AppendSaved(byte[] saved)
+{
+	PdfDocument doc = new PdfDocument();
+	doc.AddPage();
+	doc.Append(new MemoryStream(saved));
+	byte[] result = doc.Save();
+	Console.WriteLine($"appended: {doc.Pages.Count} pages, GetPagesCount of the result: {PdfDocument.GetPagesCount(new MemoryStream(result))}");
+	doc.Close();
+}

@@ -301,7 +301,7 @@ internal sealed class LocaleVariants
 
 	/// <summary>
 	/// The engine's PDF of an HTML conversion, written out unchanged; its pages are loaded as
-	/// well, for their count and sizes, but their resources are not copied yet.
+	/// well (size, content, resources), and they are written instead once pages are appended.
 	/// </summary>
 	internal byte[] PassThrough;
 
@@ -491,6 +491,8 @@ internal sealed class LocaleVariants
 		}
 		ThrowIfClosed();
 		other.ThrowIfClosed();
+		// A converted document is no longer written out unchanged: its loaded pages are.
+		PassThrough = null;
 		foreach (PageContent source in other.pages.ToArray())
 		{
 			PageContent page = new PageContent(this, source.Size, null);
@@ -845,6 +847,7 @@ internal sealed class LocaleVariants
 		XrefTableReader reader = OpenReader(stream);
 		List<PageContent> loaded = new List<PageContent>();
 		AddPages(reader, PageTree(reader), null, null, null, loaded, new HashSet<Dictionary<string, object>>());
+		PassThrough = null;
 		foreach (PageContent page in loaded)
 		{
 			InsertPage(-1, page);

@@ -1,55 +1,68 @@
 /*
- * Tests of reading PDF files back: page counts of a file and of a stream, appending a document,
- * a saved file or a stream to another one, decryption with a user or owner password, and the
- * error for a file that is not a PDF. They run through the document engine until the public
- * PdfDocument class compiles.
+ * Tests of reading PDF files back through the public PdfDocument: page counts of a file and of a
+ * stream, appending a document, a saved file or a stream (a 2-page converted document after three
+ * pages: five pages, the appended ones keep their size and text), a linearized save counted again
+ * (also encrypted, where it is reparsed with the password), and the errors for what is not a PDF.
+ * Below them, rules the reading rests on: attributes inherited in the page tree, a damaged
+ * cross-reference offset, and decryption with a user or owner password.
  */
 using System.Text;
+using SelectPdf.Universal;
+using Tests;
 using Xunit;
 
 public class ReadingTests
 {
-	private static LocaleVariants NewDocument(int pages, float width, string text)
+	private static PdfDocument Blank(int pages)
 	{
-		LocaleVariants document = new LocaleVariants(null, DefaultValues.SdkPro);
-		document.Reset();
+		PdfDocument doc = new PdfDocument();
 		for (int i = 0; i < pages; i++)
 		{
-			PageContent page = document.InsertPage(-1, new AssetIndex(width, 400f), null, null);
-			byte[] content = Encoding.ASCII.GetBytes(text + " " + i);
-			page.Content.Write(content, 0, content.Length);
+			doc.AddPage(new PdfCustomPageSize(300, 400), PdfMargins.Empty, PdfPageOrientation.Portrait);
 		}
-		return document;
+		return doc;
 	}
 
-	private static void AssertAppended(LocaleVariants target)
+	/// <summary>
+	/// Two pages of text converted from HTML at A5 size.
+	/// </summary>
+	private static PdfDocument Converted()
 	{
-		Assert.Equal(5, target.GetPageCount());
-		Assert.Equal(500f, target.GetPage(4).Size.GetWidth());
-		Assert.StartsWith("2 2 l 1", Encoding.ASCII.GetString(target.GetPage(4).Content.ToArray()));
-		Assert.Equal(5, LocaleVariants.CountPagesInStream(new MemoryStream(target.ToBytes()), DefaultValues.SdkPro));
+		HtmlToPdf converter = new HtmlToPdf();
+		converter.Options.ChromiumEnginePath = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../stubs"));
+		converter.Options.PdfPageSize = PdfPageSize.A5;
+		return converter.ConvertHtmlString("<p>Appended one</p><p style='page-break-before:always'>Appended two</p>");
+	}
+
+	private static void AssertAppended(PdfDocument target)
+	{
+		Assert.Equal(5, target.Pages.Count);
+		Assert.Equal(420f, target.Pages[4].PageSize.Width, 0.5f);
+		byte[] saved = target.Save();
+		Assert.Equal(5, PdfDocument.GetPagesCount(new MemoryStream(saved)));
+		Assert.Equal("AppendedoneAppendedtwo", PdfText.Extract(saved).Replace(" ", ""));
 	}
 
 	[Fact]
 	public void CountsPagesOfFile()
 	{
 		string file = Path.GetTempFileName();
-		File.WriteAllBytes(file, NewDocument(3, 300f, "0 0 m").ToBytes());
-		Assert.Equal(3, LocaleVariants.CountPagesInFile(file, DefaultValues.SdkPro));
+		File.WriteAllBytes(file, Blank(3).Save());
+		Assert.Equal(3, PdfDocument.GetPagesCount(file));
 		File.Delete(file);
 	}
 
 	[Fact]
 	public void CountsPagesOfStream()
 	{
-		Assert.Equal(2, LocaleVariants.CountPagesInStream(new MemoryStream(NewDocument(2, 300f, "0 0 m").ToBytes()), DefaultValues.SdkPro));
+		Assert.Equal(2, PdfDocument.GetPagesCount(new MemoryStream(Blank(2).Save())));
 	}
 
 	[Fact]
 	public void AppendsDocument()
 	{
-		LocaleVariants target = NewDocument(3, 300f, "1 1 m");
-		target.Merge(NewDocument(2, 500f, "2 2 l"));
+		PdfDocument target = Blank(3);
+		target.Append(Converted());
 		AssertAppended(target);
 	}
 
@@ -57,9 +70,9 @@ public class ReadingTests
 	public void AppendsFile()
 	{
 		string file = Path.GetTempFileName();
-		File.WriteAllBytes(file, NewDocument(2, 500f, "2 2 l").ToBytes());
-		LocaleVariants target = NewDocument(3, 300f, "1 1 m");
-		target.LoadFileBytes(file);
+		File.WriteAllBytes(file, Converted().Save());
+		PdfDocument target = Blank(3);
+		target.Append(file);
 		File.Delete(file);
 		AssertAppended(target);
 	}
@@ -67,13 +80,57 @@ public class ReadingTests
 	[Fact]
 	public void AppendsStream()
 	{
-		LocaleVariants target = NewDocument(3, 300f, "1 1 m");
-		target.LoadFromStreamBytes(new MemoryStream(NewDocument(2, 500f, "2 2 l").ToBytes()));
+		PdfDocument target = Blank(3);
+		target.Append(new MemoryStream(Converted().Save()));
 		AssertAppended(target);
 	}
 
 	[Fact]
-	public void AppendKeepsResources()
+	public void ConvertedDocumentSavesAppendedPages()
+	{
+		PdfDocument target = Converted();
+		target.Append(new MemoryStream(Blank(1).Save()));
+		Assert.Equal(3, PdfDocument.GetPagesCount(new MemoryStream(target.Save())));
+	}
+
+	[Fact]
+	public void LinearizedSaveCountsAgain()
+	{
+		PdfDocument doc = Blank(3);
+		doc.Linearize = true;
+		byte[] saved = doc.Save();
+		Assert.Contains("/Linearized 1 /L " + saved.Length + " ", Encoding.Latin1.GetString(saved, 0, 200));
+		Assert.Equal(3, PdfDocument.GetPagesCount(new MemoryStream(saved)));
+	}
+
+	[Fact]
+	public void LinearizedSaveOfEncryptedDocumentUsesItsPassword()
+	{
+		PdfDocument doc = Blank(2);
+		doc.Security.UserPassword = "usr";
+		doc.Security.OwnerPassword = "own";
+		doc.Linearize = true;
+		MemoryStream output = new MemoryStream();
+		doc.Save(output);
+		XrefTableReader reader = new XrefTableReader(new MemoryStream(output.ToArray()));
+		reader.ReadDocument("usr");
+		Assert.Contains("/Linearized 1 ", Encoding.Latin1.GetString(output.ToArray(), 0, 200));
+		Assert.NotNull(reader.Get(reader.Trailer, "Encrypt"));
+	}
+
+	[Fact]
+	public void NotAPdfGivesError()
+	{
+		MemoryStream text = new MemoryStream(Encoding.ASCII.GetBytes("hello, world"));
+		Assert.Throws<FontException>(() => PdfDocument.GetPagesCount(text));
+		PdfDocument doc = Blank(1);
+		Assert.Throws<FontException>(() => doc.Append(text));
+		Assert.Equal(1, doc.Pages.Count);
+		Assert.Throws<ArgumentNullException>(() => doc.Append((PdfDocument)null));
+	}
+
+	[Fact]
+	public void AppendKeepsInheritedResources()
 	{
 		string[] objects = { "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 /Resources << /Font << /F1 4 0 R >> >> >>",
 			"<< /Type /Page /Parent 2 0 R /MediaBox [0 0 200 100] >>", "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>" };
@@ -85,9 +142,9 @@ public class ReadingTests
 			pdf.Append(i + 1).Append(" 0 obj\n").Append(objects[i]).Append("\nendobj\n");
 		}
 		string file = pdf.ToString() + xref + "trailer\n<< /Size 5 /Root 1 0 R >>\nstartxref\n" + pdf.Length + "\n%%EOF\n";
-		LocaleVariants target = NewDocument(1, 300f, "1 1 m");
-		target.LoadFromStreamBytes(new MemoryStream(Encoding.ASCII.GetBytes(file)));
-		XrefTableReader reader = new XrefTableReader(new MemoryStream(target.ToBytes()));
+		PdfDocument target = Blank(1);
+		target.Append(new MemoryStream(Encoding.ASCII.GetBytes(file)));
+		XrefTableReader reader = new XrefTableReader(new MemoryStream(target.Save()));
 		reader.ReadDocument(null);
 		Dictionary<string, object> page = reader.Resolve(((List<object>)reader.Get(reader.Get(reader.Get(reader.Trailer, "Root") as Dictionary<string, object>, "Pages") as Dictionary<string, object>, "Kids"))[1]) as Dictionary<string, object>;
 		Dictionary<string, object> font = reader.Get(reader.Get(reader.Get(page, "Resources") as Dictionary<string, object>, "Font") as Dictionary<string, object>, "F1") as Dictionary<string, object>;
@@ -95,28 +152,12 @@ public class ReadingTests
 	}
 
 	[Fact]
-	public void LinearizedSaveCountsAgain()
-	{
-		XrefTableReader reader = new XrefTableReader(new MemoryStream(NewDocument(3, 300f, "1 1 m").ToBytes()));
-		reader.ReadDocument(null);
-		byte[] linearized = Linearizer.Linearize(reader);
-		Assert.Contains("/Linearized 1 /L " + linearized.Length + " ", Encoding.ASCII.GetString(linearized));
-		Assert.Equal(3, LocaleVariants.CountPagesInStream(new MemoryStream(linearized), DefaultValues.SdkPro));
-	}
-
-	[Fact]
 	public void CountsPagesWithBrokenCrossReference()
 	{
-		string pdf = Encoding.Latin1.GetString(NewDocument(3, 300f, "0 0 m").ToBytes());
+		string pdf = Encoding.Latin1.GetString(Blank(3).Save());
 		int start = pdf.LastIndexOf("startxref\n") + 10;
 		pdf = pdf.Substring(0, start) + "17\n%%EOF\n";
-		Assert.Equal(3, LocaleVariants.CountPagesInStream(new MemoryStream(Encoding.Latin1.GetBytes(pdf)), DefaultValues.SdkPro));
-	}
-
-	[Fact]
-	public void NotAPdfGivesError()
-	{
-		Assert.Throws<FontException>(() => LocaleVariants.CountPagesInStream(new MemoryStream(Encoding.ASCII.GetBytes("hello, world")), DefaultValues.SdkPro));
+		Assert.Equal(3, PdfDocument.GetPagesCount(new MemoryStream(Encoding.Latin1.GetBytes(pdf))));
 	}
 
 	/// <summary>
