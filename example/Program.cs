@@ -6,6 +6,7 @@ string output = args.Length > 0 ? args[0] : "example.pdf";
 
 DocumentPages(output);
 ConvertHtmlAndUrl(Path.GetDirectoryName(Path.GetFullPath(output)));
+AppendSaved(bytes);
 
 // Pages: A4 portrait, a custom 300 x 400 size turned to landscape, A4 rotated by 90 degrees and a
 // Letter page; an A5 landscape page is inserted at index 1 and the Letter page removed again.
@@ -86,3 +87,14 @@ static void ConvertHtmlAndUrl(string folder)
 	Console.WriteLine($"{urlFile}: {converter.ConversionResult.PdfPageCount} page(s), title \"{converter.ConversionResult.WebPageInformation.Title}\"");
 	listener.Stop();
 }
+
+
+// Appends the saved document to a new one, after a page of its own, and prints the page count of
+// the result read back from its bytes.
+static void AppendSaved(byte[] saved)
+	PdfDocument doc = new PdfDocument();
+	doc.AddPage();
+	doc.Append(new MemoryStream(saved));
+	byte[] result = doc.Save();
+	Console.WriteLine($"appended: {doc.Pages.Count} pages, GetPagesCount of the result: {PdfDocument.GetPagesCount(new MemoryStream(result))}");
+	doc.Close();
