@@ -6,7 +6,7 @@ string output = args.Length > 0 ? args[0] : "example.pdf";
 
 DocumentPages(output);
 ConvertHtmlAndUrl(Path.GetDirectoryName(Path.GetFullPath(output)));
-AppendSaved(bytes);
+AppendSaved(File.ReadAllBytes(output));
 SaveProtected(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(output)), "protected.pdf"));
 
 // Pages: A4 portrait, a custom 300 x 400 size turned to landscape, A4 rotated by 90 degrees and a
@@ -89,18 +89,17 @@ static void ConvertHtmlAndUrl(string folder)
 	listener.Stop();
 }
 
-
 // Appends the saved document to a new one, after a page of its own, and prints the page count of
 // the result read back from its bytes.
 static void AppendSaved(byte[] saved)
+{
 	PdfDocument doc = new PdfDocument();
 	doc.AddPage();
 	doc.Append(new MemoryStream(saved));
 	byte[] result = doc.Save();
 	Console.WriteLine($"appended: {doc.Pages.Count} pages, GetPagesCount of the result: {PdfDocument.GetPagesCount(new MemoryStream(result))}");
 	doc.Close();
-doc.Close();
-
+}
 
 // Saves a document protected by a user and an owner password (printing not allowed), with its
 // information, viewer preferences, two levels of bookmarks and an attached text file.
