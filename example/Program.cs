@@ -4,23 +4,102 @@ using SelectPdf.Universal;
 
 string output = args.Length > 0 ? args[0] : "example.pdf";
 
-PdfDocument doc = new PdfDocument();
-PdfPage first = doc.AddPage(PdfCustomPageSize.A4, new PdfMargins(20), PdfPageOrientation.Portrait);
-doc.AddPage(new PdfCustomPageSize(400, 300), new PdfMargins(10, 10, 20, 20), PdfPageOrientation.Landscape);
-PdfPage rotated = doc.AddPage(PdfCustomPageSize.A4, new PdfMargins(0), PdfPageOrientation.Portrait);
-rotated.Rotation = PdfPageRotation.Rotate90;
-doc.InsertPage(1, PdfCustomPageSize.A4, new PdfMargins(5), PdfPageOrientation.Landscape);
-doc.RemovePageAt(2);
-
-using (FileStream file = File.Create(output))
-{
-	doc.Save(file);
-}
-byte[] bytes = doc.Save();
-Console.WriteLine($"{output}: {doc.Pages.Count} pages, {bytes.Length} bytes; first page {first.PageSize.Width}x{first.PageSize.Height}");
-doc.Close();
-
+DocumentPages(output);
+ConvertHtmlAndUrl(Path.GetDirectoryName(Path.GetFullPath(output)));
+AppendSaved(File.ReadAllBytes(output));
 SaveProtected(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(output)), "protected.pdf"));
+
+// Pages: A4 portrait, a custom 300 x 400 size turned to landscape, A4 rotated by 90 degrees and a
+// Letter page; an A5 landscape page is inserted at index 1 and the Letter page removed again.
+static void DocumentPages(string output)
+{
+	PdfDocument doc = new PdfDocument();
+	doc.AddPage(PdfCustomPageSize.A4, new PdfMargins(20), PdfPageOrientation.Portrait);
+	doc.AddPage(new PdfCustomPageSize(300, 400), new PdfMargins(10, 10, 20, 20), PdfPageOrientation.Landscape);
+	PdfPage rotated = doc.AddPage(PdfCustomPageSize.A4, new PdfMargins(0), PdfPageOrientation.Portrait);
+	rotated.Rotation = PdfPageRotation.Rotate90;
+	doc.AddPage(PdfCustomPageSize.Letter, PdfMargins.Empty);
+	doc.InsertPage(1, PdfCustomPageSize.A5, new PdfMargins(5), PdfPageOrientation.Landscape);
+	doc.RemovePageAt(4);
+
+	using (FileStream file = File.Create(output))
+	{
+		doc.Save(file);
+	}
+	byte[] bytes = doc.Save();
+	Console.WriteLine($"{output}: {doc.Pages.Count} pages, {bytes.Length} bytes");
+	foreach (PdfPage page in doc.Pages)
+	{
+		Console.WriteLine($"  page {page.PageIndex}: {page.PageSize.Width} x {page.PageSize.Height} {page.Orientation}, rotation {(int)page.Rotation}, margins {page.Margins.Left} {page.Margins.Right} {page.Margins.Top} {page.Margins.Bottom}");
+	}
+	doc.Close();
+}
+
+
+// HTML to PDF: serves a stylesheet and a long page on 127.0.0.1 (a free port), converts an HTML
+// string that links the stylesheet relative to that base URL, then the served page by its URL,
+// saves both PDFs beside the first one and prints their page counts and the page titles. The
+// rendering engine is the stand-in built into stubs/bin (or the folder named by HTML_ENGINE_PATH).
+static void ConvertHtmlAndUrl(string folder)
+{
+	string engine = Environment.GetEnvironmentVariable("HTML_ENGINE_PATH");
+	for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); engine == null && dir != null; dir = dir.Parent)
+	{
+		if (File.Exists(Path.Combine(dir.FullName, "stubs", "bin", "html-engine")))
+		{
+			engine = Path.Combine(dir.FullName, "stubs", "bin");
+		}
+	}
+
+	System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+	probe.Start();
+	string site = $"http://127.0.0.1:{((System.Net.IPEndPoint)probe.LocalEndpoint).Port}/";
+	probe.Stop();
+	using System.Net.HttpListener listener = new System.Net.HttpListener();
+	listener.Prefixes.Add(site);
+	listener.Start();
+	Task.Run(async () =>
+	{
+		while (listener.IsListening)
+		{
+			System.Net.HttpListenerContext context = await listener.GetContextAsync();
+			bool css = context.Request.Url.AbsolutePath == "/style.css";
+			string body = css ? "h1 { color: #246; border-bottom: 2px solid #246 } p { font-family: serif }"
+				: "<html><head><title>Served report</title></head><body><h1>Served report</h1>"
+				+ string.Concat(Enumerable.Range(1, 300).Select(i => $"<p>Line {i} of the served report.</p>")) + "</body></html>";
+			byte[] bytes = System.Text.Encoding.UTF8.GetBytes(body);
+			context.Response.ContentType = css ? "text/css" : "text/html; charset=utf-8";
+			context.Response.OutputStream.Write(bytes);
+			context.Response.Close();
+		}
+	});
+
+	HtmlToPdf converter = new HtmlToPdf();
+	converter.Options.ChromiumEnginePath = engine;
+	PdfDocument fromHtml = converter.ConvertHtmlString("<html><head><title>Two sections</title><link rel=\"stylesheet\" href=\"style.css\"></head>"
+		+ "<body><h1>First section</h1><p>Styled by a stylesheet found through the base URL.</p><h1>Second section</h1><p>The end.</p></body></html>", site);
+	string htmlFile = Path.Combine(folder, "example-html.pdf");
+	File.WriteAllBytes(htmlFile, fromHtml.Save());
+	Console.WriteLine($"{htmlFile}: {converter.ConversionResult.PdfPageCount} page(s), title \"{converter.ConversionResult.WebPageInformation.Title}\"");
+
+	PdfDocument fromUrl = converter.ConvertUrl(site + "report.html");
+	string urlFile = Path.Combine(folder, "example-url.pdf");
+	File.WriteAllBytes(urlFile, fromUrl.Save());
+	Console.WriteLine($"{urlFile}: {converter.ConversionResult.PdfPageCount} page(s), title \"{converter.ConversionResult.WebPageInformation.Title}\"");
+	listener.Stop();
+}
+
+// Appends the saved document to a new one, after a page of its own, and prints the page count of
+// the result read back from its bytes.
+static void AppendSaved(byte[] saved)
+{
+	PdfDocument doc = new PdfDocument();
+	doc.AddPage();
+	doc.Append(new MemoryStream(saved));
+	byte[] result = doc.Save();
+	Console.WriteLine($"appended: {doc.Pages.Count} pages, GetPagesCount of the result: {PdfDocument.GetPagesCount(new MemoryStream(result))}");
+	doc.Close();
+}
 
 // Saves a document protected by a user and an owner password (printing not allowed), with its
 // information, viewer preferences, two levels of bookmarks and an attached text file.
