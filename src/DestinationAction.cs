@@ -31,4 +31,14 @@ internal sealed partial class DestinationAction : MarkupAnnotation
 			GetDictionary().Set(StringLookup.Get(-1029332606), value);
 		}
 	}
+
+	/// <summary>
+	/// The destination the dictionary keeps as a reference to its builder (what the setter
+	/// stores); null when there is none or the entry is a destination read from a file.
+	/// </summary>
+	private PageLayoutBuilder GetDestination()
+	{
+		ItemWrapper entry = GetDictionary().Get(StringLookup.Get(-1029332606)) as ItemWrapper;
+		return entry == null ? null : entry.GetSpec() as PageLayoutBuilder;
+	}
 }
