@@ -31,6 +31,28 @@ internal sealed partial class AesCipher
   }
 
   /// <summary>
+  /// Takes the key size from the key information and sizes the cipher for it: 4-word blocks,
+  /// 4, 6 or 8 key words and 10, 12 or 14 rounds, the key, state and key schedule arrays and the
+  /// 16-byte block buffers, all zero until a key is set.
+  /// </summary>
+  private void eoa(AesKeyInfo keyInfo)
+  {
+    keySize = keyInfo.Size;
+    blockSize = 4;
+    keyLength = 4 + 2 * (int)keySize;
+    rounds = keyLength + 6;
+    key = new byte[keyLength * 4];
+    state = new byte[4, blockSize];
+    keySchedule = new byte[blockSize * (rounds + 1), 4];
+    initVector = new byte[16];
+    inputBlock = new byte[16];
+    outputBlock = new byte[16];
+    workBuffer = new byte[16];
+    tempBuffer = new byte[16];
+    lastBlock = new byte[16];
+  }
+
+  /// <summary>
   /// Explicit values 0, 1 and 2 keep the key-size codes stable when stored or compared as integers.
   /// </summary>
   internal enum KeySize : int

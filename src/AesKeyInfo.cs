@@ -1,7 +1,8 @@
 /*
- * AesKeyInfo: the AES key information ArchiveWriter keeps and AesCipher receives (through its eoa,
- * still missing). No member of it is used in this code, so it holds nothing yet.
+ * AesKeyInfo: the AES key information ArchiveWriter keeps and AesCipher receives through its eoa:
+ * the key size (128, 192 or 256 bits), Bits256 unless set.
  */
 internal sealed class AesKeyInfo
 {
+	internal AesCipher.KeySize Size = AesCipher.KeySize.Bits256;
 }
