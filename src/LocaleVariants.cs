@@ -607,7 +607,7 @@ internal sealed class LocaleVariants
 		ServiceHandle data = GetInformation();
 		writer.WriteObject(output, info, "<<" + InfoEntry(writer, info, "Title", data.GetTitle()) + InfoEntry(writer, info, "Author", data.GetAuthor())
 			+ InfoEntry(writer, info, "Subject", data.GetSubject()) + InfoEntry(writer, info, "Keywords", data.GetKeywords()) + InfoEntry(writer, info, "Producer", data.GetProducer())
-			+ InfoEntry(writer, info, "CreationDate", DateString(data.GetCreationDate())) + " >>");
+			+ InfoEntry(writer, info, "CreationDate", data.GetCreationDate() == DateTime.MinValue ? null : DateString(data.GetCreationDate())) + " >>");
 
 		for (int i = 0; i < pages.Count; i++)
 		{

@@ -72,7 +72,9 @@ public class SecurityTests
 		Assert.Equal(6, encrypt.GetProperty("parameters").GetProperty("R").GetInt32());
 		Assert.False(encrypt.GetProperty("capabilities").GetProperty("printhigh").GetBoolean());
 		JsonElement trailer = Qpdf.Json(pdf, "qpdf", "user")[1].GetProperty("trailer").GetProperty("value");
-		Assert.Equal("u:Converter", Qpdf.Object(pdf, "user", trailer.GetProperty("/Info").GetString()).GetProperty("/Author").GetString());
+		JsonElement info = Qpdf.Object(pdf, "user", trailer.GetProperty("/Info").GetString());
+		Assert.Equal("u:Converter", info.GetProperty("/Author").GetString());
+		Assert.False(info.TryGetProperty("/CreationDate", out _));
 		JsonElement catalog = Qpdf.Object(pdf, "user", trailer.GetProperty("/Root").GetString());
 		Assert.True(catalog.GetProperty("/ViewerPreferences").GetProperty("/HideToolbar").GetBoolean());
 	}
