@@ -1,7 +1,7 @@
 /*
  * Rewrites a parsed PDF (an XrefTableReader) as a linearized file (optimized for Fast Web View):
  * the linearization dictionary and the first-page cross-reference section come first, then the
- * catalog, the primary hint stream (page offset and shared object hint tables), the first page
+ * catalog, the primary hint stream (page offset, shared object and outline hint tables), the first page
  * with the objects it uses, the other pages one after another, the objects shared by several
  * pages, the remaining objects (page tree, information dictionary, ...) and the main
  * cross-reference table. Objects are renumbered: the first-page section gets the highest numbers.
@@ -138,6 +138,12 @@ internal sealed class Linearizer
 		{
 			Collect(reader.GetObject(node), rest, restSeen, "Kids");
 		}
+		// The outline dictionary and the objects under it come first and together: they are the
+		// group of the outline hint table.
+		int outlineCount = rest.Count;
+		TreeNode2 outlines = catalog.TryGetValue("Outlines", out object value) ? value as TreeNode2 : null;
+		Collect(outlines, rest, restSeen, null);
+		outlineCount = rest.Count - outlineCount;
 		Collect(catalog, rest, restSeen, "Pages");
 		if (reader.Trailer.ContainsKey("Info"))
 		{
@@ -244,8 +250,21 @@ internal sealed class Linearizer
 		byte[] hints = HintTables(pages.Count, pageObjects, pageOffsets, pageLengths, contentOffset, contentLength, used, users, sharedObjects, firstShared.Count,
 			sharedStart < sharedEnd ? mainStart0 + mainOffsets[sharedStart] : 0L, first, firstOffsets, firstPageOffset0, main, mainOffsets, mainStart0, mainPart.Length, m);
 		int tableLength = hints.Length - SharedTableLength;
+		string outlineTable = "";
+		if (outlineCount > 0)
+		{
+			// The outline hint table: first object, its location, number of objects, group length.
+			int k = main.IndexOf(outlines.ObjectNumber);
+			BitWriter bits = new BitWriter();
+			bits.Put(numbers[outlines.ObjectNumber], 32);
+			bits.Put(mainStart0 + mainOffsets[k], 32);
+			bits.Put(outlineCount, 32);
+			bits.Put((k + outlineCount < main.Count ? mainOffsets[k + outlineCount] : mainPart.Length) - mainOffsets[k], 32);
+			outlineTable = " /O " + hints.Length;
+			hints = Concat(hints, bits.ToArray(), new byte[0]);
+		}
 		hints = reader.EncryptFor(m + 2, hints, true);
-		string hintHead = (m + 2) + " 0 obj\n<< /S " + tableLength + " /Length " + hints.Length + " >>\nstream\n";
+		string hintHead = (m + 2) + " 0 obj\n<< /S " + tableLength + outlineTable + " /Length " + hints.Length + " >>\nstream\n";
 		byte[] hintObject = Concat(Latin(hintHead), hints, Latin("\nendstream\nendobj\n"));
 
 		long firstPageOffset = hintOffset + hintObject.Length;

@@ -2,10 +2,12 @@
  * Tests of reading PDF files back through the public PdfDocument: page counts of a file and of a
  * stream, appending a document, a saved file or a stream (a 2-page converted document after three
  * pages: five pages, the appended ones keep their size and text), a linearized save counted again
- * (also encrypted, where it is reparsed with the password), and the errors for what is not a PDF.
+ * (with an outline, checked by qpdf when installed; also encrypted, where it is reparsed with the
+ * password), and the errors for what is not a PDF.
  * Below them, rules the reading rests on: attributes inherited in the page tree, a damaged
  * cross-reference offset, and decryption with a user or owner password.
  */
+using System.Diagnostics;
 using System.Text;
 using SelectPdf.Universal;
 using Tests;
@@ -97,10 +99,22 @@ public class ReadingTests
 	public void LinearizedSaveCountsAgain()
 	{
 		PdfDocument doc = Blank(3);
+		doc.AddBookmark("Third", new PdfDestination(doc.Pages[2]));
 		doc.Linearize = true;
 		byte[] saved = doc.Save();
 		Assert.Contains("/Linearized 1 /L " + saved.Length + " ", Encoding.Latin1.GetString(saved, 0, 200));
 		Assert.Equal(3, PdfDocument.GetPagesCount(new MemoryStream(saved)));
+		if (File.Exists("/usr/bin/qpdf"))
+		{
+			// The hint tables (pages, shared objects, outlines) as a reader checks them.
+			string file = Path.GetTempFileName();
+			File.WriteAllBytes(file, saved);
+			using Process qpdf = Process.Start(new ProcessStartInfo("qpdf", "--check-linearization " + file) { RedirectStandardOutput = true, RedirectStandardError = true });
+			string report = qpdf.StandardOutput.ReadToEnd() + qpdf.StandardError.ReadToEnd();
+			qpdf.WaitForExit();
+			File.Delete(file);
+			Assert.True(qpdf.ExitCode == 0, report);
+		}
 	}
 
 	[Fact]
