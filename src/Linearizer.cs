@@ -1,10 +1,11 @@
 /*
  * Rewrites a parsed PDF (an XrefTableReader) as a linearized file (optimized for Fast Web View):
  * the linearization dictionary and the first-page cross-reference section come first, then the
- * catalog, the primary hint stream (page offset, shared object and outline hint tables), the first page
- * with the objects it uses, the other pages one after another, the objects shared by several
- * pages, the remaining objects (page tree, information dictionary, ...) and the main
- * cross-reference table. Objects are renumbered: the first-page section gets the highest numbers.
+ * catalog, the primary hint stream (page offset, shared object and outline hint tables), the
+ * first page with the objects it uses, the other pages one after another, the objects shared by
+ * several pages, the remaining objects (page tree, outlines, information dictionary, ...) and the
+ * main cross-reference table. Objects are renumbered: the first-page section gets the highest
+ * numbers.
  * Offsets in the hint tables are given as if the hint stream were not in the file.
  */
 using System;
@@ -138,12 +139,12 @@ internal sealed class Linearizer
 		{
 			Collect(reader.GetObject(node), rest, restSeen, "Kids");
 		}
-		// The outline dictionary and the objects under it come first and together: they are the
-		// group of the outline hint table.
-		int outlineCount = rest.Count;
+		// Then the outline dictionary and the objects under it, together: they are the group of the
+		// outline hint table.
+		int outlineStart = rest.Count;
 		TreeNode2 outlines = catalog.TryGetValue("Outlines", out object value) ? value as TreeNode2 : null;
 		Collect(outlines, rest, restSeen, null);
-		outlineCount = rest.Count - outlineCount;
+		int outlineCount = rest.Count - outlineStart;
 		Collect(catalog, rest, restSeen, "Pages");
 		if (reader.Trailer.ContainsKey("Info"))
 		{
