@@ -1010,7 +1010,6 @@ internal sealed class LocaleVariants
 		foreach (System.Text.RegularExpressions.Match token in System.Text.RegularExpressions.Regex.Matches(Encoding.ASCII.GetString(content), @"[^\s\[\]<>()/]+|/[^\s\[\]<>()/]+"))
 		{
 			string text = token.Value;
-			double[] m = new double[4];
 			if (text == "q")
 			{
 				saved.Push(ctm);
@@ -1021,6 +1020,7 @@ internal sealed class LocaleVariants
 			}
 			else if (text == "cm" && operands.Count >= 6)
 			{
+				double[] m = new double[4];
 				for (int i = 0; i < 4; i++)
 				{
 					double.TryParse(operands[operands.Count - 6 + i], NumberStyles.Float, CultureInfo.InvariantCulture, out m[i]);
