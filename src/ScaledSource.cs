@@ -49,4 +49,24 @@ internal sealed partial class ScaledSource
 		scaleX = other.amui();
 		scaleY = other.tso();
 	}
+
+	internal dlq amuh()
+	{
+		return source;
+	}
+
+	internal FloatPoint tsn()
+	{
+		return location;
+	}
+
+	internal float amui()
+	{
+		return scaleX;
+	}
+
+	internal float tso()
+	{
+		return scaleY;
+	}
 }

@@ -269,18 +269,6 @@ internal sealed class LayerWrapper : LayerBase2, IStyleSource {
     }
 }
 
-/// <summary>
-/// Page options that start disabled, with an empty name and PageBoxType.PageArea as the box type.
-/// </summary>
-internal sealed class PageOptions {
-    private bool isEnabled;
-    private string name = string.Empty;
-    private PageBoxType boxType = PageBoxType.PageArea;
-
-    public PageOptions() {
-    }
-}
-
 internal sealed class ArgumentParser : IdentifiedValue {
     private StreamSelector selector;
     private ArgumentLoader loader;
@@ -347,37 +335,6 @@ internal sealed class IndexedTable : ActionBase {
     internal IndexedTable(LayoutBlockBase block, int id, int[] values) : base(block, id, values) {
         index = new System.Collections.Generic.Dictionary<int, int[]>();
         BuildIndex();
-    }
-}
-
-internal sealed class RenderOptions3 {
-    private Rect bounds;
-    /// <summary>
-    /// Every instance gets a new key from NodeKey.Create, even when the second constructor then
-    /// replaces it with the given key, because field initializers run before the constructor body.
-    /// </summary>
-    private NodeKey key = NodeKey.Create();
-    private ContentStream3 contentStream;
-    internal bool IsEnabled;
-    internal bool IsVisible;
-    internal bool IsLocked;
-    internal PageSession Session;
-    internal bool IsCached;
-    private bool isDirty;
-    private bool isClipped;
-    internal bool IsOpaque;
-    /// <summary>
-    /// Starts as Rect.Empty until clip bounds are assigned.
-    /// </summary>
-    internal Rect ClipBounds = Rect.Empty;
-
-    public RenderOptions3(Rect bounds) {
-        this.bounds = bounds;
-    }
-
-    public RenderOptions3(Rect bounds, NodeKey key) {
-        this.bounds = bounds;
-        this.key = key;
     }
 }
 
