@@ -21,4 +21,14 @@ internal sealed class NamedResource : cym
       value = resourceValue;
       ysc(font);
    }
+
+   private FontBase font;
+
+   /// <summary>
+   /// Keeps the font the resource is written with.
+   /// </summary>
+   private void ysc(FontBase value)
+   {
+      font = value;
+   }
 }

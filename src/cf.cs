@@ -277,29 +277,6 @@ internal sealed partial class TextBoxField : MarkupAnnotation
   }
 }
 
-/// <summary>
-/// Holds one piece of text taken from a line source at a given index; widthScale starts at 0 and
-/// the other members start unset.
-/// </summary>
-internal sealed class LayoutInfo2
-{
-  private int index;
-  private LineTextSource source;
-  private string text;
-  private LayoutNode node;
-  private ColorFill fill;
-  private FontBase font;
-  private LayoutData data;
-  internal float widthScale = 0.0f;
-
-  internal LayoutInfo2(LineTextSource source, int index, string text)
-  {
-    this.source = source;
-    this.index = index;
-    this.text = text;
-  }
-}
-
 internal sealed class NamedPointShape : ShapeBase
 {
   internal FloatPoint[] points;
