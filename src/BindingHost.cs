@@ -16,4 +16,9 @@ internal sealed partial class BindingHost : LineTextSource
 	{
 		SetSource(textSource);
 	}
+
+	private void SetSource(TextSource value)
+	{
+		source = value;
+	}
 }

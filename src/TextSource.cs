@@ -42,4 +42,27 @@ internal sealed partial class TextSource : cym
 		pbt(stream);
 		icon = AnnotationIcon.CustomTemplate;
 	}
+
+	private void ysc(FontBase value)
+	{
+		font = value;
+	}
+
+	/// <summary>
+	/// Keeps the custom content: a text, an image or a content stream.
+	/// </summary>
+	private void pbt(string value)
+	{
+		text = value;
+	}
+
+	private void pbt(ShapeBase value)
+	{
+		shape = value;
+	}
+
+	private void pbt(ContentStream3 value)
+	{
+		template = value;
+	}
 }
