@@ -93,6 +93,16 @@ public class PublicDocumentTests
 	}
 
 	[Fact]
+	public void CompressionLevelDecidesFlateStreams()
+	{
+		PdfDocument doc = new PdfDocument();
+		doc.AddPage();
+		Assert.Contains("/Filter /FlateDecode", Text(doc.Save()));
+		doc.CompressionLevel = PdfCompressionLevel.NoCompression;
+		Assert.DoesNotContain("/FlateDecode", Text(doc.Save()));
+	}
+
+	[Fact]
 	public void ClosedDocumentRejectsPages()
 	{
 		PdfDocument doc = new PdfDocument();
