@@ -126,4 +126,37 @@ internal sealed partial class FontLegend
             levelSlots.Add(_level6Signature);
         }
     }
+
+    private void SetLeader(LeaderStyle value)
+    {
+        leader = value;
+    }
+
+    /// <summary>
+    /// Sets how many heading levels the legend lists.
+    /// </summary>
+    private void SetLevel(int value)
+    {
+        level = value;
+    }
+
+    private void SetShowNumbers(bool value)
+    {
+        showNumbers = value;
+    }
+
+    private void SetTitle(string value)
+    {
+        title = value;
+    }
+
+    private FontSlot GetTitleSlot()
+    {
+        return titleSlot;
+    }
+
+    private void SetAlignment(TextAlignment value)
+    {
+        alignment = value;
+    }
 }

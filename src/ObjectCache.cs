@@ -26,4 +26,20 @@ internal sealed class ObjectCache
       return (LayoutNode)brush;
     }
   }
+
+  /// <summary>
+  /// The colour of a legend's title: the default text colour (see NodeKey.GetDefaultColor).
+  /// </summary>
+  internal static ColorValue GetTitleColor()
+  {
+    return NodeKey.GetDefaultColor();
+  }
+
+  /// <summary>
+  /// The colour of a legend's entries: the default text colour.
+  /// </summary>
+  internal static ColorValue GetTextColor()
+  {
+    return NodeKey.GetDefaultColor();
+  }
 }
