@@ -1,7 +1,8 @@
 /*
  * Tests of the document jobs through the public API: creating a document, adding, inserting and
- * removing pages with size, orientation, margins and rotation, saving to a stream and to bytes,
- * closing, and the error for a page index that is not there. They read the saved PDF bytes.
+ * removing pages with size, orientation, margins and rotation (a page of another document moves),
+ * saving to a stream and to bytes with or without compression, closing and disposing, and the
+ * errors for a page index that is not there. They read the saved PDF bytes.
  */
 using System.Text;
 using System.Text.RegularExpressions;
@@ -89,7 +90,7 @@ public class PublicDocumentTests
 		doc.AddPage();
 		MemoryStream stream = new MemoryStream();
 		doc.Save(stream);
-		Assert.Equal(doc.Save().Length, stream.Length);
+		Assert.Equal(doc.Save(), stream.ToArray());
 	}
 
 	[Fact]
@@ -123,10 +124,12 @@ public class PublicDocumentTests
 	}
 
 	[Fact]
-	public void RemovingAMissingPageIndexThrows()
+	public void MissingPageIndexThrows()
 	{
 		PdfDocument doc = new PdfDocument();
 		doc.AddPage();
 		Assert.Throws<ArgumentOutOfRangeException>(() => doc.RemovePageAt(1));
+		Assert.Throws<ArgumentOutOfRangeException>(() => doc.InsertPage(2, PdfCustomPageSize.A5, PdfMargins.Empty, PdfPageOrientation.Portrait));
+		Assert.Equal(1, doc.Pages.Count);
 	}
 }
