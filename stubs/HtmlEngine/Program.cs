@@ -86,7 +86,9 @@ static class Engine
 		List<string> flags = new List<string> { "--headless", "--no-sandbox", "--disable-gpu", "--remote-debugging-pipe",
 			"--user-data-dir=" + Path.Combine(folder, "profile"), "--no-first-run", "--no-default-browser-check",
 			"--disable-background-networking", "--disable-component-update", "--disable-sync", "--disable-extensions",
-			"--disable-default-apps", "--no-pings", "--disable-features=Translate,MediaRouter,OptimizationHints" };
+			"--disable-default-apps", "--no-pings", "--disable-domain-reliability", "--disable-client-side-phishing-detection",
+			"--metrics-recording-only", "--disable-component-extensions-with-background-pages", "--disable-breakpad",
+			"--password-store=basic", "--disable-features=Translate,MediaRouter,OptimizationHints" };
 		if (!string.IsNullOrEmpty(proxy))
 		{
 			flags.Add("--proxy-server=" + proxy);
