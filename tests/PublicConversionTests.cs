@@ -122,6 +122,13 @@ public class PublicConversionTests
     }
 
     [Fact]
+    public void PageThatFailsToLoad_ThrowsTheEngineError()
+    {
+        var e = Assert.ThrowsAny<Exception>(() => Converter().ConvertUrl("http://127.0.0.1:1/"));
+        Assert.Contains("ERR_UNSAFE_PORT", e.Message);
+    }
+
+    [Fact]
     public void MissingEngineProgram_Throws()
     {
         var converter = new HtmlToPdf();
