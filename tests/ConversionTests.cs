@@ -1,7 +1,6 @@
 /*
- * Tests of HTML conversion. Until the public HtmlToPdf class compiles they run through the engine
- * runner: an engine program that hangs is stopped after the request's timeout and the conversion
- * fails instead of waiting for it.
+ * Rules under HTML conversion: the engine runner stops an engine program that hangs after the
+ * request's timeout, and the conversion fails instead of waiting for it.
  */
 using System.Diagnostics;
 using Xunit;
