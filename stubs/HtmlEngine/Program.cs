@@ -88,7 +88,7 @@ static class Engine
 			"--disable-background-networking", "--disable-component-update", "--disable-sync", "--disable-extensions",
 			"--disable-default-apps", "--no-pings", "--disable-domain-reliability", "--disable-client-side-phishing-detection",
 			"--metrics-recording-only", "--disable-component-extensions-with-background-pages", "--disable-breakpad",
-			"--password-store=basic", "--disable-features=Translate,MediaRouter,OptimizationHints" };
+			"--password-store=basic", "--hide-scrollbars", "--disable-features=Translate,MediaRouter,OptimizationHints" };
 		if (!string.IsNullOrEmpty(proxy))
 		{
 			flags.Add("--proxy-server=" + proxy);
