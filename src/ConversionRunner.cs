@@ -1,10 +1,11 @@
 /*
  * Runs one HtmlToPdf conversion: builds an ApiClient from the converter's options (engine path,
  * temporary folder, page size and orientation, margins, viewport, media type, scripts,
- * background, delays, cookies, headers, CSS, page ranges, file access), has the engine render the
- * URL or HTML string, puts the engine's PDF into a new document of the chosen standard (passed
- * through as it is: the library cannot re-read the engine's PDF yet), applies document
- * information, security and viewer preferences, and keeps the figures for HtmlToPdfResult.
+ * background, delays, cookies, headers, CSS, page ranges, file access, proxy; the authentication
+ * options as the user information of the page's URL), has the engine render the URL or HTML
+ * string, puts the engine's PDF into a new document of the chosen standard (its bytes are the
+ * document's output as they are, LocaleVariants.PassThrough), applies document information,
+ * security and viewer preferences to the document, and keeps the figures for HtmlToPdfResult.
  */
 using System.Collections.Generic;
 using System.Threading;
