@@ -1,9 +1,9 @@
 /*
  * Runs one HtmlToPdf conversion: builds an ApiClient from the converter's options (engine path,
  * temporary folder, page size and orientation, margins, viewport, media type, scripts,
- * background, delays, cookies, headers, CSS, page ranges, file access, proxy; the authentication
- * options as the user information of the page's URL), has the engine render the URL or HTML
- * string, puts the engine's PDF into a new document of the chosen standard (its bytes are the
+ * background, delays, cookies, headers, CSS, script and the wait after it, page ranges, file
+ * access, proxy; the authentication options as the user information of the page's URL), has
+ * the engine render the URL or HTML string, puts the engine's PDF into a new document of the chosen standard (its bytes are the
  * document's output as they are, LocaleVariants.PassThrough), applies document information,
  * security and viewer preferences to the document, and keeps the figures for HtmlToPdfResult.
  */
@@ -98,6 +98,7 @@ internal sealed class ConversionRunner
 		client.HttpHeaders(ToDictionary(options.HttpHeaders));
 		client.CustomCss(options.CustomCSS);
 		client.CustomScript(options.PostLoadingScript);
+		client.WaitTime(options.PostLoadingScriptDelayAfter);
 		client.PageBreaks(options.PageRanges);
 		ProxyConfig proxy = ((IConversionRequest)options).GetProxyConfig();
 		if (proxy != null && !string.IsNullOrEmpty(proxy.HostName))
