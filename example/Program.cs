@@ -4,23 +4,37 @@ using SelectPdf.Universal;
 
 string output = args.Length > 0 ? args[0] : "example.pdf";
 
-PdfDocument doc = new PdfDocument();
-PdfPage first = doc.AddPage(PdfCustomPageSize.A4, new PdfMargins(20), PdfPageOrientation.Portrait);
-doc.AddPage(new PdfCustomPageSize(400, 300), new PdfMargins(10, 10, 20, 20), PdfPageOrientation.Landscape);
-PdfPage rotated = doc.AddPage(PdfCustomPageSize.A4, new PdfMargins(0), PdfPageOrientation.Portrait);
-rotated.Rotation = PdfPageRotation.Rotate90;
-doc.InsertPage(1, PdfCustomPageSize.A4, new PdfMargins(5), PdfPageOrientation.Landscape);
-doc.RemovePageAt(2);
-
-using (FileStream file = File.Create(output))
-{
-	doc.Save(file);
-}
-byte[] bytes = doc.Save();
-Console.WriteLine($"{output}: {doc.Pages.Count} pages, {bytes.Length} bytes; first page {first.PageSize.Width}x{first.PageSize.Height}");
-doc.Close();
-
+DocumentPages(output);
 ConvertHtmlAndUrl(Path.GetDirectoryName(Path.GetFullPath(output)));
+AppendSaved(File.ReadAllBytes(output));
+SaveProtected(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(output)), "protected.pdf"));
+
+// Pages: A4 portrait, a custom 300 x 400 size turned to landscape, A4 rotated by 90 degrees and a
+// Letter page; an A5 landscape page is inserted at index 1 and the Letter page removed again.
+static void DocumentPages(string output)
+{
+	PdfDocument doc = new PdfDocument();
+	doc.AddPage(PdfCustomPageSize.A4, new PdfMargins(20), PdfPageOrientation.Portrait);
+	doc.AddPage(new PdfCustomPageSize(300, 400), new PdfMargins(10, 10, 20, 20), PdfPageOrientation.Landscape);
+	PdfPage rotated = doc.AddPage(PdfCustomPageSize.A4, new PdfMargins(0), PdfPageOrientation.Portrait);
+	rotated.Rotation = PdfPageRotation.Rotate90;
+	doc.AddPage(PdfCustomPageSize.Letter, PdfMargins.Empty);
+	doc.InsertPage(1, PdfCustomPageSize.A5, new PdfMargins(5), PdfPageOrientation.Landscape);
+	doc.RemovePageAt(4);
+
+	using (FileStream file = File.Create(output))
+	{
+		doc.Save(file);
+	}
+	byte[] bytes = doc.Save();
+	Console.WriteLine($"{output}: {doc.Pages.Count} pages, {bytes.Length} bytes");
+	foreach (PdfPage page in doc.Pages)
+	{
+		Console.WriteLine($"  page {page.PageIndex}: {page.PageSize.Width} x {page.PageSize.Height} {page.Orientation}, rotation {(int)page.Rotation}, margins {page.Margins.Left} {page.Margins.Right} {page.Margins.Top} {page.Margins.Bottom}");
+	}
+	doc.Close();
+}
+
 
 // HTML to PDF: serves a stylesheet and a long page on 127.0.0.1 (a free port), converts an HTML
 // string that links the stylesheet relative to that base URL, then the served page by its URL,
@@ -73,4 +87,47 @@ static void ConvertHtmlAndUrl(string folder)
 	File.WriteAllBytes(urlFile, fromUrl.Save());
 	Console.WriteLine($"{urlFile}: {converter.ConversionResult.PdfPageCount} page(s), title \"{converter.ConversionResult.WebPageInformation.Title}\"");
 	listener.Stop();
+}
+
+// Appends the saved document to a new one, after a page of its own, and prints the page count of
+// the result read back from its bytes.
+static void AppendSaved(byte[] saved)
+{
+	PdfDocument doc = new PdfDocument();
+	doc.AddPage();
+	doc.Append(new MemoryStream(saved));
+	byte[] result = doc.Save();
+	Console.WriteLine($"appended: {doc.Pages.Count} pages, GetPagesCount of the result: {PdfDocument.GetPagesCount(new MemoryStream(result))}");
+	doc.Close();
+}
+
+// Saves a document protected by a user and an owner password (printing not allowed), with its
+// information, viewer preferences, two levels of bookmarks and an attached text file.
+static void SaveProtected(string path)
+{
+	PdfDocument doc = new PdfDocument();
+	PdfPage intro = doc.AddPage();
+	PdfPage details = doc.AddPage();
+	doc.DocumentInformation.Title = "Protected example";
+	doc.DocumentInformation.Author = "Example";
+	doc.DocumentInformation.Subject = "Security, information and bookmarks";
+	doc.DocumentInformation.Keywords = "example, protected";
+	doc.DocumentInformation.CreationDate = DateTime.Now;
+	doc.Language = "en-US";
+	doc.ViewerPreferences.PageMode = PdfViewerPageMode.UseOutlines;
+	doc.ViewerPreferences.PageLayout = PdfViewerPageLayout.OneColumn;
+	doc.ViewerPreferences.DisplayDocTitle = true;
+	doc.ViewerPreferences.HideToolbar = true;
+	PdfBookmark chapter = doc.AddBookmark("Introduction", new PdfDestination(intro));
+	doc.AddBookmark("Details", new PdfDestination(details, 0, 100, PdfDestinationFitMode.EntirePageWidth), chapter);
+	doc.AddAssociatedFile(new MemoryStream(System.Text.Encoding.UTF8.GetBytes("Notes that travel with the document.")), "notes.txt", PdfAttachmentRelationship.Supplement, "text/plain", "Notes");
+	doc.Security.UserPassword = "user";
+	doc.Security.OwnerPassword = "owner";
+	doc.Security.CanPrint = false;
+	using (FileStream file = File.Create(path))
+	{
+		doc.Save(file);
+	}
+	Console.WriteLine($"{path}: {doc.Pages.Count} pages, user password 'user', owner password 'owner'");
+	doc.Close();
 }
