@@ -3,10 +3,9 @@
  * temporary folder, page size and orientation, margins, viewport, media type, scripts,
  * background, delays, cookies, headers, CSS, script and the wait after it, page ranges, file
  * access, proxy; the authentication options as the user information of the page's URL), has
- * the engine render the URL or HTML string, puts the engine's PDF into a new document of the
- * chosen standard (its bytes are the document's output as they are, LocaleVariants.PassThrough),
- * applies document information, security and viewer preferences to the document, and keeps the
- * figures for HtmlToPdfResult.
+ * the engine render the URL or HTML string, loads the engine's pages into a new document of the
+ * chosen standard, applies document information, security and viewer preferences to it, and
+ * keeps the figures for HtmlToPdfResult.
  */
 using System.Collections.Generic;
 using System.Threading;
