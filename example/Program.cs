@@ -69,8 +69,15 @@ static void ConvertHtmlAndUrl(string folder)
 				+ string.Concat(Enumerable.Range(1, 300).Select(i => $"<p>Line {i} of the served report.</p>")) + "</body></html>";
 			byte[] bytes = System.Text.Encoding.UTF8.GetBytes(body);
 			context.Response.ContentType = css ? "text/css" : "text/html; charset=utf-8";
-			context.Response.OutputStream.Write(bytes);
-			context.Response.Close();
+			try
+			{
+				context.Response.OutputStream.Write(bytes);
+				context.Response.Close();
+			}
+			catch (System.Net.HttpListenerException)
+			{
+				// The browser gave up on this request (it was closing).
+			}
 		}
 	});
 

@@ -160,12 +160,21 @@ static class Site
             while (true)
             {
                 var context = await listener.GetContextAsync();
-                var response = context.Response;
-                string body = Page(context.Request, response);
-                byte[] bytes = Encoding.UTF8.GetBytes(body);
-                response.ContentType = context.Request.Url.AbsolutePath.EndsWith(".js") ? "text/javascript" : "text/html; charset=utf-8";
-                response.OutputStream.Write(bytes);
-                response.Close();
+                // Each request on its own, and one the browser gave up on (closing) ends quietly.
+                _ = Task.Run(() =>
+                {
+                    try
+                    {
+                        var response = context.Response;
+                        byte[] bytes = Encoding.UTF8.GetBytes(Page(context.Request, response));
+                        response.ContentType = context.Request.Url.AbsolutePath.EndsWith(".js") ? "text/javascript" : "text/html; charset=utf-8";
+                        response.OutputStream.Write(bytes);
+                        response.Close();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                });
             }
         });
         return url;

@@ -175,13 +175,15 @@ static class Engine
 			browser.Call("Fetch.enable", new JsonObject { ["handleAuthRequests"] = true });
 		}
 
-		JsonObject navigation = browser.Call("Page.navigate", new JsonObject { ["url"] = pageUrl });
-		if (navigation["errorText"] != null)
-		{
-			throw new Exception("navigation failed: " + (string)navigation["errorText"] + " " + pageUrl);
-		}
 		int timeout = (int)Get(-1029338095, 60000.0);
-		if (!loaded.Task.Wait(timeout > 0 ? timeout : 60000))
+		timeout = timeout > 0 ? timeout : 60000;
+		Stopwatch watch = Stopwatch.StartNew();
+		Task<JsonObject> navigation = browser.Send("Page.navigate", new JsonObject { ["url"] = pageUrl });
+		if (navigation.Wait(timeout) && navigation.Result["errorText"] != null)
+		{
+			throw new Exception("navigation failed: " + (string)navigation.Result["errorText"] + " " + pageUrl);
+		}
+		if (!loaded.Task.Wait((int)Math.Max(0, timeout - watch.ElapsedMilliseconds)))
 		{
 			throw new Exception("the page did not load in " + timeout + " ms: " + pageUrl);
 		}
