@@ -10,4 +10,36 @@ using System.Collections.Generic;
 internal sealed class ObjectCache
 {
   private static Dictionary<object, object> cache = new Dictionary<object, object>();
+
+  /// <summary>
+  /// The solid brush of the default colour, made once and then shared from the cache.
+  /// </summary>
+  internal static LayoutNode GetDefaultLayout()
+  {
+    lock (cache)
+    {
+      object brush;
+      if (!cache.TryGetValue(typeof(abo), out brush))
+      {
+        cache[typeof(abo)] = brush = new abo(NodeKey.GetDefaultColor());
+      }
+      return (LayoutNode)brush;
+    }
+  }
+
+  /// <summary>
+  /// The colour of a legend's title: the default text colour (see NodeKey.GetDefaultColor).
+  /// </summary>
+  internal static ColorValue GetTitleColor()
+  {
+    return NodeKey.GetDefaultColor();
+  }
+
+  /// <summary>
+  /// The colour of a legend's entries: the default text colour.
+  /// </summary>
+  internal static ColorValue GetTextColor()
+  {
+    return NodeKey.GetDefaultColor();
+  }
 }
