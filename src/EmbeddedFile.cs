@@ -6,7 +6,7 @@
 using System;
 using System.IO;
 
-internal sealed partial class EmbeddedFile
+internal sealed partial class EmbeddedFile : IEmbeddedFile
 {
     private Stream source;
     private MediaKind mediaKind;
@@ -94,5 +94,35 @@ internal sealed partial class EmbeddedFile
         bool sound = (text.StartsWith("RIFF") && text.EndsWith("WAVE")) || (text.StartsWith("FORM") && text.EndsWith("AIFF"))
             || text.StartsWith("fLaC") || text.StartsWith("ID3") || (count > 1 && head[0] == 0xFF && (head[1] & 0xE0) == 0xE0);
         return sound ? MediaKind.Sound : MediaKind.Video;
+    }
+
+    /// <summary>
+    /// The data under the file's name (its extension taken from the name).
+    /// </summary>
+    internal EmbeddedFile(string fileName, byte[] data)
+        : this(fileName, new MemoryStream(data))
+    {
+    }
+
+    internal EmbeddedFile(string fileName, Stream data)
+        : this(GetFileName(fileName), data, GetExtension(fileName), DetectMediaKind(data))
+    {
+    }
+
+    /// <summary>
+    /// The file's name with its extension.
+    /// </summary>
+    string IEmbeddedFile.GetFileName()
+    {
+        return string.IsNullOrEmpty(extension) ? name : name + StringLookup.Get(-1029362036) + extension;
+    }
+
+    /// <summary>
+    /// Renames the file (name and extension from the new name).
+    /// </summary>
+    internal void SetFileName(string fileName)
+    {
+        name = GetFileName(fileName);
+        extension = GetExtension(fileName);
     }
 }

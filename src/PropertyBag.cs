@@ -440,4 +440,11 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     internal void Set(string key, string name) {
         SetValue(key, name);
     }
+
+    /// <summary>
+    /// Stores the text as a PDF name, as SetValue does.
+    /// </summary>
+    internal void SetName(string key, string name) {
+        SetValue(key, name);
+    }
 }

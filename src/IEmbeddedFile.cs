@@ -1,0 +1,7 @@
+/*
+ * IEmbeddedFile: what an annotation that carries a file asks of it, the file's name.
+ */
+internal interface IEmbeddedFile
+{
+	string GetFileName();
+}
