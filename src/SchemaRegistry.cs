@@ -80,4 +80,12 @@ internal sealed partial class SchemaRegistry
     /// </summary>
     private string prefix = string.Empty;
     private bool isProcessed;
+
+    /// <summary>
+    /// Binds the registry to the document whose names it keeps.
+    /// </summary>
+    private void Initialize(PdfDocument2 source)
+    {
+        document = source;
+    }
 }
