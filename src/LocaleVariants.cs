@@ -511,7 +511,7 @@ internal sealed class LocaleVariants
 			page.Annots = source.Annots;
 			InsertPage(-1, page);
 		}
-		importedForms.AddRange(other.importedForms);
+		importedForms.AddRange(other.importedForms.FindAll(form => !importedForms.Contains(form)));
 		ReadImportedCatalog(null, other.outputDocument != null ? other.outputDocument.GetRoot() : other.importedCatalog);
 	}
 
@@ -1276,7 +1276,8 @@ internal sealed class LocaleVariants
 	private PropertyBag importedCatalog;
 
 	/// <summary>
-	/// The /AcroForm dictionaries of the appended documents, each with the reader holding it.
+	/// The /AcroForm dictionaries of the appended documents, each with the reader holding it (a
+	/// document appended twice lists its form once).
 	/// </summary>
 	private readonly List<KeyValuePair<XrefTableReader, object>> importedForms = new List<KeyValuePair<XrefTableReader, object>>();
 

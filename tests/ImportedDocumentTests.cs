@@ -58,6 +58,20 @@ public class ImportedDocumentTests
 	}
 
 	[Fact]
+	public void DocumentAppendedTwiceListsItsFieldOnce()
+	{
+		PdfDocument source = new PdfDocument();
+		source.Append(FormPdf("", ""));
+		PdfDocument doc = new PdfDocument();
+		doc.Append(source);
+		doc.Append(source);
+		XrefTableReader saved = new XrefTableReader(new MemoryStream(doc.Save()));
+		saved.ReadDocument(null);
+		Dictionary<string, object> form = (Dictionary<string, object>)saved.Get((Dictionary<string, object>)saved.Get(saved.Trailer, "Root"), "AcroForm");
+		Assert.Single((List<object>)saved.Get(form, "Fields"));
+	}
+
+	[Fact]
 	public void AppendReadsSignaturesAndStructureTreeOfTheAppendedDocument()
 	{
 		PdfDocument doc = new PdfDocument(PdfStandard.Full);
