@@ -136,8 +136,8 @@ internal sealed partial class AttachmentAnnotation : MarkupAnnotation
     /// </summary>
     private FileAttachmentIcon GetIcon()
     {
-        NodeValue name = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029351698)));
+        NormalizedString name = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029351698))) as NormalizedString;
         FileAttachmentIcon icon;
-        return name != null && Enum.TryParse(name.ToString().TrimStart('/'), out icon) ? icon : FileAttachmentIcon.PushPin;
+        return name != null && Enum.TryParse(name.nxf(), out icon) ? icon : FileAttachmentIcon.PushPin;
     }
 }

@@ -720,9 +720,9 @@ internal partial class MarkupAnnotation : PageResource
 		{
 			border.SetWidth(ReadNumber(style.lwx("W")));
 		}
-		NodeValue name = PdfReader.ucc(style.lwx("S"));
-		int index = name == null ? -1 : "SDBIU".IndexOf(name.ToString().TrimStart('/'));
-		if (index >= 0 && name.ToString().TrimStart('/').Length == 1)
+		NormalizedString name = PdfReader.ucc(style.lwx("S")) as NormalizedString;
+		int index = name == null || name.nxf().Length != 1 ? -1 : "SDBIU".IndexOf(name.nxf());
+		if (index >= 0)
 		{
 			border.ydm((BorderStyle3)index);
 		}
