@@ -20,4 +20,13 @@ internal sealed class ActionSetup : ColumnSpecBase
 	{
 		color = initialColor;
 	}
+
+	/// <summary>
+	/// Common setup: no colour given yet (the empty colour), not set.
+	/// </summary>
+	private void __n1a1a3ab21745b1e30d09adf7()
+	{
+		color = ColorValue.eul();
+		isSet = false;
+	}
 }

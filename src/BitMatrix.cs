@@ -35,4 +35,14 @@ internal sealed class BitMatrix
 		bytesPerRow = c + 7 >> 3;
 		bits = new BitArray(c * x);
 	}
+
+	internal int GetWidth()
+	{
+		return width;
+	}
+
+	internal int GetHeight()
+	{
+		return height;
+	}
 }

@@ -17,4 +17,24 @@ internal sealed partial class ColorImageSource : ColorSpaceBase
 		stream.AddHandler(new ItemActivatedHandler(OnItemActivated));
 		InitializeColors();
 	}
+
+	/// <summary>
+	/// A change of the lookup stream: its bytes are read again, and the count is the number of
+	/// base-space colours they hold (three bytes each).
+	/// </summary>
+	private void OnItemActivated(object sender, ReportEventArgs e)
+	{
+		data = stream.GetDecodedBytes();
+		count = data.Length / 3;
+	}
+
+	/// <summary>
+	/// A new table holds no colours: the lookup stream starts empty.
+	/// </summary>
+	private void InitializeColors()
+	{
+		data = new byte[0];
+		count = 0;
+		stream.phb(data);
+	}
 }

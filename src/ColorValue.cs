@@ -483,4 +483,20 @@ internal partial struct ColorValue
 	{
 		return aiiz();
 	}
+
+	/// <summary>
+	/// This colour as a PDF value: its RGB components as an array, as aijd gives them.
+	/// </summary>
+	internal ValueList ToPdfValue()
+	{
+		return aijd();
+	}
+
+	/// <summary>
+	/// This colour as a PDF array of its RGB components, as aijd gives them.
+	/// </summary>
+	internal ValueList ToPdfArray()
+	{
+		return aijd();
+	}
 }

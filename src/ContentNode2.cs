@@ -24,4 +24,28 @@ internal sealed class ContentNode2 : ProxyBase, IEquationElement, IEquationSink,
     {
         return new ContentNode2(context);
     }
+
+    /// <summary>
+    /// The radical's slots: the base under the sign, then the degree.
+    /// </summary>
+    public EquationLayout GetLayout()
+    {
+        return new EquationLayout(Flags, PrimaryChild, SecondaryChild);
+    }
+
+    /// <summary>
+    /// Records whether the radical sign grows with its base.
+    /// </summary>
+    public void Apply(bool autoSize)
+    {
+        (properties ??= new Dictionary<int, object>())[(int)ColorScheme3.Radical] = autoSize;
+    }
+
+    /// <summary>
+    /// Makes the node a member of an equation set.
+    /// </summary>
+    public void Apply(EquationSet equations)
+    {
+        Parent = equations;
+    }
 }

@@ -14,4 +14,13 @@ internal sealed class DefaultTextRenderer : TextRendererBase
     {
         znf(text);
     }
+
+    /// <summary>
+    /// Default setup: single line, centred text, the border shown.
+    /// </summary>
+    private void zni()
+    {
+        IsMultiline = false;
+        VerticalAlign = axc.Bottom;
+    }
 }

@@ -10,4 +10,14 @@ internal sealed partial class EditableTextBox : TextRendererBase
 		// Chains to the parameterless constructor, so gtc() runs before znf sets the text.
 		znf(text);
 	}
+
+	/// <summary>
+	/// Setup of an editable box: it takes focus and is neither read-only nor locked.
+	/// </summary>
+	private void gtc()
+	{
+		Focusable = true;
+		IsReadOnly = false;
+		IsLocked = false;
+	}
 }

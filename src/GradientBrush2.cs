@@ -18,4 +18,17 @@ internal sealed partial class GradientBrush2 : ColumnSpecBase {
     public GradientBrush2() {
         InitializeDefaults();
     }
+
+    /// <summary>
+    /// A new gradient runs from black at 0 to white at 1, horizontally, without extending past
+    /// its ends.
+    /// </summary>
+    private void InitializeDefaults() {
+        positions = new float[] { 0f, 1f };
+        startColor = new ColorValue(0, 0, 0);
+        endColor = new ColorValue(255, 255, 255);
+        stops = new object[] { startColor, endColor };
+        angle = 0f;
+        isExtended = false;
+    }
 }

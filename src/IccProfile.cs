@@ -4,4 +4,12 @@
  */
 internal sealed class IccProfile
 {
+
+	/// <summary>The name of the profile (an output intent's condition or a registry name).</summary>
+	internal readonly string Name;
+
+	internal IccProfile(string name)
+	{
+		Name = name;
+	}
 }

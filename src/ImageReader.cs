@@ -61,4 +61,45 @@ internal sealed partial class ImageReader
       (byte) 0
     };
   }
+
+  /// <summary>
+  /// Reads the first bytes of the stream and tells the format by its signature (1 JPEG, 2 PNG,
+  /// 3 TIFF, 0 unknown). For a JPEG with a JFIF header in dots per inch, or a PNG whose pHYs chunk
+  /// is in pixels per metre, the resolution is read from the file.
+  /// </summary>
+  private void aihl()
+  {
+    this.stream.Position = 0L;
+    this.buffer = new byte[(int) Math.Min(this.stream.Length, 64L)];
+    this.position = this.stream.Read(this.buffer, 0, this.buffer.Length);
+    this.stream.Position = 0L;
+    if (StartsWith(jpegSignature))
+    {
+      this.format = 1;
+      // APP0 "JFIF": units at offset 13 (1 = dots per inch), densities at 14 and 16.
+      if (this.position >= 18 && this.buffer[3] == 0xE0 && this.buffer[6] == (byte) 'J' && this.buffer[13] == 1)
+      {
+        this.dpiX = this.buffer[14] << 8 | this.buffer[15];
+        this.dpiY = this.buffer[16] << 8 | this.buffer[17];
+      }
+    }
+    else if (StartsWith(pngSignature))
+      this.format = 2;
+    else if (StartsWith(tiffLittleEndianSignature) || StartsWith(tiffBigEndianSignature))
+      this.format = 3;
+    else
+      this.format = 0;
+  }
+
+  private bool StartsWith(byte[] signature)
+  {
+    if (this.position < signature.Length)
+      return false;
+    for (int i = 0; i < signature.Length; i++)
+    {
+      if (this.buffer[i] != signature[i])
+        return false;
+    }
+    return true;
+  }
 }

@@ -43,4 +43,27 @@ internal sealed partial class ImageReader2
         JpegSignature = jpeg;
         PngSignature = png;
     }
+
+    /// <summary>
+    /// Reads the whole stream into the buffer from its start and keeps its length; position is
+    /// where reading goes on.
+    /// </summary>
+    private void ankb()
+    {
+        stream.Position = 0;
+        length = (int)stream.Length;
+        buffer = new byte[length];
+        int read = 0;
+        while (read < length)
+        {
+            int n = stream.Read(buffer, read, length - read);
+            if (n <= 0)
+            {
+                break;
+            }
+            read += n;
+        }
+        length = read;
+        position = 0;
+    }
 }

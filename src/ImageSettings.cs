@@ -47,4 +47,21 @@ internal sealed partial class ImageSettings : ColumnSpecBase
             properties = settings;
         }
     }
+
+    /// <summary>
+    /// Defaults of new settings: full level, no colour profile.
+    /// </summary>
+    private void SetDefaults()
+    {
+        level = 1f;
+        profile = null;
+    }
+
+    /// <summary>
+    /// The colour profile of the given name.
+    /// </summary>
+    private static IccProfile LoadProfile(string name)
+    {
+        return new IccProfile(name);
+    }
 }

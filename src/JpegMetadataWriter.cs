@@ -85,4 +85,51 @@ internal sealed partial class JpegMetadataWriter : ImageWriterBase
     }
     
     #endregion
+
+    /// <summary>
+    /// Looks through the JPEG's marker segments from the SOI marker on for an APP1 segment that
+    /// holds EXIF data and records its offset; with skipExif set the marker is not looked for.
+    /// </summary>
+    private void InitializeDefaults()
+    {
+        hasExif = false;
+        exifOffset = -1;
+        if (skipExif || stream == null || !stream.CanSeek)
+        {
+            return;
+        }
+        long start = stream.Position;
+        stream.Position = 0;
+        BinaryReader reader = new BinaryReader(stream);
+        if (stream.Length >= 4 && reader.ReadByte() == startMarker[0] && reader.ReadByte() == startMarker[1])
+        {
+            while (stream.Position + 4 <= stream.Length)
+            {
+                if (reader.ReadByte() != 0xFF)
+                {
+                    break;
+                }
+                int marker = reader.ReadByte();
+                int length = reader.ReadByte() << 8 | reader.ReadByte();
+                if (marker == 0xDA || length < 2)
+                {
+                    break;
+                }
+                if (marker == 0xE1 && length >= 8)
+                {
+                    long segment = stream.Position;
+                    byte[] id = reader.ReadBytes(4);
+                    if (id.Length == 4 && id[0] == 0x45 && id[1] == 0x78 && id[2] == 0x69 && id[3] == 0x66)
+                    {
+                        hasExif = true;
+                        exifOffset = (int)segment - 4;
+                        break;
+                    }
+                    stream.Position = segment;
+                }
+                stream.Position += length - 2;
+            }
+        }
+        stream.Position = start;
+    }
 }

@@ -13,4 +13,13 @@ internal partial class LabelControl : TextRendererBase
 	{
 		znf(text);
 	}
+
+	/// <summary>
+	/// Setup of a label: read-only and not focusable.
+	/// </summary>
+	private void gvz()
+	{
+		IsReadOnly = true;
+		Focusable = false;
+	}
 }

@@ -214,7 +214,7 @@ internal sealed class DashedShapeOptions : ShapeOptions
 
 internal interface IEquationHandler : IEquationContext
 {
-    void Add(EquationNode node);
+    void Add(ProxyBase node);
 }
 
 internal interface IEquationElement : IEquationSink, IEquationContext

@@ -45,4 +45,19 @@ internal sealed partial class RenderContext4 : RenderBase
         this.flag3 = true;
         this.Initialize();
     }
+
+    /// <summary>
+    /// Creates the context's writer and stream tables, its stores, cache and cursor, and starts
+    /// the auto-fit mode undefined.
+    /// </summary>
+    private void Initialize()
+    {
+        this.writers = new Dictionary<string, ObjectWriter>();
+        this.streams = new Dictionary<string, Stream>();
+        this.store1 = new Store();
+        this.store2 = new Store();
+        this.cache = new CacheStore();
+        this.cursor = new CursorState();
+        this.autoFitMode = AutoFitMode.NotDefined;
+    }
 }

@@ -12,7 +12,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Threading;
 
-internal sealed partial class ResourceLoader
+internal sealed partial class BundleLoader
 {
     internal string PrimaryUrl;
     internal string FallbackUrl;
@@ -37,7 +37,7 @@ internal sealed partial class ResourceLoader
     internal string Tag;
     internal readonly Host2 Host;
     
-    internal ResourceLoader(Host2 host)
+    internal BundleLoader(Host2 host)
     {
         Host = host;
     }

@@ -13,4 +13,15 @@ internal sealed class StyleSettings : ColumnSpecBase
     {
         Initialize();
     }
+
+    /// <summary>
+    /// A new style is not set yet: solid (no dash pattern), one point wide.
+    /// </summary>
+    private void Initialize()
+    {
+        _isSet = false;
+        _style = string.Empty;
+        _width = 1f;
+        _pattern = new float[0];
+    }
 }

@@ -14,4 +14,13 @@ internal sealed partial class TextBlockRenderer : TextRendererBase
   {
     this.znf(text);
   }
+
+  /// <summary>
+  /// Setup of a text block: several lines, read-only.
+  /// </summary>
+  private void nla()
+  {
+    this.IsMultiline = true;
+    this.IsReadOnly = true;
+  }
 }

@@ -66,4 +66,60 @@ internal abstract class TextRendererBase : ShapeBase3
 		showBorder = true;
 		autoFit = false;
 	}
+
+	/// <summary>Whether the font is the built-in one rather than a named font resource.</summary>
+	private bool builtIn;
+
+	/// <summary>The named font resource LoadFontResource took, or null.</summary>
+	private string fontResource;
+
+	/// <summary>The encoded form of the text (the characters the symbols stand for), set by zng.</summary>
+	private string encodedText = string.Empty;
+
+	/// <summary>
+	/// Turns fitting the content to the frame on or off.
+	/// </summary>
+	internal void gul(bool value)
+	{
+		autoFit = value;
+	}
+
+	/// <summary>
+	/// Marks the font as the built-in one.
+	/// </summary>
+	internal void SetBuiltIn(bool value)
+	{
+		builtIn = value;
+	}
+
+	/// <summary>
+	/// Makes sure a font is there (Helvetica 8 when the constructor made none) and takes the
+	/// spacing between items from the margin.
+	/// </summary>
+	internal void InitializeMetrics()
+	{
+		if (font == null)
+		{
+			font = new TextLayoutEngine(FontFamilyName.Helvetica, 8f);
+		}
+		Spacing = (int)Margin;
+	}
+
+	/// <summary>
+	/// Uses the named font resource instead of the built-in font.
+	/// </summary>
+	internal void LoadFontResource(string name)
+	{
+		fontResource = name;
+		builtIn = string.IsNullOrEmpty(name);
+	}
+
+	/// <summary>
+	/// Sets the encoded form of the text.
+	/// </summary>
+	internal void zng(string value)
+	{
+		encodedText = value ?? string.Empty;
+		dirty = true;
+	}
 }

@@ -34,4 +34,31 @@ internal sealed class Transliterator : SettingsSource
         zng(builder.ToString());
         znf(text);
     }
+
+    /// <summary>
+    /// Fills the full-ASCII table: each character 0..127 maps to the one or two characters of the
+    /// base set that stand for it (letters and digits to themselves, lower case to '+' and the
+    /// capital, controls to '$' and a capital, punctuation to '/', '%' pairs).
+    /// </summary>
+    private void aols()
+    {
+        replacements = new Dictionary<char, char[]>();
+        for (int c = 0; c < 128; c++)
+        {
+            string s;
+            if (c == 0) s = "%U";
+            else if (c <= 26) s = "$" + (char)('A' + c - 1);
+            else if (c <= 31) s = "%" + (char)('A' + c - 27);
+            else if (c == ' ' || c == '-' || c == '.' || (c >= '0' && c <= '9') || (c >= 'A' && c <= 'Z')) s = ((char)c).ToString();
+            else if (c <= '/') s = "/" + (char)('A' + c - '!');
+            else if (c == ':') s = "/Z";
+            else if (c <= '?') s = "%" + (char)('F' + c - ';');
+            else if (c == '@') s = "%V";
+            else if (c <= '_') s = "%" + (char)('K' + c - '[');
+            else if (c == '`') s = "%W";
+            else if (c <= 'z') s = "+" + (char)('A' + c - 'a');
+            else s = "%" + (char)('P' + c - '{');
+            replacements[(char)c] = s.ToCharArray();
+        }
+    }
 }

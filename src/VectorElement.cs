@@ -33,4 +33,18 @@ internal sealed partial class VectorElement : ColumnSpecBase {
         pathData = new PathData();
         pathBuilder = new PathBuilder();
     }
+
+    /// <summary>
+    /// Defaults of a new element: an open path stroked solid, one point wide, no transform, empty
+    /// id, title and style.
+    /// </summary>
+    private void InitializeDefaults() {
+        lineWidth = 1f;
+        dashPattern = null;
+        isClosed = false;
+        transform = null;
+        id = string.Empty;
+        title = string.Empty;
+        style = string.Empty;
+    }
 }
