@@ -234,4 +234,20 @@ internal partial struct NodeKey
 	{
 		return GetB();
 	}
+
+	/// <summary>
+	/// Opaque white, the key a new export pass starts its sequence and bottom-punctuation keys at.
+	/// </summary>
+	internal static NodeKey tkb()
+	{
+		return FromArgb(255, 255, 255, 255);
+	}
+
+	/// <summary>
+	/// Opaque black, the colour of the default brush.
+	/// </summary>
+	internal static NodeKey tfc()
+	{
+		return FromArgb(255, 0, 0, 0);
+	}
 }
