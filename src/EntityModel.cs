@@ -26,4 +26,26 @@ internal sealed class EntityModel : Item, IDocumentSource
     {
         this.writer = writer;
     }
+
+    /// <summary>The keys added to the model, in the order they came.</summary>
+    private readonly System.Collections.Generic.List<NodeKey> keys = new System.Collections.Generic.List<NodeKey>();
+
+    /// <summary>
+    /// Adds a key to the model once.
+    /// </summary>
+    public void Add(NodeKey key)
+    {
+        if (!keys.Contains(key))
+        {
+            keys.Add(key);
+        }
+    }
+
+    /// <summary>
+    /// The writer the model was made with.
+    /// </summary>
+    internal ObjectWriter anjh()
+    {
+        return writer;
+    }
 }
