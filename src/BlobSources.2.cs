@@ -1,5 +1,5 @@
 /*
- * Yields up to two byte arrays from a stream object, first from alon and then from alod. A call
+ * EnumerateSampleData (the candidates GetDecodedSamples tries): yields up to two byte arrays from a stream object, first from alon and then from alod. A call
  * that throws or returns null is skipped, so the sequence may be empty.
  */
 using System;
@@ -12,7 +12,7 @@ using SelectPdf.Universal;
 
 internal static partial class BlobSources
     {
-        private static IEnumerable<byte[]> EnumerateBlobs(ContentStream2 stream)
+        private static IEnumerable<byte[]> EnumerateSampleData(ContentStream2 stream)
         {
             byte[] first = null;
             try

@@ -6,4 +6,38 @@ internal abstract class FloatVector2
 	private int length;
 
 	private float[] components;
+
+	protected FloatVector2()
+	{
+		components = new float[0];
+	}
+
+	protected FloatVector2(int capacity)
+	{
+		components = new float[capacity];
+	}
+
+	/// <summary>
+	/// Replaces the values (the stop offsets of a gradient).
+	/// </summary>
+	internal void SetOffsets(float[] values)
+	{
+		components = values;
+		length = values.Length;
+	}
+
+	/// <summary>
+	/// The same as SetOffsets.
+	/// </summary>
+	internal void SetPositions(float[] values)
+	{
+		SetOffsets(values);
+	}
+
+	internal float[] GetOffsets()
+	{
+		float[] values = new float[length];
+		System.Array.Copy(components, values, length);
+		return values;
+	}
 }

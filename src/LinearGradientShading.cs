@@ -142,3 +142,89 @@ internal sealed partial class LinearGradientShading : Renderer2
 	#endregion ctors
 }
 #endregion LinearGradientShading class
+/// <summary>
+/// The shading's dictionary entries and the vector helpers the constructors use.
+/// </summary>
+internal sealed partial class LinearGradientShading
+{
+	/// <summary>
+	/// An axial shading (type 2) that extends past both ends.
+	/// </summary>
+	internal override void Initialize()
+	{
+		PropertyBag dict = GetDictionary();
+		dict["ShadingType"] = new NumericValue(2);
+		ValueList extend = new ValueList();
+		extend.Add(new BlobValue(true));
+		extend.Add(new BlobValue(true));
+		dict["Extend"] = extend;
+	}
+
+	/// <summary>
+	/// The axis of the shading: Coords [x0 y0 x1 y1].
+	/// </summary>
+	private void SetCoordinates(FloatPoint start, FloatPoint end)
+	{
+		GetDictionary()["Coords"] = new ValueList(new float[] { start.GetX(), start.GetY(), end.GetX(), end.GetY() });
+	}
+
+	/// <summary>
+	/// The colours as the shading's function: an exponential interpolation (type 2, N 1) from the
+	/// first colour (C0) to the last (C1), in the shading's colour space.
+	/// </summary>
+	private void SetColorComponents(ColorValue[] values)
+	{
+		PropertyBag function = new PropertyBag();
+		function["FunctionType"] = new NumericValue(2);
+		function["Domain"] = new ValueList(new float[] { 0f, 1f });
+		function["C0"] = values[0].eul(GetColorSpace());
+		function["C1"] = values[values.Length - 1].eul(GetColorSpace());
+		function["N"] = new NumericValue(1);
+		GetDictionary()["Function"] = function;
+	}
+
+	/// <summary>
+	/// The corner of the bounds the gradient direction points to: right-bottom for 0..90 degrees,
+	/// left-bottom for 90..180, left-top for 180..270, right-top for 270..360 (y grows downwards).
+	/// </summary>
+	private FloatPoint GetCornerPoint(float angle)
+	{
+		if (angle < 0f)
+		{
+			angle += 360f;
+		}
+		if (angle < 90f)
+		{
+			return new FloatPoint(bounds.GetRight(), bounds.GetBottom());
+		}
+		if (angle < 180f)
+		{
+			return new FloatPoint(bounds.GetLeft(), bounds.GetBottom());
+		}
+		if (angle < 270f)
+		{
+			return new FloatPoint(bounds.GetLeft(), bounds.GetTop());
+		}
+		return new FloatPoint(bounds.GetRight(), bounds.GetTop());
+	}
+
+	private static FloatPoint Add(FloatPoint a, FloatPoint b)
+	{
+		return new FloatPoint(a.GetX() + b.GetX(), a.GetY() + b.GetY());
+	}
+
+	private static FloatPoint Subtract(FloatPoint a, FloatPoint b)
+	{
+		return new FloatPoint(a.GetX() - b.GetX(), a.GetY() - b.GetY());
+	}
+
+	private static FloatPoint Multiply(FloatPoint a, float factor)
+	{
+		return new FloatPoint(a.GetX() * factor, a.GetY() * factor);
+	}
+
+	private static float DotProduct(FloatPoint a, FloatPoint b)
+	{
+		return a.GetX() * b.GetX() + a.GetY() * b.GetY();
+	}
+}

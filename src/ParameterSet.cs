@@ -41,4 +41,36 @@ internal sealed partial class ParameterSet : ParagraphStyle
         // The text comes entirely from Describe.
         return Describe();
     }
+
+    /// <summary>
+    /// The units per text space unit the sizes are given in.
+    /// </summary>
+    internal void SetScale(double value)
+    {
+        scale = value;
+    }
+
+    /// <summary>
+    /// The text rise, the baseline shift.
+    /// </summary>
+    internal void SetRise(double value)
+    {
+        rise = value;
+    }
+
+    /// <summary>
+    /// The text matrix.
+    /// </summary>
+    internal void SetMatrix(Matrix2D2 value)
+    {
+        matrix = value;
+    }
+
+    /// <summary>
+    /// The state in short: font and size, the position and size of the text, and the text itself.
+    /// </summary>
+    private string Describe()
+    {
+        return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1} [{2} {3} {4} {5}] {6}", fontName, fontSize, x, y, width, height, text);
+    }
 }

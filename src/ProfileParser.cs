@@ -296,4 +296,25 @@ internal sealed partial class ProfileParser : BlendBuffer
                 }
             }
         }
+
+    /// <summary>
+    /// The filter kind every filter of a channel shares in dict (the kind of filters[0][0]), or -1
+    /// when the channel's filters are of different kinds.
+    /// </summary>
+    private static int rhj(int channel, TileGrid dict)
+    {
+        DrawingSurface[][] filters = (DrawingSurface[][])dict.__nd9e668088a2fe423a39fb7a2(channel);
+        int kind = filters[0][0].__n5b02231d39abfaf9d0b7304d();
+        foreach (DrawingSurface[] row in filters)
+        {
+            foreach (DrawingSurface filter in row)
+            {
+                if (filter.__n5b02231d39abfaf9d0b7304d() != kind)
+                {
+                    return -1;
+                }
+            }
+        }
+        return kind;
+    }
 }

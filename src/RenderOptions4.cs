@@ -41,4 +41,13 @@ internal sealed partial class RenderOptions4 : StyledText2
         // stream is set only when the dictionary itself is a content stream.
         stream = properties is ContentStream2 ? properties as ContentStream2 : null;
     }
+
+    /// <summary>
+    /// The pattern's own resources (its Resources entry, resolved), or null.
+    /// </summary>
+    private static PropertyBag GetResources(PropertyBag properties)
+    {
+        NormalizedString key = new NormalizedString("Resources");
+        return properties.GetItems().ContainsKey(key) ? PdfReader.Resolve(properties.GetItems()[key]) as PropertyBag : null;
+    }
 }

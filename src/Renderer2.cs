@@ -43,4 +43,81 @@ internal abstract partial class Renderer2 : LayoutNode, ColumnSpecBase
 	private bool isDirty;
 
 	private bool isClosed;
+
+	/// <summary>
+	/// Takes the dictionary the drawing object describes itself in (a shading dictionary for the
+	/// gradients).
+	/// </summary>
+	internal void fhb(PropertyBag dict)
+	{
+		this.resources = dict;
+		this.isDirty = true;
+	}
+
+	/// <summary>
+	/// Sets the colour space the colours are given in, and names it in the dictionary.
+	/// </summary>
+	internal void fhb(ColorSpace colorSpace)
+	{
+		this.colorSpace = colorSpace;
+		this.resources["ColorSpace"] = new NormalizedString(colorSpace == ColorSpace.CMYK ? "DeviceCMYK" : (colorSpace == ColorSpace.GrayScale ? "DeviceGray" : "DeviceRGB"));
+		this.isDirty = true;
+	}
+
+	/// <summary>The dictionary the object describes itself in.</summary>
+	internal PropertyBag GetDictionary()
+	{
+		return this.resources;
+	}
+
+	/// <summary>The colour space the colours are given in.</summary>
+	internal ColorSpace GetColorSpace()
+	{
+		return this.colorSpace;
+	}
+
+	/// <summary>
+	/// Whether the object changes the fill its parent set: false only under the very same object.
+	/// </summary>
+	internal override bool Layout(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace)
+	{
+		return !object.ReferenceEquals(parent, this) || this.isDirty;
+	}
+
+	internal override bool LayoutWithFlags(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether, bool isLast)
+	{
+		return Layout(parent, area, factory, measureOnly, colorSpace);
+	}
+
+	internal override bool LayoutWithBreak(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak)
+	{
+		return Layout(parent, area, factory, measureOnly, colorSpace);
+	}
+
+	internal override bool LayoutWithOptions(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether)
+	{
+		return Layout(parent, area, factory, measureOnly, colorSpace);
+	}
+
+	/// <summary>
+	/// The dictionary is complete once the object is set up; placing it marks it written.
+	/// </summary>
+	internal override void Arrange(object area)
+	{
+		this.isDirty = false;
+	}
+
+	/// <summary>
+	/// A copy with its own dictionary (the entries are shared).
+	/// </summary>
+	public override LayoutNode Clone()
+	{
+		Renderer2 copy = (Renderer2)MemberwiseClone();
+		copy.resources = new PropertyBag();
+		foreach (NormalizedString key in this.resources.akor())
+		{
+			copy.resources[key] = this.resources[key];
+		}
+		return copy;
+	}
 }

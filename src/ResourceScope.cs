@@ -44,4 +44,12 @@ internal sealed partial class ResourceScope : IDisposable
       this.secondaryCache.Clear();
       this.tertiaryCache.Clear();
    }
+
+   /// <summary>
+   /// The table of objects resolved in this scope, or null while none was made.
+   /// </summary>
+   internal Dictionary<NodeValue, object> GetCache()
+   {
+      return this.resolved;
+   }
 }

@@ -23,4 +23,17 @@ internal sealed class TextRunCollection : FloatVector2
 	{
 		owner = node;
 	}
+
+	/// <summary>
+	/// Sets the colours, one for each offset.
+	/// </summary>
+	internal void SetColors(ColorValue[] values)
+	{
+		colors = values;
+	}
+
+	internal ColorValue[] GetColors()
+	{
+		return colors;
+	}
 }
