@@ -15,4 +15,12 @@ internal sealed partial class PackedId
 		NameHashTable table = new NameHashTable();
 		return table.uxh(ypl());
 	}
+
+	/// <summary>
+	/// The code the id stands for.
+	/// </summary>
+	internal uint ypl()
+	{
+		return code;
+	}
 }

@@ -31,5 +31,51 @@ internal sealed class ThemedBrush : LayoutNode
 		paint.IsAntialias = true;
 	}
 	#endregion ctors
+
+	/// <summary>
+	/// Whether the brush changes the fill its parent brush set: false only under this very brush.
+	/// </summary>
+	internal override bool Layout(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace)
+	{
+		return !object.ReferenceEquals(parent, this);
+	}
+
+	internal override bool LayoutWithFlags(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether, bool isLast)
+	{
+		return Layout(parent, area, factory, measureOnly, colorSpace);
+	}
+
+	internal override bool LayoutWithBreak(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak)
+	{
+		return Layout(parent, area, factory, measureOnly, colorSpace);
+	}
+
+	internal override bool LayoutWithOptions(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether)
+	{
+		return Layout(parent, area, factory, measureOnly, colorSpace);
+	}
+
+	/// <summary>
+	/// A brush placed over an area with no origin of its own takes the centre of the area.
+	/// </summary>
+	internal override void Arrange(object area)
+	{
+		if (origin.Equals(FloatPoint.Empty) && area is Rect rect)
+		{
+			origin = new FloatPoint(rect.GetLeft() + rect.GetWidth() / 2f, rect.GetTop() + rect.GetHeight() / 2f);
+		}
+	}
+
+	/// <summary>
+	/// A copy over the same path, with the same origin and colour.
+	/// </summary>
+	public override LayoutNode Clone()
+	{
+		ThemedBrush copy = new ThemedBrush(path);
+		copy.origin = origin;
+		copy.runs = runs;
+		copy.paint.Color = paint.Color;
+		return copy;
+	}
 }
 #endregion ThemedBrush
