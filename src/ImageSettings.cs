@@ -49,16 +49,17 @@ internal sealed partial class ImageSettings : ColumnSpecBase
     }
 
     /// <summary>
-    /// Defaults of new settings: full level, no colour profile.
+    /// A new effect: no intensity, no style, an empty dictionary.
     /// </summary>
     private void SetDefaults()
     {
-        level = 1f;
+        level = 0f;
         profile = null;
+        properties = new PropertyBag();
     }
 
     /// <summary>
-    /// The colour profile of the given name.
+    /// The effect style named in the dictionary.
     /// </summary>
     private static IccProfile LoadProfile(string name)
     {
