@@ -52,4 +52,72 @@ internal static class SetHelpers
             return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(value);
         }
     }
+
+    /// <summary>
+    /// Inflates zlib data (a two-byte header, then DEFLATE blocks); null when the data is not
+    /// valid zlib data.
+    /// </summary>
+    internal static byte[] jwc(byte[] data)
+    {
+        if (data == null || data.Length < 2 || (data[0] & 0x0F) != 8)
+        {
+            return null;
+        }
+        try
+        {
+            using (System.IO.MemoryStream output = new System.IO.MemoryStream(data.Length * 4))
+            using (DecodingStream inflater = new DecodingStream(new System.IO.MemoryStream(data, 2, data.Length - 2), CompressionDirection.Decompress, false))
+            {
+                inflater.CopyTo(output);
+                return output.ToArray();
+            }
+        }
+        catch (System.Exception)
+        {
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// Undoes the PNG predictors the image's DecodeParms name (Predictor 10 and above) on rows of
+    /// columns samples of colors bytes each: every row starts with its filter type (None, Sub, Up,
+    /// Average, Paeth). Data whose parameters name no PNG predictor comes back as it is.
+    /// </summary>
+    internal static byte[] jwc(ContentStream2 image, byte[] data, int columns, int colors)
+    {
+        PropertyBag parameters = PdfReader.Resolve(image.Get("DecodeParms")) as PropertyBag;
+        NumericValue predictor = parameters == null ? null : PdfReader.Resolve(parameters.Get("Predictor")) as NumericValue;
+        if (predictor == null || predictor.ToInt32() < 10)
+        {
+            return data;
+        }
+        int rowLength = columns * colors;
+        int rows = data.Length / (rowLength + 1);
+        byte[] output = new byte[rows * rowLength];
+        for (int row = 0; row < rows; row++)
+        {
+            int type = data[row * (rowLength + 1)];
+            int input = row * (rowLength + 1) + 1;
+            int at = row * rowLength;
+            for (int i = 0; i < rowLength; i++)
+            {
+                int left = i >= colors ? output[at + i - colors] : 0;
+                int up = row > 0 ? output[at + i - rowLength] : 0;
+                int upLeft = row > 0 && i >= colors ? output[at + i - rowLength - colors] : 0;
+                int value = data[input + i];
+                switch (type)
+                {
+                    case 1: value += left; break;
+                    case 2: value += up; break;
+                    case 3: value += (left + up) / 2; break;
+                    case 4:
+                        int p = left + up - upLeft, pa = System.Math.Abs(p - left), pb = System.Math.Abs(p - up), pc = System.Math.Abs(p - upLeft);
+                        value += pa <= pb && pa <= pc ? left : (pb <= pc ? up : upLeft);
+                        break;
+                }
+                output[at + i] = (byte)value;
+            }
+        }
+        return output;
+    }
 }
