@@ -35,6 +35,16 @@ internal sealed class RasterGlyph : GlyphBase
         ImageDecoder.aawt(data, out float first, out float second);
         this.imageWidth = first;
     }
+
+    public float GetWidth()
+    {
+        return this.width;
+    }
+
+    public float GetHeight()
+    {
+        return this.height;
+    }
 }
 
 internal sealed class ByteKey : RecordBase, System.IEquatable<ByteKey>
@@ -59,7 +69,7 @@ internal sealed class ByteKey : RecordBase, System.IEquatable<ByteKey>
         System.Text.StringBuilder builder = new System.Text.StringBuilder(StringLookup.sfz(-1029324573));
         builder.Append(StringLookup.sfz(-1029323819));
         // A space goes before the closing brace only when base.anw returns true.
-        if (base.anw(builder))
+        if (base.AppendMembers(builder))
         {
             builder.Append(' ');
         }
@@ -143,6 +153,74 @@ internal sealed partial class ConnectionProfile
         this.ApplyValue(this.ParseValue(this.GetSetting(StringLookup.sfz(-1029303525))) ?? this.CreateDefault());
         this.ApplyName(this.ParseValue(this.GetSetting(StringLookup.sfz(-1029303830))));
         this.ApplyValue(this.LoadExtras());
+    }
+
+    /// <summary>
+    /// The base value: the file name of the backend's engine program.
+    /// </summary>
+    private string LoadBase()
+    {
+        return this.backend.ztr();
+    }
+
+    /// <summary>
+    /// The text of a setting: the environment variable of that name, or null.
+    /// </summary>
+    private string GetSetting(string key)
+    {
+        return System.Environment.GetEnvironmentVariable(key);
+    }
+
+    /// <summary>
+    /// A setting's text without surrounding white space, or null when it is missing or blank.
+    /// </summary>
+    private string ParseValue(string text)
+    {
+        return string.IsNullOrWhiteSpace(text) ? null : text.Trim();
+    }
+
+    /// <summary>
+    /// The value when no setting gives one: the engine program beside the library.
+    /// </summary>
+    private string CreateDefault()
+    {
+        return System.IO.Path.Combine(System.AppContext.BaseDirectory, this.backend.ztr());
+    }
+
+    /// <summary>
+    /// Takes a value: an absolute http or https address makes the target a remote service;
+    /// anything else is the value itself (an engine program path). Null changes nothing.
+    /// </summary>
+    private void ApplyValue(string text)
+    {
+        if (text == null)
+        {
+            return;
+        }
+        if (System.Uri.TryCreate(text, System.UriKind.Absolute, out System.Uri uri) && (uri.Scheme == System.Uri.UriSchemeHttp || uri.Scheme == System.Uri.UriSchemeHttps))
+        {
+            this.target = new ConnectionTarget { ServiceUrl = uri };
+        }
+        else
+        {
+            this.value = text;
+        }
+    }
+
+    private void ApplyName(string text)
+    {
+        if (text != null)
+        {
+            this.name = text;
+        }
+    }
+
+    /// <summary>
+    /// The value set under the profile's name, once a name is known; otherwise null.
+    /// </summary>
+    private string LoadExtras()
+    {
+        return this.name == null ? null : this.ParseValue(this.GetSetting(this.name));
     }
 }
 
