@@ -1,5 +1,5 @@
 /// <summary>
-/// Exposes Little CMS 2 functions from the native library pdfcolor_lcms2 as cdecl P/Invoke methods,
+/// Exposes Little CMS 2 functions from the native library (the system's liblcms2.so.2) as cdecl P/Invoke methods,
 /// along with the chromaticity structs and packed pixel-format words those functions take. The
 /// usual path is to obtain profile handles, either parsed from bytes or built in memory, then pair
 /// an input and an output profile with their pixel formats in CreateTransform and run DoTransform
@@ -9,53 +9,59 @@
 /// </summary>
 internal static class LcmsNative
 {
-    [System.Runtime.InteropServices.DllImport("pdfcolor_lcms2", EntryPoint = "cmsOpenProfileFromMem", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    /// <summary>
+    /// The LittleCMS 2 library of the system (Debian's liblcms2-2 package), which exports every
+    /// cms function below.
+    /// </summary>
+    private const string Library = "liblcms2.so.2";
+
+    [System.Runtime.InteropServices.DllImport(Library, EntryPoint = "cmsOpenProfileFromMem", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     internal static extern System.IntPtr OpenProfileFromMem(byte[] data, uint size);
 
-    [System.Runtime.InteropServices.DllImport("pdfcolor_lcms2", EntryPoint = "cmsCloseProfile", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImport(Library, EntryPoint = "cmsCloseProfile", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     internal static extern int CloseProfile(System.IntPtr profile);
 
-    [System.Runtime.InteropServices.DllImport("pdfcolor_lcms2", EntryPoint = "cmsCreate_sRGBProfile", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImport(Library, EntryPoint = "cmsCreate_sRGBProfile", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     internal static extern System.IntPtr CreateSRgbProfile();
 
-    [System.Runtime.InteropServices.DllImport("pdfcolor_lcms2", EntryPoint = "cmsCreateLab4Profile", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImport(Library, EntryPoint = "cmsCreateLab4Profile", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     internal static extern System.IntPtr CreateLab4Profile(ref CieXyy whitePoint);
 
-    [System.Runtime.InteropServices.DllImport("pdfcolor_lcms2", EntryPoint = "cmsCreateRGBProfile", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImport(Library, EntryPoint = "cmsCreateRGBProfile", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     internal static extern System.IntPtr CreateRgbProfile(ref CieXyy whitePoint, ref CieXyyTriple primaries, System.IntPtr[] transferFunctions);
 
-    [System.Runtime.InteropServices.DllImport("pdfcolor_lcms2", EntryPoint = "cmsBuildGamma", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImport(Library, EntryPoint = "cmsBuildGamma", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     internal static extern System.IntPtr BuildGamma(System.IntPtr context, double gamma);
 
-    [System.Runtime.InteropServices.DllImport("pdfcolor_lcms2", EntryPoint = "cmsFreeToneCurve", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImport(Library, EntryPoint = "cmsFreeToneCurve", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     internal static extern void FreeToneCurve(System.IntPtr curve);
 
-    [System.Runtime.InteropServices.DllImport("pdfcolor_lcms2", EntryPoint = "cmsGetColorSpace", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImport(Library, EntryPoint = "cmsGetColorSpace", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     internal static extern uint GetColorSpace(System.IntPtr profile);
 
-    [System.Runtime.InteropServices.DllImport("pdfcolor_lcms2", EntryPoint = "cmsGetDeviceClass", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImport(Library, EntryPoint = "cmsGetDeviceClass", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     internal static extern uint GetDeviceClass(System.IntPtr profile);
 
-    [System.Runtime.InteropServices.DllImport("pdfcolor_lcms2", EntryPoint = "cmsCreateTransform", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImport(Library, EntryPoint = "cmsCreateTransform", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     internal static extern System.IntPtr CreateTransform(System.IntPtr inputProfile, uint inputFormat, System.IntPtr outputProfile, uint outputFormat, uint intent, uint flags);
 
-    [System.Runtime.InteropServices.DllImport("pdfcolor_lcms2", EntryPoint = "cmsDeleteTransform", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImport(Library, EntryPoint = "cmsDeleteTransform", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     internal static extern void DeleteTransform(System.IntPtr transform);
 
-    [System.Runtime.InteropServices.DllImport("pdfcolor_lcms2", EntryPoint = "cmsDoTransform", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImport(Library, EntryPoint = "cmsDoTransform", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     internal static extern void DoTransform(System.IntPtr transform, byte[] input, byte[] output, uint pixelCount);
 
     /// <summary>
     /// These overloads bind the same native entry point with different array types; the element
     /// type must match the float or byte formats the transform was created with.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("pdfcolor_lcms2", EntryPoint = "cmsDoTransform", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImport(Library, EntryPoint = "cmsDoTransform", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     internal static extern void DoTransform(System.IntPtr transform, double[] input, double[] output, uint pixelCount);
 
-    [System.Runtime.InteropServices.DllImport("pdfcolor_lcms2", EntryPoint = "cmsDoTransform", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImport(Library, EntryPoint = "cmsDoTransform", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     internal static extern void DoTransform(System.IntPtr transform, double[] input, byte[] output, uint pixelCount);
 
-    [System.Runtime.InteropServices.DllImport("pdfcolor_lcms2", EntryPoint = "cmsGetEncodedCMMversion", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImport(Library, EntryPoint = "cmsGetEncodedCMMversion", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     internal static extern int GetEncodedCmmVersion();
 
     /// <summary>
