@@ -14,79 +14,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 
-internal partial class CopyableState
-{
-	private bool isVisible;
-
-	private Rect bounds;
-
-	private object colorSpace;
-
-	private ZoomMode zoomMode;
-
-	#region PreBuild
-
-	/// <summary>
-	/// Runs the parameterless constructor first, then copies three values through the pue overloads
-	/// and the visibility flag. A null source throws before anything is copied.
-	/// </summary>
-	public CopyableState(CopyableState source) : this()
-	{
-		if (source == null)
-		{
-			throw new ArgumentNullException(StringLookup.sfz(-1029639339));
-		}
-		pue(source.altu());
-		pue(source.pue());
-		pue(source.altv());
-		isVisible = source.altw();
-	}
-
-	#endregion
-
-	/// <summary>
-	/// Leaves every value at its default.
-	/// </summary>
-	public CopyableState()
-	{
-	}
-
-	internal Rect altu()
-	{
-		return bounds;
-	}
-
-	internal void pue(Rect value)
-	{
-		bounds = value;
-	}
-
-	internal object pue()
-	{
-		return colorSpace;
-	}
-
-	internal void pue(object value)
-	{
-		colorSpace = value;
-	}
-
-	internal ZoomMode altv()
-	{
-		return zoomMode;
-	}
-
-	internal void pue(ZoomMode value)
-	{
-		zoomMode = value;
-	}
-
-	internal bool altw()
-	{
-		return isVisible;
-	}
-}
-
 /// <summary>
 /// Holds one of three choice sources for a widget at an index, depending on which constructor ran;
 /// fields that belong to the other constructors stay null.
@@ -191,41 +118,6 @@ internal sealed class ListWidgetInfo : ListFieldBase
 	}
 
 	#endregion
-}
-
-internal sealed partial class TextLineCollection : ObjectEnumerable
-{
-	#region PreBuild
-
-	/// <summary>
-	/// Adds every line through pxm in array order after the parameterless constructor runs. A null
-	/// array throws; an empty array adds nothing.
-	/// </summary>
-	public TextLineCollection(string[] lines) : this()
-	{
-		if (lines == null)
-		{
-			throw new ArgumentNullException(StringLookup.sfz(-1029585120));
-		}
-		foreach (string line in lines)
-		{
-			pxm(line);
-		}
-	}
-
-	#endregion
-
-	public TextLineCollection()
-	{
-	}
-
-	/// <summary>
-	/// Appends one line to the item list.
-	/// </summary>
-	internal void pxm(string line)
-	{
-		GetItems().Add(line);
-	}
 }
 
 internal sealed partial class ResourceRegistry

@@ -1,7 +1,41 @@
-/*
- * TextLineCollection: the lines of text a LineTextSource is built from (and TargetBinding, BindingHost
- * pass on). No member of it is called in this code, so it holds nothing yet.
- */
-internal sealed class TextLineCollection
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+internal sealed partial class TextLineCollection : ObjectEnumerable
 {
+	#region PreBuild
+
+	/// <summary>
+	/// Adds every line through pxm in array order after the parameterless constructor runs. A null
+	/// array throws; an empty array adds nothing.
+	/// </summary>
+	public TextLineCollection(string[] lines) : this()
+	{
+		if (lines == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029585120));
+		}
+		foreach (string line in lines)
+		{
+			pxm(line);
+		}
+	}
+
+	#endregion
+
+	public TextLineCollection()
+	{
+	}
+
+	/// <summary>
+	/// Appends one line to the item list.
+	/// </summary>
+	internal void pxm(string line)
+	{
+		GetItems().Add(line);
+	}
 }
