@@ -329,24 +329,6 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 	}
 }
 
-internal sealed class FieldWidget : FieldWidgetBase
-{
-	private bool isDirty;
-
-	private DocumentSettings settings;
-
-
-	#region PreBuild
-
-	internal FieldWidget(TextLayoutEngine2 layoutEngine, int page, int index, Rect bounds, string name, DocumentSettings documentSettings, bool visible) : base(layoutEngine, page, index, bounds, name, visible)
-	{
-		// The base receives everything but the settings, which are kept only here.
-		settings = documentSettings;
-	}
-
-	#endregion
-}
-
 internal sealed class ElementList : IEnumerable<ObjectReference3>, IEnumerable
 {
 	private readonly List<ObjectReference3> items;

@@ -294,37 +294,6 @@ internal sealed class ArgumentParser : IdentifiedValue {
     }
 }
 
-internal sealed partial class LayoutBox : BoxBase {
-    /// <summary>
-    /// The links make a two-way tree: each box points to its parent, its first and last child, and
-    /// its neighbours on either side, so all of them must be updated together when boxes are
-    /// inserted or removed.
-    /// </summary>
-    public LayoutBox Parent;
-    public LayoutBox FirstChild;
-    public LayoutBox NextSibling;
-    public LayoutBox PreviousSibling;
-    public LayoutBox LastChild;
-    public DrawingSurface StartAnchor;
-    public DrawingSurface EndAnchor;
-    /// <summary>
-    /// Starts at -1 unless set later.
-    /// </summary>
-    public float Priority = -1f;
-    public float Weight;
-
-    public LayoutBox() {
-    }
-
-    /// <summary>
-    /// Passes position, size, kind and the opening and closing drawing primitives to the base
-    /// class, then runs Initialize once that base state is in place.
-    /// </summary>
-    internal LayoutBox(int x, int y, int width, int height, int kind, DrawingPrimitive[] openPrimitives, DrawingPrimitive[] closePrimitives) : base(x, y, width, height, kind, openPrimitives, closePrimitives) {
-        Initialize();
-    }
-}
-
 internal sealed class IndexedTable : ActionBase {
     private System.Collections.Generic.IDictionary<int, int[]> index;
 
