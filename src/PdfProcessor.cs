@@ -158,11 +158,6 @@ internal sealed class LayoutFrame
 
 
 
-internal abstract class TextMetricsVisitor
-{
-    public abstract void Apply(TextMetrics2 metrics);
-}
-
 /// <summary>
 /// GetAssets has four overloads, and the one that takes an AssetIndex returns void rather than a
 /// result.
@@ -181,13 +176,6 @@ internal interface SourceDocument : IBinding
 internal sealed class AnnotationEventArgs : EventArgs
 {
     private Annotation annotation;
-}
-
-internal interface INodeVisitor
-{
-    void Visit(NodeKey key);
-    void Visit(AssetIndex assets);
-    void Visit(NodeGroup group);
 }
 
 /// <summary>
