@@ -39,46 +39,6 @@ internal sealed partial class CacheKey2 {
     }
 }
 
-/// <summary>
-/// Holds the state flags and helpers of a session; all flags start false and loadState starts at
-/// LoadState.None.
-/// </summary>
-internal sealed class Session2 : ColumnSpecBase {
-    private bool isInitialized;
-    private bool isModified;
-    private bool isReadOnly;
-    private bool isLoading;
-    private bool isClosing;
-    private bool isDisposed;
-    private PageMode pageMode;
-    private ProjectModel projectModel;
-    private AnnotationBuilder annotationBuilder;
-    private ViewState viewState;
-    /// <summary>
-    /// Created per instance by the field initializer, so every session has its own bag whichever
-    /// constructor runs.
-    /// </summary>
-    private PropertyBag properties = new PropertyBag();
-    private LoadState loadState = LoadState.None;
-
-    /// <summary>
-    /// Leaves annotationBuilder null; only the other constructor sets it.
-    /// </summary>
-    internal Session2() {
-    }
-
-    /// <summary>
-    /// Requires a builder and throws ArgumentNullException for null, so sessions built this way
-    /// always have an annotation builder.
-    /// </summary>
-    internal Session2(AnnotationBuilder builder) {
-        if (builder == null) {
-            throw new System.ArgumentNullException(StringLookup.Get(-1029569946));
-        }
-        annotationBuilder = builder;
-    }
-}
-
 internal sealed class ArgumentBinding : IdentifiedValue {
     private ValueWrapper2 value;
     private ByteStringValue bytes;
@@ -126,48 +86,6 @@ internal sealed class Triple : IdentifiedValue {
         this.first = first;
         this.second = second;
         this.third = third;
-    }
-}
-
-/// <summary>
-/// Holds text style options: underline flag, font names, outline style and width, and a rounding
-/// mode that starts at RoundingMode.Round while the other fields take their type defaults.
-/// </summary>
-internal sealed class TextStyle4 : AnnotationBase {
-    internal bool IsUnderlined;
-    internal string FontName;
-    internal string FontFamilyName;
-    private OutlineStyle outlineStyle;
-    private RoundingMode roundingMode = RoundingMode.Round;
-    private float outlineWidth;
-
-    public TextStyle4() {
-    }
-}
-
-internal sealed class StatusMessage : MessageBase {
-    public override string ToString() {
-        return StringLookup.Get(-1029504899);
-    }
-}
-
-/// <summary>
-/// Holds a name with either a string array or a byte array; each constructor sets only one of them
-/// and leaves the other null.
-/// </summary>
-internal sealed class ResourceEntry2 {
-    private string name;
-    private string[] values;
-    private byte[] bytes;
-
-    public ResourceEntry2(string name, string[] values) {
-        this.name = name;
-        this.values = values;
-    }
-
-    internal ResourceEntry2(string name, byte[] bytes) {
-        this.name = name;
-        this.bytes = bytes;
     }
 }
 
@@ -304,25 +222,6 @@ internal sealed class IndexedTable : ActionBase {
     internal IndexedTable(LayoutBlockBase block, int id, int[] values) : base(block, id, values) {
         index = new System.Collections.Generic.Dictionary<int, int[]>();
         BuildIndex();
-    }
-}
-
-internal sealed class DocumentInfo {
-    private string name;
-    private string title;
-    private ArchiveCipher cipher;
-    internal bool IsCompressed;
-    internal bool IsHidden;
-    internal ChannelInfo Channel;
-
-    /// <summary>
-    /// Starts with an empty name and title rather than null, and each document gets its own new
-    /// cipher.
-    /// </summary>
-    public DocumentInfo() {
-        name = string.Empty;
-        title = string.Empty;
-        cipher = new ArchiveCipher();
     }
 }
 

@@ -1,0 +1,5 @@
+internal sealed class StatusMessage : MessageBase {
+    public override string ToString() {
+        return StringLookup.Get(-1029504899);
+    }
+}
