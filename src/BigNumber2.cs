@@ -138,4 +138,9 @@ internal sealed class BigNumber2 : IComparable<BigNumber2>
 		Array.Reverse(little);
 		return little;
 	}
+
+	/// <summary>
+	/// The value shifted right (an arithmetic shift: the floor of value / 2^count).
+	/// </summary>
+	internal BigNumber2 ShiftRight(int count) => new BigNumber2(value >> count);
 }

@@ -111,4 +111,12 @@ internal class OctetStringValue : EncodedValue2, IStreamSource, IStyleSource
 	{
 		return (int)ValueKind.OctetString;
 	}
+
+	/// <summary>
+	/// The hash of the octets (the same as GetHashCode).
+	/// </summary>
+	internal int GetHash()
+	{
+		return GetHashCode();
+	}
 }

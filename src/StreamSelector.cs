@@ -29,4 +29,20 @@ internal sealed class StreamSelector : IdentifiedValue
 	{
 		return new ContextValue(false, version, inner);
 	}
+
+	/// <summary>
+	/// An empty selector, used to read selectors from tagged values (FromTagged).
+	/// </summary>
+	internal StreamSelector()
+	{
+	}
+
+	/// <summary>
+	/// The selector a tagged value holds: for an explicit tag the choice is the tagged value inside
+	/// it, otherwise the tagged value itself.
+	/// </summary>
+	internal StreamSelector FromTagged(TaggedObject tagged, bool isExplicit)
+	{
+		return new StreamSelector(isExplicit ? TaggedObject.GetInstance(tagged.ToEncodedValue()) : tagged);
+	}
 }

@@ -1,0 +1,17 @@
+/// <summary>
+/// Keeps the item owner passed in at construction and nothing else.
+/// </summary>
+internal sealed class LayerWrapper : LayerBase2, IStyleSource {
+    private ItemOwner owner;
+
+    internal LayerWrapper(ItemOwner owner) {
+        this.owner = owner;
+    }
+
+    /// <summary>
+    /// The encoding of the part the owner hands out, or null when it hands out none.
+    /// </summary>
+    public EncodedValue2 Identity() {
+        return (owner.__ne7d38fa33d0d3b35dc6c44fb() as IdentifiedValue)?.Identity();
+    }
+}
