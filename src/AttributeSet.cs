@@ -82,4 +82,12 @@ internal sealed class AttributeSet : IdentifiedValue
     {
         return NodeList.Of(version, digestSet, context, certificates == null ? null : new ContextValue(false, 0, certificates), revocations == null ? null : new ContextValue(false, 1, revocations), signers);
     }
+
+    /// <summary>
+    /// The encapsulated content (its type and the content itself).
+    /// </summary>
+    internal RenderContext3 GetData()
+    {
+        return context;
+    }
 }

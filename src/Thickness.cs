@@ -19,4 +19,14 @@ internal sealed class Thickness
 		this.right = right;
 		this.bottom = bottom;
 	}
+
+	internal void SetLeft(float value)
+	{
+		left = value;
+	}
+
+	internal void SetRight(float value)
+	{
+		right = value;
+	}
 }
