@@ -37,4 +37,19 @@ internal sealed class ByteStringValue : IdentifiedValue
 	{
 		return NodeList.Of(identifier, value);
 	}
+
+	/// <summary>
+	/// An empty value, used to read values from tagged values (FromTagged).
+	/// </summary>
+	internal ByteStringValue()
+	{
+	}
+
+	/// <summary>
+	/// The value a tagged value holds (the sequence inside the tag).
+	/// </summary>
+	internal ByteStringValue FromTagged(TaggedObject tagged, bool isExplicit)
+	{
+		return GetInstance(tagged.ToEncodedValue());
+	}
 }
