@@ -16,60 +16,6 @@ using System.Reflection;
 using System.Text;
 using SkiaSharp;
 
-internal sealed partial class TwoPointGradient : Renderer2
-{
-  /// <summary>
-  /// The start point and extent describe one end of the gradient, and the end point and extent
-  /// describe the other; both extents default to 0.
-  /// </summary>
-  private FloatPoint startPoint;
-  private float startExtent = 0.0f;
-  private FloatPoint endPoint;
-  private float endExtent = 0.0f;
-  private ColorValue[] colors;
-  private TextRunCollection colorBlend;
-  private GradientFunction function = (GradientFunction) null;
-  private Rect bounds;
-
-  /// <summary>
-  /// Chains to the private constructor first, so the colour array and blend exist before geometry
-  /// is applied. Zero extents pass the checks; only negative ones throw.
-  /// </summary>
-  public TwoPointGradient(FloatPoint startPoint, float startExtent, FloatPoint endPoint, float endExtent, ColorValue startColor, ColorValue endColor)
-    : this(startColor, endColor)
-  {
-    if ((double) startExtent < 0.0)
-      throw new ArgumentOutOfRangeException("Angle", "If angle is specified it must be bigger than 0.");
-    if ((double) endExtent < 0.0)
-      throw new ArgumentOutOfRangeException("AngleExtent", "If angle is specified it must be bigger than 0.");
-    this.endPoint = endPoint;
-    this.startPoint = startPoint;
-    this.startExtent = startExtent;
-    this.endExtent = endExtent;
-    // Runs last, after all four geometry fields are assigned and the two-stop blend is already
-    // built.
-    this.SetupGradient(this.startPoint, this.endPoint, this.startExtent, this.endExtent);
-  }
-
-  /// <summary>
-  /// Builds the colour state shared by all gradients of this type: two colours and a blend with
-  /// exactly two stops.
-  /// </summary>
-  private TwoPointGradient(ColorValue startColor, ColorValue endColor)
-    : base(new PropertyBag())
-  {
-    this.colors = new ColorValue[2]{ startColor, endColor };
-    this.InitializeColors(this.colors);
-    this.colorBlend = new TextRunCollection(2);
-    // The stop at 0 takes the start colour and the stop at 1 takes the end colour; both arrays
-    // have length 2 to match the collection size.
-    this.colorBlend.SetPositions(new float[2]{ 0.0f, 1f });
-    this.colorBlend.SetColors(this.colors);
-    // Called only after colours and blend are set, so initialization sees a complete colour setup.
-    this.Initialize();
-  }
-}
-
 internal sealed partial class TextBoxField : MarkupAnnotation
 {
   private BorderFormat border = new BorderFormat();
@@ -297,54 +243,6 @@ internal sealed class NamedPointShape : ShapeBase
   }
 }
 
-/// <summary>
-/// Reads the matrix's width and height once at construction; the offsets start at 0.
-/// </summary>
-internal sealed class SizeMetrics
-{
-  private int offsetX;
-  private int offsetY;
-  private int width;
-  private int height;
-  private BitMatrix matrix;
-
-  internal SizeMetrics(BitMatrix matrix)
-  {
-    this.matrix = matrix;
-    this.height = matrix.GetHeight();
-    this.width = matrix.GetWidth();
-  }
-}
-
-internal sealed class ItemComparer2 : System.Collections.IComparer
-{
-  /// <summary>
-  /// Orders markers by page index, then top, then left, then larger height first, then larger width
-  /// first.
-  /// </summary>
-  public int Compare(object left, object right)
-  {
-    // Any argument that is not a PageMarker throws instead of being compared.
-    if (!(left is PageMarker) || !(right is PageMarker))
-      throw new Exception("Images can be added only with PdfImageLayouterState class.");
-    PageMarker first = (PageMarker) left;
-    PageMarker second = (PageMarker) right;
-    if (first.GetPageIndex() < second.GetPageIndex())
-      return -1;
-    if (first.GetPageIndex() > second.GetPageIndex())
-      return 1;
-    if (first.GetBounds().GetTop() != second.GetBounds().GetTop())
-      return (int) (first.GetBounds().GetTop() - second.GetBounds().GetTop());
-    if (first.GetBounds().GetLeft() != second.GetBounds().GetLeft())
-      return (int) (first.GetBounds().GetLeft() - second.GetBounds().GetLeft());
-    if (first.GetBounds().GetHeight() != second.GetBounds().GetHeight())
-      return (int) (-first.GetBounds().GetHeight() + second.GetBounds().GetHeight());
-    if (first.GetBounds().GetWidth() != second.GetBounds().GetWidth())
-      return (int) (-first.GetBounds().GetWidth() + second.GetBounds().GetWidth());
-    return -1;
-  }
-}
-
 internal static partial class FontFallbackTables
 {
   /// <summary>
@@ -567,11 +465,11 @@ internal sealed partial class BoolFlagSet : RecordBase, IEquatable<BoolFlagSet>
 
   public override string ToString()
   {
-    // Produces the fixed prefix, then " { ", the members written by PrintMembers, a space only if
+    // Produces the fixed prefix, then " { ", the members written by AppendMembers, a space only if
     // any were written, and a closing brace.
     StringBuilder stringBuilder = new StringBuilder("PdfUriGoToAction");
     stringBuilder.Append(" { ");
-    if (this.PrintMembers(stringBuilder))
+    if (this.AppendMembers(stringBuilder))
       stringBuilder.Append(' ');
     stringBuilder.Append('}');
     return stringBuilder.ToString();
