@@ -86,7 +86,9 @@ static class Engine
 		List<string> flags = new List<string> { "--headless", "--no-sandbox", "--disable-gpu", "--remote-debugging-pipe",
 			"--user-data-dir=" + Path.Combine(folder, "profile"), "--no-first-run", "--no-default-browser-check",
 			"--disable-background-networking", "--disable-component-update", "--disable-sync", "--disable-extensions",
-			"--disable-default-apps", "--no-pings", "--disable-features=Translate,MediaRouter,OptimizationHints" };
+			"--disable-default-apps", "--no-pings", "--disable-domain-reliability", "--disable-client-side-phishing-detection",
+			"--metrics-recording-only", "--disable-component-extensions-with-background-pages", "--disable-breakpad",
+			"--password-store=basic", "--hide-scrollbars", "--disable-features=Translate,MediaRouter,OptimizationHints" };
 		if (!string.IsNullOrEmpty(proxy))
 		{
 			flags.Add("--proxy-server=" + proxy);
@@ -173,13 +175,15 @@ static class Engine
 			browser.Call("Fetch.enable", new JsonObject { ["handleAuthRequests"] = true });
 		}
 
-		JsonObject navigation = browser.Call("Page.navigate", new JsonObject { ["url"] = pageUrl });
-		if (navigation["errorText"] != null)
-		{
-			throw new Exception("navigation failed: " + (string)navigation["errorText"] + " " + pageUrl);
-		}
 		int timeout = (int)Get(-1029338095, 60000.0);
-		if (!loaded.Task.Wait(timeout > 0 ? timeout : 60000))
+		timeout = timeout > 0 ? timeout : 60000;
+		Stopwatch watch = Stopwatch.StartNew();
+		Task<JsonObject> navigation = browser.Send("Page.navigate", new JsonObject { ["url"] = pageUrl });
+		if (navigation.Wait(timeout) && navigation.Result["errorText"] != null)
+		{
+			throw new Exception("navigation failed: " + (string)navigation.Result["errorText"] + " " + pageUrl);
+		}
+		if (!loaded.Task.Wait((int)Math.Max(0, timeout - watch.ElapsedMilliseconds)))
 		{
 			throw new Exception("the page did not load in " + timeout + " ms: " + pageUrl);
 		}
