@@ -1,7 +1,21 @@
 /*
- * FilterContext: the context ProtocolCodecBase receives and keeps in Context. No member of it is called
- * in this code, so it holds nothing yet.
+ * FilterContext: the image data a ProtocolCodecBase filters (its base passes the component count
+ * on from it). It is made with the number of components of the image.
  */
-internal sealed class FilterContext
+internal sealed class FilterContext : Container2
 {
+	private readonly int components;
+
+	internal FilterContext(int components)
+	{
+		this.components = components;
+	}
+
+	/// <summary>
+	/// The number of components.
+	/// </summary>
+	public int __ne67198d7150641994fc77e1e()
+	{
+		return components;
+	}
 }

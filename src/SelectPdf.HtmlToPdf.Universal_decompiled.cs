@@ -56,33 +56,6 @@ internal abstract class ProtocolCodecBase : FilterBase, ICodec, IMatrixSource, C
 		Context = context;
 	}
 }
-internal sealed partial class VertexIndexData : BoundBase
-{
-	internal VertexIndexData(float[] xValues, float[] yValues, int[] indices, byte[] data)
-		: this()
-	{
-		SetBuffers(xValues, yValues, indices, data);
-		SetBuffers(xValues, yValues);
-		SetBuffers(indices, data);
-	}
-
-	internal VertexIndexData(float[] xValues, float[] yValues, int[] indices, int[] data)
-		: this()
-	{
-		SetBuffers(xValues, yValues, indices, data);
-		SetBuffers(xValues, yValues);
-		SetBuffers(indices, data);
-	}
-
-	internal VertexIndexData(float[] xValues, float[] yValues, int[] indices, float[] data, int count)
-		: this()
-	{
-		SetBuffers(xValues, yValues, indices, data);
-		// Unlike the two constructors above, this one refreshes the bounds straight after storing
-		// the buffers; count is not used here.
-		UpdateBounds();
-	}
-}
 internal sealed class TaggedPairSequence : IdentifiedValue
 {
 	private ObjectIdentifier identifier;
@@ -96,12 +69,12 @@ internal sealed class TaggedPairSequence : IdentifiedValue
 		identifier = ObjectIdentifier.GetInstance(items[0]);
 		// Item 1 must be a TaggedObject. If it is not, the as cast gives null and the following
 		// call throws NullReferenceException.
-		value = (items[1] as TaggedObject).ToEncodedValue();
+		value = (items[1] as TaggedObject).ToEncodedValue().Identity();
 		// The attribute set is read only when there are exactly three items; with two it stays
 		// null. A wrong type there throws InvalidCastException.
 		if (items.GetCount() == 3)
 		{
-			attributes = (AttributeSet)items[2];
+			attributes = (ObjectCollection3)items[2];
 		}
 	}
 
@@ -140,6 +113,14 @@ internal abstract class XmlElementFilterBase : XmlBackedNode
 	protected abstract string ReadValueName();
 
 	protected abstract void ResetState();
+	/// <summary>
+	/// Starts the node's state afresh (ResetState); an enabled node then counts as loaded.
+	/// </summary>
+	private void InitializeNode()
+	{
+		ResetState();
+		isLoaded = isEnabled;
+	}
 }
 internal static partial class ServiceRegistry2
 {
@@ -153,5 +134,20 @@ internal static partial class ServiceRegistry2
 		// the fallback.
 		Register(new DefaultService());
 		Register(new FallbackService());
+	}
+	/// <summary>
+	/// Makes the service the default one.
+	/// </summary>
+	private static void Register(DefaultService service)
+	{
+		defaultService = service;
+	}
+
+	/// <summary>
+	/// Makes the service the one used when the default one gives no answer.
+	/// </summary>
+	private static void Register(FallbackService service)
+	{
+		fallbackService = service;
 	}
 }
