@@ -1,0 +1,163 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+internal sealed partial class SoundAnnotation : MarkupAnnotation
+{
+	private PdfReader pdfReader;
+
+	private SoundData sound;
+
+	private PropertyBag annotationDictionary;
+
+	private AudioDevice icon;
+
+	private AppearanceSettings appearance;
+
+	#region PreBuild
+
+	/// <summary>
+	/// Reads the sound entry of the annotation dictionary. When the resolved sound dictionary has a
+	/// text entry, its decoded text becomes a file name, and alod runs on the wrapped stream before
+	/// SoundData is made with that name. Otherwise an empty SoundData is made. In both paths the
+	/// raw entry must be an ItemWrapper, or ArgumentNullException is thrown.
+	/// </summary>
+	internal SoundAnnotation(PropertyBag dictionary, PdfReader reader, Rect bounds) : base(dictionary, reader)
+	{
+		// The key is read twice: once resolved through PdfReader.ucc to reach the dictionary, and
+		// once raw to reach the wrapper.
+		string soundKey = StringLookup.sfz(-1029307047);
+		PropertyBag soundDictionary = PdfReader.ucc(dictionary.lwx(soundKey)) as PropertyBag;
+		EncodedText title = PdfReader.ucc(soundDictionary.lwx(StringLookup.sfz(-1029423772))) as EncodedText;
+		if (title != null)
+		{
+			string fileName = title.koq();
+			ItemWrapper wrapper = dictionary.lwx(soundKey) as ItemWrapper;
+			if (wrapper == null)
+			{
+				throw new ArgumentNullException();
+			}
+			(wrapper.zxa() as ContentStream2).alod();
+			annotationDictionary = dictionary;
+			pdfReader = reader;
+			sound = new SoundData(fileName, true);
+			return;
+		}
+		if ((dictionary.lwx(soundKey) as ItemWrapper) == null)
+		{
+			throw new ArgumentNullException();
+		}
+		annotationDictionary = dictionary;
+		pdfReader = reader;
+		sound = new SoundData();
+	}
+
+	#endregion
+
+	#region BuildMethods
+
+	public ReviewCollection ReviewHistory
+	{
+		get
+		{
+			// Created on first read with the true flag and reused afterward; Comments builds the
+			// same kind of collection with false. Both caches are fields of MarkupAnnotation.
+			if (reviewHistoryCache is null)
+			{
+				reviewHistoryCache = new ReviewCollection(this.Page, this.aoak(), true);
+			}
+			return reviewHistoryCache;
+		}
+	}
+
+	public ReviewCollection Comments
+	{
+		get
+		{
+			if (commentsCache is null)
+			{
+				commentsCache = new ReviewCollection(this.Page, this.aoak(), false);
+			}
+			return commentsCache;
+		}
+	}
+
+	public SoundData Sound
+	{
+		get
+		{
+			return alwi();
+		}
+		// Removes the old value under the sound key, stores a new wrapper around the sound, then
+		// calls akow on the dictionary and reports with ymq under the same key.
+		set
+		{
+			sound = value;
+			this.aoak().lwy(StringLookup.sfz(-1029307047));
+			ItemWrapper wrapper = new ItemWrapper((ColumnSpecBase)sound);
+			this.aoak().lwy(StringLookup.sfz(-1029307047), (NodeValue)wrapper);
+			this.aoak().akow();
+			this.ymq(StringLookup.sfz(-1029307047));
+		}
+	}
+
+	public string FileName
+	{
+		get
+		{
+			// Read through pyv, not from the file name used to build the SoundData.
+			return pyv();
+		}
+	}
+
+	public AudioDevice Icon
+	{
+		get
+		{
+			return alwh();
+		}
+		// Writes icon.ToString() under one key, but reports the change through ymq under a
+		// different key. The getter reads through alwh, not this field.
+		set
+		{
+			icon = value;
+			this.aoak().lwy(StringLookup.sfz(-1029351698), icon.ToString());
+			this.ymq(StringLookup.sfz(-1029601276));
+		}
+	}
+
+	#endregion
+
+	/// <summary>
+	/// The sound the annotation plays.
+	/// </summary>
+	private SoundData alwi()
+	{
+		return sound;
+	}
+
+	/// <summary>
+	/// The file name stored in the sound dictionary (the entry the constructor reads), or an empty
+	/// name when there is none.
+	/// </summary>
+	private string pyv()
+	{
+		PropertyBag soundDictionary = PdfReader.ucc(this.aoak().lwx(StringLookup.sfz(-1029307047))) as PropertyBag;
+		EncodedText title = soundDictionary == null ? null : PdfReader.ucc(soundDictionary.lwx(StringLookup.sfz(-1029423772))) as EncodedText;
+		return title == null ? string.Empty : title.koq();
+	}
+
+	/// <summary>
+	/// The icon named under the key the Icon setter writes; the last icon set (Speaker at first)
+	/// when the entry is absent or names no AudioDevice.
+	/// </summary>
+	private AudioDevice alwh()
+	{
+		NormalizedString name = PdfReader.ucc(this.aoak().lwx(StringLookup.sfz(-1029351698))) as NormalizedString;
+		AudioDevice device;
+		return name != null && Enum.TryParse(name.nxf(), out device) ? device : icon;
+	}
+}
