@@ -34,4 +34,18 @@ internal sealed partial class LayoutContext
 		renderOptions = options;
 		akie();
 	}
+
+	/// <summary>
+	/// Starts the layout afresh: no regions yet, nothing changed, and an empty option list when
+	/// none was given.
+	/// </summary>
+	private void akie()
+	{
+		regions.Clear();
+		isDirty = false;
+		if (renderOptions == null)
+		{
+			renderOptions = new List<RenderOptions3>();
+		}
+	}
 }
