@@ -236,6 +236,14 @@ internal partial struct NodeKey
 	}
 
 	/// <summary>
+	/// The colour of no fill: transparent.
+	/// </summary>
+	internal static NodeKey teu()
+	{
+		return Transparent();
+	}
+
+	/// <summary>
 	/// The key of the default colour (opaque black, see GetDefaultColor).
 	/// </summary>
 	internal static NodeKey GetDefault()
