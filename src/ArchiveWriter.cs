@@ -72,4 +72,12 @@ internal sealed partial class ArchiveWriter : IDisposable
 		progress = null;
 		GC.SuppressFinalize(this);
 	}
+
+	/// <summary>
+	/// The default stream filter: entries are written from their input unchanged.
+	/// </summary>
+	private static Stream amry(Stream input)
+	{
+		return input;
+	}
 }

@@ -1,8 +1,8 @@
 internal abstract partial class BaseCipher
 {
     private readonly Bounds2 bounds;
-    private static LookupTable firstTable;
-    private static LookupTable secondTable;
+    private static ConversionTable firstTable;
+    private static ConversionTable secondTable;
     public abstract object Transform(StreamWrapper input);
     /// <summary>
     /// Fills both shared lookup tables once, before the first instance is built or a static member
@@ -17,5 +17,15 @@ internal abstract partial class BaseCipher
     {
         // Both bytes are widened to int, giving Bounds2 values between 0 and 255.
         bounds = new Bounds2((int)first, (int)second);
+    }
+
+    private static void InitializeFirstTable()
+    {
+        firstTable = new ConversionTable();
+    }
+
+    private static void InitializeSecondTable()
+    {
+        secondTable = new ConversionTable();
     }
 }

@@ -23,4 +23,14 @@ internal abstract partial class ConverterBase
     {
         _position = new Position((int)major, (int)minor);
     }
+
+    private static void InitializeFirstTable()
+    {
+        _firstTable = new ConversionTable();
+    }
+
+    private static void InitializeSecondTable()
+    {
+        _secondTable = new ConversionTable();
+    }
 }

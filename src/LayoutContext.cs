@@ -34,4 +34,16 @@ internal sealed partial class LayoutContext
 		renderOptions = options;
 		akie();
 	}
+
+	/// <summary>
+	/// Creates the page, font, viewport, command and state holders the context keeps.
+	/// </summary>
+	private void akie()
+	{
+		pageInfo = new DrawSurface();
+		fontInfo = new CharacterTable();
+		viewport = new CameraModel();
+		command = new RenderCommand();
+		state = new bxh();
+	}
 }

@@ -16,4 +16,12 @@ internal sealed partial class ScaledSource2 : ColumnSpecBase {
     public ScaledSource2(ImageSource image) : this() {
         source = image;
     }
+
+    /// <summary>
+    /// Starts at the first image, unscaled.
+    /// </summary>
+    private void InitializeDefaults() {
+        index = 0;
+        scale = 1f;
+    }
 }

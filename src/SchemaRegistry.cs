@@ -80,4 +80,13 @@ internal sealed partial class SchemaRegistry
     /// </summary>
     private string prefix = string.Empty;
     private bool isProcessed;
+
+    /// <summary>
+    /// Binds the registry to the loaded document it describes.
+    /// </summary>
+    private void Initialize(PdfDocument2 c)
+    {
+        this.document = c;
+        this.isLoaded = true;
+    }
 }

@@ -26,4 +26,12 @@ internal sealed partial class TextStyle
 	internal bool IsEnabled;
 
 	internal FontSource Layout;
+
+	/// <summary>
+	/// A style with no font name yet, at the default size of 10.
+	/// </summary>
+	internal TextStyle()
+	{
+		this.fontSize = 10f;
+	}
 }
