@@ -95,4 +95,12 @@ internal sealed partial class PdfExportOptions
         // passed in is kept by reference.
         this.errorMessages = errorMessages ?? new Dictionary<ErrorCode, string>();
     }
+
+    /// <summary>
+    /// The CSS class that marks destinations in the converted HTML.
+    /// </summary>
+    internal string aoks()
+    {
+        return destinationClass;
+    }
 }

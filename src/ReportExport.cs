@@ -46,4 +46,18 @@ internal sealed partial class ReportExport {
 		SetTextLayer(textLayer);
 		Initialize();
 	}
+
+	private void SetTextLayer(TextLayer layer) {
+		this.textLayer = layer;
+	}
+
+	/// <summary>
+	/// Creates the surface, layout and style holders of the export, at scale 1.
+	/// </summary>
+	private void Initialize() {
+		this.Document = new DrawSurface();
+		this.Layout = new CharacterTable();
+		this.Style = new CameraModel();
+		this.Scale = 1.0;
+	}
 }

@@ -46,4 +46,13 @@ internal sealed partial class SettingsSnapshot : ColumnSpecBase
 			}
 		}
 	}
+
+	/// <summary>
+	/// An empty snapshot: an empty source bag and no keys.
+	/// </summary>
+	private void amii()
+	{
+		source = new PropertyBag();
+		keys = new string[0];
+	}
 }

@@ -30,4 +30,37 @@ internal sealed partial class StreamBuffer : ShapeBase, IDisposable
     private int width;
     private int height;
     private bool ownsStream = true;
+    private Stream stream;
+    /// <summary>
+    /// Sets whether disposing the buffer also closes the stream it reads.
+    /// </summary>
+    private void jpf(bool x)
+    {
+        this.ownsStream = x;
+    }
+    /// <summary>
+    /// Keeps the stream and reads the image's pixel size from its header (SkiaSharp); the image
+    /// counts as loaded when a size was found.
+    /// </summary>
+    private void Initialize(Stream c)
+    {
+        this.stream = c;
+        long start = c.CanSeek ? c.Position : 0;
+        SkiaSharp.SKImageInfo info = SkiaSharp.SKBitmap.DecodeBounds(c);
+        if (c.CanSeek)
+            c.Position = start;
+        this.width = info.Width;
+        this.height = info.Height;
+        this.colorSpace = ColorSpace.RGB;
+        this.isLoaded = info.Width > 0 && info.Height > 0;
+    }
+    private void DisposeCore(bool disposing)
+    {
+        if (this.disposed)
+            return;
+        if (disposing && this.ownsStream && this.stream != null)
+            this.stream.Dispose();
+        this.stream = null;
+        this.disposed = true;
+    }
 }

@@ -139,4 +139,28 @@ internal sealed partial class TextLayoutEngine : FontBase
     {
         return Substitute != null ? Substitute.ToThousandths(Substitute.Descent) : -250;
     }
+    /// <summary>
+    /// The text as the font's bytes: each character encoded with the font's encoding, one char per
+    /// byte, as a PDF string holds it.
+    /// </summary>
+    internal string ConfigureLayout(string text, Encoding encoding)
+    {
+        byte[] bytes = encoding.GetBytes(text);
+        char[] chars = new char[bytes.Length];
+        for (int i = 0; i < bytes.Length; i++)
+            chars[i] = (char)bytes[i];
+        return new string(chars);
+    }
+    /// <summary>
+    /// The text for a standard font without its own encoding: one byte per character, characters
+    /// outside Latin-1 replaced.
+    /// </summary>
+    internal static string ConfigureLayout(string text)
+    {
+        char[] chars = text.ToCharArray();
+        for (int i = 0; i < chars.Length; i++)
+            if (chars[i] > '\u00ff')
+                chars[i] = '?';
+        return new string(chars);
+    }
 }
