@@ -19,4 +19,12 @@ internal partial class IndexedChild : SizedTableBase
     {
         return 10u;
     }
+
+    /// <summary>
+    /// Takes the entry's bounds from the rectangle, as integer insets.
+    /// </summary>
+    private void AssignState(Rect4 state)
+    {
+        this.insets = state;
+    }
 }

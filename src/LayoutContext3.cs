@@ -7,7 +7,7 @@
 internal sealed class LayoutContext3
 {
   private readonly PdfExportOptions options;
-  private readonly SourceDocument source;
+  private readonly PdfElementBase source;
   internal PdfDocument2 pageStream;
   internal LocaleVariants renderer;
   internal byte[] imageBytes;
@@ -29,7 +29,7 @@ internal sealed class LayoutContext3
   /// Wrapping and visibility start true and alignment starts centred on both axes; every other flag
   /// starts false and every other reference starts null.
   /// </summary>
-  internal LayoutContext3(SourceDocument document)
+  internal LayoutContext3(PdfElementBase document)
   {
     this.isWrapping = true;
     this.isVisible = true;

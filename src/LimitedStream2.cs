@@ -17,4 +17,19 @@ internal sealed class LimitedStream2 : BitSource
         this.stream = stream;
         this.objectNumber = objectNumber;
     }
+
+    // The object's bytes are those of its stream: every read and append goes to it.
+    internal override BitSource Append(bool value) { stream.Append(value); return this; }
+
+    internal override BitSource Append(int value) { stream.Append(value); return this; }
+
+    internal override int ReadBits(int index) { return stream.ReadBits(index); }
+
+    internal override byte GetByte(int index) { return stream.GetByte(index); }
+
+    internal override byte[] ReadBytes(int offset, int length) { return stream.ReadBytes(offset, length); }
+
+    internal override bool IsInRange(int offset, int length) { return stream.IsInRange(offset, length); }
+
+    internal override long GetLength() { return stream.GetLength(); }
 }

@@ -250,4 +250,12 @@ internal partial struct NodeKey
 	{
 		return new NodeKey(System.Threading.Interlocked.Increment(ref baseId), defaultKind, null, 0);
 	}
+
+	/// <summary>
+	/// Opaque black, the colour a loader's default node is drawn in.
+	/// </summary>
+	internal static NodeKey tfc()
+	{
+		return FromArgb(255, 0, 0, 0);
+	}
 }

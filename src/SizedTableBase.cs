@@ -4,4 +4,18 @@
 internal abstract class SizedTableBase : FontTableBase
 {
 	internal abstract uint GetSize();
+
+	private readonly HuffmanNode owner;
+
+	protected SizedTableBase()
+	{
+	}
+
+	/// <summary>
+	/// A table read from the given file.
+	/// </summary>
+	protected SizedTableBase(HuffmanNode owner)
+	{
+		this.owner = owner;
+	}
 }
