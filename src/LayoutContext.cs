@@ -48,4 +48,16 @@ internal sealed partial class LayoutContext
 			renderOptions = new List<RenderOptions3>();
 		}
 	}
+
+	/// <summary>
+	/// Creates the page, font, viewport, command and state holders the context keeps.
+	/// </summary>
+	private void akie()
+	{
+		pageInfo = new DrawSurface();
+		fontInfo = new CharacterTable();
+		viewport = new CameraModel();
+		command = new RenderCommand();
+		state = new bxh();
+	}
 }

@@ -269,6 +269,8 @@ internal partial struct NodeKey
 
 	/// <summary>
 	/// Opaque black, the colour of the default brush.
+	/// <summary>
+	/// Opaque black, the colour a loader's default node is drawn in.
 	/// </summary>
 	internal static NodeKey tfc()
 	{

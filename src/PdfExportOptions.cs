@@ -137,4 +137,12 @@ internal sealed partial class PdfExportOptions
     {
         return error != null && error.GetType() == errorFactory(string.Empty).GetType();
     }
+
+    /// <summary>
+    /// The CSS class that marks destinations in the converted HTML.
+    /// </summary>
+    internal string aoks()
+    {
+        return destinationClass;
+    }
 }
