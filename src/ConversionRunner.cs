@@ -77,8 +77,9 @@ internal sealed class ConversionRunner
 		client.PageSize(new AssetIndex(size.GetWidth(), size.GetHeight()));
 		client.MarginLeft(options.MarginLeft);
 		client.MarginRight(options.MarginRight);
-		client.MarginTop(options.MarginTop);
-		client.MarginBottom(options.MarginBottom);
+		// sections: the page content keeps clear of a displayed header and footer
+		client.MarginTop(options.MarginTop + (options.DisplayHeader ? this.converter.__nf244e1435b32a0933313497a() is PdfHeader header ? header.Height : 0 : 0));
+		client.MarginBottom(options.MarginBottom + (options.DisplayFooter ? this.converter.__na1b074dc5b58adc2fa76fa72() is PdfFooter footer ? footer.Height : 0 : 0));
 		// The engine's PDF is kept as it is, so the engine is asked for the final page: a viewport
 		// as wide as the page (4/3 px per pt) and the web page width scaled onto it.
 		int pageWidthPx = (int)System.Math.Round(size.GetWidth() * 4.0 / 3.0);
@@ -128,6 +129,9 @@ internal sealed class ConversionRunner
 		// writes out, as the page resources are not copied yet.
 		document.LoadFromStreamBytes(new System.IO.MemoryStream(pdf));
 		document.PassThrough = pdf;
+		// sections: the header and footer drawn on every page that shows them
+		document.DrawHeaderAndFooter(options.DisplayHeader ? this.converter.__nf244e1435b32a0933313497a() as PdfHeader : null,
+			options.DisplayFooter ? this.converter.__na1b074dc5b58adc2fa76fa72() as PdfFooter : null, options.MarginLeft, options.MarginTop, options.MarginBottom);
 		this.converter.__n285dc7fd91b2971c323815c9(document);
 
 		AssetIndex size = this.PageSize();

@@ -65,7 +65,8 @@ internal static class ImageRenderer
 
 	/// <summary>
 	/// Draws the image at its box moved horizontally by x; a box without width or height takes
-	/// the image's size at 96 dpi (keeping its proportions when one side is given).
+	/// the image's size at 96 dpi (keeping its proportions when one side is given). A JPEG image
+	/// is kept as it is (DCT); other formats are decoded.
 	/// </summary>
 	internal static void RenderFromImage(IPdfCanvas canvas, Stream image, float left, float top, float width, float height, float x, int transparency, PdfExportOptions options)
 	{
@@ -75,29 +76,69 @@ internal static class ImageRenderer
 			return;
 		}
 		image.Position = 0;
-		using (SKBitmap bitmap = SKBitmap.Decode(image))
+		MemoryStream copy = new MemoryStream();
+		image.CopyTo(copy);
+		byte[] data = copy.ToArray();
+		PageContent.PageImage jpeg = Jpeg(data);
+		string name;
+		int pixelsWide, pixelsHigh;
+		if (jpeg != null)
 		{
-			if (bitmap == null)
-			{
-				throw new SelectPdf.Universal.PdfDocumentException("The image of the image section cannot be decoded.");
-			}
-			float natural = 72f / 96f;
-			if (width <= 0 && height <= 0)
-			{
-				width = bitmap.Width * natural;
-				height = bitmap.Height * natural;
-			}
-			else if (width <= 0)
-			{
-				width = height * bitmap.Width / bitmap.Height;
-			}
-			else if (height <= 0)
-			{
-				height = width * bitmap.Height / bitmap.Width;
-			}
-			string name = page.AddImage(bitmap);
-			page.AppendContent("q\n" + Opacity(page, transparency) + Numbers(width, 0, 0, height, x + left, page.Size.GetHeight() - top - height) + " cm /" + name + " Do\nQ\n");
+			page.Images.Add(jpeg);
+			name = "Im" + (page.Images.Count - 1);
+			pixelsWide = jpeg.Width;
+			pixelsHigh = jpeg.Height;
 		}
+		else
+		{
+			using (SKBitmap bitmap = SKBitmap.Decode(data))
+			{
+				if (bitmap == null)
+				{
+					throw new SelectPdf.Universal.PdfDocumentException("The image of the image section cannot be decoded.");
+				}
+				name = page.AddImage(bitmap);
+				pixelsWide = bitmap.Width;
+				pixelsHigh = bitmap.Height;
+			}
+		}
+		float natural = 72f / 96f;
+		if (width <= 0 && height <= 0)
+		{
+			width = pixelsWide * natural;
+			height = pixelsHigh * natural;
+		}
+		else if (width <= 0)
+		{
+			width = height * pixelsWide / pixelsHigh;
+		}
+		else if (height <= 0)
+		{
+			height = width * pixelsHigh / pixelsWide;
+		}
+		page.AppendContent("q\n" + Opacity(page, transparency) + Numbers(width, 0, 0, height, x + left, page.Size.GetHeight() - top - height) + " cm /" + name + " Do\nQ\n");
+	}
+
+	/// <summary>
+	/// A JPEG image as it is, with the size and components of its frame header (SOF0-SOF15 but
+	/// DHT, JPG and DAC); null for data that is not a JPEG, or a JPEG without a frame header.
+	/// </summary>
+	private static PageContent.PageImage Jpeg(byte[] data)
+	{
+		if (data.Length < 4 || data[0] != 0xFF || data[1] != 0xD8)
+		{
+			return null;
+		}
+		for (int i = 2; i + 9 < data.Length && data[i] == 0xFF;)
+		{
+			int marker = data[i + 1];
+			if (marker >= 0xC0 && marker <= 0xCF && marker != 0xC4 && marker != 0xC8 && marker != 0xCC)
+			{
+				return new PageContent.PageImage { Height = data[i + 5] << 8 | data[i + 6], Width = data[i + 7] << 8 | data[i + 8], Components = data[i + 9], Dct = data };
+			}
+			i += 2 + (data[i + 2] << 8 | data[i + 3]);
+		}
+		return null;
 	}
 
 	private static PageContent PageOf(IPdfCanvas canvas)

@@ -599,11 +599,12 @@ internal sealed class LocaleVariants
 		for (int i = 0; i < pages.Count; i++)
 		{
 			PageContent page = pages[i];
-			string resources = page.Source == null ? WriteResources(writer, output, page) : WriteImported(writer, output, page.Source, page.Resources, imported, pageObjects[i]);
+			byte[] content = page.Content.ToArray();
+			string resources = page.Source == null ? WriteResources(writer, output, page) : drawnFrom.ContainsKey(page) ? WriteDrawnOnImported(writer, output, page, imported, pageObjects[i], ref content) : WriteImported(writer, output, page.Source, page.Resources, imported, pageObjects[i]);
 			writer.WriteObject(output, pageObjects[i], "<< /Type /Page /Parent " + tree + " 0 R /MediaBox [0 0 "
 				+ WriterState.Number(page.Size.GetWidth()) + " " + WriterState.Number(page.Size.GetHeight())
 				+ "] /Rotate " + page.GetRotation() + " /Resources " + resources + " /Contents " + contentObjects[i] + " 0 R >>");
-			writer.WriteStreamObject(output, contentObjects[i], "", page.Content.ToArray(), Compression);
+			writer.WriteStreamObject(output, contentObjects[i], "", content, Compression);
 		}
 		writer.WriteXrefAndTrailer(output, catalog, info, settings.GetXRefKind(), Compression);
 	}
@@ -655,6 +656,13 @@ internal sealed class LocaleVariants
 				int maskNumber = writer.ReserveObject();
 				writer.WriteStreamObject(output, maskNumber, "/Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height + " /ColorSpace /DeviceGray /BitsPerComponent 8", image.Alpha, Compression);
 				mask = " /SMask " + maskNumber + " 0 R";
+			}
+			if (image.Dct != null)
+			{
+				// CMYK JPEGs (as Adobe applications write them) store inverted components.
+				writer.WriteStreamObject(output, number, "/Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height + " /ColorSpace "
+					+ (image.Components == 1 ? "/DeviceGray" : image.Components == 4 ? "/DeviceCMYK /Decode [1 0 1 0 1 0 1 0]" : "/DeviceRGB") + " /BitsPerComponent 8 /Filter /DCTDecode", image.Dct, PdfCompressionCode.NoCompression);
+				continue;
 			}
 			writer.WriteStreamObject(output, number, "/Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height + " /ColorSpace /DeviceRGB /BitsPerComponent 8" + mask, image.Rgb, Compression);
 		}
@@ -960,6 +968,89 @@ internal sealed class LocaleVariants
 			writer.WriteStreamObject(output, numbers[original], dictionary.Substring(2, dictionary.Length - 4).Trim(), data, PdfCompressionCode.NoCompression);
 		}
 		return text;
+	}
+
+	// ---- Headers and footers drawn on the pages (sections) ----
+
+	/// <summary>
+	/// For the pages read from a PDF that sections were drawn on: where the drawn content starts
+	/// in the page's content (what comes before it is the page's own content).
+	/// </summary>
+	private readonly Dictionary<PageContent, int> drawnFrom = new Dictionary<PageContent, int>();
+
+	/// <summary>
+	/// Draws the header at the top of each page that shows it (at <paramref name="left"/>,
+	/// <paramref name="top"/>) and the footer at the bottom (its height above the
+	/// <paramref name="bottom"/> margin). A page shows them by their first, odd and even page flags
+	/// (the first page by its own flag alone) and its own display flags. When anything is drawn the
+	/// document is written from its pages, no longer passed through.
+	/// </summary>
+	internal void DrawHeaderAndFooter(SelectPdf.Universal.PdfHeader header, SelectPdf.Universal.PdfFooter footer, float left, float top, float bottom)
+	{
+		for (int i = 0; i < pages.Count; i++)
+		{
+			PageContent page = pages[i];
+			bool odd = i % 2 == 0;
+			if (header != null && header.elements.Count > 0 && page._displayHeader && (i == 0 ? header.DisplayOnFirstPage : odd ? header.DisplayOnOddPages : header.DisplayOnEvenPages))
+			{
+				DrawSections(page, header, left, top);
+			}
+			if (footer != null && footer.elements.Count > 0 && page._displayFooter && (i == 0 ? footer.DisplayOnFirstPage : odd ? footer.DisplayOnOddPages : footer.DisplayOnEvenPages))
+			{
+				DrawSections(page, footer, left, page.Size.GetHeight() - bottom - footer.Height);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Draws the sections at (x, y) from the page's top-left corner: the content is moved down by y
+	/// (image sections place themselves from the page's top), the sections drawn at x. A page read
+	/// from a PDF keeps where its own content ends.
+	/// </summary>
+	private void DrawSections(PageContent page, ISectionContainer sections, float x, float y)
+	{
+		if (page.Source != null && !drawnFrom.ContainsKey(page))
+		{
+			drawnFrom[page] = (int)page.Content.Length;
+		}
+		PassThrough = null;
+		page.AppendContent("q 1 0 0 1 0 " + WriterState.Number(-y) + " cm\n");
+		// The last argument is not a measuring pass: the sections draw.
+		sections.Draw((IPdfCanvas)page.GetPage(), x, 0, page._pageIndex, pages.Count, false);
+		page.AppendContent("Q\n");
+	}
+
+	/// <summary>
+	/// Writes what was drawn on a page read from a PDF as a form XObject with the drawn fonts,
+	/// images and states as its resources, sets the page's content to its own content (in a saved
+	/// graphics state) followed by that form, and gives the page's resource dictionary: its own
+	/// with the form added to its /XObject entries under a name none of them has.
+	/// </summary>
+	private string WriteDrawnOnImported(WriterState writer, Stream output, PageContent page, Dictionary<XrefTableReader, Dictionary<long, int>> imported, int pageNumber, ref byte[] content)
+	{
+		int split = drawnFrom[page];
+		Dictionary<string, object> resources = new Dictionary<string, object>(page.Source.Resolve(page.Resources) as Dictionary<string, object> ?? new Dictionary<string, object>());
+		Dictionary<string, object> forms = page.Source.Get(resources, "XObject") as Dictionary<string, object> ?? new Dictionary<string, object>();
+		resources.Remove("XObject");
+		string name = "Sections";
+		for (int n = 1; forms.ContainsKey(name); n++)
+		{
+			name = "Sections" + n;
+		}
+		int form = writer.ReserveObject();
+		byte[] drawn = new byte[content.Length - split];
+		Array.Copy(content, split, drawn, 0, drawn.Length);
+		writer.WriteStreamObject(output, form, "/Type /XObject /Subtype /Form /BBox [0 0 " + WriterState.Number(page.Size.GetWidth()) + " "
+			+ WriterState.Number(page.Size.GetHeight()) + "] /Resources " + WriteResources(writer, output, page), drawn, Compression);
+		MemoryStream joined = new MemoryStream();
+		joined.Write(Encoding.ASCII.GetBytes("q\n"), 0, 2);
+		joined.Write(content, 0, split);
+		byte[] tail = Encoding.ASCII.GetBytes("\nQ\n/" + name + " Do\n");
+		joined.Write(tail, 0, tail.Length);
+		content = joined.ToArray();
+		string own = WriteImported(writer, output, page.Source, resources, imported, pageNumber);
+		string named = WriteImported(writer, output, page.Source, forms, imported, pageNumber);
+		return own.Substring(0, own.Length - 2) + "/XObject " + named.Substring(0, named.Length - 2) + "/" + name + " " + form + " 0 R >> >>";
 	}
 
 	// ---- Outline (bookmarks): the items kept by AddOutlineItem and the writer of /Outlines ----

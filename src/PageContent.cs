@@ -219,5 +219,13 @@ internal sealed class PageContent : ContentBase
 		internal byte[] Rgb;
 
 		internal byte[] Alpha;
+
+		/// <summary>
+		/// A JPEG image kept as it is (written with /DCTDecode) and its number of colour
+		/// components (1 gray, 3 RGB, 4 CMYK); Rgb and Alpha are then null.
+		/// </summary>
+		internal byte[] Dct;
+
+		internal int Components;
 	}
 }
