@@ -48,8 +48,15 @@ internal sealed class FontHandle
 		return new FontHandle(new LabelBlock((daq)family, size, FontStyleFlags.Regular), options);
 	}
 
+	/// <summary>
+	/// A TrueType font from the file; a missing file is a font error.
+	/// </summary>
 	internal static FontHandle CreateFromFile(string path, float size, DefaultValues options)
 	{
+		if (!File.Exists(path))
+		{
+			throw new FontException("Font file not found: " + path);
+		}
 		using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
 		{
 			return CreateFromStream(stream, size, options);

@@ -32,6 +32,7 @@ public class FontTests
 		Assert.Equal("DejaVu Sans", font.FontFamily);
 		Assert.True(font.GetTextSize("Hello").Width > font.GetTextSize("Hi").Width);
 		Assert.Throws<FontException>(() => PdfFont.CreateFromBytes(new byte[64], 10));
+		Assert.Throws<FontException>(() => PdfFont.CreateFromFile("/no/such/font.ttf", 10));
 	}
 
 	[Fact]

@@ -1,0 +1,97 @@
+/*
+ * Tests of headers and footers on converted pages through the public converter and the stand-in
+ * engine: text and image sections on every page with the page number and total, the display flags
+ * and numbering settings, and the colour a text section is drawn in. The saved PDF is read from
+ * its inflated content streams (each page's header and footer are drawn in one form XObject).
+ */
+using System.IO.Compression;
+using System.Text;
+using System.Text.RegularExpressions;
+using SelectPdf.Universal;
+using SkiaSharp;
+using Xunit;
+
+public class SectionTests
+{
+	private const string ThreePages = "<p style='page-break-after:always'>one</p><p style='page-break-after:always'>two</p><p>three</p>";
+
+	private static HtmlToPdf Converter()
+	{
+		HtmlToPdf converter = new HtmlToPdf();
+		converter.Options.ChromiumEnginePath = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../stubs"));
+		converter.Options.DisplayHeader = true;
+		converter.Options.DisplayFooter = true;
+		return converter;
+	}
+
+	/// <summary>
+	/// The inflated streams of the PDF that show text (hold a BT operator).
+	/// </summary>
+	private static List<string> TextStreams(byte[] pdf)
+	{
+		string raw = Encoding.Latin1.GetString(pdf);
+		List<string> streams = new List<string>();
+		foreach (Match m in Regex.Matches(raw, @"/FlateDecode[^>]*>>\s*stream\r?\n"))
+		{
+			int start = m.Index + m.Length;
+			MemoryStream output = new MemoryStream();
+			try
+			{
+				new ZLibStream(new MemoryStream(pdf, start, raw.IndexOf("endstream", start, StringComparison.Ordinal) - start), CompressionMode.Decompress).CopyTo(output);
+			}
+			catch (InvalidDataException)
+			{
+			}
+			string text = Encoding.Latin1.GetString(output.ToArray());
+			if (text.Contains("BT"))
+			{
+				streams.Add(text);
+			}
+		}
+		return streams;
+	}
+
+	[Fact]
+	public void HeaderAndFooterAreDrawnOnEveryPage()
+	{
+		MemoryStream jpeg = new MemoryStream();
+		using (SKBitmap bitmap = new SKBitmap(40, 20))
+		{
+			bitmap.Erase(SKColors.Red);
+			bitmap.Encode(jpeg, SKEncodedImageFormat.Jpeg, 90);
+		}
+		jpeg.Position = 0;
+		HtmlToPdf converter = Converter();
+		converter.Header.Add(new PdfTextSection(0, 10, 300, 20, "Report header", PdfFont.CreateStandardFont(PdfStandardFont.Helvetica, 12), new PdfColor(0, 0, 0)));
+		converter.Header.Add(new PdfImageSection(400, 5, 40, 20, jpeg));
+		converter.Footer.Add(new PdfTextSection(0, 5, 500, 20, "Page {page_number} of {total_pages}", PdfFont.CreateFromFile("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", 10), new PdfColor(0f, 1f, 1f, 0f)));
+		byte[] pdf = converter.ConvertHtmlString(ThreePages).Save();
+
+		List<string> sections = TextStreams(pdf).FindAll(s => s.Contains("(Report header) Tj"));
+		Assert.Equal(3, sections.Count);
+		for (int i = 0; i < 3; i++)
+		{
+			Assert.Contains("(Page " + (i + 1) + " of 3) Tj", sections[i]);
+			Assert.Contains("/Im0 Do", sections[i]);
+			// The CMYK colour 0, 1, 1, 0 is drawn as red.
+			Assert.Contains("1 0 0 rg", sections[i]);
+		}
+		Assert.Contains("/DCTDecode", Encoding.Latin1.GetString(pdf));
+	}
+
+	[Fact]
+	public void DisplayFlagsAndNumberingAreHonoured()
+	{
+		HtmlToPdf converter = Converter();
+		converter.Header.DisplayOnFirstPage = false;
+		converter.Header.DisplayOnEvenPages = false;
+		converter.Header.Add(new PdfTextSection(0, 0, 300, 20, "Head", PdfFont.CreateStandardFont(PdfStandardFont.Courier, 10), null));
+		converter.Footer.FirstPageNumber = 5;
+		converter.Footer.TotalPagesOffset = 10;
+		converter.Footer.Add(new PdfTextSection(0, 0, 300, 20, "{page_number}/{total_pages}", PdfFont.CreateStandardFont(PdfStandardFont.Courier, 10), null));
+		List<string> streams = TextStreams(converter.ConvertHtmlString(ThreePages).Save()).FindAll(s => s.Contains("/13) Tj"));
+
+		Assert.Equal(new[] { "(5/13) Tj", "(6/13) Tj", "(7/13) Tj" }, streams.ConvertAll(s => Regex.Match(s, @"\(\d+/13\) Tj").Value));
+		Assert.Equal(new[] { false, false, true }, streams.ConvertAll(s => s.Contains("(Head) Tj")));
+	}
+}
