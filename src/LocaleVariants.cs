@@ -600,7 +600,7 @@ internal sealed class LocaleVariants
 		{
 			PageContent page = pages[i];
 			byte[] content = page.Content.ToArray();
-			string resources = page.Source == null ? WriteResources(writer, output, page) : drawnFrom.ContainsKey(page) ? WriteDrawnOnImported(writer, output, page, imported, pageObjects[i], ref content) : WriteImported(writer, output, page.Source, page.Resources, imported, pageObjects[i]);
+			string resources = page.Source == null ? WriteResources(writer, output, page, imported) : drawnFrom.ContainsKey(page) ? WriteDrawnOnImported(writer, output, page, imported, pageObjects[i], ref content) : WriteImported(writer, output, page.Source, page.Resources, imported, pageObjects[i]);
 			writer.WriteObject(output, pageObjects[i], "<< /Type /Page /Parent " + tree + " 0 R /MediaBox [0 0 "
 				+ WriterState.Number(page.Size.GetWidth()) + " " + WriterState.Number(page.Size.GetHeight())
 				+ "] /Rotate " + page.GetRotation() + " /Resources " + resources + " /Contents " + contentObjects[i] + " 0 R >>");
@@ -610,11 +610,13 @@ internal sealed class LocaleVariants
 	}
 
 	/// <summary>
-	/// Writes the fonts and images a generated page's content names and gives its resource
+	/// Writes the fonts, images and forms a generated page's content names and gives its resource
 	/// dictionary: standard fonts as Type1 with WinAnsi encoding, other fonts as TrueType with
-	/// their widths, descriptor and (when they have one) embedded program.
+	/// their widths, descriptor and (when they have one) embedded program; JPEG images as they are
+	/// (DCT), others as RGB with a soft mask; forms (pages read from other PDFs) with their own
+	/// resources, copied once per source document.
 	/// </summary>
-	private string WriteResources(WriterState writer, Stream output, PageContent page)
+	private string WriteResources(WriterState writer, Stream output, PageContent page, Dictionary<XrefTableReader, Dictionary<long, int>> imported)
 	{
 		StringBuilder fonts = new StringBuilder(), images = new StringBuilder(), states = new StringBuilder();
 		for (int i = 0; i < page.Fonts.Count; i++)
@@ -665,6 +667,15 @@ internal sealed class LocaleVariants
 				continue;
 			}
 			writer.WriteStreamObject(output, number, "/Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height + " /ColorSpace /DeviceRGB /BitsPerComponent 8" + mask, image.Rgb, Compression);
+		}
+		for (int i = 0; i < page.Forms.Count; i++)
+		{
+			PageContent form = page.Forms[i];
+			int number = writer.ReserveObject();
+			images.Append(" /Fm").Append(i).Append(' ').Append(number).Append(" 0 R");
+			string own = form.Source == null ? "<< >>" : WriteImported(writer, output, form.Source, form.Resources, imported, number);
+			writer.WriteStreamObject(output, number, "/Type /XObject /Subtype /Form /BBox [0 0 " + WriterState.Number(form.Size.GetWidth()) + " " + WriterState.Number(form.Size.GetHeight())
+				+ "] /Resources " + own, form.Content.ToArray(), Compression);
 		}
 		for (int i = 0; i < page.Opacities.Count; i++)
 		{
@@ -1041,7 +1052,7 @@ internal sealed class LocaleVariants
 		byte[] drawn = new byte[content.Length - split];
 		Array.Copy(content, split, drawn, 0, drawn.Length);
 		writer.WriteStreamObject(output, form, "/Type /XObject /Subtype /Form /BBox [0 0 " + WriterState.Number(page.Size.GetWidth()) + " "
-			+ WriterState.Number(page.Size.GetHeight()) + "] /Resources " + WriteResources(writer, output, page), drawn, Compression);
+			+ WriterState.Number(page.Size.GetHeight()) + "] /Resources " + WriteResources(writer, output, page, imported), drawn, Compression);
 		MemoryStream joined = new MemoryStream();
 		joined.Write(Encoding.ASCII.GetBytes("q\n"), 0, 2);
 		joined.Write(content, 0, split);

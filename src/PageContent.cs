@@ -154,6 +154,12 @@ internal sealed class PageContent : ContentBase
 
 	internal readonly List<float> Opacities = new List<float>();
 
+	/// <summary>
+	/// The pages read from other PDFs that the page's content shows as form XObjects (Fm0, ...):
+	/// HTML sections converted by the engine.
+	/// </summary>
+	internal readonly List<PageContent> Forms = new List<PageContent>();
+
 	internal void AppendContent(string operators)
 	{
 		byte[] data = Encoding.ASCII.GetBytes(operators);

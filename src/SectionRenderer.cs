@@ -1,10 +1,14 @@
 /*
  * Renderer of one HTML section of a header or footer (PdfHtmlSection.GetOrCreateRenderer). It
- * hands no render items ahead of drawing (wdo()); drawing (wdo(canvas, ...)) is where the
- * section's HTML would be converted by the engine and placed: that needs the engine's page
- * content with its resources, which the library cannot import yet.
+ * hands no render items ahead of drawing (wdo()). Drawing (wdo(canvas, ...)) converts the
+ * section's URL or HTML with the engine once (the section's options: engine path, temporary
+ * folder, web page width, media type, scripts, background, delays, cookies, headers, CSS), reads
+ * the first page of the engine's PDF and places it as a form XObject at the section's position
+ * on the page: as wide as the section (the page's width right of it when no width is set) and as
+ * high as the section (down to the page's bottom when no height is set).
  */
 using System.Collections.Generic;
+using System.IO;
 using SelectPdf.Universal;
 
 internal sealed class SectionRenderer
@@ -12,6 +16,11 @@ internal sealed class SectionRenderer
 	private readonly PdfHtmlSection section;
 
 	private readonly List<IRenderItem> items = new List<IRenderItem>();
+
+	/// <summary>
+	/// The converted section (a page read from the engine's PDF), by the size it was made for.
+	/// </summary>
+	private PageContent form;
 
 	internal SectionRenderer(PdfHtmlSection section)
 	{
@@ -25,6 +34,75 @@ internal sealed class SectionRenderer
 
 	internal void wdo(IPdfCanvas canvas, float x, float y, int first, int second, bool flag)
 	{
-		throw new System.NotSupportedException("HTML sections in headers and footers cannot be drawn yet: the engine's page content cannot be imported with its resources.");
+		ViewHost view = canvas as ViewHost;
+		PageContent page = view == null ? null : view.Page;
+		if (page == null)
+		{
+			return;
+		}
+		float left = x + section.X, top = y + section.Y;
+		float width = section.Width > 0 ? section.Width : page.Size.GetWidth() - left;
+		float height = section.Height > 0 ? section.Height : page.Size.GetHeight() - top;
+		if (form == null || form.Size.GetWidth() != width || form.Size.GetHeight() != height)
+		{
+			form = Convert(width, height);
+		}
+		page.Forms.Add(form);
+		page.AppendContent("q 1 0 0 1 " + WriterState.Number(left) + " " + WriterState.Number(page.Size.GetHeight() - top - height) + " cm /Fm" + (page.Forms.Count - 1) + " Do Q\n");
+	}
+
+	/// <summary>
+	/// Has the engine render the section on a page of the given size (in points, no margins) and
+	/// gives the first page of its PDF sized to the area.
+	/// </summary>
+	private PageContent Convert(float width, float height)
+	{
+		ApiClient client = new ApiClient();
+		if (!string.IsNullOrEmpty(section.ChromiumEnginePath))
+		{
+			client.InstallPath(section.ChromiumEnginePath);
+		}
+		client.WorkingDirectory(section.ChromiumEngineTemporaryFilesPath);
+		client.PageSize(new AssetIndex(width, height));
+		client.MarginLeft(0);
+		client.MarginRight(0);
+		client.MarginTop(0);
+		client.MarginBottom(0);
+		int widthPx = (int)System.Math.Round(width * 4.0 / 3.0);
+		client.ViewportWidth(widthPx);
+		client.ScalePercent((int)System.Math.Round(100.0 * widthPx / (section.WebPageWidth > 0 ? section.WebPageWidth : widthPx)));
+		client.ViewportHeight(section.WebPageHeight);
+		client.MediaType(section.CssMediaType == HtmlToPdfCssMediaType.Print ? aun.Print : aun.Screen);
+		client.JavaScriptEnabled(section.JavaScriptEnabled);
+		client.TransparentBackground(!section.DrawBackground);
+		client.RenderDelay(section.ConversionDelay * 1000);
+		client.ScriptTimeout(section.MaxPageLoadTime * 1000);
+		client.RestrictFileAccess(section.DenyLocalFileAccess);
+		client.Cookies(ToDictionary(section.HttpCookies));
+		client.HttpHeaders(ToDictionary(section.HttpHeaders));
+		client.CustomCss(section.CustomCSS);
+		client.CustomScript(section.PostLoadingScript);
+		ben stats;
+		string log;
+		byte[] pdf = string.IsNullOrEmpty(section.Url) ? client.ConvertHtml(section.HtmlString, section.BaseUrl, out stats, out log) : client.ConvertUrl(section.Url, out stats, out log);
+		((IPdfPositionedElement)section).__nd1b6a1b9757e350458e12675(log);
+		LocaleVariants document = new LocaleVariants(null, DefaultValues.Standard);
+		document.LoadFromStreamBytes(new MemoryStream(pdf));
+		PageContent converted = document.GetPage(0);
+		converted.Size = new AssetIndex(width, height);
+		return converted;
+	}
+
+	private static Dictionary<string, string> ToDictionary(System.Collections.Specialized.NameValueCollection values)
+	{
+		Dictionary<string, string> result = new Dictionary<string, string>();
+		foreach (string name in values == null ? new string[0] : values.AllKeys)
+		{
+			if (name != null)
+			{
+				result[name] = values[name];
+			}
+		}
+		return result;
 	}
 }

@@ -1,7 +1,8 @@
 /*
  * Tests of headers and footers on converted pages through the public converter and the stand-in
  * engine: text and image sections on every page with the page number and total, the display flags
- * and numbering settings, and the colour a text section is drawn in. The saved PDF is read from
+ * and numbering settings, the colour a text section is drawn in, and an HTML section converted by
+ * the engine into the footer. The saved PDF is read from
  * its inflated content streams (each page's header and footer are drawn in one form XObject).
  */
 using System.IO.Compression;
@@ -93,5 +94,19 @@ public class SectionTests
 
 		Assert.Equal(new[] { "(5/13) Tj", "(6/13) Tj", "(7/13) Tj" }, streams.ConvertAll(s => Regex.Match(s, @"\(\d+/13\) Tj").Value));
 		Assert.Equal(new[] { false, false, true }, streams.ConvertAll(s => s.Contains("(Head) Tj")));
+	}
+
+	[Fact]
+	public void HtmlSectionIsConvertedIntoTheFooterOfEachPage()
+	{
+		HtmlToPdf converter = Converter();
+		PdfHtmlSection section = new PdfHtmlSection(0, 0, 300, "<b>Footer markup</b>", null);
+		section.Height = 30;
+		section.WebPageWidth = 400;
+		section.ChromiumEnginePath = converter.Options.ChromiumEnginePath;
+		converter.Footer.Add(section);
+		string text = Tests.PdfText.Extract(converter.ConvertHtmlString(ThreePages).Save());
+
+		Assert.Equal(3, Regex.Matches(text, "Footer markup").Count);
 	}
 }
