@@ -227,7 +227,7 @@ internal sealed class LocaleVariants
 	/// </summary>
 	internal void DetectSignatures()
 	{
-		PropertyBag root = outputDocument == null ? null : outputDocument.GetRoot();
+		PropertyBag root = outputDocument == null ? importedCatalog : outputDocument.GetRoot();
 		PropertyBag form = root == null ? null : PdfReader.Resolve(root.Get("AcroForm")) as PropertyBag;
 		NumericValue flags = form == null ? null : PdfReader.Resolve(form.Get("SigFlags")) as NumericValue;
 		hasSignatures = flags != null && (flags.ToInt32() & 1) != 0;
@@ -244,7 +244,7 @@ internal sealed class LocaleVariants
 	/// </summary>
 	internal void LoadStructureTree()
 	{
-		_pdfStructures.Load(outputDocument != null ? outputDocument.GetRoot() : contentDocument != null ? contentDocument.GetRoot() : null);
+		_pdfStructures.Load(outputDocument != null ? outputDocument.GetRoot() : importedCatalog != null ? importedCatalog : contentDocument != null ? contentDocument.GetRoot() : null);
 	}
 
 	/// <summary>
@@ -301,7 +301,7 @@ internal sealed class LocaleVariants
 
 	/// <summary>
 	/// The engine's PDF of an HTML conversion, written out unchanged; its pages are loaded as
-	/// well, for their count and sizes, but their resources are not copied yet.
+	/// well (size, content, resources), and they are written instead once pages are appended.
 	/// </summary>
 	internal byte[] PassThrough;
 
@@ -449,14 +449,18 @@ internal sealed class LocaleVariants
 	}
 
 	/// <summary>
-	/// Places an existing page at <paramref name="index"/> (the end for -1) and binds it to this
-	/// document.
+	/// Places an existing page at <paramref name="index"/> (the end for -1 or past it) and binds it to this
+	/// document; a page that is in a document already (this one or another) is moved, not copied.
 	/// </summary>
 	internal void InsertPage(int index, PageContent page)
 	{
 		ThrowIfClosed();
+		if (page._pdfDocument != null && page._pdfDocument.pages.Contains(page))
+		{
+			page._pdfDocument.RemovePage(page);
+		}
 		page._pdfDocument = this;
-		pages.Insert(index < 0 ? pages.Count : index, page);
+		pages.Insert(index < 0 || index > pages.Count ? pages.Count : index, page);
 		for (int i = 0; i < pages.Count; i++)
 		{
 			pages[i]._pageIndex = i;
@@ -491,6 +495,8 @@ internal sealed class LocaleVariants
 		}
 		ThrowIfClosed();
 		other.ThrowIfClosed();
+		// A converted document is no longer written out unchanged: its loaded pages are.
+		PassThrough = null;
 		foreach (PageContent source in other.pages.ToArray())
 		{
 			PageContent page = new PageContent(this, source.Size, null);
@@ -501,8 +507,12 @@ internal sealed class LocaleVariants
 			source.Content.WriteTo(page.Content);
 			page.Source = source.Source;
 			page.Resources = source.Resources;
+			page.SourceNumber = source.SourceNumber;
+			page.Annots = source.Annots;
 			InsertPage(-1, page);
 		}
+		importedForms.AddRange(other.importedForms);
+		ReadImportedCatalog(null, other.outputDocument != null ? other.outputDocument.GetRoot() : other.importedCatalog);
 	}
 
 	/// <summary>
@@ -578,11 +588,15 @@ internal sealed class LocaleVariants
 			contentObjects[i] = writer.ReserveObject();
 		}
 
+		drawnImports = null;
 		writer.WriteHeader(output, settings.mmm());
 		writer.WriteEncryption(output, security);
+		Dictionary<XrefTableReader, Dictionary<long, int>> imported = new Dictionary<XrefTableReader, Dictionary<long, int>>();
+		MapImportedPages(imported, pageObjects);
+		string forms = WriteForms(writer, output, imported, catalog);
 		string lang = string.IsNullOrEmpty(subject) ? "" : " /Lang " + writer.String(catalog, subject);
 		string viewer = viewerPreferences == null ? "" : viewerPreferences.ToCatalogEntries();
-		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + viewer + WriteAssociatedFiles(writer, output, catalog) + WriteMetadata(writer, output) + WriteOutlines(writer, output, pageObjects) + " >>");
+		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + viewer + WriteAssociatedFiles(writer, output, catalog) + WriteMetadata(writer, output) + WriteOutlines(writer, output, pageObjects) + forms + " >>");
 
 		StringBuilder kids = new StringBuilder();
 		foreach (int number in pageObjects)
@@ -593,9 +607,8 @@ internal sealed class LocaleVariants
 		ServiceHandle data = GetInformation();
 		writer.WriteObject(output, info, "<<" + InfoEntry(writer, info, "Title", data.GetTitle()) + InfoEntry(writer, info, "Author", data.GetAuthor())
 			+ InfoEntry(writer, info, "Subject", data.GetSubject()) + InfoEntry(writer, info, "Keywords", data.GetKeywords()) + InfoEntry(writer, info, "Producer", data.GetProducer())
-			+ InfoEntry(writer, info, "CreationDate", DateString(data.GetCreationDate())) + " >>");
+			+ InfoEntry(writer, info, "CreationDate", data.GetCreationDate() == DateTime.MinValue ? null : DateString(data.GetCreationDate())) + " >>");
 
-		Dictionary<XrefTableReader, Dictionary<long, int>> imported = new Dictionary<XrefTableReader, Dictionary<long, int>>();
 		for (int i = 0; i < pages.Count; i++)
 		{
 			PageContent page = pages[i];
@@ -603,7 +616,7 @@ internal sealed class LocaleVariants
 			string resources = page.Source == null ? WriteResources(writer, output, page, imported) : drawnFrom.ContainsKey(page) ? WriteDrawnOnImported(writer, output, page, imported, pageObjects[i], ref content) : WriteImported(writer, output, page.Source, page.Resources, imported, pageObjects[i]);
 			writer.WriteObject(output, pageObjects[i], "<< /Type /Page /Parent " + tree + " 0 R /MediaBox [0 0 "
 				+ WriterState.Number(page.Size.GetWidth()) + " " + WriterState.Number(page.Size.GetHeight())
-				+ "] /Rotate " + page.GetRotation() + " /Resources " + resources + " /Contents " + contentObjects[i] + " 0 R >>");
+				+ "] /Rotate " + page.GetRotation() + " /Resources " + resources + WriteAnnotations(writer, output, page, imported, pageObjects[i]) + " /Contents " + contentObjects[i] + " 0 R >>");
 			writer.WriteStreamObject(output, contentObjects[i], "", content, Compression);
 		}
 		writer.WriteXrefAndTrailer(output, catalog, info, settings.GetXRefKind(), Compression);
@@ -652,6 +665,16 @@ internal sealed class LocaleVariants
 			PageContent.PageImage image = page.Images[i];
 			int number = writer.ReserveObject();
 			images.Append(" /Im").Append(i).Append(' ').Append(number).Append(" 0 R");
+			if (image.Dct != null)
+			{
+				// A JPEG image section is written as it is; CMYK JPEGs (as Adobe applications write
+				// them) store inverted components.
+				writer.WriteStreamObject(output, number, "/Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height + " /ColorSpace "
+					+ (image.Components == 1 ? "/DeviceGray" : image.Components == 4 ? "/DeviceCMYK /Decode [1 0 1 0 1 0 1 0]" : "/DeviceRGB") + " /BitsPerComponent 8 /Filter /DCTDecode", image.Dct, PdfCompressionCode.NoCompression);
+				continue;
+			}
+			byte[] jpeg;
+			image = CompressedImage(page, i, out jpeg);
 			string mask = "";
 			if (image.Alpha != null)
 			{
@@ -659,14 +682,8 @@ internal sealed class LocaleVariants
 				writer.WriteStreamObject(output, maskNumber, "/Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height + " /ColorSpace /DeviceGray /BitsPerComponent 8", image.Alpha, Compression);
 				mask = " /SMask " + maskNumber + " 0 R";
 			}
-			if (image.Dct != null)
-			{
-				// CMYK JPEGs (as Adobe applications write them) store inverted components.
-				writer.WriteStreamObject(output, number, "/Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height + " /ColorSpace "
-					+ (image.Components == 1 ? "/DeviceGray" : image.Components == 4 ? "/DeviceCMYK /Decode [1 0 1 0 1 0 1 0]" : "/DeviceRGB") + " /BitsPerComponent 8 /Filter /DCTDecode", image.Dct, PdfCompressionCode.NoCompression);
-				continue;
-			}
-			writer.WriteStreamObject(output, number, "/Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height + " /ColorSpace /DeviceRGB /BitsPerComponent 8" + mask, image.Rgb, Compression);
+			writer.WriteStreamObject(output, number, "/Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height + " /ColorSpace /DeviceRGB /BitsPerComponent 8" + mask
+				+ (jpeg == null ? "" : " /Filter /DCTDecode"), jpeg ?? image.Rgb, jpeg == null ? Compression : PdfCompressionCode.NoCompression);
 		}
 		for (int i = 0; i < page.Forms.Count; i++)
 		{
@@ -864,10 +881,12 @@ internal sealed class LocaleVariants
 		XrefTableReader reader = OpenReader(stream);
 		List<PageContent> loaded = new List<PageContent>();
 		AddPages(reader, PageTree(reader), null, null, null, loaded, new HashSet<Dictionary<string, object>>());
+		PassThrough = null;
 		foreach (PageContent page in loaded)
 		{
 			InsertPage(-1, page);
 		}
+		ReadImportedCatalog(reader, ImportedCatalog.Read(reader));
 	}
 
 	private static XrefTableReader OpenReader(Stream stream)
@@ -893,7 +912,7 @@ internal sealed class LocaleVariants
 		return tree;
 	}
 
-	private void AddPages(XrefTableReader reader, Dictionary<string, object> node, List<object> mediaBox, object rotate, object resources, List<PageContent> loaded, HashSet<Dictionary<string, object>> seen)
+	private void AddPages(XrefTableReader reader, Dictionary<string, object> node, List<object> mediaBox, object rotate, object resources, List<PageContent> loaded, HashSet<Dictionary<string, object>> seen, long number = 0)
 	{
 		if (node == null || !seen.Add(node))
 		{
@@ -907,7 +926,7 @@ internal sealed class LocaleVariants
 		{
 			foreach (object kid in kids)
 			{
-				AddPages(reader, reader.Resolve(kid) as Dictionary<string, object>, mediaBox, rotate, resources, loaded, seen);
+				AddPages(reader, reader.Resolve(kid) as Dictionary<string, object>, mediaBox, rotate, resources, loaded, seen, kid is TreeNode2 ? ((TreeNode2)kid).ObjectNumber : 0);
 			}
 			return;
 		}
@@ -921,6 +940,7 @@ internal sealed class LocaleVariants
 		reader.Load(resources);
 		page.Source = resources == null ? null : reader;
 		page.Resources = resources;
+		ReadImportedPage(reader, node, page, number);
 		if (box[0] != 0f || box[1] != 0f)
 		{
 			byte[] shift = Encoding.ASCII.GetBytes("1 0 0 1 " + WriterState.Number(-box[0]) + " " + WriterState.Number(-box[1]) + " cm\n");
@@ -944,7 +964,7 @@ internal sealed class LocaleVariants
 	/// objects, stream data as they were read, and gives the resource dictionary with the new
 	/// numbers (its strings encrypted for the page object <paramref name="page"/> when the document is).
 	/// </summary>
-	private static string WriteImported(WriterState writer, Stream output, XrefTableReader source, object resources, Dictionary<XrefTableReader, Dictionary<long, int>> imported, int page)
+	private string WriteImported(WriterState writer, Stream output, XrefTableReader source, object resources, Dictionary<XrefTableReader, Dictionary<long, int>> imported, int page)
 	{
 		Dictionary<long, int> numbers;
 		if (!imported.TryGetValue(source, out numbers))
@@ -975,6 +995,7 @@ internal sealed class LocaleVariants
 			}
 			Dictionary<string, object> entries = new Dictionary<string, object>((Dictionary<string, object>)value);
 			entries.Remove("Length");
+			data = CompressedImport(source, original, entries, data);
 			string dictionary = source.Serialize(writer.EncryptStrings(numbers[original], entries), number, 0);
 			writer.WriteStreamObject(output, numbers[original], dictionary.Substring(2, dictionary.Length - 4).Trim(), data, PdfCompressionCode.NoCompression);
 		}
@@ -1062,6 +1083,177 @@ internal sealed class LocaleVariants
 		string own = WriteImported(writer, output, page.Source, resources, imported, pageNumber);
 		string named = WriteImported(writer, output, page.Source, forms, imported, pageNumber);
 		return own.Substring(0, own.Length - 2) + "/XObject " + named.Substring(0, named.Length - 2) + "/" + name + " " + form + " 0 R >> >>";
+	}
+
+	// ---- Image settings: the page images as JpegCompressionEnabled, the compression level and ImagesMaxResolution want them ----
+
+	/// <summary>
+	/// The page's image <paramref name="index"/> resized to MaxImageSize dpi (when set) at the
+	/// largest size the page's content draws it, and its colour JPEG-encoded into
+	/// <paramref name="jpeg"/> when JPEG compression is on, with quality 100 minus the compression
+	/// level (LookupSequences does both); <paramref name="jpeg"/> is null otherwise.
+	/// </summary>
+	private PageContent.PageImage CompressedImage(PageContent page, int index, out byte[] jpeg)
+	{
+		double[] size;
+		DrawnSizes(page.Content.ToArray()).TryGetValue("Im" + index, out size);
+		size = size ?? new double[2];
+		return LookupSequences.CompressPageImage(page.Images[index], size[0], size[1], MaxImageSize, ImagesCompression ? Math.Max(1, 100 - JpegQuality) : 0, out jpeg);
+	}
+
+	/// <summary>
+	/// The largest sizes, in points, at which the content draws each XObject it names (Do), from
+	/// the transformation matrices it sets (cm, q and Q).
+	/// </summary>
+	private static Dictionary<string, double[]> DrawnSizes(byte[] content)
+	{
+		Dictionary<string, double[]> sizes = new Dictionary<string, double[]>();
+		Stack<double[]> saved = new Stack<double[]>();
+		double[] ctm = { 1, 0, 0, 1 };
+		List<string> operands = new List<string>();
+		foreach (System.Text.RegularExpressions.Match token in System.Text.RegularExpressions.Regex.Matches(Encoding.ASCII.GetString(content), @"[^\s\[\]<>()/]+|/[^\s\[\]<>()/]+"))
+		{
+			string text = token.Value;
+			if (text == "q")
+			{
+				saved.Push(ctm);
+			}
+			else if (text == "Q")
+			{
+				ctm = saved.Count > 0 ? saved.Pop() : ctm;
+			}
+			else if (text == "cm" && operands.Count >= 6)
+			{
+				double[] m = new double[4];
+				for (int i = 0; i < 4; i++)
+				{
+					double.TryParse(operands[operands.Count - 6 + i], NumberStyles.Float, CultureInfo.InvariantCulture, out m[i]);
+				}
+				ctm = new[] { m[0] * ctm[0] + m[1] * ctm[2], m[0] * ctm[1] + m[1] * ctm[3], m[2] * ctm[0] + m[3] * ctm[2], m[2] * ctm[1] + m[3] * ctm[3] };
+			}
+			else if (text == "Do" && operands.Count > 0 && operands[operands.Count - 1].StartsWith("/"))
+			{
+				string name = operands[operands.Count - 1].Substring(1);
+				double[] size;
+				if (!sizes.TryGetValue(name, out size))
+				{
+					sizes[name] = size = new double[2];
+				}
+				size[0] = Math.Max(size[0], Math.Sqrt(ctm[0] * ctm[0] + ctm[1] * ctm[1]));
+				size[1] = Math.Max(size[1], Math.Sqrt(ctm[2] * ctm[2] + ctm[3] * ctm[3]));
+			}
+			if (char.IsLetter(text[0]) || text[0] == '\'' || text[0] == '"')
+			{
+				operands.Clear();
+			}
+			else
+			{
+				operands.Add(text);
+			}
+		}
+		return sizes;
+	}
+
+	/// <summary>
+	/// Whether the colour space is DeviceRGB or an ICC-based one of three components.
+	/// </summary>
+	private static bool IsRgb(XrefTableReader source, object space)
+	{
+		List<object> array = space as List<object>;
+		return "DeviceRGB".Equals(space) || (array != null && array.Count == 2 && "ICCBased".Equals(source.Resolve(array[0]))
+			&& 3L.Equals(source.Get(source.Resolve(array[1]) as Dictionary<string, object>, "N")));
+	}
+
+	/// <summary>
+	/// The largest sizes at which the loaded pages of each source document draw its objects (by
+	/// object number), made on first use in a save.
+	/// </summary>
+	private Dictionary<XrefTableReader, Dictionary<long, double[]>> drawnImports;
+
+	/// <summary>
+	/// The data of an imported stream as the image settings want it: an 8-bit RGB image,
+	/// stored plain, Flate-encoded or (only when it is to be made smaller) as JPEG, is resized to
+	/// MaxImageSize dpi at the largest size the pages draw it (not one with a soft mask, which keeps
+	/// the size of its image) and JPEG-encoded when JPEG compression is on, as CompressedImage does;
+	/// <paramref name="entries"/> get its new size and filter. Any other stream is left as it is.
+	/// </summary>
+	private byte[] CompressedImport(XrefTableReader source, long original, Dictionary<string, object> entries, byte[] data)
+	{
+		Dictionary<string, object> image = source.GetObject(original) as Dictionary<string, object>;
+		object filter = source.Get(image, "Filter");
+		filter = filter is List<object> && ((List<object>)filter).Count == 1 ? source.Resolve(((List<object>)filter)[0]) : filter;
+		bool isJpeg = "DCTDecode".Equals(filter);
+		object width = source.Get(image, "Width"), height = source.Get(image, "Height");
+		if ((!ImagesCompression && MaxImageSize <= 0) || !"Image".Equals(source.Get(image, "Subtype")) || !(width is long) || !(height is long)
+			|| !IsRgb(source, source.Get(image, "ColorSpace")) || !8L.Equals(source.Get(image, "BitsPerComponent")) || entries.ContainsKey("Decode")
+			|| (filter != null && !isJpeg && !"FlateDecode".Equals(filter)))
+		{
+			return data;
+		}
+		if (drawnImports == null)
+		{
+			drawnImports = new Dictionary<XrefTableReader, Dictionary<long, double[]>>();
+		}
+		Dictionary<long, double[]> sizes;
+		if (!drawnImports.TryGetValue(source, out sizes))
+		{
+			drawnImports[source] = sizes = new Dictionary<long, double[]>();
+			foreach (PageContent page in pages.FindAll(p => p.Source == source))
+			{
+				Dictionary<string, object> xobjects = source.Get(source.Resolve(page.Resources) as Dictionary<string, object>, "XObject") as Dictionary<string, object>;
+				foreach (KeyValuePair<string, double[]> drawn in DrawnSizes(page.Content.ToArray()))
+				{
+					object reference = null;
+					double[] size;
+					if (xobjects != null && xobjects.TryGetValue(drawn.Key, out reference) && reference is TreeNode2)
+					{
+						long number = ((TreeNode2)reference).ObjectNumber;
+						sizes[number] = sizes.TryGetValue(number, out size) ? new[] { Math.Max(size[0], drawn.Value[0]), Math.Max(size[1], drawn.Value[1]) } : drawn.Value;
+					}
+				}
+			}
+		}
+		double[] shown;
+		shown = entries.ContainsKey("SMask") || !sizes.TryGetValue(original, out shown) ? new double[2] : shown;
+		PageContent.PageImage pixels = new PageContent.PageImage { Width = (int)(long)width, Height = (int)(long)height };
+		if (isJpeg)
+		{
+			using (SkiaSharp.SKBitmap bitmap = SkiaSharp.SKBitmap.Decode(data))
+			{
+				if (bitmap == null || bitmap.Width != pixels.Width || bitmap.Height != pixels.Height)
+				{
+					return data;
+				}
+				pixels.Rgb = new byte[pixels.Width * pixels.Height * 3];
+				SkiaSharp.SKColor[] colors = bitmap.Pixels;
+				for (int i = 0; i < colors.Length; i++)
+				{
+					pixels.Rgb[i * 3] = colors[i].Red;
+					pixels.Rgb[i * 3 + 1] = colors[i].Green;
+					pixels.Rgb[i * 3 + 2] = colors[i].Blue;
+				}
+			}
+		}
+		else
+		{
+			pixels.Rgb = source.GetStreamData(image);
+		}
+		if (pixels.Rgb == null || pixels.Rgb.Length < pixels.Width * pixels.Height * 3)
+		{
+			return data;
+		}
+		byte[] jpeg;
+		PageContent.PageImage result = LookupSequences.CompressPageImage(pixels, shown[0], shown[1], MaxImageSize, ImagesCompression ? Math.Max(1, 100 - JpegQuality) : 0, out jpeg);
+		bool resized = result.Width != pixels.Width;
+		if (jpeg == null && !resized || isJpeg && !resized)
+		{
+			return data;
+		}
+		entries.Remove("DecodeParms");
+		entries["Width"] = (long)result.Width;
+		entries["Height"] = (long)result.Height;
+		entries["Filter"] = jpeg != null ? "DCTDecode" : "FlateDecode";
+		return jpeg ?? WriterState.Deflate(result.Rgb, PdfCompressionCode.Normal);
 	}
 
 	// ---- Outline (bookmarks): the items kept by AddOutlineItem and the writer of /Outlines ----
@@ -1179,5 +1371,122 @@ internal sealed class LocaleVariants
 				break;
 		}
 		return " /Dest [" + pageObjects[index] + " 0 R " + view + "]";
+	}
+
+	/// <summary>
+	/// The catalog of the document appended last (read from its file, or the imported output
+	/// document of an appended engine), for signature detection and the structure tree.
+	/// </summary>
+	private PropertyBag importedCatalog;
+
+	/// <summary>
+	/// The /AcroForm dictionaries of the appended documents, each with the reader holding it.
+	/// </summary>
+	private readonly List<KeyValuePair<XrefTableReader, object>> importedForms = new List<KeyValuePair<XrefTableReader, object>>();
+
+	/// <summary>
+	/// Keeps what a page read from a PDF carries besides its content: its object number there and
+	/// its annotations (read in full, so that they stay when the file is closed).
+	/// </summary>
+	private static void ReadImportedPage(XrefTableReader reader, Dictionary<string, object> node, PageContent page, long number)
+	{
+		object annots;
+		if (node.TryGetValue("Annots", out annots) && annots != null)
+		{
+			reader.Load(annots);
+			page.Source = reader;
+			page.Annots = annots;
+		}
+		page.SourceNumber = number;
+	}
+
+	/// <summary>
+	/// Runs an appended document through signature detection and the structure tree, as an
+	/// imported document is: the engine then knows whether it carried signatures and continues its
+	/// tagging. A document read by <paramref name="reader"/> also hands over its form.
+	/// </summary>
+	private void ReadImportedCatalog(XrefTableReader reader, PropertyBag catalog)
+	{
+		if (reader != null)
+		{
+			object form;
+			Dictionary<string, object> root = reader.Resolve(reader.Trailer == null ? null : reader.Get(reader.Trailer, "Root")) as Dictionary<string, object>;
+			if (root != null && root.TryGetValue("AcroForm", out form) && reader.Resolve(form) is Dictionary<string, object>)
+			{
+				reader.Load(form);
+				importedForms.Add(new KeyValuePair<XrefTableReader, object>(reader, form));
+			}
+		}
+		if (catalog == null)
+		{
+			return;
+		}
+		importedCatalog = catalog;
+		SetMaxStructId(PdfReader.Resolve(catalog.Get("Pages")) as PropertyBag);
+		DetectSignatures();
+		LoadStructureTree();
+	}
+
+	/// <summary>
+	/// Points the original object numbers of the pages read from PDFs at the page objects they are
+	/// written as, so that annotations (/P), destinations and form widgets refer to the new pages.
+	/// </summary>
+	private void MapImportedPages(Dictionary<XrefTableReader, Dictionary<long, int>> imported, int[] pageObjects)
+	{
+		for (int i = 0; i < pages.Count; i++)
+		{
+			PageContent page = pages[i];
+			if (page.Source == null || page.SourceNumber == 0)
+			{
+				continue;
+			}
+			Dictionary<long, int> numbers;
+			if (!imported.TryGetValue(page.Source, out numbers))
+			{
+				imported[page.Source] = numbers = new Dictionary<long, int>();
+			}
+			numbers[page.SourceNumber] = pageObjects[i];
+		}
+	}
+
+	/// <summary>
+	/// Writes the fields of the appended documents' forms and gives the catalog's /AcroForm entry:
+	/// the /Fields of all of them, the other entries (/DR, /DA, /NeedAppearances, /SigFlags...) of
+	/// the first; empty without a form.
+	/// </summary>
+	private string WriteForms(WriterState writer, Stream output, Dictionary<XrefTableReader, Dictionary<long, int>> imported, int catalog)
+	{
+		if (importedForms.Count == 0)
+		{
+			return "";
+		}
+		StringBuilder fields = new StringBuilder();
+		string entries = null;
+		foreach (KeyValuePair<XrefTableReader, object> form in importedForms)
+		{
+			Dictionary<string, object> others = new Dictionary<string, object>((Dictionary<string, object>)form.Key.Resolve(form.Value));
+			string list = WriteImported(writer, output, form.Key, form.Key.Get(others, "Fields") as List<object> ?? new List<object>(), imported, catalog);
+			fields.Append(fields.Length == 0 || list.Length == 2 ? "" : " ").Append(list, 1, list.Length - 2);
+			others.Remove("Fields");
+			if (entries == null)
+			{
+				entries = WriteImported(writer, output, form.Key, others, imported, catalog);
+				entries = entries.Substring(2, entries.Length - 4);
+			}
+		}
+		return " /AcroForm << /Fields [" + fields + "]" + entries + " >>";
+	}
+
+	/// <summary>
+	/// The /Annots entry of a page read from a PDF, its annotations written as new objects; empty
+	/// for a page without any.
+	/// </summary>
+	private string WriteAnnotations(WriterState writer, Stream output, PageContent page, Dictionary<XrefTableReader, Dictionary<long, int>> imported, int number)
+	{
+		if (page.Source == null || !(page.Source.Resolve(page.Annots) is List<object>))
+		{
+			return "";
+		}
+		return " /Annots " + WriteImported(writer, output, page.Source, page.Annots, imported, number);
 	}
 }

@@ -19,7 +19,7 @@ public class SectionTests
 	private static HtmlToPdf Converter()
 	{
 		HtmlToPdf converter = new HtmlToPdf();
-		converter.Options.ChromiumEnginePath = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../stubs"));
+		converter.Options.ChromiumEnginePath = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../stubs/bin"));
 		converter.Options.DisplayHeader = true;
 		converter.Options.DisplayFooter = true;
 		return converter;
