@@ -21,7 +21,7 @@ internal static class ImageRenderer
 	internal static void DrawText(IPdfCanvas canvas, ITextElement element, float x, float y, bool measure)
 	{
 		PageContent page = PageOf(canvas);
-		FontBase font = element.GetFont(false);
+		FontBase font = element.GetFont(element is SelectPdf.Universal.PdfTextSection && ((SelectPdf.Universal.PdfTextSection)element).EmbedFont);
 		if (measure || page == null || font == null || string.IsNullOrEmpty(element.GetText()))
 		{
 			return;
@@ -44,7 +44,9 @@ internal static class ImageRenderer
 		{
 			ops.Append(Rgb(back.Value)).Append(" rg ").Append(Numbers(left, pageHeight - top - height, width, height)).Append(" re f\n");
 		}
-		ops.Append("BT\n/").Append(page.AddFont(font)).Append(' ').Append(Number(font.GetSize())).Append(" Tf\n");
+		string resource = page.AddFont(font);
+		FontMetrics glyphs = GlyphIds(page, resource);
+		ops.Append("BT\n/").Append(resource).Append(' ').Append(Number(font.GetSize())).Append(" Tf\n");
 		ops.Append(Rgb(element.GetForeColor())).Append(" rg\n");
 		ops.Append(Number(layout.CharacterSpacing)).Append(" Tc ").Append(Number(layout.WordSpacing)).Append(" Tw\n");
 		if (element.GetTextRise() > 0)
@@ -56,7 +58,7 @@ internal static class ImageRenderer
 		{
 			float lineWidth = font.GetTextWidth(line, layout);
 			float offset = layout.Horizontal == TextAlignment.Center ? (width - lineWidth) / 2 : (layout.Horizontal == TextAlignment.Right) != layout.RightToLeft ? width - lineWidth : 0;
-			ops.Append("1 0 0 1 ").Append(Numbers(left + Math.Max(0, width > 0 ? offset : 0), pageHeight - baseline)).Append(" Tm (").Append(Escape(line)).Append(") Tj\n");
+			ops.Append("1 0 0 1 ").Append(Numbers(left + Math.Max(0, width > 0 ? offset : 0), pageHeight - baseline)).Append(" Tm ").Append(glyphs == null ? "(" + Escape(line) + ")" : Glyphs(page, resource, glyphs, line)).Append(" Tj\n");
 			baseline += lineHeight;
 		}
 		ops.Append("ET\nQ\n");
@@ -174,6 +176,37 @@ internal static class ImageRenderer
 			lines.Add(rest);
 		}
 		return lines;
+	}
+
+	/// <summary>
+	/// The metrics of the page's font <paramref name="resource"/> when it is an embedded TrueType
+	/// font, whose text is shown by glyph ids (Identity-H); null for a font shown in WinAnsi.
+	/// </summary>
+	private static FontMetrics GlyphIds(PageContent page, string resource)
+	{
+		EmbeddedFont font = page.Fonts[int.Parse(resource.Substring(1), CultureInfo.InvariantCulture)] as EmbeddedFont;
+		return font == null || font.GetDescriptor() == null || font.GetFontProgram() == null ? null : font.ajwn();
+	}
+
+	/// <summary>
+	/// The text as a hex string of two-byte glyph ids; its characters are kept as the ones the font
+	/// shows on the page.
+	/// </summary>
+	private static string Glyphs(PageContent page, string resource, FontMetrics metrics, string text)
+	{
+		FontBase font = page.Fonts[int.Parse(resource.Substring(1), CultureInfo.InvariantCulture)];
+		SortedSet<char> used;
+		if (!page.UsedChars.TryGetValue(font, out used))
+		{
+			page.UsedChars[font] = used = new SortedSet<char>();
+		}
+		StringBuilder hex = new StringBuilder("<");
+		foreach (char c in text)
+		{
+			used.Add(c);
+			hex.Append(metrics.GetGlyph(c).ToString("X4", CultureInfo.InvariantCulture));
+		}
+		return hex.Append('>').ToString();
 	}
 
 	private static string Opacity(PageContent page, int transparency)

@@ -623,9 +623,18 @@ internal sealed class LocaleVariants
 	}
 
 	/// <summary>
+	/// The font programs written by the writer of the save in progress, by their data: each is
+	/// written once and shared by the pages' font descriptors.
+	/// </summary>
+	private WriterState fontFilesWriter;
+
+	private Dictionary<byte[], int> fontFiles;
+
+	/// <summary>
 	/// Writes the fonts, images and forms a generated page's content names and gives its resource
 	/// dictionary: standard fonts as Type1 with WinAnsi encoding, other fonts as TrueType with
-	/// their widths, descriptor and (when they have one) embedded program; JPEG images as they are
+	/// their widths and descriptor, embedded ones as Type0 (see WriteType0) with their program
+	/// written once per save; JPEG images as they are
 	/// (DCT), others as RGB with a soft mask; forms (pages read from other PDFs) with their own
 	/// resources, copied once per source document.
 	/// </summary>
@@ -650,13 +659,27 @@ internal sealed class LocaleVariants
 			byte[] program = font.GetFontProgram();
 			if (program != null)
 			{
-				int fileNumber = writer.ReserveObject();
-				writer.WriteStreamObject(output, fileNumber, "/Length1 " + program.Length, program, Compression);
+				if (fontFilesWriter != writer)
+				{
+					fontFilesWriter = writer;
+					fontFiles = new Dictionary<byte[], int>();
+				}
+				int fileNumber;
+				if (!fontFiles.TryGetValue(program, out fileNumber))
+				{
+					fontFiles[program] = fileNumber = writer.ReserveObject();
+					writer.WriteStreamObject(output, fileNumber, "/Length1 " + program.Length, program, Compression);
+				}
 				file = " /FontFile2 " + fileNumber + " 0 R";
 			}
 			writer.WriteObject(output, descriptorNumber, "<< /Type /FontDescriptor /FontName " + name + " /Flags " + descriptor[0]
 				+ " /FontBBox [" + descriptor[1] + " " + descriptor[2] + " " + descriptor[3] + " " + descriptor[4] + "] /ItalicAngle " + descriptor[5]
 				+ " /Ascent " + descriptor[6] + " /Descent " + descriptor[7] + " /CapHeight " + descriptor[8] + " /StemV " + descriptor[9] + file + " >>");
+			if (program != null && font is EmbeddedFont)
+			{
+				WriteType0(writer, output, page, (EmbeddedFont)font, number, descriptorNumber, name);
+				continue;
+			}
 			writer.WriteObject(output, number, "<< /Type /Font /Subtype /TrueType /BaseFont " + name + " /FirstChar 32 /LastChar 255 /Widths ["
 				+ string.Join(" ", font.GetWidths(32, 255)) + "] /Encoding /WinAnsiEncoding /FontDescriptor " + descriptorNumber + " 0 R >>");
 		}
@@ -700,6 +723,36 @@ internal sealed class LocaleVariants
 		}
 		return "<<" + (fonts.Length > 0 ? " /Font <<" + fonts + " >>" : "") + (images.Length > 0 ? " /XObject <<" + images + " >>" : "")
 			+ (states.Length > 0 ? " /ExtGState <<" + states + " >>" : "") + " >>";
+	}
+
+	/// <summary>
+	/// Writes an embedded TrueType font as a Type0 font shown by two-byte glyph ids (Identity-H):
+	/// its CIDFontType2 descendant with the widths of the characters the page shows, and a
+	/// ToUnicode map from their glyph ids back to the characters.
+	/// </summary>
+	private void WriteType0(WriterState writer, Stream output, PageContent page, EmbeddedFont font, int number, int descriptorNumber, string name)
+	{
+		FontMetrics metrics = font.ajwn();
+		SortedSet<char> used;
+		page.UsedChars.TryGetValue(font, out used);
+		StringBuilder widths = new StringBuilder(), map = new StringBuilder();
+		int count = 0;
+		foreach (char c in used ?? new SortedSet<char>())
+		{
+			string glyph = metrics.GetGlyph(c).ToString("X4", CultureInfo.InvariantCulture);
+			widths.Append(metrics.GetGlyph(c)).Append(" [").Append((int)Math.Round(metrics.GetWidth(c))).Append("] ");
+			map.Append(count % 100 == 0 ? (count == 0 ? "" : "endbfchar\n") + Math.Min(100, used.Count - count) + " beginbfchar\n" : "")
+				.Append('<').Append(glyph).Append("> <").Append(((int)c).ToString("X4", CultureInfo.InvariantCulture)).Append(">\n");
+			count++;
+		}
+		int descendant = writer.ReserveObject(), unicode = writer.ReserveObject();
+		writer.WriteStreamObject(output, unicode, "", Encoding.ASCII.GetBytes("/CIDInit /ProcSet findresource begin\n12 dict begin\nbegincmap\n"
+			+ "/CIDSystemInfo << /Registry (Adobe) /Ordering (UCS) /Supplement 0 >> def\n/CMapName /Adobe-Identity-UCS def\n/CMapType 2 def\n"
+			+ "1 begincodespacerange\n<0000> <FFFF>\nendcodespacerange\n" + map + (count > 0 ? "endbfchar\n" : "")
+			+ "endcmap\nCMapName currentdict /CMap defineresource pop\nend\nend\n"), Compression);
+		writer.WriteObject(output, descendant, "<< /Type /Font /Subtype /CIDFontType2 /BaseFont " + name + " /CIDSystemInfo << /Registry " + writer.String(descendant, "Adobe")
+			+ " /Ordering " + writer.String(descendant, "Identity") + " /Supplement 0 >> /FontDescriptor " + descriptorNumber + " 0 R /W [" + widths + "] /CIDToGIDMap /Identity >>");
+		writer.WriteObject(output, number, "<< /Type /Font /Subtype /Type0 /BaseFont " + name + " /Encoding /Identity-H /DescendantFonts [" + descendant + " 0 R] /ToUnicode " + unicode + " 0 R >>");
 	}
 
 	private static string InfoEntry(WriterState writer, int number, string key, string value)

@@ -160,6 +160,12 @@ internal sealed class PageContent : ContentBase
 	/// </summary>
 	internal readonly List<PageContent> Forms = new List<PageContent>();
 
+	/// <summary>
+	/// The characters the page's content shows in each embedded TrueType font (written as a
+	/// Type0 font with glyph ids): its widths and its ToUnicode map list them.
+	/// </summary>
+	internal readonly Dictionary<FontBase, SortedSet<char>> UsedChars = new Dictionary<FontBase, SortedSet<char>>();
+
 	internal void AppendContent(string operators)
 	{
 		byte[] data = Encoding.ASCII.GetBytes(operators);

@@ -65,8 +65,12 @@ public class SectionTests
 		HtmlToPdf converter = Converter();
 		converter.Header.Add(new PdfTextSection(0, 10, 300, 20, "Report header", PdfFont.CreateStandardFont(PdfStandardFont.Helvetica, 12), new PdfColor(0, 0, 0)));
 		converter.Header.Add(new PdfImageSection(400, 5, 40, 20, jpeg));
-		converter.Footer.Add(new PdfTextSection(0, 5, 500, 20, "Page {page_number} of {total_pages}", PdfFont.CreateFromFile("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", 10), new PdfColor(0f, 1f, 1f, 0f)));
+		converter.Header.Add(new PdfTextSection(150, 10, 200, 20, "Отчёт", PdfFont.CreateFromFile("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", 10), null));
+		converter.Footer.Add(new PdfTextSection(0, 5, 500, 20, "Page {page_number} of {total_pages}", PdfFont.CreateStandardFont(PdfStandardFont.Helvetica, 10), new PdfColor(0f, 1f, 1f, 0f)));
 		byte[] pdf = converter.ConvertHtmlString(ThreePages).Save();
+
+		// Text outside WinAnsi in the TrueType font is shown by glyph ids, mapped back by ToUnicode.
+		Assert.Equal(3, Regex.Matches(Tests.PdfText.Extract(pdf), "Отчёт").Count);
 
 		List<string> sections = TextStreams(pdf).FindAll(s => s.Contains("(Report header) Tj"));
 		Assert.Equal(3, sections.Count);
