@@ -509,6 +509,7 @@ internal sealed class LocaleVariants
 			page.Resources = source.Resources;
 			page.SourceNumber = source.SourceNumber;
 			page.Annots = source.Annots;
+			CopyDrawn(other, source, page);
 			InsertPage(-1, page);
 		}
 		importedForms.AddRange(other.importedForms);
@@ -1103,6 +1104,26 @@ internal sealed class LocaleVariants
 		// The last argument is not a measuring pass: the sections draw.
 		sections.Draw((IPdfCanvas)page.GetPage(), x, 0, page._pageIndex, pages.Count, false);
 		page.AppendContent("Q\n");
+	}
+
+	/// <summary>
+	/// Gives a copy of a page of <paramref name="other"/> what was drawn on the page: the fonts,
+	/// images, states and forms its content names, and where a read page's drawn content starts.
+	/// </summary>
+	private void CopyDrawn(LocaleVariants other, PageContent source, PageContent page)
+	{
+		page.Fonts.AddRange(source.Fonts);
+		page.Images.AddRange(source.Images);
+		page.Opacities.AddRange(source.Opacities);
+		page.Forms.AddRange(source.Forms);
+		foreach (KeyValuePair<FontBase, SortedSet<char>> used in source.UsedChars)
+		{
+			page.UsedChars[used.Key] = used.Value;
+		}
+		if (other.drawnFrom.ContainsKey(source))
+		{
+			drawnFrom[page] = other.drawnFrom[source];
+		}
 	}
 
 	/// <summary>

@@ -1,9 +1,10 @@
 /*
  * Tests of headers and footers on converted pages through the public converter and the stand-in
  * engine: text and image sections on every page with the page number and total, the display flags
- * and numbering settings, the colour a text section is drawn in, and an HTML section converted by
- * the engine into the footer. The saved PDF is read from
- * its inflated content streams (each page's header and footer are drawn in one form XObject).
+ * and numbering settings, the colour a text section is drawn in, text outside WinAnsi in a
+ * TrueType font, and an HTML section converted by the engine into the footer. The saved PDF is
+ * read from its inflated content streams (each page's header and footer are drawn in one form
+ * XObject) and its text through the fonts' ToUnicode maps.
  */
 using System.IO.Compression;
 using System.Text;
