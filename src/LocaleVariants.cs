@@ -624,18 +624,18 @@ internal sealed class LocaleVariants
 	}
 
 	/// <summary>
-	/// The font programs written by the writer of the save in progress, by their data: each is
-	/// written once and shared by the pages' font descriptors.
+	/// The Type0 fonts written by the writer of the save in progress: each font is written once
+	/// and shared by the pages that show it.
 	/// </summary>
-	private WriterState fontFilesWriter;
+	private WriterState type0Writer;
 
-	private Dictionary<byte[], int> fontFiles;
+	private Dictionary<FontBase, int> type0Fonts;
 
 	/// <summary>
 	/// Writes the fonts, images and forms a generated page's content names and gives its resource
 	/// dictionary: standard fonts as Type1 with WinAnsi encoding, other fonts as TrueType with
-	/// their widths and descriptor, embedded ones as Type0 (see WriteType0) with their program
-	/// written once per save; JPEG images as they are
+	/// their widths and descriptor, embedded ones as Type0 (see WriteType0), written once per
+	/// save; JPEG images as they are
 	/// (DCT), others as RGB with a soft mask; forms (pages read from other PDFs) with their own
 	/// resources, copied once per source document.
 	/// </summary>
@@ -645,6 +645,11 @@ internal sealed class LocaleVariants
 		for (int i = 0; i < page.Fonts.Count; i++)
 		{
 			FontBase font = page.Fonts[i];
+			if (font is EmbeddedFont && font.GetDescriptor() != null && font.GetFontProgram() != null)
+			{
+				fonts.Append(" /F").Append(i).Append(' ').Append(WriteType0(writer, output, (EmbeddedFont)font)).Append(" 0 R");
+				continue;
+			}
 			int number = writer.ReserveObject();
 			fonts.Append(" /F").Append(i).Append(' ').Append(number).Append(" 0 R");
 			string name = WriterState.Name(font.GetName());
@@ -660,27 +665,13 @@ internal sealed class LocaleVariants
 			byte[] program = font.GetFontProgram();
 			if (program != null)
 			{
-				if (fontFilesWriter != writer)
-				{
-					fontFilesWriter = writer;
-					fontFiles = new Dictionary<byte[], int>();
-				}
-				int fileNumber;
-				if (!fontFiles.TryGetValue(program, out fileNumber))
-				{
-					fontFiles[program] = fileNumber = writer.ReserveObject();
-					writer.WriteStreamObject(output, fileNumber, "/Length1 " + program.Length, program, Compression);
-				}
+				int fileNumber = writer.ReserveObject();
+				writer.WriteStreamObject(output, fileNumber, "/Length1 " + program.Length, program, Compression);
 				file = " /FontFile2 " + fileNumber + " 0 R";
 			}
 			writer.WriteObject(output, descriptorNumber, "<< /Type /FontDescriptor /FontName " + name + " /Flags " + descriptor[0]
 				+ " /FontBBox [" + descriptor[1] + " " + descriptor[2] + " " + descriptor[3] + " " + descriptor[4] + "] /ItalicAngle " + descriptor[5]
 				+ " /Ascent " + descriptor[6] + " /Descent " + descriptor[7] + " /CapHeight " + descriptor[8] + " /StemV " + descriptor[9] + file + " >>");
-			if (program != null && font is EmbeddedFont)
-			{
-				WriteType0(writer, output, page, (EmbeddedFont)font, number, descriptorNumber, name);
-				continue;
-			}
 			writer.WriteObject(output, number, "<< /Type /Font /Subtype /TrueType /BaseFont " + name + " /FirstChar 32 /LastChar 255 /Widths ["
 				+ string.Join(" ", font.GetWidths(32, 255)) + "] /Encoding /WinAnsiEncoding /FontDescriptor " + descriptorNumber + " 0 R >>");
 		}
@@ -727,26 +718,61 @@ internal sealed class LocaleVariants
 	}
 
 	/// <summary>
-	/// Writes an embedded TrueType font as a Type0 font shown by two-byte glyph ids (Identity-H):
-	/// its CIDFontType2 descendant with the widths of the characters the page shows, and a
-	/// ToUnicode map from their glyph ids back to the characters.
+	/// Writes an embedded TrueType font as a Type0 font shown by two-byte glyph ids (Identity-H),
+	/// once per save, and gives its object number: its CIDFontType2 descendant with the widths of
+	/// the characters the document's pages show in it, its descriptor, the font program subset to
+	/// their glyphs (the name tagged as a subset), and a ToUnicode map from the glyph ids back to
+	/// the characters.
 	/// </summary>
-	private void WriteType0(WriterState writer, Stream output, PageContent page, EmbeddedFont font, int number, int descriptorNumber, string name)
+	private int WriteType0(WriterState writer, Stream output, EmbeddedFont font)
 	{
-		FontMetrics metrics = font.ajwn();
-		SortedSet<char> used;
-		page.UsedChars.TryGetValue(font, out used);
-		StringBuilder widths = new StringBuilder(), map = new StringBuilder();
-		int count = 0;
-		foreach (char c in used ?? new SortedSet<char>())
+		if (type0Writer != writer)
 		{
-			string glyph = metrics.GetGlyph(c).ToString("X4", CultureInfo.InvariantCulture);
-			widths.Append(metrics.GetGlyph(c)).Append(" [").Append((int)Math.Round(metrics.GetWidth(c))).Append("] ");
+			type0Writer = writer;
+			type0Fonts = new Dictionary<FontBase, int>();
+		}
+		int number;
+		if (type0Fonts.TryGetValue(font, out number))
+		{
+			return number;
+		}
+		type0Fonts[font] = number = writer.ReserveObject();
+		FontMetrics metrics = font.ajwn();
+		SortedSet<char> used = new SortedSet<char>();
+		foreach (PageContent page in pages)
+		{
+			SortedSet<char> shown;
+			if (page.UsedChars.TryGetValue(font, out shown))
+			{
+				used.UnionWith(shown);
+			}
+		}
+		StringBuilder widths = new StringBuilder(), map = new StringBuilder();
+		List<int> glyphs = new List<int>();
+		int count = 0, tag = 0;
+		foreach (char c in used)
+		{
+			int glyph = metrics.GetGlyph(c);
+			glyphs.Add(glyph);
+			tag = tag * 31 + glyph;
+			widths.Append(glyph).Append(" [").Append((int)Math.Round(metrics.GetWidth(c))).Append("] ");
 			map.Append(count % 100 == 0 ? (count == 0 ? "" : "endbfchar\n") + Math.Min(100, used.Count - count) + " beginbfchar\n" : "")
-				.Append('<').Append(glyph).Append("> <").Append(((int)c).ToString("X4", CultureInfo.InvariantCulture)).Append(">\n");
+				.Append('<').Append(glyph.ToString("X4", CultureInfo.InvariantCulture)).Append("> <").Append(((int)c).ToString("X4", CultureInfo.InvariantCulture)).Append(">\n");
 			count++;
 		}
-		int descendant = writer.ReserveObject(), unicode = writer.ReserveObject();
+		StringBuilder subset = new StringBuilder();
+		for (int i = 0; i < 6; i++, tag = (int)((uint)tag / 26))
+		{
+			subset.Append((char)('A' + (uint)tag % 26));
+		}
+		string name = WriterState.Name(subset + "+" + font.GetName());
+		byte[] program = TrueTypeSubset.Create(font.GetFontProgram(), glyphs);
+		int[] descriptor = font.GetDescriptor();
+		int file = writer.ReserveObject(), descriptorNumber = writer.ReserveObject(), descendant = writer.ReserveObject(), unicode = writer.ReserveObject();
+		writer.WriteStreamObject(output, file, "/Length1 " + program.Length, program, Compression);
+		writer.WriteObject(output, descriptorNumber, "<< /Type /FontDescriptor /FontName " + name + " /Flags " + descriptor[0]
+			+ " /FontBBox [" + descriptor[1] + " " + descriptor[2] + " " + descriptor[3] + " " + descriptor[4] + "] /ItalicAngle " + descriptor[5]
+			+ " /Ascent " + descriptor[6] + " /Descent " + descriptor[7] + " /CapHeight " + descriptor[8] + " /StemV " + descriptor[9] + " /FontFile2 " + file + " 0 R >>");
 		writer.WriteStreamObject(output, unicode, "", Encoding.ASCII.GetBytes("/CIDInit /ProcSet findresource begin\n12 dict begin\nbegincmap\n"
 			+ "/CIDSystemInfo << /Registry (Adobe) /Ordering (UCS) /Supplement 0 >> def\n/CMapName /Adobe-Identity-UCS def\n/CMapType 2 def\n"
 			+ "1 begincodespacerange\n<0000> <FFFF>\nendcodespacerange\n" + map + (count > 0 ? "endbfchar\n" : "")
@@ -754,6 +780,7 @@ internal sealed class LocaleVariants
 		writer.WriteObject(output, descendant, "<< /Type /Font /Subtype /CIDFontType2 /BaseFont " + name + " /CIDSystemInfo << /Registry " + writer.String(descendant, "Adobe")
 			+ " /Ordering " + writer.String(descendant, "Identity") + " /Supplement 0 >> /FontDescriptor " + descriptorNumber + " 0 R /W [" + widths + "] /CIDToGIDMap /Identity >>");
 		writer.WriteObject(output, number, "<< /Type /Font /Subtype /Type0 /BaseFont " + name + " /Encoding /Identity-H /DescendantFonts [" + descendant + " 0 R] /ToUnicode " + unicode + " 0 R >>");
+		return number;
 	}
 
 	private static string InfoEntry(WriterState writer, int number, string key, string value)

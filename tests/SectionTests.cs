@@ -72,6 +72,8 @@ public class SectionTests
 
 		// Text outside WinAnsi in the TrueType font is shown by glyph ids, mapped back by ToUnicode.
 		Assert.Equal(3, Regex.Matches(Tests.PdfText.Extract(pdf), "Отчёт").Count);
+		// ... and embedded once, as a subset (the whole font file is over 700 KB).
+		Assert.InRange(pdf.Length, 1, 150000);
 
 		List<string> sections = TextStreams(pdf).FindAll(s => s.Contains("(Report header) Tj"));
 		Assert.Equal(3, sections.Count);
