@@ -509,6 +509,7 @@ internal sealed class LocaleVariants
 			page.Resources = source.Resources;
 			page.SourceNumber = source.SourceNumber;
 			page.Annots = source.Annots;
+			CopyDrawn(other, source, page);
 			InsertPage(-1, page);
 		}
 		importedForms.AddRange(other.importedForms);
@@ -612,26 +613,43 @@ internal sealed class LocaleVariants
 		for (int i = 0; i < pages.Count; i++)
 		{
 			PageContent page = pages[i];
-			string resources = page.Source == null ? WriteResources(writer, output, page) : WriteImported(writer, output, page.Source, page.Resources, imported, pageObjects[i]);
+			byte[] content = page.Content.ToArray();
+			string resources = page.Source == null ? WriteResources(writer, output, page, imported) : drawnFrom.ContainsKey(page) ? WriteDrawnOnImported(writer, output, page, imported, pageObjects[i], ref content) : WriteImported(writer, output, page.Source, page.Resources, imported, pageObjects[i]);
 			writer.WriteObject(output, pageObjects[i], "<< /Type /Page /Parent " + tree + " 0 R /MediaBox [0 0 "
 				+ WriterState.Number(page.Size.GetWidth()) + " " + WriterState.Number(page.Size.GetHeight())
 				+ "] /Rotate " + page.GetRotation() + " /Resources " + resources + WriteAnnotations(writer, output, page, imported, pageObjects[i]) + " /Contents " + contentObjects[i] + " 0 R >>");
-			writer.WriteStreamObject(output, contentObjects[i], "", page.Content.ToArray(), Compression);
+			writer.WriteStreamObject(output, contentObjects[i], "", content, Compression);
 		}
 		writer.WriteXrefAndTrailer(output, catalog, info, settings.GetXRefKind(), Compression);
 	}
 
 	/// <summary>
-	/// Writes the fonts and images a generated page's content names and gives its resource
-	/// dictionary: standard fonts as Type1 with WinAnsi encoding, other fonts as TrueType with
-	/// their widths, descriptor and (when they have one) embedded program.
+	/// The Type0 fonts written by the writer of the save in progress: each font is written once
+	/// and shared by the pages that show it.
 	/// </summary>
-	private string WriteResources(WriterState writer, Stream output, PageContent page)
+	private WriterState type0Writer;
+
+	private Dictionary<FontBase, int> type0Fonts;
+
+	/// <summary>
+	/// Writes the fonts, images and forms a generated page's content names and gives its resource
+	/// dictionary: standard fonts as Type1 with WinAnsi encoding, other fonts as TrueType with
+	/// their widths and descriptor, embedded ones as Type0 (see WriteType0), written once per
+	/// save; JPEG images as they are
+	/// (DCT), others as RGB with a soft mask; forms (pages read from other PDFs) with their own
+	/// resources, copied once per source document.
+	/// </summary>
+	private string WriteResources(WriterState writer, Stream output, PageContent page, Dictionary<XrefTableReader, Dictionary<long, int>> imported)
 	{
 		StringBuilder fonts = new StringBuilder(), images = new StringBuilder(), states = new StringBuilder();
 		for (int i = 0; i < page.Fonts.Count; i++)
 		{
 			FontBase font = page.Fonts[i];
+			if (font is EmbeddedFont && font.GetDescriptor() != null && font.GetFontProgram() != null)
+			{
+				fonts.Append(" /F").Append(i).Append(' ').Append(WriteType0(writer, output, (EmbeddedFont)font)).Append(" 0 R");
+				continue;
+			}
 			int number = writer.ReserveObject();
 			fonts.Append(" /F").Append(i).Append(' ').Append(number).Append(" 0 R");
 			string name = WriterState.Name(font.GetName());
@@ -659,10 +677,19 @@ internal sealed class LocaleVariants
 		}
 		for (int i = 0; i < page.Images.Count; i++)
 		{
-			byte[] jpeg;
-			PageContent.PageImage image = CompressedImage(page, i, out jpeg);
+			PageContent.PageImage image = page.Images[i];
 			int number = writer.ReserveObject();
 			images.Append(" /Im").Append(i).Append(' ').Append(number).Append(" 0 R");
+			if (image.Dct != null)
+			{
+				// A JPEG image section is written as it is; CMYK JPEGs (as Adobe applications write
+				// them) store inverted components.
+				writer.WriteStreamObject(output, number, "/Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height + " /ColorSpace "
+					+ (image.Components == 1 ? "/DeviceGray" : image.Components == 4 ? "/DeviceCMYK /Decode [1 0 1 0 1 0 1 0]" : "/DeviceRGB") + " /BitsPerComponent 8 /Filter /DCTDecode", image.Dct, PdfCompressionCode.NoCompression);
+				continue;
+			}
+			byte[] jpeg;
+			image = CompressedImage(page, i, out jpeg);
 			string mask = "";
 			if (image.Alpha != null)
 			{
@@ -673,12 +700,87 @@ internal sealed class LocaleVariants
 			writer.WriteStreamObject(output, number, "/Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height + " /ColorSpace /DeviceRGB /BitsPerComponent 8" + mask
 				+ (jpeg == null ? "" : " /Filter /DCTDecode"), jpeg ?? image.Rgb, jpeg == null ? Compression : PdfCompressionCode.NoCompression);
 		}
+		for (int i = 0; i < page.Forms.Count; i++)
+		{
+			PageContent form = page.Forms[i];
+			int number = writer.ReserveObject();
+			images.Append(" /Fm").Append(i).Append(' ').Append(number).Append(" 0 R");
+			string own = form.Source == null ? "<< >>" : WriteImported(writer, output, form.Source, form.Resources, imported, number);
+			writer.WriteStreamObject(output, number, "/Type /XObject /Subtype /Form /BBox [0 0 " + WriterState.Number(form.Size.GetWidth()) + " " + WriterState.Number(form.Size.GetHeight())
+				+ "] /Resources " + own, form.Content.ToArray(), Compression);
+		}
 		for (int i = 0; i < page.Opacities.Count; i++)
 		{
 			states.Append(" /GS").Append(i).Append(" << /ca ").Append(WriterState.Number(page.Opacities[i])).Append(" /CA ").Append(WriterState.Number(page.Opacities[i])).Append(" >>");
 		}
 		return "<<" + (fonts.Length > 0 ? " /Font <<" + fonts + " >>" : "") + (images.Length > 0 ? " /XObject <<" + images + " >>" : "")
 			+ (states.Length > 0 ? " /ExtGState <<" + states + " >>" : "") + " >>";
+	}
+
+	/// <summary>
+	/// Writes an embedded TrueType font as a Type0 font shown by two-byte glyph ids (Identity-H),
+	/// once per save, and gives its object number: its CIDFontType2 descendant with the widths of
+	/// the characters the document's pages show in it, its descriptor, the font program subset to
+	/// their glyphs (the name tagged as a subset), and a ToUnicode map from the glyph ids back to
+	/// the characters.
+	/// </summary>
+	private int WriteType0(WriterState writer, Stream output, EmbeddedFont font)
+	{
+		if (type0Writer != writer)
+		{
+			type0Writer = writer;
+			type0Fonts = new Dictionary<FontBase, int>();
+		}
+		int number;
+		if (type0Fonts.TryGetValue(font, out number))
+		{
+			return number;
+		}
+		type0Fonts[font] = number = writer.ReserveObject();
+		FontMetrics metrics = font.ajwn();
+		SortedSet<char> used = new SortedSet<char>();
+		foreach (PageContent page in pages)
+		{
+			SortedSet<char> shown;
+			if (page.UsedChars.TryGetValue(font, out shown))
+			{
+				used.UnionWith(shown);
+			}
+		}
+		StringBuilder widths = new StringBuilder(), map = new StringBuilder();
+		List<int> glyphs = new List<int>();
+		int count = 0, tag = 0;
+		foreach (char c in used)
+		{
+			int glyph = metrics.GetGlyph(c);
+			glyphs.Add(glyph);
+			tag = tag * 31 + glyph;
+			widths.Append(glyph).Append(" [").Append((int)Math.Round(metrics.GetWidth(c))).Append("] ");
+			map.Append(count % 100 == 0 ? (count == 0 ? "" : "endbfchar\n") + Math.Min(100, used.Count - count) + " beginbfchar\n" : "")
+				.Append('<').Append(glyph.ToString("X4", CultureInfo.InvariantCulture)).Append("> <").Append(((int)c).ToString("X4", CultureInfo.InvariantCulture)).Append(">\n");
+			count++;
+		}
+		StringBuilder subset = new StringBuilder();
+		for (int i = 0; i < 6; i++, tag = (int)((uint)tag / 26))
+		{
+			subset.Append((char)('A' + (uint)tag % 26));
+		}
+		string name = WriterState.Name(subset + "+" + font.GetName());
+		byte[] program = TrueTypeSubset.Create(font.GetFontProgram(), glyphs);
+		int[] descriptor = font.GetDescriptor();
+		int file = writer.ReserveObject(), descriptorNumber = writer.ReserveObject(), descendant = writer.ReserveObject(), unicode = writer.ReserveObject();
+		writer.WriteStreamObject(output, file, "/Length1 " + program.Length, program, Compression);
+		writer.WriteObject(output, descriptorNumber, "<< /Type /FontDescriptor /FontName " + name + " /Flags " + descriptor[0]
+			+ " /FontBBox [" + descriptor[1] + " " + descriptor[2] + " " + descriptor[3] + " " + descriptor[4] + "] /ItalicAngle " + descriptor[5]
+			+ " /Ascent " + descriptor[6] + " /Descent " + descriptor[7] + " /CapHeight " + descriptor[8] + " /StemV " + descriptor[9] + " /FontFile2 " + file + " 0 R >>");
+		writer.WriteStreamObject(output, unicode, "", Encoding.ASCII.GetBytes("/CIDInit /ProcSet findresource begin\n12 dict begin\nbegincmap\n"
+			+ "/CIDSystemInfo << /Registry (Adobe) /Ordering (UCS) /Supplement 0 >> def\n/CMapName /Adobe-Identity-UCS def\n/CMapType 2 def\n"
+			+ "1 begincodespacerange\n<0000> <FFFF>\nendcodespacerange\n" + map + (count > 0 ? "endbfchar\n" : "")
+			+ "endcmap\nCMapName currentdict /CMap defineresource pop\nend\nend\n"), Compression);
+		writer.WriteObject(output, descendant, "<< /Type /Font /Subtype /CIDFontType2 /BaseFont " + name + " /CIDSystemInfo << /Registry " + writer.String(descendant, "Adobe")
+			+ " /Ordering " + writer.String(descendant, "Identity") + " /Supplement 0 >> /FontDescriptor " + descriptorNumber + " 0 R /W [" + widths + "] /CIDToGIDMap /Identity >>");
+		writer.WriteObject(output, number, "<< /Type /Font /Subtype /Type0 /BaseFont " + name + " /Encoding /Identity-H /DescendantFonts [" + descendant + " 0 R] /ToUnicode " + unicode + " 0 R >>");
+		return number;
 	}
 
 	private static string InfoEntry(WriterState writer, int number, string key, string value)
@@ -979,6 +1081,109 @@ internal sealed class LocaleVariants
 			writer.WriteStreamObject(output, numbers[original], dictionary.Substring(2, dictionary.Length - 4).Trim(), data, PdfCompressionCode.NoCompression);
 		}
 		return text;
+	}
+
+	// ---- Headers and footers drawn on the pages (sections) ----
+
+	/// <summary>
+	/// For the pages read from a PDF that sections were drawn on: where the drawn content starts
+	/// in the page's content (what comes before it is the page's own content).
+	/// </summary>
+	private readonly Dictionary<PageContent, int> drawnFrom = new Dictionary<PageContent, int>();
+
+	/// <summary>
+	/// Draws the header at the top of each page that shows it (at <paramref name="left"/>,
+	/// <paramref name="top"/>) and the footer at the bottom (its height above the
+	/// <paramref name="bottom"/> margin). A page shows them by their first, odd and even page flags
+	/// (the first page by its own flag alone) and its own display flags. When anything is drawn the
+	/// document is written from its pages, no longer passed through.
+	/// </summary>
+	internal void DrawHeaderAndFooter(SelectPdf.Universal.PdfHeader header, SelectPdf.Universal.PdfFooter footer, float left, float top, float bottom)
+	{
+		for (int i = 0; i < pages.Count; i++)
+		{
+			PageContent page = pages[i];
+			bool odd = i % 2 == 0;
+			if (header != null && header.elements.Count > 0 && page._displayHeader && (i == 0 ? header.DisplayOnFirstPage : odd ? header.DisplayOnOddPages : header.DisplayOnEvenPages))
+			{
+				DrawSections(page, header, left, top);
+			}
+			if (footer != null && footer.elements.Count > 0 && page._displayFooter && (i == 0 ? footer.DisplayOnFirstPage : odd ? footer.DisplayOnOddPages : footer.DisplayOnEvenPages))
+			{
+				DrawSections(page, footer, left, page.Size.GetHeight() - bottom - footer.Height);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Draws the sections at (x, y) from the page's top-left corner: the content is moved down by y
+	/// (image sections place themselves from the page's top), the sections drawn at x. A page read
+	/// from a PDF keeps where its own content ends.
+	/// </summary>
+	private void DrawSections(PageContent page, ISectionContainer sections, float x, float y)
+	{
+		if (page.Source != null && !drawnFrom.ContainsKey(page))
+		{
+			drawnFrom[page] = (int)page.Content.Length;
+		}
+		PassThrough = null;
+		page.AppendContent("q 1 0 0 1 0 " + WriterState.Number(-y) + " cm\n");
+		// The last argument is not a measuring pass: the sections draw.
+		sections.Draw((IPdfCanvas)page.GetPage(), x, 0, page._pageIndex, pages.Count, false);
+		page.AppendContent("Q\n");
+	}
+
+	/// <summary>
+	/// Gives a copy of a page of <paramref name="other"/> what was drawn on the page: the fonts,
+	/// images, states and forms its content names, and where a read page's drawn content starts.
+	/// </summary>
+	private void CopyDrawn(LocaleVariants other, PageContent source, PageContent page)
+	{
+		page.Fonts.AddRange(source.Fonts);
+		page.Images.AddRange(source.Images);
+		page.Opacities.AddRange(source.Opacities);
+		page.Forms.AddRange(source.Forms);
+		foreach (KeyValuePair<FontBase, SortedSet<char>> used in source.UsedChars)
+		{
+			page.UsedChars[used.Key] = used.Value;
+		}
+		if (other.drawnFrom.ContainsKey(source))
+		{
+			drawnFrom[page] = other.drawnFrom[source];
+		}
+	}
+
+	/// <summary>
+	/// Writes what was drawn on a page read from a PDF as a form XObject with the drawn fonts,
+	/// images and states as its resources, sets the page's content to its own content (in a saved
+	/// graphics state) followed by that form, and gives the page's resource dictionary: its own
+	/// with the form added to its /XObject entries under a name none of them has.
+	/// </summary>
+	private string WriteDrawnOnImported(WriterState writer, Stream output, PageContent page, Dictionary<XrefTableReader, Dictionary<long, int>> imported, int pageNumber, ref byte[] content)
+	{
+		int split = drawnFrom[page];
+		Dictionary<string, object> resources = new Dictionary<string, object>(page.Source.Resolve(page.Resources) as Dictionary<string, object> ?? new Dictionary<string, object>());
+		Dictionary<string, object> forms = page.Source.Get(resources, "XObject") as Dictionary<string, object> ?? new Dictionary<string, object>();
+		resources.Remove("XObject");
+		string name = "Sections";
+		for (int n = 1; forms.ContainsKey(name); n++)
+		{
+			name = "Sections" + n;
+		}
+		int form = writer.ReserveObject();
+		byte[] drawn = new byte[content.Length - split];
+		Array.Copy(content, split, drawn, 0, drawn.Length);
+		writer.WriteStreamObject(output, form, "/Type /XObject /Subtype /Form /BBox [0 0 " + WriterState.Number(page.Size.GetWidth()) + " "
+			+ WriterState.Number(page.Size.GetHeight()) + "] /Resources " + WriteResources(writer, output, page, imported), drawn, Compression);
+		MemoryStream joined = new MemoryStream();
+		joined.Write(Encoding.ASCII.GetBytes("q\n"), 0, 2);
+		joined.Write(content, 0, split);
+		byte[] tail = Encoding.ASCII.GetBytes("\nQ\n/" + name + " Do\n");
+		joined.Write(tail, 0, tail.Length);
+		content = joined.ToArray();
+		string own = WriteImported(writer, output, page.Source, resources, imported, pageNumber);
+		string named = WriteImported(writer, output, page.Source, forms, imported, pageNumber);
+		return own.Substring(0, own.Length - 2) + "/XObject " + named.Substring(0, named.Length - 2) + "/" + name + " " + form + " 0 R >> >>";
 	}
 
 	// ---- Image settings: the page images as JpegCompressionEnabled, the compression level and ImagesMaxResolution want them ----
