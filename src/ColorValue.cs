@@ -500,18 +500,6 @@ internal partial struct ColorValue
 		return aijd();
 	}
 
-	/// <summary>
-	/// The colour as a PDF colour array: red, green and blue from 0 to 1.
-	/// </summary>
-	internal ValueList ToPdfValue()
-	{
-		ValueList components = new ValueList();
-		components.Add(new NumericValue(GetRed() / 255f));
-		components.Add(new NumericValue(GetGreen() / 255f));
-		components.Add(new NumericValue(GetBlue() / 255f));
-		return components;
-	}
-
 	internal byte GetR()
 	{
 		return GetRed();

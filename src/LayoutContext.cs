@@ -37,7 +37,7 @@ internal sealed partial class LayoutContext
 
 	/// <summary>
 	/// Starts the layout afresh: no regions yet, nothing changed, and an empty option list when
-	/// none was given.
+	/// none was given; creates the page, font, viewport, command and state holders the context keeps.
 	/// </summary>
 	private void akie()
 	{
@@ -47,13 +47,6 @@ internal sealed partial class LayoutContext
 		{
 			renderOptions = new List<RenderOptions3>();
 		}
-	}
-
-	/// <summary>
-	/// Creates the page, font, viewport, command and state holders the context keeps.
-	/// </summary>
-	private void akie()
-	{
 		pageInfo = new DrawSurface();
 		fontInfo = new CharacterTable();
 		viewport = new CameraModel();
