@@ -8,6 +8,7 @@ DocumentPages(output);
 ConvertHtmlAndUrl(Path.GetDirectoryName(Path.GetFullPath(output)));
 AppendSaved(File.ReadAllBytes(output));
 SaveProtected(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(output)), "protected.pdf"));
+ConvertWithHeaderAndFooter(Path.ChangeExtension(output, null) + "-sections.pdf");
 
 // Pages: A4 portrait, a custom 300 x 400 size turned to landscape, A4 rotated by 90 degrees and a
 // Letter page; an A5 landscape page is inserted at index 1 and the Letter page removed again.
@@ -137,4 +138,39 @@ static void SaveProtected(string path)
 	}
 	Console.WriteLine($"{path}: {doc.Pages.Count} pages, user password 'user', owner password 'owner'");
 	doc.Close();
+}
+
+// Converts three pages of HTML with a header (a text section in a standard font and an image
+// section) and a footer numbering the pages in a TrueType font, through the stand-in engine.
+static void ConvertWithHeaderAndFooter(string output)
+{
+	MemoryStream logo = new MemoryStream();
+	using (SkiaSharp.SKBitmap bitmap = new SkiaSharp.SKBitmap(80, 30))
+	{
+		bitmap.Erase(new SkiaSharp.SKColor(30, 90, 200));
+		bitmap.Encode(logo, SkiaSharp.SKEncodedImageFormat.Png, 100);
+	}
+	logo.Position = 0;
+	HtmlToPdf converter = new HtmlToPdf();
+	converter.Options.ChromiumEnginePath = Environment.GetEnvironmentVariable("HTML_ENGINE_PATH");
+	for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); converter.Options.ChromiumEnginePath == null && dir != null; dir = dir.Parent)
+	{
+		if (File.Exists(Path.Combine(dir.FullName, "stubs", "bin", "html-engine")))
+		{
+			converter.Options.ChromiumEnginePath = Path.Combine(dir.FullName, "stubs", "bin");
+		}
+	}
+	converter.Options.DisplayHeader = true;
+	converter.Options.DisplayFooter = true;
+	converter.Header.Add(new PdfTextSection(20, 15, 300, 20, "Quarterly report", PdfFont.CreateStandardFont(PdfStandardFont.HelveticaBold, 14), new PdfColor(0, 0, 0)));
+	converter.Header.Add(new PdfImageSection(495, 8, 80, 30, logo));
+	PdfTextSection pages = new PdfTextSection(0, 10, 595, 20, "Page {page_number} of {total_pages}",
+		PdfFont.CreateFromFile("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", 10), new PdfColor(0.5f));
+	pages.HorizontalAlign = PdfTextHorizontalAlign.Center;
+	converter.Footer.Add(pages);
+	PdfDocument converted = converter.ConvertHtmlString("<h1>One</h1><p style='page-break-after:always'>First page</p>"
+		+ "<h1>Two</h1><p style='page-break-after:always'>Second page</p><h1>Three</h1><p>Third page</p>");
+	File.WriteAllBytes(output, converted.Save());
+	Console.WriteLine($"{output}: {converted.Pages.Count} pages with a header and a footer");
+	converted.Close();
 }

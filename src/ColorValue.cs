@@ -485,15 +485,19 @@ internal partial struct ColorValue
 	}
 
 	/// <summary>
-	/// The colour as a PDF colour array: red, green and blue from 0 to 1.
+	/// This colour as a PDF value: its RGB components as an array, as aijd gives them.
 	/// </summary>
 	internal ValueList ToPdfValue()
 	{
-		ValueList components = new ValueList();
-		components.Add(new NumericValue(GetRed() / 255f));
-		components.Add(new NumericValue(GetGreen() / 255f));
-		components.Add(new NumericValue(GetBlue() / 255f));
-		return components;
+		return aijd();
+	}
+
+	/// <summary>
+	/// This colour as a PDF array of its RGB components, as aijd gives them.
+	/// </summary>
+	internal ValueList ToPdfArray()
+	{
+		return aijd();
 	}
 
 	internal byte GetR()

@@ -34,4 +34,23 @@ internal sealed partial class LayoutContext
 		renderOptions = options;
 		akie();
 	}
+
+	/// <summary>
+	/// Starts the layout afresh: no regions yet, nothing changed, and an empty option list when
+	/// none was given; creates the page, font, viewport, command and state holders the context keeps.
+	/// </summary>
+	private void akie()
+	{
+		regions.Clear();
+		isDirty = false;
+		if (renderOptions == null)
+		{
+			renderOptions = new List<RenderOptions3>();
+		}
+		pageInfo = new DrawSurface();
+		fontInfo = new CharacterTable();
+		viewport = new CameraModel();
+		command = new RenderCommand();
+		state = new bxh();
+	}
 }

@@ -258,4 +258,22 @@ internal partial struct NodeKey
 	{
 		return new NodeKey(System.Threading.Interlocked.Increment(ref baseId), defaultKind, null, 0);
 	}
+
+	/// <summary>
+	/// Opaque white, the key a new export pass starts its sequence and bottom-punctuation keys at.
+	/// </summary>
+	internal static NodeKey tkb()
+	{
+		return FromArgb(255, 255, 255, 255);
+	}
+
+	/// <summary>
+	/// Opaque black, the colour of the default brush.
+	/// <summary>
+	/// Opaque black, the colour a loader's default node is drawn in.
+	/// </summary>
+	internal static NodeKey tfc()
+	{
+		return FromArgb(255, 0, 0, 0);
+	}
 }

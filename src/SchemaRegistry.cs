@@ -82,10 +82,11 @@ internal sealed partial class SchemaRegistry
     private bool isProcessed;
 
     /// <summary>
-    /// Binds the registry to the document whose names it keeps.
+    /// Binds the registry to the loaded document it describes.
     /// </summary>
-    private void Initialize(PdfDocument2 source)
+    private void Initialize(PdfDocument2 c)
     {
-        document = source;
+        this.document = c;
+        this.isLoaded = true;
     }
 }
