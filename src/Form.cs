@@ -120,58 +120,6 @@ internal sealed class ListWidgetInfo : ListFieldBase
 	#endregion
 }
 
-internal sealed partial class ResourceRegistry
-{
-	/// <summary>
-	/// Shared by all instances; the static constructor creates it before alwc is called, so alwc
-	/// never finds it null.
-	/// </summary>
-	private static readonly Dictionary<ByteSequence, object> fontCache;
-
-	private static ByteSequence defaultFontKey;
-
-	private static object defaultDescriptor;
-
-	/// <summary>
-	/// Set once in the constructor; it may be null, since no check is made.
-	/// </summary>
-	private readonly ResourceOwner owner;
-
-	private HistoryBuffer undoBuffer;
-
-	private HistoryBuffer redoBuffer;
-
-	private ItemCollection3 items;
-
-	private object contentStream;
-
-	private Vector2D2 offset;
-
-	private Vector2D2 scale;
-
-	private int? pendingIndex;
-
-	private int count;
-
-	#region PreBuild
-
-	public ResourceRegistry(ResourceOwner resourceOwner)
-	{
-		owner = resourceOwner;
-	}
-
-	/// <summary>
-	/// Runs once before the type is first used, creating the cache before alwc runs.
-	/// </summary>
-	static ResourceRegistry()
-	{
-		fontCache = new Dictionary<ByteSequence, object>();
-		alwc();
-	}
-
-	#endregion
-}
-
 internal sealed class TileBuffer : ReadableSourceBase
 {
 	private int position;
