@@ -58,7 +58,7 @@ internal static class ImageRenderer
 		{
 			float lineWidth = font.GetTextWidth(line, layout);
 			float offset = layout.Horizontal == TextAlignment.Center ? (width - lineWidth) / 2 : (layout.Horizontal == TextAlignment.Right) != layout.RightToLeft ? width - lineWidth : 0;
-			ops.Append("1 0 0 1 ").Append(Numbers(left + Math.Max(0, width > 0 ? offset : 0), pageHeight - baseline)).Append(" Tm ").Append(glyphs == null ? "(" + Escape(line) + ")" : Glyphs(page, resource, glyphs, line)).Append(" Tj\n");
+			ops.Append("1 0 0 1 ").Append(Numbers(left + Math.Max(0, width > 0 ? offset : 0), pageHeight - baseline)).Append(" Tm ").Append(glyphs != null ? Glyphs(page, resource, glyphs, line) : font is LabelBlock ? Ucs2(line) : "(" + Escape(line) + ")").Append(" Tj\n");
 			baseline += lineHeight;
 		}
 		ops.Append("ET\nQ\n");
@@ -205,6 +205,20 @@ internal static class ImageRenderer
 		{
 			used.Add(c);
 			hex.Append(metrics.GetGlyph(c).ToString("X4", CultureInfo.InvariantCulture));
+		}
+		return hex.Append('>').ToString();
+	}
+
+	/// <summary>
+	/// The text as a hex string of its UTF-16 code units, as the Unicode CMaps of the standard CJK
+	/// fonts read it.
+	/// </summary>
+	private static string Ucs2(string text)
+	{
+		StringBuilder hex = new StringBuilder("<");
+		foreach (char c in text)
+		{
+			hex.Append(((int)c).ToString("X4", CultureInfo.InvariantCulture));
 		}
 		return hex.Append('>').ToString();
 	}

@@ -633,7 +633,8 @@ internal sealed class LocaleVariants
 
 	/// <summary>
 	/// Writes the fonts, images and forms a generated page's content names and gives its resource
-	/// dictionary: standard fonts as Type1 with WinAnsi encoding, other fonts as TrueType with
+	/// dictionary: standard fonts as Type1 with WinAnsi encoding, standard CJK fonts as Type0 with
+	/// their Unicode CMap (not embedded), other fonts as TrueType with
 	/// their widths and descriptor, embedded ones as Type0 (see WriteType0), written once per
 	/// save; JPEG images as they are
 	/// (DCT), others as RGB with a soft mask; forms (pages read from other PDFs) with their own
@@ -654,6 +655,19 @@ internal sealed class LocaleVariants
 			fonts.Append(" /F").Append(i).Append(' ').Append(number).Append(" 0 R");
 			string name = WriterState.Name(font.GetName());
 			int[] descriptor = font.GetDescriptor();
+			if (font is LabelBlock)
+			{
+				// A standard CJK font: composite, with the viewer's font for its character collection
+				// and its Unicode CMap; half-width characters (CIDs 1-95) are half an em wide.
+				LabelBlock cjk = (LabelBlock)font;
+				int descendant = writer.ReserveObject(), fontDescriptor = writer.ReserveObject();
+				writer.WriteObject(output, fontDescriptor, "<< /Type /FontDescriptor /FontName " + name + " /Flags 4 /FontBBox [0 " + cjk.GetDescent() + " 1000 " + cjk.GetAscent()
+					+ "] /ItalicAngle 0 /Ascent " + cjk.GetAscent() + " /Descent " + cjk.GetDescent() + " /CapHeight " + cjk.GetAscent() + " /StemV 80 >>");
+				writer.WriteObject(output, descendant, "<< /Type /Font /Subtype /CIDFontType0 /BaseFont " + name + " /CIDSystemInfo << /Registry " + writer.String(descendant, "Adobe")
+					+ " /Ordering " + writer.String(descendant, cjk.Ordering) + " /Supplement 0 >> /FontDescriptor " + fontDescriptor + " 0 R /DW 1000 /W [1 95 500] >>");
+				writer.WriteObject(output, number, "<< /Type /Font /Subtype /Type0 /BaseFont " + name + " /Encoding /" + cjk.CMapName + " /DescendantFonts [" + descendant + " 0 R] >>");
+				continue;
+			}
 			if (descriptor == null)
 			{
 				bool symbolic = name == "/Symbol" || name == "/ZapfDingbats";

@@ -67,6 +67,7 @@ public class SectionTests
 		converter.Header.Add(new PdfTextSection(0, 10, 300, 20, "Report header", PdfFont.CreateStandardFont(PdfStandardFont.Helvetica, 12), new PdfColor(0, 0, 0)));
 		converter.Header.Add(new PdfImageSection(400, 5, 40, 20, jpeg));
 		converter.Header.Add(new PdfTextSection(150, 10, 200, 20, "Отчёт", PdfFont.CreateFromFile("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", 10), null));
+		converter.Header.Add(new PdfTextSection(300, 10, 100, 20, "中文", PdfFont.CreateCJKFont(PdfStandardCJKFont.SinoTypeSongLight, 10), null));
 		converter.Footer.Add(new PdfTextSection(0, 5, 500, 20, "Page {page_number} of {total_pages}", PdfFont.CreateStandardFont(PdfStandardFont.Helvetica, 10), new PdfColor(0f, 1f, 1f, 0f)));
 		byte[] pdf = converter.ConvertHtmlString(ThreePages).Save();
 
@@ -81,10 +82,13 @@ public class SectionTests
 		{
 			Assert.Contains("(Page " + (i + 1) + " of 3) Tj", sections[i]);
 			Assert.Contains("/Im0 Do", sections[i]);
+			// CJK text is shown in UTF-16 for the font's Unicode CMap.
+			Assert.Contains("<4E2D6587> Tj", sections[i]);
 			// The CMYK colour 0, 1, 1, 0 is drawn as red.
 			Assert.Contains("1 0 0 rg", sections[i]);
 		}
 		Assert.Contains("/DCTDecode", Encoding.Latin1.GetString(pdf));
+		Assert.Contains("/Encoding /UniGB-UCS2-H", Encoding.Latin1.GetString(pdf));
 	}
 
 	[Fact]
