@@ -1170,7 +1170,8 @@ internal sealed class LocaleVariants
 	/// <summary>
 	/// Writes what was drawn on a page read from a PDF as a form XObject with the drawn fonts,
 	/// images and states as its resources, sets the page's content to its own content (in a saved
-	/// graphics state) followed by that form, and gives the page's resource dictionary: its own
+	/// graphics state) followed by that form (marked as an artifact, outside a tagged page's
+	/// structure), and gives the page's resource dictionary: its own
 	/// with the form added to its /XObject entries under a name none of them has.
 	/// </summary>
 	private string WriteDrawnOnImported(WriterState writer, Stream output, PageContent page, Dictionary<XrefTableReader, Dictionary<long, int>> imported, int pageNumber, ref byte[] content)
@@ -1192,7 +1193,7 @@ internal sealed class LocaleVariants
 		MemoryStream joined = new MemoryStream();
 		joined.Write(Encoding.ASCII.GetBytes("q\n"), 0, 2);
 		joined.Write(content, 0, split);
-		byte[] tail = Encoding.ASCII.GetBytes("\nQ\n/" + name + " Do\n");
+		byte[] tail = Encoding.ASCII.GetBytes("\nQ\n/Artifact BMC /" + name + " Do EMC\n");
 		joined.Write(tail, 0, tail.Length);
 		content = joined.ToArray();
 		string own = WriteImported(writer, output, page.Source, resources, imported, pageNumber);
