@@ -9,14 +9,53 @@ internal static class ImportedCatalog
 {
 	/// <summary>
 	/// The catalog (/Root of the trailer) with all it refers to, references resolved; a value met
-	/// twice is the same object; null when the file has no catalog.
+	/// twice is the same object; null when the file has no catalog. Dictionaries and arrays are
+	/// filled from a work list, so long chains (outline items, page trees) need no deep recursion.
 	/// </summary>
 	internal static PropertyBag Read(XrefTableReader reader)
 	{
-		return reader.Trailer == null ? null : Convert(reader, reader.Get(reader.Trailer, "Root"), new Dictionary<object, NodeValue>()) as PropertyBag;
+		if (reader.Trailer == null)
+		{
+			return null;
+		}
+		Dictionary<object, NodeValue> done = new Dictionary<object, NodeValue>();
+		Stack<object> pending = new Stack<object>();
+		NodeValue catalog = Convert(reader, reader.Get(reader.Trailer, "Root"), done, pending);
+		while (pending.Count > 0)
+		{
+			object value = pending.Pop();
+			List<object> array = value as List<object>;
+			if (array != null)
+			{
+				ValueList list = (ValueList)done[value];
+				foreach (object item in array)
+				{
+					NodeValue converted = Convert(reader, item, done, pending);
+					if (converted != null)
+					{
+						list.Add(converted);
+					}
+				}
+				continue;
+			}
+			PropertyBag dictionary = (PropertyBag)done[value];
+			foreach (KeyValuePair<string, object> entry in (Dictionary<string, object>)value)
+			{
+				NodeValue converted = Convert(reader, entry.Value, done, pending);
+				if (converted != null)
+				{
+					dictionary.Set(entry.Key, converted);
+				}
+			}
+		}
+		return catalog as PropertyBag;
 	}
 
-	private static NodeValue Convert(XrefTableReader reader, object value, Dictionary<object, NodeValue> done)
+	/// <summary>
+	/// The value in the object model; a dictionary or array met for the first time is given empty
+	/// and put on the work list to be filled.
+	/// </summary>
+	private static NodeValue Convert(XrefTableReader reader, object value, Dictionary<object, NodeValue> done, Stack<object> pending)
 	{
 		value = reader.Resolve(value);
 		NodeValue result;
@@ -44,35 +83,12 @@ internal static class ImportedCatalog
 		{
 			return new EncodedText((byte[])value);
 		}
-		if (done.TryGetValue(value, out result))
+		if (!done.TryGetValue(value, out result))
 		{
-			return result;
+			result = value is List<object> ? (NodeValue)new ValueList() : new PropertyBag();
+			done[value] = result;
+			pending.Push(value);
 		}
-		List<object> array = value as List<object>;
-		if (array != null)
-		{
-			ValueList list = new ValueList();
-			done[value] = list;
-			foreach (object item in array)
-			{
-				NodeValue converted = Convert(reader, item, done);
-				if (converted != null)
-				{
-					list.Add(converted);
-				}
-			}
-			return list;
-		}
-		PropertyBag dictionary = new PropertyBag();
-		done[value] = dictionary;
-		foreach (KeyValuePair<string, object> entry in (Dictionary<string, object>)value)
-		{
-			NodeValue converted = Convert(reader, entry.Value, done);
-			if (converted != null)
-			{
-				dictionary.Set(entry.Key, converted);
-			}
-		}
-		return dictionary;
+		return result;
 	}
 }
