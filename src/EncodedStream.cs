@@ -113,4 +113,54 @@ internal sealed partial class EncodedStream : FontProgram
         _options = options;
         LoadFromPath();
     }
+
+    internal TextStyle5 GetResourceCache()
+    {
+        return ResourceCache;
+    }
+
+    internal string GetPath()
+    {
+        return _path;
+    }
+
+    internal float GetSize()
+    {
+        return _size;
+    }
+
+    private static void CopyStream(Stream target, Stream source)
+    {
+        source.CopyTo(target);
+    }
+
+    /// <summary>
+    /// Reads the font file's tables (the first font of a collection) from the copied bytes; bytes that
+    /// are not a font leave it unloaded.
+    /// </summary>
+    private void LoadFromStream(MemoryStream buffer)
+    {
+        LoadFromBytes(buffer.ToArray());
+    }
+
+    private void LoadFromPath()
+    {
+        LoadFromBytes(File.ReadAllBytes(_path));
+    }
+
+    private void LoadFromBytes(byte[] data)
+    {
+        foreach (uint offset in FontMetrics.GetFontOffsets(data))
+        {
+            _metrics = FontMetrics.Read(data, offset);
+            break;
+        }
+        if (_metrics == null)
+        {
+            return;
+        }
+        FamilyName = _metrics.FamilyName ?? string.Empty;
+        _name = _metrics.tzz;
+        _isLoaded = true;
+    }
 }

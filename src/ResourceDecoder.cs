@@ -202,4 +202,54 @@ internal static partial class ResourceDecoder {
         private byte[] buffer;
         private int position;
     }
+    /// <summary>
+    /// The bytes of a character map as text, one character per byte.
+    /// </summary>
+    internal static string lrd(byte[] data) {
+        char[] chars = new char[data.Length];
+        for (int i = 0; i < data.Length; i++) {
+            chars[i] = (char)data[i];
+        }
+        return new string(chars);
+    }
+    /// <summary>
+    /// The entries of a block, count fields each: every field is the hex digits between '<' and
+    /// '>' (whitespace dropped), or the whole text of a '[...]' array. A last incomplete entry is
+    /// dropped.
+    /// </summary>
+    private static System.Collections.Generic.IEnumerable<string[]> SplitFields(string body, int count) {
+        System.Collections.Generic.List<string> fields = new System.Collections.Generic.List<string>();
+        int pos = 0;
+        while (pos < body.Length) {
+            char c = body[pos];
+            int close;
+            if (c == '<') {
+                close = body.IndexOf('>', pos + 1);
+                if (close < 0) {
+                    break;
+                }
+                StringBuilder digits = new StringBuilder();
+                for (int k = pos + 1; k < close; k++) {
+                    if (!char.IsWhiteSpace(body[k])) {
+                        digits.Append(body[k]);
+                    }
+                }
+                fields.Add(digits.ToString());
+            } else if (c == '[') {
+                close = body.IndexOf(']', pos + 1);
+                if (close < 0) {
+                    break;
+                }
+                fields.Add(body.Substring(pos, close - pos + 1));
+            } else {
+                pos++;
+                continue;
+            }
+            pos = close + 1;
+            if (fields.Count == count) {
+                yield return fields.ToArray();
+                fields.Clear();
+            }
+        }
+    }
 }
