@@ -19,4 +19,14 @@ internal sealed partial class ObjectReference : ObjectBase
         NameHashTable table = new NameHashTable();
         return table.Format(GetNumber());
     }
+
+    private void SetNumber(uint number)
+    {
+        _number = number;
+    }
+
+    internal uint GetNumber()
+    {
+        return _number;
+    }
 }

@@ -13,4 +13,12 @@ internal sealed partial class PackedVersion
         NameHashTable table = new NameHashTable();
         return table.Format(GetPacked());
     }
+
+    /// <summary>
+    /// The four parts in one code, a byte each, major first.
+    /// </summary>
+    internal uint GetPacked()
+    {
+        return (_major & 0xFF) << 24 | (_minor & 0xFF) << 16 | (_build & 0xFF) << 8 | (_revision & 0xFF);
+    }
 }
