@@ -36,10 +36,17 @@ internal sealed partial class LayoutContext
 	}
 
 	/// <summary>
-	/// Creates the page, font, viewport, command and state holders the context keeps.
+	/// Starts the layout afresh: no regions yet, nothing changed, and an empty option list when
+	/// none was given; creates the page, font, viewport, command and state holders the context keeps.
 	/// </summary>
 	private void akie()
 	{
+		regions.Clear();
+		isDirty = false;
+		if (renderOptions == null)
+		{
+			renderOptions = new List<RenderOptions3>();
+		}
 		pageInfo = new DrawSurface();
 		fontInfo = new CharacterTable();
 		viewport = new CameraModel();

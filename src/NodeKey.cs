@@ -236,6 +236,14 @@ internal partial struct NodeKey
 	}
 
 	/// <summary>
+	/// The colour of no fill: transparent.
+	/// </summary>
+	internal static NodeKey teu()
+	{
+		return Transparent();
+	}
+
+	/// <summary>
 	/// The key of the default colour (opaque black, see GetDefaultColor).
 	/// </summary>
 	internal static NodeKey GetDefault()
@@ -251,6 +259,16 @@ internal partial struct NodeKey
 		return new NodeKey(System.Threading.Interlocked.Increment(ref baseId), defaultKind, null, 0);
 	}
 
+	/// <summary>
+	/// Opaque white, the key a new export pass starts its sequence and bottom-punctuation keys at.
+	/// </summary>
+	internal static NodeKey tkb()
+	{
+		return FromArgb(255, 255, 255, 255);
+	}
+
+	/// <summary>
+	/// Opaque black, the colour of the default brush.
 	/// <summary>
 	/// Opaque black, the colour a loader's default node is drawn in.
 	/// </summary>

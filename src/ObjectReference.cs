@@ -20,7 +20,7 @@ internal sealed partial class ObjectReference : ObjectBase
         return table.Format(GetNumber());
     }
 
-    private void SetNumber(uint number)
+    internal void SetNumber(uint number)
     {
         _number = number;
     }

@@ -15,7 +15,7 @@ internal sealed partial class PackedVersion
     }
 
     /// <summary>
-    /// The four parts in one code, a byte each, major first.
+    /// The four parts packed into one number, a byte each: major, minor, build, revision.
     /// </summary>
     internal uint GetPacked()
     {

@@ -56,203 +56,6 @@ internal abstract class ProtocolCodecBase : FilterBase, ICodec, IMatrixSource, C
 		Context = context;
 	}
 }
-internal sealed partial class VertexIndexData : BoundBase
-{
-	internal VertexIndexData(float[] xValues, float[] yValues, int[] indices, byte[] data)
-		: this()
-	{
-		SetBuffers(xValues, yValues, indices, data);
-		SetBuffers(xValues, yValues);
-		SetBuffers(indices, data);
-	}
-
-	internal VertexIndexData(float[] xValues, float[] yValues, int[] indices, int[] data)
-		: this()
-	{
-		SetBuffers(xValues, yValues, indices, data);
-		SetBuffers(xValues, yValues);
-		SetBuffers(indices, data);
-	}
-
-	internal VertexIndexData(float[] xValues, float[] yValues, int[] indices, float[] data, int count)
-		: this()
-	{
-		SetBuffers(xValues, yValues, indices, data);
-		// Unlike the two constructors above, this one refreshes the bounds straight after storing
-		// the buffers; count is not used here.
-		UpdateBounds();
-	}
-}
-internal sealed class RenderTargetSet
-{
-	public TileBase BaseLayer;
-
-	public DataSource SourceStream;
-
-	public GridSource IndexTable;
-
-	public PaletteBuffer Palette;
-
-	internal ValueRangeParser Histogram;
-
-	public LookupBuffer Lookup;
-
-	public TileLoader ColorBuffer;
-
-	public TileLoader DepthBuffer;
-
-	public TileLoader MaskBuffer;
-
-	public TileBase VertexBuffer;
-
-	public BlendBuffer Blend;
-
-	public TileBase Overlay;
-
-	public TileBase NormalBuffer;
-
-	public CompositeBuffer Composite;
-
-	public TileBase Highlight;
-
-	public TileBase Shadow;
-
-	public SamplerBuffer Sampler;
-
-	public TileBase ValidityBuffer;
-
-	/// <summary>
-	/// Every buffer gets the same width and height. The first group gets 2 as its third argument
-	/// and the second group gets 1.
-	/// </summary>
-	public RenderTargetSet(int width, int height)
-	{
-		IndexTable = new GridSource(width, height, 2);
-		Palette = new PaletteBuffer(width, height, 2);
-		Histogram = new ValueRangeParser(width, height, (byte)2);
-		Lookup = new LookupBuffer(width, height, 2);
-		ColorBuffer = new TileLoader(width, height, (byte)2);
-		Blend = new BlendBuffer(width, height, 2);
-		VertexBuffer = new TileBase(width, height, 2);
-		NormalBuffer = new TileBase(width, height, 2);
-		Sampler = new SamplerBuffer(width, height, (byte)2);
-		// The composite buffer takes the color buffer, so ColorBuffer must already exist; moving
-		// this line above it would pass null.
-		Composite = new CompositeBuffer(width, height, (byte)2, ColorBuffer);
-		DepthBuffer = new TileLoader(width, height, (byte)1);
-		MaskBuffer = new TileLoader(width, height, (byte)1);
-		Overlay = new TileBase(width, height, 1);
-		Highlight = new TileBase(width, height, 1);
-		Shadow = new TileBase(width, height, 1);
-		ValidityBuffer = new TileBase(width, height, 1);
-		BaseLayer = new TileBase(width, height, 1);
-		// The validity buffer is the only one explicitly set to false after creation. SourceStream
-		// is never assigned here and stays null.
-		ValidityBuffer.__nd9e668088a2fe423a39fb7a2((object)false);
-	}
-}
-internal sealed class AsyncReadState
-{
-	private byte[] buffer;
-
-	private Stream stream;
-
-	internal int Count;
-
-	internal FieldValue Value;
-
-	/// <summary>
-	/// The event starts unsignaled, so a wait on it blocks until something sets it.
-	/// </summary>
-	private ManualResetEvent completed = new ManualResetEvent(false);
-
-	internal AsyncReadState()
-	{
-	}
-}
-internal sealed class XmlRenderContext : NodeSettingsBase
-{
-	private PropertyBag properties;
-
-	private PdfDocument2 document;
-
-	private List<NodeSettingsBase> nodes;
-
-	internal XmlWriter Writer;
-
-	internal XmlDocument Document;
-
-	internal XmlDocument OutputDocument;
-
-	private Dictionary<string, ContentStream2> contentStreams = new Dictionary<string, ContentStream2>();
-
-	private int currentIndex;
-
-	private int lastIndex;
-
-	private ValueList values = new ValueList();
-
-	/// <summary>
-	/// Nesting level counts from 1, not 0.
-	/// </summary>
-	private int level = 1;
-
-	private List<string> names = new List<string>();
-
-	private float currentX;
-
-	private float currentY;
-
-	private FloatPoint position;
-
-	private Visibility visibility;
-
-	private bool isClosed;
-
-	internal AssetIndex DefaultUnit = AssetIndex.Default;
-
-	private BoxBase box;
-
-	internal PdfDocument3 TargetDocument;
-
-	internal bool HasStart;
-
-	/// <summary>
-	/// Start, end and fill points begin as FloatPoint.Empty, with HasStart and HasEnd false until
-	/// they are set.
-	/// </summary>
-	internal FloatPoint StartPoint = FloatPoint.Empty;
-
-	internal float OffsetX;
-
-	internal float OffsetY;
-
-	internal float Width;
-
-	internal List<float> Offsets = new List<float>();
-
-	internal bool HasEnd;
-
-	internal FloatPoint EndMode = FloatPoint.Empty;
-
-	internal float Opacity;
-
-	internal AssetIndex PreferredUnit = AssetIndex.Default;
-
-	private StyleEntry style;
-
-	internal List<float> Extents = new List<float>();
-
-	private bool isOpen;
-
-	private string currentName = string.Empty;
-
-	internal int GroupLevel;
-
-	internal ExtensionSettings Theme;
-
-	internal FloatPoint FillMode = FloatPoint.Empty;
-}
 internal sealed class TaggedPairSequence : IdentifiedValue
 {
 	private ObjectIdentifier identifier;
@@ -266,12 +69,12 @@ internal sealed class TaggedPairSequence : IdentifiedValue
 		identifier = ObjectIdentifier.GetInstance(items[0]);
 		// Item 1 must be a TaggedObject. If it is not, the as cast gives null and the following
 		// call throws NullReferenceException.
-		value = (items[1] as TaggedObject).ToEncodedValue();
+		value = (items[1] as TaggedObject).ToEncodedValue().Identity();
 		// The attribute set is read only when there are exactly three items; with two it stays
 		// null. A wrong type there throws InvalidCastException.
 		if (items.GetCount() == 3)
 		{
-			attributes = (AttributeSet)items[2];
+			attributes = (ObjectCollection3)items[2];
 		}
 	}
 
@@ -310,6 +113,14 @@ internal abstract class XmlElementFilterBase : XmlBackedNode
 	protected abstract string ReadValueName();
 
 	protected abstract void ResetState();
+	/// <summary>
+	/// Starts the node's state afresh (ResetState); an enabled node then counts as loaded.
+	/// </summary>
+	private void InitializeNode()
+	{
+		ResetState();
+		isLoaded = isEnabled;
+	}
 }
 internal static partial class ServiceRegistry2
 {
@@ -324,63 +135,19 @@ internal static partial class ServiceRegistry2
 		Register(new DefaultService());
 		Register(new FallbackService());
 	}
-}
-internal sealed class HexCharacterCodec : ByteEncoderBase
-{
-	private static readonly byte[] encodingTable = new byte[16]
-	{
-		48, 49, 50, 51, 52, 53, 54, 55, 56, 57,
-		97, 98, 99, 100, 101, 102
-	};
-
 	/// <summary>
-	/// Built from the 16-byte encoding table when the type loads, so decoding always matches the
-	/// encoding table.
+	/// Makes the service the default one.
 	/// </summary>
-	private static readonly byte[] decodingTable = BuildDecodingTable(encodingTable);
-}
-internal sealed class CipherSetup
-{
-	private BufferedSource cipher;
-
-	public CipherSetup(bool forEncryption, byte[] key, byte[] iv)
+	private static void Register(DefaultService service)
 	{
-		// The chain runs from a DefaultCipher, wrapped in block buffers, wrapped in a
-		// BufferedSource that takes the input.
-		IStreamEncoder @object = new BlockBuffers(new DefaultCipher());
-		cipher = new BufferedSource(@object);
-		IvKeyMaterial parameters = new IvKeyMaterial(new ByteBuffer3(key), iv);
-		// The direction is fixed here: true sets up encryption, false decryption, with the key and
-		// IV paired together.
-		cipher.Initialize(forEncryption, parameters);
-	}
-}
-internal sealed class TableLayoutEntry
-{
-	private ushort start;
-
-	private ushort end;
-
-	private short delta;
-
-	private ushort[] values;
-
-	public TableLayoutEntry(ushort start, ushort end, short delta)
-	{
-		this.start = start;
-		this.end = end;
-		this.delta = delta;
+		defaultService = service;
 	}
 
 	/// <summary>
-	/// Same as the three-argument form, but it also stores values; the other constructor leaves
-	/// values null.
+	/// Makes the service the one used when the default one gives no answer.
 	/// </summary>
-	public TableLayoutEntry(ushort start, ushort end, short delta, ushort[] values)
+	private static void Register(FallbackService service)
 	{
-		this.start = start;
-		this.end = end;
-		this.delta = delta;
-		this.values = values;
+		fallbackService = service;
 	}
 }
