@@ -53,4 +53,21 @@ internal sealed partial class SessionHandle : System.IDisposable
     
     System.GC.SuppressFinalize(this);
   }
+
+  /// <summary>
+  /// Closes the session's stream once; later calls do nothing.
+  /// </summary>
+  private void noh(bool disposing)
+  {
+    if (this.disposed)
+    {
+      return;
+    }
+    if (disposing && this.stream != null)
+    {
+      this.stream.Dispose();
+    }
+    this.stream = null;
+    this.disposed = true;
+  }
 }
