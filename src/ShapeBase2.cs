@@ -44,4 +44,25 @@ internal abstract class ShapeBase2
 	{
 		return padding;
 	}
+
+	// LabelWidget2 calls the same four members by these names.
+	internal void wsf(float value)
+	{
+		SetWidth(value);
+	}
+
+	internal void wsg(float value)
+	{
+		SetHeight(value);
+	}
+
+	internal void aant(string value)
+	{
+		SetText(value);
+	}
+
+	internal Thickness GetMargins()
+	{
+		return GetPadding();
+	}
 }

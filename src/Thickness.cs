@@ -29,4 +29,15 @@ internal sealed class Thickness
 	{
 		right = value;
 	}
+
+	// LabelWidget2 sets the left and right sides by these names.
+	internal void hpa(float value)
+	{
+		SetLeft(value);
+	}
+
+	internal void hpb(float value)
+	{
+		SetRight(value);
+	}
 }
