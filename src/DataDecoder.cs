@@ -80,5 +80,105 @@ internal sealed partial class DataDecoder
       akts();
    }
 
+   /// <summary>The image and tile geometry of the SIZ segment, and the number of components.</summary>
+   private int imageRight, imageBottom, imageLeft, imageTop, tileWidth, tileHeight, tileLeft, tileTop, components;
+
+   /// <summary>
+   /// Reads one marker segment of the main header. The first tile-part marker (SOT, 0xFF90) ends
+   /// the main header (state bit 64); any other segment is read from its length: SIZ (0xFF51)
+   /// gives the image and tile geometry and the component count, COD (0xFF52) and QCD (0xFF5C) are
+   /// noted as found, and the rest is skipped.
+   /// </summary>
+   private void mld(short marker, BitStream stream)
+   {
+      previousMarker = currentMarker;
+      currentMarker = marker;
+      if (marker == -112)
+      {
+         state |= 64;
+         return;
+      }
+      int start = stream.__n4febe1766904655d12fb5d40();
+      int length = (ushort)stream.__n0c4e0b51c30b346054ac24fa();
+      switch (marker)
+      {
+         case -175:
+            stream.__n0c4e0b51c30b346054ac24fa();
+            imageRight = ReadInt(stream);
+            imageBottom = ReadInt(stream);
+            imageLeft = ReadInt(stream);
+            imageTop = ReadInt(stream);
+            tileWidth = ReadInt(stream);
+            tileHeight = ReadInt(stream);
+            tileLeft = ReadInt(stream);
+            tileTop = ReadInt(stream);
+            components = (ushort)stream.__n0c4e0b51c30b346054ac24fa();
+            state |= 1;
+            break;
+         case -174:
+            state |= 2;
+            break;
+         case -164:
+            state |= 4;
+            break;
+      }
+      scanCount++;
+      stream.__n4febe1766904655d12fb5d40(start + length);
+   }
+
+   private static int ReadInt(BitStream stream)
+   {
+      int high = (ushort)stream.__n0c4e0b51c30b346054ac24fa();
+      return high << 16 | (ushort)stream.__n0c4e0b51c30b346054ac24fa();
+   }
+
+   /// <summary>
+   /// Ends the main header: SIZ, COD and QCD must all have been read (a code stream without them
+   /// is invalid), and the tile grid follows from the image and tile geometry.
+   /// </summary>
+   private void akts()
+   {
+      if ((state & 7) != 7 || tileWidth <= 0 || tileHeight <= 0)
+      {
+         throw new InvalidDataException();
+      }
+      columnCount = (imageRight - tileLeft + tileWidth - 1) / tileWidth;
+      rowCount = (imageBottom - tileTop + tileHeight - 1) / tileHeight;
+      isFinal = true;
+   }
+
+   /// <summary>The number of image components.</summary>
+   internal int __n1b0ada305eb7a80717d9fdbd() => components;
+
+   /// <summary>The image width.</summary>
+   internal int __nf92e2c42f3f125c818827023() => imageRight - imageLeft;
+
+   /// <summary>The image height.</summary>
+   internal int __n3cddfdc0f08a44def082ced6() => imageBottom - imageTop;
+
+   /// <summary>The horizontal offset of the image on the reference grid.</summary>
+   internal int __n233988900db4ec54d8e04cfd() => imageLeft;
+
+   /// <summary>The vertical offset of the image on the reference grid.</summary>
+   internal int __ne52e1319a6e237c866fcb37a() => imageTop;
+
+   /// <summary>The tile width.</summary>
+   internal int __n3f753d4d67c615784959a771() => tileWidth;
+
+   /// <summary>The tile height.</summary>
+   internal int __n16c3482004b247ed9978f18f() => tileHeight;
+
+   /// <summary>
+   /// The origin of the tile grid (x as row, y as column), written into the given coordinate, or
+   /// into a new one when it is null.
+   /// </summary>
+   internal Coordinate mld(Coordinate origin)
+   {
+      Coordinate result = origin ?? new Coordinate();
+      result.row = tileLeft;
+      result.column = tileTop;
+      return result;
+   }
+
    public override string ToString() => description;
 }

@@ -102,4 +102,12 @@ internal abstract class TiledLayoutBase : axk, aer, Container2
 		// Total counts every cell in the grid. For example, 4 columns by 3 rows gives 12.
 		Total = Cols * Rows;
 	}
+
+	/// <summary>
+	/// The number of components (one tile array entry each).
+	/// </summary>
+	public int __ne67198d7150641994fc77e1e()
+	{
+		return TileCount;
+	}
 }
