@@ -499,4 +499,19 @@ internal partial struct ColorValue
 	{
 		return aijd();
 	}
+
+	internal byte GetR()
+	{
+		return GetRed();
+	}
+
+	internal byte GetG()
+	{
+		return GetGreen();
+	}
+
+	internal byte GetB()
+	{
+		return GetBlue();
+	}
 }

@@ -236,6 +236,14 @@ internal partial struct NodeKey
 	}
 
 	/// <summary>
+	/// The colour of no fill: transparent.
+	/// </summary>
+	internal static NodeKey teu()
+	{
+		return Transparent();
+	}
+
+	/// <summary>
 	/// The key of the default colour (opaque black, see GetDefaultColor).
 	/// </summary>
 	internal static NodeKey GetDefault()
@@ -261,6 +269,8 @@ internal partial struct NodeKey
 
 	/// <summary>
 	/// Opaque black, the colour of the default brush.
+	/// <summary>
+	/// Opaque black, the colour a loader's default node is drawn in.
 	/// </summary>
 	internal static NodeKey tfc()
 	{

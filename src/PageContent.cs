@@ -154,6 +154,18 @@ internal sealed class PageContent : ContentBase
 
 	internal readonly List<float> Opacities = new List<float>();
 
+	/// <summary>
+	/// The pages read from other PDFs that the page's content shows as form XObjects (Fm0, ...):
+	/// HTML sections converted by the engine.
+	/// </summary>
+	internal readonly List<PageContent> Forms = new List<PageContent>();
+
+	/// <summary>
+	/// The characters the page's content shows in each embedded TrueType font (written as a
+	/// Type0 font with glyph ids): its widths and its ToUnicode map list them.
+	/// </summary>
+	internal readonly Dictionary<FontBase, SortedSet<char>> UsedChars = new Dictionary<FontBase, SortedSet<char>>();
+
 	internal void AppendContent(string operators)
 	{
 		byte[] data = Encoding.ASCII.GetBytes(operators);
@@ -227,5 +239,13 @@ internal sealed class PageContent : ContentBase
 		internal byte[] Rgb;
 
 		internal byte[] Alpha;
+
+		/// <summary>
+		/// A JPEG image kept as it is (written with /DCTDecode) and its number of colour
+		/// components (1 gray, 3 RGB, 4 CMYK); Rgb and Alpha are then null.
+		/// </summary>
+		internal byte[] Dct;
+
+		internal int Components;
 	}
 }

@@ -400,4 +400,51 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     internal void Put(string key) {
         lwy(key);
     }
+
+    /// <summary>
+    /// Marks the dictionary changed, as akow does.
+    /// </summary>
+    internal void Update() {
+        akow();
+    }
+
+    /// <summary>
+    /// Stores a PDF boolean, as SetFlag does.
+    /// </summary>
+    internal void lwx(string key, bool value) {
+        SetFlag(key, value);
+    }
+
+    /// <summary>
+    /// Removes the key, as lwy does.
+    /// </summary>
+    internal void Remove(string key) {
+        lwy(key);
+    }
+
+    internal void SetValue(string key, int value) {
+        lwx(key, value);
+    }
+
+    internal void SetValue(string key, bool value) {
+        SetFlag(key, value);
+    }
+
+    internal void SetValue(string key, ColumnSpecBase value) {
+        lwx(key, value);
+    }
+
+    /// <summary>
+    /// Stores the text as a PDF name, as SetValue does.
+    /// </summary>
+    internal void Set(string key, string name) {
+        SetValue(key, name);
+    }
+
+    /// <summary>
+    /// Stores the text as a PDF name, as SetValue does.
+    /// </summary>
+    internal void SetName(string key, string name) {
+        SetValue(key, name);
+    }
 }
