@@ -223,26 +223,6 @@ internal sealed partial class TextBoxField : MarkupAnnotation
   }
 }
 
-internal sealed class NamedPointShape : ShapeBase
-{
-  internal FloatPoint[] points;
-  private ResourceProvider resources;
-  private string name;
-  private string subtype;
-  private string label;
-
-  /// <summary>
-  /// With this constructor, points stays null until it is assigned.
-  /// </summary>
-  internal NamedPointShape(string name) => this.name = name;
-
-  internal NamedPointShape(string name, FloatPoint[] points)
-  {
-    this.name = name;
-    this.points = points;
-  }
-}
-
 internal sealed partial class BoolFlagSet : RecordBase, IEquatable<BoolFlagSet>
 {
   private readonly bool value;
