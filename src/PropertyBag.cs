@@ -447,4 +447,18 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     internal void SetName(string key, string name) {
         SetValue(key, name);
     }
+
+    /// <summary>
+    /// Stores a PDF boolean under the key.
+    /// </summary>
+    internal void SetBoolean(string key, bool value) {
+        SetItem(key, new BlobValue(value));
+    }
+
+    /// <summary>
+    /// Clears the key's entry (removes it, as lwy does).
+    /// </summary>
+    internal void SetItem(string key) {
+        lwy(key);
+    }
 }

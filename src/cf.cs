@@ -221,6 +221,132 @@ internal sealed partial class TextBoxField : MarkupAnnotation
       this.boundsDirty = false;
     }
   }
+  /// <summary>
+  /// Takes the values the appearance is drawn from out of the loaded dictionary: the text, border
+  /// and fill colours, the overlay text, whether it repeats, and its alignment.
+  /// </summary>
+  private void UpdateAppearance(PropertyBag dictionary)
+  {
+    this.textColor = TextBoxField.ReadColor(dictionary, "AP_DAT_FtxC");
+    this.borderColor = TextBoxField.ReadColor(dictionary, "AP_DAT_BdrC");
+    this.fillColor = TextBoxField.ReadColor(dictionary, "AP_DAT_BgC");
+    EncodedText text = PdfReader.ucc(dictionary.lwx("AP_DAT_FonT")) as EncodedText;
+    this.overlayText = text == null ? string.Empty : text.Decode();
+    BlobValue repeat = PdfReader.ucc(dictionary.lwx("AP_DAT_Repeat")) as BlobValue;
+    this.repeatText = repeat != null && repeat.GetValue();
+    NumericValue alignment = PdfReader.ucc(dictionary.lwx("AP_DAT_Q")) as NumericValue;
+    this.textAlignment = alignment == null ? TextAlignment.Left : (TextAlignment) alignment.ToInt32();
+    this.isApplied = false;
+  }
+
+  /// <summary>
+  /// A change of what the appearance shows: the appearance drawn so far is dropped, to be drawn
+  /// again, and the change is reported under its tag.
+  /// </summary>
+  private void UpdateAppearance(string tag)
+  {
+    this.appearanceStream = null;
+    this.isApplied = false;
+    this.MarkModified(tag);
+  }
+
+  /// <summary>
+  /// A colour entry of the dictionary (an array of gray, RGB or CMYK components, 0..1); the empty
+  /// colour when there is none.
+  /// </summary>
+  private static ColorValue ReadColor(PropertyBag dictionary, string key)
+  {
+    ValueList components = PdfReader.ucc(dictionary.lwx(key)) as ValueList;
+    if (components == null)
+      return ColorValue.eul();
+    int count = components.Count();
+    if (count == 1)
+      return new ColorValue(MarkupAnnotation.ReadNumber(components[0]));
+    if (count == 3)
+      return new ColorValue((byte) (MarkupAnnotation.ReadNumber(components[0]) * 255f), (byte) (MarkupAnnotation.ReadNumber(components[1]) * 255f), (byte) (MarkupAnnotation.ReadNumber(components[2]) * 255f));
+    if (count == 4)
+      return new ColorValue(MarkupAnnotation.ReadNumber(components[0]), MarkupAnnotation.ReadNumber(components[1]), MarkupAnnotation.ReadNumber(components[2]), MarkupAnnotation.ReadNumber(components[3]));
+    return ColorValue.eul();
+  }
+
+  private ColorValue GetTextColor() => this.textColor;
+
+  private ColorValue GetBorderColor() => this.borderColor;
+
+  private ColorValue GetFillColor() => this.fillColor;
+
+  private TextAlignment GetTextAlignment() => this.textAlignment;
+
+  private string GetOverlayText() => this.overlayText;
+
+  private bool GetRepeatText() => this.repeatText;
+
+  /// <summary>
+  /// The font of the overlay text when none was set: Helvetica 12.
+  /// </summary>
+  private FontBase GetFont()
+  {
+    return new TextLayoutEngine(FontFamilyName.Helvetica, 12f);
+  }
+
+  /// <summary>
+  /// Applies the redaction: the annotation is flattened into the page (the annotation's Flatten
+  /// flag) and counts as applied.
+  /// </summary>
+  private void ApplyFlattening()
+  {
+    base.Flatten = true;
+    this.isApplied = true;
+  }
+
+  /// <summary>
+  /// The areas the annotation covers: one rectangle for each four points of /QuadPoints, or the
+  /// annotation's /Rect when it has none.
+  /// </summary>
+  private void LoadBounds()
+  {
+    List<Rect> bounds = new List<Rect>();
+    ValueList points = PdfReader.ucc(this.GetDictionary().lwx("QuadPoints")) as ValueList;
+    int count = points == null ? 0 : points.Count();
+    for (int i = 0; i + 7 < count; i += 8)
+    {
+      float left = float.MaxValue, bottom = float.MaxValue, right = float.MinValue, top = float.MinValue;
+      for (int j = 0; j < 8; j += 2)
+      {
+        float x = MarkupAnnotation.ReadNumber(points[i + j]);
+        float y = MarkupAnnotation.ReadNumber(points[i + j + 1]);
+        left = Math.Min(left, x);
+        right = Math.Max(right, x);
+        bottom = Math.Min(bottom, y);
+        top = Math.Max(top, y);
+      }
+      bounds.Add(new Rect(left, bottom, right - left, top - bottom));
+    }
+    if (bounds.Count == 0)
+      bounds.Add(this.pva(this.GetDictionary(), this.reader));
+    this.boundsCollection = bounds;
+  }
+
+  /// <summary>
+  /// The rectangles with a positive width and height (a negative size flips the rectangle over
+  /// its corner); null gives an empty list.
+  /// </summary>
+  private List<Rect> NormalizeBounds(List<Rect> bounds)
+  {
+    List<Rect> normalized = new List<Rect>();
+    if (bounds == null)
+      return normalized;
+    foreach (Rect rect in bounds)
+    {
+      float x = rect.GetWidth() < 0f ? rect.GetLeft() + rect.GetWidth() : rect.GetLeft();
+      float y = rect.GetHeight() < 0f ? rect.GetTop() + rect.GetHeight() : rect.GetTop();
+      float width = Math.Abs(rect.GetWidth());
+      float height = Math.Abs(rect.GetHeight());
+      if (width > 0f && height > 0f)
+        normalized.Add(new Rect(x, y, width, height));
+    }
+    return normalized;
+  }
 }
 
 internal sealed partial class BoolFlagSet : RecordBase, IEquatable<BoolFlagSet>
