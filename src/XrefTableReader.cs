@@ -389,6 +389,11 @@ internal sealed class XrefTableReader
 		{
 			throw new FontException("Unsupported stream filter");
 		}
+		if (data.Length <= 2)
+		{
+			// An empty compressed stream: nothing after the two zlib header bytes (or not even those).
+			return new byte[0];
+		}
 		MemoryStream output = new MemoryStream();
 		using (DecodingStream inflater = new DecodingStream(new MemoryStream(data, 2, data.Length - 2), CompressionDirection.Decompress, false))
 		{
