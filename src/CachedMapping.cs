@@ -17,4 +17,36 @@ internal sealed class CachedMapping : ActionBase
 		entries = new Dictionary<int, int[]>();
 		__nac85766a6a46faa272d32d09();
 	}
+
+	/// <summary>
+	/// Reads a single substitution subtable: format 1 adds a delta to each covered glyph, format 2
+	/// lists one substitute per covered glyph. The first subtable that covers a glyph wins.
+	/// </summary>
+	protected override void ReadSubtable(int offset)
+	{
+		BinaryTableReader reader = Reader;
+		reader.keq(offset);
+		int format = reader.akbz();
+		int coverage = reader.akbz();
+		int delta = format == 1 ? (short)reader.akbz() : 0;
+		int[] substitutes = format == 2 ? Block.aiva(reader.akbz()) : null;
+		int[] glyphs = ReadCoverage(offset + coverage);
+		for (int i = 0; i < glyphs.Length; i++)
+		{
+			if (!entries.ContainsKey(glyphs[i]) && (format == 1 || i < substitutes.Length))
+			{
+				entries[glyphs[i]] = new int[] { format == 1 ? (glyphs[i] + delta) & 0xFFFF : substitutes[i] };
+			}
+		}
+	}
+
+	internal override bool TryAccept(SegmentList segments)
+	{
+		return Accept(segments, entries);
+	}
+
+	internal override void Apply(int index)
+	{
+		Replace(index, 1, entries[Glyph(index)]);
+	}
 }

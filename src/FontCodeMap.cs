@@ -86,4 +86,18 @@ internal sealed class FontCodeMap : IRangeCheck
         components = colorComponents;
         usesWidgetInfo = true;
     }
+
+    /// <summary>
+    /// Whether the rule fits a run at start when the run ends at end: as many glyphs as it looks
+    /// back at lie before start, and its input and the glyphs it looks ahead at end by end. The
+    /// input is its codes, code groups or segment; the glyphs before are its alternate codes or
+    /// primary groups, those after its fallback codes or secondary groups.
+    /// </summary>
+    internal override bool IsInRange(int start, int end)
+    {
+        int before = alternateCodes != null ? alternateCodes.Length : primaryGroups != null ? primaryGroups.Count : 0;
+        int input = codes != null ? codes.Length : groups != null ? groups.Count : segment != null ? segment.Sets.Count : 0;
+        int after = fallbackCodes != null ? fallbackCodes.Length : secondaryGroups != null ? secondaryGroups.Count : 0;
+        return start >= before && start + input + after <= end;
+    }
 }

@@ -100,4 +100,56 @@ internal sealed partial class FontFileReader {
         reader = new BinaryTableReader(input);
         akmw();
     }
+    /// <summary>
+    /// Reads the font's table directory (the version, the table count, then per table its tag,
+    /// checksum, offset and length), the weight, italic flag, ascent and fixed pitch from the
+    /// "OS/2", "hhea" and "post" tables, and the glyph definition and substitution tables.
+    /// </summary>
+    private void akmw() {
+        reader.keq(0);
+        Version = ReadInt();
+        // "OTTO": the outlines are in a compact font format table.
+        IsCompact = Version == 0x4F54544F;
+        tableCount = reader.akbz();
+        reader.keq(12);
+        tables = new Dictionary<string, TableHeader>();
+        for (int i = 0; i < tableCount; i++) {
+            int high = reader.akbz();
+            int low = reader.akbz();
+            string tag = new string(new char[] { (char)(high >> 8), (char)(high & 0xFF), (char)(low >> 8), (char)(low & 0xFF) });
+            TableHeader header;
+            header.Checksum = ReadInt();
+            header.Offset = ReadInt();
+            header.Length = ReadInt();
+            tables[tag] = header;
+        }
+        TableHeader table;
+        if (tables.TryGetValue("OS/2", out table)) {
+            reader.keq(table.Offset + 4);
+            Weight = reader.akbz();
+            reader.keq(table.Offset + 62);
+            IsItalic = (reader.akbz() & 1) != 0;
+        }
+        if (tables.TryGetValue("hhea", out table)) {
+            reader.keq(table.Offset + 4);
+            Ascent = (short)reader.akbz();
+        }
+        if (tables.TryGetValue("post", out table)) {
+            reader.keq(table.Offset + 12);
+            IsFixedPitch = ReadInt() != 0;
+        }
+        tables.TryGetValue("GDEF", out table);
+        locator = new TableLocator(reader, table);
+        if (tables.TryGetValue("GSUB", out table)) {
+            layout = new PrimaryLayout(reader, table.Offset, locator, this);
+        }
+        isLoaded = true;
+    }
+
+    /// <summary>
+    /// Reads a big-endian 32-bit value.
+    /// </summary>
+    private int ReadInt() {
+        return reader.akbz() << 16 | reader.akbz();
+    }
 }

@@ -15,4 +15,169 @@ internal class GridBase : ActionBase
 		rowList = new List<ItemSourceBase>();
 		__nac85766a6a46faa272d32d09();
 	}
+
+	/// <summary>
+	/// The rule the last TryAccept matched, and how many glyphs of the run its input covers.
+	/// </summary>
+	private ChoiceItem acceptedRule;
+
+	private int acceptedLength;
+
+	/// <summary>
+	/// Reads a ligature (type 4), context (5) or chained context (6) subtable into one row.
+	/// </summary>
+	protected override void ReadSubtable(int offset)
+	{
+		BinaryTableReader reader = Reader;
+		bool chained = Type == 6;
+		reader.keq(offset);
+		int format = reader.akbz();
+		if (Type == 4 || format == 1)
+		{
+			int coverage = reader.akbz();
+			int[] sets = Block.aiva(reader.akbz());
+			int[] glyphs = ReadCoverage(offset + coverage);
+			IDictionary<int, IList<ChoiceItem>> rules = new Dictionary<int, IList<ChoiceItem>>();
+			for (int i = 0; i < sets.Length && i < glyphs.Length; i++)
+			{
+				if (sets[i] != 0)
+				{
+					rules[glyphs[i]] = ReadRules(offset + sets[i], chained);
+				}
+			}
+			rowList.Add(new ChoiceWidgetInfo(Block, offset, rules, ChoiceOptions.Format1));
+		}
+		else if (format == 2)
+		{
+			int coverage = reader.akbz();
+			int[] classes = Block.aiva(chained ? 3 : 1);
+			int[] sets = Block.aiva(reader.akbz());
+			IList<IList<ChoiceItem>> groups = new List<IList<ChoiceItem>>();
+			foreach (int set in sets)
+			{
+				groups.Add(set == 0 ? null : ReadRules(offset + set, chained));
+			}
+			IndexMap[] maps = new IndexMap[classes.Length];
+			for (int i = 0; i < classes.Length; i++)
+			{
+				maps[i] = classes[i] == 0 ? new IndexMap() : TableLocator.zkb(reader, offset + classes[i]);
+			}
+			ChoiceWidgetInfo row = new ChoiceWidgetInfo(Block, offset, new HashSet<int>(ReadCoverage(offset + coverage)), maps[0], maps[maps.Length / 2], maps[maps.Length - 1], ChoiceOptions.Format2);
+			row.SetGroups(groups);
+			rowList.Add(row);
+		}
+		else if (format == 3)
+		{
+			int[] back = chained ? Block.aiva(reader.akbz()) : new int[0];
+			int inputs = reader.akbz();
+			int records = chained ? 0 : reader.akbz();
+			int[] input = Block.aiva(inputs);
+			int[] ahead = chained ? Block.aiva(reader.akbz()) : new int[0];
+			SingleChoice choice = new SingleChoice();
+			choice.Records = Block.aiva((chained ? reader.akbz() : records) * 2);
+			choice.BacktrackSets = ReadSets(offset, back);
+			choice.InputSets = ReadSets(offset, input);
+			choice.LookaheadSets = ReadSets(offset, ahead);
+			rowList.Add(new ChoiceWidgetInfo(Block, offset, choice, ChoiceOptions.Format3));
+		}
+	}
+
+	/// <summary>
+	/// Reads a rule set: a count and offsets of its rules. A ligature rule is the ligature glyph
+	/// and its components; a context rule its input and (subtable index, lookup index) records; a
+	/// chained rule adds the glyphs before (nearest first) and after the input.
+	/// </summary>
+	private IList<ChoiceItem> ReadRules(int offset, bool chained)
+	{
+		BinaryTableReader reader = Reader;
+		reader.keq(offset);
+		IList<ChoiceItem> rules = new List<ChoiceItem>();
+		foreach (int rule in Block.aiva(reader.akbz()))
+		{
+			reader.keq(offset + rule);
+			ChoiceItem item = new ChoiceItem();
+			if (Type == 4)
+			{
+				item.Ligature = reader.akbz();
+				item.Input = Block.aiva(reader.akbz() - 1);
+			}
+			else
+			{
+				item.Backtrack = chained ? Block.aiva(reader.akbz()) : new int[0];
+				int inputs = reader.akbz();
+				int records = chained ? 0 : reader.akbz();
+				item.Input = Block.aiva(inputs - 1);
+				item.Lookahead = chained ? Block.aiva(reader.akbz()) : new int[0];
+				item.Records = Block.aiva((chained ? reader.akbz() : records) * 2);
+			}
+			rules.Add(item);
+		}
+		return rules;
+	}
+
+	private ICollection<int>[] ReadSets(int offset, int[] coverages)
+	{
+		ICollection<int>[] sets = new ICollection<int>[coverages.Length];
+		for (int i = 0; i < sets.Length; i++)
+		{
+			sets[i] = new HashSet<int>(ReadCoverage(offset + coverages[i]));
+		}
+		return sets;
+	}
+
+	/// <summary>
+	/// Keeps the run and looks, row by row, for the first rule that matches at its offset.
+	/// </summary>
+	internal override bool TryAccept(SegmentList segments)
+	{
+		this.segments = segments;
+		int at = segments.GetOffset();
+		if (at < 0 || at >= segments.GetItems().Count)
+		{
+			return false;
+		}
+		foreach (ItemSourceBase row in rowList)
+		{
+			foreach (ChoiceItem rule in row.GetItems(Glyph(at)))
+			{
+				int length = row.Match(rule, segments.GetItems(), at);
+				if (length > 0)
+				{
+					acceptedRule = rule;
+					acceptedLength = length;
+					return true;
+				}
+			}
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Puts a ligature in place of its components, or runs the matched rule's lookups at their
+	/// positions in the input; the run's offset then moves past the input.
+	/// </summary>
+	internal override void Apply(int index)
+	{
+		ChoiceItem rule = acceptedRule;
+		if (rule.Ligature >= 0)
+		{
+			Replace(index, acceptedLength, new int[] { rule.Ligature });
+			return;
+		}
+		SegmentList run = segments;
+		int end = index + acceptedLength;
+		for (int i = 0; i + 1 < rule.Records.Length; i += 2)
+		{
+			ActionBase lookup = Block.Lookup(rule.Records[i + 1]);
+			int at = index + rule.Records[i];
+			run.SetOffset(at);
+			if (lookup != null && at < end && lookup.TryAccept(run))
+			{
+				int count = run.GetItems().Count;
+				lookup.Apply(at);
+				end += run.GetItems().Count - count;
+			}
+		}
+		run.SetOffset(end);
+	}
 }

@@ -16,4 +16,10 @@ internal abstract class ItemSourceBase
     }
 
     internal abstract IList<ChoiceItem> GetItems(int index);
+
+    /// <summary>
+    /// Whether a rule of this source matches a run at an index: the number of input glyphs it
+    /// covers there, or -1.
+    /// </summary>
+    internal abstract int Match(ChoiceItem rule, List<SortItem> items, int at);
 }

@@ -18,4 +18,45 @@ internal sealed class NodeGroup : ActionBase
 	{
 		__nac85766a6a46faa272d32d09();
 	}
+
+	/// <summary>
+	/// The child that accepted the last run.
+	/// </summary>
+	private ActionBase accepted;
+
+	/// <summary>
+	/// Reads an extension subtable (format, the lookup type it wraps and a 32-bit offset) and
+	/// makes the wrapped lookup through the table.
+	/// </summary>
+	protected override void ReadSubtable(int offset)
+	{
+		BinaryTableReader reader = Reader;
+		reader.keq(offset + 2);
+		int type = reader.akbz();
+		int target = reader.akbz() << 16 | reader.akbz();
+		ActionBase child = Block.__nabc1b590cc3b6547741ce4e8(type, 0, new int[] { offset + target });
+		if (child != null)
+		{
+			children.Add(child);
+		}
+	}
+
+	internal override bool TryAccept(SegmentList segments)
+	{
+		accepted = null;
+		foreach (ActionBase child in children)
+		{
+			if (child.TryAccept(segments))
+			{
+				accepted = child;
+				return true;
+			}
+		}
+		return false;
+	}
+
+	internal override void Apply(int index)
+	{
+		accepted.Apply(index);
+	}
 }

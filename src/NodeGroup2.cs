@@ -1,14 +1,15 @@
 /*
- * Starts with an empty child list and calls Initialize after the base constructor runs.
+ * Extension lookup of a positioning table: starts with an empty child list and visits its
+ * subtables (__nd51732bfe59719ae65726002) after the base constructor runs.
  */
 using System.Collections.Generic;
 
-internal sealed class NodeGroup2 : LayoutNode
+internal sealed class NodeGroup2 : bdv
 {
-	private IList<LayoutNode> children = new List<LayoutNode>();
+	private IList<bdv> children = new List<bdv>();
 
 	internal NodeGroup2(ListHost host, int index, int[] indices) : base(host, index, indices)
 	{
-		Initialize();
+		__nd51732bfe59719ae65726002();
 	}
 }

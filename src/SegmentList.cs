@@ -87,4 +87,8 @@ internal partial class SegmentList
     {
         offset = value;
     }
+    internal int GetLength()
+    {
+        return length;
+    }
 }

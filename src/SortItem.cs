@@ -26,4 +26,12 @@ internal class SortItem
 	{
 		return position;
 	}
+
+	/// <summary>
+	/// An item at the given position (a glyph run's glyph id).
+	/// </summary>
+	internal SortItem(int position)
+	{
+		this.position = position;
+	}
 }

@@ -9,6 +9,27 @@ internal sealed class IndexedTable : ActionBase {
     /// </summary>
     internal IndexedTable(LayoutBlockBase block, int id, int[] values) : base(block, id, values) {
         index = new System.Collections.Generic.Dictionary<int, int[]>();
-        BuildIndex();
+        __nac85766a6a46faa272d32d09();
+    }
+
+    /// <summary>
+    /// Reads a multiple (type 2) or alternate (type 3) substitution subtable: both list a glyph
+    /// array per covered glyph.
+    /// </summary>
+    protected override void ReadSubtable(int offset) {
+        ReadGlyphSets(offset, index);
+    }
+
+    internal override bool TryAccept(SegmentList segments) {
+        return Accept(segments, index);
+    }
+
+    /// <summary>
+    /// A multiple substitution puts its whole sequence in place of the glyph; an alternate one
+    /// puts the first (default) alternate.
+    /// </summary>
+    internal override void Apply(int position) {
+        int[] glyphs = index[Glyph(position)];
+        Replace(position, 1, Type == 3 && glyphs.Length > 0 ? new int[] { glyphs[0] } : glyphs);
     }
 }

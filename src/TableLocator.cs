@@ -6,10 +6,10 @@ internal sealed partial class TableLocator
 
     internal TableLocator(BinaryTableReader reader, TableHeader header)
     {
-        // Nothing is read unless header.epk is positive; otherwise both maps stay null.
-        if (header.epk > 0)
+        // Nothing is read unless header.Offset is positive; otherwise both maps stay null.
+        if (header.Offset > 0)
         {
-            reader.keq((long)header.epk);
+            reader.keq((long)header.Offset);
             reader.akbz();
             reader.akbz();
             // Of six successive akbz reads, only the third and the sixth are kept.
@@ -17,17 +17,53 @@ internal sealed partial class TableLocator
             reader.akbz();
             reader.akbz();
             int complex_header = reader.akbz();
-            // Each kept value is added to header.epk before zkb is called; with epk 100 and xscale
+            // Each kept value is added to header.Offset before zkb is called; with Offset 100 and xscale
             // 40, firstMap is built from 140, and a zero or negative value leaves that map null.
             if (xscale > 0)
             {
-                this.firstMap = zkb(reader, xscale + header.epk);
+                this.firstMap = zkb(reader, xscale + header.Offset);
             }
 
             if (complex_header > 0)
             {
-                this.secondMap = zkb(reader, complex_header + header.epk);
+                this.secondMap = zkb(reader, complex_header + header.Offset);
             }
         }
+    }
+
+    /// <summary>
+    /// Reads a class definition table at the given file offset into a glyph-to-class map
+    /// (format 1: a first glyph and one class per following glyph; format 2: class ranges).
+    /// Glyphs it does not list are of class 0.
+    /// </summary>
+    internal static IndexMap zkb(BinaryTableReader reader, int offset)
+    {
+        IndexMap map = new IndexMap();
+        reader.keq(offset);
+        int format = reader.akbz();
+        if (format == 1)
+        {
+            int first = reader.akbz();
+            int count = reader.akbz();
+            for (int i = 0; i < count; i++)
+            {
+                map.Map[first + i] = reader.akbz();
+            }
+        }
+        else if (format == 2)
+        {
+            int count = reader.akbz();
+            for (int i = 0; i < count; i++)
+            {
+                int start = reader.akbz();
+                int end = reader.akbz();
+                int value = reader.akbz();
+                for (int glyph = start; glyph <= end; glyph++)
+                {
+                    map.Map[glyph] = value;
+                }
+            }
+        }
+        return map;
     }
 }

@@ -1,0 +1,19 @@
+/*
+ * dtr: one feature of a font's layout table: its tag and the indices of the lookups it applies.
+ */
+internal struct dtr
+{
+	internal string Tag;
+
+	internal int[] Lookups;
+
+	internal void aewa(string tag)
+	{
+		Tag = tag;
+	}
+
+	internal void aewa(int[] lookups)
+	{
+		Lookups = lookups;
+	}
+}
