@@ -18,6 +18,12 @@ internal abstract partial class ActionBase
     /// </summary>
     protected SegmentList segments;
 
+    /// <summary>
+    /// The lookup flag: which glyph classes (base, ligature, mark, or marks of another attachment
+    /// class) matching steps over.
+    /// </summary>
+    internal int Flag;
+
     internal ActionBase(LayoutBlockBase block, int value, int[] values)
     {
         Assign(value);
@@ -142,13 +148,21 @@ internal abstract partial class ActionBase
     }
 
     /// <summary>
+    /// Whether the lookup flag skips the glyph at an index of the current run.
+    /// </summary>
+    protected bool Skipped(int index)
+    {
+        return block.Skips(Glyph(index), Flag);
+    }
+
+    /// <summary>
     /// Keeps the run and tells whether the glyph at its offset is a key of the map.
     /// </summary>
     protected bool Accept(SegmentList run, IDictionary<int, int[]> map)
     {
         segments = run;
         int at = run.GetOffset();
-        return at >= 0 && at < run.GetItems().Count && map.ContainsKey(Glyph(at));
+        return at >= 0 && at < run.GetItems().Count && map.ContainsKey(Glyph(at)) && !Skipped(at);
     }
 
     /// <summary>

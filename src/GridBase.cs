@@ -17,11 +17,12 @@ internal class GridBase : ActionBase
 	}
 
 	/// <summary>
-	/// The rule the last TryAccept matched, and how many glyphs of the run its input covers.
+	/// The rule the last TryAccept matched, and the run indices of the input glyphs it covers
+	/// (glyphs the lookup flag skips may lie between them).
 	/// </summary>
 	private ChoiceItem acceptedRule;
 
-	private int acceptedLength;
+	private int[] acceptedInput;
 
 	/// <summary>
 	/// Reads a ligature (type 4), context (5) or chained context (6) subtable into one row.
@@ -126,25 +127,37 @@ internal class GridBase : ActionBase
 	}
 
 	/// <summary>
-	/// Keeps the run and looks, row by row, for the first rule that matches at its offset.
+	/// Keeps the run and looks, row by row, for the first rule that matches at its offset, over
+	/// the glyphs the lookup flag does not skip.
 	/// </summary>
 	internal override bool TryAccept(SegmentList segments)
 	{
 		this.segments = segments;
 		int at = segments.GetOffset();
-		if (at < 0 || at >= segments.GetItems().Count)
+		if (at < 0 || at >= segments.GetItems().Count || Skipped(at))
 		{
 			return false;
 		}
+		List<int> kept = new List<int>();
+		List<SortItem> glyphs = new List<SortItem>();
+		for (int i = 0; i < segments.GetItems().Count; i++)
+		{
+			if (!Skipped(i))
+			{
+				kept.Add(i);
+				glyphs.Add(segments.GetItems()[i]);
+			}
+		}
+		int first = kept.IndexOf(at);
 		foreach (ItemSourceBase row in rowList)
 		{
 			foreach (ChoiceItem rule in row.GetItems(Glyph(at)))
 			{
-				int length = row.Match(rule, segments.GetItems(), at);
+				int length = row.Match(rule, glyphs, first);
 				if (length > 0)
 				{
 					acceptedRule = rule;
-					acceptedLength = length;
+					acceptedInput = kept.GetRange(first, length).ToArray();
 					return true;
 				}
 			}
@@ -153,31 +166,53 @@ internal class GridBase : ActionBase
 	}
 
 	/// <summary>
-	/// Puts a ligature in place of its components, or runs the matched rule's lookups at their
-	/// positions in the input; the run's offset then moves past the input.
+	/// Puts a ligature in place of its first component (taking the texts of all) and drops the
+	/// others, or runs the matched rule's lookups at their input glyphs; the run's offset then
+	/// moves past the input.
 	/// </summary>
 	internal override void Apply(int index)
 	{
 		ChoiceItem rule = acceptedRule;
+		int[] input = (int[])acceptedInput.Clone();
+		SegmentList run = segments;
 		if (rule.Ligature >= 0)
 		{
-			Replace(index, acceptedLength, new int[] { rule.Ligature });
+			List<string> texts = run.GetTexts();
+			for (int k = 1; k < input.Length && texts.Count > 0; k++)
+			{
+				texts[index] += texts[input[k]];
+			}
+			for (int k = input.Length - 1; k > 0; k--)
+			{
+				if (texts.Count > 0)
+				{
+					texts.RemoveAt(input[k]);
+				}
+				run.GetItems().RemoveAt(input[k]);
+			}
+			run.SetLength(run.GetLength() - (input.Length - 1));
+			Replace(index, 1, new int[] { rule.Ligature });
 			return;
 		}
-		SegmentList run = segments;
-		int end = index + acceptedLength;
 		for (int i = 0; i + 1 < rule.Records.Length; i += 2)
 		{
 			ActionBase lookup = Block.Lookup(rule.Records[i + 1]);
-			int at = index + rule.Records[i];
+			if (lookup == null || rule.Records[i] >= input.Length)
+			{
+				continue;
+			}
+			int at = input[rule.Records[i]];
 			run.SetOffset(at);
-			if (lookup != null && at < end && lookup.TryAccept(run))
+			if (lookup.TryAccept(run))
 			{
 				int count = run.GetItems().Count;
 				lookup.Apply(at);
-				end += run.GetItems().Count - count;
+				for (int j = 0; j < input.Length; j++)
+				{
+					input[j] += input[j] > at ? run.GetItems().Count - count : 0;
+				}
 			}
 		}
-		run.SetOffset(end);
+		run.SetOffset(input[input.Length - 1] + 1);
 	}
 }

@@ -93,8 +93,21 @@ internal abstract class LayoutBlockBase
 			{
 				subtables[i] += lookupList + lookup;
 			}
-			actions.Add(__nabc1b590cc3b6547741ce4e8(type, flag, subtables));
+			ActionBase action = __nabc1b590cc3b6547741ce4e8(type, flag, subtables);
+			if (action != null)
+			{
+				action.Flag = flag;
+			}
+			actions.Add(action);
 		}
+	}
+
+	/// <summary>
+	/// Whether a lookup flag skips a glyph, by its class in the glyph definition table.
+	/// </summary>
+	internal bool Skips(int glyph, int flag)
+	{
+		return locator != null && locator.Skips(glyph, flag);
 	}
 
 	/// <summary>

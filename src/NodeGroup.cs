@@ -46,6 +46,7 @@ internal sealed class NodeGroup : ActionBase
 		accepted = null;
 		foreach (ActionBase child in children)
 		{
+			child.Flag = Flag;
 			if (child.TryAccept(segments))
 			{
 				accepted = child;

@@ -66,4 +66,21 @@ internal sealed partial class TableLocator
         }
         return map;
     }
+
+    /// <summary>
+    /// Whether a lookup flag skips a glyph: bits 2, 4 and 8 skip base glyphs, ligatures and marks
+    /// (glyph classes 1, 2 and 3); a mark attachment type in the high byte skips marks of any
+    /// other attachment class.
+    /// </summary>
+    internal bool Skips(int glyph, int flag)
+    {
+        int value;
+        int glyphClass = firstMap != null && firstMap.Map.TryGetValue(glyph, out value) ? value : 0;
+        if (glyphClass == 1 && (flag & 2) != 0 || glyphClass == 2 && (flag & 4) != 0 || glyphClass == 3 && (flag & 8) != 0)
+        {
+            return true;
+        }
+        int markClass = secondMap != null && secondMap.Map.TryGetValue(glyph, out value) ? value : 0;
+        return glyphClass == 3 && (flag >> 8) != 0 && markClass != flag >> 8;
+    }
 }
