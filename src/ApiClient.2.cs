@@ -35,6 +35,22 @@ internal sealed partial class ApiClient
         }
 
         /// <summary>
+        /// The bundle loader's name for ConvertUrlAsync.
+        /// </summary>
+        internal Task<ResponseInfo> agxd(string url, System.Threading.CancellationToken cancellationToken)
+        {
+            return this.ConvertUrlAsync(url, cancellationToken);
+        }
+
+        /// <summary>
+        /// The bundle loader's name for ConvertHtmlAsync.
+        /// </summary>
+        internal Task<ResponseInfo> agxd(string html, string baseUrl, System.Threading.CancellationToken cancellationToken)
+        {
+            return this.ConvertHtmlAsync(html, baseUrl, cancellationToken);
+        }
+
+        /// <summary>
         /// The layout data of the last response.
         /// </summary>
         internal ResponseData GetResponse()

@@ -85,4 +85,24 @@ internal sealed partial class PageLoader
 		lastX = x;
 		lastY = y;
 	}
+	/// <summary>
+	/// A client for an area x points wide and y points high: the engine's page is the area, with
+	/// no margins, and its viewport is as wide as the area (4/3 px per pt), scaled by the zoom
+	/// when one is set.
+	/// </summary>
+	private ApiClient CreateClient(float x, float y)
+	{
+		ApiClient client = new ApiClient();
+		client.PageSize(new AssetIndex(x, y));
+		client.MarginLeft(0);
+		client.MarginRight(0);
+		client.MarginTop(0);
+		client.MarginBottom(0);
+		client.ViewportWidth((int)Math.Round(x * 4.0 / 3.0));
+		if (zoom > 0)
+		{
+			client.ScalePercent((int)Math.Round(zoom * 100));
+		}
+		return client;
+	}
 }

@@ -145,4 +145,49 @@ internal sealed partial class PdfExportOptions
     {
         return destinationClass;
     }
+    /// <summary>
+    /// The error handler of these options (the options themselves), as aokz.
+    /// </summary>
+    internal PdfExportOptions aolb()
+    {
+        return this;
+    }
+
+    /// <summary>
+    /// The error handler of these options, as aokz.
+    /// </summary>
+    internal PdfExportOptions GetErrorHandler()
+    {
+        return this;
+    }
+
+    /// <summary>
+    /// Whether the exception is one of these errors, as oni(Exception).
+    /// </summary>
+    internal bool Handle(Exception error)
+    {
+        return oni(error);
+    }
+
+    /// <summary>
+    /// The error for the message, as oni(string).
+    /// </summary>
+    internal Exception Handle(string message)
+    {
+        return oni(message);
+    }
+
+    /// <summary>
+    /// The message of an error kind: the message these options map the kind to, formatted with
+    /// the arguments; without one, the kind followed by the arguments.
+    /// </summary>
+    internal string CreateError(ErrorCode code, object[] args)
+    {
+        string message;
+        if (errorMessages.TryGetValue(code, out message) && message != null)
+        {
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, message, args);
+        }
+        return code + ": " + string.Join(", ", args);
+    }
 }

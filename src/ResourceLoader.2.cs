@@ -35,9 +35,9 @@ internal sealed partial class BundleLoader
     internal Exception LastError;
     internal Newtonsoft.Json.Linq.JArray JsonData;
     internal string Tag;
-    internal readonly Host2 Host;
+    internal readonly PdfElementBase Host;
     
-    internal BundleLoader(Host2 host)
+    internal BundleLoader(PdfElementBase host)
     {
         Host = host;
     }
@@ -85,6 +85,34 @@ internal sealed partial class BundleLoader
         }
         // Reached after success or after a stored error, but never after cancellation.
         LastRequest = request;
+    }
+
+    /// <summary>
+    /// A client for pages of the given size (points, no margins). The viewport is as wide as the
+    /// page (4/3 px per pt) when the content is fitted to the width, and as high as the page when
+    /// it is fitted to the height; a positive zoom scales the content.
+    /// </summary>
+    private ApiClient rgd(float pageWidth, float pageHeight, bool fitWidth, float zoom, bool fitHeight)
+    {
+        ApiClient client = new ApiClient();
+        client.PageSize(new AssetIndex(pageWidth, pageHeight));
+        client.MarginLeft(0);
+        client.MarginRight(0);
+        client.MarginTop(0);
+        client.MarginBottom(0);
+        if (fitWidth)
+        {
+            client.ViewportWidth((int)Math.Round(pageWidth * 4.0 / 3.0));
+        }
+        if (fitHeight)
+        {
+            client.ViewportHeight((int)Math.Round(pageHeight * 4.0 / 3.0));
+        }
+        if (zoom > 0)
+        {
+            client.ScalePercent((int)Math.Round(zoom * 100));
+        }
+        return client;
     }
 
     internal sealed class ViewportState
@@ -144,6 +172,15 @@ internal sealed partial class BundleLoader
         public Newtonsoft.Json.Linq.JArray Items;
 
         public string Error;
+
+        /// <summary>
+        /// A successful result: the output bytes, statistics and log of a response, with the
+        /// client's layout data, zoom and access log.
+        /// </summary>
+        internal static LoadResult rnf(ApiClient client, byte[] data, ben info, string text)
+        {
+            return new LoadResult { Data = data, Info = info, Text = text, Success = true, Response = client.GetResponse(), Scale = client.ScalePercent() / 100f, Items = client.AccessLog() };
+        }
     }
     internal sealed class SortEntry
     {

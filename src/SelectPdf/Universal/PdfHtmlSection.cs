@@ -12,7 +12,7 @@ namespace SelectPdf.Universal {
     /// <summary>
     /// Represents a html section added in PDF document.
     /// </summary>
-    public class PdfHtmlSection : PdfSectionElement, IPdfPositionedElement, IPdfSettingsProvider, IConversionRequest, PdfElementBase, IConverterOptions {
+    public class PdfHtmlSection : PdfSectionElement, IPdfPositionedElement, IPdfSettingsProvider, IConversionRequest, PdfElementBase, IConverterOptions, RequestOptions {
         /// <summary>
         /// Html section constructor
         /// </summary>
@@ -842,5 +842,12 @@ namespace SelectPdf.Universal {
         ContentTrimmingCode IPdfSettingsProvider.GetContentTrimmingMode() {
             return (ContentTrimmingCode)this.ManagedContentTrimmingMode;
         }
+
+        // The page loader's view of this section: its address or HTML and base address, and the
+        // export options of the section element.
+        PdfExportOptions RequestOptions.GetContext() { return ((PdfElementBase)this).__n3e3ff26296ccfe5fb74d32b0(); }
+        string RequestOptions.GetAddress() { return this.Url; }
+        string RequestOptions.GetHtml() { return this.HtmlString; }
+        string RequestOptions.GetBaseAddress() { return this.BaseUrl; }
     }
 }
