@@ -6,6 +6,13 @@ using System;
 
 internal abstract class ReadableSourceBase : LayoutElement, ImageReader3, IMarkup
 {
+	/// <summary>
+	/// The context is the container the source reads under (a Container2).
+	/// </summary>
+	protected ReadableSourceBase(RenderContext2 context, RenderTargetSet targets) : base((Container2)context, targets)
+	{
+	}
+
 	public abstract int ReadCount(int index);
 
 	public abstract StatusRecord Transform(StatusRecord record, int index);
