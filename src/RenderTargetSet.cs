@@ -73,4 +73,9 @@ internal sealed class RenderTargetSet
 		// is never assigned here and stays null.
 		ValidityBuffer.__nd9e668088a2fe423a39fb7a2((object)false);
 	}
+
+	/// <summary>
+	/// The decoder table of the set (StatusDescriptor keeps it); no set is given one here.
+	/// </summary>
+	public DecoderTable Table;
 }

@@ -9,7 +9,7 @@ internal sealed class StatusDescriptor : LayerBase, ImageReader3, IMarkup
     private static readonly string[][] _names;
     private ImageReader3 _source;
     private DecoderTable _table;
-    private LookupTable _lookup;
+    private LookupBuffer _lookup;
     private int _mode;
     private StatusRecord _first;
     private StatusRecord _second;
