@@ -20,4 +20,13 @@ internal static class ByteConverter
 		}
 		return value;
 	}
+
+	/// <summary>
+	/// A two-byte compact-font DICT operator (escape byte 12 and the operator's second byte) as the
+	/// byte array that keys it.
+	/// </summary>
+	internal static byte[] ToOperator(byte[] pair)
+	{
+		return new byte[] { pair[0], pair[1] };
+	}
 }

@@ -98,4 +98,9 @@ internal sealed partial class ByteSequence
 		}
 		hashCode = hash;
 	}
+
+	/// <summary>
+	/// The optional tag (for a compact-font DICT operator: its default operand).
+	/// </summary>
+	internal object Tag => tag;
 }

@@ -27,3 +27,28 @@ internal sealed partial class ChannelRegistry : HuffmanNode
     private cgq options;
     private long timestamp;
 }
+
+/*
+ * The members of ChannelRegistry its constructor calls.
+ */
+internal sealed partial class ChannelRegistry
+{
+    private void SetTimestamp(long value)
+    {
+        timestamp = value;
+    }
+
+    /// <summary>
+    /// Empties the tables and version maps and drops what was read, so the registry starts anew.
+    /// </summary>
+    private void ResetState()
+    {
+        children = new Dictionary<ushort, IndexedChild>();
+        versions = new Dictionary<uint, PackedVersion>();
+        source = null;
+        textRuns = null;
+        layout = null;
+        header = null;
+        binding = null;
+    }
+}

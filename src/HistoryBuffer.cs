@@ -11,4 +11,16 @@ internal sealed class HistoryBuffer
     {
         entries = new LinkedList<object>();
     }
+
+    internal void Add(object value)
+    {
+        entries.AddLast(value);
+    }
+
+    internal object[] ToArray()
+    {
+        object[] values = new object[entries.Count];
+        entries.CopyTo(values, 0);
+        return values;
+    }
 }

@@ -12,4 +12,16 @@ internal abstract class PaintOperation {
         this.owner = owner;
         this.id = id;
     }
+
+    protected OwnerControl Owner => owner;
+
+    /// <summary>The table's offset in the owner's bytes.</summary>
+    protected long Offset => id;
+
+    /// <summary>
+    /// Reads the table: runs Execute with a reader placed at the table's offset.
+    /// </summary>
+    internal void Load() {
+        Execute(new PaintContext(owner, (int)id));
+    }
 }
