@@ -119,4 +119,12 @@ internal class OctetStringValue : EncodedValue2, IStreamSource, IStyleSource
 	{
 		return GetHashCode();
 	}
+
+	/// <summary>
+	/// The octets.
+	/// </summary>
+	internal byte[] kqs()
+	{
+		return rawBytes;
+	}
 }

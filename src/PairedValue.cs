@@ -28,4 +28,25 @@ internal sealed class PairedValue : IdentifiedValue
    {
       return NodeList.Of(this.handle, this.data);
    }
+
+   internal static PairedValue afrb(object obj)
+   {
+      return GetInstance(obj);
+   }
+
+   /// <summary>
+   /// The first element (the issuer name).
+   /// </summary>
+   internal ObjectHandle afrb()
+   {
+      return this.handle;
+   }
+
+   /// <summary>
+   /// The second element (the serial number).
+   /// </summary>
+   internal ByteData apsh()
+   {
+      return this.data;
+   }
 }
