@@ -34,4 +34,34 @@ internal sealed partial class DocumentBuilder
                 }
             }
         }
+
+        private sealed partial class OrderComparison
+        {
+            /// <summary>
+            /// Orders parent-tree entries by their number.
+            /// </summary>
+            internal int agkl(KeyValuePair<int, NodeValue> left, KeyValuePair<int, NodeValue> right)
+            {
+                return left.Key.CompareTo(right.Key);
+            }
+        }
+
+        private sealed partial class PendingEntry
+        {
+            /// <summary>
+            /// Whether the MCID has a slot in the link image.
+            /// </summary>
+            internal bool aglr(int mcid)
+            {
+                return SortedSlots.ContainsKey(mcid);
+            }
+
+            /// <summary>
+            /// Places the new MCID of unmarked content beside a neighbouring one (TryAddSortedEntry).
+            /// </summary>
+            internal bool aglr(ComparisonTables.MeasureResult measure)
+            {
+                return TryAddSortedEntry(Record, SortedSlots, measure);
+            }
+        }
     }

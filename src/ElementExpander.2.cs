@@ -28,4 +28,26 @@ internal static partial class ElementExpander
                 yield return value;
             }
         }
+
+        internal sealed partial class LayoutNode
+        {
+            /// <summary>
+            /// Whether the node has content: a binding to marked content or a kept child.
+            /// </summary>
+            internal bool agmp()
+            {
+                return Bindings.Count > 0 || Children.Count > 0;
+            }
+        }
+
+        private sealed partial class ContextHolder
+        {
+            /// <summary>
+            /// Heading levels are repaired only on the nodes this rebuild created.
+            /// </summary>
+            internal bool aglv(PropertyBag node)
+            {
+                return Context.CreatedNodes.Contains(node);
+            }
+        }
     }

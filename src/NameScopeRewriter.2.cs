@@ -11,7 +11,7 @@ using SelectPdf.Universal;
 
 internal static partial class NameScopeRewriter
     {
-        private static IEnumerable<NodeValue> EnumerateNodes(NodeValue node)
+        private static IEnumerable<NodeValue> EnumerateNodes(PropertyBag node)
         {
             NodeValue value = Unwrap(node.lwx(StringLookup.sfz(-1029435931)));
             if (value is ValueList items)
