@@ -1,3 +1,8 @@
+/*
+ * WidgetBuilder: a brush that paints an area with a tile drawn once (a coloured tiling pattern).
+ * Its stream holds the tile's content and the pattern dictionary; the rectangle gives the tile's
+ * box and steps, and the graphics (alnl) draw into the tile with the stream's resources.
+ */
 internal partial class WidgetBuilder : LayoutNode, ColumnSpecBase
 {
 	private Rect bounds;
@@ -70,5 +75,93 @@ internal partial class WidgetBuilder : LayoutNode, ColumnSpecBase
 		((PropertyBag)stream)["DR"] = rules;
 		pet(rect);
 		alni();
+	}
+
+	/// <summary>
+	/// Takes the tile rectangle: the pattern's box, and its width and height as the steps between
+	/// tiles.
+	/// </summary>
+	internal void pet(Rect rect)
+	{
+		bounds = rect;
+		PropertyBag dictionary = stream;
+		dictionary["BBox"] = new ValueList(new float[] { rect.vzd(), rect.vze(), rect.vzd() + rect.vzf(), rect.vze() + rect.vzg() });
+		dictionary["XStep"] = new NumericValue(rect.vzf());
+		dictionary["YStep"] = new NumericValue(rect.vzg());
+		isBuilt = false;
+	}
+
+	/// <summary>
+	/// Makes the stream a coloured tiling pattern with constant spacing and gives it the graphics
+	/// the tile is drawn with (of the tile's size, on the stream's resources).
+	/// </summary>
+	private void alni()
+	{
+		PropertyBag dictionary = stream;
+		dictionary["Type"] = new NormalizedString("Pattern");
+		dictionary["PatternType"] = new NumericValue(1);
+		dictionary["PaintType"] = new NumericValue(1);
+		dictionary["TilingType"] = new NumericValue(1);
+		if (scale != 0f)
+		{
+			dictionary["Matrix"] = new ValueList(new float[] { scale, 0f, 0f, scale, origin.GetX(), origin.GetY() });
+		}
+		layout = new TextLayoutEngine2(new AssetIndex(bounds.vzf(), bounds.vzg()), () => rules, stream);
+	}
+
+	/// <summary>
+	/// The graphics the tile is drawn with.
+	/// </summary>
+	internal TextLayoutEngine2 alnl()
+	{
+		return layout;
+	}
+
+	/// <summary>
+	/// Whether the brush changes the fill its parent set: false only under this very brush once
+	/// its tile is complete.
+	/// </summary>
+	internal override bool Layout(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace)
+	{
+		return !object.ReferenceEquals(parent, this) || !isBuilt;
+	}
+
+	internal override bool LayoutWithFlags(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether, bool isLast)
+	{
+		return Layout(parent, area, factory, measureOnly, colorSpace);
+	}
+
+	internal override bool LayoutWithBreak(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak)
+	{
+		return Layout(parent, area, factory, measureOnly, colorSpace);
+	}
+
+	internal override bool LayoutWithOptions(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether)
+	{
+		return Layout(parent, area, factory, measureOnly, colorSpace);
+	}
+
+	/// <summary>
+	/// Placing the brush completes its tile; a brush with no origin of its own starts its tiles at
+	/// the corner of the area.
+	/// </summary>
+	internal override void Arrange(object area)
+	{
+		if (scale == 0f && area is Rect rect)
+		{
+			((PropertyBag)stream)["Matrix"] = new ValueList(new float[] { 1f, 0f, 0f, 1f, rect.vzd(), rect.vze() });
+		}
+		isBuilt = true;
+	}
+
+	/// <summary>
+	/// A copy with its own stream (the same tile content and entries, the resources shared).
+	/// </summary>
+	public override LayoutNode Clone()
+	{
+		WidgetBuilder copy = (WidgetBuilder)MemberwiseClone();
+		copy.stream = new ContentStream2(new PropertyBag((PropertyBag)stream), stream.alod());
+		copy.alni();
+		return copy;
 	}
 }
