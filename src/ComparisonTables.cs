@@ -1,6 +1,8 @@
 /*
  * Groups small mutable data holders for measuring and laying out elements: a size result, tree
- * nodes linked by parent and child indexes, per-element state, and row and column keys.
+ * nodes linked by parent and child indexes, per-element state, and row and column keys; and the
+ * functions that read and rewrite the marked content (MCIDs, artifacts, XObject names, shown
+ * strings) of content streams for the structure tree copy and merge.
  */
 using System;
 using System.Collections.Generic;
