@@ -1,6 +1,7 @@
 /*
  * Fills a static lookup from ByteValue keys 0 to 14 to short change-description strings once, in
  * the static constructor, and records key 15, the first key past the filled range, as lastKey.
+ * Convert reads one byte code from a stream and gives its description.
  */
 using System.Collections.Generic;
 internal sealed class ErrorMessages : ConverterBase
@@ -28,5 +29,18 @@ internal sealed class ErrorMessages : ConverterBase
         messages[new ByteValue(13)] = string.Empty;
         messages[new ByteValue(14)] = "Content update";
         lastKey = new ByteValue(15);
+    }
+
+    public ErrorMessages(byte major, byte minor)
+        : base(major, minor)
+    {
+    }
+
+    /// <summary>
+    /// Reads the byte code at the stream's position and gives the description filed under it.
+    /// </summary>
+    public override object Convert(StreamWrapper stream)
+    {
+        return messages[new ByteValue(stream.ReadByte())];
     }
 }

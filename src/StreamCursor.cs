@@ -1,5 +1,6 @@
 /*
- * Wraps a byte array with a position that starts at 0 and an empty stack of marks.
+ * Wraps a byte array with a position that starts at 0 and an empty stack of marks; ReadByte reads
+ * forward from the position.
  */
 using System.Collections.Generic;
 
@@ -14,5 +15,13 @@ internal abstract class StreamCursor
 		position = 0L;
 		this.data = data;
 		marks = new Stack<long>();
+	}
+
+	/// <summary>
+	/// The byte at the position; the position moves past it.
+	/// </summary>
+	internal byte ReadByte()
+	{
+		return data[position++];
 	}
 }
