@@ -1,9 +1,11 @@
 /*
- * ActionBase: one lookup of an OpenType glyph substitution table (LayoutBlockBase). It keeps the
+ * ActionBase: one lookup of an OpenType glyph substitution or positioning table (LayoutBlockBase,
+ * PositionLayout). It keeps the
  * table it was read from, the lookup type and the file offsets of its subtables;
  * __nac85766a6a46faa272d32d09, called last by each subclass constructor once its own lists exist,
  * reads the subtables in order. A glyph run is a SegmentList whose items' positions are glyph ids
- * and whose texts are the characters each glyph stands for.
+ * and whose texts are the characters each glyph stands for; positioning lookups adjust its
+ * Placements.
  */
 using System.Collections.Generic;
 
@@ -194,5 +196,201 @@ internal abstract partial class ActionBase
         }
         segments.SetLength(segments.GetLength() - count + glyphs.Length);
         segments.SetOffset(index + glyphs.Length);
+    }
+
+    /// <summary>
+    /// The placement of the glyph at an index of the current run (x placement, y placement, x
+    /// advance, y advance, in font units); the run's placements grow to its items on first use.
+    /// </summary>
+    protected int[] Placement(int index)
+    {
+        List<int[]> placements = segments.Placements;
+        while (placements.Count < segments.GetItems().Count)
+        {
+            placements.Add(new int[4]);
+        }
+        return placements[index];
+    }
+
+    /// <summary>
+    /// Adds a value record to the placement of the glyph at an index.
+    /// </summary>
+    protected void Adjust(int index, int[] value)
+    {
+        int[] placement = Placement(index);
+        for (int i = 0; i < 4; i++)
+        {
+            placement[i] += value[i];
+        }
+    }
+
+    /// <summary>
+    /// Reads a value record of the given format at the reader's position: the x placement, y
+    /// placement, x advance and y advance it holds (flags 1, 2, 4, 8; absent ones are 0); the
+    /// device table offsets (flags 16 to 128) are read past.
+    /// </summary>
+    protected int[] ReadValue(int format)
+    {
+        int[] value = new int[4];
+        for (int bit = 0; bit < 8; bit++)
+        {
+            if ((format & 1 << bit) != 0)
+            {
+                int read = (short)Reader.akbz();
+                if (bit < 4)
+                {
+                    value[bit] = read;
+                }
+            }
+        }
+        return value;
+    }
+
+    /// <summary>
+    /// Reads an anchor table: every format starts with its x and y coordinates.
+    /// </summary>
+    protected crt ReadAnchor(int offset)
+    {
+        Reader.keq(offset + 2);
+        crt anchor = new crt();
+        anchor.X = (short)Reader.akbz();
+        anchor.Y = (short)Reader.akbz();
+        return anchor;
+    }
+
+    /// <summary>
+    /// Reads a mark attachment subtable (mark coverage, coverage of the glyphs marks attach to,
+    /// class count, mark array, then the base, ligature or second-mark array): each mark's class
+    /// and anchor, and an anchor per class for each base or second mark (types 4 and 6) or for
+    /// each component of a ligature (type 5).
+    /// </summary>
+    protected Catalog ReadMarks(int offset)
+    {
+        BinaryTableReader reader = Reader;
+        reader.keq(offset + 2);
+        int[] header = block.aiva(5);
+        int classCount = header[2];
+        int[] marks = ReadCoverage(offset + header[0]);
+        int[] targets = ReadCoverage(offset + header[1]);
+        Catalog catalog = new Catalog();
+        reader.keq(offset + header[3]);
+        int[] records = block.aiva(reader.akbz() * 2);
+        for (int i = 0; i < marks.Length && 2 * i < records.Length; i++)
+        {
+            edp mark = new edp();
+            mark.Class = records[2 * i];
+            mark.Anchor = ReadAnchor(offset + header[3] + records[2 * i + 1]);
+            catalog.Sprites[marks[i]] = mark;
+        }
+        int array = offset + header[4];
+        reader.keq(array);
+        int count = reader.akbz();
+        if (Type == 5)
+        {
+            int[] attachments = block.aiva(count);
+            for (int i = 0; i < targets.Length && i < count; i++)
+            {
+                reader.keq(array + attachments[i]);
+                catalog.Sequences[targets[i]] = ReadAnchors(array + attachments[i], block.aiva(reader.akbz() * classCount), classCount);
+            }
+            return catalog;
+        }
+        IList<crt[]> rows = ReadAnchors(array, block.aiva(count * classCount), classCount);
+        for (int i = 0; i < targets.Length && i < rows.Count; i++)
+        {
+            catalog.Frames[targets[i]] = rows[i];
+        }
+        return catalog;
+    }
+
+    /// <summary>
+    /// Reads rows of classCount anchor offsets from start into rows of anchors (null where the
+    /// offset is 0).
+    /// </summary>
+    private IList<crt[]> ReadAnchors(int start, int[] offsets, int classCount)
+    {
+        List<crt[]> rows = new List<crt[]>();
+        for (int i = 0; classCount > 0 && i + classCount <= offsets.Length; i += classCount)
+        {
+            crt[] row = new crt[classCount];
+            for (int c = 0; c < classCount; c++)
+            {
+                row[c] = offsets[i + c] == 0 ? null : ReadAnchor(start + offsets[i + c]);
+            }
+            rows.Add(row);
+        }
+        return rows;
+    }
+
+    private int attachTo;
+
+    private crt markAnchor;
+
+    private crt targetAnchor;
+
+    /// <summary>
+    /// Keeps the run and tells whether the glyph at its offset is a mark of a subtable's catalog
+    /// with an anchor of its class on the glyph it attaches to: the base or ligature before it
+    /// past any marks (types 4 and 5; a ligature's last component), or the glyph before it that
+    /// the lookup flag does not skip (type 6).
+    /// </summary>
+    protected bool AcceptMark(SegmentList run, IList<Catalog> catalogs)
+    {
+        segments = run;
+        int at = run.GetOffset();
+        if (at < 0 || at >= run.GetItems().Count || Skipped(at))
+        {
+            return false;
+        }
+        int target = at - 1;
+        while (target >= 0 && (Type == 6 ? Skipped(target) : block.Skips(Glyph(target), 8)))
+        {
+            target--;
+        }
+        foreach (Catalog catalog in catalogs)
+        {
+            edp mark;
+            crt[] anchors;
+            IList<crt[]> components;
+            if (target < 0 || !catalog.Sprites.TryGetValue(Glyph(at), out mark))
+            {
+                continue;
+            }
+            if (catalog.Sequences.TryGetValue(Glyph(target), out components) && components.Count > 0)
+            {
+                anchors = components[components.Count - 1];
+            }
+            else if (!catalog.Frames.TryGetValue(Glyph(target), out anchors))
+            {
+                continue;
+            }
+            if (mark.Class < anchors.Length && anchors[mark.Class] != null)
+            {
+                attachTo = target;
+                markAnchor = mark.Anchor;
+                targetAnchor = anchors[mark.Class];
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Places the mark at an index so that its anchor falls on the accepted anchor of the glyph
+    /// it attaches to: from the mark's own pen position, back over the advances from that glyph
+    /// to the mark. The run's offset moves past the mark.
+    /// </summary>
+    protected void AttachMark(int index)
+    {
+        int[] target = Placement(attachTo);
+        int x = target[0] + targetAnchor.X - markAnchor.X;
+        for (int i = attachTo; i < index; i++)
+        {
+            x -= block.Area.Advance(Glyph(i)) + Placement(i)[2];
+        }
+        int[] placement = Placement(index);
+        placement[0] = x;
+        placement[1] = target[1] + targetAnchor.Y - markAnchor.Y;
+        segments.SetOffset(index + 1);
     }
 }

@@ -1,6 +1,7 @@
 /*
- * Passes its arguments to the base constructor, then creates an empty catalog list before calling
- * Initialize.
+ * FieldSheet: a mark-to-mark attachment lookup (positioning type 6). It passes its arguments to the
+ * base constructor, then creates an empty catalog list (one per subtable) before reading the
+ * subtables; a mark attaches to the mark before it.
  */
 using System.Collections.Generic;
 
@@ -12,6 +13,21 @@ internal sealed class FieldSheet : ActionBase
 		: base(owner, position, values)
 	{
 		catalogs = new List<Catalog>();
-		Initialize();
+		__nac85766a6a46faa272d32d09();
+	}
+
+	protected override void ReadSubtable(int offset)
+	{
+		catalogs.Add(ReadMarks(offset));
+	}
+
+	internal override bool TryAccept(SegmentList segments)
+	{
+		return AcceptMark(segments, catalogs);
+	}
+
+	internal override void Apply(int index)
+	{
+		AttachMark(index);
 	}
 }

@@ -103,7 +103,8 @@ internal sealed partial class FontFileReader {
     /// <summary>
     /// Reads the font's table directory (the version, the table count, then per table its tag,
     /// checksum, offset and length), the weight, italic flag, ascent and fixed pitch from the
-    /// "OS/2", "hhea" and "post" tables, and the glyph definition and substitution tables.
+    /// "OS/2", "hhea" and "post" tables, the advance widths ("hmtx"), and the glyph definition,
+    /// substitution and positioning tables.
     /// </summary>
     private void akmw() {
         reader.keq(0);
@@ -138,10 +139,23 @@ internal sealed partial class FontFileReader {
             reader.keq(table.Offset + 12);
             IsFixedPitch = ReadInt() != 0;
         }
+        TableHeader advances;
+        if (tables.TryGetValue("hhea", out table) && tables.TryGetValue("hmtx", out advances)) {
+            reader.keq(table.Offset + 34);
+            widths = new int[reader.akbz()];
+            reader.keq(advances.Offset);
+            for (int i = 0; i < widths.Length; i++) {
+                widths[i] = reader.akbz();
+                reader.akbz();
+            }
+        }
         tables.TryGetValue("GDEF", out table);
         locator = new TableLocator(reader, table);
         if (tables.TryGetValue("GSUB", out table)) {
             layout = new PrimaryLayout(reader, table.Offset, locator, this);
+        }
+        if (tables.TryGetValue("GPOS", out table)) {
+            positions = new PositionLayout(reader, table.Offset, locator, this);
         }
         isLoaded = true;
     }
@@ -151,5 +165,15 @@ internal sealed partial class FontFileReader {
     /// </summary>
     private int ReadInt() {
         return reader.akbz() << 16 | reader.akbz();
+    }
+
+    private PositionLayout positions;
+
+    /// <summary>
+    /// The advance width of a glyph in font units ("hmtx"); glyphs past its list take the last
+    /// width.
+    /// </summary>
+    internal int Advance(int glyph) {
+        return widths == null || widths.Length == 0 ? 0 : widths[Math.Min(glyph, widths.Length - 1)];
     }
 }

@@ -1,6 +1,7 @@
 /*
- * An action built from a layout block, an index and values. It creates an empty Catalog list and
- * then calls __nac85766a6a46faa272d32d09.
+ * PatternList: a mark-to-base attachment lookup (positioning type 4), built from a layout block, an
+ * index and values. It creates an empty Catalog list (one per subtable) and then calls
+ * __nac85766a6a46faa272d32d09; a mark attaches to the base before it.
  */
 using System.Collections.Generic;
 
@@ -13,5 +14,20 @@ internal sealed class PatternList : ActionBase
       // The list is created before the call, so it already exists when the call runs.
       catalogs = new List<Catalog>();
       __nac85766a6a46faa272d32d09();
+   }
+
+   protected override void ReadSubtable(int offset)
+   {
+      catalogs.Add(ReadMarks(offset));
+   }
+
+   internal override bool TryAccept(SegmentList segments)
+   {
+      return AcceptMark(segments, catalogs);
+   }
+
+   internal override void Apply(int index)
+   {
+      AttachMark(index);
    }
 }

@@ -91,4 +91,9 @@ internal partial class SegmentList
     {
         return length;
     }
+    /// <summary>
+    /// Per glyph, the adjustments positioning lookups made (x placement, y placement, x advance,
+    /// y advance, in font units); it grows to the items when a lookup first places a glyph.
+    /// </summary>
+    internal List<int[]> Placements = new List<int[]>();
 }

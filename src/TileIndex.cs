@@ -1,7 +1,9 @@
 /*
- * Passes the block and value_11 to ActionBase with null, keeps the options, then hands value_12 to
- * vzx.
+ * TileIndex: one subtable of a pair adjustment lookup (positioning type 2). It passes the block and
+ * value_11 to ActionBase with null, keeps the options (aeb: the lookup's subtables), then hands the
+ * subtable's offset value_12 to vzx, which reads it.
  */
+using System;
 using System.Collections.Generic;
 
 internal sealed partial class TileIndex : ActionBase
@@ -18,5 +20,129 @@ internal sealed partial class TileIndex : ActionBase
         // Stored before vzx runs, so vzx can read it.
         options = value_13;
         vzx(value_12);
+    }
+
+    /// <summary>
+    /// Reads a pair adjustment subtable: format 1 lists, per covered first glyph, second glyphs
+    /// with a value record for each glyph; format 2 classes both glyphs (two class definitions)
+    /// and keeps a row of value record pairs, by second class, per first class.
+    /// </summary>
+    private void vzx(int offset)
+    {
+        BinaryTableReader reader = Reader;
+        reader.keq(offset);
+        int format = reader.akbz();
+        int coverage = reader.akbz();
+        int firstFormat = reader.akbz();
+        int secondFormat = reader.akbz();
+        int[] header = Block.aiva(format == 1 ? 1 : 4);
+        if (format == 1)
+        {
+            int[] sets = Block.aiva(header[0]);
+            indices = ReadCoverage(offset + coverage);
+            for (int i = 0; i < sets.Length && i < indices.Count; i++)
+            {
+                reader.keq(offset + sets[i]);
+                int count = reader.akbz();
+                Dictionary<int, dco> pairs = new Dictionary<int, dco>();
+                for (int j = 0; j < count; j++)
+                {
+                    int glyph = reader.akbz();
+                    dco pair = new dco();
+                    pair.First = ReadValue(firstFormat);
+                    pair.Second = ReadValue(secondFormat);
+                    pairs[glyph] = pair;
+                }
+                entriesByKey[indices[i]] = pairs;
+            }
+            return;
+        }
+        for (int first = 0; first < header[2]; first++)
+        {
+            dco[] row = new dco[header[3]];
+            for (int second = 0; second < row.Length; second++)
+            {
+                row[second] = new dco();
+                row[second].First = ReadValue(firstFormat);
+                row[second].Second = ReadValue(secondFormat);
+            }
+            entryArrays[first] = row;
+        }
+        firstMap = TableLocator.zkb(reader, offset + header[0]);
+        secondMap = TableLocator.zkb(reader, offset + header[1]);
+        indices = ReadCoverage(offset + coverage);
+    }
+
+    protected override void ReadSubtable(int offset)
+    {
+        vzx(offset);
+    }
+
+    /// <summary>
+    /// The adjustment this subtable holds for a pair of glyphs, or null when it holds none.
+    /// </summary>
+    private dco Pair(int left, int right)
+    {
+        Dictionary<int, dco> pairs;
+        dco[] row;
+        dco pair;
+        int first;
+        int second;
+        if (indices == null || !indices.Contains(left))
+        {
+            return null;
+        }
+        if (entriesByKey.TryGetValue(left, out pairs))
+        {
+            return pairs.TryGetValue(right, out pair) ? pair : null;
+        }
+        if (firstMap == null)
+        {
+            return null;
+        }
+        firstMap.Map.TryGetValue(left, out first);
+        secondMap.Map.TryGetValue(right, out second);
+        return entryArrays.TryGetValue(first, out row) && second < row.Length ? row[second] : null;
+    }
+
+    /// <summary>
+    /// The index of the second glyph of the accepted pair.
+    /// </summary>
+    private int next;
+
+    /// <summary>
+    /// Keeps the run and tells whether the glyph at its offset and the next one the lookup flag
+    /// does not skip are a pair of the first of the lookup's subtables that holds them.
+    /// </summary>
+    internal override bool TryAccept(SegmentList segments)
+    {
+        this.segments = segments;
+        int at = segments.GetOffset();
+        if (at < 0 || at >= segments.GetItems().Count || Skipped(at))
+        {
+            return false;
+        }
+        next = at + 1;
+        while (next < segments.GetItems().Count && Skipped(next))
+        {
+            next++;
+        }
+        options.Accepted = null;
+        for (int i = 0; i < options.Subtables.Count && next < segments.GetItems().Count && options.Accepted == null; i++)
+        {
+            options.Accepted = options.Subtables[i].Pair(Glyph(at), Glyph(next));
+        }
+        return options.Accepted != null;
+    }
+
+    /// <summary>
+    /// Adds the pair's value records to the two glyphs; the run's offset moves to the second
+    /// glyph, or past it when that glyph was adjusted.
+    /// </summary>
+    internal override void Apply(int index)
+    {
+        Adjust(index, options.Accepted.First);
+        Adjust(next, options.Accepted.Second);
+        segments.SetOffset(Array.Exists(options.Accepted.Second, value => value != 0) ? next + 1 : next);
     }
 }

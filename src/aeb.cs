@@ -1,6 +1,12 @@
 /*
- * aeb: the options TileIndex keeps. No member of it is called in this code, so it holds nothing yet.
+ * aeb: what the subtables (TileIndex) of one pair positioning lookup share: all of them, in file
+ * order, since the first subtable that holds a pair applies, and the pair the last match found.
  */
+using System.Collections.Generic;
+
 internal sealed class aeb
 {
+	internal List<TileIndex> Subtables = new List<TileIndex>();
+
+	internal dco Accepted;
 }

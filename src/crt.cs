@@ -1,8 +1,11 @@
 /*
- * crt: the entry of an OpenType lookup's segment tables (MappingTables.Segments and SegmentLists,
- * Catalog.Frames and Sequences, SlotTable's slots). Catalog repeats MappingTables under other
- * names, so its awu is this type. No caller reads a member of it yet, so it holds none.
+ * crt: an anchor point of an OpenType positioning table (a mark, base, ligature component or
+ * second-mark anchor), in font units. MappingTables.Segments and SegmentLists, Catalog.Frames and
+ * Sequences and SlotTable's slots keep them; Catalog repeats MappingTables under other names.
  */
 internal sealed class crt
 {
+	internal int X;
+
+	internal int Y;
 }

@@ -1,7 +1,10 @@
 /*
- * dco: the entries TileIndex keeps by key (per-key maps and arrays); no member is read, so it holds
- * none.
+ * dco: the adjustments of one glyph pair of a pair positioning subtable (TileIndex): a value
+ * record for each glyph, as x placement, y placement, x advance and y advance in font units.
  */
 internal sealed class dco
 {
+	internal int[] First;
+
+	internal int[] Second;
 }

@@ -1,8 +1,14 @@
 /*
- * edp: the single entry an OpenType lookup keeps per key (MappingTables.Objects, Catalog.Sprites).
- * Catalog repeats MappingTables under other names, so its adx is this type. No caller reads a
- * member of it yet, so it holds none.
+ * edp: a mark record of an OpenType mark attachment subtable (MappingTables.Objects,
+ * Catalog.Sprites): the mark's class and its anchor. Catalog repeats MappingTables under other
+ * names, so its adx is this type.
  */
 internal sealed class edp
 {
+	/// <summary>
+	/// The mark class: the index of the anchor it attaches to in a base's anchor array.
+	/// </summary>
+	internal int Class;
+
+	internal crt Anchor;
 }
