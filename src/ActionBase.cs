@@ -63,7 +63,8 @@ internal abstract partial class ActionBase
 
     /// <summary>
     /// The lookup type (1 single, 2 multiple, 3 alternate, 4 ligature, 5 context, 6 chained
-    /// context, 7 extension).
+    /// context, 7 extension; of a positioning table: 2 pair, 4 to 6 mark to base, ligature and
+    /// mark, 9 extension).
     /// </summary>
     protected int Type
     {
