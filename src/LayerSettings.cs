@@ -1,7 +1,7 @@
 /// <summary>
-/// Layer that keeps a line text source alongside the bounds and host passed to LayerBase.
+/// Layer that keeps a line text source alongside the bounds and host passed to PageLayerBase.
 /// </summary>
-internal sealed class LayerSettings : LayerBase
+internal sealed class LayerSettings : PageLayerBase
 {
     private LineTextSource textSource;
 
