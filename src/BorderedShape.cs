@@ -26,4 +26,49 @@ internal abstract partial class BorderedShape : SegmentFactory
       // nodeKey comes from akto applied to the same bag.
       nodeKey = akto(bag);
    }
+
+   /// <summary>
+   /// A shading without a dictionary of its own: an empty one (DeviceRGB, no function, no
+   /// background).
+   /// </summary>
+   protected BorderedShape()
+      : this(new PropertyBag())
+   {
+   }
+
+   /// <summary>
+   /// The colour the shading paints outside its geometry (/Background) in its colour space;
+   /// empty when there is none.
+   /// </summary>
+   internal NodeKey GetBackground()
+   {
+      return nodeKey;
+   }
+
+   /// <summary>
+   /// The shading's /Function entry (a dictionary, a stream or a reference to one).
+   /// </summary>
+   private static NodeValue mjx(PropertyBag bag)
+   {
+      return bag.lwx("Function");
+   }
+
+   /// <summary>
+   /// The /Background colour: its components read through the shading's colour space.
+   /// </summary>
+   private NodeKey akto(PropertyBag bag)
+   {
+      ValueList background = PdfReader.ucc(bag.lwx("Background")) as ValueList;
+      if (background == null)
+      {
+         return NodeKey.Empty;
+      }
+      string[] components = new string[background.Count()];
+      for (int i = 0; i < components.Length; i++)
+      {
+         NumericValue number = PdfReader.ucc(background[i]) as NumericValue;
+         components[i] = (number != null ? number.amic() : 0f).ToString(System.Globalization.CultureInfo.InvariantCulture);
+      }
+      return GetLoader().Load(components);
+   }
 }

@@ -20,4 +20,12 @@ internal sealed partial class TransformedPageContent : StyledText2
         secondFlag = second;
         label = name;
     }
+
+    /// <summary>
+    /// The shading the pattern paints: its /Shading dictionary (an empty one when there is none).
+    /// </summary>
+    private static SegmentFactory CreateSegments(PropertyBag source)
+    {
+        return new StyleOptions(PdfReader.ucc(source.lwx("Shading")) as PropertyBag ?? new PropertyBag());
+    }
 }
