@@ -289,4 +289,37 @@ internal sealed partial class TileGrid : TileBase {
         }
         return text;
     }
+
+    /// <summary>
+    /// The horizontal and vertical analysis filters a spec word names, in the word syntax of the
+    /// JPEG 2000 coding options: "w5x3" the reversible 5/3 filter, "w9x7" the irreversible 9/7
+    /// filter (letters in either case). Any other word throws ArgumentException.
+    /// </summary>
+    private static DrawingSurface[][] lnf(string word) {
+        string name = word.ToLowerInvariant();
+        if (name != "w5x3" && name != "w9x7") {
+            throw new ArgumentException("Unknown wavelet filter: " + word);
+        }
+        DrawingSurface filter = new LiftingFilter(name == "w5x3");
+        return new DrawingSurface[][] { new DrawingSurface[] { filter }, new DrawingSurface[] { filter } };
+    }
+
+    /// <summary>
+    /// Whether every filter that applies to a tile-component cell is reversible.
+    /// </summary>
+    internal bool __nc5bc48302f4424aea6c22b7e(int tile, int component) {
+        foreach (DrawingSurface[] filters in (DrawingSurface[][])__nd9e668088a2fe423a39fb7a2(tile, component)) {
+            foreach (DrawingSurface filter in filters) {
+                if (filter.__n5b02231d39abfaf9d0b7304d() != LiftingFilter.Reversible53) {
+                    return false;
+                }
+            }
+        }
+        return true;
+    }
+
+    /// <summary>The filters that apply to a tile-component cell.</summary>
+    private object __nc429d321023fa8d93c0097cf(int tile, int component) {
+        return __nd9e668088a2fe423a39fb7a2(tile, component);
+    }
 }
