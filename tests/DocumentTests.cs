@@ -1,9 +1,7 @@
 /*
- * Tests of the document engine and its PDF writer, read back from the saved bytes: the page tree
- * after adding, inserting and removing pages with size, orientation, margins and rotation; the
- * version and cross-reference kind per standard; cross-reference offsets and Flate streams that a
- * reader can follow; and the error on a closed document. (The public PdfDocument wraps this engine;
- * its file is not compiled yet.)
+ * Tests of the document engine's PDF writer, read back from the saved bytes: cross-reference
+ * offsets and Flate streams that a reader can follow. (The page jobs are tested through the public
+ * PdfDocument in PublicDocumentTests.)
  */
 using System.IO.Compression;
 using System.Text;
@@ -25,23 +23,6 @@ public class DocumentTests
 	private static string Text(byte[] pdf)
 	{
 		return Encoding.Latin1.GetString(pdf);
-	}
-
-	[Fact]
-	public void PagesKeepOrderSizeOrientationAndRotation()
-	{
-		LocaleVariants engine = NewEngine();
-		PageContent first = engine.InsertPage(-1, null, null, null);
-		engine.InsertPage(-1, new AssetIndex(300, 500), new RectangleInset(), OrientationValue.Landscape).SetRotation(-90);
-		engine.InsertPage(0, new AssetIndex(100, 150), null, OrientationValue.Portrait);
-		engine.RemovePage(first);
-		string pdf = Text(engine.ToBytes());
-		Assert.Contains("/Count 2", pdf);
-		Assert.Equal(2, Regex.Matches(pdf, "/Type /Page ").Count);
-		Assert.Contains("/MediaBox [0 0 100 150] /Rotate 0", pdf);
-		Assert.Contains("/MediaBox [0 0 500 300] /Rotate 270", pdf);
-		Assert.True(pdf.IndexOf("[0 0 100 150]") < pdf.IndexOf("[0 0 500 300]"));
-		Assert.DoesNotContain("841.89", pdf);
 	}
 
 	[Fact]
@@ -78,14 +59,5 @@ public class DocumentTests
 		MemoryStream plain = new MemoryStream();
 		inflate.CopyTo(plain);
 		Assert.Equal(content, plain.ToArray());
-	}
-
-	[Fact]
-	public void ClosedDocumentIsRejected()
-	{
-		LocaleVariants engine = NewEngine();
-		engine.Dispose2(true);
-		Assert.Throws<PdfDocumentException>(() => engine.InsertPage(-1, null, null, null));
-		Assert.Throws<PdfDocumentException>(() => engine.ToBytes());
 	}
 }

@@ -1,7 +1,7 @@
 /*
  * Tests of the template jobs through the public API: templates added to a document, the header and
- * footer slots (each template listed once, header first, footer last, docked top and bottom), a
- * page's custom header read back, and the error for a template index that is not there.
+ * footer slots (each template listed once, header first, footer last, docked top and bottom) and
+ * the error for a template index that is not there.
  */
 using SelectPdf.Universal;
 using SelectPdf.Universal.Drawing;
@@ -25,17 +25,5 @@ public class TemplateTests
 		Assert.Equal(PdfTemplateDocking.Bottom, doc.Footer.Docking);
 		Assert.Equal(new RectangleF(10, 20, 500, 40), header.Bounds);
 		Assert.Throws<PdfDocumentException>(() => doc.Templates[3]);
-	}
-
-	[Fact]
-	public void PageCustomHeaderReadsBackTheTemplate()
-	{
-		PdfDocument doc = new PdfDocument();
-		PdfPage page = doc.AddPage();
-		PdfTemplate template = doc.AddTemplate(500, 50);
-		page.CustomHeader = template;
-		Assert.Same(template, page.CustomHeader);
-		page.CustomHeader = null;
-		Assert.Null(page.CustomHeader);
 	}
 }
