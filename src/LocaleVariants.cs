@@ -590,6 +590,7 @@ internal sealed class LocaleVariants
 		}
 
 		drawnImports = null;
+		type0Fonts = new Dictionary<FontBase, int>();
 		writer.WriteHeader(output, settings.mmm());
 		writer.WriteEncryption(output, security);
 		Dictionary<XrefTableReader, Dictionary<long, int>> imported = new Dictionary<XrefTableReader, Dictionary<long, int>>();
@@ -624,11 +625,9 @@ internal sealed class LocaleVariants
 	}
 
 	/// <summary>
-	/// The Type0 fonts written by the writer of the save in progress: each font is written once
-	/// and shared by the pages that show it.
+	/// The Type0 fonts written by the save in progress: each font is written once and shared by
+	/// the pages that show it.
 	/// </summary>
-	private WriterState type0Writer;
-
 	private Dictionary<FontBase, int> type0Fonts;
 
 	/// <summary>
@@ -675,17 +674,7 @@ internal sealed class LocaleVariants
 				continue;
 			}
 			int descriptorNumber = writer.ReserveObject();
-			string file = "";
-			byte[] program = font.GetFontProgram();
-			if (program != null)
-			{
-				int fileNumber = writer.ReserveObject();
-				writer.WriteStreamObject(output, fileNumber, "/Length1 " + program.Length, program, Compression);
-				file = " /FontFile2 " + fileNumber + " 0 R";
-			}
-			writer.WriteObject(output, descriptorNumber, "<< /Type /FontDescriptor /FontName " + name + " /Flags " + descriptor[0]
-				+ " /FontBBox [" + descriptor[1] + " " + descriptor[2] + " " + descriptor[3] + " " + descriptor[4] + "] /ItalicAngle " + descriptor[5]
-				+ " /Ascent " + descriptor[6] + " /Descent " + descriptor[7] + " /CapHeight " + descriptor[8] + " /StemV " + descriptor[9] + file + " >>");
+			writer.WriteObject(output, descriptorNumber, FontDescriptor(name, descriptor, ""));
 			writer.WriteObject(output, number, "<< /Type /Font /Subtype /TrueType /BaseFont " + name + " /FirstChar 32 /LastChar 255 /Widths ["
 				+ string.Join(" ", font.GetWidths(32, 255)) + "] /Encoding /WinAnsiEncoding /FontDescriptor " + descriptorNumber + " 0 R >>");
 		}
@@ -740,11 +729,6 @@ internal sealed class LocaleVariants
 	/// </summary>
 	private int WriteType0(WriterState writer, Stream output, EmbeddedFont font)
 	{
-		if (type0Writer != writer)
-		{
-			type0Writer = writer;
-			type0Fonts = new Dictionary<FontBase, int>();
-		}
 		int number;
 		if (type0Fonts.TryGetValue(font, out number))
 		{
@@ -784,9 +768,7 @@ internal sealed class LocaleVariants
 		int[] descriptor = font.GetDescriptor();
 		int file = writer.ReserveObject(), descriptorNumber = writer.ReserveObject(), descendant = writer.ReserveObject(), unicode = writer.ReserveObject();
 		writer.WriteStreamObject(output, file, "/Length1 " + program.Length, program, Compression);
-		writer.WriteObject(output, descriptorNumber, "<< /Type /FontDescriptor /FontName " + name + " /Flags " + descriptor[0]
-			+ " /FontBBox [" + descriptor[1] + " " + descriptor[2] + " " + descriptor[3] + " " + descriptor[4] + "] /ItalicAngle " + descriptor[5]
-			+ " /Ascent " + descriptor[6] + " /Descent " + descriptor[7] + " /CapHeight " + descriptor[8] + " /StemV " + descriptor[9] + " /FontFile2 " + file + " 0 R >>");
+		writer.WriteObject(output, descriptorNumber, FontDescriptor(name, descriptor, " /FontFile2 " + file + " 0 R"));
 		writer.WriteStreamObject(output, unicode, "", Encoding.ASCII.GetBytes("/CIDInit /ProcSet findresource begin\n12 dict begin\nbegincmap\n"
 			+ "/CIDSystemInfo << /Registry (Adobe) /Ordering (UCS) /Supplement 0 >> def\n/CMapName /Adobe-Identity-UCS def\n/CMapType 2 def\n"
 			+ "1 begincodespacerange\n<0000> <FFFF>\nendcodespacerange\n" + map + (count > 0 ? "endbfchar\n" : "")
@@ -795,6 +777,17 @@ internal sealed class LocaleVariants
 			+ " /Ordering " + writer.String(descendant, "Identity") + " /Supplement 0 >> /FontDescriptor " + descriptorNumber + " 0 R /W [" + widths + "] /CIDToGIDMap /Identity >>");
 		writer.WriteObject(output, number, "<< /Type /Font /Subtype /Type0 /BaseFont " + name + " /Encoding /Identity-H /DescendantFonts [" + descendant + " 0 R] /ToUnicode " + unicode + " 0 R >>");
 		return number;
+	}
+
+	/// <summary>
+	/// A /FontDescriptor dictionary from FontBase.GetDescriptor's values, with the font file entry
+	/// (or none) given.
+	/// </summary>
+	private static string FontDescriptor(string name, int[] descriptor, string file)
+	{
+		return "<< /Type /FontDescriptor /FontName " + name + " /Flags " + descriptor[0]
+			+ " /FontBBox [" + descriptor[1] + " " + descriptor[2] + " " + descriptor[3] + " " + descriptor[4] + "] /ItalicAngle " + descriptor[5]
+			+ " /Ascent " + descriptor[6] + " /Descent " + descriptor[7] + " /CapHeight " + descriptor[8] + " /StemV " + descriptor[9] + file + " >>";
 	}
 
 	private static string InfoEntry(WriterState writer, int number, string key, string value)
