@@ -262,11 +262,11 @@ internal sealed class Linearizer
 			bits.Put(outlineCount, 32);
 			bits.Put((k + outlineCount < main.Count ? mainOffsets[k + outlineCount] : mainPart.Length) - mainOffsets[k], 32);
 			outlineTable = " /O " + hints.Length;
-			hints = Concat(hints, bits.ToArray(), new byte[0]);
+			hints = StandardSecurity.Concat(hints, bits.ToArray(), new byte[0]);
 		}
 		hints = reader.EncryptFor(m + 2, hints, true);
 		string hintHead = (m + 2) + " 0 obj\n<< /S " + tableLength + outlineTable + " /Length " + hints.Length + " >>\nstream\n";
-		byte[] hintObject = Concat(Latin(hintHead), hints, Latin("\nendstream\nendobj\n"));
+		byte[] hintObject = StandardSecurity.Concat(Latin(hintHead), hints, Latin("\nendstream\nendobj\n"));
 
 		long firstPageOffset = hintOffset + hintObject.Length;
 		long mainStart = firstPageOffset + firstPart.Length;
@@ -450,7 +450,7 @@ internal sealed class Linearizer
 		bits.Align();
 		byte[] sharedTable = bits.ToArray();
 		SharedTableLength = sharedTable.Length;
-		return Concat(pageTable, sharedTable, new byte[0]);
+		return StandardSecurity.Concat(pageTable, sharedTable, new byte[0]);
 	}
 
 	private static long Min(IEnumerable<long> values)
@@ -622,15 +622,6 @@ internal sealed class Linearizer
 	private static void Put(Stream output, byte[] data)
 	{
 		output.Write(data, 0, data.Length);
-	}
-
-	private static byte[] Concat(byte[] a, byte[] b, byte[] c)
-	{
-		byte[] result = new byte[a.Length + b.Length + c.Length];
-		Array.Copy(a, result, a.Length);
-		Array.Copy(b, 0, result, a.Length, b.Length);
-		Array.Copy(c, 0, result, a.Length + b.Length, c.Length);
-		return result;
 	}
 
 	/// <summary>

@@ -412,7 +412,10 @@ internal static class StandardSecurity
 		}
 	}
 
-	private static byte[] Concat(byte[] a, byte[] b, byte[] c)
+	/// <summary>
+	/// The three arrays one after the other (also used by the writer and the linearizer).
+	/// </summary>
+	internal static byte[] Concat(byte[] a, byte[] b, byte[] c)
 	{
 		byte[] result = new byte[a.Length + b.Length + c.Length];
 		Array.Copy(a, result, a.Length);

@@ -274,7 +274,7 @@ internal sealed class WriterState
 		{
 			return "(" + text.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ")";
 		}
-		byte[] data = ascii ? Encoding.ASCII.GetBytes(text) : Combine(new byte[] { 0xFE, 0xFF }, Encoding.BigEndianUnicode.GetBytes(text));
+		byte[] data = ascii ? Encoding.ASCII.GetBytes(text) : StandardSecurity.Concat(new byte[] { 0xFE, 0xFF }, Encoding.BigEndianUnicode.GetBytes(text), new byte[0]);
 		return Hex(Encrypt(number, data));
 	}
 
@@ -294,14 +294,6 @@ internal sealed class WriterState
 	private static string Hex(byte[] data)
 	{
 		return "<" + BitConverter.ToString(data).Replace("-", "") + ">";
-	}
-
-	private static byte[] Combine(byte[] a, byte[] b)
-	{
-		byte[] result = new byte[a.Length + b.Length];
-		a.CopyTo(result, 0);
-		b.CopyTo(result, a.Length);
-		return result;
 	}
 
 	private static byte[] Random(int count)
