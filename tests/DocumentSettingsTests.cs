@@ -101,7 +101,7 @@ public class DocumentSettingsTests
 			canvas.Clear(SKColors.SteelBlue);
 		string png = Convert.ToBase64String(bitmap.Encode(SKEncodedImageFormat.Png, 100).ToArray());
 		HtmlToPdf converter = new HtmlToPdf();
-		converter.Options.ChromiumEnginePath = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../stubs/bin"));
+		converter.Options.ChromiumEnginePath = Tests.PublicConversionTests.EnginePath;
 		PdfDocument document = converter.ConvertHtmlString("<img style='width:300px;height:225px' src='data:image/png;base64," + png + "'>");
 		document.JpegCompressionEnabled = true;
 		document.ImagesMaxResolution = 72;

@@ -12,7 +12,7 @@ namespace Tests;
 /// </summary>
 public class PublicConversionTests
 {
-    static readonly string EnginePath = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../stubs/bin"));
+    internal static readonly string EnginePath = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../stubs/bin"));
 
     static HtmlToPdf Converter()
     {

@@ -31,7 +31,7 @@ public class ReadingTests
 	private static PdfDocument Converted()
 	{
 		HtmlToPdf converter = new HtmlToPdf();
-		converter.Options.ChromiumEnginePath = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../stubs/bin"));
+		converter.Options.ChromiumEnginePath = Tests.PublicConversionTests.EnginePath;
 		converter.Options.PdfPageSize = PdfPageSize.A5;
 		return converter.ConvertHtmlString("<p>Appended one</p><p style='page-break-before:always'>Appended two</p>");
 	}

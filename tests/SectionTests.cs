@@ -20,7 +20,7 @@ public class SectionTests
 	private static HtmlToPdf Converter()
 	{
 		HtmlToPdf converter = new HtmlToPdf();
-		converter.Options.ChromiumEnginePath = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../stubs/bin"));
+		converter.Options.ChromiumEnginePath = Tests.PublicConversionTests.EnginePath;
 		converter.Options.DisplayHeader = true;
 		converter.Options.DisplayFooter = true;
 		return converter;

@@ -62,7 +62,7 @@ public class SecurityTests
 	public void ConversionAppliesSecurityInformationAndViewerPreferences()
 	{
 		HtmlToPdf converter = new HtmlToPdf();
-		converter.Options.ChromiumEnginePath = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../stubs/bin"));
+		converter.Options.ChromiumEnginePath = Tests.PublicConversionTests.EnginePath;
 		converter.Options.SecurityOptions.UserPassword = "user";
 		converter.Options.SecurityOptions.CanPrint = false;
 		converter.Options.PdfDocumentInformation.Author = "Converter";
