@@ -205,17 +205,15 @@ internal sealed class PageContent : ContentBase
 		PageImage image = new PageImage { Width = bitmap.Width, Height = bitmap.Height, Rgb = new byte[bitmap.Width * bitmap.Height * 3] };
 		byte[] alpha = new byte[bitmap.Width * bitmap.Height];
 		bool transparent = false;
-		for (int y = 0, n = 0; y < bitmap.Height; y++)
+		SKColor[] pixels = bitmap.Pixels;
+		for (int n = 0; n < pixels.Length; n++)
 		{
-			for (int x = 0; x < bitmap.Width; x++, n++)
-			{
-				SKColor c = bitmap.GetPixel(x, y);
-				image.Rgb[n * 3] = c.Red;
-				image.Rgb[n * 3 + 1] = c.Green;
-				image.Rgb[n * 3 + 2] = c.Blue;
-				alpha[n] = c.Alpha;
-				transparent |= c.Alpha != 255;
-			}
+			SKColor c = pixels[n];
+			image.Rgb[n * 3] = c.Red;
+			image.Rgb[n * 3 + 1] = c.Green;
+			image.Rgb[n * 3 + 2] = c.Blue;
+			alpha[n] = c.Alpha;
+			transparent |= c.Alpha != 255;
 		}
 		image.Alpha = transparent ? alpha : null;
 		Images.Add(image);
