@@ -299,12 +299,6 @@ internal sealed class LocaleVariants
 		return GetPages();
 	}
 
-	/// <summary>
-	/// The engine's PDF of an HTML conversion, written out unchanged; its pages are loaded as
-	/// well (size, content, resources), and they are written instead once pages are appended.
-	/// </summary>
-	internal byte[] PassThrough;
-
 	internal bool IsLocked()
 	{
 		return locked;
@@ -495,8 +489,6 @@ internal sealed class LocaleVariants
 		}
 		ThrowIfClosed();
 		other.ThrowIfClosed();
-		// A converted document is no longer written out unchanged: its loaded pages are.
-		PassThrough = null;
 		foreach (PageContent source in other.pages.ToArray())
 		{
 			PageContent page = new PageContent(this, source.Size, null);
@@ -572,11 +564,6 @@ internal sealed class LocaleVariants
 			throw new ArgumentNullException(nameof(output));
 		}
 		ThrowIfClosed();
-		if (PassThrough != null)
-		{
-			output.Write(PassThrough, 0, PassThrough.Length);
-			return;
-		}
 		WriterState writer = new WriterState();
 		int catalog = writer.ReserveObject();
 		int tree = writer.ReserveObject();
@@ -969,7 +956,6 @@ internal sealed class LocaleVariants
 		XrefTableReader reader = OpenReader(stream);
 		List<PageContent> loaded = new List<PageContent>();
 		AddPages(reader, PageTree(reader), null, null, null, loaded, new HashSet<Dictionary<string, object>>());
-		PassThrough = null;
 		foreach (PageContent page in loaded)
 		{
 			InsertPage(-1, page);
@@ -1133,7 +1119,6 @@ internal sealed class LocaleVariants
 		{
 			drawnFrom[page] = (int)page.Content.Length;
 		}
-		PassThrough = null;
 		page.AppendContent("q 1 0 0 1 0 " + WriterState.Number(-y) + " cm\n");
 		// The last argument is not a measuring pass: the sections draw.
 		sections.Draw((IPdfCanvas)page.GetPage(), x, 0, page._pageIndex, pages.Count, false);
