@@ -55,4 +55,16 @@ internal sealed class BitStream
 		position += 2;
 		return value;
 	}
+
+	/// <summary>
+	/// Reads one byte.
+	/// </summary>
+	internal int ReadByte()
+	{
+		if (position < 0 || position >= length)
+		{
+			throw new EndOfStreamException();
+		}
+		return data[position++];
+	}
 }

@@ -180,5 +180,11 @@ internal sealed partial class DataDecoder
       return result;
    }
 
+   /// <summary>The width of the image on the reference grid (the header keeps no component subsampling).</summary>
+   internal int GetWidth() => __nf92e2c42f3f125c818827023();
+
+   /// <summary>The height of the image, as GetWidth.</summary>
+   internal int GetHeight() => __n3cddfdc0f08a44def082ced6();
+
    public override string ToString() => description;
 }

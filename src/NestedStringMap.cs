@@ -86,5 +86,65 @@ internal sealed class NestedStringMap : System.Collections.Generic.Dictionary<st
 		}
 		return names;
 	}
+	/// <summary>
+	/// An option's value (this map's own, else the defaults'), or null when it is set nowhere.
+	/// </summary>
+	internal string Get(string name)
+	{
+		return __n775ec131a3cf0dfc3f629baa(name);
+	}
+
+	/// <summary>
+	/// Whether a flag option is set: it is given here or in the defaults, and not as "off".
+	/// </summary>
+	internal bool Contains(string name)
+	{
+		string value = Get(name);
+		return value != null && value != "off";
+	}
+
+	/// <summary>
+	/// A numeric option as a float. A missing option throws ArgumentException and a value that is
+	/// not a number throws FormatException.
+	/// </summary>
+	internal float GetFloat(string name)
+	{
+		string value = Get(name);
+		if (value == null)
+		{
+			throw new ArgumentException("Option " + name + " is not set");
+		}
+		return float.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>
+	/// A numeric option as an int, with the same errors as GetFloat.
+	/// </summary>
+	internal int GetInt(string name)
+	{
+		string value = Get(name);
+		if (value == null)
+		{
+			throw new ArgumentException("Option " + name + " is not set");
+		}
+		return int.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>
+	/// A copy of the defaults alone (the parent's values without this map's own), to tell whether
+	/// an option was given a value other than its default.
+	/// </summary>
+	internal NestedStringMap Clone()
+	{
+		NestedStringMap copy = new NestedStringMap(parent == null ? null : parent.plu());
+		if (parent != null)
+		{
+			foreach (KeyValuePair<string, string> entry in parent)
+			{
+				copy[entry.Key] = entry.Value;
+			}
+		}
+		return copy;
+	}
 }
 #endregion NestedStringMap class

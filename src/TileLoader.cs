@@ -182,4 +182,11 @@ internal sealed class TileLoader : TileBase {
         }
         return min;
     }
+
+    /// <summary>
+    /// The count that holds for every tile and component: the smallest value set.
+    /// </summary>
+    internal int GetCount() {
+        return __n3b58d126136755811473d346();
+    }
 }

@@ -1,7 +1,7 @@
 /*
- * dxh: the base of StatusReport, which holds the three values aeyv, aeyu and aeyw that
- * StatusReport.ToString writes first. Only their ToString is called; they are kept as counts like
- * StatusReport's own fields.
+ * dxh: the base of StatusReport (a coded code-block, filled by StreamAnalyzer.ProcessTile): its
+ * row and column in the subband (aeyv, aeyu), its missing bit-planes (aeyw), which
+ * StatusReport.ToString writes first, and its coded data.
  */
 internal abstract class dxh
 {
@@ -10,4 +10,7 @@ internal abstract class dxh
 	public int aeyu;
 
 	public int aeyw;
+
+	/// <summary>The code-block's coded data.</summary>
+	public byte[] Data;
 }
