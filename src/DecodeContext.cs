@@ -27,6 +27,9 @@ internal sealed class DecodeContext
 	/// <summary>Coding styles by tile (-1 main header) and component (-1 for COD).</summary>
 	private readonly Dictionary<long, Style> styles = new Dictionary<long, Style>();
 
+	/// <summary>A progression change (POC) or packed packet headers (PPM, PPT) were met.</summary>
+	private bool unreadable;
+
 	/// <summary>Per tile, per component and resolution level: the layout of the code-blocks.</summary>
 	private readonly Dictionary<int, Level[][]> layouts = new Dictionary<int, Level[][]>();
 
@@ -101,10 +104,12 @@ internal sealed class DecodeContext
 
 	/// <summary>
 	/// Reads a COD or COC segment of the main header (tile -1) or of a tile-part header; the reader
-	/// stands after the segment's length. Other segments are left alone.
+	/// stands after the segment's length. POC, PPM and PPT are noted, as packets then can't be
+	/// read; other segments are left alone.
 	/// </summary>
 	internal void ReadSegment(int tile, short marker)
 	{
+		unreadable |= marker == -161 || marker == -160 || marker == -159;
 		if (marker != -174 && marker != -173)
 		{
 			return;
@@ -289,6 +294,10 @@ internal sealed class DecodeContext
 	/// </summary>
 	internal Frame[][][][] ReadTile(int tile, byte[] data, int limit, out int[] bytesPerLayer)
 	{
+		if (unreadable)
+		{
+			throw new NotSupportedException("Progression changes (POC) and packed packet headers (PPM, PPT) are not read");
+		}
 		Level[][] layout = Layout(tile);
 		Style tileStyle = TileStyle(tile);
 		bytesPerLayer = new int[tileStyle.Layers];
