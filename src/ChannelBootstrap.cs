@@ -54,4 +54,50 @@ internal sealed class ChannelBootstrap : IBitWriter
             // An option name that is not in the table throws KeyNotFoundException.
             sequence = new SequenceNode(identifiersByName[c.__n2c50d4af294e0a14ffe4f494()], (IdentifiedValue)DefaultState.zzr);
       }
+
+      /// <summary>
+      /// Sets up for signing (true) or verifying with the key; the digest starts afresh.
+      /// </summary>
+      public void WriteBit(bool forEncryption, KeyMaterial key)
+      {
+            active = forEncryption;
+            resolver.Init(forEncryption, key);
+            settings.Reset();
+      }
+
+      public void WriteByte(byte value)
+      {
+            settings.Update(value);
+      }
+
+      public void WriteBytes(byte[] data, int offset, int count)
+      {
+            settings.BlockUpdate(data, offset, count);
+      }
+
+      /// <summary>
+      /// Verifies: the signature run through the key must give the digest of the bytes written,
+      /// as a SEQUENCE of the digest's algorithm identifier and the digest (the bare digest when
+      /// the sequence is null).
+      /// </summary>
+      public bool TryWrite(byte[] data)
+      {
+            if (active)
+            {
+                  throw new InvalidOperationException();
+            }
+            byte[] hash = new byte[settings.GetDigestSize()];
+            settings.DoFinal(hash, 0);
+            byte[] recovered;
+            try
+            {
+                  recovered = resolver.ProcessBlock(data, 0, data.Length);
+            }
+            catch (Exception ex) when (ex is ArgumentException || ex is FormatException)
+            {
+                  return false;
+            }
+            byte[] expected = sequence == null ? hash : NodeList.Of(sequence, new OctetStringValue(hash)).GetEncoded();
+            return ByteArrayHelper.AreEqual(recovered, expected);
+      }
 }

@@ -1,7 +1,10 @@
 /*
- * ResolverContract: what ChannelBootstrap keeps as its resolver; a DefaultResolver is stored in it,
- * so DefaultResolver implements it. No member of it is called in this code, so it declares none.
+ * ResolverContract: an asymmetric block operation set up for one direction with a key, then given
+ * blocks; what ChannelBootstrap keeps as its resolver (a DefaultResolver).
  */
 internal interface ResolverContract
 {
+	void Init(bool forEncryption, KeyMaterial key);
+
+	byte[] ProcessBlock(byte[] input, int offset, int length);
 }
