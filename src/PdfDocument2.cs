@@ -672,4 +672,25 @@ internal sealed partial class PdfDocument2 : AnimationInfo, IDisposable
       }
       return objectTable;
    }
+
+   /// <summary>
+   /// The settings the document is saved with.
+   /// </summary>
+   private WriterOptions writerOptions = new WriterOptions();
+
+   internal WriterOptions ajrs()
+   {
+      return writerOptions;
+   }
+
+   /// <summary>
+   /// Saves the document to the stream: the bytes it was read from, which an incremental save
+   /// keeps as they are. The loaded model reads no objects of its own (no catalog, pages or
+   /// fields), so there are no changed objects to write after them.
+   /// </summary>
+   internal void __n1699a0bb2e324d844efd111c(Stream output)
+   {
+      sourceStream.Position = 0L;
+      sourceStream.CopyTo(output);
+   }
 }

@@ -415,4 +415,51 @@ internal sealed partial class Signature
 	private AsyncEventHandler asyncHandler;
 
 	private int count;
+
+	/// <summary>
+	/// Takes in the validation data of a certificate chain (the signer first): the certificates,
+	/// and, when download is true, for each certificate issued by another one of the chain the
+	/// revocation lists and the status response got from the addresses the certificate names. A
+	/// list or responder that cannot be reached leaves that certificate without it.
+	/// </summary>
+	internal void xdi(List<X509Certificate2> chain, bool download)
+	{
+		certificates = chain;
+		chunks = new List<byte[]>();
+		blocks = new List<byte[]>();
+		serialNumbers = new List<SerialNumber>();
+		foreach (X509Certificate2 item in chain)
+		{
+			serialNumbers.Add(new CertificateParser().ofv(item.RawData));
+		}
+		for (int i = 0; download && i < chain.Count; i++)
+		{
+			int issuer = chain.IndexOf(SignatureVerifier.FindIssuer(chain[i], chain));
+			if (issuer < 0)
+			{
+				continue;
+			}
+			try
+			{
+				foreach (byte[] list in new CertificateCollector().aaoh(serialNumbers[i], null))
+				{
+					chunks.Add(list);
+				}
+			}
+			catch (Exception)
+			{
+			}
+			try
+			{
+				AsyncReadState state = new AsyncReadState();
+				if (state.afeu(serialNumbers[i], serialNumbers[issuer], null) != null)
+				{
+					blocks.Add(state.ReadBuffer());
+				}
+			}
+			catch (Exception)
+			{
+			}
+		}
+	}
 }

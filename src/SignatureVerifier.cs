@@ -318,7 +318,7 @@ internal static partial class SignatureVerifier
             {
                 // Entry serials are already most significant first, so they are not reversed. The
                 // comparison ignores case, so "0A1B" matches "0a1b".
-                if (!string.Equals(FormatSerialNumber(entry.apta().hll().rwb, false), serial, StringComparison.OrdinalIgnoreCase)) continue;
+                if (!string.Equals(FormatSerialNumber(entry.apta().hll().Data, false), serial, StringComparison.OrdinalIgnoreCase)) continue;
                 AlgorithmChoiceReader status = entry.aptb() as AlgorithmChoiceReader;
                 // A null status marks the certificate as found. A kyi() of 1 returns Revoked at
                 // once. Any other value changes nothing.

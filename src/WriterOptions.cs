@@ -49,4 +49,13 @@ internal sealed class WriterOptions
    {
       return xrefKind;
    }
+
+   /// <summary>
+   /// Whether a save appends its changes to the bytes the document was read from (an
+   /// incremental update, which leaves signed bytes as they are) instead of writing it anew.
+   /// </summary>
+   internal void mmm(bool value)
+   {
+      incremental = value;
+   }
 }
