@@ -231,4 +231,20 @@ internal sealed partial class ColorFill : IDuplicable
       copy.components = components == null ? null : (float[])components.Clone();
       return copy;
    }
+
+   /// <summary>
+   /// The stroke colour.
+   /// </summary>
+   internal ColorValue GetColor()
+   {
+      return color;
+   }
+
+   /// <summary>
+   /// The line width.
+   /// </summary>
+   internal float GetWidth()
+   {
+      return width;
+   }
 }

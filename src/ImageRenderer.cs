@@ -228,7 +228,7 @@ internal static class ImageRenderer
 		return transparency >= 100 ? "" : "/" + page.AddOpacity(Math.Max(0, transparency) / 100f) + " gs\n";
 	}
 
-	private static string Rgb(ColorValue color)
+	internal static string Rgb(ColorValue color)
 	{
 		return Numbers(color.GetRed() / 255f, color.GetGreen() / 255f, color.GetBlue() / 255f);
 	}
@@ -238,7 +238,7 @@ internal static class ImageRenderer
 		return WriterState.Number(value);
 	}
 
-	private static string Numbers(params float[] values)
+	internal static string Numbers(params float[] values)
 	{
 		return string.Join(" ", Array.ConvertAll(values, Number));
 	}

@@ -26,4 +26,20 @@ internal abstract class PaintableBase
 	{
 		styleSheet = new StyleSheet();
 	}
+
+	/// <summary>
+	/// The point the item is drawn at when none is given.
+	/// </summary>
+	internal FloatPoint GetLocation()
+	{
+		return location;
+	}
+
+	/// <summary>
+	/// The colour the item is drawn in.
+	/// </summary>
+	internal ColorValue GetColor()
+	{
+		return color;
+	}
 }

@@ -1,3 +1,12 @@
+/*
+ * The vector shapes: each gives its bounds at a scale and draws itself through a
+ * TextLayoutEngine2 as a content-stream path (coordinates with y down, multiplied by the scale),
+ * stroked with the pen (ColorFill: colour and width) and filled with the brush (LayoutNode: the
+ * colour of a solid brush) where there is one.
+ */
+using System;
+using System.Text;
+
 /// <summary>
 /// Vector shapes to draw. Each shape stores its geometry as read-only floats and passes its export
 /// options and a name to the shared Renderer base. Circle, polyline, rounded-rectangle and Bézier
@@ -24,6 +33,66 @@ internal static class ShapeRenderers
       this.options = options;
       
       this.name = name;
+    }
+
+    /// <summary>
+    /// Draws the path at the scale: stroked with the pen's colour and width when there is a pen,
+    /// filled when the brush paints over the shape's bounds (in its colour for a solid brush).
+    /// </summary>
+    protected void Paint(TextLayoutEngine2 engine, ColorFill fill, LayoutNode node, float scale, string path)
+    {
+      Rect bounds = Render(scale);
+      bool filled = node != null && node.Layout(null, bounds, null, false, ColorSpace.RGB);
+      StringBuilder ops = new StringBuilder(ImageRenderer.Numbers(scale, 0, 0, scale, 0, 0)).Append(" cm\n");
+      if (fill != null)
+      {
+        ops.Append(ImageRenderer.Rgb(fill.GetColor())).Append(" RG ").Append(WriterState.Number(fill.GetWidth())).Append(" w\n");
+      }
+      if (filled)
+      {
+        node.Arrange(bounds);
+        if (node is abo)
+        {
+          ops.Append(ImageRenderer.Rgb(((abo)node).GetColor())).Append(" rg\n");
+        }
+      }
+      engine.AppendContent(ops.Append(path).Append(fill != null ? (filled ? "B" : "S") : filled ? "f" : "n").Append('\n').ToString());
+    }
+
+    /// <summary>
+    /// The box around the (x, y) pairs, multiplied by the scale.
+    /// </summary>
+    protected static Rect Bounds(float scale, params float[] xy)
+    {
+      float left = float.MaxValue, top = float.MaxValue, right = float.MinValue, bottom = float.MinValue;
+      for (int i = 0; i + 1 < xy.Length; i += 2)
+      {
+        left = Math.Min(left, xy[i]);
+        right = Math.Max(right, xy[i]);
+        top = Math.Min(top, xy[i + 1]);
+        bottom = Math.Max(bottom, xy[i + 1]);
+      }
+      return xy.Length < 2 ? Rect.Empty : new Rect(left * scale, top * scale, (right - left) * scale, (bottom - top) * scale);
+    }
+
+    /// <summary>
+    /// An elliptical arc from startAngle over sweepAngle degrees (clockwise with y down) as cubic
+    /// Bézier curves of at most 90 degrees, starting with a move to its first point or a line to it.
+    /// </summary>
+    protected static string Arc(float centerX, float centerY, float radiusX, float radiusY, float startAngle, float sweepAngle, bool move)
+    {
+      int count = Math.Max(1, (int)Math.Ceiling(Math.Abs(sweepAngle) / 90f));
+      double step = sweepAngle / count * Math.PI / 180, angle = startAngle * Math.PI / 180, k = 4.0 / 3 * Math.Tan(step / 4);
+      StringBuilder path = new StringBuilder(ImageRenderer.Numbers(centerX + radiusX * (float)Math.Cos(angle), centerY + radiusY * (float)Math.Sin(angle))).Append(move ? " m\n" : " l\n");
+      for (int i = 0; i < count; i++, angle += step)
+      {
+        double cos1 = Math.Cos(angle), sin1 = Math.Sin(angle), cos2 = Math.Cos(angle + step), sin2 = Math.Sin(angle + step);
+        path.Append(ImageRenderer.Numbers(
+          (float)(centerX + radiusX * (cos1 - k * sin1)), (float)(centerY + radiusY * (sin1 + k * cos1)),
+          (float)(centerX + radiusX * (cos2 + k * sin2)), (float)(centerY + radiusY * (sin2 - k * cos2)),
+          (float)(centerX + radiusX * cos2), (float)(centerY + radiusY * sin2))).Append(" c\n");
+      }
+      return path.ToString();
     }
   }
   
@@ -54,6 +123,19 @@ internal static class ShapeRenderers
       
       this.sweepAngle = sweepAngle;
     }
+
+    public override Rect Render(float scale)
+    {
+      return Bounds(scale, centerX - radiusX, centerY - radiusY, centerX + radiusX, centerY + radiusY);
+    }
+
+    /// <summary>
+    /// The arc; a sweep of a full turn or more is the closed ellipse.
+    /// </summary>
+    public override void Render(TextLayoutEngine2 engine, ColorFill fill, LayoutNode node, float scale)
+    {
+      Paint(engine, fill, node, scale, Arc(centerX, centerY, radiusX, radiusY, startAngle, sweepAngle, true) + (Math.Abs(sweepAngle) >= 360f ? "h\n" : ""));
+    }
   }
   
   internal sealed class PolylineShape : ShapeRenderers.Renderer
@@ -67,6 +149,32 @@ internal static class ShapeRenderers
     internal PolylineShape(FloatPoint[] points, PdfExportOptions options) : base(options, StringLookup.sfz(-1029301739))
     {
       this.points = points;
+    }
+
+    public override Rect Render(float scale)
+    {
+      return Bounds(scale, Coordinates());
+    }
+
+    public override void Render(TextLayoutEngine2 engine, ColorFill fill, LayoutNode node, float scale)
+    {
+      StringBuilder path = new StringBuilder();
+      for (int i = 0; i < points.Length; i++)
+      {
+        path.Append(ImageRenderer.Numbers(points[i].GetX(), points[i].GetY())).Append(i == 0 ? " m\n" : " l\n");
+      }
+      Paint(engine, fill, node, scale, path.ToString());
+    }
+
+    private float[] Coordinates()
+    {
+      float[] xy = new float[points.Length * 2];
+      for (int i = 0; i < points.Length; i++)
+      {
+        xy[2 * i] = points[i].GetX();
+        xy[2 * i + 1] = points[i].GetY();
+      }
+      return xy;
     }
   }
   
@@ -89,6 +197,16 @@ internal static class ShapeRenderers
       this.x2 = x2;
       
       this.y2 = y2;
+    }
+
+    public override Rect Render(float scale)
+    {
+      return Bounds(scale, x1, y1, x2, y2);
+    }
+
+    public override void Render(TextLayoutEngine2 engine, ColorFill fill, LayoutNode node, float scale)
+    {
+      Paint(engine, fill, node, scale, ImageRenderer.Numbers(x1, y1) + " m\n" + ImageRenderer.Numbers(x2, y2) + " l\n");
     }
   }
   
@@ -118,6 +236,20 @@ internal static class ShapeRenderers
       
       this.radiusY = radiusY;
     }
+
+    public override Rect Render(float scale)
+    {
+      return Bounds(scale, x, y, x + width, y + height);
+    }
+
+    /// <summary>
+    /// The four corners as quarter ellipses joined by the straight sides.
+    /// </summary>
+    public override void Render(TextLayoutEngine2 engine, ColorFill fill, LayoutNode node, float scale)
+    {
+      Paint(engine, fill, node, scale, Arc(x + width - radiusX, y + radiusY, radiusX, radiusY, 270f, 90f, true) + Arc(x + width - radiusX, y + height - radiusY, radiusX, radiusY, 0f, 90f, false)
+        + Arc(x + radiusX, y + height - radiusY, radiusX, radiusY, 90f, 90f, false) + Arc(x + radiusX, y + radiusY, radiusX, radiusY, 180f, 90f, false) + "h\n");
+    }
   }
   
   internal sealed class ArcShape : ShapeRenderers.Renderer
@@ -140,6 +272,19 @@ internal static class ShapeRenderers
       
       this.height = height;
     }
+
+    public override Rect Render(float scale)
+    {
+      return Bounds(scale, x, y, x + width, y + height);
+    }
+
+    /// <summary>
+    /// The ellipse the box bounds, as four quarter arcs.
+    /// </summary>
+    public override void Render(TextLayoutEngine2 engine, ColorFill fill, LayoutNode node, float scale)
+    {
+      Paint(engine, fill, node, scale, Arc(x + width / 2, y + height / 2, width / 2, height / 2, 0f, 360f, true) + "h\n");
+    }
   }
   
   internal sealed class QuadShape : ShapeRenderers.Renderer
@@ -158,6 +303,19 @@ internal static class ShapeRenderers
       this.width = width;
       
       this.height = height;
+    }
+
+    public override Rect Render(float scale)
+    {
+      return Bounds(scale, x, y, x + width, y + height);
+    }
+
+    /// <summary>
+    /// The rectangle.
+    /// </summary>
+    public override void Render(TextLayoutEngine2 engine, ColorFill fill, LayoutNode node, float scale)
+    {
+      Paint(engine, fill, node, scale, ImageRenderer.Numbers(x, y, width, height) + " re\n");
     }
   }
   
@@ -192,6 +350,19 @@ internal static class ShapeRenderers
       this.x4 = x4;
       
       this.y4 = y4;
+    }
+
+    /// <summary>
+    /// The box of the four points, which holds the curve.
+    /// </summary>
+    public override Rect Render(float scale)
+    {
+      return Bounds(scale, x1, y1, x2, y2, x3, y3, x4, y4);
+    }
+
+    public override void Render(TextLayoutEngine2 engine, ColorFill fill, LayoutNode node, float scale)
+    {
+      Paint(engine, fill, node, scale, ImageRenderer.Numbers(x1, y1) + " m\n" + ImageRenderer.Numbers(x2, y2, x3, y3, x4, y4) + " c\n");
     }
   }
 }

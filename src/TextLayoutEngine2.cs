@@ -360,5 +360,16 @@ internal sealed partial class TextLayoutEngine2
 	{
 		opacity = value;
 	}
+
+	/// <summary>
+	/// Appends content-stream operators to the stream the engine draws into (the provider given
+	/// to the constructor). The operators give coordinates from the top-left corner of the
+	/// engine's area with y down; they are wrapped in a state that turns them to the stream's.
+	/// </summary>
+	internal void AppendContent(string operators)
+	{
+		byte[] data = System.Text.Encoding.ASCII.GetBytes("q 1 0 0 -1 0 " + WriterState.Number(assetIndex.GetHeight()) + " cm\n" + operators + "Q\n");
+		((ContentStream2)fontProvider).WriteData(data);
+	}
 }
 #endregion TextLayoutEngine2
