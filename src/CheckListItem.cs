@@ -5,6 +5,14 @@
 /// </summary>
 internal sealed class CheckListItem : dmb
 {
+	/// <summary>
+	/// A check box field read from a document; its items are its kids.
+	/// </summary>
+	internal CheckListItem(PropertyBag dictionary, PdfReader reader) : base(dictionary, reader)
+	{
+		Items = new gy(this);
+	}
+
 	public bool Checked
 	{
 		get
@@ -35,10 +43,10 @@ internal sealed class CheckListItem : dmb
 				if (Form.IsReadOnly && ((FormContext2)Form).acbu())
 				{
 					string name = Name.Replace(StringLookup.sfz(-1029362619), string.Empty);
-					edc field = ((FormContext2)Form).apda(name) as edc;
-					if (field != null)
+					edc @field = ((FormContext2)Form).apda(name) as edc;
+					if (@field != null)
 					{
-						field.agdc(Checked);
+						@field.agdc(Checked);
 					}
 				}
 			}

@@ -262,4 +262,20 @@ internal sealed partial class FormContext2 : Session
     {
         return _isFlattened;
     }
+
+    /// <summary>
+    /// Whether the form carries an XFA part (see IsAdvancedCalculations).
+    /// </summary>
+    internal bool acbu()
+    {
+        return IsAdvancedCalculations();
+    }
+
+    /// <summary>
+    /// The XFA field of the name; null when there is none (see GetField).
+    /// </summary>
+    internal NodeSettingsBase apda(string name)
+    {
+        return GetField(name);
+    }
 }

@@ -89,8 +89,9 @@ internal sealed partial class ObjectCollection2 : NamedItem {
 
     /// <summary>
     /// The control of the form's field at the index, chosen by the field type (/FT, which a kid
-    /// may inherit): a text field, a combo box or list box (by the Combo flag) or a signature
-    /// field; null for a field that is not a dictionary or of another type.
+    /// may inherit): a text field, a combo box or list box (by the Combo flag), a signature field
+    /// or a check box (a button with neither the Radio nor the PushButton flag); null for a field
+    /// that is not a dictionary or of another type.
     /// </summary>
     private ControlBase2 GetItem(int index) {
         PdfReader reader = formContext.GetReader();
@@ -110,6 +111,12 @@ internal sealed partial class ObjectCollection2 : NamedItem {
                 return new ChoiceWidget(field, reader);
             case "Sig":
                 return new LoadedSignatureField(field, reader);
+            case "Btn":
+                NumericValue buttonFlags = PdfReader.Resolve(field.GetInherited(reader, "Ff", "Parent")) as NumericValue;
+                if (buttonFlags == null || (buttonFlags.amib() & (int)(FieldFlags.Radio | FieldFlags.PushButton)) == 0) {
+                    return new CheckListItem(field, reader);
+                }
+                return null;
             default:
                 return null;
         }

@@ -1,0 +1,43 @@
+/*
+ * CheckBoxItem: one widget (kid) of a check box field read from a document: the field it belongs
+ * to, its position in the field's kids array and its widget dictionary (null when the kid did not
+ * resolve to a dictionary). Its checked state is its appearance state (/AS).
+ */
+/// <summary>
+/// A widget of a CheckListItem.
+/// </summary>
+internal sealed class CheckBoxItem
+{
+	private readonly dmb field;
+
+	private readonly int index;
+
+	private readonly PropertyBag dictionary;
+
+	internal CheckBoxItem(dmb field, int index, PropertyBag dictionary)
+	{
+		this.field = field;
+		this.index = index;
+		this.dictionary = dictionary;
+	}
+
+	/// <summary>
+	/// Whether the widget shows its on state: its /AS names a state other than Off.
+	/// </summary>
+	internal bool xwq()
+	{
+		NormalizedString state = dictionary == null ? null : PdfReader.Resolve(dictionary.Get("AS")) as NormalizedString;
+		return state != null && state.GetText() != "Off";
+	}
+
+	/// <summary>
+	/// Checks or clears the widget: its /AS and the field's /V become the widget's on state or Off.
+	/// </summary>
+	internal void xwq(bool value)
+	{
+		string state = value ? dmb.OnState(dictionary) : "Off";
+		if (dictionary != null)
+			dictionary.Set("AS", state);
+		field.GetFieldDictionary().Set("V", state);
+	}
+}
