@@ -505,6 +505,7 @@ internal sealed class LocaleVariants
 			InsertPage(-1, page);
 		}
 		importedForms.AddRange(other.importedForms.FindAll(form => !importedForms.Contains(form)));
+		importedTrees.AddRange(other.importedTrees.FindAll(tree => !importedTrees.Contains(tree)));
 		ReadImportedCatalog(null, other.outputDocument != null ? other.outputDocument.GetRoot() : other.importedCatalog);
 	}
 
@@ -583,9 +584,10 @@ internal sealed class LocaleVariants
 		Dictionary<XrefTableReader, Dictionary<long, int>> imported = new Dictionary<XrefTableReader, Dictionary<long, int>>();
 		MapImportedPages(imported, pageObjects);
 		string forms = WriteForms(writer, output, imported, catalog);
+		string structure = WriteStructureTree(writer, output, imported, catalog);
 		string lang = string.IsNullOrEmpty(subject) ? "" : " /Lang " + writer.String(catalog, subject);
 		string viewer = viewerPreferences == null ? "" : viewerPreferences.ToCatalogEntries();
-		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + viewer + WriteAssociatedFiles(writer, output, catalog) + WriteMetadata(writer, output) + WriteOutlines(writer, output, pageObjects) + forms + " >>");
+		writer.WriteObject(output, catalog, "<< /Type /Catalog /Pages " + tree + " 0 R" + lang + viewer + WriteAssociatedFiles(writer, output, catalog) + WriteMetadata(writer, output) + WriteOutlines(writer, output, pageObjects) + forms + structure + " >>");
 
 		StringBuilder kids = new StringBuilder();
 		foreach (int number in pageObjects)
@@ -605,7 +607,7 @@ internal sealed class LocaleVariants
 			string resources = page.Source == null ? WriteResources(writer, output, page, imported) : drawnFrom.ContainsKey(page) ? WriteDrawnOnImported(writer, output, page, imported, pageObjects[i], ref content) : WriteImported(writer, output, page.Source, page.Resources, imported, pageObjects[i]);
 			writer.WriteObject(output, pageObjects[i], "<< /Type /Page /Parent " + tree + " 0 R /MediaBox [0 0 "
 				+ WriterState.Number(page.Size.GetWidth()) + " " + WriterState.Number(page.Size.GetHeight())
-				+ "] /Rotate " + page.GetRotation() + " /Resources " + resources + WriteAnnotations(writer, output, page, imported, pageObjects[i]) + " /Contents " + contentObjects[i] + " 0 R >>");
+				+ "] /Rotate " + page.GetRotation() + " /Resources " + resources + StructParents(page) + WriteAnnotations(writer, output, page, imported, pageObjects[i]) + " /Contents " + contentObjects[i] + " 0 R >>");
 			writer.WriteStreamObject(output, contentObjects[i], "", content, Compression);
 		}
 		writer.WriteXrefAndTrailer(output, catalog, info, settings.GetXRefKind(), Compression);
@@ -1511,6 +1513,7 @@ internal sealed class LocaleVariants
 				reader.Load(form);
 				importedForms.Add(new KeyValuePair<XrefTableReader, object>(reader, form));
 			}
+			ReadImportedTree(reader, root);
 		}
 		if (catalog == null)
 		{
@@ -1583,5 +1586,78 @@ internal sealed class LocaleVariants
 			return "";
 		}
 		return " /Annots " + WriteImported(writer, output, page.Source, page.Annots, imported, number);
+	}
+
+	// ---- Structure tree of an appended tagged document ----
+
+	/// <summary>
+	/// The structure trees (/StructTreeRoot) of the appended documents, each with the reader
+	/// holding it (read in full, so that it stays when the file is closed).
+	/// </summary>
+	private readonly List<KeyValuePair<XrefTableReader, object>> importedTrees = new List<KeyValuePair<XrefTableReader, object>>();
+
+	/// <summary>
+	/// The appended document whose structure tree the save in progress writes (null for none).
+	/// </summary>
+	private XrefTableReader treeSource;
+
+	private void ReadImportedTree(XrefTableReader reader, Dictionary<string, object> root)
+	{
+		object tree;
+		if (root != null && root.TryGetValue("StructTreeRoot", out tree) && reader.Resolve(tree) is Dictionary<string, object>)
+		{
+			reader.Load(tree);
+			importedTrees.Add(new KeyValuePair<XrefTableReader, object>(reader, tree));
+		}
+	}
+
+	/// <summary>
+	/// Writes the structure tree of the one appended tagged document the pages come from, as new
+	/// objects (its page references pointing at the new pages), and gives the catalog's
+	/// /StructTreeRoot and /MarkInfo entries. Empty when no such document is written, when pages
+	/// of several tagged documents are (their marked-content numbers would collide) or when not
+	/// every page of it is written once (the tree would name pages that are not there).
+	/// </summary>
+	private string WriteStructureTree(WriterState writer, Stream output, Dictionary<XrefTableReader, Dictionary<long, int>> imported, int catalog)
+	{
+		treeSource = null;
+		object tree = null;
+		foreach (KeyValuePair<XrefTableReader, object> item in importedTrees)
+		{
+			if (pages.Exists(page => page.Source == item.Key))
+			{
+				if (treeSource != null)
+				{
+					treeSource = null;
+					return "";
+				}
+				treeSource = item.Key;
+				tree = item.Value;
+			}
+		}
+		if (treeSource == null)
+		{
+			return "";
+		}
+		List<long> numbers = pages.FindAll(page => page.Source == treeSource).ConvertAll(page => page.SourceNumber);
+		object count = treeSource.Get(PageTree(treeSource), "Count");
+		if (numbers.Contains(0) || new HashSet<long>(numbers).Count != numbers.Count || !(count is long) || (long)count != numbers.Count)
+		{
+			treeSource = null;
+			return "";
+		}
+		string root = WriteImported(writer, output, treeSource, new List<object> { tree }, imported, catalog);
+		return " /StructTreeRoot " + root.Substring(1, root.Length - 2) + " /MarkInfo << /Marked true >>";
+	}
+
+	/// <summary>
+	/// The /StructParents entry of a page of the document whose structure tree is written: the
+	/// key of its marked content in the tree's parent tree, as it was.
+	/// </summary>
+	private string StructParents(PageContent page)
+	{
+		Dictionary<string, object> original = treeSource == null || page.Source != treeSource ? null : treeSource.GetObject(page.SourceNumber) as Dictionary<string, object>;
+		object key = original == null ? null : treeSource.Get(original, "StructParents");
+		return key is long ? " /StructParents " + (long)key : "";
 	}
 }

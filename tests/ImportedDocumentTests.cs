@@ -87,4 +87,49 @@ public class ImportedDocumentTests
 		target.Append(signed);
 		Assert.True(target.impl.HasSignatures());
 	}
+
+	/// <summary>
+	/// A one-page tagged PDF: its page's marked content 0 belongs to a paragraph element of a
+	/// Document element (the parent tree maps the page's /StructParents 0 to it).
+	/// </summary>
+	private static MemoryStream TaggedPdf()
+	{
+		return new MemoryStream(Encoding.ASCII.GetBytes("%PDF-1.7\n"
+			+ "1 0 obj\n<< /Type /Catalog /Pages 2 0 R /StructTreeRoot 5 0 R /MarkInfo << /Marked true >> >>\nendobj\n"
+			+ "2 0 obj\n<< /Type /Pages /Kids [3 0 R] /Count 1 >>\nendobj\n"
+			+ "3 0 obj\n<< /Type /Page /Parent 2 0 R /MediaBox [0 0 300 200] /Resources << >> /Contents 4 0 R /StructParents 0 >>\nendobj\n"
+			+ "4 0 obj\n<< /Length 25 >>\nstream\n/P << /MCID 0 >> BDC EMC\nendstream\nendobj\n"
+			+ "5 0 obj\n<< /Type /StructTreeRoot /K 6 0 R /ParentTree 8 0 R /ParentTreeNextKey 1 >>\nendobj\n"
+			+ "6 0 obj\n<< /Type /StructElem /S /Document /P 5 0 R /K [7 0 R] >>\nendobj\n"
+			+ "7 0 obj\n<< /Type /StructElem /S /P /P 6 0 R /Pg 3 0 R /K 0 >>\nendobj\n"
+			+ "8 0 obj\n<< /Nums [0 [7 0 R]] >>\nendobj\n"
+			+ "trailer\n<< /Root 1 0 R /Size 9 >>\n%%EOF\n"));
+	}
+
+	[Fact]
+	public void AppendedTaggedDocumentIsSavedWithItsStructureTree()
+	{
+		PdfDocument doc = new PdfDocument();
+		doc.AddPage();
+		doc.Append(TaggedPdf());
+		XrefTableReader saved = new XrefTableReader(new MemoryStream(doc.Save()));
+		saved.ReadDocument(null);
+		Dictionary<string, object> root = (Dictionary<string, object>)saved.Get(saved.Trailer, "Root");
+		Dictionary<string, object> tree = (Dictionary<string, object>)saved.Get(root, "StructTreeRoot");
+		Dictionary<string, object> document = (Dictionary<string, object>)saved.Get(tree, "K");
+		Dictionary<string, object> paragraph = (Dictionary<string, object>)saved.Resolve(((List<object>)saved.Get(document, "K"))[0]);
+		Dictionary<string, object> page = (Dictionary<string, object>)saved.Resolve(((List<object>)saved.Get((Dictionary<string, object>)saved.Get(root, "Pages"), "Kids"))[1]);
+		Assert.Same(tree, saved.Get(document, "P"));
+		Assert.Same(page, saved.Get(paragraph, "Pg"));
+		Assert.Equal(0L, saved.Get(page, "StructParents"));
+		Assert.Same(paragraph, saved.Resolve(((List<object>)((List<object>)saved.Get((Dictionary<string, object>)saved.Get(tree, "ParentTree"), "Nums"))[1])[0]));
+		Assert.Equal(true, saved.Get((Dictionary<string, object>)saved.Get(root, "MarkInfo"), "Marked"));
+		// Appended twice, the tree would name only one copy of its page: none is written.
+		PdfDocument twice = new PdfDocument();
+		twice.Append(doc);
+		twice.Append(doc);
+		saved = new XrefTableReader(new MemoryStream(twice.Save()));
+		saved.ReadDocument(null);
+		Assert.Null(saved.Get((Dictionary<string, object>)saved.Get(saved.Trailer, "Root"), "StructTreeRoot"));
+	}
 }
