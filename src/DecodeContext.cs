@@ -18,8 +18,6 @@ internal sealed class DecodeContext
 	private readonly DataDecoder streamDictionary;
 	private readonly BitStream streamReader;
 	private readonly StreamAnalyzer analyzer;
-	private readonly bool packedHeaders;
-	private readonly int mode;
 
 	/// <summary>Component subsampling (XRsiz, YRsiz) from SIZ.</summary>
 	private int[] subX, subY;
@@ -35,7 +33,7 @@ internal sealed class DecodeContext
 
 	private sealed class Style
 	{
-		internal int Levels, BlockWidth, BlockHeight, BlockStyle, Transform, Order, Layers;
+		internal int Levels, BlockWidth, BlockHeight, BlockStyle, Order, Layers;
 		internal bool Sop, Eph;
 		internal int[] PrecinctWidth, PrecinctHeight;
 
@@ -64,14 +62,16 @@ internal sealed class DecodeContext
 		internal int X, Y;
 	}
 
+	/// <summary>
+	/// Reads the main header's SIZ, COD and COC segments. Truncation (packedHeaders) and the quit
+	/// mode are applied by the analyzer, which hands each tile's byte limit to ReadTile.
+	/// </summary>
 	internal DecodeContext(RenderTargetSet file, DataDecoder streamDictionary, BitStream streamReader, StreamAnalyzer analyzer, bool packedHeaders, int mode)
 	{
 		this.file = file;
 		this.streamDictionary = streamDictionary;
 		this.streamReader = streamReader;
 		this.analyzer = analyzer;
-		this.packedHeaders = packedHeaders;
-		this.mode = mode;
 		// The main header runs from the SOC marker to the first tile-part (SOT).
 		int saved = streamReader.GetPosition();
 		streamReader.Seek(streamDictionary.expectedLength + 2);
@@ -135,7 +135,8 @@ internal sealed class DecodeContext
 		style.BlockWidth = s.ReadByte() + 2;
 		style.BlockHeight = s.ReadByte() + 2;
 		style.BlockStyle = s.ReadByte();
-		style.Transform = s.ReadByte();
+		// The wavelet transform (5/3 or 9/7) does not change the packets.
+		s.ReadByte();
 		style.PrecinctWidth = new int[style.Levels + 1];
 		style.PrecinctHeight = new int[style.Levels + 1];
 		for (int r = 0; r <= style.Levels; r++)
