@@ -18,8 +18,9 @@ internal sealed partial class StreamAnalyzer
 	/// <summary>
 	/// Reads the header of the tile-part at the reader: SOT (tile index, tile-part length, index and
 	/// count), then the marker segments up to SOD, whose COD and COC segments go to the context.
-	/// Returns the tile index; at the end-of-code-stream marker it sets stopped. The reader is left
-	/// on the tile-part's first packet.
+	/// The tile-part's length goes to packetLengths, its index to layers and the tile's tile-part
+	/// count to firstPackets. Returns the tile index; at the end-of-code-stream marker it sets
+	/// stopped. The reader is left on the tile-part's first packet.
 	/// </summary>
 	private int ReadPacketHeader()
 	{
