@@ -1,3 +1,7 @@
+/*
+ * TextMetricsVisitor: moved unchanged out of PdfProcessor.cs; it names TextMetrics2, a second copy of
+ * ResourceRegistry (left out), so it takes the ResourceRegistry.
+ */
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -7,5 +11,5 @@ using System.Threading.Tasks;
 
 internal abstract class TextMetricsVisitor
 {
-    public abstract void Apply(TextMetrics2 metrics);
+    public abstract void Apply(ResourceRegistry metrics);
 }

@@ -1,7 +1,0 @@
-/*
- * TextBounds: the bounds that each TextMetrics2 instance keeps in a field. No member of it is called
- * in this code and nothing assigns it, so it holds nothing yet.
- */
-internal sealed class TextBounds
-{
-}
