@@ -168,6 +168,13 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
     }
 
     /// <summary>
+    /// Sets the colour space the document's colours are built in (a conversion's PdfColorSpace).
+    /// </summary>
+    internal void SetColorSpace(ColorSpace space) {
+        colorSpace = space;
+    }
+
+    /// <summary>
     /// The page tree sections of the document.
     /// </summary>
     internal LazyCollection GetSections() {

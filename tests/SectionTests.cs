@@ -1,7 +1,7 @@
 /*
  * Tests of headers and footers on converted pages through the public converter and the stand-in
  * engine: text and image sections on every page with the page number and total, the display flags
- * and numbering settings, the colour a text section is drawn in, text outside WinAnsi in a
+ * and numbering settings, the colour a text section is drawn in (in the conversion's colour space), text outside WinAnsi in a
  * TrueType font, and an HTML section converted by the engine into the footer. The saved PDF is
  * read from its inflated content streams (each page's header and footer are drawn in one form
  * XObject) and its text through the fonts' ToUnicode maps.
@@ -105,6 +105,18 @@ public class SectionTests
 
 		Assert.Equal(new[] { "(5/13) Tj", "(6/13) Tj", "(7/13) Tj" }, streams.ConvertAll(s => Regex.Match(s, @"\(\d+/13\) Tj").Value));
 		Assert.Equal(new[] { false, false, true }, streams.ConvertAll(s => s.Contains("(Head) Tj")));
+	}
+
+	[Fact]
+	public void SectionColoursAreWrittenInTheConversionColorSpace()
+	{
+		HtmlToPdf converter = Converter();
+		converter.Options.ColorSpace = PdfColorSpace.CMYK;
+		converter.Header.Add(new PdfTextSection(0, 0, 300, 20, "Red head", PdfFont.CreateStandardFont(PdfStandardFont.Courier, 10), new PdfColor(255, 0, 0)));
+		string section = TextStreams(converter.ConvertHtmlString("<p>one</p>").Save()).Find(s => s.Contains("(Red head) Tj"));
+
+		Assert.Contains("0 1 1 0 k", section);
+		Assert.DoesNotContain(" rg", section);
 	}
 
 	[Fact]
