@@ -1,7 +1,8 @@
 /// <summary>
 /// Base for a laid-out span under a parent container. Length is read from the target's ColorBuffer
-/// at construction and start stays 0. Subclasses supply range tests and stepping to the next or
-/// previous index.
+/// at construction (the fewest decomposition levels of any tile-component) and start (the resolution
+/// level decoded) is 0 until a stage's Paint sets it. Subclasses supply range tests and stepping to
+/// the next or previous index.
 /// </summary>
 internal abstract class LayoutElement : IPaintable, IRenderable, IMarkup
 {

@@ -4,7 +4,7 @@
  * samples and the irreversible 9/7 filter on float samples. DrawGlyphs splits a signal whose first
  * sample lies at an even position (it starts with a low-pass sample), DrawRun one whose first
  * sample lies at an odd position. The other members report the filter's kind, its supports and its
- * synthesis waveforms.
+ * synthesis waveforms; Synthesize undoes the lifting (the inverse transform of the decoder).
  */
 using System;
 
@@ -192,6 +192,35 @@ internal sealed class LiftingFilter : DrawingSurface
 				int right = k == n - 1 ? n - 2 : k + 1;
 				y[k] = step(y[k], y[left], y[right]);
 			}
+		}
+	}
+
+	/// <summary>
+	/// The inverse of Analyze, in place: y holds the low-pass and high-pass samples interleaved
+	/// (sample k is high-pass when k + parity is odd) and gets the signal back, the lifting steps
+	/// undone in reverse order (exactly, on integer samples, for the 5/3 filter).
+	/// </summary>
+	internal void Synthesize(double[] y, int parity)
+	{
+		if (y.Length == 1)
+		{
+			y[0] = parity == 1 ? (reversible ? Math.Floor(y[0] / 2) : y[0] / 2) : y[0];
+		}
+		else if (reversible)
+		{
+			Lift(y, parity, 0, (s, l, r) => s - Math.Floor((l + r + 2) / 4));
+			Lift(y, parity, 1, (d, l, r) => d + Math.Floor((l + r) / 2));
+		}
+		else
+		{
+			for (int k = 0; k < y.Length; k++)
+			{
+				y[k] = (k + parity) % 2 == 1 ? y[k] / K : y[k] * K;
+			}
+			Lift(y, parity, 0, (s, l, r) => s - Delta * (l + r));
+			Lift(y, parity, 1, (d, l, r) => d - Gamma * (l + r));
+			Lift(y, parity, 0, (s, l, r) => s - Beta * (l + r));
+			Lift(y, parity, 1, (d, l, r) => d - Alpha * (l + r));
 		}
 	}
 }
