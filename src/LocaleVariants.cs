@@ -667,6 +667,8 @@ internal sealed class LocaleVariants
 			writer.WriteObject(output, number, "<< /Type /Font /Subtype /TrueType /BaseFont " + name + " /FirstChar 32 /LastChar 255 /Widths ["
 				+ string.Join(" ", font.GetWidths(32, 255)) + "] /Encoding /WinAnsiEncoding /FontDescriptor " + descriptorNumber + " 0 R >>");
 		}
+		// The sizes the content draws its images at: only a resolution limit needs them (CompressedImage).
+		Dictionary<string, double[]> drawn = MaxImageSize > 0 && page.Images.Exists(image => image.Dct == null) ? DrawnSizes(page.Content.ToArray()) : new Dictionary<string, double[]>();
 		for (int i = 0; i < page.Images.Count; i++)
 		{
 			PageContent.PageImage image = page.Images[i];
@@ -681,7 +683,9 @@ internal sealed class LocaleVariants
 				continue;
 			}
 			byte[] jpeg;
-			image = CompressedImage(page, i, out jpeg);
+			double[] size;
+			drawn.TryGetValue("Im" + i, out size);
+			image = CompressedImage(image, size ?? new double[2], out jpeg);
 			string mask = "";
 			if (image.Alpha != null)
 			{
@@ -1184,17 +1188,14 @@ internal sealed class LocaleVariants
 	// ---- Image settings: the page images as JpegCompressionEnabled, the compression level and ImagesMaxResolution want them ----
 
 	/// <summary>
-	/// The page's image <paramref name="index"/> resized to MaxImageSize dpi (when set) at the
-	/// largest size the page's content draws it, and its colour JPEG-encoded into
+	/// The image resized to MaxImageSize dpi (when set) at the largest size it is drawn at
+	/// (<paramref name="size"/>, points), and its colour JPEG-encoded into
 	/// <paramref name="jpeg"/> when JPEG compression is on, with quality 100 minus the compression
 	/// level (LookupSequences does both); <paramref name="jpeg"/> is null otherwise.
 	/// </summary>
-	private PageContent.PageImage CompressedImage(PageContent page, int index, out byte[] jpeg)
+	private PageContent.PageImage CompressedImage(PageContent.PageImage image, double[] size, out byte[] jpeg)
 	{
-		double[] size;
-		DrawnSizes(page.Content.ToArray()).TryGetValue("Im" + index, out size);
-		size = size ?? new double[2];
-		return LookupSequences.CompressPageImage(page.Images[index], size[0], size[1], MaxImageSize, ImagesCompression ? Math.Max(1, 100 - JpegQuality) : 0, out jpeg);
+		return LookupSequences.CompressPageImage(image, size[0], size[1], MaxImageSize, ImagesCompression ? Math.Max(1, 100 - JpegQuality) : 0, out jpeg);
 	}
 
 	/// <summary>
@@ -1339,7 +1340,7 @@ internal sealed class LocaleVariants
 			return data;
 		}
 		byte[] jpeg;
-		PageContent.PageImage result = LookupSequences.CompressPageImage(pixels, shown[0], shown[1], MaxImageSize, ImagesCompression ? Math.Max(1, 100 - JpegQuality) : 0, out jpeg);
+		PageContent.PageImage result = CompressedImage(pixels, shown, out jpeg);
 		bool resized = result.Width != pixels.Width;
 		if (jpeg == null && !resized || isJpeg && !resized)
 		{
