@@ -128,7 +128,10 @@ internal sealed class ConversionRunner
 		return new System.UriBuilder(uri) { UserName = System.Uri.EscapeDataString(request.GetLoginUsername()), Password = System.Uri.EscapeDataString(request.GetLoginPassword() ?? "") }.Uri.AbsoluteUri;
 	}
 
-	private static Dictionary<string, string> ToDictionary(System.Collections.Specialized.NameValueCollection values)
+	/// <summary>
+	/// The named values as a dictionary (also the section renderer's cookies and headers).
+	/// </summary>
+	internal static Dictionary<string, string> ToDictionary(System.Collections.Specialized.NameValueCollection values)
 	{
 		Dictionary<string, string> result = new Dictionary<string, string>();
 		if (values != null)

@@ -78,8 +78,8 @@ internal sealed class SectionRenderer
 		client.RenderDelay(section.ConversionDelay * 1000);
 		client.ScriptTimeout(section.MaxPageLoadTime * 1000);
 		client.RestrictFileAccess(section.DenyLocalFileAccess);
-		client.Cookies(ToDictionary(section.HttpCookies));
-		client.HttpHeaders(ToDictionary(section.HttpHeaders));
+		client.Cookies(ConversionRunner.ToDictionary(section.HttpCookies));
+		client.HttpHeaders(ConversionRunner.ToDictionary(section.HttpHeaders));
 		client.CustomCss(section.CustomCSS);
 		client.CustomScript(section.PostLoadingScript);
 		ben stats;
@@ -91,18 +91,5 @@ internal sealed class SectionRenderer
 		PageContent converted = document.GetPage(0);
 		converted.Size = new AssetIndex(width, height);
 		return converted;
-	}
-
-	private static Dictionary<string, string> ToDictionary(System.Collections.Specialized.NameValueCollection values)
-	{
-		Dictionary<string, string> result = new Dictionary<string, string>();
-		foreach (string name in values == null ? new string[0] : values.AllKeys)
-		{
-			if (name != null)
-			{
-				result[name] = values[name];
-			}
-		}
-		return result;
 	}
 }
