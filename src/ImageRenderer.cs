@@ -69,8 +69,7 @@ internal static class ImageRenderer
 
 	/// <summary>
 	/// Draws the image at its box moved horizontally by x; a box without width or height takes
-	/// the image's size at 96 dpi (keeping its proportions when one side is given). A JPEG image
-	/// is kept as it is (DCT); other formats are decoded.
+	/// the image's size at 96 dpi (keeping its proportions when one side is given).
 	/// </summary>
 	internal static void RenderFromImage(IPdfCanvas canvas, Stream image, float left, float top, float width, float height, float x, int transparency, PdfExportOptions options)
 	{
@@ -79,33 +78,9 @@ internal static class ImageRenderer
 		{
 			return;
 		}
-		image.Position = 0;
-		MemoryStream copy = new MemoryStream();
-		image.CopyTo(copy);
-		byte[] data = copy.ToArray();
-		PageContent.PageImage jpeg = Jpeg(data);
-		string name;
-		int pixelsWide, pixelsHigh;
-		if (jpeg != null)
-		{
-			page.Images.Add(jpeg);
-			name = "Im" + (page.Images.Count - 1);
-			pixelsWide = jpeg.Width;
-			pixelsHigh = jpeg.Height;
-		}
-		else
-		{
-			using (SKBitmap bitmap = SKBitmap.Decode(data))
-			{
-				if (bitmap == null)
-				{
-					throw new SelectPdf.Universal.PdfDocumentException("The image of the image section cannot be decoded.");
-				}
-				name = page.AddImage(bitmap);
-				pixelsWide = bitmap.Width;
-				pixelsHigh = bitmap.Height;
-			}
-		}
+		PageContent.PageImage picture = Picture(page._pdfDocument, image);
+		string name = page.AddImage(picture);
+		int pixelsWide = picture.Width, pixelsHigh = picture.Height;
 		float natural = 72f / 96f;
 		if (width <= 0 && height <= 0)
 		{
@@ -121,6 +96,37 @@ internal static class ImageRenderer
 			height = width * pixelsHigh / pixelsWide;
 		}
 		page.AppendContent("q\n" + Opacity(page, transparency) + Numbers(width, 0, 0, height, x + left, page.Size.GetHeight() - top - height) + " cm /" + name + " Do\nQ\n");
+	}
+
+	/// <summary>
+	/// The picture of an image section's stream: a JPEG image is kept as it is (DCT), other formats
+	/// are decoded. The document keeps it, so that the pages it is drawn on share one decoding.
+	/// </summary>
+	private static PageContent.PageImage Picture(LocaleVariants document, Stream image)
+	{
+		PageContent.PageImage picture;
+		if (document.SectionImages.TryGetValue(image, out picture))
+		{
+			return picture;
+		}
+		image.Position = 0;
+		MemoryStream copy = new MemoryStream();
+		image.CopyTo(copy);
+		byte[] data = copy.ToArray();
+		picture = Jpeg(data);
+		if (picture == null)
+		{
+			using (SKBitmap bitmap = SKBitmap.Decode(data))
+			{
+				if (bitmap == null)
+				{
+					throw new SelectPdf.Universal.PdfDocumentException("The image of the image section cannot be decoded.");
+				}
+				picture = PageContent.FromBitmap(bitmap);
+			}
+		}
+		document.SectionImages[image] = picture;
+		return picture;
 	}
 
 	/// <summary>

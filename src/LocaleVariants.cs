@@ -1091,6 +1091,12 @@ internal sealed class LocaleVariants
 	private readonly Dictionary<PageContent, int> drawnFrom = new Dictionary<PageContent, int>();
 
 	/// <summary>
+	/// The pictures of the image sections DrawHeaderAndFooter draws, by the section's stream: each is
+	/// decoded once and shown by every page (ImageRenderer.RenderFromImage).
+	/// </summary>
+	internal readonly Dictionary<Stream, PageContent.PageImage> SectionImages = new Dictionary<Stream, PageContent.PageImage>();
+
+	/// <summary>
 	/// Draws the header at the top of each page that shows it (at <paramref name="left"/>,
 	/// <paramref name="top"/>) and the footer at the bottom (its height above the
 	/// <paramref name="bottom"/> margin). A page shows them by their first, odd and even page flags
@@ -1099,6 +1105,7 @@ internal sealed class LocaleVariants
 	/// </summary>
 	internal void DrawHeaderAndFooter(SelectPdf.Universal.PdfHeader header, SelectPdf.Universal.PdfFooter footer, float left, float top, float bottom)
 	{
+		SectionImages.Clear();
 		for (int i = 0; i < pages.Count; i++)
 		{
 			PageContent page = pages[i];

@@ -198,9 +198,18 @@ internal sealed class PageContent : ContentBase
 	}
 
 	/// <summary>
-	/// Keeps the bitmap as an RGB image (and its alpha as a soft mask when it has one).
+	/// Shows the image on the page: its resource name.
 	/// </summary>
-	internal string AddImage(SKBitmap bitmap)
+	internal string AddImage(PageImage image)
+	{
+		Images.Add(image);
+		return "Im" + (Images.Count - 1);
+	}
+
+	/// <summary>
+	/// The bitmap as an RGB image (and its alpha as a soft mask when it has one).
+	/// </summary>
+	internal static PageImage FromBitmap(SKBitmap bitmap)
 	{
 		PageImage image = new PageImage { Width = bitmap.Width, Height = bitmap.Height, Rgb = new byte[bitmap.Width * bitmap.Height * 3] };
 		byte[] alpha = new byte[bitmap.Width * bitmap.Height];
@@ -216,8 +225,7 @@ internal sealed class PageContent : ContentBase
 			transparent |= c.Alpha != 255;
 		}
 		image.Alpha = transparent ? alpha : null;
-		Images.Add(image);
-		return "Im" + (Images.Count - 1);
+		return image;
 	}
 
 	/// <summary>
