@@ -579,6 +579,7 @@ internal sealed class LocaleVariants
 
 		drawnImports = null;
 		type0Fonts = new Dictionary<FontBase, int>();
+		pageImages = new Dictionary<(PageContent.PageImage, double, double), int>();
 		writer.WriteHeader(output, settings.mmm());
 		writer.WriteEncryption(output, security);
 		Dictionary<XrefTableReader, Dictionary<long, int>> imported = new Dictionary<XrefTableReader, Dictionary<long, int>>();
@@ -620,12 +621,18 @@ internal sealed class LocaleVariants
 	private Dictionary<FontBase, int> type0Fonts;
 
 	/// <summary>
+	/// The page images written by the save in progress, by image and the size it is drawn at: an
+	/// image several pages show alike (an image section) is written once and shared by them.
+	/// </summary>
+	private Dictionary<(PageContent.PageImage, double, double), int> pageImages;
+
+	/// <summary>
 	/// Writes the fonts, images and forms a generated page's content names and gives its resource
 	/// dictionary: standard fonts as Type1 with WinAnsi encoding, standard CJK fonts as Type0 with
 	/// their Unicode CMap (not embedded), other fonts as TrueType with
 	/// their widths and descriptor, embedded ones as Type0 (see WriteType0), written once per
 	/// save; JPEG images as they are
-	/// (DCT), others as RGB with a soft mask; forms (pages read from other PDFs) with their own
+	/// (DCT), others as RGB with a soft mask, each image once per save and size; forms (pages read from other PDFs) with their own
 	/// resources, copied once per source document.
 	/// </summary>
 	private string WriteResources(WriterState writer, Stream output, PageContent page, Dictionary<XrefTableReader, Dictionary<long, int>> imported)
@@ -672,8 +679,20 @@ internal sealed class LocaleVariants
 		for (int i = 0; i < page.Images.Count; i++)
 		{
 			PageContent.PageImage image = page.Images[i];
-			int number = writer.ReserveObject();
+			double[] size;
+			drawn.TryGetValue("Im" + i, out size);
+			size = size ?? new double[2];
+			int number;
+			bool written = pageImages.TryGetValue((image, size[0], size[1]), out number);
+			if (!written)
+			{
+				pageImages[(image, size[0], size[1])] = number = writer.ReserveObject();
+			}
 			images.Append(" /Im").Append(i).Append(' ').Append(number).Append(" 0 R");
+			if (written)
+			{
+				continue;
+			}
 			if (image.Dct != null)
 			{
 				// A JPEG image section is written as it is; CMYK JPEGs (as Adobe applications write
@@ -683,9 +702,7 @@ internal sealed class LocaleVariants
 				continue;
 			}
 			byte[] jpeg;
-			double[] size;
-			drawn.TryGetValue("Im" + i, out size);
-			image = CompressedImage(image, size ?? new double[2], out jpeg);
+			image = CompressedImage(image, size, out jpeg);
 			string mask = "";
 			if (image.Alpha != null)
 			{
