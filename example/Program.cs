@@ -37,11 +37,9 @@ static void DocumentPages(string output)
 }
 
 
-// HTML to PDF: serves a stylesheet and a long page on 127.0.0.1 (a free port), converts an HTML
-// string that links the stylesheet relative to that base URL, then the served page by its URL,
-// saves both PDFs beside the first one and prints their page counts and the page titles. The
-// rendering engine is the stand-in built into stubs/bin (or the folder named by HTML_ENGINE_PATH).
-static void ConvertHtmlAndUrl(string folder)
+// The folder of the rendering engine: the one HTML_ENGINE_PATH names, else the first stubs/bin
+// holding the stand-in above the program's folder; null when there is none.
+static string EnginePath()
 {
 	string engine = Environment.GetEnvironmentVariable("HTML_ENGINE_PATH");
 	for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); engine == null && dir != null; dir = dir.Parent)
@@ -51,6 +49,16 @@ static void ConvertHtmlAndUrl(string folder)
 			engine = Path.Combine(dir.FullName, "stubs", "bin");
 		}
 	}
+	return engine;
+}
+
+// HTML to PDF: serves a stylesheet and a long page on 127.0.0.1 (a free port), converts an HTML
+// string that links the stylesheet relative to that base URL, then the served page by its URL,
+// saves both PDFs beside the first one and prints their page counts and the page titles. The
+// rendering engine is the stand-in built into stubs/bin (or the folder named by HTML_ENGINE_PATH).
+static void ConvertHtmlAndUrl(string folder)
+{
+	string engine = EnginePath();
 
 	System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
 	probe.Start();
@@ -152,14 +160,7 @@ static void ConvertWithHeaderAndFooter(string output)
 	}
 	logo.Position = 0;
 	HtmlToPdf converter = new HtmlToPdf();
-	converter.Options.ChromiumEnginePath = Environment.GetEnvironmentVariable("HTML_ENGINE_PATH");
-	for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); converter.Options.ChromiumEnginePath == null && dir != null; dir = dir.Parent)
-	{
-		if (File.Exists(Path.Combine(dir.FullName, "stubs", "bin", "html-engine")))
-		{
-			converter.Options.ChromiumEnginePath = Path.Combine(dir.FullName, "stubs", "bin");
-		}
-	}
+	converter.Options.ChromiumEnginePath = EnginePath();
 	converter.Options.DisplayHeader = true;
 	converter.Options.DisplayFooter = true;
 	converter.Header.Add(new PdfTextSection(20, 15, 300, 20, "Quarterly report", PdfFont.CreateStandardFont(PdfStandardFont.HelveticaBold, 14), new PdfColor(0, 0, 0)));
