@@ -104,16 +104,6 @@ internal static class ComparisonTables
 
     private static readonly System.Text.Encoding Latin1 = System.Text.Encoding.GetEncoding(28591);
 
-    private static bool IsSpace(byte c)
-    {
-        return c == 32 || c == 10 || c == 13 || c == 9 || c == 12 || c == 0;
-    }
-
-    private static bool IsDelimiter(byte c)
-    {
-        return c == '(' || c == ')' || c == '<' || c == '>' || c == '[' || c == ']' || c == '{' || c == '}' || c == '/' || c == '%';
-    }
-
     private static int SkipSpace(byte[] d, int i)
     {
         while (i < d.Length)
@@ -123,7 +113,7 @@ internal static class ComparisonTables
                 while (i < d.Length && d[i] != 10 && d[i] != 13)
                     i++;
             }
-            else if (IsSpace(d[i]))
+            else if (ObjectReader.IsWhiteSpace(d[i]))
                 i++;
             else
                 break;
@@ -183,9 +173,9 @@ internal static class ComparisonTables
         }
         if (c == '/')
             i++;
-        else if (IsDelimiter(c))
+        else if (ObjectReader.IsDelimiter(c))
             return i + 1;
-        while (i < n && !IsSpace(d[i]) && !IsDelimiter(d[i]))
+        while (i < n && !ObjectReader.IsWhiteSpace(d[i]) && !ObjectReader.IsDelimiter(d[i]))
             i++;
         return i;
     }
@@ -203,7 +193,7 @@ internal static class ComparisonTables
             int start = i;
             byte c = d[i];
             i = SkipValue(d, i);
-            bool word = !IsDelimiter(c) && !(c >= '0' && c <= '9') && c != '-' && c != '+' && c != '.';
+            bool word = !ObjectReader.IsDelimiter(c) && !(c >= '0' && c <= '9') && c != '-' && c != '+' && c != '.';
             string text = word ? Latin1.GetString(d, start, i - start) : null;
             if (!word || text == "true" || text == "false" || text == "null")
             {
@@ -231,7 +221,7 @@ internal static class ComparisonTables
     {
         for (int i = from; i + 1 < d.Length; i++)
         {
-            if (d[i] == word[0] && d[i + 1] == word[1] && (i == 0 || IsSpace(d[i - 1])) && (i + 2 >= d.Length || IsSpace(d[i + 2])))
+            if (d[i] == word[0] && d[i + 1] == word[1] && (i == 0 || ObjectReader.IsWhiteSpace(d[i - 1])) && (i + 2 >= d.Length || ObjectReader.IsWhiteSpace(d[i + 2])))
                 return i;
         }
         return -1;
