@@ -38,7 +38,10 @@ internal sealed class FontRegistry
 		return name;
 	}
 
-	private static PropertyBag GetOrAdd(PropertyBag owner, string key)
+	/// <summary>
+	/// The dictionary under the key of the owner, added empty when it has none.
+	/// </summary>
+	internal static PropertyBag GetOrAdd(PropertyBag owner, string key)
 	{
 		PropertyBag entry = PdfReader.Resolve(owner.Get(key)) as PropertyBag;
 		if (entry == null)

@@ -1243,14 +1243,7 @@ internal partial class WidgetElement : FormElement
     /// </summary>
     private PropertyBag GetCharacteristics()
     {
-        PropertyBag widget = GetWidgetDictionary(GetMergedDictionary(), GetReader());
-        PropertyBag characteristics = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029333725))) as PropertyBag;
-        if (characteristics == null)
-        {
-            characteristics = new PropertyBag();
-            widget.Set(StringLookup.Get(-1029333725), characteristics);
-        }
-        return characteristics;
+        return FontRegistry.GetOrAdd(GetWidgetDictionary(GetMergedDictionary(), GetReader()), StringLookup.Get(-1029333725));
     }
 
     /// <summary>
@@ -1258,14 +1251,7 @@ internal partial class WidgetElement : FormElement
     /// </summary>
     private PropertyBag GetBorderDictionary()
     {
-        PropertyBag widget = GetWidgetDictionary(GetMergedDictionary(), GetReader());
-        PropertyBag border = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029601496))) as PropertyBag;
-        if (border == null)
-        {
-            border = new PropertyBag();
-            widget.Set(StringLookup.Get(-1029601496), border);
-        }
-        return border;
+        return FontRegistry.GetOrAdd(GetWidgetDictionary(GetMergedDictionary(), GetReader()), StringLookup.Get(-1029601496));
     }
 
     /// <summary>
