@@ -33,11 +33,4 @@ internal abstract class FloatVector2
 	{
 		SetOffsets(values);
 	}
-
-	internal float[] GetOffsets()
-	{
-		float[] values = new float[length];
-		System.Array.Copy(components, values, length);
-		return values;
-	}
 }
