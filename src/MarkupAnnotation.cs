@@ -670,21 +670,8 @@ internal partial class MarkupAnnotation : PageResource
 	internal ColorValue ReadColor(string key, ColorValue fallback)
 	{
 		ValueList components = PdfReader.ucc(aoak().lwx(key)) as ValueList;
-		if (components == null)
-		{
-			return fallback;
-		}
-		switch (components.Count())
-		{
-			case 1:
-				return new ColorValue(ReadNumber(components[0]));
-			case 3:
-				return new ColorValue((byte)Math.Round(ReadNumber(components[0]) * 255f), (byte)Math.Round(ReadNumber(components[1]) * 255f), (byte)Math.Round(ReadNumber(components[2]) * 255f));
-			case 4:
-				return new ColorValue(ReadNumber(components[0]), ReadNumber(components[1]), ReadNumber(components[2]), ReadNumber(components[3]));
-			default:
-				return fallback;
-		}
+		int count = components == null ? 0 : components.Count();
+		return count == 1 || count == 3 || count == 4 ? WidgetElement.GetPdfColor(components) : fallback;
 	}
 
 	#endregion
