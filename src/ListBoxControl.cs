@@ -26,12 +26,8 @@ internal partial class ListBoxControl : WidgetElement
 			return values;
 		foreach (NodeValue option in options)
 		{
-			NodeValue item = PdfReader.Resolve(option);
-			ValueList pair = item as ValueList;
-			if (pair != null && pair.wre() > 0)
-				item = PdfReader.Resolve(pair[0]);
-			EncodedText text = item as EncodedText;
-			values.Add(text != null ? text.Decode() : string.Empty);
+			ValueList pair = PdfReader.Resolve(option) as ValueList;
+			values.Add(OptionText(pair != null && pair.wre() > 0 ? pair[0] : option));
 		}
 		return values;
 	}
