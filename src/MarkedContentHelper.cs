@@ -76,7 +76,7 @@ internal static class MarkedContentHelper
 	/// </summary>
 	internal static void aovw(ConfigSource2 attributes, IPdfCanvas c, PdfShape rt)
 	{
-		if (rt.Tagged && (attributes.xvt || attributes.xvp != null))
+		if (abdh(attributes, c, rt))
 		{
 			rt.Write("/" + (attributes.xvt ? "Artifact" : attributes.xvp) + " MP");
 		}
