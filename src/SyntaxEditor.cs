@@ -24,17 +24,11 @@ internal abstract partial class SyntaxEditor : Annotation
     }
 
     /// <summary>
-    /// The /H name of a highlighting mode: N, I, O or P.
+    /// The /H name of a highlighting mode: N, I, O or P (the names text fields write too).
     /// </summary>
     private string GetModeName(HighlightMode mode)
     {
-        switch (mode)
-        {
-            case HighlightMode.NoHighlighting: return "N";
-            case HighlightMode.Outline: return "O";
-            case HighlightMode.Push: return "P";
-            default: return "I";
-        }
+        return TextBoxControl.GetHighlightName(mode);
     }
     public HighlightMode HighlightMode
     {

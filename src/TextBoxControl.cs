@@ -824,7 +824,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 	/// <summary>
 	/// The /H name of a highlighting mode: N, I, O or P.
 	/// </summary>
-	private static string GetHighlightName(HighlightMode mode)
+	internal static string GetHighlightName(HighlightMode mode)
 	{
 		switch (mode)
 		{
