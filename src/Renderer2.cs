@@ -60,7 +60,7 @@ internal abstract partial class Renderer2 : LayoutNode, ColumnSpecBase
 	internal void fhb(ColorSpace colorSpace)
 	{
 		this.colorSpace = colorSpace;
-		this.resources["ColorSpace"] = new NormalizedString(colorSpace == ColorSpace.CMYK ? "DeviceCMYK" : (colorSpace == ColorSpace.GrayScale ? "DeviceGray" : "DeviceRGB"));
+		this.resources["ColorSpace"] = new NormalizedString(new RgbConverter(colorSpace).kgb());
 		this.isDirty = true;
 	}
 
