@@ -333,7 +333,7 @@ internal sealed class PdfLexer
             for (int i = 0; i < index.Count(); i++)
                 ranges.Add((PdfReader.ucc(index[i]) as NumericValue).amib());
         }
-        byte[] data = Decode(stream, rawStreams[stream]);
+        byte[] data = Decode(stream, stream.alod());
         int row = w[0] + w[1] + w[2];
         int position = 0;
         for (int r = 0; r + 1 < ranges.Count; r += 2)
@@ -363,11 +363,6 @@ internal sealed class PdfLexer
             value = (value << 8) | data[position + i];
         return value;
     }
-
-    /// <summary>
-    /// The raw (still encoded) bytes of each stream read.
-    /// </summary>
-    private readonly Dictionary<ContentStream2, byte[]> rawStreams = new Dictionary<ContentStream2, byte[]>();
 
     /// <summary>
     /// For a lexer over the decoded bytes of an object stream, the file's lexer, which resolves
@@ -482,9 +477,7 @@ internal sealed class PdfLexer
             count += n;
         objectReader.yvj(start + length);
         objectReader.yvv();
-        ContentStream2 stream = new ContentStream2(dictionary, data);
-        rawStreams[stream] = data;
-        return stream;
+        return new ContentStream2(dictionary, data);
     }
 
     /// <summary>
@@ -604,7 +597,7 @@ internal sealed class PdfLexer
                 ContentStream2 container = PdfReader.ucc(Load(entry.almg(), cache, reader)) as ContentStream2;
                 if (container != null)
                 {
-                    PdfLexer packed = new PdfLexer(Decode(container, rawStreams[container]));
+                    PdfLexer packed = new PdfLexer(Decode(container, container.alod()));
                     packed.owner = this;
                     entry.Key = packed.ReadPacked(number, container, entry, cache, reader);
                 }
