@@ -1241,7 +1241,7 @@ internal partial class WidgetElement : FormElement
     /// <summary>
     /// The appearance characteristics (/MK) of the widget, added when it has none.
     /// </summary>
-    private PropertyBag GetCharacteristics()
+    internal PropertyBag GetCharacteristics()
     {
         PropertyBag widget = GetWidgetDictionary(GetMergedDictionary(), GetReader());
         PropertyBag characteristics = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029333725))) as PropertyBag;

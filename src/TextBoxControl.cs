@@ -924,14 +924,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 
 	private void SetBackColor(ColorValue value)
 	{
-		PropertyBag widget = ResolveWidget(GetDictionary(), GetReader());
-		PropertyBag characteristics = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029333725))) as PropertyBag;
-		if (characteristics == null)
-		{
-			characteristics = new PropertyBag();
-			widget.Set(StringLookup.Get(-1029333725), characteristics);
-		}
-		characteristics.Set(StringLookup.Get(-1029599148), value.aijd());
+		GetCharacteristics().Set(StringLookup.Get(-1029599148), value.aijd());
 	}
 
 	/// <summary>
