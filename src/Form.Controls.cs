@@ -1241,7 +1241,7 @@ internal partial class WidgetElement : FormElement
     /// <summary>
     /// The appearance characteristics (/MK) of the widget, added when it has none.
     /// </summary>
-    private PropertyBag GetCharacteristics()
+    internal PropertyBag GetCharacteristics()
     {
         return FontRegistry.GetOrAdd(GetWidgetDictionary(GetMergedDictionary(), GetReader()), StringLookup.Get(-1029333725));
     }
