@@ -213,17 +213,7 @@ static class PdfText
 {
     public static string Extract(byte[] pdf)
     {
-        string raw = Encoding.Latin1.GetString(pdf);
-        var streams = new List<string>();
-        foreach (Match m in Regex.Matches(raw, @"/FlateDecode[^>]*>>\s*stream\r?\n"))
-        {
-            int start = m.Index + m.Length;
-            int end = raw.IndexOf("endstream", start, StringComparison.Ordinal);
-            using var z = new ZLibStream(new MemoryStream(pdf, start, end - start), CompressionMode.Decompress);
-            var output = new MemoryStream();
-            try { z.CopyTo(output); } catch (InvalidDataException) { }
-            streams.Add(Encoding.Latin1.GetString(output.ToArray()));
-        }
+        List<string> streams = Streams(pdf);
         var map = new Dictionary<int, string>();
         foreach (string s in streams)
         {
@@ -240,6 +230,25 @@ static class PdfText
                     for (int i = 0; i + 4 <= h.Groups[1].Length; i += 4)
                         text.Append(map.TryGetValue(Hex(h.Groups[1].Value.Substring(i, 4)), out string c) ? c : "?");
         return text.ToString();
+    }
+
+    /// <summary>
+    /// The Flate streams of the PDF, inflated (as far as they inflate), in file order.
+    /// </summary>
+    public static List<string> Streams(byte[] pdf)
+    {
+        string raw = Encoding.Latin1.GetString(pdf);
+        var streams = new List<string>();
+        foreach (Match m in Regex.Matches(raw, @"/FlateDecode[^>]*>>\s*stream\r?\n"))
+        {
+            int start = m.Index + m.Length;
+            int end = raw.IndexOf("endstream", start, StringComparison.Ordinal);
+            using var z = new ZLibStream(new MemoryStream(pdf, start, end - start), CompressionMode.Decompress);
+            var output = new MemoryStream();
+            try { z.CopyTo(output); } catch (InvalidDataException) { }
+            streams.Add(Encoding.Latin1.GetString(output.ToArray()));
+        }
+        return streams;
     }
 
     static int Hex(string s) => Convert.ToInt32(s, 16);

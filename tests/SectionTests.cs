@@ -6,7 +6,6 @@
  * read from its inflated content streams (each page's header and footer are drawn in one form
  * XObject) and its text through the fonts' ToUnicode maps.
  */
-using System.IO.Compression;
 using System.Text;
 using System.Text.RegularExpressions;
 using SelectPdf.Universal;
@@ -31,26 +30,7 @@ public class SectionTests
 	/// </summary>
 	private static List<string> TextStreams(byte[] pdf)
 	{
-		string raw = Encoding.Latin1.GetString(pdf);
-		List<string> streams = new List<string>();
-		foreach (Match m in Regex.Matches(raw, @"/FlateDecode[^>]*>>\s*stream\r?\n"))
-		{
-			int start = m.Index + m.Length;
-			MemoryStream output = new MemoryStream();
-			try
-			{
-				new ZLibStream(new MemoryStream(pdf, start, raw.IndexOf("endstream", start, StringComparison.Ordinal) - start), CompressionMode.Decompress).CopyTo(output);
-			}
-			catch (InvalidDataException)
-			{
-			}
-			string text = Encoding.Latin1.GetString(output.ToArray());
-			if (text.Contains("BT"))
-			{
-				streams.Add(text);
-			}
-		}
-		return streams;
+		return Tests.PdfText.Streams(pdf).FindAll(s => s.Contains("BT"));
 	}
 
 	[Fact]
