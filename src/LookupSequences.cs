@@ -392,7 +392,7 @@ internal static partial class LookupSequences
         return gm;
     }
 
-    private static SkiaSharp.SKBitmap CreateBitmapFromPixels(byte[] pixels, int width, int height, int components)
+    internal static SkiaSharp.SKBitmap CreateBitmapFromPixels(byte[] pixels, int width, int height, int components)
     {
         if (components == 1)
         {

@@ -1,7 +1,6 @@
 /*
  * uz: the JPEG encoder the colour conversion re-encodes converted images with (SkiaSharp).
  */
-using System.Runtime.InteropServices;
 using SkiaSharp;
 
 /// <summary>
@@ -15,27 +14,10 @@ internal static class uz
 	/// </summary>
 	internal static byte[] idv(byte[] rgb, int width, int height, int quality)
 	{
-		byte[] rgba = new byte[width * height * 4];
-		for (int i = 0, j = 0; i + 2 < rgb.Length && j < rgba.Length; i += 3, j += 4)
+		using (SKBitmap bitmap = LookupSequences.CreateBitmapFromPixels(rgb, width, height, 3))
+		using (SKData data = bitmap.Encode(SKEncodedImageFormat.Jpeg, quality))
 		{
-			rgba[j] = rgb[i];
-			rgba[j + 1] = rgb[i + 1];
-			rgba[j + 2] = rgb[i + 2];
-			rgba[j + 3] = 255;
-		}
-		SKImageInfo info = new SKImageInfo(width, height, SKColorType.Rgba8888, SKAlphaType.Opaque);
-		GCHandle pinned = GCHandle.Alloc(rgba, GCHandleType.Pinned);
-		try
-		{
-			using (SKPixmap pixmap = new SKPixmap(info, pinned.AddrOfPinnedObject(), width * 4))
-			using (SKData data = pixmap.Encode(SKEncodedImageFormat.Jpeg, quality))
-			{
-				return data.ToArray();
-			}
-		}
-		finally
-		{
-			pinned.Free();
+			return data.ToArray();
 		}
 	}
 }
