@@ -158,7 +158,7 @@ internal sealed class ConversionRunner
 		// The pages are loaded with their resources, so that the document writes them out again
 		// with the information, security and viewer preferences applied below.
 		document.LoadFromStreamBytes(new System.IO.MemoryStream(pdf));
-		document.aqam().SetColorSpace((ColorSpace)((IPdfDocumentOptions)options).GetColorSpace());
+		document.ContentDocument().SetColorSpace((ColorSpace)((IPdfDocumentOptions)options).GetColorSpace());
 		// sections: the header and footer drawn on every page that shows them
 		document.DrawHeaderAndFooter(options.DisplayHeader ? this.converter.__nf244e1435b32a0933313497a() as PdfHeader : null,
 			options.DisplayFooter ? this.converter.__na1b074dc5b58adc2fa76fa72() as PdfFooter : null, options.MarginLeft, options.MarginTop, options.MarginBottom);

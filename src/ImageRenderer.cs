@@ -40,7 +40,7 @@ internal static class ImageRenderer
 		StringBuilder ops = new StringBuilder("q\n");
 		ops.Append(Opacity(page, element.GetTransparency()));
 		// colours are written in the document's colour space (RGB unless a conversion sets it)
-		ColorSpace space = page._pdfDocument.aqam().amvy();
+		ColorSpace space = page._pdfDocument.ContentDocument().amvy();
 		ColorValue? back = element.GetBackColor();
 		if (back.HasValue && width > 0 && height > 0)
 		{

@@ -192,15 +192,25 @@ internal sealed class LocaleVariants
 	/// </summary>
 	internal PdfDocument3 aqam()
 	{
-		if (contentDocument == null)
-		{
-			contentDocument = new PdfDocument3();
-		}
+		ContentDocument();
 		if (contentDocument.GetSections().GetCount() == 0)
 		{
 			contentDocument.GetSections().Add(new EnumerableList(contentDocument, new SectionSettings(RotateAngle.RotateAngle0)));
 		}
 		contentDocument.GetSections()[0].SetPages(pages.ConvertAll(page => page.GetPage()));
+		return contentDocument;
+	}
+
+	/// <summary>
+	/// The generated document model as it is, without bringing its page list up to date (for its
+	/// settings, such as the colour space); made on first use.
+	/// </summary>
+	internal PdfDocument3 ContentDocument()
+	{
+		if (contentDocument == null)
+		{
+			contentDocument = new PdfDocument3();
+		}
 		return contentDocument;
 	}
 
