@@ -121,14 +121,6 @@ internal sealed partial class PageSession : DocumentRenderer
     }
 
     /// <summary>
-    /// The page dictionary.
-    /// </summary>
-    internal PropertyBag aiql()
-    {
-        return GetRoot();
-    }
-
-    /// <summary>
     /// The document the page belongs to.
     /// </summary>
     internal AnimationInfo GetDocument()
