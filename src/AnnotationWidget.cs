@@ -301,13 +301,7 @@ internal abstract partial class AnnotationWidget : ControlBase2
     /// </summary>
     private PropertyBag GetCharacteristics()
     {
-        PropertyBag characteristics = PdfReader.Resolve(this.aliy().Get(StringLookup.Get(-1029333725))) as PropertyBag;
-        if (characteristics == null)
-        {
-            characteristics = new PropertyBag();
-            this.aliy().Set(StringLookup.Get(-1029333725), characteristics);
-        }
-        return characteristics;
+        return FontRegistry.GetOrAdd(this.aliy(), StringLookup.Get(-1029333725));
     }
 
     /// <summary>

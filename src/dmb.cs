@@ -56,13 +56,7 @@ internal abstract class dmb : WidgetElement
 			PropertyBag widget = kids == null ? GetFieldDictionary() : GetReader().amxn(kids[i]) as PropertyBag;
 			if (widget == null)
 				continue;
-			PropertyBag characteristics = PdfReader.Resolve(widget.Get("MK")) as PropertyBag;
-			if (characteristics == null)
-			{
-				characteristics = new PropertyBag();
-				widget.Set("MK", characteristics);
-			}
-			characteristics.Set("CA", new EncodedText(Captions[(int)shape].ToString()));
+			FontRegistry.GetOrAdd(widget, "MK").Set("CA", new EncodedText(Captions[(int)shape].ToString()));
 		}
 	}
 
