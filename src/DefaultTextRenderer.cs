@@ -16,7 +16,7 @@ internal sealed class DefaultTextRenderer : TextRendererBase
     }
 
     /// <summary>
-    /// Default setup: single line, centred text, the border shown.
+    /// Default setup: single line, text aligned to the bottom.
     /// </summary>
     private void zni()
     {

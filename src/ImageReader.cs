@@ -64,8 +64,8 @@ internal sealed partial class ImageReader
 
   /// <summary>
   /// Reads the first bytes of the stream and tells the format by its signature (1 JPEG, 2 PNG,
-  /// 3 TIFF, 0 unknown). For a JPEG with a JFIF header in dots per inch, or a PNG whose pHYs chunk
-  /// is in pixels per metre, the resolution is read from the file.
+  /// 3 TIFF, 0 unknown). For a JPEG with a JFIF header in dots per inch, the resolution is read
+  /// from the file.
   /// </summary>
   private void aihl()
   {

@@ -168,10 +168,6 @@ internal sealed partial class LoadedSignatureField : WidgetElement
 	}
 
 	/// <summary>
-	/// The signature the signature dictionary describes: the signer's name (/Name) and the signing
-	/// time (/M, a PDF date).
-	/// </summary>
-	/// <summary>
 	/// The field's second signature entry: builds the signature from it, as pts does, when the
 	/// first entry gave none.
 	/// </summary>
@@ -181,6 +177,10 @@ internal sealed partial class LoadedSignatureField : WidgetElement
 			pts(value);
 	}
 
+	/// <summary>
+	/// The signature the signature dictionary describes: the signer's name (/Name) and the signing
+	/// time (/M, a PDF date).
+	/// </summary>
 	private void pts(NodeValue value)
 	{
 		PropertyBag dictionary = PdfReader.Resolve(value) as PropertyBag;

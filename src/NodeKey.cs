@@ -155,9 +155,6 @@ internal partial struct NodeKey
 	}
 
 	/// <summary>
-	/// Transparent: white with alpha 0.
-	/// </summary>
-	/// <summary>
 	/// The colour text is drawn in when none is set: opaque black.
 	/// </summary>
 	internal static ColorValue GetDefaultColor()
@@ -165,6 +162,9 @@ internal partial struct NodeKey
 		return new ColorValue(0, 0, 0);
 	}
 
+	/// <summary>
+	/// Transparent: white with alpha 0.
+	/// </summary>
 	internal static NodeKey Transparent()
 	{
 		return FromArgb(0, 255, 255, 255);
@@ -268,9 +268,7 @@ internal partial struct NodeKey
 	}
 
 	/// <summary>
-	/// Opaque black, the colour of the default brush.
-	/// <summary>
-	/// Opaque black, the colour a loader's default node is drawn in.
+	/// Opaque black, the colour of the default brush and of a loader's default node.
 	/// </summary>
 	internal static NodeKey tfc()
 	{
