@@ -4,8 +4,9 @@
  * background, delays, cookies, headers, CSS, script and the wait after it, page ranges, file
  * access, proxy; the authentication options as the user information of the page's URL), has
  * the engine render the URL or HTML string, loads the engine's pages into a new document of the
- * chosen standard, applies document information, security and viewer preferences to it, and
- * keeps the figures for HtmlToPdfResult.
+ * chosen standard, gives it the compression and image settings, drops the links the options turn
+ * off, applies document information, security and viewer preferences to it, and keeps the
+ * figures for HtmlToPdfResult.
  */
 using System.Collections.Generic;
 using System.Threading;
@@ -148,6 +149,35 @@ internal sealed class ConversionRunner
 	}
 
 	/// <summary>
+	/// Removes the engine's link annotations that the options turn off from the loaded pages:
+	/// external links (URI actions) unless <paramref name="external"/>, and internal ones (a
+	/// destination, or a GoTo action) unless <paramref name="internalLinks"/>.
+	/// </summary>
+	private static void DropLinks(LocaleVariants document, bool external, bool internalLinks)
+	{
+		for (int i = 0; i < document.GetPageCount() && !(external && internalLinks); i++)
+		{
+			PageContent page = document.GetPage(i);
+			List<object> annots = page.Source == null ? null : page.Source.Resolve(page.Annots) as List<object>;
+			if (annots == null)
+			{
+				continue;
+			}
+			List<object> kept = annots.FindAll(annot =>
+			{
+				Dictionary<string, object> link = page.Source.Resolve(annot) as Dictionary<string, object>;
+				if (link == null || !"Link".Equals(page.Source.Get(link, "Subtype")))
+				{
+					return true;
+				}
+				object action = page.Source.Get(page.Source.Get(link, "A") as Dictionary<string, object>, "S");
+				return "URI".Equals(action) ? external : !(link.ContainsKey("Dest") || "GoTo".Equals(action)) || internalLinks;
+			});
+			page.Annots = kept.Count > 0 ? kept : null;
+		}
+	}
+
+	/// <summary>
 	/// Puts the engine's PDF into a new document and records the result figures; the scale factor
 	/// is the one the web page was printed with (page width in pixels over web page width).
 	/// </summary>
@@ -158,6 +188,13 @@ internal sealed class ConversionRunner
 		// The pages are loaded with their resources, so that the document writes them out again
 		// with the information, security and viewer preferences applied below.
 		document.LoadFromStreamBytes(new System.IO.MemoryStream(pdf));
+		// The converted document is compressed and its images resized and JPEG-encoded as a
+		// PdfDocument's are, by the options' settings.
+		document.SetCompression(((IPdfDocumentOptions)options).GetCompressionLevel());
+		document.SetOptimizeImages(options.JpegCompressionEnabled);
+		document.SetImageQuality(options.JpegCompressionLevel);
+		document.MaxImageSize = ((IPdfConversionSettings)options).GetImagesMaxResolution();
+		DropLinks(document, options.ExternalLinksEnabled, options.InternalLinksEnabled);
 		document.ContentDocument().SetColorSpace((ColorSpace)((IPdfDocumentOptions)options).GetColorSpace());
 		// sections: the header and footer drawn on every page that shows them
 		document.DrawHeaderAndFooter(options.DisplayHeader ? this.converter.__nf244e1435b32a0933313497a() as PdfHeader : null,

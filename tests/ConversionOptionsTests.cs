@@ -1,0 +1,64 @@
+/*
+ * Conversion options that reach the converted document through HtmlToPdf and the stand-in engine:
+ * image compression and resolution, the compression level of the page content, and the link kinds
+ * kept.
+ */
+using System.Text.Json;
+using SelectPdf.Universal;
+using SkiaSharp;
+using Xunit;
+
+namespace Tests;
+
+public class ConversionOptionsTests
+{
+	static HtmlToPdf Converter()
+	{
+		HtmlToPdf converter = new HtmlToPdf();
+		converter.Options.ChromiumEnginePath = PublicConversionTests.EnginePath;
+		return converter;
+	}
+
+	[Fact]
+	public void JpegCompressionAndMaxResolutionShrinkTheConvertedImage()
+	{
+		using SKBitmap bitmap = new SKBitmap(1200, 900);
+		using (SKCanvas canvas = new SKCanvas(bitmap))
+			canvas.Clear(SKColors.SteelBlue);
+		string png = Convert.ToBase64String(bitmap.Encode(SKEncodedImageFormat.Png, 100).ToArray());
+		HtmlToPdf converter = Converter();
+		converter.Options.JpegCompressionEnabled = true;
+		converter.Options.JpegCompressionLevel = 40;
+		converter.Options.ImagesMaxResolution = 72;
+		byte[] pdf = converter.ConvertHtmlString("<img style='width:400px;height:300px' src='data:image/png;base64," + png + "'>").Save();
+		JsonElement image = Qpdf.Json(pdf, "pages", null)[0].GetProperty("images")[0];
+		Assert.Equal("/DCTDecode", image.GetProperty("filter")[0].GetString());
+		Assert.InRange(image.GetProperty("width").GetInt32(), 150, 300);
+	}
+
+	[Fact]
+	public void NoCompressionWritesThePageContentPlain()
+	{
+		HtmlToPdf converter = Converter();
+		converter.Options.PdfCompressionLevel = PdfCompressionLevel.NoCompression;
+		byte[] pdf = converter.ConvertHtmlString("<p>Plain content</p>").Save();
+		string contents = Qpdf.Json(pdf, "pages", null)[0].GetProperty("contents")[0].GetString();
+		JsonElement stream = Qpdf.Json(pdf, "qpdf", null)[1].GetProperty("obj:" + contents).GetProperty("stream");
+		Assert.False(stream.GetProperty("dict").TryGetProperty("/Filter", out _));
+	}
+
+	[Theory]
+	[InlineData(false, true, "/Dest")]
+	[InlineData(true, false, "/A")]
+	public void DisabledLinkKindsAreDropped(bool external, bool internalLinks, string kept)
+	{
+		HtmlToPdf converter = Converter();
+		converter.Options.ExternalLinksEnabled = external;
+		converter.Options.InternalLinksEnabled = internalLinks;
+		byte[] pdf = converter.ConvertHtmlString("<a href='https://example.org/x'>external</a> <a href='#b'>internal</a><h2 id='b'>Target</h2>").Save();
+		JsonElement page = Qpdf.Object(pdf, null, Qpdf.Json(pdf, "pages", null)[0].GetProperty("object").GetString());
+		JsonElement annots = page.GetProperty("/Annots");
+		Assert.Equal(1, annots.GetArrayLength());
+		Assert.True(Qpdf.Object(pdf, null, annots[0].GetString()).TryGetProperty(kept, out _));
+	}
+}
