@@ -1,9 +1,9 @@
 /*
  * Runs one HtmlToPdf conversion: builds an ApiClient from the converter's options (engine path,
  * temporary folder, page size and orientation, margins, viewport, media type, scripts,
- * background, delays, cookies, headers, CSS, script and the wait after it, page ranges, file
- * access, proxy; the authentication options as the user information of the page's URL), has
- * the engine render the URL or HTML string, loads the engine's pages into a new document of the
+ * background, delays, cookies, headers, CSS, script and the wait after it, page ranges, HTTP
+ * cache, file access, proxy; the authentication options as the user information of the page's
+ * URL), has the engine render the URL or HTML string, loads the engine's pages into a new document of the
  * chosen standard, gives it the compression and image settings, drops the links the options turn
  * off, applies document information, security and viewer preferences to it, and keeps the
  * figures for HtmlToPdfResult.
@@ -102,6 +102,8 @@ internal sealed class ConversionRunner
 		client.CustomScript(options.PostLoadingScript);
 		client.WaitTime(options.PostLoadingScriptDelayAfter);
 		client.PageBreaks(options.PageRanges);
+		// the HTTP cache mode: HttpCacheCode and ag number None/Clear, LocalOnly/ThirdParty, All alike
+		client.SetSource((ag)((IConversionRequest)options).GetHttpCache());
 		ProxyConfig proxy = ((IConversionRequest)options).GetProxyConfig();
 		if (proxy != null && !string.IsNullOrEmpty(proxy.HostName))
 		{

@@ -2,10 +2,10 @@
  * Renderer of one HTML section of a header or footer (PdfHtmlSection.GetOrCreateRenderer). It
  * hands no render items ahead of drawing (wdo()). Drawing (wdo(canvas, ...)) converts the
  * section's URL or HTML with the engine once (the section's options: engine path, temporary
- * folder, web page width, media type, scripts, background, delays, cookies, headers, CSS), reads
- * the first page of the engine's PDF and places it as a form XObject at the section's position
- * on the page: as wide as the section (the page's width right of it when no width is set) and as
- * high as the section (down to the page's bottom when no height is set).
+ * folder, web page width, media type, scripts, background, delays, cookies, headers, CSS, HTTP
+ * cache), reads the first page of the engine's PDF and places it as a form XObject at the
+ * section's position on the page: as wide as the section (the page's width right of it when no
+ * width is set) and as high as the section (down to the page's bottom when no height is set).
  */
 using System.Collections.Generic;
 using System.IO;
@@ -82,6 +82,7 @@ internal sealed class SectionRenderer
 		client.HttpHeaders(ConversionRunner.ToDictionary(section.HttpHeaders));
 		client.CustomCss(section.CustomCSS);
 		client.CustomScript(section.PostLoadingScript);
+		client.SetSource((ag)((IConversionRequest)section).GetHttpCache());
 		ben stats;
 		string log;
 		byte[] pdf = string.IsNullOrEmpty(section.Url) ? client.ConvertHtml(section.HtmlString, section.BaseUrl, out stats, out log) : client.ConvertUrl(section.Url, out stats, out log);

@@ -1,7 +1,7 @@
 /*
  * Conversion options that reach the converted document through HtmlToPdf and the stand-in engine:
- * image compression and resolution, the compression level of the page content, and the link kinds
- * kept.
+ * image compression and resolution, the compression level of the page content, the link kinds
+ * kept, and the HTTP cache of the page and of an HTML section.
  */
 using System.Text.Json;
 using SelectPdf.Universal;
@@ -60,5 +60,17 @@ public class ConversionOptionsTests
 		JsonElement annots = page.GetProperty("/Annots");
 		Assert.Equal(1, annots.GetArrayLength());
 		Assert.True(Qpdf.Object(pdf, null, annots[0].GetString()).TryGetProperty(kept, out _));
+	}
+
+	[Fact]
+	public void HttpCacheNoneAsksForResourcesUncached()
+	{
+		HtmlToPdf converter = Converter();
+		converter.Options.HttpCache = HttpCacheMode.None;
+		converter.Options.DisplayHeader = true;
+		converter.Header.Add(new PdfHtmlSection("<script src='cache.js?header'></script>", Site.Url) { HttpCache = HttpCacheMode.None, ChromiumEnginePath = PublicConversionTests.EnginePath });
+		string text = PdfText.Extract(converter.ConvertHtmlString("<script src='cache.js?page'></script>", Site.Url).Save());
+		Assert.Contains("page cache no-cache", text);
+		Assert.Contains("header cache no-cache", text);
 	}
 }

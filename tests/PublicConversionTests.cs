@@ -139,7 +139,8 @@ public class PublicConversionTests
 
 /// <summary>
 /// Pages served on 127.0.0.1 (a free port) for the URL conversions: a tall page, a script for
-/// base URL tests and a page behind basic authentication that shows the cookie and header it got.
+/// base URL tests, a script that shows the cache control it was asked with and a page behind
+/// basic authentication that shows the cookie and header it got.
 /// </summary>
 static class Site
 {
@@ -188,6 +189,8 @@ static class Site
                 return "<title>Tall</title><script>console.log('tall page')</script>" + string.Concat(Enumerable.Range(1, 300).Select(i => $"<p>Paragraph {i}</p>"));
             case "/base.js":
                 return "document.write('<p>Written by base.js</p>')";
+            case "/cache.js":
+                return $"document.write('<p>{request.Url.Query.Substring(1)} cache {request.Headers["Cache-Control"]}</p>')";
             case "/private.html":
                 string auth = request.Headers["Authorization"];
                 if (auth != "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("ann:secret")))

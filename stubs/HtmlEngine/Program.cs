@@ -98,6 +98,12 @@ static class Engine
 			flags.Add("--allow-file-access-from-files");
 		}
 
+		// The HTTP cache as the request's cache mode names it (ApiClient.GetSourceName of the
+		// HttpCache option): none, only for the page's own host (other hosts' resources are asked
+		// for again), or all.
+		string cache = Get<string>(-1029327174, null);
+		string ownHost = cache == Key(-1029337740) ? new Uri(Get<string>(-1029337970, null) != null ? pageUrl : string.IsNullOrEmpty(baseUrl) ? "file:///" : baseUrl).Host : null;
+
 		using Browser browser = new Browser(flags);
 		TaskCompletionSource<bool> loaded = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
 		JsonArray log = new JsonArray();
@@ -125,7 +131,14 @@ static class Engine
 					}
 					break;
 				case "Fetch.requestPaused":
-					browser.Send("Fetch.continueRequest", new JsonObject { ["requestId"] = (string)p["requestId"] });
+					JsonObject next = new JsonObject { ["requestId"] = (string)p["requestId"] };
+					Uri resource = new Uri((string)p["request"]["url"]);
+					if (ownHost != null && resource.Host != ownHost && resource.Scheme.StartsWith("http"))
+					{
+						next["headers"] = new JsonArray(p["request"]["headers"].AsObject().Select(h => (JsonNode)new JsonObject { ["name"] = h.Key, ["value"] = (string)h.Value })
+							.Append(new JsonObject { ["name"] = "Cache-Control", ["value"] = "no-cache" }).ToArray());
+					}
+					browser.Send("Fetch.continueRequest", next);
 					break;
 				case "Fetch.authRequired":
 					string[] answer = (string)p["authChallenge"]["source"] == "Proxy" ? proxyLogin : login;
@@ -170,7 +183,12 @@ static class Engine
 				browser.Call("Network.setCookies", new JsonObject { ["cookies"] = new JsonArray(cookies.Select(c => (JsonNode)new JsonObject { ["name"] = c.Key, ["value"] = (string)c.Value, ["url"] = site }).ToArray()) });
 			}
 		}
-		if (login != null || proxyLogin != null)
+		if (cache == Key(-1029409928))
+		{
+			browser.Call("Network.enable");
+			browser.Call("Network.setCacheDisabled", new JsonObject { ["cacheDisabled"] = true });
+		}
+		if (login != null || proxyLogin != null || ownHost != null)
 		{
 			browser.Call("Fetch.enable", new JsonObject { ["handleAuthRequests"] = true });
 		}
