@@ -5,7 +5,6 @@
  */
 using System.Text.Json;
 using SelectPdf.Universal;
-using SkiaSharp;
 using Xunit;
 
 namespace Tests;
@@ -22,10 +21,7 @@ public class ConversionOptionsTests
 	[Fact]
 	public void JpegCompressionAndMaxResolutionShrinkTheConvertedImage()
 	{
-		using SKBitmap bitmap = new SKBitmap(1200, 900);
-		using (SKCanvas canvas = new SKCanvas(bitmap))
-			canvas.Clear(SKColors.SteelBlue);
-		string png = Convert.ToBase64String(bitmap.Encode(SKEncodedImageFormat.Png, 100).ToArray());
+		string png = DocumentSettingsTests.LargePng();
 		HtmlToPdf converter = Converter();
 		converter.Options.JpegCompressionEnabled = true;
 		converter.Options.JpegCompressionLevel = 40;

@@ -93,13 +93,21 @@ public class DocumentSettingsTests
 		Assert.Equal(filter, images.GetProperty("filter")[0].GetString());
 	}
 
-	[Fact]
-	public void ImageSettingsApplyToImagesOfLoadedPages()
+	/// <summary>
+	/// A 1200 x 900 PNG, base64-encoded.
+	/// </summary>
+	internal static string LargePng()
 	{
 		using SKBitmap bitmap = new SKBitmap(1200, 900);
 		using (SKCanvas canvas = new SKCanvas(bitmap))
 			canvas.Clear(SKColors.SteelBlue);
-		string png = Convert.ToBase64String(bitmap.Encode(SKEncodedImageFormat.Png, 100).ToArray());
+		return Convert.ToBase64String(bitmap.Encode(SKEncodedImageFormat.Png, 100).ToArray());
+	}
+
+	[Fact]
+	public void ImageSettingsApplyToImagesOfLoadedPages()
+	{
+		string png = LargePng();
 		HtmlToPdf converter = new HtmlToPdf();
 		converter.Options.ChromiumEnginePath = Tests.PublicConversionTests.EnginePath;
 		PdfDocument document = converter.ConvertHtmlString("<img style='width:300px;height:225px' src='data:image/png;base64," + png + "'>");
