@@ -3,10 +3,10 @@
  * temporary folder, page size and orientation, margins, viewport, media type, scripts,
  * background, delays, cookies, headers, CSS, script and the wait after it, page ranges, HTTP
  * cache, file access, proxy; the authentication options as the user information of the page's
- * URL), has the engine render the URL or HTML string, loads the engine's pages into a new document of the
- * chosen standard, gives it the compression and image settings, drops the links the options turn
- * off, applies document information, security and viewer preferences to it, and keeps the
- * figures for HtmlToPdfResult.
+ * URL), has the engine render the URL or HTML string, loads the engine's pages into a new
+ * document of the chosen standard, gives it the compression and image settings, drops the links
+ * the options turn off, applies document information, security and viewer preferences to it, and
+ * keeps the figures for HtmlToPdfResult.
  */
 using System.Collections.Generic;
 using System.Threading;
