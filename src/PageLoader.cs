@@ -92,17 +92,6 @@ internal sealed partial class PageLoader
 	/// </summary>
 	private ApiClient CreateClient(float x, float y)
 	{
-		ApiClient client = new ApiClient();
-		client.PageSize(new AssetIndex(x, y));
-		client.MarginLeft(0);
-		client.MarginRight(0);
-		client.MarginTop(0);
-		client.MarginBottom(0);
-		client.ViewportWidth((int)Math.Round(x * 4.0 / 3.0));
-		if (zoom > 0)
-		{
-			client.ScalePercent((int)Math.Round(zoom * 100));
-		}
-		return client;
+		return BundleLoader.rgd(x, y, true, zoom, false);
 	}
 }

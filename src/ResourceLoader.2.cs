@@ -92,7 +92,7 @@ internal sealed partial class BundleLoader
     /// page (4/3 px per pt) when the content is fitted to the width, and as high as the page when
     /// it is fitted to the height; a positive zoom scales the content.
     /// </summary>
-    private ApiClient rgd(float pageWidth, float pageHeight, bool fitWidth, float zoom, bool fitHeight)
+    internal static ApiClient rgd(float pageWidth, float pageHeight, bool fitWidth, float zoom, bool fitHeight)
     {
         ApiClient client = new ApiClient();
         client.PageSize(new AssetIndex(pageWidth, pageHeight));
