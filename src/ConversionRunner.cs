@@ -157,7 +157,11 @@ internal sealed class ConversionRunner
 	/// </summary>
 	private static void DropLinks(LocaleVariants document, bool external, bool internalLinks)
 	{
-		for (int i = 0; i < document.GetPageCount() && !(external && internalLinks); i++)
+		if (external && internalLinks)
+		{
+			return;
+		}
+		for (int i = 0; i < document.GetPageCount(); i++)
 		{
 			PageContent page = document.GetPage(i);
 			List<object> annots = page.Source == null ? null : page.Source.Resolve(page.Annots) as List<object>;
