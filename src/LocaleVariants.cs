@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 
@@ -1518,7 +1519,8 @@ internal sealed class LocaleVariants
 
 	/// <summary>
 	/// Keeps what a page read from a PDF carries besides its content: its object number there and
-	/// its annotations (read in full, so that they stay when the file is closed).
+	/// its annotations (read in full, so that they stay when the file is closed), their named
+	/// destinations written as the explicit ones they name.
 	/// </summary>
 	private static void ReadImportedPage(XrefTableReader reader, Dictionary<string, object> node, PageContent page, long number)
 	{
@@ -1526,10 +1528,60 @@ internal sealed class LocaleVariants
 		if (node.TryGetValue("Annots", out annots) && annots != null)
 		{
 			reader.Load(annots);
+			foreach (object annot in reader.Resolve(annots) as List<object> ?? new List<object>())
+			{
+				Dictionary<string, object> link = reader.Resolve(annot) as Dictionary<string, object>, action = reader.Get(link, "A") as Dictionary<string, object>;
+				ResolveNamedDestination(reader, link, "Dest");
+				ResolveNamedDestination(reader, "GoTo".Equals(reader.Get(action, "S")) ? action : null, "D");
+			}
 			page.Source = reader;
 			page.Annots = annots;
 		}
 		page.SourceNumber = number;
+	}
+
+	/// <summary>
+	/// Replaces the destination under <paramref name="key"/> when it is a name or a string by the
+	/// explicit destination that the document's /Dests (for a name) or /Names /Dests tree (for a
+	/// string) gives for it; a name it does not hold stays.
+	/// </summary>
+	private static void ResolveNamedDestination(XrefTableReader reader, Dictionary<string, object> holder, string key)
+	{
+		object name = reader.Get(holder, key);
+		Dictionary<string, object> root = reader.Get(reader.Trailer, "Root") as Dictionary<string, object>;
+		object destination = name is string ? reader.Get(reader.Get(root, "Dests") as Dictionary<string, object>, (string)name)
+			: name is byte[] ? FindName(reader, reader.Get(reader.Get(root, "Names") as Dictionary<string, object>, "Dests") as Dictionary<string, object>, (byte[])name) : null;
+		destination = destination is Dictionary<string, object> ? reader.Get((Dictionary<string, object>)destination, "D") : destination;
+		if (destination is List<object>)
+		{
+			reader.Load(destination);
+			holder[key] = destination;
+		}
+	}
+
+	/// <summary>
+	/// The value a name tree (its /Names pairs and /Kids) holds for the string key; null when it
+	/// holds none.
+	/// </summary>
+	private static object FindName(XrefTableReader reader, Dictionary<string, object> node, byte[] key)
+	{
+		List<object> names = reader.Get(node, "Names") as List<object> ?? new List<object>();
+		for (int i = 0; i + 1 < names.Count; i += 2)
+		{
+			if (reader.Resolve(names[i]) is byte[] text && text.SequenceEqual(key))
+			{
+				return reader.Resolve(names[i + 1]);
+			}
+		}
+		foreach (object kid in reader.Get(node, "Kids") as List<object> ?? new List<object>())
+		{
+			object value = FindName(reader, reader.Resolve(kid) as Dictionary<string, object>, key);
+			if (value != null)
+			{
+				return value;
+			}
+		}
+		return null;
 	}
 
 	/// <summary>

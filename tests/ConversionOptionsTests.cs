@@ -1,7 +1,8 @@
 /*
  * Conversion options that reach the converted document through HtmlToPdf and the stand-in engine:
  * image compression and resolution, the compression level of the page content, the link kinds
- * kept, and the HTTP cache of the page and of an HTML section.
+ * kept and where an internal link leads, the HTTP cache of the page and of an HTML section, local
+ * file access and the web page height.
  */
 using System.Text.Json;
 using SelectPdf.Universal;
@@ -56,6 +57,49 @@ public class ConversionOptionsTests
 		JsonElement annots = page.GetProperty("/Annots");
 		Assert.Equal(1, annots.GetArrayLength());
 		Assert.True(Qpdf.Object(pdf, null, annots[0].GetString()).TryGetProperty(kept, out _));
+	}
+
+	[Fact]
+	public void InternalLinkLeadsToThePageOfItsTarget()
+	{
+		string filler = string.Concat(Enumerable.Repeat("<p>filler</p>", 80));
+		byte[] pdf = Converter().ConvertHtmlString("<a href='#b'>internal</a>" + filler + "<h2 id='b'>Target</h2>").Save();
+		JsonElement pages = Qpdf.Json(pdf, "pages", null);
+		JsonElement link = Qpdf.Object(pdf, null, Qpdf.Object(pdf, null, pages[0].GetProperty("object").GetString()).GetProperty("/Annots")[0].GetString());
+		Assert.Equal(2, pages.GetArrayLength());
+		Assert.Equal(pages[1].GetProperty("object").GetString(), link.GetProperty("/Dest")[0].GetString());
+	}
+
+	[Theory]
+	[InlineData(true, false)]
+	[InlineData(false, true)]
+	public void DeniedLocalFileAccessRefusesLocalResources(bool deny, bool shown)
+	{
+		string file = Path.Combine(Path.GetTempPath(), "local-" + Guid.NewGuid() + ".html");
+		File.WriteAllText(file, "<p>local secret</p>");
+		try
+		{
+			HtmlToPdf converter = Converter();
+			converter.Options.DenyLocalFileAccess = deny;
+			string text = PdfText.Extract(converter.ConvertHtmlString("<p>frame:</p><iframe src='" + new Uri(file).AbsoluteUri + "'></iframe>").Save());
+			Assert.Equal(shown, text.Contains("local secret"));
+		}
+		finally
+		{
+			File.Delete(file);
+		}
+	}
+
+	[Fact]
+	public void WebPageHeightConvertsOnlyTheTopOfThePage()
+	{
+		HtmlToPdf converter = Converter();
+		converter.Options.WebPageHeight = 300;
+		PdfDocument doc = converter.ConvertUrl(Site.Url + "tall.html");
+		string text = PdfText.Extract(doc.Save());
+		Assert.Equal(1, doc.Pages.Count);
+		Assert.Contains("Paragraph 1", text);
+		Assert.DoesNotContain("Paragraph 300", text);
 	}
 
 	[Fact]

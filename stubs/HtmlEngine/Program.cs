@@ -93,7 +93,10 @@ static class Engine
 		{
 			flags.Add("--proxy-server=" + proxy);
 		}
-		if (Get(-1029338253, false))
+		// Local files not allowed: every file:// resource but the page's own file is refused.
+		bool localFiles = Get(-1029338253, false);
+		string pagePath = uri.IsFile ? uri.LocalPath : null;
+		if (localFiles)
 		{
 			flags.Add("--allow-file-access-from-files");
 		}
@@ -133,6 +136,11 @@ static class Engine
 				case "Fetch.requestPaused":
 					JsonObject next = new JsonObject { ["requestId"] = (string)p["requestId"] };
 					Uri resource = new Uri((string)p["request"]["url"]);
+					if (!localFiles && resource.IsFile && resource.LocalPath != pagePath)
+					{
+						browser.Send("Fetch.failRequest", new JsonObject { ["requestId"] = (string)p["requestId"], ["errorReason"] = "AccessDenied" });
+						break;
+					}
 					if (ownHost != null && resource.Host != ownHost && resource.Scheme.StartsWith("http"))
 					{
 						next["headers"] = new JsonArray(p["request"]["headers"].AsObject().Select(h => (JsonNode)new JsonObject { ["name"] = h.Key, ["value"] = (string)h.Value })
@@ -188,7 +196,7 @@ static class Engine
 			browser.Call("Network.enable");
 			browser.Call("Network.setCacheDisabled", new JsonObject { ["cacheDisabled"] = true });
 		}
-		if (login != null || proxyLogin != null || ownHost != null)
+		if (login != null || proxyLogin != null || ownHost != null || !localFiles)
 		{
 			browser.Call("Fetch.enable", new JsonObject { ["handleAuthRequests"] = true });
 		}
@@ -205,7 +213,9 @@ static class Engine
 		{
 			throw new Exception("the page did not load in " + timeout + " ms: " + pageUrl);
 		}
-		string css = Get<string>(-1029338452, null);
+		// A web page height above 0: only that much of the web page, from its top, is printed.
+		double height = Get(-1029338058, 0.0);
+		string css = Get<string>(-1029338452, null) + (height > 0 ? "\nhtml{height:" + height.ToString(System.Globalization.CultureInfo.InvariantCulture) + "px!important;contain:paint!important}" : "");
 		if (!string.IsNullOrEmpty(css))
 		{
 			browser.Call("Runtime.evaluate", new JsonObject { ["expression"] = "var s=document.createElement('style');s.textContent=" + JsonValue.Create(css).ToJsonString() + ";document.head.appendChild(s);" });
