@@ -165,11 +165,11 @@ static class Engine
 		// The library asks for a viewport as wide as the page and gives the web page width as the
 		// source width (or only the scale percentage that brings it onto the viewport): the page is
 		// laid out that wide and printed scaled onto the viewport.
-		double viewport = Get(-1029338110, 1024.0), source = Get(-1029337939, 0.0);
+		double viewport = Get(-1029338110, 1024.0), source = Get(-1029337939, 0.0), height = Get(-1029338058, 0.0);
 		viewport = viewport > 0 ? viewport : 1024;
 		double scale = Math.Clamp(source > 0 ? viewport / source : Get(-1029338161, 100.0) / 100.0, 0.1, 2.0);
 		browser.Call("Emulation.setDeviceMetricsOverride", new JsonObject { ["width"] = (int)Math.Round(viewport / scale),
-			["height"] = (int)Math.Max(0, Get(-1029338058, 0.0)), ["deviceScaleFactor"] = 1, ["mobile"] = false });
+			["height"] = (int)Math.Max(0, height), ["deviceScaleFactor"] = 1, ["mobile"] = false });
 		browser.Call("Emulation.setEmulatedMedia", new JsonObject { ["media"] = Get<string>(-1029338067, null) == Key(-1029338040) ? "print" : "screen" });
 		bool scripts = Get(-1029338261, true);
 		if (!scripts)
@@ -214,7 +214,6 @@ static class Engine
 			throw new Exception("the page did not load in " + timeout + " ms: " + pageUrl);
 		}
 		// A web page height above 0: only that much of the web page, from its top, is printed.
-		double height = Get(-1029338058, 0.0);
 		string css = Get<string>(-1029338452, null) + (height > 0 ? "\nhtml{height:" + height.ToString(System.Globalization.CultureInfo.InvariantCulture) + "px!important;contain:paint!important}" : "");
 		if (!string.IsNullOrEmpty(css))
 		{
