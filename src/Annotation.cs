@@ -753,7 +753,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		}
 		set
 		{
-			if (layer == null)
+			if (Layer != value)
 			{
 				layer = value;
 				// A null value removes the bag entry; otherwise the entry is built from
