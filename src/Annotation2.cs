@@ -103,7 +103,7 @@ internal sealed class Annotation2 : Annotation
                 appearance = value;
                 // When opacity is below 1, the new appearance's normal graphics state receives
                 // that alpha.
-                if (Opacity < 1f)
+                if (Opacity < 1f && appearance != null)
                     appearance.GetNormal().CreateGState().SetAlpha(Opacity);
             }
 
