@@ -113,7 +113,7 @@ internal sealed partial class AnnotationModel : MarkupAnnotation
 		set
 		{
 			// The bag is touched only when the value changes, but ymq runs on every set.
-			if (textAlignment != value)
+			if (TextAlignment != value)
 			{
 				textAlignment = value;
 				aoak().lwy("Q", new NumericValue((int)textAlignment));

@@ -291,7 +291,7 @@ internal sealed partial class FreeTextAnnotation : MarkupAnnotation
 
 		set
 		{
-			if (alignment != value)
+			if (TextAlignment != value)
 			{
 				alignment = value;
 				// The alignment is stored as its integer enum value, and only when it changes.
