@@ -1897,6 +1897,7 @@ internal sealed partial class ApiClient
         string errMessage = null;
         string errStack = null;
         RequestContext context = null;
+        bool closed = false;
 
         try
         {
@@ -1910,6 +1911,7 @@ internal sealed partial class ApiClient
             {
                 if (context != null)
                 {
+                    closed = true;
                     await this.CloseAsync().ConfigureAwait(false);
                 }
 
@@ -1928,9 +1930,8 @@ internal sealed partial class ApiClient
         }
         finally
         {
-            // Skipped when cancellation was requested, because the cancel handler has already
-            // closed the session.
-            if (context != null && !cancellationToken.IsCancellationRequested)
+            // Skipped when the cancel handler has already closed the session.
+            if (context != null && !closed)
             {
                 await this.CloseAsync().ConfigureAwait(false);
             }
