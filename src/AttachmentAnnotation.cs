@@ -72,6 +72,10 @@ internal sealed partial class AttachmentAnnotation : MarkupAnnotation
         {
             PropertyBag fileSpec = _reader.ResolveObject(GetDictionary().Get(StringLookup.Get(-1029302751))) as PropertyBag;
             string name = StringLookup.Get(-1029434832);
+            if (fileSpec == null)
+            {
+                return name;
+            }
             // Three keys are tried in a fixed order and the first one present wins; when none is
             // present, the initial lookup string is returned.
             if (fileSpec.ContainsKey(StringLookup.Get(-1029438104)))
