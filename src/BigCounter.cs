@@ -81,12 +81,12 @@ internal partial struct BigCounter
             {
                 return false;
             }
-            if (left.bytes[i] == right.bytes[i] && left.GetValue() == right.GetValue())
+            if (left.bytes[i] < right.bytes[i])
             {
-                return false;
+                return true;
             }
         }
-        return true;
+        return false;
     }
     /// <summary>
     /// Compares byte by byte over the left operand's length, after CheckLengths.
@@ -108,12 +108,16 @@ internal partial struct BigCounter
         CheckLengths(left, right);
         for (int i = 0; i < left.bytes.Length; i++)
         {
-            if ((int)left.bytes[i] <= (int)right.bytes[i])
+            if ((int)left.bytes[i] > (int)right.bytes[i])
+            {
+                return true;
+            }
+            if ((int)left.bytes[i] < (int)right.bytes[i])
             {
                 return false;
             }
         }
-        return true;
+        return false;
     }
     public static bool operator !=(BigCounter left, BigCounter right)
     {
