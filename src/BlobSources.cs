@@ -63,12 +63,10 @@ internal static partial class BlobSources {
             // Resources may be inherited, so FindTerminalNode climbs from the page until a node
             // carries them.
             PropertyBag resources = FindTerminalNode(page);
-            if (deep) {
-                // Merging has to happen before conversion: GetColorProfileStream returns null for
-                // contents with two or more parts, and such a page's content would otherwise never
-                // be rewritten.
-                MergeContentStreams(page);
-            }
+            // Merging has to happen before conversion: GetColorProfileStream returns null for
+            // contents with two or more parts, and such a page's content would otherwise never
+            // be rewritten.
+            MergeContentStreams(page);
             // The page content is rewritten before CountNodeColorRefs replaces colour-space
             // entries, so the colorant map is built from the original definitions.
             count += ConvertEmbeddedStream(GetColorProfileStream(page), resources, colorantCache, processor);
@@ -336,7 +334,7 @@ internal static partial class BlobSources {
     /// </summary>
     private static bool ConvertColorSpaceArray(PropertyBag function, int depth, NodeValue colorSpace, SampleProcessor processor) {
         ValueList functions = UnwrapReference(function.lwx(StringLookup.sfz(-1029312559))) as ValueList;
-        if (functions == null || functions.wre() == 0) {
+        if (functions == null || functions.wre() == 0 || !CanConvertFunctionUnchanged(function, depth, colorSpace, processor)) {
             return false;
         }
 
@@ -349,6 +347,70 @@ internal static partial class BlobSources {
         function[StringLookup.sfz(-1029321814)] = CreateDefaultRange(4);
         function.akow();
         return true;
+    }
+
+    /// <summary>
+    /// Applies the same checks as CanConvertColorSpaceChain without changing the function, so a
+    /// stitching function is only converted when every sub-function can be.
+    /// </summary>
+    private static bool CanConvertFunctionUnchanged(NodeValue function, int depth, NodeValue colorSpace, SampleProcessor processor) {
+        if (depth > 8 || function is ValueList) {
+            return false;
+        }
+
+        ContentStream2 stream = function as ContentStream2;
+        PropertyBag dictionary = stream != null ? stream : function as PropertyBag;
+        NumericValue functionType = dictionary != null ? UnwrapReference(dictionary.lwx(StringLookup.sfz(-1029312630))) as NumericValue : null;
+        if (functionType == null) {
+            return false;
+        }
+
+        switch (functionType.amib()) {
+        case 2:
+            ValueList low = UnwrapReference(dictionary.lwx(StringLookup.sfz(-1029312577))) as ValueList;
+            ValueList high = UnwrapReference(dictionary.lwx(StringLookup.sfz(-1029312602))) as ValueList;
+            return low != null && high != null && low.wre() == 3 && high.wre() == 3 && ConvertColorArrayValues(low, colorSpace, processor) != null && ConvertColorArrayValues(high, colorSpace, processor) != null;
+        case 3:
+            ValueList functions = UnwrapReference(dictionary.lwx(StringLookup.sfz(-1029312559))) as ValueList;
+            if (functions == null || functions.wre() == 0) {
+                return false;
+            }
+            for (int i = 0; i < functions.wre(); i++) {
+                if (!CanConvertFunctionUnchanged(UnwrapReference(functions[i]), depth + 1, colorSpace, processor)) {
+                    return false;
+                }
+            }
+            return true;
+        case 0:
+        case 4:
+            break;
+        default:
+            return false;
+        }
+
+        ValueList range = UnwrapReference(dictionary.lwx(StringLookup.sfz(-1029321814))) as ValueList;
+        if (stream == null || ClassifyColorSpace(colorSpace, 0) != ColorSpaceKind.Rgb || range == null || range.wre() != 6) {
+            return false;
+        }
+
+        byte[] data;
+        try {
+            data = stream.alon();
+        }
+        catch (Exception) {
+            return false;
+        }
+
+        if (data == null || data.Length == 0) {
+            return false;
+        }
+
+        if (functionType.amib() == 4) {
+            return BytesToString(data, 0, data.Length).LastIndexOf('}') >= 0;
+        }
+
+        NumericValue bits = UnwrapReference(stream.lwx(StringLookup.sfz(-1029312575))) as NumericValue;
+        return bits != null && bits.amib() == 8 && data.Length % 3 == 0 && processor.Process(colorSpace, data, data.Length / 3) != null;
     }
 
     /// <summary>
