@@ -22,6 +22,10 @@ internal sealed class CheckListItem : dmb
 			{
 				result = Items[DefaultIndex].xwq();
 			}
+			else
+			{
+				result = this.abec();
+			}
 			return result;
 		}
 		set

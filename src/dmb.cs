@@ -24,6 +24,15 @@ internal abstract class dmb : WidgetElement
 	public ObjectEnumerable Items { get; internal set; }
 
 	/// <summary>
+	/// Whether a field merged with its widget is checked: its /AS names a state other than Off.
+	/// </summary>
+	internal bool abec()
+	{
+		NormalizedString state = PdfReader.Resolve(GetFieldDictionary().Get("AS")) as NormalizedString;
+		return state != null && state.GetText() != "Off";
+	}
+
+	/// <summary>
 	/// Checks or clears a field merged with its widget: /V and /AS become the widget's on state
 	/// or Off.
 	/// </summary>
