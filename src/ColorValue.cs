@@ -53,7 +53,7 @@ internal partial struct ColorValue
 
 	public override int GetHashCode()
 	{
-		return ((ValueType)this).GetHashCode();
+		return base.GetHashCode();
 	}
 
 	public static implicit operator ColorValue(NodeKey key)
