@@ -432,14 +432,14 @@ internal static partial class ContentAnalyzer
     }
 
     /// <summary>
-    /// Reads the dictionary under the "Resources" key of resources and returns the named entry if
+    /// Reads the dictionary under the "XObject" key of resources and returns the named entry if
     /// it is a ContentStream2. Any other type, or a missing entry, gives null.
     /// </summary>
     private static ContentStream2 LookupResource(PropertyBag resources, string name)
     {
         if (resources == null)
             return null;
-        var entries = PdfReader.ucc(resources.lwx("Resources")) as PropertyBag;
+        var entries = PdfReader.ucc(resources.lwx("XObject")) as PropertyBag;
         if (entries == null)
             return null;
         return PdfReader.ucc(entries.lwx(name)) as ContentStream2;

@@ -132,7 +132,7 @@ internal partial class ContentStream2 : PropertyBag, IStreamSink
 		byte[] data = alod();
 		NodeValue filter = this["Filter"];
 		ItemWrapper reference = filter as ItemWrapper;
-		if (reference != null)
+		if (!ReferenceEquals(reference, null))
 		{
 			filter = reference.GetValue();
 		}
