@@ -250,8 +250,8 @@ internal sealed partial class ContentStream3 : StyleBase, ColumnSpecBase
 		{
 			info = session.alzu();
 		}
-		fontNames = info.ajsd();
-		charMaps = info.ajse();
+		fontNames = info?.ajsd();
+		charMaps = info?.ajse();
 		initialized = true;
 	}
 
@@ -366,7 +366,7 @@ internal sealed partial class ContentStream3 : StyleBase, ColumnSpecBase
 					// A matrix of the form -1, b, c, -1, 0, 0 takes its last two entries from box
 					// items 2 and 3 and is written back. With a box of 0, 0, 612, 792 it becomes
 					// -1, b, c, -1, 612, 792.
-					if (array != null && array.Length > 5 && (int)array[0] == -1 && (int)array[3] == -1 && array[4] == 0f && array[5] == 0f)
+					if (mediaBox != null && array != null && array.Length > 5 && (int)array[0] == -1 && (int)array[3] == -1 && array[4] == 0f && array[5] == 0f)
 					{
 						array[4] = (mediaBox[2] as NumericValue).amic();
 						array[5] = (mediaBox[3] as NumericValue).amic();
