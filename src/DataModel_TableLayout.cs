@@ -13,7 +13,7 @@ internal sealed partial class DataModel
 			toString = toString + "  blockSize = " + this.revision.ToString() + "\n";
 			// MCU counts are startX and startY minus the extension cells, so startX 10 with
 			// widthCells 2 prints 8.
-			toString = toString + "  mcuSize = " + (this.startX - this.widthCells).ToString() + "/" + (this.startY - this.heightCells).ToString() + " MCUs (" + this.widthCells.ToString() + "/" + this.heightCells.ToString() + " MCU extensions)";
+			toString = toString + "  mcuSize = " + (this.startX - this.widthCells).ToString() + "/" + (this.startY - this.heightCells).ToString() + " MCUs (" + this.widthCells.ToString() + "/" + this.heightCells.ToString() + " MCU extensions)\n";
 			toString = toString + "  lineHeight = " + this.lineHeight.ToString() + "/" + this.lineDepth.ToString() + "\n" + this.baseX.ToString() + "/" + this.baseY.ToString() + "\n";
 			toString = toString + "  components = " + this.entryCount.ToString() + "\n";
 			toString += "  samples = ";
