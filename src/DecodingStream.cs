@@ -134,6 +134,21 @@ internal sealed class DecodingStream : Stream
 	{
 		throw new NotSupportedException();
 	}
+
+	protected override void Dispose(bool disposing)
+	{
+		try
+		{
+			if (disposing && !leaveOpen)
+			{
+				baseStream.Dispose();
+			}
+		}
+		finally
+		{
+			base.Dispose(disposing);
+		}
+	}
 	#endregion public methods
 }
 #endregion DecodingStream class
