@@ -29,6 +29,7 @@ internal sealed partial class DestinationAction : MarkupAnnotation
 		set
 		{
 			GetDictionary().Set(StringLookup.Get(-1029332606), value);
+			destination = value;
 		}
 	}
 
