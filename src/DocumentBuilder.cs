@@ -1849,7 +1849,7 @@ internal sealed partial class DocumentBuilder
 	/// </summary>
 	private void LinkNamedEntries(BuildContext context, List<PropertyBag> pages)
 	{
-		if (GetNamedEntries() == null || GetNamedEntries().Count == 0 || context.NamedTargets.Count == 0)
+		if (GetNamedEntries() == null || GetNamedEntries().Count == 0 || (context.NamedTargets.Count == 0 && context.FallbackTargets.Count == 0))
 		{
 			return;
 		}
