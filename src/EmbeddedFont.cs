@@ -295,6 +295,7 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
     internal EmbeddedFont(System.IO.Stream stream, float size, string encoding, bool subset, FontStyleFlags style) : base(size)
     {
         embedFont = true;
+        skipSubset = !subset;
         encodingName = encoding;
         if (style == FontStyleFlags.Bold)
         {
@@ -315,7 +316,9 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
     }
     internal EmbeddedFont(System.IO.Stream stream, float size, bool embed, FontStyleFlags style) : base(size)
     {
-        embedFont = true;
+        embedFont = embed;
+        isSimple = !embed;
+        useCompact = !embed;
         if (style == FontStyleFlags.Bold)
         {
             this.isBold = true;
