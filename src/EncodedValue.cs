@@ -29,7 +29,7 @@ internal sealed class EncodedValue : IdentifiedValue
 	public override string ToString()
 	{
 		// A null octet value adds nothing between the two fixed strings.
-		return StringLookup.Get(-1029530611) + ((this.Header.GetOctets() == null) ? null : this.Header.GetOctets().ToString()) + StringLookup.Get(-1029434800);
+		return StringLookup.Get(-1029530611) + ((this.Header == null || this.Header.GetOctets() == null) ? null : this.Header.GetOctets().ToString()) + StringLookup.Get(-1029434800);
 	}
 
 	internal OctetStringValue Header;
