@@ -376,7 +376,7 @@ internal partial class WidgetElement : FormElement
             }
             // This height is used for the flip when there is no box entry, and again for the upper
             // y in the stored array.
-            float height = Page.GetSize().GetHeight();
+            float height = Page != null ? Page.GetSize().GetHeight() : 0;
             if (Page != null && Page.GetDictionary().ContainsKey(StringLookup.Get(-1029332491)))
             {
                 ValueList ar = null;
@@ -409,10 +409,15 @@ internal partial class WidgetElement : FormElement
                     bounds.SetY(ury.GetFloat() - (bounds.GetY() + bounds.GetHeight()));
                 }
                 else
-                    bounds.SetY(Page.GetSize().GetHeight() - (bounds.GetY() + bounds.GetHeight()));
+                {
+                    bounds.SetX(bounds.GetX() + llx.GetFloat());
+                    bounds.SetY(Page.GetSize().GetHeight() - (bounds.GetY() - lly.GetFloat() + bounds.GetHeight()));
+                }
             }
-            else
+            else if (Page != null)
                 bounds.SetY(height - (bounds.GetY() + bounds.GetHeight()));
+            else
+                bounds.SetY(bounds.GetY() - bounds.GetHeight());
 
             // The fourth value reduces to y + height, so the array is [x, y, x + width, y +
             // height]; with the example above it is [50, 100, 50 + width, 120].
@@ -643,7 +648,7 @@ internal partial class WidgetElement : FormElement
                 // same condition.
                 if (document != null && !document.IsReadOnly() && GetMergedDictionary().ContainsKey(StringLookup.Get(-1029351516)))
                 {
-                    ValueList kids = GetMergedDictionary().Get(StringLookup.Get(-1029351516)) as ValueList;
+                    ValueList kids = PdfReader.Dereference(GetMergedDictionary().Get(StringLookup.Get(-1029351516))) as ValueList;
                     for (int i = 0; i < kids.GetCount(); i++)
                     {
                         // Kids are read as indirect wrappers, and a kid whose base object is not a
@@ -729,8 +734,8 @@ internal partial class WidgetElement : FormElement
             return GetRotationAngle();
         }
         // Snaps to a quarter turn: values of 360 or more are reduced mod 360, then under 45 gives
-        // 0, 45–134 gives 90, 135–224 gives 180 and 225–314 gives 270, while 315–359 are kept. For
-        // example, 400 → 40 → 0, 100 → 90, 330 stays 330, and any negative value becomes 0.
+        // 0, 45–134 gives 90, 135–224 gives 180, 225–314 gives 270 and 315–359 give 0. For
+        // example, 400 → 40 → 0, 100 → 90, 330 → 0, and any negative value becomes 0.
         set
         {
             Rotation = value;
@@ -746,6 +751,8 @@ internal partial class WidgetElement : FormElement
                 Rotation = 180;
             else if (Rotation >= 225 && Rotation < 315)
                 Rotation = 270;
+            else if (Rotation >= 315)
+                Rotation = 0;
 
             int rotation = Rotation;
             ((ControlBase2)this).Form.SetModified(true);

@@ -184,7 +184,7 @@ internal sealed partial class Signature
 		// else are skipped by the null-conditional call.
 		if (fieldData.aliy().akol(StringLookup.sfz(-1029351516)))
 		{
-			ValueList valueList = fieldData.aliy().lwx(StringLookup.sfz(-1029351516)) as ValueList;
+			ValueList valueList = PdfReader.ucc(fieldData.aliy().lwx(StringLookup.sfz(-1029351516))) as ValueList;
 			for (int num = 0; num < valueList.wre(); num++)
 			{
 				PropertyBag propertyBag = PdfReader.ucc(valueList[num]) as PropertyBag;

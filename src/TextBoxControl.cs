@@ -720,7 +720,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 						if (GetDictionary().ContainsKey(StringLookup.Get(-1029351516)))
 						{
 							bool isParentAutoSize = false;
-							ValueList kids = GetDictionary().Get(StringLookup.Get(-1029351516)) as ValueList;
+							ValueList kids = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029351516))) as ValueList;
 
 							if (GetDictionary().ContainsKey(StringLookup.Get(-1029333718)))
 							{
