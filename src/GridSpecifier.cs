@@ -186,6 +186,7 @@ internal sealed class GridSpecifier : TileBase {
 			if (emptyCells != 0) {
 				value = settings.plu().__n775ec131a3cf0dfc3f629baa(
 					key);
+				allowed = false;
 				for (
 						fallbackCheck = allowedValues.Length - 1; fallbackCheck >= 0; fallbackCheck--) {
 					if (value.ToUpper().Equals(
