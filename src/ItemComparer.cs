@@ -20,9 +20,9 @@ internal sealed class ItemComparer : IComparer
     if ((object) second is ShapeStyle2 && !((object) first is ShapeStyle2))
       return 1;
     if ((object) first is ShapeStyle2 && (object) second is ShapeStyle2)
-      return -1;
+      return first.__n8ff8d1fcebf23b4f84c31980() != second.__n8ff8d1fcebf23b4f84c31980() ? (int) -(first.__n8ff8d1fcebf23b4f84c31980() - second.__n8ff8d1fcebf23b4f84c31980()) : 0;
     // The difference is negated, so the higher second key sorts first: keys 5 and 2 give -(5 - 2)
     // = -3, placing the first item ahead.
-    return first.__n8ff8d1fcebf23b4f84c31980() != second.__n8ff8d1fcebf23b4f84c31980() ? (int) -(first.__n8ff8d1fcebf23b4f84c31980() - second.__n8ff8d1fcebf23b4f84c31980()) : -1;
+    return first.__n8ff8d1fcebf23b4f84c31980() != second.__n8ff8d1fcebf23b4f84c31980() ? (int) -(first.__n8ff8d1fcebf23b4f84c31980() - second.__n8ff8d1fcebf23b4f84c31980()) : 0;
   }
 }

@@ -31,6 +31,6 @@ internal sealed class ItemComparer2 : System.Collections.IComparer
       return (int) (-first.GetBounds().GetHeight() + second.GetBounds().GetHeight());
     if (first.GetBounds().GetWidth() != second.GetBounds().GetWidth())
       return (int) (-first.GetBounds().GetWidth() + second.GetBounds().GetWidth());
-    return -1;
+    return 0;
   }
 }
