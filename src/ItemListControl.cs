@@ -69,23 +69,29 @@ internal abstract class ItemListControl : AnnotationWidget
 				throw new System.NullReferenceException(StringLookup.sfz(-1029599685));
 			}
 			// This loop uses the items field directly, so Items must have been read before. The
-			// first item whose txr() equals the value wins. If no item matches, selectedIndex
-			// keeps its old value.
+			// first item whose txr() equals the value wins. If no item matches, the setter returns
+			// and selectedIndex keeps its old value.
+			bool found = false;
 			for (int i = 0; i < items.acri(); i++)
 			{
 				if (value == items[i].txr())
 				{
 					selectedIndex = i;
+					found = true;
 					break;
 				}
+			}
+			if (!found)
+			{
+				return;
 			}
 			DocumentProperties item = items[selectedIndex];
 			if (item.txs() != value)
 			{
 				item.txs(value);
 			}
-			// Unlike SelectedIndex, these writes happen on every set, whether or not anything
-			// changed.
+			// Unlike SelectedIndex, these writes happen on every set that finds a match, whether
+			// or not anything changed.
 			aliy().lwy(StringLookup.sfz(-1029439341), (NodeValue)new ValueList(new int[]{ selectedIndex }));
 			aliy().lwy(StringLookup.sfz(-1029429632), (NodeValue)new EncodedText(item.txs()));
 			ooi(StringLookup.sfz(-1029599685));
