@@ -43,7 +43,7 @@ internal sealed partial class KeyedSequence : KeyBase
          return false;
       }
       // The same reference short-circuits to true; otherwise data and handle are compared through
-      // AreEqual.
-      return this.AreEqual(this.GetData(), other.GetData()) && this.AreEqual(this.GetHandle(), other.GetHandle());
+      // AreEqual, and the numbers through object.Equals.
+      return this.AreEqual(this.GetData(), other.GetData()) && object.Equals(this.GetNumber(), other.GetNumber()) && this.AreEqual(this.GetHandle(), other.GetHandle());
    }
 }
