@@ -28,6 +28,7 @@ internal sealed class KeywordTable
 		StreamReader reader;
 		string line;
 		Dictionary<string, string> aliases = new Dictionary<string, string>();
+		HashSet<string> keys = new HashSet<string>();
 		reader = new StreamReader(ResourceStreams.GetStream(StringLookup.Get(-1029564467)));
 		try
 		{
@@ -41,6 +42,7 @@ internal sealed class KeywordTable
 					// IndexOutOfRangeException here, and the exception escapes the static
 					// constructor.
 					key = parts[0];
+					keys.Add(key);
 					if (parts[1] == StringLookup.Get(-1029356174))
 					{
 						primaryKeys.Add(key);
@@ -62,7 +64,7 @@ internal sealed class KeywordTable
 		{
 			((System.IDisposable)(reader)).Dispose();
 		}
-		sortedKeys = new List<string>(new HashSet<string>());
+		sortedKeys = new List<string>(keys);
 		sortedKeys.Sort();
 	}
 	#endregion ctors
