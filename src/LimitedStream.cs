@@ -72,7 +72,7 @@ internal sealed class LimitedStream : bxz
     
     int read = this.suu.Read(buffer, offset, toRead);
     
-    if (read < 1)
+    if (read < 1 && toRead > 0)
     {
       throw new System.IO.EndOfStreamException(StringLookup.sfz(-1029560873));
     }
