@@ -199,7 +199,7 @@ internal sealed partial class LineAnnotation3 : MarkupAnnotation {
             pointArray = new ValueList(linePoints);
             // The code below reads indexes 0 to 3, so the setter expects at least four
             // coordinates.
-            int[] adjusted = linePoints;
+            int[] adjusted = (int[])linePoints.Clone();
 
             ValueList box = null;
             box = GetPageBox(GetOwnerPage(), box);
