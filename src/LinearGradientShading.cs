@@ -123,8 +123,8 @@ internal sealed partial class LinearGradientShading : Renderer2
 			endPoint = Add(center, Multiply(direction, scale));
 			startPoint = Add(center, Multiply(direction, -scale));
 		}
-		// This constructor passes endPoint first, while the other two pass startPoint first.
-		SetCoordinates(endPoint, startPoint);
+		// This constructor passes startPoint first, like the other two.
+		SetCoordinates(startPoint, endPoint);
 	}
 
 	private LinearGradientShading(ColorValue startColor, ColorValue endColor)
