@@ -670,6 +670,11 @@ internal static partial class NameScopeRewriter {
                 // The original child is re-parented to the body so its parent link matches its new
                 // position.
                 child[StringLookup.sfz(-1029426299)] = bodyReference;
+                foreach (RenameEntry other in entries) {
+                    if (ReferenceEquals(other.Node, child)) {
+                        other.Parent = body;
+                    }
+                }
                 // Removing then inserting at i keeps the list length, so the loop index stays
                 // valid.
                 children.annx(i);
