@@ -112,7 +112,8 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
     /// </summary>
     public PdfDocument3(DocumentSource source) : this() {
         // Tagging is switched off at the end unless it was already on when a PDF/A-1, 2 or 3
-        // branch checked it; the PDF/X-1a and PDF/A-4 paths always end with it off.
+        // branch checked it or that branch is an A level; the PDF/X-1a and PDF/A-4 paths always
+        // end with it off.
         bool resetTagging = true;
         Conformance = source;
 
@@ -130,6 +131,7 @@ internal sealed partial class PdfDocument3 : AnimationInfo, IDisposable {
             }
             if (source == DocumentSource.Pdf_A1A || source == DocumentSource.Pdf_A2A || source == DocumentSource.Pdf_A3A) {
                 UseTaggedPdf(true);
+                resetTagging = false;
             }
 
             ApplyArchiveSettings();
