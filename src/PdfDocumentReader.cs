@@ -454,7 +454,7 @@ internal sealed partial class PdfDocumentReader
 					{
 						pdfLexer.alxt(offset);
 						section = pdfLexer.qca(objectCache, this) as PropertyBag;
-						continue;
+						goto CheckPrev;
 					}
 					if (token == StringLookup.sfz(-1029434808))
 					{
@@ -463,7 +463,7 @@ internal sealed partial class PdfDocumentReader
 						{
 							pdfLexer.alxt(offset);
 							section = pdfLexer.qca(objectCache, this) as PropertyBag;
-							continue;
+							goto CheckPrev;
 						}
 					}
 				}
@@ -478,6 +478,7 @@ internal sealed partial class PdfDocumentReader
 			{
 				(trailer.lwx("XRefStm") as NumericValue).rsh((section.lwx("XRefStm") as NumericValue).amib());
 			}
+			CheckPrev:
 			if (allowRecovery && section != null && section.akol("Prev"))
 			{
 				// A Prev that points back to the section just read is a one-step loop: recovery
