@@ -87,6 +87,10 @@ sealed class ProjectionCompiler : IdentifiedValue
 			CurveFieldValue second = new CurveFieldValue(degree, term1, term2, term3, (OctetStringValue)values[1]);
 			pair = new PairRange(degree, term1, term2, term3, first.GetElement().ToBigNumber(), second.GetElement().ToBigNumber());
 		}
+		else
+		{
+			throw new System.ArgumentException("Unsupported identifier.");
+		}
 
 		// A third value, when present, is a bit string whose bytes become the seed; with two
 		// values the seed stays null.
