@@ -94,8 +94,8 @@ internal sealed partial class SecureRandom : Random
     }
     public override double NextDouble()
     {
-        // Treats the 64 random bits as unsigned and divides by 2^64.
-        double sample = Convert.ToDouble((ulong)this.NextLong());
+        // Keeps the top 53 of the 64 random bits, treated as unsigned, and divides by 2^64.
+        double sample = Convert.ToDouble((ulong)this.NextLong() >> 11 << 11);
         return sample / scale;
     }
 
