@@ -134,6 +134,8 @@ namespace SelectPdf.Universal
         {
             foreach (PdfSectionElement elem in this.elements)
             {
+                if (elem == null)
+                    continue;
                 PdfTextSection ts = elem as PdfTextSection;
                 if (ts != null)
                 {
