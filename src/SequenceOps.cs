@@ -349,6 +349,10 @@ internal static class SequenceOps
 		System.Collections.Generic.IEnumerator<TSource> enumerator = source.GetEnumerator();
 		using (enumerator)
 		{
+			if (!enumerator.MoveNext())
+			{
+				throw new System.Exception(StringLookup.sfz(-1029482845));
+			}
 			TSource result;
 			while (true)
 			{
@@ -399,7 +403,7 @@ internal static class SequenceOps
 				index--;
 			}
 		}
-		return list[index];
+		throw new System.ArgumentOutOfRangeException(nameof(index));
 	}
 
 	public static TSource LastOrDefault<TSource>(System.Collections.Generic.IEnumerable<TSource> source)
@@ -463,7 +467,12 @@ internal static class SequenceOps
 			{
 				return default(TSource);
 			}
-			return enumerator.Current;
+			TSource current = enumerator.Current;
+			if (enumerator.MoveNext())
+			{
+				throw new System.Exception(StringLookup.sfz(-1029482845));
+			}
+			return current;
 		}
 		// Lists decide by Count: 0 gives default, 1 gives the only element, and two or more throw.
 		return list.Count switch
