@@ -250,7 +250,7 @@ internal sealed partial class Signature
 		{
 			formContext.apcr().trt(signatureField);
 		}
-		formContext.__n396fb4fd02068204cf289133(DocumentChangeState.None);
+		page.__n1699a0bb2e324d844efd111c().__n396fb4fd02068204cf289133(DocumentChangeState.None);
 		page.ajrx().lwx(new ItemActivatedHandler(xdi));
 		signatureField.aliy().lwx(new ItemActivatedHandler(xdj));
 		Appearance = new dih(page, this, certificateInfo);
@@ -297,13 +297,13 @@ internal sealed partial class Signature
 	/// </summary>
 	private static async Task<byte[]> DownloadAsync(string url, byte[] payload)
 	{
-		HttpClient client = new HttpClient();
+		using HttpClient client = new HttpClient();
 		client.BaseAddress = new Uri(url);
 		Stream requestStream = await client.GetStreamAsync(url);
 		requestStream.Write(payload, 0, payload.Length);
 		requestStream.Dispose();
-		HttpResponseMessage response = await client.GetAsync(url);
-		Stream responseStream = await response.Content.ReadAsStreamAsync();
+		using HttpResponseMessage response = await client.GetAsync(url);
+		using Stream responseStream = await response.Content.ReadAsStreamAsync();
 		MemoryStream memoryStream = new MemoryStream();
 		byte[] buffer = new byte[1024];
 		int read;
