@@ -374,14 +374,14 @@ internal partial class SortedArrayDictionary<TKey, TValue> :
 	
 	/// <summary>
 	/// True only when the key exists and the stored value equals item.Value, checked with
-	/// item.Value.Equals.
+	/// the default equality comparer of TValue.
 	/// </summary>
 	public virtual bool Contains(KeyValuePair<TKey, TValue> item)
 	{
 		bool result = false;
 		if (this.ContainsKey(item.Key))
 		{
-			result = item.Value.Equals(this[item.Key]);
+			result = EqualityComparer<TValue>.Default.Equals(item.Value, this[item.Key]);
 		}
 		return result;
 	}
@@ -505,7 +505,7 @@ internal partial class SortedArrayDictionary<TKey, TValue> :
 		enumerator.Reset();
 		while (enumerator.MoveNext())
 		{
-			if (enumerator.Current.Value.Equals(value))
+			if (EqualityComparer<TValue>.Default.Equals(enumerator.Current.Value, value))
 			{
 				TKey key = enumerator.Current.Key;
 				int result = Array.IndexOf(this.table, key, 0, this.this_capacity);
@@ -562,7 +562,7 @@ internal partial class SortedArrayDictionary<TKey, TValue> :
 		bool result = false;
 		if (this.Contains(item))
 		{
-			if (item.Value.Equals(this[item.Key]))
+			if (EqualityComparer<TValue>.Default.Equals(item.Value, this[item.Key]))
 			{
 				this.Remove(item.Key);
 				result = true;
@@ -1011,8 +1011,8 @@ internal partial class SortedArrayDictionary<TKey, TValue> :
 
 	
 	/// <summary>
-	/// List view of the values in key order. The indexer and enumerator read the owner live, but
-	/// IndexOf and CopyTo use the values snapshot taken by UpdateValues.
+	/// List view of the values in key order. The indexer and enumerator read the owner live;
+	/// IndexOf and CopyTo take a new values snapshot with UpdateValues first.
 	/// </summary>
 	private sealed class SortedValueList : IList<TValue>, ICollection<TValue>, IEnumerable<TValue>, IEnumerable
 	{
@@ -1109,6 +1109,7 @@ internal partial class SortedArrayDictionary<TKey, TValue> :
 			{
 				throw new ArgumentException();
 			}
+			this.UpdateValues();
 			Array.Copy(this.values, 0, array, index, this.sorted_list.Count);
 		}
 
@@ -1159,6 +1160,7 @@ internal partial class SortedArrayDictionary<TKey, TValue> :
 		
 		public int IndexOf(TValue item)
 		{
+			this.UpdateValues();
 			int result = Array.IndexOf<TValue>(this.values, item, 0, this.sorted_list.Count);
 			return result;
 		}
@@ -1217,6 +1219,14 @@ internal partial class SortedArrayDictionary<TKey, TValue> :
 				{
 					Monitor.Exit(obj);
 				}
+			}
+		}
+
+		public override void SetCapacity(int value)
+		{
+			lock (this._root)
+			{
+				this.host.SetCapacity(value);
 			}
 		}
 
@@ -1665,6 +1675,18 @@ internal partial class SortedArrayDictionary<TKey, TValue> :
             }
 
             return result;
+		}
+
+		public override bool Remove(KeyValuePair<TKey, TValue> item)
+		{
+			bool result = false;
+
+			lock (this._root)
+			{
+				result = this.host.Remove(item);
+			}
+
+			return result;
 		}
 
 		public override void SetValueAt(int index, TValue value)

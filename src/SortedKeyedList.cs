@@ -326,8 +326,8 @@ internal partial class SortedKeyedList : System.Collections.IDictionary, System.
 	{
 		private SortedKeyedList list;
 		/// <summary>
-		/// Filled by UpdateValues when the view is built; CopyTo and IndexOf read this array, while
-		/// the indexer and Contains go to the owner.
+		/// Filled by UpdateValues when the view is built and again by CopyTo and IndexOf, which read
+		/// this array, while the indexer and Contains go to the owner.
 		/// </summary>
 		private System.Array vals;
 
@@ -419,6 +419,7 @@ internal partial class SortedKeyedList : System.Collections.IDictionary, System.
 
 			// Не используем Try/Catch, впишемся в стандартные Throw's (Stack Trace etc)
 			// ArgumentOutOfRange, ArgumentNull, ArgumentException, ArrayTypeMismatch, InvalidCast
+			UpdateValues();
 			System.Array.Copy(vals, 0, array, index, list.Count);
 		}
 
@@ -451,6 +452,7 @@ internal partial class SortedKeyedList : System.Collections.IDictionary, System.
 		{
 			// Linear search using Equals over the first Count entries, returning -1 when none
 			// matches.
+			UpdateValues();
 			return System.Array.IndexOf(vals, value, 0, list.Count);
 		}
 
