@@ -534,6 +534,28 @@ internal partial class SortedKeyedList : System.Collections.IDictionary, System.
 			}
 		}
 
+		public override System.Collections.ICollection Keys
+		{
+			get
+			{
+				lock (root)
+				{
+					return inner.Keys;
+				}
+			}
+		}
+
+		public override System.Collections.ICollection Values
+		{
+			get
+			{
+				lock (root)
+				{
+					return inner.Values;
+				}
+			}
+		}
+
 		public override object this[object key]
 		{
 			get
