@@ -188,7 +188,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 				NormalizedString daName = null;
 				if (daString == null)
 				{
-					daName = widget.Get(StringLookup.Get(-1029333718)) as NormalizedString;
+					daName = GetDictionary().Get(StringLookup.Get(-1029333718)) as NormalizedString;
 				}
 
 				if (daString != null)
@@ -262,7 +262,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 			// Left is returned when neither the widget nor its ancestors carry the entry.
 			TextAlignment textAlignment = TextAlignment.Left;
 
-			if (widget.ContainsKey(StringLookup.Get(-1029426333)))
+			if (widget != null && widget.ContainsKey(StringLookup.Get(-1029426333)))
 			{
 				NumericValue rvNum = widget.Get(StringLookup.Get(-1029426333)) as NumericValue;
 				// Enum.ToObject casts the stored integer directly. A number with no matching
@@ -311,7 +311,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 			// to the enum through GetHighlightMode.
 			HighlightMode mode = HighlightMode.NoHighlighting;
 
-			if (widget.ContainsKey(StringLookup.Get(-1029438748)))
+			if (widget != null && widget.ContainsKey(StringLookup.Get(-1029438748)))
 			{
 				NormalizedString pdfName = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029438748))) as NormalizedString;
 				mode = GetHighlightMode(pdfName);
