@@ -90,7 +90,7 @@ internal sealed class Utf8ByteEncoder : Encoding
 
 	public override int GetMaxByteCount(int charCount)
 	{
-		return charCount;
+		return charCount * 3;
 	}
 
 	public override int GetMaxCharCount(int byteCount)
