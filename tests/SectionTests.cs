@@ -49,6 +49,9 @@ public class SectionTests
 		converter.Header.Add(new PdfTextSection(150, 10, 200, 20, "Отчёт", PdfFont.CreateFromFile("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", 10), null));
 		converter.Header.Add(new PdfTextSection(300, 10, 100, 20, "中文", PdfFont.CreateCJKFont(PdfStandardCJKFont.SinoTypeSongLight, 10), null));
 		converter.Footer.Add(new PdfTextSection(0, 5, 500, 20, "Page {page_number} of {total_pages}", PdfFont.CreateStandardFont(PdfStandardFont.Helvetica, 10), new PdfColor(0f, 1f, 1f, 0f)));
+		// Add takes a null section; drawing skips it.
+		converter.Header.Add(null);
+		converter.Footer.Add(null);
 		byte[] pdf = converter.ConvertHtmlString(ThreePages).Save();
 
 		// Text outside WinAnsi in the TrueType font is shown by glyph ids, mapped back by ToUnicode.
