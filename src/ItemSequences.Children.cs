@@ -1,6 +1,5 @@
 /*
- * Flattens node values into sequences: one helper yields a looked-up entry's list items or its
- * single value, the other yields every value in a keyed collection.
+ * Flattens node values into sequences: yields a looked-up entry's list items or its single value.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -20,15 +19,6 @@ internal static partial class ItemSequences {
                 yield return list[index];
         } else if (value != null) {
             yield return value;
-        }
-    }
-}
-
-internal static partial class LookupSequences {
-    private static IEnumerable<NodeValue> EnumerateChildren(PropertyBag lookup) {
-        if (lookup != null) {
-            // Keys are copied into a new list before any value is read.
-            foreach (var key in new List<NormalizedString>(lookup.akor())) yield return lookup[key];
         }
     }
 }
