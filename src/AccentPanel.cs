@@ -1,6 +1,6 @@
 /*
  * A proxy panel over an equation context: the constructor forwards the context to the base, sets
- * Flags to ColorScheme3.Accent and creates a Border bound to this panel.
+ * Flags to EquationNodeKind.Accent and creates a Border bound to this panel.
  */
 using System;
 using System.Collections.Generic;
@@ -14,7 +14,7 @@ internal sealed class AccentPanel : ProxyBase, IHost, IEquationSink, IEquationCo
   internal AccentPanel(IEquationContext context)
     : base(context)
   {
-    this.Flags = ColorScheme3.Accent;
+    this.Flags = EquationNodeKind.Accent;
     this.border = new Border(this);
   }
 

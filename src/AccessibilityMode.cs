@@ -1,5 +1,5 @@
 /*
- * AccessibilityMode: the mode that LayoutContext3 keeps in its sizeSpec field. No value of it is
+ * AccessibilityMode: the mode that ItemPlacementContext keeps in its sizeSpec field. No value of it is
  * named in this code (the field only ever holds the default), so it lists none yet.
  */
 internal enum AccessibilityMode

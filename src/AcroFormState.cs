@@ -1,5 +1,5 @@
 /*
- * Holds form-level state for a PdfDocument2: name strings, visibility and read-only/required
+ * Holds form-level state for a LoadedPdfDocument: name strings, visibility and read-only/required
  * flags, value maps, widget dictionaries and fields by name.
  */
 using System.Collections.Generic;
@@ -7,7 +7,7 @@ using System.IO;
 
 internal sealed class AcroFormState
 {
-	private PdfDocument2 document;
+	private LoadedPdfDocument document;
 
 	private string partialName = string.Empty;
 
@@ -37,7 +37,7 @@ internal sealed class AcroFormState
 	/// Only the document is kept; the stream argument is not stored, every collection starts empty,
 	/// and isVisible starts true.
 	/// </summary>
-	internal AcroFormState(Stream c, PdfDocument2 x)
+	internal AcroFormState(Stream c, LoadedPdfDocument x)
 	{
 		document = x;
 	}

@@ -250,10 +250,10 @@ internal abstract partial class ActionBase
     /// <summary>
     /// Reads an anchor table: every format starts with its x and y coordinates.
     /// </summary>
-    protected crt ReadAnchor(int offset)
+    protected AnchorPoint ReadAnchor(int offset)
     {
         Reader.keq(offset + 2);
-        crt anchor = new crt();
+        AnchorPoint anchor = new AnchorPoint();
         anchor.X = (short)Reader.akbz();
         anchor.Y = (short)Reader.akbz();
         return anchor;
@@ -278,7 +278,7 @@ internal abstract partial class ActionBase
         int[] records = block.aiva(reader.akbz() * 2);
         for (int i = 0; i < marks.Length && 2 * i < records.Length; i++)
         {
-            edp mark = new edp();
+            MarkRecord mark = new MarkRecord();
             mark.Class = records[2 * i];
             mark.Anchor = ReadAnchor(offset + header[3] + records[2 * i + 1]);
             catalog.Sprites[marks[i]] = mark;
@@ -296,7 +296,7 @@ internal abstract partial class ActionBase
             }
             return catalog;
         }
-        IList<crt[]> rows = ReadAnchors(array, block.aiva(count * classCount), classCount);
+        IList<AnchorPoint[]> rows = ReadAnchors(array, block.aiva(count * classCount), classCount);
         for (int i = 0; i < targets.Length && i < rows.Count; i++)
         {
             catalog.Frames[targets[i]] = rows[i];
@@ -308,12 +308,12 @@ internal abstract partial class ActionBase
     /// Reads rows of classCount anchor offsets from start into rows of anchors (null where the
     /// offset is 0).
     /// </summary>
-    private IList<crt[]> ReadAnchors(int start, int[] offsets, int classCount)
+    private IList<AnchorPoint[]> ReadAnchors(int start, int[] offsets, int classCount)
     {
-        List<crt[]> rows = new List<crt[]>();
+        List<AnchorPoint[]> rows = new List<AnchorPoint[]>();
         for (int i = 0; classCount > 0 && i + classCount <= offsets.Length; i += classCount)
         {
-            crt[] row = new crt[classCount];
+            AnchorPoint[] row = new AnchorPoint[classCount];
             for (int c = 0; c < classCount; c++)
             {
                 row[c] = offsets[i + c] == 0 ? null : ReadAnchor(start + offsets[i + c]);
@@ -325,9 +325,9 @@ internal abstract partial class ActionBase
 
     private int attachTo;
 
-    private crt markAnchor;
+    private AnchorPoint markAnchor;
 
-    private crt targetAnchor;
+    private AnchorPoint targetAnchor;
 
     /// <summary>
     /// Keeps the run and tells whether the glyph at its offset is a mark of a subtable's catalog
@@ -350,9 +350,9 @@ internal abstract partial class ActionBase
         }
         foreach (Catalog catalog in catalogs)
         {
-            edp mark;
-            crt[] anchors;
-            IList<crt[]> components;
+            MarkRecord mark;
+            AnchorPoint[] anchors;
+            IList<AnchorPoint[]> components;
             if (target < 0 || !catalog.Sprites.TryGetValue(Glyph(at), out mark))
             {
                 continue;

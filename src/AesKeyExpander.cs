@@ -6,7 +6,7 @@ using System;
 
 internal sealed partial class AesKeyExpander
 {
-    public enum KeySize2
+    public enum AesKeyLength
     {
         Bits128,
         Bits192,
@@ -31,9 +31,9 @@ internal sealed partial class AesKeyExpander
     
     private byte[,] state;
     
-    private AesKeyExpander.KeySize2 keySize;
+    private AesKeyExpander.AesKeyLength keySize;
     
-    public AesKeyExpander(AesKeyExpander.KeySize2 size, byte[] keyBytes)
+    public AesKeyExpander(AesKeyExpander.AesKeyLength size, byte[] keyBytes)
     {
         keySize = size;
         rqx(size);
@@ -49,10 +49,10 @@ internal sealed partial class AesKeyExpander
     /// Sets the sizes of the chosen key: 4 words per block, 4, 6 or 8 key words and 10, 12 or 14
     /// rounds.
     /// </summary>
-    private void rqx(AesKeyExpander.KeySize2 size)
+    private void rqx(AesKeyExpander.AesKeyLength size)
     {
         blockWords = 4;
-        keyWords = size == KeySize2.Bits128 ? 4 : size == KeySize2.Bits192 ? 6 : 8;
+        keyWords = size == AesKeyLength.Bits128 ? 4 : size == AesKeyLength.Bits192 ? 6 : 8;
         roundCount = keyWords + 6;
     }
 

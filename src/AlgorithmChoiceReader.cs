@@ -23,7 +23,7 @@ internal sealed class AlgorithmChoiceReader : IdentifiedValue
 	/// The choice as an implicitly tagged value: the tag read, around the parameters (NULL when
 	/// none were set).
 	/// </summary>
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return new ContextValue(false, choiceTag, parameters ?? DefaultState.zzr);
 	}

@@ -8,7 +8,7 @@ internal sealed partial class AnimationController : ColorSpaceBase, ColumnSpecBa
     
     private double[] range;
     
-    private ContentStream2 stream = new ContentStream2();
+    private PdfStreamObject stream = new PdfStreamObject();
     
     /// <summary>
     /// Sets up the stream, fixes componentCount at 3 and attaches rku as its handler, and only then

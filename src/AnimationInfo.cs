@@ -1,9 +1,9 @@
 /*
- * The abstract base of the internal documents (PdfDocument2, a loaded PDF, and PdfDocument3, a
+ * The abstract base of the internal documents (LoadedPdfDocument, a loaded PDF, and GeneratedPdfDocument, a
  * generated one). Despite its name it holds no animation data: readers, ciphers and pages keep a
  * reference to the document they belong to under this type. FrameInfo is the per-document state a
  * cipher keeps a reference to. The base holds the font names and character maps that the pages of
- * one document share (ContentStream3 takes them over).
+ * one document share (FormXObject takes them over).
  */
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -57,7 +57,7 @@ internal abstract class AnimationInfo
 	/// <summary>
 	/// The document's table of indirect objects.
 	/// </summary>
-	internal abstract ResourceTable2 ajru();
+	internal abstract IndirectObjectTable ajru();
 
 	/// <summary>
 	/// The document's form (its AcroForm and fields).

@@ -12,8 +12,8 @@ internal sealed partial class AnnotationBuilder : PropertyBag
 	ContextHolder contextHolder = null;
 	XmlDocumentReader xmlReader = null;
 	Session session = null;
-	FormContext2 formContext = null;
-	PdfDocument2 ownerDocument = null;
+	LoadedForm formContext = null;
+	LoadedPdfDocument ownerDocument = null;
 	PropertyBag properties = new PropertyBag();
 	FolderView folderView = null;
 	bool noContext = false;
@@ -29,7 +29,7 @@ internal sealed partial class AnnotationBuilder : PropertyBag
 		self[StringLookup.sfz(-1029353013)] = new NormalizedString(StringLookup.sfz(-1029571516));
 	}
 
-	internal AnnotationBuilder(PdfDocument2 document, PropertyBag source) : base(source)
+	internal AnnotationBuilder(LoadedPdfDocument document, PropertyBag source) : base(source)
 	{
 		AnnotationBuilder self = this;
 		ownerDocument = document;

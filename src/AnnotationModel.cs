@@ -18,7 +18,7 @@ internal sealed partial class AnnotationModel : MarkupAnnotation
 
 	private AppearanceState extendedAppearance;
 
-	private BorderStyle2 borderStyle;
+	private DefaultAppearance borderStyle;
 
 	private StyleBundle actions;
 

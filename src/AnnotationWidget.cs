@@ -9,7 +9,7 @@ using System;
 using System.Drawing;
 using System.Security.Cryptography.X509Certificates;
 
-internal abstract partial class AnnotationWidget : ControlBase2
+internal abstract partial class AnnotationWidget : PdfFormFieldBase
 {
     public AnnotationWidget(DocumentRenderer c, string x) : base(c, x)
     {
@@ -214,7 +214,7 @@ internal abstract partial class AnnotationWidget : ControlBase2
             return this.actions;
         }
     }
-    public BorderStyle3 BorderStyle
+    public BorderLineStyle BorderStyle
     {
         get
         {
@@ -253,7 +253,7 @@ internal abstract partial class AnnotationWidget : ControlBase2
     internal int rotationDegrees;
     private WidgetStyle style;
     private ActionList actions;
-    private ContentStream3 contentStream;
+    private FormXObject contentStream;
     private LayoutNode layoutNode;
     private ColorFill fill;
     private LayoutNode secondLayoutNode;

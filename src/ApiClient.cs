@@ -45,9 +45,9 @@ internal sealed partial class ApiClient
     private bool taggedPdf;
 
     /// <summary>
-    /// Compared only against aun.Print, which picks one of two media strings for the request.
+    /// Compared only against EngineCssMediaType.Print, which picks one of two media strings for the request.
     /// </summary>
-    private aun mediaType;
+    private EngineCssMediaType mediaType;
 
     /// <summary>
     /// The setter replaces any non-positive dimension with 1 x 1. akbq() is used as the side scaled
@@ -299,7 +299,7 @@ internal sealed partial class ApiClient
     /// Replaced with a fresh instance at the start of every ReadStatistics. It is returned as null
     /// to callers when CollectStatistics is false.
     /// </summary>
-    private ben statistics = new ben();
+    private ConversionStatistics statistics = new ConversionStatistics();
 
     private bool compressImages = true;
 
@@ -415,12 +415,12 @@ internal sealed partial class ApiClient
         this.taggedPdf = value;
     }
 
-    public aun MediaType()
+    public EngineCssMediaType MediaType()
     {
         return this.mediaType;
     }
 
-    public void MediaType(aun value)
+    public void MediaType(EngineCssMediaType value)
     {
         this.mediaType = value;
     }
@@ -977,12 +977,12 @@ internal sealed partial class ApiClient
     /// <summary>
     /// Private so that only ReadStatistics and the result paths replace the instance callers see.
     /// </summary>
-    private ben Statistics()
+    private ConversionStatistics Statistics()
     {
         return this.statistics;
     }
 
-    private void Statistics(ben value)
+    private void Statistics(ConversionStatistics value)
     {
         this.statistics = value;
     }
@@ -1500,13 +1500,13 @@ internal sealed partial class ApiClient
     /// Convert and capture entry points share one core path; they differ only in the call-site
     /// value set first, which goes into the request and decides post-processing.
     /// </summary>
-    public byte[] ConvertUrl(string bodyString, out ben stats, out string err)
+    public byte[] ConvertUrl(string bodyString, out ConversionStatistics stats, out string err)
     {
         this.lastCallSite = StringLookup.sfz(-1029334716);
         return this.ConvertCore(bodyString, null, null, false, out stats, out err);
     }
 
-    public byte[] ConvertHtml(string bodyBase64, string htmlPageUrl, out ben stats, out string err)
+    public byte[] ConvertHtml(string bodyBase64, string htmlPageUrl, out ConversionStatistics stats, out string err)
     {
         this.lastCallSite = StringLookup.sfz(-1029334716);
         // The base URL is checked here before any shared state is touched, so a rejected file URI
@@ -1515,13 +1515,13 @@ internal sealed partial class ApiClient
         return this.ConvertCore(null, bodyBase64, htmlPageUrl, true, out stats, out err);
     }
 
-    public byte[] CaptureUrl(string bodyString, out ben stats, out string err)
+    public byte[] CaptureUrl(string bodyString, out ConversionStatistics stats, out string err)
     {
         this.lastCallSite = StringLookup.sfz(-1029340224);
         return this.ConvertCore(bodyString, null, null, false, out stats, out err);
     }
 
-    public byte[] CaptureHtml(string bodyBase64, string htmlPageUrl, out ben stats, out string err)
+    public byte[] CaptureHtml(string bodyBase64, string htmlPageUrl, out ConversionStatistics stats, out string err)
     {
         this.lastCallSite = StringLookup.sfz(-1029340224);
         this.EnsureFileUriAllowed(htmlPageUrl);
@@ -1766,7 +1766,7 @@ internal sealed partial class ApiClient
 
     /// <summary>
     /// Traces the message and any stack text, then appends the loopback hint for portable targets.
-    /// A true flag builds bc from the message alone; otherwise a plain Exception carries the stack
+    /// A true flag builds RecognizedEngineErrorException from the message alone; otherwise a plain Exception carries the stack
     /// text after a separator. Both wrap innerError.
     /// </summary>
     private System.Exception CreateException(bool err, string message, string stack)
@@ -1782,11 +1782,11 @@ internal sealed partial class ApiClient
             message = message + StringLookup.sfz(-1029434832) + FormatHostHint(this.loopbackHost);
         }
 
-        var exception = err ? new bc(message, this.innerError) : new System.Exception(!string.IsNullOrEmpty(stack) ? message + StringLookup.sfz(-1029434832) + stack : message, this.innerError);
+        var exception = err ? new RecognizedEngineErrorException(message, this.innerError) : new System.Exception(!string.IsNullOrEmpty(stack) ? message + StringLookup.sfz(-1029434832) + stack : message, this.innerError);
         return exception;
     }
 
-    private byte[] ConvertCore(string url, string resolvedHtml, string htmlPageUrl, bool base64, out ben stats, out string err)
+    private byte[] ConvertCore(string url, string resolvedHtml, string htmlPageUrl, bool base64, out ConversionStatistics stats, out string err)
     {
         byte[] fileContents = null;
         bool workerErrRecognized = false;
@@ -2056,7 +2056,7 @@ internal sealed partial class ApiClient
     /// </summary>
     private byte[] ProcessPayload(byte[] imageBytes)
     {
-        System.Collections.Generic.List<int> blocks = kc.aitj(kc.gon(this.PageBreaks(), this.ComputeChunkCount()), this.ComputeChunkCount());
+        System.Collections.Generic.List<int> blocks = PageRangeParser.aitj(PageRangeParser.gon(this.PageBreaks(), this.ComputeChunkCount()), this.ComputeChunkCount());
 
         // Despite the variable name, this is the viewport height converted to points; 3000 px
         // becomes 2250.
@@ -2075,9 +2075,9 @@ internal sealed partial class ApiClient
                 }
                 else
                 {
-                    using (PdfDocument2 document = new PdfDocument2(imageBytes))
+                    using (LoadedPdfDocument document = new LoadedPdfDocument(imageBytes))
                     {
-                        if (dsy.acvt(document, imageWidth, (double)this.MarginTop(), (double)this.MarginBottom(), blocks))
+                        if (PageSelectionCheck.acvt(document, imageWidth, (double)this.MarginTop(), (double)this.MarginBottom(), blocks))
                         {
                             return imageBytes;
                         }
@@ -2244,7 +2244,7 @@ internal sealed partial class ApiClient
         request[StringLookup.sfz(-1029338095)] = this.ScriptTimeout();
         request[StringLookup.sfz(-1029338110)] = this.viewportWidth;
         request[StringLookup.sfz(-1029338058)] = this.viewportHeight;
-        request[StringLookup.sfz(-1029338067)] = this.mediaType == aun.Print ? StringLookup.sfz(-1029338040) : StringLookup.sfz(-1029338019);
+        request[StringLookup.sfz(-1029338067)] = this.mediaType == EngineCssMediaType.Print ? StringLookup.sfz(-1029338040) : StringLookup.sfz(-1029338019);
 
         // Page width in pixels divided by viewport width; 612 and 1024 give 0.796875. The page
         // height sent is 792 / 0.796875, about 993.88, and the viewport width is sent in points,
@@ -2480,9 +2480,9 @@ internal sealed partial class ApiClient
 
         if (this.IsRemoteMode())
         {
-            // In remote mode the value from kc.gon, computed from PageBreaks and the chunk count,
+            // In remote mode the value from PageRangeParser.gon, computed from PageBreaks and the chunk count,
             // replaces the raw text.
-            request[StringLookup.sfz(-1029327311)] = kc.gon(this.PageBreaks(), this.ComputeChunkCount());
+            request[StringLookup.sfz(-1029327311)] = PageRangeParser.gon(this.PageBreaks(), this.ComputeChunkCount());
         }
         else if (!string.IsNullOrEmpty(this.PageBreaks()))
         {
@@ -2521,7 +2521,7 @@ internal sealed partial class ApiClient
     private void ReadStatistics(string statsFile, int calledFrom)
     {
         this.ConversionLog(string.Empty);
-        this.Statistics(new ben());
+        this.Statistics(new ConversionStatistics());
         this.ContentProtected(false);
         this.ProtectedHeight(0d);
         this.LayoutData(null);
@@ -2651,7 +2651,7 @@ internal sealed partial class ApiClient
 
     /// <summary>
     /// Lowercases the message and returns true when any of seven lookup substrings appears; null or
-    /// empty text returns false. The result chooses between bc and a plain Exception in
+    /// empty text returns false. The result chooses between RecognizedEngineErrorException and a plain Exception in
     /// CreateException.
     /// </summary>
     private static bool IsRetryableError(string message)

@@ -7,7 +7,7 @@ internal abstract class AppearanceOwner : AnnotationWidget
 	/// The field's widget annotation, made on first use; a new field shares its dictionary with
 	/// its one widget.
 	/// </summary>
-	private Annotation2 widget;
+	private StampAnnotation widget;
 
 	public AppearanceOwner(DocumentRenderer renderer, string name)
 		: base(renderer, name)
@@ -23,11 +23,11 @@ internal abstract class AppearanceOwner : AnnotationWidget
 	/// <summary>
 	/// The widget annotation of the field, made on first use over the field's dictionary.
 	/// </summary>
-	internal Annotation2 GetWidget()
+	internal StampAnnotation GetWidget()
 	{
 		if (widget == null)
 		{
-			widget = new Annotation2(Rect.Empty, true);
+			widget = new StampAnnotation(Rect.Empty, true);
 			widget.aoak(aliy());
 		}
 		return widget;

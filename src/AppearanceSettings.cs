@@ -1,18 +1,18 @@
 /// <summary>
-/// Holds normal, rollover, down and disabled ContentStream3 appearances for one Annotation; the
+/// Holds normal, rollover, down and disabled FormXObject appearances for one Annotation; the
 /// constructor hands itself to that owner through ymq.
 /// </summary>
 internal sealed class AppearanceSettings : ColumnSpecBase
 {
-	private ContentStream3 normal;
+	private FormXObject normal;
 
-	private ContentStream3 rollover;
+	private FormXObject rollover;
 
-	private ContentStream3 down;
+	private FormXObject down;
 
 	private Annotation annotation;
 
-	private ContentStream3 disabled;
+	private FormXObject disabled;
 
 	private PropertyBag entries = new PropertyBag();
 
@@ -27,11 +27,11 @@ internal sealed class AppearanceSettings : ColumnSpecBase
 	/// <summary>
 	/// The normal appearance, made on first use at the size of the annotation.
 	/// </summary>
-	internal ContentStream3 GetNormal()
+	internal FormXObject GetNormal()
 	{
 		if (normal == null)
 		{
-			normal = new ContentStream3(annotation.Bounds.vzf(), annotation.Bounds.vzg());
+			normal = new FormXObject(annotation.Bounds.vzf(), annotation.Bounds.vzg());
 		}
 		return normal;
 	}
@@ -39,7 +39,7 @@ internal sealed class AppearanceSettings : ColumnSpecBase
 	/// <summary>
 	/// The normal appearance, as GetNormal gives it.
 	/// </summary>
-	internal ContentStream3 pcg()
+	internal FormXObject pcg()
 	{
 		return GetNormal();
 	}
@@ -47,7 +47,7 @@ internal sealed class AppearanceSettings : ColumnSpecBase
 	/// <summary>
 	/// The rollover appearance (null while the annotation has none).
 	/// </summary>
-	internal ContentStream3 pck()
+	internal FormXObject pck()
 	{
 		return rollover;
 	}

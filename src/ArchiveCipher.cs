@@ -42,7 +42,7 @@ internal sealed partial class ArchiveCipher
    /// Four counters, all starting at zero and owned by this instance.
    /// </summary>
    private long[] counters = new long[4];
-   private ConnectionSettings2 connectionSettings;
+   private DigestBase connectionSettings;
    private byte[] encryptionKey;
    private byte[] objectKey;
    private byte[] keySalt;

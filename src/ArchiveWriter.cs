@@ -11,11 +11,11 @@ internal sealed partial class ArchiveWriter : IDisposable
 {
 	public delegate Stream StreamFilter(Stream input);
 
-	public delegate void ProgressCallback(object sender, um args);
+	public delegate void ProgressCallback(object sender, ArchiveProgressEventArgs args);
 
 	private bool isClosed;
 
-	private List<csv> entries = new List<csv>();
+	private List<ArchiveEntry> entries = new List<ArchiveEntry>();
 
 	private bool isModified;
 
@@ -23,11 +23,11 @@ internal sealed partial class ArchiveWriter : IDisposable
 	/// Because the map uses OrdinalIgnoreCase, names that differ only in letter case map to the
 	/// same key.
 	/// </summary>
-	private Dictionary<string, csv> entriesByName = new Dictionary<string, csv>(StringComparer.OrdinalIgnoreCase);
+	private Dictionary<string, ArchiveEntry> entriesByName = new Dictionary<string, ArchiveEntry>(StringComparer.OrdinalIgnoreCase);
 
 	private bool compress = true;
 
-	private CompressionLevel2 level = CompressionLevel2.Best;
+	private DeflateCompressionLevel level = DeflateCompressionLevel.Best;
 
 	private bfi output;
 

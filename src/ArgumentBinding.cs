@@ -1,5 +1,5 @@
 internal sealed class ArgumentBinding : IdentifiedValue {
-    private ValueWrapper2 value;
+    private Asn1AnyValue value;
     private ByteStringValue bytes;
 
     /// <summary>
@@ -9,7 +9,7 @@ internal sealed class ArgumentBinding : IdentifiedValue {
     /// </summary>
     private ArgumentBinding(NodeList items) {
         NodeFactory factory = new NodeFactory();
-        value = new ValueWrapper2(factory.Create((object)items[0]));
+        value = new Asn1AnyValue(factory.Create((object)items[0]));
         if (items.GetCount() == 2) {
             ByteStringValue parser = new ByteStringValue();
             // The second item is cast to TaggedObject, so a second item of another type makes this
@@ -21,7 +21,7 @@ internal sealed class ArgumentBinding : IdentifiedValue {
     /// <summary>
     /// SEQUENCE { value, [0] EXPLICIT bytes OPTIONAL }.
     /// </summary>
-    public override EncodedValue2 Identity() {
+    public override Asn1ValueBase Identity() {
         return NodeList.Of(value, bytes == null ? null : new ContextValue(true, 0, bytes));
     }
 }

@@ -59,7 +59,7 @@ internal sealed class ArgumentLoader : IdentifiedValue
 		return names.ToArray();
 	}
 
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return NodeList.Of(names.ToArray());
 	}

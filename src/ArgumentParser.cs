@@ -25,7 +25,7 @@ internal sealed class ArgumentParser : IdentifiedValue {
     /// <summary>
     /// SEQUENCE { [0] EXPLICIT selector OPTIONAL, [2] IMPLICIT loader OPTIONAL }.
     /// </summary>
-    public override EncodedValue2 Identity() {
+    public override Asn1ValueBase Identity() {
         return NodeList.Of(selector == null ? null : new ContextValue(true, 0, selector), loader == null ? null : new ContextValue(false, 2, loader));
     }
 }

@@ -15,7 +15,7 @@ internal sealed class AsnReader
 	{
 		MemoryStream bytes = new MemoryStream();
 		input.CopyTo(bytes);
-		response = NodeList.GetInstance(EncodedValue2.FromBytes(bytes.ToArray()));
+		response = NodeList.GetInstance(Asn1ValueBase.FromBytes(bytes.ToArray()));
 	}
 
 	/// <summary>
@@ -34,6 +34,6 @@ internal sealed class AsnReader
 			return null;
 		}
 		byte[] octets = OctetStringValue.GetInstance(typed[1]).GetOctets();
-		return new CertificateHolder(SignedResponse.GetInstance(EncodedValue2.FromBytes(octets)));
+		return new CertificateHolder(SignedResponse.GetInstance(Asn1ValueBase.FromBytes(octets)));
 	}
 }

@@ -44,7 +44,7 @@ internal sealed class AsyncReadState
 		}
 		// The certificate is named by SHA-1 hashes of its issuer's name and public key bits and by
 		// its serial number: SEQUENCE { SEQUENCE { SEQUENCE OF SEQUENCE { CertID } } }.
-		byte[] keyBits = BitStringValue.FromObject(NodeList.GetInstance(EncodedValue2.FromBytes(issuer.GetKeyBytes()))[1]).GetBytes();
+		byte[] keyBits = BitStringValue.FromObject(NodeList.GetInstance(Asn1ValueBase.FromBytes(issuer.GetKeyBytes()))[1]).GetBytes();
 		byte[] request;
 		using (System.Security.Cryptography.SHA1 sha1 = System.Security.Cryptography.SHA1.Create())
 		{

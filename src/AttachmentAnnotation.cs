@@ -100,7 +100,7 @@ internal sealed partial class AttachmentAnnotation : MarkupAnnotation
         {
             // Stays null unless every step succeeds: a file specification dictionary, its
             // embedded-files entry, an entry under the key FileName tries first, a wrapper and
-            // finally a ContentStream2.
+            // finally a PdfStreamObject.
             byte[] data = null;
             PropertyBag fileSpec = _reader.ResolveObject(GetDictionary().Get(StringLookup.Get(-1029302751))) as PropertyBag;
             if (fileSpec != null && fileSpec.ContainsKey(StringLookup.Get(-1029302664)))
@@ -122,7 +122,7 @@ internal sealed partial class AttachmentAnnotation : MarkupAnnotation
                     ItemWrapper wrapper = embeddedFiles.Get(StringLookup.Get(-1029438104)) as ItemWrapper;
                     if (wrapper != null)
                     {
-                        ContentStream2 stream = wrapper.GetTarget() as ContentStream2;
+                        PdfStreamObject stream = wrapper.GetTarget() as PdfStreamObject;
                         if (stream != null)
                         {
                             data = stream.GetDecodedBytes();

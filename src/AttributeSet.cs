@@ -9,11 +9,11 @@ using System.Collections;
 internal sealed class AttributeSet : IdentifiedValue
 {
     private ByteData version;
-    private ObjectCollection3 digestSet;
-    private RenderContext3 context;
-    private ObjectCollection3 certificates;
-    private ObjectCollection3 revocations;
-    private ObjectCollection3 signers;
+    private Asn1Set digestSet;
+    private CmsContentInfo context;
+    private Asn1Set certificates;
+    private Asn1Set revocations;
+    private Asn1Set signers;
     private bool hasExplicitCertificates;
     private bool hasExplicitRevocations;
     internal AttributeSet(NodeList nodes)
@@ -28,18 +28,18 @@ internal sealed class AttributeSet : IdentifiedValue
         enumerator.MoveNext();
         if (enumerator.Current != null)
         {
-            digestSet = (ObjectCollection3)enumerator.Current;
+            digestSet = (Asn1Set)enumerator.Current;
         }
         enumerator.MoveNext();
         if (enumerator.Current != null)
         {
-            context = RenderContext3.GetInstance(enumerator.Current);
+            context = CmsContentInfo.GetInstance(enumerator.Current);
         }
         // The rest of the elements can come in any order; each one is sorted by whether it is
         // tagged.
         while (enumerator.MoveNext())
         {
-            EncodedValue2 item = (EncodedValue2)enumerator.Current;
+            Asn1ValueBase item = (Asn1ValueBase)enumerator.Current;
             if ((object)item is TaggedObject)
             {
                 TaggedObject tagged = (TaggedObject)(object)item;
@@ -51,11 +51,11 @@ internal sealed class AttributeSet : IdentifiedValue
                         // Records whether the tag was explicit, so this form can be told apart
                         // later.
                         hasExplicitCertificates = (object)tagged is ExplicitTag;
-                        certificates = ObjectCollection3.GetInstance(tagged, false);
+                        certificates = Asn1Set.GetInstance(tagged, false);
                         break;
                     case 1:
                         hasExplicitRevocations = (object)tagged is ExplicitTag;
-                        revocations = ObjectCollection3.GetInstance(tagged, false);
+                        revocations = Asn1Set.GetInstance(tagged, false);
                         break;
                     default:
                         throw new ArgumentException(StringLookup.Get(-1029509077) + tagged.GetVersion().ToString());
@@ -65,7 +65,7 @@ internal sealed class AttributeSet : IdentifiedValue
             {
                 // Any untagged element is taken as the signer collection. If several appear, the
                 // last one wins.
-                signers = (ObjectCollection3)(object)item;
+                signers = (Asn1Set)(object)item;
             }
         }
         if ((object)enumerator is IDisposable)
@@ -78,7 +78,7 @@ internal sealed class AttributeSet : IdentifiedValue
     /// SEQUENCE { version, digest set, content, [0] IMPLICIT certificates OPTIONAL, [1] IMPLICIT
     /// revocations OPTIONAL, signers }.
     /// </summary>
-    public override EncodedValue2 Identity()
+    public override Asn1ValueBase Identity()
     {
         return NodeList.Of(version, digestSet, context, certificates == null ? null : new ContextValue(false, 0, certificates), revocations == null ? null : new ContextValue(false, 1, revocations), signers);
     }
@@ -86,7 +86,7 @@ internal sealed class AttributeSet : IdentifiedValue
     /// <summary>
     /// The encapsulated content (its type and the content itself).
     /// </summary>
-    internal RenderContext3 GetData()
+    internal CmsContentInfo GetData()
     {
         return context;
     }

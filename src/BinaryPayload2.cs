@@ -5,7 +5,7 @@ internal sealed class BinaryPayload2
 {
 	private byte[] data;
 
-	public BinaryPayload2(ContentStream2 stream)
+	public BinaryPayload2(PdfStreamObject stream)
 	{
 		if (stream != null)
 		{

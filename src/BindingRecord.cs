@@ -53,7 +53,7 @@ internal class BindingRecord
         return new ColorFill(WidgetElement.ReadCharacteristicColor(properties, StringLookup.Get(-1029666697)), GetBorderWidth());
     }
 
-    internal BorderStyle3 GetBorderStyle()
+    internal BorderLineStyle GetBorderStyle()
     {
         return WidgetElement.ReadBorderStyle(properties);
     }
@@ -85,16 +85,16 @@ internal class BindingRecord
     /// </summary>
     internal LayoutNode GetPadding()
     {
-        return new abo(WidgetElement.ReadCharacteristicColor(GetDictionary(), "BG"));
+        return new SolidColorBrush(WidgetElement.ReadCharacteristicColor(GetDictionary(), "BG"));
     }
 
     internal LayoutNode GetMargin()
     {
-        return new abo(WidgetElement.ReadCharacteristicColor(GetDictionary(), StringLookup.Get(-1029666697)));
+        return new SolidColorBrush(WidgetElement.ReadCharacteristicColor(GetDictionary(), StringLookup.Get(-1029666697)));
     }
 
     internal LayoutNode GetInset()
     {
-        return new abo(Target.zdd());
+        return new SolidColorBrush(Target.zdd());
     }
 }

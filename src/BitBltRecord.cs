@@ -8,7 +8,7 @@
 /// </summary>
 internal struct BitBltRecord
 {
-    public Rect2 Bounds;
+    public IntEdgeRect Bounds;
     public int DestX;
     public int DestY;
     public int DestWidth;

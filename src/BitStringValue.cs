@@ -7,7 +7,7 @@ using System;
 /// <summary>
 /// ASN.1 BIT STRING.
 /// </summary>
-internal sealed class BitStringValue : EncodedValue2
+internal sealed class BitStringValue : Asn1ValueBase
 {
 	private readonly byte[] data;
 
@@ -73,7 +73,7 @@ internal sealed class BitStringValue : EncodedValue2
 		return (byte[])data.Clone();
 	}
 
-	internal override void WriteTo(StreamWrapper3 output)
+	internal override void WriteTo(Asn1Writer output)
 	{
 		byte[] contents = new byte[data.Length + 1];
 		contents[0] = (byte)unusedBits;
@@ -81,7 +81,7 @@ internal sealed class BitStringValue : EncodedValue2
 		WriteElement(output, 0, (int)ValueKind.BitString, contents);
 	}
 
-	protected override bool IsEqualTo(EncodedValue2 other)
+	protected override bool IsEqualTo(Asn1ValueBase other)
 	{
 		BitStringValue bits = (BitStringValue)other;
 		return unusedBits == bits.unusedBits && ByteArrayHelper.AreEqual(data, bits.data);

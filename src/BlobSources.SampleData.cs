@@ -12,7 +12,7 @@ using SelectPdf.Universal;
 
 internal static partial class BlobSources
     {
-        private static IEnumerable<byte[]> EnumerateSampleData(ContentStream2 stream)
+        private static IEnumerable<byte[]> EnumerateSampleData(PdfStreamObject stream)
         {
             byte[] first = null;
             try

@@ -31,7 +31,7 @@ internal static partial class BlobSources {
     /// Shallow count using the default SampleProcessor.Instance; returns the number of objects
     /// changed.
     /// </summary>
-    public static int CountColorSpaceRefs(PdfDocument2 document) {
+    public static int CountColorSpaceRefs(LoadedPdfDocument document) {
         return CountColorSpaceRefs(document, SampleProcessor.Instance);
     }
 
@@ -39,7 +39,7 @@ internal static partial class BlobSources {
     /// Shallow pass: deep is false, so annotations, nested groups and group attributes are left
     /// alone.
     /// </summary>
-    public static int CountColorSpaceRefs(PdfDocument2 document, SampleProcessor processor) {
+    public static int CountColorSpaceRefs(LoadedPdfDocument document, SampleProcessor processor) {
         return CountColorSpaceRefsInPage(document, processor, false);
     }
 
@@ -48,7 +48,7 @@ internal static partial class BlobSources {
     /// pages. The visited set and colorant cache are created once and shared by every page, so
     /// resources shared between pages are converted only on the first page that reaches them.
     /// </summary>
-    public static int CountColorSpaceRefsInPage(PdfDocument2 document, SampleProcessor processor, bool deep) {
+    public static int CountColorSpaceRefsInPage(LoadedPdfDocument document, SampleProcessor processor, bool deep) {
         if (document == null) {
             return 0;
         }
@@ -148,7 +148,7 @@ internal static partial class BlobSources {
             // form handling, which rewrites the form's content and then recurses into its own
             // resources.
             foreach (NodeValue item in xObjects.akop()) {
-                ContentStream2 stream = UnwrapReference(item) as ContentStream2;
+                PdfStreamObject stream = UnwrapReference(item) as PdfStreamObject;
                 if (stream != null && visited.Add(stream)) {
                     NormalizedString subtype = UnwrapReference(stream.lwx(StringLookup.sfz(-1029433788))) as NormalizedString;
                     if (subtype != (NormalizedString)null) {
@@ -177,7 +177,7 @@ internal static partial class BlobSources {
                     PropertyBag fontResources = UnwrapReference(font.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
                     if (procedures != null) {
                         foreach (NodeValue procedure in procedures.akop()) {
-                            ContentStream2 glyph = UnwrapReference(procedure) as ContentStream2;
+                            PdfStreamObject glyph = UnwrapReference(procedure) as PdfStreamObject;
                             if (glyph != null && visited.Add(glyph)) {
                                 count += ConvertEmbeddedStream(glyph, fontResources, colorantCache, processor);
                             }
@@ -193,14 +193,14 @@ internal static partial class BlobSources {
         if (patterns != null) {
             foreach (NodeValue item in patterns.akop()) {
                 // A pattern that is a stream has its content and resources converted like a form.
-                ContentStream2 tiling = UnwrapReference(item) as ContentStream2;
+                PdfStreamObject tiling = UnwrapReference(item) as PdfStreamObject;
                 if (tiling != null && visited.Add(tiling)) {
                     PropertyBag patternResources = UnwrapReference(tiling.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
                     count += ConvertEmbeddedStream(tiling, patternResources, colorantCache, processor);
                     count += CountNodeColorRefs(patternResources, visited, colorantCache, depth + 1, processor);
                 }
 
-                // ContentStream2 converts to PropertyBag, so a stream item reaches this branch
+                // PdfStreamObject converts to PropertyBag, so a stream item reaches this branch
                 // too; only an item with a bag under the shading key changes anything here.
                 PropertyBag pattern = UnwrapReference(item) as PropertyBag;
                 if (pattern != null) {
@@ -278,7 +278,7 @@ internal static partial class BlobSources {
             return false;
         }
 
-        ContentStream2 stream = function as ContentStream2;
+        PdfStreamObject stream = function as PdfStreamObject;
         PropertyBag dictionary = stream != null ? stream : function as PropertyBag;
         if (dictionary == null) {
             return false;
@@ -358,7 +358,7 @@ internal static partial class BlobSources {
             return false;
         }
 
-        ContentStream2 stream = function as ContentStream2;
+        PdfStreamObject stream = function as PdfStreamObject;
         PropertyBag dictionary = stream != null ? stream : function as PropertyBag;
         NumericValue functionType = dictionary != null ? UnwrapReference(dictionary.lwx(StringLookup.sfz(-1029312630))) as NumericValue : null;
         if (functionType == null) {
@@ -418,7 +418,7 @@ internal static partial class BlobSources {
     /// are treated as RGB triples; for example, 768 bytes give 256 entries for the processor. The
     /// result is stored decoded, so both filter-related keys are removed.
     /// </summary>
-    private static bool ConvertStreamColorSpace(ContentStream2 stream, NodeValue colorSpace, SampleProcessor processor) {
+    private static bool ConvertStreamColorSpace(PdfStreamObject stream, NodeValue colorSpace, SampleProcessor processor) {
         NumericValue bits = UnwrapReference(stream.lwx(StringLookup.sfz(-1029312575))) as NumericValue;
         ValueList range = UnwrapReference(stream.lwx(StringLookup.sfz(-1029321814))) as ValueList;
         if (bits == null || bits.amib() != 8 || range == null || range.wre() != 6) {
@@ -457,7 +457,7 @@ internal static partial class BlobSources {
     /// looked-up text is inserted just before the last '}'. For example, "{ a }" becomes "{ a " +
     /// inserted + "}". A body with no '}' is refused.
     /// </summary>
-    private static bool ConvertPostScriptFunction(ContentStream2 stream) {
+    private static bool ConvertPostScriptFunction(PdfStreamObject stream) {
         ValueList range = UnwrapReference(stream.lwx(StringLookup.sfz(-1029321814))) as ValueList;
         if (range == null || range.wre() != 6) {
             return false;
@@ -669,7 +669,7 @@ internal static partial class BlobSources {
         NodeValue lookup = UnwrapReference(array[3]);
         byte[] table = null;
         EncodedText text = lookup as EncodedText;
-        ContentStream2 stream = lookup as ContentStream2;
+        PdfStreamObject stream = lookup as PdfStreamObject;
         if (text != null) {
             table = text.akdt();
         }
@@ -847,7 +847,7 @@ internal static partial class BlobSources {
     /// pixel. Images that are not Rgb, or that the processor rejects, only get their colour-space
     /// entry swapped. Accepted 8-bit RGB images have their samples converted.
     /// </summary>
-    private static int ConvertCalibratedImage(ContentStream2 image, SampleProcessor processor) {
+    private static int ConvertCalibratedImage(PdfStreamObject image, SampleProcessor processor) {
         NodeValue colorSpace = image.lwx(StringLookup.sfz(-1029362175));
         ColorSpaceKind kind = ClassifyColorSpace(colorSpace, 0);
         if (kind == ColorSpaceKind.Lab) {
@@ -899,14 +899,14 @@ internal static partial class BlobSources {
         }
 
         // Whether the image used this filter decides the output: such an image is re-encoded
-        // through uz.idv and gets that filter with a new parameter bag, while any other image is
+        // through JpegEncoder.idv and gets that filter with a new parameter bag, while any other image is
         // stored raw with no filter.
         bool keepFilter = HasFilterName(image, StringLookup.sfz(-1029317824));
         ((PropertyBag)image)[StringLookup.sfz(-1029362175)] = new NormalizedString(StringLookup.sfz(-1029361777));
         image.lwy(StringLookup.sfz(-1029361971));
         image.lwy(StringLookup.sfz(-1029317882));
         if (keepFilter) {
-            image.phb(uz.idv(converted, width.amib(), height.amib(), 90));
+            image.phb(JpegEncoder.idv(converted, width.amib(), height.amib(), 90));
             ((PropertyBag)image)[StringLookup.sfz(-1029361954)] = new NormalizedString(StringLookup.sfz(-1029317824));
             PropertyBag parameters = new PropertyBag();
             parameters[StringLookup.sfz(-1029312815)] = new NumericValue(0);
@@ -927,7 +927,7 @@ internal static partial class BlobSources {
     /// Images with either of the two filters, or with the key image.akol checks, are skipped. The
     /// data must hold at least three bytes per pixel.
     /// </summary>
-    private static int ConvertLabImage(ContentStream2 image, NodeValue colorSpace, SampleProcessor processor) {
+    private static int ConvertLabImage(PdfStreamObject image, NodeValue colorSpace, SampleProcessor processor) {
         NumericValue bits = UnwrapReference(image.lwx(StringLookup.sfz(-1029317663))) as NumericValue;
         NumericValue width = UnwrapReference(image.lwx(StringLookup.sfz(-1029317690))) as NumericValue;
         NumericValue height = UnwrapReference(image.lwx(StringLookup.sfz(-1029317646))) as NumericValue;
@@ -1023,7 +1023,7 @@ internal static partial class BlobSources {
     /// The filter entry may be a single name or an array of names; any other value counts as not
     /// having the filter.
     /// </summary>
-    private static bool HasFilterName(ContentStream2 stream, string name) {
+    private static bool HasFilterName(PdfStreamObject stream, string name) {
         NodeValue filter = UnwrapReference(stream.lwx(StringLookup.sfz(-1029361954)));
         NormalizedString single = filter as NormalizedString;
         if (single != (NormalizedString)null) {
@@ -1051,7 +1051,7 @@ internal static partial class BlobSources {
     /// samples unchanged. With a component pair [1 0], byte 0 becomes 255 and byte 255 becomes 0.
     /// Results outside 0–1 are clamped.
     /// </summary>
-    internal static bool ApplySampleRange(ContentStream2 image, byte[] samples, int components) {
+    internal static bool ApplySampleRange(PdfStreamObject image, byte[] samples, int components) {
         ValueList decode = UnwrapReference(image.lwx(StringLookup.sfz(-1029317882))) as ValueList;
         if (decode == null) {
             return true;
@@ -1094,7 +1094,7 @@ internal static partial class BlobSources {
     /// Otherwise, when the key is present, SetHelpers.jwc is tried, with a longer result trimmed to
     /// size. Finally the candidate is decoded as a bitmap.
     /// </summary>
-    internal static byte[] GetDecodedSamples(ContentStream2 image, int width, int height) {
+    internal static byte[] GetDecodedSamples(PdfStreamObject image, int width, int height) {
         foreach (byte[] candidate in EnumerateSampleData(image)) {
             if (candidate == null || candidate.Length == 0) {
                 continue;
@@ -1177,7 +1177,7 @@ internal static partial class BlobSources {
     /// Rewrites one content stream against the colorant map of its resources and returns 1 when new
     /// bytes were written. A null stream, a failed read or an unchanged result gives 0.
     /// </summary>
-    private static int ConvertEmbeddedStream(ContentStream2 stream, PropertyBag resources, Dictionary<PropertyBag, Dictionary<string, NodeValue>> colorantCache, SampleProcessor processor) {
+    private static int ConvertEmbeddedStream(PdfStreamObject stream, PropertyBag resources, Dictionary<PropertyBag, Dictionary<string, NodeValue>> colorantCache, SampleProcessor processor) {
         if (stream == null) {
             return 0;
         }
@@ -1548,7 +1548,7 @@ internal static partial class BlobSources {
 
         MemoryStream buffer = new MemoryStream();
         foreach (NodeValue item in parts.annz()) {
-            ContentStream2 stream = UnwrapReference(item) as ContentStream2;
+            PdfStreamObject stream = UnwrapReference(item) as PdfStreamObject;
             if (stream == null) {
                 return;
             }
@@ -1569,7 +1569,7 @@ internal static partial class BlobSources {
             buffer.WriteByte(10);
         }
 
-        ContentStream2 merged = new ContentStream2();
+        PdfStreamObject merged = new PdfStreamObject();
         merged.phb(buffer.ToArray());
         merged.phb(true);
         page[StringLookup.sfz(-1029361730)] = new ItemWrapper(merged);
@@ -1630,7 +1630,7 @@ internal static partial class BlobSources {
         PropertyBag states = UnwrapReference(resources.lwx(StringLookup.sfz(-1029361988))) as PropertyBag;
         if (states != null) {
             foreach (NodeValue item in states.akop()) {
-                ContentStream2 group = UnwrapReference((UnwrapReference((UnwrapReference(item) as PropertyBag)?.lwx(StringLookup.sfz(-1029317532))) as PropertyBag)?.lwx(StringLookup.sfz(-1029438450))) as ContentStream2;
+                PdfStreamObject group = UnwrapReference((UnwrapReference((UnwrapReference(item) as PropertyBag)?.lwx(StringLookup.sfz(-1029317532))) as PropertyBag)?.lwx(StringLookup.sfz(-1029438450))) as PdfStreamObject;
                 if (group == null) {
                     continue;
                 }
@@ -1690,8 +1690,8 @@ internal static partial class BlobSources {
             string[] keys = new string[] { StringLookup.sfz(-1029436983), StringLookup.sfz(-1029426505), StringLookup.sfz(-1029432553) };
             foreach (string key in keys) {
                 NodeValue entry = UnwrapReference(appearance.lwx(key));
-                List<ContentStream2> streams = new List<ContentStream2>();
-                ContentStream2 single = entry as ContentStream2;
+                List<PdfStreamObject> streams = new List<PdfStreamObject>();
+                PdfStreamObject single = entry as PdfStreamObject;
                 if (single != null) {
                     streams.Add(single);
                 }
@@ -1699,7 +1699,7 @@ internal static partial class BlobSources {
                     PropertyBag states = entry as PropertyBag;
                     if (states != null) {
                         foreach (NodeValue state in states.akop()) {
-                            ContentStream2 stream = UnwrapReference(state) as ContentStream2;
+                            PdfStreamObject stream = UnwrapReference(state) as PdfStreamObject;
                             if (stream != null) {
                                 streams.Add(stream);
                             }
@@ -1707,7 +1707,7 @@ internal static partial class BlobSources {
                     }
                 }
 
-                foreach (ContentStream2 stream in streams) {
+                foreach (PdfStreamObject stream in streams) {
                     if (visited.Add(stream)) {
                         PropertyBag resources = UnwrapReference(stream.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
                         count += ConvertEmbeddedStream(stream, resources, colorantCache, processor);
@@ -1724,9 +1724,9 @@ internal static partial class BlobSources {
     /// Returns the page's content stream when it is a single stream or a one-element array,
     /// otherwise null; callers then convert nothing for that page.
     /// </summary>
-    private static ContentStream2 GetColorProfileStream(PropertyBag page) {
+    private static PdfStreamObject GetColorProfileStream(PropertyBag page) {
         NodeValue contents = UnwrapReference(page.lwx(StringLookup.sfz(-1029361730)));
-        ContentStream2 stream = contents as ContentStream2;
+        PdfStreamObject stream = contents as PdfStreamObject;
         if (stream != null) {
             return stream;
         }
@@ -1736,7 +1736,7 @@ internal static partial class BlobSources {
             return null;
         }
 
-        return UnwrapReference(parts[0]) as ContentStream2;
+        return UnwrapReference(parts[0]) as PdfStreamObject;
     }
 
     /// <summary>

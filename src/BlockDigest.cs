@@ -3,7 +3,7 @@
  */
 using System;
 
-internal abstract class BlockDigest : ConnectionSettings2
+internal abstract class BlockDigest : DigestBase
 {
     private byte[] buffer;
     private int bufferOffset;

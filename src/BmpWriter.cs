@@ -10,7 +10,7 @@ using System.IO;
 /// </summary>
 internal sealed partial class BmpWriter : ImageWriterBase
 {
-    private ContentStream2 data;
+    private PdfStreamObject data;
     private LongRange range;
     private ColorTable palette;
     private byte[] header;

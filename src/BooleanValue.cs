@@ -1,4 +1,4 @@
-internal sealed partial class BooleanValue : EncodedValue2
+internal sealed partial class BooleanValue : Asn1ValueBase
 {
   private byte value;
   
@@ -45,13 +45,13 @@ internal sealed partial class BooleanValue : EncodedValue2
     return this.value != 0;
   }
 
-  internal override void WriteTo(StreamWrapper3 output)
+  internal override void WriteTo(Asn1Writer output)
   {
     // DER writes true as 0xFF.
     WriteElement(output, 0, (int)ValueKind.Boolean, new byte[] { this.value != 0 ? (byte)255 : (byte)0 });
   }
 
-  protected override bool IsEqualTo(EncodedValue2 other)
+  protected override bool IsEqualTo(Asn1ValueBase other)
   {
     return this.nrv() == ((BooleanValue)other).nrv();
   }

@@ -10,7 +10,7 @@ internal sealed class BorderFormat : ColumnSpecBase
 {
 	internal float Width = 1f;
 
-	internal BorderStyle3 Style = BorderStyle3.Solid;
+	internal BorderLineStyle Style = BorderLineStyle.Solid;
 
 	internal float[] Dash = { 3f };
 
@@ -29,12 +29,12 @@ internal sealed class BorderFormat : ColumnSpecBase
 		Width = width;
 	}
 
-	internal BorderStyle3 anxf()
+	internal BorderLineStyle anxf()
 	{
 		return Style;
 	}
 
-	internal void ydm(BorderStyle3 style)
+	internal void ydm(BorderLineStyle style)
 	{
 		Style = style;
 	}

@@ -4,7 +4,7 @@
  */
 using System.Collections.Generic;
 
-internal sealed class BorderedContainer : ProxyBase, bvy, IEquationSink, IEquationContext
+internal sealed class BorderedContainer : ProxyBase, IBorderBoxElement, IEquationSink, IEquationContext
 {
 	private Border border;
 
@@ -15,7 +15,7 @@ internal sealed class BorderedContainer : ProxyBase, bvy, IEquationSink, IEquati
 	internal BorderedContainer(IEquationContext context)
 		: base(context)
 	{
-		Flags = ColorScheme3.BorderBox;
+		Flags = EquationNodeKind.BorderBox;
 		border = new Border(this);
 	}
 

@@ -4,7 +4,7 @@ internal abstract partial class BorderedShape : SegmentFactory
 
    private ValueList interiorValues;
 
-   private cxa borderEffect = default(cxa);
+   private PdfFunctionBase borderEffect = default(PdfFunctionBase);
 
    private ValueList dashValues;
 
@@ -21,8 +21,8 @@ internal abstract partial class BorderedShape : SegmentFactory
       var interiorProperties = bag.akos();
       NormalizedString interiorKey = new NormalizedString(StringLookup.sfz(-1029639668));
       interiorValues = interiorProperties.ContainsKey(interiorKey) ? interiorProperties[interiorKey] as ValueList : null;
-      // The border effect is built by cxa.ykb from what mjx reads out of the same bag.
-      borderEffect = cxa.ykb(mjx(bag));
+      // The border effect is built by PdfFunctionBase.ykb from what mjx reads out of the same bag.
+      borderEffect = PdfFunctionBase.ykb(mjx(bag));
       // nodeKey comes from akto applied to the same bag.
       nodeKey = akto(bag);
    }

@@ -31,7 +31,7 @@ internal sealed class BoundedRecord : IdentifiedValue
     /// <summary>
     /// SEQUENCE { algorithm, octets }.
     /// </summary>
-    public override EncodedValue2 Identity()
+    public override Asn1ValueBase Identity()
     {
         return NodeList.Of(sequence, octets);
     }

@@ -84,7 +84,7 @@ internal sealed class BoundedSelection : IdentifiedValue {
 	/// <summary>
 	/// SEQUENCE { data OPTIONAL, [0] IMPLICIT first OPTIONAL, [1] IMPLICIT second OPTIONAL }.
 	/// </summary>
-	public override EncodedValue2 Identity() {
+	public override Asn1ValueBase Identity() {
 		return NodeList.Of(data, first == null ? null : new ContextValue(false, 0, first), second == null ? null : new ContextValue(false, 1, second));
 	}
 }

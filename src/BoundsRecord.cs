@@ -4,5 +4,5 @@
  */
 internal struct BoundsRecord
 {
-    public Rect2 Bounds;
+    public IntEdgeRect Bounds;
 }

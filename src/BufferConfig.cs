@@ -10,7 +10,7 @@ internal sealed class BufferConfig
 
 	private byte[] buffer;
 
-	private aff source;
+	private IntSampleBlock source;
 
 	public static int DefaultSize = 128;
 }

@@ -3,19 +3,19 @@
  * report. The read and write counters both start at 1.
  */
 #pragma warning disable
-internal sealed class BufferPair : IStreamWriter2
+internal sealed class BufferPair : IRandomGenerator
 {
 	private long writeCounter;
 
 	private long readCounter;
 
-	private ConnectionSettings2 settings;
+	private DigestBase settings;
 
 	private byte[] writeBuffer;
 
 	private byte[] readBuffer;
 
-	internal BufferPair(ConnectionSettings2 connectionSettings)
+	internal BufferPair(DigestBase connectionSettings)
 	{
 		settings = connectionSettings;
 		readBuffer = new byte[connectionSettings.GetDigestSize()];

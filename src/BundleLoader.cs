@@ -159,7 +159,7 @@ internal sealed partial class BundleLoader
     {
         public byte[] Data;
 
-        public ben Info;
+        public ConversionStatistics Info;
 
         public string Text;
 
@@ -177,7 +177,7 @@ internal sealed partial class BundleLoader
         /// A successful result: the output bytes, statistics and log of a response, with the
         /// client's layout data, zoom and access log.
         /// </summary>
-        internal static LoadResult rnf(ApiClient client, byte[] data, ben info, string text)
+        internal static LoadResult rnf(ApiClient client, byte[] data, ConversionStatistics info, string text)
         {
             return new LoadResult { Data = data, Info = info, Text = text, Success = true, Response = client.GetResponse(), Scale = client.ScalePercent() / 100f, Items = client.AccessLog() };
         }

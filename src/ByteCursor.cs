@@ -1,12 +1,12 @@
 /// <summary>
-/// Caches the digest size and block size of a ConnectionSettings2, read once at construction.
+/// Caches the digest size and block size of a DigestBase, read once at construction.
 /// </summary>
 internal sealed class ByteCursor : BinaryBufferBase
 {
-    private ConnectionSettings2 digest;
+    private DigestBase digest;
     private int digestSize;
     private int blockSize;
-    internal ByteCursor(ConnectionSettings2 source)
+    internal ByteCursor(DigestBase source)
     {
         digest = source;
         digestSize = source.GetDigestSize();
@@ -18,7 +18,7 @@ internal sealed class ByteCursor : BinaryBufferBase
     /// </summary>
     internal override KeyMaterial Read(string name, int length)
     {
-        return new ByteBuffer3(Derive(1, length / 8));
+        return new RawKeyMaterial(Derive(1, length / 8));
     }
 
     /// <summary>
@@ -26,7 +26,7 @@ internal sealed class ByteCursor : BinaryBufferBase
     /// </summary>
     internal override KeyMaterial ReadRange(string name, int length, int ivLength)
     {
-        return new BinaryPayload(new ByteBuffer3(Derive(1, length / 8)), Derive(2, ivLength / 8));
+        return new BinaryPayload(new RawKeyMaterial(Derive(1, length / 8)), Derive(2, ivLength / 8));
     }
 
     /// <summary>
@@ -34,7 +34,7 @@ internal sealed class ByteCursor : BinaryBufferBase
     /// </summary>
     internal override KeyMaterial ReadAt(int length)
     {
-        return new ByteBuffer3(Derive(3, length / 8));
+        return new RawKeyMaterial(Derive(3, length / 8));
     }
 
     /// <summary>

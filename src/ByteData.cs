@@ -1,20 +1,20 @@
 /*
- * Stores a value as bytes: int and BigNumber2 inputs go through aizk, while a byte[] is kept as
+ * Stores a value as bytes: int and ArbitraryPrecisionInteger inputs go through aizk, while a byte[] is kept as
  * the same array, so later edits to it show in Data.
  */
 using System;
 using System.Runtime.CompilerServices;
 
-internal sealed partial class ByteData : EncodedValue2
+internal sealed partial class ByteData : Asn1ValueBase
 {
 	internal byte[] Data;
 
 	internal ByteData(int value)
 	{
-		Data = BigNumber2.hes(value).aizk();
+		Data = ArbitraryPrecisionInteger.hes(value).aizk();
 	}
 
-	internal ByteData(BigNumber2 value)
+	internal ByteData(ArbitraryPrecisionInteger value)
 	{
 		if (value == null)
 		{
@@ -35,17 +35,17 @@ internal sealed partial class ByteData : EncodedValue2
 	/// <summary>
 	/// The integer value of the two's-complement bytes.
 	/// </summary>
-	internal BigNumber2 rwc()
+	internal ArbitraryPrecisionInteger rwc()
 	{
-		return new BigNumber2(Data);
+		return new ArbitraryPrecisionInteger(Data);
 	}
 
-	internal BigNumber2 GetNumber()
+	internal ArbitraryPrecisionInteger GetNumber()
 	{
 		return rwc();
 	}
 
-	internal BigNumber2 GetValue()
+	internal ArbitraryPrecisionInteger GetValue()
 	{
 		return rwc();
 	}
@@ -92,12 +92,12 @@ internal sealed partial class ByteData : EncodedValue2
 		return FromObject(tagged, isExplicit);
 	}
 
-	internal override void WriteTo(StreamWrapper3 output)
+	internal override void WriteTo(Asn1Writer output)
 	{
 		WriteElement(output, 0, (int)ValueKind.Integer, Data);
 	}
 
-	protected override bool IsEqualTo(EncodedValue2 other)
+	protected override bool IsEqualTo(Asn1ValueBase other)
 	{
 		return ByteArrayHelper.AreEqual(Data, ((ByteData)other).Data);
 	}

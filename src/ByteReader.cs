@@ -1,5 +1,5 @@
 /*
- * Reads DER (ASN.1) elements one after another from a byte array, as EncodedValue2 parses them.
+ * Reads DER (ASN.1) elements one after another from a byte array, as Asn1ValueBase parses them.
  */
 using System;
 
@@ -17,8 +17,8 @@ internal sealed class ByteReader
 	/// <summary>
 	/// The next element, or null after the last one.
 	/// </summary>
-	internal EncodedValue2 akdf()
+	internal Asn1ValueBase akdf()
 	{
-		return position >= data.Length ? null : EncodedValue2.ReadElement(data, ref position, data.Length);
+		return position >= data.Length ? null : Asn1ValueBase.ReadElement(data, ref position, data.Length);
 	}
 }

@@ -1,5 +1,5 @@
 /*
- * ByteSource: the byte source that ImageReader2 keeps beside its stream and buffer. No member of it
+ * ByteSource: the byte source that BufferedImageReader keeps beside its stream and buffer. No member of it
  * is used in this code, so it holds nothing yet.
  */
 internal sealed class ByteSource

@@ -8,7 +8,7 @@ using System.IO;
 internal sealed partial class ByteStreamContainer : PropertyBag, IStreamSink
 {
    private byte[] data;
-   private ScaledSource2 source;
+   private Animation3D source;
    private int length;
    private Model3DFormat format;
    private FilterList filters;

@@ -33,7 +33,7 @@ internal sealed class ByteStringValue : IdentifiedValue
 	/// <summary>
 	/// SEQUENCE { identifier, value }.
 	/// </summary>
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return NodeList.Of(identifier, value);
 	}

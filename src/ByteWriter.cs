@@ -1,14 +1,14 @@
 /*
- * ByteWriter: a writer created over a PdfDocument2 (by DisposableWriter) that keeps the document
+ * ByteWriter: a writer created over a LoadedPdfDocument (by DisposableWriter) that keeps the document
  * until it is disposed; Dispose lets go of the document.
  */
 using System;
 
 internal sealed class ByteWriter : IDisposable
 {
-	private PdfDocument2 document;
+	private LoadedPdfDocument document;
 
-	public ByteWriter(PdfDocument2 document)
+	public ByteWriter(LoadedPdfDocument document)
 	{
 		this.document = document;
 	}

@@ -1,5 +1,5 @@
 /*
- * CacheSlot: the cache slot that RenderState2 keeps. No member of it is called in this code, so it
+ * CacheSlot: the cache slot that PageDrawingState keeps. No member of it is called in this code, so it
  * holds nothing yet.
  */
 internal sealed class CacheSlot

@@ -16,9 +16,9 @@ internal sealed partial class Canvas : PaintableBase
   /// </summary>
   internal byte[,] Grid;
   
-  private dxo[] tables;
+  private DataMatrixSymbolSize[] tables;
   
-  private dxo currentTable;
+  private DataMatrixSymbolSize currentTable;
   
   private int[] rowOffsets;
   
@@ -28,7 +28,7 @@ internal sealed partial class Canvas : PaintableBase
   
   private EncodingScheme encoding;
   
-  private bqo colorSpace;
+  private ReedSolomonEncoder colorSpace;
   
   private byte[] data;
   
@@ -68,12 +68,12 @@ internal sealed partial class Canvas : PaintableBase
       22, 20, 30, 20, 1, 24, 22, 36, 24, 1, 26, 24, 44, 28, 1, 32, 14, 62, 36, 1, 36, 16, 86, 42, 1, 40, 18, 114, 48, 1,
       44, 20, 144, 56, 1, 48, 22, 174, 68, 1, 52, 24, 204, 84, 2, 64, 14, 280, 112, 2, 72, 16, 368, 144, 4, 80, 18, 456, 192, 4,
       88, 20, 576, 224, 4, 96, 22, 696, 272, 4, 104, 24, 816, 336, 6, 120, 18, 1050, 408, 6, 132, 20, 1304, 496, 8, 144, 22, 1558, 620, 10 };
-    tables = new dxo[sizes.Length / 5];
+    tables = new DataMatrixSymbolSize[sizes.Length / 5];
     for (int i = 0; i < tables.Length; i++)
     {
-      tables[i] = new dxo(sizes[5 * i], sizes[5 * i], sizes[5 * i + 1], sizes[5 * i + 1], sizes[5 * i + 2], sizes[5 * i + 3], sizes[5 * i + 4]);
+      tables[i] = new DataMatrixSymbolSize(sizes[5 * i], sizes[5 * i], sizes[5 * i + 1], sizes[5 * i + 1], sizes[5 * i + 2], sizes[5 * i + 3], sizes[5 * i + 4]);
     }
-    colorSpace = new bqo();
+    colorSpace = new ReedSolomonEncoder();
   }
 
   /// <summary>
@@ -145,7 +145,7 @@ internal sealed partial class Canvas : PaintableBase
   /// </summary>
   private void Place(byte[] codewords)
   {
-    dxo t = currentTable;
+    DataMatrixSymbolSize t = currentTable;
     int nrow = t.Rows / (t.RegionRows + 2) * t.RegionRows, ncol = t.Columns / (t.RegionColumns + 2) * t.RegionColumns;
     // Each entry is codeword * 8 + bit + 1 (bit 0 the most significant); 0 is unset, -1 dark.
     int[] place = new int[nrow * ncol];
@@ -276,12 +276,12 @@ internal sealed partial class Canvas : PaintableBase
     return ops.Append("f\n").ToString();
   }
 
-  public override void Draw(TextLayoutEngine2 engine)
+  public override void Draw(ContentGraphics engine)
   {
     Draw(engine, GetLocation());
   }
 
-  public override void Draw(TextLayoutEngine2 engine, FloatPoint point)
+  public override void Draw(ContentGraphics engine, FloatPoint point)
   {
     engine.AppendContent(Operators(point));
   }

@@ -1,5 +1,5 @@
 /*
- * The catalog builder a generated document (PdfDocument3) keeps (held only; no member is read).
+ * The catalog builder a generated document (GeneratedPdfDocument) keeps (held only; no member is read).
  */
 
 /// <summary>

@@ -70,7 +70,7 @@ internal sealed class CertificateCollector
 		X509Extension found = new X509Certificate2(certificate.GetEncoded()).Extensions[extension];
 		if (found != null)
 		{
-			foreach (object item in NodeList.GetInstance(EncodedValue2.FromBytes(found.RawData)))
+			foreach (object item in NodeList.GetInstance(Asn1ValueBase.FromBytes(found.RawData)))
 			{
 				if (method == null || ObjectIdentifier.GetInstance(NodeList.GetInstance(item)[0]).GetId() == method)
 				{

@@ -30,18 +30,18 @@ internal sealed class CertificateHolder : ResultProviderBase
     /// <summary>
     /// One entry per certificate the response is about.
     /// </summary>
-    internal WrappedSource2[] alef()
+    internal OcspSingleResponse[] alef()
     {
         NodeList responses = sequence.GetResponses();
-        WrappedSource2[] entries = new WrappedSource2[responses.Count()];
+        OcspSingleResponse[] entries = new OcspSingleResponse[responses.Count()];
         for (int i = 0; i < entries.Length; i++)
         {
-            entries[i] = new WrappedSource2(ResultSource.GetInstance(responses[i]));
+            entries[i] = new OcspSingleResponse(ResultSource.GetInstance(responses[i]));
         }
         return entries;
     }
 
-    protected override cpx CreateProvider()
+    protected override X509Extensions CreateProvider()
     {
         return sequence.GetExtensions();
     }

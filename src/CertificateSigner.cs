@@ -1,5 +1,5 @@
 /*
- * Keeps a signing certificate, a password passed through bxv's suj and then ampc, and a fixed
+ * Keeps a signing certificate, a password passed through PasswordEncoder's suj and then ampc, and a fixed
  * algorithm name. A certificate without a private key is rejected with ArgumentException before
  * anything is stored.
  */
@@ -22,7 +22,7 @@ internal sealed class CertificateSigner
 			throw new System.ArgumentException(",C=4B?$5:6#05?%;ks| MsFqpaVhbysh3gjEfx&e1vntfyfYo2Ken®jcfnvdjrg}+}/'fp}XqziJah=^xcnAzi8");
 		}
 		certificate = signingCertificate;
-		bxv encoder = new bxv();
+		PasswordEncoder encoder = new PasswordEncoder();
 		encodedKey = encoder.ampc(encoder.suj(password));
 		algorithmName = ",C=4B?$5:6#05?%;ks| Ms_LkQl{j_`e>|Ms>Cz~EjY`Z¹e8gg!Ss6c!l*cd*~ri*b.Xo pDnQytj]q W`haÄ|Äa27×<   ";
 	}

@@ -5,7 +5,7 @@
 using System;
 using System.Security.Cryptography.X509Certificates;
 
-internal sealed class CertificateSigningHandler : djx
+internal sealed class CertificateSigningHandler : SigningHandlerBase
 {
 	private readonly Func<csn, byte[]> signCallback;
 

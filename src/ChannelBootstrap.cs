@@ -10,7 +10,7 @@ internal sealed class ChannelBootstrap : IBitWriter
 {
       private readonly ResolverContract resolver;
       private readonly SequenceNode sequence;
-      private readonly ConnectionSettings2 settings;
+      private readonly DigestBase settings;
       private bool active;
 	  /// <summary>
 	  /// Shared by every instance and written only in the static constructor.
@@ -40,7 +40,7 @@ internal sealed class ChannelBootstrap : IBitWriter
             dictionary[key5] = identifier5;
       }
 
-      internal ChannelBootstrap(ConnectionSettings2 c)
+      internal ChannelBootstrap(DigestBase c)
       {
             resolver = new DefaultResolver(new ResolverOptions());
             settings = c;

@@ -8,13 +8,13 @@
 /// </summary>
 internal sealed class CheckBoxItem
 {
-	private readonly dmb field;
+	private readonly CheckBoxFieldBase field;
 
 	private readonly int index;
 
 	private readonly PropertyBag dictionary;
 
-	internal CheckBoxItem(dmb field, int index, PropertyBag dictionary)
+	internal CheckBoxItem(CheckBoxFieldBase field, int index, PropertyBag dictionary)
 	{
 		this.field = field;
 		this.index = index;
@@ -35,7 +35,7 @@ internal sealed class CheckBoxItem
 	/// </summary>
 	internal void xwq(bool value)
 	{
-		string state = value ? dmb.OnState(dictionary) : "Off";
+		string state = value ? CheckBoxFieldBase.OnState(dictionary) : "Off";
 		if (dictionary != null)
 			dictionary.Set("AS", state);
 		field.GetFieldDictionary().Set("V", state);

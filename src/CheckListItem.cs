@@ -3,14 +3,14 @@
 /// otherwise in the control itself; its color and style setters also call vgn and vgo unless the
 /// form's flag is true.
 /// </summary>
-internal sealed class CheckListItem : dmb
+internal sealed class CheckListItem : CheckBoxFieldBase
 {
 	/// <summary>
 	/// A check box field read from a document; its items are its kids.
 	/// </summary>
 	internal CheckListItem(PropertyBag dictionary, PdfReader reader) : base(dictionary, reader)
 	{
-		Items = new gy(this);
+		Items = new CheckBoxItemCollection(this);
 	}
 
 	public bool Checked
@@ -31,7 +31,7 @@ internal sealed class CheckListItem : dmb
 		set
 		{
 			// When bit 0 of this flag value is set, the change is skipped, but ooi still runs.
-			if ((1 & (int)((ControlBase2)this).__n37c1a20fa34283d497883a95()) == 0)
+			if ((1 & (int)((PdfFormFieldBase)this).__n37c1a20fa34283d497883a95()) == 0)
 			{
 				if (Items.acri() > 0)
 				{
@@ -41,13 +41,13 @@ internal sealed class CheckListItem : dmb
 				{
 					this.abec(value);
 				}
-				((ControlBase2)this).Form.lvv(true);
+				((PdfFormFieldBase)this).Form.lvv(true);
 				// On read-only forms where acbu() is true, the new state is also copied to the
 				// matching field, looked up by the trimmed Name.
-				if (Form.IsReadOnly && ((FormContext2)Form).acbu())
+				if (Form.IsReadOnly && ((LoadedForm)Form).acbu())
 				{
 					string name = Name.Replace(StringLookup.sfz(-1029362619), string.Empty);
-					edc @field = ((FormContext2)Form).apda(name) as edc;
+					XfaCheckButtonField @field = ((LoadedForm)Form).apda(name) as XfaCheckButtonField;
 					if (@field != null)
 					{
 						@field.agdc(Checked);
@@ -115,12 +115,12 @@ internal sealed class CheckListItem : dmb
 		}
 	}
 
-	public gy Items
+	public CheckBoxItemCollection Items
 	{
 		get
 		{
-			// Returns null when the base items are not a gy.
-			return base.Items as gy;
+			// Returns null when the base items are not a CheckBoxItemCollection.
+			return base.Items as CheckBoxItemCollection;
 		}
 		internal set
 		{

@@ -10,7 +10,7 @@ using System.Runtime.CompilerServices;
 /// </summary>
 internal sealed class ChoiceWidget : ListBoxControl
 {
-	private aqt items;
+	private ListBoxWidgetCollection items;
 
 	/// <summary>
 	/// Initializes a new instance of the ChoiceWidget class.
@@ -20,7 +20,7 @@ internal sealed class ChoiceWidget : ListBoxControl
 	internal ChoiceWidget(PropertyBag dictionary, PdfReader reader) : base(dictionary, reader)
 	{
 		ValueList options = aohb();
-		items = new aqt();
+		items = new ListBoxWidgetCollection();
 		if (options != null)
 		{
 			for (int i = 0; i < options.wre(); i++)
@@ -29,7 +29,7 @@ internal sealed class ChoiceWidget : ListBoxControl
 				// property bag still gets an item, with a null dictionary. A null options list
 				// leaves Items empty.
 				PropertyBag itemDictionary = reader.amxn(options[i]) as PropertyBag;
-				yt item = new yt(this, i, itemDictionary);
+				ListBoxWidgetItem item = new ListBoxWidgetItem(this, i, itemDictionary);
 				items.mjn(item);
 			}
 		}
@@ -79,7 +79,7 @@ internal sealed class ChoiceWidget : ListBoxControl
 	/// <summary>
 	/// Gets or sets the list of "on state values" to be exported.
 	/// </summary>
-	public aqt Items
+	public ListBoxWidgetCollection Items
 	{
 		get
 		{

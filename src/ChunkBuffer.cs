@@ -1,5 +1,5 @@
 /*
- * ChunkBuffer: the buffer an export context of DocumentSerializer2 works on. It keeps the records
+ * ChunkBuffer: the buffer an export context of DocumentLinearizer works on. It keeps the records
  * of the export by name (amaz), among them the document's object count the context reads when it
  * is made.
  */

@@ -10,7 +10,7 @@ internal sealed class CipherHandle
 	{
 		IStreamEncoder engine = new DefaultCipher();
 		cipher = new BlockBuffers(engine);
-		ByteBuffer3 cipherParameters = new ByteBuffer3(fileKey);
+		RawKeyMaterial cipherParameters = new RawKeyMaterial(fileKey);
 		cipher.Encode(encrypt, cipherParameters);
 	}
 }

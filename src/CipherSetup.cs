@@ -16,7 +16,7 @@ internal sealed class CipherSetup
 		// BufferedSource that takes the input.
 		IStreamEncoder @object = new BlockBuffers(new DefaultCipher());
 		cipher = new BufferedSource(@object);
-		IvKeyMaterial parameters = new IvKeyMaterial(new ByteBuffer3(key), iv);
+		IvKeyMaterial parameters = new IvKeyMaterial(new RawKeyMaterial(key), iv);
 		// The direction is fixed here: true sets up encryption, false decryption, with the key and
 		// IV paired together.
 		cipher.Initialize(forEncryption, parameters);

@@ -26,7 +26,7 @@ internal sealed class ClickableContentItem : Annotation
 	/// <summary>
 	/// Gets or sets the activation mode.
 	/// </summary>
-	public atl ActivationMode
+	public ActivationCondition ActivationMode
 	{
 		get
 		{
@@ -62,7 +62,7 @@ internal sealed class ClickableContentItem : Annotation
 	/// <summary>
 	/// Gets or sets the presentation style.
 	/// </summary>
-	public chs PresentationStyle
+	public ContentPresentationStyle PresentationStyle
 	{
 		get
 		{
@@ -78,7 +78,7 @@ internal sealed class ClickableContentItem : Annotation
 	/// <summary>
 	/// Specifies how the annotation is activated.
 	/// </summary>
-	internal atl ActivationKind = atl.Click;
+	internal ActivationCondition ActivationKind = ActivationCondition.Click;
 
 	/// <summary>
 	/// Specifies the content to display for the annotation.
@@ -88,7 +88,7 @@ internal sealed class ClickableContentItem : Annotation
 	/// <summary>
 	/// Specifies the presentation style of the annotation.
 	/// </summary>
-	internal chs Style;
+	internal ContentPresentationStyle Style;
 
 	private bool flag;
 

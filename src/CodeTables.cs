@@ -6,7 +6,7 @@ using System.Buffers;
 
 internal sealed partial class CodeTables
 {
-    internal CodeTables(ByteBuffer2 c)
+    internal CodeTables(MsbBitBuffer c)
     {
         this.buffer = c;
         this.InitializeTables();
@@ -23,7 +23,7 @@ internal sealed partial class CodeTables
     internal int HexConstantB = int.Parse(StringLookup.sfz(-1029605202), System.Globalization.NumberStyles.HexNumber);
     internal int HexConstantC = int.Parse(StringLookup.sfz(-1029605153), System.Globalization.NumberStyles.HexNumber);
     internal int[][] Table01, Table02, Table03, Table04, Table05, Table06, Table07, Table08, Table09, Table10, Table11, Table12, Table13, Table14, Table15;
-    private ByteBuffer2 buffer;
+    private MsbBitBuffer buffer;
 
 
     /// <summary>

@@ -5,7 +5,7 @@ internal sealed class Collector
 {
   private WrappedFrame frame;
   
-  private cpx keyStore;
+  private X509Extensions keyStore;
   
   private System.Collections.IList items = new System.Collections.Generic.List<object>();
   
@@ -16,9 +16,9 @@ internal sealed class Collector
     /// </summary>
     private DerivedKeyEnvelope envelope;
     
-    private cpx keyStore;
+    private X509Extensions keyStore;
     
-    internal Pair(DerivedKeyEnvelope envelope, cpx keyStore)
+    internal Pair(DerivedKeyEnvelope envelope, X509Extensions keyStore)
     {
       this.envelope = envelope;
       

@@ -1,7 +1,7 @@
 /*
  * Holds a stroke-and-fill colour together with line settings (dash pattern and phase, cap, join,
  * miter limit, width) and derives its ColorValue from whichever source the caller passes: a
- * ColorValue, a NodeKey, a LayoutNode, or an aen object whose concrete type picks the conversion.
+ * ColorValue, a NodeKey, a LayoutNode, or an ColorSpaceValueBase object whose concrete type picks the conversion.
  * Constructors that take a size first chain to the matching one-argument constructor and then pass
  * the size to mia, so the colour is always in place before that call.
  */
@@ -10,7 +10,7 @@ using System;
 internal sealed partial class ColorFill : IDuplicable
 {
    /// <summary>
-   /// Starts from ColorValue.eul(). The FadeLayer and dya branches of the aen constructor only call
+   /// Starts from ColorValue.eul(). The FadeLayer and AlphaColor branches of the ColorSpaceValueBase constructor only call
    /// eum, so they adjust this default instead of building a new value.
    /// </summary>
    private ColorValue color = ColorValue.eul();
@@ -39,7 +39,7 @@ internal sealed partial class ColorFill : IDuplicable
 
    private ColorSpace colorSpace;
 
-   private aen source;
+   private ColorSpaceValueBase source;
 
    private bool isAutomatic = default;
 
@@ -104,45 +104,45 @@ internal sealed partial class ColorFill : IDuplicable
       isAutomatic = automatic;
    }
 
-   public ColorFill(aen sourceColor)
+   public ColorFill(ColorSpaceValueBase sourceColor)
    {
-      clz rgbSource = default(clz);
-      axg graySource = default(axg);
+      DeviceRgbColor rgbSource = default(DeviceRgbColor);
+      DeviceGrayColor graySource = default(DeviceGrayColor);
       sourceColor.kfs();
-      // The caller's aen is kept in source, and the branches below only read from it.
+      // The caller's ColorSpaceValueBase is kept in source, and the branches below only read from it.
       source = sourceColor;
       sourceColor.kfs();
       source = sourceColor;
-      // The type tests run in order and the first match wins. An aen of none of these types leaves
+      // The type tests run in order and the first match wins. An ColorSpaceValueBase of none of these types leaves
       // color at its eul() default.
-      if (sourceColor is clz == true)
+      if (sourceColor is DeviceRgbColor == true)
       {
-         clz rgbColor = sourceColor as clz;
+         DeviceRgbColor rgbColor = sourceColor as DeviceRgbColor;
          rgbSource = rgbColor;
          // Each component is cast to byte, so it must already lie in 0–255 to keep its meaning.
          color = new ColorValue((byte)rgbSource.wbx(), (byte)rgbSource.wbw(), (byte)rgbSource.wbv());
       }
-      else if (sourceColor is axg == true)
+      else if (sourceColor is DeviceGrayColor == true)
       {
-         axg grayColor = sourceColor as axg;
+         DeviceGrayColor grayColor = sourceColor as DeviceGrayColor;
          graySource = grayColor;
          // The constructor gets the value after truncation through byte, and eum then gets the
          // same value without that cast. For a gray value of 0.5 that gives 0 and 0.5.
          color = new ColorValue((float)(byte)graySource.nlc());
          color.eum(System.Convert.ToSingle(graySource.nlc()));
       }
-      else if (sourceColor is dds == true)
+      else if (sourceColor is ThreeComponentColor == true)
       {
-         dds tripleColor = sourceColor as dds;
+         ThreeComponentColor tripleColor = sourceColor as ThreeComponentColor;
          color = new ColorValue((byte)tripleColor.zsd(), (byte)tripleColor.zsb(), (byte)tripleColor.zsc());
       }
       else if (sourceColor is WeightedSource == true)
       {
          WeightedSource weighted = sourceColor as WeightedSource;
-         // The type of albu().rku() decides how many entries of nmg() are read: one for dxn, three
+         // The type of albu().rku() decides how many entries of nmg() are read: one for CieGrayColorSpace, three
          // for XyzColorSpace and afd, a count that depends on the name for RgbConverter, and three
          // otherwise.
-         if (weighted.albu().rku() is dxn == true)
+         if (weighted.albu().rku() is CieGrayColorSpace == true)
          {
             color = new ColorValue((float)(byte)weighted.nmg()[0]);
             color.eum(System.Convert.ToSingle(weighted.nmg()[0]));
@@ -188,9 +188,9 @@ internal sealed partial class ColorFill : IDuplicable
          FadeLayer fade = sourceColor as FadeLayer;
          color.eum((float)fade.nnj());
       }
-      else if (sourceColor is dya == true)
+      else if (sourceColor is AlphaColor == true)
       {
-         dya alphaColor = sourceColor as dya;
+         AlphaColor alphaColor = sourceColor as AlphaColor;
          // afdi() is cast to byte before it reaches eum, unlike the FadeLayer branch.
          color.eum((byte)alphaColor.afdi());
       }

@@ -9,7 +9,7 @@ internal sealed partial class ColorImageSource : ColorSpaceBase
 	/// </summary>
 	private ColorSpaceBase baseSpace = new RgbConverter(ColorSpace.RGB);
 
-	private ContentStream2 stream = new ContentStream2();
+	private PdfStreamObject stream = new PdfStreamObject();
 
 	public ColorImageSource()
 	{

@@ -1,15 +1,15 @@
 /*
  * An abstract component that forwards its font, and optionally a layout node or bounds, to the dlq
- * base constructor. Each instance starts with an empty TextLayoutEngine2 list and a default
+ * base constructor. Each instance starts with an empty ContentGraphics list and a default
  * content stream.
  */
 using System.Collections.Generic;
 
 internal abstract class ComponentBase : dlq
 {
-   private ContentStream3 content = default(ContentStream3);
+   private FormXObject content = default(FormXObject);
 
-   private List<TextLayoutEngine2> layoutEngines = new List<TextLayoutEngine2>();
+   private List<ContentGraphics> layoutEngines = new List<ContentGraphics>();
 
    public ComponentBase()
    {

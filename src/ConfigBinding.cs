@@ -1,13 +1,13 @@
 /// <summary>
-/// Binds a ConfigSource2 to a PdfExportOptions instance and keeps both as read-only references set
+/// Binds a ContentTagInfo to a PdfExportOptions instance and keeps both as read-only references set
 /// once at construction.
 /// </summary>
 internal sealed class ConfigBinding : BindingBase, IBinding
 {
-    readonly ConfigSource2 source;
+    readonly ContentTagInfo source;
     readonly PdfExportOptions options;
 
-    internal ConfigBinding(ConfigSource2 source, PdfExportOptions options)
+    internal ConfigBinding(ContentTagInfo source, PdfExportOptions options)
     {
         this.source = source;
         this.options = options;

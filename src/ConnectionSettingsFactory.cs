@@ -7,7 +7,7 @@ internal sealed class ConnectionSettingsFactory
 	/// <summary>
 	/// Returns a new MD5 digest (BlockHasher); the name is the caller's configuration name.
 	/// </summary>
-	internal ConnectionSettings2 Create(string name)
+	internal DigestBase Create(string name)
 	{
 		return new BlockHasher();
 	}

@@ -277,18 +277,18 @@ internal static partial class ContentAnalyzer
             for (var i = 0; i < array.wre(); i++)
             {
                 var stream = PdfReader.ucc(array[i]);
-                AppendStreamText(sb, stream as ContentStream2);
+                AppendStreamText(sb, stream as PdfStreamObject);
             }
         }
         else
         {
-            AppendStreamText(sb, content as ContentStream2);
+            AppendStreamText(sb, content as PdfStreamObject);
         }
 
         return sb.ToString();
     }
 
-    private static void AppendStreamText(StringBuilder sb, ContentStream2 stream)
+    private static void AppendStreamText(StringBuilder sb, PdfStreamObject stream)
     {
         if (stream == null)
             return;
@@ -311,16 +311,16 @@ internal static partial class ContentAnalyzer
     /// it starts CollectMatches at depth 0 with Matrix.agth(), an empty path and an empty visited
     /// set.
     /// </summary>
-    internal static List<Match2> FindMatches(PropertyBag page, PropertyBag resources)
+    internal static List<ImageOccurrence> FindMatches(PropertyBag page, PropertyBag resources)
     {
-        var matches = new List<Match2>();
+        var matches = new List<ImageOccurrence>();
         if (page == null || resources == null)
             return matches;
         var content = ReadContentStreams(page);
         if (string.IsNullOrEmpty(content))
             return matches;
 
-        CollectMatches(content, resources, Matrix.agth(), new List<KeyValuePair<PropertyBag, string>>(), 0, new HashSet<ContentStream2>(), matches);
+        CollectMatches(content, resources, Matrix.agth(), new List<KeyValuePair<PropertyBag, string>>(), 0, new HashSet<PdfStreamObject>(), matches);
         return matches;
     }
 
@@ -328,7 +328,7 @@ internal static partial class ContentAnalyzer
     /// Each call has its own ctm and q/Q stack, seeded from matrix, so state inside a form cannot
     /// leak back to its caller.
     /// </summary>
-    private static void CollectMatches(string content, PropertyBag resources, Matrix matrix, List<KeyValuePair<PropertyBag, string>> resourcePath, int depth, HashSet<ContentStream2> visited, List<Match2> matches)
+    private static void CollectMatches(string content, PropertyBag resources, Matrix matrix, List<KeyValuePair<PropertyBag, string>> resourcePath, int depth, HashSet<PdfStreamObject> visited, List<ImageOccurrence> matches)
     {
         // Recursion stops past depth 24, which bounds nesting even when visited does not catch the
         // repetition.
@@ -377,7 +377,7 @@ internal static partial class ContentAnalyzer
                             // missing one, is ignored.
                             if (subtype != null && subtype.nxf() == "Image")
                             {
-                                matches.Add(new Match2
+                                matches.Add(new ImageOccurrence
                                 {
                                     Path = path,
                                     Resource = xobj,
@@ -433,16 +433,16 @@ internal static partial class ContentAnalyzer
 
     /// <summary>
     /// Reads the dictionary under the "XObject" key of resources and returns the named entry if
-    /// it is a ContentStream2. Any other type, or a missing entry, gives null.
+    /// it is a PdfStreamObject. Any other type, or a missing entry, gives null.
     /// </summary>
-    private static ContentStream2 LookupResource(PropertyBag resources, string name)
+    private static PdfStreamObject LookupResource(PropertyBag resources, string name)
     {
         if (resources == null)
             return null;
         var entries = PdfReader.ucc(resources.lwx("XObject")) as PropertyBag;
         if (entries == null)
             return null;
-        return PdfReader.ucc(entries.lwx(name)) as ContentStream2;
+        return PdfReader.ucc(entries.lwx(name)) as PdfStreamObject;
     }
 
     /// <summary>
@@ -457,7 +457,7 @@ internal static partial class ContentAnalyzer
     /// <summary>
     /// A failed read returns null, so the caller skips that form entirely.
     /// </summary>
-    private static string DecodeText(ContentStream2 stream)
+    private static string DecodeText(PdfStreamObject stream)
     {
         try
         {
@@ -692,14 +692,14 @@ internal static partial class ContentAnalyzer
     /// <summary>
     /// One image placement found by FindMatches.
     /// </summary>
-    internal sealed class Match2
+    internal sealed class ImageOccurrence
     {
         /// <summary>
         /// Holds the (resources, name) steps from the page down to the image, one step per Do that
         /// led to it.
         /// </summary>
         public List<KeyValuePair<PropertyBag, string>> Path;
-        public ContentStream2 Resource;
+        public PdfStreamObject Resource;
         /// <summary>
         /// MatrixA to MatrixF copy Value1 to Value6 of ctm at the Do that drew the image.
         /// </summary>

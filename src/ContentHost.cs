@@ -1,10 +1,10 @@
 /*
- * Proxy host for equations flagged ColorScheme3.Bar; it holds a Border bound to itself, an
+ * Proxy host for equations flagged EquationNodeKind.Bar; it holds a Border bound to itself, an
  * int-keyed object cache and an EquationSet container.
  */
 using System.Collections.Generic;
 
-internal sealed class ContentHost : ProxyBase, awy, IEquationSink, IEquationContext
+internal sealed class ContentHost : ProxyBase, IBarElement, IEquationSink, IEquationContext
 {
 	private Border border;
 
@@ -15,7 +15,7 @@ internal sealed class ContentHost : ProxyBase, awy, IEquationSink, IEquationCont
 	internal ContentHost(IEquationContext context)
 		: base(context)
 	{
-		Flags = ColorScheme3.Bar;
+		Flags = EquationNodeKind.Bar;
 		border = new Border(this);
 		cache = new Dictionary<int, object>();
 	}

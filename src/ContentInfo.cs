@@ -1,5 +1,5 @@
 /*
- * ContentInfo: the content description a ContentItem ties to a Rect2 reference and a content index.
+ * ContentInfo: the content description a ContentItem ties to a IntEdgeRect reference and a content index.
  * No member of it is used in this code, so it holds nothing yet.
  */
 internal sealed class ContentInfo

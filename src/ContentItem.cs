@@ -1,9 +1,9 @@
 /// <summary>
-/// Value record tying a Rect2 reference to a content index and its ContentInfo.
+/// Value record tying a IntEdgeRect reference to a content index and its ContentInfo.
 /// </summary>
 internal struct ContentItem
 {
-	public Rect2 contentRef;
+	public IntEdgeRect contentRef;
 
 	public int contentIndex;
 

@@ -1,5 +1,5 @@
 /// <summary>
-/// Builds a two-part value made of an object identifier and its encoded content. The BigNumber2
+/// Builds a two-part value made of an object identifier and its encoded content. The ArbitraryPrecisionInteger
 /// form tags a single number with OidRootAA. The four-integer form tags, with OidRootAB, a sequence
 /// that starts with first; when third is 0 it appends OidRootABA and second, otherwise OidRootABB
 /// and a nested sequence of second, third and fourth. The NodeList form casts items 0 and 1
@@ -8,8 +8,8 @@
 internal sealed class ContentNode : IdentifiedValue
 {
     private readonly ObjectIdentifier identifier;
-    private readonly EncodedValue2 content;
-    public ContentNode(BigNumber2 value)
+    private readonly Asn1ValueBase content;
+    public ContentNode(ArbitraryPrecisionInteger value)
     {
         identifier = OidRegistry.OidRootAA;
         content = new ByteData(value);
@@ -47,13 +47,13 @@ internal sealed class ContentNode : IdentifiedValue
     internal ContentNode(NodeList nodes)
     {
         identifier = (ObjectIdentifier)(object)nodes[0];
-        content = (EncodedValue2)(object)nodes[1];
+        content = (Asn1ValueBase)(object)nodes[1];
     }
 
     /// <summary>
     /// SEQUENCE { identifier, content }.
     /// </summary>
-    public override EncodedValue2 Identity()
+    public override Asn1ValueBase Identity()
     {
         return NodeList.Of(identifier, content);
     }
@@ -63,7 +63,7 @@ internal sealed class ContentNode : IdentifiedValue
         return identifier;
     }
 
-    internal EncodedValue2 GetParameters()
+    internal Asn1ValueBase GetParameters()
     {
         return content;
     }

@@ -8,6 +8,6 @@ internal struct ContentRecord
     public int Type;
     public int Flags;
     public int Count;
-    public Rect2 Bounds;
+    public IntEdgeRect Bounds;
     public int Reserved;
 }

@@ -26,7 +26,7 @@ internal sealed class ContextPair : IdentifiedValue
     /// <summary>
     /// SEQUENCE { first, second OPTIONAL }.
     /// </summary>
-    public override EncodedValue2 Identity()
+    public override Asn1ValueBase Identity()
     {
         return NodeList.Of(first, second);
     }

@@ -1,4 +1,4 @@
-internal abstract partial class ControlBase : ResourceBase3
+internal abstract partial class ControlBase : StrokedShapeBase
 {
     private LayoutNode node;
 

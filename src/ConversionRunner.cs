@@ -27,7 +27,7 @@ internal sealed class ConversionRunner
 	internal LocaleVariants gwm(string url, string html, string baseUrl, bool isUrl)
 	{
 		ApiClient client = this.CreateClient();
-		ben stats;
+		ConversionStatistics stats;
 		string log;
 		byte[] pdf = isUrl ? client.ConvertUrl(this.WithLogin(url), out stats, out log) : client.ConvertHtml(html, this.WithLogin(baseUrl), out stats, out log);
 		return this.CreateDocument(client, pdf, stats, log);
@@ -90,7 +90,7 @@ internal sealed class ConversionRunner
 		client.SourceWidth(webPageWidth);
 		client.ScalePercent((int)System.Math.Round(100.0 * pageWidthPx / webPageWidth));
 		client.ViewportHeight(options.WebPageHeight);
-		client.MediaType(options.CssMediaType == HtmlToPdfCssMediaType.Print ? aun.Print : aun.Screen);
+		client.MediaType(options.CssMediaType == HtmlToPdfCssMediaType.Print ? EngineCssMediaType.Print : EngineCssMediaType.Screen);
 		client.JavaScriptEnabled(options.JavaScriptEnabled);
 		client.TransparentBackground(!options.DrawBackground);
 		client.RenderDelay(options.ConversionDelay * 1000);
@@ -187,7 +187,7 @@ internal sealed class ConversionRunner
 	/// Puts the engine's PDF into a new document and records the result figures; the scale factor
 	/// is the one the web page was printed with (page width in pixels over web page width).
 	/// </summary>
-	private LocaleVariants CreateDocument(ApiClient client, byte[] pdf, ben stats, string log)
+	private LocaleVariants CreateDocument(ApiClient client, byte[] pdf, ConversionStatistics stats, string log)
 	{
 		HtmlToPdfOptions options = this.Options();
 		LocaleVariants document = this.converter.__n285dc7fd91b2971c323815c9(((IPdfDocumentOptions)options).GetPdfStandard());

@@ -1,14 +1,14 @@
 /*
- * Collects what the converter reports back for the CSS selectors of a conversion (one SourceInfo2
+ * Collects what the converter reports back for the CSS selectors of a conversion (one HtmlRequestInfo
  * per report, added through aaxr), in the order reported.
  */
 using System.Collections.Generic;
 
 internal sealed class ConverterSettings
 {
-	private readonly List<SourceInfo2> reports = new List<SourceInfo2>();
+	private readonly List<HtmlRequestInfo> reports = new List<HtmlRequestInfo>();
 
-	internal void aaxr(SourceInfo2 report)
+	internal void aaxr(HtmlRequestInfo report)
 	{
 		this.reports.Add(report);
 	}

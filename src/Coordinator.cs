@@ -1,5 +1,5 @@
 /*
- * Starts with Flags set to ColorScheme3.GroupCharacter and creates a Border that is passed this
+ * Starts with Flags set to EquationNodeKind.GroupCharacter and creates a Border that is passed this
  * instance.
  */
 using System.Collections.Generic;
@@ -12,7 +12,7 @@ internal sealed class Coordinator : ProxyBase, INodeContainer, IEquationSink, IE
 
 	internal Coordinator(IEquationContext context) : base(context)
 	{
-		Flags = ColorScheme3.GroupCharacter;
+		Flags = EquationNodeKind.GroupCharacter;
 		item = new Border(this);
 	}
 

@@ -68,18 +68,18 @@ internal static class CredentialFactory
 	/// </summary>
 	private static CredentialPair Build(string p, string b, string x, string y, string n, string seed)
 	{
-		BigNumber2 prime = Number(p);
-		ModulusPair curve = new ModulusPair(prime, new BigNumber2(BigInteger.Parse("0" + p, NumberStyles.HexNumber) - 3), Number(b));
+		ArbitraryPrecisionInteger prime = Number(p);
+		ModulusPair curve = new ModulusPair(prime, new ArbitraryPrecisionInteger(BigInteger.Parse("0" + p, NumberStyles.HexNumber) - 3), Number(b));
 		byte[] seedBytes = new byte[seed.Length / 2];
 		for (int i = 0; i < seedBytes.Length; i++)
 		{
 			seedBytes[i] = byte.Parse(seed.Substring(2 * i, 2), NumberStyles.HexNumber);
 		}
-		return new CredentialPair(curve, curve.CreateValue(Number(x), Number(y), false), Number(n), BigNumber2.One, seedBytes);
+		return new CredentialPair(curve, curve.CreateValue(Number(x), Number(y), false), Number(n), ArbitraryPrecisionInteger.One, seedBytes);
 	}
 
-	private static BigNumber2 Number(string hex)
+	private static ArbitraryPrecisionInteger Number(string hex)
 	{
-		return new BigNumber2(BigInteger.Parse("0" + hex, NumberStyles.HexNumber));
+		return new ArbitraryPrecisionInteger(BigInteger.Parse("0" + hex, NumberStyles.HexNumber));
 	}
 }

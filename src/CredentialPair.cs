@@ -1,5 +1,5 @@
 /*
- * Groups an origin, a label, two BigNumber2 values and a salt. Every argument except the salt is
+ * Groups an origin, a label, two ArbitraryPrecisionInteger values and a salt. Every argument except the salt is
  * rejected if null, and equality beyond the reference and type checks is left to ryf.
  */
 using System;
@@ -13,11 +13,11 @@ internal sealed partial class CredentialPair
 
 	internal PairedValueBase Label;
 
-	internal BigNumber2 First;
+	internal ArbitraryPrecisionInteger First;
 
-	internal BigNumber2 Second;
+	internal ArbitraryPrecisionInteger Second;
 
-	internal CredentialPair(KeyPairBase origin, PairedValueBase label, BigNumber2 first, BigNumber2 second, byte[] salt)
+	internal CredentialPair(KeyPairBase origin, PairedValueBase label, ArbitraryPrecisionInteger first, ArbitraryPrecisionInteger second, byte[] salt)
 	{
 		if (origin == null)
 		{
@@ -76,7 +76,7 @@ internal sealed partial class CredentialPair
 	/// <summary>
 	/// The order of the base point.
 	/// </summary>
-	internal BigNumber2 GetKey()
+	internal ArbitraryPrecisionInteger GetKey()
 	{
 		return First;
 	}

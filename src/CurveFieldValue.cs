@@ -9,30 +9,30 @@
 /// </summary>
 internal sealed class CurveFieldValue
 {
-	private readonly ox element;
+	private readonly FieldElementBase element;
 
-	internal CurveFieldValue(BigNumber2 modulus, OctetStringValue octets)
+	internal CurveFieldValue(ArbitraryPrecisionInteger modulus, OctetStringValue octets)
 	{
 		element = new OrderedPair(modulus, ToNumber(octets));
 	}
 
 	internal CurveFieldValue(int m, int k1, int k2, int k3, OctetStringValue octets)
 	{
-		element = new dij(m, k1, k2, k3, ToNumber(octets));
+		element = new BinaryFieldElement(m, k1, k2, k3, ToNumber(octets));
 	}
 
 	/// <summary>
 	/// The octets as an unsigned big-endian number.
 	/// </summary>
-	private static BigNumber2 ToNumber(OctetStringValue octets)
+	private static ArbitraryPrecisionInteger ToNumber(OctetStringValue octets)
 	{
 		byte[] bytes = octets.GetOctets();
 		byte[] unsigned = new byte[bytes.Length + 1];
 		System.Array.Copy(bytes, 0, unsigned, 1, bytes.Length);
-		return new BigNumber2(unsigned);
+		return new ArbitraryPrecisionInteger(unsigned);
 	}
 
-	internal ox GetElement()
+	internal FieldElementBase GetElement()
 	{
 		return element;
 	}

@@ -1,5 +1,5 @@
 /*
- * Root model that owns one TableLayout and one Index2, plus eight object-to-object dictionaries
+ * Root model that owns one TableLayout and one ColorProfileInfo, plus eight object-to-object dictionaries
  * that are created empty with each instance. The nested summary classes each take an instance in
  * their constructors and keep it as their owner.
  */
@@ -14,7 +14,7 @@ internal sealed partial class DataModel
 
 	public DataModel.TableLayout Layout;
 
-	public DataModel.Index2 Index;
+	public DataModel.ColorProfileInfo Index;
 
 	private int version;
 

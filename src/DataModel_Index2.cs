@@ -1,8 +1,8 @@
 internal sealed partial class DataModel
 {
-	internal sealed partial class Index2
+	internal sealed partial class ColorProfileInfo
 	{
-		public Index2(DataModel model)
+		public ColorProfileInfo(DataModel model)
 		{
 			// The constructor only passes the owning model to fee.
 			this.fee(model);

@@ -8,7 +8,7 @@ using System.Text;
 /// <summary>
 /// ASN.1 UTCTime.
 /// </summary>
-internal sealed class DateValue : EncodedValue2
+internal sealed class DateValue : Asn1ValueBase
 {
 	private readonly string text;
 
@@ -27,12 +27,12 @@ internal sealed class DateValue : EncodedValue2
 		return new TimeString(full).Parse();
 	}
 
-	internal override void WriteTo(StreamWrapper3 output)
+	internal override void WriteTo(Asn1Writer output)
 	{
 		WriteElement(output, 0, (int)ValueKind.UtcTime, Encoding.ASCII.GetBytes(text));
 	}
 
-	protected override bool IsEqualTo(EncodedValue2 other)
+	protected override bool IsEqualTo(Asn1ValueBase other)
 	{
 		return text == ((DateValue)other).text;
 	}

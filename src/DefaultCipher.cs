@@ -11,11 +11,11 @@ internal sealed class DefaultCipher : IStreamEncoder
 	private ICryptoTransform transform;
 
 	/// <summary>
-	/// Sets the key (a ByteBuffer3) and the direction.
+	/// Sets the key (a RawKeyMaterial) and the direction.
 	/// </summary>
 	public void Encode(bool forEncryption, KeyMaterial key)
 	{
-		if (!(key is ByteBuffer3 keyBuffer))
+		if (!(key is RawKeyMaterial keyBuffer))
 		{
 			throw new ArgumentException(StringLookup.Get(-1029530739));
 		}

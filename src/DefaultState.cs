@@ -6,7 +6,7 @@
 /// <summary>
 /// ASN.1 NULL.
 /// </summary>
-internal sealed class DefaultState : EncodedValue2
+internal sealed class DefaultState : Asn1ValueBase
 {
 	internal static readonly DefaultState zzr = new DefaultState(0);
 
@@ -19,12 +19,12 @@ internal sealed class DefaultState : EncodedValue2
 	{
 	}
 
-	internal override void WriteTo(StreamWrapper3 output)
+	internal override void WriteTo(Asn1Writer output)
 	{
 		WriteElement(output, 0, (int)ValueKind.Null, new byte[0]);
 	}
 
-	protected override bool IsEqualTo(EncodedValue2 other)
+	protected override bool IsEqualTo(Asn1ValueBase other)
 	{
 		return true;
 	}

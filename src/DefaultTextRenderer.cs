@@ -21,6 +21,6 @@ internal sealed class DefaultTextRenderer : TextRendererBase
     private void zni()
     {
         IsMultiline = false;
-        VerticalAlign = axc.Bottom;
+        VerticalAlign = TextRendererVerticalAlign.Bottom;
     }
 }

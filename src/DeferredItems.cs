@@ -1,10 +1,10 @@
 /*
- * bdv subclass that passes host, index and offsets on, then creates an empty MappingTables list
+ * LayoutLookupBase subclass that passes host, index and offsets on, then creates an empty MappingTables list
  * before its final call.
  */
 using System.Collections.Generic;
 
-internal sealed class DeferredItems : bdv
+internal sealed class DeferredItems : LayoutLookupBase
 {
 	private readonly IList<MappingTables> tables;
 

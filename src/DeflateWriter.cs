@@ -14,14 +14,14 @@ internal sealed class DeflateWriter
 	private readonly Stream output;
 	private readonly bool zlibFormat;
 	private readonly bool closeOutput;
-	private readonly CompressionLevel2 level;
+	private readonly DeflateCompressionLevel level;
 	private DeflateStream deflate;
 	private uint adlerA = 1;
 	private uint adlerB;
 	private bool finished;
 	private bool hasInput;
 
-	internal DeflateWriter(Stream output, bool zlibFormat, CompressionLevel2 level, bool closeOutput)
+	internal DeflateWriter(Stream output, bool zlibFormat, DeflateCompressionLevel level, bool closeOutput)
 	{
 		this.output = output ?? throw new ArgumentNullException(nameof(output));
 		this.zlibFormat = zlibFormat;
@@ -96,14 +96,14 @@ internal sealed class DeflateWriter
 		{
 			return;
 		}
-		System.IO.Compression.CompressionLevel frameworkLevel = level == CompressionLevel2.None ? System.IO.Compression.CompressionLevel.NoCompression
-			: level == CompressionLevel2.Best || level == CompressionLevel2.Default ? System.IO.Compression.CompressionLevel.Optimal
+		System.IO.Compression.CompressionLevel frameworkLevel = level == DeflateCompressionLevel.None ? System.IO.Compression.CompressionLevel.NoCompression
+			: level == DeflateCompressionLevel.Best || level == DeflateCompressionLevel.Default ? System.IO.Compression.CompressionLevel.Optimal
 			: System.IO.Compression.CompressionLevel.Fastest;
 		if (zlibFormat)
 		{
 			// CMF 0x78 (deflate, 32 KB window); FLG carries the level hint and makes CMF*256+FLG a
 			// multiple of 31.
-			byte flags = level == CompressionLevel2.None ? (byte)0x01 : level == CompressionLevel2.Fast ? (byte)0x5E : level == CompressionLevel2.Best ? (byte)0xDA : (byte)0x9C;
+			byte flags = level == DeflateCompressionLevel.None ? (byte)0x01 : level == DeflateCompressionLevel.Fast ? (byte)0x5E : level == DeflateCompressionLevel.Best ? (byte)0xDA : (byte)0x9C;
 			output.WriteByte(0x78);
 			output.WriteByte(flags);
 		}

@@ -7,12 +7,12 @@
 using SkiaSharp;
 internal sealed partial class Deflater
 {
-    private ChunkBuffer3 window;
-    private BitReader2 input;
+    private InflaterWindow window;
+    private InflaterBitInput input;
 
     private int mode;
 
-    private ceq header;
+    private IDeflateFormatReader header;
     private byte[] buffer = new byte[4];
 
     private int literalCount;
@@ -36,7 +36,7 @@ internal sealed partial class Deflater
     private int remaining;
     private HuffmanTree codeLengthTree;
 
-    private cdo blockDecoder;
+    private DeflateBlockType blockDecoder;
 
     private byte[] codeLengths;
 
@@ -60,8 +60,8 @@ internal sealed partial class Deflater
     private bool finished;
     internal Deflater()
     {
-        this.window = new ChunkBuffer3();
-        this.input = new BitReader2();
+        this.window = new InflaterWindow();
+        this.input = new InflaterBitInput();
         this.codeLengths = new byte[320];
         // 19 entries, one for each slot in codeLengthOrder.
         this.codeLengthCodeLengths = new byte[19];
@@ -307,17 +307,17 @@ internal sealed partial class Deflater
             {
                 return false;
             }
-            this.blockDecoder = (cdo)type;
+            this.blockDecoder = (DeflateBlockType)type;
             switch (this.blockDecoder)
             {
-                case cdo.Dynamic:
+                case DeflateBlockType.Dynamic:
                     this.state = InflateState.ReadingNLCodes;
                     break;
-                case cdo.Static:
+                case DeflateBlockType.Static:
                     this.literalTree = HuffmanTree.StaticLiteralTree;
                     this.state = InflateState.DecodeTop;
                     break;
-                case cdo.Uncompressed:
+                case DeflateBlockType.Uncompressed:
                     this.state = InflateState.UnCompressedAligning;
                     break;
                 default:
@@ -326,7 +326,7 @@ internal sealed partial class Deflater
         }
         bool endOfBlock = false;
         bool result;
-        if (this.blockDecoder == cdo.Uncompressed)
+        if (this.blockDecoder == DeflateBlockType.Uncompressed)
         {
             result = this.DecodeStored(out endOfBlock);
         }
@@ -545,12 +545,12 @@ internal sealed partial class Deflater
                 case InflateState.FLength:
                 {
                     // The fixed code writes distance codes as five bits, highest bit first.
-                    int code = this.blockDecoder == cdo.Static ? this.input.GetBits(5) : this.distanceTree.GetNextSymbol(this.input);
+                    int code = this.blockDecoder == DeflateBlockType.Static ? this.input.GetBits(5) : this.distanceTree.GetNextSymbol(this.input);
                     if (code < 0)
                     {
                         return false;
                     }
-                    this.distance = this.blockDecoder == cdo.Static ? reversedBits[code] : code;
+                    this.distance = this.blockDecoder == DeflateBlockType.Static ? reversedBits[code] : code;
                     if (this.distance > 29)
                     {
                         throw new System.IO.InvalidDataException();

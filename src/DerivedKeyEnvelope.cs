@@ -7,14 +7,14 @@ using System;
 internal sealed class DerivedKeyEnvelope
 {
     private readonly EnvelopeData envelope;
-    internal DerivedKeyEnvelope(string algorithm, SerialNumber serial, BigNumber2 counter)
+    internal DerivedKeyEnvelope(string algorithm, SerialNumber serial, ArbitraryPrecisionInteger counter)
     {
         // DefaultState.Value is used as the algorithm parameters.
         SequenceNode sequence = new SequenceNode(new ObjectIdentifier(algorithm), (IdentifiedValue)DefaultState.Value);
         try
         {
             string algorithmId = sequence.GetAlgorithm().GetId();
-            ObjectHandle handle = HandleFactory.GetInstance((object)EncodedValue2.FromBytes(serial.GetEncoded())).GetHandle();
+            ObjectHandle handle = HandleFactory.GetInstance((object)Asn1ValueBase.FromBytes(serial.GetEncoded())).GetHandle();
             KeyDeriver firstDeriver = new KeyDeriver();
             // The first key comes from the algorithm id and the handle bytes found in the serial's
             // encoding.

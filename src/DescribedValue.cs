@@ -45,7 +45,7 @@ internal sealed class DescribedValue : IdentifiedValue
    /// The value tagged with its kind: kind 4 (a name, itself a choice) explicitly, the others
    /// implicitly.
    /// </summary>
-   public override EncodedValue2 Identity()
+   public override Asn1ValueBase Identity()
    {
       return new ContextValue(this.kind == 4, this.kind, this.value);
    }

@@ -49,7 +49,7 @@ internal sealed class DeviceColorLoader : ResourceLoader
 	/// </summary>
 	internal override LayoutNode Load(string[] names, NamedObjectStore store)
 	{
-		return new abo(Load(names));
+		return new SolidColorBrush(Load(names));
 	}
 
 	private NodeKey ToColor(float[] values)

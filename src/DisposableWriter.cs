@@ -1,5 +1,5 @@
 /*
- * Wraps a ByteWriter created over a PdfDocument2 so that it can be released in a using block, with
+ * Wraps a ByteWriter created over a LoadedPdfDocument so that it can be released in a using block, with
  * Dispose passing straight through to the writer.
  */
 using System;
@@ -8,7 +8,7 @@ internal sealed class DisposableWriter : IDisposable
 {
   private readonly ByteWriter writer;
 
-  public DisposableWriter(PdfDocument2 document) => this.writer = new ByteWriter(document);
+  public DisposableWriter(LoadedPdfDocument document) => this.writer = new ByteWriter(document);
 
   public void Dispose()
   {

@@ -38,7 +38,7 @@ internal sealed partial class DocumentBuilder
 
 	/// <summary>
 	/// Generic identity comparer used by every dictionary and set in BuildDocument keyed by
-	/// ContentStream2, PropertyBag or PdfReader. Lookups match only the same object instance,
+	/// PdfStreamObject, PropertyBag or PdfReader. Lookups match only the same object instance,
 	/// whatever Equals those types define.
 	/// </summary>
 	private sealed class ReferenceComparer<T0> : IEqualityComparer<T0> where T0 : class
@@ -77,39 +77,39 @@ internal sealed partial class DocumentBuilder
 		/// Parent-tree numbers are handed out by walking this list, so numbering follows the order
 		/// in which content was first linked.
 		/// </summary>
-		public readonly List<ContentStream2> ImagesWithSlots = new List<ContentStream2>();
+		public readonly List<PdfStreamObject> ImagesWithSlots = new List<PdfStreamObject>();
 
 		/// <summary>
 		/// Maps each image to its slots: marked-content id to the reference of the element that
 		/// owns it. Keys are sorted so ProcessEntries can find the highest id and the dense slot
 		/// array can be filled in order.
 		/// </summary>
-		public readonly Dictionary<ContentStream2, SortedDictionary<int, NodeValue>> SlotsByImage;
+		public readonly Dictionary<PdfStreamObject, SortedDictionary<int, NodeValue>> SlotsByImage;
 
 		/// <summary>
 		/// Insertion order for images that got slots through AddTypedEntry, meaning references
 		/// whose stream differs from the owning page image.
 		/// </summary>
-		public readonly List<ContentStream2> ImagesWithReturns = new List<ContentStream2>();
+		public readonly List<PdfStreamObject> ImagesWithReturns = new List<PdfStreamObject>();
 
 		/// <summary>
 		/// Slot table for ImagesWithReturns, built the same way as SlotsByImage but kept apart so
 		/// those streams get their own parent-tree numbers.
 		/// </summary>
-		public readonly Dictionary<ContentStream2, SortedDictionary<int, NodeValue>> ReturnSlotsByImage;
+		public readonly Dictionary<PdfStreamObject, SortedDictionary<int, NodeValue>> ReturnSlotsByImage;
 
 		/// <summary>
 		/// Maps a source nested image to the target image of the same resource name, as found by
 		/// LinkResources. The first mapping found is kept, and AppendLink uses it to redirect
 		/// references.
 		/// </summary>
-		public readonly Dictionary<ContentStream2, ContentStream2> ImageReplacements;
+		public readonly Dictionary<PdfStreamObject, PdfStreamObject> ImageReplacements;
 
 		/// <summary>
 		/// Target images reached by LinkResources. After numbering, each one loses its number entry
 		/// unless it has return slots, and each one is passed to StripImageMetadata.
 		/// </summary>
-		public readonly List<ContentStream2> LinkedImages = new List<ContentStream2>();
+		public readonly List<PdfStreamObject> LinkedImages = new List<PdfStreamObject>();
 
 		/// <summary>
 		/// Pairs of parent-tree number and value. The list is sorted and flattened into the nums
@@ -170,20 +170,20 @@ internal sealed partial class DocumentBuilder
 		/// The table from ComparisonTables.anin, cached per stream so each stream is read at most
 		/// once by CanLinkAt. A null table is cached too.
 		/// </summary>
-		public readonly Dictionary<ContentStream2, Dictionary<int, bool>> MarkedContentCache;
+		public readonly Dictionary<PdfStreamObject, Dictionary<int, bool>> MarkedContentCache;
 
 		/// <summary>
 		/// Marked-content ids to remove from each stream, collected by CanLinkAt and applied in one
 		/// rewrite per stream.
 		/// </summary>
-		public readonly Dictionary<ContentStream2, List<int>> PendingRemovals;
+		public readonly Dictionary<PdfStreamObject, List<int>> PendingRemovals;
 
 		/// <summary>
 		/// Streams that have pending removals, in first-seen order.
 		/// </summary>
-		public readonly List<ContentStream2> ImagesToRewrite = new List<ContentStream2>();
+		public readonly List<PdfStreamObject> ImagesToRewrite = new List<PdfStreamObject>();
 
-		public PdfDocument3 Context;
+		public GeneratedPdfDocument Context;
 
 		/// <summary>
 		/// The reader the current walk resolves against. BuildDocument reassigns it for each
@@ -205,11 +205,11 @@ internal sealed partial class DocumentBuilder
 
 		public BuildContext()
 		{
-			SlotsByImage = new Dictionary<ContentStream2, SortedDictionary<int, NodeValue>>(new ReferenceComparer<ContentStream2>());
-			ReturnSlotsByImage = new Dictionary<ContentStream2, SortedDictionary<int, NodeValue>>(new ReferenceComparer<ContentStream2>());
-			ImageReplacements = new Dictionary<ContentStream2, ContentStream2>(new ReferenceComparer<ContentStream2>());
-			MarkedContentCache = new Dictionary<ContentStream2, Dictionary<int, bool>>(new ReferenceComparer<ContentStream2>());
-			PendingRemovals = new Dictionary<ContentStream2, List<int>>(new ReferenceComparer<ContentStream2>());
+			SlotsByImage = new Dictionary<PdfStreamObject, SortedDictionary<int, NodeValue>>(new ReferenceComparer<PdfStreamObject>());
+			ReturnSlotsByImage = new Dictionary<PdfStreamObject, SortedDictionary<int, NodeValue>>(new ReferenceComparer<PdfStreamObject>());
+			ImageReplacements = new Dictionary<PdfStreamObject, PdfStreamObject>(new ReferenceComparer<PdfStreamObject>());
+			MarkedContentCache = new Dictionary<PdfStreamObject, Dictionary<int, bool>>(new ReferenceComparer<PdfStreamObject>());
+			PendingRemovals = new Dictionary<PdfStreamObject, List<int>>(new ReferenceComparer<PdfStreamObject>());
 		}
 	}
 
@@ -226,7 +226,7 @@ internal sealed partial class DocumentBuilder
 		/// <summary>
 		/// Image whose marked content is linked and rewritten for this page.
 		/// </summary>
-		public ContentStream2 Image;
+		public PdfStreamObject Image;
 
 		/// <summary>
 		/// Reader used to resolve the source page's objects.
@@ -254,7 +254,7 @@ internal sealed partial class DocumentBuilder
 	/// <summary>
 	/// Extra streams scanned at the end of BuildDocument with every name preserved.
 	/// </summary>
-	private readonly List<ContentStream2> Modules = new List<ContentStream2>();
+	private readonly List<PdfStreamObject> Modules = new List<PdfStreamObject>();
 
 	/// <summary>
 	/// Default output title. SetOutputName only ever replaces it with a non-empty value.
@@ -333,7 +333,7 @@ internal sealed partial class DocumentBuilder
 	/// Any missing argument, or a page entry that is not a PageSession, makes the call return
 	/// without recording anything. Nothing is reported to the caller.
 	/// </summary>
-	public void AddLinkEntry(ViewHost host, ContentStream3 stream, PdfDocument2 document, int pageIndex)
+	public void AddLinkEntry(ViewHost host, FormXObject stream, LoadedPdfDocument document, int pageIndex)
 	{
 		if (host == null || stream == null || stream.content == null || document == null)
 		{
@@ -379,12 +379,12 @@ internal sealed partial class DocumentBuilder
 	/// Scans with preserveAll set and a fresh visited map, so nothing is filtered. With a null
 	/// reader, ResolveValue falls back to PdfReader.ucc.
 	/// </summary>
-	internal static void RewriteImage(ContentStream2 image)
+	internal static void RewriteImage(PdfStreamObject image)
 	{
 		if (image != null)
 		{
 			PropertyBag resources = ResolveValue(null, image.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
-			ScanImageDetail(image, resources, null, new Dictionary<ContentStream2, bool>(), true);
+			ScanImageDetail(image, resources, null, new Dictionary<PdfStreamObject, bool>(), true);
 		}
 	}
 
@@ -392,7 +392,7 @@ internal sealed partial class DocumentBuilder
 	/// Null modules are ignored. Registered modules share the scanned map with the link images, so
 	/// a stream already scanned is not rewritten again.
 	/// </summary>
-	public void RegisterModule(ContentStream2 module)
+	public void RegisterModule(PdfStreamObject module)
 	{
 		if (module != null)
 		{
@@ -404,7 +404,7 @@ internal sealed partial class DocumentBuilder
 	/// Any exception while reading the version counts as false, so a document whose version cannot
 	/// be read is treated like an older one.
 	/// </summary>
-	private static bool IsVersion2Framework(PdfDocument3 document)
+	private static bool IsVersion2Framework(GeneratedPdfDocument document)
 	{
 		if (document == null)
 		{
@@ -420,7 +420,7 @@ internal sealed partial class DocumentBuilder
 		}
 	}
 
-	public void BuildDocument(PdfDocument3 document)
+	public void BuildDocument(GeneratedPdfDocument document)
 	{
 		// Without a document or any link record there is nothing to merge, so no state is created.
 		if (document == null || Links.Count == 0)
@@ -435,7 +435,7 @@ internal sealed partial class DocumentBuilder
 		{
 			context.LinkLookup[link.TargetNode] = link;
 		}
-		Dictionary<ContentStream2, bool> visitedResources = new Dictionary<ContentStream2, bool>(new ReferenceComparer<ContentStream2>());
+		Dictionary<PdfStreamObject, bool> visitedResources = new Dictionary<PdfStreamObject, bool>(new ReferenceComparer<PdfStreamObject>());
 		// Pairs nested images in each source page's resources with the same-named images in the
 		// link image's resources. The visited map is shared across links, so each target image is
 		// linked only once.
@@ -547,7 +547,7 @@ internal sealed partial class DocumentBuilder
 		ProcessEntries(context);
 		// Each image gets the next number and a dense array indexed by marked-content id, with
 		// EmptyValue in the gaps. For example, slots {0, 2} give [parent0, empty, parent2].
-		foreach (ContentStream2 image in context.ImagesWithSlots)
+		foreach (PdfStreamObject image in context.ImagesWithSlots)
 		{
 			int index = context.NextIndex++;
 			((PropertyBag)image)[StringLookup.sfz(-1029353001)] = new NumericValue(index);
@@ -576,7 +576,7 @@ internal sealed partial class DocumentBuilder
 		}
 		// Same dense array for streams reached through references to another stream. Their numbers
 		// continue from the same counter.
-		foreach (ContentStream2 image in context.ImagesWithReturns)
+		foreach (PdfStreamObject image in context.ImagesWithReturns)
 		{
 			int index = context.NextIndex++;
 			((PropertyBag)image)[StringLookup.sfz(-1029353001)] = new NumericValue(index);
@@ -604,7 +604,7 @@ internal sealed partial class DocumentBuilder
 			context.Entries.Add(new KeyValuePair<int, NodeValue>(index, new ItemWrapper(values)));
 		}
 		// A linked target image with no return slots has its number entry removed.
-		foreach (ContentStream2 image in context.LinkedImages)
+		foreach (PdfStreamObject image in context.LinkedImages)
 		{
 			if (!context.ReturnSlotsByImage.ContainsKey(image) && image.akol(StringLookup.sfz(-1029353001)))
 			{
@@ -613,7 +613,7 @@ internal sealed partial class DocumentBuilder
 		}
 		// Removes the ids that CanLinkAt queued, once per stream. An unreadable stream is skipped,
 		// and a null result leaves the stream unchanged.
-		foreach (ContentStream2 image in context.ImagesToRewrite)
+		foreach (PdfStreamObject image in context.ImagesToRewrite)
 		{
 			List<int> removals = context.PendingRemovals[image];
 			byte[] data;
@@ -634,33 +634,33 @@ internal sealed partial class DocumentBuilder
 		}
 		// One visited map serves both loops, so a link image that is also a linked image is
 		// processed once.
-		Dictionary<ContentStream2, bool> stripped = new Dictionary<ContentStream2, bool>(new ReferenceComparer<ContentStream2>());
+		Dictionary<PdfStreamObject, bool> stripped = new Dictionary<PdfStreamObject, bool>(new ReferenceComparer<PdfStreamObject>());
 		foreach (LinkRecord link in Links)
 		{
 			StripImageMetadata(link.Image, stripped);
 		}
-		foreach (ContentStream2 image in context.LinkedImages)
+		foreach (PdfStreamObject image in context.LinkedImages)
 		{
 			StripImageMetadata(image, stripped);
 		}
 		// processed is shared across all links. The first use of a nested image anywhere keeps the
 		// original, and later uses get a copy from CloneImageReferences.
-		HashSet<ContentStream2> processed = new HashSet<ContentStream2>(new ReferenceComparer<ContentStream2>());
-		HashSet<ContentStream2> inProgress = new HashSet<ContentStream2>(new ReferenceComparer<ContentStream2>());
-		Dictionary<ContentStream2, ContentStream2> copies = new Dictionary<ContentStream2, ContentStream2>(new ReferenceComparer<ContentStream2>());
+		HashSet<PdfStreamObject> processed = new HashSet<PdfStreamObject>(new ReferenceComparer<PdfStreamObject>());
+		HashSet<PdfStreamObject> inProgress = new HashSet<PdfStreamObject>(new ReferenceComparer<PdfStreamObject>());
+		Dictionary<PdfStreamObject, PdfStreamObject> copies = new Dictionary<PdfStreamObject, PdfStreamObject>(new ReferenceComparer<PdfStreamObject>());
 		foreach (LinkRecord link in Links)
 		{
 			CloneImageReferences(link.Image, link.Resolver, processed, inProgress, copies);
 		}
 		// Link images are scanned with filtering enabled and modules with every name preserved.
 		// The shared scanned map stops a stream from being scanned twice.
-		Dictionary<ContentStream2, bool> scanned = new Dictionary<ContentStream2, bool>(new ReferenceComparer<ContentStream2>());
+		Dictionary<PdfStreamObject, bool> scanned = new Dictionary<PdfStreamObject, bool>(new ReferenceComparer<PdfStreamObject>());
 		foreach (LinkRecord link in Links)
 		{
 			PropertyBag resources = ResolveValue(link.Resolver, link.Image.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
 			ScanImageWithNode(link.Image, resources, link.Resolver, scanned);
 		}
-		foreach (ContentStream2 module in Modules)
+		foreach (PdfStreamObject module in Modules)
 		{
 			PropertyBag resources = ResolveValue(null, module.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
 			ScanImageDetail(module, resources, null, scanned, true);
@@ -784,7 +784,7 @@ internal sealed partial class DocumentBuilder
 	/// reading or setting the title are swallowed, so this method always reaches the metadata
 	/// write.
 	/// </summary>
-	public void EmitOutput(PdfDocument3 document)
+	public void EmitOutput(GeneratedPdfDocument document)
 	{
 		if (document == null)
 		{
@@ -828,7 +828,7 @@ internal sealed partial class DocumentBuilder
 		string extension = ((!IncludeConformanceIdentification) ? string.Empty : (StringLookup.sfz(-1029308114) + (IsVersion2Framework(document) ? StringLookup.sfz(-1029308232) : StringLookup.sfz(-1029356174)) + StringLookup.sfz(-1029308256) + (IsVersion2Framework(document) ? StringLookup.sfz(-1029308199) : string.Empty) + StringLookup.sfz(-1029308189)));
 		string metadata = StringLookup.sfz(-1029308385) + escapedTitle + StringLookup.sfz(-1029304617) + extension + StringLookup.sfz(-1029304816);
 		byte[] bytes = Encoding.UTF8.GetBytes(metadata);
-		ContentStream2 stream = new ContentStream2();
+		PdfStreamObject stream = new PdfStreamObject();
 		stream.lwx(StringLookup.sfz(-1029353013), new NormalizedString(StringLookup.sfz(-1029353320)));
 		stream.lwx(StringLookup.sfz(-1029433788), new NormalizedString(StringLookup.sfz(-1029353335)));
 		stream.phb(false);
@@ -1340,7 +1340,7 @@ internal sealed partial class DocumentBuilder
 		{
 			return;
 		}
-		ContentStream2 stream = ResolveValue(context.Resolver, item.lwx(StringLookup.sfz(-1029329213))) as ContentStream2;
+		PdfStreamObject stream = ResolveValue(context.Resolver, item.lwx(StringLookup.sfz(-1029329213))) as PdfStreamObject;
 		if (stream != null && context.ImageReplacements.TryGetValue(stream, out var replacement))
 		{
 			stream = replacement;
@@ -1631,7 +1631,7 @@ internal sealed partial class DocumentBuilder
 	/// table holds this id with the value false. A missing table, an absent id or true lets the
 	/// caller link it. An unreadable stream gives anin null data.
 	/// </summary>
-	private bool CanLinkAt(BuildContext context, ContentStream2 image, int mcid)
+	private bool CanLinkAt(BuildContext context, PdfStreamObject image, int mcid)
 	{
 		if (image == null)
 		{
@@ -1692,7 +1692,7 @@ internal sealed partial class DocumentBuilder
 	/// Same as AddSortedEntry, but for a stream other than the page image, recorded in the return
 	/// slots.
 	/// </summary>
-	private void AddTypedEntry(BuildContext context, PropertyBag page, ContentStream2 stream, int mcid, ItemWrapper parentRef, ValueList target)
+	private void AddTypedEntry(BuildContext context, PropertyBag page, PdfStreamObject stream, int mcid, ItemWrapper parentRef, ValueList target)
 	{
 		PropertyBag reference = new PropertyBag();
 		reference[StringLookup.sfz(-1029353013)] = new NormalizedString(StringLookup.sfz(-1029329191));
@@ -2027,18 +2027,18 @@ internal sealed partial class DocumentBuilder
 	/// Strips metadata with its own visited map, then scans with filtering enabled using the
 	/// caller's visited map.
 	/// </summary>
-	internal static void ScanImage(ContentStream2 image, Dictionary<ContentStream2, bool> visited)
+	internal static void ScanImage(PdfStreamObject image, Dictionary<PdfStreamObject, bool> visited)
 	{
 		if (image == null)
 		{
 			return;
 		}
-		StripImageMetadata(image, new Dictionary<ContentStream2, bool>());
+		StripImageMetadata(image, new Dictionary<PdfStreamObject, bool>());
 		PropertyBag resources = ResolveValue(null, image.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
 		ScanImageDetail(image, resources, null, visited, false);
 	}
 
-	private static void ScanImageWithNode(ContentStream2 image, PropertyBag resources, PdfReader reader, Dictionary<ContentStream2, bool> visited)
+	private static void ScanImageWithNode(PdfStreamObject image, PropertyBag resources, PdfReader reader, Dictionary<PdfStreamObject, bool> visited)
 	{
 		ScanImageDetail(image, resources, reader, visited, false);
 	}
@@ -2049,7 +2049,7 @@ internal sealed partial class DocumentBuilder
 	/// list is cleared before the rewrite pass fills it again. Named images of the nested subtype
 	/// are then scanned with their own resources.
 	/// </summary>
-	private static void ScanImageDetail(ContentStream2 image, PropertyBag resources, PdfReader reader, Dictionary<ContentStream2, bool> visited, bool preserveAll)
+	private static void ScanImageDetail(PdfStreamObject image, PropertyBag resources, PdfReader reader, Dictionary<PdfStreamObject, bool> visited, bool preserveAll)
 	{
 		if (image == null || visited.ContainsKey(image))
 		{
@@ -2096,7 +2096,7 @@ internal sealed partial class DocumentBuilder
 				continue;
 			}
 			seen[name] = true;
-			ContentStream2 child = ResolveValue(reader, xObjects.lwx(name)) as ContentStream2;
+			PdfStreamObject child = ResolveValue(reader, xObjects.lwx(name)) as PdfStreamObject;
 			if (child == null || visited.ContainsKey(child))
 			{
 				continue;
@@ -2225,15 +2225,15 @@ internal sealed partial class DocumentBuilder
 	{
 		List<PropertyBag> lists = new List<PropertyBag>();
 		CollectLabeledNodes(node, lists, new HashSet<PropertyBag>(new ReferenceComparer<PropertyBag>()));
-		List<KeyValuePair<PropertyBag, List<List<KeyValuePair<ContentStream2, int>>>>> labeled = new List<KeyValuePair<PropertyBag, List<List<KeyValuePair<ContentStream2, int>>>>>();
-		Dictionary<ContentStream2, HashSet<int>> mcidsByStream = new Dictionary<ContentStream2, HashSet<int>>(new ReferenceComparer<ContentStream2>());
+		List<KeyValuePair<PropertyBag, List<List<KeyValuePair<PdfStreamObject, int>>>>> labeled = new List<KeyValuePair<PropertyBag, List<List<KeyValuePair<PdfStreamObject, int>>>>>();
+		Dictionary<PdfStreamObject, HashSet<int>> mcidsByStream = new Dictionary<PdfStreamObject, HashSet<int>>(new ReferenceComparer<PdfStreamObject>());
 		foreach (PropertyBag list in lists)
 		{
 			if (HasCaption(list))
 			{
 				continue;
 			}
-			List<List<KeyValuePair<ContentStream2, int>>> labels = new List<List<KeyValuePair<ContentStream2, int>>>();
+			List<List<KeyValuePair<PdfStreamObject, int>>> labels = new List<List<KeyValuePair<PdfStreamObject, int>>>();
 			foreach (PropertyBag item in GetChildNodes(list))
 			{
 				if (GetNodeKind(item) != StringLookup.sfz(-1029329330))
@@ -2244,10 +2244,10 @@ internal sealed partial class DocumentBuilder
 				{
 					if (GetNodeKind(label) == StringLookup.sfz(-1029329381))
 					{
-						List<KeyValuePair<ContentStream2, int>> references = new List<KeyValuePair<ContentStream2, int>>();
+						List<KeyValuePair<PdfStreamObject, int>> references = new List<KeyValuePair<PdfStreamObject, int>>();
 						CollectReferences(label, references, 0);
 						labels.Add(references);
-						foreach (KeyValuePair<ContentStream2, int> reference in references)
+						foreach (KeyValuePair<PdfStreamObject, int> reference in references)
 						{
 							if (!mcidsByStream.TryGetValue(reference.Key, out var mcids))
 							{
@@ -2261,22 +2261,22 @@ internal sealed partial class DocumentBuilder
 			}
 			if (labels.Count > 0)
 			{
-				labeled.Add(new KeyValuePair<PropertyBag, List<List<KeyValuePair<ContentStream2, int>>>>(list, labels));
+				labeled.Add(new KeyValuePair<PropertyBag, List<List<KeyValuePair<PdfStreamObject, int>>>>(list, labels));
 			}
 		}
 		if (labeled.Count == 0)
 		{
 			return;
 		}
-		Dictionary<ContentStream2, Dictionary<int, string>> texts = new Dictionary<ContentStream2, Dictionary<int, string>>(new ReferenceComparer<ContentStream2>());
-		foreach (KeyValuePair<ContentStream2, HashSet<int>> entry in mcidsByStream)
+		Dictionary<PdfStreamObject, Dictionary<int, string>> texts = new Dictionary<PdfStreamObject, Dictionary<int, string>>(new ReferenceComparer<PdfStreamObject>());
+		foreach (KeyValuePair<PdfStreamObject, HashSet<int>> entry in mcidsByStream)
 		{
 			texts[entry.Key] = DecodeTextTable(entry.Key, entry.Value, reader);
 		}
-		foreach (KeyValuePair<PropertyBag, List<List<KeyValuePair<ContentStream2, int>>>> entry in labeled)
+		foreach (KeyValuePair<PropertyBag, List<List<KeyValuePair<PdfStreamObject, int>>>> entry in labeled)
 		{
 			List<string> labelTexts = new List<string>();
-			foreach (List<KeyValuePair<ContentStream2, int>> references in entry.Value)
+			foreach (List<KeyValuePair<PdfStreamObject, int>> references in entry.Value)
 			{
 				// A label without references, or a reference whose text is missing, leaves the
 				// whole list without a format.
@@ -2286,7 +2286,7 @@ internal sealed partial class DocumentBuilder
 					break;
 				}
 				StringBuilder builder = new StringBuilder();
-				foreach (KeyValuePair<ContentStream2, int> reference in references)
+				foreach (KeyValuePair<PdfStreamObject, int> reference in references)
 				{
 					Dictionary<int, string> table = texts[reference.Key];
 					if (table == null || !table.TryGetValue(reference.Value, out var text))
@@ -2591,7 +2591,7 @@ internal sealed partial class DocumentBuilder
 	/// Collects stream and id pairs from reference dictionaries, descending through child elements
 	/// to depth 8. Bare ids and references without a stream are ignored.
 	/// </summary>
-	private static void CollectReferences(PropertyBag node, List<KeyValuePair<ContentStream2, int>> result, int depth)
+	private static void CollectReferences(PropertyBag node, List<KeyValuePair<PdfStreamObject, int>> result, int depth)
 	{
 		if (depth > 8)
 		{
@@ -2621,11 +2621,11 @@ internal sealed partial class DocumentBuilder
 				CollectReferences(child, result, depth + 1);
 				continue;
 			}
-			ContentStream2 stream = PdfReader.ucc(child.lwx(StringLookup.sfz(-1029329213))) as ContentStream2;
+			PdfStreamObject stream = PdfReader.ucc(child.lwx(StringLookup.sfz(-1029329213))) as PdfStreamObject;
 			NumericValue mcid = PdfReader.ucc(child.lwx(StringLookup.sfz(-1029328309))) as NumericValue;
 			if (stream != null && mcid != null)
 			{
-				result.Add(new KeyValuePair<ContentStream2, int>(stream, mcid.amib()));
+				result.Add(new KeyValuePair<PdfStreamObject, int>(stream, mcid.amib()));
 			}
 		}
 	}
@@ -2635,7 +2635,7 @@ internal sealed partial class DocumentBuilder
 	/// id whose run cannot be fully decoded is absent. It returns null when the stream cannot be
 	/// read or has no runs.
 	/// </summary>
-	private static Dictionary<int, string> DecodeTextTable(ContentStream2 image, HashSet<int> mcids, PdfReader reader)
+	private static Dictionary<int, string> DecodeTextTable(PdfStreamObject image, HashSet<int> mcids, PdfReader reader)
 	{
 		byte[] data;
 		try
@@ -2727,7 +2727,7 @@ internal sealed partial class DocumentBuilder
 		NormalizedString subtype = ResolveValue(reader, font.lwx(StringLookup.sfz(-1029433788))) as NormalizedString;
 		int width = ((subtype != null && subtype.nxf() == StringLookup.sfz(-1029332355)) ? 2 : 1);
 		Dictionary<int, string> map = null;
-		ContentStream2 toUnicode = ResolveValue(reader, font.lwx(StringLookup.sfz(-1029433719))) as ContentStream2;
+		PdfStreamObject toUnicode = ResolveValue(reader, font.lwx(StringLookup.sfz(-1029433719))) as PdfStreamObject;
 		if (toUnicode != null)
 		{
 			try
@@ -2747,7 +2747,7 @@ internal sealed partial class DocumentBuilder
 	/// Each stream is processed once per visited map. A null result from vub keeps the original
 	/// content.
 	/// </summary>
-	private static void StripImageMetadata(ContentStream2 image, Dictionary<ContentStream2, bool> visited)
+	private static void StripImageMetadata(PdfStreamObject image, Dictionary<PdfStreamObject, bool> visited)
 	{
 		if (image == null || visited.ContainsKey(image))
 		{
@@ -2796,7 +2796,7 @@ internal sealed partial class DocumentBuilder
 				continue;
 			}
 			seen[name] = true;
-			ContentStream2 child = ResolveValue(reader, xObjects.lwx(name)) as ContentStream2;
+			PdfStreamObject child = ResolveValue(reader, xObjects.lwx(name)) as PdfStreamObject;
 			if (child == null)
 			{
 				continue;
@@ -2813,7 +2813,7 @@ internal sealed partial class DocumentBuilder
 				{
 					continue;
 				}
-				bool? marked = CheckRecursiveType(child, reader, new HashSet<ContentStream2>(new ReferenceComparer<ContentStream2>()), false);
+				bool? marked = CheckRecursiveType(child, reader, new HashSet<PdfStreamObject>(new ReferenceComparer<PdfStreamObject>()), false);
 				if (!marked.HasValue)
 				{
 					continue;
@@ -2837,7 +2837,7 @@ internal sealed partial class DocumentBuilder
 	/// repeated, or over-256 stream counts as false. Only an unreadable top stream returns null,
 	/// because nested results go through GetValueOrDefault.
 	/// </summary>
-	private static bool? CheckRecursiveType(ContentStream2 image, PdfReader reader, HashSet<ContentStream2> visited, bool markedContent)
+	private static bool? CheckRecursiveType(PdfStreamObject image, PdfReader reader, HashSet<PdfStreamObject> visited, bool markedContent)
 	{
 		if (image == null || !visited.Add(image) || visited.Count > 256)
 		{
@@ -2865,7 +2865,7 @@ internal sealed partial class DocumentBuilder
 		}
 		foreach (NormalizedString key in new List<NormalizedString>(xObjects.akor()))
 		{
-			ContentStream2 child = ResolveValue(reader, xObjects[key]) as ContentStream2;
+			PdfStreamObject child = ResolveValue(reader, xObjects[key]) as PdfStreamObject;
 			NormalizedString subtype = ((child != null) ? (ResolveValue(reader, child.lwx(StringLookup.sfz(-1029433788))) as NormalizedString) : null);
 			if (subtype != null && subtype.nxf() == StringLookup.sfz(-1029361699) && CheckRecursiveType(child, reader, visited, markedContent).GetValueOrDefault())
 			{
@@ -2901,7 +2901,7 @@ internal sealed partial class DocumentBuilder
 	/// under a new unused name, and that copy is shared by repeated uses of the same name within
 	/// this stream. The stream is then rewritten with the renames.
 	/// </summary>
-	private static void CloneImageReferences(ContentStream2 image, PdfReader reader, HashSet<ContentStream2> processed, HashSet<ContentStream2> inProgress, Dictionary<ContentStream2, ContentStream2> copies)
+	private static void CloneImageReferences(PdfStreamObject image, PdfReader reader, HashSet<PdfStreamObject> processed, HashSet<PdfStreamObject> inProgress, Dictionary<PdfStreamObject, PdfStreamObject> copies)
 	{
 		if (image == null || !inProgress.Add(image) || inProgress.Count > 4096)
 		{
@@ -2932,13 +2932,13 @@ internal sealed partial class DocumentBuilder
 		Dictionary<string, string> newNames = new Dictionary<string, string>(StringComparer.Ordinal);
 		foreach (ComparisonTables.RowKey usage in usages)
 		{
-			ContentStream2 child = ResolveValue(reader, xObjects.lwx(usage.Label)) as ContentStream2;
+			PdfStreamObject child = ResolveValue(reader, xObjects.lwx(usage.Label)) as PdfStreamObject;
 			NormalizedString subtype = ((child != null) ? (ResolveValue(reader, child.lwx(StringLookup.sfz(-1029433788))) as NormalizedString) : null);
 			if (subtype == null || subtype.nxf() != StringLookup.sfz(-1029361699))
 			{
 				continue;
 			}
-			if (!CheckRecursiveType(child, reader, new HashSet<ContentStream2>(new ReferenceComparer<ContentStream2>()), true).GetValueOrDefault())
+			if (!CheckRecursiveType(child, reader, new HashSet<PdfStreamObject>(new ReferenceComparer<PdfStreamObject>()), true).GetValueOrDefault())
 			{
 				continue;
 			}
@@ -2949,7 +2949,7 @@ internal sealed partial class DocumentBuilder
 			}
 			if (!newNames.TryGetValue(usage.Label, out var newName))
 			{
-				ContentStream2 copy = CloneImage(child, reader, copies, 0);
+				PdfStreamObject copy = CloneImage(child, reader, copies, 0);
 				if (copy == null)
 				{
 					continue;
@@ -2984,7 +2984,7 @@ internal sealed partial class DocumentBuilder
 	/// because new resource dictionaries are made. The copy is cached before the recursion, so a
 	/// cycle gets back the partial copy.
 	/// </summary>
-	private static ContentStream2 CloneImage(ContentStream2 image, PdfReader reader, Dictionary<ContentStream2, ContentStream2> copies, int depth)
+	private static PdfStreamObject CloneImage(PdfStreamObject image, PdfReader reader, Dictionary<PdfStreamObject, PdfStreamObject> copies, int depth)
 	{
 		if (copies.TryGetValue(image, out var existing))
 		{
@@ -3004,7 +3004,7 @@ internal sealed partial class DocumentBuilder
 		{
 			return null;
 		}
-		ContentStream2 copy = new ContentStream2(new PropertyBag((PropertyBag)image), ComparisonTables.anip(data) ?? data);
+		PdfStreamObject copy = new PdfStreamObject(new PropertyBag((PropertyBag)image), ComparisonTables.anip(data) ?? data);
 		copy.lwy(StringLookup.sfz(-1029361954));
 		copy.lwy(StringLookup.sfz(-1029361971));
 		copy.lwy(StringLookup.sfz(-1029353001));
@@ -3018,11 +3018,11 @@ internal sealed partial class DocumentBuilder
 		PropertyBag newXObjects = null;
 		foreach (NormalizedString key in new List<NormalizedString>(xObjects.akor()))
 		{
-			ContentStream2 child = ResolveValue(reader, xObjects[key]) as ContentStream2;
+			PdfStreamObject child = ResolveValue(reader, xObjects[key]) as PdfStreamObject;
 			NormalizedString subtype = ((child != null) ? (ResolveValue(reader, child.lwx(StringLookup.sfz(-1029433788))) as NormalizedString) : null);
-			if (subtype != null && subtype.nxf() == StringLookup.sfz(-1029361699) && CheckRecursiveType(child, reader, new HashSet<ContentStream2>(new ReferenceComparer<ContentStream2>()), true).GetValueOrDefault())
+			if (subtype != null && subtype.nxf() == StringLookup.sfz(-1029361699) && CheckRecursiveType(child, reader, new HashSet<PdfStreamObject>(new ReferenceComparer<PdfStreamObject>()), true).GetValueOrDefault())
 			{
-				ContentStream2 childCopy = CloneImage(child, reader, copies, depth + 1);
+				PdfStreamObject childCopy = CloneImage(child, reader, copies, depth + 1);
 				if (childCopy != null)
 				{
 					if (newXObjects == null)
@@ -3091,7 +3091,7 @@ internal sealed partial class DocumentBuilder
 	/// is checked. Each target image is taken once, and the walk follows nested resources to depth
 	/// 8.
 	/// </summary>
-	private static void LinkResources(BuildContext context, PdfReader reader, PropertyBag sourceResources, PropertyBag targetResources, Dictionary<ContentStream2, bool> visited, int depth)
+	private static void LinkResources(BuildContext context, PdfReader reader, PropertyBag sourceResources, PropertyBag targetResources, Dictionary<PdfStreamObject, bool> visited, int depth)
 	{
 		if (sourceResources == null || targetResources == null || depth > 8)
 		{
@@ -3109,8 +3109,8 @@ internal sealed partial class DocumentBuilder
 			{
 				continue;
 			}
-			ContentStream2 sourceImage = ResolveValue(reader, entry.Value) as ContentStream2;
-			ContentStream2 targetImage = ResolveValue(reader, targetXObjects.lwx(entry.Key.nxf())) as ContentStream2;
+			PdfStreamObject sourceImage = ResolveValue(reader, entry.Value) as PdfStreamObject;
+			PdfStreamObject targetImage = ResolveValue(reader, targetXObjects.lwx(entry.Key.nxf())) as PdfStreamObject;
 			if (sourceImage != null && targetImage != null && GetNameText(sourceImage.lwx(StringLookup.sfz(-1029433788))) == StringLookup.sfz(-1029361699) && !visited.ContainsKey(targetImage))
 			{
 				visited[targetImage] = true;
@@ -3418,7 +3418,7 @@ internal sealed partial class DocumentBuilder
 			return null;
 		}
 		value = ResolveValue(reader, value);
-		if (!(value is ContentStream2))
+		if (!(value is PdfStreamObject))
 		{
 			if (value is PropertyBag dictionary)
 			{

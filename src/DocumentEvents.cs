@@ -1,5 +1,5 @@
 /*
- * The event handlers record a generated document (PdfDocument3) keeps (held only; no member is read).
+ * The event handlers record a generated document (GeneratedPdfDocument) keeps (held only; no member is read).
  */
 
 /// <summary>

@@ -8,7 +8,7 @@ internal sealed partial class DocumentProperties : ColumnSpecBase {
 
     private string title = string.Empty;
 
-    internal ControlBase2 Content;
+    internal PdfFormFieldBase Content;
 
     internal int PageIndex = -1;
 

@@ -199,7 +199,7 @@ internal sealed partial class DocumentReader : BaseContainer, IDisposable
     if (source == null)
       throw new ArgumentNullException(StringLookup.sfz(-1029247315));
     this.isStrict = source.eqd();
-    ControlBase3 control = source;
+    IResourceOwner control = source;
     Resources resources = (Resources) null;
     if (control != null)
     {
@@ -211,7 +211,7 @@ internal sealed partial class DocumentReader : BaseContainer, IDisposable
       this.PageLink = source.aiim();
       this.fontReader = source.fontReader;
     }
-    ((ControlBase3) this).__n5156dd4904e441c6137f8fd2(resources);
+    ((IResourceOwner) this).__n5156dd4904e441c6137f8fd2(resources);
   }
 
   /// <summary>

@@ -25,7 +25,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private object cssRules;
 
-    private DocumentBuilder2 builder;
+    private PageAnnotationCollection builder;
 
     /// <summary>
     /// Starts at -1, which no list or array index can equal, so it never matches a real position
@@ -47,7 +47,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private Dictionary<NormalizedString, NodeValue> valuesByName;
 
-    private ContentStream3 contentStream;
+    private FormXObject contentStream;
 
     private int startIndex;
 
@@ -65,7 +65,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private int pageCount;
 
-    internal List<ContentStream2> Tokens;
+    internal List<PdfStreamObject> Tokens;
 
     private FieldArrangement fieldArrangement;
 
@@ -111,7 +111,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     internal bool IsExpanded;
 
-    internal List<TreeNode2> Nodes;
+    internal List<IndirectObjectId> Nodes;
 
     internal int Level;
 
@@ -127,7 +127,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private bool isFlushed;
 
-    internal List<TreeNode2> Children;
+    internal List<IndirectObjectId> Children;
 
     internal List<string> Names;
 

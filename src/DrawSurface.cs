@@ -1,6 +1,6 @@
 /*
  * DrawSurface: the surface that render and layout holders keep beside their CharacterTable and
- * CameraModel (LayoutContext, RenderState2, ReportExport, RenderContext6). They only hold it; no
+ * CameraModel (LayoutContext, PageDrawingState, ReportExport, RenderContext6). They only hold it; no
  * member of it is called in this code, so it holds nothing yet.
  */
 internal sealed class DrawSurface

@@ -6,7 +6,7 @@ internal sealed partial class Drawable : IPdfCanvas
   
   private bnt style;
   
-  private ContentStream3 content;
+  private FormXObject content;
   
   private Edge edge;
   
@@ -25,12 +25,12 @@ internal sealed partial class Drawable : IPdfCanvas
   
   public Drawable(float left, float top, float width, float height)
   {
-    // Position is applied through nre and nrf, and the size goes into a new ContentStream3.
+    // Position is applied through nre and nrf, and the size goes into a new FormXObject.
     this.nre(left);
     
     this.nrf(top);
     
-    this.content = new ContentStream3(width, height);
+    this.content = new FormXObject(width, height);
   }
   
   public Drawable(float left, float top, float width, float height, ViewHost host)
@@ -39,7 +39,7 @@ internal sealed partial class Drawable : IPdfCanvas
     
     this.nrf(top);
     
-    this.content = new ContentStream3(width, height);
+    this.content = new FormXObject(width, height);
     
     // The animation info is forwarded only when both the content and host.ammg() are non-null. The
     // cast to AnimationInfo throws if ammg returns another type.
@@ -75,7 +75,7 @@ internal sealed partial class Drawable : IPdfCanvas
   /// <summary>
   /// The graphics engine of the drawable's content.
   /// </summary>
-  internal TextLayoutEngine2 alcs()
+  internal ContentGraphics alcs()
   {
     return this.content.yrt();
   }

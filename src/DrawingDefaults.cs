@@ -36,7 +36,7 @@ internal sealed partial class DrawingDefaults : KeyedRecordCache, ResourceOwner
 	/// </summary>
 	static DrawingDefaults()
 	{
-		SetFontMatrixEntry(new ByteSequence(ByteConverter.ToOperator(new byte[] { 12, 7 }), new ObjectList2(new object[] { 0.001, 0, 0, 0.001, 0, 0 })));
+		SetFontMatrixEntry(new ByteSequence(ByteConverter.ToOperator(new byte[] { 12, 7 }), new OperandArray(new object[] { 0.001, 0, 0, 0.001, 0, 0 })));
 		SetFamilyNameEntry(new ByteSequence((byte)3));
 		SetWeightEntry(new ByteSequence((byte)4));
 		SetItalicAngleEntry(new ByteSequence(ByteConverter.ToOperator(new byte[] { 12, 2 }), 0));
@@ -75,9 +75,9 @@ internal sealed partial class DrawingDefaults
 	/// </summary>
 	internal static DrawingDefaults ReadFirst(OwnerControl owner)
 	{
-		bmp names = new bmp(owner, owner.Data[2]);
+		CffIndex names = new CffIndex(owner, owner.Data[2]);
 		names.Load();
-		bmp dicts = new bmp(owner, names.End);
+		CffIndex dicts = new CffIndex(owner, names.End);
 		dicts.Load();
 		return new DrawingDefaults(owner, dicts.ItemOffset(0), dicts.ItemLength(0), System.Text.Encoding.ASCII.GetString(names.GetItem(0)));
 	}
@@ -96,7 +96,7 @@ internal sealed partial class DrawingDefaults
 		{
 			if (matrix == null)
 			{
-				System.Collections.Generic.IList<object> v = (System.Collections.Generic.IList<object>)GetOperands(fontMatrixEntry) ?? (ObjectList2)fontMatrixEntry.Tag;
+				System.Collections.Generic.IList<object> v = (System.Collections.Generic.IList<object>)GetOperands(fontMatrixEntry) ?? (OperandArray)fontMatrixEntry.Tag;
 				matrix = new Matrix2D(ToDouble(v[0]), ToDouble(v[1]), ToDouble(v[2]), ToDouble(v[3]), ToDouble(v[4]), ToDouble(v[5]));
 			}
 			return matrix.Value;

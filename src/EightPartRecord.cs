@@ -8,16 +8,16 @@ using System;
 
 internal sealed class EightPartRecord : IdentifiedValue
 {
-   private BigNumber2 modulus;
-   private BigNumber2 publicExponent;
-   private BigNumber2 privateExponent;
-   private BigNumber2 prime1;
-   private BigNumber2 prime2;
-   private BigNumber2 exponent1;
-   private BigNumber2 exponent2;
-   private BigNumber2 coefficient;
+   private ArbitraryPrecisionInteger modulus;
+   private ArbitraryPrecisionInteger publicExponent;
+   private ArbitraryPrecisionInteger privateExponent;
+   private ArbitraryPrecisionInteger prime1;
+   private ArbitraryPrecisionInteger prime2;
+   private ArbitraryPrecisionInteger exponent1;
+   private ArbitraryPrecisionInteger exponent2;
+   private ArbitraryPrecisionInteger coefficient;
 
-   internal EightPartRecord(BigNumber2 modulus, BigNumber2 publicExponent, BigNumber2 privateExponent, BigNumber2 prime1, BigNumber2 prime2, BigNumber2 exponent1, BigNumber2 exponent2, BigNumber2 coefficient)
+   internal EightPartRecord(ArbitraryPrecisionInteger modulus, ArbitraryPrecisionInteger publicExponent, ArbitraryPrecisionInteger privateExponent, ArbitraryPrecisionInteger prime1, ArbitraryPrecisionInteger prime2, ArbitraryPrecisionInteger exponent1, ArbitraryPrecisionInteger exponent2, ArbitraryPrecisionInteger coefficient)
    {
       this.modulus = modulus;
       this.publicExponent = publicExponent;
@@ -51,7 +51,7 @@ internal sealed class EightPartRecord : IdentifiedValue
    /// SEQUENCE { 0, modulus, publicExponent, privateExponent, prime1, prime2, exponent1,
    /// exponent2, coefficient }.
    /// </summary>
-   public override EncodedValue2 Identity()
+   public override Asn1ValueBase Identity()
    {
       return NodeList.Of(new ByteData(0), new ByteData(modulus), new ByteData(publicExponent), new ByteData(privateExponent), new ByteData(prime1), new ByteData(prime2), new ByteData(exponent1), new ByteData(exponent2), new ByteData(coefficient));
    }

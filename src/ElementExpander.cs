@@ -20,7 +20,7 @@ internal static partial class ElementExpander
     /// built root fails agmp(). Otherwise it returns one root of a fixed kind whose Renames hold
     /// the form's name map and whose Children hold the converted top-level elements.
     /// </summary>
-    public static LayoutNode ApplyLayout(PdfDocument2 document, IList<SourceEntry> entries)
+    public static LayoutNode ApplyLayout(LoadedPdfDocument document, IList<SourceEntry> entries)
     {
         if (document == null || entries == null || entries.Count == 0)
             return null;
@@ -156,7 +156,7 @@ internal static partial class ElementExpander
                         // so AddBinding can translate it through the entry's Mapping.
                         PropertyBag childPage = Unwrap(childBag.lwx(StringLookup.sfz(-1029353064))) as PropertyBag ?? page;
                         NumericValue slot = Unwrap(childBag.lwx(StringLookup.sfz(-1029328309))) as NumericValue;
-                        AddBinding(node, entriesByPage, childPage, slot != null ? (int)slot.amic() : 0, Unwrap(childBag.lwx(StringLookup.sfz(-1029329213))) as ContentStream2);
+                        AddBinding(node, entriesByPage, childPage, slot != null ? (int)slot.amic() : 0, Unwrap(childBag.lwx(StringLookup.sfz(-1029329213))) as PdfStreamObject);
                     }
                     else if (type != StringLookup.sfz(-1029353155) && childBag.lwx(StringLookup.sfz(-1029426928)) != null)
                     {
@@ -177,21 +177,21 @@ internal static partial class ElementExpander
     /// <summary>
     /// Drops the binding silently when the page is not one of the selected entries. The stream is
     /// looked up in the entry's Mapping, and the entry's own Stream is used when the stream is
-    /// absent, unmapped, or mapped to something that is not a ContentStream2. With neither, the
+    /// absent, unmapped, or mapped to something that is not a PdfStreamObject. With neither, the
     /// binding is dropped. SourceOrdinal records the entry's Ordinal, which the rebuild pass later
     /// uses as a page index.
     /// </summary>
-    private static void AddBinding(LayoutNode node, Dictionary<PropertyBag, SourceEntry> entriesByPage, PropertyBag page, int slotIndex, ContentStream2 stream)
+    private static void AddBinding(LayoutNode node, Dictionary<PropertyBag, SourceEntry> entriesByPage, PropertyBag page, int slotIndex, PdfStreamObject stream)
     {
         SourceEntry entry;
         if (page == null || !entriesByPage.TryGetValue(page, out entry))
             return;
-        ContentStream2 target = null;
+        PdfStreamObject target = null;
         if (stream != null)
         {
             object mapped;
             if (entry.Mapping != null && entry.Mapping.TryGetValue(stream, out mapped))
-                target = mapped as ContentStream2;
+                target = mapped as PdfStreamObject;
         }
         if (target == null)
             target = entry.Stream;
@@ -210,7 +210,7 @@ internal static partial class ElementExpander
     /// one id. Otherwise it stores a new GUID text under that key, changing the source stream in
     /// place.
     /// </summary>
-    private static string EnsureGuid(ContentStream2 stream)
+    private static string EnsureGuid(PdfStreamObject stream)
     {
         EncodedText id = Unwrap(stream.lwx(StringLookup.sfz(-1029329164))) as EncodedText;
         if (id != null)
@@ -225,7 +225,7 @@ internal static partial class ElementExpander
     /// when an input is missing, when no stamped stream is found, or when no node produced a child.
     /// In that last case, names may already have been added to the form's name map.
     /// </summary>
-    public static int ApplyLayout(PdfDocument2 document, IList<LayoutNode> nodes)
+    public static int ApplyLayout(LoadedPdfDocument document, IList<LayoutNode> nodes)
     {
         ContextHolder holder = new ContextHolder();
         if (document == null || nodes == null || nodes.Count == 0)
@@ -237,7 +237,7 @@ internal static partial class ElementExpander
             return 0;
         // Bindings resolve only through the ids EnsureGuid stored, so with none present nothing
         // could be linked.
-        Dictionary<string, ContentStream2> typesByName = CollectTypes(document);
+        Dictionary<string, PdfStreamObject> typesByName = CollectTypes(document);
         if (typesByName.Count == 0)
             return 0;
         // When the form has a single child of the two unwrappable kinds, new elements go under
@@ -251,9 +251,9 @@ internal static partial class ElementExpander
         // holds the owning element per slot, SkipFlags caches per-stream flags read once, and
         // PendingIndexes collects slots that are left unlinked and patched in stream data
         // afterwards.
-        Dictionary<ContentStream2, Dictionary<int, ItemWrapper>> slotRefs = new Dictionary<ContentStream2, Dictionary<int, ItemWrapper>>(new IdentityComparer());
-        Dictionary<ContentStream2, Dictionary<int, bool>> skipFlags = new Dictionary<ContentStream2, Dictionary<int, bool>>(new IdentityComparer());
-        Dictionary<ContentStream2, List<int>> pendingIndexes = new Dictionary<ContentStream2, List<int>>(new IdentityComparer());
+        Dictionary<PdfStreamObject, Dictionary<int, ItemWrapper>> slotRefs = new Dictionary<PdfStreamObject, Dictionary<int, ItemWrapper>>(new IdentityComparer());
+        Dictionary<PdfStreamObject, Dictionary<int, bool>> skipFlags = new Dictionary<PdfStreamObject, Dictionary<int, bool>>(new IdentityComparer());
+        Dictionary<PdfStreamObject, List<int>> pendingIndexes = new Dictionary<PdfStreamObject, List<int>>(new IdentityComparer());
         holder.Context = new BuildContext()
         {
             Source = document,
@@ -316,7 +316,7 @@ internal static partial class ElementExpander
         // For each stream with unlinked slots, its bytes and the collected slot indexes are passed
         // to ComparisonTables.vtz, and a non-null result replaces the stream data. A stream whose
         // bytes cannot be read is left as it is.
-        foreach (KeyValuePair<ContentStream2, List<int>> pending in pendingIndexes)
+        foreach (KeyValuePair<PdfStreamObject, List<int>> pending in pendingIndexes)
         {
             byte[] data;
             try
@@ -332,8 +332,8 @@ internal static partial class ElementExpander
             if (updated != null)
                 pending.Key.phb(updated);
         }
-        Dictionary<ContentStream2, bool> scanned = new Dictionary<ContentStream2, bool>(new IdentityComparer());
-        foreach (ContentStream2 stream in slotRefs.Keys)
+        Dictionary<PdfStreamObject, bool> scanned = new Dictionary<PdfStreamObject, bool>(new IdentityComparer());
+        foreach (PdfStreamObject stream in slotRefs.Keys)
             DocumentBuilder.ScanImage(stream, scanned);
         // Must run last, because it reads SlotRefs only after every node has been built and then
         // gives each stream its key.
@@ -447,7 +447,7 @@ internal static partial class ElementExpander
         List<NodeValue> wrappedValues = new List<NodeValue>();
         foreach (NodeBinding binding in node.Bindings)
         {
-            ContentStream2 stream;
+            PdfStreamObject stream;
             // Bindings whose id has no stream in this document, or whose SourceOrdinal is not a
             // valid page index here, are dropped.
             if (binding.StreamId == null || !context.TypesByName.TryGetValue(binding.StreamId, out stream))
@@ -894,7 +894,7 @@ internal static partial class ElementExpander
     /// for unreadable data. Only a slot present with the value false counts as skipped; a missing
     /// slot or null flags means linked.
     /// </summary>
-    private static bool IsSkipped(Dictionary<ContentStream2, Dictionary<int, bool>> cache, ContentStream2 stream, int slotIndex)
+    private static bool IsSkipped(Dictionary<PdfStreamObject, Dictionary<int, bool>> cache, PdfStreamObject stream, int slotIndex)
     {
         if (stream == null || cache == null)
             return false;
@@ -949,9 +949,9 @@ internal static partial class ElementExpander
     /// streams carrying an id. The first stream with a given id wins. visited keeps a shared or
     /// self-referencing stream from being scanned twice, and recursion stops past depth 16.
     /// </summary>
-    private static Dictionary<string, ContentStream2> CollectTypes(PdfDocument2 document)
+    private static Dictionary<string, PdfStreamObject> CollectTypes(LoadedPdfDocument document)
     {
-        Dictionary<string, ContentStream2> types = new Dictionary<string, ContentStream2>();
+        Dictionary<string, PdfStreamObject> types = new Dictionary<string, PdfStreamObject>();
         Dictionary<object, bool> visited = new Dictionary<object, bool>(new IdentityComparer());
         for (int i = 0; i < document.akuy().abkj(); ++i)
         {
@@ -962,7 +962,7 @@ internal static partial class ElementExpander
         return types;
     }
 
-    private static void CollectTypesRecursive(PropertyBag resources, Dictionary<string, ContentStream2> types, Dictionary<object, bool> visited, int depth)
+    private static void CollectTypesRecursive(PropertyBag resources, Dictionary<string, PdfStreamObject> types, Dictionary<object, bool> visited, int depth)
     {
         if (resources == null || depth > 16)
             return;
@@ -971,7 +971,7 @@ internal static partial class ElementExpander
             return;
         foreach (NormalizedString key in objects.akor())
         {
-            ContentStream2 stream = Unwrap(objects.lwx(key.nxf())) as ContentStream2;
+            PdfStreamObject stream = Unwrap(objects.lwx(key.nxf())) as PdfStreamObject;
             if (stream == null)
                 continue;
             if (visited.ContainsKey(stream))
@@ -991,7 +991,7 @@ internal static partial class ElementExpander
     /// slot j's owner or an empty value; slots {0, 2} give [owner0, empty, owner2]. Finally the
     /// counter is stored as one past the last key used.
     /// </summary>
-    private static void AppendMethodSlots(PropertyBag form, Dictionary<ContentStream2, Dictionary<int, ItemWrapper>> slots)
+    private static void AppendMethodSlots(PropertyBag form, Dictionary<PdfStreamObject, Dictionary<int, ItemWrapper>> slots)
     {
         PropertyBag tree = Unwrap(form.lwx(StringLookup.sfz(-1029353085))) as PropertyBag;
         if (tree == null)
@@ -1013,7 +1013,7 @@ internal static partial class ElementExpander
             if (key != null && (int)key.amic() >= next)
                 next = (int)key.amic() + 1;
         }
-        foreach (KeyValuePair<ContentStream2, Dictionary<int, ItemWrapper>> pair in slots)
+        foreach (KeyValuePair<PdfStreamObject, Dictionary<int, ItemWrapper>> pair in slots)
         {
             int max = -1;
             foreach (int index in pair.Value.Keys)
@@ -1043,7 +1043,7 @@ internal static partial class ElementExpander
     /// <summary>
     /// An out-of-range index gives null, and the caller then drops the binding.
     /// </summary>
-    private static PropertyBag GetRecordAt(PdfDocument2 document, int index)
+    private static PropertyBag GetRecordAt(LoadedPdfDocument document, int index)
     {
         if (index < 0 || index >= document.akuy().abkj())
             return null;
@@ -1112,7 +1112,7 @@ internal static partial class ElementExpander
         if (bag != null)
         {
             // Streams also pass the PropertyBag test, so they are excluded here.
-            if (value is ContentStream2)
+            if (value is PdfStreamObject)
                 return null;
             PropertyBag copy = new PropertyBag();
             foreach (NormalizedString key in bag.akor())
@@ -1192,7 +1192,7 @@ internal static partial class ElementExpander
     /// Compares by reference and hashes with RuntimeHelpers.GetHashCode, so maps keyed by bags or
     /// streams ignore any Equals override, and two objects with equal contents stay distinct keys.
     /// </summary>
-    private sealed class IdentityComparer : IEqualityComparer<object>, IEqualityComparer<PropertyBag>, IEqualityComparer<ContentStream2>
+    private sealed class IdentityComparer : IEqualityComparer<object>, IEqualityComparer<PropertyBag>, IEqualityComparer<PdfStreamObject>
     {
         public bool Equals(object left, object right)
         {
@@ -1214,12 +1214,12 @@ internal static partial class ElementExpander
             return RuntimeHelpers.GetHashCode(value);
         }
 
-        public bool Equals(ContentStream2 left, ContentStream2 right)
+        public bool Equals(PdfStreamObject left, PdfStreamObject right)
         {
             return (object)left == (object)right;
         }
 
-        public int GetHashCode(ContentStream2 value)
+        public int GetHashCode(PdfStreamObject value)
         {
             return RuntimeHelpers.GetHashCode(value);
         }
@@ -1253,11 +1253,11 @@ internal static partial class ElementExpander
     /// </summary>
     private sealed class BuildContext
     {
-        public PdfDocument2 Source;
-        public Dictionary<string, ContentStream2> TypesByName;
-        public Dictionary<ContentStream2, Dictionary<int, ItemWrapper>> SlotRefs;
-        public Dictionary<ContentStream2, Dictionary<int, bool>> SkipFlags;
-        public Dictionary<ContentStream2, List<int>> PendingIndexes;
+        public LoadedPdfDocument Source;
+        public Dictionary<string, PdfStreamObject> TypesByName;
+        public Dictionary<PdfStreamObject, Dictionary<int, ItemWrapper>> SlotRefs;
+        public Dictionary<PdfStreamObject, Dictionary<int, bool>> SkipFlags;
+        public Dictionary<PdfStreamObject, List<int>> PendingIndexes;
         /// <summary>
         /// DefaultValue and Renames are reset for each top-level node.
         /// </summary>
@@ -1286,9 +1286,9 @@ internal static partial class ElementExpander
         /// Copied into every binding and used as a page index into the document at rebuild.
         /// </summary>
         public int Ordinal;
-        public ContentStream2 Stream;
+        public PdfStreamObject Stream;
         /// <summary>
-        /// Keyed by a source stream; values that are a ContentStream2 replace that stream when
+        /// Keyed by a source stream; values that are a PdfStreamObject replace that stream when
         /// bindings are made.
         /// </summary>
         public Dictionary<object, object> Mapping;

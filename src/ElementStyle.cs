@@ -1,4 +1,4 @@
-internal sealed partial class ElementStyle : cxa
+internal sealed partial class ElementStyle : PdfFunctionBase
 {
     private int widthValue;
     private int offset = 0;
@@ -59,10 +59,10 @@ internal sealed partial class ElementStyle : cxa
                 values = PdfReader.ucc(properties.lwx("V")) as ValueList;
             }
         }
-        // The bag is parsed twice, once for the style name and once as a ContentStream2; the "as"
+        // The bag is parsed twice, once for the style name and once as a PdfStreamObject; the "as"
         // cast passes null when the bag is not one.
         styleName = this.Parse(properties);
-        this.Parse(properties as ContentStream2);
+        this.Parse(properties as PdfStreamObject);
     }
 
     /// <summary>
@@ -88,7 +88,7 @@ internal sealed partial class ElementStyle : cxa
     /// Reads the sample data: offset becomes its length in bytes and selection the number of
     /// samples it holds at widthValue bits each. A dictionary that is not a stream has none.
     /// </summary>
-    private void Parse(ContentStream2 stream)
+    private void Parse(PdfStreamObject stream)
     {
         if (stream == null)
         {

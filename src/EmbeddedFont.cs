@@ -201,7 +201,7 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         // before any option is read.
         if (!options.yec())
         {
-            if (PdfDocument3.Conformance != 0 && PdfDocument3.Conformance != DocumentSource.Pdf_X1A2001 || PdfDocument3.IsInitialized)
+            if (GeneratedPdfDocument.Conformance != 0 && GeneratedPdfDocument.Conformance != DocumentSource.Pdf_X1A2001 || GeneratedPdfDocument.IsInitialized)
             {
                 options.ydy(true);
             }
@@ -342,7 +342,7 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         }
         if (!options.yec())
         {
-            if (PdfDocument3.Conformance != 0 && PdfDocument3.Conformance != DocumentSource.Pdf_X1A2001 || PdfDocument3.IsInitialized)
+            if (GeneratedPdfDocument.Conformance != 0 && GeneratedPdfDocument.Conformance != DocumentSource.Pdf_X1A2001 || GeneratedPdfDocument.IsInitialized)
             {
                 options.ydy(true);
             }
@@ -371,7 +371,7 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
     /// and the engine, when given, draws for that document. Nothing happens without a font or a
     /// document.
     /// </summary>
-    internal static void Load(ref EmbeddedFont font, AnimationInfo document, TextLayoutEngine2 engine)
+    internal static void Load(ref EmbeddedFont font, AnimationInfo document, ContentGraphics engine)
     {
         if (font == null || document == null)
             return;

@@ -22,14 +22,14 @@ internal sealed partial class EncodedStream : FontProgram
     private PropertyBag _fontDictionary;
     private PropertyBag _descendantDictionary;
     private PropertyBag _descriptorDictionary;
-    private ContentStream2 _programStream;
-    private ContentStream2 _unicodeStream;
-    private ContentStream2 _extraStream;
+    private PdfStreamObject _programStream;
+    private PdfStreamObject _unicodeStream;
+    private PdfStreamObject _extraStream;
     private FontMetrics _metrics;
     private List<RankedItem> _rankedItems;
     internal bool IsCompressed;
     private string _name;
-    internal TextStyle5 ResourceCache;
+    internal FontFaceInfo ResourceCache;
     private FontOptions _options;
     private bool _isLoaded;
     private bool _isParsed;
@@ -114,7 +114,7 @@ internal sealed partial class EncodedStream : FontProgram
         LoadFromPath();
     }
 
-    internal TextStyle5 GetResourceCache()
+    internal FontFaceInfo GetResourceCache()
     {
         return ResourceCache;
     }

@@ -39,7 +39,7 @@ internal sealed class EncodedValue : IdentifiedValue
 	/// <summary>
 	/// SEQUENCE { [0] IMPLICIT Header OPTIONAL, [2] IMPLICIT Body OPTIONAL }.
 	/// </summary>
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return NodeList.Of(this.Header == null ? null : new ContextValue(false, 0, this.Header), this.Body == null ? null : new ContextValue(false, 2, this.Body));
 	}

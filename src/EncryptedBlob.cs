@@ -1,8 +1,8 @@
 internal sealed partial class EncryptedBlob
 {
-    private EncodedValue2 header;
+    private Asn1ValueBase header;
     private IntegerEncoding encoding;
-    private EncodedValue2 payload;
+    private Asn1ValueBase payload;
     private ObjectIdentifierValue algorithm;
     /// <summary>
     /// Parsing runs inside the constructor, so any failure raised by Parse comes out of
@@ -25,7 +25,7 @@ internal sealed partial class EncryptedBlob
         encoding = new IntegerEncoding(ByteData.FromObject(data[0]).GetValue().aizk());
         NodeList info = NodeList.GetInstance(data[1]);
         algorithm = new ObjectIdentifierValue(ObjectIdentifier.GetInstance(info[0]).GetId());
-        header = (EncodedValue2)info[1];
-        payload = info.Count() > 2 ? (EncodedValue2)info[2] : null;
+        header = (Asn1ValueBase)info[1];
+        payload = info.Count() > 2 ? (Asn1ValueBase)info[2] : null;
     }
 }

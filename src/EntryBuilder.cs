@@ -11,7 +11,7 @@ internal sealed partial class EntryBuilder
         this.block = block;
         items = new List<ObjectItem>();
         block.aiuw().keq((long)index);
-        foreach (ObjectEntry2 entry in block.__n83a83cd6faa5394fc6b747e1(index))
+        foreach (TaggedOffsetRecord entry in block.__n83a83cd6faa5394fc6b747e1(index))
         {
             zjl(entry);
         }
@@ -21,7 +21,7 @@ internal sealed partial class EntryBuilder
     /// Reads a script's default language system (a reserved offset, the required feature, then the
     /// feature indices) and keeps it under the script's tag; a script without one adds nothing.
     /// </summary>
-    private void zjl(ObjectEntry2 entry)
+    private void zjl(TaggedOffsetRecord entry)
     {
         BinaryTableReader reader = block.aiuw();
         reader.keq(entry.zll);

@@ -24,7 +24,7 @@ internal sealed class EnvelopeData : IdentifiedValue
 		this.serial = serial;
 	}
 
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return NodeList.Of(algorithm, nameHash, keyHash, serial);
 	}

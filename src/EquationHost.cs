@@ -27,7 +27,7 @@ internal sealed class EquationHost : ProxyBase, IEquationHost, IEquationSink, IE
 	/// </summary>
 	internal EquationHost(IEquationContext context) : base(context)
 	{
-		Flags = ColorScheme3.EquationArray;
+		Flags = EquationNodeKind.EquationArray;
 		formulaEngine = new FormulaEngine(this);
 		cache = new Dictionary<int, object>();
 	}

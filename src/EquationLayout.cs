@@ -7,11 +7,11 @@
 /// </summary>
 internal sealed class EquationLayout
 {
-	internal readonly ColorScheme3 Kind;
+	internal readonly EquationNodeKind Kind;
 
 	internal readonly Border[] Slots;
 
-	internal EquationLayout(ColorScheme3 kind, params Border[] slots)
+	internal EquationLayout(EquationNodeKind kind, params Border[] slots)
 	{
 		Kind = kind;
 		Slots = slots;

@@ -27,7 +27,7 @@ internal sealed class EquationMatrix : ProxyBase, IRenderTarget, IEquationSink, 
 	internal EquationMatrix(IEquationContext context)
 		: base(context)
 	{
-		Flags = ColorScheme3.Matrix;
+		Flags = EquationNodeKind.Matrix;
 		objectCache = new Dictionary<int, object>();
 		// Both helpers receive this instance while it is still being built, before pendingCommands
 		// has been created.

@@ -24,12 +24,12 @@ internal sealed class ErrorMessage : DisplayNamedObject
 	/// <summary>
 	/// Written as a VisibleString: the text in ASCII.
 	/// </summary>
-	internal override void WriteTo(StreamWrapper3 output)
+	internal override void WriteTo(Asn1Writer output)
 	{
 		WriteElement(output, 0, (int)ValueKind.VisibleString, System.Text.Encoding.ASCII.GetBytes(message));
 	}
 
-	protected override bool IsEqualTo(EncodedValue2 other)
+	protected override bool IsEqualTo(Asn1ValueBase other)
 	{
 		return message == ((ErrorMessage)other).message;
 	}

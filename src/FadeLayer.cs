@@ -1,7 +1,7 @@
 /// <summary>
 /// Color-space-based layer whose opacity starts fully opaque at 1.
 /// </summary>
-internal sealed class FadeLayer : aen
+internal sealed class FadeLayer : ColorSpaceValueBase
 {
   private double opacity = 1;
   

@@ -14,7 +14,7 @@ internal sealed class FieldWidget : FieldWidgetBase
 
 	#region PreBuild
 
-	internal FieldWidget(TextLayoutEngine2 layoutEngine, int page, int index, Rect bounds, string name, DocumentSettings documentSettings, bool visible) : base(layoutEngine, page, index, bounds, name, visible)
+	internal FieldWidget(ContentGraphics layoutEngine, int page, int index, Rect bounds, string name, DocumentSettings documentSettings, bool visible) : base(layoutEngine, page, index, bounds, name, visible)
 	{
 		// The base receives everything but the settings, which are kept only here.
 		settings = documentSettings;

@@ -5,7 +5,7 @@
  */
 internal abstract class FieldWidgetBase
 {
-	protected readonly TextLayoutEngine2 engine;
+	protected readonly ContentGraphics engine;
 
 	protected readonly int pageNumber;
 
@@ -17,7 +17,7 @@ internal abstract class FieldWidgetBase
 
 	protected readonly bool visible;
 
-	protected FieldWidgetBase(TextLayoutEngine2 engine, int pageNumber, int index, Rect bounds, string name, bool visible)
+	protected FieldWidgetBase(ContentGraphics engine, int pageNumber, int index, Rect bounds, string name, bool visible)
 	{
 		this.engine = engine;
 		this.pageNumber = pageNumber;

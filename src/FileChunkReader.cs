@@ -5,7 +5,7 @@ using System.IO;
 
 internal sealed class FileChunkReader
 {
-	private aff entries = new aff();
+	private IntSampleBlock entries = new IntSampleBlock();
 
 	private int position;
 

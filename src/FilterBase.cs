@@ -2,13 +2,13 @@
 /// Container filter that wraps an inner container, records a level and passes the component
 /// count on from the inner container.
 /// </summary>
-internal abstract class FilterBase : Container2
+internal abstract class FilterBase : IMultiResolutionImageData
 {
   internal int Level;
   
-  internal Container2 Inner;
+  internal IMultiResolutionImageData Inner;
   
-  internal FilterBase(Container2 inner)
+  internal FilterBase(IMultiResolutionImageData inner)
   {
     this.Inner = inner;
   }

@@ -2,7 +2,7 @@
  * FilterContext: the image data a ProtocolCodecBase filters (its base passes the component count
  * on from it). It is made with the number of components of the image.
  */
-internal sealed class FilterContext : Container2
+internal sealed class FilterContext : IMultiResolutionImageData
 {
 	private readonly int components;
 

@@ -3,14 +3,14 @@ internal sealed partial class FixedPointNumber {
     /// Stored as a whole number, with scale giving the count of binary fraction digits used when
     /// the value is printed.
     /// </summary>
-    private readonly BigNumber2 value;
+    private readonly ArbitraryPrecisionInteger value;
     private readonly int scale;
 
     /// <summary>
     /// Scale must be zero or more; a negative scale throws ArgumentException, while zero means the
     /// value is printed as a plain integer.
     /// </summary>
-    public FixedPointNumber(BigNumber2 value, int scale) {
+    public FixedPointNumber(ArbitraryPrecisionInteger value, int scale) {
         if (scale < 0) {
             throw new System.ArgumentException(StringLookup.Get(-1029530658));
         }
@@ -28,18 +28,18 @@ internal sealed partial class FixedPointNumber {
         if (scale == 0) {
             return value.ToString();
         }
-        BigNumber2 floor = Floor();
-        BigNumber2 fraction = value.Subtract(floor.ShiftLeft(scale));
+        ArbitraryPrecisionInteger floor = Floor();
+        ArbitraryPrecisionInteger fraction = value.Subtract(floor.ShiftLeft(scale));
         // For negative values the fraction is taken as its complement against 1 << scale. For
         // example, with scale 2 and value -13, if Floor yields -4 then fraction = -13 + 16 = 3 and
         // becomes 4 - 3 = 1.
         if (value.GetSign() < 0) {
-            fraction = BigNumber2.One.ShiftLeft(scale).Subtract(fraction);
+            fraction = ArbitraryPrecisionInteger.One.ShiftLeft(scale).Subtract(fraction);
         }
         // A negative integer part with a non-zero fraction is moved up by one, so the -4 in the
         // example above becomes -3 and the text reads "-3.01".
-        if (floor.GetSign() == -1 && !fraction.Equals(BigNumber2.Zero)) {
-            floor = floor.Add(BigNumber2.One);
+        if (floor.GetSign() == -1 && !fraction.Equals(ArbitraryPrecisionInteger.Zero)) {
+            floor = floor.Add(ArbitraryPrecisionInteger.One);
         }
         string integerText = floor.ToString();
         char[] fractionChars = new char[scale];
@@ -87,7 +87,7 @@ internal sealed partial class FixedPointNumber {
     /// <summary>
     /// The integer part, rounded down: the value shifted right by scale binary digits.
     /// </summary>
-    private BigNumber2 Floor() {
+    private ArbitraryPrecisionInteger Floor() {
         return value.ShiftRight(scale);
     }
 }

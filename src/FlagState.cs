@@ -2,11 +2,11 @@
 /// Holds a boolean value with a version number fixed at 1; the name is left unset by the
 /// constructor.
 /// </summary>
-internal sealed class FlagState : EncodedValue2
+internal sealed class FlagState : Asn1ValueBase
 {
 	public FlagState(bool value)
 	{
-		this.flag = new BooleanValue2(value);
+		this.flag = new DerBooleanValue(value);
 		this.version = new IntegerEncoding(1L);
 	}
 
@@ -14,17 +14,17 @@ internal sealed class FlagState : EncodedValue2
 
 	private NamedBlob name;
 
-	private BooleanValue2 flag;
+	private DerBooleanValue flag;
 
 	/// <summary>
 	/// SEQUENCE { version, name OPTIONAL, flag }.
 	/// </summary>
-	internal override void WriteTo(StreamWrapper3 output)
+	internal override void WriteTo(Asn1Writer output)
 	{
 		WriteElement(output, 0x20, (int)ValueKind.Sequence, EncodeAll(NodeList.Of(this.version, this.name, this.flag)));
 	}
 
-	protected override bool IsEqualTo(EncodedValue2 other)
+	protected override bool IsEqualTo(Asn1ValueBase other)
 	{
 		FlagState state = (FlagState)other;
 		return Equals(this.version, state.version) && Equals(this.name, state.name) && Equals(this.flag, state.flag);

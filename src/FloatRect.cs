@@ -3,7 +3,7 @@
 /// constructors take either four coordinates or two FloatPoints, and two of them also pass a
 /// ColorFill to the base.
 /// </summary>
-internal sealed class FloatRect : ResourceBase3
+internal sealed class FloatRect : StrokedShapeBase
 {
 	float x1;
 	float y1;

@@ -50,7 +50,7 @@ internal static partial class FontCollectionReader
     /// </summary>
     private static string ReadGlyphName(FontRecord record, int glyphIndex)
     {
-        SymbolTable2 table;
+        GlyphTextMap table;
         lock (syncRoot)
         {
             // The flag is set before the lookup so a font lacking either table, or whose table
@@ -60,7 +60,7 @@ internal static partial class FontCollectionReader
                 record.GlyphNameTableLoaded = true;
                 if (FindTable(record.Data, record.FontOffset, StringLookup.sfz(-1029322800), out int firstOffset, out int firstLength)
                     && FindTable(record.Data, record.FontOffset, StringLookup.sfz(-1029322787), out int secondOffset, out int secondLength))
-                    record.GlyphNameTable = SymbolTable2.tao(record.Data, firstOffset, firstLength, secondOffset, secondLength);
+                    record.GlyphNameTable = GlyphTextMap.tao(record.Data, firstOffset, firstLength, secondOffset, secondLength);
             }
             // The table reference is copied under the lock and queried after the lock is released.
             table = record.GlyphNameTable;
@@ -836,7 +836,7 @@ internal static partial class FontCollectionReader
         /// Filled lazily by ReadGlyphName under syncRoot; with GlyphNameTableLoaded set, a null
         /// value means no table is available.
         /// </summary>
-        public SymbolTable2 GlyphNameTable;
+        public GlyphTextMap GlyphNameTable;
         public bool GlyphNameTableLoaded;
     }
 }

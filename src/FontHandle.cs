@@ -45,7 +45,7 @@ internal sealed class FontHandle
 
 	internal static FontHandle CreateCjk(int family, float size, DefaultValues options)
 	{
-		return new FontHandle(new LabelBlock((daq)family, size, FontStyleFlags.Regular), options);
+		return new FontHandle(new LabelBlock((StandardCjkFont)family, size, FontStyleFlags.Regular), options);
 	}
 
 	/// <summary>

@@ -48,7 +48,7 @@ internal sealed partial class FontLegend
     private bool rightAligned;
     private PositionedItem position;
     private float lineHeight;
-    private ContentStream3 contentStream;
+    private FormXObject contentStream;
     private ViewHost viewHost;
     /// <summary>
     /// Both slots are created with the object, so the getters never hand back null even when the
@@ -81,7 +81,7 @@ internal sealed partial class FontLegend
         // Conformance is read from a static value at construction, so changing it later does not
         // restyle legends that already exist. Under either PDF/A-1 value no title, alignment or
         // level slots are set.
-        if (PdfDocument3.Conformance != DocumentSource.Pdf_A1B && PdfDocument3.Conformance != DocumentSource.Pdf_A1A)
+        if (GeneratedPdfDocument.Conformance != DocumentSource.Pdf_A1B && GeneratedPdfDocument.Conformance != DocumentSource.Pdf_A1A)
         {
             SetTitle(StringLookup.Get(-1029605239));
             GetTitleSlot().SetFont(new TextLayoutEngine(FontFamilyName.TimesRoman, 16f, FontStyleFlags.Regular));

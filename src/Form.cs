@@ -1,6 +1,6 @@
 /*
  * TileBuffer: the inverse wavelet transform stage of the JPEG 2000 decoder. It reads the dequantized
- * subbands of each component of the current tile from its source (RenderContext2), rebuilds the
+ * subbands of each component of the current tile from its source (ISubbandCoefficientSource), rebuilds the
  * tile-component up to the resolution level asked for (Paint) with the 5/3 or 9/7 lifting filter
  * (LiftingFilter.Synthesize), and hands out blocks of it with the geometry of that level.
  */
@@ -15,7 +15,7 @@ internal sealed class TileBuffer : ReadableSourceBase
 {
 	private int position;
 
-	private RenderContext2 renderContext;
+	private ISubbandCoefficientSource renderContext;
 
 	private int columnCount;
 
@@ -27,12 +27,12 @@ internal sealed class TileBuffer : ReadableSourceBase
 
 	#region PreBuild
 
-	internal TileBuffer(RenderContext2 context, RenderTargetSet targets) : base(context, targets)
+	internal TileBuffer(ISubbandCoefficientSource context, RenderTargetSet targets) : base(context, targets)
 	{
 		renderContext = context;
 		// Both arrays take the same length from the container, so records and counts are indexed
-		// together. The context must be a Container2, or the cast throws.
-		int size = ((Container2)context).__ne67198d7150641994fc77e1e();
+		// together. The context must be a IMultiResolutionImageData, or the cast throws.
+		int size = ((IMultiResolutionImageData)context).__ne67198d7150641994fc77e1e();
 		records = new StatusRecord[size];
 		counts = new int[size];
 	}
@@ -161,7 +161,7 @@ internal sealed class TileBuffer : ReadableSourceBase
 	/// </summary>
 	public override StatusRecord Transform(StatusRecord record, int index)
 	{
-		aff component = Component(index);
+		IntSampleBlock component = Component(index);
 		record.GetKind((object)component.Data);
 		record.Count = record.Width * component.Length + record.Code;
 		record.Length = component.Length;
@@ -171,12 +171,12 @@ internal sealed class TileBuffer : ReadableSourceBase
 
 	/// <summary>
 	/// Copies the block (x Code, y Width, size Height by Offset) of a component's rebuilt samples
-	/// into the block's own array (an aff), row by row from 0.
+	/// into the block's own array (an IntSampleBlock), row by row from 0.
 	/// </summary>
 	public override StatusRecord Convert(StatusRecord record, int index)
 	{
-		aff component = Component(index);
-		aff block = (aff)record;
+		IntSampleBlock component = Component(index);
+		IntSampleBlock block = (IntSampleBlock)record;
 		if (block.Data == null || block.Data.Length < record.Height * record.Offset)
 		{
 			block.GetKind((object)new int[record.Height * record.Offset]);
@@ -213,14 +213,14 @@ internal sealed class TileBuffer : ReadableSourceBase
 	/// <summary>
 	/// A component of the current tile rebuilt at the decoded level, made once.
 	/// </summary>
-	private aff Component(int component)
+	private IntSampleBlock Component(int component)
 	{
 		Sync();
 		if (records[component] == null)
 		{
 			records[component] = Rebuild(component);
 		}
-		return (aff)records[component];
+		return (IntSampleBlock)records[component];
 	}
 
 	/// <summary>
@@ -228,7 +228,7 @@ internal sealed class TileBuffer : ReadableSourceBase
 	/// HL, LH and HH subbands beside the image so far and runs the synthesis filter over every row
 	/// and then every column (ISO/IEC 15444-1, F.3). The samples are rounded to ints at the end.
 	/// </summary>
-	private aff Rebuild(int component)
+	private IntSampleBlock Rebuild(int component)
 	{
 		int levels = counts[component];
 		int top = GetPrevious(component);
@@ -237,15 +237,15 @@ internal sealed class TileBuffer : ReadableSourceBase
 		int width = GetTileWidth(component), height = GetTileHeight(component);
 		double[] plane = new double[width * height];
 		LiftingFilter filter = new LiftingFilter(IsInRange(position, component));
-		Place(plane, width, renderContext.GetSubband(component, 0, 0, new aff()), 0, 0);
+		Place(plane, width, renderContext.GetSubband(component, 0, 0, new IntSampleBlock()), 0, 0);
 		for (int r = 1; r <= top; r++)
 		{
 			int shift = levels - r;
 			int u0 = Ceil(x0, shift), w = Ceil(x1, shift) - u0, lows = Ceil(x1, shift + 1) - Ceil(x0, shift + 1);
 			int v0 = Ceil(y0, shift), h = Ceil(y1, shift) - v0, lowRows = Ceil(y1, shift + 1) - Ceil(y0, shift + 1);
-			Place(plane, width, renderContext.GetSubband(component, r, 1, new aff()), lows, 0);
-			Place(plane, width, renderContext.GetSubband(component, r, 2, new aff()), 0, lowRows);
-			Place(plane, width, renderContext.GetSubband(component, r, 3, new aff()), lows, lowRows);
+			Place(plane, width, renderContext.GetSubband(component, r, 1, new IntSampleBlock()), lows, 0);
+			Place(plane, width, renderContext.GetSubband(component, r, 2, new IntSampleBlock()), 0, lowRows);
+			Place(plane, width, renderContext.GetSubband(component, r, 3, new IntSampleBlock()), lows, lowRows);
 			for (int j = 0; j < h; j++)
 			{
 				Synthesize(filter, plane, j * width, 1, w, lows, u0 & 1);
@@ -260,7 +260,7 @@ internal sealed class TileBuffer : ReadableSourceBase
 		{
 			data[k] = (int)Math.Floor(plane[k] + 0.5);
 		}
-		aff result = new aff { Height = width, Offset = height, Length = width };
+		IntSampleBlock result = new IntSampleBlock { Height = width, Offset = height, Length = width };
 		result.GetKind((object)data);
 		return result;
 	}
@@ -270,7 +270,7 @@ internal sealed class TileBuffer : ReadableSourceBase
 	/// </summary>
 	private static void Place(double[] plane, int width, StatusRecord band, int x, int y)
 	{
-		int[] data = ((aff)band).Data;
+		int[] data = ((IntSampleBlock)band).Data;
 		for (int j = 0; j < band.Offset; j++)
 		{
 			for (int i = 0; i < band.Height; i++)

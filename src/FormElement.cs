@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Text;
 using SkiaSharp;
 
-internal abstract partial class FormElement : ControlBase2
+internal abstract partial class FormElement : PdfFormFieldBase
 {
   public int index;
   private PdfReader reader;
@@ -15,7 +15,7 @@ internal abstract partial class FormElement : ControlBase2
   internal int zOrder = 0;
   private string name;
   private DocumentRenderer page;
-  private FormContext2 formContext;
+  private LoadedForm formContext;
   internal bool isLocked = false;
   internal ItemWrapper action;
   internal bool isVisible = false;
@@ -254,7 +254,7 @@ internal abstract partial class FormElement : ControlBase2
   /// <summary>
   /// Whether the form the field belongs to is flattened.
   /// </summary>
-  internal bool IsFlattened() => this.Form is FormContext2 && ((FormContext2) this.Form).IsFlattened();
+  internal bool IsFlattened() => this.Form is LoadedForm && ((LoadedForm) this.Form).IsFlattened();
 
   internal DocumentRenderer ResolvePage() => this.ResolvePage(this.GetWidgetDictionary(this.GetMergedDictionary(), this.reader));
 

@@ -1,9 +1,9 @@
 /// <summary>
-/// Glyph record with a Rect2 reference, unsigned width and height, flag words and PackedSize parts.
+/// Glyph record with a IntEdgeRect reference, unsigned width and height, flag words and PackedSize parts.
 /// </summary>
 internal struct GlyphRecord
 {
-	public Rect2 glyphRef;
+	public IntEdgeRect glyphRef;
 
 	public uint glyphWidth;
 

@@ -1,10 +1,10 @@
 /// <summary>
-/// Value snapshot of drawing state: a Rect2, a BrushInfo, an AffineMatrix and many int fields, all
+/// Value snapshot of drawing state: a IntEdgeRect, a BrushInfo, an AffineMatrix and many int fields, all
 /// copied together on assignment.
 /// </summary>
 internal struct GraphicsState2
 {
-	public Rect2 stateRef;
+	public IntEdgeRect stateRef;
 
 	public int stateA;
 

@@ -1,12 +1,12 @@
 /*
  * Keeps text layout state for a line source: offsets, bounds, scale, font, fill, node and a depth
- * counter, plus a stack of LayoutInfo2 entries. It starts enabled.
+ * counter, plus a stack of LineTextState entries. It starts enabled.
  */
 using System.Collections.Generic;
 
 internal sealed class GraphicsStateStack : ConfigSource
 {
-    private TextLayoutEngine2 _layoutEngine;
+    private ContentGraphics _layoutEngine;
     private bool _isOpen;
     private LineTextSource _source;
     private int _depth;
@@ -20,7 +20,7 @@ internal sealed class GraphicsStateStack : ConfigSource
     private FontBase _font;
     private LayoutData _layout;
     private float _scale;
-    private Stack<LayoutInfo2> _states = new Stack<LayoutInfo2>();
+    private Stack<LineTextState> _states = new Stack<LineTextState>();
     private bool _isEnabled = true;
 
     public GraphicsStateStack(LineTextSource source)

@@ -1,5 +1,5 @@
 /*
- * Groups the readers built from an ObjectCollection3 by their ObjectIdentifier, keeping all
+ * Groups the readers built from an Asn1Set by their ObjectIdentifier, keeping all
  * readers with the same identifier in one list in collection order.
  */
 using System.Collections.Generic;
@@ -8,7 +8,7 @@ internal sealed class GroupedEntries
 {
    private Dictionary<ObjectIdentifier, List<KeyValueReader>> entries;
 
-   internal GroupedEntries(ObjectCollection3 collection)
+   internal GroupedEntries(Asn1Set collection)
    {
       // The capacity is the collection size, the largest possible number of distinct identifiers.
       this.entries = new Dictionary<ObjectIdentifier, List<KeyValueReader>>(collection.Count());

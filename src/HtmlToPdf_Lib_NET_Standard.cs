@@ -503,7 +503,7 @@ internal sealed class DocumentWriter : TextWriterBase
     private ValueUnit unit;
     private bool hasContent;
     private byte[] imageData;
-    private ImageReader2 imageReader;
+    private BufferedImageReader imageReader;
     private string prefix = string.Empty;
     private bool isOpen;
     private NodeKey nodeKey = NodeKey.Empty;

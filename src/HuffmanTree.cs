@@ -80,7 +80,7 @@ internal sealed partial class HuffmanTree
   /// Decodes the next symbol from the bits the reader holds, reading one bit of the code at a
   /// time. Returns -1 without using any bits when the reader does not yet hold the whole code.
   /// </summary>
-  internal int GetNextSymbol(BitReader2 input)
+  internal int GetNextSymbol(InflaterBitInput input)
   {
     int available = input.Load(HuffmanTree.maxBits);
     int symbol = this.Decode(input.Peek(), available, out int length);

@@ -11,6 +11,6 @@ internal interface IEquationSinkList : IListener, IEquationContext
     {
         get;
     }
-    IEquationSink GetSink(int index, ColorScheme3 scheme);
-    IEquationSink GetSink(ColorScheme3 scheme);
+    IEquationSink GetSink(int index, EquationNodeKind scheme);
+    IEquationSink GetSink(EquationNodeKind scheme);
 }

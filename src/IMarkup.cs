@@ -1,6 +1,6 @@
 /*
  * The geometry of a tiled image source: the image size, the size and upper-left offset of each
- * component, and (with ImageReader3, which extends it) tile count and origin. LayerBase passes
+ * component, and (with ITiledImageSource, which extends it) tile count and origin. LayerBase passes
  * every call on to the source it wraps.
  */
 

@@ -4,5 +4,5 @@
  */
 internal interface IStyleSource
 {
-    EncodedValue2 Identity();
+    Asn1ValueBase Identity();
 }

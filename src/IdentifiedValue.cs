@@ -22,12 +22,12 @@ internal abstract class IdentifiedValue : IStyleSource
 		{
 			return false;
 		}
-		EncodedValue2 mine = this.Identity();
-		EncodedValue2 theirs = other.Identity();
+		Asn1ValueBase mine = this.Identity();
+		Asn1ValueBase theirs = other.Identity();
 		return mine == theirs || mine.ContentEquals(theirs);
 	}
 
-	public abstract EncodedValue2 Identity();
+	public abstract Asn1ValueBase Identity();
 
 	/// <summary>
 	/// The DER encoding of the value's identity (the encoding name is not consulted: DER is the

@@ -1,7 +1,7 @@
 internal sealed class ImageLoader {
     private Bitmap bitmap;
     private AttributeSet attributes;
-    private RenderContext3 context;
+    private CmsContentInfo context;
     private ResourceLoader3 resourceLoader;
 
     /// <summary>
@@ -10,7 +10,7 @@ internal sealed class ImageLoader {
     /// otherwise bitmap stays null. A non-null data value that is not an OctetStringValue makes the
     /// cast throw.
     /// </summary>
-    internal ImageLoader(RenderContext3 context) {
+    internal ImageLoader(CmsContentInfo context) {
         this.context = context;
         attributes = new AttributeSet(this.context.GetValue() as NodeList);
         if (attributes.GetData().GetValue() != null) {

@@ -59,7 +59,7 @@ internal static class ImportedCatalog
 	{
 		value = reader.Resolve(value);
 		NodeValue result;
-		if (value == null || value is TreeNode2)
+		if (value == null || value is IndirectObjectId)
 		{
 			return null;
 		}

@@ -1,12 +1,12 @@
 internal partial class IndexedChild : SizedTableBase
 {
     /// <summary>
-    /// Stores the given index unchanged and starts from the state that Rect4.apqc() returns.
+    /// Stores the given index unchanged and starts from the state that DoubleRect.apqc() returns.
     /// </summary>
     public IndexedChild(HuffmanNode c, ushort x) : base(c)
     {
         this.index = x;
-        this.AssignState(Rect4.apqc());
+        this.AssignState(DoubleRect.apqc());
     }
     private readonly ushort index;
     private short offset;
@@ -23,7 +23,7 @@ internal partial class IndexedChild : SizedTableBase
     /// <summary>
     /// Takes the entry's bounds from the rectangle, as integer insets.
     /// </summary>
-    private void AssignState(Rect4 state)
+    private void AssignState(DoubleRect state)
     {
         this.insets = state;
     }

@@ -1,4 +1,4 @@
-internal sealed partial class IntegerEncoding : EncodedValue2 {
+internal sealed partial class IntegerEncoding : Asn1ValueBase {
 	private long value;
 	private byte[] bytes;
 	/// <summary>
@@ -20,14 +20,14 @@ internal sealed partial class IntegerEncoding : EncodedValue2 {
 	/// long value.
 	/// </summary>
 	private byte[] GetContents() {
-		return bytes ?? BigNumber2.ValueOf(value).aizk();
+		return bytes ?? ArbitraryPrecisionInteger.ValueOf(value).aizk();
 	}
 
-	internal override void WriteTo(StreamWrapper3 output) {
+	internal override void WriteTo(Asn1Writer output) {
 		WriteElement(output, 0, (int)ValueKind.Integer, GetContents());
 	}
 
-	protected override bool IsEqualTo(EncodedValue2 other) {
+	protected override bool IsEqualTo(Asn1ValueBase other) {
 		return ByteArrayHelper.AreEqual(GetContents(), ((IntegerEncoding)other).GetContents());
 	}
 

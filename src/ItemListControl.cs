@@ -9,13 +9,13 @@ internal abstract class ItemListControl : AnnotationWidget
 	/// <summary>
 	/// Gets the items of the control.
 	/// </summary>
-	public cvy Items
+	public ListFieldOptionCollection Items
 	{
 		get
 		{
 			if (items == null)
 			{
-				items = new cvy((ControlBase2)this);
+				items = new ListFieldOptionCollection((PdfFormFieldBase)this);
 				// This runs only once, because later reads of Items return the same instance.
 				aliy().lwx(StringLookup.sfz(-1029302694), (ColumnSpecBase)items);
 			}
@@ -109,7 +109,7 @@ internal abstract class ItemListControl : AnnotationWidget
 		}
 	}
 
-	private cvy items;
+	private ListFieldOptionCollection items;
 
 	/// <summary>
 	/// The index of the currently selected item.

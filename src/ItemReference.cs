@@ -11,7 +11,7 @@ internal sealed class ItemReference : IdentifiedValue
 
 	internal TimeValue offsetValue;
 
-	internal cpx locationInfo;
+	internal X509Extensions locationInfo;
 
 	internal string resolvedName;
 
@@ -29,7 +29,7 @@ internal sealed class ItemReference : IdentifiedValue
 	/// <summary>
 	/// The list the reference was read from.
 	/// </summary>
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return rawArgs;
 	}

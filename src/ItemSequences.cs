@@ -40,7 +40,7 @@ internal static partial class ItemSequences
     /// reported through ErrorReporter with debugLabel and skipped, so earlier ranges stay merged
     /// and later ones still run. For example, ranges yielding 2, an exception and 3 return 5.
     /// </summary>
-    public static int CopyEntries(PdfDocument2 document, IList<SourceRange> ranges, string debugLabel)
+    public static int CopyEntries(LoadedPdfDocument document, IList<SourceRange> ranges, string debugLabel)
     {
         PropertyBag structureRoot;
 
@@ -84,13 +84,13 @@ internal static partial class ItemSequences
     /// cloned. The fragment document is released in the finally block on every exit, including
     /// early returns and exceptions.
     /// </summary>
-    private static int CopyEntry(PdfDocument2 targetFile, PropertyBag targetRoot, SourceRange range)
+    private static int CopyEntry(LoadedPdfDocument targetFile, PropertyBag targetRoot, SourceRange range)
     {
         PropertyBag sourceRoot;
         CopyState state;
         List<PropertyBag> children;
 
-        PdfDocument2 sourceFile = new PdfDocument2(range.ImageBytes);
+        LoadedPdfDocument sourceFile = new LoadedPdfDocument(range.ImageBytes);
         try
         {
             if (sourceFile.ajrx() == null)
@@ -185,7 +185,7 @@ internal static partial class ItemSequences
     /// pages 4 and 5, then stop at 6. Each target page gets one wrapper in PageRefs, reused by
     /// every clone that points at it.
     /// </summary>
-    private static void MapSlots(PdfDocument2 targetFile, PdfDocument2 sourceFile, SourceRange range, CopyState state)
+    private static void MapSlots(LoadedPdfDocument targetFile, LoadedPdfDocument sourceFile, SourceRange range, CopyState state)
     {
         for (int index = 0; index < range.Length && index < sourceFile.akuy().abkj(); index++)
         {
@@ -675,7 +675,7 @@ internal static partial class ItemSequences
     /// </summary>
     private sealed class CopyState
     {
-        public PdfDocument2 SourceImage;
+        public LoadedPdfDocument SourceImage;
         public PropertyBag OutputRoot;
         public ItemWrapper RootRef;
         public int MaxSlotCount;

@@ -4,7 +4,7 @@
  */
 using System.Collections.Generic;
 
-internal sealed class ItemSheet : bdv
+internal sealed class ItemSheet : LayoutLookupBase
 {
 	private readonly IList<MappingTables> mappings;
 

@@ -28,7 +28,7 @@ internal static class ItemTypes
   private sealed class LabelItem : BaseRow, IBinding
   {
     private readonly PageLayoutBuilder builder;
-    private readonly ConfigSource2 config;
+    private readonly ContentTagInfo config;
     private readonly PdfExportOptions options;
     private readonly Rect bounds;
 
@@ -40,9 +40,9 @@ internal static class ItemTypes
     {
       this.bounds = bounds;
       this.builder = builder;
-      // Each label gets its own new ConfigSource2 holding the text in xvr, so labels never share a
+      // Each label gets its own new ContentTagInfo holding the text in xvr, so labels never share a
       // config.
-      ConfigSource2 config = new ConfigSource2();
+      ContentTagInfo config = new ContentTagInfo();
       config.xvr = text;
       this.config = config;
       this.options = options;
@@ -59,10 +59,10 @@ internal static class ItemTypes
     internal ColorValue fill = ColorValue.eul();
     internal ColorValue stroke = ColorValue.eul();
     internal float lineWidth = 1f;
-    private readonly ConfigSource2 config;
+    private readonly ContentTagInfo config;
     private readonly PdfExportOptions options;
 
-    internal StyledItem(ConfigSource2 config, PdfExportOptions options)
+    internal StyledItem(ContentTagInfo config, PdfExportOptions options)
     {
       this.config = config;
       this.options = options;

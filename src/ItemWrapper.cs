@@ -1,5 +1,5 @@
 /*
- * Wraps a NodeValue either directly or together with a parent TreeNode2, and compares wrappers by
+ * Wraps a NodeValue either directly or together with a parent IndirectObjectId, and compares wrappers by
  * the values they hold. The == operator and Equals accept either a NodeValue or another wrapper,
  * so a wrapper can be compared with a raw value. A wrapper with a parent object id is a PDF indirect
  * reference ("n g R"); a wrapper may also point at a class that stands for a PDF object.
@@ -12,7 +12,7 @@ internal sealed partial class ItemWrapper : NodeValue
 
 	private NodeValue value;
 
-	private TreeNode2 owner;
+	private IndirectObjectId owner;
 
 	/// <summary>
 	/// The object-standing class this wrapper refers to, when built from one.
@@ -31,7 +31,7 @@ internal sealed partial class ItemWrapper : NodeValue
 		isDirect = true;
 	}
 
-	internal ItemWrapper(NodeValue target, TreeNode2 parent)
+	internal ItemWrapper(NodeValue target, IndirectObjectId parent)
 	{
 		if (target == null)
 		{
@@ -85,7 +85,7 @@ internal sealed partial class ItemWrapper : NodeValue
 	/// <summary>
 	/// The object id of the value referred to, or null for a direct wrapper.
 	/// </summary>
-	internal TreeNode2 aona()
+	internal IndirectObjectId aona()
 	{
 		return owner;
 	}

@@ -7,7 +7,7 @@ using System.IO;
 internal sealed partial class JpegMetadataWriter : ImageWriterBase
 {
     #region Fields
-    private ContentStream2 contentStream;
+    private PdfStreamObject contentStream;
     private bool hasExif;
     private bool skipExif;
     /// <summary>

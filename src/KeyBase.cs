@@ -10,7 +10,7 @@ internal abstract class KeyBase
 {
 	private byte[] data;
 
-	private BigNumber2 number;
+	private ArbitraryPrecisionInteger number;
 
 	private ObjectHandle handle;
 
@@ -22,7 +22,7 @@ internal abstract class KeyBase
 		return ByteArrayHelper.Clone(data);
 	}
 
-	internal BigNumber2 GetNumber()
+	internal ArbitraryPrecisionInteger GetNumber()
 	{
 		return number;
 	}
@@ -37,7 +37,7 @@ internal abstract class KeyBase
 		data = ByteArrayHelper.Clone(keyIdentifier);
 	}
 
-	internal void rvg(BigNumber2 serialNumber)
+	internal void rvg(ArbitraryPrecisionInteger serialNumber)
 	{
 		number = serialNumber;
 	}

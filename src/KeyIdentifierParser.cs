@@ -9,6 +9,6 @@ internal static class KeyIdentifierParser
 {
 	internal static KeyIdentifierSequence Parse(byte[] data)
 	{
-		return KeyIdentifierSequence.GetInstance(EncodedValue2.FromBytes(data));
+		return KeyIdentifierSequence.GetInstance(Asn1ValueBase.FromBytes(data));
 	}
 }

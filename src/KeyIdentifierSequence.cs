@@ -54,7 +54,7 @@ internal sealed class KeyIdentifierSequence : IdentifiedValue
 	/// <summary>
 	/// SEQUENCE { algorithm, key bits }.
 	/// </summary>
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return NodeList.Of(identifier, data);
 	}

@@ -1,13 +1,13 @@
 internal abstract partial class KeyPairBase
 {
-   internal ox first;
-   internal ox second;
+   internal FieldElementBase first;
+   internal FieldElementBase second;
 
-   public abstract ox Resolve(BigNumber2 value);
+   public abstract FieldElementBase Resolve(ArbitraryPrecisionInteger value);
 
-   public abstract PairedValueBase CreateValue(BigNumber2 x, BigNumber2 y, bool flag);
+   public abstract PairedValueBase CreateValue(ArbitraryPrecisionInteger x, ArbitraryPrecisionInteger y, bool flag);
 
-   protected abstract PairedValueBase CreateValue(int index, BigNumber2 value);
+   protected abstract PairedValueBase CreateValue(int index, ArbitraryPrecisionInteger value);
 
    public override bool Equals(object obj)
    {
@@ -35,7 +35,7 @@ internal abstract partial class KeyPairBase
    /// <summary>
    /// The curve coefficient a.
    /// </summary>
-   internal ox afqx()
+   internal FieldElementBase afqx()
    {
       return this.first;
    }
@@ -70,11 +70,11 @@ internal abstract partial class KeyPairBase
       {
          case 2:
          case 3:
-            return this.CreateValue(encoded[0] & 1, new BigNumber2(x));
+            return this.CreateValue(encoded[0] & 1, new ArbitraryPrecisionInteger(x));
          case 4:
             byte[] y = new byte[size + 1];
             System.Array.Copy(encoded, 1 + size, y, 1, size);
-            return this.CreateValue(new BigNumber2(x), new BigNumber2(y), false);
+            return this.CreateValue(new ArbitraryPrecisionInteger(x), new ArbitraryPrecisionInteger(y), false);
          default:
             throw new System.FormatException(StringLookup.sfz(-1029529772));
       }

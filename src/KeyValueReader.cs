@@ -8,12 +8,12 @@ internal sealed class KeyValueReader : IdentifiedValue
 {
 	private ObjectIdentifier identifier;
 
-	private ObjectCollection3 values;
+	private Asn1Set values;
 
 	internal KeyValueReader(NodeList nodes)
 	{
 		identifier = (ObjectIdentifier)(object)nodes[0];
-		values = (ObjectCollection3)(object)nodes[1];
+		values = (Asn1Set)(object)nodes[1];
 	}
 
 	internal static KeyValueReader GetInstance(object obj)
@@ -30,7 +30,7 @@ internal sealed class KeyValueReader : IdentifiedValue
 		return identifier;
 	}
 
-	internal ObjectCollection3 GetValues()
+	internal Asn1Set GetValues()
 	{
 		return values;
 	}
@@ -38,7 +38,7 @@ internal sealed class KeyValueReader : IdentifiedValue
 	/// <summary>
 	/// SEQUENCE { identifier, SET values }.
 	/// </summary>
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return NodeList.Of(identifier, values);
 	}

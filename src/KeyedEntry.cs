@@ -1,12 +1,12 @@
-internal sealed partial class KeyedEntry : ph
+internal sealed partial class KeyedEntry : EcKeyBase
 {
-	private readonly BigNumber2 value;
+	private readonly ArbitraryPrecisionInteger value;
 
 	/// <summary>
-	/// Both constructors pass true and their third argument to ph before rejecting a null number,
+	/// Both constructors pass true and their third argument to EcKeyBase before rejecting a null number,
 	/// so the base constructor runs even when this one then throws.
 	/// </summary>
-	public KeyedEntry(string name, BigNumber2 number, CredentialPair credentials)
+	public KeyedEntry(string name, ArbitraryPrecisionInteger number, CredentialPair credentials)
 		: base(name, true, credentials)
 	{
 		if (number == null)
@@ -16,7 +16,7 @@ internal sealed partial class KeyedEntry : ph
 		value = number;
 	}
 
-	public KeyedEntry(string name, BigNumber2 number, ObjectIdentifier identifier)
+	public KeyedEntry(string name, ArbitraryPrecisionInteger number, ObjectIdentifier identifier)
 		: base(name, true, identifier)
 	{
 		if (number == null)

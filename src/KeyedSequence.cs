@@ -18,7 +18,7 @@ internal sealed partial class KeyedSequence : KeyBase
             num ^= this.GetData()[i];
          }
       }
-      BigNumber2 number = this.GetNumber();
+      ArbitraryPrecisionInteger number = this.GetNumber();
       if (number != null)
       {
          num ^= number.GetHashCode();

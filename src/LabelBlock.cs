@@ -8,15 +8,15 @@ internal sealed partial class LabelBlock : FontBase
     /// <summary>
     /// Stores the source, then builds the layout before applying defaults.
     /// </summary>
-    public LabelBlock(daq c, float x, FontStyleFlags @as) : base(x, @as)
+    public LabelBlock(StandardCjkFont c, float x, FontStyleFlags @as) : base(x, @as)
     {
         this.source = c;
         this.BuildLayout();
         this.ApplyDefaults();
     }
-    private daq source;
+    private StandardCjkFont source;
     /// <summary>
-    /// Per font, in daq order: base font name, Unicode CMap, character collection ordering,
+    /// Per font, in StandardCjkFont order: base font name, Unicode CMap, character collection ordering,
     /// ascent and descent.
     /// </summary>
     private static readonly object[][] fonts = new object[][]
@@ -45,7 +45,7 @@ internal sealed partial class LabelBlock : FontBase
         CMapName = (string)entry[1];
         Ordering = (string)entry[2];
     }
-    internal daq GetFamily()
+    internal StandardCjkFont GetFamily()
     {
         return source;
     }

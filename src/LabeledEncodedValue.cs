@@ -1,7 +1,7 @@
 /// <summary>
 /// Encoded value whose ToString returns one fixed looked-up string.
 /// </summary>
-internal abstract class LabeledEncodedValue : EncodedValue2
+internal abstract class LabeledEncodedValue : Asn1ValueBase
 {
 	public override string ToString()
 	{

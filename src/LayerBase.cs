@@ -48,21 +48,21 @@ internal abstract class LayerBase : IMarkup
   /// </summary>
   public virtual int GetComponentCount()
   {
-    return ((ImageReader3)Inner).GetComponentCount();
+    return ((ITiledImageSource)Inner).GetComponentCount();
   }
 
   public virtual int GetDimensionCount()
   {
-    return ((ImageReader3)Inner).GetDimensionCount();
+    return ((ITiledImageSource)Inner).GetDimensionCount();
   }
 
   public virtual int GetOriginX()
   {
-    return ((ImageReader3)Inner).GetOriginX();
+    return ((ITiledImageSource)Inner).GetOriginX();
   }
 
   public virtual int GetOriginY()
   {
-    return ((ImageReader3)Inner).GetOriginY();
+    return ((ITiledImageSource)Inner).GetOriginY();
   }
 }

@@ -11,7 +11,7 @@ internal sealed class LayerWrapper : LayerBase2, IStyleSource {
     /// <summary>
     /// The encoding of the part the owner hands out, or null when it hands out none.
     /// </summary>
-    public EncodedValue2 Identity() {
+    public Asn1ValueBase Identity() {
         return (owner.__ne7d38fa33d0d3b35dc6c44fb() as IdentifiedValue)?.Identity();
     }
 }

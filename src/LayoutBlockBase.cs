@@ -53,17 +53,17 @@ internal abstract class LayoutBlockBase
 	/// tag and a 16-bit offset from the list), all at once, since callers move the reader between
 	/// records.
 	/// </summary>
-	internal IList<ObjectEntry2> __n83a83cd6faa5394fc6b747e1(int position)
+	internal IList<TaggedOffsetRecord> __n83a83cd6faa5394fc6b747e1(int position)
 	{
 		reader.keq(position);
 		int count = reader.akbz();
-		List<ObjectEntry2> entries = new List<ObjectEntry2>();
+		List<TaggedOffsetRecord> entries = new List<TaggedOffsetRecord>();
 		for (int i = 0; i < count; i++)
 		{
 			int high = reader.akbz();
 			int low = reader.akbz();
 			string tag = new string(new char[] { (char)(high >> 8), (char)(high & 0xFF), (char)(low >> 8), (char)(low & 0xFF) });
-			entries.Add(new ObjectEntry2(tag, position + reader.akbz()));
+			entries.Add(new TaggedOffsetRecord(tag, position + reader.akbz()));
 		}
 		return entries;
 	}

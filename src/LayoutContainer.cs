@@ -14,9 +14,9 @@ internal sealed class LayoutContainer : ColumnSpecBase
     #region Class Fields
 
     private DocumentRenderer renderer;
-    private TextLayoutEngine2 textEngine;
-    internal ContentStream2 contentStream;
-    private LayoutContext2 layoutContext;
+    private ContentGraphics textEngine;
+    internal PdfStreamObject contentStream;
+    private TextLayoutContext layoutContext;
     private bool isInitialized;
     private bool isClipped;
     private ColorSpace colorSpace;
@@ -46,8 +46,8 @@ internal sealed class LayoutContainer : ColumnSpecBase
     internal ValueList offset = new ValueList();
     internal List<LayoutContainer> childNodes = new List<LayoutContainer>();
     internal List<LayoutContainer> pendingNodes = new List<LayoutContainer>();
-    private Dictionary<TextLayoutEngine2, TextLayoutEngine2> engineMap = new Dictionary<TextLayoutEngine2, TextLayoutEngine2>();
-    private Dictionary<DocumentRenderer, TextLayoutEngine2> engineByRenderer = new Dictionary<DocumentRenderer, TextLayoutEngine2>();
+    private Dictionary<ContentGraphics, ContentGraphics> engineMap = new Dictionary<ContentGraphics, ContentGraphics>();
+    private Dictionary<DocumentRenderer, ContentGraphics> engineByRenderer = new Dictionary<DocumentRenderer, ContentGraphics>();
     internal List<string> classNames = new List<string>();
 
     #endregion
@@ -59,7 +59,7 @@ internal sealed class LayoutContainer : ColumnSpecBase
     internal LayoutContainer()
     {
         isInitialized = true;
-        contentStream = new ContentStream2();
+        contentStream = new PdfStreamObject();
     }
 
     /// <summary>

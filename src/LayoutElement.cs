@@ -8,13 +8,13 @@ internal abstract class LayoutElement : IPaintable, IRenderable, IMarkup
 {
 	internal RenderTargetSet document;
 
-	internal Container2 parent;
+	internal IMultiResolutionImageData parent;
 
 	internal int start;
 
 	internal int length;
 
-	internal LayoutElement(Container2 owner, RenderTargetSet target)
+	internal LayoutElement(IMultiResolutionImageData owner, RenderTargetSet target)
 	{
 		parent = owner;
 		document = target;

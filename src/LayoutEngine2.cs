@@ -88,7 +88,7 @@ internal sealed class LayoutEngine2
 	{
 		public float delta;
 
-		public PdfDocument2 layout;
+		public LoadedPdfDocument layout;
 	}
 
 	private sealed class ConnectorInfo
@@ -111,7 +111,7 @@ internal sealed class LayoutEngine2
 	{
 		public LayoutEngine2 Owner;
 
-		public PdfDocument2 Layout;
+		public LoadedPdfDocument Layout;
 
 		public int Column;
 

@@ -53,7 +53,7 @@ internal static class LayoutModels
     /// <summary>
     /// Content streams already seen, tracked with the same comparer as the styles.
     /// </summary>
-    private readonly System.Collections.Generic.HashSet<ContentStream2> visited = new System.Collections.Generic.HashSet<ContentStream2>(SetHelpers.ReferenceComparer.Instance);
+    private readonly System.Collections.Generic.HashSet<PdfStreamObject> visited = new System.Collections.Generic.HashSet<PdfStreamObject>(SetHelpers.ReferenceComparer.Instance);
     
     public EntryBuilder(LayoutModels.Document document)
     {
@@ -108,7 +108,7 @@ internal static class LayoutModels
   }
   internal sealed class Mapping
   {
-    public ContentStream2 Target;
+    public PdfStreamObject Target;
     public int Start;
     public int End;
     public bool Flag;

@@ -4,21 +4,21 @@
 /// </summary>
 internal abstract class LayoutNode : IDuplicable
 {
-	internal abstract bool Layout(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace);
+	internal abstract bool Layout(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace);
 
 	/// <summary>
 	/// Adds allowBreak, keepTogether and isLast to the five shared parameters; each subclass
 	/// decides what the bool result means.
 	/// </summary>
-	internal abstract bool LayoutWithFlags(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether, bool isLast);
+	internal abstract bool LayoutWithFlags(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether, bool isLast);
 
 	/// <summary>
 	/// Adds only allowBreak, so a caller that also needs keepTogether or isLast has to use the
 	/// longer variants.
 	/// </summary>
-	internal abstract bool LayoutWithBreak(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak);
+	internal abstract bool LayoutWithBreak(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak);
 
-	internal abstract bool LayoutWithOptions(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether);
+	internal abstract bool LayoutWithOptions(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether);
 
 	internal abstract void Arrange(object area);
 

@@ -9,7 +9,7 @@ internal sealed class LazyBytes
 {
 	private readonly Func<byte[]> loader;
 
-	private PdfDocument2 document;
+	private LoadedPdfDocument document;
 
 	internal LazyBytes(Func<byte[]> byteLoader)
 	{

@@ -6,7 +6,7 @@ using System;
 
 internal sealed class LazyBytes2 {
     private readonly PdfExportOptions options;
-    private PdfDocument2 document;
+    private LoadedPdfDocument document;
     private bool isLoaded;
     internal LazyBytes2(PdfExportOptions options) {
         this.options = options;

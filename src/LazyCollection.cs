@@ -2,7 +2,7 @@ internal sealed partial class LazyCollection : ColumnSpecBase, System.Collection
 	private ValueList values;
 	private PropertyBag properties;
 	private NumericValue number;
-	private PdfDocument3 document;
+	private GeneratedPdfDocument document;
 	private System.Collections.Generic.List<EnumerableList>
 		lists
 		= new System.Collections.Generic.List<EnumerableList>();
@@ -10,7 +10,7 @@ internal sealed partial class LazyCollection : ColumnSpecBase, System.Collection
 	/// <summary>
 	/// document must not be null, and it is stored before Load runs, so Load always sees it.
 	/// </summary>
-	internal LazyCollection(PdfDocument3 document) {
+	internal LazyCollection(GeneratedPdfDocument document) {
 		if (document == null) {
 			throw new System.ArgumentNullException(
 				StringLookup.Get(-1029569571));
@@ -43,7 +43,7 @@ internal sealed partial class LazyCollection : ColumnSpecBase, System.Collection
 	/// <summary>
 	/// The document the collection belongs to.
 	/// </summary>
-	internal PdfDocument3 ajfd() {
+	internal GeneratedPdfDocument ajfd() {
 		return document;
 	}
 

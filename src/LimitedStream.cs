@@ -5,7 +5,7 @@
 /// ends before the limit is reached, an EndOfStreamException is thrown instead of returning a short
 /// result.
 /// </summary>
-internal sealed class LimitedStream : bxz
+internal sealed class LimitedStream : LimitedStreamBase
 {
   private byte[] buffer = new byte[0];
   

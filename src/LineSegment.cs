@@ -2,7 +2,7 @@
 /// A straight segment from Start to End with a stroke width, plus an optional color and text style
 /// that stay unset after construction.
 /// </summary>
-internal sealed class LineSegment : ShapeBase4
+internal sealed class LineSegment : LayoutShapeBase
 {
 	public LineSegment(FloatPoint start, FloatPoint end, float width)
 	{

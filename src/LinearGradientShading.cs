@@ -7,7 +7,7 @@
 using System;
 
 #region LinearGradientShading class
-internal sealed partial class LinearGradientShading : Renderer2
+internal sealed partial class LinearGradientShading : GradientShadingBase
 {
 	#region private variables
 	private ColorValue[] colors;

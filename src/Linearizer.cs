@@ -35,7 +35,7 @@ internal sealed class Linearizer
 
 	private byte[] Write()
 	{
-		TreeNode2 rootRef = reader.Trailer["Root"] as TreeNode2;
+		IndirectObjectId rootRef = reader.Trailer["Root"] as IndirectObjectId;
 		Dictionary<string, object> catalog = reader.Get(reader.Trailer, "Root") as Dictionary<string, object>;
 		if (rootRef == null || catalog == null)
 		{
@@ -142,16 +142,16 @@ internal sealed class Linearizer
 		// Then the outline dictionary and the objects under it, together: they are the group of the
 		// outline hint table.
 		int outlineStart = rest.Count;
-		TreeNode2 outlines = catalog.TryGetValue("Outlines", out object value) ? value as TreeNode2 : null;
+		IndirectObjectId outlines = catalog.TryGetValue("Outlines", out object value) ? value as IndirectObjectId : null;
 		Collect(outlines, rest, restSeen, null);
 		int outlineCount = rest.Count - outlineStart;
 		Collect(catalog, rest, restSeen, "Pages");
 		if (reader.Trailer.ContainsKey("Info"))
 		{
 			Collect(reader.Trailer["Info"], rest, restSeen, null);
-			if (reader.Trailer["Info"] is TreeNode2)
+			if (reader.Trailer["Info"] is IndirectObjectId)
 			{
-				rest.Insert(0, ((TreeNode2)reader.Trailer["Info"]).ObjectNumber);
+				rest.Insert(0, ((IndirectObjectId)reader.Trailer["Info"]).ObjectNumber);
 			}
 		}
 		foreach (long n in rest)
@@ -314,10 +314,10 @@ internal sealed class Linearizer
 		{
 			sb.Append(offset.ToString("D10", CultureInfo.InvariantCulture)).Append(" 00000 n\r\n");
 		}
-		string rest = " /Root " + numbers[((TreeNode2)reader.Trailer["Root"]).ObjectNumber] + " 0 R";
-		if (reader.Trailer.ContainsKey("Info") && reader.Trailer["Info"] is TreeNode2 && numbers.ContainsKey(((TreeNode2)reader.Trailer["Info"]).ObjectNumber))
+		string rest = " /Root " + numbers[((IndirectObjectId)reader.Trailer["Root"]).ObjectNumber] + " 0 R";
+		if (reader.Trailer.ContainsKey("Info") && reader.Trailer["Info"] is IndirectObjectId && numbers.ContainsKey(((IndirectObjectId)reader.Trailer["Info"]).ObjectNumber))
 		{
-			rest += " /Info " + numbers[((TreeNode2)reader.Trailer["Info"]).ObjectNumber] + " 0 R";
+			rest += " /Info " + numbers[((IndirectObjectId)reader.Trailer["Info"]).ObjectNumber] + " 0 R";
 		}
 		if (reader.Trailer.ContainsKey("Encrypt"))
 		{
@@ -504,7 +504,7 @@ internal sealed class Linearizer
 	/// </summary>
 	private void Collect(object value, List<long> list, HashSet<long> seen, string skip)
 	{
-		TreeNode2 reference = value as TreeNode2;
+		IndirectObjectId reference = value as IndirectObjectId;
 		if (reference != null)
 		{
 			if (seen.Add(reference.ObjectNumber) && reader.GetObject(reference.ObjectNumber) != null)
@@ -535,7 +535,7 @@ internal sealed class Linearizer
 
 	private void CollectPages(object node, List<long> pages, HashSet<long> tree)
 	{
-		TreeNode2 reference = node as TreeNode2;
+		IndirectObjectId reference = node as IndirectObjectId;
 		if (reference == null || pages.Contains(reference.ObjectNumber) || tree.Contains(reference.ObjectNumber))
 		{
 			return;
@@ -568,7 +568,7 @@ internal sealed class Linearizer
 			{
 				contents = ((List<object>)contents)[0];
 			}
-			contentReference = contents as TreeNode2;
+			contentReference = contents as IndirectObjectId;
 		}
 		long start = output.Position;
 		Dictionary<string, object> dictionary = value as Dictionary<string, object>;
@@ -598,7 +598,7 @@ internal sealed class Linearizer
 		}
 	}
 
-	private TreeNode2 contentReference;
+	private IndirectObjectId contentReference;
 
 	/// <summary>
 	/// The number of the object being written (its strings are encrypted for it), 0 outside one.

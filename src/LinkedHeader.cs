@@ -52,7 +52,7 @@ internal sealed class LinkedHeader : IdentifiedValue
 		{
 			return false;
 		}
-		BigNumber2 serial = certificate.GetSerial();
+		ArbitraryPrecisionInteger serial = certificate.GetSerial();
 		foreach (object entry in entries)
 		{
 			if (ByteData.FromObject(NodeList.GetInstance(entry)[0]).GetNumber().Equals(serial))
@@ -74,7 +74,7 @@ internal sealed class LinkedHeader : IdentifiedValue
 	/// <summary>
 	/// SEQUENCE { header, algorithm, signature }.
 	/// </summary>
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return NodeList.Of(this.header, this.algorithm, this.signature);
 	}

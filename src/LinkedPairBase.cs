@@ -1,21 +1,21 @@
 /*
  * A pair whose two components must both be present or both absent, or ArgumentException is thrown.
- * When present, dij.aaqk runs on the first with the second, then with encodingInfo.afqx().
+ * When present, BinaryFieldElement.aaqk runs on the first with the second, then with encodingInfo.afqx().
  */
 using System;
 
 #pragma warning disable
-internal sealed class LinkedPairBase : bca
+internal sealed class LinkedPairBase : BinaryFieldPointBase
 {
 	/// <summary>
 	/// An uncompressed point (or, with both coordinates null, the point at infinity).
 	/// </summary>
-	internal LinkedPairBase(KeyPairBase keyPair, ox first, ox second)
+	internal LinkedPairBase(KeyPairBase keyPair, FieldElementBase first, FieldElementBase second)
 		: this(keyPair, first, second, false)
 	{
 	}
 
-	internal LinkedPairBase(KeyPairBase keyPair, ox first, ox second, bool leaf)
+	internal LinkedPairBase(KeyPairBase keyPair, FieldElementBase first, FieldElementBase second, bool leaf)
 		: base(keyPair, first, second, leaf)
 	{
 		if ((first != null && second == null) || (first == null && second != null))
@@ -24,8 +24,8 @@ internal sealed class LinkedPairBase : bca
 		}
 		if (first != null)
 		{
-			dij.aaqk(firstValue, second);
-			dij.aaqk(firstValue, encodingInfo.afqx());
+			BinaryFieldElement.aaqk(firstValue, second);
+			BinaryFieldElement.aaqk(firstValue, encodingInfo.afqx());
 		}
 	}
 }

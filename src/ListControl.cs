@@ -8,7 +8,7 @@
  */
 using System;
 using System.Collections.Generic;
-internal sealed class ListControl : ControlBase2
+internal sealed class ListControl : PdfFormFieldBase
 {
     private NotifyingModel items;
     /// <summary>
@@ -29,7 +29,7 @@ internal sealed class ListControl : ControlBase2
         // No selection at first, so SelectedItem returns null until one is made.
         selectedIndex = -1;
         // ORs Radio into the current field flags, so any flags already set are kept.
-        this.__n37c1a20fa34283d497883a95(((ControlBase2)this).__n37c1a20fa34283d497883a95() | FieldFlags.Radio);
+        this.__n37c1a20fa34283d497883a95(((PdfFormFieldBase)this).__n37c1a20fa34283d497883a95() | FieldFlags.Radio);
         this.aliy().lwy("DV", new NormalizedString("RadioButton"));
     }
 
@@ -51,7 +51,7 @@ internal sealed class ListControl : ControlBase2
             if (selectedIndex != value)
             {
                 selectedIndex = value;
-                ListEntry2 selected = items[selectedIndex];
+                RadioButtonItem selected = items[selectedIndex];
                 if (!AllowUnisonSelection)
                 {
 
@@ -62,7 +62,7 @@ internal sealed class ListControl : ControlBase2
                     List<string> duplicateValues = new List<string>();
                     for (int index = 0; index < this.Items.acri(); index++)
                     {
-                        ListEntry2 entry = items[index];
+                        RadioButtonItem entry = items[index];
                         allValues.Add(entry.Value);
                         if (seenValues.Contains(entry.Value))
                         {
@@ -119,7 +119,7 @@ internal sealed class ListControl : ControlBase2
                 throw new System.NullReferenceException("SelectedValue");
             }
             {
-                ListEntry2 selected;
+                RadioButtonItem selected;
                 int index = 0;
                 // The loop does not stop at the first match, so with duplicate values the last
                 // match wins. Example: A, B, A set to A selects index 2.
@@ -135,7 +135,7 @@ internal sealed class ListControl : ControlBase2
                             List<string> allValues = new List<string>();
                             seenValues = new List<string>();
                             duplicateValues = new List<string>();
-                            foreach (ListEntry2 entry in items)
+                            foreach (RadioButtonItem entry in items)
                             {
                                 allValues.Add(entry.Value);
                                 if (seenValues.Contains(entry.Value))
@@ -176,11 +176,11 @@ internal sealed class ListControl : ControlBase2
         }
     }
 
-    public ListEntry2 SelectedItem
+    public RadioButtonItem SelectedItem
     {
         get
         {
-            ListEntry2 selected = null;
+            RadioButtonItem selected = null;
             // Returns null while nothing is selected.
             if (selectedIndex != -1)
             {
@@ -220,7 +220,7 @@ internal sealed class ListControl : ControlBase2
             // place.
             if (value)
             {
-                this.__n37c1a20fa34283d497883a95(((ControlBase2)this).__n37c1a20fa34283d497883a95() | FieldFlags.RichText);
+                this.__n37c1a20fa34283d497883a95(((PdfFormFieldBase)this).__n37c1a20fa34283d497883a95() | FieldFlags.RichText);
             }
             this.ooi("AllowUnisonSelection");
         }

@@ -1,5 +1,5 @@
 /*
- * ListHost: the base of an OpenType layout table (NamedBlock) whose lists the lookup classes (bdv,
+ * ListHost: the base of an OpenType layout table (NamedBlock) whose lists the lookup classes (LayoutLookupBase,
  * SheetBase, ListFieldBase and their subclasses) are built from. It keeps the reader, the table's
  * offset in the font file, the table kind and the font, and aotm reads the table header and its
  * lookup list: each lookup's type, flags and the file offsets of its subtables.

@@ -4,17 +4,17 @@
  * to a dictionary).
  */
 /// <summary>
-/// A widget of a ListControl2.
+/// A widget of a LoadedComboBoxField.
 /// </summary>
 internal sealed class ListItem
 {
-	private readonly ListControl2 field;
+	private readonly LoadedComboBoxField field;
 
 	private readonly int index;
 
 	private readonly PropertyBag dictionary;
 
-	internal ListItem(ListControl2 field, int index, PropertyBag dictionary)
+	internal ListItem(LoadedComboBoxField field, int index, PropertyBag dictionary)
 	{
 		this.field = field;
 		this.index = index;

@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
-/// The ListItem widgets of a ListControl2.
+/// The ListItem widgets of a LoadedComboBoxField.
 /// </summary>
 internal sealed class ListItemCollection : IEnumerable<ListItem>
 {

@@ -137,9 +137,9 @@ internal sealed class LocaleVariants
 		}
 	}
 
-	private PdfDocument3 contentDocument;
+	private GeneratedPdfDocument contentDocument;
 
-	private PdfDocument2 outputDocument;
+	private LoadedPdfDocument outputDocument;
 
 	/// <summary>
 	/// The structure elements opened for tagged content, and the errors of untagged elements.
@@ -158,7 +158,7 @@ internal sealed class LocaleVariants
 	/// <summary>
 	/// Installs a parsed document whose objects the engine's generated document model is.
 	/// </summary>
-	internal void SetContentDocument(PdfDocument3 document)
+	internal void SetContentDocument(GeneratedPdfDocument document)
 	{
 		contentDocument = document;
 	}
@@ -166,7 +166,7 @@ internal sealed class LocaleVariants
 	/// <summary>
 	/// Installs an imported document that the engine works on as its output.
 	/// </summary>
-	internal void SetOutputDocument(PdfDocument2 document)
+	internal void SetOutputDocument(LoadedPdfDocument document)
 	{
 		outputDocument = document;
 	}
@@ -182,7 +182,7 @@ internal sealed class LocaleVariants
 	/// <summary>
 	/// The imported output document.
 	/// </summary>
-	internal PdfDocument2 aqan()
+	internal LoadedPdfDocument aqan()
 	{
 		return outputDocument;
 	}
@@ -191,7 +191,7 @@ internal sealed class LocaleVariants
 	/// The generated document model (its outlines and, in its one section, the page objects of
 	/// the engine's pages as they are now); made on first use.
 	/// </summary>
-	internal PdfDocument3 aqam()
+	internal GeneratedPdfDocument aqam()
 	{
 		ContentDocument();
 		if (contentDocument.GetSections().GetCount() == 0)
@@ -206,11 +206,11 @@ internal sealed class LocaleVariants
 	/// The generated document model as it is, without bringing its page list up to date (for its
 	/// settings, such as the colour space); made on first use.
 	/// </summary>
-	internal PdfDocument3 ContentDocument()
+	internal GeneratedPdfDocument ContentDocument()
 	{
 		if (contentDocument == null)
 		{
-			contentDocument = new PdfDocument3();
+			contentDocument = new GeneratedPdfDocument();
 		}
 		return contentDocument;
 	}
@@ -1034,7 +1034,7 @@ internal sealed class LocaleVariants
 		{
 			foreach (object kid in kids)
 			{
-				AddPages(reader, reader.Resolve(kid) as Dictionary<string, object>, mediaBox, rotate, resources, loaded, seen, kid is TreeNode2 ? ((TreeNode2)kid).ObjectNumber : 0);
+				AddPages(reader, reader.Resolve(kid) as Dictionary<string, object>, mediaBox, rotate, resources, loaded, seen, kid is IndirectObjectId ? ((IndirectObjectId)kid).ObjectNumber : 0);
 			}
 			return;
 		}
@@ -1337,9 +1337,9 @@ internal sealed class LocaleVariants
 				{
 					object reference = null;
 					double[] size;
-					if (xobjects != null && xobjects.TryGetValue(drawn.Key, out reference) && reference is TreeNode2)
+					if (xobjects != null && xobjects.TryGetValue(drawn.Key, out reference) && reference is IndirectObjectId)
 					{
-						long number = ((TreeNode2)reference).ObjectNumber;
+						long number = ((IndirectObjectId)reference).ObjectNumber;
 						sizes[number] = sizes.TryGetValue(number, out size) ? new[] { Math.Max(size[0], drawn.Value[0]), Math.Max(size[1], drawn.Value[1]) } : drawn.Value;
 					}
 				}
@@ -1452,7 +1452,7 @@ internal sealed class LocaleVariants
 				+ (below > 0 ? " /First " + kids[0] + " 0 R /Last " + kids[1] + " 0 R /Count " + (item.IsOpen ? below : -below) : "")
 				+ OutlineDestination(item.GetDestination(), pageObjects)
 				+ (color.IsEmpty() ? "" : " /C [" + WriterState.Number(color.GetRed() / 255f) + " " + WriterState.Number(color.GetGreen() / 255f) + " " + WriterState.Number(color.GetBlue() / 255f) + "]")
-				+ (item.GetStyle() == FontStyle2.Regular ? "" : " /F " + (int)item.GetStyle()) + " >>");
+				+ (item.GetStyle() == OutlineFontStyle.Regular ? "" : " /F " + (int)item.GetStyle()) + " >>");
 		}
 		if (count > 0)
 		{

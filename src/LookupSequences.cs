@@ -7,10 +7,10 @@ using SkiaSharp;
 
 internal static partial class LookupSequences
 {
-    public static int CompressImages(PdfDocument2 document, int resolution, Func<int, double> pageScale, int jpegQuality)
+    public static int CompressImages(LoadedPdfDocument document, int resolution, Func<int, double> pageScale, int jpegQuality)
     {
         if (document == null || resolution <= 0) return 0;
-        Dictionary<ContentStream2, double[]> displaySizes = new Dictionary<ContentStream2, double[]>();
+        Dictionary<PdfStreamObject, double[]> displaySizes = new Dictionary<PdfStreamObject, double[]>();
         for (int page = 0; page < document.akuy().abkj(); page++)
         {
             PropertyBag pageNode = document.akuy()[page].aiql();
@@ -18,7 +18,7 @@ internal static partial class LookupSequences
             if (pageNode == null || resources == null) continue;
             double scale = pageScale != null ? pageScale(page) : 1d;
             if (scale <= 0d) scale = 1d;
-            foreach (ContentAnalyzer.Match2 match in ContentAnalyzer.FindMatches(pageNode, resources))
+            foreach (ContentAnalyzer.ImageOccurrence match in ContentAnalyzer.FindMatches(pageNode, resources))
             {
                 double width = Math.Sqrt(match.MatrixA * match.MatrixA + match.MatrixB * match.MatrixB) * scale;
                 double height = Math.Sqrt(match.MatrixC * match.MatrixC + match.MatrixD * match.MatrixD) * scale;
@@ -29,7 +29,7 @@ internal static partial class LookupSequences
             }
         }
         int count = 0;
-        foreach (KeyValuePair<ContentStream2, double[]> entry in displaySizes)
+        foreach (KeyValuePair<PdfStreamObject, double[]> entry in displaySizes)
         {
             try
             {
@@ -43,16 +43,16 @@ internal static partial class LookupSequences
         return count;
     }
 
-    public static int CompressDocument(PdfDocument2 document)
+    public static int CompressDocument(LoadedPdfDocument document)
     {
         if (document == null) return 0;
-        List<ContentStream2> images = new List<ContentStream2>();
-        HashSet<ContentStream2> seenImages = new HashSet<ContentStream2>();
+        List<PdfStreamObject> images = new List<PdfStreamObject>();
+        HashSet<PdfStreamObject> seenImages = new HashSet<PdfStreamObject>();
         HashSet<PropertyBag> visited = new HashSet<PropertyBag>();
         for (int page = 0; page < document.akuy().abkj(); page++)
             CollectImages(GetRootNode(document.akuy()[page].aiql()), images, seenImages, visited, 0);
         int count = 0;
-        foreach (ContentStream2 image in images)
+        foreach (PdfStreamObject image in images)
         {
             try
             {
@@ -66,7 +66,7 @@ internal static partial class LookupSequences
         return count;
     }
 
-    private static void CollectImages(PropertyBag resources, List<ContentStream2> images, HashSet<ContentStream2> seenImages, HashSet<PropertyBag> visited, int depth)
+    private static void CollectImages(PropertyBag resources, List<PdfStreamObject> images, HashSet<PdfStreamObject> seenImages, HashSet<PropertyBag> visited, int depth)
     {
         if (resources == null || depth > 32 || !visited.Add(resources)) return;
         PropertyBag xobjects = ResolveReference(resources.lwx(StringLookup.sfz(-1029361745))) as PropertyBag;
@@ -74,7 +74,7 @@ internal static partial class LookupSequences
         {
             foreach (NormalizedString key in new List<NormalizedString>((IEnumerable<NormalizedString>)xobjects.akor()))
             {
-                ContentStream2 xobject = ResolveReference(xobjects[key]) as ContentStream2;
+                PdfStreamObject xobject = ResolveReference(xobjects[key]) as PdfStreamObject;
                 if (xobject == null) continue;
                 NormalizedString subtype = ResolveReference(xobject.lwx(StringLookup.sfz(-1029433788))) as NormalizedString;
                 if (subtype is null) continue;
@@ -110,7 +110,7 @@ internal static partial class LookupSequences
         }
     }
 
-    private static bool TryCompressImage(ContentStream2 image)
+    private static bool TryCompressImage(PdfStreamObject image)
     {
         int width = GetIntValue(image.lwx(StringLookup.sfz(-1029317690)));
         int height = GetIntValue(image.lwx(StringLookup.sfz(-1029317646)));
@@ -174,7 +174,7 @@ internal static partial class LookupSequences
         return true;
     }
 
-    private static bool IsGrayscaleData(ContentStream2 image, int components)
+    private static bool IsGrayscaleData(PdfStreamObject image, int components)
     {
         try
         {
@@ -232,15 +232,15 @@ internal static partial class LookupSequences
         }
     }
 
-    internal static List<ImageUsage> GetImageUsages(PdfDocument2 document)
+    internal static List<ImageUsage> GetImageUsages(LoadedPdfDocument document)
     {
         List<ImageUsage> usages = new List<ImageUsage>();
         for (int page = 0; page < document.akuy().abkj(); page++)
         {
             PropertyBag pageNode = document.akuy()[page].aiql();
-            foreach (ContentAnalyzer.Match2 match in ContentAnalyzer.FindMatches(pageNode, GetRootNode(pageNode)))
+            foreach (ContentAnalyzer.ImageOccurrence match in ContentAnalyzer.FindMatches(pageNode, GetRootNode(pageNode)))
             {
-                ContentStream2 mask = ResolveReference(match.Resource.lwx(StringLookup.sfz(-1029317532))) as ContentStream2;
+                PdfStreamObject mask = ResolveReference(match.Resource.lwx(StringLookup.sfz(-1029317532))) as PdfStreamObject;
                 usages.Add(new ImageUsage
                 {
                     ImageWidth = GetIntValue(match.Resource.lwx(StringLookup.sfz(-1029317690))), ImageHeight = GetIntValue(match.Resource.lwx(StringLookup.sfz(-1029317646))),
@@ -253,7 +253,7 @@ internal static partial class LookupSequences
         return usages;
     }
 
-    private static bool TryDownsampleImage(ContentStream2 image, double displayWidth, double displayHeight, int resolution, int jpegQuality)
+    private static bool TryDownsampleImage(PdfStreamObject image, double displayWidth, double displayHeight, int resolution, int jpegQuality)
     {
         if (displayWidth <= 0d || displayHeight <= 0d) return false;
         int width = GetIntValue(image.lwx(StringLookup.sfz(-1029317690)));
@@ -274,7 +274,7 @@ internal static partial class LookupSequences
         bool isJpeg = filters.Count == 1 && filters[0] == StringLookup.sfz(-1029317824);
         if (!isJpeg && filters.Count > 1) return false;
         if (!isJpeg && filters.Count == 1 && filters[0] != StringLookup.sfz(-1029317842)) return false;
-        ContentStream2 mask = ResolveReference(image.lwx(StringLookup.sfz(-1029317532))) as ContentStream2;
+        PdfStreamObject mask = ResolveReference(image.lwx(StringLookup.sfz(-1029317532))) as PdfStreamObject;
         byte[] maskPixels = null;
         if (mask != null)
         {
@@ -326,7 +326,7 @@ internal static partial class LookupSequences
         return true;
     }
 
-    private static void WriteImageData(ContentStream2 image, byte[] data, int width, int height, bool isJpeg)
+    private static void WriteImageData(PdfStreamObject image, byte[] data, int width, int height, bool isJpeg)
     {
         image.lwy(StringLookup.sfz(-1029361971));
         image.lwy(StringLookup.sfz(-1029317882));
@@ -435,7 +435,7 @@ internal static partial class LookupSequences
         return last_precedent;
     }
 
-    private static byte[] GetImageBytes(ContentStream2 image, int width, int height, int components)
+    private static byte[] GetImageBytes(PdfStreamObject image, int width, int height, int components)
     {
         List<string> filters = GetFilterNames(image);
         if (filters.Count > 1 || filters.Count == 1 && filters[0] != StringLookup.sfz(-1029317842)) return null;
@@ -446,7 +446,7 @@ internal static partial class LookupSequences
         return data;
     }
 
-    private static byte[] UndoPredictors(ContentStream2 image, byte[] data, int width, int components)
+    private static byte[] UndoPredictors(PdfStreamObject image, byte[] data, int width, int components)
     {
         PropertyBag parms = ResolveReference(image.lwx(StringLookup.sfz(-1029361971))) as PropertyBag;
         int predictor = parms != null ? GetIntValue(parms.lwx(StringLookup.sfz(-1029317826))) : 1;
@@ -516,7 +516,7 @@ internal static partial class LookupSequences
         return left;
     }
 
-    private static int GetColorSpaceComponents(ContentStream2 image)
+    private static int GetColorSpaceComponents(PdfStreamObject image)
     {
         NodeValue colorSpace = ResolveReference(image.lwx(StringLookup.sfz(-1029362175)));
         NormalizedString name = colorSpace as NormalizedString;
@@ -534,14 +534,14 @@ internal static partial class LookupSequences
         if (family.nxf() == StringLookup.sfz(-1029362129)) return 3;
         if (family.nxf() == StringLookup.sfz(-1029362128))
         {
-            ContentStream2 profile = ResolveReference(array[1]) as ContentStream2;
+            PdfStreamObject profile = ResolveReference(array[1]) as PdfStreamObject;
             int count = profile == null ? 0 : GetIntValue(profile.lwx(StringLookup.sfz(-1029436983)));
             return count == 1 || count == 3 ? count : 0;
         }
         return 0;
     }
 
-    private static List<string> GetFilterNames(ContentStream2 image)
+    private static List<string> GetFilterNames(PdfStreamObject image)
     {
         List<string> names = new List<string>();
         NodeValue filter = ResolveReference(image.lwx(StringLookup.sfz(-1029361954)));

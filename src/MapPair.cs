@@ -1,13 +1,13 @@
 /// <summary>
-/// Immutable pair of BigNumber2 values.
+/// Immutable pair of ArbitraryPrecisionInteger values.
 /// </summary>
 internal sealed class MapPair
 {
-  public readonly BigNumber2 Left;
+  public readonly ArbitraryPrecisionInteger Left;
   
-  public readonly BigNumber2 Right;
+  public readonly ArbitraryPrecisionInteger Right;
   
-  public MapPair(BigNumber2 left, BigNumber2 right)
+  public MapPair(ArbitraryPrecisionInteger left, ArbitraryPrecisionInteger right)
   {
     this.Left = left;
     

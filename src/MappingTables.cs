@@ -11,14 +11,14 @@ internal sealed class MappingTables
 	/// </summary>
 	internal MappingTables()
 	{
-		Objects = new Dictionary<int, edp>();
-		Segments = new Dictionary<int, crt[]>();
-		SegmentLists = new Dictionary<int, IList<crt[]>>();
+		Objects = new Dictionary<int, MarkRecord>();
+		Segments = new Dictionary<int, AnchorPoint[]>();
+		SegmentLists = new Dictionary<int, IList<AnchorPoint[]>>();
 	}
 
-	internal IDictionary<int, edp> Objects;
+	internal IDictionary<int, MarkRecord> Objects;
 
-	internal IDictionary<int, crt[]> Segments;
+	internal IDictionary<int, AnchorPoint[]> Segments;
 
-	internal IDictionary<int, IList<crt[]>> SegmentLists;
+	internal IDictionary<int, IList<AnchorPoint[]>> SegmentLists;
 }

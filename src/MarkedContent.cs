@@ -15,9 +15,9 @@ internal sealed class MarkedContent
 	/// </summary>
 	internal readonly int Mcid;
 
-	internal readonly ConfigSource2 Attributes;
+	internal readonly ContentTagInfo Attributes;
 
-	internal MarkedContent(string tag, int mcid, ConfigSource2 attributes)
+	internal MarkedContent(string tag, int mcid, ContentTagInfo attributes)
 	{
 		Tag = tag;
 		Mcid = mcid;

@@ -16,7 +16,7 @@ internal static class MarkedContentHelper
 	/// The sequence the attributes call for in the stream, with the next MCID of the stream; null
 	/// when nothing is to be marked.
 	/// </summary>
-	internal static MarkedContent abdg(ConfigSource2 attributes, PdfShape rt)
+	internal static MarkedContent abdg(ContentTagInfo attributes, PdfShape rt)
 	{
 		if (!rt.Tagged)
 		{
@@ -37,7 +37,7 @@ internal static class MarkedContentHelper
 	/// Opens the sequence for content drawn on the canvas into the stream; true when one was
 	/// opened, which the matching end call needs.
 	/// </summary>
-	internal static bool abdg(ConfigSource2 attributes, IPdfCanvas c, PdfShape rt)
+	internal static bool abdg(ContentTagInfo attributes, IPdfCanvas c, PdfShape rt)
 	{
 		MarkedContent marker = abdg(attributes, rt);
 		if (marker == null)
@@ -66,7 +66,7 @@ internal static class MarkedContentHelper
 	/// Whether content drawn with these attributes into the stream is marked, without writing
 	/// anything.
 	/// </summary>
-	internal static bool abdh(ConfigSource2 attributes, IPdfCanvas c, PdfShape rt)
+	internal static bool abdh(ContentTagInfo attributes, IPdfCanvas c, PdfShape rt)
 	{
 		return rt.Tagged && (attributes.xvt || attributes.xvp != null);
 	}
@@ -74,7 +74,7 @@ internal static class MarkedContentHelper
 	/// <summary>
 	/// Writes a marked-content point of the tag (/TH MP, or /Artifact MP for hidden content).
 	/// </summary>
-	internal static void aovw(ConfigSource2 attributes, IPdfCanvas c, PdfShape rt)
+	internal static void aovw(ContentTagInfo attributes, IPdfCanvas c, PdfShape rt)
 	{
 		if (abdh(attributes, c, rt))
 		{
@@ -85,7 +85,7 @@ internal static class MarkedContentHelper
 	/// <summary>
 	/// Gives a text run its text and the sequence it is to be written in.
 	/// </summary>
-	internal static void abdg(ConfigSource2 attributes, TextRun c, PdfShape rt, string text)
+	internal static void abdg(ContentTagInfo attributes, TextRun c, PdfShape rt, string text)
 	{
 		c.text = text;
 		c.tag = abdg(attributes, rt);
@@ -94,7 +94,7 @@ internal static class MarkedContentHelper
 	/// <summary>
 	/// Appends text to a run; the run keeps its sequence, or gets one if it had none.
 	/// </summary>
-	internal static void abdi(ConfigSource2 attributes, TextRun c, PdfShape rt, string text)
+	internal static void abdi(ContentTagInfo attributes, TextRun c, PdfShape rt, string text)
 	{
 		c.text += text;
 		if (c.tag == null)

@@ -711,7 +711,7 @@ internal partial class MarkupAnnotation : PageResource
 		int index = name == null || name.nxf().Length != 1 ? -1 : "SDBIU".IndexOf(name.nxf());
 		if (index >= 0)
 		{
-			border.ydm((BorderStyle3)index);
+			border.ydm((BorderLineStyle)index);
 		}
 		ValueList dash = PdfReader.ucc(style.lwx("D")) as ValueList;
 		if (dash != null && dash.Count() > 0)

@@ -9,7 +9,7 @@
 /// </summary>
 internal struct MaskBltRecord
 {
-    public Rect2 Bounds;
+    public IntEdgeRect Bounds;
     public int DestX;
     public int DestY;
     public int DestWidth;

@@ -9,11 +9,11 @@ using System.Numerics;
 /// </summary>
 internal sealed class ModulusPair : KeyPairBase
 {
-	private readonly BigNumber2 modulus;
+	private readonly ArbitraryPrecisionInteger modulus;
 
 	private readonly PrimePoint infinity;
 
-	internal ModulusPair(BigNumber2 q, BigNumber2 a, BigNumber2 b)
+	internal ModulusPair(ArbitraryPrecisionInteger q, ArbitraryPrecisionInteger a, ArbitraryPrecisionInteger b)
 	{
 		modulus = q;
 		infinity = new PrimePoint(this, null, null, false);
@@ -21,17 +21,17 @@ internal sealed class ModulusPair : KeyPairBase
 		second = Resolve(b);
 	}
 
-	internal BigNumber2 GetModulus()
+	internal ArbitraryPrecisionInteger GetModulus()
 	{
 		return modulus;
 	}
 
-	public override ox Resolve(BigNumber2 value)
+	public override FieldElementBase Resolve(ArbitraryPrecisionInteger value)
 	{
 		return new OrderedPair(modulus, value);
 	}
 
-	public override PairedValueBase CreateValue(BigNumber2 x, BigNumber2 y, bool flag)
+	public override PairedValueBase CreateValue(ArbitraryPrecisionInteger x, ArbitraryPrecisionInteger y, bool flag)
 	{
 		return new PrimePoint(this, Resolve(x), Resolve(y), flag);
 	}
@@ -40,10 +40,10 @@ internal sealed class ModulusPair : KeyPairBase
 	/// The point with the given x whose y has the given low bit: y is a square root of
 	/// x^3 + ax + b (Tonelli-Shanks).
 	/// </summary>
-	protected override PairedValueBase CreateValue(int index, BigNumber2 value)
+	protected override PairedValueBase CreateValue(int index, ArbitraryPrecisionInteger value)
 	{
 		BigInteger p = modulus.Value;
-		ox x = Resolve(value);
+		FieldElementBase x = Resolve(value);
 		BigInteger alpha = x.Square().Multiply(x).Add(first.Multiply(x)).Add(second).ToBigNumber().Value;
 		BigInteger y = SquareRoot(alpha, p);
 		if ((y * y - alpha) % p != 0)
@@ -54,7 +54,7 @@ internal sealed class ModulusPair : KeyPairBase
 		{
 			y = p - y;
 		}
-		return new PrimePoint(this, x, Resolve(new BigNumber2(y)), true);
+		return new PrimePoint(this, x, Resolve(new ArbitraryPrecisionInteger(y)), true);
 	}
 
 	private static BigInteger SquareRoot(BigInteger n, BigInteger p)

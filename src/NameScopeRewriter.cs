@@ -124,7 +124,7 @@ internal static partial class NameScopeRewriter {
     /// <summary>
     /// Same as the full overload with no secondary-kind dropping and no preparation pass.
     /// </summary>
-    public static void RewriteModule(PdfDocument2 document) {
+    public static void RewriteModule(LoadedPdfDocument document) {
         RewriteModule(document, false, false);
     }
 
@@ -133,7 +133,7 @@ internal static partial class NameScopeRewriter {
     /// message. Edits made before the failure stay in the document, because every step mutates it
     /// in place.
     /// </summary>
-    public static void RewriteModule(PdfDocument2 document, bool includeSecondary, bool prepare) {
+    public static void RewriteModule(LoadedPdfDocument document, bool includeSecondary, bool prepare) {
         if (document == null) {
             return;
         }
@@ -153,7 +153,7 @@ internal static partial class NameScopeRewriter {
     /// grouped per page before any page content is rewritten. Cell scopes are added before row
     /// padding, so filler cells, which are not in entries, never get a scope.
     /// </summary>
-    private static void RewriteModuleBody(PdfDocument2 document, bool includeSecondary) {
+    private static void RewriteModuleBody(LoadedPdfDocument document, bool includeSecondary) {
         if (document.ajrx() == null) {
             return;
         }
@@ -225,7 +225,7 @@ internal static partial class NameScopeRewriter {
     /// keys. RewriteModuleBody collects entries again afterwards, so the Kind fields here are not
     /// updated.
     /// </summary>
-    private static void PrepareModule(PdfDocument2 document) {
+    private static void PrepareModule(LoadedPdfDocument document) {
         if (document.ajrx() == null) {
             return;
         }
@@ -975,11 +975,11 @@ internal static partial class NameScopeRewriter {
             if (plus >= 0) {
                 baseName = baseName.Substring(plus + 1);
             }
-            int[] glyphMap = cuf.xvb(baseName);
+            int[] glyphMap = SymbolFontUnicodeMap.xvb(baseName);
             if (glyphMap == null) {
                 continue;
             }
-            ContentStream2 stream = Unwrap(font.lwx(StringLookup.sfz(-1029433719))) as ContentStream2;
+            PdfStreamObject stream = Unwrap(font.lwx(StringLookup.sfz(-1029433719))) as PdfStreamObject;
             if (stream == null) {
                 continue;
             }
@@ -1024,10 +1024,10 @@ internal static partial class NameScopeRewriter {
         ValueList list = contents as ValueList;
         if (list != null) {
             for (int i = 0; i < list.wre(); i++) {
-                WriteBlock(buffer, Unwrap(list[i]) as ContentStream2);
+                WriteBlock(buffer, Unwrap(list[i]) as PdfStreamObject);
             }
         } else {
-            WriteBlock(buffer, contents as ContentStream2);
+            WriteBlock(buffer, contents as PdfStreamObject);
         }
         if (buffer.Length <= 0L) {
             return null;
@@ -1038,7 +1038,7 @@ internal static partial class NameScopeRewriter {
     /// <summary>
     /// A null block or null data adds nothing, not even the separator.
     /// </summary>
-    private static void WriteBlock(System.IO.MemoryStream buffer, ContentStream2 block) {
+    private static void WriteBlock(System.IO.MemoryStream buffer, PdfStreamObject block) {
         if (block == null) {
             return;
         }
@@ -1058,12 +1058,12 @@ internal static partial class NameScopeRewriter {
     /// </summary>
     internal static void WritePayload(PropertyBag page, byte[] data) {
         NodeValue contents = Unwrap(page.lwx(StringLookup.sfz(-1029361730)));
-        ContentStream2 target = contents as ContentStream2;
+        PdfStreamObject target = contents as PdfStreamObject;
         ValueList list = contents as ValueList;
         if (target == null && list != null && list.wre() > 0) {
-            target = Unwrap(list[0]) as ContentStream2;
+            target = Unwrap(list[0]) as PdfStreamObject;
             for (int i = 1; i < list.wre(); i++) {
-                ContentStream2 other = Unwrap(list[i]) as ContentStream2;
+                PdfStreamObject other = Unwrap(list[i]) as PdfStreamObject;
                 if (other != null) {
                     WriteBytes(other, new byte[0]);
                 }
@@ -1072,7 +1072,7 @@ internal static partial class NameScopeRewriter {
         // When there is no usable first stream, or no contents at all, a new stream with an empty
         // dictionary replaces the contents.
         if (target == null) {
-            page[StringLookup.sfz(-1029361730)] = new ItemWrapper(new ContentStream2(new PropertyBag(), data));
+            page[StringLookup.sfz(-1029361730)] = new ItemWrapper(new PdfStreamObject(new PropertyBag(), data));
             return;
         }
         WriteBytes(target, data);
@@ -1085,7 +1085,7 @@ internal static partial class NameScopeRewriter {
     /// The two keys are removed before the new bytes are stored, the same way ApplyNameMap stores a
     /// rewritten map.
     /// </summary>
-    private static void WriteBytes(ContentStream2 stream, byte[] data) {
+    private static void WriteBytes(PdfStreamObject stream, byte[] data) {
         stream.phc();
         stream.lwy(StringLookup.sfz(-1029361954));
         stream.lwy(StringLookup.sfz(-1029361971));

@@ -14,7 +14,7 @@ internal sealed class NamedBlob : NodeList
 	{
 		ObjectIdentifierValue identifier = new ObjectIdentifierValue(oid);
 		this.hff().Add(new SequenceNode(identifier, DefaultState.zzr));
-		this.hff().Add(EncodedValue2.htm(parameters));
+		this.hff().Add(Asn1ValueBase.htm(parameters));
 	}
 
 	/// <summary>

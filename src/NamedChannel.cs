@@ -7,7 +7,7 @@ using System;
 internal sealed class NamedChannel : ContentVisibility
 {
 	readonly string target;
-	cft requestMethod = cft.Post;
+	SubmitFormMethod requestMethod = SubmitFormMethod.Post;
 	object mode;
 	bool firstFlag;
 	bool secondFlag;

@@ -29,7 +29,7 @@ internal class NamedItem : ObjectEnumerable, ColumnSpecBase
 	/// Adds a new field: lists it, makes the collection's form its form and appends a reference to
 	/// it to the fields array.
 	/// </summary>
-	internal void trt(ControlBase2 field)
+	internal void trt(PdfFormFieldBase field)
 	{
 		field.Form = Form;
 		GetItems().Add(field);

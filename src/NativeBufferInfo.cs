@@ -12,7 +12,7 @@ internal sealed class NativeBufferInfo
     { }
     public IntPtr PrimaryHandle = IntPtr.Zero;
     public IntPtr SecondaryHandle = IntPtr.Zero;
-    public Rect2 FirstEntry;
-    public Rect2 SecondEntry;
+    public IntEdgeRect FirstEntry;
+    public IntEdgeRect SecondEntry;
     public PageRange Trailer;
 }

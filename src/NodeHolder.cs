@@ -17,7 +17,7 @@ internal sealed class NodeHolder : IdentifiedValue
       this.nodes = nodes;
    }
 
-   public override EncodedValue2 Identity()
+   public override Asn1ValueBase Identity()
    {
       return this.nodes;
    }

@@ -38,7 +38,7 @@ internal partial struct NodeKey
 	/// <summary>
 	/// Builds an unnamed key with id 0 and the simple kind bit.
 	/// </summary>
-	internal NodeKey(cth keyType)
+	internal NodeKey(PredefinedColor keyType)
 	{
 		id = 0L;
 		kind = simpleKind;
@@ -46,7 +46,7 @@ internal partial struct NodeKey
 		type = (short)keyType;
 	}
 
-	private NodeKey(long keyId, short keyKind, string keyName, cth keyType)
+	private NodeKey(long keyId, short keyKind, string keyName, PredefinedColor keyType)
 	{
 		id = keyId;
 		kind = keyKind;
@@ -210,7 +210,7 @@ internal partial struct NodeKey
 		}
 		if ((kind & simpleKind) != 0)
 		{
-			return ((cth)type).ToString();
+			return ((PredefinedColor)type).ToString();
 		}
 		return Argb().ToString("x");
 	}

@@ -35,7 +35,7 @@ internal class NodeLink : NativeBookmarkCollection
 
         private ColorValue color;
 
-        private FontStyle2 style;
+        private OutlineFontStyle style;
 
         /// <summary>
         /// The sibling before and after this node in its parent, null at either end.
@@ -107,12 +107,12 @@ internal class NodeLink : NativeBookmarkCollection
             color = value;
         }
 
-        internal FontStyle2 GetStyle()
+        internal OutlineFontStyle GetStyle()
         {
             return style;
         }
 
-        internal void SetStyle(FontStyle2 value)
+        internal void SetStyle(OutlineFontStyle value)
         {
             style = value;
         }

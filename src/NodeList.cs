@@ -9,7 +9,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Ordered list of ASN.1 values (SEQUENCE).
 /// </summary>
-internal class NodeList : EncodedValue2, IEnumerable
+internal class NodeList : Asn1ValueBase, IEnumerable
 {
 	private readonly List<object> items = new List<object>();
 
@@ -61,12 +61,12 @@ internal class NodeList : EncodedValue2, IEnumerable
 
 	internal static NodeList FromObject(object obj) => GetInstance(obj);
 
-	internal override void WriteTo(StreamWrapper3 output)
+	internal override void WriteTo(Asn1Writer output)
 	{
 		WriteElement(output, 0x20, (int)ValueKind.Sequence, EncodeAll(items));
 	}
 
-	protected override bool IsEqualTo(EncodedValue2 other)
+	protected override bool IsEqualTo(Asn1ValueBase other)
 	{
 		NodeList list = (NodeList)other;
 		if (list.items.Count != items.Count)

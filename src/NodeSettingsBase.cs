@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Xml;
 
 #pragma warning disable
-internal abstract class NodeSettingsBase : ShapeBase4
+internal abstract class NodeSettingsBase : LayoutShapeBase
 {
 	internal XmlNode sourceNode;
 
@@ -37,7 +37,7 @@ internal abstract class NodeSettingsBase : ShapeBase4
 
 	internal string tagText = string.Empty;
 
-	internal FormContext2 styleInfo;
+	internal LoadedForm styleInfo;
 
 	internal bool isDirty;
 

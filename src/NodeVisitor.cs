@@ -12,7 +12,7 @@ internal abstract class NodeVisitor
 
 	internal bool dirty;
 
-	internal abstract bool TryVisit(aff context, BoxBase box, int start, int end);
+	internal abstract bool TryVisit(IntSampleBlock context, BoxBase box, int start, int end);
 
 	internal abstract void Visit(BoxBase box, int start, int end);
 

@@ -19,5 +19,5 @@ internal sealed class NotifyingModel : ObjectEnumerable, ColumnSpecBase
     /// <summary>
     /// The radio button at the index.
     /// </summary>
-    internal ListEntry2 this[int index] => (ListEntry2)GetItems()[index];
+    internal RadioButtonItem this[int index] => (RadioButtonItem)GetItems()[index];
 }

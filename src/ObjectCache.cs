@@ -19,9 +19,9 @@ internal sealed class ObjectCache
     lock (cache)
     {
       object brush;
-      if (!cache.TryGetValue(typeof(abo), out brush))
+      if (!cache.TryGetValue(typeof(SolidColorBrush), out brush))
       {
-        cache[typeof(abo)] = brush = new abo(NodeKey.GetDefaultColor());
+        cache[typeof(SolidColorBrush)] = brush = new SolidColorBrush(NodeKey.GetDefaultColor());
       }
       return (LayoutNode)brush;
     }

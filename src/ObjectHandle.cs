@@ -40,7 +40,7 @@ internal sealed class ObjectHandle : IdentifiedValue
 		return sequence.GetEncoded();
 	}
 
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return sequence;
 	}

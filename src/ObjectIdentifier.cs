@@ -5,7 +5,7 @@
  */
 using System;
 
-internal sealed partial class ObjectIdentifier : EncodedValue2
+internal sealed partial class ObjectIdentifier : Asn1ValueBase
 {
 	internal ObjectIdentifier(string identifier)
 	{
@@ -187,12 +187,12 @@ internal sealed partial class ObjectIdentifier : EncodedValue2
 		return this.contents;
 	}
 
-	internal override void WriteTo(StreamWrapper3 output)
+	internal override void WriteTo(Asn1Writer output)
 	{
 		WriteElement(output, 0, (int)ValueKind.ObjectIdentifier, this.GetContents());
 	}
 
-	protected override bool IsEqualTo(EncodedValue2 other)
+	protected override bool IsEqualTo(Asn1ValueBase other)
 	{
 		return this.id == ((ObjectIdentifier)other).id;
 	}

@@ -4,7 +4,7 @@
 using System;
 using System.IO;
 
-internal sealed partial class ObjectIdentifierValue : EncodedValue2
+internal sealed partial class ObjectIdentifierValue : Asn1ValueBase
 {
     private string id;
     private byte[] data;
@@ -41,19 +41,19 @@ internal sealed partial class ObjectIdentifierValue : EncodedValue2
         return id;
     }
 
-    internal override void WriteTo(StreamWrapper3 output)
+    internal override void WriteTo(Asn1Writer output)
     {
         if (data == null)
         {
             stream = new MemoryStream();
-            new ObjectIdentifier(id).WriteTo(new StreamWrapper3(stream));
+            new ObjectIdentifier(id).WriteTo(new Asn1Writer(stream));
             output.BaseStream.Write(stream.ToArray(), 0, (int)stream.Length);
             return;
         }
         WriteElement(output, 0, (int)ValueKind.ObjectIdentifier, data);
     }
 
-    protected override bool IsEqualTo(EncodedValue2 other)
+    protected override bool IsEqualTo(Asn1ValueBase other)
     {
         return id == ((ObjectIdentifierValue)other).id;
     }

@@ -76,7 +76,7 @@ internal sealed class OccurrenceTable : NodeVisitor
 	/// corner and size are written). The tile's mask is made on the component's first call.
 	/// Returns whether any region meets the tile; the samples are left alone when none does.
 	/// </summary>
-	internal override bool TryVisit(aff block, BoxBase box, int magnitudeBits, int component)
+	internal override bool TryVisit(IntSampleBlock block, BoxBase box, int magnitudeBits, int component)
 	{
 		if (!visitedFlags[component])
 		{

@@ -6,7 +6,7 @@ using System;
 using System.IO;
 
 #pragma warning disable
-internal class OctetStringValue : EncodedValue2, IStreamSource, IStyleSource
+internal class OctetStringValue : Asn1ValueBase, IStreamSource, IStyleSource
 {
 	internal byte[] rawBytes;
 
@@ -94,15 +94,15 @@ internal class OctetStringValue : EncodedValue2, IStreamSource, IStyleSource
 		{
 			return GetInstance(inner);
 		}
-		return new OctetStringValue(((EncodedValue2)inner).GetEncoded());
+		return new OctetStringValue(((Asn1ValueBase)inner).GetEncoded());
 	}
 
-	internal override void WriteTo(StreamWrapper3 output)
+	internal override void WriteTo(Asn1Writer output)
 	{
 		WriteElement(output, 0, (int)ValueKind.OctetString, rawBytes);
 	}
 
-	protected override bool IsEqualTo(EncodedValue2 other)
+	protected override bool IsEqualTo(Asn1ValueBase other)
 	{
 		return ByteArrayHelper.AreEqual(rawBytes, ((OctetStringValue)other).rawBytes);
 	}

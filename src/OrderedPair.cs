@@ -1,11 +1,11 @@
 using System;
 
-internal sealed partial class OrderedPair : ox
+internal sealed partial class OrderedPair : FieldElementBase
 {
-   private readonly BigNumber2 bound;
-   private readonly BigNumber2 value;
+   private readonly ArbitraryPrecisionInteger bound;
+   private readonly ArbitraryPrecisionInteger value;
 
-   public OrderedPair(BigNumber2 bound, BigNumber2 value)
+   public OrderedPair(ArbitraryPrecisionInteger bound, ArbitraryPrecisionInteger value)
    {
       // value must be strictly below bound; an equal or greater value throws. For example, a bound
       // of 7 allows values up to 6.
@@ -41,30 +41,30 @@ internal sealed partial class OrderedPair : ox
    {
       System.Numerics.BigInteger q = bound.Value;
       System.Numerics.BigInteger reduced = number % q;
-      return new OrderedPair(bound, new BigNumber2(reduced.Sign < 0 ? reduced + q : reduced));
+      return new OrderedPair(bound, new ArbitraryPrecisionInteger(reduced.Sign < 0 ? reduced + q : reduced));
    }
 
-   internal override BigNumber2 ToBigNumber()
+   internal override ArbitraryPrecisionInteger ToBigNumber()
    {
       return this.value;
    }
 
-   internal override ox Add(ox other)
+   internal override FieldElementBase Add(FieldElementBase other)
    {
       return Make(value.Value + other.ToBigNumber().Value);
    }
 
-   internal override ox Subtract(ox other)
+   internal override FieldElementBase Subtract(FieldElementBase other)
    {
       return Make(value.Value - other.ToBigNumber().Value);
    }
 
-   internal override ox Multiply(ox other)
+   internal override FieldElementBase Multiply(FieldElementBase other)
    {
       return Make(value.Value * other.ToBigNumber().Value);
    }
 
-   internal override ox Square()
+   internal override FieldElementBase Square()
    {
       return Make(value.Value * value.Value);
    }
@@ -72,7 +72,7 @@ internal sealed partial class OrderedPair : ox
    /// <summary>
    /// x^(q-2) mod q, the inverse in a prime field.
    /// </summary>
-   internal override ox Invert()
+   internal override FieldElementBase Invert()
    {
       return Make(System.Numerics.BigInteger.ModPow(value.Value, bound.Value - 2, bound.Value));
    }

@@ -1,9 +1,9 @@
 /// <summary>
-/// Outline entry with a Rect2 reference, flag bits and PackedSize children.
+/// Outline entry with a IntEdgeRect reference, flag bits and PackedSize children.
 /// </summary>
 internal struct OutlineEntry
 {
-	public Rect2 outlineRef;
+	public IntEdgeRect outlineRef;
 
 	public uint outlineFlags;
 

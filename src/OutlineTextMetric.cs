@@ -24,7 +24,7 @@ internal struct OutlineTextMetric
     public uint LineGap;
     public uint CapEmHeight;
     public uint XHeight;
-    public Rect2 FontBox;
+    public IntEdgeRect FontBox;
     public int MacAscent;
     public int MacDescent;
     public uint MacLineGap;

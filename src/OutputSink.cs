@@ -10,11 +10,11 @@ using System.Numerics;
 /// </summary>
 internal sealed class OutputSink
 {
-	private afs key;
+	private RsaKeyParameters key;
 
 	internal void Init(bool forEncryption, KeyMaterial parameters)
 	{
-		key = parameters as afs;
+		key = parameters as RsaKeyParameters;
 		if (key == null)
 		{
 			throw new ArgumentException(nameof(parameters));
@@ -29,13 +29,13 @@ internal sealed class OutputSink
 	{
 		byte[] unsigned = new byte[length + 1];
 		Array.Copy(input, offset, unsigned, 1, length);
-		BigInteger value = new BigNumber2(unsigned).Value;
+		BigInteger value = new ArbitraryPrecisionInteger(unsigned).Value;
 		BigInteger modulus = key.kkc().Value;
 		if (value >= modulus)
 		{
 			throw new ArgumentException(nameof(input));
 		}
-		byte[] result = new BigNumber2(BigInteger.ModPow(value, key.kkd().Value, modulus)).aizk();
+		byte[] result = new ArbitraryPrecisionInteger(BigInteger.ModPow(value, key.kkd().Value, modulus)).aizk();
 		int size = (key.kkc().GetSize() + 7) / 8;
 		byte[] output = new byte[size];
 		int skip = Math.Max(0, result.Length - size);

@@ -12,9 +12,9 @@ internal sealed partial class PageLoader
 {
 	private byte[] buffer;
 
-	private PdfDocument2 document;
+	private LoadedPdfDocument document;
 
-	private ContentStream3 contentStream;
+	private FormXObject contentStream;
 
 	private float zoom;
 

@@ -18,7 +18,7 @@ internal sealed class PageRenderer
     internal bool IsPending = true;
     internal bool IsEnabled = true;
     internal Func<PageImage, byte[]> BytesExporter;
-    internal Action<PdfDocument2> OnComplete;
+    internal Action<LoadedPdfDocument> OnComplete;
     internal bool IsVisible = true;
     
     internal PageRenderer(RenderContext renderContext, RenderTarget renderTarget, FormatRule rule, string name)
@@ -33,7 +33,7 @@ internal sealed class PageRenderer
 
     private sealed class RenderFrame
     {
-        public PdfDocument2 Page;
+        public LoadedPdfDocument Page;
         public int Index;
         public DocumentBuilder Region;
     }

@@ -1,5 +1,5 @@
 /*
- * The pages of a loaded document (PdfDocument2.akuy): a view over the document's list of page
+ * The pages of a loaded document (LoadedPdfDocument.akuy): a view over the document's list of page
  * sessions, in file order, with their count (abkj), lookup by index and position of a page.
  */
 using System.Collections.Generic;

@@ -12,7 +12,7 @@ internal abstract class PageStyle : StyleContainerBase
   /// The initializer gives every instance its own dictionary before any constructor body runs, so
   /// the map is never null.
   /// </summary>
-  private Dictionary<TextLayoutEngine2, ResourceReference> references = new Dictionary<TextLayoutEngine2, ResourceReference>();
+  private Dictionary<ContentGraphics, ResourceReference> references = new Dictionary<ContentGraphics, ResourceReference>();
 
   public PageStyle()
   {

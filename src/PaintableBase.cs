@@ -1,5 +1,5 @@
 /// <summary>
-/// Base for drawable items that paint onto either a TextLayoutEngine2 or a DocumentRenderer, at a
+/// Base for drawable items that paint onto either a ContentGraphics or a DocumentRenderer, at a
 /// given point or without one. Only the style sheet is created up front; the other fields keep
 /// their defaults.
 /// </summary>
@@ -14,9 +14,9 @@ internal abstract class PaintableBase
 	private ColorValue secondaryColor;
 	private byte[] data;
 
-	public abstract void Draw(TextLayoutEngine2 engine);
+	public abstract void Draw(ContentGraphics engine);
 
-	public abstract void Draw(TextLayoutEngine2 engine, FloatPoint point);
+	public abstract void Draw(ContentGraphics engine, FloatPoint point);
 
 	public abstract void Draw(DocumentRenderer renderer, FloatPoint point);
 

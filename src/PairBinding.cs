@@ -1,4 +1,4 @@
-internal sealed partial class PairBinding : ResourceBase2
+internal sealed partial class PairBinding : ColorSourceBase
 {
    private ColorValue first;
    private ColorValue second;

@@ -13,11 +13,11 @@ internal sealed partial class PairRange : KeyPairBase
 	/// <summary>
 	/// A curve whose order and cofactor are not given.
 	/// </summary>
-	public PairRange(int m, int k1, int k2, int k3, BigNumber2 a, BigNumber2 b) : this(m, k1, k2, k3, a, b, null, null)
+	public PairRange(int m, int k1, int k2, int k3, ArbitraryPrecisionInteger a, ArbitraryPrecisionInteger b) : this(m, k1, k2, k3, a, b, null, null)
 	{
 	}
 
-	public PairRange(int m, int k1, int k2, int k3, BigNumber2 a, BigNumber2 b, BigNumber2 order, BigNumber2 cofactor)
+	public PairRange(int m, int k1, int k2, int k3, ArbitraryPrecisionInteger a, ArbitraryPrecisionInteger b, ArbitraryPrecisionInteger order, ArbitraryPrecisionInteger cofactor)
 	{
 		fieldDegree = m;
 		firstTerm = k1;
@@ -82,22 +82,22 @@ internal sealed partial class PairRange : KeyPairBase
 
 	private readonly int thirdTerm;
 
-	private readonly BigNumber2 curveOrder;
+	private readonly ArbitraryPrecisionInteger curveOrder;
 
-	private readonly BigNumber2 curveCofactor;
+	private readonly ArbitraryPrecisionInteger curveCofactor;
 
 	private readonly LinkedPairBase infinity;
 
 	private sbyte tag;
 
-	private BigNumber2[] cache;
+	private ArbitraryPrecisionInteger[] cache;
 
-	public override ox Resolve(BigNumber2 value)
+	public override FieldElementBase Resolve(ArbitraryPrecisionInteger value)
 	{
-		return new dij(fieldDegree, firstTerm, secondTerm, thirdTerm, value);
+		return new BinaryFieldElement(fieldDegree, firstTerm, secondTerm, thirdTerm, value);
 	}
 
-	public override PairedValueBase CreateValue(BigNumber2 x, BigNumber2 y, bool flag)
+	public override PairedValueBase CreateValue(ArbitraryPrecisionInteger x, ArbitraryPrecisionInteger y, bool flag)
 	{
 		return new LinkedPairBase(this, Resolve(x), Resolve(y), flag);
 	}
@@ -106,25 +106,25 @@ internal sealed partial class PairRange : KeyPairBase
 	/// The point with the given x whose y/x has low bit index (a compressed point): y is x times
 	/// a root z of z^2 + z = x + a + b/x^2; for x = 0, y is the square root of b.
 	/// </summary>
-	protected override PairedValueBase CreateValue(int index, BigNumber2 value)
+	protected override PairedValueBase CreateValue(int index, ArbitraryPrecisionInteger value)
 	{
-		dij x = (dij)Resolve(value);
-		ox y;
+		BinaryFieldElement x = (BinaryFieldElement)Resolve(value);
+		FieldElementBase y;
 		if (x.IsZero())
 		{
-			y = ((dij)second).Sqrt();
+			y = ((BinaryFieldElement)second).Sqrt();
 		}
 		else
 		{
-			dij beta = (dij)x.Add(first).Add(second.Multiply(x.Square().Invert()));
-			dij z = beta.SolveQuadratic();
+			BinaryFieldElement beta = (BinaryFieldElement)x.Add(first).Add(second.Multiply(x.Square().Invert()));
+			BinaryFieldElement z = beta.SolveQuadratic();
 			if (z == null)
 			{
 				throw new ArgumentException(StringLookup.sfz(-1029529772));
 			}
 			if (z.TestBitZero() != (index == 1))
 			{
-				z = (dij)z.Add(Resolve(BigNumber2.One));
+				z = (BinaryFieldElement)z.Add(Resolve(ArbitraryPrecisionInteger.One));
 			}
 			y = x.Multiply(z);
 		}

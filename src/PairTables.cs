@@ -10,31 +10,31 @@ internal sealed class PairTables
 {
 	static PairTables()
 	{
-		PairTables.FirstTable[1] = new MapPair(BigNumber2.One, BigNumber2.Zero);
+		PairTables.FirstTable[1] = new MapPair(ArbitraryPrecisionInteger.One, ArbitraryPrecisionInteger.Zero);
 		PairTables.FirstWeights[1] = new sbyte[] { 1 };
 		PairTables.FirstTable[3] = new MapPair(PairTables.MinusThree, PairTables.MinusOne);
 		PairTables.FirstWeights[3] = new sbyte[] { -1, 0, 1 };
 		PairTables.FirstTable[5] = new MapPair(PairTables.MinusOne, PairTables.MinusOne);
 		PairTables.FirstWeights[5] = new sbyte[] { 1, 0, 1 };
-		PairTables.FirstTable[7] = new MapPair(BigNumber2.One, PairTables.MinusOne);
+		PairTables.FirstTable[7] = new MapPair(ArbitraryPrecisionInteger.One, PairTables.MinusOne);
 		PairTables.FirstWeights[7] = new sbyte[] { -1, 0, 0, 1 };
-		PairTables.SecondTable[1] = new MapPair(BigNumber2.One, BigNumber2.Zero);
+		PairTables.SecondTable[1] = new MapPair(ArbitraryPrecisionInteger.One, ArbitraryPrecisionInteger.Zero);
 		PairTables.SecondWeights[1] = new sbyte[] { 1 };
-		PairTables.SecondTable[3] = new MapPair(PairTables.MinusThree, BigNumber2.One);
+		PairTables.SecondTable[3] = new MapPair(PairTables.MinusThree, ArbitraryPrecisionInteger.One);
 		PairTables.SecondWeights[3] = new sbyte[] { -1, 0, 1 };
-		PairTables.SecondTable[5] = new MapPair(PairTables.MinusOne, BigNumber2.One);
+		PairTables.SecondTable[5] = new MapPair(PairTables.MinusOne, ArbitraryPrecisionInteger.One);
 		PairTables.SecondWeights[5] = new sbyte[] { 1, 0, 1 };
-		PairTables.SecondTable[7] = new MapPair(BigNumber2.One, BigNumber2.One);
+		PairTables.SecondTable[7] = new MapPair(ArbitraryPrecisionInteger.One, ArbitraryPrecisionInteger.One);
 		PairTables.SecondWeights[7] = new sbyte[] { -1, 0, 0, -1 };
 	}
 
-	private static readonly BigNumber2 MinusOne = BigNumber2.One.Negate();
+	private static readonly ArbitraryPrecisionInteger MinusOne = ArbitraryPrecisionInteger.One.Negate();
 
-	private static readonly BigNumber2 MinusTwo = BigNumber2.Two.Negate();
+	private static readonly ArbitraryPrecisionInteger MinusTwo = ArbitraryPrecisionInteger.Two.Negate();
 
-	private static readonly BigNumber2 MinusThree = BigNumber2.Three.Negate();
+	private static readonly ArbitraryPrecisionInteger MinusThree = ArbitraryPrecisionInteger.Three.Negate();
 
-	private static readonly BigNumber2 Four = BigNumber2.ValueOf(4L);
+	private static readonly ArbitraryPrecisionInteger Four = ArbitraryPrecisionInteger.ValueOf(4L);
 
 	public static readonly MapPair[] FirstTable = new MapPair[9];
 

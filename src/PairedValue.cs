@@ -24,7 +24,7 @@ internal sealed class PairedValue : IdentifiedValue
    /// <summary>
    /// SEQUENCE { handle, data }.
    /// </summary>
-   public override EncodedValue2 Identity()
+   public override Asn1ValueBase Identity()
    {
       return NodeList.Of(this.handle, this.data);
    }

@@ -10,17 +10,17 @@ internal abstract partial class PairedValueBase
 {
 	internal readonly KeyPairBase encodingInfo;
 
-	internal readonly ox firstValue;
+	internal readonly FieldElementBase firstValue;
 
-	internal readonly ox secondValue;
+	internal readonly FieldElementBase secondValue;
 
 	internal readonly bool isLeaf;
 
-	internal bav attributes;
+	internal PrecomputedPointData attributes;
 
 	internal dgq ownerTag;
 
-	protected internal PairedValueBase(KeyPairBase keyPair, ox first, ox second, bool leaf)
+	protected internal PairedValueBase(KeyPairBase keyPair, FieldElementBase first, FieldElementBase second, bool leaf)
 	{
 		if (keyPair == null)
 		{
@@ -42,7 +42,7 @@ internal abstract partial class PairedValueBase
 
 	internal abstract PairedValueBase Normalize();
 
-	internal abstract PairedValueBase ReadFrom(BigNumber2 value);
+	internal abstract PairedValueBase ReadFrom(ArbitraryPrecisionInteger value);
 
 	public override bool Equals(object obj)
 	{

@@ -22,7 +22,7 @@ internal sealed partial class ParameterSet : ParagraphStyle
     private bool isClipped;
     private Matrix2D2 matrix;
     private AbsoluteVector2D position;
-    private Rect4 bounds;
+    private DoubleRect bounds;
     private int index;
     private Layout layout;
     private double scale;

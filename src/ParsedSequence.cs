@@ -10,10 +10,10 @@ internal sealed class ParsedSequence : IdentifiedValue
 {
     private bool isVersionPresent;
     private ByteData version;
-    private bdm algorithm;
+    private ResponderId algorithm;
     private TimeString content;
     private NodeList items;
-    private cpx extra;
+    private X509Extensions extra;
     private ParsedSequence(NodeList nodes)
     {
         int i = 0;
@@ -38,14 +38,14 @@ internal sealed class ParsedSequence : IdentifiedValue
         {
             version = DefaultVersion;
         }
-        algorithm = new bdm().ohh(nodes[i++]);
+        algorithm = new ResponderId().ohh(nodes[i++]);
         content = (TimeString)(object)nodes[i++];
         items = (NodeList)(object)nodes[i++];
         // The extra is read only when nodes.__n1f6a7560501ada1e7547e62c() exceeds i. For example,
         // with a version present, i is 4 at this point.
         if (nodes.__n1f6a7560501ada1e7547e62c() > i)
         {
-            extra = cpx.wyg((TaggedObject)(object)nodes[i], true);
+            extra = X509Extensions.wyg((TaggedObject)(object)nodes[i], true);
         }
     }
     /// <summary>
@@ -66,7 +66,7 @@ internal sealed class ParsedSequence : IdentifiedValue
     /// SEQUENCE { [0] EXPLICIT version OPTIONAL, responder, produced at, responses, [1] EXPLICIT
     /// extensions OPTIONAL }.
     /// </summary>
-    public override EncodedValue2 Identity()
+    public override Asn1ValueBase Identity()
     {
         return NodeList.Of(isVersionPresent ? new ContextValue(true, 0, version) : null, algorithm, content, items, extra == null ? null : new ContextValue(true, 1, extra));
     }
@@ -79,7 +79,7 @@ internal sealed class ParsedSequence : IdentifiedValue
         return items;
     }
 
-    internal cpx GetExtensions()
+    internal X509Extensions GetExtensions()
     {
         return extra;
     }

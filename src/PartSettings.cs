@@ -6,10 +6,10 @@ using System.Collections.Generic;
 
 internal sealed class PartSettings
 {
-    private PdfDocument2 _document;
+    private LoadedPdfDocument _document;
     private bool _isLoaded;
     private ImportContext _importContext;
-    private List<TreeNode2> _nodes;
+    private List<IndirectObjectId> _nodes;
     private bool _isModified;
     private bool _isImported;
     internal ImageType[] Sections = new ImageType[0];

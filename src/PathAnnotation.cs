@@ -1,14 +1,14 @@
 /*
  * A PostScript calculator function (FunctionType 4). Built from a PropertyBag. acpd is applied to
- * the source (the number of outputs, from /Range) and, when that source is a ContentStream2,
+ * the source (the number of outputs, from /Range) and, when that source is a PdfStreamObject,
  * applied again to the same object through contentStream (the program: its tokens, numbers and
  * the matching brace of each block).
  */
 using System.Collections.Generic;
 
-internal sealed partial class PathAnnotation : cxa
+internal sealed partial class PathAnnotation : PdfFunctionBase
 {
-	ContentStream2 contentStream;
+	PdfStreamObject contentStream;
 	string[] names;
 	int count;
 	List<object> states;
@@ -19,7 +19,7 @@ internal sealed partial class PathAnnotation : cxa
 	public PathAnnotation(PropertyBag source) : base(source)
 	{
 		PathAnnotation self = this;
-		self.contentStream = source as ContentStream2;
+		self.contentStream = source as PdfStreamObject;
 		acpd(source);
 		if (contentStream != null)
 		{
@@ -41,7 +41,7 @@ internal sealed partial class PathAnnotation : cxa
 	/// a numeric token stands for, indices the position of the brace that closes a "{" (and opens a
 	/// "}").
 	/// </summary>
-	private void acpd(ContentStream2 program)
+	private void acpd(PdfStreamObject program)
 	{
 		string text = System.Text.Encoding.ASCII.GetString(program.alon());
 		List<string> tokens = new List<string>();

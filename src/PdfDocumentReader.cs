@@ -87,15 +87,15 @@ internal sealed partial class PdfDocumentReader
 
 	private Dictionary<long, long> offsetMap;
 
-	private Dictionary<ContentStream2, PdfLexer> lexersByStream = new Dictionary<ContentStream2, PdfLexer>();
+	private Dictionary<PdfStreamObject, PdfLexer> lexersByStream = new Dictionary<PdfStreamObject, PdfLexer>();
 
-	private Dictionary<long, ContentStream2> streamsByNumber = new Dictionary<long, ContentStream2>();
+	private Dictionary<long, PdfStreamObject> streamsByNumber = new Dictionary<long, PdfStreamObject>();
 
 	private Dictionary<long, List<LongHandle>> packedEntries = new Dictionary<long, List<LongHandle>>();
 
-	internal Dictionary<ContentStream2, long[]> offsetsByKey = new Dictionary<ContentStream2, long[]>();
+	internal Dictionary<PdfStreamObject, long[]> offsetsByKey = new Dictionary<PdfStreamObject, long[]>();
 
-	private readonly Dictionary<ContentStream2, Dictionary<long, long>> streamOffsets = new Dictionary<ContentStream2, Dictionary<long, long>>();
+	private readonly Dictionary<PdfStreamObject, Dictionary<long, long>> streamOffsets = new Dictionary<PdfStreamObject, Dictionary<long, long>>();
 
 	/// <summary>
 	/// -1 means no recovered offset; when one is set, it replaces the xref offset after a repair.

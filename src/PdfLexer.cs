@@ -234,7 +234,7 @@ internal sealed class PdfLexer
             && tokenizer.Next() && tokenizer.IsKeyword("obj"))
         {
             NodeValue value = ReadIndirect(cache, reader);
-            ContentStream2 stream = value as ContentStream2;
+            PdfStreamObject stream = value as PdfStreamObject;
             NormalizedString type = stream == null ? null : PdfReader.ucc(stream.lwx("Type")) as NormalizedString;
             if (type != null && type.GetText() == "XRef")
                 ReadXrefStream(stream, cache, reader);
@@ -313,7 +313,7 @@ internal sealed class PdfLexer
     /// Adds the entries of a cross-reference stream (type 0 free, 1 at an offset, 2 packed in an
     /// object stream with its index) that are not in cache yet.
     /// </summary>
-    private void ReadXrefStream(ContentStream2 stream, Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
+    private void ReadXrefStream(PdfStreamObject stream, Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
     {
         ValueList widths = PdfReader.ucc(stream.lwx("W")) as ValueList;
         if (widths == null || widths.Count() < 3)
@@ -435,7 +435,7 @@ internal sealed class PdfLexer
 
     /// <summary>
     /// Reads the value after an "N G obj" header; a dictionary followed by "stream" becomes a
-    /// ContentStream2 over the raw bytes (Length, or up to "endstream" when Length is unusable).
+    /// PdfStreamObject over the raw bytes (Length, or up to "endstream" when Length is unusable).
     /// </summary>
     private NodeValue ReadIndirect(Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
     {
@@ -477,7 +477,7 @@ internal sealed class PdfLexer
             count += n;
         objectReader.yvj(start + length);
         objectReader.yvv();
-        return new ContentStream2(dictionary, data);
+        return new PdfStreamObject(dictionary, data);
     }
 
     /// <summary>
@@ -594,7 +594,7 @@ internal sealed class PdfLexer
             }
             else
             {
-                ContentStream2 container = PdfReader.ucc(Load(entry.almg(), cache, reader)) as ContentStream2;
+                PdfStreamObject container = PdfReader.ucc(Load(entry.almg(), cache, reader)) as PdfStreamObject;
                 if (container != null)
                 {
                     PdfLexer packed = new PdfLexer(Decode(container, container.alod()));
@@ -616,7 +616,7 @@ internal sealed class PdfLexer
     /// number and offset (the pair at the entry's index is preferred), then the value at First plus
     /// the offset.
     /// </summary>
-    private NodeValue ReadPacked(long number, ContentStream2 container, LongHandle entry, Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
+    private NodeValue ReadPacked(long number, PdfStreamObject container, LongHandle entry, Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
     {
         NumericValue count = PdfReader.ucc(container.lwx("N")) as NumericValue;
         NumericValue first = PdfReader.ucc(container.lwx("First")) as NumericValue;

@@ -100,7 +100,7 @@ internal class ViewLayout
     private ViewHost host;
     private Rect bounds;
     private CopyableState state;
-    internal TextLayoutEngine2 layoutEngine;
+    internal ContentGraphics layoutEngine;
 }
 
 /// <summary>
@@ -170,7 +170,7 @@ internal interface SourceDocument : IBinding
     FloatPoint GetOrigin();
     AssetIndex GetDefaultAssets();
     LocaleVariants GetAssets(DocumentSource source);
-    LocaleVariants GetAssets(PdfDocument2 document);
+    LocaleVariants GetAssets(LoadedPdfDocument document);
 }
 
 internal sealed class AnnotationEventArgs : EventArgs

@@ -30,9 +30,9 @@ internal sealed partial class PdfReader : IDisposable {
     /// </summary>
     private Dictionary<long, ObjectPointer> pointers = new Dictionary<long, ObjectPointer>();
 
-    private Stack<TreeNode2> parseStack = new Stack<TreeNode2>();
+    private Stack<IndirectObjectId> parseStack = new Stack<IndirectObjectId>();
 
-    private Dictionary<long, TreeNode2> objects;
+    private Dictionary<long, IndirectObjectId> objects;
 
     internal bool IsStrict;
     internal bool AllowRecovery;
@@ -47,7 +47,7 @@ internal sealed partial class PdfReader : IDisposable {
 
     private PropertyBag streamDictionary;
 
-    private ResourceTable2 resources;
+    private IndirectObjectTable resources;
 
     private bool isParsed;
 
@@ -63,12 +63,12 @@ internal sealed partial class PdfReader : IDisposable {
 
     private Dictionary<long, long> renumbering;
 
-    private List<TreeNode2> pending;
+    private List<IndirectObjectId> pending;
 
     internal bool KeepStreams;
     internal bool IsCompressed;
 
-    internal PdfDocument2 Security;
+    internal LoadedPdfDocument Security;
 
     internal PropertyBag Info;
 
@@ -161,9 +161,9 @@ internal sealed partial class PdfReader : IDisposable {
     }
 
     /// <summary>
-    /// Stores the given PdfDocument2 as Security before the document reader is built.
+    /// Stores the given LoadedPdfDocument as Security before the document reader is built.
     /// </summary>
-    internal PdfReader(Stream input, PdfDocument2 security) {
+    internal PdfReader(Stream input, LoadedPdfDocument security) {
         if (input == null) {
             throw new NullReferenceException(StringLookup.Get(-1029354187));
         }
@@ -194,11 +194,11 @@ internal sealed partial class PdfReader : IDisposable {
     /// Pairs a parsed object with the object-stream reference it came from.
     /// </summary>
     internal sealed class ObjectEntry {
-        public TreeNode2 Object;
+        public IndirectObjectId Object;
 
         public ObjectStreamRef Reference;
 
-        public ObjectEntry(TreeNode2 node, ObjectStreamRef reference) {
+        public ObjectEntry(IndirectObjectId node, ObjectStreamRef reference) {
             Object = node;
             Reference = reference;
         }
@@ -225,7 +225,7 @@ internal sealed partial class PdfReader : IDisposable {
         /// The node must not be null, since it supplies the object and generation numbers; the mode
         /// starts as Normal.
         /// </summary>
-        public ObjectPointer(long position, TreeNode2 node) {
+        public ObjectPointer(long position, IndirectObjectId node) {
             if (node == null) {
                 throw new ArgumentNullException(StringLookup.Get(-1029610149));
             }
@@ -239,7 +239,7 @@ internal sealed partial class PdfReader : IDisposable {
         /// <summary>
         /// Same as the form above, except that isFree set to true turns the entry into a Free one.
         /// </summary>
-        public ObjectPointer(long position, TreeNode2 node, bool isFree) : this(position, node) {
+        public ObjectPointer(long position, IndirectObjectId node, bool isFree) : this(position, node) {
             if (node == null) {
                 throw new ArgumentNullException(StringLookup.Get(-1029610172));
             }
@@ -251,7 +251,7 @@ internal sealed partial class PdfReader : IDisposable {
         /// Packed entries store the node's object number in offset and leave objectNumber and
         /// Generation at zero.
         /// </summary>
-        public ObjectPointer(PdfReader owner, ObjectStreamRef container, TreeNode2 node) {
+        public ObjectPointer(PdfReader owner, ObjectStreamRef container, IndirectObjectId node) {
             reader = owner;
             containerStream = container;
             offset = node.ObjectNumber;

@@ -1,10 +1,10 @@
 /*
- * Proxy host for equations flagged ColorScheme3.Phantom; the constructor sets the flags, creates a
+ * Proxy host for equations flagged EquationNodeKind.Phantom; the constructor sets the flags, creates a
  * Border bound to this host and an int-keyed cache, then calls pdo(true).
  */
 using System.Collections.Generic;
 
-internal sealed partial class PhantomHost : ProxyBase, azv, IEquationSink, IEquationContext
+internal sealed partial class PhantomHost : ProxyBase, IPhantomElement, IEquationSink, IEquationContext
 {
 	private Border border;
 
@@ -17,7 +17,7 @@ internal sealed partial class PhantomHost : ProxyBase, azv, IEquationSink, IEqua
 	internal PhantomHost(IEquationContext context)
 		: base(context)
 	{
-		Flags = ColorScheme3.Phantom;
+		Flags = EquationNodeKind.Phantom;
 		border = new Border(this);
 		cache = new Dictionary<int, object>();
 		pdo(true);

@@ -11,7 +11,7 @@ internal sealed class PositionLayout : LayoutBlockBase
 
 	/// <summary>
 	/// Makes the lookup of the given type: pair adjustment (2: a TileIndex per subtable, all
-	/// sharing one aeb), mark to base, mark to ligature and mark to mark attachment (4 to 6) and
+	/// sharing one PairAdjustmentGroup), mark to base, mark to ligature and mark to mark attachment (4 to 6) and
 	/// extension (9); null for single adjustment, cursive attachment and the context lookups
 	/// (1, 3, 7, 8), which it does not read.
 	/// </summary>
@@ -20,7 +20,7 @@ internal sealed class PositionLayout : LayoutBlockBase
 		switch (p0)
 		{
 			case 2:
-				aeb options = new aeb();
+				PairAdjustmentGroup options = new PairAdjustmentGroup();
 				foreach (int offset in p2)
 				{
 					options.Subtables.Add(new TileIndex(this, p0, offset, options));
@@ -29,7 +29,7 @@ internal sealed class PositionLayout : LayoutBlockBase
 			case 4:
 				return new PatternList(this, p0, p2);
 			case 5:
-				return new ItemList4(this, p0, p2);
+				return new MarkToLigatureLookup(this, p0, p2);
 			case 6:
 				return new FieldSheet(this, p0, p2);
 			case 9:

@@ -1,7 +1,7 @@
 /// <summary>
 /// Bounds with an added Size coordinate, which is printed after the base text.
 /// </summary>
-internal sealed class PositionedBox : Bounds3
+internal sealed class PositionedBox : IntBoxBase
 {
 	public Coordinate Size;
 

@@ -1,5 +1,5 @@
 /*
- * A 3D presentation page resource built from a stream that is wrapped in a dna asset. It exposes
+ * A 3D presentation page resource built from a stream that is wrapped in a Model3DAsset asset. It exposes
  * the asset's views, default view, format, instantiate script, file name and animation. Each
  * setter writes through asset.abjg() or asset, then calls ymq with a looked-up key.
  */
@@ -9,11 +9,11 @@ using System.IO;
 
 internal sealed class PresentationPage : FileResource
 {
-   private DocumentBuilder3 activation;
+   private PresentationActivation activation;
 
-   private dna asset;
+   private Model3DAsset asset;
 
-   private ContentStream3 appearance = default(ContentStream3);
+   private FormXObject appearance = default(FormXObject);
 
    public PresentationPage(Rect bounds, Stream stream)
       : base(bounds)
@@ -24,13 +24,13 @@ internal sealed class PresentationPage : FileResource
          throw new System.ArgumentNullException(StringLookup.sfz(-1029354187));
       }
 
-      asset = new dna(stream);
+      asset = new Model3DAsset(stream);
    }
 
    /// <summary>
    /// Recomputed from the asset on every read, so no copy is cached here.
    /// </summary>
-   public cwv Views => asset.abjg().apsu();
+   public Model3DViewCollection Views => asset.abjg().apsu();
 
    public int DefaultView
    {
@@ -64,7 +64,7 @@ internal sealed class PresentationPage : FileResource
       }
    }
 
-   public DocumentBuilder3 Activation
+   public PresentationActivation Activation
    {
       get => activation;
       set
@@ -101,7 +101,7 @@ internal sealed class PresentationPage : FileResource
       }
    }
 
-   public ScaledSource2 Animation
+   public Animation3D Animation
    {
       get => asset.abjg().afsf();
       set

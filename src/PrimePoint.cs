@@ -9,18 +9,18 @@ using System;
 /// </summary>
 internal sealed class PrimePoint : PairedValueBase
 {
-	internal PrimePoint(KeyPairBase curve, ox x, ox y, bool compressed) : base(curve, x, y, compressed)
+	internal PrimePoint(KeyPairBase curve, FieldElementBase x, FieldElementBase y, bool compressed) : base(curve, x, y, compressed)
 	{
 	}
 
-	private PairedValueBase Make(ox x, ox y)
+	private PairedValueBase Make(FieldElementBase x, FieldElementBase y)
 	{
 		return new PrimePoint(encodingInfo, x, y, isLeaf);
 	}
 
-	private ox Number(int value)
+	private FieldElementBase Number(int value)
 	{
-		return encodingInfo.Resolve(BigNumber2.ValueOf(value));
+		return encodingInfo.Resolve(ArbitraryPrecisionInteger.ValueOf(value));
 	}
 
 	/// <summary>
@@ -69,14 +69,14 @@ internal sealed class PrimePoint : PairedValueBase
 		{
 			return this;
 		}
-		ox dx = other.firstValue.Subtract(firstValue);
-		ox dy = other.secondValue.Subtract(secondValue);
+		FieldElementBase dx = other.firstValue.Subtract(firstValue);
+		FieldElementBase dy = other.secondValue.Subtract(secondValue);
 		if (dx.IsZero())
 		{
 			return dy.IsZero() ? CloneValue() : encodingInfo.GetInfinity();
 		}
-		ox lambda = dy.Divide(dx);
-		ox x3 = lambda.Square().Subtract(firstValue).Subtract(other.firstValue);
+		FieldElementBase lambda = dy.Divide(dx);
+		FieldElementBase x3 = lambda.Square().Subtract(firstValue).Subtract(other.firstValue);
 		return Make(x3, lambda.Multiply(firstValue.Subtract(x3)).Subtract(secondValue));
 	}
 
@@ -94,8 +94,8 @@ internal sealed class PrimePoint : PairedValueBase
 		{
 			return encodingInfo.GetInfinity();
 		}
-		ox lambda = firstValue.Square().Multiply(Number(3)).Add(encodingInfo.afqx()).Divide(secondValue.Multiply(Number(2)));
-		ox x3 = lambda.Square().Subtract(firstValue.Multiply(Number(2)));
+		FieldElementBase lambda = firstValue.Square().Multiply(Number(3)).Add(encodingInfo.afqx()).Divide(secondValue.Multiply(Number(2)));
+		FieldElementBase x3 = lambda.Square().Subtract(firstValue.Multiply(Number(2)));
 		return Make(x3, lambda.Multiply(firstValue.Subtract(x3)).Subtract(secondValue));
 	}
 
@@ -107,7 +107,7 @@ internal sealed class PrimePoint : PairedValueBase
 		return akha() ? this : Make(firstValue, Number(0).Subtract(secondValue));
 	}
 
-	internal override PairedValueBase ReadFrom(BigNumber2 value)
+	internal override PairedValueBase ReadFrom(ArbitraryPrecisionInteger value)
 	{
 		System.Numerics.BigInteger k = System.Numerics.BigInteger.Abs(value.Value);
 		PairedValueBase result = encodingInfo.GetInfinity();

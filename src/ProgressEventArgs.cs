@@ -15,9 +15,9 @@ internal abstract class ProgressEventArgs : EventArgs
 
 	private Rect area;
 
-	private TextLayoutEngine2 engine;
+	private ContentGraphics engine;
 
-	internal ProgressEventArgs(TextLayoutEngine2 layoutEngine, int currentValue, int totalValue, Rect bounds, string text)
+	internal ProgressEventArgs(ContentGraphics layoutEngine, int currentValue, int totalValue, Rect bounds, string text)
 	{
 		if (layoutEngine == null)
 		{

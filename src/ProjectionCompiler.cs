@@ -50,7 +50,7 @@ sealed class ProjectionCompiler : IdentifiedValue
 		}
 
 		identifier = node.GetIdentifier();
-		BigNumber2 modulus; int degree; NodeList parameters; int term2; int term3;
+		ArbitraryPrecisionInteger modulus; int degree; NodeList parameters; int term2; int term3;
 		if (identifier.Equals(OidRegistry.OidRootAA)) 
 		{
 			modulus = ((ByteData)node.GetParameters()).GetValue();
@@ -103,9 +103,9 @@ sealed class ProjectionCompiler : IdentifiedValue
 	/// <summary>
 	/// SEQUENCE { a, b (octet strings of the field size), seed BIT STRING OPTIONAL }.
 	/// </summary>
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
-		int size = pair is ModulusPair prime ? (prime.GetModulus().GetSize() + 7) / 8 : (((dij)pair.afqx()).GetFieldSize() + 7) / 8;
+		int size = pair is ModulusPair prime ? (prime.GetModulus().GetSize() + 7) / 8 : (((BinaryFieldElement)pair.afqx()).GetFieldSize() + 7) / 8;
 		return NodeList.Of(new OctetStringValue(Pad(pair.afqx().ToBigNumber().aizk(), size)), new OctetStringValue(Pad(pair.second.ToBigNumber().aizk(), size)), seed == null ? null : new BitStringValue(seed));
 	}
 

@@ -17,7 +17,7 @@ internal sealed class ProviderAdapter : IStreamSource, IStyleSource
     /// <summary>
     /// Reads the rest of the stream into an octet string.
     /// </summary>
-    public EncodedValue2 Identity()
+    public Asn1ValueBase Identity()
     {
         System.IO.MemoryStream contents = new System.IO.MemoryStream();
         stream.CopyTo(contents);

@@ -8,8 +8,8 @@ internal abstract class ProxyBase : ForwardingNode, IEquationSink, IEquationCont
 {
     internal ProxyBase(IEquationContext c) : base(c)
     {
-        this.Flags = default(ColorScheme3);
+        this.Flags = default(EquationNodeKind);
     }
-    internal ColorScheme3 Flags;
+    internal EquationNodeKind Flags;
     internal abstract ProxyBase CreateFrom(IEquationContext context);
 }

@@ -1,18 +1,18 @@
-internal sealed partial class Quad : afs
+internal sealed partial class Quad : RsaKeyParameters
 {
-  private BigNumber2 second;
+  private ArbitraryPrecisionInteger second;
   
-  private BigNumber2 fourth;
+  private ArbitraryPrecisionInteger fourth;
   
-  private BigNumber2 fifth;
+  private ArbitraryPrecisionInteger fifth;
   
-  private BigNumber2 sixth;
+  private ArbitraryPrecisionInteger sixth;
   
-  private BigNumber2 seventh;
+  private ArbitraryPrecisionInteger seventh;
   
-  private BigNumber2 eighth;
+  private ArbitraryPrecisionInteger eighth;
   
-  internal Quad(BigNumber2 first, BigNumber2 second, BigNumber2 third, BigNumber2 fourth, BigNumber2 fifth, BigNumber2 sixth, BigNumber2 seventh, BigNumber2 eighth) : base(true, first, third)
+  internal Quad(ArbitraryPrecisionInteger first, ArbitraryPrecisionInteger second, ArbitraryPrecisionInteger third, ArbitraryPrecisionInteger fourth, ArbitraryPrecisionInteger fifth, ArbitraryPrecisionInteger sixth, ArbitraryPrecisionInteger seventh, ArbitraryPrecisionInteger eighth) : base(true, first, third)
   {
     // First and third go to the base constructor with true. Each of the other six values is passed
     // to nqr before being stored.
@@ -76,7 +76,7 @@ internal sealed partial class Quad : afs
   /// <summary>
   /// A number of the private key must be positive.
   /// </summary>
-  private BigNumber2 nqr(BigNumber2 number)
+  private ArbitraryPrecisionInteger nqr(ArbitraryPrecisionInteger number)
   {
     if (number == null)
     {
@@ -92,30 +92,30 @@ internal sealed partial class Quad : afs
   /// <summary>
   /// The public exponent.
   /// </summary>
-  internal BigNumber2 nqr() => this.second;
+  internal ArbitraryPrecisionInteger nqr() => this.second;
 
   /// <summary>
   /// The first prime.
   /// </summary>
-  internal BigNumber2 nqs() => this.fourth;
+  internal ArbitraryPrecisionInteger nqs() => this.fourth;
 
   /// <summary>
   /// The second prime.
   /// </summary>
-  internal BigNumber2 nqt() => this.fifth;
+  internal ArbitraryPrecisionInteger nqt() => this.fifth;
 
   /// <summary>
   /// The private exponent modulo the first prime less one.
   /// </summary>
-  internal BigNumber2 nqu() => this.sixth;
+  internal ArbitraryPrecisionInteger nqu() => this.sixth;
 
   /// <summary>
   /// The private exponent modulo the second prime less one.
   /// </summary>
-  internal BigNumber2 nqv() => this.seventh;
+  internal ArbitraryPrecisionInteger nqv() => this.seventh;
 
   /// <summary>
   /// The inverse of the second prime modulo the first.
   /// </summary>
-  internal BigNumber2 nqw() => this.eighth;
+  internal ArbitraryPrecisionInteger nqw() => this.eighth;
 }

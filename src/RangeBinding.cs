@@ -1,4 +1,4 @@
-internal sealed partial class RangeBinding : ResourceBase2
+internal sealed partial class RangeBinding : ColorSourceBase
 {
     private ColorValue startColor;
     private ColorValue endColor;

@@ -1,15 +1,15 @@
 /*
- * Readable source that is both a LayoutElement and an ImageReader3, leaving ReadCount, Transform
+ * Readable source that is both a LayoutElement and an ITiledImageSource, leaving ReadCount, Transform
  * and Convert to subclasses.
  */
 using System;
 
-internal abstract class ReadableSourceBase : LayoutElement, ImageReader3, IMarkup
+internal abstract class ReadableSourceBase : LayoutElement, ITiledImageSource, IMarkup
 {
 	/// <summary>
-	/// The context is the container the source reads under (a Container2).
+	/// The context is the container the source reads under (a IMultiResolutionImageData).
 	/// </summary>
-	protected ReadableSourceBase(RenderContext2 context, RenderTargetSet targets) : base((Container2)context, targets)
+	protected ReadableSourceBase(ISubbandCoefficientSource context, RenderTargetSet targets) : base((IMultiResolutionImageData)context, targets)
 	{
 	}
 
@@ -20,7 +20,7 @@ internal abstract class ReadableSourceBase : LayoutElement, ImageReader3, IMarku
 	public abstract StatusRecord Convert(StatusRecord record, int index);
 
 	/// <summary>
-	/// Tile count and origin (ImageReader3) come from each source.
+	/// Tile count and origin (ITiledImageSource) come from each source.
 	/// </summary>
 	public abstract int GetComponentCount();
 

@@ -1,5 +1,5 @@
 /*
- * ReaderState: the state a ChainedReader2 keeps beside its inner loader (held only; no member is
+ * ReaderState: the state a ForwardingResourceLoader keeps beside its inner loader (held only; no member is
  * read).
  */
 internal sealed class ReaderState

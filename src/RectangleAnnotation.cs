@@ -10,7 +10,7 @@ internal sealed class RectangleAnnotation : MarkupAnnotation
 
    private PdfReader reader;
 
-   private ContentStream3 appearance;
+   private FormXObject appearance;
 
    private bool isClosed;
 
@@ -29,6 +29,6 @@ internal sealed class RectangleAnnotation : MarkupAnnotation
       reader = pdfReader;
       // The size comes from the inherited Bounds through vzf() and vzg(), not from the bounds
       // parameter.
-      appearance = new ContentStream3(Bounds.vzf(), Bounds.vzg());
+      appearance = new FormXObject(Bounds.vzf(), Bounds.vzg());
    }
 }

@@ -4,11 +4,11 @@
  */
 internal sealed class RenderContext
 {
-	private readonly PdfPage2 page;
+	private readonly PageCanvas page;
 
 	private readonly PdfExportOptions options;
 
-	internal RenderContext(PdfPage2 page, PdfExportOptions options)
+	internal RenderContext(PageCanvas page, PdfExportOptions options)
 	{
 		this.page = page;
 		this.options = options;
@@ -17,7 +17,7 @@ internal sealed class RenderContext
 	/// <summary>
 	/// The page being drawn; null when the context has none.
 	/// </summary>
-	internal PdfPage2 __naf849cb47d452fc0731d77a7()
+	internal PageCanvas __naf849cb47d452fc0731d77a7()
 	{
 		return page;
 	}

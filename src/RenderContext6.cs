@@ -28,7 +28,7 @@ internal sealed class RenderContext6
 
 	private object syncRoot = new object();
 
-	private PdfDocument2 document;
+	private LoadedPdfDocument document;
 
 	internal string Title;
 

@@ -8,7 +8,7 @@ internal sealed class RenderOptions3 {
     /// replaces it with the given key, because field initializers run before the constructor body.
     /// </summary>
     private NodeKey key = NodeKey.Create();
-    private ContentStream3 contentStream;
+    private FormXObject contentStream;
     internal bool IsEnabled;
     internal bool IsVisible;
     internal bool IsLocked;

@@ -9,7 +9,7 @@
 /// </summary>
 internal abstract class Renderer
 {
-    internal ImageReader3 reader;
+    internal ITiledImageSource reader;
     internal int width;
     internal int height;
     public abstract void Render();

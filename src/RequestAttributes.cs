@@ -56,7 +56,7 @@ internal sealed partial class RequestAttributes : IdentifiedValue
 	/// <summary>
 	/// SEQUENCE { flag OPTIONAL, number OPTIONAL }.
 	/// </summary>
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return NodeList.Of(authorityFlag, pathLength);
 	}

@@ -22,7 +22,7 @@ internal sealed partial class ResourceCatalog : ObjectEnumerable, ColumnSpecBase
 
 	internal PdfReader reader;
 
-	private ResourceTable2 resources;
+	private IndirectObjectTable resources;
 
 	private PropertyBag parent;
 

@@ -3,7 +3,7 @@
  * into text with lrd, then reads single-code entries and range entries found between start and end
  * markers, taking each entry's fields from SplitFields. SerializeMap sorts the keys and writes
  * them in blocks of at most 100 entries, one byte per character. DecodeContext groups a text, two
- * ContentStream2 tables, several int-keyed dictionaries, a scale starting at 1000 and options.
+ * PdfStreamObject tables, several int-keyed dictionaries, a scale starting at 1000 and options.
  * ReferenceComparer treats NodeValue instances as equal only when they are the same object.
  */
 using System;
@@ -16,9 +16,9 @@ using SkiaSharp;
 internal static partial class ResourceDecoder {
     private sealed class DecodeContext {
         public string Text;
-        public ContentStream2 PrimaryTable;
+        public PdfStreamObject PrimaryTable;
         public System.Collections.Generic.Dictionary<int, string> Names = new System.Collections.Generic.Dictionary<int, string>();
-        public ContentStream2 SecondaryTable;
+        public PdfStreamObject SecondaryTable;
         public System.Collections.Generic.Dictionary<int, string> Values = new System.Collections.Generic.Dictionary<int, string>();
         public System.Collections.Generic.Dictionary<int, byte[]> Blobs;
         public System.Collections.Generic.Dictionary<int, string> Labels = new System.Collections.Generic.Dictionary<int, string>();

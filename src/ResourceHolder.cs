@@ -1,7 +1,7 @@
 /// <summary>
 /// Resource wrapper that holds a single ColorValue given at construction.
 /// </summary>
-internal sealed class ResourceHolder : ResourceBase2
+internal sealed class ResourceHolder : ColorSourceBase
 {
 	private ColorValue value;
 

@@ -1,6 +1,6 @@
 internal sealed partial class ResourceHost : ColumnSpecBase {
-    private ContentStream3 primaryStream;
-    private ContentStream3 secondaryStream;
+    private FormXObject primaryStream;
+    private FormXObject secondaryStream;
 
     private PropertyBag properties = new PropertyBag();
 

@@ -1,10 +1,10 @@
 /// <summary>
-/// Abstract loader with overloads taking bytes or names; each instance starts with a default abo
+/// Abstract loader with overloads taking bytes or names; each instance starts with a default SolidColorBrush
 /// node.
 /// </summary>
 internal abstract class ResourceLoader
 {
-	private LayoutNode defaultNode = new abo((ColorValue)NodeKey.tfc());
+	private LayoutNode defaultNode = new SolidColorBrush((ColorValue)NodeKey.tfc());
 
 	internal abstract NodeKey Load(byte[] data, int length);
 

@@ -1,6 +1,6 @@
 /*
  * Sets up a resource provider by creating an empty defaults map and an empty pending-names list,
- * then a ResourceLoader2 bound to this provider, which becomes its resolver. Streams and the asset
+ * then a ProviderResourceResolver bound to this provider, which becomes its resolver. Streams and the asset
  * index start null.
  */
 using System.Collections.Generic;
@@ -24,6 +24,6 @@ internal sealed class ResourceProvider : ResourceBase
         pendingNames = new List<string>();
         // Runs after both collections exist, so if the loader reaches them through this provider,
         // they are already non-null.
-        resolver = new ResourceLoader2(this);
+        resolver = new ProviderResourceResolver(this);
     }
 }

@@ -1,6 +1,6 @@
 internal sealed partial class ResourceReference
 {
-	private ContentStream3 content;
+	private FormXObject content;
 
 	private string name = string.Empty;
 
@@ -11,13 +11,13 @@ internal sealed partial class ResourceReference
 	/// <summary>
 	/// The stream and the name each go through their own SetValue overload.
 	/// </summary>
-	public ResourceReference(ContentStream3 stream, string resourceName)
+	public ResourceReference(FormXObject stream, string resourceName)
 	{
 		SetValue(stream);
 		SetValue(resourceName);
 	}
 
-	internal void SetValue(ContentStream3 stream)
+	internal void SetValue(FormXObject stream)
 	{
 		content = stream;
 	}

@@ -1,5 +1,5 @@
 /*
- * ResourceResolver: the resolver a ResourceProvider keeps (a ResourceLoader2 bound to the
+ * ResourceResolver: the resolver a ResourceProvider keeps (a ProviderResourceResolver bound to the
  * provider). No member of it is called in this code, so it holds nothing yet.
  */
 internal abstract class ResourceResolver

@@ -1,7 +1,7 @@
 /// <summary>
 /// Resource set with an array of paired entries and a default entry.
 /// </summary>
-internal sealed class ResourceSet : bav
+internal sealed class ResourceSet : PrecomputedPointData
 {
 	private PairedValueBase[] entries;
 

@@ -5,10 +5,10 @@
 internal sealed class ResponseInfo
 {
 	private readonly byte[] data;
-	private readonly ben stats;
+	private readonly ConversionStatistics stats;
 	private readonly string text;
 
-	internal ResponseInfo(byte[] data, ben stats, string text)
+	internal ResponseInfo(byte[] data, ConversionStatistics stats, string text)
 	{
 		this.data = data;
 		this.stats = stats;
@@ -17,7 +17,7 @@ internal sealed class ResponseInfo
 
 	internal byte[] GetData() { return this.data; }
 	internal byte[] oqv() { return this.data; }
-	internal ben aljp() { return this.stats; }
+	internal ConversionStatistics aljp() { return this.stats; }
 	internal string GetText() { return this.text; }
 	internal string aljq() { return this.text; }
 }

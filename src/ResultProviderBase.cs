@@ -3,14 +3,14 @@
 /// </summary>
 internal abstract class ResultProviderBase : IResultFactory
 {
-	protected abstract cpx CreateProvider();
+	protected abstract X509Extensions CreateProvider();
 
 	/// <summary>
 	/// The value of the extension with the given identifier, or null when there is none.
 	/// </summary>
 	public OctetStringValue Create(ObjectIdentifier identifier)
 	{
-		cpx extensions = CreateProvider();
+		X509Extensions extensions = CreateProvider();
 		return extensions == null ? null : extensions.GetValue(identifier);
 	}
 }

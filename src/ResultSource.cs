@@ -47,13 +47,13 @@ internal sealed class ResultSource : IdentifiedValue
 	/// <summary>
 	/// The extensions of this entry, or null.
 	/// </summary>
-	internal cpx GetExtensions()
+	internal X509Extensions GetExtensions()
 	{
 		IdentifiedValue last = structure[structure.Count() - 1];
-		return last is TaggedObject tagged && tagged.GetVersion() == 1 ? cpx.wyg(tagged, true) : null;
+		return last is TaggedObject tagged && tagged.GetVersion() == 1 ? X509Extensions.wyg(tagged, true) : null;
 	}
 
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return structure;
 	}

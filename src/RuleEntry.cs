@@ -1,5 +1,5 @@
 /*
- * RuleEntry: the item type of RenderState2.Records and ReportExport.Items. No member of it is used in this
+ * RuleEntry: the item type of PageDrawingState.Records and ReportExport.Items. No member of it is used in this
  * code, so it holds nothing yet.
  */
 internal sealed class RuleEntry

@@ -39,7 +39,7 @@ internal sealed class SceneNode : Stylesheet
 
     private SceneNode parent;
 
-    private PdfDocument2 document;
+    private LoadedPdfDocument document;
 
     private DocumentRenderer renderer;
 
@@ -89,7 +89,7 @@ internal sealed class SceneNode : Stylesheet
     /// This constructor does not chain to this(), so the AnnotationBuilder check is skipped and Id
     /// stays null. Field initialisers still set structureType, tagName and Children.
     /// </summary>
-    internal SceneNode(PdfDocument2 document, PropertyBag dictionary, int index, SceneNode parent)
+    internal SceneNode(LoadedPdfDocument document, PropertyBag dictionary, int index, SceneNode parent)
     {
         this.dictionary = dictionary;
         this.parent = parent;

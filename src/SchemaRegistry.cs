@@ -8,7 +8,7 @@ using System.Collections.Generic;
 
 internal sealed partial class SchemaRegistry
 {
-    internal SchemaRegistry(PdfDocument2 c, fu x)
+    internal SchemaRegistry(LoadedPdfDocument c, fu x)
     {
         // Settings are stored before the names are added and before Initialize runs, so they are
         // available during Initialize.
@@ -62,18 +62,18 @@ internal sealed partial class SchemaRegistry
         49, 64, 78, 87, 103, 121, 120, 101,
         72, 92, 95, 98, 112, 100, 103, 99
     };
-    private List<TreeNode2> firstNodes = new List<TreeNode2>();
-    private List<TreeNode2> secondNodes = new List<TreeNode2>();
+    private List<IndirectObjectId> firstNodes = new List<IndirectObjectId>();
+    private List<IndirectObjectId> secondNodes = new List<IndirectObjectId>();
     private List<string> names = new List<string>();
-    private List<TreeNode2> thirdNodes = new List<TreeNode2>();
-    private List<TreeNode2> fourthNodes = new List<TreeNode2>();
+    private List<IndirectObjectId> thirdNodes = new List<IndirectObjectId>();
+    private List<IndirectObjectId> fourthNodes = new List<IndirectObjectId>();
     private List<string> extraNames = new List<string>();
     private Dictionary<string, NodeValue> valuesByName = new Dictionary<string, NodeValue>();
-    private List<TreeNode2> fifthNodes = new List<TreeNode2>();
+    private List<IndirectObjectId> fifthNodes = new List<IndirectObjectId>();
     private Dictionary<string, List<string>> namesByKey = new Dictionary<string, List<string>>();
     private Dictionary<string, NodeValue> sharedValues = new Dictionary<string, NodeValue>();
     private fu settings;
-    private PdfDocument2 document;
+    private LoadedPdfDocument document;
     private bool isLoaded;
     /// <summary>
     /// Starts as an empty string, not null.
@@ -84,7 +84,7 @@ internal sealed partial class SchemaRegistry
     /// <summary>
     /// Binds the registry to the loaded document it describes.
     /// </summary>
-    private void Initialize(PdfDocument2 c)
+    private void Initialize(LoadedPdfDocument c)
     {
         this.document = c;
         this.isLoaded = true;

@@ -12,7 +12,7 @@ internal sealed class ScopedProvider : LayerBase2, IStyleSource
     /// <summary>
     /// Reads the remaining parts from the owner into a sequence.
     /// </summary>
-    public EncodedValue2 Identity()
+    public Asn1ValueBase Identity()
     {
         NodeList list = new NodeList();
         for (object part = owner.__ne7d38fa33d0d3b35dc6c44fb(); part != null; part = owner.__ne7d38fa33d0d3b35dc6c44fb())

@@ -108,7 +108,7 @@ internal sealed class ScriptContext : axr
     
     private string suffix = string.Empty;
     
-    internal Dictionary<string, ContentStream2> Attributes = new Dictionary<string, ContentStream2>();
+    internal Dictionary<string, PdfStreamObject> Attributes = new Dictionary<string, PdfStreamObject>();
     
     private Dictionary<int, string> symbols;
     
@@ -182,9 +182,9 @@ internal sealed class ScriptContext : axr
                     foreach (ItemWrapper current in bag.akos().Values)
                     {
                         // Each entry is stored under its key's nxf() text. Add throws if two keys
-                        // give the same text, and a value that is not a ContentStream2 is stored
+                        // give the same text, and a value that is not a PdfStreamObject is stored
                         // as null.
-                        Attributes.Add(keys[position].nxf(), (current.zxa() as ContentStream2));
+                        Attributes.Add(keys[position].nxf(), (current.zxa() as PdfStreamObject));
                         position++;
                     }
                 }

@@ -1,10 +1,10 @@
 /*
- * An equation proxy node flagged ColorScheme3.LeftSubSuperscript that owns three Border objects,
+ * An equation proxy node flagged EquationNodeKind.LeftSubSuperscript that owns three Border objects,
  * each created with this node as its argument after the flags are set.
  */
 using System;
 
-internal sealed class ScriptFormatter : ProxyBase, dek, IEquationSink, IEquationContext
+internal sealed class ScriptFormatter : ProxyBase, ILeftSubSuperscriptNode, IEquationSink, IEquationContext
 {
    private Border baseBorder = default(Border);
 
@@ -17,7 +17,7 @@ internal sealed class ScriptFormatter : ProxyBase, dek, IEquationSink, IEquation
    internal ScriptFormatter(IEquationContext context)
       : base(context)
    {
-      Flags = ColorScheme3.LeftSubSuperscript;
+      Flags = EquationNodeKind.LeftSubSuperscript;
       baseBorder = new Border(this);
       subscriptBorder = new Border(this);
       superscriptBorder = new Border(this);

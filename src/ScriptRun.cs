@@ -3,7 +3,7 @@
  * sets its flags to SubSuperscript; equations and context start unset.
  */
 using System;
-internal sealed class ScriptRun : ProxyBase, cqj, IEquationSink, IEquationContext
+internal sealed class ScriptRun : ProxyBase, ISubSuperscriptElement, IEquationSink, IEquationContext
 {
     private Context context;
 
@@ -17,7 +17,7 @@ internal sealed class ScriptRun : ProxyBase, cqj, IEquationSink, IEquationContex
     {
         firstBorder = new Border(this);
         secondBorder = new Border(this);
-        this.Flags = ColorScheme3.SubSuperscript;
+        this.Flags = EquationNodeKind.SubSuperscript;
     }
 
     internal override ProxyBase CreateFrom(IEquationContext context)

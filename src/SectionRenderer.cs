@@ -72,7 +72,7 @@ internal sealed class SectionRenderer
 		client.ViewportWidth(widthPx);
 		client.ScalePercent((int)System.Math.Round(100.0 * widthPx / (section.WebPageWidth > 0 ? section.WebPageWidth : widthPx)));
 		client.ViewportHeight(section.WebPageHeight);
-		client.MediaType(section.CssMediaType == HtmlToPdfCssMediaType.Print ? aun.Print : aun.Screen);
+		client.MediaType(section.CssMediaType == HtmlToPdfCssMediaType.Print ? EngineCssMediaType.Print : EngineCssMediaType.Screen);
 		client.JavaScriptEnabled(section.JavaScriptEnabled);
 		client.TransparentBackground(!section.DrawBackground);
 		client.RenderDelay(section.ConversionDelay * 1000);
@@ -83,7 +83,7 @@ internal sealed class SectionRenderer
 		client.CustomCss(section.CustomCSS);
 		client.CustomScript(section.PostLoadingScript);
 		client.SetSource((ag)((IConversionRequest)section).GetHttpCache());
-		ben stats;
+		ConversionStatistics stats;
 		string log;
 		byte[] pdf = string.IsNullOrEmpty(section.Url) ? client.ConvertHtml(section.HtmlString, section.BaseUrl, out stats, out log) : client.ConvertUrl(section.Url, out stats, out log);
 		((IPdfPositionedElement)section).__nd1b6a1b9757e350458e12675(log);

@@ -1,5 +1,5 @@
 /*
- * A Random subclass whose values all come from an IStreamWriter2 source. NextBytes fills buffers
+ * A Random subclass whose values all come from an IRandomGenerator source. NextBytes fills buffers
  * directly from the source, and the integer and double methods shape NextInt and NextLong results
  * into the ranges that Random promises.
  */
@@ -7,10 +7,10 @@ using System;
 
 internal sealed partial class SecureRandom : Random
 {
-    protected IStreamWriter2 source;
+    protected IRandomGenerator source;
     private SecureRandom[] shared = new SecureRandom[1];
     private double scale = Math.Pow(2d, 64d);
-    internal SecureRandom(IStreamWriter2 generator)
+    internal SecureRandom(IRandomGenerator generator)
     {
         source = generator;
     }
@@ -107,7 +107,7 @@ internal sealed partial class SecureRandom : Random
     {
     }
 
-    private static IStreamWriter2 CreateDefaultGenerator()
+    private static IRandomGenerator CreateDefaultGenerator()
     {
         BufferPair generator = new BufferPair(new Sha1Engine());
         byte[] seed = new byte[32];

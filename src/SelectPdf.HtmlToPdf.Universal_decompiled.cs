@@ -14,7 +14,7 @@ using System.Threading;
 using System.Xml;
 using System.Xml.Linq;
 
-internal abstract class ProtocolCodecBase : FilterBase, ICodec, IMatrixSource, Container2
+internal abstract class ProtocolCodecBase : FilterBase, ICodec, IMatrixSource, IMultiResolutionImageData
 {
 	internal FilterContext Context;
 
@@ -60,9 +60,9 @@ internal sealed class TaggedPairSequence : IdentifiedValue
 {
 	private ObjectIdentifier identifier;
 
-	private EncodedValue2 value;
+	private Asn1ValueBase value;
 
-	private ObjectCollection3 attributes;
+	private Asn1Set attributes;
 
 	internal TaggedPairSequence(NodeList items)
 	{
@@ -74,14 +74,14 @@ internal sealed class TaggedPairSequence : IdentifiedValue
 		// null. A wrong type there throws InvalidCastException.
 		if (items.GetCount() == 3)
 		{
-			attributes = (ObjectCollection3)items[2];
+			attributes = (Asn1Set)items[2];
 		}
 	}
 
 	/// <summary>
 	/// SEQUENCE { identifier, [0] EXPLICIT value, attributes OPTIONAL }.
 	/// </summary>
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return NodeList.Of(identifier, new ContextValue(true, 0, value), attributes);
 	}

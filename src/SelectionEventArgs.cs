@@ -5,7 +5,7 @@ using System;
 
 internal sealed class SelectionEventArgs : EventArgs
 {
-	private ControlBase2 control;
+	private PdfFormFieldBase control;
 
 	private DocumentProperties properties;
 
@@ -15,7 +15,7 @@ internal sealed class SelectionEventArgs : EventArgs
 
 	private int index = -1;
 
-	internal SelectionEventArgs(ControlBase2 c)
+	internal SelectionEventArgs(PdfFormFieldBase c)
 	{
 		control = c;
 	}

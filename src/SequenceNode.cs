@@ -10,7 +10,7 @@ internal sealed class SequenceNode : IdentifiedValue
     private ObjectIdentifier identifier;
     private IdentifiedValue parameters;
     private bool hasParameters;
-    internal SequenceNode(ObjectIdentifierValue id, EncodedValue2 value)
+    internal SequenceNode(ObjectIdentifierValue id, Asn1ValueBase value)
     {
         nodes = new NodeList();
         nodes.GetItems().Add((object)id);
@@ -93,7 +93,7 @@ internal sealed class SequenceNode : IdentifiedValue
     /// SEQUENCE { algorithm, parameters OPTIONAL }; parameters given explicitly as null are
     /// written as NULL.
     /// </summary>
-    public override EncodedValue2 Identity()
+    public override Asn1ValueBase Identity()
     {
         if (nodes != null)
         {

@@ -27,7 +27,7 @@ internal sealed class SerialNumber
 	internal SerialNumber(byte[] encoded)
 	{
 		this.encoded = (byte[])encoded.Clone();
-		structure = NodeList.GetInstance(EncodedValue2.FromBytes(encoded));
+		structure = NodeList.GetInstance(Asn1ValueBase.FromBytes(encoded));
 		tbs = NodeList.GetInstance(structure[0]);
 		offset = tbs[0] is TaggedObject ? 1 : 0;
 	}
@@ -37,7 +37,7 @@ internal sealed class SerialNumber
 		return (byte[])encoded.Clone();
 	}
 
-	internal BigNumber2 GetSerial()
+	internal ArbitraryPrecisionInteger GetSerial()
 	{
 		return ByteData.FromObject(tbs[offset]).GetNumber();
 	}
@@ -79,13 +79,13 @@ internal sealed class SerialNumber
 		{
 			return null;
 		}
-		OctetStringValue value = cpx.FromObject(tagged).GetValue(new ObjectIdentifier("2.5.29.37"));
+		OctetStringValue value = X509Extensions.FromObject(tagged).GetValue(new ObjectIdentifier("2.5.29.37"));
 		if (value == null)
 		{
 			return null;
 		}
 		ArrayList usages = new ArrayList();
-		foreach (object purpose in NodeList.GetInstance(EncodedValue2.FromBytes(value.GetOctets())))
+		foreach (object purpose in NodeList.GetInstance(Asn1ValueBase.FromBytes(value.GetOctets())))
 		{
 			usages.Add(ObjectIdentifier.GetInstance(purpose).GetId());
 		}
@@ -122,7 +122,7 @@ internal sealed class SerialNumber
 	{
 		int start = sequence[1] < 0x80 ? 2 : 2 + (sequence[1] & 0x7F);
 		int position = start;
-		EncodedValue2.ReadElement(sequence, ref position, sequence.Length);
+		Asn1ValueBase.ReadElement(sequence, ref position, sequence.Length);
 		byte[] element = new byte[position - start];
 		Array.Copy(sequence, start, element, 0, element.Length);
 		return element;
@@ -164,7 +164,7 @@ internal sealed class SerialNumber
 		if (key is ECDsa ecdsa)
 		{
 			// The DER pair (r, s) becomes r and s at the key's size, one after the other.
-			NodeList pair = NodeList.GetInstance(EncodedValue2.FromBytes(signature));
+			NodeList pair = NodeList.GetInstance(Asn1ValueBase.FromBytes(signature));
 			int size = (ecdsa.KeySize + 7) / 8;
 			byte[] raw = new byte[2 * size];
 			for (int i = 0; i < 2; i++)

@@ -1,8 +1,8 @@
 /*
- * Holds the state of one session: status flags, event handlers, name-keyed lists of ControlBase2
- * bindings, and a map from PropertyBag to DocumentRenderer. The constructor links a new bly back
+ * Holds the state of one session: status flags, event handlers, name-keyed lists of PdfFormFieldBase
+ * bindings, and a map from PropertyBag to DocumentRenderer. The constructor links a new SessionBackLink back
  * to this session through pzx and stores it in the PropertyBag under a fixed key. It registers an
- * ItemActivatedHandler only when columnSpec.pzx() does not return a FormContext2.
+ * ItemActivatedHandler only when columnSpec.pzx() does not return a LoadedForm.
  */
 using System;
 using System.Collections.Generic;
@@ -23,9 +23,9 @@ internal partial class Session : ColumnSpecBase {
     private object opened;
     private System.EventHandler<SelectionEventArgs> selectionChanged;
     private object changed;
-    internal System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ControlBase2>> Bindings = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<ControlBase2>>();
+    internal System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<PdfFormFieldBase>> Bindings = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<PdfFormFieldBase>>();
     internal bool AutoSave = true;
-    private bly columnSpec = new bly();
+    private SessionBackLink columnSpec = new SessionBackLink();
     private PropertyBag properties = new PropertyBag();
     private bool isEnabled = true;
     private bool trackChanges = true;
@@ -37,7 +37,7 @@ internal partial class Session : ColumnSpecBase {
     public Session() {
         columnSpec.pzx(this);
         properties.lwx(StringLookup.sfz(-1029351548), (ColumnSpecBase)columnSpec);
-        if (!(columnSpec.pzx() is FormContext2)) {
+        if (!(columnSpec.pzx() is LoadedForm)) {
             properties.lwx(new ItemActivatedHandler(__n396fb4fd02068204cf289133));
         }
         // Assigned last, so isInitialized becomes true only after the wiring above completes

@@ -10,7 +10,7 @@ internal static class SetHelpers
     private sealed class TraversalState
     {
         public readonly System.Collections.Generic.List<int[]> Paths = new System.Collections.Generic.List<int[]>();
-        public ContentAnalyzer.Match2 CurrentNode;
+        public ContentAnalyzer.ImageOccurrence CurrentNode;
         public int Depth;
         public int Index;
 
@@ -24,7 +24,7 @@ internal static class SetHelpers
     /// with ReferenceEquals even when the types override Equals or GetHashCode. Two nulls count as
     /// equal.
     /// </summary>
-    internal sealed class ReferenceComparer : System.Collections.Generic.IEqualityComparer<PropertyBag>, System.Collections.Generic.IEqualityComparer<ContentStream2>
+    internal sealed class ReferenceComparer : System.Collections.Generic.IEqualityComparer<PropertyBag>, System.Collections.Generic.IEqualityComparer<PdfStreamObject>
     {
         public static readonly SetHelpers.ReferenceComparer Instance = new SetHelpers.ReferenceComparer();
         /// <summary>
@@ -42,12 +42,12 @@ internal static class SetHelpers
             return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(value);
         }
 
-        public bool Equals(ContentStream2 left, ContentStream2 right)
+        public bool Equals(PdfStreamObject left, PdfStreamObject right)
         {
             return object.ReferenceEquals(left, right);
         }
 
-        public int GetHashCode(ContentStream2 value)
+        public int GetHashCode(PdfStreamObject value)
         {
             return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(value);
         }
@@ -83,7 +83,7 @@ internal static class SetHelpers
     /// columns samples of colors bytes each: every row starts with its filter type (None, Sub, Up,
     /// Average, Paeth). Data whose parameters name no PNG predictor comes back as it is.
     /// </summary>
-    internal static byte[] jwc(ContentStream2 image, byte[] data, int columns, int colors)
+    internal static byte[] jwc(PdfStreamObject image, byte[] data, int columns, int colors)
     {
         PropertyBag parameters = PdfReader.Resolve(image.Get("DecodeParms")) as PropertyBag;
         NumericValue predictor = parameters == null ? null : PdfReader.Resolve(parameters.Get("Predictor")) as NumericValue;

@@ -14,7 +14,7 @@ internal abstract class ShapeBase : StyleBase, ColumnSpecBase
 
 	private float width;
 
-	private ContentStream2 content;
+	private PdfStreamObject content;
 
 	private float height;
 

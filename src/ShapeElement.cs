@@ -1,4 +1,4 @@
-internal sealed partial class ShapeElement : ShapeBase2 {
+internal sealed partial class ShapeElement : FixedSizeTextBoxBase {
     /// <summary>
     /// NaN until an angle is set.
     /// </summary>

@@ -1,10 +1,10 @@
 /*
- * A bdv built from a ListHost, an index and values. It creates an empty MappingTables list and
+ * A LayoutLookupBase built from a ListHost, an index and values. It creates an empty MappingTables list and
  * then calls __nd51732bfe59719ae65726002.
  */
 using System.Collections.Generic;
 
-internal sealed class ShapeList : bdv
+internal sealed class ShapeList : LayoutLookupBase
 {
    private readonly IList<MappingTables> tables = null;
    internal ShapeList(ListHost host, int index, int[] values)

@@ -1,7 +1,7 @@
 /*
  * Creates a signature and the form field behind it. Each full constructor registers the field with
  * the page's form and hooks change handlers on both the page and the field. Unless the field
- * already holds a signature, it also builds a dih appearance, adds that to the page and stores it
+ * already holds a signature, it also builds a SignatureDictionary appearance, adds that to the page and stores it
  * in the field. The constructors differ in where the document, form and page come from, whether a
  * certificate is supplied, and whether a new field is created or an existing one is reused.
  * DownloadAsync writes a payload to a stream obtained from a URL, then reads the reply of a second
@@ -53,7 +53,7 @@ internal sealed partial class Signature
 		}
 		xdi(context, signatureName);
 		fieldData = new SignatureField(context, signatureName);
-		PdfDocument3 pdfPage = context.ammg();
+		GeneratedPdfDocument pdfPage = context.ammg();
 		Page = pdfPage;
 		// Adds the new field to the page's form before any appearance exists; the next call passes
 		// DocumentChangeState.None to that form.
@@ -67,7 +67,7 @@ internal sealed partial class Signature
 		// freshly built appearance.
 		if (!fieldData.isSigned)
 		{
-			Appearance = new dih(pdfPage, this, certificateInfo);
+			Appearance = new SignatureDictionary(pdfPage, this, certificateInfo);
 			pdfPage.ajru().ixp(Appearance.__ne9fc941690d5cdcb2864f5f7());
 			// -1 is passed to the appearance's element only when the page's uce() test is false.
 			if (!pdfPage.ajrw().uce())
@@ -99,7 +99,7 @@ internal sealed partial class Signature
 		fieldData = new SignatureField(context, signatureName);
 		// The constructors without a certificate mark the signature as named.
 		IsNamed = true;
-		PdfDocument3 pdfPage = context.ammg();
+		GeneratedPdfDocument pdfPage = context.ammg();
 		Page = pdfPage;
 		pdfPage.amvx().akob().trt(fieldData);
 		pdfPage.amvx().__n396fb4fd02068204cf289133(DocumentChangeState.None);
@@ -107,8 +107,8 @@ internal sealed partial class Signature
 		fieldData.aliy().lwx(new ItemActivatedHandler(xdj));
 		if (!fieldData.isSigned)
 		{
-			// This dih is built without certificate data, unlike the certificate constructors.
-			Appearance = new dih(pdfPage, this);
+			// This SignatureDictionary is built without certificate data, unlike the certificate constructors.
+			Appearance = new SignatureDictionary(pdfPage, this);
 			pdfPage.ajru().ixp(Appearance.__ne9fc941690d5cdcb2864f5f7());
 			if (!pdfPage.ajrw().uce())
 			{
@@ -136,9 +136,9 @@ internal sealed partial class Signature
 		xdi(context, signatureName);
 		fieldData = new SignatureField(context, signatureName);
 		IsNamed = true;
-		// This path expects the session's page to be a PdfDocument2 and registers the field
+		// This path expects the session's page to be a LoadedPdfDocument and registers the field
 		// through akux().apcr() rather than amvx().akob().
-		PdfDocument2 page = context.alzu() as PdfDocument2;
+		LoadedPdfDocument page = context.alzu() as LoadedPdfDocument;
 		Page = page;
 		page.akux().apcr().trt(fieldData);
 		page.akux().__n396fb4fd02068204cf289133(DocumentChangeState.None);
@@ -146,7 +146,7 @@ internal sealed partial class Signature
 		fieldData.aliy().lwx(new ItemActivatedHandler(xdj));
 		if (!fieldData.isSigned)
 		{
-			Appearance = new dih(page, this);
+			Appearance = new SignatureDictionary(page, this);
 			page.ajru().ixp(Appearance.__ne9fc941690d5cdcb2864f5f7());
 			if (!page.ajrw().uce())
 			{
@@ -192,9 +192,9 @@ internal sealed partial class Signature
 			}
 		}
 		Session session = page.__n1699a0bb2e324d844efd111c();
-		// A FormContext2 session keeps its fields in apcr(); any other session keeps them in
+		// A LoadedForm session keeps its fields in apcr(); any other session keeps them in
 		// akob().
-		if (session is FormContext2 formContext)
+		if (session is LoadedForm formContext)
 		{
 			formContext.apcr().trt(fieldData);
 		}
@@ -207,7 +207,7 @@ internal sealed partial class Signature
 		fieldData.aliy().lwx(new ItemActivatedHandler(xdj));
 		if (!fieldData.isSigned)
 		{
-			Appearance = new dih(page, this, certificateInfo);
+			Appearance = new SignatureDictionary(page, this, certificateInfo);
 			page.ajru().ixp(Appearance.__ne9fc941690d5cdcb2864f5f7());
 			if (!page.ajrw().uce())
 			{
@@ -243,8 +243,8 @@ internal sealed partial class Signature
 		{
 			SigningTime = signingDate.Value;
 		}
-		FormContext2 formContext = page.__n1699a0bb2e324d844efd111c() as FormContext2;
-		// The field is added to the form only when the session is a FormContext2 and the field has
+		LoadedForm formContext = page.__n1699a0bb2e324d844efd111c() as LoadedForm;
+		// The field is added to the form only when the session is a LoadedForm and the field has
 		// no form yet, so a field already attached to a form is not registered twice.
 		if (formContext != null && signatureField.Form == null)
 		{
@@ -253,7 +253,7 @@ internal sealed partial class Signature
 		page.__n1699a0bb2e324d844efd111c().__n396fb4fd02068204cf289133(DocumentChangeState.None);
 		page.ajrx().lwx(new ItemActivatedHandler(xdi));
 		signatureField.aliy().lwx(new ItemActivatedHandler(xdj));
-		Appearance = new dih(page, this, certificateInfo);
+		Appearance = new SignatureDictionary(page, this, certificateInfo);
 		page.ajru().ixp(Appearance.__ne9fc941690d5cdcb2864f5f7());
 		if (!page.ajrw().uce())
 		{
@@ -321,7 +321,7 @@ internal sealed partial class Signature
 	/// </summary>
 	private DocumentPermission permission = DocumentPermission.ForbidChanges;
 
-	internal dih Appearance;
+	internal SignatureDictionary Appearance;
 
 	private SignatureField fieldData;
 
@@ -370,7 +370,7 @@ internal sealed partial class Signature
 	/// </summary>
 	private SignatureOptions options = new SignatureOptions();
 
-	private djx helper;
+	private SigningHandlerBase helper;
 
 	/// <summary>
 	/// Starts as an empty array rather than null.

@@ -10,14 +10,14 @@ internal sealed class SignatureContext
 	/// <summary>
 	/// <b>Initializes a new instance of the SignatureContext class.</b>
 	/// </summary>
-	internal SignatureContext(od info, ObjectIdentifier objectId, Bitmap bitmap)
+	internal SignatureContext(CmsSignerInfo info, ObjectIdentifier objectId, Bitmap bitmap)
 	{
 		this.info = info;
 		sequence = new KeyedSequence();
 		this.objectId = objectId;
 		try
 		{
-			cnv content = info.hir();
+			SignerIdentifier content = info.hir();
 			// When wnd() is true the content is read as a single octet string that adds one value;
 			// otherwise a paired value adds two.
 			if (content.wnd())
@@ -48,15 +48,15 @@ internal sealed class SignatureContext
 
 	private KeyedSequence sequence;
 
-	private od info;
+	private CmsSignerInfo info;
 
 	private SequenceNode firstNode;
 
 	private SequenceNode secondNode;
 
-	private readonly ObjectCollection3 firstCollection;
+	private readonly Asn1Set firstCollection;
 
-	private readonly ObjectCollection3 secondCollection;
+	private readonly Asn1Set secondCollection;
 
 	private Bitmap bitmap;
 

@@ -1,19 +1,19 @@
 /*
  * Reads signer info and signature bytes from the first two items. A third item supplies the number
- * only when exactly three items exist; otherwise the number is BigNumber2.hdx.
+ * only when exactly three items exist; otherwise the number is ArbitraryPrecisionInteger.hdx.
  */
 #pragma warning disable
 internal sealed class SignatureData : IdentifiedValue
 {
-	internal bdh signerInfo;
+	internal DigestInfo signerInfo;
 
 	internal byte[] signatureBytes;
 
-	internal BigNumber2 timestamp;
+	internal ArbitraryPrecisionInteger timestamp;
 
 	private SignatureData(NodeList items)
 	{
-		signerInfo = bdh.ogr(items[0]);
+		signerInfo = DigestInfo.ogr(items[0]);
 		signatureBytes = ((OctetStringValue)items[1]).__nbf8289c5a570d7a7ae7ad635();
 		if (items.__n1f6a7560501ada1e7547e62c() == 3)
 		{
@@ -21,7 +21,7 @@ internal sealed class SignatureData : IdentifiedValue
 		}
 		else
 		{
-			timestamp = BigNumber2.hdx;
+			timestamp = ArbitraryPrecisionInteger.hdx;
 		}
 	}
 
@@ -38,8 +38,8 @@ internal sealed class SignatureData : IdentifiedValue
 	/// SEQUENCE { signerInfo, OCTET STRING, number } (the number left out when it is one, its
 	/// default).
 	/// </summary>
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
-		return NodeList.Of(signerInfo, new OctetStringValue(signatureBytes), timestamp.Equals(BigNumber2.One) ? null : new ByteData(timestamp));
+		return NodeList.Of(signerInfo, new OctetStringValue(signatureBytes), timestamp.Equals(ArbitraryPrecisionInteger.One) ? null : new ByteData(timestamp));
 	}
 }

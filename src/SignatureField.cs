@@ -53,7 +53,7 @@ internal sealed partial class SignatureField : AppearanceOwner
 	/// <summary>
 	/// The field's widget annotation (its dictionary is the field's).
 	/// </summary>
-	internal Annotation2 alam()
+	internal StampAnnotation alam()
 	{
 		return GetWidget();
 	}
@@ -61,7 +61,7 @@ internal sealed partial class SignatureField : AppearanceOwner
 	/// <summary>
 	/// The widget annotation that places the field on the page.
 	/// </summary>
-	internal Annotation2 aogw()
+	internal StampAnnotation aogw()
 	{
 		return GetWidget();
 	}

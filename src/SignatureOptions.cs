@@ -1,12 +1,12 @@
 /*
- * Signature settings holder. The hash algorithm starts as crj.SHA256, and the enabled and locked
+ * Signature settings holder. The hash algorithm starts as SignatureHashAlgorithm.SHA256, and the enabled and locked
  * flags start off.
  */
 #pragma warning disable CS1591
 
 internal sealed class SignatureOptions
 {
-    private crj hashAlgorithm = crj.SHA256;
+    private SignatureHashAlgorithm hashAlgorithm = SignatureHashAlgorithm.SHA256;
     private bwc settings;
     private bool isEnabled = false;
     private SignatureField field;

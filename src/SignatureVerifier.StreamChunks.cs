@@ -22,7 +22,7 @@ internal static partial class SignatureVerifier
 
             for (int i = 0; i < items.wre(); i++)
             {
-                ContentStream2 cs = PatternTools.vrq(items[i]) as ContentStream2;
+                PdfStreamObject cs = PatternTools.vrq(items[i]) as PdfStreamObject;
                 if (cs == null)
                 {
                     continue;

@@ -37,7 +37,7 @@ internal static partial class SignatureVerifier
         if (bytes == null) { throw new ArgumentNullException(StringLookup.sfz(-1029321032)); }
         if (certificate == null) { throw options.aokz().oni(StringLookup.sfz(-1029321051)); }
         List<X509Certificate2> chain = BuildChain(certificate, extraCertificates);
-        PdfDocument2 document = ParseSignature(bytes, password);
+        LoadedPdfDocument document = ParseSignature(bytes, password);
         byte[] output;
         try
         {
@@ -116,7 +116,7 @@ internal static partial class SignatureVerifier
     /// Every non-null entry must pass CheckTrustChain against this same list. An empty list gives
     /// true; a document without the signed-data dictionary gives false.
     /// </summary>
-    internal static bool IsSignerInList(PdfDocument2 document, List<X509Certificate2> certificates)
+    internal static bool IsSignerInList(LoadedPdfDocument document, List<X509Certificate2> certificates)
     {
         SignatureData data = LoadSignedData(document);
         if (data == null) { return false; }
@@ -145,11 +145,11 @@ internal static partial class SignatureVerifier
     /// Each getter parses the document again and returns an empty list, never null, when the
     /// dictionary is absent.
     /// </summary>
-    internal static List<X509Certificate2> GetCertificates(PdfDocument2 document) { SignatureData data = LoadSignedData(document); return data != null ? data.Certificates : new List<X509Certificate2>(); }
-    internal static List<byte[]> GetCertificateBytes(PdfDocument2 document) { SignatureData data = LoadSignedData(document); return data != null ? data.CertificateBytes : new List<byte[]>(); }
-    internal static List<byte[]> GetCrlBytes(PdfDocument2 document) { SignatureData data = LoadSignedData(document); return data != null ? data.CrlBytes : new List<byte[]>(); }
+    internal static List<X509Certificate2> GetCertificates(LoadedPdfDocument document) { SignatureData data = LoadSignedData(document); return data != null ? data.Certificates : new List<X509Certificate2>(); }
+    internal static List<byte[]> GetCertificateBytes(LoadedPdfDocument document) { SignatureData data = LoadSignedData(document); return data != null ? data.CertificateBytes : new List<byte[]>(); }
+    internal static List<byte[]> GetCrlBytes(LoadedPdfDocument document) { SignatureData data = LoadSignedData(document); return data != null ? data.CrlBytes : new List<byte[]>(); }
 
-    internal static bool AreEquivalent(PdfDocument2 first, PdfDocument2 second)
+    internal static bool AreEquivalent(LoadedPdfDocument first, LoadedPdfDocument second)
     {
         try
         {
@@ -220,10 +220,10 @@ internal static partial class SignatureVerifier
     {
         if (left == null || right == null) { return left == null && right == null; }
         if (left.GetType() != right.GetType()) { return false; }
-        ContentStream2 stream = left as ContentStream2;
+        PdfStreamObject stream = left as PdfStreamObject;
         if (stream != null)
         {
-            ContentStream2 otherStream = (ContentStream2)right;
+            PdfStreamObject otherStream = (PdfStreamObject)right;
             // BytesEqual treats two null contents as different.
             if (!BytesEqual(stream.alod(), otherStream.alod())) { return false; }
         }
@@ -288,7 +288,7 @@ internal static partial class SignatureVerifier
             // skipped.
             if (!list.akgf().aalm(subject.__n373026c719f434b3e436815e())) continue;
             // An exception during verification counts the entry as unverified.
-            bool verified; try { verified = new bcq(list).oei(issuerData.__n12e167cd0e6c3d7168758849()); } catch { verified = false; }
+            bool verified; try { verified = new RevocationListVerifier(list).oei(issuerData.__n12e167cd0e6c3d7168758849()); } catch { verified = false; }
             if (!verified) continue;
             if (list.kvn(subject)) return RevocationStatus.Revoked; else found = true;
         }
@@ -312,9 +312,9 @@ internal static partial class SignatureVerifier
         {
             // Responses that IsSerialRevoked does not accept are skipped entirely.
             if (!IsSerialRevoked(response, issuerData)) continue;
-            WrappedSource2[] entries;
+            OcspSingleResponse[] entries;
             try { entries = response.alef(); } catch { continue; }
-            foreach (WrappedSource2 entry in entries)
+            foreach (OcspSingleResponse entry in entries)
             {
                 // Entry serials are already most significant first, so they are not reversed. The
                 // comparison ignores case, so "0A1B" matches "0a1b".
@@ -380,7 +380,7 @@ internal static partial class SignatureVerifier
     private static X509Certificate2 FindSignerCertificate(byte[] data, string password, List<X509Certificate2> certificates)
     {
         SignatureData collection = null;
-        PdfDocument2 document = ParseSignature(data, password);
+        LoadedPdfDocument document = ParseSignature(data, password);
         try
         {
             collection = LoadSignedData(document);
@@ -403,7 +403,7 @@ internal static partial class SignatureVerifier
     /// Example: ranges [0 100 300 50] and [0 100 500 20] end at 350 and 520, so the second field
     /// wins.
     /// </summary>
-    private static LoadedSignatureField FindLargestSignature(PdfDocument2 document, long length)
+    private static LoadedSignatureField FindLargestSignature(LoadedPdfDocument document, long length)
     {
         if (document.akux() == null) { return null; }
         LoadedSignatureField best = null;
@@ -445,7 +445,7 @@ internal static partial class SignatureVerifier
     /// Returns null only when the root lookup throws or its value is not a dictionary. Otherwise it
     /// returns a SignatureData whose lists may be empty.
     /// </summary>
-    private static SignatureData LoadSignedData(PdfDocument2 document)
+    private static SignatureData LoadSignedData(LoadedPdfDocument document)
     {
         PropertyBag dictionary;
         try
@@ -531,12 +531,12 @@ internal static partial class SignatureVerifier
         return BitConverter.ToString(copy, start).Replace(StringLookup.sfz(-1029433936), String.Empty);
     }
 
-    private static PdfDocument2 ParseSignature(byte[] bytes, string password)
+    private static LoadedPdfDocument ParseSignature(byte[] bytes, string password)
     {
         // A null or empty password uses the constructor that takes no password.
         var document = !string.IsNullOrEmpty(password)
-            ? new PdfDocument2( bytes, password )
-            : new PdfDocument2( bytes );
+            ? new LoadedPdfDocument( bytes, password )
+            : new LoadedPdfDocument( bytes );
         return document;
     }
 

@@ -59,7 +59,7 @@ internal sealed class SignedResponse : IdentifiedValue
 		return certificates.ToArray();
 	}
 
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return structure;
 	}

@@ -5,9 +5,9 @@
  */
 using System.Collections.Generic;
 
-internal sealed class SlotTable : bdv
+internal sealed class SlotTable : LayoutLookupBase
 {
-	private Dictionary<int, crt> slots = new Dictionary<int, crt>();
+	private Dictionary<int, AnchorPoint> slots = new Dictionary<int, AnchorPoint>();
 
 	/// <summary>
 	/// Initializes a new instance of the SlotTable class.

@@ -40,7 +40,7 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 			{
 				throw new ArgumentNullException();
 			}
-			(wrapper.zxa() as ContentStream2).alod();
+			(wrapper.zxa() as PdfStreamObject).alod();
 			annotationDictionary = dictionary;
 			pdfReader = reader;
 			sound = new SoundData(fileName, true);

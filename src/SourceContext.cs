@@ -24,7 +24,7 @@ internal sealed class SourceContext
 
 	private bool finished;
 
-	private ByteBuffer2 buffer;
+	private MsbBitBuffer buffer;
 
 	private IList pending = new List<object>();
 

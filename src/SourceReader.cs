@@ -15,7 +15,7 @@ internal sealed class SourceReader : IdentifiedValue {
 	/// <summary>
 	/// The identity of the held source.
 	/// </summary>
-	public override EncodedValue2 Identity() {
+	public override Asn1ValueBase Identity() {
 		return source.Identity();
 	}
 }

@@ -4,10 +4,10 @@
  */
 using System;
 
-internal sealed class StatusDescriptor : LayerBase, ImageReader3, IMarkup
+internal sealed class StatusDescriptor : LayerBase, ITiledImageSource, IMarkup
 {
     private static readonly string[][] _names;
-    private ImageReader3 _source;
+    private ITiledImageSource _source;
     private DecoderTable _table;
     private LookupBuffer _lookup;
     private int _mode;
@@ -22,7 +22,7 @@ internal sealed class StatusDescriptor : LayerBase, ImageReader3, IMarkup
     private int[][] _rows = new int[3][];
     private BufferPool _bufferPool = new BufferPool();
 
-    internal StatusDescriptor(ImageReader3 source, RenderTargetSet targets, int[] values, NestedStringMap settings)
+    internal StatusDescriptor(ITiledImageSource source, RenderTargetSet targets, int[] values, NestedStringMap settings)
         : base(source)
     {
         _table = targets.Table;

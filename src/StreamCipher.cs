@@ -9,7 +9,7 @@ using System.Runtime.CompilerServices;
 
 internal sealed partial class StreamCipher : IDisposable
 {
-	private readonly ol cipher;
+	private readonly AesBlockCipher cipher;
 
 	private readonly byte[] keyBuffer = new byte[32];
 
@@ -77,8 +77,8 @@ internal sealed partial class StreamCipher : IDisposable
 		}
 		// Only a key of exactly 16 bytes selects Aes128; any other length, such as 24 or 32,
 		// selects Aes256.
-		ol.om mode = ((key.Length != 16) ? ol.om.Aes256 : ol.om.Aes128);
-		cipher = new ol(mode, key, nonce);
+		AesBlockCipher.AesKeySize mode = ((key.Length != 16) ? AesBlockCipher.AesKeySize.Aes256 : AesBlockCipher.AesKeySize.Aes128);
+		cipher = new AesBlockCipher(mode, key, nonce);
 		shortTag = compactTag;
 		// compactTag also sizes outputBlock: 16 bytes when true, 32 when false.
 		outputBlock = new byte[compactTag ? 16 : 32];
@@ -124,7 +124,7 @@ internal sealed partial class StreamCipher : IDisposable
 	/// </summary>
 	private void rxg(byte[] key, byte[] nonce)
 	{
-		encoder.Encode(true, new ByteBuffer3(key));
+		encoder.Encode(true, new RawKeyMaterial(key));
 		encoder.EncodeBlock(new byte[16], 0, hashKey, 0);
 		sink.WriteBytes(hashKey);
 		if (nonce.Length == 12)

@@ -4,7 +4,7 @@
  */
 using System;
 
-internal abstract class StreamCodecBase : ImageReader3, IMarkup
+internal abstract class StreamCodecBase : ITiledImageSource, IMarkup
 {
 	internal int segmentCount;
 
@@ -25,7 +25,7 @@ internal abstract class StreamCodecBase : ImageReader3, IMarkup
 	public abstract StatusRecord Convert(StatusRecord record, int index);
 
 	/// <summary>
-	/// The image geometry (IMarkup and ImageReader3) comes from each codec.
+	/// The image geometry (IMarkup and ITiledImageSource) comes from each codec.
 	/// </summary>
 	public abstract int GetWidth();
 

@@ -1,4 +1,4 @@
 /// <summary>
-/// Creates a ContentStream2 for a given length.
+/// Creates a PdfStreamObject for a given length.
 /// </summary>
-internal delegate ContentStream2 StreamFactory(long length);
+internal delegate PdfStreamObject StreamFactory(long length);

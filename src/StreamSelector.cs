@@ -1,6 +1,6 @@
 /*
  * Wraps a tagged object. Version 0 is read through an ArgumentLoader and any other version through
- * ObjectCollection3.wjs.
+ * Asn1Set.wjs.
  */
 using SelectPdf;
 
@@ -15,7 +15,7 @@ internal sealed class StreamSelector : IdentifiedValue
 			inner = loader.agdk(tagged, false);
 			return;
 		}
-		inner = ObjectCollection3.wjs(tagged, false);
+		inner = Asn1Set.wjs(tagged, false);
 	}
 
 	private IdentifiedValue inner;
@@ -25,7 +25,7 @@ internal sealed class StreamSelector : IdentifiedValue
 	/// <summary>
 	/// The choice as an implicitly tagged value (tag 0 names, otherwise a relative name).
 	/// </summary>
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return new ContextValue(false, version, inner);
 	}

@@ -35,7 +35,7 @@ internal sealed class StyleOptions : BorderedShape
 		ColorValue background = GetBackground();
 		if (coords == null || !(kind == 2 && coords.Count() >= 4 || kind == 3 && coords.Count() >= 6))
 		{
-			return new abo(background);
+			return new SolidColorBrush(background);
 		}
 		float[] values = new float[coords.Count()];
 		for (int i = 0; i < values.Length; i++)
@@ -46,7 +46,7 @@ internal sealed class StyleOptions : BorderedShape
 		int step = kind == 2 ? 2 : 3;
 		FloatPoint start = Map(transform, values[0], values[1]);
 		FloatPoint end = Map(transform, values[step], values[step + 1]);
-		Renderer2 brush;
+		GradientShadingBase brush;
 		if (kind == 2)
 		{
 			brush = new LinearGradientShading(start, end, background, background);

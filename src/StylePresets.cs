@@ -34,7 +34,7 @@ internal static class StylePresets
 		/// ElementComparer keeps two distinct NodeValue objects as separate keys even when they
 		/// would compare equal by value.
 		/// </summary>
-		public readonly Dictionary<NodeValue, Dictionary<string, ContentStream2>> cache = new Dictionary<NodeValue, Dictionary<string, ContentStream2>>(new ElementComparer());
+		public readonly Dictionary<NodeValue, Dictionary<string, PdfStreamObject>> cache = new Dictionary<NodeValue, Dictionary<string, PdfStreamObject>>(new ElementComparer());
 
 		public HashSet<NodeValue> visited;
 

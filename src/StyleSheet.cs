@@ -1,5 +1,5 @@
 /*
- * StyleSheet: the style of a ShapeBase3 shape (held only; no member is read).
+ * StyleSheet: the style of a VisualControlBase shape (held only; no member is read).
  */
 internal sealed class StyleSheet
 {

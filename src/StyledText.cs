@@ -44,7 +44,7 @@ internal sealed partial class StyledText
 
 	private ViewHost view;
 
-	internal ShapeBase4 Outline;
+	internal LayoutShapeBase Outline;
 
 	internal void SetFont(FontBase value)
 	{

@@ -1,14 +1,14 @@
-internal partial class StyledWidget : djz
+internal partial class StyledWidget : CheckableWidgetBase
 {
 	private MarkerShape style;
 
-	private ContentStream3 appearance1;
+	private FormXObject appearance1;
 
-	private ContentStream3 appearance2;
+	private FormXObject appearance2;
 
-	private ContentStream3 appearance3;
+	private FormXObject appearance3;
 
-	private ContentStream3 appearance4;
+	private FormXObject appearance4;
 
 	public MarkerShape Style
 	{

@@ -136,9 +136,9 @@ internal sealed partial class SymbolTable
 	/// The public key record of an RSA key: SEQUENCE { rsaEncryption, NULL }, BIT STRING
 	/// { modulus, exponent }.
 	/// </summary>
-	private static EncodedValue2 GetKeyInfo(FlaggedKey key)
+	private static Asn1ValueBase GetKeyInfo(FlaggedKey key)
 	{
-		afs rsa = key as afs;
+		RsaKeyParameters rsa = key as RsaKeyParameters;
 		if (rsa == null)
 		{
 			throw new System.ArgumentException(StringLookup.Get(-1029555890));

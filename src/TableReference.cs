@@ -39,7 +39,7 @@ internal sealed class TableReference : IdentifiedValue
 	/// <summary>
 	/// SEQUENCE { names, number, bit string OPTIONAL }.
 	/// </summary>
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return NodeList.Of(this.key, this.data, this.signature);
 	}

@@ -9,10 +9,10 @@ using System.IO;
 
 internal sealed class TaggedEnvelope : IdentifiedValue
 {
-    private EncodedValue2 content;
+    private Asn1ValueBase content;
     private SequenceNode sequence;
-    private ObjectCollection3 attributes;
-    public TaggedEnvelope(SequenceNode sequenceNode, EncodedValue2 value, ObjectCollection3 attributeSet)
+    private Asn1Set attributes;
+    public TaggedEnvelope(SequenceNode sequenceNode, Asn1ValueBase value, Asn1Set attributeSet)
     {
         content = value;
         sequence = sequenceNode;
@@ -37,7 +37,7 @@ internal sealed class TaggedEnvelope : IdentifiedValue
             // throws InvalidCastException instead.
             enumerator.MoveNext();
             OctetStringValue octets = (OctetStringValue)enumerator.Current;
-            content = EncodedValue2.FromBytes(octets.GetOctets());
+            content = Asn1ValueBase.FromBytes(octets.GetOctets());
         }
         catch (IOException)
         {
@@ -46,7 +46,7 @@ internal sealed class TaggedEnvelope : IdentifiedValue
         // A fourth element is optional. When it is absent, attributes stays null.
         if (enumerator.MoveNext())
         {
-            attributes = ObjectCollection3.GetInstance((TaggedObject)enumerator.Current, false);
+            attributes = Asn1Set.GetInstance((TaggedObject)enumerator.Current, false);
         }
         if ((object)enumerator is IDisposable)
         {
@@ -58,7 +58,7 @@ internal sealed class TaggedEnvelope : IdentifiedValue
     /// SEQUENCE { 0, algorithm, OCTET STRING (the content's encoding), [0] IMPLICIT attributes
     /// OPTIONAL }.
     /// </summary>
-    public override EncodedValue2 Identity()
+    public override Asn1ValueBase Identity()
     {
         return NodeList.Of(new ByteData(0), sequence, new OctetStringValue(content.GetEncoded()), attributes == null ? null : new ContextValue(false, 0, attributes));
     }

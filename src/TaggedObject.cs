@@ -5,7 +5,7 @@
 #pragma warning disable CS1591
 
 
-internal class TaggedObject : EncodedValue2, IVersionedItem, IStyleSource
+internal class TaggedObject : Asn1ValueBase, IVersionedItem, IStyleSource
 {
     internal int Tag;
     internal bool IsExplicit;
@@ -67,7 +67,7 @@ internal class TaggedObject : EncodedValue2, IVersionedItem, IStyleSource
                 // Read implicitly, the tag's elements are the sequence's.
                 return IsExplicit ? NodeList.Of(Value) : NodeList.GetInstance(Value);
             case ValueKind.Set:
-                return ObjectCollection3.GetInstance(this, false);
+                return Asn1Set.GetInstance(this, false);
             case ValueKind.OctetString:
                 return OctetStringValue.FromObject(this, false);
             default:
@@ -88,7 +88,7 @@ internal class TaggedObject : EncodedValue2, IVersionedItem, IStyleSource
     /// Explicit: a context tag around the inner value's whole encoding. Implicit: the inner
     /// value's encoding with its identifier replaced by the context tag.
     /// </summary>
-    internal override void WriteTo(StreamWrapper3 output)
+    internal override void WriteTo(Asn1Writer output)
     {
         byte[] inner = Value.Identity().GetEncoded();
         if (IsExplicit)
@@ -115,7 +115,7 @@ internal class TaggedObject : EncodedValue2, IVersionedItem, IStyleSource
         WriteElement(output, 0x80 | (inner[0] & 0x20), Tag, contents);
     }
 
-    protected override bool IsEqualTo(EncodedValue2 other)
+    protected override bool IsEqualTo(Asn1ValueBase other)
     {
         TaggedObject tagged = (TaggedObject)other;
         return Tag == tagged.Tag && IsExplicit == tagged.IsExplicit && Equals(Value, tagged.Value);

@@ -4,12 +4,12 @@
 /// </summary>
 internal sealed class TaggedSigner : IdentifiedValue
 {
-    private RenderContext3 context;
+    private CmsContentInfo context;
     private SignatureData signature;
     internal TaggedSigner(NodeList nodes)
     {
         ((ByteData)(object)nodes[0]).GetValue();
-        context = RenderContext3.GetInstance((object)nodes[1]);
+        context = CmsContentInfo.GetInstance((object)nodes[1]);
         if (nodes.GetCount() == 3)
         {
             signature = SignatureData.GetInstance(nodes[2]);
@@ -28,7 +28,7 @@ internal sealed class TaggedSigner : IdentifiedValue
     /// <summary>
     /// SEQUENCE { 3, context, signature OPTIONAL }.
     /// </summary>
-    public override EncodedValue2 Identity()
+    public override Asn1ValueBase Identity()
     {
         return NodeList.Of(new ByteData(3), context, signature);
     }

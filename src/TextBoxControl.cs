@@ -22,7 +22,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 	/// Built once in the constructor with one entry per kid, in kid order. Text uses the first
 	/// entry as a fallback when reading and keeps it in step when writing.
 	/// </summary>
-	private ItemCollection2 items;
+	private TextFieldWidgetCollection items;
 	/// <summary>
 	/// Backing value for AutoResizeText, held in memory only. Its setter stores it and requests a
 	/// new appearance.
@@ -40,7 +40,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 	{
 		ValueList kids = GetKids();
 		// Created even when the field has no kids, so Items starts empty rather than null.
-		items = new ItemCollection2();
+		items = new TextFieldWidgetCollection();
 		if (kids != null)
 		{
 			for (int i = 0; i < kids.Size(); i++)
@@ -214,7 +214,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 			// parsed size of 12 is appended again as 12, followed by the new colour.
 			if (fontName != null)
 			{
-				BorderStyle2 appearance = new BorderStyle2();
+				DefaultAppearance appearance = new DefaultAppearance();
 				appearance.Append(fontName);
 				appearance.Append(daFontSize);
 				appearance.Append(value);
@@ -237,7 +237,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 			{
 				// Reached when no font name was parsed. The string is then built from the Font
 				// property's name and size.
-				BorderStyle2 appearance = new BorderStyle2();
+				DefaultAppearance appearance = new DefaultAppearance();
 				appearance.Append(Font.GetName());
 				appearance.Append(Font.GetSize());
 				appearance.Append(value);
@@ -344,10 +344,10 @@ internal sealed partial class TextBoxControl : WidgetElement
 			if (currentValue != null)
 			{
 				NodeValue resolved = GetReader().ResolveObject(currentValue);
-				if (resolved is ContentStream2)
+				if (resolved is PdfStreamObject)
 				{
 					// A value stored as a stream is decoded and read as UTF-8.
-					byte[] stringBytes = (currentValue.GetValue() as ContentStream2).GetDecodedBytes();
+					byte[] stringBytes = (currentValue.GetValue() as PdfStreamObject).GetDecodedBytes();
 					pdfString = new EncodedText(Encoding.UTF8.GetString(stringBytes));
 				}
 				else if (resolved is EncodedText)
@@ -451,7 +451,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 
 				SetNeedsAppearance(true);
 
-				FormContext2 context = Form as FormContext2;
+				LoadedForm context = Form as LoadedForm;
 				// The subscription is made on every successful write while the form accumulates
 				// kid values.
 				if (context != null && context.AccumulateKidsValues)
@@ -464,7 +464,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 				SetNeedsAppearance(false);
 			}
 
-			FormContext2 form = Form as FormContext2;
+			LoadedForm form = Form as LoadedForm;
 			if (form != null && form.IsAdvancedCalculations() && form.IsCustomCalculations())
 			{
 				// The field is looked up by Name with the StringLookup.Get(-1029362619) text
@@ -700,11 +700,11 @@ internal sealed partial class TextBoxControl : WidgetElement
 		get
 		{
 			bool isAutoFontSize = false;
-			// Only a PdfDocument2 whose AcroForm dictionary has the -1029333718 entry can report
+			// Only a LoadedPdfDocument whose AcroForm dictionary has the -1029333718 entry can report
 			// automatic sizing. Every other path returns false.
-			if (GetReader().GetDocument() is PdfDocument2)
+			if (GetReader().GetDocument() is LoadedPdfDocument)
 			{
-				PropertyBag formDictionary = (GetReader().GetDocument() as PdfDocument2).GetAcroForm().GetDictionary();
+				PropertyBag formDictionary = (GetReader().GetDocument() as LoadedPdfDocument).GetAcroForm().GetDictionary();
 				if (formDictionary.ContainsKey(StringLookup.Get(-1029333718)))
 				{
 					EncodedText formAppearance = formDictionary.GetEntries()[new NormalizedString(StringLookup.Get(-1029333718))] as EncodedText;
@@ -803,7 +803,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 	/// <summary>
 	/// Gets the items of this text box.
 	/// </summary>
-	public ItemCollection2 Items
+	public TextFieldWidgetCollection Items
 	{
 		get { return items; }
 		internal set
@@ -1010,7 +1010,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 		PropertyBag actions = FormElement.GetInheritedValue(GetDictionary(), GetReader(), StringLookup.Get(-1029666617), inherit) as PropertyBag;
 		PropertyBag format = actions == null ? null : PdfReader.Resolve(actions.Get("F")) as PropertyBag;
 		NodeValue script = format == null ? null : PdfReader.Resolve(format.Get("JS"));
-		string js = script is EncodedText ? ((EncodedText)script).GetValue() : script is ContentStream2 ? Encoding.UTF8.GetString(((ContentStream2)script).GetDecodedBytes()) : null;
+		string js = script is EncodedText ? ((EncodedText)script).GetValue() : script is PdfStreamObject ? Encoding.UTF8.GetString(((PdfStreamObject)script).GetDecodedBytes()) : null;
 		Match call = js == null ? Match.Empty : Regex.Match(js, @"AF(Number|Percent)_Format\(([^)]*)\)");
 		double number;
 		if (!call.Success || !double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))

@@ -1,6 +1,6 @@
 /*
  * Holds the state for working through a content byte array. The constructor hands the bytes to an
- * mo lexer, takes a StringBuilder from that lexer and starts an empty Document. Lists collect
+ * ContentLexer lexer, takes a StringBuilder from that lexer and starts an empty Document. Lists collect
  * tokens, raw bytes and words, alongside flags for string, escape and completion state. A static
  * table of operator names is shared by all instances.
  */
@@ -25,7 +25,7 @@ internal sealed class TextDecoder
     
     internal List<string> Words = new List<string>();
     
-    private mo lexer;
+    private ContentLexer lexer;
     
     private StringBuilder builder;
     
@@ -36,7 +36,7 @@ internal sealed class TextDecoder
     /// </summary>
     public TextDecoder(byte[] content)
     {
-        lexer = new mo(content);
+        lexer = new ContentLexer(content);
         builder = lexer.aiym();
         document = new Document();
     }

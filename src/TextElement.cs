@@ -8,7 +8,7 @@ using System.Xml;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-internal sealed partial class TextElement : ShapeBase4, IDuplicable
+internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 {
 	private int level = 1;
 
@@ -20,7 +20,7 @@ internal sealed partial class TextElement : ShapeBase4, IDuplicable
 
 	internal ValueList Measurements = new ValueList();
 
-	internal PdfDocument3 Appearance;
+	internal GeneratedPdfDocument Appearance;
 
 	private pi style;
 

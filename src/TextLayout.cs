@@ -4,7 +4,7 @@
  */
 using System;
 
-internal sealed class TextLayout : ShapeBase4
+internal sealed class TextLayout : LayoutShapeBase
 {
 	public TextLayout(string text)
 	{

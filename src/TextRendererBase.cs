@@ -4,7 +4,7 @@
 /// separator, zoom 1, margin 5, centered horizontally, aligned to the bottom, border shown, and
 /// auto-fit off.
 /// </summary>
-internal abstract class TextRendererBase : ShapeBase3
+internal abstract class TextRendererBase : VisualControlBase
 {
 	internal int Spacing;
 
@@ -20,7 +20,7 @@ internal abstract class TextRendererBase : ShapeBase3
 
 	private System.Collections.Generic.Dictionary<string, dxk> stringMap = new System.Collections.Generic.Dictionary<string, dxk>();
 
-	internal axc VerticalAlign;
+	internal TextRendererVerticalAlign VerticalAlign;
 
 	private FontBase font;
 
@@ -40,7 +40,7 @@ internal abstract class TextRendererBase : ShapeBase3
 
 	internal float Margin;
 
-	private axd horizontalAlign;
+	private TextRendererHorizontalAlign horizontalAlign;
 
 	private string format = string.Empty;
 
@@ -57,12 +57,12 @@ internal abstract class TextRendererBase : ShapeBase3
 		ZoomFactor = 1f;
 		Margin = 5f;
 		// A font is created only when the conformance value is 0. Otherwise font stays null.
-		if ((int)PdfDocument3.Conformance == 0)
+		if ((int)GeneratedPdfDocument.Conformance == 0)
 		{
 			font = new TextLayoutEngine(FontFamilyName.Helvetica, 8f);
 		}
-		horizontalAlign = axd.Center;
-		VerticalAlign = axc.Bottom;
+		horizontalAlign = TextRendererHorizontalAlign.Center;
+		VerticalAlign = TextRendererVerticalAlign.Bottom;
 		showBorder = true;
 		autoFit = false;
 	}

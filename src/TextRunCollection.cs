@@ -1,8 +1,8 @@
 /// <summary>
-/// FloatVector2 subclass carrying colours and an optional owning layout node; isEnabled starts
+/// GradientBlendBase subclass carrying colours and an optional owning layout node; isEnabled starts
 /// true.
 /// </summary>
-internal sealed class TextRunCollection : FloatVector2
+internal sealed class TextRunCollection : GradientBlendBase
 {
 	private ColorValue[] colors;
 

@@ -1,5 +1,5 @@
 /*
- * TextShaper: the text shaper that StyledText2 keeps in a field. No member of it is called in this
+ * TextShaper: the text shaper that PatternColorSpace keeps in a field. No member of it is called in this
  * code and nothing assigns it, so it holds nothing yet.
  */
 internal sealed class TextShaper

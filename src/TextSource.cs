@@ -6,7 +6,7 @@ internal sealed partial class TextSource : cym
 
 	private ShapeBase shape;
 
-	private ContentStream3 template;
+	private FormXObject template;
 
 	private AssetIndex assets;
 
@@ -37,7 +37,7 @@ internal sealed partial class TextSource : cym
 		icon = AnnotationIcon.CustomImage;
 	}
 
-	public TextSource(ContentStream3 stream)
+	public TextSource(FormXObject stream)
 	{
 		pbt(stream);
 		icon = AnnotationIcon.CustomTemplate;
@@ -61,7 +61,7 @@ internal sealed partial class TextSource : cym
 		shape = value;
 	}
 
-	private void pbt(ContentStream3 value)
+	private void pbt(FormXObject value)
 	{
 		template = value;
 	}

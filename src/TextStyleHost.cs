@@ -1,11 +1,11 @@
 /*
- * An equation proxy node flagged ColorScheme3.NArray that owns three Border objects. Each Border
+ * An equation proxy node flagged EquationNodeKind.NArray that owns three Border objects. Each Border
  * is created with this node as its argument, once the base constructor and the flags are set.
  */
 using System.Collections.Generic;
 using System;
 
-internal sealed class TextStyleHost : ProxyBase, dfg, IEquationSink, IEquationContext
+internal sealed class TextStyleHost : ProxyBase, INaryNode, IEquationSink, IEquationContext
 {
    private Border firstBorder = default(Border);
 
@@ -19,7 +19,7 @@ internal sealed class TextStyleHost : ProxyBase, dfg, IEquationSink, IEquationCo
    internal TextStyleHost(IEquationContext context)
       : base(context)
    {
-      Flags = ColorScheme3.NArray;
+      Flags = EquationNodeKind.NArray;
       firstBorder = new Border(this);
       secondBorder = new Border(this);
       thirdBorder = new Border(this);

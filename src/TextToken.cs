@@ -20,11 +20,11 @@ internal sealed class TextToken : DisplayNamedObject {
 	/// <summary>
 	/// Written as a BMPString: the text in UTF-16 big-endian.
 	/// </summary>
-	internal override void WriteTo(StreamWrapper3 output) {
+	internal override void WriteTo(Asn1Writer output) {
 		WriteElement(output, 0, (int)ValueKind.BmpString, System.Text.Encoding.BigEndianUnicode.GetBytes(text));
 	}
 
-	protected override bool IsEqualTo(EncodedValue2 other) {
+	protected override bool IsEqualTo(Asn1ValueBase other) {
 		return text == ((TextToken)other).text;
 	}
 

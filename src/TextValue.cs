@@ -45,12 +45,12 @@ internal sealed class TextValue : DisplayNamedObject
         return text;
     }
 
-    internal override void WriteTo(StreamWrapper3 output)
+    internal override void WriteTo(Asn1Writer output)
     {
         WriteElement(output, 0, tag, GetEncoding(tag).GetBytes(text));
     }
 
-    protected override bool IsEqualTo(EncodedValue2 other)
+    protected override bool IsEqualTo(Asn1ValueBase other)
     {
         return text == ((TextValue)other).text;
     }

@@ -30,7 +30,7 @@ internal sealed class Thickness
 		right = value;
 	}
 
-	// LabelWidget2 sets the left and right sides by these names.
+	// DateTimeTextBox sets the left and right sides by these names.
 	internal void hpa(float value)
 	{
 		SetLeft(value);

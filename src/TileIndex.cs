@@ -1,6 +1,6 @@
 /*
  * TileIndex: one subtable of a pair adjustment lookup (positioning type 2). It passes the block and
- * value_11 to ActionBase with null, keeps the options (aeb: the lookup's subtables), then hands the
+ * value_11 to ActionBase with null, keeps the options (PairAdjustmentGroup: the lookup's subtables), then hands the
  * subtable's offset value_12 to vzx, which reads it.
  */
 using System;
@@ -11,10 +11,10 @@ internal sealed partial class TileIndex : ActionBase
     private IndexMap firstMap;
     private IndexMap secondMap;
     private IList<int> indices;
-    private aeb options;
-    private Dictionary<int, Dictionary<int, dco>> entriesByKey = new Dictionary<int, Dictionary<int, dco>>();
-    private IDictionary<int, dco[]> entryArrays = new Dictionary<int, dco[]>();
-    internal TileIndex(LayoutBlockBase value_10, int value_11, int value_12, aeb value_13)
+    private PairAdjustmentGroup options;
+    private Dictionary<int, Dictionary<int, GlyphPairAdjustment>> entriesByKey = new Dictionary<int, Dictionary<int, GlyphPairAdjustment>>();
+    private IDictionary<int, GlyphPairAdjustment[]> entryArrays = new Dictionary<int, GlyphPairAdjustment[]>();
+    internal TileIndex(LayoutBlockBase value_10, int value_11, int value_12, PairAdjustmentGroup value_13)
         : base(value_10, value_11, null)
     {
         // Stored before vzx runs, so vzx can read it.
@@ -44,11 +44,11 @@ internal sealed partial class TileIndex : ActionBase
             {
                 reader.keq(offset + sets[i]);
                 int count = reader.akbz();
-                Dictionary<int, dco> pairs = new Dictionary<int, dco>();
+                Dictionary<int, GlyphPairAdjustment> pairs = new Dictionary<int, GlyphPairAdjustment>();
                 for (int j = 0; j < count; j++)
                 {
                     int glyph = reader.akbz();
-                    dco pair = new dco();
+                    GlyphPairAdjustment pair = new GlyphPairAdjustment();
                     pair.First = ReadValue(firstFormat);
                     pair.Second = ReadValue(secondFormat);
                     pairs[glyph] = pair;
@@ -59,10 +59,10 @@ internal sealed partial class TileIndex : ActionBase
         }
         for (int first = 0; first < header[2]; first++)
         {
-            dco[] row = new dco[header[3]];
+            GlyphPairAdjustment[] row = new GlyphPairAdjustment[header[3]];
             for (int second = 0; second < row.Length; second++)
             {
-                row[second] = new dco();
+                row[second] = new GlyphPairAdjustment();
                 row[second].First = ReadValue(firstFormat);
                 row[second].Second = ReadValue(secondFormat);
             }
@@ -81,11 +81,11 @@ internal sealed partial class TileIndex : ActionBase
     /// <summary>
     /// The adjustment this subtable holds for a pair of glyphs, or null when it holds none.
     /// </summary>
-    private dco Pair(int left, int right)
+    private GlyphPairAdjustment Pair(int left, int right)
     {
-        Dictionary<int, dco> pairs;
-        dco[] row;
-        dco pair;
+        Dictionary<int, GlyphPairAdjustment> pairs;
+        GlyphPairAdjustment[] row;
+        GlyphPairAdjustment pair;
         int first;
         int second;
         if (indices == null || !indices.Contains(left))

@@ -7,9 +7,9 @@
  */
 using System;
 
-internal sealed partial class TiledLayout : ImageReader3, IMarkup
+internal sealed partial class TiledLayout : ITiledImageSource, IMarkup
 {
-    internal TiledLayout(ImageReader3[] c, int[] x)
+    internal TiledLayout(ITiledImageSource[] c, int[] x)
     {
         this.components = c;
         this.componentIndices = x;
@@ -69,7 +69,7 @@ internal sealed partial class TiledLayout : ImageReader3, IMarkup
         }
         return text;
     }
-    private ImageReader3[] components;
+    private ITiledImageSource[] components;
     private int[] componentIndices;
     private int[] horizontalFactors, verticalFactors;
     private int maxTileWidth, maxTileHeight, componentCount;

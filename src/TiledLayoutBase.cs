@@ -5,7 +5,7 @@
 /// product. Subclasses handle each tile through ProcessTile, which receives the tile position,
 /// component, node, size and a status report to return.
 /// </summary>
-internal abstract class TiledLayoutBase : axk, aer, Container2
+internal abstract class TiledLayoutBase : axk, aer, IMultiResolutionImageData
 {
 	private static readonly string[][] names;
 

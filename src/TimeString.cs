@@ -4,7 +4,7 @@
 using System;
 using System.Text;
 
-internal sealed partial class TimeString : EncodedValue2
+internal sealed partial class TimeString : Asn1ValueBase
 {
     private string text;
     internal TimeString(string value)
@@ -87,12 +87,12 @@ internal sealed partial class TimeString : EncodedValue2
         return kind == DateTimeKind.Utc ? time - offset : time;
     }
 
-    internal override void WriteTo(StreamWrapper3 output)
+    internal override void WriteTo(Asn1Writer output)
     {
         WriteElement(output, 0, (int)ValueKind.GeneralizedTime, Encoding.ASCII.GetBytes(text));
     }
 
-    protected override bool IsEqualTo(EncodedValue2 other)
+    protected override bool IsEqualTo(Asn1ValueBase other)
     {
         return text == ((TimeString)other).text;
     }

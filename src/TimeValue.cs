@@ -8,9 +8,9 @@ using System;
 /// </summary>
 internal sealed class TimeValue : IdentifiedValue
 {
-	private readonly EncodedValue2 time;
+	private readonly Asn1ValueBase time;
 
-	private TimeValue(EncodedValue2 time)
+	private TimeValue(Asn1ValueBase time)
 	{
 		this.time = time;
 	}
@@ -23,7 +23,7 @@ internal sealed class TimeValue : IdentifiedValue
 		}
 		if (obj is DateValue || obj is TimeString)
 		{
-			return new TimeValue((EncodedValue2)obj);
+			return new TimeValue((Asn1ValueBase)obj);
 		}
 		throw new ArgumentException(StringLookup.Get(-1029558298));
 	}
@@ -37,7 +37,7 @@ internal sealed class TimeValue : IdentifiedValue
 		return value.Kind == DateTimeKind.Local ? value.ToUniversalTime() : value;
 	}
 
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return time;
 	}

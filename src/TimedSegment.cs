@@ -2,7 +2,7 @@
 /// Passes the defaults' amux() result and the offset to the base, and keeps the DrawingDefaults in
 /// a field.
 /// </summary>
-internal sealed class TimedSegment : bmp
+internal sealed class TimedSegment : CffIndex
 {
 	IndexedRef[] references;
 	DrawingDefaults defaults;

@@ -43,7 +43,7 @@ internal sealed class ToggleState : IVersionedItem, IStyleSource
    /// The tagged value read whole: explicit around a single part, otherwise implicit around the
    /// sequence of the parts.
    /// </summary>
-   public EncodedValue2 Identity()
+   public Asn1ValueBase Identity()
    {
       NodeList parts = (NodeList)new ScopedProvider(this.owner).Identity();
       if (parts.Count() == 1 && this.isOn)

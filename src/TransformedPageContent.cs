@@ -1,4 +1,4 @@
-internal sealed partial class TransformedPageContent : StyledText2
+internal sealed partial class TransformedPageContent : PatternColorSpace
 {
     private SegmentFactory segments;
     private readonly PropertyBag properties;

@@ -22,7 +22,7 @@ internal sealed class Triple : IdentifiedValue {
     /// <summary>
     /// SEQUENCE { first, second, third OPTIONAL }.
     /// </summary>
-    public override EncodedValue2 Identity() {
+    public override Asn1ValueBase Identity() {
         return NodeList.Of(first, second, third);
     }
 }

@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Text;
 using SkiaSharp;
 
-internal sealed partial class TwoPointGradient : Renderer2
+internal sealed partial class TwoPointGradient : GradientShadingBase
 {
   /// <summary>
   /// The start point and extent describe one end of the gradient, and the end point and extent

@@ -45,7 +45,7 @@ internal sealed class TypedHeader : IdentifiedValue
 		// read.
 		if (index < sequence.Count() && sequence[index] is ContextValue)
 		{
-			this.extensions = cpx.FromObject(sequence[index++]);
+			this.extensions = X509Extensions.FromObject(sequence[index++]);
 		}
 	}
 
@@ -63,7 +63,7 @@ internal sealed class TypedHeader : IdentifiedValue
 
 	private NodeList entries;
 
-	private cpx extensions;
+	private X509Extensions extensions;
 
 	internal static TypedHeader FromObject(object obj)
 	{
@@ -84,7 +84,7 @@ internal sealed class TypedHeader : IdentifiedValue
 		return this.entries;
 	}
 
-	internal cpx GetExtensions()
+	internal X509Extensions GetExtensions()
 	{
 		return this.extensions;
 	}
@@ -92,7 +92,7 @@ internal sealed class TypedHeader : IdentifiedValue
 	/// <summary>
 	/// The sequence the header was read from, so its encoding is the one that was signed.
 	/// </summary>
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return this.sequence;
 	}

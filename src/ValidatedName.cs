@@ -64,12 +64,12 @@ internal sealed partial class ValidatedName : DisplayNamedObject
 		return name;
 	}
 
-	internal override void WriteTo(StreamWrapper3 output)
+	internal override void WriteTo(Asn1Writer output)
 	{
 		WriteElement(output, 0, (int)ValueKind.Ia5String, System.Text.Encoding.ASCII.GetBytes(name));
 	}
 
-	protected override bool IsEqualTo(EncodedValue2 other)
+	protected override bool IsEqualTo(Asn1ValueBase other)
 	{
 		return name == ((ValidatedName)other).name;
 	}

@@ -1,7 +1,7 @@
 /// <summary>
-/// Wraps a single Rect2 reference.
+/// Wraps a single IntEdgeRect reference.
 /// </summary>
 internal struct ValueHolder3
 {
-	public Rect2 valueRef;
+	public IntEdgeRect valueRef;
 }

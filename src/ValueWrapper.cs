@@ -15,7 +15,7 @@ internal sealed class ValueWrapper : ResultProviderBase
     /// The extensions of the held value: its sequence's last element when that is a tagged
     /// (explicitly tagged) value, as optional extensions are; null when it has none.
     /// </summary>
-    protected override cpx CreateProvider()
+    protected override X509Extensions CreateProvider()
     {
         NodeList sequence = reader.Identity() as NodeList;
         if (sequence == null || sequence.Count() == 0)
@@ -23,6 +23,6 @@ internal sealed class ValueWrapper : ResultProviderBase
             return null;
         }
         TaggedObject tagged = sequence[sequence.Count() - 1] as TaggedObject;
-        return tagged == null ? null : cpx.wyg(tagged, true);
+        return tagged == null ? null : X509Extensions.wyg(tagged, true);
     }
 }

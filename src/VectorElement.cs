@@ -12,7 +12,7 @@ internal sealed partial class VectorElement : ColumnSpecBase {
     private StrokeStyle strokeStyle;
 
     private PathData pathData;
-    private PageStyle2 pageStyle;
+    private Projection3D pageStyle;
 
     private TransformMatrix transform;
 

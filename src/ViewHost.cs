@@ -34,9 +34,9 @@ internal sealed class ViewHost : DocumentRenderer, IPdfCanvas
     /// <summary>
     /// The generated document that owns the page's section, or null.
     /// </summary>
-    internal PdfDocument3 ammg()
+    internal GeneratedPdfDocument ammg()
     {
-        return sip()?.aleu() as PdfDocument3;
+        return sip()?.aleu() as GeneratedPdfDocument;
     }
 
     /// <summary>
@@ -44,7 +44,7 @@ internal sealed class ViewHost : DocumentRenderer, IPdfCanvas
     /// </summary>
     internal AnimationInfo ammh()
     {
-        return sip()?.aleu() as PdfDocument2;
+        return sip()?.aleu() as LoadedPdfDocument;
     }
 
     /// <summary>

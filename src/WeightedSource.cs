@@ -2,7 +2,7 @@
 /// Wraps a color space. The controller is set only when that color space is an AnimationController,
 /// and is null otherwise.
 /// </summary>
-internal sealed class WeightedSource : aen
+internal sealed class WeightedSource : ColorSpaceValueBase
 {
   private double[] weights;
   

@@ -7,9 +7,9 @@ internal partial class WidgetBuilder : LayoutNode, ColumnSpecBase
 {
 	private Rect bounds;
 
-	private TextLayoutEngine2 layout;
+	private ContentGraphics layout;
 
-	private ContentStream2 stream;
+	private PdfStreamObject stream;
 
 	private CssRules rules;
 
@@ -26,13 +26,13 @@ internal partial class WidgetBuilder : LayoutNode, ColumnSpecBase
 	internal bool IsAttached;
 
 	/// <summary>
-	/// Every constructor creates a fresh ContentStream2 and CssRules, stores the rules under DR in
+	/// Every constructor creates a fresh PdfStreamObject and CssRules, stores the rules under DR in
 	/// the stream's dictionary, then calls pet with the rectangle and alni. scale stays 0 in
 	/// constructors that do not pass it.
 	/// </summary>
 	public WidgetBuilder(Rect rect)
 	{
-		stream = new ContentStream2();
+		stream = new PdfStreamObject();
 		rules = new CssRules();
 		((PropertyBag)stream)["DR"] = rules;
 		pet(rect);
@@ -42,7 +42,7 @@ internal partial class WidgetBuilder : LayoutNode, ColumnSpecBase
 	public WidgetBuilder(Rect rect, float scaleFactor)
 	{
 		scale = scaleFactor;
-		stream = new ContentStream2();
+		stream = new PdfStreamObject();
 		rules = new CssRules();
 		((PropertyBag)stream)["DR"] = rules;
 		pet(rect);
@@ -52,7 +52,7 @@ internal partial class WidgetBuilder : LayoutNode, ColumnSpecBase
 	public WidgetBuilder(Rect rect, ViewHost host)
 	{
 		view = host;
-		stream = new ContentStream2();
+		stream = new PdfStreamObject();
 		rules = new CssRules();
 		((PropertyBag)stream)["DR"] = rules;
 		pet(rect);
@@ -70,7 +70,7 @@ internal partial class WidgetBuilder : LayoutNode, ColumnSpecBase
 		view = host;
 		origin = point;
 		style = format;
-		stream = new ContentStream2();
+		stream = new PdfStreamObject();
 		rules = new CssRules();
 		((PropertyBag)stream)["DR"] = rules;
 		pet(rect);
@@ -106,13 +106,13 @@ internal partial class WidgetBuilder : LayoutNode, ColumnSpecBase
 		{
 			dictionary["Matrix"] = new ValueList(new float[] { scale, 0f, 0f, scale, origin.GetX(), origin.GetY() });
 		}
-		layout = new TextLayoutEngine2(new AssetIndex(bounds.vzf(), bounds.vzg()), () => rules, stream);
+		layout = new ContentGraphics(new AssetIndex(bounds.vzf(), bounds.vzg()), () => rules, stream);
 	}
 
 	/// <summary>
 	/// The graphics the tile is drawn with.
 	/// </summary>
-	internal TextLayoutEngine2 alnl()
+	internal ContentGraphics alnl()
 	{
 		return layout;
 	}
@@ -121,22 +121,22 @@ internal partial class WidgetBuilder : LayoutNode, ColumnSpecBase
 	/// Whether the brush changes the fill its parent set: false only under this very brush once
 	/// its tile is complete.
 	/// </summary>
-	internal override bool Layout(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace)
+	internal override bool Layout(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace)
 	{
 		return !object.ReferenceEquals(parent, this) || !isBuilt;
 	}
 
-	internal override bool LayoutWithFlags(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether, bool isLast)
+	internal override bool LayoutWithFlags(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether, bool isLast)
 	{
 		return Layout(parent, area, factory, measureOnly, colorSpace);
 	}
 
-	internal override bool LayoutWithBreak(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak)
+	internal override bool LayoutWithBreak(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak)
 	{
 		return Layout(parent, area, factory, measureOnly, colorSpace);
 	}
 
-	internal override bool LayoutWithOptions(LayoutNode parent, object area, TextLayoutEngine2.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether)
+	internal override bool LayoutWithOptions(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether)
 	{
 		return Layout(parent, area, factory, measureOnly, colorSpace);
 	}
@@ -160,7 +160,7 @@ internal partial class WidgetBuilder : LayoutNode, ColumnSpecBase
 	public override LayoutNode Clone()
 	{
 		WidgetBuilder copy = (WidgetBuilder)MemberwiseClone();
-		copy.stream = new ContentStream2(new PropertyBag((PropertyBag)stream), stream.alod());
+		copy.stream = new PdfStreamObject(new PropertyBag((PropertyBag)stream), stream.alod());
 		copy.alni();
 		return copy;
 	}

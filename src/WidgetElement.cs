@@ -469,7 +469,7 @@ internal partial class WidgetElement : FormElement
         }
     }
 
-    public BorderStyle3 BorderStyle
+    public BorderLineStyle BorderStyle
     {
         get
         {
@@ -516,7 +516,7 @@ internal partial class WidgetElement : FormElement
         // dictionary before Refresh(true) is called.
         set
         {
-            ((ControlBase2)this).Form.SetModified(true);
+            ((PdfFormFieldBase)this).Form.SetModified(true);
             widgetStyle.WidgetAppearance.Apply(value);
             SetBorderColor(value);
             Refresh(true);
@@ -571,7 +571,7 @@ internal partial class WidgetElement : FormElement
             FontBase wa = null;
             // Starts from the document's default font, which is kept when no appearance string is
             // found.
-            wa = PdfDocument3.GetDefaultFont();
+            wa = GeneratedPdfDocument.GetDefaultFont();
             PropertyBag asd = GetWidgetDictionary(GetMergedDictionary(), GetReader());
             if (asd != null)
             {
@@ -608,7 +608,7 @@ internal partial class WidgetElement : FormElement
 
             EmbeddedFont embeddedFont = CurrentFont as EmbeddedFont;
             // Load receives the reader's document, or null when there is no reader.
-            EmbeddedFont.Load(ref embeddedFont, GetReader()?.GetDocument(), (TextLayoutEngine2)null);
+            EmbeddedFont.Load(ref embeddedFont, GetReader()?.GetDocument(), (ContentGraphics)null);
 
             return wa;
         }
@@ -625,24 +625,24 @@ internal partial class WidgetElement : FormElement
             {
                 CurrentFont = value;
 
-                if (((ControlBase2)this).Form != null)
-                    ((ControlBase2)this).Form.SetModified(true);
+                if (((PdfFormFieldBase)this).Form != null)
+                    ((PdfFormFieldBase)this).Form.SetModified(true);
 
                 // The appearance text is built in this order: the font's appearance data, the
                 // border data, then the name the form's font registry assigns, which is omitted
                 // when there is no form.
-                BorderStyle2 DA = new BorderStyle2();
+                DefaultAppearance DA = new DefaultAppearance();
                 DA.Append(CurrentFont.GetAppearanceData());
                 DA.Append(this.GetBorderData());
-                if (((ControlBase2)this).Form != null)
+                if (((PdfFormFieldBase)this).Form != null)
                 {
-                    NormalizedString fontName = ((ControlBase2)this).Form.GetFontRegistry().AddFont((ColumnSpecBase)CurrentFont);
+                    NormalizedString fontName = ((PdfFormFieldBase)this).Form.GetFontRegistry().AddFont((ColumnSpecBase)CurrentFont);
                     DA.Append(fontName.GetText());
                 }
                 FontDirty = true;
                 PropertyBag checkBox = null;
-                PdfDocument2 document = GetReader().GetDocument() as PdfDocument2;
-                // On a writable PdfDocument2 with a kids entry, every kid dictionary that has an
+                LoadedPdfDocument document = GetReader().GetDocument() as LoadedPdfDocument;
+                // On a writable LoadedPdfDocument with a kids entry, every kid dictionary that has an
                 // appearance string, or whose parent has one, receives the new text and caches the
                 // font at its index; otherwise only the widget dictionary is updated, under the
                 // same condition.
@@ -755,7 +755,7 @@ internal partial class WidgetElement : FormElement
                 Rotation = 0;
 
             int rotation = Rotation;
-            ((ControlBase2)this).Form.SetModified(true);
+            ((PdfFormFieldBase)this).Form.SetModified(true);
             // The snapped value goes to the cached style and the dictionary, and RotationDirty is
             // set last, after the change notification.
             widgetStyle.WidgetAppearance.Apply(rotation);
@@ -772,7 +772,7 @@ internal partial class WidgetElement : FormElement
     {
         public Rect SavedBounds;
         public ColorFill SavedLayout;
-        public BorderStyle3 SavedBorderStyle;
+        public BorderLineStyle SavedBorderStyle;
         public float SavedBorderWidth;
         public LayoutNode SavedPadding;
         public LayoutNode SavedMargin;
@@ -945,7 +945,7 @@ internal partial class WidgetElement : FormElement
         return box != null && box.wre() > 3 ? box.anod() : Rect.Empty;
     }
 
-    internal BorderStyle3 GetBorderStyle()
+    internal BorderLineStyle GetBorderStyle()
     {
         return ReadBorderStyle(GetWidgetDictionary(GetMergedDictionary(), GetReader()));
     }
@@ -954,10 +954,10 @@ internal partial class WidgetElement : FormElement
     /// Stores the style as the name /BS /S of the widget: S, D, B, I or U (Dot is written as
     /// dashed).
     /// </summary>
-    internal void SetBorderStyle(BorderStyle3 style)
+    internal void SetBorderStyle(BorderLineStyle style)
     {
         GetBorderDictionary().SetValue("S", "SDBIUD"[(int)style].ToString());
-        ((ControlBase2)this).Form?.SetModified(true);
+        ((PdfFormFieldBase)this).Form?.SetModified(true);
     }
 
     /// <summary>
@@ -979,7 +979,7 @@ internal partial class WidgetElement : FormElement
     {
         if (!appearanceChanged)
             return;
-        ((ControlBase2)this).Form?.SetNeedAppearances(true);
+        ((PdfFormFieldBase)this).Form?.SetNeedAppearances(true);
         SetDirtyFlag(true);
     }
 
@@ -1032,7 +1032,7 @@ internal partial class WidgetElement : FormElement
     internal void SetBorderWidth(float width)
     {
         GetBorderDictionary().Set("W", new NumericValue(width));
-        ((ControlBase2)this).Form?.SetModified(true);
+        ((PdfFormFieldBase)this).Form?.SetModified(true);
     }
 
     /// <summary>
@@ -1192,17 +1192,17 @@ internal partial class WidgetElement : FormElement
     /// </summary>
     internal LayoutNode GetPadding()
     {
-        return new abo(aohl());
+        return new SolidColorBrush(aohl());
     }
 
     internal LayoutNode GetMargin()
     {
-        return new abo(ReadCharacteristicColor(GetWidgetDictionary(GetMergedDictionary(), GetReader()), StringLookup.Get(-1029666697)));
+        return new SolidColorBrush(ReadCharacteristicColor(GetWidgetDictionary(GetMergedDictionary(), GetReader()), StringLookup.Get(-1029666697)));
     }
 
     internal LayoutNode GetInset()
     {
-        return new abo(zdd());
+        return new SolidColorBrush(zdd());
     }
 
     /// <summary>
@@ -1234,7 +1234,7 @@ internal partial class WidgetElement : FormElement
     /// </summary>
     internal void zdd(ColorValue color)
     {
-        BorderStyle2 appearance = new BorderStyle2();
+        DefaultAppearance appearance = new DefaultAppearance();
         FontBase font = Font;
         EncodedText current = PdfReader.Resolve(GetWidgetDictionary(GetMergedDictionary(), GetReader()).GetInherited(GetReader(), StringLookup.Get(-1029333718), StringLookup.Get(-1029362053))) as EncodedText;
         string[] tokens = current == null ? new string[0] : current.GetText().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
@@ -1264,12 +1264,12 @@ internal partial class WidgetElement : FormElement
     /// <summary>
     /// The border style of a widget dictionary (/BS /S); solid when absent.
     /// </summary>
-    internal static BorderStyle3 ReadBorderStyle(PropertyBag widget)
+    internal static BorderLineStyle ReadBorderStyle(PropertyBag widget)
     {
         PropertyBag border = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029601496))) as PropertyBag;
         NormalizedString style = border == null ? null : PdfReader.Resolve(border.Get("S")) as NormalizedString;
         int index = style == null || style.GetText().Length != 1 ? -1 : "SDBIU".IndexOf(style.GetText());
-        return index < 0 ? BorderStyle3.Solid : (BorderStyle3)index;
+        return index < 0 ? BorderLineStyle.Solid : (BorderLineStyle)index;
     }
 
     /// <summary>

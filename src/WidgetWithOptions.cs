@@ -6,7 +6,7 @@ internal sealed class WidgetWithOptions : FieldWidgetBase
 {
     private DocumentSettings settings;
 
-    internal WidgetWithOptions(TextLayoutEngine2 engine, int pageNumber, int index, Rect bounds, string name, DocumentSettings settings, bool visible)
+    internal WidgetWithOptions(ContentGraphics engine, int pageNumber, int index, Rect bounds, string name, DocumentSettings settings, bool visible)
         : base(engine, pageNumber, index, bounds, name, visible)
     {
         this.settings = settings;

@@ -14,7 +14,7 @@ internal sealed class WrappedFrame : IdentifiedValue
     /// <summary>
     /// The inner value under an explicit tag numbered by the index.
     /// </summary>
-    public override EncodedValue2 Identity()
+    public override Asn1ValueBase Identity()
     {
         return new ContextValue(true, index, inner);
     }

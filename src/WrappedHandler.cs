@@ -19,7 +19,7 @@ internal sealed class WrappedHandler : IdentifiedValue
     /// <summary>
     /// The point's encoding (compressed when the point says so) as an octet string.
     /// </summary>
-    public override EncodedValue2 Identity()
+    public override Asn1ValueBase Identity()
     {
         return new OctetStringValue(pair.EncodeBytes(pair.isLeaf));
     }

@@ -12,7 +12,7 @@ internal sealed class WrappedNode : IdentifiedValue
 
 	private readonly NodeList nodes;
 
-	public override EncodedValue2 Identity()
+	public override Asn1ValueBase Identity()
 	{
 		return this.nodes;
 	}

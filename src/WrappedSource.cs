@@ -1,21 +1,21 @@
 /// <summary>
-/// Wraps an ImageReader3, passing it to the base and keeping it with an index that defaults to 0,
-/// plus an aff instance held as StatusRecord.
+/// Wraps an ITiledImageSource, passing it to the base and keeping it with an index that defaults to 0,
+/// plus an IntSampleBlock instance held as StatusRecord.
 /// </summary>
-internal sealed class WrappedSource : LayerBase, ImageReader3, IMarkup
+internal sealed class WrappedSource : LayerBase, ITiledImageSource, IMarkup
 {
-	ImageReader3 inner;
+	ITiledImageSource inner;
 	int index;
-	StatusRecord status = new aff();
+	StatusRecord status = new IntSampleBlock();
 
-	internal WrappedSource(ImageReader3 inner, int index) : base(inner)
+	internal WrappedSource(ITiledImageSource inner, int index) : base(inner)
 	{
 		WrappedSource self = this;
 		self.inner = inner;
 		self.index = index;
 	}
 
-	internal WrappedSource(ImageReader3 inner) : base(inner)
+	internal WrappedSource(ITiledImageSource inner) : base(inner)
 	{
 		WrappedSource self = this;
 		self.inner = inner;

@@ -13,7 +13,7 @@ internal sealed class WriteOnlyStream : Stream
   /// The level and target stream are passed through to the DeflateWriter together with fixed flag
   /// arguments.
   /// </summary>
-  public WriteOnlyStream(CompressionLevel2 level, Stream stream) => this.writer = new DeflateWriter(stream, true, level, false);
+  public WriteOnlyStream(DeflateCompressionLevel level, Stream stream) => this.writer = new DeflateWriter(stream, true, level, false);
 
   /// <summary>
   /// CanRead and CanSeek report false, and Length, Position, Read, Seek and SetLength throw

@@ -1,5 +1,5 @@
 /*
- * Reads an XML document for a column-spec base, starting either from a DocumentWriter3 through
+ * Reads an XML document for a column-spec base, starting either from a DocumentInfoDictionary through
  * Initialize or from an XDocument through Load. Namespace prefixes go into Prefixes, which starts
  * empty.
  */
@@ -20,12 +20,12 @@ internal sealed partial class XmlDocumentReader : ColumnSpecBase
     private object resolver;
     private object handler;
     private object cache;
-    private ContentStream2 stream;
+    private PdfStreamObject stream;
     internal bool HasChanges;
-    private DocumentWriter3 writer;
+    private DocumentInfoDictionary writer;
     internal bool IsStrict;
     internal System.Collections.Generic.Dictionary<string, string> Prefixes = new System.Collections.Generic.Dictionary<string, string>();
-    public XmlDocumentReader(DocumentWriter3 documentWriter)
+    public XmlDocumentReader(DocumentInfoDictionary documentWriter)
     {
         this.Initialize(documentWriter);
     }
@@ -36,10 +36,10 @@ internal sealed partial class XmlDocumentReader : ColumnSpecBase
         {
             throw new System.ArgumentNullException(StringLookup.Get(-1029493617));
         }
-        // Only this path creates a ContentStream2, and the writer path leaves it null. Load and
+        // Only this path creates a PdfStreamObject, and the writer path leaves it null. Load and
         // Initialize are registered as handlers through lwx and lwz before the first Load call
         // runs.
-        this.stream = new ContentStream2();
+        this.stream = new PdfStreamObject();
         this.stream.lwx(new ItemActivatedHandler(this.Load));
         this.stream.lwz(new ItemActivatedHandler(this.Initialize));
         this.Load(xDocument1);
@@ -52,7 +52,7 @@ internal sealed partial class XmlDocumentReader : ColumnSpecBase
     /// Starts the XMP metadata of the document the writer describes: an x:xmpmeta element holding
     /// an empty rdf:RDF, which the schema nodes fill.
     /// </summary>
-    internal void Initialize(DocumentWriter3 documentWriter)
+    internal void Initialize(DocumentInfoDictionary documentWriter)
     {
         writer = documentWriter;
         Load(new XDocument(new XElement(MetaNamespace + "xmpmeta",

@@ -10,7 +10,7 @@ internal sealed class XmlRenderContext : NodeSettingsBase
 {
 	private PropertyBag properties;
 
-	private PdfDocument2 document;
+	private LoadedPdfDocument document;
 
 	private List<NodeSettingsBase> nodes;
 
@@ -20,7 +20,7 @@ internal sealed class XmlRenderContext : NodeSettingsBase
 
 	internal XmlDocument OutputDocument;
 
-	private Dictionary<string, ContentStream2> contentStreams = new Dictionary<string, ContentStream2>();
+	private Dictionary<string, PdfStreamObject> contentStreams = new Dictionary<string, PdfStreamObject>();
 
 	private int currentIndex;
 
@@ -49,7 +49,7 @@ internal sealed class XmlRenderContext : NodeSettingsBase
 
 	private BoxBase box;
 
-	internal PdfDocument3 TargetDocument;
+	internal GeneratedPdfDocument TargetDocument;
 
 	internal bool HasStart;
 

@@ -5,7 +5,7 @@
  * objects, also those packed in object streams, with Flate-encoded streams decoded.
  * Values are read as: null, bool, long (integer), double (real), string (name, without the
  * slash), byte[] (string), List<object> (array), Dictionary<string, object> (dictionary or
- * stream dictionary; the stream's data is kept apart) and TreeNode2 (indirect reference).
+ * stream dictionary; the stream's data is kept apart) and IndirectObjectId (indirect reference).
  */
 using System;
 using System.Collections.Generic;
@@ -130,9 +130,9 @@ internal sealed class XrefTableReader
 			}
 			foreach (KeyValuePair<string, object> entry in Trailer)
 			{
-				if (entry.Value is TreeNode2 && entry.Key == "Encrypt")
+				if (entry.Value is IndirectObjectId && entry.Key == "Encrypt")
 				{
-					encryptNumber = ((TreeNode2)entry.Value).ObjectNumber;
+					encryptNumber = ((IndirectObjectId)entry.Value).ObjectNumber;
 				}
 			}
 		}
@@ -188,7 +188,7 @@ internal sealed class XrefTableReader
 			}
 			if (value != null && "Catalog".Equals(Get(value, "Type")))
 			{
-				Trailer = new Dictionary<string, object> { { "Root", new TreeNode2(number, 0) } };
+				Trailer = new Dictionary<string, object> { { "Root", new IndirectObjectId(number, 0) } };
 				return;
 			}
 		}
@@ -318,7 +318,7 @@ internal sealed class XrefTableReader
 	/// </summary>
 	internal void Load(object value)
 	{
-		TreeNode2 reference = value as TreeNode2;
+		IndirectObjectId reference = value as IndirectObjectId;
 		if (reference != null)
 		{
 			if (!objects.ContainsKey(reference.ObjectNumber))
@@ -349,9 +349,9 @@ internal sealed class XrefTableReader
 	internal object Resolve(object value)
 	{
 		int depth = 0;
-		while (value is TreeNode2 && depth++ < 32)
+		while (value is IndirectObjectId && depth++ < 32)
 		{
-			value = GetObject(((TreeNode2)value).ObjectNumber);
+			value = GetObject(((IndirectObjectId)value).ObjectNumber);
 		}
 		return value;
 	}
@@ -581,7 +581,7 @@ internal sealed class XrefTableReader
 			long generation;
 			if (long.TryParse(source.yvv(), NumberStyles.None, CultureInfo.InvariantCulture, out generation) && source.yvv() == "R")
 			{
-				return new TreeNode2(number, (int)generation);
+				return new IndirectObjectId(number, (int)generation);
 			}
 			source.yvj(position);
 			return number;
@@ -787,9 +787,9 @@ internal sealed class XrefTableReader
 			byte[] text = owner > 0 ? EncryptFor(owner, (byte[])value, false) : (byte[])value;
 			return "<" + BitConverter.ToString(text).Replace("-", "") + ">";
 		}
-		if (value is TreeNode2)
+		if (value is IndirectObjectId)
 		{
-			int target = number(((TreeNode2)value).ObjectNumber);
+			int target = number(((IndirectObjectId)value).ObjectNumber);
 			return target > 0 ? target + " 0 R" : "null";
 		}
 		StringBuilder sb = new StringBuilder();

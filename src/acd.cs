@@ -1,5 +1,5 @@
 /*
- * The settings record of a loaded document (PdfDocument2; held only, no member is read).
+ * The settings record of a loaded document (LoadedPdfDocument; held only, no member is read).
  */
 
 /// <summary>

@@ -1,5 +1,5 @@
 /*
- * biw: the state of an equation limit node (Session3); the node only keeps a reference to it.
+ * biw: the state of an equation limit node (EquationLimitNode); the node only keeps a reference to it.
  */
 internal sealed class biw
 {

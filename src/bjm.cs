@@ -1,5 +1,5 @@
 /*
- * One optional-content layer of a loaded document (PdfDocument2 keeps a list; held only, no member is read).
+ * One optional-content layer of a loaded document (LoadedPdfDocument keeps a list; held only, no member is read).
  */
 
 /// <summary>

@@ -1,5 +1,5 @@
 /*
- * bpt: the paint state held by RenderOptions4 (paintState). No member of it is called in this code, so it holds nothing yet.
+ * bpt: the paint state held by TilingPattern (paintState). No member of it is called in this code, so it holds nothing yet.
  */
 internal sealed class bpt
 {

@@ -1,5 +1,5 @@
 /*
- * bum: the source held by LabelWidget2 (source). No member of it is called in this code, so it holds nothing yet.
+ * bum: the source held by DateTimeTextBox (source). No member of it is called in this code, so it holds nothing yet.
  */
 internal sealed class bum
 {

@@ -1,5 +1,5 @@
 /*
- * The structure tree of a loaded document (PdfDocument2; held only, no member is read).
+ * The structure tree of a loaded document (LoadedPdfDocument; held only, no member is read).
  */
 
 /// <summary>

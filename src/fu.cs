@@ -1,5 +1,5 @@
 /*
- * The metadata settings a loaded document (PdfDocument2) keeps and hands to its SchemaRegistry (held only; no member is read).
+ * The metadata settings a loaded document (LoadedPdfDocument) keeps and hands to its SchemaRegistry (held only; no member is read).
  */
 
 /// <summary>

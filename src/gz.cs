@@ -1,6 +1,6 @@
 /*
  * gz: a layout that owns lists of layout items (ItemList, ItemEnumerable) and of element layouts
- * (ValueList2); those lists only keep a reference to it.
+ * (ElementLayoutList); those lists only keep a reference to it.
  */
 internal sealed class gz
 {

@@ -1,5 +1,5 @@
 /*
- * ow: the items of a Layout's list and the shape RenderState2 keeps; no member is read, so it holds
+ * ow: the items of a Layout's list and the shape PageDrawingState keeps; no member is read, so it holds
  * none.
  */
 internal sealed class ow

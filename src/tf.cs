@@ -1,5 +1,5 @@
 /*
- * The metadata source a loaded document (PdfDocument2) and an XML metadata reader keep (held only; no member is read).
+ * The metadata source a loaded document (LoadedPdfDocument) and an XML metadata reader keep (held only; no member is read).
  */
 
 /// <summary>

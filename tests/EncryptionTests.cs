@@ -16,13 +16,13 @@ public class EncryptionTests
 		byte[] key = RandomNumberGenerator.GetBytes(32), iv = RandomNumberGenerator.GetBytes(16), data = RandomNumberGenerator.GetBytes(64);
 		byte[] c = new byte[64];
 		var enc = new BlockBuffers(new DefaultCipher());
-		enc.Encode(true, new IvKeyMaterial(new ByteBuffer3(key), iv));
+		enc.Encode(true, new IvKeyMaterial(new RawKeyMaterial(key), iv));
 		for (int o = 0; o < 64; o += 16) enc.EncodeBlock(data, o, c, o);
 		using Aes aes = Aes.Create();
 		aes.Key = key;
 		Assert.Equal(aes.EncryptCbc(data, iv, PaddingMode.None), c);
 		var dec = new BlockBuffers(new DefaultCipher());
-		dec.Encode(false, new IvKeyMaterial(new ByteBuffer3(key), iv));
+		dec.Encode(false, new IvKeyMaterial(new RawKeyMaterial(key), iv));
 		for (int o = 0; o < 64; o += 16) dec.EncodeBlock(c, o, c, o);
 		Assert.Equal(data, c);
 	}
@@ -32,7 +32,7 @@ public class EncryptionTests
 	{
 		byte[] data = Encoding.ASCII.GetBytes(string.Concat(Enumerable.Repeat("q 1 0 0 1 0 0 cm Q\n", 200)));
 		var target = new MemoryStream();
-		var flate = new WriteOnlyStream(CompressionLevel2.Best, target);
+		var flate = new WriteOnlyStream(DeflateCompressionLevel.Best, target);
 		flate.Write(data, 0, 100);
 		flate.Write(data, 100, data.Length - 100);
 		flate.Flush();
@@ -57,7 +57,7 @@ public class EncryptionTests
 		byte[] data = new byte[150000];
 		for (int i = 0; i < data.Length; i++) data[i] = i % 7000 < 3000 ? (byte)rnd.Next(256) : (byte)"0123 456 re f\n"[rnd.Next(14)];
 		var target = new MemoryStream();
-		var flate = new WriteOnlyStream(compress ? CompressionLevel2.Best : CompressionLevel2.None, target);
+		var flate = new WriteOnlyStream(compress ? DeflateCompressionLevel.Best : DeflateCompressionLevel.None, target);
 		flate.Write(data, 0, data.Length);
 		flate.Flush();
 		// The decoder reads raw DEFLATE: skip the zlib header, and feed it a few bytes per read.

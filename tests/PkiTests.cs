@@ -9,7 +9,7 @@ using Xunit;
 
 public class PkiTests
 {
-	private static byte[] Digest(ConnectionSettings2 digest, byte[] data)
+	private static byte[] Digest(DigestBase digest, byte[] data)
 	{
 		digest.BlockUpdate(data, 0, data.Length);
 		byte[] output = new byte[digest.GetDigestSize()];
@@ -34,7 +34,7 @@ public class PkiTests
 		// SEQUENCE { OID 1.2.840.113549.1.1.11, NULL, INTEGER -129, [0] { OCTET STRING 01 02 },
 		// SET { BOOLEAN true, UTCTime 2025-01-01 } }
 		byte[] der = System.Convert.FromHexString("302B06092A864886F70D01010B05000202FF7FA0040402010231120101FF170D3235303130313030303030305A");
-		EncodedValue2 value = EncodedValue2.FromBytes(der);
+		Asn1ValueBase value = Asn1ValueBase.FromBytes(der);
 		Assert.Equal(der, value.GetEncoded());
 		NodeList list = (NodeList)value;
 		Assert.Equal("1.2.840.113549.1.1.11", ObjectIdentifier.GetInstance(list[0]).GetId());
@@ -52,7 +52,7 @@ public class PkiTests
 			request.CertificateExtensions.Add(new X509EnhancedKeyUsageExtension(new OidCollection { new Oid("1.3.6.1.5.5.7.3.9") }, false));
 			X509Certificate2 certificate = request.CreateSelfSigned(System.DateTimeOffset.Now.AddDays(-1), System.DateTimeOffset.Now.AddDays(1));
 			SerialNumber parsed = new CertificateParser().ofv(certificate.RawData);
-			Assert.Equal(certificate.RawData, EncodedValue2.FromBytes(certificate.RawData).GetEncoded());
+			Assert.Equal(certificate.RawData, Asn1ValueBase.FromBytes(certificate.RawData).GetEncoded());
 			parsed.__neeab06ae4278aee8c5823edf(parsed.__n12e167cd0e6c3d7168758849());
 			Assert.Equal("1.3.6.1.5.5.7.3.9", parsed.__nb03ec2f7564d4e43ae39cc1e()[0]);
 			Assert.Equal("2.5.4.3=Test", parsed.__n373026c719f434b3e436815e().ToString());

@@ -22,9 +22,9 @@ public class TaggedContentTests
 		MemoryStream stream = new MemoryStream();
 		PdfShape shape = new PdfShape(stream, true);
 		Canvas canvas = new Canvas();
-		ConfigSource2 th = new ConfigSource2 { xvp = StructureUtils.aknp(TagName.TableHeader), xvr = "Total (net)", xvs = "en" };
+		ContentTagInfo th = new ContentTagInfo { xvp = StructureUtils.aknp(TagName.TableHeader), xvr = "Total (net)", xvs = "en" };
 		Assert.True(MarkedContentHelper.abdg(th, canvas, shape));
-		Assert.True(MarkedContentHelper.abdg(new ConfigSource2 { xvp = "Span" }, canvas, shape));
+		Assert.True(MarkedContentHelper.abdg(new ContentTagInfo { xvp = "Span" }, canvas, shape));
 		MarkedContentHelper.abdh(canvas, true);
 		MarkedContentHelper.abdh(canvas, true);
 		MarkedContentHelper.abdh(canvas, true);
@@ -36,9 +36,9 @@ public class TaggedContentTests
 	{
 		MemoryStream stream = new MemoryStream();
 		Canvas canvas = new Canvas();
-		Assert.False(MarkedContentHelper.abdg(new ConfigSource2(), canvas, new PdfShape(stream, true)));
-		Assert.False(MarkedContentHelper.abdg(new ConfigSource2 { xvp = "P" }, canvas, new PdfShape(stream, false)));
-		Assert.True(MarkedContentHelper.abdg(new ConfigSource2 { xvp = "P", xvt = true }, canvas, new PdfShape(stream, true)));
+		Assert.False(MarkedContentHelper.abdg(new ContentTagInfo(), canvas, new PdfShape(stream, true)));
+		Assert.False(MarkedContentHelper.abdg(new ContentTagInfo { xvp = "P" }, canvas, new PdfShape(stream, false)));
+		Assert.True(MarkedContentHelper.abdg(new ContentTagInfo { xvp = "P", xvt = true }, canvas, new PdfShape(stream, true)));
 		Assert.Equal("/Artifact BMC\n", Text(stream));
 	}
 }

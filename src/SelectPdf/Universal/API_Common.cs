@@ -37,8 +37,8 @@ namespace SelectPdf.Universal
 		/// GetPageFromIndex checks _outlines first and uses whichever is non-null to find target
 		/// pages.
 		/// </summary>
-		readonly PdfDocument3 _outlines;
-		readonly PdfDocument2 _rootOutline;
+		readonly GeneratedPdfDocument _outlines;
+		readonly LoadedPdfDocument _rootOutline;
 		/// <summary>
 		/// Handed to every PdfBookmark created by the indexer, Add and Insert.
 		/// </summary>
@@ -74,8 +74,8 @@ namespace SelectPdf.Universal
 		/// </summary>
 		internal PdfBookmarksCollection(
 			NodeLink children,
-			PdfDocument3 outlines,
-			PdfDocument2 rootOutline,
+			GeneratedPdfDocument outlines,
+			LoadedPdfDocument rootOutline,
 			PdfBookmark parent)
 		{
 			if (children == null)

@@ -374,9 +374,9 @@ namespace SelectPdf.Universal
             // The order below writes document information first, then security options, then
             // viewer preferences, all taken from the current Options.
             PdfDocument pdfDocument = (PdfDocument)result.agoe;
-            DocumentWriter2.xvn(pdfDocument, Options.PdfDocumentInformation);
-            DocumentWriter2.xvn(pdfDocument, Options.SecurityOptions);
-            DocumentWriter2.xvn(pdfDocument, Options.ViewerPreferences);
+            DocumentOptionsApplier.xvn(pdfDocument, Options.PdfDocumentInformation);
+            DocumentOptionsApplier.xvn(pdfDocument, Options.SecurityOptions);
+            DocumentOptionsApplier.xvn(pdfDocument, Options.ViewerPreferences);
         }
 
         void IHtmlConverter.__n285dc7fd91b2971c323815c9(string html, List<IndexedSource> httpPostParameters, string httpPostUsername, string httpPostPassword, string httpCookiesUsername, string httpCookiesPassword)
@@ -393,7 +393,7 @@ namespace SelectPdf.Universal
             }
             // httpPostParameters must not be null, because ConvertAll is called on it to map each
             // IndexedSource to a FontEntry before the settings receive the source.
-            settings.aaxr(new SourceInfo2(htmlContent, httpPostParameters.ConvertAll<FontEntry>(converter).ToArray(), httpPostUsername, httpPostPassword, httpCookiesUsername, httpCookiesPassword));
+            settings.aaxr(new HtmlRequestInfo(htmlContent, httpPostParameters.ConvertAll<FontEntry>(converter).ToArray(), httpPostUsername, httpPostPassword, httpCookiesUsername, httpCookiesPassword));
         }
 
         bool IHtmlConverter.__n4e6eda2772f3e3233526adc1()

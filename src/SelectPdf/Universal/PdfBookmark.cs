@@ -2,8 +2,8 @@
  * Wraps one node of a PDF outline tree and reads and writes its title, colour, style and
  * destination straight through the wrapped NodeLink held in ahho, so changes reach the node at
  * once and only the child collection is cached. Each bookmark keeps the two page sources it was
- * created with, a PdfDocument3 and a PdfDocument2, and passes both to its children so page lookups
- * work at every depth. Lookups try the PdfDocument3 pages first and fall back to the PdfDocument2
+ * created with, a GeneratedPdfDocument and a LoadedPdfDocument, and passes both to its children so page lookups
+ * work at every depth. Lookups try the GeneratedPdfDocument pages first and fall back to the LoadedPdfDocument
  * page list, both when turning a destination into a PdfPage and when building a destination from a
  * page index. The parent link is fixed at construction and is null for a root node.
  */
@@ -18,9 +18,9 @@ namespace SelectPdf.Universal
 	{
 		private NodeLink ahho;
 
-		private PdfDocument3 nativePages;
+		private GeneratedPdfDocument nativePages;
 
-		private PdfDocument2 nativePageList;
+		private LoadedPdfDocument nativePageList;
 
 		private PdfBookmarksCollection childNodes;
 
@@ -30,7 +30,7 @@ namespace SelectPdf.Universal
 		/// Rejects a null outline because every property goes through it; either page source may be
 		/// null, but SetDestination then needs the other one.
 		/// </summary>
-		internal PdfBookmark(NodeLink outline, PdfDocument3 document, PdfDocument2 sharedDocument, PdfBookmark parent)
+		internal PdfBookmark(NodeLink outline, GeneratedPdfDocument document, LoadedPdfDocument sharedDocument, PdfBookmark parent)
 		{
 			if (outline == null)
 			{
@@ -52,22 +52,22 @@ namespace SelectPdf.Universal
 			ahho = c;
 		}
 
-		internal PdfDocument3 GetNativePages()
+		internal GeneratedPdfDocument GetNativePages()
 		{
 			return nativePages;
 		}
 
-		private void SetNativePages(PdfDocument3 c)
+		private void SetNativePages(GeneratedPdfDocument c)
 		{
 			nativePages = c;
 		}
 
-		internal PdfDocument2 GetNativePageList()
+		internal LoadedPdfDocument GetNativePageList()
 		{
 			return nativePageList;
 		}
 
-		private void SetNativePageList(PdfDocument2 c)
+		private void SetNativePageList(LoadedPdfDocument c)
 		{
 			nativePageList = c;
 		}
@@ -126,13 +126,13 @@ namespace SelectPdf.Universal
 		{
 			get
 			{
-				// Casts between PdfBookmarkStyle and FontStyle2 by their underlying numbers, so
+				// Casts between PdfBookmarkStyle and OutlineFontStyle by their underlying numbers, so
 				// the two enums must keep matching values.
 				return (PdfBookmarkStyle)GetNativeBookmark().GetStyle();
 			}
 			set
 			{
-				GetNativeBookmark().SetStyle((FontStyle2)value);
+				GetNativeBookmark().SetStyle((OutlineFontStyle)value);
 			}
 		}
 
@@ -251,7 +251,7 @@ namespace SelectPdf.Universal
 		/// <param name="y">The Y coordinate of the destination.</param>
 		public void SetDestination(int pageIndex, float x, float y)
 		{
-			// The PdfDocument3 pages are used when present and the PdfDocument2 list only when
+			// The GeneratedPdfDocument pages are used when present and the LoadedPdfDocument list only when
 			// they are null; if both are null an InvalidOperationException is thrown. The index is
 			// checked against the chosen source: with 5 pages, 0 to 4 pass and 5 throws.
 			DocumentRenderer page;
@@ -284,7 +284,7 @@ namespace SelectPdf.Universal
 
 		/// <summary>
 		/// Returns null when the destination or its page is null, or when the page matches nothing.
-		/// In the PdfDocument3 pages only a page that is a ViewHost is searched, through IndexOf,
+		/// In the GeneratedPdfDocument pages only a page that is a ViewHost is searched, through IndexOf,
 		/// and is then cast to DocumentRenderer; the position found becomes the PdfPage index.
 		/// </summary>
 		private PdfPage GetPage(PageLayoutBuilder c)
@@ -305,8 +305,8 @@ namespace SelectPdf.Universal
 					}
 				}
 			}
-			// Reached when there are no PdfDocument3 pages or no match was found there. The
-			// PdfDocument2 list is compared by reference, so an equal but distinct page object
+			// Reached when there are no GeneratedPdfDocument pages or no match was found there. The
+			// LoadedPdfDocument list is compared by reference, so an equal but distinct page object
 			// does not match.
 			if (GetNativePageList() != null)
 			{

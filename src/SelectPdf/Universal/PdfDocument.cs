@@ -127,7 +127,7 @@ namespace SelectPdf.Universal
         /// Wraps a parsed reader document. It is installed as the content document with output mode
         /// off, then the default layout is applied and the structure tree is loaded, in that order.
         /// </summary>
-        internal static PdfDocument OpenFromReader(PdfDocument3 source)
+        internal static PdfDocument OpenFromReader(GeneratedPdfDocument source)
         {
             PdfDocument document = new PdfDocument(true);
             document.impl.SetContentDocument(source);
@@ -143,7 +143,7 @@ namespace SelectPdf.Universal
         /// OpenFromReader, it applies no default layout. Before loading the structure tree, it sets
         /// the maximum structure id from the pages dictionary and detects signatures.
         /// </summary>
-        internal static PdfDocument OpenFromImport(PdfDocument2 source)
+        internal static PdfDocument OpenFromImport(LoadedPdfDocument source)
         {
             PdfDocument document = new PdfDocument(true);
             document.impl.SetOutputDocument(source);
@@ -517,7 +517,7 @@ namespace SelectPdf.Universal
         /// the embedded file is a source for some data in the document or whether the embedded
         /// file is an alternative representation of the document. For example this tells the
         /// difference between an embedded doc.pdf that is an version of the document optimized
-        /// for print and a source.csv that contains the data the PDF document was generated
+        /// for print and a source.ArchiveEntry that contains the data the PDF document was generated
         /// from.
         /// </remarks>
         public void AddAssociatedFile(string filePath, PdfAttachmentRelationship relationship, string mimeType, string description)
@@ -556,7 +556,7 @@ namespace SelectPdf.Universal
         /// the embedded file is a source for some data in the document or whether the embedded
         /// file is an alternative representation of the document. For example this tells the
         /// difference between an embedded doc.pdf that is an version of the document optimized
-        /// for print and a source.csv that contains the data the PDF document was generated
+        /// for print and a source.ArchiveEntry that contains the data the PDF document was generated
         /// from.
         /// </remarks>
         public void AddAssociatedFile(Stream stream, string fileName, PdfAttachmentRelationship relationship, string mimeType, string description)
@@ -1067,18 +1067,18 @@ namespace SelectPdf.Universal
         {
             byte[] data;
 
-            DocumentSerializer2.SignatureStatus pdfResult;
+            DocumentLinearizer.SignatureStatus pdfResult;
 
             // The first pass parses the saved bytes with no password. On success, the rewritten
             // bytes come back in data and are returned at once.
-            if (DocumentSerializer2.ParseFromStream(streamData, null, null, out data, out pdfResult))
+            if (DocumentLinearizer.ParseFromStream(streamData, null, null, out data, out pdfResult))
             {
                 return data;
             }
 
             // Only a password status triggers retries. Any other status falls through to the
             // exception below.
-            if (pdfResult == DocumentSerializer2.SignatureStatus.Password)
+            if (pdfResult == DocumentLinearizer.SignatureStatus.Password)
             {
                 // Candidates are tried in order: the permissions password, then the user and owner
                 // passwords from the form helper. The first one that parses wins.
@@ -1091,7 +1091,7 @@ namespace SelectPdf.Universal
                         continue; 
                     }
 
-                    if (DocumentSerializer2.ParseFromStream(streamData, password, null, out data, out pdfResult))
+                    if (DocumentLinearizer.ParseFromStream(streamData, password, null, out data, out pdfResult))
                     {
                         return data;
                     }
@@ -1100,7 +1100,7 @@ namespace SelectPdf.Universal
 
             // A signed document gets the signed message. Every other failure, including a password
             // status where every candidate failed, reports the parse error.
-            throw new PdfDocumentException(pdfResult == DocumentSerializer2.SignatureStatus.Signed ? StringResources.PdfDocautentIsSigned : StringResources.PdfLinearizerErrorParsingPdfDocument);
+            throw new PdfDocumentException(pdfResult == DocumentLinearizer.SignatureStatus.Signed ? StringResources.PdfDocautentIsSigned : StringResources.PdfLinearizerErrorParsingPdfDocument);
         }
 
         #endregion Internal methods

@@ -1,6 +1,6 @@
 /*
  * Base class for elements drawn on PDF pages, holding the accessibility settings that
- * CreateTagInfo packs into a ConfigSource2 (its structure attributes) for every marking call. Render and RenderWithin
+ * CreateTagInfo packs into a ContentTagInfo (its structure attributes) for every marking call. Render and RenderWithin
  * produce a PdfRenderingResult, which converts to and from ElementRenderState so the page index and last
  * rectangle pass both ways. Drawing requests that arrive through IDrawable go to DrawGraphics and
  * DrawShape, which do nothing unless a subclass overrides them. BeginMarking and EndMarking must
@@ -150,7 +150,7 @@ namespace SelectPdf.Universal
 
 		internal PdfRenderingResult RenderWithin(RenderContext c, RectangleF rectangle)
 		{
-			PdfPage2 page = c.__naf849cb47d452fc0731d77a7();
+			PageCanvas page = c.__naf849cb47d452fc0731d77a7();
 			// A current page is required, and the method fails before changing anything when the
 			// context has none.
 			if (page == null)
@@ -197,9 +197,9 @@ namespace SelectPdf.Universal
 		/// in the next marking. Example: with tag TableHeader, xvq is true and xvo and xvp come
 		/// from that tag; with no tag, xvo and xvp are null and xvq is false.
 		/// </summary>
-		internal ConfigSource2 CreateTagInfo()
+		internal ContentTagInfo CreateTagInfo()
 		{
-			ConfigSource2 attributes = new ConfigSource2();
+			ContentTagInfo attributes = new ContentTagInfo();
 			attributes.xvo = this.GetTag().HasValue ? (AttributeValue?)StructureUtils.lqt((TagName)this.GetTag().Value) : null;
 			attributes.xvp = this.GetTag() == null ? null : StructureUtils.aknp((TagName)this.GetTag().Value);
 			attributes.xvq = this.GetTag() == ElementTag.TableHeader;

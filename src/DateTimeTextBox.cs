@@ -1,0 +1,39 @@
+/*
+ * Label widget whose two constructors run the same steps in the same order. Each applies two size
+ * values through wsf and wsg, passes the version string to aant, and then sets both hpa and hpb on
+ * the margins to 3. Only the float overload takes the sizes directly; the other reads them from an
+ * AssetIndex. The margins start at zero on every side before the constructor changes them.
+ */
+#pragma warning disable CS1591
+
+using System;
+using System.Security.Cryptography.X509Certificates;
+
+internal sealed partial class DateTimeTextBox : FixedSizeTextBoxBase
+{
+    private DateTime date;
+    private DateFormat dateFormat;
+    private bum source;
+    private DateKind dateKind;
+    private bool isFixed = false;
+    internal bool IsInteractive = false;
+    internal TextElement Renderer;
+    private StyledText text = new StyledText();
+    private Thickness margins = new Thickness(0F, 0F, 0F, 0F);
+    public DateTimeTextBox(string versionString, AssetIndex documentSize)
+    {
+        this.wsf(documentSize.akbq());
+        this.wsg(documentSize.kel());
+        this.aant(versionString);
+        this.GetMargins().hpa(3f);
+        this.GetMargins().hpb(3f);
+    }
+    public DateTimeTextBox(string versionString, float documentSizeWidth, float documentSizeHeight)
+    {
+        this.wsf(documentSizeWidth);
+        this.wsg(documentSizeHeight);
+        this.aant(versionString);
+        this.GetMargins().hpa(3f);
+        this.GetMargins().hpb(3f);
+    }
+}

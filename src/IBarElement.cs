@@ -1,0 +1,6 @@
+/*
+ * IBarElement: the node-kind interface of the equation bar node (ContentHost).
+ */
+internal interface IBarElement
+{
+}

@@ -1,0 +1,34 @@
+/*
+ * The id of an indirect PDF object: its object number and generation number.
+ */
+
+/// <summary>
+/// The id of an indirect PDF object.
+/// </summary>
+internal sealed class IndirectObjectId
+{
+	/// <summary>
+	/// The object number.
+	/// </summary>
+	internal long wlr;
+
+	private int generation;
+
+	internal IndirectObjectId(long objectNumber, int generationNumber)
+	{
+		wlr = objectNumber;
+		generation = generationNumber;
+	}
+
+	internal long ObjectNumber => wlr;
+
+	internal int GenerationNumber => generation;
+
+	/// <summary>
+	/// The reference as written in PDF syntax, e.g. "12 0 R".
+	/// </summary>
+	public override string ToString()
+	{
+		return wlr + " " + generation + " R";
+	}
+}

@@ -1,0 +1,74 @@
+/*
+ * LimitedStreamBase: the base of a read-only stream over part of an inner stream (an ASN.1 value's contents):
+ * the inner stream (suu), the number of bytes the part may hold, and whether its end has been
+ * reached (set by the reader through __nb7076ea9fda9c03db81df675).
+ */
+using System;
+using System.IO;
+
+internal abstract class LimitedStreamBase : Stream
+{
+	/// <summary>
+	/// The stream the part is read from.
+	/// </summary>
+	internal readonly Stream suu;
+
+	internal readonly int limit;
+
+	private bool ended;
+
+	internal LimitedStreamBase(Stream stream, int limit)
+	{
+		suu = stream;
+		this.limit = limit;
+	}
+
+	/// <summary>
+	/// Records that the part has been read to its end (or not).
+	/// </summary>
+	internal void __nb7076ea9fda9c03db81df675(bool value)
+	{
+		ended = value;
+	}
+
+	/// <summary>
+	/// Whether the part has been read to its end.
+	/// </summary>
+	internal bool IsEnded()
+	{
+		return ended;
+	}
+
+	public override bool CanRead => true;
+
+	public override bool CanSeek => false;
+
+	public override bool CanWrite => false;
+
+	public override long Length => throw new NotSupportedException();
+
+	public override long Position
+	{
+		get => throw new NotSupportedException();
+		set => throw new NotSupportedException();
+	}
+
+	public override void Flush()
+	{
+	}
+
+	public override long Seek(long offset, SeekOrigin origin)
+	{
+		throw new NotSupportedException();
+	}
+
+	public override void SetLength(long value)
+	{
+		throw new NotSupportedException();
+	}
+
+	public override void Write(byte[] buffer, int offset, int count)
+	{
+		throw new NotSupportedException();
+	}
+}

@@ -1,0 +1,103 @@
+/*
+ * Model3DAsset: the 3D artwork a PresentationPage shows, read from a stream: its data, its file name (that
+ * of a file stream), its format (U3D or PRC, from the data's first bytes), its views, the view
+ * shown first, the script run when it is instantiated and its animation. abjg() gives the artwork
+ * itself, whose afsf overloads set those settings.
+ */
+using System.IO;
+
+internal sealed class Model3DAsset
+{
+	private readonly byte[] data;
+
+	private string name;
+
+	private Model3DFormat format;
+
+	private readonly Model3DViewCollection views = new Model3DViewCollection();
+
+	private int defaultView;
+
+	private string onInstantiate = string.Empty;
+
+	private Animation3D animation;
+
+	internal Model3DAsset(Stream stream)
+	{
+		MemoryStream copy = new MemoryStream();
+		stream.CopyTo(copy);
+		data = copy.ToArray();
+		FileStream file = stream as FileStream;
+		name = file == null ? string.Empty : Path.GetFileName(file.Name);
+		format = data.Length >= 3 && data[0] == (byte)'P' && data[1] == (byte)'R' && data[2] == (byte)'C' ? Model3DFormat.PRC : Model3DFormat.U3D;
+	}
+
+	/// <summary>
+	/// The artwork's settings (the artwork itself).
+	/// </summary>
+	internal Model3DAsset abjg()
+	{
+		return this;
+	}
+
+	/// <summary>
+	/// Renames the artwork's file.
+	/// </summary>
+	internal void abjg(string fileName)
+	{
+		name = fileName;
+	}
+
+	/// <summary>
+	/// The artwork's file name.
+	/// </summary>
+	internal string aozb()
+	{
+		return name;
+	}
+
+	internal Model3DViewCollection apsu()
+	{
+		return views;
+	}
+
+	internal int apsr()
+	{
+		return defaultView;
+	}
+
+	internal Model3DFormat apss()
+	{
+		return format;
+	}
+
+	internal string apst()
+	{
+		return onInstantiate;
+	}
+
+	internal Animation3D afsf()
+	{
+		return animation;
+	}
+
+	internal void afsf(int view)
+	{
+		defaultView = view;
+	}
+
+	internal void afsf(Model3DFormat value)
+	{
+		format = value;
+	}
+
+	internal void afsf(string script)
+	{
+		onInstantiate = script;
+	}
+
+	internal void afsf(Animation3D value)
+	{
+		animation = value;
+	}
+}

@@ -1,0 +1,65 @@
+/*
+ * Point-based control whose public constructors pass an optional ColorFill and LayoutNode to the
+ * base. Each one rejects a null point array and then hands the points to acsa.
+ */
+using System;
+using System.Collections.Generic;
+
+internal sealed partial class PointListShape : ControlBase
+{
+	List<FloatPoint> points;
+
+	public PointListShape(FloatPoint[] values)
+	{
+		if (values == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029640162));
+		}
+		acsa(values);
+	}
+
+	public PointListShape(ColorFill fill, FloatPoint[] values) : base(fill)
+	{
+		if (values == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029640181));
+		}
+
+		acsa(values);
+	}
+
+	public PointListShape(LayoutNode node, FloatPoint[] values) : base(node)
+	{
+		if (values == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029640140));
+		}
+		acsa(values);
+	}
+
+	public PointListShape(ColorFill fill, LayoutNode node, FloatPoint[] values) : base(fill, node)
+	{
+		if (values == null)
+		{
+			throw new ArgumentNullException(StringLookup.sfz(-1029640159));
+		}
+		acsa(values);
+	}
+
+	/// <summary>
+	/// Assigns points a new empty list; the public constructors do not chain to this one.
+	/// </summary>
+	PointListShape() : base()
+	{
+		PointListShape self = this;
+		self.points = new List<FloatPoint>();
+	}
+
+	/// <summary>
+	/// Takes the given points as the control's points, in order.
+	/// </summary>
+	private void acsa(FloatPoint[] values)
+	{
+		points = new List<FloatPoint>(values);
+	}
+}

@@ -1,0 +1,11 @@
+/*
+ * PrecomputedPointData: what a curve point keeps besides its coordinates (PairedValueBase.attributes): values
+ * worked out once to speed up later multiplications (ResourceSet holds precomputed multiples).
+ */
+
+/// <summary>
+/// Base of the data precomputed for a curve point.
+/// </summary>
+internal class PrecomputedPointData
+{
+}

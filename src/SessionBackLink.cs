@@ -1,0 +1,18 @@
+/*
+ * The link a form (Session) keeps in its own dictionary back to itself: the session stores a new
+ * SessionBackLink there under a fixed key, and pzx gives the session it was linked to.
+ */
+internal sealed class SessionBackLink : ColumnSpecBase
+{
+	private Session session;
+
+	internal void pzx(Session owner)
+	{
+		session = owner;
+	}
+
+	internal Session pzx()
+	{
+		return session;
+	}
+}

@@ -1,0 +1,7 @@
+/*
+ * TextRendererHorizontalAlign: the horizontal alignment of a TextRendererBase; it starts at Center.
+ */
+internal enum TextRendererHorizontalAlign
+{
+	Center
+}

@@ -1,0 +1,61 @@
+/*
+ * A URI link action over a rectangle whose text lives in a TextHolder; that holder also receives
+ * every assigned Action, and each setter raises ymq with the property name.
+ */
+using System;
+
+internal sealed class UriLink : SyntaxEditor
+{
+	private TextHolder uriHolder = new TextHolder();
+
+	public string Uri
+	{
+		get
+		{
+			return uriHolder.accz();
+		}
+		set
+		{
+			if (value == null)
+			{
+				throw new NullReferenceException("A null input that is not allowed");
+			}
+			// The holder is written only when the text differs, but ymq("Uri") still runs when it
+			// is unchanged.
+			if (uriHolder.accz() != value)
+			{
+				uriHolder.accz(value);
+			}
+			ymq("Uri");
+		}
+	}
+
+	public override ElementBase Action
+	{
+		get
+		{
+			return base.Action;
+		}
+		set
+		{
+			base.Action = value;
+			uriHolder.izo(value);
+			ymq("Action");
+		}
+	}
+
+	public UriLink(Rect c)
+		: base(c)
+	{
+	}
+
+	public UriLink(Rect c, string x)
+		: base(c)
+	{
+		if (x == null)
+		{
+			throw new NullReferenceException("A null input that is not allowed");
+		}
+		Uri = x;
+	}
+}

@@ -1,7 +1,0 @@
-/*
- * axc: the vertical alignment of a TextRendererBase; it starts at Bottom.
- */
-internal enum axc
-{
-	Bottom
-}

@@ -1,7 +1,0 @@
-/*
- * axd: the horizontal alignment of a TextRendererBase; it starts at Center.
- */
-internal enum axd
-{
-	Center
-}

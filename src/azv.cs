@@ -1,6 +1,0 @@
-/*
- * azv: the node-kind interface of the equation phantom node (PhantomHost).
- */
-internal interface azv
-{
-}

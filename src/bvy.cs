@@ -1,6 +1,0 @@
-/*
- * bvy: the node-kind interface of the equation border-box node (BorderedContainer).
- */
-internal interface bvy
-{
-}

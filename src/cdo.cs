@@ -1,9 +1,0 @@
-/// <summary>
-/// Type of a DEFLATE block, as the two BTYPE bits give it.
-/// </summary>
-internal enum cdo
-{
-	Uncompressed,
-	Static,
-	Dynamic
-}

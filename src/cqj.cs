@@ -1,6 +1,0 @@
-/*
- * cqj: the node-kind interface of the equation sub/superscript node (ScriptRun).
- */
-internal interface cqj
-{
-}

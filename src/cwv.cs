@@ -1,7 +1,0 @@
-/*
- * cwv: the views of a 3D presentation asset, as PresentationPage.Views returns them. No member of
- * it is called in this code, so it holds nothing yet.
- */
-internal sealed class cwv
-{
-}

@@ -1,6 +1,0 @@
-/*
- * dek: the node-kind interface of the equation left sub/superscript node (ScriptFormatter).
- */
-internal interface dek
-{
-}

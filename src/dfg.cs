@@ -1,6 +1,0 @@
-/*
- * dfg: the node-kind interface of the equation n-ary node (TextStyleHost).
- */
-internal interface dfg
-{
-}

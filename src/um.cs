@@ -1,7 +1,0 @@
-/*
- * um: the argument of ArchiveWriter.ProgressCallback. No member of it is read in this code, so it holds
- * nothing yet.
- */
-internal sealed class um
-{
-}
