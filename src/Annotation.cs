@@ -148,7 +148,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 
 	internal List<Annotation> siblings;
 
-	private AnimationInfo animationInfo;
+	private PdfDocumentBase animationInfo;
 
 	/// <summary>
 	/// Backing delegate for PropertyChanged, only ever swapped through Interlocked.CompareExchange

@@ -254,9 +254,9 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
     private WidgetStyle style;
     private ActionList actions;
     private FormXObject contentStream;
-    private LayoutNode layoutNode;
+    private BrushBase layoutNode;
     private ColorFill fill;
-    private LayoutNode secondLayoutNode;
+    private BrushBase secondLayoutNode;
     /// <summary>
     /// A widget starts visible.
     /// </summary>

@@ -76,7 +76,7 @@ internal sealed class Archive
   
   private sealed class Reference
   {
-    public LocaleVariants Target;
+    public DocumentEngine Target;
   }
   
   private sealed class Counter

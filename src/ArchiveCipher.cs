@@ -89,13 +89,13 @@ internal sealed partial class ArchiveCipher
    /// </summary>
    private byte[] nonce = new byte[12];
    private Stream stream;
-   private AnimationInfo.FrameInfo frame;
+   private PdfDocumentBase.FrameInfo frame;
    internal int segmentCount;
    internal int segmentSize;
    internal int segmentIndex;
    private bool isOpen;
 
-   internal AnimationInfo owner;
+   internal PdfDocumentBase owner;
 
    internal ArchiveCipher()
    {

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 internal partial class Asn1Set : Asn1ValueBase, IEnumerable
 {
-	private sealed class ObjectCollectionEnumerator : EnumeratorBase, IStyleSource
+	private sealed class ObjectCollectionEnumerator : EnumeratorBase, IAsn1Convertible
 	{
 		private readonly Asn1Set collection;
 

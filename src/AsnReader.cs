@@ -19,7 +19,7 @@ internal sealed class AsnReader
 	}
 
 	/// <summary>
-	/// The basic response as a CertificateHolder; null when the response carries none (an error
+	/// The basic response as a OcspBasicResponse; null when the response carries none (an error
 	/// status) or one of another type.
 	/// </summary>
 	internal object anqd()
@@ -34,6 +34,6 @@ internal sealed class AsnReader
 			return null;
 		}
 		byte[] octets = OctetStringValue.GetInstance(typed[1]).GetOctets();
-		return new CertificateHolder(SignedResponse.GetInstance(Asn1ValueBase.FromBytes(octets)));
+		return new OcspBasicResponse(SignedResponse.GetInstance(Asn1ValueBase.FromBytes(octets)));
 	}
 }

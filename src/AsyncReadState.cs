@@ -31,7 +31,7 @@ internal sealed class AsyncReadState
 	/// issuer, and gives the signed basic response; null when there is no address or the
 	/// responder sent none.
 	/// </summary>
-	internal CertificateHolder afeu(SerialNumber certificate, SerialNumber issuer, string url)
+	internal OcspBasicResponse afeu(SerialNumber certificate, SerialNumber issuer, string url)
 	{
 		if (url == null)
 		{
@@ -53,7 +53,7 @@ internal sealed class AsyncReadState
 		}
 		buffer = CertificateCollector.Fetch(url, request, "application/ocsp-request");
 		Count = buffer.Length;
-		return new AsnReader(new MemoryStream(buffer)).anqd() as CertificateHolder;
+		return new AsnReader(new MemoryStream(buffer)).anqd() as OcspBasicResponse;
 	}
 
 	/// <summary>

@@ -7,13 +7,13 @@ using System;
 /// <summary>
 /// Binary-field curve point arithmetic.
 /// </summary>
-internal abstract class BinaryFieldPointBase : PairedValueBase
+internal abstract class BinaryFieldPointBase : EcPointBase
 {
-	protected BinaryFieldPointBase(KeyPairBase keyPair, FieldElementBase first, FieldElementBase second, bool leaf) : base(keyPair, first, second, leaf)
+	protected BinaryFieldPointBase(EllipticCurveBase keyPair, FieldElementBase first, FieldElementBase second, bool leaf) : base(keyPair, first, second, leaf)
 	{
 	}
 
-	private PairedValueBase Make(FieldElementBase x, FieldElementBase y)
+	private EcPointBase Make(FieldElementBase x, FieldElementBase y)
 	{
 		return encodingInfo.CreateValue(x.ToBigNumber(), y.ToBigNumber(), isLeaf);
 	}
@@ -65,7 +65,7 @@ internal abstract class BinaryFieldPointBase : PairedValueBase
 	/// <summary>
 	/// The sum of two points.
 	/// </summary>
-	internal override PairedValueBase MergeWith(PairedValueBase other)
+	internal override EcPointBase MergeWith(EcPointBase other)
 	{
 		if (akha())
 		{
@@ -90,7 +90,7 @@ internal abstract class BinaryFieldPointBase : PairedValueBase
 	/// <summary>
 	/// The difference of two points.
 	/// </summary>
-	internal override PairedValueBase ApplyWith(PairedValueBase other)
+	internal override EcPointBase ApplyWith(EcPointBase other)
 	{
 		return other.akha() ? this : MergeWith(other.Normalize());
 	}
@@ -98,7 +98,7 @@ internal abstract class BinaryFieldPointBase : PairedValueBase
 	/// <summary>
 	/// The point doubled.
 	/// </summary>
-	internal override PairedValueBase CloneValue()
+	internal override EcPointBase CloneValue()
 	{
 		if (akha())
 		{
@@ -118,7 +118,7 @@ internal abstract class BinaryFieldPointBase : PairedValueBase
 	/// <summary>
 	/// The negated point, (x, x + y).
 	/// </summary>
-	internal override PairedValueBase Normalize()
+	internal override EcPointBase Normalize()
 	{
 		return akha() ? this : Make(firstValue, firstValue.Add(secondValue));
 	}
@@ -126,11 +126,11 @@ internal abstract class BinaryFieldPointBase : PairedValueBase
 	/// <summary>
 	/// The point times a number, by doubling and adding over its bits.
 	/// </summary>
-	internal override PairedValueBase ReadFrom(ArbitraryPrecisionInteger value)
+	internal override EcPointBase ReadFrom(ArbitraryPrecisionInteger value)
 	{
 		System.Numerics.BigInteger k = System.Numerics.BigInteger.Abs(value.Value);
-		PairedValueBase result = encodingInfo.GetInfinity();
-		PairedValueBase addend = this;
+		EcPointBase result = encodingInfo.GetInfinity();
+		EcPointBase addend = this;
 		for (; !k.IsZero; k >>= 1)
 		{
 			if (!k.IsEven)

@@ -83,17 +83,17 @@ internal class BindingRecord
     /// The kid's background (/MK /BG) and border (/MK /BC) colours and the field's text colour as
     /// brushes.
     /// </summary>
-    internal LayoutNode GetPadding()
+    internal BrushBase GetPadding()
     {
         return new SolidColorBrush(WidgetElement.ReadCharacteristicColor(GetDictionary(), "BG"));
     }
 
-    internal LayoutNode GetMargin()
+    internal BrushBase GetMargin()
     {
         return new SolidColorBrush(WidgetElement.ReadCharacteristicColor(GetDictionary(), StringLookup.Get(-1029666697)));
     }
 
-    internal LayoutNode GetInset()
+    internal BrushBase GetInset()
     {
         return new SolidColorBrush(Target.zdd());
     }

@@ -7,7 +7,7 @@ internal abstract class BoxElement
 {
 	private Rect bounds;
 	private ColorFill fill;
-	private LayoutNode parent;
+	private BrushBase parent;
 
 	protected BoxElement(float left, float top, float width, float height)
 		: this(new Rect(left, top, width, height))
@@ -19,14 +19,14 @@ internal abstract class BoxElement
 		bounds = location;
 	}
 
-	protected BoxElement(ColorFill fill, LayoutNode parent, float left, float top, float width, float height)
+	protected BoxElement(ColorFill fill, BrushBase parent, float left, float top, float width, float height)
 		: this(left, top, width, height)
 	{
 		SetFill(fill);
 		AttachTo(parent);
 	}
 
-	protected BoxElement(ColorFill fill, LayoutNode parent, Rect location)
+	protected BoxElement(ColorFill fill, BrushBase parent, Rect location)
 		: this(location)
 	{
 		SetFill(fill);
@@ -44,7 +44,7 @@ internal abstract class BoxElement
 	/// <summary>
 	/// Records the layout node the box belongs to.
 	/// </summary>
-	protected void AttachTo(LayoutNode parent)
+	protected void AttachTo(BrushBase parent)
 	{
 		this.parent = parent;
 	}

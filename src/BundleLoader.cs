@@ -237,7 +237,7 @@ internal sealed partial class BundleLoader
 
         public bool IsInitialized;
 
-        public LocaleVariants Locale;
+        public DocumentEngine Locale;
     }
     private sealed class ItemHolder
     {

@@ -8,14 +8,14 @@ using System.Xml.Linq;
 
 internal sealed class CipherSetup
 {
-	private BufferedSource cipher;
+	private BufferedBlockCipher cipher;
 
 	public CipherSetup(bool forEncryption, byte[] key, byte[] iv)
 	{
 		// The chain runs from a DefaultCipher, wrapped in block buffers, wrapped in a
-		// BufferedSource that takes the input.
+		// BufferedBlockCipher that takes the input.
 		IStreamEncoder @object = new BlockBuffers(new DefaultCipher());
-		cipher = new BufferedSource(@object);
+		cipher = new BufferedBlockCipher(@object);
 		IvKeyMaterial parameters = new IvKeyMaterial(new RawKeyMaterial(key), iv);
 		// The direction is fixed here: true sets up encryption, false decryption, with the key and
 		// IV paired together.

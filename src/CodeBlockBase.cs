@@ -1,7 +1,7 @@
 /*
- * CodeBlockBase: the base of StatusReport (a coded code-block, filled by StreamAnalyzer.ProcessTile): its
+ * CodeBlockBase: the base of CodedCodeBlock (a coded code-block, filled by StreamAnalyzer.ProcessTile): its
  * row and column in the subband (aeyv, aeyu), its missing bit-planes (aeyw), which
- * StatusReport.ToString writes first, and its coded data.
+ * CodedCodeBlock.ToString writes first, and its coded data.
  */
 internal abstract class CodeBlockBase
 {

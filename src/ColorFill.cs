@@ -1,7 +1,7 @@
 /*
  * Holds a stroke-and-fill colour together with line settings (dash pattern and phase, cap, join,
  * miter limit, width) and derives its ColorValue from whichever source the caller passes: a
- * ColorValue, a NodeKey, a LayoutNode, or an ColorSpaceValueBase object whose concrete type picks the conversion.
+ * ColorValue, a NodeKey, a BrushBase, or an ColorSpaceValueBase object whose concrete type picks the conversion.
  * Constructors that take a size first chain to the matching one-argument constructor and then pass
  * the size to mia, so the colour is always in place before that call.
  */
@@ -33,7 +33,7 @@ internal sealed partial class ColorFill : IDuplicable
    /// </summary>
    private float miterLimit = 1f;
 
-   private LayoutNode node;
+   private BrushBase node;
 
    private float width;
 
@@ -80,7 +80,7 @@ internal sealed partial class ColorFill : IDuplicable
       mia(size);
    }
 
-   public ColorFill(LayoutNode layoutNode)
+   public ColorFill(BrushBase layoutNode)
    {
       // A null node fails here, before mia is called.
       if (layoutNode == null)
@@ -91,7 +91,7 @@ internal sealed partial class ColorFill : IDuplicable
       mia(layoutNode);
    }
 
-   public ColorFill(LayoutNode layoutNode, float size)
+   public ColorFill(BrushBase layoutNode, float size)
       : this(layoutNode)
    {
       mia(size);
@@ -215,7 +215,7 @@ internal sealed partial class ColorFill : IDuplicable
    /// <summary>
    /// Sets the layout node the fill belongs to.
    /// </summary>
-   internal void mia(LayoutNode layoutNode)
+   internal void mia(BrushBase layoutNode)
    {
       node = layoutNode;
    }

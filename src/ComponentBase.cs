@@ -20,7 +20,7 @@ internal abstract class ComponentBase : dlq
    {
    }
 
-   public ComponentBase(FontBase font, LayoutNode node)
+   public ComponentBase(FontBase font, BrushBase node)
       : base(font, node)
    {
    }

@@ -44,7 +44,7 @@ internal sealed partial class ContentGraphics
 
 	private ColorFill fill;
 
-	private LayoutNode rootNode;
+	private BrushBase rootNode;
 
 	private FontBase currentFont;
 
@@ -219,7 +219,7 @@ internal sealed partial class ContentGraphics
 
 	internal bool isLegacy = false;
 
-	private AnimationInfo animation;
+	private PdfDocumentBase animation;
 
 	private List<string> missingFonts;
 
@@ -270,7 +270,7 @@ internal sealed partial class ContentGraphics
 	/// <summary>
 	/// Attaches the document the engine draws for.
 	/// </summary>
-	internal void pqj(AnimationInfo document)
+	internal void pqj(PdfDocumentBase document)
 	{
 		animation = document;
 	}

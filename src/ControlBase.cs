@@ -1,10 +1,10 @@
 internal abstract partial class ControlBase : StrokedShapeBase
 {
-    private LayoutNode node;
+    private BrushBase node;
 
     /// <summary>
     /// Both constructors first chain to another ControlBase constructor and only then record the
-    /// owning LayoutNode.
+    /// owning BrushBase.
     /// </summary>
     protected ControlBase()
     {
@@ -14,12 +14,12 @@ internal abstract partial class ControlBase : StrokedShapeBase
     {
     }
 
-    protected ControlBase(LayoutNode owner) : this()
+    protected ControlBase(BrushBase owner) : this()
     {
         node = owner;
     }
 
-    protected ControlBase(ColorFill fill, LayoutNode owner) : this(fill)
+    protected ControlBase(ColorFill fill, BrushBase owner) : this(fill)
     {
         node = owner;
     }

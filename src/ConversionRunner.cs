@@ -24,7 +24,7 @@ internal sealed class ConversionRunner
 		this.converter = converter;
 	}
 
-	internal LocaleVariants gwm(string url, string html, string baseUrl, bool isUrl)
+	internal DocumentEngine gwm(string url, string html, string baseUrl, bool isUrl)
 	{
 		ApiClient client = this.CreateClient();
 		ConversionStatistics stats;
@@ -33,7 +33,7 @@ internal sealed class ConversionRunner
 		return this.CreateDocument(client, pdf, stats, log);
 	}
 
-	internal async Task<LocaleVariants> gwm(string url, string html, string baseUrl, bool isUrl, CancellationToken cancellationToken)
+	internal async Task<DocumentEngine> gwm(string url, string html, string baseUrl, bool isUrl, CancellationToken cancellationToken)
 	{
 		ApiClient client = this.CreateClient();
 		ResponseInfo response = isUrl
@@ -155,7 +155,7 @@ internal sealed class ConversionRunner
 	/// external links (URI actions) unless <paramref name="external"/>, and internal ones (a
 	/// destination, or a GoTo action) unless <paramref name="internalLinks"/>.
 	/// </summary>
-	private static void DropLinks(LocaleVariants document, bool external, bool internalLinks)
+	private static void DropLinks(DocumentEngine document, bool external, bool internalLinks)
 	{
 		if (external && internalLinks)
 		{
@@ -187,10 +187,10 @@ internal sealed class ConversionRunner
 	/// Puts the engine's PDF into a new document and records the result figures; the scale factor
 	/// is the one the web page was printed with (page width in pixels over web page width).
 	/// </summary>
-	private LocaleVariants CreateDocument(ApiClient client, byte[] pdf, ConversionStatistics stats, string log)
+	private DocumentEngine CreateDocument(ApiClient client, byte[] pdf, ConversionStatistics stats, string log)
 	{
 		HtmlToPdfOptions options = this.Options();
-		LocaleVariants document = this.converter.__n285dc7fd91b2971c323815c9(((IPdfDocumentOptions)options).GetPdfStandard());
+		DocumentEngine document = this.converter.__n285dc7fd91b2971c323815c9(((IPdfDocumentOptions)options).GetPdfStandard());
 		// The pages are loaded with their resources, so that the document writes them out again
 		// with the information, security and viewer preferences applied below.
 		document.LoadFromStreamBytes(new System.IO.MemoryStream(pdf));

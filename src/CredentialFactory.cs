@@ -1,5 +1,5 @@
 /*
- * CredentialFactory: the domain parameters (CredentialPair: curve, base point, order, cofactor,
+ * CredentialFactory: the domain parameters (EcDomainParameters: curve, base point, order, cofactor,
  * seed) of the named prime curves P-256, P-384 and P-521 (FIPS 186-4, SEC 2), found by the
  * object identifier of the curve. The values are checked: the base point lies on the curve and
  * the order times it is the point at infinity.
@@ -11,12 +11,12 @@ using System.Numerics;
 
 internal static class CredentialFactory
 {
-	private static readonly Dictionary<string, CredentialPair> created = new Dictionary<string, CredentialPair>();
+	private static readonly Dictionary<string, EcDomainParameters> created = new Dictionary<string, EcDomainParameters>();
 
 	/// <summary>
 	/// The parameters of the curve the identifier names; an unknown curve throws.
 	/// </summary>
-	internal static CredentialPair Create(ObjectIdentifier id)
+	internal static EcDomainParameters Create(ObjectIdentifier id)
 	{
 		if (id == null)
 		{
@@ -24,11 +24,11 @@ internal static class CredentialFactory
 		}
 		lock (created)
 		{
-			if (created.TryGetValue(id.GetId(), out CredentialPair known))
+			if (created.TryGetValue(id.GetId(), out EcDomainParameters known))
 			{
 				return known;
 			}
-			CredentialPair pair;
+			EcDomainParameters pair;
 			switch (id.GetId())
 			{
 				case "1.2.840.10045.3.1.7":
@@ -66,7 +66,7 @@ internal static class CredentialFactory
 	/// <summary>
 	/// A curve y^2 = x^3 - 3x + b over the prime p with its base point, order, cofactor 1 and seed.
 	/// </summary>
-	private static CredentialPair Build(string p, string b, string x, string y, string n, string seed)
+	private static EcDomainParameters Build(string p, string b, string x, string y, string n, string seed)
 	{
 		ArbitraryPrecisionInteger prime = Number(p);
 		ModulusPair curve = new ModulusPair(prime, new ArbitraryPrecisionInteger(BigInteger.Parse("0" + p, NumberStyles.HexNumber) - 3), Number(b));
@@ -75,7 +75,7 @@ internal static class CredentialFactory
 		{
 			seedBytes[i] = byte.Parse(seed.Substring(2 * i, 2), NumberStyles.HexNumber);
 		}
-		return new CredentialPair(curve, curve.CreateValue(Number(x), Number(y), false), Number(n), ArbitraryPrecisionInteger.One, seedBytes);
+		return new EcDomainParameters(curve, curve.CreateValue(Number(x), Number(y), false), Number(n), ArbitraryPrecisionInteger.One, seedBytes);
 	}
 
 	private static ArbitraryPrecisionInteger Number(string hex)

@@ -13,7 +13,7 @@ internal sealed class CurveFieldValue
 
 	internal CurveFieldValue(ArbitraryPrecisionInteger modulus, OctetStringValue octets)
 	{
-		element = new OrderedPair(modulus, ToNumber(octets));
+		element = new PrimeFieldElement(modulus, ToNumber(octets));
 	}
 
 	internal CurveFieldValue(int m, int k1, int k2, int k3, OctetStringValue octets)

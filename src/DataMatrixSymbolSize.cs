@@ -1,5 +1,5 @@
 /*
- * DataMatrixSymbolSize: one ECC 200 symbol size of a Data Matrix (Canvas): the symbol's rows and columns, the size
+ * DataMatrixSymbolSize: one ECC 200 symbol size of a Data Matrix (DataMatrixBarcode): the symbol's rows and columns, the size
  * of one data region, the data and error-correction codewords and the number of interleaved
  * Reed-Solomon blocks (ISO/IEC 16022, table 7).
  */

@@ -1,6 +1,6 @@
 /*
  * A read-only, forward-only stream that decompresses data pulled from an underlying stream through
- * a Deflater. The constructor accepts only the Decompress direction on a readable stream. Read
+ * a Inflater. The constructor accepts only the Decompress direction on a readable stream. Read
  * then alternates between draining inflated output and refilling the inflater from an 8 KB input
  * buffer. Seeking, Length, Position, writing and flushing all throw NotSupportedException.
  */
@@ -13,7 +13,7 @@ internal sealed class DecodingStream : Stream
 	#region private variables
 	private Stream baseStream;
 
-	private Deflater inflater;
+	private Inflater inflater;
 
 	private CompressionDirection mode;
 
@@ -39,7 +39,7 @@ internal sealed class DecodingStream : Stream
 		{
 			if (baseStream.CanRead)
 			{
-				inflater = new Deflater();
+				inflater = new Inflater();
 			}
 			else
 			{

@@ -4,7 +4,7 @@
  */
 using System;
 
-internal sealed class DestinationLink : SyntaxEditor
+internal sealed class DestinationLink : LinkAnnotationBase
 {
     public DestinationLink(Rect c, PageLayoutBuilder x) : base(c)
     {

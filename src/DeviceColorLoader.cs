@@ -47,7 +47,7 @@ internal sealed class DeviceColorLoader : ResourceLoader
 	/// <summary>
 	/// A solid brush of the operands' colour.
 	/// </summary>
-	internal override LayoutNode Load(string[] names, NamedObjectStore store)
+	internal override BrushBase Load(string[] names, NamedObjectStore store)
 	{
 		return new SolidColorBrush(Load(names));
 	}

@@ -803,7 +803,7 @@ internal sealed partial class DocumentBuilder
 		{
 			try
 			{
-				title = ((AnimationInfo)document).__n1699a0bb2e324d844efd111c()?.ajmq();
+				title = ((PdfDocumentBase)document).__n1699a0bb2e324d844efd111c()?.ajmq();
 			}
 			catch
 			{
@@ -815,7 +815,7 @@ internal sealed partial class DocumentBuilder
 		}
 		try
 		{
-			((AnimationInfo)document).__n1699a0bb2e324d844efd111c().iwi(title);
+			((PdfDocumentBase)document).__n1699a0bb2e324d844efd111c().iwi(title);
 		}
 		catch
 		{

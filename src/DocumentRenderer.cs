@@ -107,7 +107,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     internal ValueList Options = new ValueList();
 
-    private AnimationInfo animation;
+    private PdfDocumentBase animation;
 
     internal bool IsExpanded;
 

@@ -42,12 +42,12 @@ internal sealed partial class Drawable : IPdfCanvas
     this.content = new FormXObject(width, height);
     
     // The animation info is forwarded only when both the content and host.ammg() are non-null. The
-    // cast to AnimationInfo throws if ammg returns another type.
+    // cast to PdfDocumentBase throws if ammg returns another type.
     if (this.content.yrt() != null)
     {
       if (host.ammg() != null)
       {
-        this.content.yrt().pqj((AnimationInfo)host.ammg());
+        this.content.yrt().pqj((PdfDocumentBase)host.ammg());
       }
     }
     

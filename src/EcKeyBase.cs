@@ -1,6 +1,6 @@
 /*
- * EcKeyBase: the base of a key that carries its domain (KeyedEntry). It keeps the algorithm name, whether
- * the key is private, and the domain: either the parameters themselves (CredentialPair) or the
+ * EcKeyBase: the base of a key that carries its domain (EcPrivateKey). It keeps the algorithm name, whether
+ * the key is private, and the domain: either the parameters themselves (EcDomainParameters) or the
  * identifier of a named set (ObjectIdentifier). Equality and hash cover the flag and the domain.
  */
 internal abstract class EcKeyBase
@@ -9,11 +9,11 @@ internal abstract class EcKeyBase
 
 	private readonly bool isPrivate;
 
-	private readonly CredentialPair credentials;
+	private readonly EcDomainParameters credentials;
 
 	private readonly ObjectIdentifier identifier;
 
-	protected EcKeyBase(string name, bool isPrivate, CredentialPair credentials)
+	protected EcKeyBase(string name, bool isPrivate, EcDomainParameters credentials)
 	{
 		this.name = name;
 		this.isPrivate = isPrivate;

@@ -1,5 +1,5 @@
 /*
- * Reads an element tree from a document into LayoutNode objects, and later writes LayoutNode trees
+ * Reads an element tree from a document into BrushBase objects, and later writes BrushBase trees
  * back into a document's dictionaries. The first ApplyLayout walks the form bag found under
  * ajrx(). It keeps only bindings whose page is listed in the SourceEntry list and stamps each
  * bound content stream with a GUID text. The second ApplyLayout finds those stamped streams in
@@ -109,7 +109,7 @@ internal static partial class ElementExpander
     }
 
     /// <summary>
-    /// Converts one element bag into a LayoutNode. Recursion stops past depth 64, and any deeper
+    /// Converts one element bag into a BrushBase. Recursion stops past depth 64, and any deeper
     /// subtree is dropped. Numeric children become bindings on the element's own page, reference
     /// bags become bindings with their own page, slot and stream, bags of one excluded type are
     /// ignored, and any other bag that has a kind is recursed into.
@@ -342,10 +342,10 @@ internal static partial class ElementExpander
     }
 
     /// <summary>
-    /// Builds the element bag for one LayoutNode under parentRef and returns a reference to it. It
+    /// Builds the element bag for one BrushBase under parentRef and returns a reference to it. It
     /// returns null when the element ends with no content and its kind is not one of the two
     /// allowed to be empty. The kind may first be rewritten based on the parent's resolved kind and
-    /// on the node's children, and some rewrites change the LayoutNode tree passed in.
+    /// on the node's children, and some rewrites change the BrushBase tree passed in.
     /// </summary>
     private static ItemWrapper BuildValueNode(LayoutNode node, ItemWrapper parentRef, string parentKind, BuildContext context)
     {
@@ -376,7 +376,7 @@ internal static partial class ElementExpander
         // For an unnamed node of this kind that contains a child of it or of a related kind,
         // exactly one same-kind child is merged into the node. Otherwise the node takes the root
         // kind and every related-kind child found is renamed. Both branches change the caller's
-        // LayoutNode tree.
+        // BrushBase tree.
         if (kind == StringLookup.sfz(-1029329369) && string.IsNullOrEmpty(node.Name) && string.IsNullOrEmpty(node.SecondaryName) && HasRequiredChild(node, 0))
         {
             List<LayoutNode> found = new List<LayoutNode>();

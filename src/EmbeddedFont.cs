@@ -371,7 +371,7 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
     /// and the engine, when given, draws for that document. Nothing happens without a font or a
     /// document.
     /// </summary>
-    internal static void Load(ref EmbeddedFont font, AnimationInfo document, ContentGraphics engine)
+    internal static void Load(ref EmbeddedFont font, PdfDocumentBase document, ContentGraphics engine)
     {
         if (font == null || document == null)
             return;

@@ -22,7 +22,7 @@ internal sealed partial class EnumerableList : ColumnSpecBase, IEnumerable
     private object options;
     private bool isLocked;
     private object extendedInfo;
-    internal AnimationInfo owner;
+    internal PdfDocumentBase owner;
     private bool isVisible;
     internal bool isActive;
     private NodeEventHandler nodeHandler;
@@ -36,7 +36,7 @@ internal sealed partial class EnumerableList : ColumnSpecBase, IEnumerable
     /// baseStyle is a separate clone of style, so later edits to style change neither baseStyle nor
     /// the caller's object.
     /// </summary>
-    internal EnumerableList(AnimationInfo animation, SectionSettings sourceStyle) : this()
+    internal EnumerableList(PdfDocumentBase animation, SectionSettings sourceStyle) : this()
     {
         owner = animation;
         style = (SectionSettings)sourceStyle.Clone();
@@ -71,7 +71,7 @@ internal sealed partial class EnumerableList : ColumnSpecBase, IEnumerable
     /// <summary>
     /// The document the section belongs to.
     /// </summary>
-    internal AnimationInfo aleu()
+    internal PdfDocumentBase aleu()
     {
         return owner;
     }

@@ -1,5 +1,5 @@
 /*
- * FieldElementBase: an element of the finite field an elliptic curve is defined over (a prime field, OrderedPair,
+ * FieldElementBase: an element of the finite field an elliptic curve is defined over (a prime field, PrimeFieldElement,
  * or a binary field, BinaryFieldElement): the field operations, and equality by value.
  */
 

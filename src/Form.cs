@@ -19,7 +19,7 @@ internal sealed class TileBuffer : ReadableSourceBase
 
 	private int columnCount;
 
-	private StatusRecord[] records;
+	private SampleBlockBase[] records;
 
 	private int[] counts;
 
@@ -33,7 +33,7 @@ internal sealed class TileBuffer : ReadableSourceBase
 		// Both arrays take the same length from the container, so records and counts are indexed
 		// together. The context must be a IMultiResolutionImageData, or the cast throws.
 		int size = ((IMultiResolutionImageData)context).__ne67198d7150641994fc77e1e();
-		records = new StatusRecord[size];
+		records = new SampleBlockBase[size];
 		counts = new int[size];
 	}
 	#endregion
@@ -159,7 +159,7 @@ internal sealed class TileBuffer : ReadableSourceBase
 	/// component: its data is the whole tile-component, Count the first sample, Length the scan
 	/// width.
 	/// </summary>
-	public override StatusRecord Transform(StatusRecord record, int index)
+	public override SampleBlockBase Transform(SampleBlockBase record, int index)
 	{
 		IntSampleBlock component = Component(index);
 		record.GetKind((object)component.Data);
@@ -173,7 +173,7 @@ internal sealed class TileBuffer : ReadableSourceBase
 	/// Copies the block (x Code, y Width, size Height by Offset) of a component's rebuilt samples
 	/// into the block's own array (an IntSampleBlock), row by row from 0.
 	/// </summary>
-	public override StatusRecord Convert(StatusRecord record, int index)
+	public override SampleBlockBase Convert(SampleBlockBase record, int index)
 	{
 		IntSampleBlock component = Component(index);
 		IntSampleBlock block = (IntSampleBlock)record;
@@ -268,7 +268,7 @@ internal sealed class TileBuffer : ReadableSourceBase
 	/// <summary>
 	/// Copies a subband (size Height by Offset) into the plane at x, y.
 	/// </summary>
-	private static void Place(double[] plane, int width, StatusRecord band, int x, int y)
+	private static void Place(double[] plane, int width, SampleBlockBase band, int x, int y)
 	{
 		int[] data = ((IntSampleBlock)band).Data;
 		for (int j = 0; j < band.Offset; j++)

@@ -237,7 +237,7 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 			metadata = new CssRules(resources);
 		}
 		preserveOriginal = keepOriginal;
-		AnimationInfo info = null;
+		PdfDocumentBase info = null;
 		ViewHost host = renderer as ViewHost;
 		if (host != null)
 		{

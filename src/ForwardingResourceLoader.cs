@@ -12,7 +12,7 @@ internal sealed class ForwardingResourceLoader : ResourceLoader
 		return innerLoader.Load(data, length);
 	}
 
-	internal override LayoutNode Load(string[] names, NamedObjectStore store)
+	internal override BrushBase Load(string[] names, NamedObjectStore store)
 	{
 		return innerLoader.Load(names, store);
 	}

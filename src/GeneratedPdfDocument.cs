@@ -8,7 +8,7 @@
 using System;
 using System.Collections.Generic;
 
-internal sealed partial class GeneratedPdfDocument : AnimationInfo, IDisposable {
+internal sealed partial class GeneratedPdfDocument : PdfDocumentBase, IDisposable {
     internal static FontBase Shared = null;
     [ThreadStatic]
     private static DocumentBuffers buffers = new DocumentBuffers();
@@ -211,7 +211,7 @@ internal sealed partial class GeneratedPdfDocument : AnimationInfo, IDisposable 
     }
 
     /// <summary>
-    /// The document's form, as AnimationInfo gives it to signatures and fields.
+    /// The document's form, as PdfDocumentBase gives it to signatures and fields.
     /// </summary>
     internal override Session __n1699a0bb2e324d844efd111c() {
         return amvx();

@@ -1,5 +1,5 @@
 /*
- * GlyphPairAdjustment: the adjustments of one glyph pair of a pair positioning subtable (TileIndex): a value
+ * GlyphPairAdjustment: the adjustments of one glyph pair of a pair positioning subtable (PairAdjustmentSubtable): a value
  * record for each glyph, as x placement, y placement, x advance and y advance in font units.
  */
 internal sealed class GlyphPairAdjustment

@@ -5,7 +5,7 @@
  */
 using System;
 
-internal abstract partial class GradientShadingBase : LayoutNode, ColumnSpecBase
+internal abstract partial class GradientShadingBase : BrushBase, ColumnSpecBase
 {
 	internal GradientShadingBase(PropertyBag dict)
 	{
@@ -79,22 +79,22 @@ internal abstract partial class GradientShadingBase : LayoutNode, ColumnSpecBase
 	/// <summary>
 	/// Whether the object changes the fill its parent set: false only under the very same object.
 	/// </summary>
-	internal override bool Layout(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace)
+	internal override bool Layout(BrushBase parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace)
 	{
 		return !object.ReferenceEquals(parent, this) || this.isDirty;
 	}
 
-	internal override bool LayoutWithFlags(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether, bool isLast)
+	internal override bool LayoutWithFlags(BrushBase parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether, bool isLast)
 	{
 		return Layout(parent, area, factory, measureOnly, colorSpace);
 	}
 
-	internal override bool LayoutWithBreak(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak)
+	internal override bool LayoutWithBreak(BrushBase parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak)
 	{
 		return Layout(parent, area, factory, measureOnly, colorSpace);
 	}
 
-	internal override bool LayoutWithOptions(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether)
+	internal override bool LayoutWithOptions(BrushBase parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether)
 	{
 		return Layout(parent, area, factory, measureOnly, colorSpace);
 	}
@@ -110,7 +110,7 @@ internal abstract partial class GradientShadingBase : LayoutNode, ColumnSpecBase
 	/// <summary>
 	/// A copy with its own dictionary (the entries are shared).
 	/// </summary>
-	public override LayoutNode Clone()
+	public override BrushBase Clone()
 	{
 		GradientShadingBase copy = (GradientShadingBase)MemberwiseClone();
 		copy.resources = new PropertyBag();

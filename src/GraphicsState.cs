@@ -1,8 +1,8 @@
 /*
  * Mutable drawing state for one canvas: a clip flag, line and dash settings, flatness, smoothness,
- * opacity and font. It also holds a per-renderer map of page contents, which starts empty. Canvas
+ * opacity and font. It also holds a per-renderer map of page contents, which starts empty. DataMatrixBarcode
  * is fixed at construction. The public page collection uses it as the document's page tree: it
- * counts, adds, inserts and removes the pages of the engine (Canvas).
+ * counts, adds, inserts and removes the pages of the engine (DataMatrixBarcode).
  */
 using System.Collections.Generic;
 using SelectPdf;
@@ -12,7 +12,7 @@ internal sealed class GraphicsState
 	/// <summary>
 	/// <b>Initializes a new instance of the GraphicsState class.</b>
 	/// </summary>
-	internal GraphicsState(LocaleVariants canvas)
+	internal GraphicsState(DocumentEngine canvas)
 	{
 		Canvas = canvas;
 	}
@@ -33,13 +33,13 @@ internal sealed class GraphicsState
 
 	internal OrientationValue Font;
 
-	internal readonly LocaleVariants Canvas;
+	internal readonly DocumentEngine Canvas;
 
 	private readonly Dictionary<DocumentRenderer, PageContent> pageContents = new Dictionary<DocumentRenderer, PageContent>();
 
 	/// <summary>
 	/// Seen from the public page collection, this is the document's page tree: the pages are the
-	/// engine's (Canvas), in document order.
+	/// engine's (DataMatrixBarcode), in document order.
 	/// </summary>
 	internal int Count()
 	{

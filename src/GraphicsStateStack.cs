@@ -15,7 +15,7 @@ internal sealed class GraphicsStateStack : ConfigSource
     private Rect _bounds;
     private ViewHost _host;
     private AssetIndex _assets;
-    private LayoutNode _node;
+    private BrushBase _node;
     private ColorFill _fill;
     private FontBase _font;
     private LayoutData _layout;

@@ -1,5 +1,5 @@
 /*
- * IBarElement: the node-kind interface of the equation bar node (ContentHost).
+ * IBarElement: the node-kind interface of the equation bar node (EquationBarNode).
  */
 internal interface IBarElement
 {

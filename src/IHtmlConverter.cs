@@ -36,13 +36,13 @@ internal interface IHtmlConverter
 	/// <summary>
 	/// The engine of a new document for the given standard.
 	/// </summary>
-	LocaleVariants __n285dc7fd91b2971c323815c9(PdfStandardCode document);
+	DocumentEngine __n285dc7fd91b2971c323815c9(PdfStandardCode document);
 
 	/// <summary>
 	/// Applies the document information, security and viewer preferences of the options to the
 	/// produced document.
 	/// </summary>
-	void __n285dc7fd91b2971c323815c9(LocaleVariants result);
+	void __n285dc7fd91b2971c323815c9(DocumentEngine result);
 
 	/// <summary>
 	/// Hands the HTML and the posted form data with its credentials to the conversion settings.

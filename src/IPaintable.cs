@@ -1,7 +1,7 @@
 /// <summary>
 /// Paintable item that draws itself for a given page index.
 /// </summary>
-internal interface IPaintable : IRenderable, IMarkup
+internal interface IPaintable : IRenderable, IImageGeometry
 {
 	void Paint(int pageIndex);
 }

@@ -1,7 +1,7 @@
 /*
  * ISourceProvider: the source SourceReader requires; SourceReader takes its identity from it, so it
- * is an IStyleSource and declares nothing more.
+ * is an IAsn1Convertible and declares nothing more.
  */
-internal interface ISourceProvider : IStyleSource
+internal interface ISourceProvider : IAsn1Convertible
 {
 }

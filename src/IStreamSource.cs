@@ -5,9 +5,9 @@
 using System.IO;
 
 /// <summary>
-/// Extends IStyleSource, so every implementer must also supply Identity alongside GetStream.
+/// Extends IAsn1Convertible, so every implementer must also supply Identity alongside GetStream.
 /// </summary>
-internal interface IStreamSource : IStyleSource
+internal interface IStreamSource : IAsn1Convertible
 {
     Stream GetStream();
 }

@@ -30,5 +30,5 @@ internal interface ISubbandCoefficientSource : ITiledImageSource
 	/// r &gt; 0 band 1 (HL), 2 (LH) or 3 (HH). Its ints go to block (IntSampleBlock), Count being the first
 	/// sample and Length the scan width; the filled block is returned.
 	/// </summary>
-	StatusRecord GetSubband(int component, int level, int band, StatusRecord block);
+	SampleBlockBase GetSubband(int component, int level, int band, SampleBlockBase block);
 }

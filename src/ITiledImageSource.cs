@@ -1,12 +1,12 @@
 /*
- * A source of image tiles (an IMarkup): how many colour components and dimensions it has and where its origin
+ * A source of image tiles (an IImageGeometry): how many colour components and dimensions it has and where its origin
  * lies.
  */
 
 /// <summary>
 /// A source of image tiles.
 /// </summary>
-internal interface ITiledImageSource : IMarkup
+internal interface ITiledImageSource : IImageGeometry
 {
 	int GetComponentCount();
 

@@ -2,9 +2,9 @@
 /// Style source that reports its version and returns a source for another version, taking a copy
 /// flag.
 /// </summary>
-internal interface IVersionedItem : IStyleSource
+internal interface IVersionedItem : IAsn1Convertible
 {
 	int GetVersion();
 
-	IStyleSource WithVersion(int version, bool copy);
+	IAsn1Convertible WithVersion(int version, bool copy);
 }

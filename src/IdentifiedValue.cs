@@ -4,7 +4,7 @@
 /// compare equal by content. The hash comes from that same identity, so equal objects hash alike.
 /// Both overrides are sealed, so subclasses only supply Identity.
 /// </summary>
-internal abstract class IdentifiedValue : IStyleSource
+internal abstract class IdentifiedValue : IAsn1Convertible
 {
 	public sealed override int GetHashCode()
 	{
@@ -17,7 +17,7 @@ internal abstract class IdentifiedValue : IStyleSource
 		{
 			return true;
 		}
-		IStyleSource other = obj as IStyleSource;
+		IAsn1Convertible other = obj as IAsn1Convertible;
 		if (other == null)
 		{
 			return false;

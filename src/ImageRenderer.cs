@@ -102,7 +102,7 @@ internal static class ImageRenderer
 	/// The picture of an image section's stream: a JPEG image is kept as it is (DCT), other formats
 	/// are decoded. The document keeps it, so that the pages it is drawn on share one decoding.
 	/// </summary>
-	private static PageContent.PageImage Picture(LocaleVariants document, Stream image)
+	private static PageContent.PageImage Picture(DocumentEngine document, Stream image)
 	{
 		PageContent.PageImage picture;
 		if (document.SectionImages.TryGetValue(image, out picture))

@@ -5,7 +5,7 @@ internal sealed class IndexedRow : dlq
 {
 	private int index;
 
-	public IndexedRow(FontBase font, LayoutNode node, int rowIndex)
+	public IndexedRow(FontBase font, BrushBase node, int rowIndex)
 		: base(font, node)
 	{
 		index = rowIndex;

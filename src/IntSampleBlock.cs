@@ -1,8 +1,8 @@
 /*
- * IntSampleBlock: a StatusRecord whose samples are ints (kind 3). GetKind(object) takes the int array that
+ * IntSampleBlock: a SampleBlockBase whose samples are ints (kind 3). GetKind(object) takes the int array that
  * holds the block's samples.
  */
-internal sealed class IntSampleBlock : StatusRecord
+internal sealed class IntSampleBlock : SampleBlockBase
 {
 	/// <summary>
 	/// The block's samples, row by row from Offset.

@@ -43,7 +43,7 @@ internal abstract class ItemListControl : AnnotationWidget
 			if (selectedIndex != value)
 			{
 				selectedIndex = value;
-				DocumentProperties item = items[selectedIndex];
+				ListFieldOption item = items[selectedIndex];
 				aliy().lwy(StringLookup.sfz(-1029439341), (NodeValue)new ValueList(new int[]{ selectedIndex }));
 				aliy().lwy(StringLookup.sfz(-1029429632), (NodeValue)new EncodedText(item.txs()));
 			}
@@ -85,7 +85,7 @@ internal abstract class ItemListControl : AnnotationWidget
 			{
 				return;
 			}
-			DocumentProperties item = items[selectedIndex];
+			ListFieldOption item = items[selectedIndex];
 			if (item.txs() != value)
 			{
 				item.txs(value);
@@ -101,7 +101,7 @@ internal abstract class ItemListControl : AnnotationWidget
 	/// <summary>
 	/// Gets the currently selected item.
 	/// </summary>
-	public DocumentProperties SelectedItem
+	public ListFieldOption SelectedItem
 	{
 		get
 		{

@@ -9,7 +9,7 @@ internal sealed class ItemPlacementContext
   private readonly PdfExportOptions options;
   private readonly PdfElementBase source;
   internal LoadedPdfDocument pageStream;
-  internal LocaleVariants renderer;
+  internal DocumentEngine renderer;
   internal byte[] imageBytes;
   internal string imagePath;
   internal ItemInfo itemInfo;

@@ -1,12 +1,12 @@
 /// <summary>
-/// Binds a CredentialPair to a SecureRandom and passes the key size to the base. The identifier
+/// Binds a EcDomainParameters to a SecureRandom and passes the key size to the base. The identifier
 /// form creates the pair through CredentialFactory and also keeps the identifier.
 /// </summary>
 internal sealed class KeyedCertificate : ItemLimit
 {
-    private readonly CredentialPair credentials;
+    private readonly EcDomainParameters credentials;
     private readonly ObjectIdentifier identifier;
-    public KeyedCertificate(CredentialPair credentialPair, SecureRandom random) : base(random, credentialPair.GetKey().GetSize())
+    public KeyedCertificate(EcDomainParameters credentialPair, SecureRandom random) : base(random, credentialPair.GetKey().GetSize())
     {
         credentials = credentialPair;
     }

@@ -2,13 +2,13 @@
 /// Markup layer that wraps an inner markup object, records a level and passes the geometry
 /// calls on to the inner object.
 /// </summary>
-internal abstract class LayerBase : IMarkup
+internal abstract class LayerBase : IImageGeometry
 {
   internal int Level;
   
-  internal IMarkup Inner;
+  internal IImageGeometry Inner;
   
-  internal LayerBase(IMarkup inner)
+  internal LayerBase(IImageGeometry inner)
   {
     this.Inner = inner;
   }

@@ -1,7 +1,7 @@
 /// <summary>
 /// Keeps the item owner passed in at construction and nothing else.
 /// </summary>
-internal sealed class LayerWrapper : LayerBase2, IStyleSource {
+internal sealed class LayerWrapper : Asn1ContentParserBase, IAsn1Convertible {
     private ItemOwner owner;
 
     internal LayerWrapper(ItemOwner owner) {

@@ -28,7 +28,7 @@ internal sealed class LayoutContainer : ColumnSpecBase
     internal bool isHidden;
     private ItemWrapper item;
     private LayoutContainer parent;
-    private AnimationInfo animation;
+    private PdfDocumentBase animation;
     private object renderHint;
     private bool isMeasured;
     internal int depth;

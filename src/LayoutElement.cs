@@ -4,7 +4,7 @@
 /// level decoded) is 0 until a stage's Paint sets it. Subclasses supply range tests and stepping to
 /// the next or previous index.
 /// </summary>
-internal abstract class LayoutElement : IPaintable, IRenderable, IMarkup
+internal abstract class LayoutElement : IPaintable, IRenderable, IImageGeometry
 {
 	internal RenderTargetSet document;
 
@@ -28,7 +28,7 @@ internal abstract class LayoutElement : IPaintable, IRenderable, IMarkup
 	public abstract int GetPrevious(int index);
 
 	/// <summary>
-	/// The resolution level to decode (IPaintable) and the image geometry (IMarkup) come from each
+	/// The resolution level to decode (IPaintable) and the image geometry (IImageGeometry) come from each
 	/// stage.
 	/// </summary>
 	public abstract void Paint(int pageIndex);

@@ -27,7 +27,7 @@ internal sealed class LayoutEngine2
 
 	private readonly string optionName;
 
-	private LocaleVariants locale;
+	private DocumentEngine locale;
 
 	private string[] names;
 

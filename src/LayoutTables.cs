@@ -25,9 +25,9 @@ internal static class LayoutTables
   /// </summary>
   internal static byte[] eiw(byte[] pdf, double pageHeight, double marginTop, double marginBottom, List<int> pages)
   {
-    LocaleVariants source = new LocaleVariants(null, DefaultValues.SdkPro);
+    DocumentEngine source = new DocumentEngine(null, DefaultValues.SdkPro);
     source.LoadFromStreamBytes(new System.IO.MemoryStream(pdf));
-    LocaleVariants result = new LocaleVariants(null, DefaultValues.SdkPro);
+    DocumentEngine result = new DocumentEngine(null, DefaultValues.SdkPro);
     foreach (int number in pages)
     {
       if (number >= 1 && number <= source.GetPageCount())

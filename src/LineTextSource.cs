@@ -35,7 +35,7 @@ internal abstract partial class LineTextSource : cdg
     private TextLineCollection lines;
     private FontBase font;
     private ColorFill fill;
-    private LayoutNode layoutNode;
+    private BrushBase layoutNode;
     private LayoutData layoutData;
     private SelectionChangedHandler selectionChanged;
     private StatusChangedHandler statusChanged;

@@ -18,7 +18,7 @@ internal sealed class LineTextState
   private int index;
   private LineTextSource source;
   private string text;
-  private LayoutNode node;
+  private BrushBase node;
   private ColorFill fill;
   private FontBase font;
   private LayoutData data;

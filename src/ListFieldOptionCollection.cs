@@ -1,5 +1,5 @@
 /*
- * ListFieldOptionCollection: the options (/Opt) of a list or combo box field created on a page: DocumentProperties
+ * ListFieldOptionCollection: the options (/Opt) of a list or combo box field created on a page: ListFieldOption
  * items, each an export value with its display text. The field stores the list in its dictionary
  * as the object it stands for.
  */
@@ -15,5 +15,5 @@ internal sealed class ListFieldOptionCollection : ObjectEnumerable, ColumnSpecBa
 		this.owner = owner;
 	}
 
-	internal DocumentProperties this[int index] => (DocumentProperties)GetItems()[index];
+	internal ListFieldOption this[int index] => (ListFieldOption)GetItems()[index];
 }

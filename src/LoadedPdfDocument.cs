@@ -11,7 +11,7 @@ using System.Collections.Generic;
 using System.IO;
 using SkiaSharp;
 
-internal sealed partial class LoadedPdfDocument : AnimationInfo, IDisposable
+internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
 {
    internal bool isEncrypted;
 
@@ -144,7 +144,7 @@ internal sealed partial class LoadedPdfDocument : AnimationInfo, IDisposable
 
    private bool isMerged = false;
 
-   private AnimationInfo parent;
+   private PdfDocumentBase parent;
 
    private bool isCopy = false;
 
@@ -546,7 +546,7 @@ internal sealed partial class LoadedPdfDocument : AnimationInfo, IDisposable
    }
 
    /// <summary>
-   /// The document's form (its fields), as AnimationInfo gives it to signatures and fields.
+   /// The document's form (its fields), as PdfDocumentBase gives it to signatures and fields.
    /// </summary>
    internal override Session __n1699a0bb2e324d844efd111c()
    {

@@ -7,7 +7,7 @@ using System.Numerics;
 /// <summary>
 /// Prime-field curve.
 /// </summary>
-internal sealed class ModulusPair : KeyPairBase
+internal sealed class ModulusPair : EllipticCurveBase
 {
 	private readonly ArbitraryPrecisionInteger modulus;
 
@@ -28,10 +28,10 @@ internal sealed class ModulusPair : KeyPairBase
 
 	public override FieldElementBase Resolve(ArbitraryPrecisionInteger value)
 	{
-		return new OrderedPair(modulus, value);
+		return new PrimeFieldElement(modulus, value);
 	}
 
-	public override PairedValueBase CreateValue(ArbitraryPrecisionInteger x, ArbitraryPrecisionInteger y, bool flag)
+	public override EcPointBase CreateValue(ArbitraryPrecisionInteger x, ArbitraryPrecisionInteger y, bool flag)
 	{
 		return new PrimePoint(this, Resolve(x), Resolve(y), flag);
 	}
@@ -40,7 +40,7 @@ internal sealed class ModulusPair : KeyPairBase
 	/// The point with the given x whose y has the given low bit: y is a square root of
 	/// x^3 + ax + b (Tonelli-Shanks).
 	/// </summary>
-	protected override PairedValueBase CreateValue(int index, ArbitraryPrecisionInteger value)
+	protected override EcPointBase CreateValue(int index, ArbitraryPrecisionInteger value)
 	{
 		BigInteger p = modulus.Value;
 		FieldElementBase x = Resolve(value);
@@ -99,7 +99,7 @@ internal sealed class ModulusPair : KeyPairBase
 		return r;
 	}
 
-	internal override PairedValueBase GetInfinity()
+	internal override EcPointBase GetInfinity()
 	{
 		return infinity;
 	}

@@ -6,12 +6,12 @@ using System;
 
 internal sealed class NotifyingModel : ObjectEnumerable, ColumnSpecBase
 {
-    private ListControl list;
+    private RadioButtonListField list;
     private EventHandler<SelectionEventArgs> selectionChanged;
     private EventHandler<ChangeEventArgs2> changed;
     private ValueList values = new ValueList();
 
-    public NotifyingModel(ListControl list)
+    public NotifyingModel(RadioButtonListField list)
     {
         this.list = list;
     }

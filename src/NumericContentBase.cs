@@ -15,7 +15,7 @@ internal abstract class NumericContentBase : PageStyle
 	{
 	}
 
-	public NumericContentBase(FontBase font, LayoutNode node)
+	public NumericContentBase(FontBase font, BrushBase node)
 		: base(font, node)
 	{
 	}

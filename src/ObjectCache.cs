@@ -14,7 +14,7 @@ internal sealed class ObjectCache
   /// <summary>
   /// The solid brush of the default colour, made once and then shared from the cache.
   /// </summary>
-  internal static LayoutNode GetDefaultLayout()
+  internal static BrushBase GetDefaultLayout()
   {
     lock (cache)
     {
@@ -23,7 +23,7 @@ internal sealed class ObjectCache
       {
         cache[typeof(SolidColorBrush)] = brush = new SolidColorBrush(NodeKey.GetDefaultColor());
       }
-      return (LayoutNode)brush;
+      return (BrushBase)brush;
     }
   }
 

@@ -72,7 +72,7 @@ internal sealed class OccurrenceTable : NodeVisitor
 	/// <summary>
 	/// Writes the mask of one code-block into its samples: magnitudeBits where a coefficient is in
 	/// a region, 0 elsewhere. The block's upper-left corner in the wavelet domain is (Code, Width)
-	/// and its size Height by Offset (StatusRecord's first four fields, in the order a block's
+	/// and its size Height by Offset (SampleBlockBase's first four fields, in the order a block's
 	/// corner and size are written). The tile's mask is made on the component's first call.
 	/// Returns whether any region meets the tile; the samples are left alone when none does.
 	/// </summary>

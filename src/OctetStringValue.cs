@@ -6,7 +6,7 @@ using System;
 using System.IO;
 
 #pragma warning disable
-internal class OctetStringValue : Asn1ValueBase, IStreamSource, IStyleSource
+internal class OctetStringValue : Asn1ValueBase, IStreamSource, IAsn1Convertible
 {
 	internal byte[] rawBytes;
 

@@ -2,7 +2,7 @@
 /// Buffers a stream source for an encoder, using a buffer sized to one source block with its
 /// position starting at 0.
 /// </summary>
-internal sealed class PaddedBufferedSource : BufferedSource
+internal sealed class PaddedBufferedSource : BufferedBlockCipher
 {
    private IEncoder encoder;
 

@@ -10,7 +10,7 @@ using SkiaSharp;
 
 internal sealed class PageContent : ContentBase
 {
-	internal LocaleVariants _pdfDocument;
+	internal DocumentEngine _pdfDocument;
 
 	internal object _pdfPage;
 
@@ -39,7 +39,7 @@ internal sealed class PageContent : ContentBase
 	/// A page of the given size; a landscape orientation turns the size so that it is wider than
 	/// tall, a portrait one so that it is at least as tall as wide.
 	/// </summary>
-	internal PageContent(LocaleVariants document, AssetIndex size, OrientationValue? orientation)
+	internal PageContent(DocumentEngine document, AssetIndex size, OrientationValue? orientation)
 	{
 		_pdfDocument = document;
 		float w = size.GetWidth();

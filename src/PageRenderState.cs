@@ -4,9 +4,9 @@
 /// </summary>
 internal abstract class PageRenderState : IDuplicable
 {
-	private LayoutNode headerNode;
+	private BrushBase headerNode;
 
-	private LayoutNode footerNode;
+	private BrushBase footerNode;
 
 	private ColorFill background;
 

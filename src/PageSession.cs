@@ -11,7 +11,7 @@ internal sealed partial class PageSession : DocumentRenderer
 {
     private PdfReader reader;
     private bool loaded;
-    private AnimationInfo animation;
+    private PdfDocumentBase animation;
     private ChildLayout layout;
     private Dictionary<long, NodeValue> valueCache;
     private HashSet<ValueList> visitedLists;
@@ -38,7 +38,7 @@ internal sealed partial class PageSession : DocumentRenderer
     internal List<ReviewPanel> ReviewPanels;
     private EventHandler changed;
     
-    internal PageSession(AnimationInfo animationInfo, PdfReader pdfReader, PropertyBag properties) : base(properties)
+    internal PageSession(PdfDocumentBase animationInfo, PdfReader pdfReader, PropertyBag properties) : base(properties)
     {
         // animationInfo is checked before pdfReader, so when both are null the animation argument
         // is the one reported.
@@ -67,7 +67,7 @@ internal sealed partial class PageSession : DocumentRenderer
     /// <summary>
     /// The document the page belongs to.
     /// </summary>
-    internal AnimationInfo alzu()
+    internal PdfDocumentBase alzu()
     {
         return animation;
     }
@@ -123,7 +123,7 @@ internal sealed partial class PageSession : DocumentRenderer
     /// <summary>
     /// The document the page belongs to.
     /// </summary>
-    internal AnimationInfo GetDocument()
+    internal PdfDocumentBase GetDocument()
     {
         return animation;
     }

@@ -23,7 +23,7 @@ internal abstract class PageStyle : StyleContainerBase
   {
   }
 
-  public PageStyle(FontBase font, LayoutNode node)
+  public PageStyle(FontBase font, BrushBase node)
     : base(font, node)
   {
   }

@@ -5,7 +5,7 @@
  */
 using System;
 
-internal sealed partial class PairRange : KeyPairBase
+internal sealed partial class PairRange : EllipticCurveBase
 {
 	/// <summary>
 	/// <b>Initializes a new instance of the PairRange class.</b>
@@ -25,7 +25,7 @@ internal sealed partial class PairRange : KeyPairBase
 		thirdTerm = k3;
 		curveOrder = order;
 		curveCofactor = cofactor;
-		infinity = new LinkedPairBase(this, null, null);
+		infinity = new BinaryFieldPoint(this, null, null);
 		// k1 must be nonzero. Either k2 and k3 are both zero, or k1 < k2 < k3; for example (2, 0,
 		// 0) and (1, 2, 5) pass, while (1, 0, 3) and (2, 2, 5) throw.
 		if (k1 == 0)
@@ -86,7 +86,7 @@ internal sealed partial class PairRange : KeyPairBase
 
 	private readonly ArbitraryPrecisionInteger curveCofactor;
 
-	private readonly LinkedPairBase infinity;
+	private readonly BinaryFieldPoint infinity;
 
 	private sbyte tag;
 
@@ -97,16 +97,16 @@ internal sealed partial class PairRange : KeyPairBase
 		return new BinaryFieldElement(fieldDegree, firstTerm, secondTerm, thirdTerm, value);
 	}
 
-	public override PairedValueBase CreateValue(ArbitraryPrecisionInteger x, ArbitraryPrecisionInteger y, bool flag)
+	public override EcPointBase CreateValue(ArbitraryPrecisionInteger x, ArbitraryPrecisionInteger y, bool flag)
 	{
-		return new LinkedPairBase(this, Resolve(x), Resolve(y), flag);
+		return new BinaryFieldPoint(this, Resolve(x), Resolve(y), flag);
 	}
 
 	/// <summary>
 	/// The point with the given x whose y/x has low bit index (a compressed point): y is x times
 	/// a root z of z^2 + z = x + a + b/x^2; for x = 0, y is the square root of b.
 	/// </summary>
-	protected override PairedValueBase CreateValue(int index, ArbitraryPrecisionInteger value)
+	protected override EcPointBase CreateValue(int index, ArbitraryPrecisionInteger value)
 	{
 		BinaryFieldElement x = (BinaryFieldElement)Resolve(value);
 		FieldElementBase y;
@@ -128,10 +128,10 @@ internal sealed partial class PairRange : KeyPairBase
 			}
 			y = x.Multiply(z);
 		}
-		return new LinkedPairBase(this, x, y, true);
+		return new BinaryFieldPoint(this, x, y, true);
 	}
 
-	internal override PairedValueBase GetInfinity()
+	internal override EcPointBase GetInfinity()
 	{
 		return infinity;
 	}

@@ -33,11 +33,11 @@ internal sealed partial class PathShape : ControlBase
     {
     }
 
-    public PathShape(LayoutNode node) : base(node)
+    public PathShape(BrushBase node) : base(node)
     {
     }
 
-    public PathShape(LayoutNode node, FillMode fillMode) : this(node)
+    public PathShape(BrushBase node, FillMode fillMode) : this(node)
     {
         Configure(fillMode);
     }
@@ -47,14 +47,14 @@ internal sealed partial class PathShape : ControlBase
         Configure(points, types);
     }
 
-    public PathShape(LayoutNode node, FillMode fillMode, FloatPoint[] points, byte[] types) : base(node)
+    public PathShape(BrushBase node, FillMode fillMode, FloatPoint[] points, byte[] types) : base(node)
     {
         // Points and types are configured before the fill mode.
         Configure(points, types);
         Configure(fillMode);
     }
 
-    public PathShape(ColorFill fill, LayoutNode node, FillMode fillMode) : base(fill, node)
+    public PathShape(ColorFill fill, BrushBase node, FillMode fillMode) : base(fill, node)
     {
         Configure(fillMode);
     }

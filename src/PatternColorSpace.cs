@@ -63,8 +63,8 @@ internal class PatternColorSpace : ResourceLoader {
     /// The brush the operands select: the object the store holds under the pattern name (the last
     /// operand) when it is a brush, otherwise a solid brush of the operands' colour.
     /// </summary>
-    internal override LayoutNode Load(string[] names, NamedObjectStore store) {
-        if (names.Length > 0 && store != null && store.Handlers.TryGetValue(names[names.Length - 1], out object named) && named is LayoutNode brush) {
+    internal override BrushBase Load(string[] names, NamedObjectStore store) {
+        if (names.Length > 0 && store != null && store.Handlers.TryGetValue(names[names.Length - 1], out object named) && named is BrushBase brush) {
             return brush;
         }
         return new SolidColorBrush((ColorValue)Load(names));

@@ -1,7 +1,7 @@
 /*
  * PdfFunctionBase: the base of the PDF functions a shading names under /Function (BorderedShape): the domain
  * and range every function dictionary carries, the choice of the class by /FunctionType, and
- * copying. ElementStyle is the sampled function (type 0), PathAnnotation the PostScript calculator
+ * copying. ElementStyle is the sampled function (type 0), CalculatorFunction the PostScript calculator
  * function (type 4).
  */
 
@@ -45,7 +45,7 @@ internal abstract partial class PdfFunctionBase : IDuplicable
 			case 0:
 				return new ElementStyle(dictionary);
 			case 4:
-				return new PathAnnotation(dictionary);
+				return new CalculatorFunction(dictionary);
 			default:
 				return null;
 		}

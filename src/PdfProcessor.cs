@@ -149,9 +149,9 @@ internal delegate void FieldWidgetEventHandler(object sender, FieldWidget e);
 
 internal sealed class LayoutFrame
 {
-    private LayoutNode owner;
+    private BrushBase owner;
     private FontBase font;
-    private LayoutNode content;
+    private BrushBase content;
     private Thickness padding;
 }
 
@@ -169,8 +169,8 @@ internal interface SourceDocument : IBinding
     RectangleInset GetInsets();
     FloatPoint GetOrigin();
     AssetIndex GetDefaultAssets();
-    LocaleVariants GetAssets(DocumentSource source);
-    LocaleVariants GetAssets(LoadedPdfDocument document);
+    DocumentEngine GetAssets(DocumentSource source);
+    DocumentEngine GetAssets(LoadedPdfDocument document);
 }
 
 internal sealed class AnnotationEventArgs : EventArgs

@@ -17,7 +17,7 @@ internal sealed partial class PdfReader : IDisposable {
     private int objectCount;
 
     private bool isOpen;
-    private AnimationInfo owner;
+    private PdfDocumentBase owner;
 
     private long startXref;
 
@@ -312,14 +312,14 @@ internal sealed partial class PdfReader : IDisposable {
     /// <summary>
     /// Sets the document the reader belongs to.
     /// </summary>
-    internal void SetOwner(AnimationInfo document) {
+    internal void SetOwner(PdfDocumentBase document) {
         owner = document;
     }
 
     /// <summary>
     /// The document this reader belongs to (set through SetOwner).
     /// </summary>
-    internal AnimationInfo GetDocument() {
+    internal PdfDocumentBase GetDocument() {
         return owner;
     }
 

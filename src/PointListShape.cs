@@ -1,5 +1,5 @@
 /*
- * Point-based control whose public constructors pass an optional ColorFill and LayoutNode to the
+ * Point-based control whose public constructors pass an optional ColorFill and BrushBase to the
  * base. Each one rejects a null point array and then hands the points to acsa.
  */
 using System;
@@ -28,7 +28,7 @@ internal sealed partial class PointListShape : ControlBase
 		acsa(values);
 	}
 
-	public PointListShape(LayoutNode node, FloatPoint[] values) : base(node)
+	public PointListShape(BrushBase node, FloatPoint[] values) : base(node)
 	{
 		if (values == null)
 		{
@@ -37,7 +37,7 @@ internal sealed partial class PointListShape : ControlBase
 		acsa(values);
 	}
 
-	public PointListShape(ColorFill fill, LayoutNode node, FloatPoint[] values) : base(fill, node)
+	public PointListShape(ColorFill fill, BrushBase node, FloatPoint[] values) : base(fill, node)
 	{
 		if (values == null)
 		{

@@ -10,7 +10,7 @@ internal sealed class PositionLayout : LayoutBlockBase
 	}
 
 	/// <summary>
-	/// Makes the lookup of the given type: pair adjustment (2: a TileIndex per subtable, all
+	/// Makes the lookup of the given type: pair adjustment (2: a PairAdjustmentSubtable per subtable, all
 	/// sharing one PairAdjustmentGroup), mark to base, mark to ligature and mark to mark attachment (4 to 6) and
 	/// extension (9); null for single adjustment, cursive attachment and the context lookups
 	/// (1, 3, 7, 8), which it does not read.
@@ -23,7 +23,7 @@ internal sealed class PositionLayout : LayoutBlockBase
 				PairAdjustmentGroup options = new PairAdjustmentGroup();
 				foreach (int offset in p2)
 				{
-					options.Subtables.Add(new TileIndex(this, p0, offset, options));
+					options.Subtables.Add(new PairAdjustmentSubtable(this, p0, offset, options));
 				}
 				return options.Subtables.Count > 0 ? options.Subtables[0] : null;
 			case 4:

@@ -1,5 +1,5 @@
 /*
- * PrecomputedPointData: what a curve point keeps besides its coordinates (PairedValueBase.attributes): values
+ * PrecomputedPointData: what a curve point keeps besides its coordinates (EcPointBase.attributes): values
  * worked out once to speed up later multiplications (ResourceSet holds precomputed multiples).
  */
 

@@ -7,13 +7,13 @@ using System;
 /// <summary>
 /// Prime-field curve point.
 /// </summary>
-internal sealed class PrimePoint : PairedValueBase
+internal sealed class PrimePoint : EcPointBase
 {
-	internal PrimePoint(KeyPairBase curve, FieldElementBase x, FieldElementBase y, bool compressed) : base(curve, x, y, compressed)
+	internal PrimePoint(EllipticCurveBase curve, FieldElementBase x, FieldElementBase y, bool compressed) : base(curve, x, y, compressed)
 	{
 	}
 
-	private PairedValueBase Make(FieldElementBase x, FieldElementBase y)
+	private EcPointBase Make(FieldElementBase x, FieldElementBase y)
 	{
 		return new PrimePoint(encodingInfo, x, y, isLeaf);
 	}
@@ -59,7 +59,7 @@ internal sealed class PrimePoint : PairedValueBase
 	/// <summary>
 	/// The sum: lambda = (y2 - y1) / (x2 - x1), x3 = lambda^2 - x1 - x2, y3 = lambda (x1 - x3) - y1.
 	/// </summary>
-	internal override PairedValueBase MergeWith(PairedValueBase other)
+	internal override EcPointBase MergeWith(EcPointBase other)
 	{
 		if (akha())
 		{
@@ -80,7 +80,7 @@ internal sealed class PrimePoint : PairedValueBase
 		return Make(x3, lambda.Multiply(firstValue.Subtract(x3)).Subtract(secondValue));
 	}
 
-	internal override PairedValueBase ApplyWith(PairedValueBase other)
+	internal override EcPointBase ApplyWith(EcPointBase other)
 	{
 		return other.akha() ? this : MergeWith(other.Normalize());
 	}
@@ -88,7 +88,7 @@ internal sealed class PrimePoint : PairedValueBase
 	/// <summary>
 	/// The double: lambda = (3 x^2 + a) / 2y.
 	/// </summary>
-	internal override PairedValueBase CloneValue()
+	internal override EcPointBase CloneValue()
 	{
 		if (akha() || secondValue.IsZero())
 		{
@@ -102,16 +102,16 @@ internal sealed class PrimePoint : PairedValueBase
 	/// <summary>
 	/// The negated point, (x, -y).
 	/// </summary>
-	internal override PairedValueBase Normalize()
+	internal override EcPointBase Normalize()
 	{
 		return akha() ? this : Make(firstValue, Number(0).Subtract(secondValue));
 	}
 
-	internal override PairedValueBase ReadFrom(ArbitraryPrecisionInteger value)
+	internal override EcPointBase ReadFrom(ArbitraryPrecisionInteger value)
 	{
 		System.Numerics.BigInteger k = System.Numerics.BigInteger.Abs(value.Value);
-		PairedValueBase result = encodingInfo.GetInfinity();
-		PairedValueBase addend = this;
+		EcPointBase result = encodingInfo.GetInfinity();
+		EcPointBase addend = this;
 		for (; !k.IsZero; k >>= 1)
 		{
 			if (!k.IsEven)

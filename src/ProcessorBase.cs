@@ -4,7 +4,7 @@
  */
 using System.Runtime.CompilerServices;
 
-internal abstract class ProcessorBase : LayerBase, dcx, clr, IMarkup
+internal abstract class ProcessorBase : LayerBase, dcx, clr, IImageGeometry
 {
 	internal dxj context;
 

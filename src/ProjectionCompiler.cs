@@ -11,10 +11,10 @@ using System.Text;
 
 sealed class ProjectionCompiler : IdentifiedValue
 {
-	private readonly KeyPairBase pair;
+	private readonly EllipticCurveBase pair;
 	private readonly byte[] seed;
 	private readonly ObjectIdentifier identifier;
-	public ProjectionCompiler(KeyPairBase keyPair, byte[] seedBytes)
+	public ProjectionCompiler(EllipticCurveBase keyPair, byte[] seedBytes)
 	{
 		if (keyPair == null) 
 		{

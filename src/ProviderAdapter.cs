@@ -1,7 +1,7 @@
 /// <summary>
 /// Exposes one LimitedStream through both the stream-source and style-source interfaces.
 /// </summary>
-internal sealed class ProviderAdapter : IStreamSource, IStyleSource
+internal sealed class ProviderAdapter : IStreamSource, IAsn1Convertible
 {
     private readonly LimitedStream stream;
     internal ProviderAdapter(LimitedStream source)

@@ -1,5 +1,5 @@
 /*
- * RadioButtonItem: a radio button of a list control (NotifyingModel's items, ListControl's selection). Its
+ * RadioButtonItem: a radio button of a list control (NotifyingModel's items, RadioButtonListField's selection). Its
  * export value is the only member used in this code; nothing here creates one yet.
  */
 internal sealed class RadioButtonItem

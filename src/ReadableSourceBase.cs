@@ -4,7 +4,7 @@
  */
 using System;
 
-internal abstract class ReadableSourceBase : LayoutElement, ITiledImageSource, IMarkup
+internal abstract class ReadableSourceBase : LayoutElement, ITiledImageSource, IImageGeometry
 {
 	/// <summary>
 	/// The context is the container the source reads under (a IMultiResolutionImageData).
@@ -15,9 +15,9 @@ internal abstract class ReadableSourceBase : LayoutElement, ITiledImageSource, I
 
 	public abstract int ReadCount(int index);
 
-	public abstract StatusRecord Transform(StatusRecord record, int index);
+	public abstract SampleBlockBase Transform(SampleBlockBase record, int index);
 
-	public abstract StatusRecord Convert(StatusRecord record, int index);
+	public abstract SampleBlockBase Convert(SampleBlockBase record, int index);
 
 	/// <summary>
 	/// Tile count and origin (ITiledImageSource) come from each source.

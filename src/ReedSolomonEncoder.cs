@@ -1,5 +1,5 @@
 /*
- * ReedSolomonEncoder: the Reed-Solomon coder of a Data Matrix (Canvas): log and antilog tables of GF(256) with
+ * ReedSolomonEncoder: the Reed-Solomon coder of a Data Matrix (DataMatrixBarcode): log and antilog tables of GF(256) with
  * the prime polynomial 301 (x^8 + x^5 + x^3 + x^2 + 1), and the error-correction codewords of
  * interleaved blocks (ISO/IEC 16022, 5.7 and annex E).
  */

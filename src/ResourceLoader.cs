@@ -4,11 +4,11 @@
 /// </summary>
 internal abstract class ResourceLoader
 {
-	private LayoutNode defaultNode = new SolidColorBrush((ColorValue)NodeKey.tfc());
+	private BrushBase defaultNode = new SolidColorBrush((ColorValue)NodeKey.tfc());
 
 	internal abstract NodeKey Load(byte[] data, int length);
 
-	internal abstract LayoutNode Load(string[] names, NamedObjectStore store);
+	internal abstract BrushBase Load(string[] names, NamedObjectStore store);
 
 	internal abstract NodeKey Load(string[] names);
 }

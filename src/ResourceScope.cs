@@ -15,7 +15,7 @@ internal sealed partial class ResourceScope : IDisposable
    private Dictionary<NodeValue, object> resolved;
    private PropertyBag pageResources;
    private DocumentRenderer renderer;
-   private AnimationInfo animation;
+   private PdfDocumentBase animation;
    private Dictionary<NodeValue, object> primaryCache = new Dictionary<NodeValue, object>();
    private Dictionary<NodeValue, object> secondaryCache = new Dictionary<NodeValue, object>();
    private Dictionary<NodeValue, object> tertiaryCache = new Dictionary<NodeValue, object>();
@@ -25,7 +25,7 @@ internal sealed partial class ResourceScope : IDisposable
    /// <summary>
    /// The builder becomes the resource bag; every other field except the caches stays unset.
    /// </summary>
-   internal ResourceScope(AnnotationBuilder builder, AnimationInfo animation)
+   internal ResourceScope(AnnotationBuilder builder, PdfDocumentBase animation)
    {
       this.resources = builder;
       this.animation = animation;

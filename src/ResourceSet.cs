@@ -3,7 +3,7 @@
 /// </summary>
 internal sealed class ResourceSet : PrecomputedPointData
 {
-	private PairedValueBase[] entries;
+	private EcPointBase[] entries;
 
-	private PairedValueBase defaultEntry;
+	private EcPointBase defaultEntry;
 }

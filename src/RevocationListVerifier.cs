@@ -9,9 +9,9 @@ using System.Security.Cryptography;
 /// </summary>
 internal sealed class RevocationListVerifier
 {
-	private readonly LinkedHeader list;
+	private readonly CertificateRevocationList list;
 
-	internal RevocationListVerifier(LinkedHeader list)
+	internal RevocationListVerifier(CertificateRevocationList list)
 	{
 		this.list = list;
 	}

@@ -23,13 +23,13 @@ internal abstract class ScaledPadding : BoxElement
         scaleY = offsetY;
     }
     
-    protected ScaledPadding(ColorFill fill, LayoutNode parent, float left, float top, float width, float height, float offsetX, float offsetY) : base(fill, parent, left, top, width, height)
+    protected ScaledPadding(ColorFill fill, BrushBase parent, float left, float top, float width, float height, float offsetX, float offsetY) : base(fill, parent, left, top, width, height)
     {
         scaleX = offsetX;
         scaleY = offsetY;
     }
     
-    protected ScaledPadding(ColorFill fill, LayoutNode parent, Rect location, float offsetX, float offsetY) : base(fill, parent, location)
+    protected ScaledPadding(ColorFill fill, BrushBase parent, Rect location, float offsetX, float offsetY) : base(fill, parent, location)
     {
         scaleX = offsetX;
         scaleY = offsetY;

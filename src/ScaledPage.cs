@@ -4,13 +4,13 @@
 /// </summary>
 internal sealed class ScaledPage : ScaledPadding
 {
-    public ScaledPage(LayoutNode parent, float left, float top, float width, float height, float offsetX, float offsetY)
+    public ScaledPage(BrushBase parent, float left, float top, float width, float height, float offsetX, float offsetY)
         : base(left, top, width, height, offsetX, offsetY)
     {
         AttachTo(parent);
     }
 
-    public ScaledPage(LayoutNode parent, Rect location, float offsetX, float offsetY)
+    public ScaledPage(BrushBase parent, Rect location, float offsetX, float offsetY)
         : base(location, offsetX, offsetY)
     {
         AttachTo(parent);
@@ -20,13 +20,13 @@ internal sealed class ScaledPage : ScaledPadding
     /// Calls the base constructor without fill or parent, then applies SetFill and AttachTo itself,
     /// so the fill is in place before the node joins the parent.
     /// </summary>
-    public ScaledPage(ColorFill fill, LayoutNode parent, float left, float top, float width, float height, float offsetX, float offsetY) : base(left, top, width, height, offsetX, offsetY)
+    public ScaledPage(ColorFill fill, BrushBase parent, float left, float top, float width, float height, float offsetX, float offsetY) : base(left, top, width, height, offsetX, offsetY)
     {
         SetFill(fill);
         AttachTo(parent);
     }
 
-    public ScaledPage(ColorFill fill, LayoutNode parent, Rect location, float offsetX, float offsetY) : base(location, offsetX, offsetY)
+    public ScaledPage(ColorFill fill, BrushBase parent, Rect location, float offsetX, float offsetY) : base(location, offsetX, offsetY)
     {
         SetFill(fill);
         AttachTo(parent);

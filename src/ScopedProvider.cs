@@ -1,7 +1,7 @@
 /// <summary>
 /// Keeps an ItemOwner for a layer that also serves as a style source.
 /// </summary>
-internal sealed class ScopedProvider : LayerBase2, IStyleSource
+internal sealed class ScopedProvider : Asn1ContentParserBase, IAsn1Convertible
 {
     private ItemOwner owner;
     internal ScopedProvider(ItemOwner itemOwner)
@@ -17,7 +17,7 @@ internal sealed class ScopedProvider : LayerBase2, IStyleSource
         NodeList list = new NodeList();
         for (object part = owner.__ne7d38fa33d0d3b35dc6c44fb(); part != null; part = owner.__ne7d38fa33d0d3b35dc6c44fb())
         {
-            list.GetItems().Add(part is IStyleSource source ? source.Identity() : part);
+            list.GetItems().Add(part is IAsn1Convertible source ? source.Identity() : part);
         }
         return list;
     }

@@ -87,7 +87,7 @@ internal sealed class SectionRenderer
 		string log;
 		byte[] pdf = string.IsNullOrEmpty(section.Url) ? client.ConvertHtml(section.HtmlString, section.BaseUrl, out stats, out log) : client.ConvertUrl(section.Url, out stats, out log);
 		((IPdfPositionedElement)section).__nd1b6a1b9757e350458e12675(log);
-		LocaleVariants document = new LocaleVariants(null, DefaultValues.Standard);
+		DocumentEngine document = new DocumentEngine(null, DefaultValues.Standard);
 		document.LoadFromStreamBytes(new MemoryStream(pdf));
 		PageContent converted = document.GetPage(0);
 		converted.Size = new AssetIndex(width, height);

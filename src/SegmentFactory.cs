@@ -8,7 +8,7 @@ internal abstract partial class SegmentFactory
     /// <summary>
     /// Each subclass builds a layout node from the given transform.
     /// </summary>
-    internal abstract LayoutNode BuildSegment(Matrix2D2 transform);
+    internal abstract BrushBase BuildSegment(Matrix2D2 transform);
 
     public SegmentFactory(PropertyBag properties)
     {

@@ -44,9 +44,9 @@ internal abstract class ProtocolCodecBase : FilterBase, ICodec, IMatrixSource, I
 	/// Derived codecs implement this together with ResolveInverseMatrix, which takes the same
 	/// parameters, so the two directions share one call shape.
 	/// </summary>
-	public abstract StatusRecord ResolveMatrix(int column, int row, int depth, TreeNode node, StatusRecord status);
+	public abstract SampleBlockBase ResolveMatrix(int column, int row, int depth, TreeNode node, SampleBlockBase status);
 
-	public abstract StatusRecord ResolveInverseMatrix(int column, int row, int depth, TreeNode node, StatusRecord status);
+	public abstract SampleBlockBase ResolveInverseMatrix(int column, int row, int depth, TreeNode node, SampleBlockBase status);
 
 	internal ProtocolCodecBase(FilterContext context)
 		: base(context)

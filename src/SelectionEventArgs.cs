@@ -7,7 +7,7 @@ internal sealed class SelectionEventArgs : EventArgs
 {
 	private PdfFormFieldBase control;
 
-	private DocumentProperties properties;
+	private ListFieldOption properties;
 
 	private object entry;
 

@@ -1,9 +1,9 @@
 /// <summary>
-/// Wraps one LocaleVariants instance fixed at construction.
+/// Wraps one DocumentEngine instance fixed at construction.
 /// </summary>
 internal sealed class ServiceHandle
 {
-	private readonly LocaleVariants variants;
+	private readonly DocumentEngine variants;
 
 	private string title;
 
@@ -17,7 +17,7 @@ internal sealed class ServiceHandle
 
 	private System.DateTime creationDate = System.DateTime.Now;
 
-	internal ServiceHandle(LocaleVariants localeVariants)
+	internal ServiceHandle(DocumentEngine localeVariants)
 	{
 		variants = localeVariants;
 	}

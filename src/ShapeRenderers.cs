@@ -1,7 +1,7 @@
 /*
  * The vector shapes: each gives its bounds at a scale and draws itself through a
  * ContentGraphics as a content-stream path (coordinates with y down, multiplied by the scale),
- * stroked with the pen (ColorFill: colour and width) and filled with the brush (LayoutNode: the
+ * stroked with the pen (ColorFill: colour and width) and filled with the brush (BrushBase: the
  * colour of a solid brush) where there is one.
  */
 using System;
@@ -26,7 +26,7 @@ internal static class ShapeRenderers
     
     public abstract Rect Render(float scale);
     
-    public abstract void Render(ContentGraphics engine, ColorFill fill, LayoutNode node, float scale);
+    public abstract void Render(ContentGraphics engine, ColorFill fill, BrushBase node, float scale);
     
     protected Renderer(PdfExportOptions options, string name)
     {
@@ -39,7 +39,7 @@ internal static class ShapeRenderers
     /// Draws the path at the scale: stroked with the pen's colour and width when there is a pen,
     /// filled when the brush paints over the shape's bounds (in its colour for a solid brush).
     /// </summary>
-    protected void Paint(ContentGraphics engine, ColorFill fill, LayoutNode node, float scale, string path)
+    protected void Paint(ContentGraphics engine, ColorFill fill, BrushBase node, float scale, string path)
     {
       Rect bounds = Render(scale);
       bool filled = node != null && node.Layout(null, bounds, null, false, ColorSpace.RGB);
@@ -132,7 +132,7 @@ internal static class ShapeRenderers
     /// <summary>
     /// The arc; a sweep of a full turn or more is the closed ellipse.
     /// </summary>
-    public override void Render(ContentGraphics engine, ColorFill fill, LayoutNode node, float scale)
+    public override void Render(ContentGraphics engine, ColorFill fill, BrushBase node, float scale)
     {
       Paint(engine, fill, node, scale, Arc(centerX, centerY, radiusX, radiusY, startAngle, sweepAngle, true) + (Math.Abs(sweepAngle) >= 360f ? "h\n" : ""));
     }
@@ -156,7 +156,7 @@ internal static class ShapeRenderers
       return Bounds(scale, Coordinates());
     }
 
-    public override void Render(ContentGraphics engine, ColorFill fill, LayoutNode node, float scale)
+    public override void Render(ContentGraphics engine, ColorFill fill, BrushBase node, float scale)
     {
       StringBuilder path = new StringBuilder();
       for (int i = 0; i < points.Length; i++)
@@ -204,7 +204,7 @@ internal static class ShapeRenderers
       return Bounds(scale, x1, y1, x2, y2);
     }
 
-    public override void Render(ContentGraphics engine, ColorFill fill, LayoutNode node, float scale)
+    public override void Render(ContentGraphics engine, ColorFill fill, BrushBase node, float scale)
     {
       Paint(engine, fill, node, scale, ImageRenderer.Numbers(x1, y1) + " m\n" + ImageRenderer.Numbers(x2, y2) + " l\n");
     }
@@ -245,7 +245,7 @@ internal static class ShapeRenderers
     /// <summary>
     /// The four corners as quarter ellipses joined by the straight sides.
     /// </summary>
-    public override void Render(ContentGraphics engine, ColorFill fill, LayoutNode node, float scale)
+    public override void Render(ContentGraphics engine, ColorFill fill, BrushBase node, float scale)
     {
       Paint(engine, fill, node, scale, Arc(x + width - radiusX, y + radiusY, radiusX, radiusY, 270f, 90f, true) + Arc(x + width - radiusX, y + height - radiusY, radiusX, radiusY, 0f, 90f, false)
         + Arc(x + radiusX, y + height - radiusY, radiusX, radiusY, 90f, 90f, false) + Arc(x + radiusX, y + radiusY, radiusX, radiusY, 180f, 90f, false) + "h\n");
@@ -281,7 +281,7 @@ internal static class ShapeRenderers
     /// <summary>
     /// The ellipse the box bounds, as four quarter arcs.
     /// </summary>
-    public override void Render(ContentGraphics engine, ColorFill fill, LayoutNode node, float scale)
+    public override void Render(ContentGraphics engine, ColorFill fill, BrushBase node, float scale)
     {
       Paint(engine, fill, node, scale, Arc(x + width / 2, y + height / 2, width / 2, height / 2, 0f, 360f, true) + "h\n");
     }
@@ -313,7 +313,7 @@ internal static class ShapeRenderers
     /// <summary>
     /// The rectangle.
     /// </summary>
-    public override void Render(ContentGraphics engine, ColorFill fill, LayoutNode node, float scale)
+    public override void Render(ContentGraphics engine, ColorFill fill, BrushBase node, float scale)
     {
       Paint(engine, fill, node, scale, ImageRenderer.Numbers(x, y, width, height) + " re\n");
     }
@@ -360,7 +360,7 @@ internal static class ShapeRenderers
       return Bounds(scale, x1, y1, x2, y2, x3, y3, x4, y4);
     }
 
-    public override void Render(ContentGraphics engine, ColorFill fill, LayoutNode node, float scale)
+    public override void Render(ContentGraphics engine, ColorFill fill, BrushBase node, float scale)
     {
       Paint(engine, fill, node, scale, ImageRenderer.Numbers(x1, y1) + " m\n" + ImageRenderer.Numbers(x2, y2, x3, y3, x4, y4) + " c\n");
     }

@@ -160,7 +160,7 @@ internal sealed partial class Signature
 	/// <summary>
 	/// <b>Initializes a new instance of the Signature class.</b>
 	/// </summary>
-	public Signature(AnimationInfo page, DocumentRenderer renderer, CertificateData certificateInfo, string signatureName, DateTime? signingDate = null)
+	public Signature(PdfDocumentBase page, DocumentRenderer renderer, CertificateData certificateInfo, string signatureName, DateTime? signingDate = null)
 	{
 		if (page == null)
 		{
@@ -223,7 +223,7 @@ internal sealed partial class Signature
 	/// <summary>
 	/// <b>Initializes a new instance of the Signature class.</b>
 	/// </summary>
-	public Signature(AnimationInfo page, DocumentRenderer renderer, CertificateData certificateInfo, string signatureName, SignatureField field, DateTime? signingDate = null)
+	public Signature(PdfDocumentBase page, DocumentRenderer renderer, CertificateData certificateInfo, string signatureName, SignatureField field, DateTime? signingDate = null)
 	{
 		if (page == null)
 		{
@@ -347,7 +347,7 @@ internal sealed partial class Signature
 
 	private bool flagB;
 
-	internal AnimationInfo Page;
+	internal PdfDocumentBase Page;
 
 	private bool isLegacy;
 

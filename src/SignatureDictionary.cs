@@ -9,7 +9,7 @@ using System;
 
 internal sealed class SignatureDictionary : ColumnSpecBase
 {
-	private readonly AnimationInfo document;
+	private readonly PdfDocumentBase document;
 
 	private readonly Signature signature;
 
@@ -19,12 +19,12 @@ internal sealed class SignatureDictionary : ColumnSpecBase
 
 	private bool applied;
 
-	internal SignatureDictionary(AnimationInfo document, Signature signature)
+	internal SignatureDictionary(PdfDocumentBase document, Signature signature)
 		: this(document, signature, null)
 	{
 	}
 
-	internal SignatureDictionary(AnimationInfo document, Signature signature, CertificateData certificate)
+	internal SignatureDictionary(PdfDocumentBase document, Signature signature, CertificateData certificate)
 	{
 		this.document = document;
 		this.signature = signature;

@@ -29,8 +29,8 @@ internal sealed partial class SignatureField : AppearanceOwner
 		: base(renderer, name)
 	{
 		isVisible = true;
-		AnimationInfo info = null;
-		// Only ViewHost and PageSession renderers supply AnimationInfo; for any other renderer,
+		PdfDocumentBase info = null;
+		// Only ViewHost and PageSession renderers supply PdfDocumentBase; for any other renderer,
 		// nothing is flagged as FormFieldsChanged.
 		if (renderer is ViewHost)
 		{

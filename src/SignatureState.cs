@@ -1,9 +1,9 @@
 /// <summary>
-/// Signature status: a signed flag and the SignatureData that goes with it.
+/// Signature status: a signed flag and the MacData that goes with it.
 /// </summary>
 internal sealed class SignatureState
 {
 	private bool isSigned;
 
-	private SignatureData signatureData;
+	private MacData signatureData;
 }

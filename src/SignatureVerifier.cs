@@ -2,8 +2,8 @@
  * Embeds a signer's certificate chain into a PDF signature held in memory, saves the result, then
  * parses the saved bytes again and rejects them if any chain certificate is neither self-issued
  * nor backed by data in the document's signed-data dictionary. LoadSignedData reads that
- * dictionary, stored under one looked-up root key, into a SignatureData. CheckTrustChain, the
- * getters and IsSignerInList all work from that SignatureData. The two revocation checks each
+ * dictionary, stored under one looked-up root key, into a MacData. CheckTrustChain, the
+ * getters and IsSignerInList all work from that MacData. The two revocation checks each
  * parse their own kind of entry and can add downloaded data. AreEquivalent compares two documents'
  * object graphs iteratively, pair by pair.
  */
@@ -282,7 +282,7 @@ internal static partial class SignatureVerifier
         {
             // Each candidate is parsed separately, so one malformed entry does not discard the
             // rest.
-            LinkedHeader list; try { list = LinkedHeader.kvn(new ByteReader(data).akdf()); } catch { continue; }
+            CertificateRevocationList list; try { list = CertificateRevocationList.kvn(new ByteReader(data).akdf()); } catch { continue; }
             if (list == null || list.akgf() == null) continue;
             // Entries whose akgf() rejects the subject's __n373026c719f434b3e436815e value are
             // skipped.
@@ -305,10 +305,10 @@ internal static partial class SignatureVerifier
         // before formatting. Example: {0x01,0x00} becomes {0x00,0x01}, the leading zero is
         // dropped, and the result is "01".
         string serial = FormatSerialNumber(certificate.GetSerialNumber(), true);
-        var responses = new List<CertificateHolder>(); if (responseData != null) foreach (byte[] data in responseData) { try { CertificateHolder response = new AsnReader(new MemoryStream(data)).anqd() as CertificateHolder; if (response != null) responses.Add(response); } catch { } }
-        if (download) { try { CertificateHolder fetched = new AsyncReadState().afeu(subject, issuerData, null); if (fetched != null) responses.Add(fetched); } catch { } }
+        var responses = new List<OcspBasicResponse>(); if (responseData != null) foreach (byte[] data in responseData) { try { OcspBasicResponse response = new AsnReader(new MemoryStream(data)).anqd() as OcspBasicResponse; if (response != null) responses.Add(response); } catch { } }
+        if (download) { try { OcspBasicResponse fetched = new AsyncReadState().afeu(subject, issuerData, null); if (fetched != null) responses.Add(fetched); } catch { } }
         bool found = false;
-        foreach (CertificateHolder response in responses)
+        foreach (OcspBasicResponse response in responses)
         {
             // Responses that IsSerialRevoked does not accept are skipped entirely.
             if (!IsSerialRevoked(response, issuerData)) continue;
@@ -335,7 +335,7 @@ internal static partial class SignatureVerifier
     /// __neeab06ae4278aee8c5823edf with the issuer's value and lists the looked-up usage. An
     /// exception on one embedded item moves on to the next.
     /// </summary>
-    private static bool IsSerialRevoked(CertificateHolder response, SerialNumber issuer)
+    private static bool IsSerialRevoked(OcspBasicResponse response, SerialNumber issuer)
     {
         try { if (response.nzv(issuer.__n12e167cd0e6c3d7168758849())) return true; } catch { }
         SerialNumber[] embedded;
@@ -443,7 +443,7 @@ internal static partial class SignatureVerifier
 
     /// <summary>
     /// Returns null only when the root lookup throws or its value is not a dictionary. Otherwise it
-    /// returns a SignatureData whose lists may be empty.
+    /// returns a MacData whose lists may be empty.
     /// </summary>
     private static SignatureData LoadSignedData(LoadedPdfDocument document)
     {
@@ -466,7 +466,7 @@ internal static partial class SignatureVerifier
             {
                 // The parsed object is thrown away and the raw bytes are stored;
                 // CheckRevocationCrl parses them again.
-                if (new AsnReader(new MemoryStream(value)).anqd() is CertificateHolder)
+                if (new AsnReader(new MemoryStream(value)).anqd() is OcspBasicResponse)
                     data.CertificateBytes.Add(
                       value );
             }
@@ -478,7 +478,7 @@ internal static partial class SignatureVerifier
         {
             try
             {
-                LinkedHeader list = LinkedHeader.kvn(
+                CertificateRevocationList list = CertificateRevocationList.kvn(
                          new ByteReader( value ).akdf()
                         );
                 if (list != null && list.akgf() != null)

@@ -30,9 +30,9 @@ internal sealed class SignedResponse : IdentifiedValue
 		return new SignedResponse(NodeList.GetInstance(obj));
 	}
 
-	internal ParsedSequence GetSequence()
+	internal OcspResponseData GetSequence()
 	{
-		return ParsedSequence.GetInstance(structure[0]);
+		return OcspResponseData.GetInstance(structure[0]);
 	}
 
 	/// <summary>

@@ -2,7 +2,7 @@
  * A solid colour brush: the layout node that fills an area with one colour (a widget's background,
  * border or text colour; a loader's default node). It has no geometry of its own.
  */
-internal sealed class SolidColorBrush : LayoutNode
+internal sealed class SolidColorBrush : BrushBase
 {
 	private readonly ColorValue color;
 
@@ -20,23 +20,23 @@ internal sealed class SolidColorBrush : LayoutNode
 	/// Whether the brush changes the fill its parent brush set: false under a brush of the same
 	/// colour, or for a transparent colour.
 	/// </summary>
-	internal override bool Layout(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace)
+	internal override bool Layout(BrushBase parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace)
 	{
 		SolidColorBrush same = parent as SolidColorBrush;
 		return color.GetAlpha() != 0 && (same == null || !same.color.Equals(color));
 	}
 
-	internal override bool LayoutWithFlags(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether, bool isLast)
+	internal override bool LayoutWithFlags(BrushBase parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether, bool isLast)
 	{
 		return Layout(parent, area, factory, measureOnly, colorSpace);
 	}
 
-	internal override bool LayoutWithBreak(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak)
+	internal override bool LayoutWithBreak(BrushBase parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak)
 	{
 		return Layout(parent, area, factory, measureOnly, colorSpace);
 	}
 
-	internal override bool LayoutWithOptions(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether)
+	internal override bool LayoutWithOptions(BrushBase parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether)
 	{
 		return Layout(parent, area, factory, measureOnly, colorSpace);
 	}
@@ -48,7 +48,7 @@ internal sealed class SolidColorBrush : LayoutNode
 	{
 	}
 
-	public override LayoutNode Clone()
+	public override BrushBase Clone()
 	{
 		return new SolidColorBrush(color);
 	}

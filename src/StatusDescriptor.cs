@@ -4,16 +4,16 @@
  */
 using System;
 
-internal sealed class StatusDescriptor : LayerBase, ITiledImageSource, IMarkup
+internal sealed class StatusDescriptor : LayerBase, ITiledImageSource, IImageGeometry
 {
     private static readonly string[][] _names;
     private ITiledImageSource _source;
     private DecoderTable _table;
     private LookupBuffer _lookup;
     private int _mode;
-    private StatusRecord _first;
-    private StatusRecord _second;
-    private StatusRecord _third;
+    private SampleBlockBase _first;
+    private SampleBlockBase _second;
+    private SampleBlockBase _third;
     private int[] _values;
     private bool _enabled;
     /// <summary>

@@ -167,14 +167,14 @@ internal sealed partial class StreamAnalyzer
 	/// passes before its first one (Deaths) and, when the data has several codeword segments, their
 	/// lengths (Samples).
 	/// </summary>
-	public override StatusReport ProcessTile(int component, int row, int column, TreeNode node, int firstLayer, int layerCount, StatusReport block)
+	public override CodedCodeBlock ProcessTile(int component, int row, int column, TreeNode node, int firstLayer, int layerCount, CodedCodeBlock block)
 	{
 		int[] unused;
 		Frame[][][][] tile = ReadTile(currentIndex, out unused);
 		int level = node.nodeIndex >> 2, band = node.nodeIndex & 3;
 		Frame f = tile[component][level][band][row * Context.GetBlockColumns(currentIndex, component, level, band) + column];
 		int last = layerCount < 0 ? keptLayers[currentIndex] : Math.Min(keptLayers[currentIndex], firstLayer + layerCount);
-		block = block ?? new StatusReport();
+		block = block ?? new CodedCodeBlock();
 		block.aeyv = row;
 		block.aeyu = column;
 		block.aeyw = Math.Max(f.ZeroPlanes, 0);

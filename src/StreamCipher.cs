@@ -63,7 +63,7 @@ internal sealed partial class StreamCipher : IDisposable
 
 	private int bufferedCount;
 
-	private AnimationInfo extra;
+	private PdfDocumentBase extra;
 
 	public StreamCipher(byte[] key, byte[] nonce, bool compactTag)
 	{

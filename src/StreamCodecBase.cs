@@ -1,10 +1,10 @@
 /*
- * Abstract base for index-driven codecs that transform and convert StatusRecord values; subclasses
+ * Abstract base for index-driven codecs that transform and convert SampleBlockBase values; subclasses
  * share the segmentCount, segmentSize and segmentTotal counters, which start at zero.
  */
 using System;
 
-internal abstract class StreamCodecBase : ITiledImageSource, IMarkup
+internal abstract class StreamCodecBase : ITiledImageSource, IImageGeometry
 {
 	internal int segmentCount;
 
@@ -18,14 +18,14 @@ internal abstract class StreamCodecBase : ITiledImageSource, IMarkup
 
 	public abstract int ReadCount(int index);
 
-	public abstract StatusRecord Transform(StatusRecord record, int index);
+	public abstract SampleBlockBase Transform(SampleBlockBase record, int index);
 
 	public abstract int ComputeOffset(int index);
 
-	public abstract StatusRecord Convert(StatusRecord record, int index);
+	public abstract SampleBlockBase Convert(SampleBlockBase record, int index);
 
 	/// <summary>
-	/// The image geometry (IMarkup and ITiledImageSource) comes from each codec.
+	/// The image geometry (IImageGeometry and ITiledImageSource) comes from each codec.
 	/// </summary>
 	public abstract int GetWidth();
 

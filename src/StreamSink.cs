@@ -10,7 +10,7 @@ internal sealed class StreamSink : StreamBase, IDisposable
 {
     internal Stream BaseStream;
 
-    private AnimationInfo info;
+    private PdfDocumentBase info;
 
     private bool isBuffered;
 

@@ -6,7 +6,7 @@ internal abstract class StyleContainerBase
 {
 	private FontBase font;
 
-	private LayoutNode node;
+	private BrushBase node;
 
 	private Rect bounds;
 
@@ -19,7 +19,7 @@ internal abstract class StyleContainerBase
 		this.font = font;
 	}
 
-	protected StyleContainerBase(FontBase font, LayoutNode node)
+	protected StyleContainerBase(FontBase font, BrushBase node)
 	{
 		this.font = font;
 		this.node = node;

@@ -26,7 +26,7 @@ internal sealed class StyleOptions : BorderedShape
 	/// read dictionary (colour space, function, domain, extend) as the brush's own; a shading of
 	/// another type, or without its coordinates, paints its background colour.
 	/// </summary>
-	internal override LayoutNode BuildSegment(Matrix2D2 transform)
+	internal override BrushBase BuildSegment(Matrix2D2 transform)
 	{
 		PropertyBag shading = new PropertyBag(GetDictionary());
 		NumericValue type = PdfReader.ucc(shading.lwx("ShadingType")) as NumericValue;

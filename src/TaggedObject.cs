@@ -5,7 +5,7 @@
 #pragma warning disable CS1591
 
 
-internal class TaggedObject : Asn1ValueBase, IVersionedItem, IStyleSource
+internal class TaggedObject : Asn1ValueBase, IVersionedItem, IAsn1Convertible
 {
     internal int Tag;
     internal bool IsExplicit;
@@ -55,7 +55,7 @@ internal class TaggedObject : Asn1ValueBase, IVersionedItem, IStyleSource
     /// The inner value read as the universal type with the given tag number (SEQUENCE, SET or
     /// OCTET STRING), or as it stands when explicit.
     /// </summary>
-    public IStyleSource WithVersion(int version, bool copy)
+    public IAsn1Convertible WithVersion(int version, bool copy)
     {
         if (copy)
         {

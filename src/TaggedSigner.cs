@@ -5,14 +5,14 @@
 internal sealed class TaggedSigner : IdentifiedValue
 {
     private CmsContentInfo context;
-    private SignatureData signature;
+    private MacData signature;
     internal TaggedSigner(NodeList nodes)
     {
         ((ByteData)(object)nodes[0]).GetValue();
         context = CmsContentInfo.GetInstance((object)nodes[1]);
         if (nodes.GetCount() == 3)
         {
-            signature = SignatureData.GetInstance(nodes[2]);
+            signature = MacData.GetInstance(nodes[2]);
         }
     }
 

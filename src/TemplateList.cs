@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 internal sealed class TemplateList
 {
-	internal readonly LocaleVariants Document;
+	internal readonly DocumentEngine Document;
 
 	internal readonly List<TemplateOptions> Items = new List<TemplateOptions>();
 
@@ -15,7 +15,7 @@ internal sealed class TemplateList
 
 	internal TemplateOptions Footer;
 
-	internal TemplateList(LocaleVariants document)
+	internal TemplateList(DocumentEngine document)
 	{
 		Document = document;
 	}

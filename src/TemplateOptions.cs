@@ -23,7 +23,7 @@ internal sealed class TemplateOptions : ContentBase
 
 	internal readonly TemplateType Type;
 
-	internal readonly LocaleVariants Document;
+	internal readonly DocumentEngine Document;
 
 	internal DockingMode Docking;
 
@@ -51,7 +51,7 @@ internal sealed class TemplateOptions : ContentBase
 
 	private bool applied;
 
-	internal TemplateOptions(object owner, Drawable element, TemplateType type, LocaleVariants document)
+	internal TemplateOptions(object owner, Drawable element, TemplateType type, DocumentEngine document)
 	{
 		Owner = owner;
 		Element = element;

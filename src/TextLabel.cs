@@ -13,7 +13,7 @@ internal class TextLabel : LabelBase
 
 	private ColorFill fill;
 
-	private LayoutNode layout;
+	private BrushBase layout;
 
 	private FontBase font;
 
@@ -80,13 +80,13 @@ internal class TextLabel : LabelBase
 		fill = textFill;
 	}
 
-	public TextLabel(string text, FontBase textFont, LayoutNode textLayout)
+	public TextLabel(string text, FontBase textFont, BrushBase textLayout)
 		: this(text, textFont)
 	{
 		layout = textLayout;
 	}
 
-	public TextLabel(string text, FontBase textFont, ColorFill textFill, LayoutNode textLayout, LayoutData data)
+	public TextLabel(string text, FontBase textFont, ColorFill textFill, BrushBase textLayout, LayoutData data)
 		: this(text, textFont, textFill)
 	{
 		layout = textLayout;

@@ -17,7 +17,7 @@ internal sealed class TextLayoutContext {
 
     private ColorFill fill;
 
-    private LayoutNode node;
+    private BrushBase node;
 
     private FontBase font;
 

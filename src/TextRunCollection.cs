@@ -6,7 +6,7 @@ internal sealed class TextRunCollection : GradientBlendBase
 {
 	private ColorValue[] colors;
 
-	private LayoutNode owner;
+	private BrushBase owner;
 
 	internal bool isEnabled = true;
 
@@ -19,7 +19,7 @@ internal sealed class TextRunCollection : GradientBlendBase
 	{
 	}
 
-	internal TextRunCollection(LayoutNode node)
+	internal TextRunCollection(BrushBase node)
 	{
 		owner = node;
 	}

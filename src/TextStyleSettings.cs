@@ -12,7 +12,7 @@ internal sealed class TextStyleSettings
 
 	private FontBase font;
 
-	private LayoutNode layout;
+	private BrushBase layout;
 
 	private string text;
 
@@ -47,7 +47,7 @@ internal sealed class TextStyleSettings
 
 	private float scaleY;
 
-	private LayoutNode secondaryLayout;
+	private BrushBase secondaryLayout;
 
 	private FontStyleFlags fontStyle;
 
@@ -85,7 +85,7 @@ internal sealed class TextStyleSettings
 		alignment = TextAlignment.Left;
 	}
 
-	public TextStyleSettings(string textValue, FontBase textFont, LayoutNode textLayout)
+	public TextStyleSettings(string textValue, FontBase textFont, BrushBase textLayout)
 	{
 		text = textValue;
 		font = textFont;

@@ -5,7 +5,7 @@
 using SkiaSharp;
 
 #region ThemedBrush
-internal sealed class ThemedBrush : LayoutNode
+internal sealed class ThemedBrush : BrushBase
 {
 	#region private variables
 	private TextRunCollection runs;
@@ -35,22 +35,22 @@ internal sealed class ThemedBrush : LayoutNode
 	/// <summary>
 	/// Whether the brush changes the fill its parent brush set: false only under this very brush.
 	/// </summary>
-	internal override bool Layout(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace)
+	internal override bool Layout(BrushBase parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace)
 	{
 		return !object.ReferenceEquals(parent, this);
 	}
 
-	internal override bool LayoutWithFlags(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether, bool isLast)
+	internal override bool LayoutWithFlags(BrushBase parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether, bool isLast)
 	{
 		return Layout(parent, area, factory, measureOnly, colorSpace);
 	}
 
-	internal override bool LayoutWithBreak(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak)
+	internal override bool LayoutWithBreak(BrushBase parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak)
 	{
 		return Layout(parent, area, factory, measureOnly, colorSpace);
 	}
 
-	internal override bool LayoutWithOptions(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether)
+	internal override bool LayoutWithOptions(BrushBase parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether)
 	{
 		return Layout(parent, area, factory, measureOnly, colorSpace);
 	}
@@ -69,7 +69,7 @@ internal sealed class ThemedBrush : LayoutNode
 	/// <summary>
 	/// A copy over the same path, with the same origin and colour.
 	/// </summary>
-	public override LayoutNode Clone()
+	public override BrushBase Clone()
 	{
 		ThemedBrush copy = new ThemedBrush(path);
 		copy.origin = origin;

@@ -3,7 +3,7 @@
 /// </summary>
 internal sealed class TileView : dlq {
     private int index;
-    public TileView(FontBase font, LayoutNode node, int index) : base(font, node) {
+    public TileView(FontBase font, BrushBase node, int index) : base(font, node) {
         this.index = index;
     }
 }

@@ -7,7 +7,7 @@
  */
 using System;
 
-internal sealed partial class TiledLayout : ITiledImageSource, IMarkup
+internal sealed partial class TiledLayout : ITiledImageSource, IImageGeometry
 {
     internal TiledLayout(ITiledImageSource[] c, int[] x)
     {
@@ -24,7 +24,7 @@ internal sealed partial class TiledLayout : ITiledImageSource, IMarkup
         int i = 0;
         for (; i < this.componentCount; i++)
         {
-            if (c[i].GetDimensionCount() != 1 || ((IMarkup)c[i]).GetPaddingX(x[i]) != 0 || ((IMarkup)c[i]).GetPaddingY(x[i]) != 0)
+            if (c[i].GetDimensionCount() != 1 || ((IImageGeometry)c[i]).GetPaddingX(x[i]) != 0 || ((IImageGeometry)c[i]).GetPaddingY(x[i]) != 0)
             {
                 throw new ArgumentException(StringLookup.sfz(-1029597828));
             }
@@ -35,13 +35,13 @@ internal sealed partial class TiledLayout : ITiledImageSource, IMarkup
         i = 0;
         for (; i < this.componentCount; i++)
         {
-            if (((IMarkup)c[i]).GetTileWidth(x[i]) > j)
+            if (((IImageGeometry)c[i]).GetTileWidth(x[i]) > j)
             {
-                j = ((IMarkup)c[i]).GetTileWidth(x[i]);
+                j = ((IImageGeometry)c[i]).GetTileWidth(x[i]);
             }
-            if (((IMarkup)c[i]).GetTileHeight(x[i]) > k)
+            if (((IImageGeometry)c[i]).GetTileHeight(x[i]) > k)
             {
-                k = ((IMarkup)c[i]).GetTileHeight(x[i]);
+                k = ((IImageGeometry)c[i]).GetTileHeight(x[i]);
             }
         }
         this.maxTileWidth = j;
@@ -52,8 +52,8 @@ internal sealed partial class TiledLayout : ITiledImageSource, IMarkup
             // Ceiling division. With a largest width of 64 and a component tile width of 24, (64 +
             // 23) / 24 = 3. The widest component gets (64 + 63) / 64 = 1. A tile size of 0 would
             // throw DivideByZeroException.
-            this.horizontalFactors[i] = (j + ((IMarkup)c[i]).GetTileWidth(x[i]) - 1) / ((IMarkup)c[i]).GetTileWidth(x[i]);
-            this.verticalFactors[i] = (k + ((IMarkup)c[i]).GetTileHeight(x[i]) - 1) / ((IMarkup)c[i]).GetTileHeight(x[i]);
+            this.horizontalFactors[i] = (j + ((IImageGeometry)c[i]).GetTileWidth(x[i]) - 1) / ((IImageGeometry)c[i]).GetTileWidth(x[i]);
+            this.verticalFactors[i] = (k + ((IImageGeometry)c[i]).GetTileHeight(x[i]) - 1) / ((IImageGeometry)c[i]).GetTileHeight(x[i]);
         }
     }
     public override string ToString()
@@ -92,12 +92,12 @@ internal sealed partial class TiledLayout : ITiledImageSource, IMarkup
     /// </summary>
     public int GetTileWidth(int c)
     {
-        return ((IMarkup)this.components[c]).GetTileWidth(this.componentIndices[c]);
+        return ((IImageGeometry)this.components[c]).GetTileWidth(this.componentIndices[c]);
     }
 
     public int GetTileHeight(int c)
     {
-        return ((IMarkup)this.components[c]).GetTileHeight(this.componentIndices[c]);
+        return ((IImageGeometry)this.components[c]).GetTileHeight(this.componentIndices[c]);
     }
 
     /// <summary>

@@ -72,7 +72,7 @@ internal abstract class TiledLayoutBase : axk, aer, IMultiResolutionImageData
 	/// <summary>
 	/// Processes one tile.
 	/// </summary>
-	public abstract StatusReport ProcessTile(int tileX, int tileY, int component, TreeNode node, int width, int height, StatusReport report);
+	public abstract CodedCodeBlock ProcessTile(int tileX, int tileY, int component, TreeNode node, int width, int height, CodedCodeBlock report);
 
 	internal TiledLayoutBase(DataDecoder decoder, RenderTargetSet targets)
 	{

@@ -19,7 +19,7 @@ internal sealed class TimestampedNote : ComponentBase
 	{
 	}
 
-	public TimestampedNote(FontBase font, LayoutNode layout)
+	public TimestampedNote(FontBase font, BrushBase layout)
 		: base(font, layout)
 	{
 	}

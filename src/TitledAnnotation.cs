@@ -27,7 +27,7 @@ internal sealed class TitledAnnotation : dlq
 	/// </summary>
 	/// <param name="font">The font.</param>
 	/// <param name="node">The layout node.</param>
-	public TitledAnnotation(FontBase font, LayoutNode node) : base(font, node)
+	public TitledAnnotation(FontBase font, BrushBase node) : base(font, node)
 	{
 	}
 

@@ -1,7 +1,7 @@
 /// <summary>
 /// Holds an on/off flag with its index and owning ItemOwner, all fixed at construction.
 /// </summary>
-internal sealed class ToggleState : IVersionedItem, IStyleSource
+internal sealed class ToggleState : IVersionedItem, IAsn1Convertible
 {
    private bool isOn;
    private int index;
@@ -26,11 +26,11 @@ internal sealed class ToggleState : IVersionedItem, IStyleSource
    /// The tagged content: explicitly, the next value read; implicitly as a SEQUENCE, a reader
    /// over the remaining parts.
    /// </summary>
-   public IStyleSource WithVersion(int version, bool copy)
+   public IAsn1Convertible WithVersion(int version, bool copy)
    {
       if (copy)
       {
-         return this.owner.__ne7d38fa33d0d3b35dc6c44fb() as IStyleSource;
+         return this.owner.__ne7d38fa33d0d3b35dc6c44fb() as IAsn1Convertible;
       }
       if (version == (int)ValueKind.Sequence)
       {

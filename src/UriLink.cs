@@ -4,7 +4,7 @@
  */
 using System;
 
-internal sealed class UriLink : SyntaxEditor
+internal sealed class UriLink : LinkAnnotationBase
 {
 	private TextHolder uriHolder = new TextHolder();
 

@@ -42,7 +42,7 @@ internal sealed class ViewHost : DocumentRenderer, IPdfCanvas
     /// <summary>
     /// The loaded document that owns the page's section, or null.
     /// </summary>
-    internal AnimationInfo ammh()
+    internal PdfDocumentBase ammh()
     {
         return sip()?.aleu() as LoadedPdfDocument;
     }

@@ -3,7 +3,7 @@
  * Its stream holds the tile's content and the pattern dictionary; the rectangle gives the tile's
  * box and steps, and the graphics (alnl) draw into the tile with the stream's resources.
  */
-internal partial class WidgetBuilder : LayoutNode, ColumnSpecBase
+internal partial class WidgetBuilder : BrushBase, ColumnSpecBase
 {
 	private Rect bounds;
 
@@ -121,22 +121,22 @@ internal partial class WidgetBuilder : LayoutNode, ColumnSpecBase
 	/// Whether the brush changes the fill its parent set: false only under this very brush once
 	/// its tile is complete.
 	/// </summary>
-	internal override bool Layout(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace)
+	internal override bool Layout(BrushBase parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace)
 	{
 		return !object.ReferenceEquals(parent, this) || !isBuilt;
 	}
 
-	internal override bool LayoutWithFlags(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether, bool isLast)
+	internal override bool LayoutWithFlags(BrushBase parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether, bool isLast)
 	{
 		return Layout(parent, area, factory, measureOnly, colorSpace);
 	}
 
-	internal override bool LayoutWithBreak(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak)
+	internal override bool LayoutWithBreak(BrushBase parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak)
 	{
 		return Layout(parent, area, factory, measureOnly, colorSpace);
 	}
 
-	internal override bool LayoutWithOptions(LayoutNode parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether)
+	internal override bool LayoutWithOptions(BrushBase parent, object area, ContentGraphics.LayoutFactory factory, bool measureOnly, ColorSpace colorSpace, bool allowBreak, bool keepTogether)
 	{
 		return Layout(parent, area, factory, measureOnly, colorSpace);
 	}
@@ -157,7 +157,7 @@ internal partial class WidgetBuilder : LayoutNode, ColumnSpecBase
 	/// <summary>
 	/// A copy with its own stream (the same tile content and entries, the resources shared).
 	/// </summary>
-	public override LayoutNode Clone()
+	public override BrushBase Clone()
 	{
 		WidgetBuilder copy = (WidgetBuilder)MemberwiseClone();
 		copy.stream = new PdfStreamObject(new PropertyBag((PropertyBag)stream), stream.alod());

@@ -774,9 +774,9 @@ internal partial class WidgetElement : FormElement
         public ColorFill SavedLayout;
         public BorderLineStyle SavedBorderStyle;
         public float SavedBorderWidth;
-        public LayoutNode SavedPadding;
-        public LayoutNode SavedMargin;
-        public LayoutNode SavedInset;
+        public BrushBase SavedPadding;
+        public BrushBase SavedMargin;
+        public BrushBase SavedInset;
         public FontBase SavedFont;
         public LayoutData SavedLayoutData;
         public int SavedRotation;
@@ -1190,17 +1190,17 @@ internal partial class WidgetElement : FormElement
     /// <summary>
     /// The background (/MK /BG), border (/MK /BC) and text (/DA) colours as brushes.
     /// </summary>
-    internal LayoutNode GetPadding()
+    internal BrushBase GetPadding()
     {
         return new SolidColorBrush(aohl());
     }
 
-    internal LayoutNode GetMargin()
+    internal BrushBase GetMargin()
     {
         return new SolidColorBrush(ReadCharacteristicColor(GetWidgetDictionary(GetMergedDictionary(), GetReader()), StringLookup.Get(-1029666697)));
     }
 
-    internal LayoutNode GetInset()
+    internal BrushBase GetInset()
     {
         return new SolidColorBrush(zdd());
     }

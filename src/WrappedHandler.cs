@@ -1,17 +1,17 @@
 /*
- * An identified value that wraps a PairedValueBase, given either directly or resolved from a key
+ * An identified value that wraps a EcPointBase, given either directly or resolved from a key
  * pair using a value taken from an octet string.
  */
 #pragma warning disable CS1591
 
 internal sealed class WrappedHandler : IdentifiedValue
 {
-    private readonly PairedValueBase pair;
-    public WrappedHandler(PairedValueBase pairedValue)
+    private readonly EcPointBase pair;
+    public WrappedHandler(EcPointBase pairedValue)
     {
         pair = pairedValue;
     }
-    public WrappedHandler(KeyPairBase keyPair, OctetStringValue octets)
+    public WrappedHandler(EllipticCurveBase keyPair, OctetStringValue octets)
     {
         pair = keyPair.Resolve(octets.__nbf8289c5a570d7a7ae7ad635());
     }

@@ -1,12 +1,12 @@
 /// <summary>
 /// Wraps an ITiledImageSource, passing it to the base and keeping it with an index that defaults to 0,
-/// plus an IntSampleBlock instance held as StatusRecord.
+/// plus an IntSampleBlock instance held as SampleBlockBase.
 /// </summary>
-internal sealed class WrappedSource : LayerBase, ITiledImageSource, IMarkup
+internal sealed class WrappedSource : LayerBase, ITiledImageSource, IImageGeometry
 {
 	ITiledImageSource inner;
 	int index;
-	StatusRecord status = new IntSampleBlock();
+	SampleBlockBase status = new IntSampleBlock();
 
 	internal WrappedSource(ITiledImageSource inner, int index) : base(inner)
 	{

@@ -1,5 +1,5 @@
 /*
- * dgq: the tag of the owner of a curve point (PairedValueBase.ownerTag); no code sets or reads
+ * dgq: the tag of the owner of a curve point (EcPointBase.ownerTag); no code sets or reads
  * one yet.
  */
 

@@ -7,7 +7,7 @@ internal abstract class dlq
 {
 	private FontBase font;
 
-	private LayoutNode node;
+	private BrushBase node;
 
 	private Rect bounds;
 
@@ -20,7 +20,7 @@ internal abstract class dlq
 		this.font = font;
 	}
 
-	protected dlq(FontBase font, LayoutNode node)
+	protected dlq(FontBase font, BrushBase node)
 		: this(font)
 	{
 		this.node = node;

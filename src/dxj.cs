@@ -1,7 +1,7 @@
 /*
- * dxj: the source a ProcessorBase wraps; it is handed to LayerBase as its inner IMarkup, so it is
- * an IMarkup and adds nothing.
+ * dxj: the source a ProcessorBase wraps; it is handed to LayerBase as its inner IImageGeometry, so it is
+ * an IImageGeometry and adds nothing.
  */
-internal interface dxj : IMarkup
+internal interface dxj : IImageGeometry
 {
 }

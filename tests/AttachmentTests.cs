@@ -37,7 +37,7 @@ public class AttachmentTests
 	[Fact]
 	public void InvoiceXmlIsEmbeddedWithItsXmpDescription()
 	{
-		LocaleVariants engine = new LocaleVariants(new object(), DefaultValues.SdkPro);
+		DocumentEngine engine = new DocumentEngine(new object(), DefaultValues.SdkPro);
 		engine.Reset();
 		engine.InsertPage(-1, null, null, null);
 		engine.EmbedInvoiceXml(new MemoryStream(Encoding.ASCII.GetBytes("<rsm/>")), ConformanceProfile.En16931, FileRelationship.Alternative, AttachmentProfile.FacturX10);

@@ -13,9 +13,9 @@ namespace Tests;
 
 public class DocumentTests
 {
-	private static LocaleVariants NewEngine()
+	private static DocumentEngine NewEngine()
 	{
-		LocaleVariants engine = new LocaleVariants(new object(), DefaultValues.SdkPro);
+		DocumentEngine engine = new DocumentEngine(new object(), DefaultValues.SdkPro);
 		engine.Reset();
 		return engine;
 	}
@@ -28,7 +28,7 @@ public class DocumentTests
 	[Fact]
 	public void CrossReferenceTableOffsetsPointAtTheirObjects()
 	{
-		LocaleVariants engine = NewEngine();
+		DocumentEngine engine = NewEngine();
 		engine.InitializeWithLevel(PdfStandardCode.PdfA, false);
 		engine.InsertPage(-1, null, null, null);
 		string pdf = Text(engine.ToBytes());
@@ -46,7 +46,7 @@ public class DocumentTests
 	[Fact]
 	public void CrossReferenceStreamAndContentInflate()
 	{
-		LocaleVariants engine = NewEngine();
+		DocumentEngine engine = NewEngine();
 		byte[] content = Encoding.ASCII.GetBytes("0 0 m 100 100 l S");
 		engine.InsertPage(-1, null, null, null).Content.Write(content, 0, content.Length);
 		byte[] bytes = engine.ToBytes();

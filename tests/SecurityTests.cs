@@ -88,7 +88,7 @@ public class SecurityTests
 
 	private static byte[] Save(EncryptionKeyLength size, FillStyle algorithm, string user, string owner)
 	{
-		LocaleVariants engine = new LocaleVariants(new object(), DefaultValues.SdkPro);
+		DocumentEngine engine = new DocumentEngine(new object(), DefaultValues.SdkPro);
 		engine.Reset();
 		engine.InsertPage(-1, null, null, null);
 		DocumentSecuritySettings security = engine.GetSecurity();
@@ -104,13 +104,13 @@ public class SecurityTests
 	{
 		Assert.Throws<UnauthorizedAccessException>(() => Open(Save(EncryptionKeyLength.Key128Bit, FillStyle.AES, "user", "owner"), "guess"));
 		byte[] ownerOnly = Save(EncryptionKeyLength.Key256Bit, FillStyle.AES, null, "owner");
-		Assert.Equal(1, LocaleVariants.CountPagesInStream(new MemoryStream(ownerOnly), DefaultValues.SdkPro));
+		Assert.Equal(1, DocumentEngine.CountPagesInStream(new MemoryStream(ownerOnly), DefaultValues.SdkPro));
 	}
 
 	[Fact]
 	public void MetadataLeftPlainWhenNotEncrypted()
 	{
-		LocaleVariants engine = new LocaleVariants(new object(), DefaultValues.SdkPro);
+		DocumentEngine engine = new DocumentEngine(new object(), DefaultValues.SdkPro);
 		engine.Reset();
 		engine.InsertPage(-1, null, null, null);
 		engine.EmbedInvoiceXml(new MemoryStream(Encoding.ASCII.GetBytes("<rsm/>")), ConformanceProfile.Basic, FileRelationship.Data, AttachmentProfile.FacturX10);

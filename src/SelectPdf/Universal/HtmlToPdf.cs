@@ -4,7 +4,7 @@
  * interlocked flag first, so a second conversion started on the same instance while one is in
  * progress throws InvalidOperationException. The flag is released in a finally block. Each
  * conversion builds a ConversionRunner over this instance, takes the document from the agoe field
- * of the returned LocaleVariants, and copies the runner's ConversionData into a new
+ * of the returned DocumentEngine, and copies the runner's ConversionData into a new
  * HtmlToPdfResult. The explicit interface members hand that runner the options, header, footer and
  * page numbering, and apply document information, security and viewer preferences to the produced
  * document.
@@ -253,7 +253,7 @@ namespace SelectPdf.Universal
             try
             {
                 ConversionRunner renderer = new ConversionRunner(this);
-                LocaleVariants invokeResult = renderer.gwm(url, htmlString, baseUrl, urlconversion);
+                DocumentEngine invokeResult = renderer.gwm(url, htmlString, baseUrl, urlconversion);
                 // The result is stored only after the runner returns normally; if it throws,
                 // ConversionResult keeps the previous conversion's value.
                 conversionResult = BuildResult(renderer.gwm());
@@ -275,7 +275,7 @@ namespace SelectPdf.Universal
                 ConversionRunner renderer = new ConversionRunner(this);
                 // ConfigureAwait(false) resumes on a thread-pool thread without the caller's
                 // context. The lock stays held across the await until the finally block runs.
-                LocaleVariants invokeResult = await renderer.gwm(url, htmlString, baseUrl, urlconversion, cancellationToken).ConfigureAwait(false);
+                DocumentEngine invokeResult = await renderer.gwm(url, htmlString, baseUrl, urlconversion, cancellationToken).ConfigureAwait(false);
                 conversionResult = BuildResult(renderer.gwm());
                 return (PdfDocument)invokeResult.agoe;
             }
@@ -364,12 +364,12 @@ namespace SelectPdf.Universal
             return Header.FirstPageNumber;
         }
 
-        LocaleVariants IHtmlConverter.__n285dc7fd91b2971c323815c9(PdfStandardCode document)
+        DocumentEngine IHtmlConverter.__n285dc7fd91b2971c323815c9(PdfStandardCode document)
         {
             return new PdfDocument(document).impl;
         }
 
-        void IHtmlConverter.__n285dc7fd91b2971c323815c9(LocaleVariants result)
+        void IHtmlConverter.__n285dc7fd91b2971c323815c9(DocumentEngine result)
         {
             // The order below writes document information first, then security options, then
             // viewer preferences, all taken from the current Options.

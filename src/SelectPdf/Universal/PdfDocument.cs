@@ -1,5 +1,5 @@
 /*
- * Wraps an internal LocaleVariants engine in the public PDF document API. Every constructor builds
+ * Wraps an internal DocumentEngine engine in the public PDF document API. Every constructor builds
  * that engine bound to this object, and almost every property and method forwards to it, casting
  * public enums to the engine's own types. Companion objects for pages, templates, fonts,
  * bookmarks, information, security, viewer preferences and extras are created lazily on first
@@ -25,7 +25,7 @@ namespace SelectPdf.Universal
         /// so it is never null once construction finishes, and it is internal so other library
         /// types can reach it.
         /// </summary>
-        internal readonly LocaleVariants impl;
+        internal readonly DocumentEngine impl;
 
         /// <summary>
         /// Backs Pages. It stays null until that property is first read and is then reused.
@@ -68,7 +68,7 @@ namespace SelectPdf.Universal
         {
             // Every constructor builds the engine with this document as owner and the same SdkPro
             // defaults. Only the initialization call that follows differs.
-            this.impl = new LocaleVariants(this, DefaultValues.SdkPro);
+            this.impl = new DocumentEngine(this, DefaultValues.SdkPro);
 
             // Reset brings the new engine to its default state, where the standard-based
             // constructors call InitializeWithLevel instead.
@@ -88,7 +88,7 @@ namespace SelectPdf.Universal
         /// </remarks>
         public PdfDocument(PdfStandard pdfStandard)
         {
-            this.impl = new LocaleVariants(this, DefaultValues.SdkPro);
+            this.impl = new DocumentEngine(this, DefaultValues.SdkPro);
 
             // Maps the public standard to engine settings and passes false. The internal
             // version-code constructor makes the same call with true, so that flag is the only
@@ -103,7 +103,7 @@ namespace SelectPdf.Universal
         /// </summary>
         internal PdfDocument(PdfStandardCode fileVersion)
         {
-            this.impl = new LocaleVariants(this, DefaultValues.SdkPro);
+            this.impl = new DocumentEngine(this, DefaultValues.SdkPro);
 
             this.impl.InitializeWithLevel(fileVersion, true);
             this.impl.DetectSignatures();
@@ -117,7 +117,7 @@ namespace SelectPdf.Universal
         {
             // Builds the engine but calls neither Reset nor InitializeWithLevel. Configuration is
             // left to the factory methods below, which install an existing parsed document.
-            this.impl = new LocaleVariants(this, DefaultValues.SdkPro);
+            this.impl = new DocumentEngine(this, DefaultValues.SdkPro);
         }
         #endregion
 
@@ -1213,7 +1213,7 @@ namespace SelectPdf.Universal
         {
             // Static: counts pages in a file without creating a PdfDocument, using the same SdkPro
             // defaults as the constructors.
-            return LocaleVariants.CountPagesInFile(fileName, DefaultValues.SdkPro);
+            return DocumentEngine.CountPagesInFile(fileName, DefaultValues.SdkPro);
         }
 
         /// <summary>
@@ -1228,7 +1228,7 @@ namespace SelectPdf.Universal
         public static int GetPagesCount(Stream stream)
         {
             // Stream counterpart of the file-based count, with the same SdkPro defaults.
-            return LocaleVariants.CountPagesInStream(stream, DefaultValues.SdkPro);
+            return DocumentEngine.CountPagesInStream(stream, DefaultValues.SdkPro);
         }
 
         /// <summary>
@@ -1241,7 +1241,7 @@ namespace SelectPdf.Universal
         public void Append(PdfDocument doc)
         {
             // A null doc is not rejected here; Merge receives null in that case.
-            LocaleVariants setup = ((doc != null) ? doc.impl : null);
+            DocumentEngine setup = ((doc != null) ? doc.impl : null);
                
             // The other document's engine is handed to this document's engine, which carries out
             // the merge.

@@ -43,7 +43,7 @@ namespace SelectPdf.Universal {
         /// <returns>The canvas.</returns>
         internal override IPdfCanvas Canvas { get {
             // Content without an underlying page yields a null canvas instead of an exception, so
-            // callers of Canvas must handle null.
+            // callers of DataMatrixBarcode must handle null.
             if (content.GetPage() == null) {
                 return null;
             }

@@ -9,7 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-internal sealed partial class Canvas : PaintableBase
+internal sealed partial class DataMatrixBarcode : PaintableBase
 {
   /// <summary>
   /// Two-dimensional byte grid, exposed internally.
@@ -45,7 +45,7 @@ internal sealed partial class Canvas : PaintableBase
   
   private bool initialized;
   
-  public Canvas()
+  public DataMatrixBarcode()
   {
     this.albp();
   }
@@ -53,7 +53,7 @@ internal sealed partial class Canvas : PaintableBase
   /// <summary>
   /// Chains to the default constructor so albp runs before the source string is passed to gtl.
   /// </summary>
-  public Canvas(string source) : this()
+  public DataMatrixBarcode(string source) : this()
   {
     this.gtl(source);
   }

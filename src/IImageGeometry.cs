@@ -7,7 +7,7 @@
 /// <summary>
 /// Geometry of a tiled image source.
 /// </summary>
-internal interface IMarkup
+internal interface IImageGeometry
 {
 	int GetWidth();
 

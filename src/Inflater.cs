@@ -5,7 +5,7 @@
  * window, the input reader and the code-length arrays and then calls Reset.
  */
 using SkiaSharp;
-internal sealed partial class Deflater
+internal sealed partial class Inflater
 {
     private InflaterWindow window;
     private InflaterBitInput input;
@@ -58,7 +58,7 @@ internal sealed partial class Deflater
     private InflateState state;
 
     private bool finished;
-    internal Deflater()
+    internal Inflater()
     {
         this.window = new InflaterWindow();
         this.input = new InflaterBitInput();
@@ -68,7 +68,7 @@ internal sealed partial class Deflater
         this.Reset();
     }
 
-    static Deflater()
+    static Inflater()
     {
         // Extra bits read after each length symbol, indexed like lengthBase: entries 0–7 take
         // none, each later group of four takes one more, and the last entry (base 258) takes none.

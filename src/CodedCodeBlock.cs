@@ -5,7 +5,7 @@
 /// behind a separator, then a closing marker. An empty array yields only the two markers, and a
 /// null one adds nothing.
 /// </summary>
-internal sealed class StatusReport : CodeBlockBase
+internal sealed class CodedCodeBlock : CodeBlockBase
 {
     public int Health;
 

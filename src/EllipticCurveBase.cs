@@ -1,13 +1,13 @@
-internal abstract partial class KeyPairBase
+internal abstract partial class EllipticCurveBase
 {
    internal FieldElementBase first;
    internal FieldElementBase second;
 
    public abstract FieldElementBase Resolve(ArbitraryPrecisionInteger value);
 
-   public abstract PairedValueBase CreateValue(ArbitraryPrecisionInteger x, ArbitraryPrecisionInteger y, bool flag);
+   public abstract EcPointBase CreateValue(ArbitraryPrecisionInteger x, ArbitraryPrecisionInteger y, bool flag);
 
-   protected abstract PairedValueBase CreateValue(int index, ArbitraryPrecisionInteger value);
+   protected abstract EcPointBase CreateValue(int index, ArbitraryPrecisionInteger value);
 
    public override bool Equals(object obj)
    {
@@ -15,13 +15,13 @@ internal abstract partial class KeyPairBase
       {
          return true;
       }
-      KeyPairBase other = obj as KeyPairBase;
+      EllipticCurveBase other = obj as EllipticCurveBase;
       if (other == null)
       {
          return false;
       }
-      // Same reference gives true, and null or a non-KeyPairBase gives false; only other
-      // KeyPairBase instances reach EqualsCore.
+      // Same reference gives true, and null or a non-EllipticCurveBase gives false; only other
+      // EllipticCurveBase instances reach EqualsCore.
       return this.EqualsCore(other);
    }
 
@@ -43,12 +43,12 @@ internal abstract partial class KeyPairBase
    /// <summary>
    /// The point at infinity of this curve.
    /// </summary>
-   internal abstract PairedValueBase GetInfinity();
+   internal abstract EcPointBase GetInfinity();
 
    /// <summary>
    /// Same coefficients.
    /// </summary>
-   protected bool EqualsCore(KeyPairBase other)
+   protected bool EqualsCore(EllipticCurveBase other)
    {
       return this.first.Equals(other.first) && this.second.Equals(other.second);
    }
@@ -57,7 +57,7 @@ internal abstract partial class KeyPairBase
    /// Reads a point's encoding: 0x00 (infinity), 0x02/0x03 and X (compressed, the last bit of
    /// the prefix choosing y), or 0x04, X and Y.
    /// </summary>
-   internal PairedValueBase Resolve(byte[] encoded)
+   internal EcPointBase Resolve(byte[] encoded)
    {
       if (encoded.Length == 1 && encoded[0] == 0)
       {

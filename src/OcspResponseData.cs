@@ -6,7 +6,7 @@
 #pragma warning disable CS1591
 
 
-internal sealed class ParsedSequence : IdentifiedValue
+internal sealed class OcspResponseData : IdentifiedValue
 {
     private bool isVersionPresent;
     private ByteData version;
@@ -14,7 +14,7 @@ internal sealed class ParsedSequence : IdentifiedValue
     private TimeString content;
     private NodeList items;
     private X509Extensions extra;
-    private ParsedSequence(NodeList nodes)
+    private OcspResponseData(NodeList nodes)
     {
         int i = 0;
         IdentifiedValue first = nodes[0];
@@ -53,13 +53,13 @@ internal sealed class ParsedSequence : IdentifiedValue
     /// </summary>
     private static readonly ByteData DefaultVersion = new ByteData(0);
 
-    internal static ParsedSequence GetInstance(object obj)
+    internal static OcspResponseData GetInstance(object obj)
     {
-        if (obj == null || obj is ParsedSequence)
+        if (obj == null || obj is OcspResponseData)
         {
-            return (ParsedSequence)obj;
+            return (OcspResponseData)obj;
         }
-        return new ParsedSequence(NodeList.GetInstance(obj));
+        return new OcspResponseData(NodeList.GetInstance(obj));
     }
 
     /// <summary>

@@ -16,7 +16,7 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 
-internal sealed class LocaleVariants
+internal sealed class DocumentEngine
 {
 	/// <summary>
 	/// The public object that owns this engine (a PdfDocument).
@@ -63,7 +63,7 @@ internal sealed class LocaleVariants
 
 	internal int MaxImageSize;
 
-	internal LocaleVariants(object owner, DefaultValues defaults)
+	internal DocumentEngine(object owner, DefaultValues defaults)
 	{
 		_owner = owner;
 		this.defaults = defaults;
@@ -492,7 +492,7 @@ internal sealed class LocaleVariants
 	/// Appends copies of the pages of another document (size, margins, rotation, header and footer
 	/// flags and content) after the pages of this one.
 	/// </summary>
-	internal void Merge(LocaleVariants other)
+	internal void Merge(DocumentEngine other)
 	{
 		if (other == null)
 		{
@@ -1170,7 +1170,7 @@ internal sealed class LocaleVariants
 	/// Gives a copy of a page of <paramref name="other"/> what was drawn on the page: the fonts,
 	/// images, states and forms its content names, and where a read page's drawn content starts.
 	/// </summary>
-	private void CopyDrawn(LocaleVariants other, PageContent source, PageContent page)
+	private void CopyDrawn(DocumentEngine other, PageContent source, PageContent page)
 	{
 		page.Fonts.AddRange(source.Fonts);
 		page.Images.AddRange(source.Images);

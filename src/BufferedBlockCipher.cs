@@ -4,13 +4,13 @@
  */
 #pragma warning disable CS1591
 
-internal class BufferedSource : pu
+internal class BufferedBlockCipher : pu
 {
     internal byte[] Buffer;
     internal int BufferPosition;
     internal bool IsEndOfStream;
     internal IStreamEncoder Source;
-    internal BufferedSource(IStreamEncoder encoder)
+    internal BufferedBlockCipher(IStreamEncoder encoder)
     {
         if (encoder == null) {
             throw new System.ArgumentNullException(StringLookup.Get(-1029561119));
@@ -23,7 +23,7 @@ internal class BufferedSource : pu
     /// <summary>
     /// For subclasses that set the encoder and the buffer themselves.
     /// </summary>
-    protected BufferedSource()
+    protected BufferedBlockCipher()
     {
     }
 

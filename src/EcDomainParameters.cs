@@ -5,19 +5,19 @@
 using System;
 using System.Runtime.CompilerServices;
 
-internal sealed partial class CredentialPair
+internal sealed partial class EcDomainParameters
 {
-	internal KeyPairBase Origin;
+	internal EllipticCurveBase Origin;
 
 	internal byte[] Salt;
 
-	internal PairedValueBase Label;
+	internal EcPointBase Label;
 
 	internal ArbitraryPrecisionInteger First;
 
 	internal ArbitraryPrecisionInteger Second;
 
-	internal CredentialPair(KeyPairBase origin, PairedValueBase label, ArbitraryPrecisionInteger first, ArbitraryPrecisionInteger second, byte[] salt)
+	internal EcDomainParameters(EllipticCurveBase origin, EcPointBase label, ArbitraryPrecisionInteger first, ArbitraryPrecisionInteger second, byte[] salt)
 	{
 		if (origin == null)
 		{
@@ -50,7 +50,7 @@ internal sealed partial class CredentialPair
 		{
 			return true;
 		}
-		CredentialPair other = obj as CredentialPair;
+		EcDomainParameters other = obj as EcDomainParameters;
 		if (other == null)
 		{
 			return false;
@@ -68,7 +68,7 @@ internal sealed partial class CredentialPair
 	/// <summary>
 	/// Same curve, base point, numbers and salt.
 	/// </summary>
-	private bool ryf(CredentialPair other)
+	private bool ryf(EcDomainParameters other)
 	{
 		return Origin.Equals(other.Origin) && Label.Equals(other.Label) && First.Equals(other.First) && Second.Equals(other.Second) && ByteArrayHelper.AreEqual(Salt, other.Salt);
 	}

@@ -4,7 +4,7 @@
  */
 using System.Collections.Generic;
 
-internal sealed class ContentHost : ProxyBase, IBarElement, IEquationSink, IEquationContext
+internal sealed class EquationBarNode : ProxyBase, IBarElement, IEquationSink, IEquationContext
 {
 	private Border border;
 
@@ -12,7 +12,7 @@ internal sealed class ContentHost : ProxyBase, IBarElement, IEquationSink, IEqua
 
 	internal EquationSet Container;
 
-	internal ContentHost(IEquationContext context)
+	internal EquationBarNode(IEquationContext context)
 		: base(context)
 	{
 		Flags = EquationNodeKind.Bar;
@@ -22,6 +22,6 @@ internal sealed class ContentHost : ProxyBase, IBarElement, IEquationSink, IEqua
 
 	internal override ProxyBase CreateFrom(IEquationContext context)
 	{
-		return new ContentHost(context);
+		return new EquationBarNode(context);
 	}
 }

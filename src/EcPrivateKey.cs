@@ -1,4 +1,4 @@
-internal sealed partial class KeyedEntry : EcKeyBase
+internal sealed partial class EcPrivateKey : EcKeyBase
 {
 	private readonly ArbitraryPrecisionInteger value;
 
@@ -6,7 +6,7 @@ internal sealed partial class KeyedEntry : EcKeyBase
 	/// Both constructors pass true and their third argument to EcKeyBase before rejecting a null number,
 	/// so the base constructor runs even when this one then throws.
 	/// </summary>
-	public KeyedEntry(string name, ArbitraryPrecisionInteger number, CredentialPair credentials)
+	public EcPrivateKey(string name, ArbitraryPrecisionInteger number, EcDomainParameters credentials)
 		: base(name, true, credentials)
 	{
 		if (number == null)
@@ -16,7 +16,7 @@ internal sealed partial class KeyedEntry : EcKeyBase
 		value = number;
 	}
 
-	public KeyedEntry(string name, ArbitraryPrecisionInteger number, ObjectIdentifier identifier)
+	public EcPrivateKey(string name, ArbitraryPrecisionInteger number, ObjectIdentifier identifier)
 		: base(name, true, identifier)
 	{
 		if (number == null)
@@ -32,7 +32,7 @@ internal sealed partial class KeyedEntry : EcKeyBase
 		{
 			return true;
 		}
-		KeyedEntry other = obj as KeyedEntry;
+		EcPrivateKey other = obj as EcPrivateKey;
 		if (other == null)
 		{
 			return false;
@@ -40,7 +40,7 @@ internal sealed partial class KeyedEntry : EcKeyBase
 		return sfl(other);
 	}
 
-	private bool sfl(KeyedEntry other)
+	private bool sfl(EcPrivateKey other)
 	{
 		return value.Equals(other.value) && base.sfl(other);
 	}

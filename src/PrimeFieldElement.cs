@@ -1,11 +1,11 @@
 using System;
 
-internal sealed partial class OrderedPair : FieldElementBase
+internal sealed partial class PrimeFieldElement : FieldElementBase
 {
    private readonly ArbitraryPrecisionInteger bound;
    private readonly ArbitraryPrecisionInteger value;
 
-   public OrderedPair(ArbitraryPrecisionInteger bound, ArbitraryPrecisionInteger value)
+   public PrimeFieldElement(ArbitraryPrecisionInteger bound, ArbitraryPrecisionInteger value)
    {
       // value must be strictly below bound; an equal or greater value throws. For example, a bound
       // of 7 allows values up to 6.
@@ -23,12 +23,12 @@ internal sealed partial class OrderedPair : FieldElementBase
       {
          return true;
       }
-      OrderedPair other = obj as OrderedPair;
+      PrimeFieldElement other = obj as PrimeFieldElement;
       if (other == null)
       {
          return false;
       }
-      // Only reached for another OrderedPair that is a different reference.
+      // Only reached for another PrimeFieldElement that is a different reference.
       return this.EqualsCore(other);
    }
 
@@ -37,11 +37,11 @@ internal sealed partial class OrderedPair : FieldElementBase
       return this.bound.GetHashCode() ^ base.GetHashCode();
    }
 
-   private OrderedPair Make(System.Numerics.BigInteger number)
+   private PrimeFieldElement Make(System.Numerics.BigInteger number)
    {
       System.Numerics.BigInteger q = bound.Value;
       System.Numerics.BigInteger reduced = number % q;
-      return new OrderedPair(bound, new ArbitraryPrecisionInteger(reduced.Sign < 0 ? reduced + q : reduced));
+      return new PrimeFieldElement(bound, new ArbitraryPrecisionInteger(reduced.Sign < 0 ? reduced + q : reduced));
    }
 
    internal override ArbitraryPrecisionInteger ToBigNumber()

@@ -1,11 +1,11 @@
 /// <summary>
 /// Keeps certificate data together with the sequence taken from it at construction.
 /// </summary>
-internal sealed class CertificateHolder : ResultProviderBase
+internal sealed class OcspBasicResponse : ResultProviderBase
 {
     private SignedResponse certificate;
-    private ParsedSequence sequence;
-    internal CertificateHolder(SignedResponse data)
+    private OcspResponseData sequence;
+    internal OcspBasicResponse(SignedResponse data)
     {
         certificate = data;
         sequence = data.GetSequence();

@@ -8,7 +8,7 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 
-internal abstract class AnimationInfo
+internal abstract class PdfDocumentBase
 {
 	private List<string> fontNames;
 

@@ -4,7 +4,7 @@
  */
 using System;
 
-internal sealed class NamedChannel : ContentVisibility
+internal sealed class SubmitFormAction : ContentVisibility
 {
 	readonly string target;
 	SubmitFormMethod requestMethod = SubmitFormMethod.Post;
@@ -14,7 +14,7 @@ internal sealed class NamedChannel : ContentVisibility
 	bool thirdFlag, fourthFlag, fifthFlag, sixthFlag, seventhFlag;
 	ExportFormat exportFormat = ExportFormat.Fdf;
 
-	public NamedChannel(string target)
+	public SubmitFormAction(string target)
 	{
 		if (target == null)
 		{

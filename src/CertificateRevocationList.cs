@@ -4,9 +4,9 @@
  */
 using System;
 
-internal sealed class LinkedHeader : IdentifiedValue
+internal sealed class CertificateRevocationList : IdentifiedValue
 {
-	private LinkedHeader(NodeList sequence)
+	private CertificateRevocationList(NodeList sequence)
 	{
 		if (sequence.Count() != 3)
 		{
@@ -25,13 +25,13 @@ internal sealed class LinkedHeader : IdentifiedValue
 
 	private ItemReference[] items;
 
-	internal static LinkedHeader kvn(object obj)
+	internal static CertificateRevocationList kvn(object obj)
 	{
-		if (obj == null || obj is LinkedHeader)
+		if (obj == null || obj is CertificateRevocationList)
 		{
-			return (LinkedHeader)obj;
+			return (CertificateRevocationList)obj;
 		}
-		return new LinkedHeader(NodeList.GetInstance(obj));
+		return new CertificateRevocationList(NodeList.GetInstance(obj));
 	}
 
 	/// <summary>

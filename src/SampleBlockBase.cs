@@ -1,4 +1,4 @@
-internal abstract partial class StatusRecord
+internal abstract partial class SampleBlockBase
 {
 	public int Code;
 

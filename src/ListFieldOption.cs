@@ -1,4 +1,4 @@
-internal sealed partial class DocumentProperties : ColumnSpecBase {
+internal sealed partial class ListFieldOption : ColumnSpecBase {
     /// <summary>
     /// Revision numbering starts at 1.
     /// </summary>
@@ -20,11 +20,11 @@ internal sealed partial class DocumentProperties : ColumnSpecBase {
     /// Passes the title and subject fields, already set by their initialisers, so both constructors
     /// go through Initialize.
     /// </summary>
-    public DocumentProperties() {
+    public ListFieldOption() {
         Initialize(title, subject);
     }
 
-    public DocumentProperties(string titleText, string subjectText) {
+    public ListFieldOption(string titleText, string subjectText) {
         Initialize(titleText, subjectText);
     }
 

@@ -6,7 +6,7 @@
  */
 using System.Collections.Generic;
 
-internal sealed partial class PathAnnotation : PdfFunctionBase
+internal sealed partial class CalculatorFunction : PdfFunctionBase
 {
 	PdfStreamObject contentStream;
 	string[] names;
@@ -16,9 +16,9 @@ internal sealed partial class PathAnnotation : PdfFunctionBase
 	int[] indices;
 	int index;
 
-	public PathAnnotation(PropertyBag source) : base(source)
+	public CalculatorFunction(PropertyBag source) : base(source)
 	{
-		PathAnnotation self = this;
+		CalculatorFunction self = this;
 		self.contentStream = source as PdfStreamObject;
 		acpd(source);
 		if (contentStream != null)

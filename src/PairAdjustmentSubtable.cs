@@ -1,12 +1,12 @@
 /*
- * TileIndex: one subtable of a pair adjustment lookup (positioning type 2). It passes the block and
+ * PairAdjustmentSubtable: one subtable of a pair adjustment lookup (positioning type 2). It passes the block and
  * value_11 to ActionBase with null, keeps the options (PairAdjustmentGroup: the lookup's subtables), then hands the
  * subtable's offset value_12 to vzx, which reads it.
  */
 using System;
 using System.Collections.Generic;
 
-internal sealed partial class TileIndex : ActionBase
+internal sealed partial class PairAdjustmentSubtable : ActionBase
 {
     private IndexMap firstMap;
     private IndexMap secondMap;
@@ -14,7 +14,7 @@ internal sealed partial class TileIndex : ActionBase
     private PairAdjustmentGroup options;
     private Dictionary<int, Dictionary<int, GlyphPairAdjustment>> entriesByKey = new Dictionary<int, Dictionary<int, GlyphPairAdjustment>>();
     private IDictionary<int, GlyphPairAdjustment[]> entryArrays = new Dictionary<int, GlyphPairAdjustment[]>();
-    internal TileIndex(LayoutBlockBase value_10, int value_11, int value_12, PairAdjustmentGroup value_13)
+    internal PairAdjustmentSubtable(LayoutBlockBase value_10, int value_11, int value_12, PairAdjustmentGroup value_13)
         : base(value_10, value_11, null)
     {
         // Stored before vzx runs, so vzx can read it.

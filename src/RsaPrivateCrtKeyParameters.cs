@@ -1,4 +1,4 @@
-internal sealed partial class Quad : RsaKeyParameters
+internal sealed partial class RsaPrivateCrtKeyParameters : RsaKeyParameters
 {
   private ArbitraryPrecisionInteger second;
   
@@ -12,7 +12,7 @@ internal sealed partial class Quad : RsaKeyParameters
   
   private ArbitraryPrecisionInteger eighth;
   
-  internal Quad(ArbitraryPrecisionInteger first, ArbitraryPrecisionInteger second, ArbitraryPrecisionInteger third, ArbitraryPrecisionInteger fourth, ArbitraryPrecisionInteger fifth, ArbitraryPrecisionInteger sixth, ArbitraryPrecisionInteger seventh, ArbitraryPrecisionInteger eighth) : base(true, first, third)
+  internal RsaPrivateCrtKeyParameters(ArbitraryPrecisionInteger first, ArbitraryPrecisionInteger second, ArbitraryPrecisionInteger third, ArbitraryPrecisionInteger fourth, ArbitraryPrecisionInteger fifth, ArbitraryPrecisionInteger sixth, ArbitraryPrecisionInteger seventh, ArbitraryPrecisionInteger eighth) : base(true, first, third)
   {
     // First and third go to the base constructor with true. Each of the other six values is passed
     // to nqr before being stored.
@@ -42,7 +42,7 @@ internal sealed partial class Quad : RsaKeyParameters
   }
   
   /// <summary>
-  /// Reference equality short-circuits to true, and any object that is not a Quad gives false.
+  /// Reference equality short-circuits to true, and any object that is not a RsaPrivateCrtKeyParameters gives false.
   /// </summary>
   public override bool Equals(object obj)
   {
@@ -51,14 +51,14 @@ internal sealed partial class Quad : RsaKeyParameters
       return true;
     }
     
-    Quad other = obj as Quad;
+    RsaPrivateCrtKeyParameters other = obj as RsaPrivateCrtKeyParameters;
     
     if (other == null)
     {
       return false;
     }
     
-    // Compares the other Quad's accessors with this instance's stored values: nqu with sixth, nqv
+    // Compares the other RsaPrivateCrtKeyParameters's accessors with this instance's stored values: nqu with sixth, nqv
     // with seventh, nqs with fourth, nqt with fifth, nqr with second, nqw with eighth, and kkd and
     // kkc with this instance's own kkd and kkc. Any change to these pairings must be matched in
     // GetHashCode.

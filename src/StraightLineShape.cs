@@ -3,14 +3,14 @@
 /// constructors take either four coordinates or two FloatPoints, and two of them also pass a
 /// ColorFill to the base.
 /// </summary>
-internal sealed class FloatRect : StrokedShapeBase
+internal sealed class StraightLineShape : StrokedShapeBase
 {
 	float x1;
 	float y1;
 	float x2;
 	float y2;
 
-	public FloatRect(float x1, float y1, float x2, float y2)
+	public StraightLineShape(float x1, float y1, float x2, float y2)
 	{
 		this.x1 = x1;
 		this.y1 = y1;
@@ -18,7 +18,7 @@ internal sealed class FloatRect : StrokedShapeBase
 		this.y2 = y2;
 	}
 
-	public FloatRect(ColorFill fill, float x, float y, float x1, float y1) : base(fill)
+	public StraightLineShape(ColorFill fill, float x, float y, float x1, float y1) : base(fill)
 	{
 		this.x1 = x;
 		this.y1 = y;
@@ -26,7 +26,7 @@ internal sealed class FloatRect : StrokedShapeBase
 		this.y2 = y1;
 	}
 
-	public FloatRect(ColorFill fill, FloatPoint start, FloatPoint end) : base(fill)
+	public StraightLineShape(ColorFill fill, FloatPoint start, FloatPoint end) : base(fill)
 	{
 		this.x1 = start.GetX();
 		this.y1 = start.GetY();

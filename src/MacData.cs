@@ -3,7 +3,7 @@
  * only when exactly three items exist; otherwise the number is ArbitraryPrecisionInteger.hdx.
  */
 #pragma warning disable
-internal sealed class SignatureData : IdentifiedValue
+internal sealed class MacData : IdentifiedValue
 {
 	internal DigestInfo signerInfo;
 
@@ -11,7 +11,7 @@ internal sealed class SignatureData : IdentifiedValue
 
 	internal ArbitraryPrecisionInteger timestamp;
 
-	private SignatureData(NodeList items)
+	private MacData(NodeList items)
 	{
 		signerInfo = DigestInfo.ogr(items[0]);
 		signatureBytes = ((OctetStringValue)items[1]).__nbf8289c5a570d7a7ae7ad635();
@@ -25,13 +25,13 @@ internal sealed class SignatureData : IdentifiedValue
 		}
 	}
 
-	internal static SignatureData GetInstance(object obj)
+	internal static MacData GetInstance(object obj)
 	{
-		if (obj == null || obj is SignatureData)
+		if (obj == null || obj is MacData)
 		{
-			return (SignatureData)obj;
+			return (MacData)obj;
 		}
-		return new SignatureData(NodeList.GetInstance(obj));
+		return new MacData(NodeList.GetInstance(obj));
 	}
 
 	/// <summary>

@@ -6,9 +6,9 @@
 using System;
 
 #pragma warning disable
-internal abstract partial class PairedValueBase
+internal abstract partial class EcPointBase
 {
-	internal readonly KeyPairBase encodingInfo;
+	internal readonly EllipticCurveBase encodingInfo;
 
 	internal readonly FieldElementBase firstValue;
 
@@ -20,7 +20,7 @@ internal abstract partial class PairedValueBase
 
 	internal dgq ownerTag;
 
-	protected internal PairedValueBase(KeyPairBase keyPair, FieldElementBase first, FieldElementBase second, bool leaf)
+	protected internal EcPointBase(EllipticCurveBase keyPair, FieldElementBase first, FieldElementBase second, bool leaf)
 	{
 		if (keyPair == null)
 		{
@@ -34,15 +34,15 @@ internal abstract partial class PairedValueBase
 
 	internal abstract byte[] EncodeBytes(bool compressed);
 
-	internal abstract PairedValueBase MergeWith(PairedValueBase other);
+	internal abstract EcPointBase MergeWith(EcPointBase other);
 
-	internal abstract PairedValueBase ApplyWith(PairedValueBase other);
+	internal abstract EcPointBase ApplyWith(EcPointBase other);
 
-	internal abstract PairedValueBase CloneValue();
+	internal abstract EcPointBase CloneValue();
 
-	internal abstract PairedValueBase Normalize();
+	internal abstract EcPointBase Normalize();
 
-	internal abstract PairedValueBase ReadFrom(ArbitraryPrecisionInteger value);
+	internal abstract EcPointBase ReadFrom(ArbitraryPrecisionInteger value);
 
 	public override bool Equals(object obj)
 	{
@@ -50,7 +50,7 @@ internal abstract partial class PairedValueBase
 		{
 			return true;
 		}
-		PairedValueBase other = obj as PairedValueBase;
+		EcPointBase other = obj as EcPointBase;
 		if (other == null)
 		{
 			return false;

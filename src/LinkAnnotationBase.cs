@@ -1,9 +1,9 @@
-internal abstract partial class SyntaxEditor : Annotation
+internal abstract partial class LinkAnnotationBase : Annotation
 {
     private HighlightMode highlightMode;
     private ElementBase action;
 
-    protected SyntaxEditor(Rect bounds) : base(bounds)
+    protected LinkAnnotationBase(Rect bounds) : base(bounds)
     {
     }
 

@@ -8,7 +8,7 @@
  */
 using System;
 using System.Collections.Generic;
-internal sealed class ListControl : PdfFormFieldBase
+internal sealed class RadioButtonListField : PdfFormFieldBase
 {
     private NotifyingModel items;
     /// <summary>
@@ -24,7 +24,7 @@ internal sealed class ListControl : PdfFormFieldBase
     /// </summary>
     internal bool UnisonSelectionSet = false;
 
-    public ListControl(DocumentRenderer renderer, string name) : base(renderer, name)
+    public RadioButtonListField(DocumentRenderer renderer, string name) : base(renderer, name)
     {
         // No selection at first, so SelectedItem returns null until one is made.
         selectedIndex = -1;

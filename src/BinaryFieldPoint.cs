@@ -5,17 +5,17 @@
 using System;
 
 #pragma warning disable
-internal sealed class LinkedPairBase : BinaryFieldPointBase
+internal sealed class BinaryFieldPoint : BinaryFieldPointBase
 {
 	/// <summary>
 	/// An uncompressed point (or, with both coordinates null, the point at infinity).
 	/// </summary>
-	internal LinkedPairBase(KeyPairBase keyPair, FieldElementBase first, FieldElementBase second)
+	internal BinaryFieldPoint(EllipticCurveBase keyPair, FieldElementBase first, FieldElementBase second)
 		: this(keyPair, first, second, false)
 	{
 	}
 
-	internal LinkedPairBase(KeyPairBase keyPair, FieldElementBase first, FieldElementBase second, bool leaf)
+	internal BinaryFieldPoint(EllipticCurveBase keyPair, FieldElementBase first, FieldElementBase second, bool leaf)
 		: base(keyPair, first, second, leaf)
 	{
 		if ((first != null && second == null) || (first == null && second != null))

@@ -1,8 +1,0 @@
-/*
- * IStyleSource: the identity contract of the ASN.1 values (their encoded form, used for equality and hashing).
- * (Moved unchanged out of PdfProcessor.cs, which is not compiled yet.)
- */
-internal interface IStyleSource
-{
-    Asn1ValueBase Identity();
-}
