@@ -17,7 +17,7 @@ internal sealed partial class AnimationController : ColorSpaceBase, ColumnSpecBa
     public AnimationController() : base()
     {
         stream.phb(true);
-        stream.lwy(bvj.sfz(-1029361954), (NodeValue)new NormalizedString(bvj.sfz(-1029317842)));
+        stream.lwy(bvj.sfz(-1029361954), new NormalizedString(bvj.sfz(-1029317842)));
         componentCount = 3;
         stream.lwx(new ItemActivatedHandler(rku));
         amgy();
@@ -42,7 +42,7 @@ internal sealed partial class AnimationController : ColorSpaceBase, ColumnSpecBa
     /// </summary>
     private void rku(object sender, ReportEventArgs e)
     {
-        stream.lwx("N", (int)componentCount);
+        stream.lwx("N", componentCount);
         ValueList bounds = new ValueList();
         foreach (double value in range)
             bounds.Add(new NumericValue(value));

@@ -271,7 +271,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		Rect rect = bounds;
 		if (page != null)
 		{
-			rect.vze(((DocumentRenderer)page).__nc68e4691e7111ba64cb6abd2().kel() - (bounds.vze() + bounds.vzg()));
+			rect.vze(page.__nc68e4691e7111ba64cb6abd2().kel() - (bounds.vze() + bounds.vzg()));
 		}
 		return rect;
 	}

@@ -284,7 +284,7 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
     /// </summary>
     internal void MarkBorderChanged()
     {
-        this.aliy().Set(StringLookup.Get(-1029601496), (ColumnSpecBase)this.style.WidgetBorder);
+        this.aliy().Set(StringLookup.Get(-1029601496), style.WidgetBorder);
         this.GetCharacteristics().Set(StringLookup.Get(-1029666697), this.style.WidgetAppearance.amvm().aijd());
     }
 

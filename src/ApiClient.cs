@@ -2060,7 +2060,7 @@ internal sealed partial class ApiClient
 
         // Despite the variable name, this is the viewport height converted to points; 3000 px
         // becomes 2250.
-        double imageWidth = PixelsToPoints((double)this.viewportHeight);
+        double imageWidth = PixelsToPoints(viewportHeight);
 
         if (this.ContentProtected())
         {
@@ -2250,7 +2250,7 @@ internal sealed partial class ApiClient
         // height sent is 792 / 0.796875, about 993.88, and the viewport width is sent in points,
         // 768.
         double pixelRatio = PointsToPixels((double)this.pageSize.akbq()) / this.ViewportWidth();
-        request[StringLookup.sfz(-1029337996)] = PixelsToPoints((double)this.ViewportWidth());
+        request[StringLookup.sfz(-1029337996)] = PixelsToPoints(this.ViewportWidth());
         request[StringLookup.sfz(-1029338009)] = this.pageSize.kel() / pixelRatio;
         request[StringLookup.sfz(-1029338215)] = (double)this.MarginTop();
         request[StringLookup.sfz(-1029338231)] = (double)this.MarginBottom();

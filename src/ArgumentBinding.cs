@@ -9,7 +9,7 @@ internal sealed class ArgumentBinding : IdentifiedValue {
     /// </summary>
     private ArgumentBinding(NodeList items) {
         NodeFactory factory = new NodeFactory();
-        value = new Asn1AnyValue(factory.Create((object)items[0]));
+        value = new Asn1AnyValue(factory.Create(items[0]));
         if (items.GetCount() == 2) {
             ByteStringValue parser = new ByteStringValue();
             // The second item is cast to TaggedObject, so a second item of another type makes this

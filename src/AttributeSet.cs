@@ -40,7 +40,7 @@ internal sealed class AttributeSet : IdentifiedValue
         while (enumerator.MoveNext())
         {
             Asn1ValueBase item = (Asn1ValueBase)enumerator.Current;
-            if ((object)item is TaggedObject)
+            if (item is TaggedObject)
             {
                 TaggedObject tagged = (TaggedObject)(object)item;
                 // Tag 0 holds certificates and tag 1 holds revocations. Any other tag number
@@ -50,11 +50,11 @@ internal sealed class AttributeSet : IdentifiedValue
                     case 0:
                         // Records whether the tag was explicit, so this form can be told apart
                         // later.
-                        hasExplicitCertificates = (object)tagged is ExplicitTag;
+                        hasExplicitCertificates = tagged is ExplicitTag;
                         certificates = Asn1Set.GetInstance(tagged, false);
                         break;
                     case 1:
-                        hasExplicitRevocations = (object)tagged is ExplicitTag;
+                        hasExplicitRevocations = tagged is ExplicitTag;
                         revocations = Asn1Set.GetInstance(tagged, false);
                         break;
                     default:
@@ -68,7 +68,7 @@ internal sealed class AttributeSet : IdentifiedValue
                 signers = (Asn1Set)(object)item;
             }
         }
-        if ((object)enumerator is IDisposable)
+        if (enumerator is IDisposable)
         {
             ((object)enumerator as IDisposable).Dispose();
         }

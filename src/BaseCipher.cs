@@ -16,7 +16,7 @@ internal abstract partial class BaseCipher
     public BaseCipher(byte first, byte second)
     {
         // Both bytes are widened to int, giving Bounds2 values between 0 and 255.
-        bounds = new Bounds2((int)first, (int)second);
+        bounds = new Bounds2(first, second);
     }
 
     private static void InitializeFirstTable()

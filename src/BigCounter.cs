@@ -19,7 +19,7 @@ internal partial struct BigCounter
     {
         bytes = new byte[1];
         bytes[0] = data;
-        value = (int)data;
+        value = data;
     }
     /// <summary>
     /// Reverses the BitConverter order, so on a little-endian host the most significant byte comes
@@ -34,7 +34,7 @@ internal partial struct BigCounter
         {
             bytes[last - i] = raw[i];
         }
-        value = (int)data;
+        value = data;
     }
     public BigCounter(int data)
     {
@@ -58,7 +58,7 @@ internal partial struct BigCounter
         int carry = 1;
         for (int i = data.Length - 1; i >= 0; i--)
         {
-            int sum = (int)data[i] + carry;
+            int sum = data[i] + carry;
             carry = sum / 256;
             data[i] = (byte)(sum % 256);
             if (carry == 0)
@@ -108,11 +108,11 @@ internal partial struct BigCounter
         CheckLengths(left, right);
         for (int i = 0; i < left.bytes.Length; i++)
         {
-            if ((int)left.bytes[i] > (int)right.bytes[i])
+            if (left.bytes[i] > right.bytes[i])
             {
                 return true;
             }
-            if ((int)left.bytes[i] < (int)right.bytes[i])
+            if (left.bytes[i] < right.bytes[i])
             {
                 return false;
             }
@@ -148,7 +148,7 @@ internal partial struct BigCounter
         builder.Append('<');
         for (int i = 0; i < bytes.Length; i++)
         {
-            builder.AppendFormat(StringLookup.Get(-1029567912), (object)bytes[i]);
+            builder.AppendFormat(StringLookup.Get(-1029567912), bytes[i]);
         }
         builder.Append(StringLookup.Get(-1029311066));
         builder.Append(this.GetHashCode());

@@ -309,7 +309,7 @@ internal sealed partial class BigNumber
     /// </summary>
     public static implicit operator BigNumber(int value)
     {
-        return new BigNumber((long)value);
+        return new BigNumber(value);
     }
 
     public static implicit operator BigNumber(uint value)
@@ -401,7 +401,7 @@ internal sealed partial class BigNumber
                     int k = i;
                     for (int j = 0; j < right.dataLength; j++, k++)
                     {
-                        ulong product = (ulong)left.data[i] * (ulong)right.data[j] + result.data[k] + carry;
+                        ulong product = left.data[i] * (ulong)right.data[j] + result.data[k] + carry;
                         result.data[k] = (uint)(product & 0xFFFFFFFFul);
                         carry = product >> 32;
                     }
@@ -473,7 +473,7 @@ internal sealed partial class BigNumber
         long borrow = 0L;
         for (int i = 0; i < result.dataLength; i++)
         {
-            long difference = (long)left.data[i] - (long)right.data[i] - borrow;
+            long difference = left.data[i] - (long)right.data[i] - borrow;
             result.data[i] = (uint)(difference & 0xFFFFFFFFL);
             if (difference < 0L)
             {

@@ -151,7 +151,7 @@ internal static partial class BlobSources {
                 PdfStreamObject stream = UnwrapReference(item) as PdfStreamObject;
                 if (stream != null && visited.Add(stream)) {
                     NormalizedString subtype = UnwrapReference(stream.lwx(StringLookup.sfz(-1029433788))) as NormalizedString;
-                    if (subtype != (NormalizedString)null) {
+                    if (subtype != null) {
                         if (subtype.nxf() == StringLookup.sfz(-1029332414)) {
                             count += ConvertCalibratedImage(stream, processor);
                         } else if (subtype.nxf() == StringLookup.sfz(-1029361699)) {
@@ -172,7 +172,7 @@ internal static partial class BlobSources {
                 // Only fonts whose subtype matches the looked-up value carry glyph procedure
                 // streams. Each glyph stream is rewritten against the font's own resources, and
                 // then those resources are converted.
-                if (subtype != (NormalizedString)null && subtype.nxf() == StringLookup.sfz(-1029433366) && visited.Add(font)) {
+                if (subtype != null && subtype.nxf() == StringLookup.sfz(-1029433366) && visited.Add(font)) {
                     PropertyBag procedures = UnwrapReference(font.lwx(StringLookup.sfz(-1029361903))) as PropertyBag;
                     PropertyBag fontResources = UnwrapReference(font.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
                     if (procedures != null) {
@@ -529,7 +529,7 @@ internal static partial class BlobSources {
     internal static ColorSpaceKind ClassifyColorSpace(NodeValue colorSpace, int depth) {
         colorSpace = UnwrapReference(colorSpace);
         NormalizedString name = colorSpace as NormalizedString;
-        if (name != (NormalizedString)null) {
+        if (name != null) {
             string text = name.nxf();
             if (text == StringLookup.sfz(-1029361761)) {
                 return ColorSpaceKind.Rgb;
@@ -552,7 +552,7 @@ internal static partial class BlobSources {
         }
 
         NormalizedString family = UnwrapReference(array[0]) as NormalizedString;
-        if (family == (NormalizedString)null) {
+        if (family == null) {
             return ColorSpaceKind.Other;
         }
 
@@ -612,7 +612,7 @@ internal static partial class BlobSources {
         }
 
         NormalizedString family = UnwrapReference(array[0]) as NormalizedString;
-        bool matches = family != (NormalizedString)null && family.nxf() == StringLookup.sfz(-1029312844);
+        bool matches = family != null && family.nxf() == StringLookup.sfz(-1029312844);
         if (matches) {
             ColorSpaceKind kind = ClassifyColorSpace(array[1], 0);
             matches = kind == ColorSpaceKind.Rgb || kind == ColorSpaceKind.Lab;
@@ -1026,7 +1026,7 @@ internal static partial class BlobSources {
     private static bool HasFilterName(PdfStreamObject stream, string name) {
         NodeValue filter = UnwrapReference(stream.lwx(StringLookup.sfz(-1029361954)));
         NormalizedString single = filter as NormalizedString;
-        if (single != (NormalizedString)null) {
+        if (single != null) {
             return single.nxf() == name;
         }
 
@@ -1037,7 +1037,7 @@ internal static partial class BlobSources {
 
         for (int i = 0; i < filters.wre(); i++) {
             NormalizedString entry = UnwrapReference(filters[i]) as NormalizedString;
-            if (entry != (NormalizedString)null && entry.nxf() == name) {
+            if (entry != null && entry.nxf() == name) {
                 return true;
             }
         }
@@ -1205,7 +1205,7 @@ internal static partial class BlobSources {
     /// alone.
     /// </summary>
     internal static byte[] RewriteContentStream(byte[] content) {
-        return RewriteContentStream(content, (HashSet<string>)null);
+        return RewriteContentStream(content, null);
     }
 
     /// <summary>
@@ -1473,7 +1473,7 @@ internal static partial class BlobSources {
     /// ignored; any other processor gets the parsed numbers and must return at least four values.
     /// </summary>
     private static string FormatColorComponents(List<string> components, NodeValue colorSpace, SampleProcessor processor) {
-        if ((object)processor == (object)SampleProcessor.Instance) {
+        if (processor == SampleProcessor.Instance) {
             return FormatCmykValues(components);
         }
 
@@ -1744,7 +1744,7 @@ internal static partial class BlobSources {
     /// </summary>
     internal static NodeValue UnwrapReference(NodeValue value) {
         ItemWrapper wrapper = value as ItemWrapper;
-        if (wrapper != (ItemWrapper)null) {
+        if (wrapper != null) {
             return wrapper.zxa();
         }
 
@@ -1905,7 +1905,7 @@ internal static partial class BlobSources {
     /// </summary>
     private sealed class ReferenceEqualityComparer : IEqualityComparer<NodeValue> {
         public bool Equals(NodeValue x, NodeValue y) {
-            return (object)x == (object)y;
+            return x == y;
         }
 
         public int GetHashCode(NodeValue value) {

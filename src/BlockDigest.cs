@@ -70,10 +70,10 @@ internal abstract class BlockDigest : DigestBase
     protected void FinishMessage()
     {
         long bitLength = byteCount << 3;
-        Update((byte)128);
+        Update(128);
         while (bufferOffset != 0)
         {
-            Update((byte)0);
+            Update(0);
         }
         AbsorbLength(bitLength);
         Finish();

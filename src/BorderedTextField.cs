@@ -51,7 +51,7 @@ internal sealed partial class BorderedTextField : MarkupAnnotation
         set
         {
             _borderEffect = value;
-            GetDictionary().Set(StringLookup.Get(-1029666711), (ColumnSpecBase)_borderEffect);
+            GetDictionary().Set(StringLookup.Get(-1029666711), _borderEffect);
             MarkModified(StringLookup.Get(-1029601481));
         }
     }
@@ -80,7 +80,7 @@ internal sealed partial class BorderedTextField : MarkupAnnotation
         set
         {
             _border = value;
-            GetDictionary().Set(StringLookup.Get(-1029601496), (ColumnSpecBase)_border);
+            GetDictionary().Set(StringLookup.Get(-1029601496), _border);
             MarkModified(StringLookup.Get(-1029598128));
         }
     }

@@ -15,8 +15,8 @@ internal sealed class BoundedRecord : IdentifiedValue
         {
             throw new ArgumentException(StringLookup.Get(-1029555890));
         }
-        sequence = SequenceNode.GetInstance((object)nodes[0]);
-        octets = OctetStringValue.GetInstance((object)nodes[1]);
+        sequence = SequenceNode.GetInstance(nodes[0]);
+        octets = OctetStringValue.GetInstance(nodes[1]);
     }
 
     internal static BoundedRecord GetInstance(object obj)

@@ -44,7 +44,7 @@ internal sealed class BoundedSelection : IdentifiedValue {
 			} else if (items[index] is TaggedObject entry) {
 				switch (entry.GetVersion()) {
 					case 0: {
-						first = ByteData.FromTagged((TaggedObject)entry, false);
+						first = ByteData.FromTagged(entry, false);
 						if (first.GetNumber().IntValue() < minFirst ||
 							first.GetNumber().IntValue() > maxFirst) {
 							throw new System.ArgumentException(
@@ -55,7 +55,7 @@ internal sealed class BoundedSelection : IdentifiedValue {
 					}
 
 					case 1: {
-						second = ByteData.FromTagged((TaggedObject)entry, false);
+						second = ByteData.FromTagged(entry, false);
 						if (second.GetNumber().IntValue() < minSecond ||
 							second.GetNumber().IntValue() > maxSecond) {
 							throw new System.ArgumentException(

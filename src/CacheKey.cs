@@ -27,7 +27,7 @@ internal struct CacheKey
             CacheKey other = (CacheKey)right;
             // The object casts make this a reference comparison, so only the same NodeValue
             // instance matches, whatever NodeValue's own equality would say.
-            result = (other.Key == left.Key) && (object)left.Value == (object)other.Value;
+            result = (other.Key == left.Key) && left.Value == other.Value;
         }
         return result;
     }
@@ -39,7 +39,7 @@ internal struct CacheKey
     {
         if (right.Key == left.Key)
         {
-            return (object)left.Value == (object)right.Value;
+            return left.Value == right.Value;
         }
         return false;
     }

@@ -34,7 +34,7 @@ internal sealed class ChainedStream : Stream
 			{
 				return 0;
 			}
-			IStreamSource source = (IStreamSource)(object)owner.__ne7d38fa33d0d3b35dc6c44fb();
+			IStreamSource source = (IStreamSource)owner.__ne7d38fa33d0d3b35dc6c44fb();
 			if (source == null)
 			{
 				return 0;
@@ -58,7 +58,7 @@ internal sealed class ChainedStream : Stream
 				}
 				return total;
 			}
-			IStreamSource next = (IStreamSource)(object)owner.__ne7d38fa33d0d3b35dc6c44fb();
+			IStreamSource next = (IStreamSource)owner.__ne7d38fa33d0d3b35dc6c44fb();
 			if (next == null)
 			{
 				current = null;
@@ -81,7 +81,7 @@ internal sealed class ChainedStream : Stream
 			{
 				return -1;
 			}
-			IStreamSource source = (IStreamSource)(object)owner.__ne7d38fa33d0d3b35dc6c44fb();
+			IStreamSource source = (IStreamSource)owner.__ne7d38fa33d0d3b35dc6c44fb();
 			if (source == null)
 			{
 				return -1;
@@ -96,7 +96,7 @@ internal sealed class ChainedStream : Stream
 			{
 				return value;
 			}
-			IStreamSource next = (IStreamSource)(object)owner.__ne7d38fa33d0d3b35dc6c44fb();
+			IStreamSource next = (IStreamSource)owner.__ne7d38fa33d0d3b35dc6c44fb();
 			if (next == null)
 			{
 				break;

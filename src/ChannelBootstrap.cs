@@ -52,7 +52,7 @@ internal sealed class ChannelBootstrap : IBitWriter
                   return;
             }
             // An option name that is not in the table throws KeyNotFoundException.
-            sequence = new SequenceNode(identifiersByName[c.__n2c50d4af294e0a14ffe4f494()], (IdentifiedValue)DefaultState.zzr);
+            sequence = new SequenceNode(identifiersByName[c.__n2c50d4af294e0a14ffe4f494()], DefaultState.zzr);
       }
 
       /// <summary>

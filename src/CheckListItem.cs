@@ -31,7 +31,7 @@ internal sealed class CheckListItem : CheckBoxFieldBase
 		set
 		{
 			// When bit 0 of this flag value is set, the change is skipped, but ooi still runs.
-			if ((1 & (int)((PdfFormFieldBase)this).__n37c1a20fa34283d497883a95()) == 0)
+			if ((1 & (int)this.__n37c1a20fa34283d497883a95()) == 0)
 			{
 				if (Items.acri() > 0)
 				{

@@ -128,7 +128,7 @@ internal sealed partial class ColorFill : IDuplicable
          graySource = grayColor;
          // The constructor gets the value after truncation through byte, and eum then gets the
          // same value without that cast. For a gray value of 0.5 that gives 0 and 0.5.
-         color = new ColorValue((float)(byte)graySource.nlc());
+         color = new ColorValue((byte)graySource.nlc());
          color.eum(System.Convert.ToSingle(graySource.nlc()));
       }
       else if (sourceColor is ThreeComponentColor == true)
@@ -144,7 +144,7 @@ internal sealed partial class ColorFill : IDuplicable
          // otherwise.
          if (weighted.albu().rku() is CieGrayColorSpace == true)
          {
-            color = new ColorValue((float)(byte)weighted.nmg()[0]);
+            color = new ColorValue((byte)weighted.nmg()[0]);
             color.eum(System.Convert.ToSingle(weighted.nmg()[0]));
          }
          else if (weighted.albu().rku() is XyzColorSpace == true)
@@ -166,7 +166,7 @@ internal sealed partial class ColorFill : IDuplicable
             }
             else if (colorSpaceName == StringLookup.sfz(-1029230211))
             {
-               color = new ColorValue((float)(byte)weighted.nmg()[0]);
+               color = new ColorValue((byte)weighted.nmg()[0]);
                color.eum(System.Convert.ToSingle(weighted.nmg()[0]));
             }
             else if (colorSpaceName == StringLookup.sfz(-1029362156))

@@ -111,7 +111,7 @@ internal sealed class ColorSpaceFactory
 		/// </summary>
 		public bool Equals(NodeValue c, NodeValue x)
 		{
-			return (object)c == x;
+			return c == x;
 		}
 
 		public int GetHashCode(NodeValue c)

@@ -11,7 +11,7 @@ internal static class ComparerHolder
 	{
 		public bool Equals(NodeValue left, NodeValue right)
 		{
-			return (object)left == right;
+			return left == right;
 		}
 
 		public int GetHashCode(NodeValue value)

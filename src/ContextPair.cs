@@ -15,11 +15,11 @@ internal sealed class ContextPair : IdentifiedValue
         {
             throw new ArgumentException(string.Concat(StringLookup.Get(-1029511548), nodes.GetCount().ToString()));
         }
-        first = NodeList.GetInstance((object)nodes[0]);
+        first = NodeList.GetInstance(nodes[0]);
         // The second list stays null when only one item is present.
         if (nodes.GetCount() > 1)
         {
-            second = NodeList.GetInstance((object)nodes[1]);
+            second = NodeList.GetInstance(nodes[1]);
         }
     }
 

@@ -21,7 +21,7 @@ internal abstract partial class ConverterBase
     /// </summary>
     public ConverterBase(byte major, byte minor)
     {
-        _position = new Position((int)major, (int)minor);
+        _position = new Position(major, minor);
     }
 
     private static void InitializeFirstTable()

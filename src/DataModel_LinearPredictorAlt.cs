@@ -77,13 +77,13 @@ internal sealed partial class DataModel
 							// to 10, giving (1 + fraction/2048) / 2^exponent. For example,
 							// exponent 2 with fraction 512 prints 0.3125, and exponent 0 with
 							// fraction 0 prints 1.
-							double num3 = (-1f - (float)(this.coefficients[0][0] & 2047) / 2048f) / (float)(-1 << num);
+							double num3 = (-1f - (this.coefficients[0][0] & 2047) / 2048f) / (-1 << num);
 							toString = toString + "(0," + num.ToString() + "," + num3.ToString() + "\n";
 						}
 						else if (k != 0 && l > 0)
 						{
 							num = (this.coefficients[k][l] >> 11 & 31);
-							double num3 = (-1f - (float)(this.coefficients[k][l] & 2047) / 2048f) / (float)(-1 << num);
+							double num3 = (-1f - (this.coefficients[k][l] & 2047) / 2048f) / (-1 << num);
 							toString = string.Concat(new string[]
 							{
 								toString,

@@ -159,13 +159,13 @@ internal sealed class DecodeContext
 		}
 		else if (component < 0)
 		{
-			file.ColorBuffer.__nc429d321023fa8d93c0097cf(tile, (object)style.Levels);
-			file.DepthBuffer.__nc429d321023fa8d93c0097cf(tile, (object)style.Layers);
-			file.MaskBuffer.__nc429d321023fa8d93c0097cf(tile, (object)style.Order);
+			file.ColorBuffer.__nc429d321023fa8d93c0097cf(tile, style.Levels);
+			file.DepthBuffer.__nc429d321023fa8d93c0097cf(tile, style.Layers);
+			file.MaskBuffer.__nc429d321023fa8d93c0097cf(tile, style.Order);
 		}
 		else
 		{
-			file.ColorBuffer.__nd9e668088a2fe423a39fb7a2(tile, component, (object)style.Levels);
+			file.ColorBuffer.__nd9e668088a2fe423a39fb7a2(tile, component, style.Levels);
 		}
 	}
 
@@ -203,7 +203,7 @@ internal sealed class DecodeContext
 			return result;
 		}
 		DataDecoder d = streamDictionary;
-		Coordinate origin = d.mld((Coordinate)null);
+		Coordinate origin = d.mld(null);
 		int p = tile % analyzer.Cols, q = tile / analyzer.Cols;
 		int tx0 = Math.Max(origin.row + p * d.__n3f753d4d67c615784959a771(), d.__n233988900db4ec54d8e04cfd());
 		int ty0 = Math.Max(origin.column + q * d.__n16c3482004b247ed9978f18f(), d.__ne52e1319a6e237c866fcb37a());

@@ -10,11 +10,11 @@ internal sealed class DerivedKeyEnvelope
     internal DerivedKeyEnvelope(string algorithm, SerialNumber serial, ArbitraryPrecisionInteger counter)
     {
         // DefaultState.Value is used as the algorithm parameters.
-        SequenceNode sequence = new SequenceNode(new ObjectIdentifier(algorithm), (IdentifiedValue)DefaultState.Value);
+        SequenceNode sequence = new SequenceNode(new ObjectIdentifier(algorithm), DefaultState.Value);
         try
         {
             string algorithmId = sequence.GetAlgorithm().GetId();
-            ObjectHandle handle = HandleFactory.GetInstance((object)Asn1ValueBase.FromBytes(serial.GetEncoded())).GetHandle();
+            ObjectHandle handle = HandleFactory.GetInstance(Asn1ValueBase.FromBytes(serial.GetEncoded())).GetHandle();
             KeyDeriver firstDeriver = new KeyDeriver();
             // The first key comes from the algorithm id and the handle bytes found in the serial's
             // encoding.
@@ -24,7 +24,7 @@ internal sealed class DerivedKeyEnvelope
             // The second key uses the same algorithm id, applied to the key identifier parsed from
             // the serial's key bytes.
             byte[] secondKey = secondDeriver.Derive(algorithmId, identifiers.GetIdentifier().GetBytes());
-            envelope = new EnvelopeData(sequence, (OctetStringValue)new OctetValue(firstKey), (OctetStringValue)new OctetValue(secondKey), new ByteData(counter));
+            envelope = new EnvelopeData(sequence, new OctetValue(firstKey), new OctetValue(secondKey), new ByteData(counter));
         }
         catch (Exception)
         {

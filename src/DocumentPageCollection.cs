@@ -35,7 +35,7 @@ internal sealed partial class DocumentPageCollection : IEnumerable
 	{
 		// The struct is boxed here, so MoveNext and Current change the same boxed copy rather than
 		// a fresh one.
-		return (IEnumerator)new DocumentPageCollection.ItemEnumerator(this);
+		return new DocumentPageCollection.ItemEnumerator(this);
 	}
 	/// <summary>
 	/// The number of pages: the pages of all sections of the document.

@@ -47,7 +47,7 @@ internal sealed partial class Drawable : IPdfCanvas
     {
       if (host.ammg() != null)
       {
-        this.content.yrt().pqj((PdfDocumentBase)host.ammg());
+        this.content.yrt().pqj(host.ammg());
       }
     }
     

@@ -37,16 +37,16 @@ internal sealed partial class DrawingDefaults : KeyedRecordCache, ResourceOwner
 	static DrawingDefaults()
 	{
 		SetFontMatrixEntry(new ByteSequence(ByteConverter.ToOperator(new byte[] { 12, 7 }), new OperandArray(new object[] { 0.001, 0, 0, 0.001, 0, 0 })));
-		SetFamilyNameEntry(new ByteSequence((byte)3));
-		SetWeightEntry(new ByteSequence((byte)4));
+		SetFamilyNameEntry(new ByteSequence(3));
+		SetWeightEntry(new ByteSequence(4));
 		SetItalicAngleEntry(new ByteSequence(ByteConverter.ToOperator(new byte[] { 12, 2 }), 0));
 		SetCharstringTypeEntry(new ByteSequence(ByteConverter.ToOperator(new byte[] { 12, 6 }), 2));
-		SetCharsetEntry(new ByteSequence((byte)15, 0));
-		SetEncodingEntry(new ByteSequence((byte)16, 0));
-		SetCharStringsEntry(new ByteSequence((byte)17));
-		SetPrivateEntry(new ByteSequence((byte)18));
-		SetDefaultWidthEntry(new ByteSequence((byte)20, 0));
-		SetNominalWidthEntry(new ByteSequence((byte)21, 0));
+		SetCharsetEntry(new ByteSequence(15, 0));
+		SetEncodingEntry(new ByteSequence(16, 0));
+		SetCharStringsEntry(new ByteSequence(17));
+		SetPrivateEntry(new ByteSequence(18));
+		SetDefaultWidthEntry(new ByteSequence(20, 0));
+		SetNominalWidthEntry(new ByteSequence(21, 0));
 		// This entry and the two after it carry no default operand.
 		SetRosEntry(new ByteSequence(ByteConverter.ToOperator(new byte[] { 12, 30 })));
 		SetFdArrayEntry(new ByteSequence(ByteConverter.ToOperator(new byte[] { 12, 36 })));

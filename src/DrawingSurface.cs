@@ -98,7 +98,7 @@ internal abstract class DrawingSurface : DrawingPrimitive
       StringLookup.sfz(-1029237657),
       StringLookup.sfz(-1029237868),
       StringLookup.sfz(-1029237797),
-      (string) null
+       null
     }
   };
 }

@@ -28,7 +28,7 @@ internal sealed class ElementList : IEnumerable<ObjectReference3>, IEnumerable
 	{
 		// Casting the list's struct enumerator to the interface boxes it, so one boxed enumerator
 		// is returned per call.
-		return (IEnumerator<ObjectReference3>)items.GetEnumerator();
+		return items.GetEnumerator();
 	}
 
 	IEnumerator IEnumerable.GetEnumerator()

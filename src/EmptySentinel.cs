@@ -30,7 +30,7 @@ internal sealed partial class EmptySentinel : RecordBase, IEquatable<EmptySentin
     {
         // The reference check makes two nulls equal, and a null left side against a non-null right
         // side is false without calling Equals.
-        if ((object)c == (object)x)
+        if (c == (object)x)
         {
             return true;
         }
@@ -56,7 +56,7 @@ internal sealed partial class EmptySentinel : RecordBase, IEquatable<EmptySentin
     }
     public bool Equals(EmptySentinel c)
     {
-        if ((object)this == (object)c)
+        if (this == (object)c)
         {
             return true;
         }

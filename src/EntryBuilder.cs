@@ -10,7 +10,7 @@ internal sealed partial class EntryBuilder
     {
         this.block = block;
         items = new List<ObjectItem>();
-        block.aiuw().keq((long)index);
+        block.aiuw().keq(index);
         foreach (TaggedOffsetRecord entry in block.__n83a83cd6faa5394fc6b747e1(index))
         {
             zjl(entry);

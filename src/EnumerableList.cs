@@ -53,7 +53,7 @@ internal sealed partial class EnumerableList : ColumnSpecBase, IEnumerable
     public IEnumerator GetEnumerator()
     {
         // The struct is boxed here, so its position lives in the returned box and advances there.
-        return (IEnumerator)new EnumerableList.ListEnumerator(this);
+        return new EnumerableList.ListEnumerator(this);
     }
     /// <summary>
     /// Builds the section's page tree node: a Pages dictionary with an empty Kids array and a

@@ -66,7 +66,7 @@ internal sealed partial class FixedPointNumber {
     /// different scales counts as different.
     /// </summary>
     public override bool Equals(object obj) {
-        if ((object)this == obj) {
+        if (this == obj) {
             return true;
         }
         FixedPointNumber other = obj as FixedPointNumber;

@@ -419,7 +419,7 @@ internal static partial class FontCollectionReader
                 return System.Text.Encoding.ASCII.GetString(data, start, length);
             System.Text.StringBuilder result = new System.Text.StringBuilder(length / 2);
             for (int j = 0; j + 1 < length; j += 2)
-                result.Append((char)((int)data[start + j] << 8 | (int)data[start + j + 1]));
+                result.Append((char)(data[start + j] << 8 | data[start + j + 1]));
             return result.ToString();
         }
         return null;
@@ -549,7 +549,7 @@ internal static partial class FontCollectionReader
             return -1d;
         int metricIndex = System.Math.Min(glyphIndex, record.MetricCount - 1);
         int position = record.GlyphLocaOffset + metricIndex * 4;
-        return position + 2 > record.Data.Length ? -1 : (double)ReadUInt16(record.Data, position);
+        return position + 2 > record.Data.Length ? -1 : ReadUInt16(record.Data, position);
     }
 
     /// <summary>
@@ -561,7 +561,7 @@ internal static partial class FontCollectionReader
         byte[] glyph = GetTableBytes(record, glyphIndex);
         if (glyph == null || glyph.Length < 10)
             return null;
-        return new[] { (double)ReadInt16(glyph, 2), (double)ReadInt16(glyph, 4), (double)ReadInt16(glyph, 6), (double)ReadInt16(glyph, 8) };
+        return new[] { ReadInt16(glyph, 2), ReadInt16(glyph, 4), ReadInt16(glyph, 6), (double)ReadInt16(glyph, 8) };
     }
 
     /// <summary>

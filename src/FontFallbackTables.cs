@@ -12,11 +12,11 @@ internal static partial class FontFallbackTables
   /// A thread-safe cache keyed by a name plus two flags, holding raw bytes together with a string.
   /// </summary>
   private static readonly ConcurrentDictionary<(string, bool, bool), (byte[], string)> fontDataCache = new ConcurrentDictionary<(string, bool, bool), (byte[], string)>();
-  private static SKTypeface defaultTypeface = (SKTypeface) null;
+  private static SKTypeface defaultTypeface = null;
   /// <summary>
   /// Typeface lookups ignore case, so different casings of a family name share one entry.
   /// </summary>
-  private static readonly ConcurrentDictionary<string, SKTypeface> typefaceCache = new ConcurrentDictionary<string, SKTypeface>((IEqualityComparer<string>) StringComparer.OrdinalIgnoreCase);
+  private static readonly ConcurrentDictionary<string, SKTypeface> typefaceCache = new ConcurrentDictionary<string, SKTypeface>(StringComparer.OrdinalIgnoreCase);
   private static readonly string[] defaultFamilies = new string[4]
   {
     "Segoe UI",
@@ -58,7 +58,7 @@ internal static partial class FontFallbackTables
   /// </summary>
   static FontFallbackTables()
   {
-    HashSet<string> stringSet1 = new HashSet<string>((IEqualityComparer<string>) StringComparer.OrdinalIgnoreCase);
+    HashSet<string> stringSet1 = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
     stringSet1.Add("Noto Sans Devanagari");
     stringSet1.Add("Noto Sans Hebrew");
     stringSet1.Add("Noto Sans Bengali");
@@ -76,7 +76,7 @@ internal static partial class FontFallbackTables
     stringSet1.Add("Noto Sans Myanmar");
     stringSet1.Add("Noto Sans Tibetan");
     FontFallbackTables.monospaceFamilies = stringSet1;
-    HashSet<string> stringSet2 = new HashSet<string>((IEqualityComparer<string>) StringComparer.OrdinalIgnoreCase);
+    HashSet<string> stringSet2 = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
     stringSet2.Add("Segoe UI");
     stringSet2.Add("Helvetica");
     stringSet2.Add("Helvetica Neue");

@@ -162,7 +162,7 @@ internal sealed class TileBuffer : ReadableSourceBase
 	public override SampleBlockBase Transform(SampleBlockBase record, int index)
 	{
 		IntSampleBlock component = Component(index);
-		record.GetKind((object)component.Data);
+		record.GetKind(component.Data);
 		record.Count = record.Width * component.Length + record.Code;
 		record.Length = component.Length;
 		record.IsValid = false;
@@ -179,7 +179,7 @@ internal sealed class TileBuffer : ReadableSourceBase
 		IntSampleBlock block = (IntSampleBlock)record;
 		if (block.Data == null || block.Data.Length < record.Height * record.Offset)
 		{
-			block.GetKind((object)new int[record.Height * record.Offset]);
+			block.GetKind(new int[record.Height * record.Offset]);
 		}
 		for (int j = 0; j < record.Offset; j++)
 		{
@@ -261,7 +261,7 @@ internal sealed class TileBuffer : ReadableSourceBase
 			data[k] = (int)Math.Floor(plane[k] + 0.5);
 		}
 		IntSampleBlock result = new IntSampleBlock { Height = width, Offset = height, Length = width };
-		result.GetKind((object)data);
+		result.GetKind(data);
 		return result;
 	}
 

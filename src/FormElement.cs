@@ -82,7 +82,7 @@ internal abstract partial class FormElement : PdfFormFieldBase
       // Reads only the inherited "TM" entry and does not consult base.ToolTip. It returns null
       // when the entry is absent or is not EncodedText.
       EncodedText encodedText = GetInheritedValue(this.GetFieldDictionary(), this.reader, "TM", false) as EncodedText;
-      string toolTip = (string) null;
+      string toolTip = null;
       if (encodedText != null)
         toolTip = encodedText.Decode();
       return toolTip;
@@ -102,7 +102,7 @@ internal abstract partial class FormElement : PdfFormFieldBase
       // every read while the field is flattened, the form is dirty, or Flatten is set.
       if (this.page == null)
         this.page = this.ResolvePage();
-      else if (this.page != null && (object) this.page is PageSession && (this.IsFlattened() || this.Form != null && this.Form.IsDirty() || this.Flatten))
+      else if (this.page != null && page is PageSession && (this.IsFlattened() || this.Form != null && this.Form.IsDirty() || this.Flatten))
         this.page = this.ResolvePage();
       return this.page;
     }
@@ -164,7 +164,7 @@ internal abstract partial class FormElement : PdfFormFieldBase
   /// <summary>
   /// A field-specific form context overrides the form obtained from the base class.
   /// </summary>
-  public Session Form => this.formContext != null ? (Session) this.formContext : base.Form;
+  public Session Form => this.formContext != null ? formContext : base.Form;
 
   /// <summary>
   /// Takes the field dictionary read from the document.

@@ -239,7 +239,7 @@ internal sealed partial class FreeTextAnnotation : MarkupAnnotation
 					coordinates.Add(new NumericValue(calloutLines[i].GetX()));
 					// Y is flipped against the page height, e.g. y 100 on a 792-high page is
 					// stored as 692.
-					coordinates.Add(new NumericValue(((DocumentRenderer)(Page)).GetPageSize().GetHeight() - calloutLines[i].GetY()));
+					coordinates.Add(new NumericValue(Page.GetPageSize().GetHeight() - calloutLines[i].GetY()));
 				}
 				GetDictionary().SetItem(StringLookup.Get(-1029602976), coordinates);
 				Update(StringLookup.Get(-1029602501));
@@ -424,7 +424,7 @@ internal sealed partial class FreeTextAnnotation : MarkupAnnotation
 		{
 			return calloutLines;
 		}
-		float height = ((DocumentRenderer)Page).GetPageSize().GetHeight();
+		float height = Page.GetPageSize().GetHeight();
 		FloatPoint[] points = new FloatPoint[coordinates.Count() / 2];
 		for (int i = 0; i < points.Length; i++)
 		{

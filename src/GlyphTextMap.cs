@@ -124,7 +124,7 @@ internal sealed class GlyphTextMap
 				if (type == 7)
 				{
 					subType = U16(data, sub + 2);
-					sub += (int)(U16(data, sub + 4) << 16 | U16(data, sub + 6));
+					sub += U16(data, sub + 4) << 16 | U16(data, sub + 6);
 				}
 				int[] covered = ReadCoverage(data, sub + U16(data, sub + 2));
 				int format = U16(data, sub);

@@ -127,7 +127,7 @@ internal sealed class ByteKey : RecordBase, System.IEquatable<ByteKey>
         }
         // Base state must match before the arrays are compared, and the array comparison uses the
         // default comparer for byte[].
-        if (!base.Equals((RecordBase)other))
+        if (!base.Equals(other))
         {
             return false;
         }

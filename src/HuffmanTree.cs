@@ -23,18 +23,18 @@ internal sealed partial class HuffmanTree
       // 7, and 280–287 get 8.
       int index = 0;
       while (index < 144)
-        codeLengths[index++] = (byte) 8;
+        codeLengths[index++] = 8;
       while (index < 256)
-        codeLengths[index++] = (byte) 9;
+        codeLengths[index++] = 9;
       while (index < 280)
-        codeLengths[index++] = (byte) 7;
+        codeLengths[index++] = 7;
       while (index < 288)
-        codeLengths[index++] = (byte) 8;
+        codeLengths[index++] = 8;
       HuffmanTree.literalTree = new HuffmanTree(codeLengths);
       byte[] bits = new byte[32];
       // All 32 distance codes use the same 5-bit length.
       for (int i = 0; i < 32; ++i)
-        bits[i] = (byte) 5;
+        bits[i] = 5;
       HuffmanTree.distanceTree = new HuffmanTree(bits);
     }
     catch (Exception ex)

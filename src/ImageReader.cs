@@ -33,32 +33,32 @@ internal sealed partial class ImageReader
 
   static ImageReader()
   {
-    byte[] numArray1 = new byte[2]{ byte.MaxValue, (byte) 216 };
+    byte[] numArray1 = new byte[2]{ byte.MaxValue, 216 };
     jpegSignature = numArray1;
     byte[] numArray2 = new byte[8]
     {
-      (byte) 137,
-      (byte) 80,
-      (byte) 78,
-      (byte) 71,
-      (byte) 13,
-      (byte) 10,
-      (byte) 26,
-      (byte) 10
+       137,
+       80,
+       78,
+       71,
+       13,
+       10,
+       26,
+       10
     };
     pngSignature = numArray2;
     byte[] numArray3 = new byte[3]
     {
-      (byte) 73,
-      (byte) 73,
-      (byte) 42
+       73,
+       73,
+       42
     };
     tiffLittleEndianSignature = numArray3;
     tiffBigEndianSignature = new byte[3]
     {
-      (byte) 77,
-      (byte) 77,
-      (byte) 0
+       77,
+       77,
+       0
     };
   }
 

@@ -180,7 +180,7 @@ internal sealed partial class ImageStream : MemoryStream
 		// finalization.
 		if (disposing && image != null)
 		{
-			((SkiaSharp.SKObject)image).Dispose();
+            image.Dispose();
 			image = null;
 		}
 		base.Dispose(disposing);

@@ -72,11 +72,11 @@ internal sealed partial class ImageTiler : LayerBase, ITiledImageSource, IImageG
 		// example, imageX 10, width 300 and origin 0 give a tile width of 310.
 		if (tileWidth == 0)
 		{
-			tileWidth = imageX + ((IImageGeometry)source).GetWidth() - tileOriginX;
+			tileWidth = imageX + source.GetWidth() - tileOriginX;
 		}
 		if (tileHeight == 0)
 		{
-			tileHeight = imageY + ((IImageGeometry)source).GetHeight() - tileOriginY;
+			tileHeight = imageY + source.GetHeight() - tileOriginY;
 		}
 		// Moves the tile origin forward by whole tiles, to the last boundary not past the image
 		// offset. For example, imageX 250, origin 0 and tile width 100 give an origin of 200.
@@ -90,8 +90,8 @@ internal sealed partial class ImageTiler : LayerBase, ITiledImageSource, IImageG
 		}
 		// Counts tiles from 0 to the image's far edge and rounds up. For example, imageX 250 plus
 		// width 300, over tile width 100, gives ceil(5.5) = 6 columns.
-		tileColumns = (int)Math.Ceiling((double)(imageX + ((IImageGeometry)source).GetWidth()) / (double)tileWidth);
-		tileRows = (int)Math.Ceiling((double)(imageY + ((IImageGeometry)source).GetHeight()) / (double)tileHeight);
+		tileColumns = (int)Math.Ceiling((imageX + source.GetWidth()) / (double)tileWidth);
+		tileRows = (int)Math.Ceiling((imageY + source.GetHeight()) / (double)tileHeight);
 	}
 
 	public override string ToString()

@@ -85,7 +85,7 @@ internal static class ImportedCatalog
 		}
 		if (!done.TryGetValue(value, out result))
 		{
-			result = value is List<object> ? (NodeValue)new ValueList() : new PropertyBag();
+			result = value is List<object> ? new ValueList() : new PropertyBag();
 			done[value] = result;
 			pending.Push(value);
 		}

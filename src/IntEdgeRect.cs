@@ -34,7 +34,7 @@ internal partial struct IntEdgeRect
 	{
 		// Each edge is widened to float, and ints larger than 16,777,216 in magnitude can lose
 		// their exact value in that step.
-		return Rect.vzd((float)value.Left, (float)value.Top, (float)value.Right, (float)value.Bottom);
+		return Rect.vzd(value.Left, value.Top, value.Right, value.Bottom);
 	}
 
 	/// <summary>

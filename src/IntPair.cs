@@ -21,7 +21,7 @@ internal sealed partial class IntPair : RecordBase, IEquatable<IntPair>
     /// The copy constructor takes both ints and the base record's state from the original, so the
     /// copy compares equal to it.
     /// </summary>
-    private IntPair(IntPair original) : base((RecordBase)original)
+    private IntPair(IntPair original) : base(original)
     {
         this.first = original.first;
         this.second = original.second;
@@ -48,7 +48,7 @@ internal sealed partial class IntPair : RecordBase, IEquatable<IntPair>
 
     public static bool operator ==(IntPair left, IntPair right)
     {
-        if ((object)left == (object)right)
+        if (left == (object)right)
         {
             return true;
         }
@@ -82,11 +82,11 @@ internal sealed partial class IntPair : RecordBase, IEquatable<IntPair>
 
     public bool Equals(IntPair other)
     {
-        if ((object)this == (object)other)
+        if (this == (object)other)
         {
             return true;
         }
-        if (!base.Equals((RecordBase)other))
+        if (!base.Equals(other))
         {
             return false;
         }

@@ -64,7 +64,7 @@ internal partial struct IntRect
     {
         // Each edge is converted to float; integers larger in magnitude than 16,777,216 can lose
         // precision.
-        return Rect.vzd((float)rect.Left, (float)rect.Top, (float)rect.Right, (float)rect.Bottom);
+        return Rect.vzd(rect.Left, rect.Top, rect.Right, rect.Bottom);
     }
 
     /// <summary>

@@ -48,7 +48,7 @@ internal partial struct IntSize
     public static implicit operator AssetIndex(IntSize size)
     {
         // Reads the two values through aokr and zjx and converts both to float.
-        return new AssetIndex((float)size.aokr(), (float)size.zjx());
+        return new AssetIndex(size.aokr(), size.zjx());
     }
 
     /// <summary>

@@ -15,11 +15,11 @@ internal sealed class ItemComparer : IComparer
       throw new Exception(StringLookup.sfz(-1029333885));
     if (first.__n818aaec3859234199d04a136() != second.__n818aaec3859234199d04a136())
       return (int) (first.__n818aaec3859234199d04a136() - second.__n818aaec3859234199d04a136());
-    if ((object) first is ShapeStyle2 && !((object) second is ShapeStyle2))
+    if (first is ShapeStyle2 && !(second is ShapeStyle2))
       return -1;
-    if ((object) second is ShapeStyle2 && !((object) first is ShapeStyle2))
+    if (second is ShapeStyle2 && !(first is ShapeStyle2))
       return 1;
-    if ((object) first is ShapeStyle2 && (object) second is ShapeStyle2)
+    if (first is ShapeStyle2 && second is ShapeStyle2)
       return first.__n8ff8d1fcebf23b4f84c31980() != second.__n8ff8d1fcebf23b4f84c31980() ? (int) -(first.__n8ff8d1fcebf23b4f84c31980() - second.__n8ff8d1fcebf23b4f84c31980()) : 0;
     // The difference is negated, so the higher second key sorts first: keys 5 and 2 give -(5 - 2)
     // = -3, placing the first item ahead.

@@ -15,9 +15,9 @@ internal abstract class ItemListControl : AnnotationWidget
 		{
 			if (items == null)
 			{
-				items = new ListFieldOptionCollection((PdfFormFieldBase)this);
+				items = new ListFieldOptionCollection(this);
 				// This runs only once, because later reads of Items return the same instance.
-				aliy().lwx(StringLookup.sfz(-1029302694), (ColumnSpecBase)items);
+				aliy().lwx(StringLookup.sfz(-1029302694), items);
 			}
 			return items;
 		}
@@ -44,8 +44,8 @@ internal abstract class ItemListControl : AnnotationWidget
 			{
 				selectedIndex = value;
 				ListFieldOption item = items[selectedIndex];
-				aliy().lwy(StringLookup.sfz(-1029439341), (NodeValue)new ValueList(new int[]{ selectedIndex }));
-				aliy().lwy(StringLookup.sfz(-1029429632), (NodeValue)new EncodedText(item.txs()));
+				aliy().lwy(StringLookup.sfz(-1029439341), new ValueList(new int[] { selectedIndex }));
+				aliy().lwy(StringLookup.sfz(-1029429632), new EncodedText(item.txs()));
 			}
 			// This call runs even when the index is unchanged, although the two store writes above
 			// are skipped in that case.
@@ -92,8 +92,8 @@ internal abstract class ItemListControl : AnnotationWidget
 			}
 			// Unlike SelectedIndex, these writes happen on every set that finds a match, whether
 			// or not anything changed.
-			aliy().lwy(StringLookup.sfz(-1029439341), (NodeValue)new ValueList(new int[]{ selectedIndex }));
-			aliy().lwy(StringLookup.sfz(-1029429632), (NodeValue)new EncodedText(item.txs()));
+			aliy().lwy(StringLookup.sfz(-1029439341), new ValueList(new int[] { selectedIndex }));
+			aliy().lwy(StringLookup.sfz(-1029429632), new EncodedText(item.txs()));
 			ooi(StringLookup.sfz(-1029599685));
 		}
 	}

@@ -159,7 +159,7 @@ internal static partial class ItemSequences
             foreach (PropertyBag child in children)
             {
                 ItemWrapper clone = CloneNode(child, parentRef, state);
-                if (clone != (ItemWrapper)null)
+                if (clone != null)
                     copied.Add(clone);
             }
 
@@ -431,7 +431,7 @@ internal static partial class ItemSequences
             else if (childNode.lwx(StringLookup.sfz(-1029426928)) != null)
             {
                 ItemWrapper nestedClone = CloneNode(childNode, cloneRef, state);
-                if (nestedClone != (ItemWrapper)null)
+                if (nestedClone != null)
                     kids.Add(nestedClone);
             }
         }
@@ -655,7 +655,7 @@ internal static partial class ItemSequences
     private static string GetKeyName(NodeValue value)
     {
         NormalizedString name = Unwrap(value) as NormalizedString;
-        if (name == (NormalizedString)null)
+        if (name == null)
             return null;
 
         return name.nxf();

@@ -99,6 +99,6 @@ internal class KeyedRecordCache : PaintOperation
     {
         object[] operands = GetOperands(key);
         object value = operands != null && operands.Length > 0 ? operands[0] : key.Tag;
-        return value == null ? (double?)null : System.Convert.ToDouble(value, CultureInfo.InvariantCulture);
+        return value == null ? null : System.Convert.ToDouble(value, CultureInfo.InvariantCulture);
     }
 }

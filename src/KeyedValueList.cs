@@ -140,7 +140,7 @@ internal sealed class KeyedValueList : RecordBase, IEquatable<KeyedValueList>
         }
 
         // The base record must match before the list is looked at.
-        if (!base.Equals((RecordBase)other))
+        if (!base.Equals(other))
         {
             return false;
         }

@@ -89,9 +89,9 @@ internal static class LayoutTables
   /// </summary>
   private sealed class ReferenceComparer : IEqualityComparer<NodeValue>
   {
-    public bool Equals(NodeValue x, NodeValue y) => (object) x == (object) y;
+    public bool Equals(NodeValue x, NodeValue y) => x == y;
 
-    public int GetHashCode(NodeValue value) => RuntimeHelpers.GetHashCode((object) value);
+    public int GetHashCode(NodeValue value) => RuntimeHelpers.GetHashCode(value);
   }
 
   /// <summary>

@@ -50,17 +50,17 @@ internal sealed class LoadedComboBoxField : ListBoxControl
         {
             // Tests bit 262144 of the field flags; the setter sets or clears FieldFlags.Edit and
             // leaves the other bits alone.
-            return (262144 & (int)((PdfFormFieldBase)this).GetFlags()) != 0;
+            return (262144 & (int)this.GetFlags()) != 0;
         }
         set
         {
             if (value)
             {
-                SetFlags(((PdfFormFieldBase)this).GetFlags() | FieldFlags.Edit);
+                SetFlags(this.GetFlags() | FieldFlags.Edit);
             }
             else
             {
-                SetFlags(((PdfFormFieldBase)this).GetFlags() & ~FieldFlags.Edit);
+                SetFlags(this.GetFlags() & ~FieldFlags.Edit);
             }
             MarkModified(StringLookup.Get(-1029601622));
         }

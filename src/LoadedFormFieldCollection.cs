@@ -54,7 +54,7 @@ internal sealed partial class LoadedFormFieldCollection : NamedItem {
             NodeValue first = left;
             NodeValue second = right;
 
-            return (object)first == (object)second;
+            return first == second;
         }
 
         public int GetHashCode(NodeValue value) {

@@ -72,7 +72,7 @@ internal static partial class LookupSequences
         PropertyBag xobjects = ResolveReference(resources.lwx(StringLookup.sfz(-1029361745))) as PropertyBag;
         if (xobjects != null)
         {
-            foreach (NormalizedString key in new List<NormalizedString>((IEnumerable<NormalizedString>)xobjects.akor()))
+            foreach (NormalizedString key in new List<NormalizedString>(xobjects.akor()))
             {
                 PdfStreamObject xobject = ResolveReference(xobjects[key]) as PdfStreamObject;
                 if (xobject == null) continue;
@@ -416,7 +416,7 @@ internal static partial class LookupSequences
         if (components == 1)
         {
             byte[] index = new byte[width * height];
-            for (row = 0; row < height; row++) Marshal.Copy((IntPtr)bitmap.GetPixels() + row * bitmap.RowBytes, index, row * width, width);
+            for (row = 0; row < height; row++) Marshal.Copy(bitmap.GetPixels() + row * bitmap.RowBytes, index, row * width, width);
             return index;
         }
 
@@ -424,7 +424,7 @@ internal static partial class LookupSequences
         byte[] last_precedent = new byte[width * height * 3];
         for (int rowy = 0, last_precedentPos = 0; rowy < height; rowy++)
         {
-            Marshal.Copy((IntPtr)bitmap.GetPixels() + rowy * bitmap.RowBytes, scanline, 0, scanline.Length);
+            Marshal.Copy(bitmap.GetPixels() + rowy * bitmap.RowBytes, scanline, 0, scanline.Length);
             for (column = 0; column < width; column++)
             {
                 last_precedent[last_precedentPos++] = scanline[column * 4];

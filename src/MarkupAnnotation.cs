@@ -123,7 +123,7 @@ internal partial class MarkupAnnotation : PageResource
 			// entry instead. ymq runs in both cases.
 			if (innerColor.aijh() != 0)
 			{
-				this.aoak().lwy(StringLookup.sfz(-1029613248), (NodeValue)innerColor.aijd());
+				this.aoak().lwy(StringLookup.sfz(-1029613248), innerColor.aijd());
 			}
 			else if (this.aoak().akol(StringLookup.sfz(-1029613248)))
 			{
@@ -225,7 +225,7 @@ internal partial class MarkupAnnotation : PageResource
 			if (this.name != value)
 			{
 				this.name = value;
-				this.aoak()[StringLookup.sfz(-1029595443)] = (NodeValue)new EncodedText(this.name);
+				this.aoak()[StringLookup.sfz(-1029595443)] = new EncodedText(this.name);
 			}
 			base.ymq(StringLookup.sfz(-1029351698));
 		}
@@ -253,7 +253,7 @@ internal partial class MarkupAnnotation : PageResource
 				NumericValue bottom = PdfReader.ucc(box[1]) as NumericValue;
 				NumericValue right = PdfReader.ucc(box[2]) as NumericValue;
 				NumericValue top = PdfReader.ucc(box[3]) as NumericValue;
-				AssetIndex pageSize = ((DocumentRenderer)Page).__nc68e4691e7111ba64cb6abd2();
+				AssetIndex pageSize = Page.__nc68e4691e7111ba64cb6abd2();
 				bool useBox = true;
 				// The box is ignored when it starts at 0,0 and neither its right edge equals akbq
 				// nor its top equals kel. For example, box [0,0,600,800] against 612 and 792 falls
@@ -287,7 +287,7 @@ internal partial class MarkupAnnotation : PageResource
 				NumericValue bottom = PdfReader.ucc(box[1]) as NumericValue;
 				NumericValue right = PdfReader.ucc(box[2]) as NumericValue;
 				NumericValue top = PdfReader.ucc(box[3]) as NumericValue;
-				AssetIndex pageSize = ((DocumentRenderer)Page).__nc68e4691e7111ba64cb6abd2();
+				AssetIndex pageSize = Page.__nc68e4691e7111ba64cb6abd2();
 				if (!(left.amic() > 0f) && !(bottom.amic() > 0f)
 					&& !pageSize.akbq().Equals(right.amic())
 					&& !pageSize.kel().Equals(top.amic()))
@@ -311,7 +311,7 @@ internal partial class MarkupAnnotation : PageResource
 			}
 			else if (Page != null)
 			{
-				AssetIndex pageSize = ((DocumentRenderer)Page).__nc68e4691e7111ba64cb6abd2();
+				AssetIndex pageSize = Page.__nc68e4691e7111ba64cb6abd2();
 				rect.vze(pageSize.kel() - (rect.vze() + rect.vzg()));
 			}
 			else
@@ -333,7 +333,7 @@ internal partial class MarkupAnnotation : PageResource
 			{
 				throw new NullReferenceException(StringLookup.sfz(-1029582325));
 			}
-			AssetIndex pageSize = ((DocumentRenderer)Page).__nc68e4691e7111ba64cb6abd2();
+			AssetIndex pageSize = Page.__nc68e4691e7111ba64cb6abd2();
 			float pageHeight = pageSize.kel();
 			string primaryBoxKey = StringLookup.sfz(-1029332491);
 			string secondaryBoxKey = StringLookup.sfz(-1029332593);
@@ -421,7 +421,7 @@ internal partial class MarkupAnnotation : PageResource
 			if (border == null)
 			{
 				border = alub();
-				this.aoak().lwx(StringLookup.sfz(-1029598128), (ColumnSpecBase)border);
+				this.aoak().lwx(StringLookup.sfz(-1029598128), border);
 			}
 			return border;
 		}

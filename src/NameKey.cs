@@ -7,7 +7,7 @@ internal sealed partial class NameKey : RecordBase, System.IEquatable<NameKey>
 		this.name = name;
 	}
 
-	private NameKey(NameKey other) : base((RecordBase)other)
+	private NameKey(NameKey other) : base(other)
 	{
 		name = other.name;
 	}
@@ -41,7 +41,7 @@ internal sealed partial class NameKey : RecordBase, System.IEquatable<NameKey>
 	{
 		// The same reference, including both sides null, counts as equal. A null left side with a
 		// non-null right side does not.
-		if ((object)left == (object)right)
+		if (left == (object)right)
 		{
 			return true;
 		}
@@ -72,7 +72,7 @@ internal sealed partial class NameKey : RecordBase, System.IEquatable<NameKey>
 	{
 		// This goes through the virtual Equals(object), so a RecordBase that is not a NameKey
 		// arrives in Equals(NameKey) as null.
-		return ((object)this).Equals((object)other);
+		return this.Equals((object)other);
 	}
 
 	/// <summary>
@@ -80,13 +80,13 @@ internal sealed partial class NameKey : RecordBase, System.IEquatable<NameKey>
 	/// </summary>
 	public bool Equals(NameKey other)
 	{
-		if ((object)this == (object)other)
+		if (this == (object)other)
 		{
 			return true;
 		}
 		// The base state must match before the names are compared. Names are compared ordinally,
 		// using the default string comparer.
-		if (!base.Equals((RecordBase)other))
+		if (!base.Equals(other))
 		{
 			return false;
 		}

@@ -167,7 +167,7 @@ internal static partial class NameScopeRewriter {
         // which page a content index belongs to.
         System.Collections.Generic.Dictionary<PropertyBag, int> pageIndices = new System.Collections.Generic.Dictionary<PropertyBag, int>(new ReferenceNodeComparer());
         for (int i = 0; i < document.akuy().abkj(); i++) {
-            PageSession page = document.akuy()[i] as PageSession;
+            PageSession page = document.akuy()[i];
             if (page != null && page.aiql() != null) {
                 pageIndices[page.aiql()] = i;
             }
@@ -182,7 +182,7 @@ internal static partial class NameScopeRewriter {
         System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<RenameEntry>> entriesByPage = GroupByIndex(entries, pageIndices);
         System.Collections.Generic.List<RenameEntry> noEntries = new System.Collections.Generic.List<RenameEntry>();
         for (int i = 0; i < document.akuy().abkj(); i++) {
-            PageSession page = document.akuy()[i] as PageSession;
+            PageSession page = document.akuy()[i];
             if (page == null || page.aiql() == null) {
                 continue;
             }
@@ -556,7 +556,7 @@ internal static partial class NameScopeRewriter {
             if (dropped.Count > 0) {
                 // All dropped indices for the page are removed in one call after the loop, so the
                 // content is rewritten once.
-                byte[] stripped = ComparisonTables.vtz(content, (System.Collections.Generic.ICollection<int>) dropped);
+                byte[] stripped = ComparisonTables.vtz(content, dropped);
                 if (stripped != null) {
                     content = stripped;
                     changed = true;
@@ -564,7 +564,7 @@ internal static partial class NameScopeRewriter {
             }
         }
         // This last pass runs on every page, whether or not earlier passes changed anything.
-        byte[] cleaned = ComparisonTables.vtz(content, (System.Collections.Generic.List<string>) null, true);
+        byte[] cleaned = ComparisonTables.vtz(content, null, true);
         if (cleaned != null) {
             content = cleaned;
             changed = true;
@@ -1048,7 +1048,7 @@ internal static partial class NameScopeRewriter {
             return;
         }
         buffer.Write(data, 0, data.Length);
-        buffer.WriteByte((byte) 10);
+        buffer.WriteByte(10);
     }
 
     /// <summary>

@@ -11,7 +11,7 @@ internal sealed partial class NameTable : ObjectEnumerable
 
     internal NameTable(AnnotationBuilder builder)
     {
-        this.Initialize((PropertyBag)builder);
+        this.Initialize(builder);
     }
 
     /// <summary>

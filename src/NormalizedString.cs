@@ -88,7 +88,7 @@ internal sealed partial class NormalizedString : NodeValue
         {
             NormalizedString other = right as NormalizedString;
             // A right operand of another type gives false rather than an exception.
-            if (other == (NormalizedString)null)
+            if (other == null)
             {
                 result = false;
             }
@@ -106,7 +106,7 @@ internal sealed partial class NormalizedString : NodeValue
     public static bool operator ==(NormalizedString left, NormalizedString right)
     {
         bool result = false;
-        if ((object)left == (object)right)
+        if ((object)left == right)
         {
             result = true;
         }

@@ -25,7 +25,7 @@ internal sealed partial class ObjectReference3
         // The object number and the state are filled into a looked-up format string.
         string format = StringLookup.Get(-1029575654);
         object objectNumber = Value();
-        return string.Format(format, objectNumber, (object)GetState());
+        return string.Format(format, objectNumber, GetState());
     }
 
     /// <summary>

@@ -20,7 +20,7 @@ internal sealed class OcspResponseData : IdentifiedValue
         IdentifiedValue first = nodes[0];
         // The version counts as present only if the first node is a TaggedObject whose GetVersion
         // returns 0. Otherwise DefaultVersion is used and no node is consumed.
-        if ((object)first is TaggedObject)
+        if (first is TaggedObject)
         {
             TaggedObject taggedObject = (TaggedObject)(object)first;
             if (taggedObject.GetVersion() == 0)

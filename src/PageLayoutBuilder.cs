@@ -38,7 +38,7 @@ internal partial class PageLayoutBuilder : ColumnSpecBase
     RotateAngle rotation = RotateAngle.RotateAngle0;
     if (page.GetRotation() != RotateAngle.RotateAngle0 && page.GetRotation() != RotateAngle.RotateAngle90)
       rotation = page.GetRotation();
-    if ((object) page is ViewHost)
+    if (page is ViewHost)
     {
       if (((object) page as ViewHost).Model != null)
       {
@@ -47,7 +47,7 @@ internal partial class PageLayoutBuilder : ColumnSpecBase
           rotation = hostRotation;
       }
     }
-    else if ((object) page is PageSession)
+    else if (page is PageSession)
     {
       // For a document page, the page index is its position in the owning document's page list.
       this.SetPageIndex((((object) page as PageSession).GetDocument() as LoadedPdfDocument).akuy().IndexOf(page));

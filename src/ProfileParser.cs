@@ -28,14 +28,14 @@ internal sealed partial class ProfileParser : BlendBuffer
                 // and no channel gets its own value.
                 if (pos < 3)
                 {
-                    __nd9e668088a2fe423a39fb7a2((object)bvj.sfz(-1029260452));
+                    __nd9e668088a2fe423a39fb7a2(bvj.sfz(-1029260452));
                     return;
                 }
                 // When rArray reports this key, the whole set takes the nonzero value and
                 // per-channel values are skipped.
                 if (rArray.__ndbe8c535b286b53caab92caa(bvj.sfz(-1029238150)))
                 {
-                    __nd9e668088a2fe423a39fb7a2((object)bvj.sfz(-1029660078));
+                    __nd9e668088a2fe423a39fb7a2(bvj.sfz(-1029660078));
                     return;
                 }
                 // Only the first three entries are filled. Each one is surfaces[0][0]'s value for
@@ -58,18 +58,18 @@ internal sealed partial class ProfileParser : BlendBuffer
                 // zero value, and components 5, 0, 5 set differs and give the differing value.
                 if (differs)
                 {
-                    __nd9e668088a2fe423a39fb7a2((object)bvj.sfz(-1029260452));
+                    __nd9e668088a2fe423a39fb7a2(bvj.sfz(-1029260452));
                 }
                 else
                 {
                     DrawingSurface[][] surfaces = (DrawingSurface[][])dict.__nd9e668088a2fe423a39fb7a2(0);
                     if (surfaces[0][0].__n5b02231d39abfaf9d0b7304d() == 0)
                     {
-                        __nd9e668088a2fe423a39fb7a2((object)bvj.sfz(-1029660068));
+                        __nd9e668088a2fe423a39fb7a2(bvj.sfz(-1029660068));
                     }
                     else
                     {
-                        __nd9e668088a2fe423a39fb7a2((object)bvj.sfz(-1029660078));
+                        __nd9e668088a2fe423a39fb7a2(bvj.sfz(-1029660078));
                     }
                 }
                 // The same test runs for each channel k, reading dict with both a channel index
@@ -92,18 +92,18 @@ internal sealed partial class ProfileParser : BlendBuffer
                     }
                     if (valuesDiffer)
                     {
-                        __nc429d321023fa8d93c0097cf(k, (object)bvj.sfz(-1029260452));
+                        __nc429d321023fa8d93c0097cf(k, bvj.sfz(-1029260452));
                     }
                     else
                     {
                         DrawingSurface[][] surfaces = (DrawingSurface[][])dict.__nd9e668088a2fe423a39fb7a2(k, 0);
                         if (surfaces[0][0].__n5b02231d39abfaf9d0b7304d() == 0)
                         {
-                            __nc429d321023fa8d93c0097cf(k, (object)bvj.sfz(-1029660068));
+                            __nc429d321023fa8d93c0097cf(k, bvj.sfz(-1029660068));
                         }
                         else
                         {
-                            __nc429d321023fa8d93c0097cf(k, (object)bvj.sfz(-1029660078));
+                            __nc429d321023fa8d93c0097cf(k, bvj.sfz(-1029660078));
                         }
                     }
                 }
@@ -147,7 +147,7 @@ internal sealed partial class ProfileParser : BlendBuffer
                 {
                     if (mode == 0)
                     {
-                        __nd9e668088a2fe423a39fb7a2((object)bvj.sfz(-1029260452));
+                        __nd9e668088a2fe423a39fb7a2(bvj.sfz(-1029260452));
                     }
                     else if (mode == 2 && cells != null)
                     {
@@ -155,7 +155,7 @@ internal sealed partial class ProfileParser : BlendBuffer
                         {
                             if (cells[index])
                             {
-                                __nc429d321023fa8d93c0097cf(index, (object)bvj.sfz(-1029260452));
+                                __nc429d321023fa8d93c0097cf(index, bvj.sfz(-1029260452));
                             }
                         }
                     }
@@ -169,7 +169,7 @@ internal sealed partial class ProfileParser : BlendBuffer
                     }
                     if (mode == 0)
                     {
-                        __nd9e668088a2fe423a39fb7a2((object)bvj.sfz(-1029660078));
+                        __nd9e668088a2fe423a39fb7a2(bvj.sfz(-1029660078));
                     }
                     else if (mode == 2 && cells != null)
                     {
@@ -181,11 +181,11 @@ internal sealed partial class ProfileParser : BlendBuffer
                                 // and any other result picks the zero value.
                                 if (rhj(index, dict) == 1)
                                 {
-                                    __nc429d321023fa8d93c0097cf(index, (object)bvj.sfz(-1029660078));
+                                    __nc429d321023fa8d93c0097cf(index, bvj.sfz(-1029660078));
                                 }
                                 else
                                 {
-                                    __nc429d321023fa8d93c0097cf(index, (object)bvj.sfz(-1029660068));
+                                    __nc429d321023fa8d93c0097cf(index, bvj.sfz(-1029660068));
                                 }
                             }
                         }
@@ -204,7 +204,7 @@ internal sealed partial class ProfileParser : BlendBuffer
             // test as the no-profile path.
             if (__nc429d321023fa8d93c0097cf() == null)
             {
-                __nd9e668088a2fe423a39fb7a2((object)bvj.sfz(-1029260452));
+                __nd9e668088a2fe423a39fb7a2(bvj.sfz(-1029260452));
                 for (int channel = 0; channel < count; channel++)
                 {
                     if (!__n7bfd790fc1f46f7da8ad382f(channel))
@@ -225,18 +225,18 @@ internal sealed partial class ProfileParser : BlendBuffer
                         }
                         if (channelDiffers)
                         {
-                            __nc429d321023fa8d93c0097cf(channel, (object)bvj.sfz(-1029260452));
+                            __nc429d321023fa8d93c0097cf(channel, bvj.sfz(-1029260452));
                         }
                         else
                         {
                             DrawingSurface[][] surfaces = (DrawingSurface[][])dict.__nd9e668088a2fe423a39fb7a2(channel, 0);
                             if (surfaces[0][0].__n5b02231d39abfaf9d0b7304d() == 0)
                             {
-                                __nc429d321023fa8d93c0097cf(channel, (object)bvj.sfz(-1029660068));
+                                __nc429d321023fa8d93c0097cf(channel, bvj.sfz(-1029660068));
                             }
                             else
                             {
-                                __nc429d321023fa8d93c0097cf(channel, (object)bvj.sfz(-1029660078));
+                                __nc429d321023fa8d93c0097cf(channel, bvj.sfz(-1029660078));
                             }
                         }
                     }
@@ -263,7 +263,7 @@ internal sealed partial class ProfileParser : BlendBuffer
                             {
                                 throw new ArgumentException(bvj.sfz(-1029660348) + channel);
                             }
-                            __nc429d321023fa8d93c0097cf(channel, (object)bvj.sfz(-1029660068));
+                            __nc429d321023fa8d93c0097cf(channel, bvj.sfz(-1029660068));
                         }
                         else
                         {
@@ -290,7 +290,7 @@ internal sealed partial class ProfileParser : BlendBuffer
                             {
                                 throw new ArgumentException(bvj.sfz(-1029660501) + channel);
                             }
-                            __nc429d321023fa8d93c0097cf(channel, (object)bvj.sfz(-1029660078));
+                            __nc429d321023fa8d93c0097cf(channel, bvj.sfz(-1029660078));
                         }
                     }
                 }

@@ -29,7 +29,7 @@ internal sealed class RadioButtonListField : PdfFormFieldBase
         // No selection at first, so SelectedItem returns null until one is made.
         selectedIndex = -1;
         // ORs Radio into the current field flags, so any flags already set are kept.
-        this.__n37c1a20fa34283d497883a95(((PdfFormFieldBase)this).__n37c1a20fa34283d497883a95() | FieldFlags.Radio);
+        this.__n37c1a20fa34283d497883a95(this.__n37c1a20fa34283d497883a95() | FieldFlags.Radio);
         this.aliy().lwy("DV", new NormalizedString("RadioButton"));
     }
 
@@ -199,7 +199,7 @@ internal sealed class RadioButtonListField : PdfFormFieldBase
             if (items == null)
             {
                 items = new NotifyingModel(this);
-                this.aliy().lwx("Opt", (ColumnSpecBase)items);
+                this.aliy().lwx("Opt", items);
             }
             return items;
         }
@@ -220,7 +220,7 @@ internal sealed class RadioButtonListField : PdfFormFieldBase
             // place.
             if (value)
             {
-                this.__n37c1a20fa34283d497883a95(((PdfFormFieldBase)this).__n37c1a20fa34283d497883a95() | FieldFlags.RichText);
+                this.__n37c1a20fa34283d497883a95(this.__n37c1a20fa34283d497883a95() | FieldFlags.RichText);
             }
             this.ooi("AllowUnisonSelection");
         }

@@ -20,7 +20,7 @@ internal sealed partial class RecordList : RecordBase, IEquatable<RecordList>
     /// The copy shares the original's list instance, so a copy compares equal to its original and
     /// sees any change made to that list.
     /// </summary>
-    private RecordList(RecordList original) : base((RecordBase)original)
+    private RecordList(RecordList original) : base(original)
     {
         this.items = original.items;
     }
@@ -48,7 +48,7 @@ internal sealed partial class RecordList : RecordBase, IEquatable<RecordList>
     {
         // The reference test returns true when both sides are null; a null left with a non-null
         // right returns false, and otherwise Equals decides.
-        if ((object)left == (object)right)
+        if (left == (object)right)
         {
             return true;
         }
@@ -78,11 +78,11 @@ internal sealed partial class RecordList : RecordBase, IEquatable<RecordList>
 
     public bool Equals(RecordList other)
     {
-        if ((object)this == (object)other)
+        if (this == (object)other)
         {
             return true;
         }
-        if (!base.Equals((RecordBase)other))
+        if (!base.Equals(other))
         {
             return false;
         }

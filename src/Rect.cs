@@ -79,7 +79,7 @@ internal partial struct Rect
     /// </summary>
     public static implicit operator Rect(Insets value)
     {
-        return new Rect((float)value.apln(), (float)value.aevr(), (float)value.aevs(), (float)value.aevt());
+        return new Rect(value.apln(), value.aevr(), value.aevs(), value.aevt());
     }
     public static bool operator ==(Rect value, Rect value_2)
     {

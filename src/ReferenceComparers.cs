@@ -16,14 +16,14 @@ internal static class ReferenceComparers
     {
         public bool Equals(NodeValue left, NodeValue right)
         {
-            return (object)left == (object)right;
+            return left == right;
         }
 
         public int GetHashCode(NodeValue value)
         {
             // The identity hash agrees with the reference test even when NodeValue overrides
             // GetHashCode.
-            return RuntimeHelpers.GetHashCode((object)value);
+            return RuntimeHelpers.GetHashCode(value);
         }
     }
 }

@@ -11,7 +11,7 @@ internal static class ReferenceComparers2
 		/// </summary>
 		public bool Equals(NodeValue left, NodeValue right)
 		{
-			return (object)left == (object)right;
+			return left == right;
 		}
 
 		/// <summary>
@@ -21,7 +21,7 @@ internal static class ReferenceComparers2
 		{
 			// The identity hash ignores any overridden GetHashCode, which keeps it consistent with
 			// the reference test in Equals.
-			return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode((object)value);
+			return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(value);
 		}
 	}
 }

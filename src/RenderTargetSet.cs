@@ -52,18 +52,18 @@ internal sealed class RenderTargetSet
 	{
 		IndexTable = new GridSource(width, height, 2);
 		Palette = new PaletteBuffer(width, height, 2);
-		Histogram = new ValueRangeParser(width, height, (byte)2);
+		Histogram = new ValueRangeParser(width, height, 2);
 		Lookup = new LookupBuffer(width, height, 2);
-		ColorBuffer = new TileLoader(width, height, (byte)2);
+		ColorBuffer = new TileLoader(width, height, 2);
 		Blend = new BlendBuffer(width, height, 2);
 		VertexBuffer = new TileBase(width, height, 2);
 		NormalBuffer = new TileBase(width, height, 2);
-		Sampler = new SamplerBuffer(width, height, (byte)2);
+		Sampler = new SamplerBuffer(width, height, 2);
 		// The composite buffer takes the color buffer, so ColorBuffer must already exist; moving
 		// this line above it would pass null.
-		Composite = new CompositeBuffer(width, height, (byte)2, ColorBuffer);
-		DepthBuffer = new TileLoader(width, height, (byte)1);
-		MaskBuffer = new TileLoader(width, height, (byte)1);
+		Composite = new CompositeBuffer(width, height, 2, ColorBuffer);
+		DepthBuffer = new TileLoader(width, height, 1);
+		MaskBuffer = new TileLoader(width, height, 1);
 		Overlay = new TileBase(width, height, 1);
 		Highlight = new TileBase(width, height, 1);
 		Shadow = new TileBase(width, height, 1);
@@ -71,7 +71,7 @@ internal sealed class RenderTargetSet
 		BaseLayer = new TileBase(width, height, 1);
 		// The validity buffer is the only one explicitly set to false after creation. SourceStream
 		// is never assigned here and stays null.
-		ValidityBuffer.__nd9e668088a2fe423a39fb7a2((object)false);
+		ValidityBuffer.__nd9e668088a2fe423a39fb7a2(false);
 	}
 
 	/// <summary>

@@ -60,7 +60,7 @@ internal sealed partial class ResourceRegistry
 	/// </summary>
 	private static void alwc()
 	{
-		defaultFontKey = new ByteSequence((byte)0);
+		defaultFontKey = new ByteSequence(0);
 		defaultDescriptor = new TextLayoutEngine(FontFamilyName.Helvetica, 12f);
 		fontCache[defaultFontKey] = defaultDescriptor;
 	}

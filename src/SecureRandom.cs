@@ -43,7 +43,7 @@ internal sealed partial class SecureRandom : Random
         if ((maxValue & -maxValue) == maxValue)
         {
             int sample = this.NextInt() & int.MaxValue;
-            return (int)((long)maxValue * (long)sample >> 31);
+            return (int)(maxValue * (long)sample >> 31);
         }
         // The modulo loop redraws when bits falls in the incomplete last bucket. There, bits -
         // result + maxValue - 1 passes int.MaxValue and wraps negative, and redrawing avoids bias

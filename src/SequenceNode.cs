@@ -13,8 +13,8 @@ internal sealed class SequenceNode : IdentifiedValue
     internal SequenceNode(ObjectIdentifierValue id, Asn1ValueBase value)
     {
         nodes = new NodeList();
-        nodes.GetItems().Add((object)id);
-        nodes.GetItems().Add((object)value);
+        nodes.GetItems().Add(id);
+        nodes.GetItems().Add(value);
     }
     internal SequenceNode(ObjectIdentifier id)
     {
@@ -40,7 +40,7 @@ internal sealed class SequenceNode : IdentifiedValue
         {
             throw new ArgumentException(StringLookup.Get(-1029555890));
         }
-        identifier = ObjectIdentifier.GetInstance((object)list[0]);
+        identifier = ObjectIdentifier.GetInstance(list[0]);
         // A second item marks parameters as present and is stored as it is, without conversion.
         hasParameters = list.GetCount() == 2;
         if (hasParameters)

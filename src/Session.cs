@@ -36,7 +36,7 @@ internal partial class Session : ColumnSpecBase {
     private NamedItem fields;
     public Session() {
         columnSpec.pzx(this);
-        properties.lwx(StringLookup.sfz(-1029351548), (ColumnSpecBase)columnSpec);
+        properties.lwx(StringLookup.sfz(-1029351548), columnSpec);
         if (!(columnSpec.pzx() is LoadedForm)) {
             properties.lwx(new ItemActivatedHandler(__n396fb4fd02068204cf289133));
         }

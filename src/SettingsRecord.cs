@@ -75,7 +75,7 @@ internal sealed class SettingsRecord<TSelectors, TPlacement, TPlaceholder, TTitl
     // A reference match returns true at once. The as cast yields null for any other type,
     // including a record with different type arguments, so such objects are never equal. Otherwise
     // the fields are compared in declaration order, and the check stops at the first mismatch.
-    return this == (object) (other = obj as SettingsRecord<TSelectors, TPlacement, TPlaceholder, TTitle, TPageBreak, TCss, TColumn>) || other != null && EqualityComparer<TSelectors>.Default.Equals(this.selectorsValue, other.selectorsValue) && EqualityComparer<TPlacement>.Default.Equals(this.placementValue, other.placementValue) && EqualityComparer<TPlaceholder>.Default.Equals(this.placeholderValue, other.placeholderValue) && EqualityComparer<TTitle>.Default.Equals(this.titleValue, other.titleValue) && EqualityComparer<TPageBreak>.Default.Equals(this.pageBreakValue, other.pageBreakValue) && EqualityComparer<TCss>.Default.Equals(this.cssValue, other.cssValue) && EqualityComparer<TColumn>.Default.Equals(this.columnValue, other.columnValue);
+    return this == (other = obj as SettingsRecord<TSelectors, TPlacement, TPlaceholder, TTitle, TPageBreak, TCss, TColumn>) || other != null && EqualityComparer<TSelectors>.Default.Equals(this.selectorsValue, other.selectorsValue) && EqualityComparer<TPlacement>.Default.Equals(this.placementValue, other.placementValue) && EqualityComparer<TPlaceholder>.Default.Equals(this.placeholderValue, other.placeholderValue) && EqualityComparer<TTitle>.Default.Equals(this.titleValue, other.titleValue) && EqualityComparer<TPageBreak>.Default.Equals(this.pageBreakValue, other.pageBreakValue) && EqualityComparer<TCss>.Default.Equals(this.cssValue, other.cssValue) && EqualityComparer<TColumn>.Default.Equals(this.columnValue, other.columnValue);
   }
 
   [DebuggerHidden]
@@ -86,5 +86,5 @@ internal sealed class SettingsRecord<TSelectors, TPlacement, TPlaceholder, TTitl
   /// arguments 0 to 6 in declaration order.
   /// </summary>
   [DebuggerHidden]
-  public override string ToString() => string.Format((IFormatProvider) null, StringLookup.sfz(-1029433451), (object) this.selectorsValue, (object) this.placementValue, (object) this.placeholderValue, (object) this.titleValue, (object) this.pageBreakValue, (object) this.cssValue, (object) this.columnValue);
+  public override string ToString() => string.Format(null, StringLookup.sfz(-1029433451), selectorsValue, placementValue, placeholderValue, titleValue, pageBreakValue, cssValue, columnValue);
 }

@@ -34,11 +34,11 @@ internal sealed partial class SettingsSnapshot : ColumnSpecBase
 			{
 				if (!(item.Key.nxf() == StringLookup.sfz(-1029353013)))
 				{
-					if ((object)item.Value is EncodedText)
+					if (item.Value is EncodedText)
 					{
 						values.Add(item.Key.nxf(), ((EncodedText)(object)item.Value).koq());
 					}
-					else if ((object)item.Value is NumericValue)
+					else if (item.Value is NumericValue)
 					{
 						values.Add(item.Key.nxf(), ((NumericValue)(object)item.Value).amic().ToString());
 					}

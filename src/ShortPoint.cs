@@ -13,11 +13,11 @@ internal struct ShortPoint
     }
     public static implicit operator GridOffset(ShortPoint point)
     {
-        return new GridOffset((int)point.X, (int)point.Y);
+        return new GridOffset(point.X, point.Y);
     }
     public static implicit operator FloatPoint(ShortPoint point)
     {
-        return new FloatPoint((float)point.X, (float)point.Y);
+        return new FloatPoint(point.X, point.Y);
     }
     /// <summary>
     /// Narrowing to short truncates fractions, and in an unchecked context it wraps integer values

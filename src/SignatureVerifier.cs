@@ -292,7 +292,7 @@ internal static partial class SignatureVerifier
             if (!verified) continue;
             if (list.kvn(subject)) return RevocationStatus.Revoked; else found = true;
         }
-        return found ? (RevocationStatus?)RevocationStatus.Good : null;
+        return found ? RevocationStatus.Good : null;
     }
 
     internal static RevocationStatus? CheckRevocationCrl(X509Certificate2 certificate, X509Certificate2 issuer, IEnumerable<byte[]> responseData, bool download)
@@ -326,7 +326,7 @@ internal static partial class SignatureVerifier
                 else if (status.kyi() == 1) return RevocationStatus.Revoked;
             }
         }
-        return found ? (RevocationStatus?)RevocationStatus.Good : null;
+        return found ? RevocationStatus.Good : null;
     }
 
     /// <summary>

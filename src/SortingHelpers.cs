@@ -20,7 +20,7 @@ internal static class SortingHelpers
     {
         public bool Equals(NodeValue left, NodeValue right)
         {
-            return (object)left == right;
+            return left == right;
         }
 
         /// <summary>

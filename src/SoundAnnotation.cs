@@ -97,8 +97,8 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 		{
 			sound = value;
 			this.aoak().lwy(StringLookup.sfz(-1029307047));
-			ItemWrapper wrapper = new ItemWrapper((ColumnSpecBase)sound);
-			this.aoak().lwy(StringLookup.sfz(-1029307047), (NodeValue)wrapper);
+			ItemWrapper wrapper = new ItemWrapper(sound);
+			this.aoak().lwy(StringLookup.sfz(-1029307047), wrapper);
 			this.aoak().akow();
 			this.ymq(StringLookup.sfz(-1029307047));
 		}

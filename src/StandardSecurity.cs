@@ -217,7 +217,7 @@ internal static class StandardSecurity
 				{
 					sum += e[i];
 				}
-				using (HashAlgorithm h = sum % 3 == 0 ? (HashAlgorithm)SHA256.Create() : sum % 3 == 1 ? SHA384.Create() : SHA512.Create())
+				using (HashAlgorithm h = sum % 3 == 0 ? SHA256.Create() : sum % 3 == 1 ? SHA384.Create() : SHA512.Create())
 				{
 					k = h.ComputeHash(e);
 				}

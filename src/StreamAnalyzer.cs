@@ -111,11 +111,11 @@ internal sealed partial class StreamAnalyzer : TiledLayoutBase
 		// Otherwise Pass is derived from Scale: Scale 2 on 100 by 80 gives 16000 / 8 = 2000 bytes.
 		if (Pass != headerDictionary.Clone().GetFloat(StringLookup.Get(-1029668323)))
 		{
-			Scale = (float)Pass * 8f / (float)streamDictionary.GetWidth() / ((float)streamDictionary.GetHeight() * 1f);
+			Scale = Pass * 8f / streamDictionary.GetWidth() / (streamDictionary.GetHeight() * 1f);
 		}
 		else
 		{
-			Pass = (int)(Scale * (float)streamDictionary.GetWidth() * (float)streamDictionary.GetHeight()) / 8;
+			Pass = (int)(Scale * streamDictionary.GetWidth() * streamDictionary.GetHeight()) / 8;
 			// A negative result becomes int.MaxValue, so it does not block every packet.
 			if (Pass < 0)
 			{
@@ -225,7 +225,7 @@ internal sealed partial class StreamAnalyzer : TiledLayoutBase
 				bodyLengths[component][packetIndex] = position - packetStart;
 				totalPacketLengths[component] += packetLengths[component][packetIndex];
 				totalBodyLengths[component] += bodyLengths[component][packetIndex];
-				totalLength += (double)packetLengths[component][packetIndex];
+				totalLength += packetLengths[component][packetIndex];
 				if (packedHeaders)
 				{
 					// The packet that would overshoot Pass is still charged its header bytes, and
@@ -277,7 +277,7 @@ internal sealed partial class StreamAnalyzer : TiledLayoutBase
 			if (length < Pass)
 			{
 				Pass = length;
-				Scale = (float)Pass * 8f / (float)streamDictionary.GetWidth() / ((float)streamDictionary.GetHeight() * 1f);
+				Scale = Pass * 8f / streamDictionary.GetWidth() / (streamDictionary.GetHeight() * 1f);
 			}
 			if (!packedHeaders)
 			{

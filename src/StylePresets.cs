@@ -64,7 +64,7 @@ internal static class StylePresets
 	{
 		public bool Equals(NodeValue left, NodeValue right)
 		{
-			return (object)left == right;
+			return left == right;
 		}
 
 		public int GetHashCode(NodeValue value)

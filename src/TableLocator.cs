@@ -9,7 +9,7 @@ internal sealed partial class TableLocator
         // Nothing is read unless header.Offset is positive; otherwise both maps stay null.
         if (header.Offset > 0)
         {
-            reader.keq((long)header.Offset);
+            reader.keq(header.Offset);
             reader.akbz();
             reader.akbz();
             // Of six successive akbz reads, only the third and the sixth are kept.

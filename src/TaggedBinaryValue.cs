@@ -146,7 +146,7 @@ internal sealed class TaggedBinaryValue : RecordBase, IEquatable<TaggedBinaryVal
             return true;
         }
 
-        if (!base.Equals((RecordBase)other))
+        if (!base.Equals(other))
         {
             return false;
         }

@@ -29,7 +29,7 @@ internal sealed class TaggedEnvelope : IdentifiedValue
             ((ByteData)enumerator.Current).GetValue();
         }
         enumerator.MoveNext();
-        sequence = SequenceNode.GetInstance((object)enumerator.Current);
+        sequence = SequenceNode.GetInstance(enumerator.Current);
         try
         {
             // The third element must be an octet string. Its bytes are decoded into content, and
@@ -48,7 +48,7 @@ internal sealed class TaggedEnvelope : IdentifiedValue
         {
             attributes = Asn1Set.GetInstance((TaggedObject)enumerator.Current, false);
         }
-        if ((object)enumerator is IDisposable)
+        if (enumerator is IDisposable)
         {
             ((object)enumerator as IDisposable).Dispose();
         }

@@ -9,7 +9,7 @@ internal sealed class TaggedSigner : IdentifiedValue
     internal TaggedSigner(NodeList nodes)
     {
         ((ByteData)(object)nodes[0]).GetValue();
-        context = CmsContentInfo.GetInstance((object)nodes[1]);
+        context = CmsContentInfo.GetInstance(nodes[1]);
         if (nodes.GetCount() == 3)
         {
             signature = MacData.GetInstance(nodes[2]);

@@ -33,7 +33,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 	/// Starts as black (0,0,0). The ForeColor getter overwrites it whenever it parses a colour, so
 	/// a later read that finds nothing returns the last colour parsed.
 	/// </summary>
-	private ColorValue foreColor = new ColorValue((byte)0, (byte)0, (byte)0);
+	private ColorValue foreColor = new ColorValue(0, 0, 0);
 	private bool enabled = true;
 
 	internal TextBoxControl(PropertyBag dictionary, PdfReader reader) : base(dictionary, reader)

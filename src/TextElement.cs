@@ -79,7 +79,7 @@ internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 		// Orientation is always set first; constructors without a direction argument use Vertical.
 		rzl(Orientation.Vertical);
 		// The cast makes null bind to the rzl overload that takes pi.
-		rzl((pi)null);
+		rzl(null);
 		rzl(fontSize);
 	}
 
@@ -87,7 +87,7 @@ internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 	{
 		rzl(Orientation.Vertical);
 		aant(text);
-		rzl((pi)null);
+		rzl(null);
 		rzl(fontSize);
 	}
 
@@ -97,7 +97,7 @@ internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 		// The font is assigned before aant runs, so it is already in place by then.
 		source = font;
 		aant(text);
-		rzl((pi)null);
+		rzl(null);
 		rzl(fontSize);
 	}
 
@@ -105,7 +105,7 @@ internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 	{
 		rzl(direction);
 		aant(text);
-		rzl((pi)null);
+		rzl(null);
 		rzl(fontSize);
 	}
 
@@ -113,14 +113,14 @@ internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 	{
 		rzl(direction);
 		source = font;
-		rzl((pi)null);
+		rzl(null);
 		rzl(fontSize);
 	}
 
 	public TextElement(Orientation direction, float fontSize)
 	{
 		rzl(direction);
-		rzl((pi)null);
+		rzl(null);
 		rzl(fontSize);
 	}
 
@@ -129,7 +129,7 @@ internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 		rzl(direction);
 		source = font;
 		aant(text);
-		rzl((pi)null);
+		rzl(null);
 		rzl(fontSize);
 	}
 

@@ -73,9 +73,9 @@ internal sealed partial class TextMarkupAnnotation : MarkupAnnotation
 			// are written under "C" in the order aijg, aijf, aija.
 			ValueList valueList = new ValueList();
 			markupColor = value;
-			valueList.wre(0, (NodeValue)new NumericValue((float)(int)markupColor.aijg() / 255f));
-			valueList.wre(1, (NodeValue)new NumericValue((float)(int)markupColor.aijf() / 255f));
-			valueList.wre(2, (NodeValue)new NumericValue((float)(int)markupColor.aija() / 255f));
+			valueList.wre(0, new NumericValue(markupColor.aijg() / 255f));
+			valueList.wre(1, new NumericValue(markupColor.aijf() / 255f));
+			valueList.wre(2, new NumericValue(markupColor.aija() / 255f));
 			aoak().lwy("C", valueList);
 			ymq("TextMarkupColor");
 		}
@@ -93,7 +93,7 @@ internal sealed partial class TextMarkupAnnotation : MarkupAnnotation
 		{
 			bounds = value;
 			// Page must be a DocumentRenderer, or the cast throws.
-			urk(((DocumentRenderer)Page).__nc68e4691e7111ba64cb6abd2());
+			urk(Page.__nc68e4691e7111ba64cb6abd2());
 			ymq("BoundsCollection");
 		}
 	}
@@ -136,7 +136,7 @@ internal sealed partial class TextMarkupAnnotation : MarkupAnnotation
 		{
 			return bounds;
 		}
-		float height = Page is DocumentRenderer ? ((DocumentRenderer)Page).__nc68e4691e7111ba64cb6abd2().kel() : 0f;
+		float height = Page is DocumentRenderer ? Page.__nc68e4691e7111ba64cb6abd2().kel() : 0f;
 		List<Rect> areas = new List<Rect>();
 		for (int i = 0; i + 7 < points.Count(); i += 8)
 		{

@@ -57,7 +57,7 @@ internal abstract class TextRendererBase : VisualControlBase
 		ZoomFactor = 1f;
 		Margin = 5f;
 		// A font is created only when the conformance value is 0. Otherwise font stays null.
-		if ((int)GeneratedPdfDocument.Conformance == 0)
+		if (GeneratedPdfDocument.Conformance == 0)
 		{
 			font = new TextLayoutEngine(FontFamilyName.Helvetica, 8f);
 		}

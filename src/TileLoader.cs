@@ -76,7 +76,7 @@ internal sealed class TileLoader : TileBase {
                     if (selectedRows != null) {
                         for (rowIndex = selectedRows.Length - 1; rowIndex >= 0; rowIndex--) {
                             if (selectedRows[rowIndex]) {
-                                __nc429d321023fa8d93c0097cf(rowIndex, (object)value);
+                                __nc429d321023fa8d93c0097cf(rowIndex, value);
                             }
                         }
                     }
@@ -96,7 +96,7 @@ internal sealed class TileLoader : TileBase {
                             for (targetRow = selectedRows.Length - 1; targetRow >= 0; targetRow--) {
                                 for (targetColumn = selectedColumns.Length - 1; targetColumn >= 0; targetColumn--) {
                                     if (selectedRows[targetRow] && selectedColumns[targetColumn]) {
-                                        __nd9e668088a2fe423a39fb7a2(targetRow, targetColumn, (object)value);
+                                        __nd9e668088a2fe423a39fb7a2(targetRow, targetColumn, value);
                                     }
                                 }
                             }

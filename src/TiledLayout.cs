@@ -24,7 +24,7 @@ internal sealed partial class TiledLayout : ITiledImageSource, IImageGeometry
         int i = 0;
         for (; i < this.componentCount; i++)
         {
-            if (c[i].GetDimensionCount() != 1 || ((IImageGeometry)c[i]).GetPaddingX(x[i]) != 0 || ((IImageGeometry)c[i]).GetPaddingY(x[i]) != 0)
+            if (c[i].GetDimensionCount() != 1 || c[i].GetPaddingX(x[i]) != 0 || c[i].GetPaddingY(x[i]) != 0)
             {
                 throw new ArgumentException(StringLookup.sfz(-1029597828));
             }
@@ -35,13 +35,13 @@ internal sealed partial class TiledLayout : ITiledImageSource, IImageGeometry
         i = 0;
         for (; i < this.componentCount; i++)
         {
-            if (((IImageGeometry)c[i]).GetTileWidth(x[i]) > j)
+            if (c[i].GetTileWidth(x[i]) > j)
             {
-                j = ((IImageGeometry)c[i]).GetTileWidth(x[i]);
+                j = c[i].GetTileWidth(x[i]);
             }
-            if (((IImageGeometry)c[i]).GetTileHeight(x[i]) > k)
+            if (c[i].GetTileHeight(x[i]) > k)
             {
-                k = ((IImageGeometry)c[i]).GetTileHeight(x[i]);
+                k = c[i].GetTileHeight(x[i]);
             }
         }
         this.maxTileWidth = j;
@@ -52,8 +52,8 @@ internal sealed partial class TiledLayout : ITiledImageSource, IImageGeometry
             // Ceiling division. With a largest width of 64 and a component tile width of 24, (64 +
             // 23) / 24 = 3. The widest component gets (64 + 63) / 64 = 1. A tile size of 0 would
             // throw DivideByZeroException.
-            this.horizontalFactors[i] = (j + ((IImageGeometry)c[i]).GetTileWidth(x[i]) - 1) / ((IImageGeometry)c[i]).GetTileWidth(x[i]);
-            this.verticalFactors[i] = (k + ((IImageGeometry)c[i]).GetTileHeight(x[i]) - 1) / ((IImageGeometry)c[i]).GetTileHeight(x[i]);
+            this.horizontalFactors[i] = (j + c[i].GetTileWidth(x[i]) - 1) / c[i].GetTileWidth(x[i]);
+            this.verticalFactors[i] = (k + c[i].GetTileHeight(x[i]) - 1) / c[i].GetTileHeight(x[i]);
         }
     }
     public override string ToString()
@@ -92,12 +92,12 @@ internal sealed partial class TiledLayout : ITiledImageSource, IImageGeometry
     /// </summary>
     public int GetTileWidth(int c)
     {
-        return ((IImageGeometry)this.components[c]).GetTileWidth(this.componentIndices[c]);
+        return this.components[c].GetTileWidth(this.componentIndices[c]);
     }
 
     public int GetTileHeight(int c)
     {
-        return ((IImageGeometry)this.components[c]).GetTileHeight(this.componentIndices[c]);
+        return this.components[c].GetTileHeight(this.componentIndices[c]);
     }
 
     /// <summary>

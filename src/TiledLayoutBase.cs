@@ -89,7 +89,7 @@ internal abstract class TiledLayoutBase : axk, aer, IMultiResolutionImageData
 		RightPadding = decoder.__ne52e1319a6e237c866fcb37a();
 		// Passing null to mld returns a coordinate whose row becomes FirstCellX and whose column
 		// becomes FirstCellY.
-		Coordinate result = decoder.mld((Coordinate) null);
+		Coordinate result = decoder.mld(null);
 		FirstCellX = result.row;
 		FirstCellY = result.column;
 		CellWidth = decoder.__n3f753d4d67c615784959a771();

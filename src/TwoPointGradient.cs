@@ -18,7 +18,7 @@ internal sealed partial class TwoPointGradient : GradientShadingBase
   private float endExtent = 0.0f;
   private ColorValue[] colors;
   private TextRunCollection colorBlend;
-  private GradientFunction function = (GradientFunction) null;
+  private GradientFunction function = null;
   private Rect bounds;
 
   /// <summary>

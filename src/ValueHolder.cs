@@ -54,12 +54,12 @@ internal sealed class ValueHolder<TValue> : IKeyProvider
 	{
 		if (candidate is TValue)
 		{
-			this.value = (TValue)((object)candidate);
+			this.value = (TValue)candidate;
 			return true;
 		}
 		if (this.converter != null)
 		{
-			this.value = (TValue)((object)this.converter.Convert(typeof(TValue), candidate));
+			this.value = (TValue)this.converter.Convert(typeof(TValue), candidate);
 			return true;
 		}
 		return false;

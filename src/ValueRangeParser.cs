@@ -83,7 +83,7 @@ internal sealed class ValueRangeParser : TileBase
                     {
                         if (tileFlags[tile])
                         {
-                            __nc429d321023fa8d93c0097cf(tile, (object)value);
+                            __nc429d321023fa8d93c0097cf(tile, value);
                         }
                     }
                 }
@@ -109,7 +109,7 @@ internal sealed class ValueRangeParser : TileBase
                     {
                         if (tileFlags[tile] && componentFlags[component])
                         {
-                            __nd9e668088a2fe423a39fb7a2(tile, component, (object)value);
+                            __nd9e668088a2fe423a39fb7a2(tile, component, value);
                         }
                     }
                 }

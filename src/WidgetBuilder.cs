@@ -160,7 +160,7 @@ internal partial class WidgetBuilder : BrushBase, ColumnSpecBase
 	public override BrushBase Clone()
 	{
 		WidgetBuilder copy = (WidgetBuilder)MemberwiseClone();
-		copy.stream = new PdfStreamObject(new PropertyBag((PropertyBag)stream), stream.alod());
+		copy.stream = new PdfStreamObject(new PropertyBag(stream), stream.alod());
 		copy.alni();
 		return copy;
 	}

@@ -103,11 +103,11 @@ internal partial class WidgetElement : FormElement
                 // back; every event setter repeats this sequence with its own trigger key.
                 actionList = new ActionList(GetOwnerDocument().Actions);
                 PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
-                pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
+                pdfDict.Set(StringLookup.Get(-1029666617), actionList);
 
                 PropertyBag actDict = PdfReader.Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
-                actDict.Set(StringLookup.Get(-1029433035), (ColumnSpecBase)mouseEnterAction);
-                pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
+                actDict.Set(StringLookup.Get(-1029433035), mouseEnterAction);
+                pdfDict.Put(StringLookup.Get(-1029666617), actDict);
                 SetDirtyFlag(true);
 
                 MarkChanged(StringLookup.Get(-1029574869));
@@ -136,11 +136,11 @@ internal partial class WidgetElement : FormElement
 
                 actionList = new ActionList(GetOwnerDocument().Actions);
                 PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
-                pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
+                pdfDict.Set(StringLookup.Get(-1029666617), actionList);
 
                 PropertyBag actDict = PdfReader.Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
-                actDict.Set(StringLookup.Get(-1029424492), (ColumnSpecBase)mouseUpAction);
-                pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
+                actDict.Set(StringLookup.Get(-1029424492), mouseUpAction);
+                pdfDict.Put(StringLookup.Get(-1029666617), actDict);
                 SetDirtyFlag(true);
 
                 MarkChanged(StringLookup.Get(-1029574822));
@@ -164,11 +164,11 @@ internal partial class WidgetElement : FormElement
 
                 actionList = new ActionList(GetOwnerDocument().Actions);
                 PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
-                pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
+                pdfDict.Set(StringLookup.Get(-1029666617), actionList);
 
                 PropertyBag actDict = PdfReader.Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
-                actDict.Set(StringLookup.Get(-1029432553), (ColumnSpecBase)mouseDownAction);
-                pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
+                actDict.Set(StringLookup.Get(-1029432553), mouseDownAction);
+                pdfDict.Put(StringLookup.Get(-1029666617), actDict);
                 SetDirtyFlag(true);
 
                 MarkChanged(StringLookup.Get(-1029574840));
@@ -192,11 +192,11 @@ internal partial class WidgetElement : FormElement
 
                 actionList = new ActionList(GetOwnerDocument().Actions);
                 PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
-                pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
+                pdfDict.Set(StringLookup.Get(-1029666617), actionList);
 
                 PropertyBag actDict = PdfReader.Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
-                actDict.Set(StringLookup.Get(-1029429854), (ColumnSpecBase)mouseLeaveAction);
-                pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
+                actDict.Set(StringLookup.Get(-1029429854), mouseLeaveAction);
+                pdfDict.Put(StringLookup.Get(-1029666617), actDict);
                 SetDirtyFlag(true);
 
                 MarkChanged(StringLookup.Get(-1029574792));
@@ -224,11 +224,11 @@ internal partial class WidgetElement : FormElement
 
                 actionList = new ActionList(GetOwnerDocument().Actions);
                 PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
-                pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
+                pdfDict.Set(StringLookup.Get(-1029666617), actionList);
 
                 PropertyBag actDict = PdfReader.Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
-                actDict.Set(StringLookup.Get(-1029596308), (ColumnSpecBase)gotFocusAction);
-                pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
+                actDict.Set(StringLookup.Get(-1029596308), gotFocusAction);
+                pdfDict.Put(StringLookup.Get(-1029666617), actDict);
                 SetDirtyFlag(true);
 
                 MarkChanged(StringLookup.Get(-1029574805));
@@ -252,11 +252,11 @@ internal partial class WidgetElement : FormElement
 
                 actionList = new ActionList(GetOwnerDocument().Actions);
                 PropertyBag pdfDict = GetWidgetDictionary(GetMergedDictionary(), GetReader());
-                pdfDict.Set(StringLookup.Get(-1029666617), (ColumnSpecBase)actionList);
+                pdfDict.Set(StringLookup.Get(-1029666617), actionList);
 
                 PropertyBag actDict = PdfReader.Resolve(pdfDict.Get(StringLookup.Get(-1029666617))) as PropertyBag;
-                actDict.Set(StringLookup.Get(-1029596521), (ColumnSpecBase)lostFocusAction);
-                pdfDict.Put(StringLookup.Get(-1029666617), (NodeValue)actDict);
+                actDict.Set(StringLookup.Get(-1029596521), lostFocusAction);
+                pdfDict.Put(StringLookup.Get(-1029666617), actDict);
                 SetDirtyFlag(true);
 
                 MarkChanged(StringLookup.Get(-1029575016));
@@ -594,7 +594,7 @@ internal partial class WidgetElement : FormElement
                         if (!isNotImported && oldFont != null)
                         {
                             string newFont = StringLookup.Get(-1029575032);
-                            asd.Put(StringLookup.Get(-1029333718), (NodeValue)new EncodedText(appDit.GetText().Replace(oldFont, newFont)));
+                            asd.Put(StringLookup.Get(-1029333718), new EncodedText(appDit.GetText().Replace(oldFont, newFont)));
                         }
                     }
                 }
@@ -608,7 +608,7 @@ internal partial class WidgetElement : FormElement
 
             EmbeddedFont embeddedFont = CurrentFont as EmbeddedFont;
             // Load receives the reader's document, or null when there is no reader.
-            EmbeddedFont.Load(ref embeddedFont, GetReader()?.GetDocument(), (ContentGraphics)null);
+            EmbeddedFont.Load(ref embeddedFont, GetReader()?.GetDocument(), null);
 
             return wa;
         }
@@ -636,7 +636,7 @@ internal partial class WidgetElement : FormElement
                 DA.Append(this.GetBorderData());
                 if (((PdfFormFieldBase)this).Form != null)
                 {
-                    NormalizedString fontName = ((PdfFormFieldBase)this).Form.GetFontRegistry().AddFont((ColumnSpecBase)CurrentFont);
+                    NormalizedString fontName = ((PdfFormFieldBase)this).Form.GetFontRegistry().AddFont(CurrentFont);
                     DA.Append(fontName.GetText());
                 }
                 FontDirty = true;
@@ -658,9 +658,9 @@ internal partial class WidgetElement : FormElement
                         {
                             if (GetMergedDictionary().ContainsKey(StringLookup.Get(-1029333718)) || checkBox.ContainsKey(StringLookup.Get(-1029333718)))
                             {
-                                checkBox.Set(StringLookup.Get(-1029333718), (NodeValue)new EncodedText(DA.ToString()));
+                                checkBox.Set(StringLookup.Get(-1029333718), new EncodedText(DA.ToString()));
                                 if (GetMergedDictionary().ContainsKey(StringLookup.Get(-1029333718)))
-                                    GetMergedDictionary().Set(StringLookup.Get(-1029333718), (NodeValue)new EncodedText(DA.ToString()));
+                                    GetMergedDictionary().Set(StringLookup.Get(-1029333718), new EncodedText(DA.ToString()));
                                 fontsByIndex[i] = CurrentFont;
                             }
                         }
@@ -673,9 +673,9 @@ internal partial class WidgetElement : FormElement
                     {
                         if (GetMergedDictionary().ContainsKey(StringLookup.Get(-1029333718)) || asd.ContainsKey(StringLookup.Get(-1029333718)))
                         {
-                            asd.Set(StringLookup.Get(-1029333718), (NodeValue)new EncodedText(DA.ToString()));
+                            asd.Set(StringLookup.Get(-1029333718), new EncodedText(DA.ToString()));
                             if (GetMergedDictionary().ContainsKey(StringLookup.Get(-1029333718)))
-                                GetMergedDictionary().Set(StringLookup.Get(-1029333718), (NodeValue)new EncodedText(DA.ToString()));
+                                GetMergedDictionary().Set(StringLookup.Get(-1029333718), new EncodedText(DA.ToString()));
                         }
                     }
                 }

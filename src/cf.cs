@@ -86,7 +86,7 @@ internal sealed partial class TextBoxField : MarkupAnnotation
         return;
       // The colour is stored as a PDF array before the rebuild, so the tagged appearance update
       // reads the new value.
-      this.GetDictionary().SetItem("AP_DAT_FtxC", (NodeValue) this.textColor.ToPdfArray());
+      this.GetDictionary().SetItem("AP_DAT_FtxC", this.textColor.ToPdfArray());
       this.UpdateAppearance("AP_t1");
     }
   }
@@ -98,7 +98,7 @@ internal sealed partial class TextBoxField : MarkupAnnotation
     {
       this.textAlignment = value;
       // Alignment is stored as its integer enum value, not as a name.
-      this.GetDictionary().SetItem("AP_DAT_Q", (NodeValue) new NumericValue((int) this.textAlignment));
+      this.GetDictionary().SetItem("AP_DAT_Q", new NumericValue((int)this.textAlignment));
       this.UpdateAppearance("AP_t2");
     }
   }
@@ -149,7 +149,7 @@ internal sealed partial class TextBoxField : MarkupAnnotation
       this.borderColor = value;
       if (this.borderColor.GetAlpha() == 0)
         return;
-      this.GetDictionary().SetItem("AP_DAT_BdrC", (NodeValue) this.borderColor.ToPdfArray());
+      this.GetDictionary().SetItem("AP_DAT_BdrC", this.borderColor.ToPdfArray());
       this.UpdateAppearance("AP_t4");
     }
   }
@@ -165,7 +165,7 @@ internal sealed partial class TextBoxField : MarkupAnnotation
       // the appearance.
       if (this.fillColor.GetAlpha() != 0)
       {
-        this.GetDictionary().SetItem("AP_DAT_BgC", (NodeValue) this.fillColor.ToPdfArray());
+        this.GetDictionary().SetItem("AP_DAT_BgC", this.fillColor.ToPdfArray());
         this.UpdateAppearance("AP_t3");
       }
       else
@@ -359,7 +359,7 @@ internal sealed partial class BoolFlagSet : RecordBase, IEquatable<BoolFlagSet>
   /// Copies the base record state first, then the flag value.
   /// </summary>
   private BoolFlagSet(BoolFlagSet original)
-    : base((RecordBase) original)
+    : base(original)
   {
     this.value = original.value;
   }
@@ -382,7 +382,7 @@ internal sealed partial class BoolFlagSet : RecordBase, IEquatable<BoolFlagSet>
   {
     // The reference check makes two nulls equal. A null left side with a non-null right side
     // returns false without calling Equals.
-    if (object.ReferenceEquals((object) left, (object) right))
+    if (object.ReferenceEquals(left, right))
       return true;
     return (object) left != null && left.Equals(right);
   }
@@ -404,9 +404,9 @@ internal sealed partial class BoolFlagSet : RecordBase, IEquatable<BoolFlagSet>
 
   public bool Equals(BoolFlagSet other)
   {
-    if ((object) this == (object) other)
+    if (this == (object) other)
       return true;
     // Equal only when the base parts match and the two flag values are equal.
-    return base.Equals((RecordBase) other) && EqualityComparer<bool>.Default.Equals(this.value, other.value);
+    return base.Equals(other) && EqualityComparer<bool>.Default.Equals(this.value, other.value);
   }
 }

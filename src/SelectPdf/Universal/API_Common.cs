@@ -265,7 +265,7 @@ namespace SelectPdf.Universal
 			{
 				// Both sides are cast to object so the test is reference identity, whatever
 				// equality the native type defines.
-				if ((object)_children[i] == (object)bookmark.GetNativeBookmark())
+				if (_children[i] == bookmark.GetNativeBookmark())
 				{
 					_children.amyp(i);
 					return;

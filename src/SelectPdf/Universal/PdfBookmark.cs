@@ -301,7 +301,7 @@ namespace SelectPdf.Universal
 					int num = GetNativePages().amvs().IndexOf(view);
 					if (num >= 0)
 					{
-						return new PdfPage((DocumentRenderer)view, num);
+						return new PdfPage(view, num);
 					}
 				}
 			}
@@ -312,7 +312,7 @@ namespace SelectPdf.Universal
 			{
 				for (int i = 0; i < GetNativePageList().akuy().abkj(); i++)
 				{
-					if ((object)GetNativePageList().akuy()[i] == (object)c.GetPage())
+					if (GetNativePageList().akuy()[i] == c.GetPage())
 					{
 						return new PdfPage(GetNativePageList().akuy()[i], i);
 					}

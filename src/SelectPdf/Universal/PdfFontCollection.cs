@@ -243,7 +243,7 @@ namespace SelectPdf.Universal
         {
             // The list's struct enumerator is boxed into the interface. If the collection changes
             // during a foreach, the next step throws.
-            return (IEnumerator<PdfFont>)this.fonts.GetEnumerator();
+            return this.fonts.GetEnumerator();
         }
 
         /// <summary>

@@ -178,7 +178,7 @@ namespace SelectPdf.Universal {
         /// <returns>The nullable size</returns>
         private static AssetIndex? GetNullableSize(PdfCustomPageSize pageSize) {
             // A null size stays null; otherwise only the width and height are copied.
-            return (pageSize == null) ? (AssetIndex?)null : 
+            return (pageSize == null) ? null : 
                 new AssetIndex(pageSize.Width, pageSize.Height);
         }
 

@@ -200,7 +200,7 @@ namespace SelectPdf.Universal
 		internal ContentTagInfo CreateTagInfo()
 		{
 			ContentTagInfo attributes = new ContentTagInfo();
-			attributes.xvo = this.GetTag().HasValue ? (AttributeValue?)StructureUtils.lqt((TagName)this.GetTag().Value) : null;
+			attributes.xvo = this.GetTag().HasValue ? StructureUtils.lqt((TagName)this.GetTag().Value) : null;
 			attributes.xvp = this.GetTag() == null ? null : StructureUtils.aknp((TagName)this.GetTag().Value);
 			attributes.xvq = this.GetTag() == ElementTag.TableHeader;
 			attributes.xvr = this.GetLabel();
