@@ -2,7 +2,7 @@
  * ActionBase: one lookup of an OpenType glyph substitution or positioning table (LayoutBlockBase,
  * PositionLayout). It keeps the
  * table it was read from, the lookup type and the file offsets of its subtables;
- * __nac85766a6a46faa272d32d09, called last by each subclass constructor once its own lists exist,
+ * ReadSubtables, called last by each subclass constructor once its own lists exist,
  * reads the subtables in order. A glyph run is a SegmentList whose items' positions are glyph ids
  * and whose texts are the characters each glyph stands for; positioning lookups adjust its
  * Placements.
@@ -78,13 +78,13 @@ internal abstract partial class ActionBase
 
     protected BinaryTableReader Reader
     {
-        get { return block.aiuw(); }
+        get { return block.GetReader(); }
     }
 
     /// <summary>
     /// Reads each subtable of the lookup, in file order.
     /// </summary>
-    protected void __nac85766a6a46faa272d32d09()
+    protected void ReadSubtables()
     {
         foreach (int offset in values ?? new int[0])
         {
@@ -99,19 +99,19 @@ internal abstract partial class ActionBase
     protected int[] ReadCoverage(int offset)
     {
         BinaryTableReader reader = Reader;
-        reader.keq(offset);
-        int format = reader.akbz();
-        int count = reader.akbz();
+        reader.Seek(offset);
+        int format = reader.ReadUInt16();
+        int count = reader.ReadUInt16();
         if (format == 1)
         {
-            return block.aiva(count);
+            return block.ReadUInt16Array(count);
         }
         List<int> glyphs = new List<int>();
         for (int i = 0; i < count; i++)
         {
-            int start = reader.akbz();
-            int end = reader.akbz();
-            reader.akbz();
+            int start = reader.ReadUInt16();
+            int end = reader.ReadUInt16();
+            reader.ReadUInt16();
             for (int glyph = start; glyph <= end; glyph++)
             {
                 glyphs.Add(glyph);
@@ -127,14 +127,14 @@ internal abstract partial class ActionBase
     protected void ReadGlyphSets(int offset, IDictionary<int, int[]> map)
     {
         BinaryTableReader reader = Reader;
-        reader.keq(offset + 2);
-        int coverage = reader.akbz();
-        int[] sets = block.aiva(reader.akbz());
+        reader.Seek(offset + 2);
+        int coverage = reader.ReadUInt16();
+        int[] sets = block.ReadUInt16Array(reader.ReadUInt16());
         int[] glyphs = ReadCoverage(offset + coverage);
         for (int i = 0; i < sets.Length && i < glyphs.Length; i++)
         {
-            reader.keq(offset + sets[i]);
-            int[] set = block.aiva(reader.akbz());
+            reader.Seek(offset + sets[i]);
+            int[] set = block.ReadUInt16Array(reader.ReadUInt16());
             if (!map.ContainsKey(glyphs[i]))
             {
                 map[glyphs[i]] = set;
@@ -237,7 +237,7 @@ internal abstract partial class ActionBase
         {
             if ((format & 1 << bit) != 0)
             {
-                int read = (short)Reader.akbz();
+                int read = (short)Reader.ReadUInt16();
                 if (bit < 4)
                 {
                     value[bit] = read;
@@ -252,10 +252,10 @@ internal abstract partial class ActionBase
     /// </summary>
     protected AnchorPoint ReadAnchor(int offset)
     {
-        Reader.keq(offset + 2);
+        Reader.Seek(offset + 2);
         AnchorPoint anchor = new AnchorPoint();
-        anchor.X = (short)Reader.akbz();
-        anchor.Y = (short)Reader.akbz();
+        anchor.X = (short)Reader.ReadUInt16();
+        anchor.Y = (short)Reader.ReadUInt16();
         return anchor;
     }
 
@@ -268,14 +268,14 @@ internal abstract partial class ActionBase
     protected Catalog ReadMarks(int offset)
     {
         BinaryTableReader reader = Reader;
-        reader.keq(offset + 2);
-        int[] header = block.aiva(5);
+        reader.Seek(offset + 2);
+        int[] header = block.ReadUInt16Array(5);
         int classCount = header[2];
         int[] marks = ReadCoverage(offset + header[0]);
         int[] targets = ReadCoverage(offset + header[1]);
         Catalog catalog = new Catalog();
-        reader.keq(offset + header[3]);
-        int[] records = block.aiva(reader.akbz() * 2);
+        reader.Seek(offset + header[3]);
+        int[] records = block.ReadUInt16Array(reader.ReadUInt16() * 2);
         for (int i = 0; i < marks.Length && 2 * i < records.Length; i++)
         {
             MarkRecord mark = new MarkRecord();
@@ -284,19 +284,19 @@ internal abstract partial class ActionBase
             catalog.Sprites[marks[i]] = mark;
         }
         int array = offset + header[4];
-        reader.keq(array);
-        int count = reader.akbz();
+        reader.Seek(array);
+        int count = reader.ReadUInt16();
         if (Type == 5)
         {
-            int[] attachments = block.aiva(count);
+            int[] attachments = block.ReadUInt16Array(count);
             for (int i = 0; i < targets.Length && i < count; i++)
             {
-                reader.keq(array + attachments[i]);
-                catalog.Sequences[targets[i]] = ReadAnchors(array + attachments[i], block.aiva(reader.akbz() * classCount), classCount);
+                reader.Seek(array + attachments[i]);
+                catalog.Sequences[targets[i]] = ReadAnchors(array + attachments[i], block.ReadUInt16Array(reader.ReadUInt16() * classCount), classCount);
             }
             return catalog;
         }
-        IList<AnchorPoint[]> rows = ReadAnchors(array, block.aiva(count * classCount), classCount);
+        IList<AnchorPoint[]> rows = ReadAnchors(array, block.ReadUInt16Array(count * classCount), classCount);
         for (int i = 0; i < targets.Length && i < rows.Count; i++)
         {
             catalog.Frames[targets[i]] = rows[i];

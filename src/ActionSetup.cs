@@ -12,7 +12,7 @@ internal sealed class ActionSetup : ColumnSpecBase
 
 	public ActionSetup()
 	{
-		__n1a1a3ab21745b1e30d09adf7();
+		Initialize();
 	}
 
 	public ActionSetup(ColorValue initialColor)
@@ -24,9 +24,9 @@ internal sealed class ActionSetup : ColumnSpecBase
 	/// <summary>
 	/// Common setup: no colour given yet (the empty colour), not set.
 	/// </summary>
-	private void __n1a1a3ab21745b1e30d09adf7()
+	private void Initialize()
 	{
-		color = ColorValue.eul();
+		color = ColorValue.CreateEmpty();
 		isSet = false;
 	}
 }

@@ -21,12 +21,12 @@ internal sealed partial class AesCipher
   private int byteIndex;
 
   /// <summary>
-  /// eoa receives the key information before the tag is stored, so tag is still null while eoa
+  /// SetKeySize receives the key information before the tag is stored, so tag is still null while SetKeySize
   /// runs.
   /// </summary>
   internal AesCipher(AesKeyInfo keyInfo, string tag)
   {
-    this.eoa(keyInfo);
+    this.SetKeySize(keyInfo);
     this.tag = tag;
   }
 
@@ -35,7 +35,7 @@ internal sealed partial class AesCipher
   /// 4, 6 or 8 key words and 10, 12 or 14 rounds, the key, state and key schedule arrays and the
   /// 16-byte block buffers, all zero until a key is set.
   /// </summary>
-  private void eoa(AesKeyInfo keyInfo)
+  private void SetKeySize(AesKeyInfo keyInfo)
   {
     keySize = keyInfo.Size;
     blockSize = 4;

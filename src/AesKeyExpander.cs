@@ -36,20 +36,20 @@ internal sealed partial class AesKeyExpander
     public AesKeyExpander(AesKeyExpander.AesKeyLength size, byte[] keyBytes)
     {
         keySize = size;
-        rqx(size);
+        SetKeySize(size);
         // The length comes from keyWords as set by rqx(size), so that call must come first.
         key = new byte[keyWords * 4];
         // CopyTo throws when keyBytes is longer than the buffer; a shorter key leaves the
         // remaining bytes zero.
         keyBytes.CopyTo(key, 0);
-        rqx();
+        ExpandKey();
     }
     
     /// <summary>
     /// Sets the sizes of the chosen key: 4 words per block, 4, 6 or 8 key words and 10, 12 or 14
     /// rounds.
     /// </summary>
-    private void rqx(AesKeyExpander.AesKeyLength size)
+    private void SetKeySize(AesKeyExpander.AesKeyLength size)
     {
         blockWords = 4;
         keyWords = size == AesKeyLength.Bits128 ? 4 : size == AesKeyLength.Bits192 ? 6 : 8;
@@ -60,7 +60,7 @@ internal sealed partial class AesKeyExpander
     /// Builds the S-box and its inverse (16 x 16, indexed by the high and low nibble), the round
     /// constants and the key schedule (one row of four bytes per word), and clears the state.
     /// </summary>
-    private void rqx()
+    private void ExpandKey()
     {
         sBox = new byte[16, 16];
         inverseSBox = new byte[16, 16];

@@ -1,5 +1,5 @@
 /*
- * AesKeyInfo: the AES key information ArchiveWriter keeps and AesCipher receives through its eoa:
+ * AesKeyInfo: the AES key information ArchiveWriter keeps and AesCipher receives through its SetKeySize:
  * the key size (128, 192 or 256 bits), Bits256 unless set.
  */
 internal sealed class AesKeyInfo

@@ -31,7 +31,7 @@ internal sealed class AlgorithmChoiceReader : IdentifiedValue
 	/// <summary>
 	/// The tag of the choice.
 	/// </summary>
-	internal int kyi()
+	internal int GetTag()
 	{
 		return choiceTag;
 	}

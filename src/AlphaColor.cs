@@ -17,7 +17,7 @@ internal sealed class AlphaColor : ColorSpaceValueBase
 	/// <summary>
 	/// The alpha, 0..255.
 	/// </summary>
-	internal int afdi()
+	internal int GetAlpha()
 	{
 		return alpha;
 	}

@@ -12,15 +12,15 @@ internal sealed partial class AnimationController : ColorSpaceBase, ColumnSpecBa
     
     /// <summary>
     /// Sets up the stream, fixes componentCount at 3 and attaches rku as its handler, and only then
-    /// calls amgy, so amgy runs with this state in place.
+    /// calls SetDefaults, so SetDefaults runs with this state in place.
     /// </summary>
     public AnimationController() : base()
     {
-        stream.phb(true);
-        stream.lwy(bvj.sfz(-1029361954), new NormalizedString(bvj.sfz(-1029317842)));
+        stream.SetDecoded(true);
+        stream.Set(bvj.sfz(-1029361954), new NormalizedString(bvj.sfz(-1029317842)));
         componentCount = 3;
-        stream.lwx(new ItemActivatedHandler(rku));
-        amgy();
+        stream.AddActivatedHandler(new ItemActivatedHandler(OnItemActivated));
+        SetDefaults();
     }
     
 
@@ -28,7 +28,7 @@ internal sealed partial class AnimationController : ColorSpaceBase, ColumnSpecBa
     /// The defaults for componentCount components: the range 0 to 1 for each, and as alternate
     /// the device space with as many components.
     /// </summary>
-    private void amgy()
+    private void SetDefaults()
     {
         range = new double[componentCount * 2];
         for (int i = 0; i < componentCount; i++)
@@ -40,17 +40,17 @@ internal sealed partial class AnimationController : ColorSpaceBase, ColumnSpecBa
     /// Runs before the stream is written: it takes the component count, the range, the alternate
     /// space and the profile bytes.
     /// </summary>
-    private void rku(object sender, ReportEventArgs e)
+    private void OnItemActivated(object sender, ReportEventArgs e)
     {
-        stream.lwx("N", componentCount);
+        stream.SetValue("N", componentCount);
         ValueList bounds = new ValueList();
         foreach (double value in range)
             bounds.Add(new NumericValue(value));
-        stream.lwx("Range", bounds);
+        stream.Set("Range", bounds);
         RgbConverter device = baseSpace as RgbConverter;
         if (device != null)
-            stream.lwx("Alternate", new NormalizedString(device.kgb()));
+            stream.Set("Alternate", new NormalizedString(device.kgb()));
         if (lookup != null)
-            stream.phb(lookup);
+            stream.SetData(lookup);
     }
 }

@@ -22,7 +22,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	/// <summary>
 	/// Color of the annotation.
 	/// </summary>
-	private ColorValue color = ColorValue.eul();
+	private ColorValue color = ColorValue.CreateEmpty();
 
 	/// <summary>
 	/// Border of the annotation.
@@ -182,7 +182,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		this.text = text;
 		// The text goes both into the cached field and into the property bag as encoded text, so
 		// the Text getter finds it either way.
-		dictionary.lwy(StringLookup.sfz(-1029361730), new EncodedText(text));
+		dictionary.Set(StringLookup.sfz(-1029361730), new EncodedText(text));
 	}
 
 	/// <summary>
@@ -213,11 +213,6 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	/// <summary>
 	/// The annotation dictionary.
 	/// </summary>
-	internal PropertyBag aoak()
-	{
-		return dictionary;
-	}
-
 	internal PropertyBag GetDictionary()
 	{
 		return dictionary;
@@ -232,9 +227,9 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	/// The layer named by the dictionary's optional-content entry, over that entry's dictionary;
 	/// null when there is none.
 	/// </summary>
-	private LayoutContainer aoaq()
+	private LayoutContainer ReadLayer()
 	{
-		PropertyBag layerDictionary = PdfReader.ucc(aoak().lwx(StringLookup.sfz(-1029324986))) as PropertyBag;
+		PropertyBag layerDictionary = PdfReader.Resolve(GetDictionary().Get(StringLookup.sfz(-1029324986))) as PropertyBag;
 		return layerDictionary == null ? null : new LayoutContainer { attributes = layerDictionary };
 	}
 
@@ -249,7 +244,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	/// <summary>
 	/// Takes the annotation dictionary read from a document.
 	/// </summary>
-	internal void aoak(PropertyBag annotationDictionary)
+	internal void SetAnnotationDictionary(PropertyBag annotationDictionary)
 	{
 		dictionary = annotationDictionary;
 	}
@@ -259,19 +254,19 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	/// </summary>
 	private void InitializeFields()
 	{
-		dictionary.lwy("Type", new NormalizedString("Annot"));
+		dictionary.Set("Type", new NormalizedString("Annot"));
 	}
 
 	/// <summary>
 	/// The bounds in PDF space for the /Rect entry: y is flipped against the page height, as the
 	/// Bounds of a loaded annotation flip it back.
 	/// </summary>
-	private Rect aoas()
+	private Rect GetPdfRect()
 	{
 		Rect rect = bounds;
 		if (page != null)
 		{
-			rect.vze(page.__nc68e4691e7111ba64cb6abd2().kel() - (bounds.vze() + bounds.vzg()));
+			rect.SetY(page.__nc68e4691e7111ba64cb6abd2().GetHeight() - (bounds.GetY() + bounds.GetHeight()));
 		}
 		return rect;
 	}
@@ -279,20 +274,15 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	/// <summary>
 	/// Reports a changed property to the PropertyChanged handlers.
 	/// </summary>
-	internal void ymq(string propertyName)
-	{
-		propertyChangedHandler?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-	}
-
 	internal void OnPropertyChanged(string propertyName)
 	{
-		ymq(propertyName);
+		propertyChangedHandler?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 	}
 
 	/// <summary>
 	/// Takes the appearance settings made for this annotation.
 	/// </summary>
-	internal void ymq(AppearanceSettings settings)
+	internal void SetAppearance(AppearanceSettings settings)
 	{
 		appearance = settings;
 		appearanceSet = true;
@@ -353,21 +343,21 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 				ColorSpace colorSpace = ColorSpace.RGB;
 				if (Page != null)
 				{
-					colorSpace = Page.sip().aler().ajfd().amvy();
+					colorSpace = Page.sip().aler().GetDocument().GetColorSpace();
 				}
-				ValueList components = color.eul(colorSpace);
-				// A non-zero aijh() result writes the component list; zero removes the entry
+				ValueList components = color.ToPdfArray(colorSpace);
+				// A non-zero GetAlpha() result writes the component list; zero removes the entry
 				// instead of storing it.
-				if (color.aijh() != 0)
+				if (color.GetAlpha() != 0)
 				{
-					dictionary.lwy(StringLookup.sfz(-1029431809), components);
+					dictionary.Set(StringLookup.sfz(-1029431809), components);
 				}
 				else
 				{
-					dictionary.lwy(StringLookup.sfz(-1029431809));
+					dictionary.Remove(StringLookup.sfz(-1029431809));
 				}
 			}
-			ymq(StringLookup.sfz(-1029639685));
+			OnPropertyChanged(StringLookup.sfz(-1029639685));
 		}
 	}
 
@@ -380,12 +370,12 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		{
 			// A stored numeric entry wins over the field and also overwrites it, so a value read
 			// from an existing document survives later reads.
-			if (dictionary.akos().ContainsKey(new NormalizedString(StringLookup.sfz(-1029361961))))
+			if (dictionary.GetEntries().ContainsKey(new NormalizedString(StringLookup.sfz(-1029361961))))
 			{
-				NumericValue storedOpacity = PdfReader.ucc(dictionary.akos()[new NormalizedString(StringLookup.sfz(-1029361961))]) as NumericValue;
+				NumericValue storedOpacity = PdfReader.Resolve(dictionary.GetEntries()[new NormalizedString(StringLookup.sfz(-1029361961))]) as NumericValue;
 				if (storedOpacity != null)
 				{
-					opacity = storedOpacity.amic();
+					opacity = storedOpacity.ToSingle();
 				}
 			}
 			return opacity;
@@ -401,9 +391,9 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 			if (!opacity.Equals(value))
 			{
 				opacity = value;
-				dictionary.lwy(StringLookup.sfz(-1029361961), new NumericValue(opacity));
+				dictionary.Set(StringLookup.sfz(-1029361961), new NumericValue(opacity));
 			}
-			ymq(StringLookup.sfz(-1029595161));
+			OnPropertyChanged(StringLookup.sfz(-1029595161));
 		}
 	}
 
@@ -419,7 +409,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		set
 		{
 			innerColor = value;
-			ymq(StringLookup.sfz(-1029595371));
+			OnPropertyChanged(StringLookup.sfz(-1029595371));
 		}
 	}
 
@@ -441,8 +431,8 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		set
 		{
 			border = value;
-			aoak().lwx(StringLookup.sfz(-1029598128), border);
-			ymq(StringLookup.sfz(-1029598128));
+			GetDictionary().Set(StringLookup.sfz(-1029598128), border);
+			OnPropertyChanged(StringLookup.sfz(-1029598128));
 		}
 	}
 
@@ -457,17 +447,17 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		}
 		set
 		{
-			// Only a changed rectangle is written, and the stored list is built from aoas() rather
+			// Only a changed rectangle is written, and the stored list is built from GetPdfRect() rather
 			// than from value directly.
 			if (bounds != value)
 			{
 				bounds = value;
-				Rect rect = aoas();
-				aoak().lwy(StringLookup.sfz(-1029347113), ValueList.wre(rect));
+				Rect rect = GetPdfRect();
+				GetDictionary().Set(StringLookup.sfz(-1029347113), ValueList.FromRect(rect));
 			}
 			if (autoRefresh)
 			{
-				ymq(StringLookup.sfz(-1029649661));
+				OnPropertyChanged(StringLookup.sfz(-1029649661));
 			}
 		}
 	}
@@ -479,16 +469,16 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	{
 		get
 		{
-			return bounds.ankr();
+			return bounds.GetLocation();
 		}
 		set
 		{
 			// Re-reads the Bounds property so a subclass override supplies the starting rectangle,
 			// then changes it through vzd and writes the whole rectangle back.
 			bounds = Bounds;
-			bounds.vzd(value);
-			aoak().lwy(StringLookup.sfz(-1029347113), ValueList.wre(bounds));
-			ymq(StringLookup.sfz(-1029595388));
+			bounds.SetLocation(value);
+			GetDictionary().Set(StringLookup.sfz(-1029347113), ValueList.FromRect(bounds));
+			OnPropertyChanged(StringLookup.sfz(-1029595388));
 		}
 	}
 
@@ -499,16 +489,16 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	{
 		get
 		{
-			return bounds.anks();
+			return bounds.GetSize();
 		}
 		set
 		{
 			// Same steps as Location but with the size value; unlike Bounds, the entry is written
 			// and ymq runs even when nothing changed.
 			bounds = Bounds;
-			bounds.vzd(value);
-			aoak().lwy(StringLookup.sfz(-1029347113), ValueList.wre(bounds));
-			ymq(StringLookup.sfz(-1029323148));
+			bounds.SetSize(value);
+			GetDictionary().Set(StringLookup.sfz(-1029347113), ValueList.FromRect(bounds));
+			OnPropertyChanged(StringLookup.sfz(-1029323148));
 		}
 	}
 
@@ -526,9 +516,9 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		{
 			// Reads the stored entry when present and refreshes the cached text; a missing or
 			// non-text entry leaves the last cached value.
-			if (aoak().akol(StringLookup.sfz(-1029361730)))
+			if (GetDictionary().ContainsKey(StringLookup.sfz(-1029361730)))
 			{
-				EncodedText storedText = PdfReader.ucc(aoak().lwx(StringLookup.sfz(-1029361730))) as EncodedText;
+				EncodedText storedText = PdfReader.Resolve(GetDictionary().Get(StringLookup.sfz(-1029361730))) as EncodedText;
 				if (storedText != null)
 				{
 					text = storedText.koq();
@@ -547,9 +537,9 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 			if (text != value)
 			{
 				text = value;
-				aoak().akox(StringLookup.sfz(-1029361730), text);
+				GetDictionary().SetString(StringLookup.sfz(-1029361730), text);
 			}
-			ymq(StringLookup.sfz(-1029357210));
+			OnPropertyChanged(StringLookup.sfz(-1029357210));
 		}
 	}
 
@@ -563,22 +553,22 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 			// Two keys are checked in order: the first one found decides, and the second is only
 			// consulted when the first is absent. A matching text entry refreshes the cached
 			// author.
-			if (aoak().akol(StringLookup.sfz(-1029363478)))
+			if (GetDictionary().ContainsKey(StringLookup.sfz(-1029363478)))
 			{
-				if (PdfReader.ucc(aoak().lwx(StringLookup.sfz(-1029363478))) is EncodedText)
+				if (PdfReader.Resolve(GetDictionary().Get(StringLookup.sfz(-1029363478))) is EncodedText)
 				{
-					EncodedText storedAuthor = aoak().lwx(StringLookup.sfz(-1029363478)) as EncodedText;
+					EncodedText storedAuthor = GetDictionary().Get(StringLookup.sfz(-1029363478)) as EncodedText;
 					if (storedAuthor != null)
 					{
 						author = storedAuthor.koq();
 					}
 				}
 			}
-			else if (aoak().akol(StringLookup.sfz(-1029423772)))
+			else if (GetDictionary().ContainsKey(StringLookup.sfz(-1029423772)))
 			{
-				if (PdfReader.ucc(aoak().lwx(StringLookup.sfz(-1029423772))) is EncodedText)
+				if (PdfReader.Resolve(GetDictionary().Get(StringLookup.sfz(-1029423772))) is EncodedText)
 				{
-					EncodedText storedTitle = aoak().lwx(StringLookup.sfz(-1029423772)) as EncodedText;
+					EncodedText storedTitle = GetDictionary().Get(StringLookup.sfz(-1029423772)) as EncodedText;
 					if (storedTitle != null)
 					{
 						return author = storedTitle.koq();
@@ -598,10 +588,10 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 			if (author != value)
 			{
 				author = value;
-				aoak().akox(StringLookup.sfz(-1029423772), author);
+				GetDictionary().SetString(StringLookup.sfz(-1029423772), author);
 				authorChanged = true;
 			}
-			ymq(StringLookup.sfz(-1029363478));
+			OnPropertyChanged(StringLookup.sfz(-1029363478));
 		}
 	}
 
@@ -614,17 +604,17 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		{
 			// Same two-key lookup as Author; when neither key is present, the cached subject,
 			// empty by default, is returned.
-			if (aoak().akol(StringLookup.sfz(-1029363687)))
+			if (GetDictionary().ContainsKey(StringLookup.sfz(-1029363687)))
 			{
-				EncodedText storedSubject = PdfReader.ucc(aoak().lwx(StringLookup.sfz(-1029363687))) as EncodedText;
+				EncodedText storedSubject = PdfReader.Resolve(GetDictionary().Get(StringLookup.sfz(-1029363687))) as EncodedText;
 				if (storedSubject != null)
 				{
 					subject = storedSubject.koq();
 				}
 			}
-			else if (aoak().akol(StringLookup.sfz(-1029302771)))
+			else if (GetDictionary().ContainsKey(StringLookup.sfz(-1029302771)))
 			{
-				EncodedText storedValue = PdfReader.ucc(aoak().lwx(StringLookup.sfz(-1029302771))) as EncodedText;
+				EncodedText storedValue = PdfReader.Resolve(GetDictionary().Get(StringLookup.sfz(-1029302771))) as EncodedText;
 				if (storedValue != null)
 				{
 					subject = storedValue.koq();
@@ -641,9 +631,9 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 			if (subject != value)
 			{
 				subject = value;
-				aoak().akox(StringLookup.sfz(-1029302771), subject);
+				GetDictionary().SetString(StringLookup.sfz(-1029302771), subject);
 			}
-			ymq(StringLookup.sfz(-1029363687));
+			OnPropertyChanged(StringLookup.sfz(-1029363687));
 		}
 	}
 
@@ -661,9 +651,9 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 			if (modifiedDate != value)
 			{
 				modifiedDate = value;
-				aoak().lwx(StringLookup.sfz(-1029436914), modifiedDate);
+				GetDictionary().Entry(StringLookup.sfz(-1029436914), modifiedDate);
 			}
-			ymq(StringLookup.sfz(-1029595345));
+			OnPropertyChanged(StringLookup.sfz(-1029595345));
 		}
 	}
 
@@ -682,9 +672,9 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 			{
 				flags = value;
 				// Stored in the bag as the integer value of the whole flag set.
-				dictionary.lwx(StringLookup.sfz(-1029438104), (int)flags);
+				dictionary.SetValue(StringLookup.sfz(-1029438104), (int)flags);
 			}
-			ymq(StringLookup.sfz(-1029595328));
+			OnPropertyChanged(StringLookup.sfz(-1029595328));
 		}
 	}
 
@@ -700,7 +690,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		set
 		{
 			flatten = value;
-			ymq(StringLookup.sfz(-1029595274));
+			OnPropertyChanged(StringLookup.sfz(-1029595274));
 		}
 	}
 
@@ -716,7 +706,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		set
 		{
 			flattenPopUps = value;
-			ymq(StringLookup.sfz(-1029595292));
+			OnPropertyChanged(StringLookup.sfz(-1029595292));
 		}
 	}
 
@@ -732,7 +722,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		set
 		{
 			pdfTag = value;
-			ymq(StringLookup.sfz(-1029595496));
+			OnPropertyChanged(StringLookup.sfz(-1029595496));
 		}
 	}
 
@@ -745,9 +735,9 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		{
 			if (layer == null)
 			{
-				// Filled lazily from aoaq() on the first read, so later reads return the same
+				// Filled lazily from ReadLayer() on the first read, so later reads return the same
 				// object.
-				layer = aoaq();
+				layer = ReadLayer();
 			}
 			return layer;
 		}
@@ -757,16 +747,16 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 			{
 				layer = value;
 				// A null value removes the bag entry; otherwise the entry is built from
-				// layer.jbw().
+				// layer.GetReference().
 				if (layer is object)
 				{
-					aoak().lwy(StringLookup.sfz(-1029324986), layer.jbw());
+					GetDictionary().Set(StringLookup.sfz(-1029324986), layer.GetReference());
 				}
 				else
 				{
-					aoak().lwy(StringLookup.sfz(-1029324986));
+					GetDictionary().Remove(StringLookup.sfz(-1029324986));
 				}
-				ymq(StringLookup.sfz(-1029595466));
+				OnPropertyChanged(StringLookup.sfz(-1029595466));
 			}
 		}
 	}
@@ -778,9 +768,9 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	{
 		get
 		{
-			// Every read replaces the field with aoar()'s result rather than returning the last
+			// Every read replaces the field with ReadRotation()'s result rather than returning the last
 			// assignment.
-			rotate = aoar();
+			rotate = ReadRotation();
 			return rotate;
 		}
 		set
@@ -795,9 +785,9 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 				num2 %= num;
 			}
 			NumericValue value2 = new NumericValue(num2);
-			aoak()[StringLookup.sfz(-1029346356)] = value2;
+			GetDictionary()[StringLookup.sfz(-1029346356)] = value2;
 			rotationChanged = true;
-			ymq(StringLookup.sfz(-1029346356));
+			OnPropertyChanged(StringLookup.sfz(-1029346356));
 		}
 	}
 
@@ -805,14 +795,14 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	/// The rotation stored under /Rotate (degrees, a multiple of 90, negative or past 360 taken
 	/// modulo 360), or the last value set when there is none.
 	/// </summary>
-	private RotateAngle aoar()
+	private RotateAngle ReadRotation()
 	{
-		NumericValue degrees = PdfReader.ucc(aoak().lwx("Rotate")) as NumericValue;
+		NumericValue degrees = PdfReader.Resolve(GetDictionary().Get("Rotate")) as NumericValue;
 		if (degrees == null)
 		{
 			return rotate;
 		}
-		int steps = ((degrees.amib() / 90) % 4 + 4) % 4;
+		int steps = ((degrees.ToInt32() / 90) % 4 + 4) % 4;
 		return (RotateAngle)steps;
 	}
 
@@ -844,9 +834,9 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 			if (name != value)
 			{
 				name = value;
-				aoak()[StringLookup.sfz(-1029595443)] = new EncodedText(name);
+				GetDictionary()[StringLookup.sfz(-1029595443)] = new EncodedText(name);
 			}
-			ymq(StringLookup.sfz(-1029351698));
+			OnPropertyChanged(StringLookup.sfz(-1029351698));
 		}
 	}
 
@@ -855,16 +845,16 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	/// </summary>
 	internal void NotifyChange(string propertyName)
 	{
-		ymq(propertyName);
+		OnPropertyChanged(propertyName);
 	}
 
 	internal void Update(string propertyName)
 	{
-		ymq(propertyName);
+		OnPropertyChanged(propertyName);
 	}
 
 	internal void SetModified(string propertyName)
 	{
-		ymq(propertyName);
+		OnPropertyChanged(propertyName);
 	}
 }

@@ -35,7 +35,7 @@ internal sealed partial class AnnotationBuilder : PropertyBag
 		ownerDocument = document;
 		// When the resolved entry is not a PropertyBag, no ContextHolder is made and noContext
 		// records that case.
-		PropertyBag entry = PdfReader.ucc(this.lwx(StringLookup.sfz(-1029351483))) as PropertyBag;
+		PropertyBag entry = PdfReader.Resolve(this.Get(StringLookup.sfz(-1029351483))) as PropertyBag;
 		if (entry != null)
 		{
 			contextHolder = new ContextHolder(entry);
@@ -44,7 +44,7 @@ internal sealed partial class AnnotationBuilder : PropertyBag
 		{
 			noContext = true;
 		}
-		self.acnh();
+		self.AttachToOwnerDocument();
 		SetValue(this);
 	}
 
@@ -64,7 +64,7 @@ internal sealed partial class AnnotationBuilder : PropertyBag
 	/// <summary>
 	/// The scope state of the current thread (currentScope), null until one is set.
 	/// </summary>
-	internal static ScopeState apfi()
+	internal static ScopeState GetCurrentScope()
 	{
 		return currentScope;
 	}
@@ -74,15 +74,15 @@ internal sealed partial class AnnotationBuilder : PropertyBag
 	/// </summary>
 	internal NodeValue GetMetadata()
 	{
-		return PdfReader.ucc(this.lwx("Metadata"));
+		return PdfReader.Resolve(this.Get("Metadata"));
 	}
 
 	/// <summary>
 	/// Ties the catalog read from a document to that document: its entries resolve through the
 	/// owner document's reader.
 	/// </summary>
-	private void acnh()
+	private void AttachToOwnerDocument()
 	{
-		__n424920b447176a3af5a3a471(ownerDocument.ajrw());
+		SetReader(ownerDocument.GetReader());
 	}
 }

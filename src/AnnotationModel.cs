@@ -1,6 +1,6 @@
 /*
  * Models an annotation backed by a PropertyBag. Each setter writes its value into the bag reached
- * through aoak(), sometimes calls akow, and then passes the property name to ymq.
+ * through aoak(), sometimes calls Update, and then passes the property name to ymq.
  * ExtendedAppearance, Actions and Appearance are created lazily on first get.
  */
 using System;
@@ -54,27 +54,27 @@ internal sealed partial class AnnotationModel : MarkupAnnotation
 		{
 			// A non-null value goes under AppearanceX and Appearance is written as null. Null
 			// restores Appearance from colors, keeps AppearanceX from appearance only when its
-			// pck() is non-null, and writes AppearanceStates as null.
+			// GetRollover() is non-null, and writes AppearanceStates as null.
 			extendedAppearance = value;
 			if (extendedAppearance != null)
 			{
-				aoak().lwx("AppearanceX", extendedAppearance);
-				aoak().lwy("Appearance", (NodeValue)null);
+				GetDictionary().Set("AppearanceX", extendedAppearance);
+				GetDictionary().Set("Appearance", (NodeValue)null);
 			}
 			else
 			{
-				if (appearance != null && appearance.pck() != null)
+				if (appearance != null && appearance.GetRollover() != null)
 				{
-					aoak().lwx("AppearanceX", appearance);
+					GetDictionary().Set("AppearanceX", appearance);
 				}
 				else
 				{
-					aoak().lwy("AppearanceX", (NodeValue)null);
+					GetDictionary().Set("AppearanceX", (NodeValue)null);
 				}
-				aoak().lwx("Appearance", colors);
-				aoak().lwy("AppearanceStates", (NodeValue)null);
+				GetDictionary().Set("Appearance", colors);
+				GetDictionary().Set("AppearanceStates", (NodeValue)null);
 			}
-			ymq("ExtendedAppearance");
+			OnPropertyChanged("ExtendedAppearance");
 		}
 	}
 
@@ -87,10 +87,10 @@ internal sealed partial class AnnotationModel : MarkupAnnotation
 		set
 		{
 			highlightMode = value;
-			// Stored under H as pdh's conversion of the mode.
-			aoak().lwy("H", pdh(highlightMode));
-			aoak().akow();
-			ymq("HighlightMode");
+			// Stored under H as GetHighlightModeName's conversion of the mode.
+			GetDictionary().lwy("H", GetHighlightModeName(highlightMode));
+			GetDictionary().Update();
+			OnPropertyChanged("HighlightMode");
 		}
 	}
 
@@ -100,12 +100,12 @@ internal sealed partial class AnnotationModel : MarkupAnnotation
 		{
 			// A present, numeric Q entry overrides the cached field; a missing or non-numeric
 			// entry returns the last cached or set value.
-			if (aoak().akol("Q"))
+			if (GetDictionary().ContainsKey("Q"))
 			{
-				NumericValue number = PdfReader.ucc(aoak().lwx("Q")) as NumericValue;
+				NumericValue number = PdfReader.Resolve(GetDictionary().Get("Q")) as NumericValue;
 				if (number != null)
 				{
-					textAlignment = (TextAlignment)Enum.ToObject(typeof(TextAlignment), number.amib());
+					textAlignment = (TextAlignment)Enum.ToObject(typeof(TextAlignment), number.ToInt32());
 				}
 			}
 			return textAlignment;
@@ -116,10 +116,10 @@ internal sealed partial class AnnotationModel : MarkupAnnotation
 			if (TextAlignment != value)
 			{
 				textAlignment = value;
-				aoak().lwy("Q", new NumericValue((int)textAlignment));
-				aoak().akow();
+				GetDictionary().Set("Q", new NumericValue((int)textAlignment));
+				GetDictionary().Update();
 			}
-			ymq("TextAlignment");
+			OnPropertyChanged("TextAlignment");
 		}
 	}
 
@@ -131,10 +131,10 @@ internal sealed partial class AnnotationModel : MarkupAnnotation
 			{
 				actions = new StyleBundle();
 				// The AA key goes through lwy before the new bundle is written under it with lwx,
-				// and akow follows.
-				aoak().lwy("AA");
-				aoak().lwx("AA", actions);
-				aoak().akow();
+				// and Update follows.
+				GetDictionary().Remove("AA");
+				GetDictionary().Set("AA", actions);
+				GetDictionary().Update();
 			}
 			return actions;
 		}
@@ -156,21 +156,21 @@ internal sealed partial class AnnotationModel : MarkupAnnotation
 			{
 				appearance = value;
 			}
-			ymq("Appearance");
+			OnPropertyChanged("Appearance");
 		}
 	}
 
 	internal AnnotationModel(PropertyBag dictionary, PdfReader pdfReader, Rect bounds)
 		: base(dictionary, pdfReader)
 	{
-		ymq(dictionary);
+		LoadFrom(dictionary);
 		reader = pdfReader;
 	}
 
 	/// <summary>
 	/// The PDF name of the highlighting mode (/H): N, I, O or P.
 	/// </summary>
-	private static string pdh(HighlightMode mode)
+	private static string GetHighlightModeName(HighlightMode mode)
 	{
 		return "NIOP".Substring((int)mode, 1);
 	}

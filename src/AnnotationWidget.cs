@@ -40,7 +40,7 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
     /// </summary>
     internal PropertyBag GetActionHost()
     {
-        return this.aliy();
+        return this.GetOwnDictionary();
     }
     public virtual Rect Bounds
     {
@@ -60,7 +60,7 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
         {
             // Reads the value held by the appearance, which is where the setter writes the snapped
             // angle.
-            return this.style.WidgetAppearance.tyh();
+            return this.style.WidgetAppearance.GetRotation();
         }
         set
         {
@@ -107,7 +107,7 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
             int num2 = this.rotationDegrees;
             // Only the snapped value reaches the appearance, so through this property it is always
             // 0, 90, 180 or 270.
-            this.style.WidgetAppearance.tyh(num2);
+            this.style.WidgetAppearance.Apply(num2);
             this.RaisePropertyChanged(StringLookup.sfz(-1029579744));
         }
     }
@@ -121,7 +121,7 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
         {
             // ymq is called with a point here and with a size in Size; overload resolution picks
             // the method by argument type.
-            this.style.ymq(value);
+            this.style.SetLocation(value);
             this.RaisePropertyChanged(StringLookup.sfz(-1029595388));
         }
     }
@@ -133,7 +133,7 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
         }
         set
         {
-            this.style.ymq(value);
+            this.style.SetSize(value);
             this.RaisePropertyChanged(StringLookup.sfz(-1029323148));
         }
     }
@@ -141,13 +141,13 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
     {
         get
         {
-            return this.style.WidgetAppearance.amvm();
+            return this.style.WidgetAppearance.GetBorderColor();
         }
         set
         {
             // Writes the colour into the appearance, then calls MarkBorderChanged before the
             // notification.
-            this.style.WidgetAppearance.tyh(value);
+            this.style.WidgetAppearance.Apply(value);
             this.MarkBorderChanged();
             this.RaisePropertyChanged(StringLookup.sfz(-1029602494));
         }
@@ -156,11 +156,11 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
     {
         get
         {
-            return this.style.WidgetAppearance.tyi();
+            return this.style.WidgetAppearance.GetBackColor();
         }
         set
         {
-            this.style.WidgetAppearance.tyi(value);
+            this.style.WidgetAppearance.SetBackColor(value);
             this.MarkBackColorChanged();
             // backColorChanged is set on every assignment, even one that repeats the current
             // colour.
@@ -172,16 +172,16 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
     {
         get
         {
-            return this.style.WidgetBorder.ydm();
+            return this.style.WidgetBorder.GetWidth();
         }
         set
         {
             // The width is compared with Equals, so MarkBorderChanged runs only when the value
             // actually differs. borderWidthChanged and the notification follow on every
             // assignment, including one that changes nothing.
-            if (!this.style.WidgetBorder.ydm().Equals(value))
+            if (!this.style.WidgetBorder.GetWidth().Equals(value))
             {
-                this.style.WidgetBorder.ydm(value);
+                this.style.WidgetBorder.SetWidth(value);
                 this.MarkBorderChanged();
             }
             this.borderWidthChanged = true;
@@ -209,7 +209,7 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
             if (this.actions == null)
             {
                 this.actions = new ActionList(this.GetWidgetData().Actions);
-                this.GetActionHost().lwx(StringLookup.sfz(-1029666617), this.actions);
+                this.GetActionHost().Set(StringLookup.sfz(-1029666617), this.actions);
             }
             return this.actions;
         }
@@ -219,11 +219,11 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
         get
         {
             // Goes through GetWidgetData instead of the style field that the other properties use.
-            return this.GetWidgetData().WidgetBorder.anxf();
+            return this.GetWidgetData().WidgetBorder.GetStyle();
         }
         set
         {
-            this.GetWidgetData().WidgetBorder.ydm(value);
+            this.GetWidgetData().WidgetBorder.SetStyle(value);
             this.MarkBorderChanged();
             this.RaisePropertyChanged(StringLookup.sfz(-1029603109));
         }
@@ -272,10 +272,10 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
     internal void Bind(DocumentRenderer page, WidgetStyle widget)
     {
         this.style = widget;
-        this.aliy().SetValue("Type", "Annot");
-        this.aliy().SetValue("Subtype", "Widget");
+        this.GetOwnDictionary().SetValue("Type", "Annot");
+        this.GetOwnDictionary().SetValue("Subtype", "Widget");
         if (page != null)
-            this.aliy().Set("P", page.GetDictionary());
+            this.GetOwnDictionary().Set("P", page.GetDictionary());
     }
 
     /// <summary>
@@ -284,8 +284,8 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
     /// </summary>
     internal void MarkBorderChanged()
     {
-        this.aliy().Set(StringLookup.Get(-1029601496), style.WidgetBorder);
-        this.GetCharacteristics().Set(StringLookup.Get(-1029666697), this.style.WidgetAppearance.amvm().aijd());
+        this.GetOwnDictionary().Set(StringLookup.Get(-1029601496), style.WidgetBorder);
+        this.GetCharacteristics().Set(StringLookup.Get(-1029666697), this.style.WidgetAppearance.GetBorderColor().ToPdfArray());
     }
 
     /// <summary>
@@ -293,7 +293,7 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
     /// </summary>
     internal void MarkBackColorChanged()
     {
-        this.GetCharacteristics().Set("BG", this.style.WidgetAppearance.tyi().aijd());
+        this.GetCharacteristics().Set("BG", this.style.WidgetAppearance.GetBackColor().ToPdfArray());
     }
 
     /// <summary>
@@ -301,7 +301,7 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
     /// </summary>
     private PropertyBag GetCharacteristics()
     {
-        return FontRegistry.GetOrAdd(this.aliy(), StringLookup.Get(-1029333725));
+        return FontRegistry.GetOrAdd(this.GetOwnDictionary(), StringLookup.Get(-1029333725));
     }
 
     /// <summary>
@@ -325,7 +325,7 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
     /// </summary>
     internal void NotifyChanged(string propertyName)
     {
-        ooi(propertyName);
+        RaisePropertyChanged(propertyName);
     }
 
     private LayoutData layout;

@@ -35,22 +35,6 @@ internal sealed partial class ApiClient
         }
 
         /// <summary>
-        /// The bundle loader's name for ConvertUrlAsync.
-        /// </summary>
-        internal Task<ResponseInfo> agxd(string url, System.Threading.CancellationToken cancellationToken)
-        {
-            return this.ConvertUrlAsync(url, cancellationToken);
-        }
-
-        /// <summary>
-        /// The bundle loader's name for ConvertHtmlAsync.
-        /// </summary>
-        internal Task<ResponseInfo> agxd(string html, string baseUrl, System.Threading.CancellationToken cancellationToken)
-        {
-            return this.ConvertHtmlAsync(html, baseUrl, cancellationToken);
-        }
-
-        /// <summary>
         /// The layout data of the last response.
         /// </summary>
         internal ResponseData GetResponse()
@@ -95,7 +79,7 @@ internal sealed partial class ApiClient
             /// cannot read the caller's files, so they travel inside the HTML. Other addresses are
             /// returned unchanged.
             /// </summary>
-            public string agzs(string address)
+            public string GetAlias(string address)
             {
                 string alias;
                 if (Aliases.TryGetValue(address, out alias))
@@ -113,30 +97,10 @@ internal sealed partial class ApiClient
                 return alias;
             }
 
-            public string agzs(System.Text.RegularExpressions.Match match)
-            {
-                return Rewrite(match);
-            }
-
-            public string agzt(System.Text.RegularExpressions.Match match)
-            {
-                return Rewrite(match);
-            }
-
-            public string agzu(System.Text.RegularExpressions.Match match)
-            {
-                return Rewrite(match);
-            }
-
-            public string agzw(System.Text.RegularExpressions.Match match)
-            {
-                return Rewrite(match);
-            }
-
             /// <summary>
             /// Replaces the address (the pattern's last group) inside the matched text by its alias.
             /// </summary>
-            private string Rewrite(System.Text.RegularExpressions.Match match)
+            public string Rewrite(System.Text.RegularExpressions.Match match)
             {
                 System.Text.RegularExpressions.Group address = match.Groups[match.Groups.Count - 1];
                 if (address.Length == 0)

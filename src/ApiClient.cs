@@ -50,8 +50,8 @@ internal sealed partial class ApiClient
     private EngineCssMediaType mediaType;
 
     /// <summary>
-    /// The setter replaces any non-positive dimension with 1 x 1. akbq() is used as the side scaled
-    /// against the viewport width and kel() as the side divided by that ratio.
+    /// The setter replaces any non-positive dimension with 1 x 1. GetWidth() is used as the side scaled
+    /// against the viewport width and GetHeight() as the side divided by that ratio.
     /// </summary>
     private AssetIndex pageSize;
 
@@ -309,7 +309,7 @@ internal sealed partial class ApiClient
 
     private ag source = ag.All;
 
-    internal BackendKind backend = BackendKind.ztb;
+    internal BackendKind backend = BackendKind.Default;
 
     /// <summary>
     /// Background threads that retry deleting a session folder after the first delete fails. Send
@@ -507,7 +507,7 @@ internal sealed partial class ApiClient
     public void PageSize(AssetIndex value)
     {
         this.pageSize = value;
-        if (this.pageSize.akbq() <= 0 || this.pageSize.kel() <= 0)
+        if (this.pageSize.GetWidth() <= 0 || this.pageSize.GetHeight() <= 0)
         {
             this.pageSize = new AssetIndex(1, 1);
         }
@@ -1152,7 +1152,7 @@ internal sealed partial class ApiClient
             return 0;
         }
 
-        return this.ContentWidth() / (PointsToPixels((double)this.pageSize.akbq()) / this.ViewportWidth());
+        return this.ContentWidth() / (PointsToPixels((double)this.pageSize.GetWidth()) / this.ViewportWidth());
     }
 
     private string BuildPageSizeCss()
@@ -1213,8 +1213,8 @@ internal sealed partial class ApiClient
     /// </summary>
     private double ComputePageHeight()
     {
-        double customSizeInches = PointsToPixels((double)this.pageSize.akbq()) / this.ViewportWidth();
-        return this.pageSize.kel() / customSizeInches;
+        double customSizeInches = PointsToPixels((double)this.pageSize.GetWidth()) / this.ViewportWidth();
+        return this.pageSize.GetHeight() / customSizeInches;
     }
 
     public bool ReuseSession()
@@ -1263,7 +1263,7 @@ internal sealed partial class ApiClient
     /// </summary>
     internal bool IsPortable()
     {
-        return ServiceHost.acvs(this.Target());
+        return ServiceHost.IsRemote(this.Target());
     }
 
     /// <summary>
@@ -1277,7 +1277,7 @@ internal sealed partial class ApiClient
             return false;
         }
 
-        return ProcessRunner.ndf(System.IO.Path.GetFullPath(this.InstallPath()), this.AutoUpdate(), this.backend);
+        return ProcessRunner.IsEngineInstalled(System.IO.Path.GetFullPath(this.InstallPath()), this.AutoUpdate(), this.backend);
     }
 
     public string GetLocale()
@@ -1302,7 +1302,7 @@ internal sealed partial class ApiClient
 
     private string GetExecutableName()
     {
-        return this.backend.ztr();
+        return this.backend.GetExecutableName();
     }
 
     /// <summary>
@@ -1611,7 +1611,7 @@ internal sealed partial class ApiClient
         }
 
         // Runs before the install path is resolved and checked, and only for non-portable targets.
-        ServiceHost.aphq(this.backend);
+        ServiceHost.PrepareLocalEngine(this.backend);
 
         this.ResolveInstallPath(StringLookup.sfz(-1029333798));
 
@@ -1709,11 +1709,11 @@ internal sealed partial class ApiClient
 
         rewriter.Aliases = new System.Collections.Generic.Dictionary<string, string>(System.StringComparer.Ordinal);
         rewriter.NextAlias = 0L;
-        rewriter.AliasFor = new System.Func<string, string>(rewriter.agzs);
-        html = rewriteHttpsPattern.Replace(html, new System.Text.RegularExpressions.MatchEvaluator(rewriter.agzs));
-        html = rewriteHttpPattern.Replace(html, new System.Text.RegularExpressions.MatchEvaluator(rewriter.agzt));
-        html = rewriteSrcPattern.Replace(html, new System.Text.RegularExpressions.MatchEvaluator(rewriter.agzu));
-        html = rewriteCssPattern.Replace(html, new System.Text.RegularExpressions.MatchEvaluator(rewriter.agzw));
+        rewriter.AliasFor = new System.Func<string, string>(rewriter.GetAlias);
+        html = rewriteHttpsPattern.Replace(html, new System.Text.RegularExpressions.MatchEvaluator(rewriter.Rewrite));
+        html = rewriteHttpPattern.Replace(html, new System.Text.RegularExpressions.MatchEvaluator(rewriter.Rewrite));
+        html = rewriteSrcPattern.Replace(html, new System.Text.RegularExpressions.MatchEvaluator(rewriter.Rewrite));
+        html = rewriteCssPattern.Replace(html, new System.Text.RegularExpressions.MatchEvaluator(rewriter.Rewrite));
         return html;
     }
 
@@ -1795,7 +1795,7 @@ internal sealed partial class ApiClient
 
         // Paired with the release in the finally block. Because PrepareSource sits inside the try,
         // a validation failure still releases.
-        CacheState.aihb().ajxv();
+        CacheState.GetGate().Wait();
         try
         {
             url = this.PrepareSource(url, htmlPageUrl, base64, ref resolvedHtml);
@@ -1807,8 +1807,8 @@ internal sealed partial class ApiClient
                 this.Send(url, resolvedHtml, htmlPageUrl, base64, ref fileContents, ref workerErrRecognized, ref workerErrMessage, ref workerErrStack);
             }));
 
-            // The worker uses a single-threaded apartment only when PathHelper.kiw() returns true.
-            if (PathHelper.kiw())
+            // The worker uses a single-threaded apartment only when PathHelper.NeedsSingleThreadedApartment() returns true.
+            if (PathHelper.NeedsSingleThreadedApartment())
             {
                 worker.SetApartmentState(System.Threading.ApartmentState.STA);
             }
@@ -1818,7 +1818,7 @@ internal sealed partial class ApiClient
         }
         finally
         {
-            CacheState.aihb().ajxx();
+            CacheState.GetGate().Release();
         }
 
         // Worker errors are rethrown on the calling thread after the release, whereas
@@ -1873,7 +1873,7 @@ internal sealed partial class ApiClient
     private async System.Threading.Tasks.Task<ResponseInfo> ConvertCoreAsync(string url, string resolvedHtml, string htmlPageUrl, bool base64, System.Threading.CancellationToken cancellationToken)
     {
         cancellationToken.ThrowIfCancellationRequested();
-        await CacheState.aihb().jyg(cancellationToken).ConfigureAwait(false);
+        await CacheState.GetGate().WaitAsync(cancellationToken).ConfigureAwait(false);
         try
         {
             url = this.PrepareSource(url, htmlPageUrl, base64, ref resolvedHtml);
@@ -1881,7 +1881,7 @@ internal sealed partial class ApiClient
         }
         finally
         {
-            CacheState.aihb().ajxx();
+            CacheState.GetGate().Release();
         }
     }
 
@@ -1904,7 +1904,7 @@ internal sealed partial class ApiClient
             try
             {
                 context = this.CreateRequestContext(url, resolvedHtml, htmlPageUrl, base64);
-                int exitCode = await ServiceHost.acvs(this.Target(), this.backend).__n8bdb2aad0244ced16149e463(this.CreateLoadRequest(context), cancellationToken).ConfigureAwait(false);
+                int exitCode = await ServiceHost.GetRunner(this.Target(), this.backend).RunAsync(this.CreateLoadRequest(context), cancellationToken).ConfigureAwait(false);
                 fileContents = this.ReadOutput(context, exitCode, out errRecognized, out errMessage);
             }
             catch (System.OperationCanceledException)
@@ -2052,11 +2052,11 @@ internal sealed partial class ApiClient
     /// <summary>
     /// Used only for convert calls in remote mode. When protection was reported and the layout or
     /// document check returns true, the bytes come back unchanged. Otherwise, or when that check
-    /// throws, the layout data is cleared and LayoutTables.eiw produces the result.
+    /// throws, the layout data is cleared and LayoutTables.ExtractPages produces the result.
     /// </summary>
     private byte[] ProcessPayload(byte[] imageBytes)
     {
-        System.Collections.Generic.List<int> blocks = PageRangeParser.aitj(PageRangeParser.gon(this.PageBreaks(), this.ComputeChunkCount()), this.ComputeChunkCount());
+        System.Collections.Generic.List<int> blocks = PageRangeParser.ParseRanges(PageRangeParser.NormalizeRanges(this.PageBreaks(), this.ComputeChunkCount()), this.ComputeChunkCount());
 
         // Despite the variable name, this is the viewport height converted to points; 3000 px
         // becomes 2250.
@@ -2068,7 +2068,7 @@ internal sealed partial class ApiClient
             {
                 if (this.LayoutData() != null)
                 {
-                    if (this.LayoutData().qsb(imageWidth, (double)this.MarginTop(), (double)this.MarginBottom(), blocks))
+                    if (this.LayoutData().MatchesRequestedBlocks(imageWidth, (double)this.MarginTop(), (double)this.MarginBottom(), blocks))
                     {
                         return imageBytes;
                     }
@@ -2077,7 +2077,7 @@ internal sealed partial class ApiClient
                 {
                     using (LoadedPdfDocument document = new LoadedPdfDocument(imageBytes))
                     {
-                        if (PageSelectionCheck.acvt(document, imageWidth, (double)this.MarginTop(), (double)this.MarginBottom(), blocks))
+                        if (PageSelectionCheck.HasRequestedPages(document, imageWidth, (double)this.MarginTop(), (double)this.MarginBottom(), blocks))
                         {
                             return imageBytes;
                         }
@@ -2092,7 +2092,7 @@ internal sealed partial class ApiClient
 
         this.LayoutData(null);
 
-        return LayoutTables.eiw(imageBytes, imageWidth, (double)this.MarginTop(), (double)this.MarginBottom(), blocks);
+        return LayoutTables.ExtractPages(imageBytes, imageWidth, (double)this.MarginTop(), (double)this.MarginBottom(), blocks);
     }
 
     /// <summary>
@@ -2113,19 +2113,19 @@ internal sealed partial class ApiClient
     private LoadRequest CreateLoadRequest(RequestContext context)
     {
         LoadRequest request = new LoadRequest();
-        request.xpk = context.Folder;
-        request.xpl = context.RequestId;
-        request.xpm = context.OutputFile;
-        request.xpn = context.StatsFile;
-        request.xpo = context.RequestJson;
+        request.Folder = context.Folder;
+        request.RequestId = context.RequestId;
+        request.OutputFile = context.OutputFile;
+        request.StatsFile = context.StatsFile;
+        request.RequestJson = context.RequestJson;
         // Portable targets send no install path; otherwise the full path is sent, so InstallPath
         // must already be resolved by PrepareSource.
-        request.xpp = this.IsPortable() ? null : System.IO.Path.GetFullPath(this.InstallPath());
-        request.xpq = this.RequestTag();
-        request.xpr = this.ReuseSession();
-        request.xps = this.AutoUpdate();
-        request.xpt = this.ComputeTimeoutMs();
-        request.xpu = this.backend;
+        request.InstallPath = this.IsPortable() ? null : System.IO.Path.GetFullPath(this.InstallPath());
+        request.RequestTag = this.RequestTag();
+        request.ReuseSession = this.ReuseSession();
+        request.AutoUpdate = this.AutoUpdate();
+        request.TimeoutMs = this.ComputeTimeoutMs();
+        request.Backend = this.backend;
         return request;
     }
 
@@ -2173,7 +2173,7 @@ internal sealed partial class ApiClient
         try
         {
             RequestContext context = this.CreateRequestContext(url, resolvedHtml, htmlPageUrl, base64);
-            int exitCode = ServiceHost.acvs(this.Target(), this.backend).__n8bdb2aad0244ced16149e463(this.CreateLoadRequest(context));
+            int exitCode = ServiceHost.GetRunner(this.Target(), this.backend).Run(this.CreateLoadRequest(context));
             fileContents = this.ReadOutput(context, exitCode, out errRecognized, out errMessage);
         }
         catch (System.Exception ex)
@@ -2249,9 +2249,9 @@ internal sealed partial class ApiClient
         // Page width in pixels divided by viewport width; 612 and 1024 give 0.796875. The page
         // height sent is 792 / 0.796875, about 993.88, and the viewport width is sent in points,
         // 768.
-        double pixelRatio = PointsToPixels((double)this.pageSize.akbq()) / this.ViewportWidth();
+        double pixelRatio = PointsToPixels((double)this.pageSize.GetWidth()) / this.ViewportWidth();
         request[StringLookup.sfz(-1029337996)] = PixelsToPoints(this.ViewportWidth());
-        request[StringLookup.sfz(-1029338009)] = this.pageSize.kel() / pixelRatio;
+        request[StringLookup.sfz(-1029338009)] = this.pageSize.GetHeight() / pixelRatio;
         request[StringLookup.sfz(-1029338215)] = (double)this.MarginTop();
         request[StringLookup.sfz(-1029338231)] = (double)this.MarginBottom();
         request[StringLookup.sfz(-1029338182)] = (double)this.MarginLeft();
@@ -2288,11 +2288,11 @@ internal sealed partial class ApiClient
         request[StringLookup.sfz(-1029338428)] = this.WaitTime();
 
         string script = this.CustomScript();
-        // The RecordIndex.alla() prefix is placed before the custom script when PathHelper.kix()
+        // The RecordIndex.GetScriptPrefix() prefix is placed before the custom script when PathHelper.IsWindows()
         // returns false or the target is portable.
-        if (!PathHelper.kix() || this.IsPortable())
+        if (!PathHelper.IsWindows() || this.IsPortable())
         {
-            string prefix = RecordIndex.alla();
+            string prefix = RecordIndex.GetScriptPrefix();
             if (!string.IsNullOrEmpty(prefix))
             {
                 script = string.IsNullOrEmpty(script) ? prefix : prefix + script;
@@ -2462,7 +2462,7 @@ internal sealed partial class ApiClient
         {
             // The offset is divided by the same page-to-viewport ratio; 100 with a ratio of
             // 0.796875 is sent as about 125.49.
-            double offsetRatio = PointsToPixels((double)this.pageSize.akbq()) / this.ViewportWidth();
+            double offsetRatio = PointsToPixels((double)this.pageSize.GetWidth()) / this.ViewportWidth();
             request[StringLookup.sfz(-1029326992)] = this.ProtectionOffset() / offsetRatio;
         }
 
@@ -2480,9 +2480,9 @@ internal sealed partial class ApiClient
 
         if (this.IsRemoteMode())
         {
-            // In remote mode the value from PageRangeParser.gon, computed from PageBreaks and the chunk count,
+            // In remote mode the value from PageRangeParser.NormalizeRanges, computed from PageBreaks and the chunk count,
             // replaces the raw text.
-            request[StringLookup.sfz(-1029327311)] = PageRangeParser.gon(this.PageBreaks(), this.ComputeChunkCount());
+            request[StringLookup.sfz(-1029327311)] = PageRangeParser.NormalizeRanges(this.PageBreaks(), this.ComputeChunkCount());
         }
         else if (!string.IsNullOrEmpty(this.PageBreaks()))
         {
@@ -2535,7 +2535,7 @@ internal sealed partial class ApiClient
             return;
         }
 
-        string json = TextEncoder.zey(System.IO.File.ReadAllBytes(statsFile));
+        string json = TextEncoder.DecodeUtf8(System.IO.File.ReadAllBytes(statsFile));
 
         // A blank file or one that fails to parse leaves the reset values in place; a parse
         // failure is traced but does not throw.
@@ -2596,7 +2596,7 @@ internal sealed partial class ApiClient
                 int mBlocksOnWidth = gridObj.Value<int?>(StringLookup.sfz(-1029327701)).GetValueOrDefault();
                 double mBlocksOnTop = gridObj.Value<double?>(StringLookup.sfz(-1029327660)).GetValueOrDefault();
                 double mBlocksOnHeight = gridObj.Value<double?>(StringLookup.sfz(-1029327650)).GetValueOrDefault();
-                this.LayoutData(ResponseData.qsb(mBlocksOnWidth, mBlocksOnTop, mBlocksOnHeight, this.ProtectedHeight()));
+                this.LayoutData(ResponseData.Create(mBlocksOnWidth, mBlocksOnTop, mBlocksOnHeight, this.ProtectedHeight()));
             }
 
             string pageConversionError = cardObj.Value<string>(StringLookup.sfz(-1029327631));

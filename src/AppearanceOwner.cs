@@ -28,7 +28,7 @@ internal abstract class AppearanceOwner : AnnotationWidget
 		if (widget == null)
 		{
 			widget = new StampAnnotation(Rect.Empty, true);
-			widget.aoak(aliy());
+			widget.SetAnnotationDictionary(GetOwnDictionary());
 		}
 		return widget;
 	}

@@ -21,7 +21,7 @@ internal sealed class AppearanceSettings : ColumnSpecBase
 	public AppearanceSettings(Annotation owner)
 	{
 		annotation = owner;
-		annotation.ymq(this);
+		annotation.SetAppearance(this);
 	}
 
 	/// <summary>
@@ -31,23 +31,15 @@ internal sealed class AppearanceSettings : ColumnSpecBase
 	{
 		if (normal == null)
 		{
-			normal = new FormXObject(annotation.Bounds.vzf(), annotation.Bounds.vzg());
+			normal = new FormXObject(annotation.Bounds.GetWidth(), annotation.Bounds.GetHeight());
 		}
 		return normal;
 	}
 
 	/// <summary>
-	/// The normal appearance, as GetNormal gives it.
-	/// </summary>
-	internal FormXObject pcg()
-	{
-		return GetNormal();
-	}
-
-	/// <summary>
 	/// The rollover appearance (null while the annotation has none).
 	/// </summary>
-	internal FormXObject pck()
+	internal FormXObject GetRollover()
 	{
 		return rollover;
 	}

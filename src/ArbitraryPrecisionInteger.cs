@@ -16,15 +16,13 @@ internal sealed class ArbitraryPrecisionInteger : IComparable<ArbitraryPrecision
 	private readonly BigInteger value;
 
 	internal static readonly ArbitraryPrecisionInteger Zero = new ArbitraryPrecisionInteger(BigInteger.Zero);
-	internal static readonly ArbitraryPrecisionInteger One = new ArbitraryPrecisionInteger(BigInteger.One);
-	internal static readonly ArbitraryPrecisionInteger Two = new ArbitraryPrecisionInteger(new BigInteger(2));
-	internal static readonly ArbitraryPrecisionInteger Three = new ArbitraryPrecisionInteger(new BigInteger(3));
-
 	/// <summary>
 	/// The value one, used as the default of an optional count (e.g. an iteration count that a
 	/// record leaves out).
 	/// </summary>
-	internal static readonly ArbitraryPrecisionInteger hdx = One;
+	internal static readonly ArbitraryPrecisionInteger One = new ArbitraryPrecisionInteger(BigInteger.One);
+	internal static readonly ArbitraryPrecisionInteger Two = new ArbitraryPrecisionInteger(new BigInteger(2));
+	internal static readonly ArbitraryPrecisionInteger Three = new ArbitraryPrecisionInteger(new BigInteger(3));
 
 	internal ArbitraryPrecisionInteger(BigInteger value)
 	{
@@ -132,7 +130,7 @@ internal sealed class ArbitraryPrecisionInteger : IComparable<ArbitraryPrecision
 	/// <summary>
 	/// The shortest big-endian two's-complement bytes of the value (the content of a DER INTEGER).
 	/// </summary>
-	internal byte[] aizk()
+	internal byte[] ToByteArray()
 	{
 		byte[] little = value.ToByteArray();
 		Array.Reverse(little);

@@ -45,7 +45,7 @@ internal sealed partial class ArchiveWriter : IDisposable
 
 	public ArchiveWriter()
 	{
-		filter = amry;
+		filter = PassThrough;
 	}
 
 	public void Dispose()
@@ -76,7 +76,7 @@ internal sealed partial class ArchiveWriter : IDisposable
 	/// <summary>
 	/// The default stream filter: entries are written from their input unchanged.
 	/// </summary>
-	private static Stream amry(Stream input)
+	private static Stream PassThrough(Stream input)
 	{
 		return input;
 	}

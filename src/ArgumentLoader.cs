@@ -12,7 +12,7 @@ internal sealed class ArgumentLoader : IdentifiedValue
 	private readonly List<DescribedValue> names = new List<DescribedValue>();
 
 	/// <summary>
-	/// An empty list, used to read lists from tagged values (agdk, FromTagged).
+	/// An empty list, used to read lists from tagged values (FromTagged, FromTagged).
 	/// </summary>
 	internal ArgumentLoader()
 	{
@@ -39,7 +39,7 @@ internal sealed class ArgumentLoader : IdentifiedValue
 	/// The list inside a tagged value: its one element when explicit, otherwise the tag's
 	/// elements themselves.
 	/// </summary>
-	internal ArgumentLoader agdk(TaggedObject tagged, bool isExplicit)
+	internal ArgumentLoader FromTagged(TaggedObject tagged, bool isExplicit)
 	{
 		IdentifiedValue inner = tagged.ToEncodedValue();
 		if (isExplicit || !tagged.IsExplicit)
@@ -47,11 +47,6 @@ internal sealed class ArgumentLoader : IdentifiedValue
 			return FromObject(inner);
 		}
 		return new ArgumentLoader(NodeList.Of(inner));
-	}
-
-	internal ArgumentLoader FromTagged(TaggedObject tagged, bool isExplicit)
-	{
-		return agdk(tagged, isExplicit);
 	}
 
 	internal DescribedValue[] GetNames()

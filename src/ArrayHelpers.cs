@@ -1,5 +1,5 @@
 /*
- * Array helpers of the tiled image codec: gvy sets every element of an int array to one value.
+ * Array helpers of the tiled image codec: Fill sets every element of an int array to one value.
  */
 
 /// <summary>
@@ -7,7 +7,7 @@
 /// </summary>
 internal static class ArrayHelpers
 {
-	internal static void gvy(int[] array, int value)
+	internal static void Fill(int[] array, int value)
 	{
 		for (int i = 0; i < array.Length; i++)
 		{

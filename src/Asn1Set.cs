@@ -98,11 +98,6 @@ internal partial class Asn1Set : Asn1ValueBase, IEnumerable
 		return result;
 	}
 
-	internal static Asn1Set wjs(TaggedObject tagged, bool isExplicit)
-	{
-		return GetInstance(tagged, isExplicit);
-	}
-
 	/// <summary>
 	/// DER SET: the element encodings in ascending byte order.
 	/// </summary>

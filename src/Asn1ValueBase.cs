@@ -109,7 +109,7 @@ internal abstract class Asn1ValueBase : IdentifiedValue {
 	/// <summary>
 	/// An octet string holding the given bytes.
 	/// </summary>
-	internal static Asn1ValueBase htm(byte[] data) {
+	internal static Asn1ValueBase CreateOctetString(byte[] data) {
 		return new OctetStringValue(data);
 	}
 

@@ -22,7 +22,7 @@ internal sealed class AsnReader
 	/// The basic response as a OcspBasicResponse; null when the response carries none (an error
 	/// status) or one of another type.
 	/// </summary>
-	internal object anqd()
+	internal object GetBasicResponse()
 	{
 		if (response.Count() < 2)
 		{

@@ -37,9 +37,9 @@ internal sealed class AssemblyPathProvider
 
         private static IEnumerable<string> GetProbePaths()
         {
-            // The subfolder is combined once from two looked-up names around PathHelper.akcy() and
+            // The subfolder is combined once from two looked-up names around PathHelper.GetRuntimeIdentifier() and
             // reused for every base.
-            string subFolder = Path.Combine(StringLookup.sfz(-1029334744), PathHelper.akcy(), StringLookup.sfz(-1029334695));
+            string subFolder = Path.Combine(StringLookup.sfz(-1029334744), PathHelper.GetRuntimeIdentifier(), StringLookup.sfz(-1029334695));
             using var basePaths = GetFallbackPaths().GetEnumerator();
             while (basePaths.MoveNext())
             {

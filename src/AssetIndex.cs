@@ -9,12 +9,7 @@ internal struct AssetIndex
 {
 	private float width;
 	private float height;
-
-	/// <summary>
-	/// The zero size (both names are used).
-	/// </summary>
 	public static readonly AssetIndex Default = default(AssetIndex);
-	public static readonly AssetIndex keh = default(AssetIndex);
 
 	public AssetIndex(float width, float height)
 	{
@@ -36,16 +31,6 @@ internal struct AssetIndex
 	}
 
 	public float GetHeight()
-	{
-		return height;
-	}
-
-	public float akbq()
-	{
-		return width;
-	}
-
-	public float kel()
 	{
 		return height;
 	}

@@ -1,6 +1,6 @@
 /*
  * Counting gate that limits how many conversions run at once. Slots are taken synchronously
- * (ajxv) or asynchronously with cancellation (jyg) and given back with ajxx, which hands a freed
+ * (Wait) or asynchronously with cancellation (WaitAsync) and given back with Release, which hands a freed
  * slot straight to the oldest waiter. Moved here from HtmlToPdf_Lib_NET_Standard.cs.
  */
 internal sealed class AsyncGate
@@ -52,7 +52,7 @@ internal sealed class AsyncGate
     /// <summary>
     /// Takes a slot, blocking the calling thread until one is free.
     /// </summary>
-    internal void ajxv()
+    internal void Wait()
     {
         AsyncGate.Waiter waiter;
         lock (this.syncRoot)
@@ -71,7 +71,7 @@ internal sealed class AsyncGate
     /// Takes a slot asynchronously. The task completes when a slot is handed over, or is cancelled
     /// (and the waiter removed from the queue) when the token fires first.
     /// </summary>
-    internal System.Threading.Tasks.Task jyg(System.Threading.CancellationToken token)
+    internal System.Threading.Tasks.Task WaitAsync(System.Threading.CancellationToken token)
     {
         AsyncGate.Waiter waiter;
         lock (this.syncRoot)
@@ -112,7 +112,7 @@ internal sealed class AsyncGate
     /// <summary>
     /// Gives a slot back: the oldest waiter receives it directly, otherwise the count drops.
     /// </summary>
-    internal void ajxx()
+    internal void Release()
     {
         AsyncGate.Waiter next = null;
         lock (this.syncRoot)

@@ -31,7 +31,7 @@ internal sealed class AsyncReadState
 	/// issuer, and gives the signed basic response; null when there is no address or the
 	/// responder sent none.
 	/// </summary>
-	internal OcspBasicResponse afeu(SerialNumber certificate, SerialNumber issuer, string url)
+	internal OcspBasicResponse FetchOcspResponse(SerialNumber certificate, SerialNumber issuer, string url)
 	{
 		if (url == null)
 		{
@@ -48,16 +48,16 @@ internal sealed class AsyncReadState
 		byte[] request;
 		using (System.Security.Cryptography.SHA1 sha1 = System.Security.Cryptography.SHA1.Create())
 		{
-			EnvelopeData id = new EnvelopeData(new SequenceNode(new ObjectIdentifier("1.3.14.3.2.26"), DefaultState.zzr), new OctetStringValue(sha1.ComputeHash(certificate.__n373026c719f434b3e436815e().GetBytes())), new OctetStringValue(sha1.ComputeHash(keyBits)), new ByteData(certificate.GetSerial()));
+			EnvelopeData id = new EnvelopeData(new SequenceNode(new ObjectIdentifier("1.3.14.3.2.26"), DefaultState.zzr), new OctetStringValue(sha1.ComputeHash(certificate.GetIssuer().GetBytes())), new OctetStringValue(sha1.ComputeHash(keyBits)), new ByteData(certificate.GetSerial()));
 			request = NodeList.Of(NodeList.Of(NodeList.Of(NodeList.Of(id)))).GetEncoded();
 		}
 		buffer = CertificateCollector.Fetch(url, request, "application/ocsp-request");
 		Count = buffer.Length;
-		return new AsnReader(new MemoryStream(buffer)).anqd() as OcspBasicResponse;
+		return new AsnReader(new MemoryStream(buffer)).GetBasicResponse() as OcspBasicResponse;
 	}
 
 	/// <summary>
-	/// The body of the last reply afeu received (the whole status response).
+	/// The body of the last reply FetchOcspResponse received (the whole status response).
 	/// </summary>
 	internal byte[] ReadBuffer()
 	{

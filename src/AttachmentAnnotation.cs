@@ -142,6 +142,6 @@ internal sealed partial class AttachmentAnnotation : MarkupAnnotation
     {
         NormalizedString name = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029351698))) as NormalizedString;
         FileAttachmentIcon icon;
-        return name != null && Enum.TryParse(name.nxf(), out icon) ? icon : FileAttachmentIcon.PushPin;
+        return name != null && Enum.TryParse(name.GetName(), out icon) ? icon : FileAttachmentIcon.PushPin;
     }
 }

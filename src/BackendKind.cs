@@ -1,6 +1,6 @@
 /*
- * Which rendering engine program serves a conversion. ztr() is the file name of the engine
- * program inside the install path (HtmlToPdfOptions.ChromiumEnginePath); ztb is the default
+ * Which rendering engine program serves a conversion. GetExecutableName() is the file name of the engine
+ * program inside the install path (HtmlToPdfOptions.ChromiumEnginePath); Default is the default
  * engine.
  */
 internal sealed class BackendKind
@@ -8,7 +8,7 @@ internal sealed class BackendKind
 	/// <summary>
 	/// The default engine: the Chromium-based program.
 	/// </summary>
-	internal static readonly BackendKind ztb = new BackendKind("html-engine");
+	internal static readonly BackendKind Default = new BackendKind("html-engine");
 
 	private readonly string executable;
 
@@ -17,7 +17,7 @@ internal sealed class BackendKind
 		this.executable = executable;
 	}
 
-	internal string ztr()
+	internal string GetExecutableName()
 	{
 		return this.executable;
 	}

@@ -41,7 +41,7 @@ internal sealed class BinaryFieldElement : FieldElementBase
 	/// <summary>
 	/// Throws unless both are elements of the same binary field.
 	/// </summary>
-	internal static void aaqk(FieldElementBase a, FieldElementBase b)
+	internal static void CheckSameField(FieldElementBase a, FieldElementBase b)
 	{
 		BinaryFieldElement first = a as BinaryFieldElement;
 		BinaryFieldElement second = b as BinaryFieldElement;

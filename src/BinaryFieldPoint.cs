@@ -1,6 +1,6 @@
 /*
  * A pair whose two components must both be present or both absent, or ArgumentException is thrown.
- * When present, BinaryFieldElement.aaqk runs on the first with the second, then with encodingInfo.afqx().
+ * When present, BinaryFieldElement.CheckSameField runs on the first with the second, then with encodingInfo.afqx().
  */
 using System;
 
@@ -24,8 +24,8 @@ internal sealed class BinaryFieldPoint : BinaryFieldPointBase
 		}
 		if (first != null)
 		{
-			BinaryFieldElement.aaqk(firstValue, second);
-			BinaryFieldElement.aaqk(firstValue, encodingInfo.afqx());
+			BinaryFieldElement.CheckSameField(firstValue, second);
+			BinaryFieldElement.CheckSameField(firstValue, encodingInfo.afqx());
 		}
 	}
 }

@@ -28,7 +28,7 @@ internal abstract class BinaryFieldPointBase : EcPointBase
 		{
 			return new byte[1];
 		}
-		byte[] x = Pad(firstValue.ToBigNumber().aizk());
+		byte[] x = Pad(firstValue.ToBigNumber().ToByteArray());
 		if (compressed)
 		{
 			bool bit = !firstValue.IsZero() && ((BinaryFieldElement)secondValue.Divide(firstValue)).TestBitZero();
@@ -37,7 +37,7 @@ internal abstract class BinaryFieldPointBase : EcPointBase
 			Array.Copy(x, 0, result, 1, x.Length);
 			return result;
 		}
-		byte[] y = Pad(secondValue.ToBigNumber().aizk());
+		byte[] y = Pad(secondValue.ToBigNumber().ToByteArray());
 		byte[] full = new byte[x.Length + y.Length + 1];
 		full[0] = 4;
 		Array.Copy(x, 0, full, 1, x.Length);

@@ -39,7 +39,7 @@ internal class BindingRecord
     internal Rect GetBounds()
     {
         ValueList box = PdfReader.Resolve(properties.Get(StringLookup.Get(-1029347113))) as ValueList;
-        Rect bounds = box != null && box.wre() > 3 ? box.anod() : Rect.Empty;
+        Rect bounds = box != null && box.Count() > 3 ? box.ToRect() : Rect.Empty;
         if (GetPage() != null)
             bounds.SetY(GetPage().GetSize().GetHeight() - (bounds.GetY() + bounds.GetHeight()));
         return bounds;
@@ -95,6 +95,6 @@ internal class BindingRecord
 
     internal BrushBase GetInset()
     {
-        return new SolidColorBrush(Target.zdd());
+        return new SolidColorBrush(Target.GetTextColor());
     }
 }

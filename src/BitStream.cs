@@ -21,31 +21,24 @@ internal sealed class BitStream
 	}
 
 	/// <summary>
-	/// The read position, in bytes from the start of the data.
-	/// </summary>
-	internal int GetPosition() => position;
-
-	/// <summary>
 	/// The number of bytes in the stream.
 	/// </summary>
 	internal int GetLength() => length;
 
-	internal void Seek(int offset) => position = offset;
-
 	/// <summary>
 	/// The read position (the same as GetPosition).
 	/// </summary>
-	internal int __n4febe1766904655d12fb5d40() => position;
+	internal int GetPosition() => position;
 
 	/// <summary>
 	/// Moves the read position (the same as Seek); the decoder steps back over a marker it has read.
 	/// </summary>
-	internal void __n4febe1766904655d12fb5d40(int offset) => position = offset;
+	internal void Seek(int offset) => position = offset;
 
 	/// <summary>
 	/// Reads a signed 16-bit big-endian value, such as a marker.
 	/// </summary>
-	internal short __n0c4e0b51c30b346054ac24fa()
+	internal short ReadInt16()
 	{
 		if (position < 0 || position + 2 > length)
 		{

@@ -1,5 +1,5 @@
 /*
- * EnumerateSampleData (the candidates GetDecodedSamples tries): yields up to two byte arrays from a stream object, first from alon and then from alod. A call
+ * EnumerateSampleData (the candidates GetDecodedSamples tries): yields up to two byte arrays from a stream object, first from GetDecodedBytes and then from GetRawBytes. A call
  * that throws or returns null is skipped, so the sequence may be empty.
  */
 using System;
@@ -17,7 +17,7 @@ internal static partial class BlobSources
             byte[] first = null;
             try
             {
-                first = stream.alon();
+                first = stream.GetDecodedBytes();
             }
             catch (Exception)
             {
@@ -26,7 +26,7 @@ internal static partial class BlobSources
             byte[] second = null;
             try
             {
-                second = stream.alod();
+                second = stream.GetRawBytes();
             }
             catch (Exception)
             {

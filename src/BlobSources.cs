@@ -55,8 +55,8 @@ internal static partial class BlobSources {
         HashSet<NodeValue> visited = new HashSet<NodeValue>(new ReferenceEqualityComparer());
         Dictionary<PropertyBag, Dictionary<string, NodeValue>> colorantCache = new Dictionary<PropertyBag, Dictionary<string, NodeValue>>(new ReferenceEqualityComparer());
         int count = 0;
-        for (int index = 0; index < document.akuy().abkj(); index++) {
-            PropertyBag page = document.akuy()[index].aiql();
+        for (int index = 0; index < document.GetPages().GetCount(); index++) {
+            PropertyBag page = document.GetPages()[index].aiql();
             if (page == null) {
                 continue;
             }
@@ -92,8 +92,8 @@ internal static partial class BlobSources {
     /// </summary>
     private static PropertyBag FindTerminalNode(PropertyBag node) {
         HashSet<NodeValue> visited = new HashSet<NodeValue>(new ReferenceEqualityComparer());
-        for (PropertyBag current = node; current != null && visited.Add(current); current = UnwrapReference(current.lwx(StringLookup.sfz(-1029362053))) as PropertyBag) {
-            PropertyBag found = UnwrapReference(current.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
+        for (PropertyBag current = node; current != null && visited.Add(current); current = UnwrapReference(current.Get(StringLookup.sfz(-1029362053))) as PropertyBag) {
+            PropertyBag found = UnwrapReference(current.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
             if (found != null) {
                 return found;
             }
@@ -112,16 +112,16 @@ internal static partial class BlobSources {
         }
 
         int count = 0;
-        PropertyBag colorSpaces = UnwrapReference(node.lwx(StringLookup.sfz(-1029362175))) as PropertyBag;
+        PropertyBag colorSpaces = UnwrapReference(node.Get(StringLookup.sfz(-1029362175))) as PropertyBag;
         if (colorSpaces != null) {
             // Builds and caches the colorant map before any entry is replaced; built afterwards,
             // it would see only the replacements and named spaces in content would no longer be
             // recognised.
             BuildColorantMap(node, colorantCache, processor);
-            // Replacements are collected first so colorSpaces is not modified while its akos()
+            // Replacements are collected first so colorSpaces is not modified while its GetEntries()
             // entries are being enumerated.
             List<KeyValuePair<NormalizedString, NodeValue>> replacements = new List<KeyValuePair<NormalizedString, NodeValue>>();
-            foreach (KeyValuePair<NormalizedString, NodeValue> entry in colorSpaces.akos()) {
+            foreach (KeyValuePair<NormalizedString, NodeValue> entry in colorSpaces.GetEntries()) {
                 NodeValue replacement = ResolveColorSpaceReplacement(entry.Value, processor);
                 if (replacement == null) {
                     continue;
@@ -132,30 +132,30 @@ internal static partial class BlobSources {
             foreach (KeyValuePair<NormalizedString, NodeValue> entry in replacements) {
                 // An entry whose key starts with the looked-up prefix is removed instead of
                 // replaced; every other key gets its replacement value.
-                if (entry.Key.nxf().StartsWith(StringLookup.sfz(-1029351922), StringComparison.Ordinal)) {
-                    colorSpaces.akoj(entry.Key);
+                if (entry.Key.GetName().StartsWith(StringLookup.sfz(-1029351922), StringComparison.Ordinal)) {
+                    colorSpaces.Remove(entry.Key);
                 } else {
                     colorSpaces[entry.Key] = entry.Value;
                 }
-                colorSpaces.akow();
+                colorSpaces.Update();
                 count++;
             }
         }
 
-        PropertyBag xObjects = UnwrapReference(node.lwx(StringLookup.sfz(-1029361745))) as PropertyBag;
+        PropertyBag xObjects = UnwrapReference(node.Get(StringLookup.sfz(-1029361745))) as PropertyBag;
         if (xObjects != null) {
             // Each XObject stream is handled once; its subtype chooses image sample conversion or
             // form handling, which rewrites the form's content and then recurses into its own
             // resources.
-            foreach (NodeValue item in xObjects.akop()) {
+            foreach (NodeValue item in xObjects.GetValues()) {
                 PdfStreamObject stream = UnwrapReference(item) as PdfStreamObject;
                 if (stream != null && visited.Add(stream)) {
-                    NormalizedString subtype = UnwrapReference(stream.lwx(StringLookup.sfz(-1029433788))) as NormalizedString;
+                    NormalizedString subtype = UnwrapReference(stream.Get(StringLookup.sfz(-1029433788))) as NormalizedString;
                     if (subtype != null) {
-                        if (subtype.nxf() == StringLookup.sfz(-1029332414)) {
+                        if (subtype.GetName() == StringLookup.sfz(-1029332414)) {
                             count += ConvertCalibratedImage(stream, processor);
-                        } else if (subtype.nxf() == StringLookup.sfz(-1029361699)) {
-                            PropertyBag formResources = UnwrapReference(stream.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
+                        } else if (subtype.GetName() == StringLookup.sfz(-1029361699)) {
+                            PropertyBag formResources = UnwrapReference(stream.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
                             count += ConvertEmbeddedStream(stream, formResources, colorantCache, processor);
                             count += CountNodeColorRefs(formResources, visited, colorantCache, depth + 1, processor);
                         }
@@ -164,19 +164,19 @@ internal static partial class BlobSources {
             }
         }
 
-        PropertyBag fonts = UnwrapReference(node.lwx(StringLookup.sfz(-1029361692))) as PropertyBag;
+        PropertyBag fonts = UnwrapReference(node.Get(StringLookup.sfz(-1029361692))) as PropertyBag;
         if (fonts != null) {
-            foreach (NodeValue item in fonts.akop()) {
+            foreach (NodeValue item in fonts.GetValues()) {
                 PropertyBag font = UnwrapReference(item) as PropertyBag;
-                NormalizedString subtype = font != null ? UnwrapReference(font.lwx(StringLookup.sfz(-1029433788))) as NormalizedString : null;
+                NormalizedString subtype = font != null ? UnwrapReference(font.Get(StringLookup.sfz(-1029433788))) as NormalizedString : null;
                 // Only fonts whose subtype matches the looked-up value carry glyph procedure
                 // streams. Each glyph stream is rewritten against the font's own resources, and
                 // then those resources are converted.
-                if (subtype != null && subtype.nxf() == StringLookup.sfz(-1029433366) && visited.Add(font)) {
-                    PropertyBag procedures = UnwrapReference(font.lwx(StringLookup.sfz(-1029361903))) as PropertyBag;
-                    PropertyBag fontResources = UnwrapReference(font.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
+                if (subtype != null && subtype.GetName() == StringLookup.sfz(-1029433366) && visited.Add(font)) {
+                    PropertyBag procedures = UnwrapReference(font.Get(StringLookup.sfz(-1029361903))) as PropertyBag;
+                    PropertyBag fontResources = UnwrapReference(font.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
                     if (procedures != null) {
-                        foreach (NodeValue procedure in procedures.akop()) {
+                        foreach (NodeValue procedure in procedures.GetValues()) {
                             PdfStreamObject glyph = UnwrapReference(procedure) as PdfStreamObject;
                             if (glyph != null && visited.Add(glyph)) {
                                 count += ConvertEmbeddedStream(glyph, fontResources, colorantCache, processor);
@@ -189,13 +189,13 @@ internal static partial class BlobSources {
             }
         }
 
-        PropertyBag patterns = UnwrapReference(node.lwx(StringLookup.sfz(-1029361674))) as PropertyBag;
+        PropertyBag patterns = UnwrapReference(node.Get(StringLookup.sfz(-1029361674))) as PropertyBag;
         if (patterns != null) {
-            foreach (NodeValue item in patterns.akop()) {
+            foreach (NodeValue item in patterns.GetValues()) {
                 // A pattern that is a stream has its content and resources converted like a form.
                 PdfStreamObject tiling = UnwrapReference(item) as PdfStreamObject;
                 if (tiling != null && visited.Add(tiling)) {
-                    PropertyBag patternResources = UnwrapReference(tiling.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
+                    PropertyBag patternResources = UnwrapReference(tiling.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
                     count += ConvertEmbeddedStream(tiling, patternResources, colorantCache, processor);
                     count += CountNodeColorRefs(patternResources, visited, colorantCache, depth + 1, processor);
                 }
@@ -204,14 +204,14 @@ internal static partial class BlobSources {
                 // too; only an item with a bag under the shading key changes anything here.
                 PropertyBag pattern = UnwrapReference(item) as PropertyBag;
                 if (pattern != null) {
-                    count += ConvertDictionaryColorSpace(UnwrapReference(pattern.lwx(StringLookup.sfz(-1029316497))) as PropertyBag, visited, processor);
+                    count += ConvertDictionaryColorSpace(UnwrapReference(pattern.Get(StringLookup.sfz(-1029316497))) as PropertyBag, visited, processor);
                 }
             }
         }
 
-        PropertyBag shadings = UnwrapReference(node.lwx(StringLookup.sfz(-1029316497))) as PropertyBag;
+        PropertyBag shadings = UnwrapReference(node.Get(StringLookup.sfz(-1029316497))) as PropertyBag;
         if (shadings != null) {
-            foreach (NodeValue item in shadings.akop()) {
+            foreach (NodeValue item in shadings.GetValues()) {
                 count += ConvertDictionaryColorSpace(UnwrapReference(item) as PropertyBag, visited, processor);
             }
         }
@@ -230,7 +230,7 @@ internal static partial class BlobSources {
             return 0;
         }
 
-        NodeValue colorSpace = dictionary.lwx(StringLookup.sfz(-1029362175));
+        NodeValue colorSpace = dictionary.Get(StringLookup.sfz(-1029362175));
         ColorSpaceKind kind = ClassifyColorSpace(colorSpace, 0);
         if (!processor.Process(colorSpace)) {
             bool keep = kind == ColorSpaceKind.Other || kind == ColorSpaceKind.Lab;
@@ -240,11 +240,11 @@ internal static partial class BlobSources {
             }
 
             dictionary[StringLookup.sfz(-1029362175)] = replacement;
-            dictionary.akow();
+            dictionary.Update();
             return 1;
         }
 
-        NodeValue function = UnwrapReference(dictionary.lwx(StringLookup.sfz(-1029312611)));
+        NodeValue function = UnwrapReference(dictionary.Get(StringLookup.sfz(-1029312611)));
         if (function == null) {
             return 0;
         }
@@ -259,7 +259,7 @@ internal static partial class BlobSources {
         }
 
         dictionary[StringLookup.sfz(-1029362175)] = new NormalizedString(StringLookup.sfz(-1029361777));
-        dictionary.akow();
+        dictionary.Update();
         return 1;
     }
 
@@ -284,12 +284,12 @@ internal static partial class BlobSources {
             return false;
         }
 
-        NumericValue functionType = UnwrapReference(dictionary.lwx(StringLookup.sfz(-1029312630))) as NumericValue;
+        NumericValue functionType = UnwrapReference(dictionary.Get(StringLookup.sfz(-1029312630))) as NumericValue;
         if (functionType == null) {
             return false;
         }
 
-        switch (functionType.amib()) {
+        switch (functionType.ToInt32()) {
         case 2:
             return ConvertPairOfColorArrays(dictionary, colorSpace, processor);
         case 3:
@@ -309,9 +309,9 @@ internal static partial class BlobSources {
     /// four-value arrays and range [0 1 0 1 0 1 0 1].
     /// </summary>
     private static bool ConvertPairOfColorArrays(PropertyBag function, NodeValue colorSpace, SampleProcessor processor) {
-        ValueList low = UnwrapReference(function.lwx(StringLookup.sfz(-1029312577))) as ValueList;
-        ValueList high = UnwrapReference(function.lwx(StringLookup.sfz(-1029312602))) as ValueList;
-        if (low == null || high == null || low.wre() != 3 || high.wre() != 3) {
+        ValueList low = UnwrapReference(function.Get(StringLookup.sfz(-1029312577))) as ValueList;
+        ValueList high = UnwrapReference(function.Get(StringLookup.sfz(-1029312602))) as ValueList;
+        if (low == null || high == null || low.Count() != 3 || high.Count() != 3) {
             return false;
         }
 
@@ -324,7 +324,7 @@ internal static partial class BlobSources {
         function[StringLookup.sfz(-1029312577)] = convertedLow;
         function[StringLookup.sfz(-1029312602)] = convertedHigh;
         function[StringLookup.sfz(-1029321814)] = CreateDefaultRange(4);
-        function.akow();
+        function.Update();
         return true;
     }
 
@@ -333,19 +333,19 @@ internal static partial class BlobSources {
     /// outer range widened to four pairs.
     /// </summary>
     private static bool ConvertColorSpaceArray(PropertyBag function, int depth, NodeValue colorSpace, SampleProcessor processor) {
-        ValueList functions = UnwrapReference(function.lwx(StringLookup.sfz(-1029312559))) as ValueList;
-        if (functions == null || functions.wre() == 0 || !CanConvertFunctionUnchanged(function, depth, colorSpace, processor)) {
+        ValueList functions = UnwrapReference(function.Get(StringLookup.sfz(-1029312559))) as ValueList;
+        if (functions == null || functions.Count() == 0 || !CanConvertFunctionUnchanged(function, depth, colorSpace, processor)) {
             return false;
         }
 
-        for (int i = 0; i < functions.wre(); i++) {
+        for (int i = 0; i < functions.Count(); i++) {
             if (!CanConvertColorSpaceChain(UnwrapReference(functions[i]), depth + 1, colorSpace, processor)) {
                 return false;
             }
         }
 
         function[StringLookup.sfz(-1029321814)] = CreateDefaultRange(4);
-        function.akow();
+        function.Update();
         return true;
     }
 
@@ -360,22 +360,22 @@ internal static partial class BlobSources {
 
         PdfStreamObject stream = function as PdfStreamObject;
         PropertyBag dictionary = stream != null ? stream : function as PropertyBag;
-        NumericValue functionType = dictionary != null ? UnwrapReference(dictionary.lwx(StringLookup.sfz(-1029312630))) as NumericValue : null;
+        NumericValue functionType = dictionary != null ? UnwrapReference(dictionary.Get(StringLookup.sfz(-1029312630))) as NumericValue : null;
         if (functionType == null) {
             return false;
         }
 
-        switch (functionType.amib()) {
+        switch (functionType.ToInt32()) {
         case 2:
-            ValueList low = UnwrapReference(dictionary.lwx(StringLookup.sfz(-1029312577))) as ValueList;
-            ValueList high = UnwrapReference(dictionary.lwx(StringLookup.sfz(-1029312602))) as ValueList;
-            return low != null && high != null && low.wre() == 3 && high.wre() == 3 && ConvertColorArrayValues(low, colorSpace, processor) != null && ConvertColorArrayValues(high, colorSpace, processor) != null;
+            ValueList low = UnwrapReference(dictionary.Get(StringLookup.sfz(-1029312577))) as ValueList;
+            ValueList high = UnwrapReference(dictionary.Get(StringLookup.sfz(-1029312602))) as ValueList;
+            return low != null && high != null && low.Count() == 3 && high.Count() == 3 && ConvertColorArrayValues(low, colorSpace, processor) != null && ConvertColorArrayValues(high, colorSpace, processor) != null;
         case 3:
-            ValueList functions = UnwrapReference(dictionary.lwx(StringLookup.sfz(-1029312559))) as ValueList;
-            if (functions == null || functions.wre() == 0) {
+            ValueList functions = UnwrapReference(dictionary.Get(StringLookup.sfz(-1029312559))) as ValueList;
+            if (functions == null || functions.Count() == 0) {
                 return false;
             }
-            for (int i = 0; i < functions.wre(); i++) {
+            for (int i = 0; i < functions.Count(); i++) {
                 if (!CanConvertFunctionUnchanged(UnwrapReference(functions[i]), depth + 1, colorSpace, processor)) {
                     return false;
                 }
@@ -388,14 +388,14 @@ internal static partial class BlobSources {
             return false;
         }
 
-        ValueList range = UnwrapReference(dictionary.lwx(StringLookup.sfz(-1029321814))) as ValueList;
-        if (stream == null || ClassifyColorSpace(colorSpace, 0) != ColorSpaceKind.Rgb || range == null || range.wre() != 6) {
+        ValueList range = UnwrapReference(dictionary.Get(StringLookup.sfz(-1029321814))) as ValueList;
+        if (stream == null || ClassifyColorSpace(colorSpace, 0) != ColorSpaceKind.Rgb || range == null || range.Count() != 6) {
             return false;
         }
 
         byte[] data;
         try {
-            data = stream.alon();
+            data = stream.GetDecodedBytes();
         }
         catch (Exception) {
             return false;
@@ -405,12 +405,12 @@ internal static partial class BlobSources {
             return false;
         }
 
-        if (functionType.amib() == 4) {
+        if (functionType.ToInt32() == 4) {
             return BytesToString(data, 0, data.Length).LastIndexOf('}') >= 0;
         }
 
-        NumericValue bits = UnwrapReference(stream.lwx(StringLookup.sfz(-1029312575))) as NumericValue;
-        return bits != null && bits.amib() == 8 && data.Length % 3 == 0 && processor.Process(colorSpace, data, data.Length / 3) != null;
+        NumericValue bits = UnwrapReference(stream.Get(StringLookup.sfz(-1029312575))) as NumericValue;
+        return bits != null && bits.ToInt32() == 8 && data.Length % 3 == 0 && processor.Process(colorSpace, data, data.Length / 3) != null;
     }
 
     /// <summary>
@@ -419,15 +419,15 @@ internal static partial class BlobSources {
     /// result is stored decoded, so both filter-related keys are removed.
     /// </summary>
     private static bool ConvertStreamColorSpace(PdfStreamObject stream, NodeValue colorSpace, SampleProcessor processor) {
-        NumericValue bits = UnwrapReference(stream.lwx(StringLookup.sfz(-1029312575))) as NumericValue;
-        ValueList range = UnwrapReference(stream.lwx(StringLookup.sfz(-1029321814))) as ValueList;
-        if (bits == null || bits.amib() != 8 || range == null || range.wre() != 6) {
+        NumericValue bits = UnwrapReference(stream.Get(StringLookup.sfz(-1029312575))) as NumericValue;
+        ValueList range = UnwrapReference(stream.Get(StringLookup.sfz(-1029321814))) as ValueList;
+        if (bits == null || bits.ToInt32() != 8 || range == null || range.Count() != 6) {
             return false;
         }
 
         byte[] samples;
         try {
-            samples = stream.alon();
+            samples = stream.GetDecodedBytes();
         }
         catch (Exception) {
             return false;
@@ -443,12 +443,12 @@ internal static partial class BlobSources {
             return false;
         }
 
-        stream.phb(converted);
-        stream.lwy(StringLookup.sfz(-1029361954));
-        stream.lwy(StringLookup.sfz(-1029361971));
+        stream.SetData(converted);
+        stream.Remove(StringLookup.sfz(-1029361954));
+        stream.Remove(StringLookup.sfz(-1029361971));
         ((PropertyBag)stream)[StringLookup.sfz(-1029321814)] = CreateDefaultRange(4);
-        stream.phb(true);
-        stream.akow();
+        stream.SetDecoded(true);
+        stream.Update();
         return true;
     }
 
@@ -458,14 +458,14 @@ internal static partial class BlobSources {
     /// inserted + "}". A body with no '}' is refused.
     /// </summary>
     private static bool ConvertPostScriptFunction(PdfStreamObject stream) {
-        ValueList range = UnwrapReference(stream.lwx(StringLookup.sfz(-1029321814))) as ValueList;
-        if (range == null || range.wre() != 6) {
+        ValueList range = UnwrapReference(stream.Get(StringLookup.sfz(-1029321814))) as ValueList;
+        if (range == null || range.Count() != 6) {
             return false;
         }
 
         byte[] data;
         try {
-            data = stream.alon();
+            data = stream.GetDecodedBytes();
         }
         catch (Exception) {
             return false;
@@ -482,12 +482,12 @@ internal static partial class BlobSources {
         }
 
         string rewritten = text.Substring(0, end) + StringLookup.sfz(-1029312523) + text.Substring(end);
-        stream.phb(StringToBytes(rewritten));
-        stream.lwy(StringLookup.sfz(-1029361954));
-        stream.lwy(StringLookup.sfz(-1029361971));
+        stream.SetData(StringToBytes(rewritten));
+        stream.Remove(StringLookup.sfz(-1029361954));
+        stream.Remove(StringLookup.sfz(-1029361971));
         ((PropertyBag)stream)[StringLookup.sfz(-1029321814)] = CreateDefaultRange(4);
-        stream.phb(true);
-        stream.akow();
+        stream.SetDecoded(true);
+        stream.Update();
         return true;
     }
 
@@ -503,7 +503,7 @@ internal static partial class BlobSources {
                 return null;
             }
 
-            components.Add(number.amic().ToString(StringLookup.sfz(-1029426505), CultureInfo.InvariantCulture));
+            components.Add(number.ToSingle().ToString(StringLookup.sfz(-1029426505), CultureInfo.InvariantCulture));
         }
 
         string text = FormatColorComponents(components, colorSpace, processor);
@@ -515,7 +515,7 @@ internal static partial class BlobSources {
         // Relies on FormatColorComponents joining its parts with spaces; each part is parsed with
         // the invariant culture.
         foreach (string part in text.Split(new char[] { ' ' })) {
-            result.wre(new NumericValue(double.Parse(part, CultureInfo.InvariantCulture)));
+            result.Add(new NumericValue(double.Parse(part, CultureInfo.InvariantCulture)));
         }
 
         return result;
@@ -530,7 +530,7 @@ internal static partial class BlobSources {
         colorSpace = UnwrapReference(colorSpace);
         NormalizedString name = colorSpace as NormalizedString;
         if (name != null) {
-            string text = name.nxf();
+            string text = name.GetName();
             if (text == StringLookup.sfz(-1029361761)) {
                 return ColorSpaceKind.Rgb;
             }
@@ -547,7 +547,7 @@ internal static partial class BlobSources {
         }
 
         ValueList array = colorSpace as ValueList;
-        if (array == null || array.wre() == 0 || depth > 4) {
+        if (array == null || array.Count() == 0 || depth > 4) {
             return ColorSpaceKind.Other;
         }
 
@@ -556,7 +556,7 @@ internal static partial class BlobSources {
             return ColorSpaceKind.Other;
         }
 
-        string familyName = family.nxf();
+        string familyName = family.GetName();
         if (familyName == StringLookup.sfz(-1029362129)) {
             return ColorSpaceKind.Rgb;
         }
@@ -573,29 +573,29 @@ internal static partial class BlobSources {
         // Rgb, Gray or Cmyk, and any other count gives Other. Without a count, the kind comes from
         // the space stored under another key, one level deeper.
         if (familyName == StringLookup.sfz(-1029362128)) {
-            PropertyBag profile = array.wre() > 1 ? UnwrapReference(array[1]) as PropertyBag : null;
+            PropertyBag profile = array.Count() > 1 ? UnwrapReference(array[1]) as PropertyBag : null;
             if (profile == null) {
                 return ColorSpaceKind.Other;
             }
 
-            NumericValue components = UnwrapReference(profile.lwx(StringLookup.sfz(-1029436983))) as NumericValue;
+            NumericValue components = UnwrapReference(profile.Get(StringLookup.sfz(-1029436983))) as NumericValue;
             if (components != null) {
-                if (components.amib() == 3) {
+                if (components.ToInt32() == 3) {
                     return ColorSpaceKind.Rgb;
                 }
 
-                if (components.amib() == 1) {
+                if (components.ToInt32() == 1) {
                     return ColorSpaceKind.Gray;
                 }
 
-                if (components.amib() != 4) {
+                if (components.ToInt32() != 4) {
                     return ColorSpaceKind.Other;
                 }
 
                 return ColorSpaceKind.Cmyk;
             }
 
-            return ClassifyColorSpace(profile.lwx(StringLookup.sfz(-1029312892)), depth + 1);
+            return ClassifyColorSpace(profile.Get(StringLookup.sfz(-1029312892)), depth + 1);
         }
 
         return ColorSpaceKind.Other;
@@ -607,12 +607,12 @@ internal static partial class BlobSources {
     /// </summary>
     private static bool IsIccBasedArray(NodeValue colorSpace, SampleProcessor processor) {
         ValueList array = UnwrapReference(colorSpace) as ValueList;
-        if (array == null || array.wre() != 4) {
+        if (array == null || array.Count() != 4) {
             return false;
         }
 
         NormalizedString family = UnwrapReference(array[0]) as NormalizedString;
-        bool matches = family != null && family.nxf() == StringLookup.sfz(-1029312844);
+        bool matches = family != null && family.GetName() == StringLookup.sfz(-1029312844);
         if (matches) {
             ColorSpaceKind kind = ClassifyColorSpace(array[1], 0);
             matches = kind == ColorSpaceKind.Rgb || kind == ColorSpaceKind.Lab;
@@ -675,7 +675,7 @@ internal static partial class BlobSources {
         }
         else if (stream != null) {
             try {
-                table = stream.alon();
+                table = stream.GetDecodedBytes();
             }
             catch (Exception) {
             }
@@ -685,7 +685,7 @@ internal static partial class BlobSources {
             return null;
         }
 
-        int count = highest.amib() + 1;
+        int count = highest.ToInt32() + 1;
         if (count <= 0 || table.Length < count * 3) {
             return null;
         }
@@ -698,10 +698,10 @@ internal static partial class BlobSources {
         // The rebuilt array keeps the family and highest index but uses the Cmyk name as base and
         // the converted bytes as a new string.
         ValueList result = new ValueList();
-        result.wre(new NormalizedString(StringLookup.sfz(-1029312844)));
-        result.wre(new NormalizedString(StringLookup.sfz(-1029361777)));
-        result.wre(new NumericValue(highest.amib()));
-        result.wre(new EncodedText(converted));
+        result.Add(new NormalizedString(StringLookup.sfz(-1029312844)));
+        result.Add(new NormalizedString(StringLookup.sfz(-1029361777)));
+        result.Add(new NumericValue(highest.ToInt32()));
+        result.Add(new EncodedText(converted));
         return result;
     }
 
@@ -713,12 +713,12 @@ internal static partial class BlobSources {
     /// </summary>
     private static ValueList ConvertIndexedColorSpace(NodeValue colorSpace, SampleProcessor processor) {
         ValueList array = colorSpace as ValueList;
-        if (array == null || array.wre() != 4) {
+        if (array == null || array.Count() != 4) {
             return null;
         }
 
         NormalizedString family = UnwrapReference(array[0]) as NormalizedString;
-        if ((object)family == null || family.nxf() != StringLookup.sfz(-1029362086)) {
+        if ((object)family == null || family.GetName() != StringLookup.sfz(-1029362086)) {
             return null;
         }
 
@@ -733,8 +733,8 @@ internal static partial class BlobSources {
             return null;
         }
 
-        NumericValue functionType = UnwrapReference(context.FunctionDictionary.lwx(StringLookup.sfz(-1029312630))) as NumericValue;
-        if (functionType == null || functionType.amib() != 2) {
+        NumericValue functionType = UnwrapReference(context.FunctionDictionary.Get(StringLookup.sfz(-1029312630))) as NumericValue;
+        if (functionType == null || functionType.ToInt32() != 2) {
             return null;
         }
 
@@ -759,17 +759,17 @@ internal static partial class BlobSources {
         function[StringLookup.sfz(-1029312630)] = new NumericValue(2);
         // The domain and the value under the looked-up key are copied when present; otherwise [0
         // 1] and 1 are used.
-        function[StringLookup.sfz(-1029312862)] = context.FunctionDictionary.lwx(StringLookup.sfz(-1029312862)) ?? CreateDefaultRange(1);
+        function[StringLookup.sfz(-1029312862)] = context.FunctionDictionary.Get(StringLookup.sfz(-1029312862)) ?? CreateDefaultRange(1);
         // The processor returns four bytes per sample, so the low colour starts at offset 0 and
         // the high colour at offset 4.
         function[StringLookup.sfz(-1029312577)] = ReadSampleVector(0, ref context);
         function[StringLookup.sfz(-1029312602)] = ReadSampleVector(4, ref context);
-        function[StringLookup.sfz(-1029436983)] = context.FunctionDictionary.lwx(StringLookup.sfz(-1029436983)) ?? new NumericValue(1);
+        function[StringLookup.sfz(-1029436983)] = context.FunctionDictionary.Get(StringLookup.sfz(-1029436983)) ?? new NumericValue(1);
         ValueList result = new ValueList();
-        result.wre(array[0]);
-        result.wre(array[1]);
-        result.wre(new NormalizedString(StringLookup.sfz(-1029361777)));
-        result.wre(function);
+        result.Add(array[0]);
+        result.Add(array[1]);
+        result.Add(new NormalizedString(StringLookup.sfz(-1029361777)));
+        result.Add(function);
         return result;
     }
 
@@ -814,13 +814,13 @@ internal static partial class BlobSources {
         }
 
         map = new Dictionary<string, NodeValue>(StringComparer.Ordinal);
-        PropertyBag colorSpaces = UnwrapReference(resources.lwx(StringLookup.sfz(-1029362175))) as PropertyBag;
+        PropertyBag colorSpaces = UnwrapReference(resources.Get(StringLookup.sfz(-1029362175))) as PropertyBag;
         if (colorSpaces != null) {
-            foreach (KeyValuePair<NormalizedString, NodeValue> entry in colorSpaces.akos()) {
+            foreach (KeyValuePair<NormalizedString, NodeValue> entry in colorSpaces.GetEntries()) {
                 ColorSpaceKind kind = ClassifyColorSpace(entry.Value, 0);
                 bool convertible = kind == ColorSpaceKind.Rgb || kind == ColorSpaceKind.Lab;
                 if (convertible && processor.Process(entry.Value)) {
-                    map[entry.Key.nxf()] = UnwrapReference(entry.Value);
+                    map[entry.Key.GetName()] = UnwrapReference(entry.Value);
                 }
             }
         }
@@ -835,8 +835,8 @@ internal static partial class BlobSources {
     private static ValueList CreateDefaultRange(int count) {
         ValueList range = new ValueList();
         for (int i = 0; i < count; i++) {
-            range.wre(new NumericValue(0));
-            range.wre(new NumericValue(1));
+            range.Add(new NumericValue(0));
+            range.Add(new NumericValue(1));
         }
 
         return range;
@@ -848,7 +848,7 @@ internal static partial class BlobSources {
     /// entry swapped. Accepted 8-bit RGB images have their samples converted.
     /// </summary>
     private static int ConvertCalibratedImage(PdfStreamObject image, SampleProcessor processor) {
-        NodeValue colorSpace = image.lwx(StringLookup.sfz(-1029362175));
+        NodeValue colorSpace = image.Get(StringLookup.sfz(-1029362175));
         ColorSpaceKind kind = ClassifyColorSpace(colorSpace, 0);
         if (kind == ColorSpaceKind.Lab) {
             if (!processor.Process(colorSpace)) {
@@ -865,84 +865,84 @@ internal static partial class BlobSources {
             }
 
             ((PropertyBag)image)[StringLookup.sfz(-1029362175)] = replacement;
-            image.akow();
+            image.Update();
             return 1;
         }
 
-        NumericValue bits = UnwrapReference(image.lwx(StringLookup.sfz(-1029317663))) as NumericValue;
-        NumericValue width = UnwrapReference(image.lwx(StringLookup.sfz(-1029317690))) as NumericValue;
-        NumericValue height = UnwrapReference(image.lwx(StringLookup.sfz(-1029317646))) as NumericValue;
-        if (bits == null || bits.amib() != 8 || width == null || height == null) {
+        NumericValue bits = UnwrapReference(image.Get(StringLookup.sfz(-1029317663))) as NumericValue;
+        NumericValue width = UnwrapReference(image.Get(StringLookup.sfz(-1029317690))) as NumericValue;
+        NumericValue height = UnwrapReference(image.Get(StringLookup.sfz(-1029317646))) as NumericValue;
+        if (bits == null || bits.ToInt32() != 8 || width == null || height == null) {
             return 0;
         }
 
-        if (width.amib() <= 0 || height.amib() <= 0) {
+        if (width.ToInt32() <= 0 || height.ToInt32() <= 0) {
             return 0;
         }
 
-        // An image that image.akol reports for this key is left unchanged.
-        if (image.akol(StringLookup.sfz(-1029317866))) {
+        // An image that image.ContainsKey reports for this key is left unchanged.
+        if (image.ContainsKey(StringLookup.sfz(-1029317866))) {
             return 0;
         }
 
-        byte[] samples = GetDecodedSamples(image, width.amib(), height.amib());
+        byte[] samples = GetDecodedSamples(image, width.ToInt32(), height.ToInt32());
         // Samples must decode to exactly width × height × 3 bytes, and the decode array is applied
         // before conversion, because the decode entry is removed afterwards.
         if (samples == null || !ApplySampleRange(image, samples, 3)) {
             return 0;
         }
 
-        int pixelCount = width.amib() * height.amib();
+        int pixelCount = width.ToInt32() * height.ToInt32();
         byte[] converted = processor.Process(UnwrapReference(colorSpace), samples, pixelCount);
         if (converted == null) {
             return 0;
         }
 
         // Whether the image used this filter decides the output: such an image is re-encoded
-        // through JpegEncoder.idv and gets that filter with a new parameter bag, while any other image is
+        // through JpegEncoder.EncodeRgb and gets that filter with a new parameter bag, while any other image is
         // stored raw with no filter.
         bool keepFilter = HasFilterName(image, StringLookup.sfz(-1029317824));
         ((PropertyBag)image)[StringLookup.sfz(-1029362175)] = new NormalizedString(StringLookup.sfz(-1029361777));
-        image.lwy(StringLookup.sfz(-1029361971));
-        image.lwy(StringLookup.sfz(-1029317882));
+        image.Remove(StringLookup.sfz(-1029361971));
+        image.Remove(StringLookup.sfz(-1029317882));
         if (keepFilter) {
-            image.phb(JpegEncoder.idv(converted, width.amib(), height.amib(), 90));
+            image.SetData(JpegEncoder.EncodeRgb(converted, width.ToInt32(), height.ToInt32(), 90));
             ((PropertyBag)image)[StringLookup.sfz(-1029361954)] = new NormalizedString(StringLookup.sfz(-1029317824));
             PropertyBag parameters = new PropertyBag();
             parameters[StringLookup.sfz(-1029312815)] = new NumericValue(0);
             ((PropertyBag)image)[StringLookup.sfz(-1029361971)] = parameters;
-            image.phb(false);
+            image.SetDecoded(false);
         } else {
-            image.phb(converted);
-            image.lwy(StringLookup.sfz(-1029361954));
-            image.phb(true);
+            image.SetData(converted);
+            image.Remove(StringLookup.sfz(-1029361954));
+            image.SetDecoded(true);
         }
 
-        image.akow();
+        image.Update();
         return 1;
     }
 
     /// <summary>
     /// Re-encodes an 8-bit Lab image directly to four bytes per pixel and returns 1 on success.
-    /// Images with either of the two filters, or with the key image.akol checks, are skipped. The
+    /// Images with either of the two filters, or with the key image.ContainsKey checks, are skipped. The
     /// data must hold at least three bytes per pixel.
     /// </summary>
     private static int ConvertLabImage(PdfStreamObject image, NodeValue colorSpace, SampleProcessor processor) {
-        NumericValue bits = UnwrapReference(image.lwx(StringLookup.sfz(-1029317663))) as NumericValue;
-        NumericValue width = UnwrapReference(image.lwx(StringLookup.sfz(-1029317690))) as NumericValue;
-        NumericValue height = UnwrapReference(image.lwx(StringLookup.sfz(-1029317646))) as NumericValue;
-        if (bits == null || bits.amib() != 8 || width == null || height == null || width.amib() <= 0 || height.amib() <= 0) {
+        NumericValue bits = UnwrapReference(image.Get(StringLookup.sfz(-1029317663))) as NumericValue;
+        NumericValue width = UnwrapReference(image.Get(StringLookup.sfz(-1029317690))) as NumericValue;
+        NumericValue height = UnwrapReference(image.Get(StringLookup.sfz(-1029317646))) as NumericValue;
+        if (bits == null || bits.ToInt32() != 8 || width == null || height == null || width.ToInt32() <= 0 || height.ToInt32() <= 0) {
             return 0;
         }
 
-        if (image.akol(StringLookup.sfz(-1029317866)) || HasFilterName(image, StringLookup.sfz(-1029317824)) || HasFilterName(image, StringLookup.sfz(-1029312828))) {
+        if (image.ContainsKey(StringLookup.sfz(-1029317866)) || HasFilterName(image, StringLookup.sfz(-1029317824)) || HasFilterName(image, StringLookup.sfz(-1029312828))) {
             return 0;
         }
 
-        int pixelCount = width.amib() * height.amib();
+        int pixelCount = width.ToInt32() * height.ToInt32();
         byte[] data;
         try {
-            data = image.alon();
+            data = image.GetDecodedBytes();
         }
         catch (Exception) {
             return 0;
@@ -957,23 +957,23 @@ internal static partial class BlobSources {
         // example, an L byte of 128 maps to 0 + 128×100/255 ≈ 50.2.
         double[] ranges = new double[] { 0d, 100d, -100d, 100d, -100d, 100d };
         ValueList array = UnwrapReference(colorSpace) as ValueList;
-        PropertyBag parameters = array != null && array.wre() > 1 ? UnwrapReference(array[1]) as PropertyBag : null;
-        ValueList labRange = parameters != null ? UnwrapReference(parameters.lwx(StringLookup.sfz(-1029321814))) as ValueList : null;
-        if (labRange != null && labRange.wre() >= 4) {
+        PropertyBag parameters = array != null && array.Count() > 1 ? UnwrapReference(array[1]) as PropertyBag : null;
+        ValueList labRange = parameters != null ? UnwrapReference(parameters.Get(StringLookup.sfz(-1029321814))) as ValueList : null;
+        if (labRange != null && labRange.Count() >= 4) {
             for (int i = 0; i < 4; i++) {
                 NumericValue bound = UnwrapReference(labRange[i]) as NumericValue;
                 if (bound != null) {
-                    ranges[2 + i] = bound.amic();
+                    ranges[2 + i] = bound.ToSingle();
                 }
             }
         }
 
-        ValueList decode = UnwrapReference(image.lwx(StringLookup.sfz(-1029317882))) as ValueList;
-        if (decode != null && decode.wre() >= 6) {
+        ValueList decode = UnwrapReference(image.Get(StringLookup.sfz(-1029317882))) as ValueList;
+        if (decode != null && decode.Count() >= 6) {
             for (int j = 0; j < 6; j++) {
                 NumericValue bound = UnwrapReference(decode[j]) as NumericValue;
                 if (bound != null) {
-                    ranges[j] = bound.amic();
+                    ranges[j] = bound.ToSingle();
                 }
             }
         }
@@ -1010,12 +1010,12 @@ internal static partial class BlobSources {
         }
 
         ((PropertyBag)image)[StringLookup.sfz(-1029362175)] = new NormalizedString(StringLookup.sfz(-1029361777));
-        image.lwy(StringLookup.sfz(-1029317882));
-        image.lwy(StringLookup.sfz(-1029361971));
-        image.lwy(StringLookup.sfz(-1029361954));
-        image.phb(output);
-        image.phb(true);
-        image.akow();
+        image.Remove(StringLookup.sfz(-1029317882));
+        image.Remove(StringLookup.sfz(-1029361971));
+        image.Remove(StringLookup.sfz(-1029361954));
+        image.SetData(output);
+        image.SetDecoded(true);
+        image.Update();
         return 1;
     }
 
@@ -1024,10 +1024,10 @@ internal static partial class BlobSources {
     /// having the filter.
     /// </summary>
     private static bool HasFilterName(PdfStreamObject stream, string name) {
-        NodeValue filter = UnwrapReference(stream.lwx(StringLookup.sfz(-1029361954)));
+        NodeValue filter = UnwrapReference(stream.Get(StringLookup.sfz(-1029361954)));
         NormalizedString single = filter as NormalizedString;
         if (single != null) {
-            return single.nxf() == name;
+            return single.GetName() == name;
         }
 
         ValueList filters = filter as ValueList;
@@ -1035,9 +1035,9 @@ internal static partial class BlobSources {
             return false;
         }
 
-        for (int i = 0; i < filters.wre(); i++) {
+        for (int i = 0; i < filters.Count(); i++) {
             NormalizedString entry = UnwrapReference(filters[i]) as NormalizedString;
-            if (entry != null && entry.nxf() == name) {
+            if (entry != null && entry.GetName() == name) {
                 return true;
             }
         }
@@ -1052,12 +1052,12 @@ internal static partial class BlobSources {
     /// Results outside 0–1 are clamped.
     /// </summary>
     internal static bool ApplySampleRange(PdfStreamObject image, byte[] samples, int components) {
-        ValueList decode = UnwrapReference(image.lwx(StringLookup.sfz(-1029317882))) as ValueList;
+        ValueList decode = UnwrapReference(image.Get(StringLookup.sfz(-1029317882))) as ValueList;
         if (decode == null) {
             return true;
         }
 
-        if (decode.wre() != 2 * components) {
+        if (decode.Count() != 2 * components) {
             return false;
         }
 
@@ -1069,7 +1069,7 @@ internal static partial class BlobSources {
                 return false;
             }
 
-            bounds[i] = bound.amic();
+            bounds[i] = bound.ToSingle();
             if (Math.Abs(bounds[i] - i % 2) > 1E-06) {
                 identity = false;
             }
@@ -1104,7 +1104,7 @@ internal static partial class BlobSources {
                 return candidate;
             }
 
-            if (image.akol(StringLookup.sfz(-1029361971))) {
+            if (image.ContainsKey(StringLookup.sfz(-1029361971))) {
                 byte[] decoded = null;
                 try {
                     byte[] input;
@@ -1115,10 +1115,10 @@ internal static partial class BlobSources {
                         input = candidate;
                     }
                     else {
-                        input = SetHelpers.jwc(candidate) ?? candidate;
+                        input = SetHelpers.Inflate(candidate) ?? candidate;
                     }
 
-                    decoded = SetHelpers.jwc(image, input, width, 3);
+                    decoded = SetHelpers.RemovePngPredictors(image, input, width, 3);
                 }
                 catch (Exception) {
                 }
@@ -1184,8 +1184,8 @@ internal static partial class BlobSources {
 
         byte[] content;
         try {
-            stream.phc();
-            content = stream.alod();
+            stream.Decode();
+            content = stream.GetRawBytes();
         }
         catch (Exception) {
             return 0;
@@ -1196,7 +1196,7 @@ internal static partial class BlobSources {
             return 0;
         }
 
-        stream.phb(rewritten);
+        stream.SetData(rewritten);
         return 1;
     }
 
@@ -1541,13 +1541,13 @@ internal static partial class BlobSources {
     /// leaves the page unchanged; fewer than two parts needs no merge.
     /// </summary>
     private static void MergeContentStreams(PropertyBag page) {
-        ValueList parts = UnwrapReference(page.lwx(StringLookup.sfz(-1029361730))) as ValueList;
-        if (parts == null || parts.wre() < 2) {
+        ValueList parts = UnwrapReference(page.Get(StringLookup.sfz(-1029361730))) as ValueList;
+        if (parts == null || parts.Count() < 2) {
             return;
         }
 
         MemoryStream buffer = new MemoryStream();
-        foreach (NodeValue item in parts.annz()) {
+        foreach (NodeValue item in parts.GetItems()) {
             PdfStreamObject stream = UnwrapReference(item) as PdfStreamObject;
             if (stream == null) {
                 return;
@@ -1555,7 +1555,7 @@ internal static partial class BlobSources {
 
             byte[] data;
             try {
-                data = stream.alon();
+                data = stream.GetDecodedBytes();
             }
             catch (Exception) {
                 return;
@@ -1570,10 +1570,10 @@ internal static partial class BlobSources {
         }
 
         PdfStreamObject merged = new PdfStreamObject();
-        merged.phb(buffer.ToArray());
-        merged.phb(true);
+        merged.SetData(buffer.ToArray());
+        merged.SetDecoded(true);
         page[StringLookup.sfz(-1029361730)] = new ItemWrapper(merged);
-        page.akow();
+        page.Update();
     }
 
     /// <summary>
@@ -1587,10 +1587,10 @@ internal static partial class BlobSources {
         }
 
         int count = 0;
-        PropertyBag group = UnwrapReference(owner?.lwx(StringLookup.sfz(-1029361820))) as PropertyBag;
-        if (group != null && visited.Add(group) && processor.Process(group.lwx(StringLookup.sfz(-1029361883)))) {
+        PropertyBag group = UnwrapReference(owner?.Get(StringLookup.sfz(-1029361820))) as PropertyBag;
+        if (group != null && visited.Add(group) && processor.Process(group.Get(StringLookup.sfz(-1029361883)))) {
             group[StringLookup.sfz(-1029361883)] = new NormalizedString(StringLookup.sfz(-1029361777));
-            group.akow();
+            group.Update();
             count++;
         }
 
@@ -1600,15 +1600,15 @@ internal static partial class BlobSources {
 
         string[] keys = new string[] { StringLookup.sfz(-1029361745), StringLookup.sfz(-1029361674) };
         foreach (string key in keys) {
-            PropertyBag entries = UnwrapReference(resources.lwx(key)) as PropertyBag;
+            PropertyBag entries = UnwrapReference(resources.Get(key)) as PropertyBag;
             if (entries == null) {
                 continue;
             }
 
-            foreach (NodeValue item in entries.akop()) {
+            foreach (NodeValue item in entries.GetValues()) {
                 PropertyBag child = UnwrapReference(item) as PropertyBag;
                 if (child != null) {
-                    count += CountResourceColorRefs(child, UnwrapReference(child.lwx(StringLookup.sfz(-1029361722))) as PropertyBag, processor, visited, depth + 1);
+                    count += CountResourceColorRefs(child, UnwrapReference(child.Get(StringLookup.sfz(-1029361722))) as PropertyBag, processor, visited, depth + 1);
                 }
             }
         }
@@ -1627,22 +1627,22 @@ internal static partial class BlobSources {
         }
 
         int count = 0;
-        PropertyBag states = UnwrapReference(resources.lwx(StringLookup.sfz(-1029361988))) as PropertyBag;
+        PropertyBag states = UnwrapReference(resources.Get(StringLookup.sfz(-1029361988))) as PropertyBag;
         if (states != null) {
-            foreach (NodeValue item in states.akop()) {
-                PdfStreamObject group = UnwrapReference((UnwrapReference((UnwrapReference(item) as PropertyBag)?.lwx(StringLookup.sfz(-1029317532))) as PropertyBag)?.lwx(StringLookup.sfz(-1029438450))) as PdfStreamObject;
+            foreach (NodeValue item in states.GetValues()) {
+                PdfStreamObject group = UnwrapReference((UnwrapReference((UnwrapReference(item) as PropertyBag)?.Get(StringLookup.sfz(-1029317532))) as PropertyBag)?.Get(StringLookup.sfz(-1029438450))) as PdfStreamObject;
                 if (group == null) {
                     continue;
                 }
 
-                PropertyBag groupResources = UnwrapReference(group.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
+                PropertyBag groupResources = UnwrapReference(group.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
                 if (visited.Add(group)) {
                     count += ConvertEmbeddedStream(group, groupResources, colorantCache, processor);
                     count += CountNodeColorRefs(groupResources, visited, colorantCache, depth + 1, processor);
-                    PropertyBag groupAttributes = UnwrapReference(group.lwx(StringLookup.sfz(-1029361820))) as PropertyBag;
-                    if (groupAttributes != null && processor.Process(groupAttributes.lwx(StringLookup.sfz(-1029361883)))) {
+                    PropertyBag groupAttributes = UnwrapReference(group.Get(StringLookup.sfz(-1029361820))) as PropertyBag;
+                    if (groupAttributes != null && processor.Process(groupAttributes.Get(StringLookup.sfz(-1029361883)))) {
                         groupAttributes[StringLookup.sfz(-1029361883)] = new NormalizedString(StringLookup.sfz(-1029361777));
-                        groupAttributes.akow();
+                        groupAttributes.Update();
                     }
                 }
 
@@ -1652,15 +1652,15 @@ internal static partial class BlobSources {
 
         string[] keys = new string[] { StringLookup.sfz(-1029361745), StringLookup.sfz(-1029361674) };
         foreach (string key in keys) {
-            PropertyBag entries = UnwrapReference(resources.lwx(key)) as PropertyBag;
+            PropertyBag entries = UnwrapReference(resources.Get(key)) as PropertyBag;
             if (entries == null) {
                 continue;
             }
 
-            foreach (NodeValue item in entries.akop()) {
+            foreach (NodeValue item in entries.GetValues()) {
                 PropertyBag child = UnwrapReference(item) as PropertyBag;
                 if (child != null) {
-                    count += CountNestedColorRefs(UnwrapReference(child.lwx(StringLookup.sfz(-1029361722))) as PropertyBag, visited, colorantCache, processor, walked, depth + 1);
+                    count += CountNestedColorRefs(UnwrapReference(child.Get(StringLookup.sfz(-1029361722))) as PropertyBag, visited, colorantCache, processor, walked, depth + 1);
                 }
             }
         }
@@ -1674,22 +1674,22 @@ internal static partial class BlobSources {
     /// starting at 1.
     /// </summary>
     private static int CountColorResourceRefs(PropertyBag page, HashSet<NodeValue> visited, Dictionary<PropertyBag, Dictionary<string, NodeValue>> colorantCache, SampleProcessor processor) {
-        ValueList annotations = UnwrapReference(page.lwx(StringLookup.sfz(-1029363602))) as ValueList;
+        ValueList annotations = UnwrapReference(page.Get(StringLookup.sfz(-1029363602))) as ValueList;
         if (annotations == null) {
             return 0;
         }
 
         int count = 0;
-        foreach (NodeValue item in annotations.annz()) {
+        foreach (NodeValue item in annotations.GetItems()) {
             PropertyBag annotation = UnwrapReference(item) as PropertyBag;
-            PropertyBag appearance = annotation != null ? UnwrapReference(annotation.lwx(StringLookup.sfz(-1029351523))) as PropertyBag : null;
+            PropertyBag appearance = annotation != null ? UnwrapReference(annotation.Get(StringLookup.sfz(-1029351523))) as PropertyBag : null;
             if (appearance == null) {
                 continue;
             }
 
             string[] keys = new string[] { StringLookup.sfz(-1029436983), StringLookup.sfz(-1029426505), StringLookup.sfz(-1029432553) };
             foreach (string key in keys) {
-                NodeValue entry = UnwrapReference(appearance.lwx(key));
+                NodeValue entry = UnwrapReference(appearance.Get(key));
                 List<PdfStreamObject> streams = new List<PdfStreamObject>();
                 PdfStreamObject single = entry as PdfStreamObject;
                 if (single != null) {
@@ -1698,7 +1698,7 @@ internal static partial class BlobSources {
                 else {
                     PropertyBag states = entry as PropertyBag;
                     if (states != null) {
-                        foreach (NodeValue state in states.akop()) {
+                        foreach (NodeValue state in states.GetValues()) {
                             PdfStreamObject stream = UnwrapReference(state) as PdfStreamObject;
                             if (stream != null) {
                                 streams.Add(stream);
@@ -1709,7 +1709,7 @@ internal static partial class BlobSources {
 
                 foreach (PdfStreamObject stream in streams) {
                     if (visited.Add(stream)) {
-                        PropertyBag resources = UnwrapReference(stream.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
+                        PropertyBag resources = UnwrapReference(stream.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
                         count += ConvertEmbeddedStream(stream, resources, colorantCache, processor);
                         count += CountNodeColorRefs(resources, visited, colorantCache, 1, processor);
                     }
@@ -1725,14 +1725,14 @@ internal static partial class BlobSources {
     /// otherwise null; callers then convert nothing for that page.
     /// </summary>
     private static PdfStreamObject GetColorProfileStream(PropertyBag page) {
-        NodeValue contents = UnwrapReference(page.lwx(StringLookup.sfz(-1029361730)));
+        NodeValue contents = UnwrapReference(page.Get(StringLookup.sfz(-1029361730)));
         PdfStreamObject stream = contents as PdfStreamObject;
         if (stream != null) {
             return stream;
         }
 
         ValueList parts = contents as ValueList;
-        if (parts == null || parts.wre() != 1) {
+        if (parts == null || parts.Count() != 1) {
             return null;
         }
 
@@ -1740,12 +1740,12 @@ internal static partial class BlobSources {
     }
 
     /// <summary>
-    /// Resolves one level of ItemWrapper through zxa(); any other value is returned as it is.
+    /// Resolves one level of ItemWrapper through GetValue(); any other value is returned as it is.
     /// </summary>
     internal static NodeValue UnwrapReference(NodeValue value) {
         ItemWrapper wrapper = value as ItemWrapper;
         if (wrapper != null) {
-            return wrapper.zxa();
+            return wrapper.GetValue();
         }
 
         return value;
@@ -1875,11 +1875,11 @@ internal static partial class BlobSources {
     /// </summary>
     private static double[] ReadComponentRange(string key, double fallback, ref LookupContext context) {
         double[] values = new double[] { fallback, fallback, fallback };
-        ValueList array = UnwrapReference(context.FunctionDictionary.lwx(key)) as ValueList;
-        if (array != null && array.wre() == 3) {
+        ValueList array = UnwrapReference(context.FunctionDictionary.Get(key)) as ValueList;
+        if (array != null && array.Count() == 3) {
             for (int i = 0; i < 3; i++) {
                 NumericValue number = UnwrapReference(array[i]) as NumericValue;
-                values[i] = number != null ? number.amic() : fallback;
+                values[i] = number != null ? number.ToSingle() : fallback;
             }
         }
 
@@ -1893,7 +1893,7 @@ internal static partial class BlobSources {
     private static ValueList ReadSampleVector(int offset, ref LookupContext context) {
         ValueList result = new ValueList();
         for (int i = 0; i < 4; i++) {
-            result.wre(new NumericValue((float)Math.Round(context.ConvertedSamples[offset + i] / 255d, 4)));
+            result.Add(new NumericValue((float)Math.Round(context.ConvertedSamples[offset + i] / 255d, 4)));
         }
 
         return result;

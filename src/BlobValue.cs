@@ -17,11 +17,6 @@ internal sealed class BlobValue : NodeValue
 	/// <summary>
 	/// The boolean held.
 	/// </summary>
-	internal bool aach()
-	{
-		return value;
-	}
-
 	internal bool GetValue()
 	{
 		return value;

@@ -56,7 +56,7 @@ internal sealed partial class BlockHasher : BlockDigest {
 		wordOffset = other.wordOffset;
 	}
 
-	internal override string __n2c50d4af294e0a14ffe4f494() {
+	internal override string GetAlgorithmName() {
 		return "MD5";
 	}
 

@@ -21,7 +21,7 @@ internal sealed class BlockWrapper : ObjectEnumerable
 	/// <summary>
 	/// Adds the item at the end.
 	/// </summary>
-	internal void peb(NamedReference item)
+	internal void Add(NamedReference item)
 	{
 		GetItems().Add(item);
 	}

@@ -30,7 +30,7 @@ internal sealed partial class BooleanValue : Asn1ValueBase
   public override string ToString()
   {
     // Which of the two lookup strings is returned depends on nrv(), not on the raw byte directly.
-    if (this.nrv())
+    if (this.IsTrue())
     {
       return StringLookup.sfz(-1029615733);
     }
@@ -40,7 +40,7 @@ internal sealed partial class BooleanValue : Asn1ValueBase
   /// <summary>
   /// True for any non-zero byte.
   /// </summary>
-  internal bool nrv()
+  internal bool IsTrue()
   {
     return this.value != 0;
   }
@@ -53,7 +53,7 @@ internal sealed partial class BooleanValue : Asn1ValueBase
 
   protected override bool IsEqualTo(Asn1ValueBase other)
   {
-    return this.nrv() == ((BooleanValue)other).nrv();
+    return this.IsTrue() == ((BooleanValue)other).IsTrue();
   }
 
   public override int GetKind()
@@ -61,7 +61,7 @@ internal sealed partial class BooleanValue : Asn1ValueBase
     return (int)ValueKind.Boolean;
   }
 
-  internal static BooleanValue nrv(object obj)
+  internal static BooleanValue GetInstance(object obj)
   {
     if (obj == null || obj is BooleanValue)
     {

@@ -14,14 +14,9 @@ internal sealed class BorderFormat : ColumnSpecBase
 
 	internal float[] Dash = { 3f };
 
-	internal float ydm()
+	internal float GetWidth()
 	{
 		return Width;
-	}
-
-	internal void ydm(float width)
-	{
-		Width = width;
 	}
 
 	internal void SetWidth(float width)
@@ -29,12 +24,12 @@ internal sealed class BorderFormat : ColumnSpecBase
 		Width = width;
 	}
 
-	internal BorderLineStyle anxf()
+	internal BorderLineStyle GetStyle()
 	{
 		return Style;
 	}
 
-	internal void ydm(BorderLineStyle style)
+	internal void SetStyle(BorderLineStyle style)
 	{
 		Style = style;
 	}

@@ -13,18 +13,18 @@ internal abstract partial class BorderedShape : SegmentFactory
    public BorderedShape(PropertyBag bag)
       : base(bag)
    {
-      // Both lists are looked up by key in akos(). A missing key, or a value that is not a
+      // Both lists are looked up by key in GetEntries(). A missing key, or a value that is not a
       // ValueList, leaves the field null because of the as-cast.
-      var colorProperties = bag.akos();
+      var colorProperties = bag.GetEntries();
       NormalizedString colorKey = new NormalizedString(StringLookup.sfz(-1029639621));
       colorValues = colorProperties.ContainsKey(colorKey) ? colorProperties[colorKey] as ValueList : null;
-      var interiorProperties = bag.akos();
+      var interiorProperties = bag.GetEntries();
       NormalizedString interiorKey = new NormalizedString(StringLookup.sfz(-1029639668));
       interiorValues = interiorProperties.ContainsKey(interiorKey) ? interiorProperties[interiorKey] as ValueList : null;
-      // The border effect is built by PdfFunctionBase.ykb from what mjx reads out of the same bag.
-      borderEffect = PdfFunctionBase.ykb(mjx(bag));
-      // nodeKey comes from akto applied to the same bag.
-      nodeKey = akto(bag);
+      // The border effect is built by PdfFunctionBase.Create from what ReadFunction reads out of the same bag.
+      borderEffect = PdfFunctionBase.Create(ReadFunction(bag));
+      // nodeKey comes from ReadBackground applied to the same bag.
+      nodeKey = ReadBackground(bag);
    }
 
    /// <summary>
@@ -48,17 +48,17 @@ internal abstract partial class BorderedShape : SegmentFactory
    /// <summary>
    /// The shading's /Function entry (a dictionary, a stream or a reference to one).
    /// </summary>
-   private static NodeValue mjx(PropertyBag bag)
+   private static NodeValue ReadFunction(PropertyBag bag)
    {
-      return bag.lwx("Function");
+      return bag.Get("Function");
    }
 
    /// <summary>
    /// The /Background colour: its components read through the shading's colour space.
    /// </summary>
-   private NodeKey akto(PropertyBag bag)
+   private NodeKey ReadBackground(PropertyBag bag)
    {
-      ValueList background = PdfReader.ucc(bag.lwx("Background")) as ValueList;
+      ValueList background = PdfReader.Resolve(bag.Get("Background")) as ValueList;
       if (background == null)
       {
          return NodeKey.Empty;
@@ -66,8 +66,8 @@ internal abstract partial class BorderedShape : SegmentFactory
       string[] components = new string[background.Count()];
       for (int i = 0; i < components.Length; i++)
       {
-         NumericValue number = PdfReader.ucc(background[i]) as NumericValue;
-         components[i] = (number != null ? number.amic() : 0f).ToString(System.Globalization.CultureInfo.InvariantCulture);
+         NumericValue number = PdfReader.Resolve(background[i]) as NumericValue;
+         components[i] = (number != null ? number.ToSingle() : 0f).ToString(System.Globalization.CultureInfo.InvariantCulture);
       }
       return GetLoader().Load(components);
    }

@@ -18,7 +18,7 @@ internal sealed partial class BufferedImageReader
     private int length;
 
     /// <summary>
-    /// The stream must be readable and seekable or nothing is stored. ankb then runs against the
+    /// The stream must be readable and seekable or nothing is stored. ReadWholeStream then runs against the
     /// stored stream.
     /// </summary>
     internal BufferedImageReader(Stream stream)
@@ -29,7 +29,7 @@ internal sealed partial class BufferedImageReader
         }
 
         this.stream = stream;
-        ankb();
+        ReadWholeStream();
     }
 
     /// <summary>
@@ -48,7 +48,7 @@ internal sealed partial class BufferedImageReader
     /// Reads the whole stream into the buffer from its start and keeps its length; position is
     /// where reading goes on.
     /// </summary>
-    private void ankb()
+    private void ReadWholeStream()
     {
         stream.Position = 0;
         length = (int)stream.Length;

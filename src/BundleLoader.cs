@@ -50,20 +50,20 @@ internal sealed partial class BundleLoader
     {
         try
         {
-            ApiClient client = rgd(request.PageWidth, request.PageHeight, request.FitWidth, request.Zoom, request.FitHeight);
+            ApiClient client = CreateClient(request.PageWidth, request.PageHeight, request.FitWidth, request.Zoom, request.FitHeight);
             ResponseInfo response;
             // With IsFallbackEnabled set, the fetch uses PrimaryUrl alone. When it is clear,
             // FallbackUrl is sent together with FallbackKey.
             if (IsFallbackEnabled)
             {
-                response = await client.agxd(PrimaryUrl, cancellationToken).ConfigureAwait(false);
+                response = await client.ConvertUrlAsync(PrimaryUrl, cancellationToken).ConfigureAwait(false);
             }
             else
             {
-                response = await client.agxd(FallbackUrl, FallbackKey, cancellationToken).ConfigureAwait(false);
+                response = await client.ConvertHtmlAsync(FallbackUrl, FallbackKey, cancellationToken).ConfigureAwait(false);
             }
             // The new Result is built from the client plus three values read off the response.
-            Result = LoadResult.rnf(client, response.oqv(), response.aljp(), response.aljq());
+            Result = LoadResult.FromResponse(client, response.GetData(), response.GetStatistics(), response.GetText());
         }
         catch (OperationCanceledException)
         {
@@ -71,7 +71,7 @@ internal sealed partial class BundleLoader
             // previous request and LastError is not touched.
             return;
         }
-        catch (Exception ex) when (Host.__n3e3ff26296ccfe5fb74d32b0().aolb().oni(ex))
+        catch (Exception ex) when (Host.GetExportOptions().GetErrorHandler().Handle(ex))
         {
             // The filter runs before the stack unwinds. An exception the host's check accepts is
             // stored unchanged.
@@ -81,7 +81,7 @@ internal sealed partial class BundleLoader
         {
             // Any other exception is replaced by a new error built from a fixed prefix and the
             // original message, so the original type and stack trace are not kept.
-            LastError = Host.__n3e3ff26296ccfe5fb74d32b0().aolb().oni(bvj.sfz(-1029347826) + ex.Message);
+            LastError = Host.GetExportOptions().GetErrorHandler().Handle(bvj.sfz(-1029347826) + ex.Message);
         }
         // Reached after success or after a stored error, but never after cancellation.
         LastRequest = request;
@@ -92,7 +92,7 @@ internal sealed partial class BundleLoader
     /// page (4/3 px per pt) when the content is fitted to the width, and as high as the page when
     /// it is fitted to the height; a positive zoom scales the content.
     /// </summary>
-    internal static ApiClient rgd(float pageWidth, float pageHeight, bool fitWidth, float zoom, bool fitHeight)
+    internal static ApiClient CreateClient(float pageWidth, float pageHeight, bool fitWidth, float zoom, bool fitHeight)
     {
         ApiClient client = new ApiClient();
         client.PageSize(new AssetIndex(pageWidth, pageHeight));
@@ -177,7 +177,7 @@ internal sealed partial class BundleLoader
         /// A successful result: the output bytes, statistics and log of a response, with the
         /// client's layout data, zoom and access log.
         /// </summary>
-        internal static LoadResult rnf(ApiClient client, byte[] data, ConversionStatistics info, string text)
+        internal static LoadResult FromResponse(ApiClient client, byte[] data, ConversionStatistics info, string text)
         {
             return new LoadResult { Data = data, Info = info, Text = text, Success = true, Response = client.GetResponse(), Scale = client.ScalePercent() / 100f, Items = client.AccessLog() };
         }

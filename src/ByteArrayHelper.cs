@@ -15,11 +15,6 @@ internal static class ByteArrayHelper
 		return data == null ? null : (byte[])data.Clone();
 	}
 
-	internal static byte[] apvt(byte[] data)
-	{
-		return Clone(data);
-	}
-
 	/// <summary>
 	/// True when both are null or both hold the same bytes.
 	/// </summary>
@@ -58,10 +53,5 @@ internal static class ByteArrayHelper
 			hash = hash * 257 ^ data[i];
 		}
 		return hash;
-	}
-
-	internal static int apvs(byte[] data)
-	{
-		return ComputeHash(data);
 	}
 }

@@ -1,5 +1,5 @@
 /*
- * Stores a value as bytes: int and ArbitraryPrecisionInteger inputs go through aizk, while a byte[] is kept as
+ * Stores a value as bytes: int and ArbitraryPrecisionInteger inputs go through ToByteArray, while a byte[] is kept as
  * the same array, so later edits to it show in Data.
  */
 using System;
@@ -11,7 +11,7 @@ internal sealed partial class ByteData : Asn1ValueBase
 
 	internal ByteData(int value)
 	{
-		Data = ArbitraryPrecisionInteger.hes(value).aizk();
+		Data = ArbitraryPrecisionInteger.hes(value).ToByteArray();
 	}
 
 	internal ByteData(ArbitraryPrecisionInteger value)
@@ -20,7 +20,7 @@ internal sealed partial class ByteData : Asn1ValueBase
 		{
 			throw new ArgumentNullException(StringLookup.sfz(-1029562239));
 		}
-		Data = value.aizk();
+		Data = value.ToByteArray();
 	}
 
 	internal ByteData(byte[] bytes)
@@ -30,24 +30,19 @@ internal sealed partial class ByteData : Asn1ValueBase
 
 	public override string ToString()
 	{
-		return rwc().ToString();
+		return GetValue().ToString();
 	}
 	/// <summary>
 	/// The integer value of the two's-complement bytes.
 	/// </summary>
-	internal ArbitraryPrecisionInteger rwc()
+	internal ArbitraryPrecisionInteger GetValue()
 	{
 		return new ArbitraryPrecisionInteger(Data);
 	}
 
 	internal ArbitraryPrecisionInteger GetNumber()
 	{
-		return rwc();
-	}
-
-	internal ArbitraryPrecisionInteger GetValue()
-	{
-		return rwc();
+		return GetValue();
 	}
 
 	internal static ByteData FromObject(object obj)
@@ -78,16 +73,6 @@ internal sealed partial class ByteData : Asn1ValueBase
 	}
 
 	internal static ByteData FromTagged(TaggedObject tagged, bool isExplicit)
-	{
-		return FromObject(tagged, isExplicit);
-	}
-
-	internal static ByteData rwc(object obj)
-	{
-		return FromObject(obj);
-	}
-
-	internal static ByteData rwc(TaggedObject tagged, bool isExplicit)
 	{
 		return FromObject(tagged, isExplicit);
 	}

@@ -17,7 +17,7 @@ internal sealed class ByteReader
 	/// <summary>
 	/// The next element, or null after the last one.
 	/// </summary>
-	internal Asn1ValueBase akdf()
+	internal Asn1ValueBase ReadNext()
 	{
 		return position >= data.Length ? null : Asn1ValueBase.ReadElement(data, ref position, data.Length);
 	}

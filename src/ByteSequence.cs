@@ -1,5 +1,5 @@
 /*
- * Byte-array key with content equality and a hash cached at construction by aphh(); the optional
+ * Byte-array key with content equality and a hash cached at construction by ComputeHashCode(); the optional
  * tag plays no part in Equals.
  */
 using System.Text;
@@ -15,7 +15,7 @@ internal sealed partial class ByteSequence
 		ByteSequence self = this;
 		this.bytes = new byte[1];
 		self.bytes[0] = value;
-		self.aphh();
+		self.ComputeHashCode();
 	}
 
 	public ByteSequence(byte[] values)
@@ -24,7 +24,7 @@ internal sealed partial class ByteSequence
 		// The array is stored, not copied, so changing it later alters Equals results while the
 		// cached hash stays as first computed.
 		this.bytes = values;
-		self.aphh();
+		self.ComputeHashCode();
 	}
 
 	public ByteSequence(byte value, object tag) : this(value)
@@ -89,7 +89,7 @@ internal sealed partial class ByteSequence
 	/// <summary>
 	/// Computes and caches the hash of the bytes (the same bytes give the same hash).
 	/// </summary>
-	private void aphh()
+	private void ComputeHashCode()
 	{
 		int hash = 17;
 		foreach (byte value in bytes)

@@ -13,12 +13,12 @@ internal sealed class ByteStringValue : IdentifiedValue
 
 	private ByteStringValue(NodeList items)
 	{
-		if (items.__n1f6a7560501ada1e7547e62c() != 2)
+		if (items.GetCount() != 2)
 		{
 			throw new ArgumentException(",C=4B?$5:6#05?%;ks| Ms_LkQl{j_`e>|Ms>Cz~EjY`K&*^8mfanX~y7Yr+Y¹<5");
 		}
-		identifier = ObjectIdentifier.kqo(items[0]);
-		value = OctetStringValue.leu(items[1]);
+		identifier = ObjectIdentifier.GetInstance(items[0]);
+		value = OctetStringValue.GetInstance(items[1]);
 	}
 
 	internal static ByteStringValue GetInstance(object obj)

@@ -12,7 +12,7 @@ internal static class CacheState
   /// <summary>
   /// The process-wide gate, created on first use with the current limit.
   /// </summary>
-  internal static AsyncGate aihb()
+  internal static AsyncGate GetGate()
   {
     if (gate == null)
     {
@@ -28,7 +28,7 @@ internal static class CacheState
     return gate;
   }
 
-  internal static int aiha()
+  internal static int GetLimit()
   {
     return limit;
   }
@@ -36,7 +36,7 @@ internal static class CacheState
   /// <summary>
   /// Sets the limit; the gate is rebuilt with it on next use.
   /// </summary>
-  internal static void ekh(int value)
+  internal static void SetLimit(int value)
   {
     lock (syncRoot)
     {

@@ -15,7 +15,7 @@ internal sealed class CachedMapping : ActionBase
 	: base(block, index, values)
 	{
 		entries = new Dictionary<int, int[]>();
-		__nac85766a6a46faa272d32d09();
+		ReadSubtables();
 	}
 
 	/// <summary>
@@ -25,11 +25,11 @@ internal sealed class CachedMapping : ActionBase
 	protected override void ReadSubtable(int offset)
 	{
 		BinaryTableReader reader = Reader;
-		reader.keq(offset);
-		int format = reader.akbz();
-		int coverage = reader.akbz();
-		int delta = format == 1 ? (short)reader.akbz() : 0;
-		int[] substitutes = format == 2 ? Block.aiva(reader.akbz()) : null;
+		reader.Seek(offset);
+		int format = reader.ReadUInt16();
+		int coverage = reader.ReadUInt16();
+		int delta = format == 1 ? (short)reader.ReadUInt16() : 0;
+		int[] substitutes = format == 2 ? Block.ReadUInt16Array(reader.ReadUInt16()) : null;
 		int[] glyphs = ReadCoverage(offset + coverage);
 		for (int i = 0; i < glyphs.Length; i++)
 		{

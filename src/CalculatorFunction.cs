@@ -20,19 +20,19 @@ internal sealed partial class CalculatorFunction : PdfFunctionBase
 	{
 		CalculatorFunction self = this;
 		self.contentStream = source as PdfStreamObject;
-		acpd(source);
+		ReadOutputCount(source);
 		if (contentStream != null)
 		{
-			acpd(contentStream);
+			ParseProgram(contentStream);
 		}
 	}
 
 	/// <summary>
 	/// The number of outputs: half the length of /Range.
 	/// </summary>
-	private void acpd(PropertyBag dictionary)
+	private void ReadOutputCount(PropertyBag dictionary)
 	{
-		ValueList range = PdfReader.ucc(dictionary.lwx("Range")) as ValueList;
+		ValueList range = PdfReader.Resolve(dictionary.Get("Range")) as ValueList;
 		count = range == null ? 0 : range.Count() / 2;
 	}
 
@@ -41,9 +41,9 @@ internal sealed partial class CalculatorFunction : PdfFunctionBase
 	/// a numeric token stands for, indices the position of the brace that closes a "{" (and opens a
 	/// "}").
 	/// </summary>
-	private void acpd(PdfStreamObject program)
+	private void ParseProgram(PdfStreamObject program)
 	{
-		string text = System.Text.Encoding.ASCII.GetString(program.alon());
+		string text = System.Text.Encoding.ASCII.GetString(program.GetDecodedBytes());
 		List<string> tokens = new List<string>();
 		int start = -1;
 		for (int i = 0; i <= text.Length; i++)

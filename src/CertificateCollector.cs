@@ -16,7 +16,7 @@ internal sealed class CertificateCollector
 	/// The lists downloaded from url, or, when url is null, from each HTTP address of the
 	/// certificate's distribution points. An address that fails is passed over.
 	/// </summary>
-	internal ICollection<byte[]> aaoh(SerialNumber certificate, string url)
+	internal ICollection<byte[]> DownloadRevocationLists(SerialNumber certificate, string url)
 	{
 		List<byte[]> lists = new List<byte[]>();
 		foreach (string location in url != null ? new List<string> { url } : Locations(certificate, "2.5.29.31", null))

@@ -63,7 +63,7 @@ internal sealed partial class CertificateData
     private System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, string>> attributes = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, string>>();
     internal CertificateData(SignatureAppearance appearance)
     {
-        this.Load(appearance.anot());
+        this.Load(appearance.GetCertificateHandle());
     }
     public CertificateData(System.IO.Stream stream, string text, bwx options)
     {
@@ -126,14 +126,14 @@ internal sealed partial class CertificateData
             try
             {
                 // Revocation is not checked while the chain is built. Each element's raw data is
-                // parsed by CertificateParser.ofv into Chain in X509Chain order, which starts with
+                // parsed by CertificateParser.ReadCertificate into Chain in X509Chain order, which starts with
                 // the certificate itself.
                 chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
                 chain.Build(x509Cert);
                 this.Chain = new SerialNumber[chain.ChainElements.Count];
                 for (int i = 0; i < chain.ChainElements.Count; i++)
                 {
-                    this.Chain[i] = x509CertificateParser.ofv(chain.ChainElements[i].Certificate.RawData);
+                    this.Chain[i] = x509CertificateParser.ReadCertificate(chain.ChainElements[i].Certificate.RawData);
                 }
             }
             finally

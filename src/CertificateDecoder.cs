@@ -9,7 +9,7 @@ internal static class CertificateDecoder
 	/// <summary>
 	/// Every certificate of the file, keys kept exportable so that they can sign.
 	/// </summary>
-	internal static X509Certificate2Collection aayx(byte[] data, string password)
+	internal static X509Certificate2Collection ReadCertificates(byte[] data, string password)
 	{
 		X509Certificate2Collection collection = new X509Certificate2Collection();
 		collection.Import(data, password, X509KeyStorageFlags.Exportable);
@@ -20,7 +20,7 @@ internal static class CertificateDecoder
 	/// The certificate of the file with its private key (the first certificate for a file
 	/// without keys).
 	/// </summary>
-	internal static X509Certificate2 aouw(byte[] data, string password)
+	internal static X509Certificate2 ReadCertificate(byte[] data, string password)
 	{
 		return new X509Certificate2(data, password, X509KeyStorageFlags.Exportable);
 	}

@@ -38,7 +38,7 @@ internal sealed partial class CertificateList
 		// resulting list never holds nulls.
 		if (source == null)
 		{
-			throw options.aokz().oni(StringLookup.sfz(-1029362826));
+			throw options.GetErrorHandler().Handle(StringLookup.sfz(-1029362826));
 		}
 		List<System.Security.Cryptography.X509Certificates.X509Certificate2> list = new List<System.Security.Cryptography.X509Certificates.X509Certificate2>();
 		System.Security.Cryptography.X509Certificates.X509Certificate2 certificate = default(System.Security.Cryptography.X509Certificates.X509Certificate2);
@@ -73,11 +73,11 @@ internal sealed partial class CertificateList
 				return FromCertificates(SelectPublicOnly(list), options);
 			}
 		}
-		catch (Exception ex) when (!options.aokz().oni(ex))
+		catch (Exception ex) when (!options.GetErrorHandler().Handle(ex))
 		{
-			// Exceptions for which oni returns false are rethrown with a prefixed message and the
+			// Exceptions for which Handle returns false are rethrown with a prefixed message and the
 			// original as the inner exception; the rest propagate unchanged.
-			throw options.aokz().oni(StringLookup.sfz(-1029363034) + ex.Message, ex);
+			throw options.GetErrorHandler().Handle(StringLookup.sfz(-1029363034) + ex.Message, ex);
 		}
 	}
 
@@ -89,12 +89,12 @@ internal sealed partial class CertificateList
 		if (string.IsNullOrEmpty(path))
 		{
 			// A null or empty path fails before any file access.
-			throw options.aokz().oni(StringLookup.sfz(-1029362956));
+			throw options.GetErrorHandler().Handle(StringLookup.sfz(-1029362956));
 		}
 		try
 		{
 			data = File.ReadAllBytes(path);
-			collection = CertificateDecoder.aayx(data, password);
+			collection = CertificateDecoder.ReadCertificates(data, password);
 			// This first pass only counts key-holding certificates, because the second pass needs
 			// that total before it decides whether to replace any entry.
 			System.Security.Cryptography.X509Certificates.X509Certificate2Enumerator enumerator = collection.GetEnumerator();
@@ -111,11 +111,11 @@ internal sealed partial class CertificateList
 			{
 				System.Security.Cryptography.X509Certificates.X509Certificate2 current = enumerator.Current;
 				// Only when exactly one certificate has a private key is that entry swapped for
-				// the result of aouw on the same bytes and password, and the collection's copy
+				// the result of ReadCertificate on the same bytes and password, and the collection's copy
 				// disposed. With two or more key holders every entry is kept as decoded.
 				if (current.HasPrivateKey && privateKeyCount == 1)
 				{
-					list.Add(CertificateDecoder.aouw(data, password));
+					list.Add(CertificateDecoder.ReadCertificate(data, password));
 					current.Dispose();
 				}
 				else
@@ -125,9 +125,9 @@ internal sealed partial class CertificateList
 			}
 			return FromCertificates(SelectPublicOnly(list), options);
 		}
-		catch (Exception ex) when (!options.aokz().oni(ex))
+		catch (Exception ex) when (!options.GetErrorHandler().Handle(ex))
 		{
-			throw options.aokz().oni(StringLookup.sfz(-1029363152) + ex.Message, ex);
+			throw options.GetErrorHandler().Handle(StringLookup.sfz(-1029363152) + ex.Message, ex);
 		}
 	}
 
@@ -190,7 +190,7 @@ internal sealed partial class CertificateList
 		{
 			return certificates[index];
 		}
-		throw errors.aokz().oni(StringLookup.sfz(-1029363128));
+		throw errors.GetErrorHandler().Handle(StringLookup.sfz(-1029363128));
 	}
 
 	internal System.Security.Cryptography.X509Certificates.X509Certificate2 FindBySerialNumber(byte[] serialNumber)
@@ -199,7 +199,7 @@ internal sealed partial class CertificateList
 		ThrowIfDisposed();
 		if (serialNumber == null)
 		{
-			throw errors.aokz().oni(StringLookup.sfz(-1029363276));
+			throw errors.GetErrorHandler().Handle(StringLookup.sfz(-1029363276));
 		}
 		foreach (System.Security.Cryptography.X509Certificates.X509Certificate2 item in certificates)
 		{
@@ -220,7 +220,7 @@ internal sealed partial class CertificateList
 		ThrowIfDisposed();
 		if (issuer == null)
 		{
-			throw errors.aokz().oni(StringLookup.sfz(-1029363251));
+			throw errors.GetErrorHandler().Handle(StringLookup.sfz(-1029363251));
 		}
 		foreach (System.Security.Cryptography.X509Certificates.X509Certificate2 item in certificates)
 		{
@@ -242,7 +242,7 @@ internal sealed partial class CertificateList
 		ThrowIfDisposed();
 		if (subject == null)
 		{
-			throw errors.aokz().oni(StringLookup.sfz(-1029363436));
+			throw errors.GetErrorHandler().Handle(StringLookup.sfz(-1029363436));
 		}
 		foreach (System.Security.Cryptography.X509Certificates.X509Certificate2 item in certificates)
 		{
@@ -285,7 +285,7 @@ internal sealed partial class CertificateList
 	{
 		if (disposed)
 		{
-			throw errors.aokz().oni(StringLookup.sfz(-1029363394));
+			throw errors.GetErrorHandler().Handle(StringLookup.sfz(-1029363394));
 		}
 	}
 

@@ -10,7 +10,7 @@ internal sealed class CertificateParser
 	/// <summary>
 	/// The certificate in the bytes.
 	/// </summary>
-	internal SerialNumber ofv(byte[] data)
+	internal SerialNumber ReadCertificate(byte[] data)
 	{
 		return new SerialNumber(data);
 	}

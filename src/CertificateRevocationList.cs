@@ -25,7 +25,7 @@ internal sealed class CertificateRevocationList : IdentifiedValue
 
 	private ItemReference[] items;
 
-	internal static CertificateRevocationList kvn(object obj)
+	internal static CertificateRevocationList GetInstance(object obj)
 	{
 		if (obj == null || obj is CertificateRevocationList)
 		{
@@ -37,7 +37,7 @@ internal sealed class CertificateRevocationList : IdentifiedValue
 	/// <summary>
 	/// The issuer of the list.
 	/// </summary>
-	internal ObjectHandle akgf()
+	internal ObjectHandle GetIssuer()
 	{
 		return this.header.GetIssuer();
 	}
@@ -45,7 +45,7 @@ internal sealed class CertificateRevocationList : IdentifiedValue
 	/// <summary>
 	/// Whether the certificate's serial number is among the revoked entries.
 	/// </summary>
-	internal bool kvn(SerialNumber certificate)
+	internal bool IsRevoked(SerialNumber certificate)
 	{
 		NodeList entries = this.header.GetEntries();
 		if (entries == null)

@@ -1,5 +1,5 @@
 /*
- * Keeps a signing certificate, a password passed through PasswordEncoder's suj and then ampc, and a fixed
+ * Keeps a signing certificate, a password passed through PasswordEncoder's GetBytes and then ToBase64, and a fixed
  * algorithm name. A certificate without a private key is rejected with ArgumentException before
  * anything is stored.
  */
@@ -23,7 +23,7 @@ internal sealed class CertificateSigner
 		}
 		certificate = signingCertificate;
 		PasswordEncoder encoder = new PasswordEncoder();
-		encodedKey = encoder.ampc(encoder.suj(password));
+		encodedKey = encoder.ToBase64(encoder.GetBytes(password));
 		algorithmName = ",C=4B?$5:6#05?%;ks| Ms_LkQl{j_`e>|Ms>Cz~EjY`Z¹e8gg!Ss6c!l*cd*~ri*b.Xo pDnQytj]q W`haÄ|Äa27×<   ";
 	}
 }

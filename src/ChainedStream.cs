@@ -1,6 +1,6 @@
 /*
  * Reads a series of streams one after another as one forward-only, read-only stream. Each
- * IStreamSource comes from calling __ne7d38fa33d0d3b35dc6c44fb on the owner, and its stream comes
+ * IStreamSource comes from calling ReadNext on the owner, and its stream comes
  * from GetStream; a null source ends the chain. Seeking, length, position and
  * writing all throw NotSupportedException.
  */
@@ -34,7 +34,7 @@ internal sealed class ChainedStream : Stream
 			{
 				return 0;
 			}
-			IStreamSource source = (IStreamSource)owner.__ne7d38fa33d0d3b35dc6c44fb();
+			IStreamSource source = (IStreamSource)owner.ReadNext();
 			if (source == null)
 			{
 				return 0;
@@ -58,7 +58,7 @@ internal sealed class ChainedStream : Stream
 				}
 				return total;
 			}
-			IStreamSource next = (IStreamSource)owner.__ne7d38fa33d0d3b35dc6c44fb();
+			IStreamSource next = (IStreamSource)owner.ReadNext();
 			if (next == null)
 			{
 				current = null;
@@ -81,7 +81,7 @@ internal sealed class ChainedStream : Stream
 			{
 				return -1;
 			}
-			IStreamSource source = (IStreamSource)owner.__ne7d38fa33d0d3b35dc6c44fb();
+			IStreamSource source = (IStreamSource)owner.ReadNext();
 			if (source == null)
 			{
 				return -1;
@@ -96,7 +96,7 @@ internal sealed class ChainedStream : Stream
 			{
 				return value;
 			}
-			IStreamSource next = (IStreamSource)owner.__ne7d38fa33d0d3b35dc6c44fb();
+			IStreamSource next = (IStreamSource)owner.ReadNext();
 			if (next == null)
 			{
 				break;

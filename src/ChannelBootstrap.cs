@@ -46,13 +46,13 @@ internal sealed class ChannelBootstrap : IBitWriter
             settings = c;
             // A match on this one reserved name leaves the sequence null. A null option name would
             // throw here.
-            if (c.__n2c50d4af294e0a14ffe4f494().Equals(StringLookup.sfz(-1029575753)))
+            if (c.GetAlgorithmName().Equals(StringLookup.sfz(-1029575753)))
             {
                   sequence = null;
                   return;
             }
             // An option name that is not in the table throws KeyNotFoundException.
-            sequence = new SequenceNode(identifiersByName[c.__n2c50d4af294e0a14ffe4f494()], DefaultState.zzr);
+            sequence = new SequenceNode(identifiersByName[c.GetAlgorithmName()], DefaultState.zzr);
       }
 
       /// <summary>

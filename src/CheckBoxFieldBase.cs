@@ -26,7 +26,7 @@ internal abstract class CheckBoxFieldBase : WidgetElement
 	/// <summary>
 	/// Whether a field merged with its widget is checked: its /AS names a state other than Off.
 	/// </summary>
-	internal bool abec()
+	internal bool IsChecked()
 	{
 		NormalizedString state = PdfReader.Resolve(GetFieldDictionary().Get("AS")) as NormalizedString;
 		return state != null && state.GetText() != "Off";
@@ -36,7 +36,7 @@ internal abstract class CheckBoxFieldBase : WidgetElement
 	/// Checks or clears a field merged with its widget: /V and /AS become the widget's on state
 	/// or Off.
 	/// </summary>
-	internal void abec(bool value)
+	internal void SetChecked(bool value)
 	{
 		string state = value ? OnState(GetFieldDictionary()) : "Off";
 		GetFieldDictionary().Set("V", state);
@@ -46,7 +46,7 @@ internal abstract class CheckBoxFieldBase : WidgetElement
 	/// <summary>
 	/// The mark shape of the (first) widget's caption; a check mark when it has none.
 	/// </summary>
-	internal MarkerShape aohc()
+	internal MarkerShape GetMarkerShape()
 	{
 		PropertyBag characteristics = PdfReader.Resolve(GetWidgetDictionary(GetMergedDictionary(), GetReader()).Get("MK")) as PropertyBag;
 		EncodedText caption = characteristics == null ? null : PdfReader.Resolve(characteristics.Get("CA")) as EncodedText;
@@ -57,12 +57,12 @@ internal abstract class CheckBoxFieldBase : WidgetElement
 	/// <summary>
 	/// Sets the caption of every widget of the field to the mark shape's character.
 	/// </summary>
-	internal void zdd(MarkerShape shape)
+	internal void SetMarkerShape(MarkerShape shape)
 	{
 		ValueList kids = GetKids();
-		for (int i = 0; i < (kids == null ? 1 : kids.wre()); i++)
+		for (int i = 0; i < (kids == null ? 1 : kids.Count()); i++)
 		{
-			PropertyBag widget = kids == null ? GetFieldDictionary() : GetReader().amxn(kids[i]) as PropertyBag;
+			PropertyBag widget = kids == null ? GetFieldDictionary() : GetReader().ResolveObject(kids[i]) as PropertyBag;
 			if (widget == null)
 				continue;
 			FontRegistry.GetOrAdd(widget, "MK").Set("CA", new EncodedText(Captions[(int)shape].ToString()));
@@ -79,7 +79,7 @@ internal abstract class CheckBoxFieldBase : WidgetElement
 		PropertyBag normal = appearances == null ? null : PdfReader.Resolve(appearances.Get("N")) as PropertyBag;
 		if (normal != null)
 		{
-			foreach (NormalizedString state in normal.akor())
+			foreach (NormalizedString state in normal.GetKeys())
 			{
 				if (state.GetText() != "Off")
 					return state.GetText();

@@ -24,7 +24,7 @@ internal sealed class CheckBoxItem
 	/// <summary>
 	/// Whether the widget shows its on state: its /AS names a state other than Off.
 	/// </summary>
-	internal bool xwq()
+	internal bool IsChecked()
 	{
 		NormalizedString state = dictionary == null ? null : PdfReader.Resolve(dictionary.Get("AS")) as NormalizedString;
 		return state != null && state.GetText() != "Off";
@@ -33,7 +33,7 @@ internal sealed class CheckBoxItem
 	/// <summary>
 	/// Checks or clears the widget: its /AS and the field's /V become the widget's on state or Off.
 	/// </summary>
-	internal void xwq(bool value)
+	internal void SetChecked(bool value)
 	{
 		string state = value ? CheckBoxFieldBase.OnState(dictionary) : "Off";
 		if (dictionary != null)

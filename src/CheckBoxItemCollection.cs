@@ -13,8 +13,8 @@ internal sealed class CheckBoxItemCollection : ObjectEnumerable
 	internal CheckBoxItemCollection(CheckBoxFieldBase field)
 	{
 		ValueList kids = field.GetKids();
-		for (int i = 0; kids != null && i < kids.wre(); i++)
-			GetItems().Add(new CheckBoxItem(field, i, field.GetReader().amxn(kids[i]) as PropertyBag));
+		for (int i = 0; kids != null && i < kids.Count(); i++)
+			GetItems().Add(new CheckBoxItem(field, i, field.GetReader().ResolveObject(kids[i]) as PropertyBag));
 	}
 
 	internal CheckBoxItem this[int index] => (CheckBoxItem)GetItems()[index];

@@ -1,6 +1,6 @@
 /// <summary>
 /// A checkbox form item whose checked state lives in its default item when items exist, and
-/// otherwise in the control itself; its color and style setters also call vgn and vgo unless the
+/// otherwise in the control itself; its color and style setters also call SetStyleDirty and SetDirtyFlag unless the
 /// form's flag is true.
 /// </summary>
 internal sealed class CheckListItem : CheckBoxFieldBase
@@ -18,43 +18,43 @@ internal sealed class CheckListItem : CheckBoxFieldBase
 		get
 		{
 			bool result = false;
-			if (Items.acri() > 0)
+			if (Items.GetCount() > 0)
 			{
-				result = Items[DefaultIndex].xwq();
+				result = Items[DefaultIndex].IsChecked();
 			}
 			else
 			{
-				result = this.abec();
+				result = this.IsChecked();
 			}
 			return result;
 		}
 		set
 		{
 			// When bit 0 of this flag value is set, the change is skipped, but ooi still runs.
-			if ((1 & (int)this.__n37c1a20fa34283d497883a95()) == 0)
+			if ((1 & (int)this.GetFlags()) == 0)
 			{
-				if (Items.acri() > 0)
+				if (Items.GetCount() > 0)
 				{
-					Items[DefaultIndex].xwq(value);
+					Items[DefaultIndex].SetChecked(value);
 				}
 				else
 				{
-					this.abec(value);
+					this.SetChecked(value);
 				}
-				((PdfFormFieldBase)this).Form.lvv(true);
-				// On read-only forms where acbu() is true, the new state is also copied to the
+				((PdfFormFieldBase)this).Form.SetModified(true);
+				// On read-only forms where IsAdvancedCalculations() is true, the new state is also copied to the
 				// matching field, looked up by the trimmed Name.
-				if (Form.IsReadOnly && ((LoadedForm)Form).acbu())
+				if (Form.IsReadOnly && ((LoadedForm)Form).IsAdvancedCalculations())
 				{
 					string name = Name.Replace(StringLookup.sfz(-1029362619), string.Empty);
-					XfaCheckButtonField @field = ((LoadedForm)Form).apda(name) as XfaCheckButtonField;
+					XfaCheckButtonField @field = ((LoadedForm)Form).GetField(name) as XfaCheckButtonField;
 					if (@field != null)
 					{
-						@field.agdc(Checked);
+						@field.SetChecked(Checked);
 					}
 				}
 			}
-			ooi(StringLookup.sfz(-1029601301));
+			RaisePropertyChanged(StringLookup.sfz(-1029601301));
 		}
 	}
 
@@ -62,17 +62,17 @@ internal sealed class CheckListItem : CheckBoxFieldBase
 	{
 		get
 		{
-			return aohl();
+			return GetBackgroundColor();
 		}
 		set
 		{
-			zde(value);
-			if (!Form.__na269fd58a01c0c7e2e961967())
+			SetBackgroundColor(value);
+			if (!Form.GetNeedAppearances())
 			{
-				this.vgn(true);
-				vgo(true);
+				this.SetStyleDirty(true);
+				SetDirtyFlag(true);
 			}
-			ooi(StringLookup.sfz(-1029600955));
+			RaisePropertyChanged(StringLookup.sfz(-1029600955));
 		}
 	}
 
@@ -80,17 +80,17 @@ internal sealed class CheckListItem : CheckBoxFieldBase
 	{
 		get
 		{
-			return this.zdd();
+			return this.GetTextColor();
 		}
 		set
 		{
-			this.zdd(value);
-			if (!Form.__na269fd58a01c0c7e2e961967())
+			this.SetTextColor(value);
+			if (!Form.GetNeedAppearances())
 			{
-				this.vgn(true);
-				vgo(true);
+				this.SetStyleDirty(true);
+				SetDirtyFlag(true);
 			}
-			ooi(StringLookup.sfz(-1029582703));
+			RaisePropertyChanged(StringLookup.sfz(-1029582703));
 		}
 	}
 
@@ -98,20 +98,20 @@ internal sealed class CheckListItem : CheckBoxFieldBase
 	{
 		get
 		{
-			return aohc();
+			return GetMarkerShape();
 		}
 		set
 		{
-			if (aohc() != value)
+			if (GetMarkerShape() != value)
 			{
-				vgo(true);
+				SetDirtyFlag(true);
 			}
-			this.zdd(value);
-			if (!Form.__na269fd58a01c0c7e2e961967())
+			this.SetMarkerShape(value);
+			if (!Form.GetNeedAppearances())
 			{
-				this.vgn(true);
+				this.SetStyleDirty(true);
 			}
-			ooi(StringLookup.sfz(-1029601525));
+			RaisePropertyChanged(StringLookup.sfz(-1029601525));
 		}
 	}
 

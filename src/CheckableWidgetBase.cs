@@ -7,8 +7,8 @@ internal abstract class CheckableWidgetBase : AnnotationWidget
 	/// <summary>
 	/// The widget's appearance settings (its /MK characteristics among them).
 	/// </summary>
-	internal WidgetStyle aoui()
+	internal WidgetStyle GetAppearance()
 	{
-		return GetAppearance();
+		return base.GetAppearance();
 	}
 }

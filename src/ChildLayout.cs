@@ -1,5 +1,5 @@
 /*
- * Given a non-null session, passes each non-null child from acta(i) to __n3fa08d2975d3e0eea637a99b
+ * Given a non-null session, passes each non-null child from acta(i) to AddAnnotation
  * while noView is raised, then calls acta with the session.
  */
 using System;
@@ -18,33 +18,33 @@ internal sealed partial class ChildLayout : ContentResourceMap
 		this.session = session;
 		// A null session throws ArgumentException, not ArgumentNullException; the count is read
 		// only once, before the loop starts.
-		for (int i = 0, count = this.session.alzw().Count; i < count; i++)
+		for (int i = 0, count = this.session.GetAnnotations().Count; i < count; i++)
 		{
-			Annotation child = acta(i);
+			Annotation child = GetPageAnnotation(i);
 			if (child != null)
 			{
 				child.noView = true;
-				__n3fa08d2975d3e0eea637a99b(child);
+				AddAnnotation(child);
 				// Lowered afterwards whatever it was before; if the call throws, noView stays
 				// true.
 				child.noView = false;
 			}
 		}
-		acta(this.session);
+		UpdateIsLoaded(this.session);
 	}
 
 	/// <summary>
 	/// The page's annotation at the index.
 	/// </summary>
-	private Annotation acta(int index)
+	private Annotation GetPageAnnotation(int index)
 	{
-		return session.alzw()[index];
+		return session.GetAnnotations()[index];
 	}
 
 	/// <summary>
 	/// Adds an annotation to the collection and ties it to the page.
 	/// </summary>
-	private void __n3fa08d2975d3e0eea637a99b(Annotation annotation)
+	private void AddAnnotation(Annotation annotation)
 	{
 		annotation.source = session;
 		GetItems().Add(annotation);
@@ -53,8 +53,8 @@ internal sealed partial class ChildLayout : ContentResourceMap
 	/// <summary>
 	/// Marks the collection loaded when it holds every annotation of the page.
 	/// </summary>
-	private void acta(PageSession page)
+	private void UpdateIsLoaded(PageSession page)
 	{
-		IsLoaded = acri() == page.alzw().Count;
+		IsLoaded = GetCount() == page.GetAnnotations().Count;
 	}
 }

@@ -19,18 +19,18 @@ internal sealed class ChoiceWidget : ListBoxControl
 	/// <param name="reader">The document we'll deal with.</param>
 	internal ChoiceWidget(PropertyBag dictionary, PdfReader reader) : base(dictionary, reader)
 	{
-		ValueList options = aohb();
+		ValueList options = GetKids();
 		items = new ListBoxWidgetCollection();
 		if (options != null)
 		{
-			for (int i = 0; i < options.wre(); i++)
+			for (int i = 0; i < options.Count(); i++)
 			{
 				// Each option is resolved through the reader; one that does not resolve to a
 				// property bag still gets an item, with a null dictionary. A null options list
 				// leaves Items empty.
-				PropertyBag itemDictionary = reader.amxn(options[i]) as PropertyBag;
+				PropertyBag itemDictionary = reader.ResolveObject(options[i]) as PropertyBag;
 				ListBoxWidgetItem item = new ListBoxWidgetItem(this, i, itemDictionary);
-				items.mjn(item);
+				items.Add(item);
 			}
 		}
 	}
@@ -42,12 +42,12 @@ internal sealed class ChoiceWidget : ListBoxControl
 	{
 		get
 		{
-			return ooi();
+			return GetComplexScript();
 		}
 		set
 		{
-			ooi(value);
-			ooi(StringLookup.sfz(-1029601313));
+			SetComplexScript(value);
+			RaisePropertyChanged(StringLookup.sfz(-1029601313));
 		}
 	}
 
@@ -60,19 +60,19 @@ internal sealed class ChoiceWidget : ListBoxControl
 		{
 			// Tests bit 2097152 (1 << 21) of the field flags; the setter sets or clears
 			// FieldFlags.MultiSelect and leaves every other flag untouched.
-			return (2097152 & (int)__n37c1a20fa34283d497883a95()) != 0;
+			return (2097152 & (int)GetFlags()) != 0;
 		}
 		set
 		{
 			if (value)
 			{
-				__n37c1a20fa34283d497883a95(FieldFlags.MultiSelect | __n37c1a20fa34283d497883a95());
+				SetFlags(FieldFlags.MultiSelect | GetFlags());
 			}
 			else
 			{
-				__n37c1a20fa34283d497883a95(__n37c1a20fa34283d497883a95() & ~FieldFlags.MultiSelect);
+				SetFlags(GetFlags() & ~FieldFlags.MultiSelect);
 			}
-			ooi(StringLookup.sfz(-1029599723));
+			RaisePropertyChanged(StringLookup.sfz(-1029599723));
 		}
 	}
 
@@ -94,13 +94,13 @@ internal sealed class ChoiceWidget : ListBoxControl
 	/// <summary>
 	/// Whether the text is laid out with complex-script shaping.
 	/// </summary>
-	internal bool ooi()
+	internal bool GetComplexScript()
 	{
-		return GetComplexScript();
+		return base.GetComplexScript();
 	}
 
-	internal void ooi(bool complexScript)
+	internal void SetComplexScript(bool complexScript)
 	{
-		SetComplexScript(complexScript);
+		base.SetComplexScript(complexScript);
 	}
 }

@@ -1,6 +1,6 @@
 /*
  * ChunkBuffer: the buffer an export context of DocumentLinearizer works on. It keeps the records
- * of the export by name (amaz), among them the document's object count the context reads when it
+ * of the export by name (GetRecords), among them the document's object count the context reads when it
  * is made.
  */
 using System.Collections.Generic;
@@ -12,7 +12,7 @@ internal sealed class ChunkBuffer
 	/// <summary>
 	/// The records of the export, by name.
 	/// </summary>
-	internal Dictionary<string, RecordBase> amaz()
+	internal Dictionary<string, RecordBase> GetRecords()
 	{
 		return records;
 	}

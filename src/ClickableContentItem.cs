@@ -35,7 +35,7 @@ internal sealed class ClickableContentItem : Annotation
 		set
 		{
 			ActivationKind = value;
-			ymq(StringLookup.sfz(-1029579320));
+			OnPropertyChanged(StringLookup.sfz(-1029579320));
 		}
 	}
 
@@ -55,7 +55,7 @@ internal sealed class ClickableContentItem : Annotation
 			{
 				Body = value;
 			}
-			ymq(StringLookup.sfz(-1029579265));
+			OnPropertyChanged(StringLookup.sfz(-1029579265));
 		}
 	}
 
@@ -71,7 +71,7 @@ internal sealed class ClickableContentItem : Annotation
 		set
 		{
 			Style = value;
-			ymq(StringLookup.sfz(-1029579283));
+			OnPropertyChanged(StringLookup.sfz(-1029579283));
 		}
 	}
 

@@ -45,27 +45,27 @@ internal sealed class CmsSignerInfo
 		}
 	}
 
-	internal SignerIdentifier hir()
+	internal SignerIdentifier GetSignerIdentifier()
 	{
 		return identifier;
 	}
 
-	internal Asn1Set ajaz()
+	internal Asn1Set GetSignedAttributes()
 	{
 		return signedAttributes;
 	}
 
-	internal SequenceNode ajba()
+	internal SequenceNode GetDigestAlgorithm()
 	{
 		return digestAlgorithm;
 	}
 
-	internal OctetStringValue ajbb()
+	internal OctetStringValue GetSignature()
 	{
 		return signature;
 	}
 
-	internal Asn1Set ajbc()
+	internal Asn1Set GetUnsignedAttributes()
 	{
 		return unsignedAttributes;
 	}

@@ -1,15 +1,15 @@
 /*
  * CodeBlockBase: the base of CodedCodeBlock (a coded code-block, filled by StreamAnalyzer.ProcessTile): its
- * row and column in the subband (aeyv, aeyu), its missing bit-planes (aeyw), which
+ * row and column in the subband (Row, Column), its missing bit-planes (MissingBitPlanes), which
  * CodedCodeBlock.ToString writes first, and its coded data.
  */
 internal abstract class CodeBlockBase
 {
-	public int aeyv;
+	public int Row;
 
-	public int aeyu;
+	public int Column;
 
-	public int aeyw;
+	public int MissingBitPlanes;
 
 	/// <summary>The code-block's coded data.</summary>
 	public byte[] Data;

@@ -1,6 +1,6 @@
 /// <summary>
 /// Builds a one-line text report by placing each value behind a fixed label. It starts with the
-/// base values aeyv, aeyu and aeyw, then adds this class's fields in an order that differs from
+/// base values Row, Column and MissingBitPlanes, then adds this class's fields in an order that differs from
 /// their declarations. When Samples is not null it appends an opening marker, then each sample
 /// behind a separator, then a closing marker. An empty array yields only the two markers, and a
 /// null one adds nothing.
@@ -29,9 +29,9 @@ internal sealed class CodedCodeBlock : CodeBlockBase
 
     public override string ToString()
     {
-        string text = bvj.sfz(-1029674549) + aeyv.ToString()
-            + bvj.sfz(-1029306210) + aeyu.ToString()
-            + bvj.sfz(-1029674526) + aeyw.ToString()
+        string text = bvj.sfz(-1029674549) + Row.ToString()
+            + bvj.sfz(-1029306210) + Column.ToString()
+            + bvj.sfz(-1029674526) + MissingBitPlanes.ToString()
             + bvj.sfz(-1029674516) + Gold.ToString()
             + bvj.sfz(-1029674749) + Score.ToString()
             + bvj.sfz(-1029674704) + Kills.ToString()

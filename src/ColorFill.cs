@@ -13,7 +13,7 @@ internal sealed partial class ColorFill : IDuplicable
    /// Starts from ColorValue.eul(). The FadeLayer and AlphaColor branches of the ColorSpaceValueBase constructor only call
    /// eum, so they adjust this default instead of building a new value.
    /// </summary>
-   private ColorValue color = ColorValue.eul();
+   private ColorValue color = ColorValue.CreateEmpty();
 
    private float dashPhase = 0.0f;
 
@@ -108,10 +108,10 @@ internal sealed partial class ColorFill : IDuplicable
    {
       DeviceRgbColor rgbSource = default(DeviceRgbColor);
       DeviceGrayColor graySource = default(DeviceGrayColor);
-      sourceColor.kfs();
+      sourceColor.GetColorSpace();
       // The caller's ColorSpaceValueBase is kept in source, and the branches below only read from it.
       source = sourceColor;
-      sourceColor.kfs();
+      sourceColor.GetColorSpace();
       source = sourceColor;
       // The type tests run in order and the first match wins. An ColorSpaceValueBase of none of these types leaves
       // color at its eul() default.
@@ -129,70 +129,70 @@ internal sealed partial class ColorFill : IDuplicable
          // The constructor gets the value after truncation through byte, and eum then gets the
          // same value without that cast. For a gray value of 0.5 that gives 0 and 0.5.
          color = new ColorValue((byte)graySource.nlc());
-         color.eum(System.Convert.ToSingle(graySource.nlc()));
+         color.SetGray(System.Convert.ToSingle(graySource.nlc()));
       }
       else if (sourceColor is ThreeComponentColor == true)
       {
          ThreeComponentColor tripleColor = sourceColor as ThreeComponentColor;
-         color = new ColorValue((byte)tripleColor.zsd(), (byte)tripleColor.zsb(), (byte)tripleColor.zsc());
+         color = new ColorValue((byte)tripleColor.GetRed(), (byte)tripleColor.GetGreen(), (byte)tripleColor.GetBlue());
       }
       else if (sourceColor is WeightedSource == true)
       {
          WeightedSource weighted = sourceColor as WeightedSource;
-         // The type of albu().rku() decides how many entries of nmg() are read: one for CieGrayColorSpace, three
+         // The type of GetColorSpace().rku() decides how many entries of GetComponents() are read: one for CieGrayColorSpace, three
          // for XyzColorSpace and afd, a count that depends on the name for RgbConverter, and three
          // otherwise.
-         if (weighted.albu().rku() is CieGrayColorSpace == true)
+         if (weighted.GetColorSpace().GetComponentSpace() is CieGrayColorSpace == true)
          {
-            color = new ColorValue((byte)weighted.nmg()[0]);
-            color.eum(System.Convert.ToSingle(weighted.nmg()[0]));
+            color = new ColorValue((byte)weighted.GetComponents()[0]);
+            color.SetGray(System.Convert.ToSingle(weighted.GetComponents()[0]));
          }
-         else if (weighted.albu().rku() is XyzColorSpace == true)
+         else if (weighted.GetColorSpace().GetComponentSpace() is XyzColorSpace == true)
          {
-            color = new ColorValue((byte)weighted.nmg()[0], (byte)weighted.nmg()[1], (byte)weighted.nmg()[2]);
+            color = new ColorValue((byte)weighted.GetComponents()[0], (byte)weighted.GetComponents()[1], (byte)weighted.GetComponents()[2]);
          }
-         else if (weighted.albu().rku() is afd == true)
+         else if (weighted.GetColorSpace().GetComponentSpace() is afd == true)
          {
-            color = new ColorValue((byte)weighted.nmg()[0], (byte)weighted.nmg()[1], (byte)weighted.nmg()[2]);
+            color = new ColorValue((byte)weighted.GetComponents()[0], (byte)weighted.GetComponents()[1], (byte)weighted.GetComponents()[2]);
          }
-         else if (weighted.albu().rku() is RgbConverter == true)
+         else if (weighted.GetColorSpace().GetComponentSpace() is RgbConverter == true)
          {
             // The converter's name is compared with three looked-up names. If none matches, color
             // keeps its default.
-            string colorSpaceName = ((RgbConverter)weighted.albu().rku()).kgb().ToString();
+            string colorSpaceName = ((RgbConverter)weighted.GetColorSpace().GetComponentSpace()).kgb().ToString();
             if (colorSpaceName == StringLookup.sfz(-1029361942))
             {
-               color = new ColorValue((byte)weighted.nmg()[0], (byte)weighted.nmg()[1], (byte)weighted.nmg()[2]);
+               color = new ColorValue((byte)weighted.GetComponents()[0], (byte)weighted.GetComponents()[1], (byte)weighted.GetComponents()[2]);
             }
             else if (colorSpaceName == StringLookup.sfz(-1029230211))
             {
-               color = new ColorValue((byte)weighted.nmg()[0]);
-               color.eum(System.Convert.ToSingle(weighted.nmg()[0]));
+               color = new ColorValue((byte)weighted.GetComponents()[0]);
+               color.SetGray(System.Convert.ToSingle(weighted.GetComponents()[0]));
             }
             else if (colorSpaceName == StringLookup.sfz(-1029362156))
             {
                // These four components are passed as floats without the byte cast that the other
                // branches apply.
-               color = new ColorValue((float)weighted.nmg()[0], (float)weighted.nmg()[1], (float)weighted.nmg()[2], (float)weighted.nmg()[3]);
+               color = new ColorValue((float)weighted.GetComponents()[0], (float)weighted.GetComponents()[1], (float)weighted.GetComponents()[2], (float)weighted.GetComponents()[3]);
             }
          }
          else
          {
-            // This fallback reads three entries, so nmg() must hold at least three values or
+            // This fallback reads three entries, so GetComponents() must hold at least three values or
             // indexing throws.
-            color = new ColorValue((byte)weighted.nmg()[0], (byte)weighted.nmg()[1], (byte)weighted.nmg()[2]);
+            color = new ColorValue((byte)weighted.GetComponents()[0], (byte)weighted.GetComponents()[1], (byte)weighted.GetComponents()[2]);
          }
       }
       else if (sourceColor is FadeLayer == true)
       {
          FadeLayer fade = sourceColor as FadeLayer;
-         color.eum((float)fade.nnj());
+         color.SetGray((float)fade.nnj());
       }
       else if (sourceColor is AlphaColor == true)
       {
          AlphaColor alphaColor = sourceColor as AlphaColor;
-         // afdi() is cast to byte before it reaches eum, unlike the FadeLayer branch.
-         color.eum((byte)alphaColor.afdi());
+         // GetAlpha() is cast to byte before it reaches eum, unlike the FadeLayer branch.
+         color.SetGreen((byte)alphaColor.GetAlpha());
       }
    }
 

@@ -35,6 +35,6 @@ internal sealed partial class ColorImageSource : ColorSpaceBase
 	{
 		data = new byte[0];
 		count = 0;
-		stream.phb(data);
+		stream.SetData(data);
 	}
 }

@@ -17,7 +17,7 @@ internal abstract class ColorSpaceBase
 	/// The space whose components a colour in this space carries (ColorFill reads them by its
 	/// type): the space itself.
 	/// </summary>
-	internal ColorSpaceBase rku()
+	internal ColorSpaceBase GetComponentSpace()
 	{
 		return this;
 	}

@@ -19,16 +19,7 @@ internal abstract class ColorSpaceValueBase
 	/// <summary>
 	/// The colour space the colour is given in.
 	/// </summary>
-	internal ColorSpaceBase kfs()
-	{
-		return colorSpace;
-	}
-
-	/// <summary>
-	/// The colour space the colour is given in (ColorFill asks it which space carries the
-	/// components, rku).
-	/// </summary>
-	internal ColorSpaceBase albu()
+	internal ColorSpaceBase GetColorSpace()
 	{
 		return colorSpace;
 	}

@@ -188,54 +188,9 @@ internal partial struct ColorValue
 	/// The empty colour (all bytes 0, not defined): the value behind PdfColor.Empty and the
 	/// starting fill and stroke colour.
 	/// </summary>
-	internal static ColorValue eul()
+	internal static ColorValue CreateEmpty()
 	{
 		return new ColorValue(0, 0, 0, 0);
-	}
-
-	internal byte GetRed()
-	{
-		return red;
-	}
-
-	internal byte GetGreen()
-	{
-		return green;
-	}
-
-	internal byte GetBlue()
-	{
-		return blue;
-	}
-
-	internal byte GetAlpha()
-	{
-		return alpha;
-	}
-
-	internal float GetCyan()
-	{
-		return cyan;
-	}
-
-	internal float GetMagenta()
-	{
-		return magenta;
-	}
-
-	internal float GetYellow()
-	{
-		return yellow;
-	}
-
-	internal float GetBlack()
-	{
-		return black;
-	}
-
-	internal float GetGray()
-	{
-		return gray;
 	}
 
 	/// <summary>
@@ -286,52 +241,52 @@ internal partial struct ColorValue
 	/// <summary>
 	/// Whether this is the empty colour (never defined, or made with alpha 0).
 	/// </summary>
-	internal bool aiiz()
+	internal bool IsEmpty()
 	{
 		return !isDefined;
 	}
 
-	internal byte aijg()
+	internal byte GetRed()
 	{
 		return red;
 	}
 
-	internal byte aijf()
+	internal byte GetGreen()
 	{
 		return green;
 	}
 
-	internal byte aija()
+	internal byte GetBlue()
 	{
 		return blue;
 	}
 
-	internal byte aijh()
+	internal byte GetAlpha()
 	{
 		return alpha;
 	}
 
-	internal float euo()
+	internal float GetGray()
 	{
 		return gray;
 	}
 
-	internal float eum()
+	internal float GetCyan()
 	{
 		return cyan;
 	}
 
-	internal float euq()
+	internal float GetMagenta()
 	{
 		return magenta;
 	}
 
-	internal float eus()
+	internal float GetYellow()
 	{
 		return yellow;
 	}
 
-	internal float eup()
+	internal float GetBlack()
 	{
 		return black;
 	}
@@ -339,19 +294,19 @@ internal partial struct ColorValue
 	/// <summary>
 	/// Sets red; the CMYK and gray levels follow from the new red, green and blue.
 	/// </summary>
-	internal void eun(byte value)
+	internal void SetRed(byte value)
 	{
 		red = value;
 		SetRgb();
 	}
 
-	internal void eum(byte value)
+	internal void SetGreen(byte value)
 	{
 		green = value;
 		SetRgb();
 	}
 
-	internal void eul(byte value)
+	internal void SetBlue(byte value)
 	{
 		blue = value;
 		SetRgb();
@@ -361,7 +316,7 @@ internal partial struct ColorValue
 	/// Sets the gray level (clamped to 0..1); red, green and blue become that level and the CMYK
 	/// levels follow from them.
 	/// </summary>
-	internal void eum(float value)
+	internal void SetGray(float value)
 	{
 		value = Math.Max(0f, Math.Min(1f, value));
 		red = green = blue = (byte)(value * 255f);
@@ -372,25 +327,25 @@ internal partial struct ColorValue
 	/// <summary>
 	/// Sets cyan; red, green, blue and gray follow from the new CMYK levels.
 	/// </summary>
-	internal void eul(float value)
+	internal void SetCyan(float value)
 	{
 		cyan = value;
 		SetCmyk();
 	}
 
-	internal void euo(float value)
+	internal void SetMagenta(float value)
 	{
 		magenta = value;
 		SetCmyk();
 	}
 
-	internal void eup(float value)
+	internal void SetYellow(float value)
 	{
 		yellow = value;
 		SetCmyk();
 	}
 
-	internal void eun(float value)
+	internal void SetBlack(float value)
 	{
 		black = value;
 		SetCmyk();
@@ -424,7 +379,7 @@ internal partial struct ColorValue
 	/// The components of this colour in a colour space, as PDF numbers: red, green and blue
 	/// (0..1), cyan, magenta, yellow and black, or the gray level.
 	/// </summary>
-	internal ValueList eul(ColorSpace colorSpace)
+	internal ValueList ToPdfArray(ColorSpace colorSpace)
 	{
 		return new ValueList(GetComponents(colorSpace));
 	}
@@ -433,16 +388,16 @@ internal partial struct ColorValue
 	/// The RGB components of this colour as a PDF array (red, green and blue, 0..1), as a colour
 	/// entry such as /C or /IC stores them.
 	/// </summary>
-	internal ValueList aijd()
+	internal ValueList ToPdfArray()
 	{
-		return eul(ColorSpace.RGB);
+		return ToPdfArray(ColorSpace.RGB);
 	}
 
 	/// <summary>
 	/// The PDF operator that sets this colour in a colour space: "r g b rg", "c m y k k" or
 	/// "g g" for filling, and RG, K or G for stroking.
 	/// </summary>
-	internal string eul(ColorSpace colorSpace, bool stroke)
+	internal string GetColorOperator(ColorSpace colorSpace, bool stroke)
 	{
 		StringBuilder builder = new StringBuilder();
 		foreach (float component in GetComponents(colorSpace))
@@ -477,27 +432,11 @@ internal partial struct ColorValue
 	}
 
 	/// <summary>
-	/// Whether this is the empty colour, as aiiz gives it.
-	/// </summary>
-	internal bool IsEmpty()
-	{
-		return aiiz();
-	}
-
-	/// <summary>
-	/// This colour as a PDF value: its RGB components as an array, as aijd gives them.
+	/// This colour as a PDF value: its RGB components as an array, as ToPdfArray gives them.
 	/// </summary>
 	internal ValueList ToPdfValue()
 	{
-		return aijd();
-	}
-
-	/// <summary>
-	/// This colour as a PDF array of its RGB components, as aijd gives them.
-	/// </summary>
-	internal ValueList ToPdfArray()
-	{
-		return aijd();
+		return ToPdfArray();
 	}
 
 	internal byte GetR()

@@ -344,7 +344,7 @@ internal static class ComparisonTables
     /// For each MCID of the stream, whether its marked content paints anything (text, a path,
     /// an image or form, a shading). Null for null data.
     /// </summary>
-    internal static Dictionary<int, bool> anin(byte[] data)
+    internal static Dictionary<int, bool> GetPaintingByMcid(byte[] data)
     {
         if (data == null)
             return null;
@@ -361,7 +361,7 @@ internal static class ComparisonTables
     /// Removes the begin and end operators of the marked content of the given MCIDs (what they
     /// enclose stays).
     /// </summary>
-    internal static byte[] vtz(byte[] data, ICollection<int> mcids)
+    internal static byte[] RemoveMarkedContentMarkers(byte[] data, ICollection<int> mcids)
     {
         if (data == null || mcids == null || mcids.Count == 0)
             return null;
@@ -380,7 +380,7 @@ internal static class ComparisonTables
     /// nextIndex on (the pair old, new goes to reassigned), and marked content with an MCID
     /// inside other marked content with an MCID loses its markers (its MCID goes to removed).
     /// </summary>
-    internal static byte[] vtz(byte[] data, int nextIndex, List<KeyValuePair<int, int>> reassigned, List<int> removed)
+    internal static byte[] FixMcids(byte[] data, int nextIndex, List<KeyValuePair<int, int>> reassigned, List<int> removed)
     {
         if (data == null)
             return null;
@@ -477,7 +477,7 @@ internal static class ComparisonTables
     /// XObjects drawn there are added to names (when given); such an XObject is left as it is when
     /// preserveAll is set or when protectedNames holds its name.
     /// </summary>
-    internal static byte[] vtz(byte[] data, List<string> names, bool preserveAll, ICollection<string> protectedNames = null)
+    internal static byte[] MarkArtifacts(byte[] data, List<string> names, bool preserveAll, ICollection<string> protectedNames = null)
     {
         if (data == null)
             return null;
@@ -506,7 +506,7 @@ internal static class ComparisonTables
     /// before it (Height) and just after it (Offset), -1 where there is none. The accepted ones
     /// are enclosed in /Span &lt;&lt;/MCID n&gt;&gt; BDC ... EMC and listed in inserted.
     /// </summary>
-    internal static byte[] vtz(byte[] data, int nextMcid, Func<int, bool> isKnown, Func<MeasureResult, bool> placed, out List<MeasureResult> inserted)
+    internal static byte[] TagUnmarkedContent(byte[] data, int nextMcid, Func<int, bool> isKnown, Func<MeasureResult, bool> placed, out List<MeasureResult> inserted)
     {
         inserted = new List<MeasureResult>();
         if (data == null)
@@ -541,7 +541,7 @@ internal static class ComparisonTables
     /// with the font resource name set by the last Tf (null before any). Null for null data or
     /// when none of the MCIDs is found.
     /// </summary>
-    internal static Dictionary<int, List<KeyValuePair<string, byte[]>>> aniq(byte[] data, ICollection<int> mcids)
+    internal static Dictionary<int, List<KeyValuePair<string, byte[]>>> ReadShownStrings(byte[] data, ICollection<int> mcids)
     {
         if (data == null || mcids == null)
             return null;
@@ -652,7 +652,7 @@ internal static class ComparisonTables
     /// Each use of an XObject (Do) in the stream: the offset (Row) and length (Column) of its name
     /// token and the name without the slash (Label). Null for null data.
     /// </summary>
-    internal static List<RowKey> anio(byte[] data)
+    internal static List<RowKey> FindXObjectUses(byte[] data)
     {
         if (data == null)
             return null;
@@ -668,9 +668,9 @@ internal static class ComparisonTables
     }
 
     /// <summary>
-    /// The data with the XObject name of each given use (from anio) replaced by its new name.
+    /// The data with the XObject name of each given use (from FindXObjectUses) replaced by its new name.
     /// </summary>
-    internal static byte[] vtz(byte[] data, List<KeyValuePair<RowKey, string>> renames)
+    internal static byte[] RenameXObjects(byte[] data, List<KeyValuePair<RowKey, string>> renames)
     {
         List<KeyValuePair<int[], string>> edits = new List<KeyValuePair<int[], string>>();
         foreach (KeyValuePair<RowKey, string> rename in renames)
@@ -682,7 +682,7 @@ internal static class ComparisonTables
     /// The data without the MCIDs of its property lists (a copy of content that is used a second
     /// time must not repeat them): a list that held only the MCID turns its BDC into BMC.
     /// </summary>
-    internal static byte[] anip(byte[] data)
+    internal static byte[] RemoveMcids(byte[] data)
     {
         if (data == null)
             return null;
@@ -707,7 +707,7 @@ internal static class ComparisonTables
     /// The data without its empty marked-content sequences (a begin operator followed at once by
     /// its end operator).
     /// </summary>
-    internal static byte[] vub(byte[] data)
+    internal static byte[] RemoveEmptyMarkedContent(byte[] data)
     {
         if (data == null)
             return null;

@@ -1,5 +1,5 @@
 /*
- * Passes positions and names to lwa. The static constructor runs akog once, before the first
+ * Passes positions and names to lwa. The static constructor runs CreateInstanceList once, before the first
  * instance is created or a static member is used.
  */
 using System.Collections.Generic;
@@ -9,25 +9,25 @@ internal sealed partial class ComponentRegistry {
     private Position[] positions;
     private string[] names;
     public ComponentRegistry(Position[] positions, string[] names) {
-        lwa(positions);
-        lwa(names);
+        SetPositions(positions);
+        SetNames(names);
     }
     static ComponentRegistry() {
-        akog();
+        CreateInstanceList();
     }
 
-    private void lwa(Position[] value) {
+    private void SetPositions(Position[] value) {
         positions = value;
     }
 
-    private void lwa(string[] value) {
+    private void SetNames(string[] value) {
         names = value;
     }
 
     /// <summary>
     /// Creates the empty list of instances.
     /// </summary>
-    private static void akog() {
+    private static void CreateInstanceList() {
         instances = new List<ComponentRegistry>();
     }
 }

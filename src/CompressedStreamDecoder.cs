@@ -1,7 +1,7 @@
 /*
  * Decodes deflate data from a stream, keeping bit-level read state, a 65535-byte window of earlier
- * output and the Huffman trees of the current block. Non-raw input runs tef in the constructor
- * before amsi.
+ * output and the Huffman trees of the current block. Non-raw input runs ReadZlibHeader in the constructor
+ * before ReadBlockHeader.
  */
 using System;
 using System.IO;
@@ -96,16 +96,16 @@ internal sealed partial class CompressedStreamDecoder
 		raw = isRaw;
 		if (!raw)
 		{
-			tef();
+			ReadZlibHeader();
 		}
-		amsi();
+		ReadBlockHeader();
 	}
 
 	/// <summary>
 	/// Reads and checks the two-byte zlib header: deflate method, a window of at most 32 KB, the
 	/// check bits and no preset dictionary.
 	/// </summary>
-	private void tef()
+	private void ReadZlibHeader()
 	{
 		if (input.Read(headerBuffer, 0, 2) != 2)
 		{
@@ -123,7 +123,7 @@ internal sealed partial class CompressedStreamDecoder
 	/// Reads the header of the next block: the last-block flag and the type, then the length of a
 	/// stored block or the Huffman trees of a compressed one.
 	/// </summary>
-	private void amsi()
+	private void ReadBlockHeader()
 	{
 		lastBlock = GetBits(1) == 1;
 		int type = GetBits(2);

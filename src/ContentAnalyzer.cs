@@ -271,12 +271,12 @@ internal static partial class ContentAnalyzer
     private static string ReadContentStreams(PropertyBag page)
     {
         var sb = new StringBuilder();
-        var content = PdfReader.ucc(page.lwx("Contents"));
+        var content = PdfReader.Resolve(page.Get("Contents"));
         if (content is ValueList array)
         {
-            for (var i = 0; i < array.wre(); i++)
+            for (var i = 0; i < array.Count(); i++)
             {
-                var stream = PdfReader.ucc(array[i]);
+                var stream = PdfReader.Resolve(array[i]);
                 AppendStreamText(sb, stream as PdfStreamObject);
             }
         }
@@ -294,7 +294,7 @@ internal static partial class ContentAnalyzer
             return;
         try
         {
-            var data = stream.alon();
+            var data = stream.GetDecodedBytes();
             // ISO-8859-1 maps every byte to exactly one char, so raw bytes survive. The trailing
             // newline keeps the last token of one stream from fusing with the first token of the
             // next. A stream whose read throws is left out.
@@ -368,14 +368,14 @@ internal static partial class ContentAnalyzer
                         var xobj = LookupResource(resources, name);
                         if (xobj != null)
                         {
-                            var subtype = PdfReader.ucc(xobj.lwx("Subtype")) as NormalizedString;
+                            var subtype = PdfReader.Resolve(xobj.Get("Subtype")) as NormalizedString;
                             // The path is copied on every Do, so each match owns its own chain of
                             // (resources, name) steps and siblings share no list.
                             var path = new List<KeyValuePair<PropertyBag, string>>(resourcePath);
                             path.Add(new KeyValuePair<PropertyBag, string>(resources, name));
                             // Images become matches and forms are entered. Any other subtype, or a
                             // missing one, is ignored.
-                            if (subtype != null && subtype.nxf() == "Image")
+                            if (subtype != null && subtype.GetName() == "Image")
                             {
                                 matches.Add(new ImageOccurrence
                                 {
@@ -390,14 +390,14 @@ internal static partial class ContentAnalyzer
                                     Depth = depth
                                 });
                             }
-                            else if (subtype != null && subtype.nxf() == "Form" && !visited.Contains(xobj))
+                            else if (subtype != null && subtype.GetName() == "Form" && !visited.Contains(xobj))
                             {
                                 // The form's Matrix entry is used only when it has exactly six
                                 // entries; otherwise Matrix.agth() is used. Non-numeric entries
                                 // read as 0.
                                 var formMatrix = Matrix.agth();
-                                var matrixArray = PdfReader.ucc(xobj.lwx("Matrix")) as ValueList;
-                                if (matrixArray != null && matrixArray.wre() == 6)
+                                var matrixArray = PdfReader.Resolve(xobj.Get("Matrix")) as ValueList;
+                                if (matrixArray != null && matrixArray.Count() == 6)
                                 {
                                     formMatrix = new Matrix
                                     {
@@ -411,7 +411,7 @@ internal static partial class ContentAnalyzer
                                 }
                                 // A form without its own Resources uses the caller's dictionary to
                                 // resolve names.
-                                var formResources = PdfReader.ucc(xobj.lwx("Resources")) as PropertyBag ?? resources;
+                                var formResources = PdfReader.Resolve(xobj.Get("Resources")) as PropertyBag ?? resources;
                                 var formContent = DecodeText(xobj);
                                 if (formContent != null)
                                 {
@@ -439,10 +439,10 @@ internal static partial class ContentAnalyzer
     {
         if (resources == null)
             return null;
-        var entries = PdfReader.ucc(resources.lwx("XObject")) as PropertyBag;
+        var entries = PdfReader.Resolve(resources.Get("XObject")) as PropertyBag;
         if (entries == null)
             return null;
-        return PdfReader.ucc(entries.lwx(name)) as PdfStreamObject;
+        return PdfReader.Resolve(entries.Get(name)) as PdfStreamObject;
     }
 
     /// <summary>
@@ -450,8 +450,8 @@ internal static partial class ContentAnalyzer
     /// </summary>
     private static double ReadSingle(NodeValue value)
     {
-        var number = PdfReader.ucc(value) as NumericValue;
-        return number != null ? number.amic() : 0;
+        var number = PdfReader.Resolve(value) as NumericValue;
+        return number != null ? number.ToSingle() : 0;
     }
 
     /// <summary>
@@ -461,7 +461,7 @@ internal static partial class ContentAnalyzer
     {
         try
         {
-            var data = stream.alon();
+            var data = stream.GetDecodedBytes();
             if (data == null)
                 return null;
             return Encoding.GetEncoding("ISO-8859-1").GetString(data);

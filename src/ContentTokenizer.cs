@@ -69,15 +69,15 @@ internal sealed class ContentTokenizer
 		int b;
 		while (true)
 		{
-			reader.yvu();
-			b = reader.yvl();
+			reader.SkipWhiteSpace();
+			b = reader.ReadByte();
 			if (b != '%')
 			{
 				break;
 			}
 			while (b != -1 && b != 10 && b != 13)
 			{
-				b = reader.yvl();
+				b = reader.ReadByte();
 			}
 		}
 		switch (b)
@@ -100,9 +100,9 @@ internal sealed class ContentTokenizer
 				Kind = TokenKind.ArrayEnd;
 				return true;
 			case '<':
-				if (reader.yvm() == '<')
+				if (reader.PeekByte() == '<')
 				{
-					reader.yvl();
+					reader.ReadByte();
 					Kind = TokenKind.DictionaryStart;
 					return true;
 				}
@@ -110,9 +110,9 @@ internal sealed class ContentTokenizer
 				Bytes = ReadHex();
 				return true;
 			case '>':
-				if (reader.yvm() == '>')
+				if (reader.PeekByte() == '>')
 				{
-					reader.yvl();
+					reader.ReadByte();
 					Kind = TokenKind.DictionaryEnd;
 					return true;
 				}
@@ -124,9 +124,9 @@ internal sealed class ContentTokenizer
 		token.Append((char)b);
 		if (b != ')' && b != '{' && b != '}')
 		{
-			while ((b = reader.yvm()) != -1 && !ObjectReader.IsWhiteSpace(b) && !ObjectReader.IsDelimiter(b))
+			while ((b = reader.PeekByte()) != -1 && !ObjectReader.IsWhiteSpace(b) && !ObjectReader.IsDelimiter(b))
 			{
-				token.Append((char)reader.yvl());
+				token.Append((char)reader.ReadByte());
 			}
 		}
 		Text = token.ToString();
@@ -142,13 +142,13 @@ internal sealed class ContentTokenizer
 	{
 		StringBuilder name = new StringBuilder();
 		int b;
-		while ((b = reader.yvm()) != -1 && !ObjectReader.IsWhiteSpace(b) && !ObjectReader.IsDelimiter(b))
+		while ((b = reader.PeekByte()) != -1 && !ObjectReader.IsWhiteSpace(b) && !ObjectReader.IsDelimiter(b))
 		{
-			reader.yvl();
+			reader.ReadByte();
 			if (b == '#')
 			{
-				int high = HexValue(reader.yvl());
-				int low = HexValue(reader.yvl());
+				int high = HexValue(reader.ReadByte());
+				int low = HexValue(reader.ReadByte());
 				if (high >= 0 && low >= 0)
 				{
 					b = high * 16 + low;
@@ -168,7 +168,7 @@ internal sealed class ContentTokenizer
 		List<byte> bytes = new List<byte>();
 		int depth = 1;
 		int b;
-		while ((b = reader.yvl()) != -1)
+		while ((b = reader.ReadByte()) != -1)
 		{
 			if (b == '(')
 			{
@@ -180,15 +180,15 @@ internal sealed class ContentTokenizer
 			}
 			else if (b == 13)
 			{
-				if (reader.yvm() == 10)
+				if (reader.PeekByte() == 10)
 				{
-					reader.yvl();
+					reader.ReadByte();
 				}
 				b = 10;
 			}
 			else if (b == '\\')
 			{
-				b = reader.yvl();
+				b = reader.ReadByte();
 				switch (b)
 				{
 					case 'n': b = 10; break;
@@ -197,9 +197,9 @@ internal sealed class ContentTokenizer
 					case 'b': b = 8; break;
 					case 'f': b = 12; break;
 					case 13:
-						if (reader.yvm() == 10)
+						if (reader.PeekByte() == 10)
 						{
-							reader.yvl();
+							reader.ReadByte();
 						}
 						continue;
 					case 10:
@@ -210,9 +210,9 @@ internal sealed class ContentTokenizer
 						if (b >= '0' && b <= '7')
 						{
 							int code = b - '0';
-							for (int i = 0; i < 2 && reader.yvm() >= '0' && reader.yvm() <= '7'; i++)
+							for (int i = 0; i < 2 && reader.PeekByte() >= '0' && reader.PeekByte() <= '7'; i++)
 							{
-								code = code * 8 + (reader.yvl() - '0');
+								code = code * 8 + (reader.ReadByte() - '0');
 							}
 							b = code & 0xFF;
 						}
@@ -233,7 +233,7 @@ internal sealed class ContentTokenizer
 		List<byte> bytes = new List<byte>();
 		int high = -1;
 		int b;
-		while ((b = reader.yvl()) != -1 && b != '>')
+		while ((b = reader.ReadByte()) != -1 && b != '>')
 		{
 			int digit = HexValue(b);
 			if (digit < 0)

@@ -1,7 +1,7 @@
 /*
  * Abstract base for an XML node. It keeps the reader it was built from and a string-keyed property
  * dictionary. Each subclass supplies its own display name. The base call takes its values from
- * reader.slw() and three fixed looked-up strings. The extra setup call runs only when its
+ * reader.GetRdfElement() and three fixed looked-up strings. The extra setup call runs only when its
  * companion call returns a non-null value.
  */
 using System;
@@ -16,7 +16,7 @@ internal abstract class ContextBase : NamedXmlNode
 	/// <b>Initializes a new instance of the ContextBase class.</b>
 	/// </summary>
 	protected internal ContextBase(XmlDocumentReader reader)
-	: base(reader.slw(), StringLookup.sfz(-1029572672), StringLookup.sfz(-1029292328), StringLookup.sfz(-1029295805))
+	: base(reader.GetRdfElement(), StringLookup.sfz(-1029572672), StringLookup.sfz(-1029292328), StringLookup.sfz(-1029295805))
 	{
 		if (reader == null)
 		{
@@ -24,9 +24,9 @@ internal abstract class ContextBase : NamedXmlNode
 		}
 		this.reader = reader;
 		properties = new Dictionary<string, object>();
-		if (__nb5b127969215a0ea62e0f643() != null)
+		if (GetElement() != null)
 		{
-			__n5bf99d075dca9a0e11fddffa();
+			RunInitialize();
 		}
 	}
 

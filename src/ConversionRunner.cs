@@ -39,7 +39,7 @@ internal sealed class ConversionRunner
 		ResponseInfo response = isUrl
 			? await client.ConvertUrlAsync(this.WithLogin(url), cancellationToken).ConfigureAwait(false)
 			: await client.ConvertHtmlAsync(html, this.WithLogin(baseUrl), cancellationToken).ConfigureAwait(false);
-		return this.CreateDocument(client, response.oqv(), response.aljp(), response.aljq());
+		return this.CreateDocument(client, response.GetData(), response.GetStatistics(), response.GetText());
 	}
 
 	internal ConversionData gwm()
@@ -49,7 +49,7 @@ internal sealed class ConversionRunner
 
 	private HtmlToPdfOptions Options()
 	{
-		return (HtmlToPdfOptions)this.converter.__nbb2b20f675d7f64d9410c98f();
+		return (HtmlToPdfOptions)this.converter.GetOptions();
 	}
 
 	/// <summary>
@@ -80,8 +80,8 @@ internal sealed class ConversionRunner
 		client.MarginLeft(options.MarginLeft);
 		client.MarginRight(options.MarginRight);
 		// sections: the page content keeps clear of a displayed header and footer
-		client.MarginTop(options.MarginTop + (options.DisplayHeader ? this.converter.__nf244e1435b32a0933313497a() is PdfHeader header ? header.Height : 0 : 0));
-		client.MarginBottom(options.MarginBottom + (options.DisplayFooter ? this.converter.__na1b074dc5b58adc2fa76fa72() is PdfFooter footer ? footer.Height : 0 : 0));
+		client.MarginTop(options.MarginTop + (options.DisplayHeader ? this.converter.GetHeader() is PdfHeader header ? header.Height : 0 : 0));
+		client.MarginBottom(options.MarginBottom + (options.DisplayFooter ? this.converter.GetFooter() is PdfFooter footer ? footer.Height : 0 : 0));
 		// The engine's PDF is kept as it is, so the engine is asked for the final page: a viewport
 		// as wide as the page (4/3 px per pt) and the web page width scaled onto it.
 		int pageWidthPx = (int)System.Math.Round(size.GetWidth() * 4.0 / 3.0);
@@ -190,7 +190,7 @@ internal sealed class ConversionRunner
 	private DocumentEngine CreateDocument(ApiClient client, byte[] pdf, ConversionStatistics stats, string log)
 	{
 		HtmlToPdfOptions options = this.Options();
-		DocumentEngine document = this.converter.__n285dc7fd91b2971c323815c9(((IPdfDocumentOptions)options).GetPdfStandard());
+		DocumentEngine document = this.converter.CreateDocument(((IPdfDocumentOptions)options).GetPdfStandard());
 		// The pages are loaded with their resources, so that the document writes them out again
 		// with the information, security and viewer preferences applied below.
 		document.LoadFromStreamBytes(new System.IO.MemoryStream(pdf));
@@ -203,9 +203,9 @@ internal sealed class ConversionRunner
 		DropLinks(document, options.ExternalLinksEnabled, options.InternalLinksEnabled);
 		document.ContentDocument().SetColorSpace((ColorSpace)((IPdfDocumentOptions)options).GetColorSpace());
 		// sections: the header and footer drawn on every page that shows them
-		document.DrawHeaderAndFooter(options.DisplayHeader ? this.converter.__nf244e1435b32a0933313497a() as PdfHeader : null,
-			options.DisplayFooter ? this.converter.__na1b074dc5b58adc2fa76fa72() as PdfFooter : null, options.MarginLeft, options.MarginTop, options.MarginBottom);
-		this.converter.__n285dc7fd91b2971c323815c9(document);
+		document.DrawHeaderAndFooter(options.DisplayHeader ? this.converter.GetHeader() as PdfHeader : null,
+			options.DisplayFooter ? this.converter.GetFooter() as PdfFooter : null, options.MarginLeft, options.MarginTop, options.MarginBottom);
+		this.converter.ApplyDocumentOptions(document);
 
 		AssetIndex size = this.PageSize();
 		float scale = (float)client.ViewportWidth() / client.SourceWidth();

@@ -1,5 +1,5 @@
 /*
- * The options' CSS selector set is the class NameList: its settings object (amsf) and its
- * selector names (tde).
+ * The options' CSS selector set is the class NameList: its settings object (GetSettings) and its
+ * selector names (GetNames).
  */
 global using CssSelectorSet = NameList;

@@ -58,9 +58,9 @@ internal sealed partial class DataDecoder
    internal DataDecoder(BitStream stream, NestedStringMap map, DataModel dataModel)
    {
       model = dataModel;
-      map.__n775ec131a3cf0dfc3f629baa('H', NestedStringMap.plu(markerTable));
-      expectedLength = stream.__n4febe1766904655d12fb5d40();
-      if (stream.__n0c4e0b51c30b346054ac24fa() != -177)
+      map.CheckOptions('H', NestedStringMap.GetOptionNames(markerTable));
+      expectedLength = stream.GetPosition();
+      if (stream.ReadInt16() != -177)
       {
          // Construction fails unless the first value read equals -177.
          throw new System.ArgumentException(StringLookup.sfz(-1029618962));
@@ -70,13 +70,13 @@ internal sealed partial class DataDecoder
       state = 0;
       do
       {
-         this.mld(stream.__n0c4e0b51c30b346054ac24fa(), stream);
+         this.mld(stream.ReadInt16(), stream);
       }
       while ((state & 64) == 0);
 
       // Calls the one-argument overload with the current value minus 2 before akts runs, so 100
       // becomes 98.
-      stream.__n4febe1766904655d12fb5d40(stream.__n4febe1766904655d12fb5d40() - 2);
+      stream.Seek(stream.GetPosition() - 2);
       akts();
    }
 
@@ -98,12 +98,12 @@ internal sealed partial class DataDecoder
          state |= 64;
          return;
       }
-      int start = stream.__n4febe1766904655d12fb5d40();
-      int length = (ushort)stream.__n0c4e0b51c30b346054ac24fa();
+      int start = stream.GetPosition();
+      int length = (ushort)stream.ReadInt16();
       switch (marker)
       {
          case -175:
-            stream.__n0c4e0b51c30b346054ac24fa();
+            stream.ReadInt16();
             imageRight = ReadInt(stream);
             imageBottom = ReadInt(stream);
             imageLeft = ReadInt(stream);
@@ -112,7 +112,7 @@ internal sealed partial class DataDecoder
             tileHeight = ReadInt(stream);
             tileLeft = ReadInt(stream);
             tileTop = ReadInt(stream);
-            components = (ushort)stream.__n0c4e0b51c30b346054ac24fa();
+            components = (ushort)stream.ReadInt16();
             state |= 1;
             break;
          case -174:
@@ -123,13 +123,13 @@ internal sealed partial class DataDecoder
             break;
       }
       scanCount++;
-      stream.__n4febe1766904655d12fb5d40(start + length);
+      stream.Seek(start + length);
    }
 
    private static int ReadInt(BitStream stream)
    {
-      int high = (ushort)stream.__n0c4e0b51c30b346054ac24fa();
-      return high << 16 | (ushort)stream.__n0c4e0b51c30b346054ac24fa();
+      int high = (ushort)stream.ReadInt16();
+      return high << 16 | (ushort)stream.ReadInt16();
    }
 
    /// <summary>

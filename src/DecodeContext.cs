@@ -76,14 +76,14 @@ internal sealed class DecodeContext
 		int saved = streamReader.GetPosition();
 		streamReader.Seek(streamDictionary.expectedLength + 2);
 		short marker;
-		while ((marker = streamReader.__n0c4e0b51c30b346054ac24fa()) != -112)
+		while ((marker = streamReader.ReadInt16()) != -112)
 		{
 			int start = streamReader.GetPosition();
-			int length = (ushort)streamReader.__n0c4e0b51c30b346054ac24fa();
+			int length = (ushort)streamReader.ReadInt16();
 			if (marker == -175)
 			{
 				streamReader.Seek(start + 36);
-				int count = (ushort)streamReader.__n0c4e0b51c30b346054ac24fa();
+				int count = (ushort)streamReader.ReadInt16();
 				subX = new int[count];
 				subY = new int[count];
 				for (int c = 0; c < count; c++)
@@ -122,12 +122,12 @@ internal sealed class DecodeContext
 		{
 			flags = s.ReadByte();
 			style = new Style { Sop = (flags & 2) != 0, Eph = (flags & 4) != 0, Order = s.ReadByte() };
-			style.Layers = (ushort)s.__n0c4e0b51c30b346054ac24fa();
+			style.Layers = (ushort)s.ReadInt16();
 			s.ReadByte();
 		}
 		else
 		{
-			component = subX.Length < 257 ? s.ReadByte() : (ushort)s.__n0c4e0b51c30b346054ac24fa();
+			component = subX.Length < 257 ? s.ReadByte() : (ushort)s.ReadInt16();
 			flags = s.ReadByte();
 			style = (Find(tile, -1) ?? Find(-1, -1) ?? new Style()).Copy();
 		}
@@ -149,23 +149,23 @@ internal sealed class DecodeContext
 		styles[Key(tile, component)] = style;
 		if (tile < 0 && component < 0)
 		{
-			file.ColorBuffer.__nd9e668088a2fe423a39fb7a2((object)style.Levels);
-			file.DepthBuffer.__nd9e668088a2fe423a39fb7a2((object)style.Layers);
-			file.MaskBuffer.__nd9e668088a2fe423a39fb7a2((object)style.Order);
+			file.ColorBuffer.SetDefault((object)style.Levels);
+			file.DepthBuffer.SetDefault((object)style.Layers);
+			file.MaskBuffer.SetDefault((object)style.Order);
 		}
 		else if (tile < 0)
 		{
-			file.ColorBuffer.__nd9e668088a2fe423a39fb7a2(component, (object)style.Levels);
+			file.ColorBuffer.SetComponentDefault(component, (object)style.Levels);
 		}
 		else if (component < 0)
 		{
-			file.ColorBuffer.__nc429d321023fa8d93c0097cf(tile, style.Levels);
-			file.DepthBuffer.__nc429d321023fa8d93c0097cf(tile, style.Layers);
-			file.MaskBuffer.__nc429d321023fa8d93c0097cf(tile, style.Order);
+			file.ColorBuffer.SetTileDefault(tile, style.Levels);
+			file.DepthBuffer.SetTileDefault(tile, style.Layers);
+			file.MaskBuffer.SetTileDefault(tile, style.Order);
 		}
 		else
 		{
-			file.ColorBuffer.__nd9e668088a2fe423a39fb7a2(tile, component, style.Levels);
+			file.ColorBuffer.SetCellValue(tile, component, style.Levels);
 		}
 	}
 

@@ -27,7 +27,7 @@ internal sealed partial class DefaultAppearance
 		builder.Append(' ');
 		builder.Append(StringLookup.sfz(-1029328713));
 		builder.Append(' ');
-		builder.Append(color.eul(ColorSpace.RGB, false));
+		builder.Append(color.GetColorOperator(ColorSpace.RGB, false));
 		string result = builder.ToString();
 		return result;
 	}

@@ -25,7 +25,7 @@ internal sealed class DefaultResolver : ResolverContract
 	{
 		this.forEncryption = forEncryption;
 		engine.Init(forEncryption, key);
-		keySize = key is RsaKeyParameters rsa ? (rsa.kkc().GetSize() + 7) / 8 : 0;
+		keySize = key is RsaKeyParameters rsa ? (rsa.GetModulus().GetSize() + 7) / 8 : 0;
 	}
 
 	/// <summary>

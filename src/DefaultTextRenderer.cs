@@ -1,18 +1,18 @@
 /// <summary>
-/// Text renderer whose constructor calls gul(true) and then zni; the text overload then passes the
-/// text to znf.
+/// Text renderer whose constructor calls SetAutoFit(true) and then zni; the text overload then passes the
+/// text to SetText.
 /// </summary>
 internal sealed class DefaultTextRenderer : TextRendererBase
 {
     public DefaultTextRenderer()
     {
-        gul(true);
+        SetAutoFit(true);
         zni();
     }
 
     public DefaultTextRenderer(string text) : this()
     {
-        znf(text);
+        SetText(text);
     }
 
     /// <summary>

@@ -12,6 +12,6 @@ internal sealed class DeferredItems : LayoutLookupBase
 		: base(host, index, offsets)
 	{
 		tables = new List<MappingTables>();
-		__nd51732bfe59719ae65726002();
+		ReadSubtables();
 	}
 }

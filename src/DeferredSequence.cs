@@ -34,9 +34,9 @@ internal abstract class DeferredSequence<T0> : OrderedSequence2<T0>, IEnumerable
 
 	OrderedSequence2<T0> OrderedSequence2<T0>.CreateOrderedEnumerable<TKey>(Func<T0, TKey> keySelector, IComparer<TKey> comparer, bool descending)
 	{
-		// The new sequence reads the same unsorted source and links to this one through xxm.
+		// The new sequence reads the same unsorted source and links to this one through parent.
 		KeyOrderedSequence<T0, TKey> sequence = new KeyOrderedSequence<T0, TKey>(source, keySelector, comparer, descending);
-		sequence.xxm = this;
+		sequence.parent = this;
 		return sequence;
 	}
 }

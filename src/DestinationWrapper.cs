@@ -1,6 +1,6 @@
 /// <summary>
 /// Wraps a PdfDestination as a ParentNode: a null destination is rejected with
-/// PdfDocumentException, otherwise it is kept and a czc built from its state is passed to lrc.
+/// PdfDocumentException, otherwise it is kept and a czc built from its state is passed to SetNode.
 /// </summary>
 internal sealed class DestinationWrapper : ParentNode
 {
@@ -11,6 +11,6 @@ internal sealed class DestinationWrapper : ParentNode
     if (destination == null)
       throw new SelectPdf.Universal.PdfDocumentException(StringLookup.sfz(-1029293328));
     this.destination = destination;
-    lrc(new czc(destination.GetState()));
+    SetNode(new czc(destination.GetState()));
   }
 }

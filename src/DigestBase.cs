@@ -11,7 +11,7 @@ internal abstract class DigestBase
 	/// <summary>
 	/// The algorithm name.
 	/// </summary>
-	internal abstract string __n2c50d4af294e0a14ffe4f494();
+	internal abstract string GetAlgorithmName();
 
 	/// <summary>
 	/// Length of the result in bytes.

@@ -18,14 +18,14 @@ internal sealed partial class DocumentBuilder
             {
                 yield break;
             }
-            ValueList kids = ResolveValue(null, node.lwx(StringLookup.sfz(-1029363602))) as ValueList;
+            ValueList kids = ResolveValue(null, node.Get(StringLookup.sfz(-1029363602))) as ValueList;
             // A null node, a key that does not resolve to a list, or entries of other types give
             // fewer items, not an exception.
             if (kids == null)
             {
                 yield break;
             }
-            for (int i = 0; i < kids.wre(); i++)
+            for (int i = 0; i < kids.Count(); i++)
             {
                 PropertyBag kid = ResolveValue(null, kids[i]) as PropertyBag;
                 if (kid != null)

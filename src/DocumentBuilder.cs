@@ -167,7 +167,7 @@ internal sealed partial class DocumentBuilder
 		public readonly Dictionary<string, PropertyBag> FallbackTargets = new Dictionary<string, PropertyBag>();
 
 		/// <summary>
-		/// The table from ComparisonTables.anin, cached per stream so each stream is read at most
+		/// The table from ComparisonTables.GetPaintingByMcid, cached per stream so each stream is read at most
 		/// once by CanLinkAt. A null table is cached too.
 		/// </summary>
 		public readonly Dictionary<PdfStreamObject, Dictionary<int, bool>> MarkedContentCache;
@@ -339,7 +339,7 @@ internal sealed partial class DocumentBuilder
 		{
 			return;
 		}
-		PageSession page = document.akuy()[pageIndex] as PageSession;
+		PageSession page = document.GetPages()[pageIndex] as PageSession;
 		if (page == null)
 		{
 			return;
@@ -348,7 +348,7 @@ internal sealed partial class DocumentBuilder
 		{
 			PageNode = host.aiql(),
 			Image = stream.content,
-			Resolver = document.ajrw(),
+			Resolver = document.GetReader(),
 			TargetNode = page.aiql()
 		});
 	}
@@ -377,13 +377,13 @@ internal sealed partial class DocumentBuilder
 
 	/// <summary>
 	/// Scans with preserveAll set and a fresh visited map, so nothing is filtered. With a null
-	/// reader, ResolveValue falls back to PdfReader.ucc.
+	/// reader, ResolveValue falls back to PdfReader.Resolve.
 	/// </summary>
 	internal static void RewriteImage(PdfStreamObject image)
 	{
 		if (image != null)
 		{
-			PropertyBag resources = ResolveValue(null, image.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
+			PropertyBag resources = ResolveValue(null, image.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
 			ScanImageDetail(image, resources, null, new Dictionary<PdfStreamObject, bool>(), true);
 		}
 	}
@@ -441,7 +441,7 @@ internal sealed partial class DocumentBuilder
 		// linked only once.
 		foreach (LinkRecord link in Links)
 		{
-			LinkResources(context, link.Resolver, ResolveValue(link.Resolver, link.TargetNode.lwx(StringLookup.sfz(-1029361722))) as PropertyBag, ResolveValue(link.Resolver, link.Image.lwx(StringLookup.sfz(-1029361722))) as PropertyBag, visitedResources, 0);
+			LinkResources(context, link.Resolver, ResolveValue(link.Resolver, link.TargetNode.Get(StringLookup.sfz(-1029361722))) as PropertyBag, ResolveValue(link.Resolver, link.Image.Get(StringLookup.sfz(-1029361722))) as PropertyBag, visitedResources, 0);
 		}
 		// Only distinct target pages are walked. A child listed by two pages stays owned by the
 		// first one seen in link order.
@@ -485,33 +485,33 @@ internal sealed partial class DocumentBuilder
 		foreach (PdfReader reader in readers)
 		{
 			context.Resolver = reader;
-			PropertyBag catalog = reader.amwq();
+			PropertyBag catalog = reader.GetCatalog();
 			if (catalog == null)
 			{
 				continue;
 			}
-			PropertyBag sourceRoot = ResolveValue(reader, catalog.lwx(StringLookup.sfz(-1029363490))) as PropertyBag;
+			PropertyBag sourceRoot = ResolveValue(reader, catalog.Get(StringLookup.sfz(-1029363490))) as PropertyBag;
 			if (sourceRoot == null)
 			{
 				continue;
 			}
-			PropertyBag sourceRoleMap = ResolveValue(reader, sourceRoot.lwx(StringLookup.sfz(-1029329218))) as PropertyBag;
+			PropertyBag sourceRoleMap = ResolveValue(reader, sourceRoot.Get(StringLookup.sfz(-1029329218))) as PropertyBag;
 			if (sourceRoleMap != null)
 			{
 				if (roleMap == null)
 				{
 					roleMap = new PropertyBag();
 				}
-				foreach (KeyValuePair<NormalizedString, NodeValue> entry in sourceRoleMap.akos())
+				foreach (KeyValuePair<NormalizedString, NodeValue> entry in sourceRoleMap.GetEntries())
 				{
-					string key = entry.Key.nxf();
-					if (key != null && !roleMap.akol(key))
+					string key = entry.Key.GetName();
+					if (key != null && !roleMap.ContainsKey(key))
 					{
 						roleMap[key] = CloneValue(reader, entry.Value);
 						NormalizedString mapped = ResolveValue(reader, entry.Value) as NormalizedString;
 						if (mapped != null && !context.Aliases.ContainsKey(key))
 						{
-							context.Aliases[key] = mapped.nxf();
+							context.Aliases[key] = mapped.GetName();
 						}
 					}
 				}
@@ -519,7 +519,7 @@ internal sealed partial class DocumentBuilder
 			// Collects elements from two sources: the root's direct kids, and elements whose
 			// parent-tree entries lead to a chain that does not reach the root. CollectNodes
 			// returns the top of such a chain, so these are not repeats of the kids.
-			foreach (NodeValue child in ResolveValues(reader, sourceRoot.lwx(StringLookup.sfz(-1029435931))))
+			foreach (NodeValue child in ResolveValues(reader, sourceRoot.Get(StringLookup.sfz(-1029435931))))
 			{
 				ItemWrapper created = CreateNodeRef(context, child, rootRef);
 				if (created != null)
@@ -565,11 +565,11 @@ internal sealed partial class DocumentBuilder
 			{
 				if (slots.TryGetValue(i, out var value))
 				{
-					values.wre(value);
+					values.Add(value);
 				}
 				else
 				{
-					values.wre(new EmptyValue());
+					values.Add(new EmptyValue());
 				}
 			}
 			context.Entries.Add(new KeyValuePair<int, NodeValue>(index, new ItemWrapper(values)));
@@ -594,11 +594,11 @@ internal sealed partial class DocumentBuilder
 			{
 				if (slots.TryGetValue(j, out var value))
 				{
-					values.wre(value);
+					values.Add(value);
 				}
 				else
 				{
-					values.wre(new EmptyValue());
+					values.Add(new EmptyValue());
 				}
 			}
 			context.Entries.Add(new KeyValuePair<int, NodeValue>(index, new ItemWrapper(values)));
@@ -606,9 +606,9 @@ internal sealed partial class DocumentBuilder
 		// A linked target image with no return slots has its number entry removed.
 		foreach (PdfStreamObject image in context.LinkedImages)
 		{
-			if (!context.ReturnSlotsByImage.ContainsKey(image) && image.akol(StringLookup.sfz(-1029353001)))
+			if (!context.ReturnSlotsByImage.ContainsKey(image) && image.ContainsKey(StringLookup.sfz(-1029353001)))
 			{
-				image.lwy(StringLookup.sfz(-1029353001));
+				image.Remove(StringLookup.sfz(-1029353001));
 			}
 		}
 		// Removes the ids that CanLinkAt queued, once per stream. An unreadable stream is skipped,
@@ -619,17 +619,17 @@ internal sealed partial class DocumentBuilder
 			byte[] data;
 			try
 			{
-				image.phc();
-				data = image.alod();
+				image.Decode();
+				data = image.GetRawBytes();
 			}
 			catch
 			{
 				continue;
 			}
-			byte[] rewritten = ComparisonTables.vtz(data, (ICollection<int>)removals);
+			byte[] rewritten = ComparisonTables.RemoveMarkedContentMarkers(data, (ICollection<int>)removals);
 			if (rewritten != null)
 			{
-				image.phb(rewritten);
+				image.SetData(rewritten);
 			}
 		}
 		// One visited map serves both loops, so a link image that is also a linked image is
@@ -657,12 +657,12 @@ internal sealed partial class DocumentBuilder
 		Dictionary<PdfStreamObject, bool> scanned = new Dictionary<PdfStreamObject, bool>(new ReferenceComparer<PdfStreamObject>());
 		foreach (LinkRecord link in Links)
 		{
-			PropertyBag resources = ResolveValue(link.Resolver, link.Image.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
+			PropertyBag resources = ResolveValue(link.Resolver, link.Image.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
 			ScanImageWithNode(link.Image, resources, link.Resolver, scanned);
 		}
 		foreach (PdfStreamObject module in Modules)
 		{
-			PropertyBag resources = ResolveValue(null, module.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
+			PropertyBag resources = ResolveValue(null, module.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
 			ScanImageDetail(module, resources, null, scanned, true);
 		}
 		ItemWrapper documentRef;
@@ -673,7 +673,7 @@ internal sealed partial class DocumentBuilder
 		if (topNodes.Count == 1)
 		{
 			documentRef = topNodes[0];
-			documentNode = documentRef.zxa() as PropertyBag;
+			documentNode = documentRef.GetValue() as PropertyBag;
 			root[StringLookup.sfz(-1029435931)] = topNodes[0];
 		}
 		else
@@ -686,12 +686,12 @@ internal sealed partial class DocumentBuilder
 			ValueList kids = new ValueList();
 			foreach (ItemWrapper top in topNodes)
 			{
-				PropertyBag topNode = top.zxa() as PropertyBag;
+				PropertyBag topNode = top.GetValue() as PropertyBag;
 				if (topNode != null)
 				{
 					topNode[StringLookup.sfz(-1029426299)] = wrapper;
 				}
-				kids.wre(top);
+				kids.Add(top);
 			}
 			documentNode[StringLookup.sfz(-1029435931)] = kids;
 			root[StringLookup.sfz(-1029435931)] = wrapper;
@@ -706,7 +706,7 @@ internal sealed partial class DocumentBuilder
 			namespaceNode[StringLookup.sfz(-1029353013)] = new NormalizedString(StringLookup.sfz(-1029353112));
 			ItemWrapper namespaceRef = new ItemWrapper(namespaceNode);
 			ValueList namespaces = new ValueList();
-			namespaces.wre(namespaceRef);
+			namespaces.Add(namespaceRef);
 			documentNode[StringLookup.sfz(-1029353149)] = namespaceRef;
 			documentNode[StringLookup.sfz(-1029353136)] = new ItemWrapper(namespaces);
 			root[StringLookup.sfz(-1029353136)] = namespaces;
@@ -728,8 +728,8 @@ internal sealed partial class DocumentBuilder
 		ValueList nums = new ValueList();
 		foreach (KeyValuePair<int, NodeValue> entry in context.Entries)
 		{
-			nums.wre(new NumericValue(entry.Key));
-			nums.wre(entry.Value);
+			nums.Add(new NumericValue(entry.Key));
+			nums.Add(entry.Value);
 		}
 		PropertyBag parentTree = new PropertyBag();
 		parentTree[StringLookup.sfz(-1029353038)] = nums;
@@ -747,14 +747,14 @@ internal sealed partial class DocumentBuilder
 				{
 					roleMap = new PropertyBag();
 				}
-				if (!roleMap.akol(kind))
+				if (!roleMap.ContainsKey(kind))
 				{
 					roleMap[kind] = new NormalizedString(GetCanonicalName(kind));
 				}
 			}
 		}
 		// An empty role map is not written.
-		if (roleMap != null && roleMap.akos().Count > 0)
+		if (roleMap != null && roleMap.GetEntries().Count > 0)
 		{
 			root[StringLookup.sfz(-1029329218)] = roleMap;
 		}
@@ -764,14 +764,14 @@ internal sealed partial class DocumentBuilder
 		document.ajrx()[StringLookup.sfz(-1029363490)] = rootRef;
 		// The title is set only when the document has none, so an existing value is never
 		// replaced.
-		if (!string.IsNullOrEmpty(OutputName) && !document.ajrx().akol(StringLookup.sfz(-1029347158)))
+		if (!string.IsNullOrEmpty(OutputName) && !document.ajrx().ContainsKey(StringLookup.sfz(-1029347158)))
 		{
 			document.ajrx()[StringLookup.sfz(-1029347158)] = new EncodedText(OutputName);
 		}
 		// Sets a default entry on each target page that lacks one. Existing values are left alone.
 		foreach (LinkRecord link in Links)
 		{
-			if (link.PageNode != null && !link.PageNode.akol(StringLookup.sfz(-1029351940)))
+			if (link.PageNode != null && !link.PageNode.ContainsKey(StringLookup.sfz(-1029351940)))
 			{
 				link.PageNode[StringLookup.sfz(-1029351940)] = new NormalizedString(StringLookup.sfz(-1029426928));
 			}
@@ -803,7 +803,7 @@ internal sealed partial class DocumentBuilder
 		{
 			try
 			{
-				title = ((PdfDocumentBase)document).__n1699a0bb2e324d844efd111c()?.ajmq();
+				title = ((PdfDocumentBase)document).GetForm()?.ajmq();
 			}
 			catch
 			{
@@ -815,7 +815,7 @@ internal sealed partial class DocumentBuilder
 		}
 		try
 		{
-			((PdfDocumentBase)document).__n1699a0bb2e324d844efd111c().iwi(title);
+			((PdfDocumentBase)document).GetForm().iwi(title);
 		}
 		catch
 		{
@@ -829,11 +829,11 @@ internal sealed partial class DocumentBuilder
 		string metadata = StringLookup.sfz(-1029308385) + escapedTitle + StringLookup.sfz(-1029304617) + extension + StringLookup.sfz(-1029304816);
 		byte[] bytes = Encoding.UTF8.GetBytes(metadata);
 		PdfStreamObject stream = new PdfStreamObject();
-		stream.lwx(StringLookup.sfz(-1029353013), new NormalizedString(StringLookup.sfz(-1029353320)));
-		stream.lwx(StringLookup.sfz(-1029433788), new NormalizedString(StringLookup.sfz(-1029353335)));
-		stream.phb(false);
-		stream.phc(bytes);
-		document.ajrx().lwx(StringLookup.sfz(-1029353320), new ItemWrapper(stream));
+		stream.Set(StringLookup.sfz(-1029353013), new NormalizedString(StringLookup.sfz(-1029353320)));
+		stream.Set(StringLookup.sfz(-1029433788), new NormalizedString(StringLookup.sfz(-1029353335)));
+		stream.SetDecoded(false);
+		stream.ReplaceData(bytes);
+		document.ajrx().Set(StringLookup.sfz(-1029353320), new ItemWrapper(stream));
 	}
 
 	/// <summary>
@@ -856,7 +856,7 @@ internal sealed partial class DocumentBuilder
 		VisitedRefs = new HashSet<PropertyBag>(NodeReferenceComparer.Instance);
 		try
 		{
-			CollectNodesRecursive(reader, ResolveValue(reader, structRoot.lwx(StringLookup.sfz(-1029353085))) as PropertyBag, result, seen, 0);
+			CollectNodesRecursive(reader, ResolveValue(reader, structRoot.Get(StringLookup.sfz(-1029353085))) as PropertyBag, result, seen, 0);
 		}
 		finally
 		{
@@ -876,19 +876,19 @@ internal sealed partial class DocumentBuilder
 		{
 			return;
 		}
-		ValueList nums = ResolveValue(reader, node.lwx(StringLookup.sfz(-1029353038))) as ValueList;
+		ValueList nums = ResolveValue(reader, node.Get(StringLookup.sfz(-1029353038))) as ValueList;
 		if (nums != null)
 		{
 			// For example, [0, a, 1, b] visits a and b.
-			for (int i = 1; i < nums.wre(); i += 2)
+			for (int i = 1; i < nums.Count(); i += 2)
 			{
 				CollectValueNodes(reader, nums[i], result, seen, 0);
 			}
 		}
-		ValueList kids = ResolveValue(reader, node.lwx(StringLookup.sfz(-1029351516))) as ValueList;
+		ValueList kids = ResolveValue(reader, node.Get(StringLookup.sfz(-1029351516))) as ValueList;
 		if (kids != null)
 		{
-			for (int j = 0; j < kids.wre(); j++)
+			for (int j = 0; j < kids.Count(); j++)
 			{
 				CollectNodesRecursive(reader, ResolveValue(reader, kids[j]) as PropertyBag, result, seen, depth + 1);
 			}
@@ -908,14 +908,14 @@ internal sealed partial class DocumentBuilder
 		ValueList list = ResolveValue(reader, value) as ValueList;
 		if (list != null)
 		{
-			for (int i = 0; i < list.wre(); i++)
+			for (int i = 0; i < list.Count(); i++)
 			{
 				CollectValueNodes(reader, list[i], result, seen, depth + 1);
 			}
 			return;
 		}
 		PropertyBag node = ResolveValue(reader, value) as PropertyBag;
-		if (node == null || !(node.lwx(StringLookup.sfz(-1029426928)) is NormalizedString))
+		if (node == null || !(node.Get(StringLookup.sfz(-1029426928)) is NormalizedString))
 		{
 			return;
 		}
@@ -944,7 +944,7 @@ internal sealed partial class DocumentBuilder
 			{
 				break;
 			}
-			PropertyBag parent = ResolveValue(reader, current.lwx(StringLookup.sfz(-1029426299))) as PropertyBag;
+			PropertyBag parent = ResolveValue(reader, current.Get(StringLookup.sfz(-1029426299))) as PropertyBag;
 			if (parent == null)
 			{
 				return current;
@@ -954,7 +954,7 @@ internal sealed partial class DocumentBuilder
 				return current;
 			}
 			passed.Add(current);
-			if (!(parent.lwx(StringLookup.sfz(-1029426928)) is NormalizedString))
+			if (!(parent.Get(StringLookup.sfz(-1029426928)) is NormalizedString))
 			{
 				break;
 			}
@@ -984,11 +984,11 @@ internal sealed partial class DocumentBuilder
 			if (!ReferenceGraph.TryGetValue(parent, out var children))
 			{
 				children = new HashSet<PropertyBag>(NodeReferenceComparer.Instance);
-				NodeValue kids = parent.lwx(StringLookup.sfz(-1029435931));
+				NodeValue kids = parent.Get(StringLookup.sfz(-1029435931));
 				ValueList list = ResolveValue(reader, kids) as ValueList;
 				if (list != null)
 				{
-					for (int i = 0; i < list.wre(); i++)
+					for (int i = 0; i < list.Count(); i++)
 					{
 						PropertyBag kid = ResolveValue(reader, list[i]) as PropertyBag;
 						if (kid != null)
@@ -1009,13 +1009,13 @@ internal sealed partial class DocumentBuilder
 			}
 			return children.Contains(child);
 		}
-		NodeValue value = parent.lwx(StringLookup.sfz(-1029435931));
+		NodeValue value = parent.Get(StringLookup.sfz(-1029435931));
 		ValueList items = ResolveValue(reader, value) as ValueList;
 		if (items == null)
 		{
 			return (object)ResolveValue(reader, value) == child;
 		}
-		for (int j = 0; j < items.wre(); j++)
+		for (int j = 0; j < items.Count(); j++)
 		{
 			if ((object)ResolveValue(reader, items[j]) == child)
 			{
@@ -1038,13 +1038,13 @@ internal sealed partial class DocumentBuilder
 		{
 			return null;
 		}
-		NormalizedString kindName = source.lwx(StringLookup.sfz(-1029426928)) as NormalizedString;
+		NormalizedString kindName = source.Get(StringLookup.sfz(-1029426928)) as NormalizedString;
 		if (kindName == null)
 		{
 			return null;
 		}
-		PropertyBag page = ResolveValue(context.Resolver, source.lwx(StringLookup.sfz(-1029353064))) as PropertyBag;
-		string kind = kindName.nxf();
+		PropertyBag page = ResolveValue(context.Resolver, source.Get(StringLookup.sfz(-1029353064))) as PropertyBag;
+		string kind = kindName.GetName();
 		string resolvedInherited = LookupAlias(context, inheritedKind);
 		// A transparent kind whose parent resolves to a system kind, and which holds direct
 		// content, gets a concrete kind. HasDependency chooses between the two. System names are a
@@ -1104,7 +1104,7 @@ internal sealed partial class DocumentBuilder
 		string title = null;
 		// The title comes from the original kind, not the rewritten one, and is exposed to
 		// descendants through PendingName.
-		if (kindName.nxf() == StringLookup.sfz(-1029352849))
+		if (kindName.GetName() == StringLookup.sfz(-1029352849))
 		{
 			title = ResolveTitle(context, source);
 			if (title != null)
@@ -1126,18 +1126,18 @@ internal sealed partial class DocumentBuilder
 		}
 		// When none of the three text entries is present, the node gets a default text depending
 		// on its kind.
-		if ((kind == StringLookup.sfz(-1029329369) || kind == StringLookup.sfz(-1029329344)) && !node.akol(StringLookup.sfz(-1029352985)) && !node.akol(StringLookup.sfz(-1029328435)) && !node.akol(StringLookup.sfz(-1029433035)))
+		if ((kind == StringLookup.sfz(-1029329369) || kind == StringLookup.sfz(-1029329344)) && !node.ContainsKey(StringLookup.sfz(-1029352985)) && !node.ContainsKey(StringLookup.sfz(-1029328435)) && !node.ContainsKey(StringLookup.sfz(-1029433035)))
 		{
 			node[StringLookup.sfz(-1029352985)] = new EncodedText((kind == StringLookup.sfz(-1029329344)) ? StringLookup.sfz(-1029329344) : StringLookup.sfz(-1029332414));
 		}
-		NodeValue attributes = source.lwx(StringLookup.sfz(-1029434923));
+		NodeValue attributes = source.Get(StringLookup.sfz(-1029434923));
 		if (attributes != null)
 		{
 			node[StringLookup.sfz(-1029434923)] = CloneValue(context.Resolver, attributes);
 		}
 		// For the list-item kind, children that are neither label nor body kind are gathered into
 		// one body node. The body node is created lazily and placed after all other kids.
-		bool isListItem = kindName.nxf() == StringLookup.sfz(-1029329330);
+		bool isListItem = kindName.GetName() == StringLookup.sfz(-1029329330);
 		string resolvedKind = LookupAlias(context, effectiveKind);
 		bool builtIn = IsBuiltInTypeName(resolvedKind);
 		// Built-in and system kinds collect their direct marked content into group elements
@@ -1157,8 +1157,8 @@ internal sealed partial class DocumentBuilder
 			ItemWrapper targetRef = nodeRef;
 			if (isListItem)
 			{
-				NormalizedString childKind = ((childNode != null) ? (childNode.lwx(StringLookup.sfz(-1029426928)) as NormalizedString) : null);
-				bool wrap = childKind == null || (childKind.nxf() != StringLookup.sfz(-1029329381) && childKind.nxf() != StringLookup.sfz(-1029329403));
+				NormalizedString childKind = ((childNode != null) ? (childNode.Get(StringLookup.sfz(-1029426928)) as NormalizedString) : null);
+				bool wrap = childKind == null || (childKind.GetName() != StringLookup.sfz(-1029329381) && childKind.GetName() != StringLookup.sfz(-1029329403));
 				if (wrap)
 				{
 					if (bodyNode == null)
@@ -1177,7 +1177,7 @@ internal sealed partial class DocumentBuilder
 			}
 			if (childNode != null)
 			{
-				string childType = GetNameText(childNode.lwx(StringLookup.sfz(-1029353013)));
+				string childType = GetNameText(childNode.Get(StringLookup.sfz(-1029353013)));
 				if (childType == StringLookup.sfz(-1029329191))
 				{
 					// A group is added to kids only when its first item is actually linked. For
@@ -1190,11 +1190,11 @@ internal sealed partial class DocumentBuilder
 							groupRef = CreateGroupRef(context, nodeRef, page, out groupKids);
 							groupAdded = false;
 						}
-						int before = groupKids.wre();
+						int before = groupKids.Count();
 						AppendLink(context, childNode, page, groupRef, groupKids, true);
-						if (groupKids.wre() > before && !groupAdded)
+						if (groupKids.Count() > before && !groupAdded)
 						{
-							kids.wre(groupRef);
+							kids.Add(groupRef);
 							groupAdded = true;
 						}
 					}
@@ -1207,14 +1207,14 @@ internal sealed partial class DocumentBuilder
 				{
 					LinkDependencies(context, childNode, node, targetRef, target);
 				}
-				else if (childNode.lwx(StringLookup.sfz(-1029426928)) as NormalizedString != null)
+				else if (childNode.Get(StringLookup.sfz(-1029426928)) as NormalizedString != null)
 				{
 					// Children directly under this node inherit its effective kind, and children
 					// placed in the body node inherit the body kind.
 					ItemWrapper childRef = CreateAnnotatedRef(context, child, targetRef, ((object)targetRef == nodeRef) ? effectiveKind : StringLookup.sfz(-1029329403));
 					if (childRef != null)
 					{
-						target.wre(childRef);
+						target.Add(childRef);
 						if ((object)target == kids)
 						{
 							// Content after a child element starts a new group, which keeps
@@ -1226,7 +1226,7 @@ internal sealed partial class DocumentBuilder
 			}
 			else if (child is NumericValue number)
 			{
-				int mcid = number.amib();
+				int mcid = number.ToInt32();
 				if (groupContent && (object)target == kids)
 				{
 					if (groupRef == null)
@@ -1234,11 +1234,11 @@ internal sealed partial class DocumentBuilder
 						groupRef = CreateGroupRef(context, nodeRef, page, out groupKids);
 						groupAdded = false;
 					}
-					int before = groupKids.wre();
+					int before = groupKids.Count();
 					AppendIndexedLink(context, mcid, page, groupRef, groupKids, true);
-					if (groupKids.wre() > before && !groupAdded)
+					if (groupKids.Count() > before && !groupAdded)
 					{
-						kids.wre(groupRef);
+						kids.Add(groupRef);
 						groupAdded = true;
 					}
 				}
@@ -1248,7 +1248,7 @@ internal sealed partial class DocumentBuilder
 				}
 			}
 		}
-		if (bodyNode != null && bodyKids.wre() > 0)
+		if (bodyNode != null && bodyKids.Count() > 0)
 		{
 			bodyNode[StringLookup.sfz(-1029435931)] = bodyKids;
 			// The body node points at the target page when the source page is linked.
@@ -1256,13 +1256,13 @@ internal sealed partial class DocumentBuilder
 			{
 				bodyNode[StringLookup.sfz(-1029353064)] = new ItemWrapper(bodyRecord.PageNode);
 			}
-			kids.wre(bodyRef);
+			kids.Add(bodyRef);
 		}
 		string pendingName = context.PendingName;
 		// Restores the caller's pending name. The value read first is this node's title if it had
 		// one, otherwise the inherited one.
 		context.PendingName = previousName;
-		if (kids.wre() == 0 && kind != StringLookup.sfz(-1029332431) && kind != StringLookup.sfz(-1029329203))
+		if (kids.Count() == 0 && kind != StringLookup.sfz(-1029332431) && kind != StringLookup.sfz(-1029329203))
 		{
 			return null;
 		}
@@ -1290,7 +1290,7 @@ internal sealed partial class DocumentBuilder
 	/// </summary>
 	private static string ResolveTitle(BuildContext context, PropertyBag node)
 	{
-		NodeValue kids = ResolveValue(context.Resolver, node.lwx(StringLookup.sfz(-1029435931)));
+		NodeValue kids = ResolveValue(context.Resolver, node.Get(StringLookup.sfz(-1029435931)));
 		List<NodeValue> items = new List<NodeValue>();
 		if (kids is ValueList list)
 		{
@@ -1306,9 +1306,9 @@ internal sealed partial class DocumentBuilder
 		foreach (NodeValue item in items)
 		{
 			PropertyBag child = ResolveValue(context.Resolver, item) as PropertyBag;
-			if (child != null && GetNameText(child.lwx(StringLookup.sfz(-1029353013))) == StringLookup.sfz(-1029353155))
+			if (child != null && GetNameText(child.Get(StringLookup.sfz(-1029353013))) == StringLookup.sfz(-1029353155))
 			{
-				PropertyBag target = ResolveValue(context.Resolver, child.lwx(StringLookup.sfz(-1029353178))) as PropertyBag;
+				PropertyBag target = ResolveValue(context.Resolver, child.Get(StringLookup.sfz(-1029353178))) as PropertyBag;
 				string name = ((target != null) ? ResolveTypeName(context.Resolver, target) : null);
 				if (name != null && name.StartsWith(ApiClient.agtj, StringComparison.OrdinalIgnoreCase))
 				{
@@ -1326,7 +1326,7 @@ internal sealed partial class DocumentBuilder
 	/// </summary>
 	private void AppendLink(BuildContext context, PropertyBag item, PropertyBag page, ItemWrapper parentRef, ValueList target, bool checkMarked)
 	{
-		PropertyBag owner = ResolveValue(context.Resolver, item.lwx(StringLookup.sfz(-1029353064))) as PropertyBag;
+		PropertyBag owner = ResolveValue(context.Resolver, item.Get(StringLookup.sfz(-1029353064))) as PropertyBag;
 		if (owner == null)
 		{
 			owner = page;
@@ -1335,12 +1335,12 @@ internal sealed partial class DocumentBuilder
 		{
 			return;
 		}
-		NumericValue mcid = ResolveValue(context.Resolver, item.lwx(StringLookup.sfz(-1029328309))) as NumericValue;
+		NumericValue mcid = ResolveValue(context.Resolver, item.Get(StringLookup.sfz(-1029328309))) as NumericValue;
 		if (mcid == null)
 		{
 			return;
 		}
-		PdfStreamObject stream = ResolveValue(context.Resolver, item.lwx(StringLookup.sfz(-1029329213))) as PdfStreamObject;
+		PdfStreamObject stream = ResolveValue(context.Resolver, item.Get(StringLookup.sfz(-1029329213))) as PdfStreamObject;
 		if (stream != null && context.ImageReplacements.TryGetValue(stream, out var replacement))
 		{
 			stream = replacement;
@@ -1348,18 +1348,18 @@ internal sealed partial class DocumentBuilder
 		if (stream != null && (object)stream != owner)
 		{
 			// When CanLinkAt queues the id for removal, no reference is made.
-			if (checkMarked && CanLinkAt(context, stream, mcid.amib()))
+			if (checkMarked && CanLinkAt(context, stream, mcid.ToInt32()))
 			{
 				return;
 			}
-			AddTypedEntry(context, record.PageNode, stream, mcid.amib(), parentRef, target);
+			AddTypedEntry(context, record.PageNode, stream, mcid.ToInt32(), parentRef, target);
 			return;
 		}
-		if (checkMarked && CanLinkAt(context, record.Image, mcid.amib()))
+		if (checkMarked && CanLinkAt(context, record.Image, mcid.ToInt32()))
 		{
 			return;
 		}
-		AddSortedEntry(context, record, mcid.amib(), parentRef, target);
+		AddSortedEntry(context, record, mcid.ToInt32(), parentRef, target);
 	}
 
 	/// <summary>
@@ -1442,26 +1442,26 @@ internal sealed partial class DocumentBuilder
 		{
 			return false;
 		}
-		foreach (NodeValue item in ResolveValues(context.Resolver, node.lwx(StringLookup.sfz(-1029435931))))
+		foreach (NodeValue item in ResolveValues(context.Resolver, node.Get(StringLookup.sfz(-1029435931))))
 		{
 			PropertyBag child = ResolveValue(context.Resolver, item) as PropertyBag;
 			if (child == null)
 			{
 				continue;
 			}
-			NormalizedString childKind = child.lwx(StringLookup.sfz(-1029426928)) as NormalizedString;
+			NormalizedString childKind = child.Get(StringLookup.sfz(-1029426928)) as NormalizedString;
 			if (childKind == null)
 			{
 				continue;
 			}
-			if (childKind.nxf() == StringLookup.sfz(-1029329173))
+			if (childKind.GetName() == StringLookup.sfz(-1029329173))
 			{
 				if (HasDependency(context, child, depth + 1))
 				{
 					return true;
 				}
 			}
-			else if (IsKnownTypeName(LookupAlias(context, childKind.nxf())))
+			else if (IsKnownTypeName(LookupAlias(context, childKind.GetName())))
 			{
 				return true;
 			}
@@ -1482,7 +1482,7 @@ internal sealed partial class DocumentBuilder
 		};
 		foreach (string key in keys)
 		{
-			EncodedText text = ResolveValue(context.Resolver, node.lwx(key)) as EncodedText;
+			EncodedText text = ResolveValue(context.Resolver, node.Get(key)) as EncodedText;
 			if (text != null && !string.IsNullOrEmpty(text.koq()))
 			{
 				return true;
@@ -1501,23 +1501,23 @@ internal sealed partial class DocumentBuilder
 		{
 			return;
 		}
-		foreach (NodeValue item in ResolveValues(context.Resolver, node.lwx(StringLookup.sfz(-1029435931))))
+		foreach (NodeValue item in ResolveValues(context.Resolver, node.Get(StringLookup.sfz(-1029435931))))
 		{
 			PropertyBag child = ResolveValue(context.Resolver, item) as PropertyBag;
 			if (child == null)
 			{
 				continue;
 			}
-			NormalizedString childKind = child.lwx(StringLookup.sfz(-1029426928)) as NormalizedString;
+			NormalizedString childKind = child.Get(StringLookup.sfz(-1029426928)) as NormalizedString;
 			if (childKind == null)
 			{
 				continue;
 			}
-			if (childKind.nxf() == kind)
+			if (childKind.GetName() == kind)
 			{
 				result.Add(child);
 			}
-			else if (childKind.nxf() == StringLookup.sfz(-1029329173))
+			else if (childKind.GetName() == StringLookup.sfz(-1029329173))
 			{
 				CollectByKind(context, child, kind, result, depth + 1);
 			}
@@ -1532,7 +1532,7 @@ internal sealed partial class DocumentBuilder
 	private List<NodeValue> ExpandNodes(BuildContext context, PropertyBag node, PropertyBag page)
 	{
 		List<NodeValue> result = new List<NodeValue>();
-		foreach (NodeValue item in ResolveValues(context.Resolver, node.lwx(StringLookup.sfz(-1029435931))))
+		foreach (NodeValue item in ResolveValues(context.Resolver, node.Get(StringLookup.sfz(-1029435931))))
 		{
 			PropertyBag child = ResolveValue(context.Resolver, item) as PropertyBag;
 			if (child == null || !context.SingleValueNodes.Contains(child))
@@ -1540,8 +1540,8 @@ internal sealed partial class DocumentBuilder
 				result.Add(item);
 				continue;
 			}
-			NodeValue owner = child.lwx(StringLookup.sfz(-1029353064)) ?? node.lwx(StringLookup.sfz(-1029353064));
-			foreach (NodeValue inner in ResolveValues(context.Resolver, child.lwx(StringLookup.sfz(-1029435931))))
+			NodeValue owner = child.Get(StringLookup.sfz(-1029353064)) ?? node.Get(StringLookup.sfz(-1029353064));
+			foreach (NodeValue inner in ResolveValues(context.Resolver, child.Get(StringLookup.sfz(-1029435931))))
 			{
 				if (inner is NumericValue && owner != null)
 				{
@@ -1569,23 +1569,23 @@ internal sealed partial class DocumentBuilder
 		{
 			return false;
 		}
-		foreach (NodeValue item in ResolveValues(context.Resolver, node.lwx(StringLookup.sfz(-1029435931))))
+		foreach (NodeValue item in ResolveValues(context.Resolver, node.Get(StringLookup.sfz(-1029435931))))
 		{
 			PropertyBag child = ResolveValue(context.Resolver, item) as PropertyBag;
 			if (child == null)
 			{
 				continue;
 			}
-			NormalizedString childKind = child.lwx(StringLookup.sfz(-1029426928)) as NormalizedString;
+			NormalizedString childKind = child.Get(StringLookup.sfz(-1029426928)) as NormalizedString;
 			if (childKind == null)
 			{
 				continue;
 			}
-			if (childKind.nxf() == StringLookup.sfz(-1029329369) || childKind.nxf() == StringLookup.sfz(-1029329326))
+			if (childKind.GetName() == StringLookup.sfz(-1029329369) || childKind.GetName() == StringLookup.sfz(-1029329326))
 			{
 				return true;
 			}
-			if (childKind.nxf() == StringLookup.sfz(-1029329173) && HasTypeReference(context, child, depth + 1))
+			if (childKind.GetName() == StringLookup.sfz(-1029329173) && HasTypeReference(context, child, depth + 1))
 			{
 				return true;
 			}
@@ -1603,7 +1603,7 @@ internal sealed partial class DocumentBuilder
 		{
 			return false;
 		}
-		foreach (NodeValue item in ResolveValues(context.Resolver, node.lwx(StringLookup.sfz(-1029435931))))
+		foreach (NodeValue item in ResolveValues(context.Resolver, node.Get(StringLookup.sfz(-1029435931))))
 		{
 			if (item is NumericValue)
 			{
@@ -1612,12 +1612,12 @@ internal sealed partial class DocumentBuilder
 			PropertyBag child = ResolveValue(context.Resolver, item) as PropertyBag;
 			if (child != null)
 			{
-				if (GetNameText(child.lwx(StringLookup.sfz(-1029353013))) == StringLookup.sfz(-1029329191))
+				if (GetNameText(child.Get(StringLookup.sfz(-1029353013))) == StringLookup.sfz(-1029329191))
 				{
 					return true;
 				}
-				NormalizedString childKind = child.lwx(StringLookup.sfz(-1029426928)) as NormalizedString;
-				if (childKind != null && childKind.nxf() == StringLookup.sfz(-1029329173) && HasNestedReference(context, child, depth + 1))
+				NormalizedString childKind = child.Get(StringLookup.sfz(-1029426928)) as NormalizedString;
+				if (childKind != null && childKind.GetName() == StringLookup.sfz(-1029329173) && HasNestedReference(context, child, depth + 1))
 				{
 					return true;
 				}
@@ -1627,9 +1627,9 @@ internal sealed partial class DocumentBuilder
 	}
 
 	/// <summary>
-	/// Returns true, and queues the id for removal from the stream, only when the stream's anin
+	/// Returns true, and queues the id for removal from the stream, only when the stream's GetPaintingByMcid
 	/// table holds this id with the value false. A missing table, an absent id or true lets the
-	/// caller link it. An unreadable stream gives anin null data.
+	/// caller link it. An unreadable stream gives GetPaintingByMcid null data.
 	/// </summary>
 	private bool CanLinkAt(BuildContext context, PdfStreamObject image, int mcid)
 	{
@@ -1642,14 +1642,14 @@ internal sealed partial class DocumentBuilder
 			byte[] data = null;
 			try
 			{
-				image.phc();
-				data = image.alod();
+				image.Decode();
+				data = image.GetRawBytes();
 			}
 			catch
 			{
 				data = null;
 			}
-			marks = ComparisonTables.anin(data);
+			marks = ComparisonTables.GetPaintingByMcid(data);
 			context.MarkedContentCache[image] = marks;
 		}
 		bool alreadyMarked = false;
@@ -1678,7 +1678,7 @@ internal sealed partial class DocumentBuilder
 		reference[StringLookup.sfz(-1029353064)] = new ItemWrapper(record.PageNode);
 		reference[StringLookup.sfz(-1029329213)] = new ItemWrapper(record.Image);
 		reference[StringLookup.sfz(-1029328309)] = new NumericValue(mcid);
-		target.wre(reference);
+		target.Add(reference);
 		if (!context.SlotsByImage.TryGetValue(record.Image, out var slots))
 		{
 			slots = new SortedDictionary<int, NodeValue>();
@@ -1699,7 +1699,7 @@ internal sealed partial class DocumentBuilder
 		reference[StringLookup.sfz(-1029353064)] = new ItemWrapper(page);
 		reference[StringLookup.sfz(-1029329213)] = new ItemWrapper(stream);
 		reference[StringLookup.sfz(-1029328309)] = new NumericValue(mcid);
-		target.wre(reference);
+		target.Add(reference);
 		if (!context.ReturnSlotsByImage.TryGetValue(stream, out var slots))
 		{
 			slots = new SortedDictionary<int, NodeValue>();
@@ -1716,7 +1716,7 @@ internal sealed partial class DocumentBuilder
 	/// </summary>
 	private void LinkDependencies(BuildContext context, PropertyBag item, PropertyBag node, ItemWrapper parentRef, ValueList kids)
 	{
-		PropertyBag target = ResolveValue(context.Resolver, item.lwx(StringLookup.sfz(-1029353178))) as PropertyBag;
+		PropertyBag target = ResolveValue(context.Resolver, item.Get(StringLookup.sfz(-1029353178))) as PropertyBag;
 		if (target == null)
 		{
 			return;
@@ -1733,14 +1733,14 @@ internal sealed partial class DocumentBuilder
 		reference[StringLookup.sfz(-1029353013)] = new NormalizedString(StringLookup.sfz(-1029353155));
 		reference[StringLookup.sfz(-1029353064)] = new ItemWrapper(owner);
 		reference[StringLookup.sfz(-1029353178)] = new ItemWrapper(target);
-		kids.wre(reference);
+		kids.Add(reference);
 		int index = context.NextIndex++;
 		target[StringLookup.sfz(-1029353199)] = new NumericValue(index);
-		if (!target.akol(StringLookup.sfz(-1029361730)))
+		if (!target.ContainsKey(StringLookup.sfz(-1029361730)))
 		{
 			// The annotation text comes from the element's own text, then from the target's type
 			// name, then from a fixed fallback. An existing value is never replaced.
-			string text = GetStringValue(node.lwx(StringLookup.sfz(-1029352985)));
+			string text = GetStringValue(node.Get(StringLookup.sfz(-1029352985)));
 			if (string.IsNullOrEmpty(text))
 			{
 				text = ResolveTypeName(context.Resolver, target);
@@ -1751,7 +1751,7 @@ internal sealed partial class DocumentBuilder
 			}
 			target[StringLookup.sfz(-1029361730)] = new EncodedText(text);
 		}
-		if (!target.akol(StringLookup.sfz(-1029438104)))
+		if (!target.ContainsKey(StringLookup.sfz(-1029438104)))
 		{
 			target[StringLookup.sfz(-1029438104)] = new NumericValue(4);
 		}
@@ -1769,7 +1769,7 @@ internal sealed partial class DocumentBuilder
 		{
 			return;
 		}
-		ValueList kids = documentNode.lwx(StringLookup.sfz(-1029435931)) as ValueList;
+		ValueList kids = documentNode.Get(StringLookup.sfz(-1029435931)) as ValueList;
 		if (kids == null)
 		{
 			return;
@@ -1778,20 +1778,20 @@ internal sealed partial class DocumentBuilder
 		{
 			foreach (PropertyBag member in EnumerateChildren(page))
 			{
-				if (member.akol(StringLookup.sfz(-1029353199)))
+				if (member.ContainsKey(StringLookup.sfz(-1029353199)))
 				{
 					continue;
 				}
-				NormalizedString subtype = ResolveValue(null, member.lwx(StringLookup.sfz(-1029433788))) as NormalizedString;
+				NormalizedString subtype = ResolveValue(null, member.Get(StringLookup.sfz(-1029433788))) as NormalizedString;
 				string kind = StringLookup.sfz(-1029352849);
 				// The subtype picks the kind: one subtype matched case-insensitively gives one
 				// kind, and any other subtype apart from the default gives a third kind.
-				bool isSpecial = subtype != null && string.Equals(subtype.nxf(), StringLookup.sfz(-1029353214), StringComparison.OrdinalIgnoreCase);
+				bool isSpecial = subtype != null && string.Equals(subtype.GetName(), StringLookup.sfz(-1029353214), StringComparison.OrdinalIgnoreCase);
 				if (isSpecial)
 				{
 					kind = StringLookup.sfz(-1029361699);
 				}
-				else if (subtype != null && !string.Equals(subtype.nxf(), StringLookup.sfz(-1029352849), StringComparison.OrdinalIgnoreCase))
+				else if (subtype != null && !string.Equals(subtype.GetName(), StringLookup.sfz(-1029352849), StringComparison.OrdinalIgnoreCase))
 				{
 					kind = StringLookup.sfz(-1029353167);
 				}
@@ -1808,10 +1808,10 @@ internal sealed partial class DocumentBuilder
 				// Here the element's kid entry is the single reference itself, not a list.
 				element[StringLookup.sfz(-1029435931)] = reference;
 				ItemWrapper elementRef = new ItemWrapper(element);
-				kids.wre(elementRef);
+				kids.Add(elementRef);
 				int index = context.NextIndex++;
 				member[StringLookup.sfz(-1029353199)] = new NumericValue(index);
-				EncodedText contents = ResolveValue(null, member.lwx(StringLookup.sfz(-1029361730))) as EncodedText;
+				EncodedText contents = ResolveValue(null, member.Get(StringLookup.sfz(-1029361730))) as EncodedText;
 				if (contents == null || string.IsNullOrEmpty(contents.koq()))
 				{
 					// Missing text comes from the node name for the special subtype, otherwise
@@ -1823,7 +1823,7 @@ internal sealed partial class DocumentBuilder
 					}
 					member[StringLookup.sfz(-1029361730)] = new EncodedText(text);
 				}
-				if (!member.akol(StringLookup.sfz(-1029438104)))
+				if (!member.ContainsKey(StringLookup.sfz(-1029438104)))
 				{
 					member[StringLookup.sfz(-1029438104)] = new NumericValue(4);
 				}
@@ -1868,7 +1868,7 @@ internal sealed partial class DocumentBuilder
 			{
 				continue;
 			}
-			if (member.akol(StringLookup.sfz(-1029353199)) || !owners.TryGetValue(member, out var page))
+			if (member.ContainsKey(StringLookup.sfz(-1029353199)) || !owners.TryGetValue(member, out var page))
 			{
 				continue;
 			}
@@ -1885,7 +1885,7 @@ internal sealed partial class DocumentBuilder
 			reference[StringLookup.sfz(-1029353013)] = new NormalizedString(StringLookup.sfz(-1029353155));
 			reference[StringLookup.sfz(-1029353064)] = new ItemWrapper(page);
 			reference[StringLookup.sfz(-1029353178)] = new ItemWrapper(member);
-			NodeValue existing = target.lwx(StringLookup.sfz(-1029435931));
+			NodeValue existing = target.Get(StringLookup.sfz(-1029435931));
 			// A single existing kid is wrapped in a list so the reference can be added next to it.
 			ValueList kids = ResolveValue(null, existing) as ValueList;
 			if (kids == null)
@@ -1893,25 +1893,25 @@ internal sealed partial class DocumentBuilder
 				kids = new ValueList();
 				if (existing != null)
 				{
-					kids.wre(existing);
+					kids.Add(existing);
 				}
 				target[StringLookup.sfz(-1029435931)] = kids;
 			}
-			kids.wre(reference);
+			kids.Add(reference);
 			// Attributes are added only when the target already had other kids, so a target
 			// holding just this member gets none.
-			if (kids.wre() > 1)
+			if (kids.Count() > 1)
 			{
 				AppendDocEntry(target, member);
 			}
 			int index = context.NextIndex++;
 			member[StringLookup.sfz(-1029353199)] = new NumericValue(index);
-			EncodedText contents = ResolveValue(null, member.lwx(StringLookup.sfz(-1029361730))) as EncodedText;
+			EncodedText contents = ResolveValue(null, member.Get(StringLookup.sfz(-1029361730))) as EncodedText;
 			if (contents == null || string.IsNullOrEmpty(contents.koq()))
 			{
 				member[StringLookup.sfz(-1029361730)] = new EncodedText(ResolveNodeName(member) ?? StringLookup.sfz(-1029304757));
 			}
-			if (!member.akol(StringLookup.sfz(-1029438104)))
+			if (!member.ContainsKey(StringLookup.sfz(-1029438104)))
 			{
 				member[StringLookup.sfz(-1029438104)] = new NumericValue(4);
 			}
@@ -1929,18 +1929,18 @@ internal sealed partial class DocumentBuilder
 	{
 		string fieldType = null;
 		int flags = 0;
-		for (PropertyBag current = member; current != null && fieldType == null; current = ResolveValue(null, current.lwx(StringLookup.sfz(-1029362053))) as PropertyBag)
+		for (PropertyBag current = member; current != null && fieldType == null; current = ResolveValue(null, current.Get(StringLookup.sfz(-1029362053))) as PropertyBag)
 		{
-			NormalizedString type = ResolveValue(null, current.lwx(StringLookup.sfz(-1029351501))) as NormalizedString;
+			NormalizedString type = ResolveValue(null, current.Get(StringLookup.sfz(-1029351501))) as NormalizedString;
 			if (type == null)
 			{
 				continue;
 			}
-			fieldType = type.nxf();
-			NumericValue fieldFlags = ResolveValue(null, current.lwx(StringLookup.sfz(-1029333756))) as NumericValue;
+			fieldType = type.GetName();
+			NumericValue fieldFlags = ResolveValue(null, current.Get(StringLookup.sfz(-1029333756))) as NumericValue;
 			if (fieldFlags != null)
 			{
-				flags = fieldFlags.amib();
+				flags = fieldFlags.ToInt32();
 			}
 		}
 		string role = ((fieldType == StringLookup.sfz(-1029333734)) ? (((flags & 32768) != 0) ? StringLookup.sfz(-1029304724) : StringLookup.sfz(-1029304731)) : StringLookup.sfz(-1029304710));
@@ -1949,10 +1949,10 @@ internal sealed partial class DocumentBuilder
 		attributes[StringLookup.sfz(-1029304954)] = new NormalizedString(role);
 		if (role != StringLookup.sfz(-1029304710))
 		{
-			NormalizedString state = ResolveValue(null, member.lwx(StringLookup.sfz(-1029351705))) as NormalizedString;
-			attributes[StringLookup.sfz(-1029304909)] = new NormalizedString((state != null && state.nxf() != StringLookup.sfz(-1029333745)) ? StringLookup.sfz(-1029304917) : StringLookup.sfz(-1029304927));
+			NormalizedString state = ResolveValue(null, member.Get(StringLookup.sfz(-1029351705))) as NormalizedString;
+			attributes[StringLookup.sfz(-1029304909)] = new NormalizedString((state != null && state.GetName() != StringLookup.sfz(-1029333745)) ? StringLookup.sfz(-1029304917) : StringLookup.sfz(-1029304927));
 		}
-		NodeValue existing = ResolveValue(null, node.lwx(StringLookup.sfz(-1029434923)));
+		NodeValue existing = ResolveValue(null, node.Get(StringLookup.sfz(-1029434923)));
 		if (existing == null)
 		{
 			node[StringLookup.sfz(-1029434923)] = attributes;
@@ -1964,9 +1964,9 @@ internal sealed partial class DocumentBuilder
 		if (list == null)
 		{
 			list = new ValueList();
-			list.wre(node.lwx(StringLookup.sfz(-1029434923)));
+			list.Add(node.Get(StringLookup.sfz(-1029434923)));
 		}
-		list.wre(attributes);
+		list.Add(attributes);
 		node[StringLookup.sfz(-1029434923)] = list;
 	}
 
@@ -1976,14 +1976,14 @@ internal sealed partial class DocumentBuilder
 	/// </summary>
 	private static string ResolveNodeName(PropertyBag node)
 	{
-		for (PropertyBag current = node; current != null; current = ResolveValue(null, current.lwx(StringLookup.sfz(-1029362053))) as PropertyBag)
+		for (PropertyBag current = node; current != null; current = ResolveValue(null, current.Get(StringLookup.sfz(-1029362053))) as PropertyBag)
 		{
-			EncodedText tooltip = ResolveValue(null, current.lwx(StringLookup.sfz(-1029302730))) as EncodedText;
+			EncodedText tooltip = ResolveValue(null, current.Get(StringLookup.sfz(-1029302730))) as EncodedText;
 			if (tooltip != null && !string.IsNullOrEmpty(tooltip.koq()))
 			{
 				return tooltip.koq();
 			}
-			EncodedText name = ResolveValue(null, current.lwx(StringLookup.sfz(-1029423772))) as EncodedText;
+			EncodedText name = ResolveValue(null, current.Get(StringLookup.sfz(-1029423772))) as EncodedText;
 			if (name != null && !string.IsNullOrEmpty(name.koq()) && (object)current != node)
 			{
 				return name.koq();
@@ -2006,12 +2006,12 @@ internal sealed partial class DocumentBuilder
 	/// </summary>
 	private static string ResolveTypeName(PdfReader reader, PropertyBag node)
 	{
-		PropertyBag attributes = ResolveValue(reader, node.lwx(StringLookup.sfz(-1029434923))) as PropertyBag;
+		PropertyBag attributes = ResolveValue(reader, node.Get(StringLookup.sfz(-1029434923))) as PropertyBag;
 		if (attributes == null)
 		{
 			return null;
 		}
-		return GetStringValue(ResolveValue(reader, attributes.lwx(StringLookup.sfz(-1029328224))));
+		return GetStringValue(ResolveValue(reader, attributes.Get(StringLookup.sfz(-1029328224))));
 	}
 
 	private static string GetStringValue(NodeValue value)
@@ -2034,7 +2034,7 @@ internal sealed partial class DocumentBuilder
 			return;
 		}
 		StripImageMetadata(image, new Dictionary<PdfStreamObject, bool>());
-		PropertyBag resources = ResolveValue(null, image.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
+		PropertyBag resources = ResolveValue(null, image.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
 		ScanImageDetail(image, resources, null, visited, false);
 	}
 
@@ -2059,8 +2059,8 @@ internal sealed partial class DocumentBuilder
 		byte[] data;
 		try
 		{
-			image.phc();
-			data = image.alod();
+			image.Decode();
+			data = image.GetRawBytes();
 		}
 		catch
 		{
@@ -2070,20 +2070,20 @@ internal sealed partial class DocumentBuilder
 		List<string> protectedNames = null;
 		if (!preserveAll)
 		{
-			ComparisonTables.vtz(data, names, false);
+			ComparisonTables.MarkArtifacts(data, names, false);
 			protectedNames = FilterNames(names, resources, reader);
 			names.Clear();
 		}
-		byte[] rewritten = ComparisonTables.vtz(data, names, preserveAll, (ICollection<string>)protectedNames);
+		byte[] rewritten = ComparisonTables.MarkArtifacts(data, names, preserveAll, (ICollection<string>)protectedNames);
 		if (rewritten != null)
 		{
-			image.phb(rewritten);
+			image.SetData(rewritten);
 		}
 		if (resources == null || names.Count == 0)
 		{
 			return;
 		}
-		PropertyBag xObjects = ResolveValue(reader, resources.lwx(StringLookup.sfz(-1029361745))) as PropertyBag;
+		PropertyBag xObjects = ResolveValue(reader, resources.Get(StringLookup.sfz(-1029361745))) as PropertyBag;
 		if (xObjects == null)
 		{
 			return;
@@ -2096,15 +2096,15 @@ internal sealed partial class DocumentBuilder
 				continue;
 			}
 			seen[name] = true;
-			PdfStreamObject child = ResolveValue(reader, xObjects.lwx(name)) as PdfStreamObject;
+			PdfStreamObject child = ResolveValue(reader, xObjects.Get(name)) as PdfStreamObject;
 			if (child == null || visited.ContainsKey(child))
 			{
 				continue;
 			}
-			NormalizedString subtype = ResolveValue(reader, child.lwx(StringLookup.sfz(-1029433788))) as NormalizedString;
-			if (subtype != null && subtype.nxf() == StringLookup.sfz(-1029361699))
+			NormalizedString subtype = ResolveValue(reader, child.Get(StringLookup.sfz(-1029433788))) as NormalizedString;
+			if (subtype != null && subtype.GetName() == StringLookup.sfz(-1029361699))
 			{
-				PropertyBag childResources = ResolveValue(reader, child.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
+				PropertyBag childResources = ResolveValue(reader, child.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
 				ScanImageDetail(child, childResources, reader, visited, preserveAll);
 			}
 		}
@@ -2128,8 +2128,8 @@ internal sealed partial class DocumentBuilder
 			byte[] data;
 			try
 			{
-				entry.Record.Image.phc();
-				data = entry.Record.Image.alod();
+				entry.Record.Image.Decode();
+				data = entry.Record.Image.GetRawBytes();
 			}
 			catch
 			{
@@ -2144,10 +2144,10 @@ internal sealed partial class DocumentBuilder
 				}
 			}
 			List<ComparisonTables.MeasureResult> inserted;
-			byte[] rewritten = ComparisonTables.vtz(data, nextMcid, new Func<int, bool>(entry.aglr), new Func<ComparisonTables.MeasureResult, bool>(entry.aglr), out inserted);
+			byte[] rewritten = ComparisonTables.TagUnmarkedContent(data, nextMcid, new Func<int, bool>(entry.aglr), new Func<ComparisonTables.MeasureResult, bool>(entry.aglr), out inserted);
 			if (rewritten != null && inserted.Count > 0)
 			{
-				entry.Record.Image.phb(rewritten);
+				entry.Record.Image.SetData(rewritten);
 			}
 		}
 	}
@@ -2179,18 +2179,18 @@ internal sealed partial class DocumentBuilder
 		{
 			return false;
 		}
-		ValueList kids = ResolveValue(null, parent.lwx(StringLookup.sfz(-1029435931))) as ValueList;
+		ValueList kids = ResolveValue(null, parent.Get(StringLookup.sfz(-1029435931))) as ValueList;
 		if (kids == null)
 		{
 			// A single kid is wrapped in a list so the new reference can sit beside it. An element
 			// with no kids is left alone.
-			NodeValue single = parent.lwx(StringLookup.sfz(-1029435931));
+			NodeValue single = parent.Get(StringLookup.sfz(-1029435931));
 			if (single == null)
 			{
 				return false;
 			}
 			kids = new ValueList();
-			kids.wre(single);
+			kids.Add(single);
 			parent[StringLookup.sfz(-1029435931)] = kids;
 		}
 		PropertyBag reference = new PropertyBag();
@@ -2198,19 +2198,19 @@ internal sealed partial class DocumentBuilder
 		reference[StringLookup.sfz(-1029353064)] = new ItemWrapper(record.PageNode);
 		reference[StringLookup.sfz(-1029329213)] = new ItemWrapper(record.Image);
 		reference[StringLookup.sfz(-1029328309)] = new NumericValue(measure.Width);
-		int position = (after ? kids.wre() : 0);
-		for (int i = 0; i < kids.wre(); i++)
+		int position = (after ? kids.Count() : 0);
+		for (int i = 0; i < kids.Count(); i++)
 		{
 			NodeValue kid = ResolveValue(null, kids[i]);
 			PropertyBag kidNode = kid as PropertyBag;
-			NumericValue kidMcid = ((kidNode != null) ? (ResolveValue(null, kidNode.lwx(StringLookup.sfz(-1029328309))) as NumericValue) : (kid as NumericValue));
-			if (kidMcid != null && kidMcid.amib() == mcid)
+			NumericValue kidMcid = ((kidNode != null) ? (ResolveValue(null, kidNode.Get(StringLookup.sfz(-1029328309))) as NumericValue) : (kid as NumericValue));
+			if (kidMcid != null && kidMcid.ToInt32() == mcid)
 			{
 				position = (after ? (i + 1) : i);
 				break;
 			}
 		}
-		kids.wre(position, reference);
+		kids.Insert(position, reference);
 		// Records the new id's owner, so it enters the slot array built in BuildDocument.
 		slots[measure.Width] = parentRef;
 		return true;
@@ -2314,7 +2314,7 @@ internal sealed partial class DocumentBuilder
 			PropertyBag listNode = entry.Key;
 			// Merges with existing attributes the same way AppendDocEntry does: none gives a plain
 			// value, one value becomes a list of two.
-			NodeValue existing = PdfReader.ucc(listNode.lwx(StringLookup.sfz(-1029434923)));
+			NodeValue existing = PdfReader.Resolve(listNode.Get(StringLookup.sfz(-1029434923)));
 			if (existing == null)
 			{
 				listNode[StringLookup.sfz(-1029434923)] = attributes;
@@ -2324,9 +2324,9 @@ internal sealed partial class DocumentBuilder
 			if (values == null)
 			{
 				values = new ValueList();
-				values.wre(listNode.lwx(StringLookup.sfz(-1029434923)));
+				values.Add(listNode.Get(StringLookup.sfz(-1029434923)));
 			}
-			values.wre(attributes);
+			values.Add(attributes);
 			listNode[StringLookup.sfz(-1029434923)] = values;
 		}
 	}
@@ -2530,12 +2530,12 @@ internal sealed partial class DocumentBuilder
 	private static bool HasCaption(PropertyBag node)
 	{
 		List<NodeValue> values = new List<NodeValue>();
-		NodeValue attributes = PdfReader.ucc(node.lwx(StringLookup.sfz(-1029434923)));
+		NodeValue attributes = PdfReader.Resolve(node.Get(StringLookup.sfz(-1029434923)));
 		if (attributes is ValueList list)
 		{
-			for (int i = 0; i < list.wre(); i++)
+			for (int i = 0; i < list.Count(); i++)
 			{
-				values.Add(PdfReader.ucc(list[i]));
+				values.Add(PdfReader.Resolve(list[i]));
 			}
 		}
 		else if (attributes != null)
@@ -2544,7 +2544,7 @@ internal sealed partial class DocumentBuilder
 		}
 		foreach (NodeValue value in values)
 		{
-			if (value is PropertyBag entry && entry.lwx(StringLookup.sfz(-1029329310)) != null)
+			if (value is PropertyBag entry && entry.Get(StringLookup.sfz(-1029329310)) != null)
 			{
 				return true;
 			}
@@ -2554,8 +2554,8 @@ internal sealed partial class DocumentBuilder
 
 	private static string GetNodeKind(PropertyBag node)
 	{
-		NormalizedString kind = PdfReader.ucc(node.lwx(StringLookup.sfz(-1029426928))) as NormalizedString;
-		return kind?.nxf();
+		NormalizedString kind = PdfReader.Resolve(node.Get(StringLookup.sfz(-1029426928))) as NormalizedString;
+		return kind?.GetName();
 	}
 
 	/// <summary>
@@ -2564,13 +2564,13 @@ internal sealed partial class DocumentBuilder
 	private static List<PropertyBag> GetChildNodes(PropertyBag node)
 	{
 		List<PropertyBag> result = new List<PropertyBag>();
-		NodeValue kids = PdfReader.ucc(node.lwx(StringLookup.sfz(-1029435931)));
+		NodeValue kids = PdfReader.Resolve(node.Get(StringLookup.sfz(-1029435931)));
 		List<NodeValue> values = new List<NodeValue>();
 		if (kids is ValueList list)
 		{
-			for (int i = 0; i < list.wre(); i++)
+			for (int i = 0; i < list.Count(); i++)
 			{
-				values.Add(PdfReader.ucc(list[i]));
+				values.Add(PdfReader.Resolve(list[i]));
 			}
 		}
 		else if (kids != null)
@@ -2579,7 +2579,7 @@ internal sealed partial class DocumentBuilder
 		}
 		foreach (NodeValue value in values)
 		{
-			if (value is PropertyBag child && child.lwx(StringLookup.sfz(-1029426928)) != null)
+			if (value is PropertyBag child && child.Get(StringLookup.sfz(-1029426928)) != null)
 			{
 				result.Add(child);
 			}
@@ -2597,13 +2597,13 @@ internal sealed partial class DocumentBuilder
 		{
 			return;
 		}
-		NodeValue kids = PdfReader.ucc(node.lwx(StringLookup.sfz(-1029435931)));
+		NodeValue kids = PdfReader.Resolve(node.Get(StringLookup.sfz(-1029435931)));
 		List<NodeValue> values = new List<NodeValue>();
 		if (kids is ValueList list)
 		{
-			for (int i = 0; i < list.wre(); i++)
+			for (int i = 0; i < list.Count(); i++)
 			{
-				values.Add(PdfReader.ucc(list[i]));
+				values.Add(PdfReader.Resolve(list[i]));
 			}
 		}
 		else if (kids != null)
@@ -2616,16 +2616,16 @@ internal sealed partial class DocumentBuilder
 			{
 				continue;
 			}
-			if (child.lwx(StringLookup.sfz(-1029426928)) != null)
+			if (child.Get(StringLookup.sfz(-1029426928)) != null)
 			{
 				CollectReferences(child, result, depth + 1);
 				continue;
 			}
-			PdfStreamObject stream = PdfReader.ucc(child.lwx(StringLookup.sfz(-1029329213))) as PdfStreamObject;
-			NumericValue mcid = PdfReader.ucc(child.lwx(StringLookup.sfz(-1029328309))) as NumericValue;
+			PdfStreamObject stream = PdfReader.Resolve(child.Get(StringLookup.sfz(-1029329213))) as PdfStreamObject;
+			NumericValue mcid = PdfReader.Resolve(child.Get(StringLookup.sfz(-1029328309))) as NumericValue;
 			if (stream != null && mcid != null)
 			{
-				result.Add(new KeyValuePair<PdfStreamObject, int>(stream, mcid.amib()));
+				result.Add(new KeyValuePair<PdfStreamObject, int>(stream, mcid.ToInt32()));
 			}
 		}
 	}
@@ -2640,20 +2640,20 @@ internal sealed partial class DocumentBuilder
 		byte[] data;
 		try
 		{
-			image.phc();
-			data = image.alod();
+			image.Decode();
+			data = image.GetRawBytes();
 		}
 		catch
 		{
 			return null;
 		}
-		Dictionary<int, List<KeyValuePair<string, byte[]>>> runs = ComparisonTables.aniq(data, (ICollection<int>)mcids);
+		Dictionary<int, List<KeyValuePair<string, byte[]>>> runs = ComparisonTables.ReadShownStrings(data, (ICollection<int>)mcids);
 		if (runs == null)
 		{
 			return null;
 		}
-		PropertyBag resources = ResolveValue(reader, image.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
-		PropertyBag fonts = ((resources != null) ? (ResolveValue(reader, resources.lwx(StringLookup.sfz(-1029361692))) as PropertyBag) : null);
+		PropertyBag resources = ResolveValue(reader, image.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
+		PropertyBag fonts = ((resources != null) ? (ResolveValue(reader, resources.Get(StringLookup.sfz(-1029361692))) as PropertyBag) : null);
 		Dictionary<string, KeyValuePair<int, Dictionary<int, string>>> decoders = new Dictionary<string, KeyValuePair<int, Dictionary<int, string>>>();
 		Dictionary<int, string> result = new Dictionary<int, string>();
 		foreach (KeyValuePair<int, List<KeyValuePair<string, byte[]>>> run in runs)
@@ -2667,7 +2667,7 @@ internal sealed partial class DocumentBuilder
 				// with no map, which makes the run fail.
 				if (segment.Key == null || !decoders.TryGetValue(segment.Key, out decoder))
 				{
-					decoder = GetDecoder((fonts == null || segment.Key == null) ? null : (ResolveValue(reader, fonts.lwx(segment.Key)) as PropertyBag), reader);
+					decoder = GetDecoder((fonts == null || segment.Key == null) ? null : (ResolveValue(reader, fonts.Get(segment.Key)) as PropertyBag), reader);
 					if (segment.Key != null)
 					{
 						decoders[segment.Key] = decoder;
@@ -2724,16 +2724,16 @@ internal sealed partial class DocumentBuilder
 		{
 			return new KeyValuePair<int, Dictionary<int, string>>(1, null);
 		}
-		NormalizedString subtype = ResolveValue(reader, font.lwx(StringLookup.sfz(-1029433788))) as NormalizedString;
-		int width = ((subtype != null && subtype.nxf() == StringLookup.sfz(-1029332355)) ? 2 : 1);
+		NormalizedString subtype = ResolveValue(reader, font.Get(StringLookup.sfz(-1029433788))) as NormalizedString;
+		int width = ((subtype != null && subtype.GetName() == StringLookup.sfz(-1029332355)) ? 2 : 1);
 		Dictionary<int, string> map = null;
-		PdfStreamObject toUnicode = ResolveValue(reader, font.lwx(StringLookup.sfz(-1029433719))) as PdfStreamObject;
+		PdfStreamObject toUnicode = ResolveValue(reader, font.Get(StringLookup.sfz(-1029433719))) as PdfStreamObject;
 		if (toUnicode != null)
 		{
 			try
 			{
-				toUnicode.phc();
-				map = ResourceDecoder.CodeMapParser.ParseMap(toUnicode.alod());
+				toUnicode.Decode();
+				map = ResourceDecoder.CodeMapParser.ParseMap(toUnicode.GetRawBytes());
 			}
 			catch
 			{
@@ -2744,7 +2744,7 @@ internal sealed partial class DocumentBuilder
 	}
 
 	/// <summary>
-	/// Each stream is processed once per visited map. A null result from vub keeps the original
+	/// Each stream is processed once per visited map. A null result from RemoveEmptyMarkedContent keeps the original
 	/// content.
 	/// </summary>
 	private static void StripImageMetadata(PdfStreamObject image, Dictionary<PdfStreamObject, bool> visited)
@@ -2757,17 +2757,17 @@ internal sealed partial class DocumentBuilder
 		byte[] data;
 		try
 		{
-			image.phc();
-			data = image.alod();
+			image.Decode();
+			data = image.GetRawBytes();
 		}
 		catch
 		{
 			return;
 		}
-		byte[] rewritten = ComparisonTables.vub(data);
+		byte[] rewritten = ComparisonTables.RemoveEmptyMarkedContent(data);
 		if (rewritten != null)
 		{
-			image.phb(rewritten);
+			image.SetData(rewritten);
 		}
 	}
 
@@ -2782,7 +2782,7 @@ internal sealed partial class DocumentBuilder
 		{
 			return null;
 		}
-		PropertyBag xObjects = ResolveValue(reader, resources.lwx(StringLookup.sfz(-1029361745))) as PropertyBag;
+		PropertyBag xObjects = ResolveValue(reader, resources.Get(StringLookup.sfz(-1029361745))) as PropertyBag;
 		if (xObjects == null)
 		{
 			return null;
@@ -2796,20 +2796,20 @@ internal sealed partial class DocumentBuilder
 				continue;
 			}
 			seen[name] = true;
-			PdfStreamObject child = ResolveValue(reader, xObjects.lwx(name)) as PdfStreamObject;
+			PdfStreamObject child = ResolveValue(reader, xObjects.Get(name)) as PdfStreamObject;
 			if (child == null)
 			{
 				continue;
 			}
-			NormalizedString subtype = ResolveValue(reader, child.lwx(StringLookup.sfz(-1029433788))) as NormalizedString;
+			NormalizedString subtype = ResolveValue(reader, child.Get(StringLookup.sfz(-1029433788))) as NormalizedString;
 			bool include;
-			if (subtype != null && subtype.nxf() == StringLookup.sfz(-1029332414))
+			if (subtype != null && subtype.GetName() == StringLookup.sfz(-1029332414))
 			{
 				include = true;
 			}
 			else
 			{
-				if (subtype == null || subtype.nxf() != StringLookup.sfz(-1029361699))
+				if (subtype == null || subtype.GetName() != StringLookup.sfz(-1029361699))
 				{
 					continue;
 				}
@@ -2846,8 +2846,8 @@ internal sealed partial class DocumentBuilder
 		byte[] data;
 		try
 		{
-			image.phc();
-			data = image.alod();
+			image.Decode();
+			data = image.GetRawBytes();
 		}
 		catch
 		{
@@ -2857,17 +2857,17 @@ internal sealed partial class DocumentBuilder
 		{
 			return true;
 		}
-		PropertyBag resources = ResolveValue(reader, image.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
-		PropertyBag xObjects = ((resources != null) ? (ResolveValue(reader, resources.lwx(StringLookup.sfz(-1029361745))) as PropertyBag) : null);
+		PropertyBag resources = ResolveValue(reader, image.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
+		PropertyBag xObjects = ((resources != null) ? (ResolveValue(reader, resources.Get(StringLookup.sfz(-1029361745))) as PropertyBag) : null);
 		if (xObjects == null)
 		{
 			return false;
 		}
-		foreach (NormalizedString key in new List<NormalizedString>(xObjects.akor()))
+		foreach (NormalizedString key in new List<NormalizedString>(xObjects.GetKeys()))
 		{
 			PdfStreamObject child = ResolveValue(reader, xObjects[key]) as PdfStreamObject;
-			NormalizedString subtype = ((child != null) ? (ResolveValue(reader, child.lwx(StringLookup.sfz(-1029433788))) as NormalizedString) : null);
-			if (subtype != null && subtype.nxf() == StringLookup.sfz(-1029361699) && CheckRecursiveType(child, reader, visited, markedContent).GetValueOrDefault())
+			NormalizedString subtype = ((child != null) ? (ResolveValue(reader, child.Get(StringLookup.sfz(-1029433788))) as NormalizedString) : null);
+			if (subtype != null && subtype.GetName() == StringLookup.sfz(-1029361699) && CheckRecursiveType(child, reader, visited, markedContent).GetValueOrDefault())
 			{
 				return true;
 			}
@@ -2910,20 +2910,20 @@ internal sealed partial class DocumentBuilder
 		byte[] data;
 		try
 		{
-			image.phc();
-			data = image.alod();
+			image.Decode();
+			data = image.GetRawBytes();
 		}
 		catch
 		{
 			return;
 		}
-		PropertyBag resources = ResolveValue(reader, image.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
-		PropertyBag xObjects = ((resources != null) ? (ResolveValue(reader, resources.lwx(StringLookup.sfz(-1029361745))) as PropertyBag) : null);
+		PropertyBag resources = ResolveValue(reader, image.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
+		PropertyBag xObjects = ((resources != null) ? (ResolveValue(reader, resources.Get(StringLookup.sfz(-1029361745))) as PropertyBag) : null);
 		if (xObjects == null)
 		{
 			return;
 		}
-		List<ComparisonTables.RowKey> usages = ComparisonTables.anio(data);
+		List<ComparisonTables.RowKey> usages = ComparisonTables.FindXObjectUses(data);
 		if (usages == null || usages.Count == 0)
 		{
 			return;
@@ -2932,9 +2932,9 @@ internal sealed partial class DocumentBuilder
 		Dictionary<string, string> newNames = new Dictionary<string, string>(StringComparer.Ordinal);
 		foreach (ComparisonTables.RowKey usage in usages)
 		{
-			PdfStreamObject child = ResolveValue(reader, xObjects.lwx(usage.Label)) as PdfStreamObject;
-			NormalizedString subtype = ((child != null) ? (ResolveValue(reader, child.lwx(StringLookup.sfz(-1029433788))) as NormalizedString) : null);
-			if (subtype == null || subtype.nxf() != StringLookup.sfz(-1029361699))
+			PdfStreamObject child = ResolveValue(reader, xObjects.Get(usage.Label)) as PdfStreamObject;
+			NormalizedString subtype = ((child != null) ? (ResolveValue(reader, child.Get(StringLookup.sfz(-1029433788))) as NormalizedString) : null);
+			if (subtype == null || subtype.GetName() != StringLookup.sfz(-1029361699))
 			{
 				continue;
 			}
@@ -2957,7 +2957,7 @@ internal sealed partial class DocumentBuilder
 				// Keeps adding the suffix until the name is free, so an existing entry is never
 				// overwritten.
 				newName = usage.Label + StringLookup.sfz(-1029434923);
-				while (xObjects.akoi(new NormalizedString(newName)))
+				while (xObjects.ContainsKey(new NormalizedString(newName)))
 				{
 					newName += StringLookup.sfz(-1029434923);
 				}
@@ -2970,7 +2970,7 @@ internal sealed partial class DocumentBuilder
 		{
 			try
 			{
-				image.phb(ComparisonTables.vtz(data, renames));
+				image.SetData(ComparisonTables.RenameXObjects(data, renames));
 			}
 			catch
 			{
@@ -2997,30 +2997,30 @@ internal sealed partial class DocumentBuilder
 		byte[] data;
 		try
 		{
-			image.phc();
-			data = image.alod();
+			image.Decode();
+			data = image.GetRawBytes();
 		}
 		catch
 		{
 			return null;
 		}
-		PdfStreamObject copy = new PdfStreamObject(new PropertyBag((PropertyBag)image), ComparisonTables.anip(data) ?? data);
-		copy.lwy(StringLookup.sfz(-1029361954));
-		copy.lwy(StringLookup.sfz(-1029361971));
-		copy.lwy(StringLookup.sfz(-1029353001));
+		PdfStreamObject copy = new PdfStreamObject(new PropertyBag((PropertyBag)image), ComparisonTables.RemoveMcids(data) ?? data);
+		copy.Remove(StringLookup.sfz(-1029361954));
+		copy.Remove(StringLookup.sfz(-1029361971));
+		copy.Remove(StringLookup.sfz(-1029353001));
 		copies[image] = copy;
-		PropertyBag resources = ResolveValue(reader, image.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
-		PropertyBag xObjects = ((resources != null) ? (ResolveValue(reader, resources.lwx(StringLookup.sfz(-1029361745))) as PropertyBag) : null);
+		PropertyBag resources = ResolveValue(reader, image.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
+		PropertyBag xObjects = ((resources != null) ? (ResolveValue(reader, resources.Get(StringLookup.sfz(-1029361745))) as PropertyBag) : null);
 		if (xObjects == null)
 		{
 			return copy;
 		}
 		PropertyBag newXObjects = null;
-		foreach (NormalizedString key in new List<NormalizedString>(xObjects.akor()))
+		foreach (NormalizedString key in new List<NormalizedString>(xObjects.GetKeys()))
 		{
 			PdfStreamObject child = ResolveValue(reader, xObjects[key]) as PdfStreamObject;
-			NormalizedString subtype = ((child != null) ? (ResolveValue(reader, child.lwx(StringLookup.sfz(-1029433788))) as NormalizedString) : null);
-			if (subtype != null && subtype.nxf() == StringLookup.sfz(-1029361699) && CheckRecursiveType(child, reader, new HashSet<PdfStreamObject>(new ReferenceComparer<PdfStreamObject>()), true).GetValueOrDefault())
+			NormalizedString subtype = ((child != null) ? (ResolveValue(reader, child.Get(StringLookup.sfz(-1029433788))) as NormalizedString) : null);
+			if (subtype != null && subtype.GetName() == StringLookup.sfz(-1029361699) && CheckRecursiveType(child, reader, new HashSet<PdfStreamObject>(new ReferenceComparer<PdfStreamObject>()), true).GetValueOrDefault())
 			{
 				PdfStreamObject childCopy = CloneImage(child, reader, copies, depth + 1);
 				if (childCopy != null)
@@ -3036,8 +3036,8 @@ internal sealed partial class DocumentBuilder
 		if (newXObjects != null)
 		{
 			PropertyBag newResources = new PropertyBag(resources);
-			newResources.lwx(StringLookup.sfz(-1029361745), newXObjects);
-			copy.lwx(StringLookup.sfz(-1029361722), newResources);
+			newResources.Set(StringLookup.sfz(-1029361745), newXObjects);
+			copy.Set(StringLookup.sfz(-1029361722), newResources);
 		}
 		return copy;
 	}
@@ -3097,21 +3097,21 @@ internal sealed partial class DocumentBuilder
 		{
 			return;
 		}
-		PropertyBag sourceXObjects = ResolveValue(reader, sourceResources.lwx(StringLookup.sfz(-1029361745))) as PropertyBag;
-		PropertyBag targetXObjects = ResolveValue(reader, targetResources.lwx(StringLookup.sfz(-1029361745))) as PropertyBag;
+		PropertyBag sourceXObjects = ResolveValue(reader, sourceResources.Get(StringLookup.sfz(-1029361745))) as PropertyBag;
+		PropertyBag targetXObjects = ResolveValue(reader, targetResources.Get(StringLookup.sfz(-1029361745))) as PropertyBag;
 		if (sourceXObjects == null || targetXObjects == null)
 		{
 			return;
 		}
-		foreach (KeyValuePair<NormalizedString, NodeValue> entry in sourceXObjects.akos())
+		foreach (KeyValuePair<NormalizedString, NodeValue> entry in sourceXObjects.GetEntries())
 		{
-			if (entry.Key == null || entry.Key.nxf() == null)
+			if (entry.Key == null || entry.Key.GetName() == null)
 			{
 				continue;
 			}
 			PdfStreamObject sourceImage = ResolveValue(reader, entry.Value) as PdfStreamObject;
-			PdfStreamObject targetImage = ResolveValue(reader, targetXObjects.lwx(entry.Key.nxf())) as PdfStreamObject;
-			if (sourceImage != null && targetImage != null && GetNameText(sourceImage.lwx(StringLookup.sfz(-1029433788))) == StringLookup.sfz(-1029361699) && !visited.ContainsKey(targetImage))
+			PdfStreamObject targetImage = ResolveValue(reader, targetXObjects.Get(entry.Key.GetName())) as PdfStreamObject;
+			if (sourceImage != null && targetImage != null && GetNameText(sourceImage.Get(StringLookup.sfz(-1029433788))) == StringLookup.sfz(-1029361699) && !visited.ContainsKey(targetImage))
 			{
 				visited[targetImage] = true;
 				context.LinkedImages.Add(targetImage);
@@ -3119,13 +3119,13 @@ internal sealed partial class DocumentBuilder
 				{
 					context.ImageReplacements[sourceImage] = targetImage;
 				}
-				LinkResources(context, reader, ResolveValue(reader, sourceImage.lwx(StringLookup.sfz(-1029361722))) as PropertyBag, ResolveValue(reader, targetImage.lwx(StringLookup.sfz(-1029361722))) as PropertyBag, visited, depth + 1);
+				LinkResources(context, reader, ResolveValue(reader, sourceImage.Get(StringLookup.sfz(-1029361722))) as PropertyBag, ResolveValue(reader, targetImage.Get(StringLookup.sfz(-1029361722))) as PropertyBag, visited, depth + 1);
 			}
 		}
 	}
 
 	/// <summary>
-	/// Uses the reader when one is given, otherwise PdfReader.ucc. Null stays null.
+	/// Uses the reader when one is given, otherwise PdfReader.Resolve. Null stays null.
 	/// </summary>
 	private static NodeValue ResolveValue(PdfReader reader, NodeValue value)
 	{
@@ -3135,9 +3135,9 @@ internal sealed partial class DocumentBuilder
 		}
 		if (reader != null)
 		{
-			return reader.amxn(value);
+			return reader.ResolveObject(value);
 		}
-		return PdfReader.ucc(value);
+		return PdfReader.Resolve(value);
 	}
 
 	/// <summary>
@@ -3154,11 +3154,11 @@ internal sealed partial class DocumentBuilder
 		NodeValue resolved = value;
 		if (value is ItemWrapper)
 		{
-			resolved = reader.amxn(value);
+			resolved = reader.ResolveObject(value);
 		}
 		if (resolved is ValueList list)
 		{
-			for (int i = 0; i < list.wre(); i++)
+			for (int i = 0; i < list.Count(); i++)
 			{
 				result.Add(list[i]);
 			}
@@ -3176,7 +3176,7 @@ internal sealed partial class DocumentBuilder
 	/// </summary>
 	private static void CopyStringProperty(PdfReader reader, PropertyBag source, PropertyBag target, string key)
 	{
-		NodeValue value = source.lwx(key);
+		NodeValue value = source.Get(key);
 		if (value == null)
 		{
 			return;
@@ -3188,13 +3188,13 @@ internal sealed partial class DocumentBuilder
 		}
 		else if (resolved is NormalizedString name)
 		{
-			target[key] = new NormalizedString(name.nxf());
+			target[key] = new NormalizedString(name.GetName());
 		}
 	}
 
 	private static string GetNameText(NodeValue value)
 	{
-		return (value as NormalizedString)?.nxf();
+		return (value as NormalizedString)?.GetName();
 	}
 
 	private void ResetHeadingLevels(PropertyBag node, int[] levels)
@@ -3213,10 +3213,10 @@ internal sealed partial class DocumentBuilder
 		{
 			return;
 		}
-		NormalizedString kind = node.lwx(StringLookup.sfz(-1029426928)) as NormalizedString;
-		if (kind != null && kind.nxf() != null && kind.nxf().Length == 2 && kind.nxf()[0] == 'H' && kind.nxf()[1] >= '1' && kind.nxf()[1] <= '6')
+		NormalizedString kind = node.Get(StringLookup.sfz(-1029426928)) as NormalizedString;
+		if (kind != null && kind.GetName() != null && kind.GetName().Length == 2 && kind.GetName()[0] == 'H' && kind.GetName()[1] >= '1' && kind.GetName()[1] <= '6')
 		{
-			int level = kind.nxf()[1] - 48;
+			int level = kind.GetName()[1] - 48;
 			if (level > levels[0] + 1)
 			{
 				if (filter == null || filter(node))
@@ -3227,18 +3227,18 @@ internal sealed partial class DocumentBuilder
 			}
 			levels[0] = level;
 		}
-		NodeValue kids = node.lwx(StringLookup.sfz(-1029435931));
+		NodeValue kids = node.Get(StringLookup.sfz(-1029435931));
 		// A referenced kid list is followed, and only children that have a kind are visited.
-		if (kids is ItemWrapper wrapper && wrapper.zxa() is ValueList)
+		if (kids is ItemWrapper wrapper && wrapper.GetValue() is ValueList)
 		{
-			kids = wrapper.zxa();
+			kids = wrapper.GetValue();
 		}
 		if (kids is ValueList list)
 		{
-			for (int i = 0; i < list.wre(); i++)
+			for (int i = 0; i < list.Count(); i++)
 			{
 				PropertyBag child = AsNode(list[i]);
-				if (child != null && child.lwx(StringLookup.sfz(-1029426928)) is NormalizedString)
+				if (child != null && child.Get(StringLookup.sfz(-1029426928)) is NormalizedString)
 				{
 					AdjustHeadingLevels(child, levels, filter);
 				}
@@ -3248,7 +3248,7 @@ internal sealed partial class DocumentBuilder
 		if (kids != null)
 		{
 			PropertyBag single = AsNode(kids);
-			if (single != null && single.lwx(StringLookup.sfz(-1029426928)) is NormalizedString)
+			if (single != null && single.Get(StringLookup.sfz(-1029426928)) is NormalizedString)
 			{
 				AdjustHeadingLevels(single, levels, filter);
 			}
@@ -3259,7 +3259,7 @@ internal sealed partial class DocumentBuilder
 	{
 		if (value is ItemWrapper wrapper)
 		{
-			return wrapper.zxa() as PropertyBag;
+			return wrapper.GetValue() as PropertyBag;
 		}
 		return value as PropertyBag;
 	}
@@ -3423,9 +3423,9 @@ internal sealed partial class DocumentBuilder
 			if (value is PropertyBag dictionary)
 			{
 				PropertyBag copy = new PropertyBag();
-				foreach (KeyValuePair<NormalizedString, NodeValue> entry in dictionary.akos())
+				foreach (KeyValuePair<NormalizedString, NodeValue> entry in dictionary.GetEntries())
 				{
-					copy[entry.Key.nxf()] = CloneValue(reader, entry.Value);
+					copy[entry.Key.GetName()] = CloneValue(reader, entry.Value);
 				}
 				return copy;
 			}
@@ -3433,9 +3433,9 @@ internal sealed partial class DocumentBuilder
 		if (value is ValueList list)
 		{
 			ValueList copy = new ValueList();
-			for (int i = 0; i < list.wre(); i++)
+			for (int i = 0; i < list.Count(); i++)
 			{
-				copy.wre(CloneValue(reader, list[i]));
+				copy.Add(CloneValue(reader, list[i]));
 			}
 			return copy;
 		}

@@ -591,7 +591,7 @@ internal sealed class DocumentEngine
 		drawnImports = null;
 		type0Fonts = new Dictionary<FontBase, int>();
 		pageImages = new Dictionary<(PageContent.PageImage, double, double), int>();
-		writer.WriteHeader(output, settings.mmm());
+		writer.WriteHeader(output, settings.GetVersion());
 		writer.WriteEncryption(output, security);
 		Dictionary<XrefTableReader, Dictionary<long, int>> imported = new Dictionary<XrefTableReader, Dictionary<long, int>>();
 		MapImportedPages(imported, pageObjects);
@@ -1413,7 +1413,7 @@ internal sealed class DocumentEngine
 	private string WriteOutlines(WriterState writer, Stream output, int[] pageObjects)
 	{
 		NativeBookmarkCollection root = agqb() ? aqan().GetOutlines() : aqam().GetOutlines();
-		if (root.ues() == 0)
+		if (root.GetCount() == 0)
 		{
 			return "";
 		}
@@ -1433,7 +1433,7 @@ internal sealed class DocumentEngine
 	/// </summary>
 	private int WriteOutlineItems(WriterState writer, Stream output, NativeBookmarkCollection parent, int parentNumber, int[] pageObjects, int[] ends)
 	{
-		int count = parent.ues();
+		int count = parent.GetCount();
 		int[] numbers = new int[count];
 		for (int i = 0; i < count; i++)
 		{

@@ -44,9 +44,9 @@ internal static class DocumentLinearizer
 			this.buffer = buffer;
 			this.entries = entries;
 			this.enabled = enabled;
-			// The entry fetched from amaz() under this key is cast to IntPair through object. If
+			// The entry fetched from GetRecords() under this key is cast to IntPair through object. If
 			// the entry has another type, the cast throws and no context is created.
-			this.objectCount = ((IntPair)(object)buffer.amaz()[StringLookup.sfz(-1029323206)]).acut();
+			this.objectCount = ((IntPair)(object)buffer.GetRecords()[StringLookup.sfz(-1029323206)]).GetFirst();
 		}
 
 		[System.Serializable]

@@ -1,5 +1,5 @@
 /*
- * The pages of a generated document (GeneratedPdfDocument.amvs). Moved out of Form.cs, which is not
+ * The pages of a generated document (GeneratedPdfDocument.GetPages). Moved out of Form.cs, which is not
  * compiled yet.
  */
 using System;

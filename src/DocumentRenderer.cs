@@ -169,7 +169,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private Matrix2D2 pageTransform;
 
-    internal Matrix2D2 Bounds = Matrix2D2.afim();
+    internal Matrix2D2 Bounds = Matrix2D2.Identity();
 
     internal int Priority;
 
@@ -282,8 +282,8 @@ internal abstract class DocumentRenderer : ColumnSpecBase
     /// </summary>
     internal AssetIndex __nc68e4691e7111ba64cb6abd2()
     {
-        ValueList box = PdfReader.ucc(GetRoot().GetInherited(null, "MediaBox", "Parent")) as ValueList;
-        return box != null && box.wre() > 3 ? box.anod().anks() : AssetIndex.Default;
+        ValueList box = PdfReader.Resolve(GetRoot().GetInherited(null, "MediaBox", "Parent")) as ValueList;
+        return box != null && box.Count() > 3 ? box.ToRect().GetSize() : AssetIndex.Default;
     }
 
     /// <summary>
@@ -316,8 +316,8 @@ internal abstract class DocumentRenderer : ColumnSpecBase
     /// </summary>
     internal RotateAngle GetRotation()
     {
-        NumericValue rotate = PdfReader.ucc(GetRoot().GetInherited(null, "Rotate", "Parent")) as NumericValue;
-        int quarters = rotate == null ? 0 : rotate.amib() / 90 % 4;
+        NumericValue rotate = PdfReader.Resolve(GetRoot().GetInherited(null, "Rotate", "Parent")) as NumericValue;
+        int quarters = rotate == null ? 0 : rotate.ToInt32() / 90 % 4;
         return (RotateAngle)(quarters < 0 ? quarters + 4 : quarters);
     }
 

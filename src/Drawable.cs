@@ -19,7 +19,7 @@ internal sealed partial class Drawable : IPdfCanvas
   /// <summary>
   /// A drawable at the rectangle's position with its size (a template's bounds).
   /// </summary>
-  internal Drawable(Rect bounds) : this(bounds.vzd(), bounds.vze(), bounds.vzf(), bounds.vzg())
+  internal Drawable(Rect bounds) : this(bounds.GetX(), bounds.GetY(), bounds.GetWidth(), bounds.GetHeight())
   {
   }
   
@@ -41,19 +41,19 @@ internal sealed partial class Drawable : IPdfCanvas
     
     this.content = new FormXObject(width, height);
     
-    // The animation info is forwarded only when both the content and host.ammg() are non-null. The
-    // cast to PdfDocumentBase throws if ammg returns another type.
-    if (this.content.yrt() != null)
+    // The animation info is forwarded only when both the content and host.GetGeneratedDocument() are non-null. The
+    // cast to PdfDocumentBase throws if GetGeneratedDocument returns another type.
+    if (this.content.GetGraphics() != null)
     {
-      if (host.ammg() != null)
+      if (host.GetGeneratedDocument() != null)
       {
-        this.content.yrt().pqj(host.ammg());
+        this.content.GetGraphics().pqj(host.GetGeneratedDocument());
       }
     }
     
-    // This call dereferences host and host.ammg() without the checks above, so both must be
+    // This call dereferences host and host.GetGeneratedDocument() without the checks above, so both must be
     // non-null.
-    this.alcs().pqj(host.ammg().amvy());
+    this.alcs().pqj(host.GetGeneratedDocument().GetColorSpace());
   }
 
   /// <summary>
@@ -77,7 +77,7 @@ internal sealed partial class Drawable : IPdfCanvas
   /// </summary>
   internal ContentGraphics alcs()
   {
-    return this.content.yrt();
+    return this.content.GetGraphics();
   }
 
   /// <summary>
@@ -88,7 +88,7 @@ internal sealed partial class Drawable : IPdfCanvas
     return this;
   }
   
-  AssetIndex IPdfCanvas.pqk()
+  AssetIndex IPdfCanvas.GetSize()
   {
     return this.content.GetSize();
   }
@@ -100,7 +100,7 @@ internal sealed partial class Drawable : IPdfCanvas
   
   internal void SetWidth(float width)
   {
-    this.content.yru(new AssetIndex(width, this.GetHeight()));
+    this.content.SetSize(new AssetIndex(width, this.GetHeight()));
   }
   
   internal float GetHeight()
@@ -110,7 +110,7 @@ internal sealed partial class Drawable : IPdfCanvas
   
   internal void SetHeight(float height)
   {
-    this.content.yru(new AssetIndex(this.GetWidth(), height));
+    this.content.SetSize(new AssetIndex(this.GetWidth(), height));
   }
   
   internal Rect GetBounds()
@@ -120,9 +120,9 @@ internal sealed partial class Drawable : IPdfCanvas
   
   internal void SetBounds(Rect bounds)
   {
-    this.nre(bounds.vzd());
-    this.nrf(bounds.vze());
-    this.content.yru(new AssetIndex(bounds.vzf(), bounds.vzg()));
+    this.nre(bounds.GetX());
+    this.nrf(bounds.GetY());
+    this.content.SetSize(new AssetIndex(bounds.GetWidth(), bounds.GetHeight()));
   }
   
   /// <summary>

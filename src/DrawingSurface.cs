@@ -77,7 +77,7 @@ internal abstract class DrawingSurface : DrawingPrimitive
   /// <summary>
   /// The kind of this filter; 0 is looked for in the component-transform choice.
   /// </summary>
-  public abstract int __n5b02231d39abfaf9d0b7304d();
+  public abstract int GetFilterKind();
 
   /// <summary>
   /// The option table of the filters: one row with the option name first.

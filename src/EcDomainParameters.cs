@@ -39,9 +39,9 @@ internal sealed partial class EcDomainParameters
 		Label = label;
 		First = first;
 		Second = second;
-		// The salt is the one argument not checked here; it goes through ByteArrayHelper.apvt
+		// The salt is the one argument not checked here; it goes through ByteArrayHelper.Clone
 		// before being stored.
-		Salt = ByteArrayHelper.apvt(salt);
+		Salt = ByteArrayHelper.Clone(salt);
 	}
 
 	public override bool Equals(object obj)
@@ -62,7 +62,7 @@ internal sealed partial class EcDomainParameters
 	{
 		// XOR ignores order, so swapping First and Second gives the same hash. Two parts with
 		// equal hashes cancel each other: 5 ^ 5 is 0.
-		return Origin.GetHashCode() ^ Label.GetHashCode() ^ First.GetHashCode() ^ ByteArrayHelper.apvs(Salt) ^ Second.GetHashCode();
+		return Origin.GetHashCode() ^ Label.GetHashCode() ^ First.GetHashCode() ^ ByteArrayHelper.ComputeHash(Salt) ^ Second.GetHashCode();
 	}
 
 	/// <summary>

@@ -7,8 +7,8 @@ internal sealed partial class EditableTextBox : TextRendererBase
 
 	public EditableTextBox(string text) : this()
 	{
-		// Chains to the parameterless constructor, so gtc() runs before znf sets the text.
-		znf(text);
+		// Chains to the parameterless constructor, so gtc() runs before SetText sets the text.
+		SetText(text);
 	}
 
 	/// <summary>

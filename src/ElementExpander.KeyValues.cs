@@ -14,11 +14,11 @@ internal static partial class ElementExpander
     {
         private static IEnumerable<NodeValue> EnumerateChildren(PropertyBag node)
         {
-            NodeValue value = Unwrap(node.lwx(StringLookup.sfz(-1029435931)));
+            NodeValue value = Unwrap(node.Get(StringLookup.sfz(-1029435931)));
             if (value is ValueList items)
             {
                 // List entries are yielded as stored, without being unwrapped themselves.
-                for (int i = 0; i < items.wre(); i++)
+                for (int i = 0; i < items.Count(); i++)
                 {
                     yield return items[i];
                 }

@@ -1,7 +1,7 @@
 /*
  * Reads an element tree from a document into BrushBase objects, and later writes BrushBase trees
  * back into a document's dictionaries. The first ApplyLayout walks the form bag found under
- * ajrx(). It keeps only bindings whose page is listed in the SourceEntry list and stamps each
+ * GetRoot(). It keeps only bindings whose page is listed in the SourceEntry list and stamps each
  * bound content stream with a GUID text. The second ApplyLayout finds those stamped streams in
  * page resources and rebuilds elements through BuildValueNode, which shares one BuildContext for
  * the whole call. It then patches unlinked slots in stream data and appends one list of owner
@@ -28,7 +28,7 @@ internal static partial class ElementExpander
             return null;
         // Everything captured below, both the name map and the element children, is read from this
         // one form bag.
-        PropertyBag form = Unwrap(document.ajrx().lwx(StringLookup.sfz(-1029363490))) as PropertyBag;
+        PropertyBag form = Unwrap(document.ajrx().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
         if (form == null)
             return null;
         // Keyed by page bag identity, so two pages with equal contents stay separate. Entries with
@@ -39,9 +39,9 @@ internal static partial class ElementExpander
         {
             if (entry.PageIndex < 0)
                 continue;
-            if (entry.PageIndex < document.akuy().abkj())
+            if (entry.PageIndex < document.GetPages().GetCount())
             {
-                PageSession page = document.akuy()[entry.PageIndex] as PageSession;
+                PageSession page = document.GetPages()[entry.PageIndex] as PageSession;
                 if (page == null)
                     continue;
                 if (page.aiql() != null)
@@ -59,14 +59,14 @@ internal static partial class ElementExpander
         };
         // Only pairs whose value reads as a name are copied into Renames; values of other types
         // are skipped.
-        PropertyBag names = Unwrap(form.lwx(StringLookup.sfz(-1029329218))) as PropertyBag;
+        PropertyBag names = Unwrap(form.Get(StringLookup.sfz(-1029329218))) as PropertyBag;
         if (names != null)
         {
-            foreach (NormalizedString key in names.akor())
+            foreach (NormalizedString key in names.GetKeys())
             {
                 string value = ReadName(names[key]);
-                if (key.nxf() != null && value != null)
-                    root.Renames[key.nxf()] = value;
+                if (key.GetName() != null && value != null)
+                    root.Renames[key.GetName()] = value;
             }
         }
         // ChildValues may have unwrapped one level, so when the form has a single wrapper child
@@ -96,7 +96,7 @@ internal static partial class ElementExpander
         if (values.Count == 1)
         {
             PropertyBag single = Unwrap(values[0]) as PropertyBag;
-            string kind = single != null ? ReadName(single.lwx(StringLookup.sfz(-1029426928))) : null;
+            string kind = single != null ? ReadName(single.Get(StringLookup.sfz(-1029426928))) : null;
             if (kind == StringLookup.sfz(-1029349482) || kind == StringLookup.sfz(-1029329236))
             {
                 List<NodeValue> inner = new List<NodeValue>();
@@ -118,29 +118,29 @@ internal static partial class ElementExpander
     {
         if (bag == null || depth > 64)
             return null;
-        string kind = ReadName(bag.lwx(StringLookup.sfz(-1029426928)));
+        string kind = ReadName(bag.Get(StringLookup.sfz(-1029426928)));
         // A bag with no name-valued kind is not treated as an element, so it and everything below
         // it are skipped.
         if (kind == null)
             return null;
         LayoutNode node = new LayoutNode();
         node.Kind = kind;
-        node.Name = ReadText(bag.lwx(StringLookup.sfz(-1029352985)));
-        node.SecondaryName = ReadText(bag.lwx(StringLookup.sfz(-1029328435)));
+        node.Name = ReadText(bag.Get(StringLookup.sfz(-1029352985)));
+        node.SecondaryName = ReadText(bag.Get(StringLookup.sfz(-1029328435)));
         // ExtraValue is a fresh copy built by CloneValue, so later changes to the source bag do
         // not reach it.
-        node.ExtraValue = CloneValue(bag.lwx(StringLookup.sfz(-1029434923)), 0);
+        node.ExtraValue = CloneValue(bag.Get(StringLookup.sfz(-1029434923)), 0);
         // This page is the default for numeric children and for reference children that carry no
         // page of their own.
-        PropertyBag page = Unwrap(bag.lwx(StringLookup.sfz(-1029353064))) as PropertyBag;
+        PropertyBag page = Unwrap(bag.Get(StringLookup.sfz(-1029353064))) as PropertyBag;
         foreach (NodeValue raw in EnumerateChildren(bag))
         {
             NodeValue child = Unwrap(raw);
             NumericValue number = child as NumericValue;
             if (number != null)
             {
-                // amic() returns a float, and the cast truncates it: 3.0 becomes slot 3.
-                AddBinding(node, entriesByPage, page, (int)number.amic(), null);
+                // ToSingle() returns a float, and the cast truncates it: 3.0 becomes slot 3.
+                AddBinding(node, entriesByPage, page, (int)number.ToSingle(), null);
             }
             else
             {
@@ -149,16 +149,16 @@ internal static partial class ElementExpander
                 {
                     // This type value is the same one BuildValueNode writes on the reference bags
                     // it creates, so captured references and rebuilt ones share a shape.
-                    string type = ReadName(childBag.lwx(StringLookup.sfz(-1029353013)));
+                    string type = ReadName(childBag.Get(StringLookup.sfz(-1029353013)));
                     if (type == StringLookup.sfz(-1029329191))
                     {
                         // A reference with no slot number binds slot 0. Its stream is passed along
                         // so AddBinding can translate it through the entry's Mapping.
-                        PropertyBag childPage = Unwrap(childBag.lwx(StringLookup.sfz(-1029353064))) as PropertyBag ?? page;
-                        NumericValue slot = Unwrap(childBag.lwx(StringLookup.sfz(-1029328309))) as NumericValue;
-                        AddBinding(node, entriesByPage, childPage, slot != null ? (int)slot.amic() : 0, Unwrap(childBag.lwx(StringLookup.sfz(-1029329213))) as PdfStreamObject);
+                        PropertyBag childPage = Unwrap(childBag.Get(StringLookup.sfz(-1029353064))) as PropertyBag ?? page;
+                        NumericValue slot = Unwrap(childBag.Get(StringLookup.sfz(-1029328309))) as NumericValue;
+                        AddBinding(node, entriesByPage, childPage, slot != null ? (int)slot.ToSingle() : 0, Unwrap(childBag.Get(StringLookup.sfz(-1029329213))) as PdfStreamObject);
                     }
-                    else if (type != StringLookup.sfz(-1029353155) && childBag.lwx(StringLookup.sfz(-1029426928)) != null)
+                    else if (type != StringLookup.sfz(-1029353155) && childBag.Get(StringLookup.sfz(-1029426928)) != null)
                     {
                         LayoutNode childNode = BuildNode(childBag, entriesByPage, depth + 1);
                         if (childNode != null)
@@ -212,7 +212,7 @@ internal static partial class ElementExpander
     /// </summary>
     private static string EnsureGuid(PdfStreamObject stream)
     {
-        EncodedText id = Unwrap(stream.lwx(StringLookup.sfz(-1029329164))) as EncodedText;
+        EncodedText id = Unwrap(stream.Get(StringLookup.sfz(-1029329164))) as EncodedText;
         if (id != null)
             return id.koq();
         string value = Guid.NewGuid().ToString(StringLookup.sfz(-1029436983));
@@ -232,7 +232,7 @@ internal static partial class ElementExpander
             return 0;
         if (document.ajrx() == null)
             return 0;
-        PropertyBag form = Unwrap(document.ajrx().lwx(StringLookup.sfz(-1029363490))) as PropertyBag;
+        PropertyBag form = Unwrap(document.ajrx().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
         if (form == null)
             return 0;
         // Bindings resolve only through the ids EnsureGuid stored, so with none present nothing
@@ -269,7 +269,7 @@ internal static partial class ElementExpander
                 continue;
             // Each new top-level element copies the root's value under this key, if it has one.
             // The same value reaches descendants of primitive kinds through the context.
-            NodeValue defaultValue = root.lwx(StringLookup.sfz(-1029353149));
+            NodeValue defaultValue = root.Get(StringLookup.sfz(-1029353149));
             PropertyBag element = new PropertyBag();
             element[StringLookup.sfz(-1029353013)] = new NormalizedString(StringLookup.sfz(-1029352972));
             element[StringLookup.sfz(-1029426928)] = new NormalizedString(StringLookup.sfz(-1029329228));
@@ -299,7 +299,7 @@ internal static partial class ElementExpander
             {
                 ValueList list = new ValueList();
                 foreach (NodeValue value in values)
-                    list.wre(value);
+                    list.Add(value);
                 element[StringLookup.sfz(-1029435931)] = list;
                 // The flag is true when root is the unwrapped child, so a list created there is
                 // stored inline. For the form itself it is false, so the list is stored behind an
@@ -321,16 +321,16 @@ internal static partial class ElementExpander
             byte[] data;
             try
             {
-                pending.Key.phc();
-                data = pending.Key.alod();
+                pending.Key.Decode();
+                data = pending.Key.GetRawBytes();
             }
             catch
             {
                 continue;
             }
-            byte[] updated = ComparisonTables.vtz(data, pending.Value);
+            byte[] updated = ComparisonTables.RemoveMarkedContentMarkers(data, pending.Value);
             if (updated != null)
-                pending.Key.phb(updated);
+                pending.Key.SetData(updated);
         }
         Dictionary<PdfStreamObject, bool> scanned = new Dictionary<PdfStreamObject, bool>(new IdentityComparer());
         foreach (PdfStreamObject stream in slotRefs.Keys)
@@ -500,7 +500,7 @@ internal static partial class ElementExpander
                 reference[StringLookup.sfz(-1029329213)] = new ItemWrapper((NodeValue)stream);
                 reference[StringLookup.sfz(-1029328309)] = new NumericValue(binding.SlotIndex);
                 target.Add(reference);
-                if (owner.lwx(StringLookup.sfz(-1029353064)) == null)
+                if (owner.Get(StringLookup.sfz(-1029353064)) == null)
                     owner[StringLookup.sfz(-1029353064)] = new ItemWrapper((NodeValue)record);
                 Dictionary<int, ItemWrapper> refs;
                 if (!context.SlotRefs.TryGetValue(stream, out refs))
@@ -550,7 +550,7 @@ internal static partial class ElementExpander
             return values[0];
         ValueList list = new ValueList();
         foreach (NodeValue value in values)
-            list.wre(value);
+            list.Add(value);
         return list;
     }
 
@@ -819,7 +819,7 @@ internal static partial class ElementExpander
     /// </summary>
     private static void AddMissingNames(PropertyBag form, Dictionary<string, string> renames, HashSet<string> names)
     {
-        PropertyBag entries = Unwrap(form.lwx(StringLookup.sfz(-1029329218))) as PropertyBag;
+        PropertyBag entries = Unwrap(form.Get(StringLookup.sfz(-1029329218))) as PropertyBag;
         foreach (string name in names)
         {
             if (DocumentBuilder.IsReservedName(name))
@@ -829,7 +829,7 @@ internal static partial class ElementExpander
                 entries = new PropertyBag();
                 form[StringLookup.sfz(-1029329218)] = entries;
             }
-            if (!entries.akol(name))
+            if (!entries.ContainsKey(name))
             {
                 string mapped;
                 if (renames == null || !renames.TryGetValue(name, out mapped) || mapped == name)
@@ -890,7 +890,7 @@ internal static partial class ElementExpander
     }
 
     /// <summary>
-    /// Flags are computed once per stream by ComparisonTables.anin and cached, including the result
+    /// Flags are computed once per stream by ComparisonTables.GetPaintingByMcid and cached, including the result
     /// for unreadable data. Only a slot present with the value false counts as skipped; a missing
     /// slot or null flags means linked.
     /// </summary>
@@ -904,14 +904,14 @@ internal static partial class ElementExpander
             byte[] data;
             try
             {
-                stream.phc();
-                data = stream.alod();
+                stream.Decode();
+                data = stream.GetRawBytes();
             }
             catch
             {
                 data = null;
             }
-            flags = ComparisonTables.anin(data);
+            flags = ComparisonTables.GetPaintingByMcid(data);
             cache[stream] = flags;
         }
         bool value;
@@ -929,7 +929,7 @@ internal static partial class ElementExpander
     {
         if (bag == null || depth > 64)
             return;
-        string text = ReadText(bag.lwx(StringLookup.sfz(-1029423772)));
+        string text = ReadText(bag.Get(StringLookup.sfz(-1029423772)));
         if (text != null && text.StartsWith(StringLookup.sfz(-1029329738), StringComparison.Ordinal))
         {
             string name = text.Substring(12);
@@ -939,7 +939,7 @@ internal static partial class ElementExpander
         foreach (NodeValue raw in EnumerateChildren(bag))
         {
             PropertyBag child = Unwrap(raw) as PropertyBag;
-            if (child != null && child.lwx(StringLookup.sfz(-1029426928)) != null)
+            if (child != null && child.Get(StringLookup.sfz(-1029426928)) != null)
                 CollectNamed(child, result, depth + 1);
         }
     }
@@ -953,11 +953,11 @@ internal static partial class ElementExpander
     {
         Dictionary<string, PdfStreamObject> types = new Dictionary<string, PdfStreamObject>();
         Dictionary<object, bool> visited = new Dictionary<object, bool>(new IdentityComparer());
-        for (int i = 0; i < document.akuy().abkj(); ++i)
+        for (int i = 0; i < document.GetPages().GetCount(); ++i)
         {
-            PropertyBag page = document.akuy()[i].aiql();
+            PropertyBag page = document.GetPages()[i].aiql();
             if (page != null)
-                CollectTypesRecursive(Unwrap(page.lwx(StringLookup.sfz(-1029361722))) as PropertyBag, types, visited, 0);
+                CollectTypesRecursive(Unwrap(page.Get(StringLookup.sfz(-1029361722))) as PropertyBag, types, visited, 0);
         }
         return types;
     }
@@ -966,21 +966,21 @@ internal static partial class ElementExpander
     {
         if (resources == null || depth > 16)
             return;
-        PropertyBag objects = Unwrap(resources.lwx(StringLookup.sfz(-1029361745))) as PropertyBag;
+        PropertyBag objects = Unwrap(resources.Get(StringLookup.sfz(-1029361745))) as PropertyBag;
         if (objects == null)
             return;
-        foreach (NormalizedString key in objects.akor())
+        foreach (NormalizedString key in objects.GetKeys())
         {
-            PdfStreamObject stream = Unwrap(objects.lwx(key.nxf())) as PdfStreamObject;
+            PdfStreamObject stream = Unwrap(objects.Get(key.GetName())) as PdfStreamObject;
             if (stream == null)
                 continue;
             if (visited.ContainsKey(stream))
                 continue;
             visited[stream] = true;
-            EncodedText id = Unwrap(stream.lwx(StringLookup.sfz(-1029329164))) as EncodedText;
+            EncodedText id = Unwrap(stream.Get(StringLookup.sfz(-1029329164))) as EncodedText;
             if (id != null && !types.ContainsKey(id.koq()))
                 types[id.koq()] = stream;
-            CollectTypesRecursive(Unwrap(stream.lwx(StringLookup.sfz(-1029361722))) as PropertyBag, types, visited, depth + 1);
+            CollectTypesRecursive(Unwrap(stream.Get(StringLookup.sfz(-1029361722))) as PropertyBag, types, visited, depth + 1);
         }
     }
 
@@ -993,25 +993,25 @@ internal static partial class ElementExpander
     /// </summary>
     private static void AppendMethodSlots(PropertyBag form, Dictionary<PdfStreamObject, Dictionary<int, ItemWrapper>> slots)
     {
-        PropertyBag tree = Unwrap(form.lwx(StringLookup.sfz(-1029353085))) as PropertyBag;
+        PropertyBag tree = Unwrap(form.Get(StringLookup.sfz(-1029353085))) as PropertyBag;
         if (tree == null)
         {
             tree = new PropertyBag();
             tree[StringLookup.sfz(-1029353038)] = new ValueList();
             form[StringLookup.sfz(-1029353085)] = new ItemWrapper((NodeValue)tree);
         }
-        ValueList numbers = Unwrap(tree.lwx(StringLookup.sfz(-1029353038))) as ValueList;
+        ValueList numbers = Unwrap(tree.Get(StringLookup.sfz(-1029353038))) as ValueList;
         if (numbers == null)
             return;
         int next = 0;
-        NumericValue nextKey = Unwrap(form.lwx(StringLookup.sfz(-1029353025))) as NumericValue;
+        NumericValue nextKey = Unwrap(form.Get(StringLookup.sfz(-1029353025))) as NumericValue;
         if (nextKey != null)
-            next = (int)nextKey.amic();
-        for (int i = 0; i + 1 < numbers.wre(); i += 2)
+            next = (int)nextKey.ToSingle();
+        for (int i = 0; i + 1 < numbers.Count(); i += 2)
         {
             NumericValue key = Unwrap(numbers[i]) as NumericValue;
-            if (key != null && (int)key.amic() >= next)
-                next = (int)key.amic() + 1;
+            if (key != null && (int)key.ToSingle() >= next)
+                next = (int)key.ToSingle() + 1;
         }
         foreach (KeyValuePair<PdfStreamObject, Dictionary<int, ItemWrapper>> pair in slots)
         {
@@ -1028,13 +1028,13 @@ internal static partial class ElementExpander
             {
                 ItemWrapper wrapper;
                 if (pair.Value.TryGetValue(j, out wrapper))
-                    refs.wre(wrapper);
+                    refs.Add(wrapper);
                 else
-                    refs.wre(new EmptyValue());
+                    refs.Add(new EmptyValue());
             }
             ((PropertyBag)pair.Key)[StringLookup.sfz(-1029353001)] = new NumericValue(next);
-            numbers.wre(new NumericValue(next));
-            numbers.wre(new ItemWrapper((NodeValue)refs));
+            numbers.Add(new NumericValue(next));
+            numbers.Add(new ItemWrapper((NodeValue)refs));
             ++next;
         }
         form[StringLookup.sfz(-1029353025)] = new NumericValue(next);
@@ -1045,9 +1045,9 @@ internal static partial class ElementExpander
     /// </summary>
     private static PropertyBag GetRecordAt(LoadedPdfDocument document, int index)
     {
-        if (index < 0 || index >= document.akuy().abkj())
+        if (index < 0 || index >= document.GetPages().GetCount())
             return null;
-        return document.akuy()[index].aiql();
+        return document.GetPages()[index].aiql();
     }
 
     /// <summary>
@@ -1061,7 +1061,7 @@ internal static partial class ElementExpander
         foreach (NodeValue raw in EnumerateChildren(bag))
         {
             PropertyBag child = Unwrap(raw) as PropertyBag;
-            if (child == null || child.lwx(StringLookup.sfz(-1029426928)) == null)
+            if (child == null || child.Get(StringLookup.sfz(-1029426928)) == null)
                 continue;
             if (found != null)
                 return null;
@@ -1069,7 +1069,7 @@ internal static partial class ElementExpander
         }
         if (found == null)
             return null;
-        string kind = ReadName(found.lwx(StringLookup.sfz(-1029426928)));
+        string kind = ReadName(found.Get(StringLookup.sfz(-1029426928)));
         if (kind != StringLookup.sfz(-1029349482) && kind != StringLookup.sfz(-1029329236))
             return null;
         return found;
@@ -1082,20 +1082,20 @@ internal static partial class ElementExpander
     /// </summary>
     private static void AppendValues(PropertyBag bag, List<NodeValue> values, bool inline)
     {
-        NodeValue current = Unwrap(bag.lwx(StringLookup.sfz(-1029435931)));
+        NodeValue current = Unwrap(bag.Get(StringLookup.sfz(-1029435931)));
         ValueList list = current as ValueList;
         if (list == null)
         {
             list = new ValueList();
             if (current != null)
-                list.wre(bag.lwx(StringLookup.sfz(-1029435931)));
+                list.Add(bag.Get(StringLookup.sfz(-1029435931)));
             if (inline)
                 bag[StringLookup.sfz(-1029435931)] = list;
             else
                 bag[StringLookup.sfz(-1029435931)] = new ItemWrapper((NodeValue)list);
         }
         foreach (NodeValue value in values)
-            list.wre(value);
+            list.Add(value);
     }
 
     /// <summary>
@@ -1115,14 +1115,14 @@ internal static partial class ElementExpander
             if (value is PdfStreamObject)
                 return null;
             PropertyBag copy = new PropertyBag();
-            foreach (NormalizedString key in bag.akor())
+            foreach (NormalizedString key in bag.GetKeys())
             {
                 NodeValue item = CloneValue(bag[key], depth + 1);
                 if (item == null)
                     continue;
-                copy.lwx(key.nxf(), item);
+                copy.Set(key.GetName(), item);
             }
-            if (copy.lwx() <= 0)
+            if (copy.Count() <= 0)
                 return null;
             return copy;
         }
@@ -1130,30 +1130,30 @@ internal static partial class ElementExpander
         if (list != null)
         {
             ValueList copy = new ValueList();
-            for (int i = 0; i < list.wre(); ++i)
+            for (int i = 0; i < list.Count(); ++i)
             {
                 NodeValue item = CloneValue(list[i], depth + 1);
                 if (item != null)
-                    copy.wre(item);
+                    copy.Add(item);
             }
-            if (copy.wre() <= 0)
+            if (copy.Count() <= 0)
                 return null;
             return copy;
         }
         NormalizedString name = value as NormalizedString;
         if (name != (NormalizedString)null)
-            return new NormalizedString(name.nxf());
+            return new NormalizedString(name.GetName());
         NumericValue number = value as NumericValue;
         if (number != null)
         {
-            // Numbers for which amid() or rsi() is true are rebuilt from amib() or rsh(). Other
+            // Numbers for which amid() or IsLong() is true are rebuilt from ToInt32() or rsh(). Other
             // whole floats below 2^31 in magnitude become ints, so 4.0 gives 4 while 4.5 stays a
             // float.
             if (number.amid())
-                return new NumericValue(number.amib());
-            if (number.rsi())
-                return new NumericValue(number.rsh());
-            float real = number.amic();
+                return new NumericValue(number.ToInt32());
+            if (number.IsLong())
+                return new NumericValue(number.ToInt64());
+            float real = number.ToSingle();
             if (real == Math.Floor((double)real) && Math.Abs(real) < 2.1474836E+09f)
                 return new NumericValue((int)real);
             return new NumericValue(real);
@@ -1163,7 +1163,7 @@ internal static partial class ElementExpander
             return new EncodedText(text.koq());
         BlobValue blob = value as BlobValue;
         if (blob != null)
-            return new BlobValue(blob.aach());
+            return new BlobValue(blob.GetValue());
         return null;
     }
 
@@ -1171,7 +1171,7 @@ internal static partial class ElementExpander
     {
         NormalizedString name = Unwrap(value) as NormalizedString;
         if (name != (NormalizedString)null)
-            return name.nxf();
+            return name.GetName();
         return null;
     }
 
@@ -1185,7 +1185,7 @@ internal static partial class ElementExpander
 
     private static NodeValue Unwrap(NodeValue value)
     {
-        return PdfReader.ucc(value);
+        return PdfReader.Resolve(value);
     }
 
     /// <summary>

@@ -16,7 +16,7 @@ internal sealed partial class ElementStyle : PdfFunctionBase
     private string styleName = null;
     public ElementStyle(PropertyBag properties) : base(properties)
     {
-        // Widths is used only when it is a NumericValue and akos() also contains the key; in every
+        // Widths is used only when it is a NumericValue and GetEntries() also contains the key; in every
         // other case the width falls back to 8.
         NumericValue widths = default(NumericValue);
         NumericValue entry = properties[new NormalizedString("Widths")] as NumericValue;
@@ -26,9 +26,9 @@ internal sealed partial class ElementStyle : PdfFunctionBase
         }
         if (widths != null)
         {
-            if (properties.akos().ContainsKey(new NormalizedString("Widths")))
+            if (properties.GetEntries().ContainsKey(new NormalizedString("Widths")))
             {
-                this.widthValue = widths.amib();
+                this.widthValue = widths.ToInt32();
             }
             else
             {
@@ -42,21 +42,21 @@ internal sealed partial class ElementStyle : PdfFunctionBase
         defaults = null;
         appearance = null;
         values = null;
-        // Each of DV, MK and V is read only if present and kept only if PdfReader.ucc resolves it
+        // Each of DV, MK and V is read only if present and kept only if PdfReader.Resolve resolves it
         // to a ValueList; otherwise that field stays null.
         if (properties != null)
         {
-            if (properties.akol("DV"))
+            if (properties.ContainsKey("DV"))
             {
-                defaults = PdfReader.ucc(properties.lwx("DV")) as ValueList;
+                defaults = PdfReader.Resolve(properties.Get("DV")) as ValueList;
             }
-            if (properties.akol("MK"))
+            if (properties.ContainsKey("MK"))
             {
-                appearance = PdfReader.ucc(properties.lwx("MK")) as ValueList;
+                appearance = PdfReader.Resolve(properties.Get("MK")) as ValueList;
             }
-            if (properties.akol("V"))
+            if (properties.ContainsKey("V"))
             {
-                values = PdfReader.ucc(properties.lwx("V")) as ValueList;
+                values = PdfReader.Resolve(properties.Get("V")) as ValueList;
             }
         }
         // The bag is parsed twice, once for the style name and once as a PdfStreamObject; the "as"
@@ -80,8 +80,8 @@ internal sealed partial class ElementStyle : PdfFunctionBase
         {
             ranges[i] = encoded ? new int[] { Whole(appearance, 2 * i), Whole(appearance, 2 * i + 1) } : new int[] { 0, Whole(values, i) - 1 };
         }
-        NormalizedString filter = dictionary == null ? null : PdfReader.ucc(dictionary.lwx("Filter")) as NormalizedString;
-        return filter == null ? null : filter.nxf();
+        NormalizedString filter = dictionary == null ? null : PdfReader.Resolve(dictionary.Get("Filter")) as NormalizedString;
+        return filter == null ? null : filter.GetName();
     }
 
     /// <summary>
@@ -103,7 +103,7 @@ internal sealed partial class ElementStyle : PdfFunctionBase
     /// </summary>
     private static int Whole(ValueList list, int index)
     {
-        NumericValue number = PdfReader.ucc(list[index]) as NumericValue;
-        return number == null ? 0 : (int)number.amic();
+        NumericValue number = PdfReader.Resolve(list[index]) as NumericValue;
+        return number == null ? 0 : (int)number.ToSingle();
     }
 }

@@ -137,7 +137,7 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         embedFont = embed;
         this.Load(stream, FontStyleFlags.Regular);
     }
-    public EmbeddedFont(EmbeddedFont font, float size) : base(size, font.ajwl())
+    public EmbeddedFont(EmbeddedFont font, float size) : base(size, font.GetStyle())
     {
         if (font == null)
         {
@@ -160,10 +160,10 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         Release(font);
     } 
     /// <summary>
-    /// Here ydz() drives three flags: false makes the font simple, compact and not embedded, while
-    /// true embeds it and sets skipSubset to the negation of anxh().
+    /// Here IsStandard() drives three flags: false makes the font simple, compact and not embedded, while
+    /// true embeds it and sets skipSubset to the negation of IsSubset().
     /// </summary>
-    public EmbeddedFont(System.IO.Stream stream, FontOptions options) : base(options.ydy())
+    public EmbeddedFont(System.IO.Stream stream, FontOptions options) : base(options.GetSize())
     {
         if (stream == null)
         {
@@ -173,20 +173,20 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         {
             throw new System.ArgumentNullException("fontDefinition");
         }
-        if (!options.ydz())
+        if (!options.IsStandard())
         {
-            isSimple = !options.ydz();
-            useCompact = !options.ydz();
+            isSimple = !options.IsStandard();
+            useCompact = !options.IsStandard();
         }
         else
         {
-            skipSubset = !options.anxh();
+            skipSubset = !options.IsSubset();
         }
-        embedFont = options.ydz();
+        embedFont = options.IsStandard();
         isVertical = options.yea();
-        this.Load(stream, options.anxi());
+        this.Load(stream, options.GetStyle());
     }
-    internal EmbeddedFont(System.IO.Stream stream, FontOptions options, EncodingInfo encoding) : base(options.ydy())
+    internal EmbeddedFont(System.IO.Stream stream, FontOptions options, EncodingInfo encoding) : base(options.GetSize())
     {
         if (stream == null)
         {
@@ -199,35 +199,35 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         // Because && binds tighter than ||, options.ydy(true) is called when conformance is
         // neither 0 nor Pdf_X1A2001, or whenever the document is already initialized; this happens
         // before any option is read.
-        if (!options.yec())
+        if (!options.IsEmbedded())
         {
             if (GeneratedPdfDocument.Conformance != 0 && GeneratedPdfDocument.Conformance != DocumentSource.Pdf_X1A2001 || GeneratedPdfDocument.IsInitialized)
             {
-                options.ydy(true);
+                options.SetEmbedded(true);
             }
         } 
-        isStandard = options.ydz();
+        isStandard = options.IsStandard();
         isVertical = options.yea();
-        embedFont = options.yec();
-        isSimple = options.yeb();
+        embedFont = options.IsEmbedded();
+        isSimple = options.IsSimple();
         encodingInfo = encoding;
-        encodingName = options.anxj();
+        encodingName = options.GetEncodingName();
         // Compact output is forced only for a font that is neither simple, embedded nor standard;
-        // every other case takes options.yee().
+        // every other case takes options.IsCompact().
         if (!isSimple && !embedFont && !isStandard)
         {
             useCompact = true;
         }
         else
         {
-            useCompact = options.yee();
+            useCompact = options.IsCompact();
         }
-        skipSubset = options.yed();
-        if (options.anxi() == FontStyleFlags.Bold)
+        skipSubset = options.IsEmbeddedWhole();
+        if (options.GetStyle() == FontStyleFlags.Bold)
         {
             isBold = true;
         }
-        this.Load(stream, options.anxi());
+        this.Load(stream, options.GetStyle());
     }
     internal EmbeddedFont(System.IO.Stream stream, float size, FontStyleFlags style, bool simple) : base(size)
     {
@@ -247,7 +247,7 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         }
         this.Load(stream, style);
     }
-    internal EmbeddedFont(EmbeddedFont font, FontOptions options, float size, EncodingInfo encoding) : base(size, font.ajwl())
+    internal EmbeddedFont(EmbeddedFont font, FontOptions options, float size, EncodingInfo encoding) : base(size, font.GetStyle())
     {
         if (font == null)
         {
@@ -261,31 +261,31 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         if (options != null)
         {
             // Captured before the flags change; a source name containing '+' is rewritten through
-            // akpg only when the source's Load() result differs from options.yec().
-            bool sameEmbedding = font.Load().Equals(options.yec());
-            isStandard = options.ydz();
+            // akpg only when the source's Load() result differs from options.IsEmbedded().
+            bool sameEmbedding = font.Load().Equals(options.IsEmbedded());
+            isStandard = options.IsStandard();
             isVertical = options.yea();
-            embedFont = options.yec();
-            isSimple = options.yeb();
-            encodingName = options.anxj();
+            embedFont = options.IsEmbedded();
+            isSimple = options.IsSimple();
+            encodingName = options.GetEncodingName();
             if (!isSimple && !embedFont && !isStandard)
             {
                 useCompact = true;
             }
             else
             {
-                useCompact = options.yee();
+                useCompact = options.IsCompact();
             }
-            skipSubset = options.yed();
-            if (options.anxi() == FontStyleFlags.Bold)
+            skipSubset = options.IsEmbeddedWhole();
+            if (options.GetStyle() == FontStyleFlags.Bold)
             {
                 isBold = true;
             }
-            IsEmbedded = options.ydx;
-            jto(options.anxi());
-            if (font.ajwn().tzz != null && font.ajwn().tzz.Contains("+") && !sameEmbedding)
+            IsEmbedded = options.alreadyEmbedded;
+            SetStyle(options.GetStyle());
+            if (font.ajwn().PostScriptName != null && font.ajwn().PostScriptName.Contains("+") && !sameEmbedding)
             {
-                fontName = akpg(font.ajwn().tzz);
+                fontName = akpg(font.ajwn().PostScriptName);
             }
         }
         // Runs whether or not options were given; with null options only the name and encodingInfo
@@ -326,11 +326,11 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         this.Load(stream, style);
     }
     /// <summary>
-    /// Name-based counterpart of the options constructor above: it never reads options.yee(), so
+    /// Name-based counterpart of the options constructor above: it never reads options.IsCompact(), so
     /// useCompact becomes true only for a font that is neither simple, embedded nor standard, and
     /// isBold is not set.
     /// </summary>
-    internal EmbeddedFont(string name, FontOptions options, EncodingInfo encoding) : base(options.ydy())
+    internal EmbeddedFont(string name, FontOptions options, EncodingInfo encoding) : base(options.GetSize())
     {
         if (name == null)
         {
@@ -340,19 +340,19 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         {
             throw new System.ArgumentNullException("fontDefinition");
         }
-        if (!options.yec())
+        if (!options.IsEmbedded())
         {
             if (GeneratedPdfDocument.Conformance != 0 && GeneratedPdfDocument.Conformance != DocumentSource.Pdf_X1A2001 || GeneratedPdfDocument.IsInitialized)
             {
-                options.ydy(true);
+                options.SetEmbedded(true);
             }
         }
-        isStandard = options.ydz();
+        isStandard = options.IsStandard();
         isVertical = options.yea();
-        embedFont = options.yec();
-        isSimple = options.yeb();
+        embedFont = options.IsEmbedded();
+        isSimple = options.IsSimple();
         encodingInfo = encoding;
-        encodingName = options.anxj();
+        encodingName = options.GetEncodingName();
         if (!isSimple)
         {
             if (!embedFont && !isStandard)
@@ -360,8 +360,8 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
                 useCompact = true;
             }
         }
-        skipSubset = options.yed();
-        this.Load(name, options.anxi());
+        skipSubset = options.IsEmbeddedWhole();
+        this.Load(name, options.GetStyle());
     }
     /// <summary>
     /// Loads the installed font of the family that best matches the style.
@@ -375,8 +375,8 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
     {
         if (font == null || document == null)
             return;
-        if (!document.ajsd().Contains(font.GetName()))
-            document.ajsd().Add(font.GetName());
+        if (!document.GetFontNames().Contains(font.GetName()))
+            document.GetFontNames().Add(font.GetName());
         if (engine != null)
             engine.pqj(document);
     }
@@ -430,7 +430,7 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         metrics = read;
         if (fontName == null)
         {
-            fontName = read.tzz;
+            fontName = read.PostScriptName;
         }
         Weight = read.Weight;
         initialized = true;

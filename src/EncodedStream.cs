@@ -160,7 +160,7 @@ internal sealed partial class EncodedStream : FontProgram
             return;
         }
         FamilyName = _metrics.FamilyName ?? string.Empty;
-        _name = _metrics.tzz;
+        _name = _metrics.PostScriptName;
         _isLoaded = true;
     }
 }

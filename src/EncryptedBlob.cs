@@ -21,8 +21,8 @@ internal sealed partial class EncryptedBlob
     /// </summary>
     private void Parse(ByteReader reader)
     {
-        NodeList data = NodeList.GetInstance(reader.akdf());
-        encoding = new IntegerEncoding(ByteData.FromObject(data[0]).GetValue().aizk());
+        NodeList data = NodeList.GetInstance(reader.ReadNext());
+        encoding = new IntegerEncoding(ByteData.FromObject(data[0]).GetValue().ToByteArray());
         NodeList info = NodeList.GetInstance(data[1]);
         algorithm = new ObjectIdentifierValue(ObjectIdentifier.GetInstance(info[0]).GetId());
         header = (Asn1ValueBase)info[1];

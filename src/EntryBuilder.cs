@@ -10,8 +10,8 @@ internal sealed partial class EntryBuilder
     {
         this.block = block;
         items = new List<ObjectItem>();
-        block.aiuw().keq(index);
-        foreach (TaggedOffsetRecord entry in block.__n83a83cd6faa5394fc6b747e1(index))
+        block.GetReader().Seek(index);
+        foreach (TaggedOffsetRecord entry in block.ReadTaggedRecords(index))
         {
             zjl(entry);
         }
@@ -23,16 +23,16 @@ internal sealed partial class EntryBuilder
     /// </summary>
     private void zjl(TaggedOffsetRecord entry)
     {
-        BinaryTableReader reader = block.aiuw();
-        reader.keq(entry.zll);
-        int language = reader.akbz();
+        BinaryTableReader reader = block.GetReader();
+        reader.Seek(entry.offset);
+        int language = reader.ReadUInt16();
         if (language == 0)
         {
             return;
         }
-        reader.keq(entry.zll + language + 2);
-        int required = reader.akbz();
-        int[] features = block.aiva(reader.akbz());
+        reader.Seek(entry.offset + language + 2);
+        int required = reader.ReadUInt16();
+        int[] features = block.ReadUInt16Array(reader.ReadUInt16());
         if (required != 0xFFFF)
         {
             int[] all = new int[features.Length + 1];
@@ -40,6 +40,6 @@ internal sealed partial class EntryBuilder
             features.CopyTo(all, 1);
             features = all;
         }
-        items.Add(new ObjectItem(entry.zlk, features));
+        items.Add(new ObjectItem(entry.tag, features));
     }
 }

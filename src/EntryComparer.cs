@@ -1,5 +1,5 @@
 /*
- * Orders edq entries by xjd() ascending and returns 0 on ties. Unless both entries are crx,
+ * Orders edq entries by GetPosition() ascending and returns 0 on ties. Unless both entries are crx,
  * including when either is null, it throws InvalidOperationException.
  */
 using System;
@@ -16,11 +16,11 @@ internal sealed class EntryComparer : IComparer<edq>
 		}
 		crx left = (crx)(object)first;
 		crx right = (crx)(object)second;
-		if (left.xjd() == right.xjd())
+		if (left.GetPosition() == right.GetPosition())
 		{
 			return 0;
 		}
-		if (left.xjd() < right.xjd())
+		if (left.GetPosition() < right.GetPosition())
 		{
 			return -1;
 		}

@@ -2,7 +2,7 @@
  * Holds the settings and running state for one export pass, such as flags, counters, form-filling
  * and signing switches, named streams and namespace strings. Both constructors take an
  * ObjectWriter, either directly or from the model's anjh(), and create a RendererHost bound to
- * this instance. They set the green-sequence and bottom-punctuation keys to NodeKey.tkb() and the
+ * this instance. They set the green-sequence and bottom-punctuation keys to NodeKey.White() and the
  * top key to NodeKey.Empty. Every other field keeps its default: nullables start null, the two
  * namespace strings empty and _culeCL 1033.
  */
@@ -87,9 +87,9 @@ internal sealed class ExportSettings : ecw
     {
         this._writer = writer;
         this._asciiScanner = new RendererHost(this);
-        this._greenSequence = NodeKey.tkb();
+        this._greenSequence = NodeKey.White();
         this._topHangingPunctuation = NodeKey.Empty;
-        this._bottomHangingPunctuation = NodeKey.tkb();
+        this._bottomHangingPunctuation = NodeKey.White();
     }
     internal ExportSettings(EntityModel model)
     {
@@ -97,8 +97,8 @@ internal sealed class ExportSettings : ecw
         this._model = model;
         this._writer = model.anjh();
         this._asciiScanner = new RendererHost(this);
-        this._greenSequence = NodeKey.tkb();
+        this._greenSequence = NodeKey.White();
         this._topHangingPunctuation = NodeKey.Empty;
-        this._bottomHangingPunctuation = NodeKey.tkb();
+        this._bottomHangingPunctuation = NodeKey.White();
     }
 }

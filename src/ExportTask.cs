@@ -1,7 +1,7 @@
 /*
  * Attachment annotation whose two constructors reject a null destination, pass the dictionary to
  * ymq and keep the reader for later lookups. FileName and DestinationArray setters resolve the "F"
- * entry of aoak() through the reader and write into the resolved dictionaries. They then call akow
+ * entry of aoak() through the reader and write into the resolved dictionaries. They then call Update
  * on aoak() and pass the property name to ymq. Without "F", FileName does nothing, while
  * DestinationArray still rebuilds its list.
  */
@@ -16,7 +16,7 @@ internal sealed partial class ExportTask : MarkupAnnotation
 		{
 			throw new ArgumentNullException("destination");
 		}
-		this.ymq(dictionary);
+		this.LoadFrom(dictionary);
 		this.reader = reader;
 		// This constructor wraps destination in a FileFontSource.
 		this.fileSource = new FileFontSource(destination, true);
@@ -29,7 +29,7 @@ internal sealed partial class ExportTask : MarkupAnnotation
 		{
 			throw new ArgumentNullException("destination");
 		}
-		this.ymq(dictionary);
+		this.LoadFrom(dictionary);
 		this.reader = reader;
 		// Here destination is only null-checked; the value list goes to ffj instead.
 		this.ffj(values);
@@ -43,21 +43,21 @@ internal sealed partial class ExportTask : MarkupAnnotation
 		}
 		set
 		{
-			PropertyBag fileSpec = this.aoak();
+			PropertyBag fileSpec = this.GetDictionary();
 			// Without an "F" entry the setter writes nothing and never reaches ymq.
-			if (this.aoak().akol("F"))
+			if (this.GetDictionary().ContainsKey("F"))
 			{
-				fileSpec = this.reader.amxn(this.aoak().lwx("F")) as PropertyBag;
-				PropertyBag stream = this.reader.amxn(fileSpec.lwx("FS")) as PropertyBag;
+				fileSpec = this.reader.ResolveObject(this.GetDictionary().Get("F")) as PropertyBag;
+				PropertyBag stream = this.reader.ResolveObject(fileSpec.Get("FS")) as PropertyBag;
 				// The name is written under "FS", and under "UF" only when that key already
 				// exists.
-				stream.akox("FS", value);
-				if (stream.akol("UF"))
+				stream.SetString("FS", value);
+				if (stream.ContainsKey("UF"))
 				{
-					stream.akox("UF", value);
+					stream.SetString("UF", value);
 				}
-				this.aoak().akow();
-				this.ymq("FileName");
+				this.GetDictionary().Update();
+				this.OnPropertyChanged("FileName");
 			}
 		}
 	}
@@ -81,7 +81,7 @@ internal sealed partial class ExportTask : MarkupAnnotation
 				this.destination = value;
 				if (this.ffj() != null)
 				{
-					this.ffj().anoc();
+					this.ffj().Clear();
 				}
 				else
 				{
@@ -89,26 +89,26 @@ internal sealed partial class ExportTask : MarkupAnnotation
 				}
 				// Builds a PDF XYZ destination from the first three elements, so value needs at
 				// least three. {3, 100, 700} yields 2, XYZ, 100, 700 and an empty entry.
-				this.ffj().wre(new NumericValue(value[0] - 1));
-				this.ffj().wre(new NormalizedString("XYZ"));
-				this.ffj().wre(new NumericValue(value[1]));
-				this.ffj().wre(new NumericValue(value[2]));
-				this.ffj().wre(new EmptyValue());
-				PropertyBag fileSpec = this.aoak();
-				if (this.aoak().akol("F"))
+				this.ffj().Add(new NumericValue(value[0] - 1));
+				this.ffj().Add(new NormalizedString("XYZ"));
+				this.ffj().Add(new NumericValue(value[1]));
+				this.ffj().Add(new NumericValue(value[2]));
+				this.ffj().Add(new EmptyValue());
+				PropertyBag fileSpec = this.GetDictionary();
+				if (this.GetDictionary().ContainsKey("F"))
 				{
-					fileSpec = (this.reader.amxn(this.aoak().lwx("F")) as PropertyBag);
+					fileSpec = (this.reader.ResolveObject(this.GetDictionary().Get("F")) as PropertyBag);
 					// The "EF" entry is cleared through lwy and then set to the rebuilt list.
-					fileSpec.lwy("EF");
-					fileSpec.lwy("EF", this.ffj());
-					if (fileSpec.akol("UF"))
+					fileSpec.Remove("EF");
+					fileSpec.Set("EF", this.ffj());
+					if (fileSpec.ContainsKey("UF"))
 					{
 						fileSpec["RelationshipType"] = new NormalizedString("Alternative");
 					}
-					this.aoak().akow();
+					this.GetDictionary().Update();
 				}
 			}
-			this.ymq("DestinationArray");
+			this.OnPropertyChanged("DestinationArray");
 		}
 	}
 
@@ -139,13 +139,13 @@ internal sealed partial class ExportTask : MarkupAnnotation
 	/// </summary>
 	private string aikx()
 	{
-		if (!aoak().akol("F"))
+		if (!GetDictionary().ContainsKey("F"))
 		{
 			return null;
 		}
-		PropertyBag fileSpec = reader.amxn(aoak().lwx("F")) as PropertyBag;
-		PropertyBag stream = fileSpec == null ? null : reader.amxn(fileSpec.lwx("FS")) as PropertyBag;
-		EncodedText name = stream == null ? null : reader.amxn(stream.lwx("FS")) as EncodedText;
+		PropertyBag fileSpec = reader.ResolveObject(GetDictionary().Get("F")) as PropertyBag;
+		PropertyBag stream = fileSpec == null ? null : reader.ResolveObject(fileSpec.Get("FS")) as PropertyBag;
+		EncodedText name = stream == null ? null : reader.ResolveObject(stream.Get("FS")) as EncodedText;
 		return name == null ? null : name.GetText();
 	}
 
@@ -163,7 +163,7 @@ internal sealed partial class ExportTask : MarkupAnnotation
 		int[] result = new int[3];
 		for (int i = 0; i < 3; i++)
 		{
-			NumericValue number = reader.amxn(values[i == 0 ? 0 : i + 1]) as NumericValue;
+			NumericValue number = reader.ResolveObject(values[i == 0 ? 0 : i + 1]) as NumericValue;
 			result[i] = number == null ? 0 : number.ToInt32();
 		}
 		result[0]++;

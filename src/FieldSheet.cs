@@ -13,7 +13,7 @@ internal sealed class FieldSheet : ActionBase
 		: base(owner, position, values)
 	{
 		catalogs = new List<Catalog>();
-		__nac85766a6a46faa272d32d09();
+		ReadSubtables();
 	}
 
 	protected override void ReadSubtable(int offset)

@@ -1,6 +1,6 @@
 /// <summary>
 /// Mutable record of a file's name, descriptive metadata, raw bytes, MIME type, extension and size;
-/// Kind starts at BackendKind.ztb.
+/// Kind starts at BackendKind.Default.
 /// </summary>
 internal sealed class FileEntry
 {
@@ -14,5 +14,5 @@ internal sealed class FileEntry
   public string MimeType;
   public string Extension;
   public int Size;
-  public BackendKind Kind = BackendKind.ztb;
+  public BackendKind Kind = BackendKind.Default;
 }

@@ -13,8 +13,8 @@ internal abstract class FilterBase : IMultiResolutionImageData
     this.Inner = inner;
   }
 
-  public virtual int __ne67198d7150641994fc77e1e()
+  public virtual int GetComponentCount()
   {
-    return Inner.__ne67198d7150641994fc77e1e();
+    return Inner.GetComponentCount();
   }
 }

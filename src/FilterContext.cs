@@ -14,7 +14,7 @@ internal sealed class FilterContext : IMultiResolutionImageData
 	/// <summary>
 	/// The number of components.
 	/// </summary>
-	public int __ne67198d7150641994fc77e1e()
+	public int GetComponentCount()
 	{
 		return components;
 	}

@@ -25,12 +25,12 @@ internal abstract class FontBase : ColumnSpecBase
 	/// <summary>
 	/// The style bits, underline and strikeout included.
 	/// </summary>
-	internal FontStyleFlags ajwl()
+	internal FontStyleFlags GetStyle()
 	{
 		return style;
 	}
 
-	internal void jto(FontStyleFlags value)
+	internal void SetStyle(FontStyleFlags value)
 	{
 		style = value;
 	}
@@ -121,7 +121,7 @@ internal abstract class FontBase : ColumnSpecBase
 	/// <summary>
 	/// Size of the text: its width, as GetTextWidth, and the height of one line, in points.
 	/// </summary>
-	internal AssetIndex jto(string text, LayoutData layout)
+	internal AssetIndex GetTextSize(string text, LayoutData layout)
 	{
 		return new AssetIndex(GetTextWidth(text, layout), GetLineHeight());
 	}

@@ -1,6 +1,6 @@
 /*
  * Reads a font file from a BinaryReader. Both constructors reject null, wrap the reader in a
- * BinaryTableReader and call akmw, so an instance is read as soon as it is built. The results go
+ * BinaryTableReader and call ReadTables, so an instance is read as soon as it is built. The results go
  * into fields such as a string-keyed table directory, a width array, several int-keyed maps to vl,
  * and internal flags and metrics. The static constructor sets the shared tables once: a
  * case-insensitive set of reserved names, two name arrays and a small level table.
@@ -87,8 +87,8 @@ internal sealed partial class FontFileReader {
             throw new System.ArgumentNullException(StringLookup.sfz(-1029247841));
         }
         reader = new BinaryTableReader(input);
-        // akmw runs only after reader has been assigned.
-        akmw();
+        // ReadTables runs only after reader has been assigned.
+        ReadTables();
     }
     /// <summary>
     /// This overload leaves sourcePath as the empty string from its initializer.
@@ -98,7 +98,7 @@ internal sealed partial class FontFileReader {
             throw new System.ArgumentNullException(StringLookup.sfz(-1029247864));
         }
         reader = new BinaryTableReader(input);
-        akmw();
+        ReadTables();
     }
     /// <summary>
     /// Reads the font's table directory (the version, the table count, then per table its tag,
@@ -106,17 +106,17 @@ internal sealed partial class FontFileReader {
     /// "OS/2", "hhea" and "post" tables, the advance widths ("hmtx"), and the glyph definition,
     /// substitution and positioning tables.
     /// </summary>
-    private void akmw() {
-        reader.keq(0);
+    private void ReadTables() {
+        reader.Seek(0);
         Version = ReadInt();
         // "OTTO": the outlines are in a compact font format table.
         IsCompact = Version == 0x4F54544F;
-        tableCount = reader.akbz();
-        reader.keq(12);
+        tableCount = reader.ReadUInt16();
+        reader.Seek(12);
         tables = new Dictionary<string, TableHeader>();
         for (int i = 0; i < tableCount; i++) {
-            int high = reader.akbz();
-            int low = reader.akbz();
+            int high = reader.ReadUInt16();
+            int low = reader.ReadUInt16();
             string tag = new string(new char[] { (char)(high >> 8), (char)(high & 0xFF), (char)(low >> 8), (char)(low & 0xFF) });
             TableHeader header;
             header.Checksum = ReadInt();
@@ -126,27 +126,27 @@ internal sealed partial class FontFileReader {
         }
         TableHeader table;
         if (tables.TryGetValue("OS/2", out table)) {
-            reader.keq(table.Offset + 4);
-            Weight = reader.akbz();
-            reader.keq(table.Offset + 62);
-            IsItalic = (reader.akbz() & 1) != 0;
+            reader.Seek(table.Offset + 4);
+            Weight = reader.ReadUInt16();
+            reader.Seek(table.Offset + 62);
+            IsItalic = (reader.ReadUInt16() & 1) != 0;
         }
         if (tables.TryGetValue("hhea", out table)) {
-            reader.keq(table.Offset + 4);
-            Ascent = (short)reader.akbz();
+            reader.Seek(table.Offset + 4);
+            Ascent = (short)reader.ReadUInt16();
         }
         if (tables.TryGetValue("post", out table)) {
-            reader.keq(table.Offset + 12);
+            reader.Seek(table.Offset + 12);
             IsFixedPitch = ReadInt() != 0;
         }
         TableHeader advances;
         if (tables.TryGetValue("hhea", out table) && tables.TryGetValue("hmtx", out advances)) {
-            reader.keq(table.Offset + 34);
-            widths = new int[reader.akbz()];
-            reader.keq(advances.Offset);
+            reader.Seek(table.Offset + 34);
+            widths = new int[reader.ReadUInt16()];
+            reader.Seek(advances.Offset);
             for (int i = 0; i < widths.Length; i++) {
-                widths[i] = reader.akbz();
-                reader.akbz();
+                widths[i] = reader.ReadUInt16();
+                reader.ReadUInt16();
             }
         }
         tables.TryGetValue("GDEF", out table);
@@ -164,7 +164,7 @@ internal sealed partial class FontFileReader {
     /// Reads a big-endian 32-bit value.
     /// </summary>
     private int ReadInt() {
-        return reader.akbz() << 16 | reader.akbz();
+        return reader.ReadUInt16() << 16 | reader.ReadUInt16();
     }
 
     private PositionLayout positions;

@@ -71,7 +71,7 @@ internal sealed class FontHandle
 	internal static FontHandle CreateFromBytes(byte[] data, float size, FontStyleFlags style, DefaultValues options)
 	{
 		FontHandle handle = new FontHandle(new EmbeddedFont(new MemoryStream(data), size, style), options);
-		handle.font.jto(style);
+		handle.font.SetStyle(style);
 		return handle;
 	}
 
@@ -82,7 +82,7 @@ internal sealed class FontHandle
 	internal static FontHandle CreateFromSystemFont(string familyName, float size, FontStyleFlags style, DefaultValues options)
 	{
 		FontHandle handle = new FontHandle(new EmbeddedFont(familyName, size, style), options);
-		handle.font.jto(style);
+		handle.font.SetStyle(style);
 		handle.systemFontName = familyName;
 		return handle;
 	}
@@ -107,9 +107,9 @@ internal sealed class FontHandle
 		if (!embed || standard == null || standard.Substitute == null)
 			return font;
 		if (embeddedCopy == null)
-			embeddedCopy = new EmbeddedFont(new MemoryStream(standard.Substitute.GetFontFile()), font.GetSize(), font.ajwl());
+			embeddedCopy = new EmbeddedFont(new MemoryStream(standard.Substitute.GetFontFile()), font.GetSize(), font.GetStyle());
 		embeddedCopy.SetSize(font.GetSize());
-		embeddedCopy.jto(font.ajwl());
+		embeddedCopy.SetStyle(font.GetStyle());
 		return embeddedCopy;
 	}
 
@@ -144,27 +144,27 @@ internal sealed class FontHandle
 
 	internal bool GetUnderline()
 	{
-		return (font.ajwl() & FontStyleFlags.Underline) != 0;
+		return (font.GetStyle() & FontStyleFlags.Underline) != 0;
 	}
 
 	internal void SetUnderline(bool value)
 	{
-		font.jto(value ? font.ajwl() | FontStyleFlags.Underline : font.ajwl() & ~FontStyleFlags.Underline);
+		font.SetStyle(value ? font.GetStyle() | FontStyleFlags.Underline : font.GetStyle() & ~FontStyleFlags.Underline);
 	}
 
 	internal bool GetStrikeout()
 	{
-		return (font.ajwl() & FontStyleFlags.Strikeout) != 0;
+		return (font.GetStyle() & FontStyleFlags.Strikeout) != 0;
 	}
 
 	internal void SetStrikeout(bool value)
 	{
-		font.jto(value ? font.ajwl() | FontStyleFlags.Strikeout : font.ajwl() & ~FontStyleFlags.Strikeout);
+		font.SetStyle(value ? font.GetStyle() | FontStyleFlags.Strikeout : font.GetStyle() & ~FontStyleFlags.Strikeout);
 	}
 
 	internal FontStyleFlags GetStyle()
 	{
-		return font.ajwl();
+		return font.GetStyle();
 	}
 
 	internal string GetSystemFontName()
@@ -190,7 +190,7 @@ internal sealed class FontHandle
 	/// </summary>
 	internal AssetIndex GetTextSize(string text)
 	{
-		return font.jto(text ?? string.Empty, null);
+		return font.GetTextSize(text ?? string.Empty, null);
 	}
 
 	/// <summary>

@@ -14,7 +14,7 @@ internal sealed class FontMetrics
 	/// <summary>
 	/// The PostScript name (name ID 6), used as the font's base name.
 	/// </summary>
-	internal string tzz;
+	internal string PostScriptName;
 
 	internal string FamilyName;
 
@@ -121,8 +121,8 @@ internal sealed class FontMetrics
 			m.ReadNames();
 			if (string.IsNullOrEmpty(m.FamilyName))
 				return null;
-			if (string.IsNullOrEmpty(m.tzz))
-				m.tzz = m.FamilyName.Replace(" ", "");
+			if (string.IsNullOrEmpty(m.PostScriptName))
+				m.PostScriptName = m.FamilyName.Replace(" ", "");
 			return m;
 		}
 		catch (IndexOutOfRangeException)
@@ -290,7 +290,7 @@ internal sealed class FontMetrics
 		}
 		FamilyName = found[1] ?? found[16];
 		StyleName = found[2] ?? found[17];
-		tzz = found[6];
+		PostScriptName = found[6];
 	}
 
 	private static int U16(byte[] d, int p)

@@ -27,7 +27,7 @@ internal sealed class FontOptions
 	/// <summary>
 	/// Set when the font's program is already embedded in the document.
 	/// </summary>
-	internal bool ydx;
+	internal bool alreadyEmbedded;
 
 	internal FontOptions(float size, FontStyleFlags style, bool isStandard, bool isVertical, bool isSimple, bool embed, bool subset, bool compact, string encodingName)
 	{
@@ -42,7 +42,7 @@ internal sealed class FontOptions
 		this.encodingName = encodingName ?? string.Empty;
 	}
 
-	internal float ydy()
+	internal float GetSize()
 	{
 		return size;
 	}
@@ -50,12 +50,12 @@ internal sealed class FontOptions
 	/// <summary>
 	/// Switches embedding on or off; conformance that requires embedded fonts sets it.
 	/// </summary>
-	internal void ydy(bool value)
+	internal void SetEmbedded(bool value)
 	{
 		embed = value;
 	}
 
-	internal bool ydz()
+	internal bool IsStandard()
 	{
 		return isStandard;
 	}
@@ -65,12 +65,12 @@ internal sealed class FontOptions
 		return isVertical;
 	}
 
-	internal bool yeb()
+	internal bool IsSimple()
 	{
 		return isSimple;
 	}
 
-	internal bool yec()
+	internal bool IsEmbedded()
 	{
 		return embed;
 	}
@@ -78,27 +78,27 @@ internal sealed class FontOptions
 	/// <summary>
 	/// True when the font is embedded whole rather than as a subset.
 	/// </summary>
-	internal bool yed()
+	internal bool IsEmbeddedWhole()
 	{
 		return !subset;
 	}
 
-	internal bool yee()
+	internal bool IsCompact()
 	{
 		return compact;
 	}
 
-	internal bool anxh()
+	internal bool IsSubset()
 	{
 		return subset;
 	}
 
-	internal FontStyleFlags anxi()
+	internal FontStyleFlags GetStyle()
 	{
 		return style;
 	}
 
-	internal string anxj()
+	internal string GetEncodingName()
 	{
 		return encodingName;
 	}

@@ -29,7 +29,7 @@ internal sealed class FontRegistry
 			return name;
 		PropertyBag resources = GetOrAdd(form, "DR");
 		PropertyBag fonts = GetOrAdd(resources, "Font");
-		int number = fonts.lwx() + 1;
+		int number = fonts.Count() + 1;
 		while (fonts.ContainsKey("F" + number))
 			number++;
 		name = new NormalizedString("F" + number);

@@ -32,7 +32,7 @@ internal sealed class TileBuffer : ReadableSourceBase
 		renderContext = context;
 		// Both arrays take the same length from the container, so records and counts are indexed
 		// together. The context must be a IMultiResolutionImageData, or the cast throws.
-		int size = ((IMultiResolutionImageData)context).__ne67198d7150641994fc77e1e();
+		int size = ((IMultiResolutionImageData)context).GetComponentCount();
 		records = new SampleBlockBase[size];
 		counts = new int[size];
 	}
@@ -206,7 +206,7 @@ internal sealed class TileBuffer : ReadableSourceBase
 		}
 		for (int c = 0; c < counts.Length; c++)
 		{
-			counts[c] = (int)document.ColorBuffer.__nd9e668088a2fe423a39fb7a2(tile, c);
+			counts[c] = (int)document.ColorBuffer.GetCellValue(tile, c);
 		}
 	}
 

@@ -169,25 +169,23 @@ internal abstract partial class FormElement : PdfFormFieldBase
   /// <summary>
   /// Takes the field dictionary read from the document.
   /// </summary>
-  internal void Refresh(PropertyBag dictionary) => this.aliy(dictionary);
+  internal void Refresh(PropertyBag dictionary) => this.SetOwnDictionary(dictionary);
 
-  internal PropertyBag GetFieldDictionary() => this.aliy();
+  internal PropertyBag GetFieldDictionary() => this.GetOwnDictionary();
 
-  internal PropertyBag GetDictionary() => this.aliy();
+  internal PropertyBag GetDictionary() => this.GetOwnDictionary();
 
   /// <summary>
   /// The field dictionary, which holds the widget entries too when the field has one widget.
   /// </summary>
-  internal PropertyBag GetMergedDictionary() => this.aliy();
+  internal PropertyBag GetMergedDictionary() => this.GetOwnDictionary();
 
   internal PdfReader GetReader() => this.reader;
 
   /// <summary>
   /// The field's /Kids array (its widgets or child fields); null when it has none.
   /// </summary>
-  internal ValueList GetKids() => PdfReader.Resolve(this.aliy().Get("Kids")) as ValueList;
-
-  internal ValueList aohb() => this.GetKids();
+  internal ValueList GetKids() => PdfReader.Resolve(this.GetOwnDictionary().Get("Kids")) as ValueList;
 
   /// <summary>
   /// The widget annotation of a field: its first kid when it has kids, else the field dictionary
@@ -196,8 +194,8 @@ internal abstract partial class FormElement : PdfFormFieldBase
   internal PropertyBag GetWidgetDictionary(PropertyBag field, PdfReader reader)
   {
     ValueList kids = PdfReader.Resolve(field.Get("Kids")) as ValueList;
-    if (kids != null && kids.wre() > 0)
-      return reader.amxn(kids[0]) as PropertyBag;
+    if (kids != null && kids.Count() > 0)
+      return reader.ResolveObject(kids[0]) as PropertyBag;
     return field;
   }
 
@@ -246,9 +244,9 @@ internal abstract partial class FormElement : PdfFormFieldBase
   internal void Refresh(string key)
   {
     NodeValue value = PdfReader.Resolve(this.GetFieldDictionary().Get(key));
-    if (value is NumericValue && ((NumericValue) value).amib() == 0 || value is EncodedText && string.IsNullOrEmpty(((EncodedText) value).Decode()))
-      this.GetFieldDictionary().lwy(key);
-    this.GetFieldDictionary().akow();
+    if (value is NumericValue && ((NumericValue) value).ToInt32() == 0 || value is EncodedText && string.IsNullOrEmpty(((EncodedText) value).Decode()))
+      this.GetFieldDictionary().Remove(key);
+    this.GetFieldDictionary().Update();
   }
 
   /// <summary>

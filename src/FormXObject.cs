@@ -1,7 +1,7 @@
 /*
  * Builds page content objects, either fresh from a size or rectangle, or around an existing
  * content stream, and works out the page size, position and box entries from the inputs. New pages
- * create a PdfStreamObject, apply the size or rectangle through yru or yrt, then call aocr(). Pages
+ * create a PdfStreamObject, apply the size or rectangle through SetSize or yrt, then call MarkAsForm(). Pages
  * built from bytes also copy the stream and resources into the new content. Wrapping an existing
  * stream reads its box entry and, optionally, its matrix to derive pageSize, and the stream-based
  * constructors end by setting initialized.
@@ -65,7 +65,7 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 	private AssetIndex boxSize;
 
 	/// <summary>
-	/// Set only when both offsets of the page's alzt() box are positive.
+	/// Set only when both offsets of the page's GetMediaBox() box are positive.
 	/// </summary>
 	internal bool hasSize;
 
@@ -90,7 +90,7 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 	/// </summary>
 	/// <param name="size">The page size.</param>
 	/// <param name="autoFit">Whether the content is fitted automatically.</param>
-	internal FormXObject(AssetIndex size, bool autoFit) : this(size.akbq(), size.kel())
+	internal FormXObject(AssetIndex size, bool autoFit) : this(size.GetWidth(), size.GetHeight())
 	{
 		// Runs after the chained constructor, so the size has already been applied while autoFit
 		// still held its default of true.
@@ -104,11 +104,11 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 	/// <param name="height">The height.</param>
 	public FormXObject(float width, float height)
 	{
-		// The content object is made first, then the size is applied and aocr() runs, the same
+		// The content object is made first, then the size is applied and MarkAsForm() runs, the same
 		// order every new-page constructor follows.
 		content = new PdfStreamObject();
-		yru(new AssetIndex(width, height));
-		aocr();
+		SetSize(new AssetIndex(width, height));
+		MarkAsForm();
 	}
 
 	/// <summary>
@@ -124,8 +124,8 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 		// The four values are packed into one rectangle so position and size are applied together
 		// through yrt.
 		Rect rrn = new Rect(x, y, width, height);
-		yrt(rrn);
-		aocr();
+		SetBounds(rrn);
+		MarkAsForm();
 	}
 
 	/// <summary>
@@ -139,9 +139,9 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 	/// <param name="renderer">The renderer.</param>
 	internal FormXObject(FloatPoint location, AssetIndex size, MemoryStream stream, PropertyBag resources, bool keepOriginal, DocumentRenderer renderer)
 	{
-		// A size equal to AssetIndex.keh is rejected with ArgumentException and a null stream with
+		// A size equal to AssetIndex.Default is rejected with ArgumentException and a null stream with
 		// ArgumentNullException, before any content is created.
-		if (size == AssetIndex.keh)
+		if (size == AssetIndex.Default)
 		{
 			throw new ArgumentException(StringLookup.sfz(-1029612434));
 		}
@@ -157,78 +157,78 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 		{
 			page = renderer as PageSession;
 		}
-		// First choice is the amaa() box: if either offset is positive, the crop rectangle from
-		// qit() is stored under the box key and used for position and size.
-		if (page != null && (page.amaa().vzd() > 0f || page.amaa().vze() > 0f))
+		// First choice is the GetCropBox() box: if either offset is positive, the crop rectangle from
+		// GetVisibleBox() is stored under the box key and used for position and size.
+		if (page != null && (page.GetCropBox().GetX() > 0f || page.GetCropBox().GetY() > 0f))
 		{
-			Rect cropBox = page.qit();
-			ValueList css = ValueList.wre(cropBox);
+			Rect cropBox = page.GetVisibleBox();
+			ValueList css = ValueList.FromRect(cropBox);
 			((PropertyBag)content)[StringLookup.sfz(-1029333675)] = css;
 			hasMatrix = true;
 			// The position moves only when both offsets are positive; with just one positive it
 			// stays at the origin.
-			if (page.amaa().vzd() > 0f && page.amaa().vze() > 0f)
+			if (page.GetCropBox().GetX() > 0f && page.GetCropBox().GetY() > 0f)
 			{
-				position = new FloatPoint(cropBox.vzd(), cropBox.vze());
+				position = new FloatPoint(cropBox.GetX(), cropBox.GetY());
 			}
-			yrt(position, cropBox.anks());
+			SetBounds(position, cropBox.GetSize());
 		}
-		else if (page != null && (page.alzt().vzd() > 0f || page.alzt().vze() > 0f))
+		else if (page != null && (page.GetMediaBox().GetX() > 0f || page.GetMediaBox().GetY() > 0f))
 		{
-			// The alzt() box is used only when vzd() is less than vze(); otherwise the plain size
+			// The GetMediaBox() box is used only when vzd() is less than vze(); otherwise the plain size
 			// is applied.
-			if (page.alzt().vzd() < page.alzt().vze())
+			if (page.GetMediaBox().GetX() < page.GetMediaBox().GetY())
 			{
-				Rect box = page.alzt();
-				ValueList values = ValueList.wre(box);
-				// A box whose vze() is positive, larger than vzf() and equal to vzg() is stored as
-				// 0, 0, vzf(), vze(). For example, vzd 0, vze 100, vzf 50, vzg 100 becomes the
+				Rect box = page.GetMediaBox();
+				ValueList values = ValueList.FromRect(box);
+				// A box whose vze() is positive, larger than GetWidth() and equal to GetHeight() is stored as
+				// 0, 0, GetWidth(), vze(). For example, vzd 0, vze 100, GetWidth 50, GetHeight 100 becomes the
 				// list 0, 0, 50, 100.
-				if (box.vze() > 0f && box.vzf() > 0f && box.vze() > box.vzf() && box.vze() == box.vzg() && values != null && values.wre() > 3)
+				if (box.GetY() > 0f && box.GetWidth() > 0f && box.GetY() > box.GetWidth() && box.GetY() == box.GetHeight() && values != null && values.Count() > 3)
 				{
-					(values[0] as NumericValue).rsh(0f);
-					(values[1] as NumericValue).rsh(0f);
-					(values[2] as NumericValue).rsh(box.vzf());
-					(values[3] as NumericValue).rsh(box.vze());
+					(values[0] as NumericValue).SetValue(0f);
+					(values[1] as NumericValue).SetValue(0f);
+					(values[2] as NumericValue).SetValue(box.GetWidth());
+					(values[3] as NumericValue).SetValue(box.GetY());
 				}
 				((PropertyBag)content)[StringLookup.sfz(-1029333675)] = values;
 				hasMatrix = true;
-				if (page.alzt().vzd() > 0f || page.alzt().vze() > 0f)
+				if (page.GetMediaBox().GetX() > 0f || page.GetMediaBox().GetY() > 0f)
 				{
-					position = new FloatPoint(box.vzd(), box.vze());
+					position = new FloatPoint(box.GetX(), box.GetY());
 					// Both offsets positive gives a page size with hasSize set; otherwise a size
-					// is still recorded when vze() differs from vzg(), but hasSize stays false.
-					if (page.alzt().vzd() > 0f && page.alzt().vze() > 0f)
+					// is still recorded when vze() differs from GetHeight(), but hasSize stays false.
+					if (page.GetMediaBox().GetX() > 0f && page.GetMediaBox().GetY() > 0f)
 					{
-						pageSize = new AssetIndex(box.vzf(), box.vzg());
+						pageSize = new AssetIndex(box.GetWidth(), box.GetHeight());
 						hasSize = true;
 					}
-					else if (page.alzt().vze() != page.alzt().vzg() && page.alzt().vze() > 0f)
+					else if (page.GetMediaBox().GetY() != page.GetMediaBox().GetHeight() && page.GetMediaBox().GetY() > 0f)
 					{
-						pageSize = new AssetIndex(box.vzf(), box.vzg());
+						pageSize = new AssetIndex(box.GetWidth(), box.GetHeight());
 					}
 				}
 			}
 			else
 			{
-				yru(size);
+				SetSize(size);
 			}
 		}
 		else if (location.amdd() < 0f || location.qzh() < 0f)
 		{
 			// A negative location component keeps the location by applying it together with the
 			// size.
-			yrt(location, size);
+			SetBounds(location, size);
 		}
 		else
 		{
-			yru(size);
+			SetSize(size);
 		}
-		// aocr() runs after the size is settled and before the bytes are copied in.
-		aocr();
+		// MarkAsForm() runs after the size is settled and before the bytes are copied in.
+		MarkAsForm();
 		// MemoryStream.WriteTo copies the whole buffer regardless of the stream's current
 		// position.
-		stream.WriteTo(content.phb());
+		stream.WriteTo(content.GetDataStream());
 		// Resources are copied into a new property bag for the content and also kept as metadata;
 		// null resources leave both unset.
 		if (resources != null)
@@ -241,17 +241,17 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 		ViewHost host = renderer as ViewHost;
 		if (host != null)
 		{
-			// The host's first non-null source wins, in the order ammg(), ammh(), then the
-			// document's aleu(); a PageSession with its own alzu() value overrides all of them.
-			info = host.ammg() ?? host.ammh() ?? host.sip()?.aleu();
+			// The host's first non-null source wins, in the order GetGeneratedDocument(), GetLoadedDocument(), then the
+			// document's aleu(); a PageSession with its own GetDocument() value overrides all of them.
+			info = host.GetGeneratedDocument() ?? host.GetLoadedDocument() ?? host.sip()?.aleu();
 		}
 		PageSession session = renderer as PageSession;
-		if (session != null && session.alzu() != null)
+		if (session != null && session.GetDocument() != null)
 		{
-			info = session.alzu();
+			info = session.GetDocument();
 		}
-		fontNames = info?.ajsd();
-		charMaps = info?.ajse();
+		fontNames = info?.GetFontNames();
+		charMaps = info?.GetCharMaps();
 		initialized = true;
 	}
 
@@ -265,7 +265,7 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 	{
 		// Same checks as the constructor above, but the size is always applied as given and no
 		// page boxes or font data are read.
-		if (size == AssetIndex.keh)
+		if (size == AssetIndex.Default)
 		{
 			throw new ArgumentException(StringLookup.sfz(-1029612434));
 		}
@@ -274,9 +274,9 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 			throw new ArgumentNullException(StringLookup.sfz(-1029612591));
 		}
 		content = new PdfStreamObject();
-		yru(size);
-		aocr();
-		stream.WriteTo(content.phb());
+		SetSize(size);
+		MarkAsForm();
+		stream.WriteTo(content.GetDataStream());
 		if (resources != null)
 		{
 			((PropertyBag)content)[StringLookup.sfz(-1029361722)] = new PropertyBag(resources);
@@ -296,25 +296,25 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 			throw new ArgumentNullException(StringLookup.sfz(-1029612582));
 		}
 		content = stream;
-		// aocr() runs only when one of the two expected keys is missing, so a stream that has both
+		// MarkAsForm() runs only when one of the two expected keys is missing, so a stream that has both
 		// keeps its entries.
-		if (!stream.akol(StringLookup.sfz(-1029353013)) || !stream.akol(StringLookup.sfz(-1029433788)))
+		if (!stream.ContainsKey(StringLookup.sfz(-1029353013)) || !stream.ContainsKey(StringLookup.sfz(-1029433788)))
 		{
-			aocr();
+			MarkAsForm();
 		}
-		NodeValue value = PdfReader.ucc(content.lwx(StringLookup.sfz(-1029333675)));
+		NodeValue value = PdfReader.Resolve(content.Get(StringLookup.sfz(-1029333675)));
 		Rect rrn = default;
 		if (value != null)
 		{
 			ValueList box = value as ValueList;
 			// A box list with fewer than four entries, or none at all, leaves the default
 			// rectangle, so pageSize comes from an empty rect.
-			if (box != null && box.wre() > 3)
+			if (box != null && box.Count() > 3)
 			{
-				rrn = box.anod();
+				rrn = box.ToRect();
 			}
 		}
-		pageSize = rrn.anks();
+		pageSize = rrn.GetSize();
 		initialized = true;
 	}
 
@@ -334,54 +334,54 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 		}
 		content = stream;
 		Rect box = Rect.Empty;
-		ValueList mediaBox = PdfReader.ucc(stream.lwx(StringLookup.sfz(-1029333675))) as ValueList;
+		ValueList mediaBox = PdfReader.Resolve(stream.Get(StringLookup.sfz(-1029333675))) as ValueList;
 		// Without a box entry the rectangle stays Rect.Empty and boxSize keeps its default.
 		if (mediaBox != null)
 		{
-			box = mediaBox.anod();
-			boxSize = box.anks();
+			box = mediaBox.ToRect();
+			boxSize = box.GetSize();
 		}
 		if (applyMatrix)
 		{
-			ValueList matrix = PdfReader.ucc(stream.lwx(StringLookup.sfz(-1029332402))) as ValueList;
+			ValueList matrix = PdfReader.Resolve(stream.Get(StringLookup.sfz(-1029332402))) as ValueList;
 			if (matrix != null)
 			{
 				// Matrix entries that are not numbers stay 0 in the copied array.
-				float[] array = new float[matrix.wre()];
-				for (int i = 0; i < matrix.wre(); i++)
+				float[] array = new float[matrix.Count()];
+				for (int i = 0; i < matrix.Count(); i++)
 				{
-					NumericValue number = matrix.annz()[i] as NumericValue;
+					NumericValue number = matrix.GetItems()[i] as NumericValue;
 					if (number != null)
 					{
-						array[i] = number.amic();
+						array[i] = number.ToSingle();
 					}
 				}
-				Rect transformed = yrt(box, array);
-				pageSize = transformed.anks();
+				Rect transformed = GetTransformedBounds(box, array);
+				pageSize = transformed.GetSize();
 				// Both components truncate to zero (0.9 counts as zero), so the plain box size is
 				// used instead of the transformed one.
-				if ((int)pageSize.akbq() == 0 && (int)pageSize.kel() == 0)
+				if ((int)pageSize.GetWidth() == 0 && (int)pageSize.GetHeight() == 0)
 				{
-					pageSize = box.anks();
+					pageSize = box.GetSize();
 					// A matrix of the form -1, b, c, -1, 0, 0 takes its last two entries from box
 					// items 2 and 3 and is written back. With a box of 0, 0, 612, 792 it becomes
 					// -1, b, c, -1, 612, 792.
 					if (mediaBox != null && array != null && array.Length > 5 && (int)array[0] == -1 && (int)array[3] == -1 && array[4] == 0f && array[5] == 0f)
 					{
-						array[4] = (mediaBox[2] as NumericValue).amic();
-						array[5] = (mediaBox[3] as NumericValue).amic();
+						array[4] = (mediaBox[2] as NumericValue).ToSingle();
+						array[5] = (mediaBox[3] as NumericValue).ToSingle();
 						((PropertyBag)stream)[StringLookup.sfz(-1029332402)] = new ValueList(array);
 					}
 				}
-				else if ((int)pageSize.kel() == 0)
+				else if ((int)pageSize.GetHeight() == 0)
 				{
 					// Only the second component is zero: use the box size and move position to the
-					// box corner from ankr().
-					pageSize = box.anks();
-					position = box.ankr();
+					// box corner from GetLocation().
+					pageSize = box.GetSize();
+					position = box.GetLocation();
 				}
 			}
-			else if (bounds != null && mediaBox != null && box.vzf() == 1f && box.vzg() == 1f)
+			else if (bounds != null && mediaBox != null && box.GetWidth() == 1f && box.GetHeight() == 1f)
 			{
 				// With no stored matrix, bounds given and a 1 by 1 box, a scale is derived from
 				// bounds against the box, starting from the identity matrix.
@@ -394,7 +394,7 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 					0.0,
 					0.0
 				};
-				double[] result = yrt(bounds, mediaBox, identity);
+				double[] result = GetScaleMatrix(bounds, mediaBox, identity);
 				if (result != null && result.Length != 0)
 				{
 					// Only entries 0 and 3 of the result are kept, giving a pure scale matrix that
@@ -402,7 +402,7 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 					// to the box size.
 					float scaleX = (float)result[0];
 					float scaleY = (float)result[3];
-					stream.lwy(StringLookup.sfz(-1029332402), new ValueList(new float[6]
+					stream.Set(StringLookup.sfz(-1029332402), new ValueList(new float[6]
 					{
 						scaleX,
 						0f,
@@ -415,17 +415,17 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 				}
 				else
 				{
-					pageSize = box.anks();
+					pageSize = box.GetSize();
 				}
 			}
 			else
 			{
-				pageSize = box.anks();
+				pageSize = box.GetSize();
 			}
 		}
 		else
 		{
-			pageSize = box.anks();
+			pageSize = box.GetSize();
 		}
 		initialized = true;
 	}
@@ -441,7 +441,7 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 	}
 
 	/// <summary>
-	/// The size of the content (its box), as the constructors and yru set it.
+	/// The size of the content (its box), as the constructors and SetSize set it.
 	/// </summary>
 	internal AssetIndex GetSize()
 	{
@@ -450,7 +450,7 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 	/// <summary>
 	/// The layout engine the content is drawn with; null until one is attached.
 	/// </summary>
-	internal ContentGraphics yrt()
+	internal ContentGraphics GetGraphics()
 	{
 		return layoutEngine;
 	}
@@ -458,34 +458,34 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 	/// <summary>
 	/// Sets the size, keeping the position, and writes the box entry.
 	/// </summary>
-	internal void yru(AssetIndex size)
+	internal void SetSize(AssetIndex size)
 	{
-		yrt(new Rect(position, size));
+		SetBounds(new Rect(position, size));
 	}
 
 	/// <summary>
 	/// Sets position and size together and writes the box entry.
 	/// </summary>
-	internal void yrt(FloatPoint location, AssetIndex size)
+	internal void SetBounds(FloatPoint location, AssetIndex size)
 	{
-		yrt(new Rect(location, size));
+		SetBounds(new Rect(location, size));
 	}
 
 	/// <summary>
 	/// Takes position and size from the rectangle and writes it as the box entry
 	/// [x y x+width y+height].
 	/// </summary>
-	internal void yrt(Rect rect)
+	internal void SetBounds(Rect rect)
 	{
-		position = rect.ankr();
-		pageSize = rect.anks();
-		((PropertyBag)content)[StringLookup.sfz(-1029333675)] = ValueList.wre(rect);
+		position = rect.GetLocation();
+		pageSize = rect.GetSize();
+		((PropertyBag)content)[StringLookup.sfz(-1029333675)] = ValueList.FromRect(rect);
 	}
 
 	/// <summary>
 	/// Marks the content as a form XObject (its type and subtype entries).
 	/// </summary>
-	internal void aocr()
+	internal void MarkAsForm()
 	{
 		((PropertyBag)content)[StringLookup.sfz(-1029353013)] = new NormalizedString("XObject");
 		((PropertyBag)content)[StringLookup.sfz(-1029433788)] = new NormalizedString("Form");
@@ -495,14 +495,14 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 	/// The rectangle covering the box's four corners mapped through the matrix [a b c d e f]
 	/// (x' = a x + c y + e, y' = b x + d y + f); a matrix of fewer than six entries leaves the box.
 	/// </summary>
-	internal Rect yrt(Rect box, float[] matrix)
+	internal Rect GetTransformedBounds(Rect box, float[] matrix)
 	{
 		if (matrix == null || matrix.Length < 6)
 		{
 			return box;
 		}
-		float[] xs = new float[] { box.vzd(), box.vzd() + box.vzf() };
-		float[] ys = new float[] { box.vze(), box.vze() + box.vzg() };
+		float[] xs = new float[] { box.GetX(), box.GetX() + box.GetWidth() };
+		float[] ys = new float[] { box.GetY(), box.GetY() + box.GetHeight() };
 		float left = float.MaxValue;
 		float bottom = float.MaxValue;
 		float right = float.MinValue;
@@ -519,7 +519,7 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 				top = Math.Max(top, ty);
 			}
 		}
-		return Rect.vzd(left, bottom, right, top);
+		return Rect.FromEdges(left, bottom, right, top);
 	}
 
 	/// <summary>
@@ -527,21 +527,21 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 	/// and 3 multiplied by the width and height ratios. Null when either list has fewer than four
 	/// entries or the box has no width or height.
 	/// </summary>
-	internal double[] yrt(ValueList bounds, ValueList box, double[] matrix)
+	internal double[] GetScaleMatrix(ValueList bounds, ValueList box, double[] matrix)
 	{
-		if (bounds == null || box == null || matrix == null || matrix.Length < 4 || bounds.wre() < 4 || box.wre() < 4)
+		if (bounds == null || box == null || matrix == null || matrix.Length < 4 || bounds.Count() < 4 || box.Count() < 4)
 		{
 			return null;
 		}
-		Rect target = bounds.anod();
-		Rect source = box.anod();
-		if (source.vzf() == 0f || source.vzg() == 0f)
+		Rect target = bounds.ToRect();
+		Rect source = box.ToRect();
+		if (source.GetWidth() == 0f || source.GetHeight() == 0f)
 		{
 			return null;
 		}
 		double[] result = (double[])matrix.Clone();
-		result[0] *= (double)target.vzf() / source.vzf();
-		result[3] *= (double)target.vzg() / source.vzg();
+		result[0] *= (double)target.GetWidth() / source.GetWidth();
+		result[3] *= (double)target.GetHeight() / source.GetHeight();
 		return result;
 	}
 

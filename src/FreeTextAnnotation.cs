@@ -324,7 +324,7 @@ internal sealed partial class FreeTextAnnotation : MarkupAnnotation
 	{
 		NormalizedString name = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029602951))) as NormalizedString;
 		LineEndingKind kind;
-		return name != null && Enum.TryParse(name.nxf(), out kind) ? kind : lineEndingStyle;
+		return name != null && Enum.TryParse(name.GetName(), out kind) ? kind : lineEndingStyle;
 	}
 
 	/// <summary>
@@ -335,7 +335,7 @@ internal sealed partial class FreeTextAnnotation : MarkupAnnotation
 	{
 		NormalizedString name = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029602675))) as NormalizedString;
 		AnnotationIntentKind kind;
-		return name != null && Enum.TryParse(name.nxf(), out kind) ? kind : intent;
+		return name != null && Enum.TryParse(name.GetName(), out kind) ? kind : intent;
 	}
 
 	/// <summary>
@@ -348,7 +348,7 @@ internal sealed partial class FreeTextAnnotation : MarkupAnnotation
 	/// </summary>
 	private string ReadMarkUpText()
 	{
-		return altz();
+		return GetContents();
 	}
 
 	/// <summary>

@@ -165,7 +165,7 @@ internal sealed partial class GeneratedPdfDocument : PdfDocumentBase, IDisposabl
     /// <summary>
     /// The colour space the document's colours are built in.
     /// </summary>
-    internal ColorSpace amvy() {
+    internal ColorSpace GetColorSpace() {
         return colorSpace;
     }
 
@@ -186,7 +186,7 @@ internal sealed partial class GeneratedPdfDocument : PdfDocumentBase, IDisposabl
     /// <summary>
     /// The document's pages.
     /// </summary>
-    internal DocumentPageCollection amvs() {
+    internal DocumentPageCollection GetPages() {
         return items;
     }
 
@@ -203,7 +203,7 @@ internal sealed partial class GeneratedPdfDocument : PdfDocumentBase, IDisposabl
     /// <summary>
     /// The document's form (AcroForm and its fields), created empty on first use.
     /// </summary>
-    internal Session amvx() {
+    internal Session GetOrCreateForm() {
         if (form == null) {
             form = new Session();
         }
@@ -213,8 +213,8 @@ internal sealed partial class GeneratedPdfDocument : PdfDocumentBase, IDisposabl
     /// <summary>
     /// The document's form, as PdfDocumentBase gives it to signatures and fields.
     /// </summary>
-    internal override Session __n1699a0bb2e324d844efd111c() {
-        return amvx();
+    internal override Session GetForm() {
+        return GetOrCreateForm();
     }
 
     /// <summary>The document's object table.</summary>
@@ -293,12 +293,12 @@ internal sealed partial class GeneratedPdfDocument : PdfDocumentBase, IDisposabl
     }
 
     /// <summary>The reader the document owns.</summary>
-    internal override PdfReader ajrw() {
+    internal override PdfReader GetReader() {
         return documentReader;
     }
 
     /// <summary>The document's object table.</summary>
-    internal override IndirectObjectTable ajru() {
+    internal override IndirectObjectTable GetObjectTable() {
         return objectTable;
     }
 }

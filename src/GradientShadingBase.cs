@@ -18,8 +18,8 @@ internal abstract partial class GradientShadingBase : BrushBase, ColumnSpecBase
 		this.xObject = new PropertyBag();
 		this.xObject["Type"] = new NormalizedString("XObject");
 		this.xObject["Subtype"] = new NumericValue(2);
-		this.fhb(dict);
-		this.fhb(ColorSpace.RGB);
+		this.SetDictionary(dict);
+		this.SetColorSpace(ColorSpace.RGB);
 	}
 
 	internal abstract void Initialize();
@@ -48,7 +48,7 @@ internal abstract partial class GradientShadingBase : BrushBase, ColumnSpecBase
 	/// Takes the dictionary the drawing object describes itself in (a shading dictionary for the
 	/// gradients).
 	/// </summary>
-	internal void fhb(PropertyBag dict)
+	internal void SetDictionary(PropertyBag dict)
 	{
 		this.resources = dict;
 		this.isDirty = true;
@@ -57,7 +57,7 @@ internal abstract partial class GradientShadingBase : BrushBase, ColumnSpecBase
 	/// <summary>
 	/// Sets the colour space the colours are given in, and names it in the dictionary.
 	/// </summary>
-	internal void fhb(ColorSpace colorSpace)
+	internal void SetColorSpace(ColorSpace colorSpace)
 	{
 		this.colorSpace = colorSpace;
 		this.resources["ColorSpace"] = new NormalizedString(new RgbConverter(colorSpace).kgb());
@@ -114,7 +114,7 @@ internal abstract partial class GradientShadingBase : BrushBase, ColumnSpecBase
 	{
 		GradientShadingBase copy = (GradientShadingBase)MemberwiseClone();
 		copy.resources = new PropertyBag();
-		foreach (NormalizedString key in this.resources.akor())
+		foreach (NormalizedString key in this.resources.GetKeys())
 		{
 			copy.resources[key] = this.resources[key];
 		}

@@ -1,6 +1,6 @@
 /*
  * Passes the layout data to the base, creates an empty row list, then runs
- * __nac85766a6a46faa272d32d09 once that list exists.
+ * ReadSubtables once that list exists.
  */
 using System.Collections.Generic;
 
@@ -13,7 +13,7 @@ internal class GridBase : ActionBase
 		: base(block, index, values)
 	{
 		rowList = new List<ItemSourceBase>();
-		__nac85766a6a46faa272d32d09();
+		ReadSubtables();
 	}
 
 	/// <summary>
@@ -31,12 +31,12 @@ internal class GridBase : ActionBase
 	{
 		BinaryTableReader reader = Reader;
 		bool chained = Type == 6;
-		reader.keq(offset);
-		int format = reader.akbz();
+		reader.Seek(offset);
+		int format = reader.ReadUInt16();
 		if (Type == 4 || format == 1)
 		{
-			int coverage = reader.akbz();
-			int[] sets = Block.aiva(reader.akbz());
+			int coverage = reader.ReadUInt16();
+			int[] sets = Block.ReadUInt16Array(reader.ReadUInt16());
 			int[] glyphs = ReadCoverage(offset + coverage);
 			IDictionary<int, IList<ChoiceItem>> rules = new Dictionary<int, IList<ChoiceItem>>();
 			for (int i = 0; i < sets.Length && i < glyphs.Length; i++)
@@ -50,9 +50,9 @@ internal class GridBase : ActionBase
 		}
 		else if (format == 2)
 		{
-			int coverage = reader.akbz();
-			int[] classes = Block.aiva(chained ? 3 : 1);
-			int[] sets = Block.aiva(reader.akbz());
+			int coverage = reader.ReadUInt16();
+			int[] classes = Block.ReadUInt16Array(chained ? 3 : 1);
+			int[] sets = Block.ReadUInt16Array(reader.ReadUInt16());
 			IList<IList<ChoiceItem>> groups = new List<IList<ChoiceItem>>();
 			foreach (int set in sets)
 			{
@@ -61,7 +61,7 @@ internal class GridBase : ActionBase
 			IndexMap[] maps = new IndexMap[classes.Length];
 			for (int i = 0; i < classes.Length; i++)
 			{
-				maps[i] = classes[i] == 0 ? new IndexMap() : TableLocator.zkb(reader, offset + classes[i]);
+				maps[i] = classes[i] == 0 ? new IndexMap() : TableLocator.ReadClassDefinition(reader, offset + classes[i]);
 			}
 			ChoiceWidgetInfo row = new ChoiceWidgetInfo(Block, offset, new HashSet<int>(ReadCoverage(offset + coverage)), maps[0], maps[maps.Length / 2], maps[maps.Length - 1], ChoiceOptions.Format2);
 			row.SetGroups(groups);
@@ -69,13 +69,13 @@ internal class GridBase : ActionBase
 		}
 		else if (format == 3)
 		{
-			int[] back = chained ? Block.aiva(reader.akbz()) : new int[0];
-			int inputs = reader.akbz();
-			int records = chained ? 0 : reader.akbz();
-			int[] input = Block.aiva(inputs);
-			int[] ahead = chained ? Block.aiva(reader.akbz()) : new int[0];
+			int[] back = chained ? Block.ReadUInt16Array(reader.ReadUInt16()) : new int[0];
+			int inputs = reader.ReadUInt16();
+			int records = chained ? 0 : reader.ReadUInt16();
+			int[] input = Block.ReadUInt16Array(inputs);
+			int[] ahead = chained ? Block.ReadUInt16Array(reader.ReadUInt16()) : new int[0];
 			SingleChoice choice = new SingleChoice();
-			choice.Records = Block.aiva((chained ? reader.akbz() : records) * 2);
+			choice.Records = Block.ReadUInt16Array((chained ? reader.ReadUInt16() : records) * 2);
 			choice.BacktrackSets = ReadSets(offset, back);
 			choice.InputSets = ReadSets(offset, input);
 			choice.LookaheadSets = ReadSets(offset, ahead);
@@ -91,25 +91,25 @@ internal class GridBase : ActionBase
 	private IList<ChoiceItem> ReadRules(int offset, bool chained)
 	{
 		BinaryTableReader reader = Reader;
-		reader.keq(offset);
+		reader.Seek(offset);
 		IList<ChoiceItem> rules = new List<ChoiceItem>();
-		foreach (int rule in Block.aiva(reader.akbz()))
+		foreach (int rule in Block.ReadUInt16Array(reader.ReadUInt16()))
 		{
-			reader.keq(offset + rule);
+			reader.Seek(offset + rule);
 			ChoiceItem item = new ChoiceItem();
 			if (Type == 4)
 			{
-				item.Ligature = reader.akbz();
-				item.Input = Block.aiva(reader.akbz() - 1);
+				item.Ligature = reader.ReadUInt16();
+				item.Input = Block.ReadUInt16Array(reader.ReadUInt16() - 1);
 			}
 			else
 			{
-				item.Backtrack = chained ? Block.aiva(reader.akbz()) : new int[0];
-				int inputs = reader.akbz();
-				int records = chained ? 0 : reader.akbz();
-				item.Input = Block.aiva(inputs - 1);
-				item.Lookahead = chained ? Block.aiva(reader.akbz()) : new int[0];
-				item.Records = Block.aiva((chained ? reader.akbz() : records) * 2);
+				item.Backtrack = chained ? Block.ReadUInt16Array(reader.ReadUInt16()) : new int[0];
+				int inputs = reader.ReadUInt16();
+				int records = chained ? 0 : reader.ReadUInt16();
+				item.Input = Block.ReadUInt16Array(inputs - 1);
+				item.Lookahead = chained ? Block.ReadUInt16Array(reader.ReadUInt16()) : new int[0];
+				item.Records = Block.ReadUInt16Array((chained ? reader.ReadUInt16() : records) * 2);
 			}
 			rules.Add(item);
 		}

@@ -14,8 +14,8 @@ internal partial struct GridOffset
 
 	public GridOffset(IntSize size)
 	{
-		this.x = size.aokr();
-		this.y = size.zjx();
+		this.x = size.GetWidth();
+		this.y = size.GetHeight();
 	}
 
 	/// <summary>
@@ -24,8 +24,8 @@ internal partial struct GridOffset
 	/// </summary>
 	public GridOffset(int packed)
 	{
-		x = (short)aiuq(packed);
-		y = (short)aiup(packed);
+		x = (short)GetLowWord(packed);
+		y = (short)GetHighWord(packed);
 	}
 
 	static GridOffset()
@@ -36,24 +36,24 @@ internal partial struct GridOffset
 
 	public static explicit operator IntSize(GridOffset offset)
 	{
-		return new IntSize(offset.aiuo(), offset.gsk());
+		return new IntSize(offset.GetX(), offset.GetY());
 	}
 
 	public static GridOffset operator +(GridOffset offset, IntSize size)
 	{
-		return gsj(offset, size);
+		return Add(offset, size);
 	}
 
 	public static GridOffset operator -(GridOffset offset, IntSize size)
 	{
-		return gsk(offset, size);
+		return Subtract(offset, size);
 	}
 
 	public static bool operator ==(GridOffset left, GridOffset right)
 	{
-		// Equality compares the results of aiuo() and gsk(), not the fields directly.
-		return left.aiuo() == right.aiuo()
-			&& left.gsk() == right.gsk();
+		// Equality compares the results of GetX() and gsk(), not the fields directly.
+		return left.GetX() == right.GetX()
+			&& left.GetY() == right.GetY();
 	}
 
 	public static bool operator !=(GridOffset left, GridOffset right)
@@ -65,8 +65,8 @@ internal partial struct GridOffset
 	{
 		if (!(obj is GridOffset)) { return false; }
 		GridOffset other = (GridOffset)obj;
-		return other.aiuo() == aiuo()
-			&& other.gsk() == this.gsk();
+		return other.GetX() == GetX()
+			&& other.GetY() == this.GetY();
 	}
 
 	public override int GetHashCode()
@@ -77,8 +77,8 @@ internal partial struct GridOffset
 
 	public override string ToString()
 	{
-		return StringLookup.sfz(-1029292546) + aiuo().ToString()
-			+ StringLookup.sfz(-1029289914) + this.gsk().ToString()
+		return StringLookup.sfz(-1029292546) + GetX().ToString()
+			+ StringLookup.sfz(-1029289914) + this.GetY().ToString()
 			+ StringLookup.sfz(-1029301294);
 	}
 
@@ -91,7 +91,7 @@ internal partial struct GridOffset
 	/// <summary>
 	/// The x value.
 	/// </summary>
-	public int aiuo()
+	public int GetX()
 	{
 		return x;
 	}
@@ -99,16 +99,6 @@ internal partial struct GridOffset
 	/// <summary>
 	/// The y value.
 	/// </summary>
-	public int gsk()
-	{
-		return y;
-	}
-
-	public int GetX()
-	{
-		return x;
-	}
-
 	public int GetY()
 	{
 		return y;
@@ -117,7 +107,7 @@ internal partial struct GridOffset
 	/// <summary>
 	/// The low 16 bits of a packed value (the x part).
 	/// </summary>
-	private static int aiuq(int packed)
+	private static int GetLowWord(int packed)
 	{
 		return packed & 0xFFFF;
 	}
@@ -125,7 +115,7 @@ internal partial struct GridOffset
 	/// <summary>
 	/// The high 16 bits of a packed value (the y part).
 	/// </summary>
-	private static int aiup(int packed)
+	private static int GetHighWord(int packed)
 	{
 		return (packed >> 16) & 0xFFFF;
 	}
@@ -133,16 +123,16 @@ internal partial struct GridOffset
 	/// <summary>
 	/// The offset moved by the size.
 	/// </summary>
-	public static GridOffset gsj(GridOffset offset, IntSize size)
+	public static GridOffset Add(GridOffset offset, IntSize size)
 	{
-		return new GridOffset(offset.x + size.aokr(), offset.y + size.zjx());
+		return new GridOffset(offset.x + size.GetWidth(), offset.y + size.GetHeight());
 	}
 
 	/// <summary>
 	/// The offset moved back by the size.
 	/// </summary>
-	public static GridOffset gsk(GridOffset offset, IntSize size)
+	public static GridOffset Subtract(GridOffset offset, IntSize size)
 	{
-		return new GridOffset(offset.x - size.aokr(), offset.y - size.zjx());
+		return new GridOffset(offset.x - size.GetWidth(), offset.y - size.GetHeight());
 	}
 }

@@ -19,7 +19,7 @@ internal sealed class GridSpecifier : TileBase {
 			columns,
 			kind) {
 		byte state;
-		string value = settings.__n775ec131a3cf0dfc3f629baa(key);
+		string value = settings.Get(key);
 		string token;
 		bool[] rowMask,
 			columnMask;
@@ -34,7 +34,7 @@ internal sealed class GridSpecifier : TileBase {
 		// Missing key: the parent's value for the same key is checked against allowedValues and
 		// becomes the whole-grid value. No tokens are parsed in this case.
 		if (value == null) {
-			value = settings.plu().__n775ec131a3cf0dfc3f629baa(
+			value = settings.GetParent().Get(
 				key);
 			for (firstCheck = allowedValues.Length - 1; firstCheck >= 0; firstCheck--) {
 				if (value.ToUpper().Equals(
@@ -48,7 +48,7 @@ internal sealed class GridSpecifier : TileBase {
 					StringLookup.Get(-1029499014));
 			}
 
-			__nd9e668088a2fe423a39fb7a2(value);
+			SetDefault(value);
 			return;
 		}
 
@@ -75,7 +75,7 @@ internal sealed class GridSpecifier : TileBase {
 			if (prefix == 'c') {
 				columnMask = SplitCells(
 					token,
-					iip);
+					componentCount);
 				if (state == 2) {
 					state = 3;
 					continue;
@@ -88,7 +88,7 @@ internal sealed class GridSpecifier : TileBase {
 			if (prefix == 't') {
 				rowMask = SplitCells(
 					token,
-					iio);
+					tileCount);
 				if (state == 1) {
 					state = 3;
 					continue;
@@ -117,7 +117,7 @@ internal sealed class GridSpecifier : TileBase {
 			// the tile default, to each selected column, or to each cell that lies in both masks. The loops
 			// walk from the highest index down.
 			if (state == 0) {
-				__nd9e668088a2fe423a39fb7a2(token);
+				SetDefault(token);
 			} else if (state == 2) {
 				if (rowMask != null) {
 					for (
@@ -125,7 +125,7 @@ internal sealed class GridSpecifier : TileBase {
 							rowSlot >= 0;
 							rowSlot--) {
 						if (rowMask[rowSlot]) {
-							__nc429d321023fa8d93c0097cf(
+							SetTileDefault(
 								rowSlot,
 								token);
 						}
@@ -135,7 +135,7 @@ internal sealed class GridSpecifier : TileBase {
 				if (columnMask != null) {
 					for (columnSlot = columnMask.Length - 1; columnSlot >= 0; columnSlot--) {
 						if (columnMask[columnSlot]) {
-							__nd9e668088a2fe423a39fb7a2(
+							SetComponentDefault(
 								columnSlot,
 								token);
 						}
@@ -150,7 +150,7 @@ internal sealed class GridSpecifier : TileBase {
 							innerColumn--) {
 						if (rowMask[outerRow]
 							&& columnMask[innerColumn]) {
-							__nd9e668088a2fe423a39fb7a2(
+							SetCellValue(
 								outerRow,
 								innerColumn,
 								token);
@@ -166,16 +166,16 @@ internal sealed class GridSpecifier : TileBase {
 			columnMask = null;
 		}
 
-		// This step runs only when no whole-grid value is set. An iiq entry of 0 counts as an unset
+		// This step runs only when no whole-grid value is set. An cellScopes entry of 0 counts as an unset
 		// cell.
-		if (__nc429d321023fa8d93c0097cf()
+		if (GetDefault()
 				== null) {
 			emptyCells = 0;
 			for (
 					row = rows - 1; row >= 0; row--) {
 				for (
 						column = columns - 1; column >= 0; column--) {
-					if (iiq[row][column] == 0) {
+					if (cellScopes[row][column] == 0) {
 						emptyCells++;
 					}
 				}
@@ -184,7 +184,7 @@ internal sealed class GridSpecifier : TileBase {
 			// If any cell is unset, the parent's value for key becomes the whole-grid value and
 			// the constructor returns, skipping the (0,0) handling below.
 			if (emptyCells != 0) {
-				value = settings.plu().__n775ec131a3cf0dfc3f629baa(
+				value = settings.GetParent().Get(
 					key);
 				allowed = false;
 				for (
@@ -205,45 +205,45 @@ internal sealed class GridSpecifier : TileBase {
 						+ value);
 				}
 
-				__nd9e668088a2fe423a39fb7a2(value);
+				SetDefault(value);
 				return;
 			}
 
 			// Every cell is set, so cell (0,0)'s entry becomes the whole-grid value. The marker
-			// stored at iiq[0][0] then decides what gets cleared.
-			__nd9e668088a2fe423a39fb7a2(
-				__nd9e668088a2fe423a39fb7a2(
+			// stored at cellScopes[0][0] then decides what gets cleared.
+			SetDefault(
+				GetCellValue(
 					0,
 					0));
-			switch (iiq[0][0]) {
-				// Any marker other than 1, 2 or 3 leaves iiq unchanged.
+			switch (cellScopes[0][0]) {
+				// Any marker other than 1, 2 or 3 leaves cellScopes unchanged.
 				default: {
 					return;
 				}
 
-				// Marker 2: every 2 in row 0 is reset to 0, and row 0's slot in iit is set
+				// Marker 2: every 2 in row 0 is reset to 0, and row 0's slot in tileDefaults is set
 				// to null.
 				case 2: {
 					for (clearColumn = columns - 1; clearColumn >= 0; clearColumn--) {
-						if (iiq[0][clearColumn] == 2) {
-							iiq[0][clearColumn] = 0;
+						if (cellScopes[0][clearColumn] == 2) {
+							cellScopes[0][clearColumn] = 0;
 						}
 					}
 
-					iit[0] = null;
+					tileDefaults[0] = null;
 					return;
 				}
 
 				// Marker 1: every 1 in column 0 is reset to 0, and column 0's slot in
-				// iis is set to null.
+				// componentDefaults is set to null.
 				case 1: {
 					for (clearRow = rows - 1; clearRow >= 0; clearRow--) {
-						if (iiq[clearRow][0] == 1) {
-							iiq[clearRow][0] = 0;
+						if (cellScopes[clearRow][0] == 1) {
+							cellScopes[clearRow][0] = 0;
 						}
 					}
 
-					iis[0] = null;
+					componentDefaults[0] = null;
 					return;
 				}
 
@@ -252,10 +252,10 @@ internal sealed class GridSpecifier : TileBase {
 				}
 			}
 
-			// Reached only for marker 3. Only cell (0,0) is reset, and one iiu entry is set to
+			// Reached only for marker 3. Only cell (0,0) is reset, and one cellValues entry is set to
 			// null.
-			iiq[0][0] = 0;
-			iiu[StringLookup.Get(-1029238480)] = null;
+			cellScopes[0][0] = 0;
+			cellValues[StringLookup.Get(-1029238480)] = null;
 		}
 	}
 }

@@ -30,9 +30,9 @@ internal sealed class RasterGlyph : GlyphBase
         this.y = y;
         this.width = width;
         this.height = height;
-        // ImageDecoder.aawt reports two floats from the raw bytes. Only the first is kept as
+        // ImageDecoder.GetImageSize reports two floats from the raw bytes. Only the first is kept as
         // imageWidth and the second is discarded.
-        ImageDecoder.aawt(data, out float first, out float second);
+        ImageDecoder.GetImageSize(data, out float first, out float second);
         this.imageWidth = first;
     }
 
@@ -160,7 +160,7 @@ internal sealed partial class ConnectionProfile
     /// </summary>
     private string LoadBase()
     {
-        return this.backend.ztr();
+        return this.backend.GetExecutableName();
     }
 
     /// <summary>
@@ -184,7 +184,7 @@ internal sealed partial class ConnectionProfile
     /// </summary>
     private string CreateDefault()
     {
-        return System.IO.Path.Combine(System.AppContext.BaseDirectory, this.backend.ztr());
+        return System.IO.Path.Combine(System.AppContext.BaseDirectory, this.backend.GetExecutableName());
     }
 
     /// <summary>

@@ -1,5 +1,5 @@
 /*
- * Builds Huffman decode trees from arrays of code lengths through emj. The static constructor
+ * Builds Huffman decode trees from arrays of code lengths through BuildTree. The static constructor
  * builds the two shared trees for Deflate's fixed code once per process, from the fixed
  * literal/length and distance code lengths.
  */
@@ -45,7 +45,7 @@ internal sealed partial class HuffmanTree
     }
   }
 
-  public HuffmanTree(byte[] codeLengths) => this.emj(codeLengths);
+  public HuffmanTree(byte[] codeLengths) => this.BuildTree(codeLengths);
 
   /// <summary>The shared tree of the fixed literal/length code.</summary>
   internal static HuffmanTree StaticLiteralTree => HuffmanTree.literalTree;
@@ -57,7 +57,7 @@ internal sealed partial class HuffmanTree
   /// Builds the canonical code: tree[1..15] count the codes of each length, and from index 16 on
   /// the symbols follow ordered by code length and then by value.
   /// </summary>
-  private void emj(byte[] codeLengths)
+  private void BuildTree(byte[] codeLengths)
   {
     this.tree = new short[16 + codeLengths.Length];
     foreach (byte length in codeLengths)

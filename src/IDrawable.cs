@@ -5,7 +5,7 @@
  */
 internal interface IDrawable
 {
-	void __n0279438b403104191e38654a(IPdfCanvas g, float x, float y, int width, int height);
+	void Draw(IPdfCanvas g, float x, float y, int width, int height);
 
-	void __n0279438b403104191e38654a(PdfShape g, float x, float y);
+	void Draw(PdfShape g, float x, float y);
 }

@@ -11,46 +11,46 @@ internal interface IHtmlConverter
 	/// <summary>
 	/// The conversion options.
 	/// </summary>
-	IPdfConversionSettings __nbb2b20f675d7f64d9410c98f();
+	IPdfConversionSettings GetOptions();
 
 	/// <summary>
 	/// The header.
 	/// </summary>
-	ISectionContainer __nf244e1435b32a0933313497a();
+	ISectionContainer GetHeader();
 
 	/// <summary>
 	/// The footer.
 	/// </summary>
-	ISectionContainer __na1b074dc5b58adc2fa76fa72();
+	ISectionContainer GetFooter();
 
 	/// <summary>
 	/// The renderers of the HTML sections of the header (true) or the footer (false).
 	/// </summary>
-	IEnumerable<SectionRenderer> __n285dc7fd91b2971c323815c9(bool printMediaType);
+	IEnumerable<SectionRenderer> GetSectionRenderers(bool printMediaType);
 
 	/// <summary>
 	/// The first page number of the header (true) or the footer (false).
 	/// </summary>
-	int __n9cb1b2bf59d7e5c60357732d(bool isHeader);
+	int GetFirstPageNumber(bool isHeader);
 
 	/// <summary>
 	/// The engine of a new document for the given standard.
 	/// </summary>
-	DocumentEngine __n285dc7fd91b2971c323815c9(PdfStandardCode document);
+	DocumentEngine CreateDocument(PdfStandardCode document);
 
 	/// <summary>
 	/// Applies the document information, security and viewer preferences of the options to the
 	/// produced document.
 	/// </summary>
-	void __n285dc7fd91b2971c323815c9(DocumentEngine result);
+	void ApplyDocumentOptions(DocumentEngine result);
 
 	/// <summary>
 	/// Hands the HTML and the posted form data with its credentials to the conversion settings.
 	/// </summary>
-	void __n285dc7fd91b2971c323815c9(string html, List<IndexedSource> httpPostParameters, string httpPostUsername, string httpPostPassword, string httpCookiesUsername, string httpCookiesPassword);
+	void SetHtmlRequest(string html, List<IndexedSource> httpPostParameters, string httpPostUsername, string httpPostPassword, string httpCookiesUsername, string httpCookiesPassword);
 
 	/// <summary>
 	/// Whether a conversion is running.
 	/// </summary>
-	bool __n4e6eda2772f3e3233526adc1();
+	bool IsRunning();
 }

@@ -11,5 +11,5 @@ internal interface IMultiResolutionImageData
 	/// <summary>
 	/// The number of components.
 	/// </summary>
-	int __ne67198d7150641994fc77e1e();
+	int GetComponentCount();
 }

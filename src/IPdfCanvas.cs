@@ -7,5 +7,5 @@ internal interface IPdfCanvas
 	/// <summary>
 	/// The size of the canvas in points.
 	/// </summary>
-	AssetIndex pqk();
+	AssetIndex GetSize();
 }

@@ -33,7 +33,7 @@ internal abstract class IdentifiedValue : IAsn1Convertible
 	/// The DER encoding of the value's identity (the encoding name is not consulted: DER is the
 	/// only encoding written).
 	/// </summary>
-	internal byte[] kqs(string encoding)
+	internal byte[] GetEncoded(string encoding)
 	{
 		return this.Identity().GetEncoded();
 	}

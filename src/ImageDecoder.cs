@@ -13,7 +13,7 @@ internal static class ImageDecoder
 	/// The width and height in pixels of the encoded image, or 0 and 0 when the bytes are no image
 	/// the codec knows.
 	/// </summary>
-	internal static void aawt(byte[] data, out float width, out float height)
+	internal static void GetImageSize(byte[] data, out float width, out float height)
 	{
 		width = 0f;
 		height = 0f;

@@ -1,7 +1,7 @@
 /*
  * Reads image information from a readable, seekable stream. The static constructor fills four byte
  * signatures, 2, 8, 3 and 3 bytes long, once per process. The instance constructor checks the
- * stream's capabilities, keeps the stream and then calls aihl. Resolution defaults to 96 by 96
+ * stream's capabilities, keeps the stream and then calls DetectFormat. Resolution defaults to 96 by 96
  * unless changed later.
  */
 using System;
@@ -28,7 +28,7 @@ internal sealed partial class ImageReader
     if (!stream.CanRead || !stream.CanSeek)
       throw new ArgumentException(StringLookup.sfz(-1029291033));
     this.stream = stream;
-    this.aihl();
+    this.DetectFormat();
   }
 
   static ImageReader()
@@ -67,7 +67,7 @@ internal sealed partial class ImageReader
   /// 3 TIFF, 0 unknown). For a JPEG with a JFIF header in dots per inch, the resolution is read
   /// from the file.
   /// </summary>
-  private void aihl()
+  private void DetectFormat()
   {
     this.stream.Position = 0L;
     this.buffer = new byte[(int) Math.Min(this.stream.Length, 64L)];

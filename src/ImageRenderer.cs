@@ -40,16 +40,16 @@ internal static class ImageRenderer
 		StringBuilder ops = new StringBuilder("q\n");
 		ops.Append(Opacity(page, element.GetTransparency()));
 		// colours are written in the document's colour space (RGB unless a conversion sets it)
-		ColorSpace space = page._pdfDocument.ContentDocument().amvy();
+		ColorSpace space = page._pdfDocument.ContentDocument().GetColorSpace();
 		ColorValue? back = element.GetBackColor();
 		if (back.HasValue && width > 0 && height > 0)
 		{
-			ops.Append(back.Value.eul(space, false)).Append(' ').Append(Numbers(left, pageHeight - top - height, width, height)).Append(" re f\n");
+			ops.Append(back.Value.GetColorOperator(space, false)).Append(' ').Append(Numbers(left, pageHeight - top - height, width, height)).Append(" re f\n");
 		}
 		string resource = page.AddFont(font);
 		FontMetrics glyphs = GlyphIds(page, resource);
 		ops.Append("BT\n/").Append(resource).Append(' ').Append(Number(font.GetSize())).Append(" Tf\n");
-		ops.Append(element.GetForeColor().eul(space, false)).Append('\n');
+		ops.Append(element.GetForeColor().GetColorOperator(space, false)).Append('\n');
 		ops.Append(Number(layout.CharacterSpacing)).Append(" Tc ").Append(Number(layout.WordSpacing)).Append(" Tw\n");
 		if (element.GetTextRise() > 0)
 		{

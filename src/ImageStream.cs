@@ -1,6 +1,6 @@
 /*
  * A MemoryStream over an SKImage whose bytes are produced on demand. Every override that reads,
- * writes, measures, seeks or exposes the buffer calls almo first and then defers to MemoryStream,
+ * writes, measures, seeks or exposes the buffer calls EnsureLoaded first and then defers to MemoryStream,
  * including the async and copy members. The one exception is setting Position to 0 before loading,
  * which only records a pending rewind. Dispose releases the SKImage together with the stream.
  */
@@ -25,19 +25,19 @@ internal sealed partial class ImageStream : MemoryStream
 	{
 		get
 		{
-			almo();
+			EnsureLoaded();
 			return base.Position;
 		}
 		set
 		{
-			// Rewinding an unloaded stream records the request instead of calling almo, so
+			// Rewinding an unloaded stream records the request instead of calling EnsureLoaded, so
 			// resetting a fresh stream does not force loading; any other value loads first.
 			if (!isLoaded && value == 0L)
 			{
 				isRewindPending = true;
 				return;
 			}
-			almo();
+			EnsureLoaded();
 			base.Position = value;
 		}
 	}
@@ -46,7 +46,7 @@ internal sealed partial class ImageStream : MemoryStream
 	{
 		get
 		{
-			almo();
+			EnsureLoaded();
 			return base.Length;
 		}
 	}
@@ -55,12 +55,12 @@ internal sealed partial class ImageStream : MemoryStream
 	{
 		get
 		{
-			almo();
+			EnsureLoaded();
 			return base.Capacity;
 		}
 		set
 		{
-			almo();
+			EnsureLoaded();
 			base.Capacity = value;
 		}
 	}
@@ -72,79 +72,79 @@ internal sealed partial class ImageStream : MemoryStream
 
 	public override int Read(byte[] buffer, int offset, int count)
 	{
-		almo();
+		EnsureLoaded();
 		return base.Read(buffer, offset, count);
 	}
 
 	public override int ReadByte()
 	{
-		almo();
+		EnsureLoaded();
 		return base.ReadByte();
 	}
 
 	public override long Seek(long offset, SeekOrigin origin)
 	{
-		almo();
+		EnsureLoaded();
 		return base.Seek(offset, origin);
 	}
 
 	public override void SetLength(long value)
 	{
-		almo();
+		EnsureLoaded();
 		base.SetLength(value);
 	}
 
 	public override byte[] ToArray()
 	{
-		almo();
+		EnsureLoaded();
 		return base.ToArray();
 	}
 
 	public override void Write(byte[] buffer, int offset, int count)
 	{
-		almo();
+		EnsureLoaded();
 		base.Write(buffer, offset, count);
 	}
 
 	public override void WriteByte(byte value)
 	{
-		almo();
+		EnsureLoaded();
 		base.WriteByte(value);
 	}
 
 	public override void WriteTo(Stream stream)
 	{
-		almo();
+		EnsureLoaded();
 		base.WriteTo(stream);
 	}
 
 	public override byte[] GetBuffer()
 	{
-		almo();
+		EnsureLoaded();
 		return base.GetBuffer();
 	}
 
 	public override bool TryGetBuffer(out ArraySegment<byte> buffer)
 	{
-		almo();
+		EnsureLoaded();
 		return base.TryGetBuffer(out buffer);
 	}
 
 	public override Task<int> ReadAsync(byte[] buffer, int offset, int count, CancellationToken cancellationToken)
 	{
-		almo();
+		EnsureLoaded();
 		return base.ReadAsync(buffer, offset, count, cancellationToken);
 	}
 
 	public override Task WriteAsync(byte[] buffer, int offset, int count, CancellationToken cancellationToken)
 	{
-		almo();
+		EnsureLoaded();
 		return base.WriteAsync(buffer, offset, count, cancellationToken);
 	}
 
 	public override Task CopyToAsync(Stream destination, int bufferSize, CancellationToken cancellationToken)
 	{
-		almo();
+		EnsureLoaded();
 		return base.CopyToAsync(destination, bufferSize, cancellationToken);
 	}
 
@@ -152,7 +152,7 @@ internal sealed partial class ImageStream : MemoryStream
 	/// Loads the stream once: the image is encoded (PNG, SkiaSharp's default) into the buffer and
 	/// the stream starts at its first byte. A stream whose image is already released stays empty.
 	/// </summary>
-	private void almo()
+	private void EnsureLoaded()
 	{
 		if (isLoaded)
 		{

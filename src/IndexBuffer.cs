@@ -2,19 +2,19 @@ internal sealed partial class IndexBuffer {
     private int size;
     private int[] items;
     /// <summary>
-    /// Allocates items with size zeroed entries before aknh runs. A negative size throws
+    /// Allocates items with size zeroed entries before FillIdentityOrder runs. A negative size throws
     /// OverflowException.
     /// </summary>
     internal IndexBuffer(int size) {
         this.size = size;
         items = new int[size];
-        aknh();
+        FillIdentityOrder();
     }
 
     /// <summary>
     /// Fills items with the identity order 0..size-1.
     /// </summary>
-    private void aknh() {
+    private void FillIdentityOrder() {
         for (int i = 0; i < size; i++) {
             items[i] = i;
         }

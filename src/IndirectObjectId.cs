@@ -10,17 +10,17 @@ internal sealed class IndirectObjectId
 	/// <summary>
 	/// The object number.
 	/// </summary>
-	internal long wlr;
+	internal long objectNumber;
 
 	private int generation;
 
 	internal IndirectObjectId(long objectNumber, int generationNumber)
 	{
-		wlr = objectNumber;
+		this.objectNumber = objectNumber;
 		generation = generationNumber;
 	}
 
-	internal long ObjectNumber => wlr;
+	internal long ObjectNumber => objectNumber;
 
 	internal int GenerationNumber => generation;
 
@@ -29,6 +29,6 @@ internal sealed class IndirectObjectId
 	/// </summary>
 	public override string ToString()
 	{
-		return wlr + " " + generation + " R";
+		return objectNumber + " " + generation + " R";
 	}
 }

@@ -49,12 +49,4 @@ internal sealed class IndirectObjectTable
         Version++;
         return reference;
     }
-
-    /// <summary>
-    /// Adds an object to the document as an indirect object (see Add) and gives its reference.
-    /// </summary>
-    internal ItemWrapper ixp(NodeValue value)
-    {
-        return Add(value);
-    }
 }

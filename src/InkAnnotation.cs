@@ -22,7 +22,7 @@ internal sealed class InkAnnotation : MarkupAnnotation
 		{
 			throw new System.NullReferenceException(StringLookup.sfz(-1029600055));
 		}
-		ymq(source);
+		LoadFrom(source);
 		this.reader = reader;
 		text = content;
 		borderEffect = new ImageSettings(source);
@@ -36,7 +36,7 @@ internal sealed class InkAnnotation : MarkupAnnotation
 			if (reviewHistoryCache == null)
 			{
 				// Created on first read with flag true; Comments does the same with flag false.
-				reviewHistoryCache = new ReviewCollection(Page, aoak(), true);
+				reviewHistoryCache = new ReviewCollection(Page, GetDictionary(), true);
 			}
 
 			return reviewHistoryCache;
@@ -49,7 +49,7 @@ internal sealed class InkAnnotation : MarkupAnnotation
 		{
 			if (commentsCache == null)
 			{
-				commentsCache = new ReviewCollection(Page, aoak(), false);
+				commentsCache = new ReviewCollection(Page, GetDictionary(), false);
 			}
 
 			return commentsCache;
@@ -60,16 +60,16 @@ internal sealed class InkAnnotation : MarkupAnnotation
 	{
 		get
 		{
-			// Each read replaces the field with the result of apgx(), so the getter reflects that
+			// Each read replaces the field with the result of GetBorder(), so the getter reflects that
 			// call rather than the last value assigned.
-			lineBorder = apgx();
+			lineBorder = GetBorder();
 			return lineBorder;
 		}
 		set
 		{
 			lineBorder = value;
-			aoak().lwx(StringLookup.sfz(-1029601496), lineBorder);
-			ymq(StringLookup.sfz(-1029601128));
+			GetDictionary().Set(StringLookup.sfz(-1029601496), lineBorder);
+			OnPropertyChanged(StringLookup.sfz(-1029601128));
 		}
 	}
 
@@ -79,13 +79,13 @@ internal sealed class InkAnnotation : MarkupAnnotation
 		set
 		{
 			borderEffect = value;
-			aoak().lwx(StringLookup.sfz(-1029666711), borderEffect);
-			// effectSet is raised when akol reports the key and is never cleared here.
-			if (aoak().akol(StringLookup.sfz(-1029351523)))
+			GetDictionary().Set(StringLookup.sfz(-1029666711), borderEffect);
+			// effectSet is raised when ContainsKey reports the key and is never cleared here.
+			if (GetDictionary().ContainsKey(StringLookup.sfz(-1029351523)))
 			{
 				effectSet = true;
 			}
-			ymq(StringLookup.sfz(-1029601481));
+			OnPropertyChanged(StringLookup.sfz(-1029601481));
 		}
 	}
 }

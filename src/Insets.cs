@@ -98,11 +98,6 @@ internal partial struct Insets
         return x;
     }
 
-    public int GetY()
-    {
-        return y;
-    }
-
     public int GetWidth()
     {
         return width;
@@ -113,38 +108,10 @@ internal partial struct Insets
         return height;
     }
 
-    public int apln()
-    {
-        return x;
-    }
-
-    public int aevr()
-    {
-        return y;
-    }
-
-    public int aevs()
-    {
-        return width;
-    }
-
-    public int aevt()
-    {
-        return height;
-    }
-
-    /// <summary>
-    /// The left edge (x).
-    /// </summary>
-    public int aevu()
-    {
-        return x;
-    }
-
     /// <summary>
     /// The top edge (y).
     /// </summary>
-    public int aevv()
+    public int GetY()
     {
         return y;
     }
@@ -152,7 +119,7 @@ internal partial struct Insets
     /// <summary>
     /// The right edge (x + width).
     /// </summary>
-    public int aevw()
+    public int GetRight()
     {
         return x + width;
     }
@@ -160,7 +127,7 @@ internal partial struct Insets
     /// <summary>
     /// The bottom edge (y + height).
     /// </summary>
-    public int aevx()
+    public int GetBottom()
     {
         return y + height;
     }
@@ -168,7 +135,7 @@ internal partial struct Insets
     /// <summary>
     /// The rectangle with the given left, top, right and bottom edges.
     /// </summary>
-    public static Insets aevq(int left, int top, int right, int bottom)
+    public static Insets FromEdges(int left, int top, int right, int bottom)
     {
         return new Insets(left, top, right - left, bottom - top);
     }

@@ -22,19 +22,19 @@ internal partial struct IntEdgeRect
 
     public override string ToString()
     {
-        return string.Format(StringLookup.sfz(-1029249157), aish(), aisi());
+        return string.Format(StringLookup.sfz(-1029249157), GetLocation(), GetSize());
     }
 
 	public static implicit operator Insets(IntEdgeRect value)
 	{
-		return Insets.aevq(value.Left, value.Top, value.Right, value.Bottom);
+		return Insets.FromEdges(value.Left, value.Top, value.Right, value.Bottom);
 	}
 
 	public static implicit operator Rect(IntEdgeRect value)
 	{
 		// Each edge is widened to float, and ints larger than 16,777,216 in magnitude can lose
 		// their exact value in that step.
-		return Rect.vzd(value.Left, value.Top, value.Right, value.Bottom);
+		return Rect.FromEdges(value.Left, value.Top, value.Right, value.Bottom);
 	}
 
 	/// <summary>
@@ -55,17 +55,17 @@ internal partial struct IntEdgeRect
 	{
 		return new IntEdgeRect
 		{
-			Left = value.aevu(),
-			Right = value.aevw(),
-			Top = value.aevv(),
-			Bottom = value.aevx()
+			Left = value.GetX(),
+			Right = value.GetRight(),
+			Top = value.GetY(),
+			Bottom = value.GetBottom()
 		};
 	}
 
 	/// <summary>
 	/// The top-left corner.
 	/// </summary>
-	public GridOffset aish()
+	public GridOffset GetLocation()
 	{
 		return new GridOffset(Left, Top);
 	}
@@ -73,7 +73,7 @@ internal partial struct IntEdgeRect
 	/// <summary>
 	/// The size (right minus left, bottom minus top).
 	/// </summary>
-	public IntSize aisi()
+	public IntSize GetSize()
 	{
 		return new IntSize(Right - Left, Bottom - Top);
 	}

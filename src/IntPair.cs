@@ -117,7 +117,7 @@ internal sealed partial class IntPair : RecordBase, IEquatable<IntPair>
     /// <summary>
     /// The first int of the pair.
     /// </summary>
-    internal int acut()
+    internal int GetFirst()
     {
         return this.first;
     }

@@ -37,9 +37,9 @@ internal partial struct IntRect
     public override string ToString()
     {
         var format = StringLookup.sfz(-1029249157);
-        // Formats the results of aokb and aokc into a looked-up format string, rather than
+        // Formats the results of GetLocation and GetSize into a looked-up format string, rather than
         // printing the four edges directly.
-        return string.Format(format, aokb(), aokc());
+        return string.Format(format, GetLocation(), GetSize());
     }
 
     /// <summary>
@@ -50,8 +50,8 @@ internal partial struct IntRect
     /// <returns>The <see cref="Insets" />.</returns>
     public static implicit operator Insets(IntRect rect)
     {
-        // Passes the four edges to Insets.aevq in left, top, right, bottom order.
-        return Insets.aevq(rect.Left, rect.Top, rect.Right, rect.Bottom);
+        // Passes the four edges to Insets.FromEdges in left, top, right, bottom order.
+        return Insets.FromEdges(rect.Left, rect.Top, rect.Right, rect.Bottom);
     }
 
     /// <summary>
@@ -64,7 +64,7 @@ internal partial struct IntRect
     {
         // Each edge is converted to float; integers larger in magnitude than 16,777,216 can lose
         // precision.
-        return Rect.vzd(rect.Left, rect.Top, rect.Right, rect.Bottom);
+        return Rect.FromEdges(rect.Left, rect.Top, rect.Right, rect.Bottom);
     }
 
     /// <summary>
@@ -89,14 +89,14 @@ internal partial struct IntRect
     /// <returns>The <see cref="IntRect" />.</returns>
     public static explicit operator IntRect(Insets insets)
     {
-        // Reads Left from aevu, Right from aevw, Top from aevv and Bottom from aevx.
-        return new IntRect { Left = insets.aevu(), Right = insets.aevw(), Top = insets.aevv(), Bottom = insets.aevx() };
+        // Reads Left from GetX, Right from GetRight, Top from GetY and Bottom from GetBottom.
+        return new IntRect { Left = insets.GetX(), Right = insets.GetRight(), Top = insets.GetY(), Bottom = insets.GetBottom() };
     }
 
     /// <summary>
     /// The top-left corner.
     /// </summary>
-    public GridOffset aokb()
+    public GridOffset GetLocation()
     {
         return new GridOffset(Left, Top);
     }
@@ -104,7 +104,7 @@ internal partial struct IntRect
     /// <summary>
     /// The size (right minus left, bottom minus top).
     /// </summary>
-    public IntSize aokc()
+    public IntSize GetSize()
     {
         return new IntSize(Right - Left, Bottom - Top);
     }

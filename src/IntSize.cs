@@ -22,9 +22,9 @@ internal partial struct IntSize
     /// <param name="offset">The offset with the two values.</param>
     public IntSize(GridOffset offset)
     {
-        // Takes the width from the offset's aiuo and the height from its gsk.
-        this.width = offset.aiuo();
-        this.height = offset.gsk();
+        // Takes the width from the offset's GetX and the height from its gsk.
+        this.width = offset.GetX();
+        this.height = offset.GetY();
     }
 
     /// <summary>
@@ -47,8 +47,8 @@ internal partial struct IntSize
     /// <returns>The <see cref="AssetIndex" />.</returns>
     public static implicit operator AssetIndex(IntSize size)
     {
-        // Reads the two values through aokr and zjx and converts both to float.
-        return new AssetIndex(size.aokr(), size.zjx());
+        // Reads the two values through GetWidth and zjx and converts both to float.
+        return new AssetIndex(size.GetWidth(), size.GetHeight());
     }
 
     /// <summary>
@@ -59,8 +59,8 @@ internal partial struct IntSize
     /// <returns>The adding result.</returns>
     public static IntSize operator +(IntSize left, IntSize right)
     {
-        // Addition is handed to the static two-argument zjw.
-        return zjw(left, right);
+        // Addition is handed to the static two-argument Add.
+        return Add(left, right);
     }
 
     /// <summary>
@@ -73,7 +73,7 @@ internal partial struct IntSize
     {
         // Subtraction is handed to the static two-argument zjx, which is a different overload from
         // the parameterless instance zjx called elsewhere in this struct.
-        return zjx(left, right);
+        return Subtract(left, right);
     }
 
     /// <summary>
@@ -86,9 +86,9 @@ internal partial struct IntSize
     /// </returns>
     public static bool operator ==(IntSize left, IntSize right)
     {
-        // Compares the results of aokr and zjx on both sides, while Equals(object) compares the
+        // Compares the results of GetWidth and zjx on both sides, while Equals(object) compares the
         // width and height fields directly.
-        return left.aokr() == right.aokr() && left.zjx() == right.zjx();
+        return left.GetWidth() == right.GetWidth() && left.GetHeight() == right.GetHeight();
     }
 
     /// <summary>
@@ -111,7 +111,7 @@ internal partial struct IntSize
     /// <param name="size">The size.</param>
     public static explicit operator GridOffset(IntSize size)
     {
-        return new GridOffset(size.aokr(), size.zjx());
+        return new GridOffset(size.GetWidth(), size.GetHeight());
     }
 
     /// <summary>
@@ -156,7 +156,7 @@ internal partial struct IntSize
     /// <summary>
     /// The width.
     /// </summary>
-    public int aokr()
+    public int GetWidth()
     {
         return width;
     }
@@ -164,16 +164,6 @@ internal partial struct IntSize
     /// <summary>
     /// The height.
     /// </summary>
-    public int zjx()
-    {
-        return height;
-    }
-
-    public int GetWidth()
-    {
-        return width;
-    }
-
     public int GetHeight()
     {
         return height;
@@ -182,7 +172,7 @@ internal partial struct IntSize
     /// <summary>
     /// The sum of two sizes.
     /// </summary>
-    public static IntSize zjw(IntSize left, IntSize right)
+    public static IntSize Add(IntSize left, IntSize right)
     {
         return new IntSize(left.width + right.width, left.height + right.height);
     }
@@ -190,7 +180,7 @@ internal partial struct IntSize
     /// <summary>
     /// The difference of two sizes.
     /// </summary>
-    public static IntSize zjx(IntSize left, IntSize right)
+    public static IntSize Subtract(IntSize left, IntSize right)
     {
         return new IntSize(left.width - right.width, left.height - right.height);
     }

@@ -20,7 +20,7 @@ internal sealed partial class IntegerEncoding : Asn1ValueBase {
 	/// long value.
 	/// </summary>
 	private byte[] GetContents() {
-		return bytes ?? ArbitraryPrecisionInteger.ValueOf(value).aizk();
+		return bytes ?? ArbitraryPrecisionInteger.ValueOf(value).ToByteArray();
 	}
 
 	internal override void WriteTo(Asn1Writer output) {

@@ -1,7 +1,7 @@
 /*
  * Enumerates a collection by position through a struct enumerator. On every MoveNext the
  * enumerator asks the owner for its count via pee, and Current indexes the owner after calling
- * peh.
+ * CheckPosition.
  */
 using System;
 using System.Collections;
@@ -50,7 +50,7 @@ internal sealed partial class ItemEnumerable : IEnumerable
 		{
 			get
 			{
-				peh();
+				CheckPosition();
 				return owner[index];
 			}
 		}
@@ -81,7 +81,7 @@ internal sealed partial class ItemEnumerable : IEnumerable
 		/// <summary>
 		/// Throws when the enumerator is not on an item (before MoveNext or past the end).
 		/// </summary>
-		private void peh()
+		private void CheckPosition()
 		{
 			if (index < 0 || index >= owner.pee())
 			{

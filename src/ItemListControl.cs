@@ -17,7 +17,7 @@ internal abstract class ItemListControl : AnnotationWidget
 			{
 				items = new ListFieldOptionCollection(this);
 				// This runs only once, because later reads of Items return the same instance.
-				aliy().lwx(StringLookup.sfz(-1029302694), items);
+				GetOwnDictionary().Set(StringLookup.sfz(-1029302694), items);
 			}
 			return items;
 		}
@@ -36,7 +36,7 @@ internal abstract class ItemListControl : AnnotationWidget
 		{
 			// Reading Items creates the collection if it does not exist yet. With three items,
 			// only 0, 1 and 2 pass this check, and 3 throws.
-			if (value < 0 || value >= Items.acri())
+			if (value < 0 || value >= Items.GetCount())
 			{
 				throw new System.IndexOutOfRangeException(StringLookup.sfz(-1029599737));
 			}
@@ -44,12 +44,12 @@ internal abstract class ItemListControl : AnnotationWidget
 			{
 				selectedIndex = value;
 				ListFieldOption item = items[selectedIndex];
-				aliy().lwy(StringLookup.sfz(-1029439341), new ValueList(new int[] { selectedIndex }));
-				aliy().lwy(StringLookup.sfz(-1029429632), new EncodedText(item.txs()));
+				GetOwnDictionary().Set(StringLookup.sfz(-1029439341), new ValueList(new int[] { selectedIndex }));
+				GetOwnDictionary().Set(StringLookup.sfz(-1029429632), new EncodedText(item.GetValue()));
 			}
 			// This call runs even when the index is unchanged, although the two store writes above
 			// are skipped in that case.
-			ooi(StringLookup.sfz(-1029599737));
+			RaisePropertyChanged(StringLookup.sfz(-1029599737));
 		}
 	}
 
@@ -60,7 +60,7 @@ internal abstract class ItemListControl : AnnotationWidget
 	{
 		get
 		{
-			return items[selectedIndex].txs();
+			return items[selectedIndex].GetValue();
 		}
 		set
 		{
@@ -69,12 +69,12 @@ internal abstract class ItemListControl : AnnotationWidget
 				throw new System.NullReferenceException(StringLookup.sfz(-1029599685));
 			}
 			// This loop uses the items field directly, so Items must have been read before. The
-			// first item whose txr() equals the value wins. If no item matches, the setter returns
+			// first item whose GetDisplayText() equals the value wins. If no item matches, the setter returns
 			// and selectedIndex keeps its old value.
 			bool found = false;
-			for (int i = 0; i < items.acri(); i++)
+			for (int i = 0; i < items.GetCount(); i++)
 			{
-				if (value == items[i].txr())
+				if (value == items[i].GetDisplayText())
 				{
 					selectedIndex = i;
 					found = true;
@@ -86,15 +86,15 @@ internal abstract class ItemListControl : AnnotationWidget
 				return;
 			}
 			ListFieldOption item = items[selectedIndex];
-			if (item.txs() != value)
+			if (item.GetValue() != value)
 			{
-				item.txs(value);
+				item.SetValue(value);
 			}
 			// Unlike SelectedIndex, these writes happen on every set that finds a match, whether
 			// or not anything changed.
-			aliy().lwy(StringLookup.sfz(-1029439341), new ValueList(new int[] { selectedIndex }));
-			aliy().lwy(StringLookup.sfz(-1029429632), new EncodedText(item.txs()));
-			ooi(StringLookup.sfz(-1029599685));
+			GetOwnDictionary().Set(StringLookup.sfz(-1029439341), new ValueList(new int[] { selectedIndex }));
+			GetOwnDictionary().Set(StringLookup.sfz(-1029429632), new EncodedText(item.GetValue()));
+			RaisePropertyChanged(StringLookup.sfz(-1029599685));
 		}
 	}
 

@@ -7,5 +7,5 @@ internal interface ItemOwner
 	/// <summary>
 	/// The next part of the chain, or null when there is none.
 	/// </summary>
-	object __ne7d38fa33d0d3b35dc6c44fb();
+	object ReadNext();
 }

@@ -37,7 +37,7 @@ internal sealed class ItemPlacementContext
     this.verticalAlign = VerticalAlignment.Middle;
     this.source = document;
     // The options are fetched from the document once, here, and kept in a readonly field.
-    this.options = document.__n3e3ff26296ccfe5fb74d32b0();
+    this.options = document.GetExportOptions();
   }
 
   /// <summary>

@@ -17,12 +17,12 @@ internal sealed class ItemReference : IdentifiedValue
 
 	internal ItemReference(NodeList items)
 	{
-		if (items.__n1f6a7560501ada1e7547e62c() >= 2 && items.__n1f6a7560501ada1e7547e62c() <= 3)
+		if (items.GetCount() >= 2 && items.GetCount() <= 3)
 		{
 			rawArgs = items;
-			referenceValue = ByteData.rwc(items[0]);
+			referenceValue = ByteData.FromObject(items[0]);
 			offsetValue = TimeValue.hhs(items[1]);
-			resolvedName = EncodedText.kor(referenceValue.rwc().aizk());
+			resolvedName = EncodedText.kor(referenceValue.GetValue().ToByteArray());
 		}
 	}
 

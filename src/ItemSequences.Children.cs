@@ -12,10 +12,10 @@ internal static partial class ItemSequences {
     /// Enumerates the values held by a looked-up entry: each item of a list, or the single value.
     /// </summary>
     private static IEnumerable<NodeValue> EnumerateChildren(PropertyBag source) {
-        var value = Unwrap(source.lwx(StringLookup.sfz(-1029435931)));
+        var value = Unwrap(source.Get(StringLookup.sfz(-1029435931)));
         // A list yields each item in order; a null value yields an empty sequence.
         if ((object)value is ValueList list) {
-            for (int index = 0; index < list.wre(); index++)
+            for (int index = 0; index < list.Count(); index++)
                 yield return list[index];
         } else if (value != null) {
             yield return value;

@@ -36,7 +36,7 @@ internal static partial class ItemSequences
 
     /// <summary>
     /// Returns the total number of top-level elements appended across all ranges. It returns 0 when
-    /// the document, its ajrx() result or the root dictionary is missing. A range that throws is
+    /// the document, its GetRoot() result or the root dictionary is missing. A range that throws is
     /// reported through ErrorReporter with debugLabel and skipped, so earlier ranges stay merged
     /// and later ones still run. For example, ranges yielding 2, an exception and 3 return 5.
     /// </summary>
@@ -50,9 +50,9 @@ internal static partial class ItemSequences
         if (document.ajrx() == null)
             return 0;
 
-        // The looked-up value is resolved by PdfReader.ucc, and anything other than a dictionary
+        // The looked-up value is resolved by PdfReader.Resolve, and anything other than a dictionary
         // means there is nothing to merge into.
-        structureRoot = PdfReader.ucc(document.ajrx().lwx(StringLookup.sfz(-1029363490))) as PropertyBag;
+        structureRoot = PdfReader.Resolve(document.ajrx().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
         if (structureRoot == null)
             return 0;
 
@@ -96,7 +96,7 @@ internal static partial class ItemSequences
             if (sourceFile.ajrx() == null)
                 return 0;
 
-            sourceRoot = PdfReader.ucc(sourceFile.ajrx().lwx(StringLookup.sfz(-1029363490))) as PropertyBag;
+            sourceRoot = PdfReader.Resolve(sourceFile.ajrx().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
             if (sourceRoot == null)
                 return 0;
 
@@ -145,7 +145,7 @@ internal static partial class ItemSequences
                     PropertyBag childNode = Unwrap(child) as PropertyBag;
                     // Inside the fragment group only dictionaries with the element key are kept,
                     // while at the top level every dictionary child is passed to CloneNode.
-                    if (childNode != null && childNode.lwx(StringLookup.sfz(-1029426928)) != null)
+                    if (childNode != null && childNode.Get(StringLookup.sfz(-1029426928)) != null)
                         children.Add(childNode);
                 }
             }
@@ -174,7 +174,7 @@ internal static partial class ItemSequences
         }
         finally
         {
-            sourceFile.__n2f7471798746a9521521554e(true);
+            sourceFile.Dispose(true);
         }
     }
 
@@ -187,14 +187,14 @@ internal static partial class ItemSequences
     /// </summary>
     private static void MapSlots(LoadedPdfDocument targetFile, LoadedPdfDocument sourceFile, SourceRange range, CopyState state)
     {
-        for (int index = 0; index < range.Length && index < sourceFile.akuy().abkj(); index++)
+        for (int index = 0; index < range.Length && index < sourceFile.GetPages().GetCount(); index++)
         {
             int targetIndex = range.Offset + index;
-            if (targetIndex < 0 || targetIndex >= targetFile.akuy().abkj())
+            if (targetIndex < 0 || targetIndex >= targetFile.GetPages().GetCount())
                 break;
 
-            PropertyBag sourcePage = sourceFile.akuy()[index].aiql();
-            PropertyBag targetPage = targetFile.akuy()[targetIndex].aiql();
+            PropertyBag sourcePage = sourceFile.GetPages()[index].aiql();
+            PropertyBag targetPage = targetFile.GetPages()[targetIndex].aiql();
             if (sourcePage == null || targetPage == null)
                 continue;
 
@@ -212,12 +212,12 @@ internal static partial class ItemSequences
     {
         foreach (KeyValuePair<PropertyBag, PropertyBag> pair in state.PageMap)
         {
-            ValueList sourceAnnots = Unwrap(pair.Key.lwx(StringLookup.sfz(-1029363602))) as ValueList;
-            ValueList targetAnnots = Unwrap(pair.Value.lwx(StringLookup.sfz(-1029363602))) as ValueList;
+            ValueList sourceAnnots = Unwrap(pair.Key.Get(StringLookup.sfz(-1029363602))) as ValueList;
+            ValueList targetAnnots = Unwrap(pair.Value.Get(StringLookup.sfz(-1029363602))) as ValueList;
             if (sourceAnnots == null || targetAnnots == null)
                 continue;
 
-            int count = sourceAnnots.wre() < targetAnnots.wre() ? sourceAnnots.wre() : targetAnnots.wre();
+            int count = sourceAnnots.Count() < targetAnnots.Count() ? sourceAnnots.Count() : targetAnnots.Count();
             for (int index = 0; index < count; index++)
             {
                 PropertyBag sourceAnnot = Unwrap(sourceAnnots[index]) as PropertyBag;
@@ -236,11 +236,11 @@ internal static partial class ItemSequences
     /// </summary>
     private static void AttachChildren(PropertyBag sourceRoot, CopyState state)
     {
-        ValueList sourceNamespaces = Unwrap(sourceRoot.lwx(StringLookup.sfz(-1029353136))) as ValueList;
-        if (sourceNamespaces == null || sourceNamespaces.wre() == 0)
+        ValueList sourceNamespaces = Unwrap(sourceRoot.Get(StringLookup.sfz(-1029353136))) as ValueList;
+        if (sourceNamespaces == null || sourceNamespaces.Count() == 0)
             return;
 
-        ValueList targetNamespaces = Unwrap(state.OutputRoot.lwx(StringLookup.sfz(-1029353136))) as ValueList;
+        ValueList targetNamespaces = Unwrap(state.OutputRoot.Get(StringLookup.sfz(-1029353136))) as ValueList;
         if (targetNamespaces == null)
         {
             targetNamespaces = new ValueList();
@@ -248,14 +248,14 @@ internal static partial class ItemSequences
         }
 
         Dictionary<string, NodeValue> namespacesByName = new Dictionary<string, NodeValue>();
-        for (int index = 0; index < targetNamespaces.wre(); index++)
+        for (int index = 0; index < targetNamespaces.Count(); index++)
         {
             string name = GetNameValue(Unwrap(targetNamespaces[index]) as PropertyBag);
             if (name != null && !namespacesByName.ContainsKey(name))
                 namespacesByName[name] = targetNamespaces[index];
         }
 
-        for (int index = 0; index < sourceNamespaces.wre(); index++)
+        for (int index = 0; index < sourceNamespaces.Count(); index++)
         {
             PropertyBag sourceNamespace = Unwrap(sourceNamespaces[index]) as PropertyBag;
             if (sourceNamespace == null)
@@ -272,7 +272,7 @@ internal static partial class ItemSequences
                 created[StringLookup.sfz(-1029353013)] = new NormalizedString(StringLookup.sfz(-1029353112));
                 created[StringLookup.sfz(-1029353149)] = new EncodedText(name);
                 mapped = new ItemWrapper(created);
-                targetNamespaces.wre(mapped);
+                targetNamespaces.Add(mapped);
                 namespacesByName[name] = mapped;
             }
 
@@ -289,7 +289,7 @@ internal static partial class ItemSequences
         if (node == null)
             return null;
 
-        EncodedText value = Unwrap(node.lwx(StringLookup.sfz(-1029353149))) as EncodedText;
+        EncodedText value = Unwrap(node.Get(StringLookup.sfz(-1029353149))) as EncodedText;
         if (value == null)
             return null;
 
@@ -303,21 +303,21 @@ internal static partial class ItemSequences
     /// </summary>
     private static void MergeAttributes(PropertyBag sourceRoot, CopyState state)
     {
-        PropertyBag sourceMap = Unwrap(sourceRoot.lwx(StringLookup.sfz(-1029329218))) as PropertyBag;
-        if (sourceMap == null || sourceMap.lwx() == 0)
+        PropertyBag sourceMap = Unwrap(sourceRoot.Get(StringLookup.sfz(-1029329218))) as PropertyBag;
+        if (sourceMap == null || sourceMap.Count() == 0)
             return;
 
-        PropertyBag targetMap = Unwrap(state.OutputRoot.lwx(StringLookup.sfz(-1029329218))) as PropertyBag;
+        PropertyBag targetMap = Unwrap(state.OutputRoot.Get(StringLookup.sfz(-1029329218))) as PropertyBag;
         if (targetMap == null)
         {
             targetMap = new PropertyBag();
-            state.OutputRoot.lwx(StringLookup.sfz(-1029329218), targetMap);
+            state.OutputRoot.Set(StringLookup.sfz(-1029329218), targetMap);
         }
 
-        foreach (NormalizedString key in sourceMap.akor())
+        foreach (NormalizedString key in sourceMap.GetKeys())
         {
-            if (!targetMap.akol(key.nxf()))
-                targetMap.lwx(key.nxf(), Unwrap(sourceMap[key]));
+            if (!targetMap.ContainsKey(key.GetName()))
+                targetMap.Set(key.GetName(), Unwrap(sourceMap[key]));
         }
     }
 
@@ -340,26 +340,26 @@ internal static partial class ItemSequences
 
         foreach (string key in childPropertyKeys)
         {
-            NodeValue value = Unwrap(source.lwx(key));
+            NodeValue value = Unwrap(source.Get(key));
             if (value != null)
                 clone[key] = value;
         }
 
         clone[StringLookup.sfz(-1029426299)] = parentRef;
 
-        PropertyBag sourceNamespace = Unwrap(source.lwx(StringLookup.sfz(-1029353149))) as PropertyBag;
+        PropertyBag sourceNamespace = Unwrap(source.Get(StringLookup.sfz(-1029353149))) as PropertyBag;
         NodeValue mappedNamespace;
         if (sourceNamespace != null && state.NamespaceMap.TryGetValue(sourceNamespace, out mappedNamespace))
             clone[StringLookup.sfz(-1029353149)] = mappedNamespace;
 
-        NodeValue extra = Unwrap(source.lwx(StringLookup.sfz(-1029434923)));
+        NodeValue extra = Unwrap(source.Get(StringLookup.sfz(-1029434923)));
         if (extra != null)
             clone[StringLookup.sfz(-1029434923)] = extra;
 
         // targetPage stays null when the element has no page or its page was not paired. It is
         // then the fallback page for content and annotation references below, and slots recorded
         // against a null page are ignored.
-        PropertyBag sourcePage = Unwrap(source.lwx(StringLookup.sfz(-1029353064))) as PropertyBag;
+        PropertyBag sourcePage = Unwrap(source.Get(StringLookup.sfz(-1029353064))) as PropertyBag;
         PropertyBag targetPage = null;
         if (sourcePage != null && state.PageMap.TryGetValue(sourcePage, out targetPage))
             clone[StringLookup.sfz(-1029353064)] = state.PageRefs[targetPage];
@@ -374,8 +374,8 @@ internal static partial class ItemSequences
             NumericValue number = value as NumericValue;
             if (number != null)
             {
-                kids.Add(new NumericValue((int)number.amic()));
-                RecordSlot(targetPage, (int)number.amic(), cloneRef, state);
+                kids.Add(new NumericValue((int)number.ToSingle()));
+                RecordSlot(targetPage, (int)number.ToSingle(), cloneRef, state);
                 continue;
             }
 
@@ -383,14 +383,14 @@ internal static partial class ItemSequences
             if (childNode == null)
                 continue;
 
-            string kind = GetKeyName(childNode.lwx(StringLookup.sfz(-1029353013)));
+            string kind = GetKeyName(childNode.Get(StringLookup.sfz(-1029353013)));
             // A content reference is rebuilt with its slot, defaulting to 0, and the paired page:
             // its own page if present, else the element's page. If its own page is present but
             // unpaired, the lookup leaves contentTarget null and the reference is dropped even
             // when the element's page is paired.
             if (kind == StringLookup.sfz(-1029329191))
             {
-                PropertyBag contentPage = Unwrap(childNode.lwx(StringLookup.sfz(-1029353064))) as PropertyBag;
+                PropertyBag contentPage = Unwrap(childNode.Get(StringLookup.sfz(-1029353064))) as PropertyBag;
                 PropertyBag contentTarget = targetPage;
                 if (contentPage != null)
                     state.PageMap.TryGetValue(contentPage, out contentTarget);
@@ -400,8 +400,8 @@ internal static partial class ItemSequences
                     PropertyBag reference = new PropertyBag();
                     reference[StringLookup.sfz(-1029353013)] = new NormalizedString(StringLookup.sfz(-1029329191));
                     reference[StringLookup.sfz(-1029353064)] = state.PageRefs[contentTarget];
-                    NumericValue slotValue = Unwrap(childNode.lwx(StringLookup.sfz(-1029328309))) as NumericValue;
-                    int slot = slotValue != null ? (int)slotValue.amic() : 0;
+                    NumericValue slotValue = Unwrap(childNode.Get(StringLookup.sfz(-1029328309))) as NumericValue;
+                    int slot = slotValue != null ? (int)slotValue.ToSingle() : 0;
                     reference[StringLookup.sfz(-1029328309)] = new NumericValue(slot);
                     kids.Add(reference);
                     RecordSlot(contentTarget, slot, cloneRef, state);
@@ -409,11 +409,11 @@ internal static partial class ItemSequences
             }
             else if (kind == StringLookup.sfz(-1029353155))
             {
-                PropertyBag sourceObject = Unwrap(childNode.lwx(StringLookup.sfz(-1029353178))) as PropertyBag;
+                PropertyBag sourceObject = Unwrap(childNode.Get(StringLookup.sfz(-1029353178))) as PropertyBag;
                 PropertyBag targetObject;
                 if (sourceObject != null && state.AnnotationMap.TryGetValue(sourceObject, out targetObject))
                 {
-                    PropertyBag objectPage = Unwrap(childNode.lwx(StringLookup.sfz(-1029353064))) as PropertyBag;
+                    PropertyBag objectPage = Unwrap(childNode.Get(StringLookup.sfz(-1029353064))) as PropertyBag;
                     PropertyBag objectTarget = targetPage;
                     if (objectPage != null)
                         state.PageMap.TryGetValue(objectPage, out objectTarget);
@@ -428,7 +428,7 @@ internal static partial class ItemSequences
                     state.ObjectSlots[targetObject] = cloneRef;
                 }
             }
-            else if (childNode.lwx(StringLookup.sfz(-1029426928)) != null)
+            else if (childNode.Get(StringLookup.sfz(-1029426928)) != null)
             {
                 ItemWrapper nestedClone = CloneNode(childNode, cloneRef, state);
                 if (nestedClone != null)
@@ -447,7 +447,7 @@ internal static partial class ItemSequences
             ValueList kidList = new ValueList();
             foreach (NodeValue kid in kids)
             {
-                kidList.wre(kid);
+                kidList.Add(kid);
             }
             clone[StringLookup.sfz(-1029435931)] = kidList;
         }
@@ -488,7 +488,7 @@ internal static partial class ItemSequences
         foreach (NodeValue child in EnumerateChildren(root))
         {
             PropertyBag node = Unwrap(child) as PropertyBag;
-            if (node == null || node.lwx(StringLookup.sfz(-1029426928)) == null)
+            if (node == null || node.Get(StringLookup.sfz(-1029426928)) == null)
                 continue;
 
             if (candidate != null)
@@ -509,7 +509,7 @@ internal static partial class ItemSequences
     /// </summary>
     private static bool IsGroupKind(PropertyBag node)
     {
-        string kind = GetKeyName(node.lwx(StringLookup.sfz(-1029426928)));
+        string kind = GetKeyName(node.Get(StringLookup.sfz(-1029426928)));
         return kind == StringLookup.sfz(-1029349482) || kind == StringLookup.sfz(-1029329236);
     }
 
@@ -520,14 +520,14 @@ internal static partial class ItemSequences
     /// </summary>
     private static void AppendChildren(PropertyBag parent, List<NodeValue> children, bool direct)
     {
-        NodeValue existing = Unwrap(parent.lwx(StringLookup.sfz(-1029435931)));
+        NodeValue existing = Unwrap(parent.Get(StringLookup.sfz(-1029435931)));
         ValueList kids = existing as ValueList;
 
         if (kids == null)
         {
             kids = new ValueList();
             if (existing != null)
-                kids.wre(parent.lwx(StringLookup.sfz(-1029435931)));
+                kids.Add(parent.Get(StringLookup.sfz(-1029435931)));
 
             if (direct)
                 parent[StringLookup.sfz(-1029435931)] = kids;
@@ -537,7 +537,7 @@ internal static partial class ItemSequences
 
         foreach (NodeValue child in children)
         {
-            kids.wre(child);
+            kids.Add(child);
         }
     }
 
@@ -548,7 +548,7 @@ internal static partial class ItemSequences
     /// </summary>
     private static void BuildTables(CopyState state)
     {
-        PropertyBag parentTree = Unwrap(state.OutputRoot.lwx(StringLookup.sfz(-1029353085))) as PropertyBag;
+        PropertyBag parentTree = Unwrap(state.OutputRoot.Get(StringLookup.sfz(-1029353085))) as PropertyBag;
         if (parentTree == null)
         {
             parentTree = new PropertyBag();
@@ -556,10 +556,10 @@ internal static partial class ItemSequences
             state.OutputRoot[StringLookup.sfz(-1029353085)] = new ItemWrapper(parentTree);
         }
 
-        ValueList numbers = Unwrap(parentTree.lwx(StringLookup.sfz(-1029353038))) as ValueList;
+        ValueList numbers = Unwrap(parentTree.Get(StringLookup.sfz(-1029353038))) as ValueList;
         if (numbers == null)
         {
-            if (Unwrap(parentTree.lwx(StringLookup.sfz(-1029351516))) != null)
+            if (Unwrap(parentTree.Get(StringLookup.sfz(-1029351516))) != null)
                 return;
 
             numbers = new ValueList();
@@ -598,16 +598,16 @@ internal static partial class ItemSequences
             {
                 ItemWrapper node;
                 if (slots.TryGetValue(slot, out node))
-                    row.wre(node);
+                    row.Add(node);
                 else
-                    row.wre(new EmptyValue());
+                    row.Add(new EmptyValue());
             }
 
             // The page receives its row's key, and the list gets the key followed by the wrapped
             // row as one key/value pair.
             page[StringLookup.sfz(-1029353001)] = new NumericValue(nextKey);
-            numbers.wre(new NumericValue(nextKey));
-            numbers.wre(new ItemWrapper(row));
+            numbers.Add(new NumericValue(nextKey));
+            numbers.Add(new ItemWrapper(row));
             nextKey++;
         }
 
@@ -617,8 +617,8 @@ internal static partial class ItemSequences
         foreach (KeyValuePair<PropertyBag, ItemWrapper> entry in state.ObjectSlots)
         {
             entry.Key[StringLookup.sfz(-1029353199)] = new NumericValue(nextKey);
-            numbers.wre(new NumericValue(nextKey));
-            numbers.wre(entry.Value);
+            numbers.Add(new NumericValue(nextKey));
+            numbers.Add(entry.Value);
             nextKey++;
         }
 
@@ -635,22 +635,22 @@ internal static partial class ItemSequences
     {
         int next = 0;
 
-        NumericValue stored = Unwrap(root.lwx(StringLookup.sfz(-1029353025))) as NumericValue;
+        NumericValue stored = Unwrap(root.Get(StringLookup.sfz(-1029353025))) as NumericValue;
         if (stored != null)
-            next = (int)stored.amic();
+            next = (int)stored.ToSingle();
 
-        for (int index = 0; index + 1 < numbers.wre(); index += 2)
+        for (int index = 0; index + 1 < numbers.Count(); index += 2)
         {
             NumericValue key = Unwrap(numbers[index]) as NumericValue;
-            if (key != null && (int)key.amic() >= next)
-                next = (int)key.amic() + 1;
+            if (key != null && (int)key.ToSingle() >= next)
+                next = (int)key.ToSingle() + 1;
         }
 
         return next;
     }
 
     /// <summary>
-    /// Returns the nxf() text after resolving, or null when the value is not a NormalizedString.
+    /// Returns the GetName() text after resolving, or null when the value is not a NormalizedString.
     /// </summary>
     private static string GetKeyName(NodeValue value)
     {
@@ -658,15 +658,15 @@ internal static partial class ItemSequences
         if (name == null)
             return null;
 
-        return name.nxf();
+        return name.GetName();
     }
 
     /// <summary>
-    /// Every read in this file passes through PdfReader.ucc before its type check.
+    /// Every read in this file passes through PdfReader.Resolve before its type check.
     /// </summary>
     private static NodeValue Unwrap(NodeValue value)
     {
-        return PdfReader.ucc(value);
+        return PdfReader.Resolve(value);
     }
 
     /// <summary>

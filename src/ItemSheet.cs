@@ -12,6 +12,6 @@ internal sealed class ItemSheet : LayoutLookupBase
 		: base(owner, position, values)
 	{
 		mappings = new List<MappingTables>();
-		__nd51732bfe59719ae65726002();
+		ReadSubtables();
 	}
 }

@@ -56,8 +56,8 @@ internal static class ItemTypes
     /// <summary>
     /// Fill and stroke both start from ColorValue.eul(), and the line width starts at 1.
     /// </summary>
-    internal ColorValue fill = ColorValue.eul();
-    internal ColorValue stroke = ColorValue.eul();
+    internal ColorValue fill = ColorValue.CreateEmpty();
+    internal ColorValue stroke = ColorValue.CreateEmpty();
     internal float lineWidth = 1f;
     private readonly ContentTagInfo config;
     private readonly PdfExportOptions options;

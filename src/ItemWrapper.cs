@@ -54,15 +54,7 @@ internal sealed partial class ItemWrapper : NodeValue
 		spec = target;
 	}
 
-	/// <summary>
-	/// The value referred to.
-	/// </summary>
 	internal NodeValue GetValue()
-	{
-		return value;
-	}
-
-	internal NodeValue zxa()
 	{
 		return value;
 	}
@@ -85,7 +77,7 @@ internal sealed partial class ItemWrapper : NodeValue
 	/// <summary>
 	/// The object id of the value referred to, or null for a direct wrapper.
 	/// </summary>
-	internal IndirectObjectId aona()
+	internal IndirectObjectId GetObjectId()
 	{
 		return owner;
 	}

@@ -12,7 +12,7 @@ internal static class JpegEncoder
 	/// Encodes width × height samples of three bytes each (red, green, blue) as a JPEG of the given
 	/// quality (0..100).
 	/// </summary>
-	internal static byte[] idv(byte[] rgb, int width, int height, int quality)
+	internal static byte[] EncodeRgb(byte[] rgb, int width, int height, int quality)
 	{
 		using (SKBitmap bitmap = LookupSequences.CreateBitmapFromPixels(rgb, width, height, 3))
 		using (SKData data = bitmap.Encode(SKEncodedImageFormat.Jpeg, quality))

@@ -32,17 +32,17 @@ internal abstract class KeyBase
 		return handle;
 	}
 
-	internal void rvg(byte[] keyIdentifier)
+	internal void SetKeyIdentifier(byte[] keyIdentifier)
 	{
 		data = ByteArrayHelper.Clone(keyIdentifier);
 	}
 
-	internal void rvg(ArbitraryPrecisionInteger serialNumber)
+	internal void SetSerialNumber(ArbitraryPrecisionInteger serialNumber)
 	{
 		number = serialNumber;
 	}
 
-	internal void rvg(ObjectHandle issuer)
+	internal void SetIssuer(ObjectHandle issuer)
 	{
 		handle = issuer;
 	}

@@ -1,6 +1,6 @@
 /*
  * KeyOrderedSequence: one ordering step of a DeferredSequence (key selector, comparer, direction).
- * Its sorter level sits inside the levels of the sequence it refines (xxm), so earlier steps
+ * Its sorter level sits inside the levels of the sequence it refines (parent), so earlier steps
  * decide first.
  */
 using System;
@@ -11,7 +11,7 @@ internal sealed class KeyOrderedSequence<T0, TKey> : DeferredSequence<T0>
 	/// <summary>
 	/// The sequence this step refines, or null for the first ordering step.
 	/// </summary>
-	internal DeferredSequence<T0> xxm;
+	internal DeferredSequence<T0> parent;
 
 	private readonly Func<T0, TKey> keySelector;
 
@@ -30,6 +30,6 @@ internal sealed class KeyOrderedSequence<T0, TKey> : DeferredSequence<T0>
 	internal override IndexSorter<T0> Materialize(IndexSorter<T0> next)
 	{
 		IndexSorter<T0> sorter = new KeyedComparer<T0, TKey>(keySelector, comparer, descending, next);
-		return xxm != null ? xxm.Materialize(sorter) : sorter;
+		return parent != null ? parent.Materialize(sorter) : sorter;
 	}
 }

@@ -2,22 +2,22 @@ internal partial class LabelControl : TextRendererBase
 {
 	public LabelControl()
 	{
-		// gvz() runs only when this instance is not a bqm.
+		// InitializeLabel() runs only when this instance is not a bqm.
 		if (!(this is bqm))
 		{
-			gvz();
+			InitializeLabel();
 		}
 	}
 
 	public LabelControl(string text) : this()
 	{
-		znf(text);
+		SetText(text);
 	}
 
 	/// <summary>
 	/// Setup of a label: read-only and not focusable.
 	/// </summary>
-	private void gvz()
+	private void InitializeLabel()
 	{
 		IsReadOnly = true;
 		Focusable = false;

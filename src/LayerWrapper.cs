@@ -12,6 +12,6 @@ internal sealed class LayerWrapper : Asn1ContentParserBase, IAsn1Convertible {
     /// The encoding of the part the owner hands out, or null when it hands out none.
     /// </summary>
     public Asn1ValueBase Identity() {
-        return (owner.__ne7d38fa33d0d3b35dc6c44fb() as IdentifiedValue)?.Identity();
+        return (owner.ReadNext() as IdentifiedValue)?.Identity();
     }
 }

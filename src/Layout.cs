@@ -15,16 +15,16 @@ internal sealed partial class Layout
 
 	public Layout()
 	{
-		rxz(new List<ow>());
-		rxz(Matrix2D2.afim());
+		SetItems(new List<ow>());
+		SetMatrix(Matrix2D2.Identity());
 	}
 
-	private void rxz(List<ow> value)
+	private void SetItems(List<ow> value)
 	{
 		items = value;
 	}
 
-	private void rxz(Matrix2D2 value)
+	private void SetMatrix(Matrix2D2 value)
 	{
 		matrix = value;
 	}

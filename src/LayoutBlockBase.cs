@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// </summary>
 internal abstract class LayoutBlockBase
 {
-	internal abstract ActionBase __nabc1b590cc3b6547741ce4e8(int p0, int p1, int[] p2);
+	internal abstract ActionBase CreateLookup(int p0, int p1, int[] p2);
 
 	private BinaryTableReader reader;
 
@@ -30,7 +30,7 @@ internal abstract class LayoutBlockBase
 		Area = area;
 	}
 
-	internal BinaryTableReader aiuw()
+	internal BinaryTableReader GetReader()
 	{
 		return reader;
 	}
@@ -38,12 +38,12 @@ internal abstract class LayoutBlockBase
 	/// <summary>
 	/// Reads count big-endian 16-bit values at the reader's position.
 	/// </summary>
-	internal int[] aiva(int count)
+	internal int[] ReadUInt16Array(int count)
 	{
 		int[] result = new int[count];
 		for (int i = 0; i < count; i++)
 		{
-			result[i] = reader.akbz();
+			result[i] = reader.ReadUInt16();
 		}
 		return result;
 	}
@@ -53,17 +53,17 @@ internal abstract class LayoutBlockBase
 	/// tag and a 16-bit offset from the list), all at once, since callers move the reader between
 	/// records.
 	/// </summary>
-	internal IList<TaggedOffsetRecord> __n83a83cd6faa5394fc6b747e1(int position)
+	internal IList<TaggedOffsetRecord> ReadTaggedRecords(int position)
 	{
-		reader.keq(position);
-		int count = reader.akbz();
+		reader.Seek(position);
+		int count = reader.ReadUInt16();
 		List<TaggedOffsetRecord> entries = new List<TaggedOffsetRecord>();
 		for (int i = 0; i < count; i++)
 		{
-			int high = reader.akbz();
-			int low = reader.akbz();
+			int high = reader.ReadUInt16();
+			int low = reader.ReadUInt16();
 			string tag = new string(new char[] { (char)(high >> 8), (char)(high & 0xFF), (char)(low >> 8), (char)(low & 0xFF) });
-			entries.Add(new TaggedOffsetRecord(tag, position + reader.akbz()));
+			entries.Add(new TaggedOffsetRecord(tag, position + reader.ReadUInt16()));
 		}
 		return entries;
 	}
@@ -71,29 +71,29 @@ internal abstract class LayoutBlockBase
 	/// <summary>
 	/// Reads the table header (version, then the offsets of the script, feature and lookup lists),
 	/// the script and feature lists and every lookup of the lookup list (type, flag, subtable
-	/// offsets), making each through __nabc1b590cc3b6547741ce4e8.
+	/// offsets), making each through CreateLookup.
 	/// </summary>
-	protected internal void aiuz()
+	protected internal void ReadTable()
 	{
-		reader.keq(offset + 4);
-		int[] lists = aiva(3);
+		reader.Seek(offset + 4);
+		int[] lists = ReadUInt16Array(3);
 		entryBuilder = new EntryBuilder(this, offset + lists[0]);
 		segmentBuilder = new SegmentBuilder(this, offset + lists[1]);
 		int lookupList = offset + lists[2];
-		reader.keq(lookupList);
-		int[] lookups = aiva(reader.akbz());
+		reader.Seek(lookupList);
+		int[] lookups = ReadUInt16Array(reader.ReadUInt16());
 		actions = new List<ActionBase>();
 		foreach (int lookup in lookups)
 		{
-			reader.keq(lookupList + lookup);
-			int type = reader.akbz();
-			int flag = reader.akbz();
-			int[] subtables = aiva(reader.akbz());
+			reader.Seek(lookupList + lookup);
+			int type = reader.ReadUInt16();
+			int flag = reader.ReadUInt16();
+			int[] subtables = ReadUInt16Array(reader.ReadUInt16());
 			for (int i = 0; i < subtables.Length; i++)
 			{
 				subtables[i] += lookupList + lookup;
 			}
-			ActionBase action = __nabc1b590cc3b6547741ce4e8(type, flag, subtables);
+			ActionBase action = CreateLookup(type, flag, subtables);
 			if (action != null)
 			{
 				action.Flag = flag;

@@ -66,7 +66,7 @@ internal sealed class LayoutContainer : ColumnSpecBase
     /// The reference an annotation's optional-content entry holds for this layer: its dictionary
     /// when it was read from one, otherwise the layer itself; made on first use.
     /// </summary>
-    internal ItemWrapper jbw()
+    internal ItemWrapper GetReference()
     {
         if (item == null)
         {

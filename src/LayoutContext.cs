@@ -1,7 +1,7 @@
 /*
  * Holds layout state for a page session: its render options, regions, viewport, command and a
  * pixel ratio starting at 1.3333. The constructor stores the session and options before calling
- * akie.
+ * Reset.
  */
 using System.Collections.Generic;
 
@@ -32,14 +32,14 @@ internal sealed partial class LayoutContext
 	{
 		session = pageSession;
 		renderOptions = options;
-		akie();
+		Reset();
 	}
 
 	/// <summary>
 	/// Starts the layout afresh: no regions yet, nothing changed, and an empty option list when
 	/// none was given; creates the page, font, viewport, command and state holders the context keeps.
 	/// </summary>
-	private void akie()
+	private void Reset()
 	{
 		regions.Clear();
 		isDirty = false;

@@ -18,7 +18,7 @@ internal abstract class LayoutElement : IPaintable, IRenderable, IImageGeometry
 	{
 		parent = owner;
 		document = target;
-		length = target.ColorBuffer.__n3b58d126136755811473d346();
+		length = target.ColorBuffer.GetCount();
 	}
 
 	public abstract bool IsInRange(int first, int last);

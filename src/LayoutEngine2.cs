@@ -42,8 +42,8 @@ internal sealed class LayoutEngine2
 	internal LayoutEngine2(cso source, ISectionContainer header, ISectionContainer footer, PdfExportOptions options = null)
 	{
 		// Without options, the option name falls back to a fixed lookup string. With options, it
-		// is whatever aoks() returns.
-		optionName = options != null ? options.aoks() : StringLookup.sfz(-1029300464);
+		// is whatever GetDestinationClass() returns.
+		optionName = options != null ? options.GetDestinationClass() : StringLookup.sfz(-1029300464);
 		this.source = source;
 		this.header = header;
 		this.footer = footer;

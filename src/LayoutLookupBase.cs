@@ -1,7 +1,7 @@
 /*
  * LayoutLookupBase: the base of an OpenType layout lookup (DeferredItems, ShapeList, SlotTable). It keeps the
  * table (ListHost) the lookup was read from, the lookup's index in that table and the file offsets
- * of its subtables; __nd51732bfe59719ae65726002, called last by each subclass constructor once its
+ * of its subtables; ReadSubtables, called last by each subclass constructor once its
  * own lists exist, visits the subtables in order.
  */
 internal abstract class LayoutLookupBase
@@ -25,7 +25,7 @@ internal abstract class LayoutLookupBase
 	/// <summary>
 	/// Reads each subtable of the lookup, in file order.
 	/// </summary>
-	protected void __nd51732bfe59719ae65726002()
+	protected void ReadSubtables()
 	{
 		foreach (int subtable in offsets)
 		{

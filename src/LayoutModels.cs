@@ -10,9 +10,9 @@ internal static class LayoutModels
   private sealed class LayoutParams
   {
     /// <summary>
-    /// Each instance gets its own array from bog.qop() when it is created.
+    /// Each instance gets its own array from bog.CreateIdentityMatrix() when it is created.
     /// </summary>
-    public double[] Weights = bog.qop();
+    public double[] Weights = bog.CreateIdentityMatrix();
     
     public double Left;
     

@@ -23,7 +23,7 @@ internal static class LayoutTables
   /// returns it. The page height and margins are those the request asked for; the pages keep
   /// the size the engine gave them.
   /// </summary>
-  internal static byte[] eiw(byte[] pdf, double pageHeight, double marginTop, double marginBottom, List<int> pages)
+  internal static byte[] ExtractPages(byte[] pdf, double pageHeight, double marginTop, double marginBottom, List<int> pages)
   {
     DocumentEngine source = new DocumentEngine(null, DefaultValues.SdkPro);
     source.LoadFromStreamBytes(new System.IO.MemoryStream(pdf));

@@ -43,7 +43,7 @@ internal sealed partial class LazyCollection : ColumnSpecBase, System.Collection
 	/// <summary>
 	/// The document the collection belongs to.
 	/// </summary>
-	internal GeneratedPdfDocument ajfd() {
+	internal GeneratedPdfDocument GetDocument() {
 		return document;
 	}
 

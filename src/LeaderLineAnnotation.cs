@@ -264,9 +264,9 @@ internal sealed partial class LeaderLineAnnotation : MarkupAnnotation {
     /// </summary>
     private LineEndingKind GetLineEnding(int index) {
         ValueList endings = GetLineEndings();
-        NormalizedString name = endings != null && index < endings.wre() ? PdfReader.Resolve(endings[index]) as NormalizedString : null;
+        NormalizedString name = endings != null && index < endings.Count() ? PdfReader.Resolve(endings[index]) as NormalizedString : null;
         LineEndingKind kind;
-        return name != null && Enum.TryParse(name.nxf(), out kind) ? kind : LineEndingKind.None;
+        return name != null && Enum.TryParse(name.GetName(), out kind) ? kind : LineEndingKind.None;
     }
 
     /// <summary>
@@ -297,7 +297,7 @@ internal sealed partial class LeaderLineAnnotation : MarkupAnnotation {
     private LabelPosition GetCaptionPosition() {
         NormalizedString name = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029599375))) as NormalizedString;
         LabelPosition position;
-        return name != null && Enum.TryParse(name.nxf(), out position) ? position : LabelPosition.Inline;
+        return name != null && Enum.TryParse(name.GetName(), out position) ? position : LabelPosition.Inline;
     }
 
     /// <summary>
@@ -358,7 +358,7 @@ internal sealed partial class LeaderLineAnnotation : MarkupAnnotation {
     /// The annotation's rectangle (/Rect).
     /// </summary>
     private Rect GetBounds() {
-        return pva(GetDictionary(), reader);
+        return ReadRect(GetDictionary(), reader);
     }
 
     private bool GetLineCaption() {
@@ -372,6 +372,6 @@ internal sealed partial class LeaderLineAnnotation : MarkupAnnotation {
     private LineAnnotationKind GetLineIntent() {
         NormalizedString name = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029602675))) as NormalizedString;
         LineAnnotationKind kind;
-        return name != null && Enum.TryParse(name.nxf(), out kind) ? kind : LineAnnotationKind.LineArrow;
+        return name != null && Enum.TryParse(name.GetName(), out kind) ? kind : LineAnnotationKind.LineArrow;
     }
 }

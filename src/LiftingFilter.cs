@@ -85,7 +85,7 @@ internal sealed class LiftingFilter : DrawingSurface
 		return reversible ? 0 : 1;
 	}
 
-	public override int __n5b02231d39abfaf9d0b7304d()
+	public override int GetFilterKind()
 	{
 		return reversible ? Reversible53 : Irreversible97;
 	}

@@ -1,7 +1,7 @@
 /// <summary>
 /// Exposes at most a fixed number of bytes from an inner stream. remaining counts down from length
 /// on every read. Once it reaches zero, reads return end-of-stream without touching the inner
-/// stream, and the base member __nb7076ea9fda9c03db81df675 is called with true. If the inner stream
+/// stream, and the base member SetEnded is called with true. If the inner stream
 /// ends before the limit is reached, an EndOfStreamException is thrown instead of returning a short
 /// result.
 /// </summary>
@@ -29,7 +29,7 @@ internal sealed class LimitedStream : LimitedStreamBase
     // the countdown below.
     if (length == 0)
     {
-      this.__nb7076ea9fda9c03db81df675(true);
+      this.SetEnded(true);
     }
   }
   
@@ -40,7 +40,7 @@ internal sealed class LimitedStream : LimitedStreamBase
       return -1;
     }
     
-    int value = this.suu.ReadByte();
+    int value = this.innerStream.ReadByte();
     
     // The inner stream ended before the limit was reached, which is treated as an error, not as a
     // normal end.
@@ -53,7 +53,7 @@ internal sealed class LimitedStream : LimitedStreamBase
     
     if (this.remaining == 0)
     {
-      this.__nb7076ea9fda9c03db81df675(true);
+      this.SetEnded(true);
     }
     
     return value;
@@ -70,7 +70,7 @@ internal sealed class LimitedStream : LimitedStreamBase
     // bytes are requested, and remaining drops by the number actually read.
     int toRead = System.Math.Min(count, this.remaining);
     
-    int read = this.suu.Read(buffer, offset, toRead);
+    int read = this.innerStream.Read(buffer, offset, toRead);
     
     if (read < 1 && toRead > 0)
     {
@@ -81,7 +81,7 @@ internal sealed class LimitedStream : LimitedStreamBase
     
     if (this.remaining == 0)
     {
-      this.__nb7076ea9fda9c03db81df675(true);
+      this.SetEnded(true);
     }
     
     return read;

@@ -1,7 +1,7 @@
 /*
  * LimitedStreamBase: the base of a read-only stream over part of an inner stream (an ASN.1 value's contents):
- * the inner stream (suu), the number of bytes the part may hold, and whether its end has been
- * reached (set by the reader through __nb7076ea9fda9c03db81df675).
+ * the inner stream (innerStream), the number of bytes the part may hold, and whether its end has been
+ * reached (set by the reader through SetEnded).
  */
 using System;
 using System.IO;
@@ -11,7 +11,7 @@ internal abstract class LimitedStreamBase : Stream
 	/// <summary>
 	/// The stream the part is read from.
 	/// </summary>
-	internal readonly Stream suu;
+	internal readonly Stream innerStream;
 
 	internal readonly int limit;
 
@@ -19,14 +19,14 @@ internal abstract class LimitedStreamBase : Stream
 
 	internal LimitedStreamBase(Stream stream, int limit)
 	{
-		suu = stream;
+		innerStream = stream;
 		this.limit = limit;
 	}
 
 	/// <summary>
 	/// Records that the part has been read to its end (or not).
 	/// </summary>
-	internal void __nb7076ea9fda9c03db81df675(bool value)
+	internal void SetEnded(bool value)
 	{
 		ended = value;
 	}

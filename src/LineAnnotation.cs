@@ -25,7 +25,7 @@ internal sealed partial class LineAnnotation : MarkupAnnotation
          throw new System.NullReferenceException(StringLookup.sfz(-1029600055));
       }
 
-      ymq(properties);
+      LoadFrom(properties);
       reader = pdfReader;
       Text = text;
    }
@@ -38,7 +38,7 @@ internal sealed partial class LineAnnotation : MarkupAnnotation
          {
             // Passing true selects the review history, while Comments passes false over the same
             // dictionary.
-            reviewHistoryCache = new ReviewCollection(Page, aoak(), true);
+            reviewHistoryCache = new ReviewCollection(Page, GetDictionary(), true);
          }
 
          return reviewHistoryCache;
@@ -51,7 +51,7 @@ internal sealed partial class LineAnnotation : MarkupAnnotation
       {
          if (commentsCache == null)
          {
-            commentsCache = new ReviewCollection(Page, aoak(), false);
+            commentsCache = new ReviewCollection(Page, GetDictionary(), false);
          }
 
          return commentsCache;
@@ -60,86 +60,86 @@ internal sealed partial class LineAnnotation : MarkupAnnotation
 
    public BorderFormat LineBorder
    {
-      // The getter reads through aksy() rather than the lineBorder field, so it returns what the
+      // The getter reads through GetBorder() rather than the lineBorder field, so it returns what the
       // dictionary holds.
-      get => aksy();
+      get => GetBorder();
       set
       {
          lineBorder = value;
-         aoak().lwx(StringLookup.sfz(-1029601496), lineBorder);
-         ymq(StringLookup.sfz(-1029601128));
+         GetDictionary().Set(StringLookup.sfz(-1029601496), lineBorder);
+         OnPropertyChanged(StringLookup.sfz(-1029601128));
       }
    }
 
    public LineEndingKind BeginLineStyle
    {
-      get => mij(0);
+      get => GetLineEnding(0);
       set
       {
          // The begin style sits at index 0 and the end style at index 1. Each setter removes only
-         // its own index with annx and inserts the new entry there with wre, so [A, B] with a new
+         // its own index with RemoveAt and inserts the new entry there with wre, so [A, B] with a new
          // begin style C becomes [C, B].
-         ValueList endings = aksu();
+         ValueList endings = GetLineEndings();
          if (endings == null)
          {
-            endings.wre(1, new NormalizedString(LineEndingKind.Square.ToString()));
+            endings.Insert(1, new NormalizedString(LineEndingKind.Square.ToString()));
          }
          else
          {
-            endings.annx(0);
+            endings.RemoveAt(0);
          }
 
          // The enum value is converted by name through mij before it is stored.
-         endings.wre(0, new NormalizedString(mij(value.ToString())));
-         aoak().lwy(StringLookup.sfz(-1029602951), endings);
-         ymq(StringLookup.sfz(-1029599285));
+         endings.Insert(0, new NormalizedString(ParseLineEnding(value.ToString())));
+         GetDictionary().Set(StringLookup.sfz(-1029602951), endings);
+         OnPropertyChanged(StringLookup.sfz(-1029599285));
       }
    }
 
    public LineEndingKind EndLineStyle
    {
-      get => mij(1);
+      get => GetLineEnding(1);
       set
       {
-         ValueList endings = aksu();
+         ValueList endings = GetLineEndings();
          if (endings == null)
          {
-            endings.wre(0, new NormalizedString(LineEndingKind.Square.ToString()));
+            endings.Insert(0, new NormalizedString(LineEndingKind.Square.ToString()));
          }
          else
          {
-            endings.annx(1);
+            endings.RemoveAt(1);
          }
 
-         endings.wre(1, new NormalizedString(mij(value.ToString())));
-         aoak().lwy(StringLookup.sfz(-1029602951), endings);
-         ymq(StringLookup.sfz(-1029599234));
+         endings.Insert(1, new NormalizedString(ParseLineEnding(value.ToString())));
+         GetDictionary().Set(StringLookup.sfz(-1029602951), endings);
+         OnPropertyChanged(StringLookup.sfz(-1029599234));
       }
    }
 
    /// <summary>
    /// The line-ending array (/LE), or null.
    /// </summary>
-   private ValueList aksu()
+   private ValueList GetLineEndings()
    {
-      return PdfReader.ucc(aoak().lwx(StringLookup.sfz(-1029602951))) as ValueList;
+      return PdfReader.Resolve(GetDictionary().Get(StringLookup.sfz(-1029602951))) as ValueList;
    }
 
    /// <summary>
    /// The line ending at the index (0 begin, 1 end); None when absent or not a known name.
    /// </summary>
-   private LineEndingKind mij(int index)
+   private LineEndingKind GetLineEnding(int index)
    {
-      ValueList endings = aksu();
-      NormalizedString name = endings != null && index < endings.wre() ? PdfReader.ucc(endings[index]) as NormalizedString : null;
+      ValueList endings = GetLineEndings();
+      NormalizedString name = endings != null && index < endings.Count() ? PdfReader.Resolve(endings[index]) as NormalizedString : null;
       LineEndingKind kind;
-      return name != null && Enum.TryParse(name.nxf(), out kind) ? kind : LineEndingKind.None;
+      return name != null && Enum.TryParse(name.GetName(), out kind) ? kind : LineEndingKind.None;
    }
 
    /// <summary>
    /// The PDF name of the line ending with the member name; None for any other text.
    /// </summary>
-   private string mij(string name)
+   private string ParseLineEnding(string name)
    {
       LineEndingKind kind;
       return (Enum.TryParse(name, out kind) ? kind : LineEndingKind.None).ToString();

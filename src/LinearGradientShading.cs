@@ -177,8 +177,8 @@ internal sealed partial class LinearGradientShading
 		PropertyBag function = new PropertyBag();
 		function["FunctionType"] = new NumericValue(2);
 		function["Domain"] = new ValueList(new float[] { 0f, 1f });
-		function["C0"] = values[0].eul(GetColorSpace());
-		function["C1"] = values[values.Length - 1].eul(GetColorSpace());
+		function["C0"] = values[0].ToPdfArray(GetColorSpace());
+		function["C1"] = values[values.Length - 1].ToPdfArray(GetColorSpace());
 		function["N"] = new NumericValue(1);
 		GetDictionary()["Function"] = function;
 	}

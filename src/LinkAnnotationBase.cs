@@ -19,7 +19,7 @@ internal abstract partial class LinkAnnotationBase : Annotation
         set
         {
             action = value;
-            this.aoak().lwx("A", value);
+            this.GetDictionary().Set("A", value);
         }
     }
 
@@ -42,8 +42,8 @@ internal abstract partial class LinkAnnotationBase : Annotation
             // through aoak() and then notifies with ymq.
             highlightMode = value;
             string modeName = this.GetModeName(highlightMode);
-            this.aoak().lwy("H", modeName);
-            ymq("HighlightMode");
+            this.GetDictionary().lwy("H", modeName);
+            OnPropertyChanged("HighlightMode");
         }
     }
 }

@@ -27,7 +27,7 @@ internal partial class ListBoxControl : WidgetElement
 		foreach (NodeValue option in options)
 		{
 			ValueList pair = PdfReader.Resolve(option) as ValueList;
-			values.Add(OptionText(pair != null && pair.wre() > 0 ? pair[0] : option));
+			values.Add(OptionText(pair != null && pair.Count() > 0 ? pair[0] : option));
 		}
 		return values;
 	}
@@ -35,7 +35,7 @@ internal partial class ListBoxControl : WidgetElement
 	/// <summary>
 	/// The selected values (/V, inherited): one text or an array of texts.
 	/// </summary>
-	internal string[] alwn()
+	internal string[] ReadSelectedValues()
 	{
 		NodeValue value = PdfReader.Resolve(GetDictionary().GetInherited(GetReader(), "V", "Parent"));
 		List<string> selected = new List<string>();
@@ -60,7 +60,7 @@ internal partial class ListBoxControl : WidgetElement
 	/// The selected option indices: /I when present, else the options whose export value is
 	/// selected in /V.
 	/// </summary>
-	internal int[] pzn()
+	internal int[] ReadSelectedIndices()
 	{
 		ValueList indices = PdfReader.Resolve(GetDictionary().Get("I")) as ValueList;
 		List<int> selected = new List<int>();
@@ -70,12 +70,12 @@ internal partial class ListBoxControl : WidgetElement
 			{
 				NumericValue index = PdfReader.Resolve(item) as NumericValue;
 				if (index != null)
-					selected.Add(index.amib());
+					selected.Add(index.ToInt32());
 			}
 			return selected.ToArray();
 		}
 		List<string> options = GetOptionValues();
-		foreach (string value in alwn())
+		foreach (string value in ReadSelectedValues())
 		{
 			int index = options.IndexOf(value);
 			if (index >= 0)
@@ -88,7 +88,7 @@ internal partial class ListBoxControl : WidgetElement
 	/// Selects the options at the indices: /I gets the sorted indices and /V their export values
 	/// (one text, or an array for several).
 	/// </summary>
-	internal void pzn(int[] indices)
+	internal void SelectIndices(int[] indices)
 	{
 		List<string> options = GetOptionValues();
 		List<int> sorted = new List<int>(indices);
@@ -97,10 +97,10 @@ internal partial class ListBoxControl : WidgetElement
 		foreach (int index in sorted)
 		{
 			if (index >= 0 && index < options.Count)
-				values.wre(new EncodedText(options[index]));
+				values.Add(new EncodedText(options[index]));
 		}
 		GetDictionary().Set("I", new ValueList(sorted.ToArray()));
-		if (values.wre() == 1)
+		if (values.Count() == 1)
 			GetDictionary().Set("V", values[0]);
 		else
 			GetDictionary().Set("V", values);
@@ -109,7 +109,7 @@ internal partial class ListBoxControl : WidgetElement
 	/// <summary>
 	/// Selects the options with the given export values; values that match no option are skipped.
 	/// </summary>
-	internal void pzn(string[] values)
+	internal void SelectValues(string[] values)
 	{
 		List<string> options = GetOptionValues();
 		List<int> indices = new List<int>();
@@ -119,14 +119,14 @@ internal partial class ListBoxControl : WidgetElement
 			if (index >= 0)
 				indices.Add(index);
 		}
-		pzn(indices.ToArray());
+		SelectIndices(indices.ToArray());
 	}
 
 	/// <summary>
 	/// The options (/Opt, inherited) as items of the text shown and the export value: an [export
 	/// display] pair gives both, a plain string entry is both.
 	/// </summary>
-	internal BlockWrapper alwo()
+	internal BlockWrapper GetOptionItems()
 	{
 		BlockWrapper values = new BlockWrapper(this);
 		ValueList options = PdfReader.Resolve(GetDictionary().GetInherited(GetReader(), "Opt", "Parent")) as ValueList;
@@ -135,9 +135,9 @@ internal partial class ListBoxControl : WidgetElement
 		foreach (NodeValue option in options)
 		{
 			ValueList pair = PdfReader.Resolve(option) as ValueList;
-			string export = OptionText(pair != null && pair.wre() > 0 ? pair[0] : option);
-			string display = pair != null && pair.wre() > 1 ? OptionText(pair[1]) : export;
-			values.peb(new NamedReference(display, export, this, GetReader()));
+			string export = OptionText(pair != null && pair.Count() > 0 ? pair[0] : option);
+			string display = pair != null && pair.Count() > 1 ? OptionText(pair[1]) : export;
+			values.Add(new NamedReference(display, export, this, GetReader()));
 		}
 		return values;
 	}
@@ -154,7 +154,7 @@ internal partial class ListBoxControl : WidgetElement
 	{
 		get
 		{
-			return alwo();
+			return GetOptionItems();
 		}
 	}
 
@@ -162,14 +162,14 @@ internal partial class ListBoxControl : WidgetElement
 	{
 		get
 		{
-			return pzn();
+			return ReadSelectedIndices();
 		}
 		// The index and value setters both pass through pzn overloads and report with the same ooi
 		// key.
 		set
 		{
-			pzn(value);
-			ooi(StringLookup.sfz(-1029599737));
+			SelectIndices(value);
+			RaisePropertyChanged(StringLookup.sfz(-1029599737));
 		}
 	}
 
@@ -177,12 +177,12 @@ internal partial class ListBoxControl : WidgetElement
 	{
 		get
 		{
-			return alwn();
+			return ReadSelectedValues();
 		}
 		set
 		{
-			pzn(value);
-			ooi(StringLookup.sfz(-1029599737));
+			SelectValues(value);
+			RaisePropertyChanged(StringLookup.sfz(-1029599737));
 		}
 	}
 
@@ -197,11 +197,11 @@ internal partial class ListBoxControl : WidgetElement
 			foreach (int index in this.SelectedIndex)
 			{
 				if (index > -1
-					&& this.Values.acri() > 0
-					&& this.Values.acri() > index)
+					&& this.Values.GetCount() > 0
+					&& this.Values.GetCount() > index)
 				{
 					NamedReference item = this.Values[index];
-					selection.peb(item);
+					selection.Add(item);
 				}
 			}
 			return selection;
@@ -212,20 +212,20 @@ internal partial class ListBoxControl : WidgetElement
 	{
 		get
 		{
-			return aohl();
+			return GetBackgroundColor();
 		}
-		// Stores the color through zde. Unless the form's check returns true, it marks this
-		// element and its base with vgn and vgo. The ooi report always follows.
+		// Stores the color through SetBackgroundColor. Unless the form's check returns true, it marks this
+		// element and its base with SetStyleDirty and SetDirtyFlag. The ooi report always follows.
 		set
 		{
 			var color = value;
-			this.zde(color);
-			if (!base.Form.__na269fd58a01c0c7e2e961967())
+			this.SetBackgroundColor(color);
+			if (!base.Form.GetNeedAppearances())
 			{
-				this.vgn(true);
-				base.vgo(true);
+				this.SetStyleDirty(true);
+				base.SetDirtyFlag(true);
 			}
-			ooi(StringLookup.sfz(-1029600955));
+			RaisePropertyChanged(StringLookup.sfz(-1029600955));
 		}
 	}
 
@@ -233,18 +233,18 @@ internal partial class ListBoxControl : WidgetElement
 	{
 		get
 		{
-			var color = this.zdd();
+			var color = this.GetTextColor();
 			return color;
 		}
 		// Same steps as the BackColor setter, but no ooi report follows.
 		set
 		{
 			var color = value;
-			this.zdd(color);
-			if (!base.Form.__na269fd58a01c0c7e2e961967())
+			this.SetTextColor(color);
+			if (!base.Form.GetNeedAppearances())
 			{
-				this.vgn(true);
-				base.vgo(true);
+				this.SetStyleDirty(true);
+				base.SetDirtyFlag(true);
 			}
 		}
 	}

@@ -11,7 +11,7 @@ internal sealed class ListBoxWidgetCollection : IEnumerable<ListBoxWidgetItem>
 {
 	private readonly List<ListBoxWidgetItem> items = new List<ListBoxWidgetItem>();
 
-	internal void mjn(ListBoxWidgetItem item)
+	internal void Add(ListBoxWidgetItem item)
 	{
 		items.Add(item);
 	}

@@ -41,11 +41,11 @@ internal sealed partial class ListFieldOption : ColumnSpecBase {
     /// <summary>
     /// The item's value, the first text of its array (the one a field's /V takes).
     /// </summary>
-    internal string txs() {
+    internal string GetValue() {
         return title;
     }
 
-    internal void txs(string value) {
+    internal void SetValue(string value) {
         title = value;
         values[0] = new EncodedText(value);
     }
@@ -53,7 +53,7 @@ internal sealed partial class ListFieldOption : ColumnSpecBase {
     /// <summary>
     /// The item's second text, the one it is shown with.
     /// </summary>
-    internal string txr() {
+    internal string GetDisplayText() {
         return subject;
     }
 }

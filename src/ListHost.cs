@@ -1,7 +1,7 @@
 /*
  * ListHost: the base of an OpenType layout table (NamedBlock) whose lists the lookup classes (LayoutLookupBase,
  * SheetBase, ListFieldBase and their subclasses) are built from. It keeps the reader, the table's
- * offset in the font file, the table kind and the font, and aotm reads the table header and its
+ * offset in the font file, the table kind and the font, and ReadTable reads the table header and its
  * lookup list: each lookup's type, flags and the file offsets of its subtables.
  */
 internal abstract class ListHost
@@ -45,7 +45,7 @@ internal abstract class ListHost
 	/// Reads the header (version, then the offsets of the script, feature and lookup lists) and
 	/// the lookup list from the font's bytes.
 	/// </summary>
-	protected void aotm()
+	protected void ReadTable()
 	{
 		byte[] data = metrics.Data;
 		ScriptListOffset = Link(data, offset, offset + 4);

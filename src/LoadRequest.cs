@@ -6,31 +6,31 @@
 internal sealed class LoadRequest
 {
 	/// <summary>Full path of the per-call folder the engine works in.</summary>
-	public string xpk;
+	public string Folder;
 
-	/// <summary>Request id; the request JSON is written under this name in xpk.</summary>
-	public string xpl;
+	/// <summary>Request id; the request JSON is written under this name in Folder.</summary>
+	public string RequestId;
 
-	/// <summary>Output file name, relative to xpk.</summary>
-	public string xpm;
+	/// <summary>Output file name, relative to Folder.</summary>
+	public string OutputFile;
 
-	/// <summary>Statistics file name, relative to xpk.</summary>
-	public string xpn;
+	/// <summary>Statistics file name, relative to Folder.</summary>
+	public string StatsFile;
 
 	/// <summary>The request JSON.</summary>
-	public string xpo;
+	public string RequestJson;
 
 	/// <summary>Engine install folder, or null for a remote target.</summary>
-	public string xpp;
+	public string InstallPath;
 
-	public string xpq;
+	public string RequestTag;
 
-	public bool xpr;
+	public bool ReuseSession;
 
-	public bool xps;
+	public bool AutoUpdate;
 
 	/// <summary>Milliseconds after which the engine is stopped.</summary>
-	public int xpt;
+	public int TimeoutMs;
 
-	public BackendKind xpu;
+	public BackendKind Backend;
 }

@@ -178,22 +178,22 @@ internal sealed class LoadedComboBoxField : ListBoxControl
 
     private int[] GetSelectedIndices()
     {
-        return pzn();
+        return ReadSelectedIndices();
     }
 
     private void SetSelectedIndices(int[] indices)
     {
-        pzn(indices);
+        SelectIndices(indices);
     }
 
     private string[] GetSelectedValues()
     {
-        return alwn();
+        return ReadSelectedValues();
     }
 
     private void SetSelectedValues(string[] values)
     {
-        pzn(values);
+        SelectValues(values);
     }
 
     /// <summary>
@@ -202,7 +202,7 @@ internal sealed class LoadedComboBoxField : ListBoxControl
     private void MarkModified(string propertyName)
     {
         MarkModified(true);
-        ooi(propertyName);
+        RaisePropertyChanged(propertyName);
     }
 
     /// <summary>

@@ -109,7 +109,7 @@ internal sealed partial class LoadedForm : Session
     /// <summary>
     /// The fields of the document read so far, made on first use.
     /// </summary>
-    internal LoadedFormFieldCollection apcr()
+    internal LoadedFormFieldCollection GetLoadedFields()
     {
         if (_objects == null)
         {
@@ -144,9 +144,9 @@ internal sealed partial class LoadedForm : Session
         if (form == null)
             return;
         NumericValue sigFlags = PdfReader.Resolve(form.Get("SigFlags")) as NumericValue;
-        _hasSignatures = sigFlags != null && (sigFlags.amib() & 1) != 0;
+        _hasSignatures = sigFlags != null && (sigFlags.ToInt32() & 1) != 0;
         BlobValue needAppearances = PdfReader.Resolve(form.Get("NeedAppearances")) as BlobValue;
-        NeedAppearances = needAppearances != null && needAppearances.aach();
+        NeedAppearances = needAppearances != null && needAppearances.GetValue();
         EncodedText defaultAppearance = PdfReader.Resolve(form.Get("DA")) as EncodedText;
         if (defaultAppearance != null)
             _defaultAppearance = defaultAppearance.Decode();
@@ -158,7 +158,7 @@ internal sealed partial class LoadedForm : Session
         if (fields != null)
         {
             foreach (NodeValue field in fields)
-                AddField(reader.amxn(field) as PropertyBag, string.Empty);
+                AddField(reader.ResolveObject(field) as PropertyBag, string.Empty);
         }
         _isLoaded = true;
     }
@@ -180,7 +180,7 @@ internal sealed partial class LoadedForm : Session
         {
             foreach (NodeValue kid in kids)
             {
-                PropertyBag kidField = _reader.amxn(kid) as PropertyBag;
+                PropertyBag kidField = _reader.ResolveObject(kid) as PropertyBag;
                 if (kidField != null && kidField.ContainsKey("T"))
                 {
                     hasFieldKids = true;
@@ -261,21 +261,5 @@ internal sealed partial class LoadedForm : Session
     internal bool IsFlattened()
     {
         return _isFlattened;
-    }
-
-    /// <summary>
-    /// Whether the form carries an XFA part (see IsAdvancedCalculations).
-    /// </summary>
-    internal bool acbu()
-    {
-        return IsAdvancedCalculations();
-    }
-
-    /// <summary>
-    /// The XFA field of the name; null when there is none (see GetField).
-    /// </summary>
-    internal NodeSettingsBase apda(string name)
-    {
-        return GetField(name);
     }
 }

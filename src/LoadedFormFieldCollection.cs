@@ -95,17 +95,17 @@ internal sealed partial class LoadedFormFieldCollection : NamedItem {
     /// </summary>
     private PdfFormFieldBase GetItem(int index) {
         PdfReader reader = formContext.GetReader();
-        PropertyBag field = reader.amxn(formContext.GetFields()[index]) as PropertyBag;
+        PropertyBag field = reader.ResolveObject(formContext.GetFields()[index]) as PropertyBag;
         if (field == null) {
             return null;
         }
         NormalizedString type = PdfReader.Resolve(field.GetInherited(reader, "FT", "Parent")) as NormalizedString;
-        switch (type == null ? null : type.nxf()) {
+        switch (type == null ? null : type.GetName()) {
             case "Tx":
                 return new TextBoxControl(field, reader);
             case "Ch":
                 NumericValue flags = PdfReader.Resolve(field.GetInherited(reader, "Ff", "Parent")) as NumericValue;
-                if (flags != null && (flags.amib() & (int)FieldFlags.Combo) != 0) {
+                if (flags != null && (flags.ToInt32() & (int)FieldFlags.Combo) != 0) {
                     return new LoadedComboBoxField(field, reader);
                 }
                 return new ChoiceWidget(field, reader);
@@ -113,7 +113,7 @@ internal sealed partial class LoadedFormFieldCollection : NamedItem {
                 return new LoadedSignatureField(field, reader);
             case "Btn":
                 NumericValue buttonFlags = PdfReader.Resolve(field.GetInherited(reader, "Ff", "Parent")) as NumericValue;
-                if (buttonFlags == null || (buttonFlags.amib() & (int)(FieldFlags.Radio | FieldFlags.PushButton)) == 0) {
+                if (buttonFlags == null || (buttonFlags.ToInt32() & (int)(FieldFlags.Radio | FieldFlags.PushButton)) == 0) {
                     return new CheckListItem(field, reader);
                 }
                 return null;
@@ -138,13 +138,13 @@ internal sealed partial class LoadedFormFieldCollection : NamedItem {
     /// Adds a new field to the form: lists it and appends it to the /Fields array of the form's
     /// dictionary, which gets one when it has none.
     /// </summary>
-    internal void trt(PdfFormFieldBase field) {
+    internal void Add(PdfFormFieldBase field) {
         AddItem(field);
         ValueList fields = PdfReader.Resolve(formContext.GetDictionary().Get("Fields")) as ValueList;
         if (fields == null) {
             fields = formContext.GetFields();
             formContext.GetDictionary().Set("Fields", fields);
         }
-        fields.wre(new ItemWrapper(field));
+        fields.Add(new ItemWrapper(field));
     }
 }

@@ -4,7 +4,7 @@
  * Byte-array overloads turn the data into a stream with mru, chain to the matching stream
  * overload, and then mark the stream as owned. Stream overloads reject null and zero-length input
  * before calling mru. The overload with an errors list records failures instead of throwing.
- * Dispose chooses between two cleanup paths based on jks().
+ * Dispose chooses between two cleanup paths based on ShouldCloseStream().
  */
 using System;
 using System.Collections.Generic;
@@ -218,7 +218,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
    }
 
    public LoadedPdfDocument(byte[] data)
-      : this(mru(data))
+      : this(CreateStream(data))
    {
       // These lines run after the chained stream constructor has finished, so fromBytes and
       // ownsStream are still false while that constructor calls mru.
@@ -227,27 +227,27 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
    }
 
    public LoadedPdfDocument(byte[] data, bool readOnly)
-      : this(mru(data), readOnly)
+      : this(CreateStream(data), readOnly)
    {
       fromBytes = true;
       ownsStream = true;
    }
 
    public LoadedPdfDocument(byte[] data, string password)
-      : this(mru(data), password)
+      : this(CreateStream(data), password)
    {
       fromBytes = true;
-      // akuo receives the password after the chained stream overload has already stored it in
+      // SetPassword receives the password after the chained stream overload has already stored it in
       // sourceName.
-      akuo(password);
+      SetPassword(password);
       ownsStream = true;
    }
 
    public LoadedPdfDocument(byte[] data, string password, bool readOnly)
-      : this(mru(data), password, readOnly)
+      : this(CreateStream(data), password, readOnly)
    {
       fromBytes = true;
-      akuo(password);
+      SetPassword(password);
       ownsStream = true;
    }
 
@@ -271,7 +271,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
          stream.Position = 0L;
       }
 
-      mru(stream);
+      Parse(stream);
    }
 
    public LoadedPdfDocument(Stream stream, bool readOnly)
@@ -286,15 +286,15 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
          throw new FontException(StringLookup.sfz(-1029570644));
       }
 
-      // It is akwf's result, not the caller's stream, that is rewound and passed to mru.
-      Stream input = akwf(stream);
+      // It is GetSeekableStream's result, not the caller's stream, that is rewound and passed to mru.
+      Stream input = GetSeekableStream(stream);
       isReadOnly = readOnly;
       if (input.Position != 0L)
       {
          input.Position = 0L;
       }
 
-      mru(input);
+      Parse(input);
    }
 
    internal LoadedPdfDocument(Stream stream, bool readOnly, bool leaveOpen)
@@ -309,7 +309,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
          throw new FontException(StringLookup.sfz(-1029570644));
       }
 
-      Stream input = akwf(stream);
+      Stream input = GetSeekableStream(stream);
       isReadOnly = readOnly;
       keepOpen = leaveOpen;
       if (input.Position != 0L)
@@ -317,7 +317,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
          input.Position = 0L;
       }
 
-      mru(input);
+      Parse(input);
    }
 
    public LoadedPdfDocument(Stream stream, string password)
@@ -333,14 +333,14 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
       }
 
       // Only null is rejected, so an empty password gets through. The password overloads neither
-      // pass the stream through akwf nor rewind it.
+      // pass the stream through GetSeekableStream nor rewind it.
       if (password == null)
       {
          throw new System.ArgumentNullException(StringLookup.sfz(-1029571194));
       }
 
       sourceName = password;
-      mru(stream);
+      Parse(stream);
    }
 
    public LoadedPdfDocument(Stream stream, string password, bool readOnly)
@@ -362,7 +362,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
 
       isReadOnly = readOnly;
       sourceName = password;
-      mru(stream);
+      Parse(stream);
    }
 
    internal LoadedPdfDocument(Stream stream, string password, bool readOnly, bool leaveOpen)
@@ -385,7 +385,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
       isReadOnly = readOnly;
       keepOpen = leaveOpen;
       sourceName = password;
-      mru(stream);
+      Parse(stream);
    }
 
    internal LoadedPdfDocument(Stream stream, string password, out List<FontException> errors)
@@ -405,13 +405,13 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
          }
 
          sourceName = password;
-         Stream input = akwf(stream);
+         Stream input = GetSeekableStream(stream);
          if (input.Position != 0L)
          {
             input.Position = 0L;
          }
 
-         mru(input);
+         Parse(input);
       }
       catch (Exception ex)
       {
@@ -427,13 +427,13 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
 
    public void Dispose()
    {
-      if (jks())
+      if (ShouldCloseStream())
       {
-         __n2f7471798746a9521521554e(true);
+         Dispose(true);
       }
       else
       {
-         msc(true);
+         DisposeLeavingStreamOpen(true);
       }
 
       // Called on either cleanup path, once that path has run.
@@ -457,13 +457,13 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
    {
       public int position;
 
-      private List<NativeBookmarkCollection> mso;
+      private List<NativeBookmarkCollection> bookmarks;
 
       public ItemCursor(List<NativeBookmarkCollection> bookmarks)
       {
          // Keeps the bookmark list and starts at position 0. The two-argument constructor then
          // overrides the position.
-         mso = bookmarks;
+         this.bookmarks = bookmarks;
          position = 0;
       }
 
@@ -477,7 +477,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
    /// <summary>
    /// The stream the byte-array constructors read from.
    /// </summary>
-   private static Stream mru(byte[] data)
+   private static Stream CreateStream(byte[] data)
    {
       return new MemoryStream(data);
    }
@@ -487,7 +487,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
    /// the encryption (opened with the password kept in sourceName, none when null) and the number
    /// of pages. A file that is not a PDF gives FontException.
    /// </summary>
-   private void mru(Stream stream)
+   private void Parse(Stream stream)
    {
       sourceStream = stream;
       XrefTableReader reader = new XrefTableReader(stream);
@@ -514,7 +514,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
    /// <summary>
    /// Keeps the password the document was opened with.
    /// </summary>
-   private void akuo(string password)
+   private void SetPassword(string password)
    {
       sourceName = password;
    }
@@ -522,7 +522,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
    /// <summary>
    /// The stream to parse: the given one when it can seek, otherwise a copy of it in memory.
    /// </summary>
-   private Stream akwf(Stream stream)
+   private Stream GetSeekableStream(Stream stream)
    {
       if (stream.CanSeek)
       {
@@ -548,7 +548,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
    /// <summary>
    /// The document's form (its fields), as PdfDocumentBase gives it to signatures and fields.
    /// </summary>
-   internal override Session __n1699a0bb2e324d844efd111c()
+   internal override Session GetForm()
    {
       return formContext;
    }
@@ -556,7 +556,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
    /// <summary>
    /// The document's form, typed as the loaded form.
    /// </summary>
-   internal LoadedForm akux()
+   internal LoadedForm GetAcroForm()
    {
       return formContext;
    }
@@ -565,29 +565,29 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
    /// True when disposing also closes the source stream: the document made the stream itself (the
    /// byte-array constructors) or the caller did not ask to leave it open.
    /// </summary>
-   internal bool jks()
+   internal bool ShouldCloseStream()
    {
       return ownsStream || !keepOpen;
    }
 
    /// <summary>
-   /// Full cleanup: closes the source stream, then runs the cleanup that msc does.
+   /// Full cleanup: closes the source stream, then runs the cleanup that DisposeLeavingStreamOpen does.
    /// </summary>
-   internal void __n2f7471798746a9521521554e(bool disposing)
+   internal void Dispose(bool disposing)
    {
       if (disposing && sourceStream != null)
       {
          sourceStream.Dispose();
          sourceStream = null;
       }
-      msc(disposing);
+      DisposeLeavingStreamOpen(disposing);
    }
 
    /// <summary>
    /// Cleanup that leaves the source stream open: releases the document's own buffer and marks
    /// the document closed.
    /// </summary>
-   private void msc(bool disposing)
+   private void DisposeLeavingStreamOpen(bool disposing)
    {
       if (disposing)
       {
@@ -595,14 +595,6 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
       }
       isClosed = true;
       isLoaded = false;
-   }
-
-   /// <summary>
-   /// The document's loaded form (its AcroForm).
-   /// </summary>
-   internal LoadedForm GetAcroForm()
-   {
-      return formContext;
    }
 
    /// <summary>
@@ -624,7 +616,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
    /// <summary>
    /// The pages of the document (the page sessions kept in blocks), in file order.
    /// </summary>
-   internal PageSessionList akuy()
+   internal PageSessionList GetPages()
    {
       return new PageSessionList(blocks);
    }
@@ -633,7 +625,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
    /// The reader the document's objects are resolved through, owned by the document; made on
    /// first use.
    /// </summary>
-   internal override PdfReader ajrw()
+   internal override PdfReader GetReader()
    {
       if (documentReader == null)
       {
@@ -650,7 +642,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
    internal PageSession GetPdfPagesObj()
    {
       PropertyBag pages = GetRoot() == null ? null : PdfReader.Resolve(GetRoot().Get("Pages")) as PropertyBag;
-      return pages == null ? null : new PageSession(this, ajrw(), pages);
+      return pages == null ? null : new PageSession(this, GetReader(), pages);
    }
 
    /// <summary>
@@ -658,13 +650,13 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
    /// </summary>
    internal override PropertyBag GetRoot()
    {
-      return ajrw().GetCatalog();
+      return GetReader().GetCatalog();
    }
 
    /// <summary>
    /// The table of the indirect objects added to the document, made on first use.
    /// </summary>
-   internal override IndirectObjectTable ajru()
+   internal override IndirectObjectTable GetObjectTable()
    {
       if (objectTable == null)
       {
@@ -678,7 +670,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
    /// </summary>
    private WriterOptions writerOptions = new WriterOptions();
 
-   internal WriterOptions ajrs()
+   internal WriterOptions GetSettings()
    {
       return writerOptions;
    }
@@ -688,7 +680,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
    /// keeps as they are. The loaded model reads no objects of its own (no catalog, pages or
    /// fields), so there are no changed objects to write after them.
    /// </summary>
-   internal void __n1699a0bb2e324d844efd111c(Stream output)
+   internal void Save(Stream output)
    {
       sourceStream.Position = 0L;
       sourceStream.CopyTo(output);

@@ -9,14 +9,14 @@ internal sealed partial class LoadedSignatureField : WidgetElement
 {
 	/// <summary>
 	/// Stays null until the Signature getter finds one of its two dictionary keys and hands the
-	/// stored value to pts or ptr, or until the setter assigns it.
+	/// stored value to ReadSignature or ptr, or until the setter assigns it.
 	/// </summary>
 	private Signature signature;
 
 	private SignatureAppearance appearance;
 
 	/// <summary>
-	/// IsSigned calls altl only while this is false, so only a true result is kept between reads.
+	/// IsSigned calls ReadByteRanges only while this is false, so only a true result is kept between reads.
 	/// </summary>
 	private bool isSigned;
 
@@ -41,7 +41,7 @@ internal sealed partial class LoadedSignatureField : WidgetElement
 	private string signatureName = string.Empty;
 
 	/// <summary>
-	/// A value of -1 means not yet computed; Revision fills it from altq the first time the field
+	/// A value of -1 means not yet computed; Revision fills it from CountRevision the first time the field
 	/// reports as signed.
 	/// </summary>
 	private int revision = -1;
@@ -55,19 +55,19 @@ internal sealed partial class LoadedSignatureField : WidgetElement
 	/// </summary>
 	internal LoadedSignatureField(PropertyBag dictionary, PdfReader reader) : base(dictionary, reader)
 	{
-		ValueList kids = aohb();
+		ValueList kids = GetKids();
 		items = new WidgetList();
 		// Only a kids array with more than one entry produces items; a null array or a single kid
 		// leaves items empty.
-		if (kids != null && kids.wre() > 1)
+		if (kids != null && kids.Count() > 1)
 		{
-			for (int index = 0; index < kids.wre(); index++)
+			for (int index = 0; index < kids.Count(); index++)
 			{
-				PropertyBag kidDictionary = reader.amxn(kids[index]) as PropertyBag;
+				PropertyBag kidDictionary = reader.ResolveObject(kids[index]) as PropertyBag;
 				if (kidDictionary != null)
 				{
 					SignatureItem item = new SignatureItem(this, index, kidDictionary);
-					items.unv(item);
+					items.Add(item);
 				}
 			}
 		}
@@ -78,7 +78,7 @@ internal sealed partial class LoadedSignatureField : WidgetElement
 	#region BuildMethods
 
 	/// <summary>
-	/// While unsigned, every read calls altl again, so a later signature is still picked up.
+	/// While unsigned, every read calls ReadByteRanges again, so a later signature is still picked up.
 	/// </summary>
 	public bool IsSigned
 	{
@@ -86,7 +86,7 @@ internal sealed partial class LoadedSignatureField : WidgetElement
 		{
 			if (!isSigned)
 			{
-				altl();
+				ReadByteRanges();
 			}
 			return isSigned;
 		}
@@ -108,28 +108,28 @@ internal sealed partial class LoadedSignatureField : WidgetElement
 	{
 		get
 		{
-			// When nothing is cached, both keys are checked in order, so ptr runs after pts if
+			// When nothing is cached, both keys are checked in order, so ptr runs after ReadSignature if
 			// both exist. The result can still be null when neither key is present.
 			if (signature == null)
 			{
-				if (aliy().akol(StringLookup.sfz(-1029429632)))
+				if (GetOwnDictionary().ContainsKey(StringLookup.sfz(-1029429632)))
 				{
-					pts(aliy().lwx(StringLookup.sfz(-1029429632)));
+					ReadSignature(GetOwnDictionary().Get(StringLookup.sfz(-1029429632)));
 				}
-				if (aliy().akol(StringLookup.sfz(-1029578266)))
+				if (GetOwnDictionary().ContainsKey(StringLookup.sfz(-1029578266)))
 				{
-					ptr(aliy().lwx(StringLookup.sfz(-1029578266)));
+					ptr(GetOwnDictionary().Get(StringLookup.sfz(-1029578266)));
 				}
 			}
 			return signature;
 		}
 		set
 		{
-			// The setter marks the element with vgn(true) and reports through ooi; it writes no
+			// The setter marks the element with SetStyleDirty(true) and reports through ooi; it writes no
 			// dictionary entry itself.
 			signature = value;
-			this.vgn(true);
-			ooi(StringLookup.sfz(-1029579728));
+			this.SetStyleDirty(true);
+			RaisePropertyChanged(StringLookup.sfz(-1029579728));
 		}
 	}
 
@@ -141,7 +141,7 @@ internal sealed partial class LoadedSignatureField : WidgetElement
 			// read.
 			if (IsSigned && revision == -1)
 			{
-				revision = altq();
+				revision = CountRevision();
 			}
 			return revision;
 		}
@@ -152,36 +152,36 @@ internal sealed partial class LoadedSignatureField : WidgetElement
 	/// Reads the field's value (/V): a signature dictionary with a byte range marks the field
 	/// signed and gives the ranges.
 	/// </summary>
-	private void altl()
+	private void ReadByteRanges()
 	{
-		PropertyBag value = PdfReader.Resolve(aliy().lwx(StringLookup.sfz(-1029429632))) as PropertyBag;
-		ValueList ranges = value == null ? null : PdfReader.Resolve(value.lwx(StringLookup.sfz(-1029324475))) as ValueList;
+		PropertyBag value = PdfReader.Resolve(GetOwnDictionary().Get(StringLookup.sfz(-1029429632))) as PropertyBag;
+		ValueList ranges = value == null ? null : PdfReader.Resolve(value.Get(StringLookup.sfz(-1029324475))) as ValueList;
 		if (ranges == null)
 			return;
 		byteRanges = new List<long>();
 		foreach (NodeValue item in ranges)
 		{
 			NumericValue number = PdfReader.Resolve(item) as NumericValue;
-			byteRanges.Add(number == null ? 0 : number.amib());
+			byteRanges.Add(number == null ? 0 : number.ToInt32());
 		}
 		isSigned = true;
 	}
 
 	/// <summary>
-	/// The field's second signature entry: builds the signature from it, as pts does, when the
+	/// The field's second signature entry: builds the signature from it, as ReadSignature does, when the
 	/// first entry gave none.
 	/// </summary>
 	private void ptr(NodeValue value)
 	{
 		if (signature == null)
-			pts(value);
+			ReadSignature(value);
 	}
 
 	/// <summary>
 	/// The signature the signature dictionary describes: the signer's name (/Name) and the signing
 	/// time (/M, a PDF date).
 	/// </summary>
-	private void pts(NodeValue value)
+	private void ReadSignature(NodeValue value)
 	{
 		PropertyBag dictionary = PdfReader.Resolve(value) as PropertyBag;
 		if (dictionary == null)
@@ -201,7 +201,7 @@ internal sealed partial class LoadedSignatureField : WidgetElement
 	/// The revision of the document the signature covers: the number of file ends (%%EOF) in the
 	/// bytes up to the end of its byte range; -1 when they cannot be read.
 	/// </summary>
-	private int altq()
+	private int CountRevision()
 	{
 		Stream source = GetReader().GetStream();
 		if (byteRanges == null || byteRanges.Count < 4 || source == null || !source.CanSeek)

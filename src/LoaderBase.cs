@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 internal abstract class LoaderBase
 {
-	internal abstract int __n8bdb2aad0244ced16149e463(LoadRequest request);
+	internal abstract int Run(LoadRequest request);
 
-	internal abstract Task<int> __n8bdb2aad0244ced16149e463(LoadRequest request, CancellationToken cancellationToken);
+	internal abstract Task<int> RunAsync(LoadRequest request, CancellationToken cancellationToken);
 }

@@ -26,28 +26,28 @@ internal sealed partial class LongHandle
 	}
 
 	/// <summary>
-	/// Lets a handle stand wherever a long is expected, giving almg()'s result; a null handle
+	/// Lets a handle stand wherever a long is expected, giving GetOffset()'s result; a null handle
 	/// throws NullReferenceException.
 	/// </summary>
 	public static implicit operator long(LongHandle handle)
 	{
-		return handle.almg();
+		return handle.GetOffset();
 	}
 
 	/// <summary>The byte offset of the entry (for a Packed entry, as recorded in the cross-reference data).</summary>
-	internal long almg()
+	internal long GetOffset()
 	{
 		return offset;
 	}
 
 	/// <summary>The token the entry was created with.</summary>
-	internal object almh()
+	internal object GetToken()
 	{
 		return token;
 	}
 
 	/// <summary>The kind of the cross-reference entry.</summary>
-	internal EntryKind pbj()
+	internal EntryKind GetKind()
 	{
 		return kind;
 	}

@@ -1,6 +1,6 @@
 /*
  * Serves as a hash key pairing a name string with a FontStyleFlags2 value, so two keys match only
- * when both the umj() string and the anbt() style are equal.
+ * when both the GetName() string and the GetStyle() style are equal.
  */
 using System;
 
@@ -16,12 +16,12 @@ internal sealed partial class LookupKey
 		style = x;
 	}
 
-	internal string umj()
+	internal string GetName()
 	{
 		return name;
 	}
 
-	internal FontStyleFlags2 anbt()
+	internal FontStyleFlags2 GetStyle()
 	{
 		return style;
 	}
@@ -46,8 +46,8 @@ internal sealed partial class LookupKey
 	{
 		// Computed as (391 + nameHash) * 23 + styleHash; a null name counts as 0, giving 8993 plus
 		// the style hash.
-		int hash = (391 + ((this.umj() != null) ? this.umj().GetHashCode() : 0)) * 23;
-		FontStyleFlags2 keyStyle = anbt();
+		int hash = (391 + ((this.GetName() != null) ? this.GetName().GetHashCode() : 0)) * 23;
+		FontStyleFlags2 keyStyle = GetStyle();
 		return hash + keyStyle.GetHashCode();
 	}
 
@@ -58,15 +58,15 @@ internal sealed partial class LookupKey
 		{
 			return false;
 		}
-		if (this.umj() == other.umj())
+		if (this.GetName() == other.GetName())
 		{
-			return anbt() == other.anbt();
+			return GetStyle() == other.GetStyle();
 		}
 		return false;
 	}
 
 	public override string ToString()
 	{
-		return this.umj();
+		return this.GetName();
 	}
 }

@@ -11,9 +11,9 @@ internal static partial class LookupSequences
     {
         if (document == null || resolution <= 0) return 0;
         Dictionary<PdfStreamObject, double[]> displaySizes = new Dictionary<PdfStreamObject, double[]>();
-        for (int page = 0; page < document.akuy().abkj(); page++)
+        for (int page = 0; page < document.GetPages().GetCount(); page++)
         {
-            PropertyBag pageNode = document.akuy()[page].aiql();
+            PropertyBag pageNode = document.GetPages()[page].aiql();
             PropertyBag resources = GetRootNode(pageNode);
             if (pageNode == null || resources == null) continue;
             double scale = pageScale != null ? pageScale(page) : 1d;
@@ -49,8 +49,8 @@ internal static partial class LookupSequences
         List<PdfStreamObject> images = new List<PdfStreamObject>();
         HashSet<PdfStreamObject> seenImages = new HashSet<PdfStreamObject>();
         HashSet<PropertyBag> visited = new HashSet<PropertyBag>();
-        for (int page = 0; page < document.akuy().abkj(); page++)
-            CollectImages(GetRootNode(document.akuy()[page].aiql()), images, seenImages, visited, 0);
+        for (int page = 0; page < document.GetPages().GetCount(); page++)
+            CollectImages(GetRootNode(document.GetPages()[page].aiql()), images, seenImages, visited, 0);
         int count = 0;
         foreach (PdfStreamObject image in images)
         {
@@ -69,57 +69,57 @@ internal static partial class LookupSequences
     private static void CollectImages(PropertyBag resources, List<PdfStreamObject> images, HashSet<PdfStreamObject> seenImages, HashSet<PropertyBag> visited, int depth)
     {
         if (resources == null || depth > 32 || !visited.Add(resources)) return;
-        PropertyBag xobjects = ResolveReference(resources.lwx(StringLookup.sfz(-1029361745))) as PropertyBag;
+        PropertyBag xobjects = ResolveReference(resources.Get(StringLookup.sfz(-1029361745))) as PropertyBag;
         if (xobjects != null)
         {
-            foreach (NormalizedString key in new List<NormalizedString>(xobjects.akor()))
+            foreach (NormalizedString key in new List<NormalizedString>(xobjects.GetKeys()))
             {
                 PdfStreamObject xobject = ResolveReference(xobjects[key]) as PdfStreamObject;
                 if (xobject == null) continue;
-                NormalizedString subtype = ResolveReference(xobject.lwx(StringLookup.sfz(-1029433788))) as NormalizedString;
+                NormalizedString subtype = ResolveReference(xobject.Get(StringLookup.sfz(-1029433788))) as NormalizedString;
                 if (subtype is null) continue;
-                if (subtype.nxf() == StringLookup.sfz(-1029332414))
+                if (subtype.GetName() == StringLookup.sfz(-1029332414))
                 {
                     if (seenImages.Add(xobject)) images.Add(xobject);
                     continue;
                 }
-                if (subtype.nxf() == StringLookup.sfz(-1029361699))
-                    CollectImages(ResolveReference(xobject.lwx(StringLookup.sfz(-1029361722))) as PropertyBag, images, seenImages, visited, depth + 1);
+                if (subtype.GetName() == StringLookup.sfz(-1029361699))
+                    CollectImages(ResolveReference(xobject.Get(StringLookup.sfz(-1029361722))) as PropertyBag, images, seenImages, visited, depth + 1);
             }
         }
-        foreach (NodeValue child in EnumerateChildren(ResolveReference(resources.lwx(StringLookup.sfz(-1029361674))) as PropertyBag))
+        foreach (NodeValue child in EnumerateChildren(ResolveReference(resources.Get(StringLookup.sfz(-1029361674))) as PropertyBag))
         {
             PropertyBag node = ResolveReference(child) as PropertyBag;
             if (node != null)
-                CollectImages(ResolveReference(node.lwx(StringLookup.sfz(-1029361722))) as PropertyBag, images, seenImages, visited, depth + 1);
+                CollectImages(ResolveReference(node.Get(StringLookup.sfz(-1029361722))) as PropertyBag, images, seenImages, visited, depth + 1);
         }
-        foreach (NodeValue child in EnumerateChildren(ResolveReference(resources.lwx(StringLookup.sfz(-1029361988))) as PropertyBag))
+        foreach (NodeValue child in EnumerateChildren(ResolveReference(resources.Get(StringLookup.sfz(-1029361988))) as PropertyBag))
         {
             PropertyBag state = ResolveReference(child) as PropertyBag;
-            PropertyBag softMask = state != null ? ResolveReference(state.lwx(StringLookup.sfz(-1029317532))) as PropertyBag : null;
-            PropertyBag group = softMask != null ? ResolveReference(softMask.lwx(StringLookup.sfz(-1029438450))) as PropertyBag : null;
+            PropertyBag softMask = state != null ? ResolveReference(state.Get(StringLookup.sfz(-1029317532))) as PropertyBag : null;
+            PropertyBag group = softMask != null ? ResolveReference(softMask.Get(StringLookup.sfz(-1029438450))) as PropertyBag : null;
             if (group != null)
-                CollectImages(ResolveReference(group.lwx(StringLookup.sfz(-1029361722))) as PropertyBag, images, seenImages, visited, depth + 1);
+                CollectImages(ResolveReference(group.Get(StringLookup.sfz(-1029361722))) as PropertyBag, images, seenImages, visited, depth + 1);
         }
-        foreach (NodeValue child in EnumerateChildren(ResolveReference(resources.lwx(StringLookup.sfz(-1029361692))) as PropertyBag))
+        foreach (NodeValue child in EnumerateChildren(ResolveReference(resources.Get(StringLookup.sfz(-1029361692))) as PropertyBag))
         {
             PropertyBag pattern = ResolveReference(child) as PropertyBag;
-            NormalizedString type = pattern != null ? ResolveReference(pattern.lwx(StringLookup.sfz(-1029433788))) as NormalizedString : null;
-            if (!(type is null) && type.nxf() == StringLookup.sfz(-1029433366))
-                CollectImages(ResolveReference(pattern.lwx(StringLookup.sfz(-1029361722))) as PropertyBag, images, seenImages, visited, depth + 1);
+            NormalizedString type = pattern != null ? ResolveReference(pattern.Get(StringLookup.sfz(-1029433788))) as NormalizedString : null;
+            if (!(type is null) && type.GetName() == StringLookup.sfz(-1029433366))
+                CollectImages(ResolveReference(pattern.Get(StringLookup.sfz(-1029361722))) as PropertyBag, images, seenImages, visited, depth + 1);
         }
     }
 
     private static bool TryCompressImage(PdfStreamObject image)
     {
-        int width = GetIntValue(image.lwx(StringLookup.sfz(-1029317690)));
-        int height = GetIntValue(image.lwx(StringLookup.sfz(-1029317646)));
+        int width = GetIntValue(image.Get(StringLookup.sfz(-1029317690)));
+        int height = GetIntValue(image.Get(StringLookup.sfz(-1029317646)));
         int components = GetColorSpaceComponents(image);
         if (components != 1 && components != 3) return false;
-        if (width <= 0 || height <= 0 || GetIntValue(image.lwx(StringLookup.sfz(-1029317663))) != 8
-            || IsTrueValue(image.lwx(StringLookup.sfz(-1029317866)))
-            || !IsValidDecodeArray(ResolveReference(image.lwx(StringLookup.sfz(-1029317882))) as ValueList, ResolveReference(image.lwx(StringLookup.sfz(-1029317882))) != null, components)
-            || ResolveReference(image.lwx(StringLookup.sfz(-1029317835))) != null)
+        if (width <= 0 || height <= 0 || GetIntValue(image.Get(StringLookup.sfz(-1029317663))) != 8
+            || IsTrueValue(image.Get(StringLookup.sfz(-1029317866)))
+            || !IsValidDecodeArray(ResolveReference(image.Get(StringLookup.sfz(-1029317882))) as ValueList, ResolveReference(image.Get(StringLookup.sfz(-1029317882))) != null, components)
+            || ResolveReference(image.Get(StringLookup.sfz(-1029317835))) != null)
             return false;
         if (!IsGrayscaleData(image, components)) return false;
         byte[] pixels = GetImageBytes(image, width, height, components);
@@ -151,25 +151,25 @@ internal static partial class LookupSequences
             }
             bitsPerComponent = 1;
         }
-        image.lwy(StringLookup.sfz(-1029361971));
-        image.lwy(StringLookup.sfz(-1029317882));
-        image.lwy(StringLookup.sfz(-1029361954));
-        image.lwy(StringLookup.sfz(-1029361921));
+        image.Remove(StringLookup.sfz(-1029361971));
+        image.Remove(StringLookup.sfz(-1029317882));
+        image.Remove(StringLookup.sfz(-1029361954));
+        image.Remove(StringLookup.sfz(-1029361921));
         ((PropertyBag)image)[StringLookup.sfz(-1029362175)] = new NormalizedString(StringLookup.sfz(-1029365652));
         ((PropertyBag)image)[StringLookup.sfz(-1029317663)] = new NumericValue(bitsPerComponent);
-        image.phb(data);
-        image.phb(true);
+        image.SetData(data);
+        image.SetDecoded(true);
         return true;
     }
 
     private static bool IsValidDecodeArray(ValueList decode, bool present, int components)
     {
         if (!present) return true;
-        if (decode == null || decode.wre() != 2 * components) return false;
-        for (int i = 0; i < decode.wre(); i++)
+        if (decode == null || decode.Count() != 2 * components) return false;
+        for (int i = 0; i < decode.Count(); i++)
         {
             NumericValue value = ResolveReference(decode[i]) as NumericValue;
-            if (value == null || Math.Abs(value.amic() - i % 2) > 1e-06) return false;
+            if (value == null || Math.Abs(value.ToSingle() - i % 2) > 1e-06) return false;
         }
         return true;
     }
@@ -179,9 +179,9 @@ internal static partial class LookupSequences
         try
         {
             List<string> filters = GetFilterNames(image);
-            PropertyBag decodeParms = ResolveReference(image.lwx(StringLookup.sfz(-1029361971))) as PropertyBag;
-            if (decodeParms != null && GetIntValue(decodeParms.lwx(StringLookup.sfz(-1029317826))) > 1) return true;
-            byte[] raw = image.alod();
+            PropertyBag decodeParms = ResolveReference(image.Get(StringLookup.sfz(-1029361971))) as PropertyBag;
+            if (decodeParms != null && GetIntValue(decodeParms.Get(StringLookup.sfz(-1029317826))) > 1) return true;
+            byte[] raw = image.GetRawBytes();
             if (raw == null) return true;
             Stream input;
             if (filters.Count == 0)
@@ -235,16 +235,16 @@ internal static partial class LookupSequences
     internal static List<ImageUsage> GetImageUsages(LoadedPdfDocument document)
     {
         List<ImageUsage> usages = new List<ImageUsage>();
-        for (int page = 0; page < document.akuy().abkj(); page++)
+        for (int page = 0; page < document.GetPages().GetCount(); page++)
         {
-            PropertyBag pageNode = document.akuy()[page].aiql();
+            PropertyBag pageNode = document.GetPages()[page].aiql();
             foreach (ContentAnalyzer.ImageOccurrence match in ContentAnalyzer.FindMatches(pageNode, GetRootNode(pageNode)))
             {
-                PdfStreamObject mask = ResolveReference(match.Resource.lwx(StringLookup.sfz(-1029317532))) as PdfStreamObject;
+                PdfStreamObject mask = ResolveReference(match.Resource.Get(StringLookup.sfz(-1029317532))) as PdfStreamObject;
                 usages.Add(new ImageUsage
                 {
-                    ImageWidth = GetIntValue(match.Resource.lwx(StringLookup.sfz(-1029317690))), ImageHeight = GetIntValue(match.Resource.lwx(StringLookup.sfz(-1029317646))),
-                    MaskWidth = mask != null ? GetIntValue(mask.lwx(StringLookup.sfz(-1029317690))) : 0, MaskHeight = mask != null ? GetIntValue(mask.lwx(StringLookup.sfz(-1029317646))) : 0,
+                    ImageWidth = GetIntValue(match.Resource.Get(StringLookup.sfz(-1029317690))), ImageHeight = GetIntValue(match.Resource.Get(StringLookup.sfz(-1029317646))),
+                    MaskWidth = mask != null ? GetIntValue(mask.Get(StringLookup.sfz(-1029317690))) : 0, MaskHeight = mask != null ? GetIntValue(mask.Get(StringLookup.sfz(-1029317646))) : 0,
                     DisplayWidth = Math.Sqrt(match.MatrixA * match.MatrixA + match.MatrixB * match.MatrixB),
                     DisplayHeight = Math.Sqrt(match.MatrixC * match.MatrixC + match.MatrixD * match.MatrixD)
                 });
@@ -256,8 +256,8 @@ internal static partial class LookupSequences
     private static bool TryDownsampleImage(PdfStreamObject image, double displayWidth, double displayHeight, int resolution, int jpegQuality)
     {
         if (displayWidth <= 0d || displayHeight <= 0d) return false;
-        int width = GetIntValue(image.lwx(StringLookup.sfz(-1029317690)));
-        int height = GetIntValue(image.lwx(StringLookup.sfz(-1029317646)));
+        int width = GetIntValue(image.Get(StringLookup.sfz(-1029317690)));
+        int height = GetIntValue(image.Get(StringLookup.sfz(-1029317646)));
         if (width <= 0 || height <= 0) return false;
         double scale = Math.Max(displayWidth / 72d * resolution / width, displayHeight / 72d * resolution / height);
         if (scale >= 0.9) return false;
@@ -265,27 +265,27 @@ internal static partial class LookupSequences
         int newHeight = Math.Max(1, (int)Math.Ceiling(height * scale));
         int components = GetColorSpaceComponents(image);
         if (components != 1 && components != 3) return false;
-        if (GetIntValue(image.lwx(StringLookup.sfz(-1029317663))) != 8
-            || IsTrueValue(image.lwx(StringLookup.sfz(-1029317866)))
-            || !IsValidDecodeArray(ResolveReference(image.lwx(StringLookup.sfz(-1029317882))) as ValueList, ResolveReference(image.lwx(StringLookup.sfz(-1029317882))) != null, components)
-            || ResolveReference(image.lwx(StringLookup.sfz(-1029317835))) != null)
+        if (GetIntValue(image.Get(StringLookup.sfz(-1029317663))) != 8
+            || IsTrueValue(image.Get(StringLookup.sfz(-1029317866)))
+            || !IsValidDecodeArray(ResolveReference(image.Get(StringLookup.sfz(-1029317882))) as ValueList, ResolveReference(image.Get(StringLookup.sfz(-1029317882))) != null, components)
+            || ResolveReference(image.Get(StringLookup.sfz(-1029317835))) != null)
             return false;
         List<string> filters = GetFilterNames(image);
         bool isJpeg = filters.Count == 1 && filters[0] == StringLookup.sfz(-1029317824);
         if (!isJpeg && filters.Count > 1) return false;
         if (!isJpeg && filters.Count == 1 && filters[0] != StringLookup.sfz(-1029317842)) return false;
-        PdfStreamObject mask = ResolveReference(image.lwx(StringLookup.sfz(-1029317532))) as PdfStreamObject;
+        PdfStreamObject mask = ResolveReference(image.Get(StringLookup.sfz(-1029317532))) as PdfStreamObject;
         byte[] maskPixels = null;
         if (mask != null)
         {
-            if (GetIntValue(mask.lwx(StringLookup.sfz(-1029317690))) != width || GetIntValue(mask.lwx(StringLookup.sfz(-1029317646))) != height)
+            if (GetIntValue(mask.Get(StringLookup.sfz(-1029317690))) != width || GetIntValue(mask.Get(StringLookup.sfz(-1029317646))) != height)
             {
                 mask = null;
             }
             else
             {
-                if (GetIntValue(mask.lwx(StringLookup.sfz(-1029317663))) != 8
-                    || !IsValidDecodeArray(ResolveReference(mask.lwx(StringLookup.sfz(-1029317882))) as ValueList, ResolveReference(mask.lwx(StringLookup.sfz(-1029317882))) != null, 1))
+                if (GetIntValue(mask.Get(StringLookup.sfz(-1029317663))) != 8
+                    || !IsValidDecodeArray(ResolveReference(mask.Get(StringLookup.sfz(-1029317882))) as ValueList, ResolveReference(mask.Get(StringLookup.sfz(-1029317882))) != null, 1))
                     return false;
                 maskPixels = GetImageBytes(mask, width, height, 1);
                 if (maskPixels == null) return false;
@@ -294,7 +294,7 @@ internal static partial class LookupSequences
         byte[] output;
         if (isJpeg)
         {
-            using (SKBitmap decoded = SKBitmap.Decode(image.alod()))
+            using (SKBitmap decoded = SKBitmap.Decode(image.GetRawBytes()))
             {
                 if (decoded == null || decoded.Width != width || decoded.Height != height) return false;
                 using (SKBitmap converted = ConvertBitmapColor(decoded, components == 1))
@@ -328,21 +328,21 @@ internal static partial class LookupSequences
 
     private static void WriteImageData(PdfStreamObject image, byte[] data, int width, int height, bool isJpeg)
     {
-        image.lwy(StringLookup.sfz(-1029361971));
-        image.lwy(StringLookup.sfz(-1029317882));
-        image.lwy(StringLookup.sfz(-1029361921));
+        image.Remove(StringLookup.sfz(-1029361971));
+        image.Remove(StringLookup.sfz(-1029317882));
+        image.Remove(StringLookup.sfz(-1029361921));
         ((PropertyBag)image)[StringLookup.sfz(-1029317690)] = new NumericValue(width);
         ((PropertyBag)image)[StringLookup.sfz(-1029317646)] = new NumericValue(height);
         if (isJpeg)
         {
             ((PropertyBag)image)[StringLookup.sfz(-1029361954)] = new NormalizedString(StringLookup.sfz(-1029317824));
-            image.phb(data);
-            image.phb(false);
+            image.SetData(data);
+            image.SetDecoded(false);
             return;
         }
-        image.lwy(StringLookup.sfz(-1029361954));
-        image.phb(data);
-        image.phb(true);
+        image.Remove(StringLookup.sfz(-1029361954));
+        image.SetData(data);
+        image.SetDecoded(true);
     }
 
     internal static byte[] ReencodeImageBytes(byte[] data, double displayWidth, double displayHeight, int resolution, int jpegQuality)
@@ -439,7 +439,7 @@ internal static partial class LookupSequences
     {
         List<string> filters = GetFilterNames(image);
         if (filters.Count > 1 || filters.Count == 1 && filters[0] != StringLookup.sfz(-1029317842)) return null;
-        byte[] data = filters.Count == 0 ? image.alod() : image.alon();
+        byte[] data = filters.Count == 0 ? image.GetRawBytes() : image.GetDecodedBytes();
         if (data == null) return null;
         if (data.Length != (long)width * height * components) data = UndoPredictors(image, data, width, components);
         if (data == null || data.Length < (long)width * height * components) return null;
@@ -448,13 +448,13 @@ internal static partial class LookupSequences
 
     private static byte[] UndoPredictors(PdfStreamObject image, byte[] data, int width, int components)
     {
-        PropertyBag parms = ResolveReference(image.lwx(StringLookup.sfz(-1029361971))) as PropertyBag;
-        int predictor = parms != null ? GetIntValue(parms.lwx(StringLookup.sfz(-1029317826))) : 1;
+        PropertyBag parms = ResolveReference(image.Get(StringLookup.sfz(-1029361971))) as PropertyBag;
+        int predictor = parms != null ? GetIntValue(parms.Get(StringLookup.sfz(-1029317826))) : 1;
         if (predictor <= 1) return data;
         if (predictor < 10) return null;
-        int colors = parms.akol(StringLookup.sfz(-1029317776)) ? GetIntValue(parms.lwx(StringLookup.sfz(-1029317776))) : 1;
-        int columns = parms.akol(StringLookup.sfz(-1029317761)) ? GetIntValue(parms.lwx(StringLookup.sfz(-1029317761))) : 1;
-        int bitsPerComponent = parms.akol(StringLookup.sfz(-1029317663)) ? GetIntValue(parms.lwx(StringLookup.sfz(-1029317663))) : 8;
+        int colors = parms.ContainsKey(StringLookup.sfz(-1029317776)) ? GetIntValue(parms.Get(StringLookup.sfz(-1029317776))) : 1;
+        int columns = parms.ContainsKey(StringLookup.sfz(-1029317761)) ? GetIntValue(parms.Get(StringLookup.sfz(-1029317761))) : 1;
+        int bitsPerComponent = parms.ContainsKey(StringLookup.sfz(-1029317663)) ? GetIntValue(parms.Get(StringLookup.sfz(-1029317663))) : 8;
         if (bitsPerComponent != 8 || colors != components || columns != width) return null;
         int rowLength = columns * colors;
         int rows = data.Length / (rowLength + 1);
@@ -518,24 +518,24 @@ internal static partial class LookupSequences
 
     private static int GetColorSpaceComponents(PdfStreamObject image)
     {
-        NodeValue colorSpace = ResolveReference(image.lwx(StringLookup.sfz(-1029362175)));
+        NodeValue colorSpace = ResolveReference(image.Get(StringLookup.sfz(-1029362175)));
         NormalizedString name = colorSpace as NormalizedString;
         if (!(name is null))
         {
-            if (name.nxf() == StringLookup.sfz(-1029365652) || name.nxf() == StringLookup.sfz(-1029362143)) return 1;
-            if (name.nxf() == StringLookup.sfz(-1029361761) || name.nxf() == StringLookup.sfz(-1029362129)) return 3;
+            if (name.GetName() == StringLookup.sfz(-1029365652) || name.GetName() == StringLookup.sfz(-1029362143)) return 1;
+            if (name.GetName() == StringLookup.sfz(-1029361761) || name.GetName() == StringLookup.sfz(-1029362129)) return 3;
             return 0;
         }
         ValueList array = colorSpace as ValueList;
-        if (array == null || array.wre() < 2) return 0;
+        if (array == null || array.Count() < 2) return 0;
         NormalizedString family = ResolveReference(array[0]) as NormalizedString;
         if (family is null) return 0;
-        if (family.nxf() == StringLookup.sfz(-1029362143)) return 1;
-        if (family.nxf() == StringLookup.sfz(-1029362129)) return 3;
-        if (family.nxf() == StringLookup.sfz(-1029362128))
+        if (family.GetName() == StringLookup.sfz(-1029362143)) return 1;
+        if (family.GetName() == StringLookup.sfz(-1029362129)) return 3;
+        if (family.GetName() == StringLookup.sfz(-1029362128))
         {
             PdfStreamObject profile = ResolveReference(array[1]) as PdfStreamObject;
-            int count = profile == null ? 0 : GetIntValue(profile.lwx(StringLookup.sfz(-1029436983)));
+            int count = profile == null ? 0 : GetIntValue(profile.Get(StringLookup.sfz(-1029436983)));
             return count == 1 || count == 3 ? count : 0;
         }
         return 0;
@@ -544,9 +544,9 @@ internal static partial class LookupSequences
     private static List<string> GetFilterNames(PdfStreamObject image)
     {
         List<string> names = new List<string>();
-        NodeValue filter = ResolveReference(image.lwx(StringLookup.sfz(-1029361954)));
-        if (filter is NormalizedString) names.Add(((NormalizedString)filter).nxf());
-        else if (filter is ValueList) foreach (object item in (ValueList)filter) { NormalizedString name = ResolveReference((NodeValue)item) as NormalizedString; names.Add(!(name is null) ? name.nxf() : string.Empty); }
+        NodeValue filter = ResolveReference(image.Get(StringLookup.sfz(-1029361954)));
+        if (filter is NormalizedString) names.Add(((NormalizedString)filter).GetName());
+        else if (filter is ValueList) foreach (object item in (ValueList)filter) { NormalizedString name = ResolveReference((NodeValue)item) as NormalizedString; names.Add(!(name is null) ? name.GetName() : string.Empty); }
         return names;
     }
 
@@ -554,9 +554,9 @@ internal static partial class LookupSequences
     {
         for (int depth = 0; node != null && depth < 64; depth++)
         {
-            PropertyBag resources = ResolveReference(node.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
+            PropertyBag resources = ResolveReference(node.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
             if (resources != null) return resources;
-            node = ResolveReference(node.lwx(StringLookup.sfz(-1029362053))) as PropertyBag;
+            node = ResolveReference(node.Get(StringLookup.sfz(-1029362053))) as PropertyBag;
         }
         return null;
     }
@@ -564,18 +564,18 @@ internal static partial class LookupSequences
     private static bool IsTrueValue(NodeValue value)
     {
         BlobValue flag = ResolveReference(value) as BlobValue;
-        return flag != null && flag.aach();
+        return flag != null && flag.GetValue();
     }
 
     private static int GetIntValue(NodeValue value)
     {
         NumericValue number = ResolveReference(value) as NumericValue;
-        return number != null ? number.amib() : 0;
+        return number != null ? number.ToInt32() : 0;
     }
 
     private static NodeValue ResolveReference(NodeValue value)
     {
-        return PdfReader.ucc(value);
+        return PdfReader.Resolve(value);
     }
 
     /// <summary>

@@ -1,6 +1,6 @@
 /*
  * Reads signer info and signature bytes from the first two items. A third item supplies the number
- * only when exactly three items exist; otherwise the number is ArbitraryPrecisionInteger.hdx.
+ * only when exactly three items exist; otherwise the number is ArbitraryPrecisionInteger.One.
  */
 #pragma warning disable
 internal sealed class MacData : IdentifiedValue
@@ -14,14 +14,14 @@ internal sealed class MacData : IdentifiedValue
 	private MacData(NodeList items)
 	{
 		signerInfo = DigestInfo.ogr(items[0]);
-		signatureBytes = ((OctetStringValue)items[1]).__nbf8289c5a570d7a7ae7ad635();
-		if (items.__n1f6a7560501ada1e7547e62c() == 3)
+		signatureBytes = ((OctetStringValue)items[1]).GetOctets();
+		if (items.GetCount() == 3)
 		{
-			timestamp = ((ByteData)items[2]).rwc();
+			timestamp = ((ByteData)items[2]).GetValue();
 		}
 		else
 		{
-			timestamp = ArbitraryPrecisionInteger.hdx;
+			timestamp = ArbitraryPrecisionInteger.One;
 		}
 	}
 

@@ -12,7 +12,7 @@ internal sealed class MarkToLigatureLookup : ActionBase
 	internal MarkToLigatureLookup(LayoutBlockBase block, int index, int[] indices) : base(block, index, indices)
 	{
 		tableElements = new List<Catalog>();
-		__nac85766a6a46faa272d32d09();
+		ReadSubtables();
 	}
 
 	protected override void ReadSubtable(int offset)

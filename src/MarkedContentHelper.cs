@@ -16,7 +16,7 @@ internal static class MarkedContentHelper
 	/// The sequence the attributes call for in the stream, with the next MCID of the stream; null
 	/// when nothing is to be marked.
 	/// </summary>
-	internal static MarkedContent abdg(ContentTagInfo attributes, PdfShape rt)
+	internal static MarkedContent CreateMarker(ContentTagInfo attributes, PdfShape rt)
 	{
 		if (!rt.Tagged)
 		{
@@ -37,9 +37,9 @@ internal static class MarkedContentHelper
 	/// Opens the sequence for content drawn on the canvas into the stream; true when one was
 	/// opened, which the matching end call needs.
 	/// </summary>
-	internal static bool abdg(ContentTagInfo attributes, IPdfCanvas c, PdfShape rt)
+	internal static bool BeginMarking(ContentTagInfo attributes, IPdfCanvas c, PdfShape rt)
 	{
-		MarkedContent marker = abdg(attributes, rt);
+		MarkedContent marker = CreateMarker(attributes, rt);
 		if (marker == null)
 		{
 			return false;
@@ -53,7 +53,7 @@ internal static class MarkedContentHelper
 	/// Closes the sequence last opened for the canvas (EMC) when <paramref name="marked"/> says one
 	/// was opened.
 	/// </summary>
-	internal static void abdh(IPdfCanvas c, bool marked)
+	internal static void EndMarking(IPdfCanvas c, bool marked)
 	{
 		Stack<PdfShape> shapes;
 		if (marked && open.TryGetValue(c, out shapes) && shapes.Count > 0)
@@ -66,7 +66,7 @@ internal static class MarkedContentHelper
 	/// Whether content drawn with these attributes into the stream is marked, without writing
 	/// anything.
 	/// </summary>
-	internal static bool abdh(ContentTagInfo attributes, IPdfCanvas c, PdfShape rt)
+	internal static bool IsMarked(ContentTagInfo attributes, IPdfCanvas c, PdfShape rt)
 	{
 		return rt.Tagged && (attributes.xvt || attributes.xvp != null);
 	}
@@ -74,9 +74,9 @@ internal static class MarkedContentHelper
 	/// <summary>
 	/// Writes a marked-content point of the tag (/TH MP, or /Artifact MP for hidden content).
 	/// </summary>
-	internal static void aovw(ContentTagInfo attributes, IPdfCanvas c, PdfShape rt)
+	internal static void WriteMarkedPoint(ContentTagInfo attributes, IPdfCanvas c, PdfShape rt)
 	{
-		if (abdh(attributes, c, rt))
+		if (IsMarked(attributes, c, rt))
 		{
 			rt.Write("/" + (attributes.xvt ? "Artifact" : attributes.xvp) + " MP");
 		}
@@ -85,21 +85,21 @@ internal static class MarkedContentHelper
 	/// <summary>
 	/// Gives a text run its text and the sequence it is to be written in.
 	/// </summary>
-	internal static void abdg(ContentTagInfo attributes, TextRun c, PdfShape rt, string text)
+	internal static void SetRunText(ContentTagInfo attributes, TextRun c, PdfShape rt, string text)
 	{
 		c.text = text;
-		c.tag = abdg(attributes, rt);
+		c.tag = CreateMarker(attributes, rt);
 	}
 
 	/// <summary>
 	/// Appends text to a run; the run keeps its sequence, or gets one if it had none.
 	/// </summary>
-	internal static void abdi(ContentTagInfo attributes, TextRun c, PdfShape rt, string text)
+	internal static void AppendRunText(ContentTagInfo attributes, TextRun c, PdfShape rt, string text)
 	{
 		c.text += text;
 		if (c.tag == null)
 		{
-			c.tag = abdg(attributes, rt);
+			c.tag = CreateMarker(attributes, rt);
 		}
 	}
 }

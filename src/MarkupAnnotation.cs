@@ -78,10 +78,10 @@ internal partial class MarkupAnnotation : PageResource
 	{
 		get
 		{
-			return aluc();
+			return GetColor();
 		}
 		// Writes through the base property first and then caches the value here; the getter reads
-		// through aluc instead.
+		// through GetColor instead.
 		set
 		{
 			base.Color = value;
@@ -93,7 +93,7 @@ internal partial class MarkupAnnotation : PageResource
 	{
 		get
 		{
-			return alud();
+			return GetOpacity();
 		}
 		set
 		{
@@ -104,8 +104,8 @@ internal partial class MarkupAnnotation : PageResource
 				throw new ArgumentException(StringLookup.sfz(-1029595173));
 			}
 			opacity = value;
-			this.aoak().lwx(StringLookup.sfz(-1029361961), opacity);
-			base.ymq(StringLookup.sfz(-1029595161));
+			this.GetDictionary().SetValue(StringLookup.sfz(-1029361961), opacity);
+			base.OnPropertyChanged(StringLookup.sfz(-1029595161));
 			opacityChanged = true;
 		}
 	}
@@ -114,22 +114,22 @@ internal partial class MarkupAnnotation : PageResource
 	{
 		get
 		{
-			return alul();
+			return GetInnerColor();
 		}
 		set
 		{
 			innerColor = value;
-			// A nonzero aijh() stores the aijd value under the key. A zero removes any existing
+			// A nonzero GetAlpha() stores the ToPdfArray value under the key. A zero removes any existing
 			// entry instead. ymq runs in both cases.
-			if (innerColor.aijh() != 0)
+			if (innerColor.GetAlpha() != 0)
 			{
-				this.aoak().lwy(StringLookup.sfz(-1029613248), innerColor.aijd());
+				this.GetDictionary().Set(StringLookup.sfz(-1029613248), innerColor.ToPdfArray());
 			}
-			else if (this.aoak().akol(StringLookup.sfz(-1029613248)))
+			else if (this.GetDictionary().ContainsKey(StringLookup.sfz(-1029613248)))
 			{
-				this.aoak().lwy(StringLookup.sfz(-1029613248));
+				this.GetDictionary().Remove(StringLookup.sfz(-1029613248));
 			}
-			base.ymq(StringLookup.sfz(-1029595371));
+			base.OnPropertyChanged(StringLookup.sfz(-1029595371));
 		}
 	}
 
@@ -137,11 +137,11 @@ internal partial class MarkupAnnotation : PageResource
 	{
 		get
 		{
-			// A null or empty cached text falls back to altz, so setting an empty string reads
-			// back whatever altz returns.
+			// A null or empty cached text falls back to GetContents, so setting an empty string reads
+			// back whatever GetContents returns.
 			if (string.IsNullOrEmpty(text))
 			{
-				return this.altz();
+				return this.GetContents();
 			}
 			return text;
 		}
@@ -157,18 +157,18 @@ internal partial class MarkupAnnotation : PageResource
 	{
 		get
 		{
-			// Every read refreshes the cached author from pvb, so the field only mirrors the last
+			// Every read refreshes the cached author from GetAuthor, so the field only mirrors the last
 			// read or write.
-			this.author = this.pvb();
+			this.author = this.GetAuthor();
 			return this.author;
 		}
 		set
 		{
-			// Writes through akox under one key and reports through ymq under another; Subject
+			// Writes through SetString under one key and reports through ymq under another; Subject
 			// follows the same pattern.
 			this.author = value;
-			this.aoak().akox(StringLookup.sfz(-1029423772), this.author);
-			base.ymq(StringLookup.sfz(-1029363478));
+			this.GetDictionary().SetString(StringLookup.sfz(-1029423772), this.author);
+			base.OnPropertyChanged(StringLookup.sfz(-1029363478));
 		}
 	}
 
@@ -182,8 +182,8 @@ internal partial class MarkupAnnotation : PageResource
 		set
 		{
 			this.subject = value;
-			this.aoak().akox(StringLookup.sfz(-1029302771), this.subject);
-			base.ymq(StringLookup.sfz(-1029363687));
+			this.GetDictionary().SetString(StringLookup.sfz(-1029302771), this.subject);
+			base.OnPropertyChanged(StringLookup.sfz(-1029363687));
 		}
 	}
 
@@ -191,13 +191,13 @@ internal partial class MarkupAnnotation : PageResource
 	{
 		get
 		{
-			return alua();
+			return GetModifiedDate();
 		}
 		set
 		{
 			modifiedDate = value;
-			this.aoak().lwx(StringLookup.sfz(-1029436914), modifiedDate);
-			base.ymq(StringLookup.sfz(-1029595345));
+			this.GetDictionary().Entry(StringLookup.sfz(-1029436914), modifiedDate);
+			base.OnPropertyChanged(StringLookup.sfz(-1029595345));
 		}
 	}
 
@@ -207,9 +207,9 @@ internal partial class MarkupAnnotation : PageResource
 		{
 			// Loads from the dictionary only while the cached name is empty, so after the first
 			// load later dictionary changes are not seen.
-			if (this.name == string.Empty && this.aoak().akol(StringLookup.sfz(-1029595443)))
+			if (this.name == string.Empty && this.GetDictionary().ContainsKey(StringLookup.sfz(-1029595443)))
 			{
-				EncodedText storedName = this.aoak().lwx(StringLookup.sfz(-1029595443)) as EncodedText;
+				EncodedText storedName = this.GetDictionary().Get(StringLookup.sfz(-1029595443)) as EncodedText;
 				this.name = storedName.koq();
 			}
 			return this.name;
@@ -225,9 +225,9 @@ internal partial class MarkupAnnotation : PageResource
 			if (this.name != value)
 			{
 				this.name = value;
-				this.aoak()[StringLookup.sfz(-1029595443)] = new EncodedText(this.name);
+				this.GetDictionary()[StringLookup.sfz(-1029595443)] = new EncodedText(this.name);
 			}
-			base.ymq(StringLookup.sfz(-1029351698));
+			base.OnPropertyChanged(StringLookup.sfz(-1029351698));
 		}
 	}
 
@@ -235,90 +235,90 @@ internal partial class MarkupAnnotation : PageResource
 	{
 		get
 		{
-			// Starts from pva's rectangle and flips its y. Example with no box: kel 792, y 100,
+			// Starts from ReadRect's rectangle and flips its y. Example with no box: GetHeight 792, y 100,
 			// height 50 gives 792 - 150 = 642.
-			Rect rect = pva(aoak(), ajml());
+			Rect rect = ReadRect(GetDictionary(), GetReader());
 			string primaryBoxKey = StringLookup.sfz(-1029332491);
 			string secondaryBoxKey = StringLookup.sfz(-1029332593);
-			if (Page != null && Page.aiql().akol(primaryBoxKey))
+			if (Page != null && Page.aiql().ContainsKey(primaryBoxKey))
 			{
-				ValueList box = Page.aiql().lwx(primaryBoxKey) as ValueList;
+				ValueList box = Page.aiql().Get(primaryBoxKey) as ValueList;
 				if (box == null)
 				{
 					// The box may be stored directly as an array or behind an ItemWrapper; this
 					// lookup unwraps the wrapper.
-					box = (Page.aiql().lwx(primaryBoxKey) as ItemWrapper).zxa() as ValueList;
+					box = (Page.aiql().Get(primaryBoxKey) as ItemWrapper).GetValue() as ValueList;
 				}
-				NumericValue left = PdfReader.ucc(box[0]) as NumericValue;
-				NumericValue bottom = PdfReader.ucc(box[1]) as NumericValue;
-				NumericValue right = PdfReader.ucc(box[2]) as NumericValue;
-				NumericValue top = PdfReader.ucc(box[3]) as NumericValue;
+				NumericValue left = PdfReader.Resolve(box[0]) as NumericValue;
+				NumericValue bottom = PdfReader.Resolve(box[1]) as NumericValue;
+				NumericValue right = PdfReader.Resolve(box[2]) as NumericValue;
+				NumericValue top = PdfReader.Resolve(box[3]) as NumericValue;
 				AssetIndex pageSize = Page.__nc68e4691e7111ba64cb6abd2();
 				bool useBox = true;
-				// The box is ignored when it starts at 0,0 and neither its right edge equals akbq
-				// nor its top equals kel. For example, box [0,0,600,800] against 612 and 792 falls
-				// back to kel.
-				if (left.amic().Equals(0f) && bottom.amic().Equals(0f)
-					&& !pageSize.akbq().Equals(right.amic())
-					&& !pageSize.kel().Equals(top.amic()))
+				// The box is ignored when it starts at 0,0 and neither its right edge equals GetWidth
+				// nor its top equals GetHeight. For example, box [0,0,600,800] against 612 and 792 falls
+				// back to GetHeight.
+				if (left.ToSingle().Equals(0f) && bottom.ToSingle().Equals(0f)
+					&& !pageSize.GetWidth().Equals(right.ToSingle())
+					&& !pageSize.GetHeight().Equals(top.ToSingle()))
 				{
 					useBox = false;
 				}
 				// With the box in use and x not already at the box left, x is shifted by -left and
 				// y is flipped against the box top. Example: box [36,36,648,828], x 100, y 100,
 				// height 50 gives x 64 and y 828 - 150 = 678.
-				if (useBox && !rect.vzd().Equals(left.amic()))
+				if (useBox && !rect.GetX().Equals(left.ToSingle()))
 				{
-					rect.vzd(rect.vzd() - left.amic());
-					rect.vze(top.amic() - (rect.vze() + rect.vzg()));
+					rect.SetX(rect.GetX() - left.ToSingle());
+					rect.SetY(top.ToSingle() - (rect.GetY() + rect.GetHeight()));
 				}
 				else
 				{
-					rect.vze(pageSize.kel() - (rect.vze() + rect.vzg()));
+					rect.SetY(pageSize.GetHeight() - (rect.GetY() + rect.GetHeight()));
 				}
 				return rect;
 			}
 			// Checked only when the first box key is absent. A box with nonpositive left and
-			// bottom whose right and top both differ from the page size falls back to kel.
-			if (Page != null && Page.aiql().akol(secondaryBoxKey))
+			// bottom whose right and top both differ from the page size falls back to GetHeight.
+			if (Page != null && Page.aiql().ContainsKey(secondaryBoxKey))
 			{
-				ValueList box = PdfReader.ucc(Page.aiql().lwx(secondaryBoxKey)) as ValueList;
-				NumericValue left = PdfReader.ucc(box[0]) as NumericValue;
-				NumericValue bottom = PdfReader.ucc(box[1]) as NumericValue;
-				NumericValue right = PdfReader.ucc(box[2]) as NumericValue;
-				NumericValue top = PdfReader.ucc(box[3]) as NumericValue;
+				ValueList box = PdfReader.Resolve(Page.aiql().Get(secondaryBoxKey)) as ValueList;
+				NumericValue left = PdfReader.Resolve(box[0]) as NumericValue;
+				NumericValue bottom = PdfReader.Resolve(box[1]) as NumericValue;
+				NumericValue right = PdfReader.Resolve(box[2]) as NumericValue;
+				NumericValue top = PdfReader.Resolve(box[3]) as NumericValue;
 				AssetIndex pageSize = Page.__nc68e4691e7111ba64cb6abd2();
-				if (!(left.amic() > 0f) && !(bottom.amic() > 0f)
-					&& !pageSize.akbq().Equals(right.amic())
-					&& !pageSize.kel().Equals(top.amic()))
+				if (!(left.ToSingle() > 0f) && !(bottom.ToSingle() > 0f)
+					&& !pageSize.GetWidth().Equals(right.ToSingle())
+					&& !pageSize.GetHeight().Equals(top.ToSingle()))
 				{
-					rect.vze(pageSize.kel() - (rect.vze() + rect.vzg()));
+					rect.SetY(pageSize.GetHeight() - (rect.GetY() + rect.GetHeight()));
 				}
 				else
 				{
-					rect.vzd(rect.vzd() - left.amic());
+					rect.SetX(rect.GetX() - left.ToSingle());
 					// A positive bottom paired with a zero top cannot serve as a flip origin, so
-					// kel is used instead.
-					if (bottom.amic() > 0f && top.amic() == 0f)
+					// GetHeight is used instead.
+					if (bottom.ToSingle() > 0f && top.ToSingle() == 0f)
 					{
-						rect.vze(pageSize.kel() - (rect.vze() + rect.vzg()));
+						rect.SetY(pageSize.GetHeight() - (rect.GetY() + rect.GetHeight()));
 					}
 					else
 					{
-						rect.vze(top.amic() - (rect.vze() + rect.vzg()));
+						rect.SetY(top.ToSingle() - (rect.GetY() + rect.GetHeight()));
 					}
 				}
 			}
 			else if (Page != null)
 			{
 				AssetIndex pageSize = Page.__nc68e4691e7111ba64cb6abd2();
-				rect.vze(pageSize.kel() - (rect.vze() + rect.vzg()));
+				rect.SetY(pageSize.GetHeight() - (rect.GetY() + rect.GetHeight()));
 			}
 			else
 			{
 				// Without a page there is no height to flip against, so y only moves by the
 				// rectangle's height.
-				rect.vze(rect.vze() + rect.vzg());
+				rect.SetY(rect.GetY() + rect.GetHeight());
 			}
 			return rect;
 		}
@@ -334,79 +334,79 @@ internal partial class MarkupAnnotation : PageResource
 				throw new NullReferenceException(StringLookup.sfz(-1029582325));
 			}
 			AssetIndex pageSize = Page.__nc68e4691e7111ba64cb6abd2();
-			float pageHeight = pageSize.kel();
+			float pageHeight = pageSize.GetHeight();
 			string primaryBoxKey = StringLookup.sfz(-1029332491);
 			string secondaryBoxKey = StringLookup.sfz(-1029332593);
-			if (Page != null && Page.aiql().akol(primaryBoxKey))
+			if (Page != null && Page.aiql().ContainsKey(primaryBoxKey))
 			{
-				ValueList box = Page.aiql().lwx(primaryBoxKey) as ValueList;
+				ValueList box = Page.aiql().Get(primaryBoxKey) as ValueList;
 				if (box == null)
 				{
-					box = (Page.aiql().lwx(primaryBoxKey) as ItemWrapper).zxa() as ValueList;
+					box = (Page.aiql().Get(primaryBoxKey) as ItemWrapper).GetValue() as ValueList;
 				}
-				NumericValue left = PdfReader.ucc(box[0]) as NumericValue;
-				NumericValue bottom = PdfReader.ucc(box[1]) as NumericValue;
-				NumericValue right = PdfReader.ucc(box[2]) as NumericValue;
-				NumericValue top = PdfReader.ucc(box[3]) as NumericValue;
+				NumericValue left = PdfReader.Resolve(box[0]) as NumericValue;
+				NumericValue bottom = PdfReader.Resolve(box[1]) as NumericValue;
+				NumericValue right = PdfReader.Resolve(box[2]) as NumericValue;
+				NumericValue top = PdfReader.Resolve(box[3]) as NumericValue;
 				bool useBox = true;
-				if (left.amic().Equals(0f) && bottom.amic().Equals(0f)
-					&& !pageSize.akbq().Equals(right.amic())
-					&& !pageSize.kel().Equals(top.amic()))
+				if (left.ToSingle().Equals(0f) && bottom.ToSingle().Equals(0f)
+					&& !pageSize.GetWidth().Equals(right.ToSingle())
+					&& !pageSize.GetHeight().Equals(top.ToSingle()))
 				{
 					useBox = false;
 				}
-				if (useBox && !top.amic().Equals(0f))
+				if (useBox && !top.ToSingle().Equals(0f))
 				{
-					rect.vzd(rect.vzd() + left.amic());
-					rect.vze(top.amic() - (rect.vze() + rect.vzg()));
+					rect.SetX(rect.GetX() + left.ToSingle());
+					rect.SetY(top.ToSingle() - (rect.GetY() + rect.GetHeight()));
 				}
 				else
 				{
-					rect.vze(pageSize.kel() - (rect.vze() + rect.vzg()));
+					rect.SetY(pageSize.GetHeight() - (rect.GetY() + rect.GetHeight()));
 				}
 			}
-			else if (Page != null && Page.aiql().akol(secondaryBoxKey))
+			else if (Page != null && Page.aiql().ContainsKey(secondaryBoxKey))
 			{
-				ValueList box = PdfReader.ucc(Page.aiql().lwx(secondaryBoxKey)) as ValueList;
-				NumericValue left = PdfReader.ucc(box[0]) as NumericValue;
-				NumericValue bottom = PdfReader.ucc(box[1]) as NumericValue;
-				NumericValue right = PdfReader.ucc(box[2]) as NumericValue;
-				NumericValue top = PdfReader.ucc(box[3]) as NumericValue;
-				if (!(left.amic() > 0f) && !(bottom.amic() > 0f)
-					&& !pageSize.akbq().Equals(right.amic())
-					&& !pageSize.kel().Equals(top.amic()))
+				ValueList box = PdfReader.Resolve(Page.aiql().Get(secondaryBoxKey)) as ValueList;
+				NumericValue left = PdfReader.Resolve(box[0]) as NumericValue;
+				NumericValue bottom = PdfReader.Resolve(box[1]) as NumericValue;
+				NumericValue right = PdfReader.Resolve(box[2]) as NumericValue;
+				NumericValue top = PdfReader.Resolve(box[3]) as NumericValue;
+				if (!(left.ToSingle() > 0f) && !(bottom.ToSingle() > 0f)
+					&& !pageSize.GetWidth().Equals(right.ToSingle())
+					&& !pageSize.GetHeight().Equals(top.ToSingle()))
 				{
-					rect.vze(pageSize.kel() - (rect.vze() + rect.vzg()));
+					rect.SetY(pageSize.GetHeight() - (rect.GetY() + rect.GetHeight()));
 				}
 				else
 				{
-					rect.vzd(rect.vzd() - left.amic());
-					rect.vze(top.amic() - (rect.vze() + rect.vzg()));
+					rect.SetX(rect.GetX() - left.ToSingle());
+					rect.SetY(top.ToSingle() - (rect.GetY() + rect.GetHeight()));
 				}
 			}
 			else
 			{
-				rect.vze(pageHeight - (rect.vze() + rect.vzg()));
+				rect.SetY(pageHeight - (rect.GetY() + rect.GetHeight()));
 			}
 			// The stored array is x, y, x + width, and pageHeight - (pageHeight - (y + height)),
 			// which works out to y + height. For example, a converted y of 642 and a height of 50
 			// give 692.
 			NodeValue[] rectValues = new NumericValue[]
 			{
-				new NumericValue(rect.vzd()),
-				new NumericValue(rect.vze()),
-				new NumericValue(rect.vzd() + rect.vzf()),
-				new NumericValue(pageHeight - (pageHeight - (rect.vze() + rect.vzg())))
+				new NumericValue(rect.GetX()),
+				new NumericValue(rect.GetY()),
+				new NumericValue(rect.GetX() + rect.GetWidth()),
+				new NumericValue(pageHeight - (pageHeight - (rect.GetY() + rect.GetHeight())))
 			};
-			PropertyBag target = aoak();
+			PropertyBag target = GetDictionary();
 			// When the annotation dictionary lacks the key, the iva overload supplies the
 			// dictionary that receives the array.
-			if (!target.akol(StringLookup.sfz(-1029347113)))
+			if (!target.ContainsKey(StringLookup.sfz(-1029347113)))
 			{
-				target = this.iva(aoak(), ajml());
+				target = this.iva(GetDictionary(), GetReader());
 			}
-			target.lwx(StringLookup.sfz(-1029347113), rectValues);
-			ymq(StringLookup.sfz(-1029649661));
+			target.Set(StringLookup.sfz(-1029347113), rectValues);
+			OnPropertyChanged(StringLookup.sfz(-1029649661));
 			// ymq reports the change first, then iva(true) marks the annotation.
 			this.iva(true);
 		}
@@ -416,12 +416,12 @@ internal partial class MarkupAnnotation : PageResource
 	{
 		get
 		{
-			// The first read builds the border through alub and writes it into the dictionary;
+			// The first read builds the border through GetBorderStyle and writes it into the dictionary;
 			// later reads reuse the field.
 			if (border == null)
 			{
-				border = alub();
-				this.aoak().lwx(StringLookup.sfz(-1029598128), border);
+				border = GetBorderStyle();
+				this.GetDictionary().Set(StringLookup.sfz(-1029598128), border);
 			}
 			return border;
 		}
@@ -438,13 +438,13 @@ internal partial class MarkupAnnotation : PageResource
 		// followed by a setter conversion, keeping the other half of the rectangle.
 		get
 		{
-			return this.Bounds.ankr();
+			return this.Bounds.GetLocation();
 		}
 		set
 		{
 			FloatPoint location = value;
 			Rect current = this.Bounds;
-			this.Bounds = new Rect(location, current.anks());
+			this.Bounds = new Rect(location, current.GetSize());
 		}
 	}
 
@@ -452,12 +452,12 @@ internal partial class MarkupAnnotation : PageResource
 	{
 		get
 		{
-			return this.Bounds.anks();
+			return this.Bounds.GetSize();
 		}
 		set
 		{
 			Rect current = this.Bounds;
-			this.Bounds = new Rect(current.ankr(), value);
+			this.Bounds = new Rect(current.GetLocation(), value);
 		}
 	}
 
@@ -465,8 +465,8 @@ internal partial class MarkupAnnotation : PageResource
 	{
 		get
 		{
-			// Each read pushes alue's value into the base property before returning it.
-			AnnotationFlag flags = alue();
+			// Each read pushes GetAnnotationFlags's value into the base property before returning it.
+			AnnotationFlag flags = GetAnnotationFlags();
 			base.AnnotationFlags = flags;
 			return flags;
 		}
@@ -486,12 +486,12 @@ internal partial class MarkupAnnotation : PageResource
 	/// </summary>
 	internal void LoadFrom(PropertyBag dictionary)
 	{
-		aoak(dictionary);
+		SetAnnotationDictionary(dictionary);
 	}
 
 	internal void SetDictionary(PropertyBag dictionary)
 	{
-		aoak(dictionary);
+		SetAnnotationDictionary(dictionary);
 	}
 
 	/// <summary>
@@ -499,13 +499,13 @@ internal partial class MarkupAnnotation : PageResource
 	/// </summary>
 	internal void MarkModified(string propertyName)
 	{
-		ymq(propertyName);
+		OnPropertyChanged(propertyName);
 	}
 
 	/// <summary>
 	/// The reader the annotation was loaded through.
 	/// </summary>
-	internal PdfReader ajml()
+	internal PdfReader GetReader()
 	{
 		return reader;
 	}
@@ -514,9 +514,9 @@ internal partial class MarkupAnnotation : PageResource
 	/// The /Rect entry of the dictionary as a rectangle in PDF space: x and y are the lower-left
 	/// corner; an empty rectangle when there is none.
 	/// </summary>
-	internal Rect pva(PropertyBag dictionary, PdfReader pdfReader)
+	internal Rect ReadRect(PropertyBag dictionary, PdfReader pdfReader)
 	{
-		ValueList box = PdfReader.ucc(dictionary.lwx("Rect")) as ValueList;
+		ValueList box = PdfReader.Resolve(dictionary.Get("Rect")) as ValueList;
 		if (box == null || box.Count() < 4)
 		{
 			return Rect.Empty;
@@ -534,7 +534,7 @@ internal partial class MarkupAnnotation : PageResource
 	/// </summary>
 	internal PropertyBag iva(PropertyBag dictionary, PdfReader pdfReader)
 	{
-		PropertyBag resolved = PdfReader.ucc(dictionary) as PropertyBag;
+		PropertyBag resolved = PdfReader.Resolve(dictionary) as PropertyBag;
 		return resolved ?? dictionary;
 	}
 
@@ -546,16 +546,16 @@ internal partial class MarkupAnnotation : PageResource
 		isRefreshPending = refresh;
 		if (refresh)
 		{
-			aoak().akow();
+			GetDictionary().Update();
 		}
 	}
 
 	/// <summary>
 	/// The colour in /C (set through Color, else read from the dictionary).
 	/// </summary>
-	internal ColorValue aluc()
+	internal ColorValue GetColor()
 	{
-		if (color.aijh() != 0)
+		if (color.GetAlpha() != 0)
 		{
 			return color;
 		}
@@ -565,9 +565,9 @@ internal partial class MarkupAnnotation : PageResource
 	/// <summary>
 	/// The interior colour in /IC (set through InnerColor, else read from the dictionary).
 	/// </summary>
-	internal ColorValue alul()
+	internal ColorValue GetInnerColor()
 	{
-		if (innerColor.aijh() != 0)
+		if (innerColor.GetAlpha() != 0)
 		{
 			return innerColor;
 		}
@@ -577,16 +577,16 @@ internal partial class MarkupAnnotation : PageResource
 	/// <summary>
 	/// The constant opacity in /CA, or the last value set (1 by default).
 	/// </summary>
-	internal float alud()
+	internal float GetOpacity()
 	{
-		NumericValue stored = PdfReader.ucc(aoak().lwx("CA")) as NumericValue;
-		return stored != null ? stored.amic() : opacity;
+		NumericValue stored = PdfReader.Resolve(GetDictionary().Get("CA")) as NumericValue;
+		return stored != null ? stored.ToSingle() : opacity;
 	}
 
 	/// <summary>
 	/// The text in /Contents, or the rich text in /RC when there is no plain text.
 	/// </summary>
-	internal string altz()
+	internal string GetContents()
 	{
 		string contents = ReadText("Contents");
 		if (string.IsNullOrEmpty(contents))
@@ -599,7 +599,7 @@ internal partial class MarkupAnnotation : PageResource
 	/// <summary>
 	/// The author: the title entry /T.
 	/// </summary>
-	internal string pvb()
+	internal string GetAuthor()
 	{
 		string stored = ReadText("T");
 		return stored.Length != 0 ? stored : (author ?? string.Empty);
@@ -617,7 +617,7 @@ internal partial class MarkupAnnotation : PageResource
 	/// <summary>
 	/// The modification date /M, or the last value set.
 	/// </summary>
-	internal DateTime alua()
+	internal DateTime GetModifiedDate()
 	{
 		DateTime stored = ReadDate("M");
 		return stored != DateTime.MinValue ? stored : modifiedDate;
@@ -627,14 +627,14 @@ internal partial class MarkupAnnotation : PageResource
 	/// The border read from /BS (width /W) or /Border ([horizontal vertical width]); a default
 	/// border of width 1 when there is neither.
 	/// </summary>
-	internal BorderStyle alub()
+	internal BorderStyle GetBorderStyle()
 	{
-		PropertyBag style = PdfReader.ucc(aoak().lwx("BS")) as PropertyBag;
-		if (style != null && style.akol("W"))
+		PropertyBag style = PdfReader.Resolve(GetDictionary().Get("BS")) as PropertyBag;
+		if (style != null && style.ContainsKey("W"))
 		{
-			return new BorderStyle(ReadNumber(style.lwx("W")));
+			return new BorderStyle(ReadNumber(style.Get("W")));
 		}
-		ValueList border = PdfReader.ucc(aoak().lwx("Border")) as ValueList;
+		ValueList border = PdfReader.Resolve(GetDictionary().Get("Border")) as ValueList;
 		if (border != null && border.Count() >= 3)
 		{
 			return new BorderStyle(ReadNumber(border[2]), ReadNumber(border[0]), ReadNumber(border[1]));
@@ -645,21 +645,21 @@ internal partial class MarkupAnnotation : PageResource
 	/// <summary>
 	/// The flags in /F.
 	/// </summary>
-	internal AnnotationFlag alue()
+	internal AnnotationFlag GetAnnotationFlags()
 	{
-		NumericValue stored = PdfReader.ucc(aoak().lwx("F")) as NumericValue;
-		return stored != null ? (AnnotationFlag)stored.amib() : base.AnnotationFlags;
+		NumericValue stored = PdfReader.Resolve(GetDictionary().Get("F")) as NumericValue;
+		return stored != null ? (AnnotationFlag)stored.ToInt32() : base.AnnotationFlags;
 	}
 
 	internal static float ReadNumber(NodeValue value)
 	{
-		NumericValue number = PdfReader.ucc(value) as NumericValue;
-		return number != null ? number.amic() : 0f;
+		NumericValue number = PdfReader.Resolve(value) as NumericValue;
+		return number != null ? number.ToSingle() : 0f;
 	}
 
 	private string ReadText(string key)
 	{
-		EncodedText stored = PdfReader.ucc(aoak().lwx(key)) as EncodedText;
+		EncodedText stored = PdfReader.Resolve(GetDictionary().Get(key)) as EncodedText;
 		return stored != null ? stored.koq() : string.Empty;
 	}
 
@@ -669,20 +669,12 @@ internal partial class MarkupAnnotation : PageResource
 	/// </summary>
 	internal ColorValue ReadColor(string key, ColorValue fallback)
 	{
-		ValueList components = PdfReader.ucc(aoak().lwx(key)) as ValueList;
+		ValueList components = PdfReader.Resolve(GetDictionary().Get(key)) as ValueList;
 		int count = components == null ? 0 : components.Count();
 		return count == 1 || count == 3 || count == 4 ? WidgetElement.GetPdfColor(components) : fallback;
 	}
 
 	#endregion
-
-	/// <summary>
-	/// Takes the annotation dictionary, as LoadFrom does (the subclasses' constructors call it).
-	/// </summary>
-	internal void ymq(PropertyBag dictionary)
-	{
-		LoadFrom(dictionary);
-	}
 
 	/// <summary>
 	/// The border the Border and LineBorder setters store under their key: the BorderFormat put
@@ -691,29 +683,29 @@ internal partial class MarkupAnnotation : PageResource
 	/// </summary>
 	internal BorderFormat GetBorder()
 	{
-		NodeValue stored = aoak().lwx(StringLookup.sfz(-1029601496));
+		NodeValue stored = GetDictionary().Get(StringLookup.sfz(-1029601496));
 		ItemWrapper wrapper = stored as ItemWrapper;
 		if (wrapper != null && wrapper.GetSpec() is BorderFormat)
 		{
 			return (BorderFormat)wrapper.GetSpec();
 		}
 		BorderFormat border = new BorderFormat();
-		PropertyBag style = PdfReader.ucc(stored) as PropertyBag;
+		PropertyBag style = PdfReader.Resolve(stored) as PropertyBag;
 		if (style == null)
 		{
 			return border;
 		}
-		if (style.akol("W"))
+		if (style.ContainsKey("W"))
 		{
-			border.SetWidth(ReadNumber(style.lwx("W")));
+			border.SetWidth(ReadNumber(style.Get("W")));
 		}
-		NormalizedString name = PdfReader.ucc(style.lwx("S")) as NormalizedString;
-		int index = name == null || name.nxf().Length != 1 ? -1 : "SDBIU".IndexOf(name.nxf());
+		NormalizedString name = PdfReader.Resolve(style.Get("S")) as NormalizedString;
+		int index = name == null || name.GetName().Length != 1 ? -1 : "SDBIU".IndexOf(name.GetName());
 		if (index >= 0)
 		{
-			border.ydm((BorderLineStyle)index);
+			border.SetStyle((BorderLineStyle)index);
 		}
-		ValueList dash = PdfReader.ucc(style.lwx("D")) as ValueList;
+		ValueList dash = PdfReader.Resolve(style.Get("D")) as ValueList;
 		if (dash != null && dash.Count() > 0)
 		{
 			border.Dash = new float[dash.Count()];
@@ -725,27 +717,7 @@ internal partial class MarkupAnnotation : PageResource
 		return border;
 	}
 
-	internal BorderFormat mlw()
-	{
-		return GetBorder();
-	}
-
-	internal BorderFormat yph()
-	{
-		return GetBorder();
-	}
-
-	internal BorderFormat apgx()
-	{
-		return GetBorder();
-	}
-
 	internal BorderFormat ReadBorder()
-	{
-		return GetBorder();
-	}
-
-	internal BorderFormat aksy()
 	{
 		return GetBorder();
 	}

@@ -81,11 +81,6 @@ internal partial struct Matrix2D2
       return string.Format(StringLookup.Get(-1029575670), this.GetM11(), this.GetM12(), this.GetM21(), this.GetM22(), this.GetOffsetX(), this.GetOffsetY());
    }
 
-   public double GetM11()
-   {
-      return this.m11;
-   }
-
    public double GetM12()
    {
       return this.m12;
@@ -94,21 +89,6 @@ internal partial struct Matrix2D2
    public double GetM21()
    {
       return this.m21;
-   }
-
-   public double GetM22()
-   {
-      return this.m22;
-   }
-
-   public double GetOffsetX()
-   {
-      return this.offsetX;
-   }
-
-   public double GetOffsetY()
-   {
-      return this.offsetY;
    }
 
    public void SetM11(double value)
@@ -144,7 +124,7 @@ internal partial struct Matrix2D2
    /// <summary>
    /// The horizontal scale (M11).
    /// </summary>
-   public double afin()
+   public double GetM11()
    {
       return this.m11;
    }
@@ -152,7 +132,7 @@ internal partial struct Matrix2D2
    /// <summary>
    /// The vertical scale (M22).
    /// </summary>
-   public double afiq()
+   public double GetM22()
    {
       return this.m22;
    }
@@ -160,7 +140,7 @@ internal partial struct Matrix2D2
    /// <summary>
    /// The horizontal offset.
    /// </summary>
-   public double afir()
+   public double GetOffsetX()
    {
       return this.offsetX;
    }
@@ -168,7 +148,7 @@ internal partial struct Matrix2D2
    /// <summary>
    /// The vertical offset.
    /// </summary>
-   public double afis()
+   public double GetOffsetY()
    {
       return this.offsetY;
    }
@@ -176,20 +156,15 @@ internal partial struct Matrix2D2
    /// <summary>
    /// The identity matrix.
    /// </summary>
-   public static Matrix2D2 afim()
-   {
-      return new Matrix2D2(1, 0, 0, 1, 0, 0);
-   }
-
    public static Matrix2D2 Identity()
    {
-      return afim();
+      return new Matrix2D2(1, 0, 0, 1, 0, 0);
    }
 
    /// <summary>
    /// Appends a translation by (x, y): the offsets grow by x and y.
    /// </summary>
-   public void afim(float x, float y)
+   public void Translate(float x, float y)
    {
       this.offsetX += x;
       this.offsetY += y;

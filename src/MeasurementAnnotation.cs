@@ -36,7 +36,7 @@ internal sealed class MeasurementAnnotation : Annotation
 		set
 		{
 			unit = value;
-			this.ymq(StringLookup.sfz(-1029601443));
+			this.OnPropertyChanged(StringLookup.sfz(-1029601443));
 		}
 	}
 
@@ -49,7 +49,7 @@ internal sealed class MeasurementAnnotation : Annotation
 		set
 		{
 			border = value;
-			this.ymq(StringLookup.sfz(-1029598128));
+			this.OnPropertyChanged(StringLookup.sfz(-1029598128));
 		}
 	}
 
@@ -72,7 +72,7 @@ internal sealed class MeasurementAnnotation : Annotation
 				throw new NullReferenceException(StringLookup.sfz(-1029361692));
 			}
 			font = value;
-			this.ymq(StringLookup.sfz(-1029361692));
+			this.OnPropertyChanged(StringLookup.sfz(-1029361692));
 		}
 	}
 

@@ -35,7 +35,7 @@ internal sealed class Model3DAsset
 	/// <summary>
 	/// The artwork's settings (the artwork itself).
 	/// </summary>
-	internal Model3DAsset abjg()
+	internal Model3DAsset GetSettings()
 	{
 		return this;
 	}
@@ -43,7 +43,7 @@ internal sealed class Model3DAsset
 	/// <summary>
 	/// Renames the artwork's file.
 	/// </summary>
-	internal void abjg(string fileName)
+	internal void SetFileName(string fileName)
 	{
 		name = fileName;
 	}
@@ -51,52 +51,52 @@ internal sealed class Model3DAsset
 	/// <summary>
 	/// The artwork's file name.
 	/// </summary>
-	internal string aozb()
+	internal string GetFileName()
 	{
 		return name;
 	}
 
-	internal Model3DViewCollection apsu()
+	internal Model3DViewCollection GetViews()
 	{
 		return views;
 	}
 
-	internal int apsr()
+	internal int GetDefaultView()
 	{
 		return defaultView;
 	}
 
-	internal Model3DFormat apss()
+	internal Model3DFormat GetFormat()
 	{
 		return format;
 	}
 
-	internal string apst()
+	internal string GetInstantiateScript()
 	{
 		return onInstantiate;
 	}
 
-	internal Animation3D afsf()
+	internal Animation3D GetAnimation()
 	{
 		return animation;
 	}
 
-	internal void afsf(int view)
+	internal void SetDefaultView(int view)
 	{
 		defaultView = view;
 	}
 
-	internal void afsf(Model3DFormat value)
+	internal void SetFormat(Model3DFormat value)
 	{
 		format = value;
 	}
 
-	internal void afsf(string script)
+	internal void SetInstantiateScript(string script)
 	{
 		onInstantiate = script;
 	}
 
-	internal void afsf(Animation3D value)
+	internal void SetAnimation(Animation3D value)
 	{
 		animation = value;
 	}

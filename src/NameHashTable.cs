@@ -28,12 +28,4 @@ internal sealed class NameHashTable
 		}
 		return tag.ToString();
 	}
-
-	/// <summary>
-	/// The same as Format.
-	/// </summary>
-	internal string uxh(uint code)
-	{
-		return Format(code);
-	}
 }

@@ -11,12 +11,12 @@ internal sealed class NameList
 	{
 	}
 
-	internal ConverterSettings amsf()
+	internal ConverterSettings GetSettings()
 	{
 		return this.settings;
 	}
 
-	internal string[] tde()
+	internal string[] GetNames()
 	{
 		return this.names;
 	}

@@ -13,10 +13,10 @@ internal static partial class NameScopeRewriter
     {
         private static IEnumerable<NodeValue> EnumerateNodes(PropertyBag node)
         {
-            NodeValue value = Unwrap(node.lwx(StringLookup.sfz(-1029435931)));
+            NodeValue value = Unwrap(node.Get(StringLookup.sfz(-1029435931)));
             if (value is ValueList items)
             {
-                for (int i = 0; i < items.wre(); i++) yield return items[i];
+                for (int i = 0; i < items.Count(); i++) yield return items[i];
             }
             else if (value != null)
             {

@@ -157,17 +157,17 @@ internal static partial class NameScopeRewriter {
         if (document.ajrx() == null) {
             return;
         }
-        // The root is the dictionary stored under this key in the object returned by ajrx; without
+        // The root is the dictionary stored under this key in the object returned by GetRoot; without
         // it nothing is changed.
-        PropertyBag root = Unwrap(document.ajrx().lwx(StringLookup.sfz(-1029363490))) as PropertyBag;
+        PropertyBag root = Unwrap(document.ajrx().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
         if (root == null) {
             return;
         }
         // Maps each page dictionary, by reference, to its position. Later steps use it to decide
         // which page a content index belongs to.
         System.Collections.Generic.Dictionary<PropertyBag, int> pageIndices = new System.Collections.Generic.Dictionary<PropertyBag, int>(new ReferenceNodeComparer());
-        for (int i = 0; i < document.akuy().abkj(); i++) {
-            PageSession page = document.akuy()[i];
+        for (int i = 0; i < document.GetPages().GetCount(); i++) {
+            PageSession page = document.GetPages()[i];
             if (page != null && page.aiql() != null) {
                 pageIndices[page.aiql()] = i;
             }
@@ -181,8 +181,8 @@ internal static partial class NameScopeRewriter {
         NormalizeTypeNames(entries);
         System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<RenameEntry>> entriesByPage = GroupByIndex(entries, pageIndices);
         System.Collections.Generic.List<RenameEntry> noEntries = new System.Collections.Generic.List<RenameEntry>();
-        for (int i = 0; i < document.akuy().abkj(); i++) {
-            PageSession page = document.akuy()[i];
+        for (int i = 0; i < document.GetPages().GetCount(); i++) {
+            PageSession page = document.GetPages()[i];
             if (page == null || page.aiql() == null) {
                 continue;
             }
@@ -203,16 +203,16 @@ internal static partial class NameScopeRewriter {
             // After page processing, entries of this kind whose alternate text matches
             // identifierPattern get a fixed replacement text.
             if (entry.Kind == StringLookup.sfz(-1029329369)) {
-                string alternate = GetTextValue(entry.Node.lwx(StringLookup.sfz(-1029352985)));
+                string alternate = GetTextValue(entry.Node.Get(StringLookup.sfz(-1029352985)));
                 if (alternate != null && identifierPattern.IsMatch(alternate)) {
                     entry.Node[StringLookup.sfz(-1029352985)] = new EncodedText(StringLookup.sfz(-1029332414));
                 }
             }
-            string actualText = GetTextValue(entry.Node.lwx(StringLookup.sfz(-1029423772)));
+            string actualText = GetTextValue(entry.Node.Get(StringLookup.sfz(-1029423772)));
             // Actual text that is present but empty is removed; a missing value or a non-text
             // value is left alone.
             if (actualText != null && actualText.Length == 0) {
-                entry.Node.lwy(StringLookup.sfz(-1029423772));
+                entry.Node.Remove(StringLookup.sfz(-1029423772));
             }
         }
         ResolveDuplicateNames(entries);
@@ -229,7 +229,7 @@ internal static partial class NameScopeRewriter {
         if (document.ajrx() == null) {
             return;
         }
-        PropertyBag root = Unwrap(document.ajrx().lwx(StringLookup.sfz(-1029363490))) as PropertyBag;
+        PropertyBag root = Unwrap(document.ajrx().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
         if (root == null) {
             return;
         }
@@ -242,7 +242,7 @@ internal static partial class NameScopeRewriter {
             bool hasTypedChild = false;
             foreach (NodeValue child in GetChildValues(entry.Node)) {
                 PropertyBag childNode = Unwrap(child) as PropertyBag;
-                string childKind = childNode != null ? GetStringValue(childNode.lwx(StringLookup.sfz(-1029426928))) : null;
+                string childKind = childNode != null ? GetStringValue(childNode.Get(StringLookup.sfz(-1029426928))) : null;
                 // Children without a kind, or of the secondary kind, do not count; one qualifying
                 // child is enough.
                 if (childKind != null && childKind != StringLookup.sfz(-1029329359)) {
@@ -252,8 +252,8 @@ internal static partial class NameScopeRewriter {
             }
             if (hasTypedChild) {
                 entry.Node[StringLookup.sfz(-1029426928)] = new NormalizedString(StringLookup.sfz(-1029329228));
-                entry.Node.lwy(StringLookup.sfz(-1029352985));
-                entry.Node.lwy(StringLookup.sfz(-1029434923));
+                entry.Node.Remove(StringLookup.sfz(-1029352985));
+                entry.Node.Remove(StringLookup.sfz(-1029434923));
             }
         }
     }
@@ -275,7 +275,7 @@ internal static partial class NameScopeRewriter {
             // inside the three section kinds; deeper nesting is not searched.
             foreach (NodeValue child in GetChildValues(entry.Node)) {
                 PropertyBag childNode = Unwrap(child) as PropertyBag;
-                string childKind = childNode != null ? GetStringValue(childNode.lwx(StringLookup.sfz(-1029426928))) : null;
+                string childKind = childNode != null ? GetStringValue(childNode.Get(StringLookup.sfz(-1029426928))) : null;
                 if (childKind == StringLookup.sfz(-1029329561)) {
                     rows.Add(childNode);
                     continue;
@@ -286,7 +286,7 @@ internal static partial class NameScopeRewriter {
                         if (row == null) {
                             continue;
                         }
-                        if (GetStringValue(row.lwx(StringLookup.sfz(-1029426928))) == StringLookup.sfz(-1029329561)) {
+                        if (GetStringValue(row.Get(StringLookup.sfz(-1029426928))) == StringLookup.sfz(-1029329561)) {
                             rows.Add(row);
                         }
                     }
@@ -304,7 +304,7 @@ internal static partial class NameScopeRewriter {
                 int count = carriedColumns[r];
                 foreach (NodeValue child in GetChildValues(rows[r])) {
                     PropertyBag cell = Unwrap(child) as PropertyBag;
-                    string cellKind = cell != null ? GetStringValue(cell.lwx(StringLookup.sfz(-1029426928))) : null;
+                    string cellKind = cell != null ? GetStringValue(cell.Get(StringLookup.sfz(-1029426928))) : null;
                     // Only the two cell kinds are counted; other children of a row are ignored.
                     if (cellKind != StringLookup.sfz(-1029332431) && cellKind != StringLookup.sfz(-1029329203)) {
                         continue;
@@ -357,12 +357,12 @@ internal static partial class NameScopeRewriter {
     /// found wins, whatever comes after. Returns 0 when the key is absent everywhere.
     /// </summary>
     private static int ReadMaxNumber(PropertyBag node, string key) {
-        NodeValue attributes = Unwrap(node.lwx(StringLookup.sfz(-1029434923)));
+        NodeValue attributes = Unwrap(node.Get(StringLookup.sfz(-1029434923)));
         ValueList list = attributes as ValueList;
         if (list == null) {
             return ReadNumber(attributes as PropertyBag, key);
         }
-        for (int i = 0; i < list.wre(); i++) {
+        for (int i = 0; i < list.Count(); i++) {
             int value = ReadNumber(Unwrap(list[i]) as PropertyBag, key);
             if (value > 0) {
                 return value;
@@ -375,11 +375,11 @@ internal static partial class NameScopeRewriter {
     /// Returns 0 for a null node or a value that is not numeric, so callers treat both as "unset".
     /// </summary>
     private static int ReadNumber(PropertyBag node, string key) {
-        NumericValue number = node != null ? Unwrap(node.lwx(key)) as NumericValue : null;
+        NumericValue number = node != null ? Unwrap(node.Get(key)) as NumericValue : null;
         if (number == null) {
             return 0;
         }
-        return number.amib();
+        return number.ToInt32();
     }
 
     /// <summary>
@@ -417,7 +417,7 @@ internal static partial class NameScopeRewriter {
                 inHeader = true;
                 foreach (NodeValue sibling in GetChildValues(parent)) {
                     PropertyBag siblingNode = Unwrap(sibling) as PropertyBag;
-                    if (siblingNode != null && GetStringValue(siblingNode.lwx(StringLookup.sfz(-1029426928))) == StringLookup.sfz(-1029332431)) {
+                    if (siblingNode != null && GetStringValue(siblingNode.Get(StringLookup.sfz(-1029426928))) == StringLookup.sfz(-1029332431)) {
                         inHeader = false;
                         break;
                     }
@@ -429,7 +429,7 @@ internal static partial class NameScopeRewriter {
             if (!inHeader) {
                 foreach (NodeValue sibling in GetChildValues(parent)) {
                     PropertyBag siblingNode = Unwrap(sibling) as PropertyBag;
-                    if (siblingNode != null && siblingNode.akol(StringLookup.sfz(-1029426928))) {
+                    if (siblingNode != null && siblingNode.ContainsKey(StringLookup.sfz(-1029426928))) {
                         if (!ReferenceEquals(siblingNode, entry.Node)) {
                             break;
                         }
@@ -444,7 +444,7 @@ internal static partial class NameScopeRewriter {
             // New attributes are stored as a single dictionary when none exist. An existing single
             // value is wrapped in a list before the new one is appended, so earlier attributes are
             // kept.
-            NodeValue existing = Unwrap(entry.Node.lwx(StringLookup.sfz(-1029434923)));
+            NodeValue existing = Unwrap(entry.Node.Get(StringLookup.sfz(-1029434923)));
             if (existing == null) {
                 entry.Node[StringLookup.sfz(-1029434923)] = attributes;
                 continue;
@@ -452,9 +452,9 @@ internal static partial class NameScopeRewriter {
             ValueList list = existing as ValueList;
             if (list == null) {
                 list = new ValueList();
-                list.wre(entry.Node.lwx(StringLookup.sfz(-1029434923)));
+                list.Add(entry.Node.Get(StringLookup.sfz(-1029434923)));
             }
-            list.wre(attributes);
+            list.Add(attributes);
             entry.Node[StringLookup.sfz(-1029434923)] = list;
         }
     }
@@ -464,18 +464,18 @@ internal static partial class NameScopeRewriter {
     /// key that ResolveDuplicateNames writes.
     /// </summary>
     private static bool HasPlaceholderChild(PropertyBag node) {
-        NodeValue attributes = Unwrap(node.lwx(StringLookup.sfz(-1029434923)));
+        NodeValue attributes = Unwrap(node.Get(StringLookup.sfz(-1029434923)));
         PropertyBag single = attributes as PropertyBag;
         if (single != null) {
-            return single.akol(StringLookup.sfz(-1029294692));
+            return single.ContainsKey(StringLookup.sfz(-1029294692));
         }
         ValueList list = attributes as ValueList;
         if (list == null) {
             return false;
         }
-        for (int i = 0; i < list.wre(); i++) {
+        for (int i = 0; i < list.Count(); i++) {
             PropertyBag item = Unwrap(list[i]) as PropertyBag;
-            if (item != null && item.akol(StringLookup.sfz(-1029294692))) {
+            if (item != null && item.ContainsKey(StringLookup.sfz(-1029294692))) {
                 return true;
             }
         }
@@ -503,7 +503,7 @@ internal static partial class NameScopeRewriter {
         }
         System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<int, int>> reassigned = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<int, int>>();
         System.Collections.Generic.List<int> removed = new System.Collections.Generic.List<int>();
-        byte[] updated = ComparisonTables.vtz(content, nextIndex, reassigned, removed);
+        byte[] updated = ComparisonTables.FixMcids(content, nextIndex, reassigned, removed);
         if (updated != null) {
             content = updated;
             changed = true;
@@ -522,7 +522,7 @@ internal static partial class NameScopeRewriter {
                 }
             }
         }
-        System.Collections.Generic.Dictionary<int, bool> usage = ComparisonTables.anin(content);
+        System.Collections.Generic.Dictionary<int, bool> usage = ComparisonTables.GetPaintingByMcid(content);
         if (usage != null) {
             System.Collections.Generic.List<int> dropped = new System.Collections.Generic.List<int>();
             foreach (RenameEntry entry in entries) {
@@ -556,7 +556,7 @@ internal static partial class NameScopeRewriter {
             if (dropped.Count > 0) {
                 // All dropped indices for the page are removed in one call after the loop, so the
                 // content is rewritten once.
-                byte[] stripped = ComparisonTables.vtz(content, dropped);
+                byte[] stripped = ComparisonTables.RemoveMarkedContentMarkers(content, dropped);
                 if (stripped != null) {
                     content = stripped;
                     changed = true;
@@ -564,7 +564,7 @@ internal static partial class NameScopeRewriter {
             }
         }
         // This last pass runs on every page, whether or not earlier passes changed anything.
-        byte[] cleaned = ComparisonTables.vtz(content, null, true);
+        byte[] cleaned = ComparisonTables.MarkArtifacts(content, null, true);
         if (cleaned != null) {
             content = cleaned;
             changed = true;
@@ -581,7 +581,7 @@ internal static partial class NameScopeRewriter {
     /// hops, leaves the kind unchanged.
     /// </summary>
     private static void ApplyReservedNames(PropertyBag root, System.Collections.Generic.List<RenameEntry> entries) {
-        PropertyBag roleMap = Unwrap(root.lwx(StringLookup.sfz(-1029329218))) as PropertyBag;
+        PropertyBag roleMap = Unwrap(root.Get(StringLookup.sfz(-1029329218))) as PropertyBag;
         if (roleMap == null) {
             return;
         }
@@ -591,7 +591,7 @@ internal static partial class NameScopeRewriter {
             }
             string mapped = entry.Kind;
             for (int i = 0; i < 8 && mapped != null && !reservedNames.Contains(mapped); i++) {
-                mapped = GetStringValue(roleMap.lwx(mapped));
+                mapped = GetStringValue(roleMap.Get(mapped));
             }
             if (mapped != null && reservedNames.Contains(mapped)) {
                 entry.Node[StringLookup.sfz(-1029426928)] = new NormalizedString(mapped);
@@ -627,19 +627,19 @@ internal static partial class NameScopeRewriter {
             }
             // A single child value is replaced by a one-element list so slots can be swapped by
             // index.
-            ValueList children = Unwrap(entry.Node.lwx(StringLookup.sfz(-1029435931))) as ValueList;
+            ValueList children = Unwrap(entry.Node.Get(StringLookup.sfz(-1029435931))) as ValueList;
             if (children == null) {
-                NodeValue single = entry.Node.lwx(StringLookup.sfz(-1029435931));
+                NodeValue single = entry.Node.Get(StringLookup.sfz(-1029435931));
                 if (single == null) {
                     continue;
                 }
                 children = new ValueList();
-                children.wre(single);
+                children.Add(single);
                 entry.Node[StringLookup.sfz(-1029435931)] = children;
             }
-            for (int i = 0; i < children.wre(); i++) {
+            for (int i = 0; i < children.Count(); i++) {
                 PropertyBag child = Unwrap(children[i]) as PropertyBag;
-                string childKind = child != null ? GetStringValue(child.lwx(StringLookup.sfz(-1029426928))) : null;
+                string childKind = child != null ? GetStringValue(child.Get(StringLookup.sfz(-1029426928))) : null;
                 // Children without a kind, and those of the three allowed kinds, stay in place.
                 // The list kind itself is allowed so nested lists are kept as direct children.
                 if (childKind == null || childKind == StringLookup.sfz(-1029329330) || childKind == StringLookup.sfz(-1029436472) || childKind == StringLookup.sfz(-1029329326)) {
@@ -648,7 +648,7 @@ internal static partial class NameScopeRewriter {
                 // The new item takes over the child's old parent reference, so the inserted pair
                 // sits where the child was. Example: [item, P] becomes [item, newItem], with
                 // newItem containing a body that contains P.
-                NodeValue parentReference = child.lwx(StringLookup.sfz(-1029426299));
+                NodeValue parentReference = child.Get(StringLookup.sfz(-1029426299));
                 PropertyBag item = new PropertyBag();
                 item[StringLookup.sfz(-1029353013)] = new NormalizedString(StringLookup.sfz(-1029352972));
                 item[StringLookup.sfz(-1029426928)] = new NormalizedString(StringLookup.sfz(-1029329330));
@@ -662,10 +662,10 @@ internal static partial class NameScopeRewriter {
                 body[StringLookup.sfz(-1029426299)] = itemReference;
                 ItemWrapper bodyReference = new ItemWrapper(body);
                 ValueList bodyChildren = new ValueList();
-                bodyChildren.wre(children[i]);
+                bodyChildren.Add(children[i]);
                 body[StringLookup.sfz(-1029435931)] = bodyChildren;
                 ValueList itemChildren = new ValueList();
-                itemChildren.wre(bodyReference);
+                itemChildren.Add(bodyReference);
                 item[StringLookup.sfz(-1029435931)] = itemChildren;
                 // The original child is re-parented to the body so its parent link matches its new
                 // position.
@@ -677,8 +677,8 @@ internal static partial class NameScopeRewriter {
                 }
                 // Removing then inserting at i keeps the list length, so the loop index stays
                 // valid.
-                children.annx(i);
-                children.wre(i, itemReference);
+                children.RemoveAt(i);
+                children.Insert(i, itemReference);
             }
         }
     }
@@ -691,7 +691,7 @@ internal static partial class NameScopeRewriter {
         if (node == null || depth > 128) {
             return;
         }
-        string kind = GetStringValue(node.lwx(StringLookup.sfz(-1029426928)));
+        string kind = GetStringValue(node.Get(StringLookup.sfz(-1029426928)));
         if (kind != null) {
             entries.Add(new RenameEntry {
                 Node = node,
@@ -700,7 +700,7 @@ internal static partial class NameScopeRewriter {
             });
         }
         foreach (NodeValue child in GetChildValues(node)) {
-            if (Unwrap(child) is PropertyBag childNode && childNode.akol(StringLookup.sfz(-1029426928))) {
+            if (Unwrap(child) is PropertyBag childNode && childNode.ContainsKey(StringLookup.sfz(-1029426928))) {
                 CollectEntries(childNode, node, entries, depth + 1);
             }
         }
@@ -714,7 +714,7 @@ internal static partial class NameScopeRewriter {
         if (node == null) {
             yield break;
         }
-        NodeValue children = node.lwx(StringLookup.sfz(-1029435931));
+        NodeValue children = node.Get(StringLookup.sfz(-1029435931));
         ValueList list = Unwrap(children) as ValueList;
         if (list == null) {
             if (children != null) {
@@ -722,7 +722,7 @@ internal static partial class NameScopeRewriter {
             }
             yield break;
         }
-        for (int i = 0; i < list.wre(); i++) {
+        for (int i = 0; i < list.Count(); i++) {
             yield return list[i];
         }
     }
@@ -735,10 +735,10 @@ internal static partial class NameScopeRewriter {
         PropertyBag item = Unwrap(value) as PropertyBag;
         PropertyBag page = null;
         if (item != null) {
-            page = Unwrap(item.lwx(StringLookup.sfz(-1029353064))) as PropertyBag;
+            page = Unwrap(item.Get(StringLookup.sfz(-1029353064))) as PropertyBag;
         }
         if (page == null) {
-            page = Unwrap(entry.Node.lwx(StringLookup.sfz(-1029353064))) as PropertyBag;
+            page = Unwrap(entry.Node.Get(StringLookup.sfz(-1029353064))) as PropertyBag;
         }
         if (page == null || !pageIndices.TryGetValue(page, out int index)) {
             return -1;
@@ -754,13 +754,13 @@ internal static partial class NameScopeRewriter {
         NodeValue resolved = Unwrap(value);
         NumericValue number = resolved as NumericValue;
         if (number != null) {
-            return (int) number.amic();
+            return (int) number.ToSingle();
         }
         PropertyBag reference = resolved as PropertyBag;
-        if (reference != null && GetStringValue(reference.lwx(StringLookup.sfz(-1029353013))) == StringLookup.sfz(-1029329191)) {
-            NumericValue index = Unwrap(reference.lwx(StringLookup.sfz(-1029328309))) as NumericValue;
+        if (reference != null && GetStringValue(reference.Get(StringLookup.sfz(-1029353013))) == StringLookup.sfz(-1029329191)) {
+            NumericValue index = Unwrap(reference.Get(StringLookup.sfz(-1029328309))) as NumericValue;
             if (index != null) {
-                return (int) index.amic();
+                return (int) index.ToSingle();
             }
         }
         return -1;
@@ -775,7 +775,7 @@ internal static partial class NameScopeRewriter {
         System.Collections.Generic.List<int> indices = new System.Collections.Generic.List<int>();
         foreach (NodeValue child in GetChildValues(entry.Node)) {
             PropertyBag childNode = Unwrap(child) as PropertyBag;
-            if (childNode != null && childNode.akol(StringLookup.sfz(-1029426928))) {
+            if (childNode != null && childNode.ContainsKey(StringLookup.sfz(-1029426928))) {
                 return null;
             }
             int index = ReadIndexValue(child);
@@ -838,7 +838,7 @@ internal static partial class NameScopeRewriter {
     /// reference dictionary naming the target page. Nothing is added when no page has that index.
     /// </summary>
     private static void AssignIndex(RenameEntry entry, int index, int pageIndex, System.Collections.Generic.Dictionary<PropertyBag, int> pageIndices) {
-        PropertyBag page = Unwrap(entry.Node.lwx(StringLookup.sfz(-1029353064))) as PropertyBag;
+        PropertyBag page = Unwrap(entry.Node.Get(StringLookup.sfz(-1029353064))) as PropertyBag;
         NodeValue value;
         if (page != null && pageIndices.TryGetValue(page, out int entryPage) && entryPage == pageIndex) {
             value = new NumericValue(index);
@@ -859,7 +859,7 @@ internal static partial class NameScopeRewriter {
             reference[StringLookup.sfz(-1029328309)] = new NumericValue(index);
             value = reference;
         }
-        GetOrCreateList(entry.Node).wre(value);
+        GetOrCreateList(entry.Node).Add(value);
     }
 
     /// <summary>
@@ -868,9 +868,9 @@ internal static partial class NameScopeRewriter {
     /// </summary>
     private static void RemoveIndex(RenameEntry entry, int index, int pageIndex, System.Collections.Generic.Dictionary<PropertyBag, int> pageIndices) {
         ValueList children = GetOrCreateList(entry.Node);
-        for (int i = children.wre() - 1; i >= 0; i--) {
+        for (int i = children.Count() - 1; i >= 0; i--) {
             if (ReadIndexValue(children[i]) == index && ResolveIndex(entry, children[i], pageIndices) == pageIndex) {
-                children.annx(i);
+                children.RemoveAt(i);
             }
         }
     }
@@ -880,14 +880,14 @@ internal static partial class NameScopeRewriter {
     /// after this call.
     /// </summary>
     private static ValueList GetOrCreateList(PropertyBag node) {
-        NodeValue value = Unwrap(node.lwx(StringLookup.sfz(-1029435931)));
+        NodeValue value = Unwrap(node.Get(StringLookup.sfz(-1029435931)));
         ValueList list = value as ValueList;
         if (list != null) {
             return list;
         }
         list = new ValueList();
         if (value != null) {
-            list.wre(node.lwx(StringLookup.sfz(-1029435931)));
+            list.Add(node.Get(StringLookup.sfz(-1029435931)));
         }
         node[StringLookup.sfz(-1029435931)] = list;
         return list;
@@ -901,13 +901,13 @@ internal static partial class NameScopeRewriter {
         entry.Removed = true;
         if (entry.Parent != null) {
             ValueList siblings = GetOrCreateList(entry.Parent);
-            for (int i = siblings.wre() - 1; i >= 0; i--) {
+            for (int i = siblings.Count() - 1; i >= 0; i--) {
                 if (ReferenceEquals(Unwrap(siblings[i]), entry.Node)) {
-                    siblings.annx(i);
+                    siblings.RemoveAt(i);
                 }
             }
         }
-        PropertyBag parentTree = Unwrap(root.lwx(StringLookup.sfz(-1029353085))) as PropertyBag;
+        PropertyBag parentTree = Unwrap(root.Get(StringLookup.sfz(-1029353085))) as PropertyBag;
         if (parentTree != null) {
             ReplaceChildren(parentTree, entry.Node, 0);
         }
@@ -922,30 +922,30 @@ internal static partial class NameScopeRewriter {
         if (tree == null || depth > 32) {
             return;
         }
-        ValueList numbers = Unwrap(tree.lwx(StringLookup.sfz(-1029353038))) as ValueList;
+        ValueList numbers = Unwrap(tree.Get(StringLookup.sfz(-1029353038))) as ValueList;
         if (numbers != null) {
-            for (int i = 1; i < numbers.wre(); i += 2) {
+            for (int i = 1; i < numbers.Count(); i += 2) {
                 NodeValue value = Unwrap(numbers[i]);
                 if (ReferenceEquals(value, target)) {
-                    numbers.annx(i);
-                    numbers.wre(i, new EmptyValue());
+                    numbers.RemoveAt(i);
+                    numbers.Insert(i, new EmptyValue());
                     continue;
                 }
                 ValueList inner = value as ValueList;
                 if (inner == null) {
                     continue;
                 }
-                for (int j = 0; j < inner.wre(); j++) {
+                for (int j = 0; j < inner.Count(); j++) {
                     if (ReferenceEquals(Unwrap(inner[j]), target)) {
-                        inner.annx(j);
-                        inner.wre(j, new EmptyValue());
+                        inner.RemoveAt(j);
+                        inner.Insert(j, new EmptyValue());
                     }
                 }
             }
         }
-        ValueList kids = Unwrap(tree.lwx(StringLookup.sfz(-1029351516))) as ValueList;
+        ValueList kids = Unwrap(tree.Get(StringLookup.sfz(-1029351516))) as ValueList;
         if (kids != null) {
-            for (int i = 0; i < kids.wre(); i++) {
+            for (int i = 0; i < kids.Count(); i++) {
                 ReplaceChildren(Unwrap(kids[i]) as PropertyBag, target, depth + 1);
             }
         }
@@ -957,34 +957,34 @@ internal static partial class NameScopeRewriter {
     /// re-encoded only when something changed.
     /// </summary>
     private static void ApplyNameMap(PropertyBag page) {
-        PropertyBag resources = Unwrap(page.lwx(StringLookup.sfz(-1029361722))) as PropertyBag;
-        PropertyBag fonts = resources != null ? Unwrap(resources.lwx(StringLookup.sfz(-1029361692))) as PropertyBag : null;
+        PropertyBag resources = Unwrap(page.Get(StringLookup.sfz(-1029361722))) as PropertyBag;
+        PropertyBag fonts = resources != null ? Unwrap(resources.Get(StringLookup.sfz(-1029361692))) as PropertyBag : null;
         if (fonts == null) {
             return;
         }
         // The keys are copied first so the loop does not enumerate the live key collection of the
         // font dictionary.
-        foreach (NormalizedString key in new System.Collections.Generic.List<NormalizedString>(fonts.akor())) {
+        foreach (NormalizedString key in new System.Collections.Generic.List<NormalizedString>(fonts.GetKeys())) {
             PropertyBag font = Unwrap(fonts[key]) as PropertyBag;
             if (font == null) {
                 continue;
             }
-            string baseName = GetStringValue(font.lwx(StringLookup.sfz(-1029433742))) ?? string.Empty;
+            string baseName = GetStringValue(font.Get(StringLookup.sfz(-1029433742))) ?? string.Empty;
             // Everything up to and including the first '+' is dropped before the lookup.
             int plus = baseName.IndexOf('+');
             if (plus >= 0) {
                 baseName = baseName.Substring(plus + 1);
             }
-            int[] glyphMap = SymbolFontUnicodeMap.xvb(baseName);
+            int[] glyphMap = SymbolFontUnicodeMap.GetUnicodeMap(baseName);
             if (glyphMap == null) {
                 continue;
             }
-            PdfStreamObject stream = Unwrap(font.lwx(StringLookup.sfz(-1029433719))) as PdfStreamObject;
+            PdfStreamObject stream = Unwrap(font.Get(StringLookup.sfz(-1029433719))) as PdfStreamObject;
             if (stream == null) {
                 continue;
             }
-            stream.phc();
-            System.Collections.Generic.Dictionary<int, string> codes = ResourceDecoder.CodeMapParser.ParseMap(stream.alod());
+            stream.Decode();
+            System.Collections.Generic.Dictionary<int, string> codes = ResourceDecoder.CodeMapParser.ParseMap(stream.GetRawBytes());
             bool changed = false;
             // Keys are copied so values in codes can be reassigned inside the loop.
             foreach (int code in new System.Collections.Generic.List<int>(codes.Keys)) {
@@ -1006,9 +1006,9 @@ internal static partial class NameScopeRewriter {
             }
             if (changed) {
                 // Same steps as WriteBytes: clear two keys, then store the serialized map.
-                stream.lwy(StringLookup.sfz(-1029361954));
-                stream.lwy(StringLookup.sfz(-1029361971));
-                stream.phb(ResourceDecoder.CodeMapParser.SerializeMap(codes));
+                stream.Remove(StringLookup.sfz(-1029361954));
+                stream.Remove(StringLookup.sfz(-1029361971));
+                stream.SetData(ResourceDecoder.CodeMapParser.SerializeMap(codes));
             }
         }
     }
@@ -1019,11 +1019,11 @@ internal static partial class NameScopeRewriter {
     /// no stream produced data; an empty stream still adds the newline.
     /// </summary>
     internal static byte[] ReadPayload(PropertyBag page) {
-        NodeValue contents = Unwrap(page.lwx(StringLookup.sfz(-1029361730)));
+        NodeValue contents = Unwrap(page.Get(StringLookup.sfz(-1029361730)));
         System.IO.MemoryStream buffer = new System.IO.MemoryStream();
         ValueList list = contents as ValueList;
         if (list != null) {
-            for (int i = 0; i < list.wre(); i++) {
+            for (int i = 0; i < list.Count(); i++) {
                 WriteBlock(buffer, Unwrap(list[i]) as PdfStreamObject);
             }
         } else {
@@ -1042,8 +1042,8 @@ internal static partial class NameScopeRewriter {
         if (block == null) {
             return;
         }
-        block.phc();
-        byte[] data = block.alod();
+        block.Decode();
+        byte[] data = block.GetRawBytes();
         if (data == null) {
             return;
         }
@@ -1057,12 +1057,12 @@ internal static partial class NameScopeRewriter {
     /// that stream.
     /// </summary>
     internal static void WritePayload(PropertyBag page, byte[] data) {
-        NodeValue contents = Unwrap(page.lwx(StringLookup.sfz(-1029361730)));
+        NodeValue contents = Unwrap(page.Get(StringLookup.sfz(-1029361730)));
         PdfStreamObject target = contents as PdfStreamObject;
         ValueList list = contents as ValueList;
-        if (target == null && list != null && list.wre() > 0) {
+        if (target == null && list != null && list.Count() > 0) {
             target = Unwrap(list[0]) as PdfStreamObject;
-            for (int i = 1; i < list.wre(); i++) {
+            for (int i = 1; i < list.Count(); i++) {
                 PdfStreamObject other = Unwrap(list[i]) as PdfStreamObject;
                 if (other != null) {
                     WriteBytes(other, new byte[0]);
@@ -1086,10 +1086,10 @@ internal static partial class NameScopeRewriter {
     /// rewritten map.
     /// </summary>
     private static void WriteBytes(PdfStreamObject stream, byte[] data) {
-        stream.phc();
-        stream.lwy(StringLookup.sfz(-1029361954));
-        stream.lwy(StringLookup.sfz(-1029361971));
-        stream.phb(data);
+        stream.Decode();
+        stream.Remove(StringLookup.sfz(-1029361954));
+        stream.Remove(StringLookup.sfz(-1029361971));
+        stream.SetData(data);
     }
 
     /// <summary>
@@ -1098,7 +1098,7 @@ internal static partial class NameScopeRewriter {
     /// parent's children. This makes the child lists complete before CollectEntries walks them.
     /// </summary>
     private static void ApplyTypeRenames(PropertyBag root) {
-        PropertyBag parentTree = Unwrap(root.lwx(StringLookup.sfz(-1029353085))) as PropertyBag;
+        PropertyBag parentTree = Unwrap(root.Get(StringLookup.sfz(-1029353085))) as PropertyBag;
         if (parentTree == null) {
             return;
         }
@@ -1113,7 +1113,7 @@ internal static partial class NameScopeRewriter {
             // visited is shared across all starting values, so each node's chain is followed once.
             // The walk also stops at depth 64 or at a node with no parent.
             for (int depth = 0; node != null && depth < 64 && visited.Add(node); node = parent, depth++) {
-                NodeValue parentReference = node.lwx(StringLookup.sfz(-1029426299));
+                NodeValue parentReference = node.Get(StringLookup.sfz(-1029426299));
                 parent = Unwrap(parentReference) as PropertyBag;
                 if (parent == null) {
                     break;
@@ -1129,7 +1129,7 @@ internal static partial class NameScopeRewriter {
                 }
                 // The climb stops at a parent whose kind is not a name, such as the root, so nodes
                 // above it are not touched.
-                if (!(parent.lwx(StringLookup.sfz(-1029426928)) is NormalizedString)) {
+                if (!(parent.Get(StringLookup.sfz(-1029426928)) is NormalizedString)) {
                     break;
                 }
                 reference = parentReference;
@@ -1145,22 +1145,22 @@ internal static partial class NameScopeRewriter {
         if (tree == null || depth > 32) {
             return;
         }
-        ValueList numbers = Unwrap(tree.lwx(StringLookup.sfz(-1029353038))) as ValueList;
+        ValueList numbers = Unwrap(tree.Get(StringLookup.sfz(-1029353038))) as ValueList;
         if (numbers != null) {
-            for (int i = 1; i < numbers.wre(); i += 2) {
+            for (int i = 1; i < numbers.Count(); i += 2) {
                 ValueList inner = Unwrap(numbers[i]) as ValueList;
                 if (inner == null) {
                     values.Add(numbers[i]);
                     continue;
                 }
-                for (int j = 0; j < inner.wre(); j++) {
+                for (int j = 0; j < inner.Count(); j++) {
                     values.Add(inner[j]);
                 }
             }
         }
-        ValueList kids = Unwrap(tree.lwx(StringLookup.sfz(-1029351516))) as ValueList;
+        ValueList kids = Unwrap(tree.Get(StringLookup.sfz(-1029351516))) as ValueList;
         if (kids != null) {
-            for (int i = 0; i < kids.wre(); i++) {
+            for (int i = 0; i < kids.Count(); i++) {
                 CollectValues(Unwrap(kids[i]) as PropertyBag, values, depth + 1);
             }
         }
@@ -1172,7 +1172,7 @@ internal static partial class NameScopeRewriter {
     /// </summary>
     private static System.Collections.Generic.HashSet<PropertyBag> GetChildNodes(PropertyBag node) {
         System.Collections.Generic.HashSet<PropertyBag> result = new System.Collections.Generic.HashSet<PropertyBag>(new ReferenceNodeComparer());
-        NodeValue children = node.lwx(StringLookup.sfz(-1029435931));
+        NodeValue children = node.Get(StringLookup.sfz(-1029435931));
         ValueList list = Unwrap(children) as ValueList;
         if (list == null) {
             PropertyBag single = Unwrap(children) as PropertyBag;
@@ -1181,7 +1181,7 @@ internal static partial class NameScopeRewriter {
             }
             return result;
         }
-        for (int i = 0; i < list.wre(); i++) {
+        for (int i = 0; i < list.Count(); i++) {
             PropertyBag item = Unwrap(list[i]) as PropertyBag;
             if (item != null) {
                 result.Add(item);
@@ -1195,16 +1195,16 @@ internal static partial class NameScopeRewriter {
     /// rather than kept alongside the new value.
     /// </summary>
     private static void AppendValue(PropertyBag node, NodeValue value) {
-        NodeValue children = node.lwx(StringLookup.sfz(-1029435931));
+        NodeValue children = node.Get(StringLookup.sfz(-1029435931));
         ValueList list = Unwrap(children) as ValueList;
         if (list == null) {
             list = new ValueList();
             if (children != null && !(Unwrap(children) is EmptyValue)) {
-                list.wre(children);
+                list.Add(children);
             }
             node[StringLookup.sfz(-1029435931)] = list;
         }
-        list.wre(value);
+        list.Add(value);
     }
 
     /// <summary>
@@ -1216,7 +1216,7 @@ internal static partial class NameScopeRewriter {
         if (name is null) {
             return null;
         }
-        return name.nxf();
+        return name.GetName();
     }
 
     /// <summary>
@@ -1235,7 +1235,7 @@ internal static partial class NameScopeRewriter {
     /// the same way.
     /// </summary>
     private static NodeValue Unwrap(NodeValue value) {
-        return PdfReader.ucc(value);
+        return PdfReader.Resolve(value);
     }
 
     /// <summary>

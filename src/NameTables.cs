@@ -49,10 +49,10 @@ internal sealed class NameTables : TextRendererBase
 
     /// <summary>
     /// The field initializers and the parameterless constructor run before the text is passed to
-    /// znf.
+    /// SetText.
     /// </summary>
     public NameTables(string text) : this()
     {
-        znf(text);
+        SetText(text);
     }
 }

@@ -13,8 +13,8 @@ internal sealed class NamedBlob : NodeList
 	internal NamedBlob(string oid, byte[] parameters)
 	{
 		ObjectIdentifierValue identifier = new ObjectIdentifierValue(oid);
-		this.hff().Add(new SequenceNode(identifier, DefaultState.zzr));
-		this.hff().Add(Asn1ValueBase.htm(parameters));
+		this.GetItems().Add(new SequenceNode(identifier, DefaultState.zzr));
+		this.GetItems().Add(Asn1ValueBase.CreateOctetString(parameters));
 	}
 
 	/// <summary>
@@ -23,12 +23,12 @@ internal sealed class NamedBlob : NodeList
 	private NamedBlob(NodeList nodes)
 	{
 		// Anything other than exactly two elements is rejected before either element is read.
-		if (nodes.__n1f6a7560501ada1e7547e62c() != 2)
+		if (nodes.GetCount() != 2)
 		{
 			throw new ArgumentException(StringLookup.sfz(-1029555890), StringLookup.sfz(-1029531013));
 		}
-		identifier = SequenceNode.nvs(nodes[0]);
-		data = OctetStringValue.leu(nodes[1]).__nbf8289c5a570d7a7ae7ad635();
+		identifier = SequenceNode.GetInstance(nodes[0]);
+		data = OctetStringValue.GetInstance(nodes[1]).GetOctets();
 	}
 
 	internal NodeList Elements;

@@ -1,5 +1,5 @@
 /*
- * Hands the reader, offset, kind and metrics to the base list host, then calls aotm.
+ * Hands the reader, offset, kind and metrics to the base list host, then calls ReadTable.
  */
 #pragma warning disable
 internal sealed class NamedBlock : ListHost
@@ -7,6 +7,6 @@ internal sealed class NamedBlock : ListHost
 	internal NamedBlock(BinaryStringReader reader, int offset, byk kind, FontMetrics metrics)
 		: base(reader, offset, kind, metrics)
 	{
-		aotm();
+		ReadTable();
 	}
 }

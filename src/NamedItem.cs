@@ -29,10 +29,10 @@ internal class NamedItem : ObjectEnumerable, ColumnSpecBase
 	/// Adds a new field: lists it, makes the collection's form its form and appends a reference to
 	/// it to the fields array.
 	/// </summary>
-	internal void trt(PdfFormFieldBase field)
+	internal void AddField(PdfFormFieldBase field)
 	{
 		field.Form = Form;
 		GetItems().Add(field);
-		values.wre(new ItemWrapper(field));
+		values.Add(new ItemWrapper(field));
 	}
 }

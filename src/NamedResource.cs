@@ -1,6 +1,6 @@
 /// <summary>
 /// Stores a resource kind, name and value, with count starting at 1 and index at 0. The font is
-/// passed on to ysc.
+/// passed on to SetFont.
 /// </summary>
 internal sealed class NamedResource : cym
 {
@@ -19,7 +19,7 @@ internal sealed class NamedResource : cym
       kind = resourceKind;
       name = resourceName;
       value = resourceValue;
-      ysc(font);
+      SetFont(font);
    }
 
    private FontBase font;
@@ -27,7 +27,7 @@ internal sealed class NamedResource : cym
    /// <summary>
    /// Keeps the font the resource is written with.
    /// </summary>
-   private void ysc(FontBase value)
+   private void SetFont(FontBase value)
    {
       font = value;
    }

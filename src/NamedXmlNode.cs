@@ -44,14 +44,14 @@ internal abstract class NamedXmlNode {
     /// <summary>
     /// The wrapped element; null when the node given was not an element.
     /// </summary>
-    protected internal System.Xml.Linq.XElement __nb5b127969215a0ea62e0f643() {
+    protected internal System.Xml.Linq.XElement GetElement() {
         return element;
     }
 
     /// <summary>
     /// Runs the subclass's setup (Initialize) once the subclass has stored what it needs.
     /// </summary>
-    protected internal void __n5bf99d075dca9a0e11fddffa() {
+    protected internal void RunInitialize() {
         Initialize();
     }
 }

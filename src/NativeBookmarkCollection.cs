@@ -6,21 +6,21 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The outline (bookmark) tree of a document: the root outline, and through NodeLink every item with
-/// its children, kept in order with their previous and next links in step; parent in yie.
+/// its children, kept in order with their previous and next links in step; parent in parent.
 /// </summary>
 internal class NativeBookmarkCollection : ColumnSpecBase
 {
 	/// <summary>
 	/// The parent outline, null for the root.
 	/// </summary>
-	internal NativeBookmarkCollection yie;
+	internal NativeBookmarkCollection parent;
 
 	private readonly List<NodeLink> items = new List<NodeLink>();
 
 	/// <summary>
 	/// The number of child items.
 	/// </summary>
-	internal int ues()
+	internal int GetCount()
 	{
 		return items.Count;
 	}
@@ -36,15 +36,15 @@ internal class NativeBookmarkCollection : ColumnSpecBase
 	/// <summary>
 	/// Appends a new child item with the given title.
 	/// </summary>
-	internal NodeLink ues(string title)
+	internal NodeLink Add(string title)
 	{
-		return ues(items.Count, title);
+		return Insert(items.Count, title);
 	}
 
 	/// <summary>
 	/// Inserts a new child item with the given title at index and links it between its neighbours.
 	/// </summary>
-	internal NodeLink ues(int index, string title)
+	internal NodeLink Insert(int index, string title)
 	{
 		NodeLink previous = index > 0 ? items[index - 1] : null;
 		NodeLink next = index < items.Count ? items[index] : null;
@@ -52,11 +52,11 @@ internal class NativeBookmarkCollection : ColumnSpecBase
 		items.Insert(index, item);
 		if (previous != null)
 		{
-			previous.__n5f806661992172fd7decee58(item);
+			previous.SetNext(item);
 		}
 		if (next != null)
 		{
-			next.__n17b847ddc9eddc7bc7443126(item);
+			next.SetPrevious(item);
 		}
 		return item;
 	}
@@ -64,31 +64,31 @@ internal class NativeBookmarkCollection : ColumnSpecBase
 	/// <summary>
 	/// Removes the child item at index and joins its neighbours.
 	/// </summary>
-	internal void amyp(int index)
+	internal void RemoveAt(int index)
 	{
 		NodeLink previous = index > 0 ? items[index - 1] : null;
 		NodeLink next = index + 1 < items.Count ? items[index + 1] : null;
 		items.RemoveAt(index);
 		if (previous != null)
 		{
-			previous.__n5f806661992172fd7decee58(next);
+			previous.SetNext(next);
 		}
 		if (next != null)
 		{
-			next.__n17b847ddc9eddc7bc7443126(previous);
+			next.SetPrevious(previous);
 		}
 	}
 
 	/// <summary>
 	/// Removes the first child item with the given title; nothing happens when none has it.
 	/// </summary>
-	internal void amyq(string title)
+	internal void Remove(string title)
 	{
 		for (int i = 0; i < items.Count; i++)
 		{
 			if (items[i].GetTitle() == title)
 			{
-				amyp(i);
+				RemoveAt(i);
 				return;
 			}
 		}

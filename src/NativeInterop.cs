@@ -31,7 +31,7 @@ internal static partial class NativeInterop
     /// collected while native code still held its function pointer, a later callback would call
     /// into freed memory.
     /// </summary>
-    private static readonly NativeCallbackDelegate callback = vtj;
+    private static readonly NativeCallbackDelegate callback = OnRequestCompleted;
     private static long nextRequestId;
     private static string libraryPath;
     private static bool initialized;
@@ -139,7 +139,7 @@ internal static partial class NativeInterop
     /// The completion callback the native library calls: the awaited request of that id finishes
     /// with the status.
     /// </summary>
-    private static void vtj(long requestId, int status, nint data, nint dataLength)
+    private static void OnRequestCompleted(long requestId, int status, nint data, nint dataLength)
     {
         TaskCompletionSource<int> completion;
         if (pendingRequests.TryRemove(requestId, out completion))

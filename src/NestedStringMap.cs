@@ -23,20 +23,20 @@ internal sealed class NestedStringMap : System.Collections.Generic.Dictionary<st
 	/// <summary>
 	/// The value of an option: this map's own, else the parent's, else null.
 	/// </summary>
-	internal string __n775ec131a3cf0dfc3f629baa(string name)
+	internal string Get(string name)
 	{
 		string value;
 		if (TryGetValue(name, out value))
 		{
 			return value;
 		}
-		return parent == null ? null : parent.__n775ec131a3cf0dfc3f629baa(name);
+		return parent == null ? null : parent.Get(name);
 	}
 
 	/// <summary>
 	/// The parent map, which holds the defaults.
 	/// </summary>
-	internal NestedStringMap plu()
+	internal NestedStringMap GetParent()
 	{
 		return parent;
 	}
@@ -45,9 +45,9 @@ internal sealed class NestedStringMap : System.Collections.Generic.Dictionary<st
 	/// A boolean option: "on" is true and "off" is false; a missing or other value throws
 	/// ArgumentException.
 	/// </summary>
-	internal bool __ndbe8c535b286b53caab92caa(string name)
+	internal bool GetBool(string name)
 	{
-		string value = __n775ec131a3cf0dfc3f629baa(name);
+		string value = Get(name);
 		if (value == "on")
 		{
 			return true;
@@ -63,7 +63,7 @@ internal sealed class NestedStringMap : System.Collections.Generic.Dictionary<st
 	/// Checks that every option of this map whose name starts with prefix is one of names;
 	/// an unknown one throws ArgumentException.
 	/// </summary>
-	internal void __n775ec131a3cf0dfc3f629baa(char prefix, string[] names)
+	internal void CheckOptions(char prefix, string[] names)
 	{
 		foreach (string key in Keys)
 		{
@@ -77,7 +77,7 @@ internal sealed class NestedStringMap : System.Collections.Generic.Dictionary<st
 	/// <summary>
 	/// The option names of an option table, whose rows start with the name.
 	/// </summary>
-	internal static string[] plu(string[][] table)
+	internal static string[] GetOptionNames(string[][] table)
 	{
 		string[] names = new string[table.Length];
 		for (int i = 0; i < table.Length; i++)
@@ -85,13 +85,6 @@ internal sealed class NestedStringMap : System.Collections.Generic.Dictionary<st
 			names[i] = table[i][0];
 		}
 		return names;
-	}
-	/// <summary>
-	/// An option's value (this map's own, else the defaults'), or null when it is set nowhere.
-	/// </summary>
-	internal string Get(string name)
-	{
-		return __n775ec131a3cf0dfc3f629baa(name);
 	}
 
 	/// <summary>
@@ -136,7 +129,7 @@ internal sealed class NestedStringMap : System.Collections.Generic.Dictionary<st
 	/// </summary>
 	internal NestedStringMap Clone()
 	{
-		NestedStringMap copy = new NestedStringMap(parent == null ? null : parent.plu());
+		NestedStringMap copy = new NestedStringMap(parent == null ? null : parent.GetParent());
 		if (parent != null)
 		{
 			foreach (KeyValuePair<string, string> entry in parent)

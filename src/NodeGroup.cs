@@ -16,7 +16,7 @@ internal sealed class NodeGroup : ActionBase
 	/// <param name="indexes">The indexes.</param>
 	internal NodeGroup(LayoutBlockBase block, int index, int[] indexes) : base(block, index, indexes)
 	{
-		__nac85766a6a46faa272d32d09();
+		ReadSubtables();
 	}
 
 	/// <summary>
@@ -31,10 +31,10 @@ internal sealed class NodeGroup : ActionBase
 	protected override void ReadSubtable(int offset)
 	{
 		BinaryTableReader reader = Reader;
-		reader.keq(offset + 2);
-		int type = reader.akbz();
-		int target = reader.akbz() << 16 | reader.akbz();
-		ActionBase child = Block.__nabc1b590cc3b6547741ce4e8(type, 0, new int[] { offset + target });
+		reader.Seek(offset + 2);
+		int type = reader.ReadUInt16();
+		int target = reader.ReadUInt16() << 16 | reader.ReadUInt16();
+		ActionBase child = Block.CreateLookup(type, 0, new int[] { offset + target });
 		if (child != null)
 		{
 			children.Add(child);

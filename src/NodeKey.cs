@@ -63,22 +63,22 @@ internal partial struct NodeKey
 		// wins over both.
 		if ((kind & namedKind) != 0)
 		{
-			stringBuilder.Append(amsy());
+			stringBuilder.Append(GetName());
 		}
 		else if ((kind & simpleKind) != 0)
 		{
-			stringBuilder.Append(amsy());
+			stringBuilder.Append(GetName());
 		}
 		else if ((kind & defaultKind) != 0)
 		{
 			stringBuilder.Append(StringLookup.sfz(-1029290538));
-			stringBuilder.Append(amtd());
+			stringBuilder.Append(GetA());
 			stringBuilder.Append(StringLookup.sfz(-1029292577));
-			stringBuilder.Append(amsp());
+			stringBuilder.Append(GetR());
 			stringBuilder.Append(StringLookup.sfz(-1029292600));
-			stringBuilder.Append(amsw());
+			stringBuilder.Append(GetG());
 			stringBuilder.Append(StringLookup.sfz(-1029292555));
-			stringBuilder.Append(amta());
+			stringBuilder.Append(GetB());
 		}
 		else
 		{
@@ -202,7 +202,7 @@ internal partial struct NodeKey
 	/// The name: the given one, else the colour kind's name for a kind-built key, else the ARGB
 	/// value in hex.
 	/// </summary>
-	private string amsy()
+	private string GetName()
 	{
 		if (name != null)
 		{
@@ -213,34 +213,6 @@ internal partial struct NodeKey
 			return ((PredefinedColor)type).ToString();
 		}
 		return Argb().ToString("x");
-	}
-
-	private byte amtd()
-	{
-		return GetA();
-	}
-
-	private byte amsp()
-	{
-		return GetR();
-	}
-
-	private byte amsw()
-	{
-		return GetG();
-	}
-
-	private byte amta()
-	{
-		return GetB();
-	}
-
-	/// <summary>
-	/// The colour of no fill: transparent.
-	/// </summary>
-	internal static NodeKey teu()
-	{
-		return Transparent();
 	}
 
 	/// <summary>
@@ -262,7 +234,7 @@ internal partial struct NodeKey
 	/// <summary>
 	/// Opaque white, the key a new export pass starts its sequence and bottom-punctuation keys at.
 	/// </summary>
-	internal static NodeKey tkb()
+	internal static NodeKey White()
 	{
 		return FromArgb(255, 255, 255, 255);
 	}
@@ -270,7 +242,7 @@ internal partial struct NodeKey
 	/// <summary>
 	/// Opaque black, the colour of the default brush and of a loader's default node.
 	/// </summary>
-	internal static NodeKey tfc()
+	internal static NodeKey Black()
 	{
 		return FromArgb(255, 0, 0, 0);
 	}

@@ -20,11 +20,11 @@ internal class NodeLink : NativeBookmarkCollection
             {
                 throw new ArgumentNullException(StringLookup.sfz(-1029597177));
             }
-            yie = parent;
-            amyl().lwy(StringLookup.sfz(-1029362053), new ItemWrapper(parent));
-            __n17b847ddc9eddc7bc7443126(previous);
-            __n5f806661992172fd7decee58(next);
-            __n17b847ddc9eddc7bc7443126(title);
+            base.parent = parent;
+            GetDictionary().Set(StringLookup.sfz(-1029362053), new ItemWrapper(parent));
+            SetPrevious(previous);
+            SetNext(next);
+            SetTitle(title);
         }
 
         private PropertyBag dictionary;
@@ -52,7 +52,7 @@ internal class NodeLink : NativeBookmarkCollection
         /// <summary>
         /// The outline item dictionary of this node.
         /// </summary>
-        internal PropertyBag amyl()
+        internal PropertyBag GetDictionary()
         {
             if (dictionary == null)
             {
@@ -66,17 +66,17 @@ internal class NodeLink : NativeBookmarkCollection
             return title;
         }
 
-        internal void __n17b847ddc9eddc7bc7443126(string value)
+        internal void SetTitle(string value)
         {
             title = value;
         }
 
-        internal void __n17b847ddc9eddc7bc7443126(NodeLink value)
+        internal void SetPrevious(NodeLink value)
         {
             previous = value;
         }
 
-        internal void __n5f806661992172fd7decee58(NodeLink value)
+        internal void SetNext(NodeLink value)
         {
             next = value;
         }
@@ -89,7 +89,7 @@ internal class NodeLink : NativeBookmarkCollection
             return destination;
         }
 
-        internal void __n17b847ddc9eddc7bc7443126(PageLayoutBuilder value)
+        internal void SetDestination(PageLayoutBuilder value)
         {
             destination = value;
         }

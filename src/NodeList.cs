@@ -17,18 +17,11 @@ internal class NodeList : Asn1ValueBase, IEnumerable
 	{
 	}
 
-	/// <summary>
-	/// The item list itself; adding to it adds to the sequence.
-	/// </summary>
 	internal List<object> GetItems() => items;
-
-	internal List<object> hff() => items;
 
 	internal int Count() => items.Count;
 
 	internal int GetCount() => items.Count;
-
-	internal int __n1f6a7560501ada1e7547e62c() => items.Count;
 
 	internal IdentifiedValue this[int index] => (IdentifiedValue)items[index];
 

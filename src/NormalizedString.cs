@@ -128,17 +128,12 @@ internal sealed partial class NormalizedString : NodeValue
     /// <summary>
     /// The name's text (without the leading slash and unescaped).
     /// </summary>
-    internal string nxf()
+    internal string GetName()
     {
         return value;
     }
 
     internal string GetText()
-    {
-        return value;
-    }
-
-    internal string GetName()
     {
         return value;
     }

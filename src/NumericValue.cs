@@ -22,21 +22,21 @@ internal sealed partial class NumericValue : NodeValue
     private int index = -1;
     internal NumericValue(int num)
     {
-        rsh(num);
+        SetValue(num);
     }
     internal NumericValue(long num)
     {
-        rsh(num);
+        SetValue(num);
     }
     internal NumericValue(float num)
     {
-        rsh(num);
+        SetValue(num);
     }
     internal NumericValue(double num)
     {
         // The double is narrowed to float first, so extra precision is lost and values beyond
         // float range become infinity.
-        rsh((float)num);
+        SetValue((float)num);
     }
 }
 
@@ -49,7 +49,7 @@ internal sealed partial class NumericValue
 	/// <summary>
 	/// Sets an integer number.
 	/// </summary>
-	internal void rsh(int num)
+	internal void SetValue(int num)
 	{
 		intValue = num;
 		longValue = num;
@@ -61,7 +61,7 @@ internal sealed partial class NumericValue
 	/// <summary>
 	/// Sets a long integer number.
 	/// </summary>
-	internal void rsh(long num)
+	internal void SetValue(long num)
 	{
 		longValue = num;
 		intValue = (int)num;
@@ -73,7 +73,7 @@ internal sealed partial class NumericValue
 	/// <summary>
 	/// Sets a real number.
 	/// </summary>
-	internal void rsh(float num)
+	internal void SetValue(float num)
 	{
 		floatValue = num;
 		intValue = (int)num;
@@ -85,7 +85,7 @@ internal sealed partial class NumericValue
 	/// <summary>
 	/// The number as a long.
 	/// </summary>
-	internal long rsh()
+	internal long ToInt64()
 	{
 		return longValue;
 	}
@@ -93,7 +93,7 @@ internal sealed partial class NumericValue
 	/// <summary>
 	/// The number as a float.
 	/// </summary>
-	internal float amic()
+	internal float ToSingle()
 	{
 		return floatValue;
 	}
@@ -101,7 +101,7 @@ internal sealed partial class NumericValue
 	/// <summary>
 	/// The number as an int.
 	/// </summary>
-	internal int amib()
+	internal int ToInt32()
 	{
 		return intValue;
 	}
@@ -117,7 +117,7 @@ internal sealed partial class NumericValue
 	/// <summary>
 	/// Whether the number is held as a long.
 	/// </summary>
-	internal bool rsi()
+	internal bool IsLong()
 	{
 		return !isInteger && !isReal;
 	}
@@ -132,19 +132,9 @@ internal sealed partial class NumericValue
 		return floatValue;
 	}
 
-	internal float ToSingle()
-	{
-		return floatValue;
-	}
-
 	internal float GetValue()
 	{
 		return floatValue;
-	}
-
-	internal int ToInt32()
-	{
-		return intValue;
 	}
 
 	internal int IntValue()

@@ -1,5 +1,5 @@
 /*
- * Enumerates, in order, an object list that lbf fills from the constructor's values.
+ * Enumerates, in order, an object list that AddRange fills from the constructor's values.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -11,7 +11,7 @@ internal sealed partial class ObjectCollection : IEnumerable
 
 	internal ObjectCollection(params IdentifiedValue[] values)
 	{
-		lbf(values);
+		AddRange(values);
 	}
 
 	public IEnumerator GetEnumerator()
@@ -22,13 +22,8 @@ internal sealed partial class ObjectCollection : IEnumerable
 	/// <summary>
 	/// Appends the values in order.
 	/// </summary>
-	internal void lbf(params IdentifiedValue[] values)
-	{
-		items.AddRange(values);
-	}
-
 	internal void AddRange(params IdentifiedValue[] values)
 	{
-		lbf(values);
+		items.AddRange(values);
 	}
 }

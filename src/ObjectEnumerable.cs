@@ -22,7 +22,7 @@ internal class ObjectEnumerable : IEnumerable
 	/// <summary>
 	/// The number of items.
 	/// </summary>
-	internal int acri()
+	internal int GetCount()
 	{
 		return items.Count;
 	}

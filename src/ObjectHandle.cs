@@ -79,7 +79,7 @@ internal sealed class ObjectHandle : IdentifiedValue
  /// <summary>
  /// Whether the other name is the same name (equal encodings).
  /// </summary>
- internal bool aalm(ObjectHandle other)
+ internal bool IsSameName(ObjectHandle other)
  {
   return other != null && Equals(other);
  }

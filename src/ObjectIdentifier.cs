@@ -53,7 +53,7 @@ internal sealed partial class ObjectIdentifier : Asn1ValueBase
 	/// <summary>
 	/// The child identifier made of this one and the given branch.
 	/// </summary>
-	internal ObjectIdentifier __n15b592db03a19f0359b644f2(string branch)
+	internal ObjectIdentifier Branch(string branch)
 	{
 		return new ObjectIdentifier(this, branch);
 	}
@@ -73,11 +73,6 @@ internal sealed partial class ObjectIdentifier : Asn1ValueBase
 			return GetInstance(FromBytes(bytes));
 		}
 		throw new ArgumentException(StringLookup.Get(-1029562164));
-	}
-
-	internal static ObjectIdentifier kqo(object obj)
-	{
-		return GetInstance(obj);
 	}
 
 	/// <summary>

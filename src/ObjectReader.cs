@@ -18,7 +18,7 @@ internal sealed class ObjectReader
 	/// <summary>
 	/// The underlying stream.
 	/// </summary>
-	internal Stream yvk()
+	internal Stream GetStream()
 	{
 		return stream;
 	}
@@ -26,7 +26,7 @@ internal sealed class ObjectReader
 	/// <summary>
 	/// The current position.
 	/// </summary>
-	internal long yvi()
+	internal long GetPosition()
 	{
 		return stream.Position;
 	}
@@ -34,7 +34,7 @@ internal sealed class ObjectReader
 	/// <summary>
 	/// Moves to the given position.
 	/// </summary>
-	internal void yvj(long position)
+	internal void SetPosition(long position)
 	{
 		stream.Position = position;
 	}
@@ -42,7 +42,7 @@ internal sealed class ObjectReader
 	/// <summary>
 	/// Moves relative to the origin and gives the new position.
 	/// </summary>
-	internal long yvx(long offset, SeekOrigin origin)
+	internal long Seek(long offset, SeekOrigin origin)
 	{
 		return stream.Seek(offset, origin);
 	}
@@ -50,7 +50,7 @@ internal sealed class ObjectReader
 	/// <summary>
 	/// The next byte, or -1 at the end.
 	/// </summary>
-	internal int yvl()
+	internal int ReadByte()
 	{
 		return stream.ReadByte();
 	}
@@ -58,7 +58,7 @@ internal sealed class ObjectReader
 	/// <summary>
 	/// The next byte without moving past it, or -1 at the end.
 	/// </summary>
-	internal int yvm()
+	internal int PeekByte()
 	{
 		int b = stream.ReadByte();
 		if (b != -1)
@@ -81,7 +81,7 @@ internal sealed class ObjectReader
 	/// <summary>
 	/// Skips white space, leaving the position on the next other byte.
 	/// </summary>
-	internal void yvu()
+	internal void SkipWhiteSpace()
 	{
 		int b;
 		while ((b = stream.ReadByte()) != -1)
@@ -98,9 +98,9 @@ internal sealed class ObjectReader
 	/// Skips white space and reads the bytes up to the next white space or delimiter (one
 	/// delimiter on its own when the token starts with one); empty at the end.
 	/// </summary>
-	internal string yvv()
+	internal string ReadToken()
 	{
-		yvu();
+		SkipWhiteSpace();
 		StringBuilder token = new StringBuilder();
 		int b;
 		while ((b = stream.ReadByte()) != -1)
@@ -146,7 +146,7 @@ internal sealed class ObjectReader
 	/// Searches backwards from the current position for the keyword. On a match the position is
 	/// moved to its first byte, which is returned; otherwise -1 (the position is then undefined).
 	/// </summary>
-	internal long yvq(string keyword)
+	internal long FindBackward(string keyword)
 	{
 		byte[] key = Encoding.ASCII.GetBytes(keyword);
 		long start = stream.Position - key.Length;
@@ -163,9 +163,9 @@ internal sealed class ObjectReader
 	}
 
 	/// <summary>
-	/// Searches forwards from the current position for the keyword; like yvq otherwise.
+	/// Searches forwards from the current position for the keyword; like FindBackward otherwise.
 	/// </summary>
-	internal long yvr(string keyword)
+	internal long FindForward(string keyword)
 	{
 		byte[] key = Encoding.ASCII.GetBytes(keyword);
 		byte[] window = new byte[key.Length];

@@ -14,7 +14,7 @@ internal sealed class OcspBasicResponse : ResultProviderBase
     /// <summary>
     /// Whether the response's signature verifies with the key.
     /// </summary>
-    internal bool nzv(System.Security.Cryptography.AsymmetricAlgorithm key)
+    internal bool Verify(System.Security.Cryptography.AsymmetricAlgorithm key)
     {
         return certificate.Verify(key);
     }
@@ -22,7 +22,7 @@ internal sealed class OcspBasicResponse : ResultProviderBase
     /// <summary>
     /// The certificates sent with the response.
     /// </summary>
-    internal SerialNumber[] aleg()
+    internal SerialNumber[] GetCertificates()
     {
         return certificate.GetCertificates();
     }
@@ -30,7 +30,7 @@ internal sealed class OcspBasicResponse : ResultProviderBase
     /// <summary>
     /// One entry per certificate the response is about.
     /// </summary>
-    internal OcspSingleResponse[] alef()
+    internal OcspSingleResponse[] GetResponses()
     {
         NodeList responses = sequence.GetResponses();
         OcspSingleResponse[] entries = new OcspSingleResponse[responses.Count()];

@@ -26,7 +26,7 @@ internal sealed class OcspResponseData : IdentifiedValue
             if (taggedObject.GetVersion() == 0)
             {
                 isVersionPresent = true;
-                version = ByteData.rwc(taggedObject, true);
+                version = ByteData.FromObject(taggedObject, true);
                 i++;
             }
             else
@@ -38,14 +38,14 @@ internal sealed class OcspResponseData : IdentifiedValue
         {
             version = DefaultVersion;
         }
-        algorithm = new ResponderId().ohh(nodes[i++]);
+        algorithm = new ResponderId().Read(nodes[i++]);
         content = (TimeString)(object)nodes[i++];
         items = (NodeList)(object)nodes[i++];
-        // The extra is read only when nodes.__n1f6a7560501ada1e7547e62c() exceeds i. For example,
+        // The extra is read only when nodes.GetCount() exceeds i. For example,
         // with a version present, i is 4 at this point.
-        if (nodes.__n1f6a7560501ada1e7547e62c() > i)
+        if (nodes.GetCount() > i)
         {
-            extra = X509Extensions.wyg((TaggedObject)(object)nodes[i], true);
+            extra = X509Extensions.FromTagged((TaggedObject)(object)nodes[i], true);
         }
     }
     /// <summary>

@@ -13,7 +13,7 @@ internal sealed class OcspSingleResponse : ResultProviderBase
    /// <summary>
    /// The identification of the certificate this entry is about.
    /// </summary>
-   internal EnvelopeData apta()
+   internal EnvelopeData GetCertificateId()
    {
       return this.source.GetCertificateId();
    }
@@ -22,7 +22,7 @@ internal sealed class OcspSingleResponse : ResultProviderBase
    /// The certificate's status: null when good, otherwise the revoked (tag 1) or unknown (tag 2)
    /// status.
    /// </summary>
-   internal IdentifiedValue aptb()
+   internal IdentifiedValue GetStatus()
    {
       TaggedObject status = this.source.GetStatus();
       return status.GetVersion() == 0 ? null : new AlgorithmChoiceReader(status);

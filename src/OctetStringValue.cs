@@ -24,7 +24,7 @@ internal class OctetStringValue : Asn1ValueBase, IStreamSource, IAsn1Convertible
 	{
 		try
 		{
-			rawBytes = value.kqs(",C=4B?$5:6#05?%;ks| JsJyn}ecx");
+			rawBytes = value.GetEncoded(",C=4B?$5:6#05?%;ks| JsJyn}ecx");
 		}
 		catch (IOException ex)
 		{
@@ -36,15 +36,6 @@ internal class OctetStringValue : Asn1ValueBase, IStreamSource, IAsn1Convertible
 	{
 		// byte[] does not override ToString, so this returns the type name, not the bytes.
 		return rawBytes.ToString();
-	}
-	internal byte[] GetOctets()
-	{
-		return rawBytes;
-	}
-
-	internal byte[] __nbf8289c5a570d7a7ae7ad635()
-	{
-		return rawBytes;
 	}
 
 	public System.IO.Stream GetStream()
@@ -74,11 +65,6 @@ internal class OctetStringValue : Asn1ValueBase, IStreamSource, IAsn1Convertible
 	}
 
 	internal static OctetStringValue FromObject(object obj)
-	{
-		return GetInstance(obj);
-	}
-
-	internal static OctetStringValue leu(object obj)
 	{
 		return GetInstance(obj);
 	}
@@ -123,7 +109,7 @@ internal class OctetStringValue : Asn1ValueBase, IStreamSource, IAsn1Convertible
 	/// <summary>
 	/// The octets.
 	/// </summary>
-	internal byte[] kqs()
+	internal byte[] GetOctets()
 	{
 		return rawBytes;
 	}

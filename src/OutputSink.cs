@@ -30,13 +30,13 @@ internal sealed class OutputSink
 		byte[] unsigned = new byte[length + 1];
 		Array.Copy(input, offset, unsigned, 1, length);
 		BigInteger value = new ArbitraryPrecisionInteger(unsigned).Value;
-		BigInteger modulus = key.kkc().Value;
+		BigInteger modulus = key.GetModulus().Value;
 		if (value >= modulus)
 		{
 			throw new ArgumentException(nameof(input));
 		}
-		byte[] result = new ArbitraryPrecisionInteger(BigInteger.ModPow(value, key.kkd().Value, modulus)).aizk();
-		int size = (key.kkc().GetSize() + 7) / 8;
+		byte[] result = new ArbitraryPrecisionInteger(BigInteger.ModPow(value, key.GetExponent().Value, modulus)).ToByteArray();
+		int size = (key.GetModulus().GetSize() + 7) / 8;
 		byte[] output = new byte[size];
 		int skip = Math.Max(0, result.Length - size);
 		Array.Copy(result, skip, output, size - (result.Length - skip), result.Length - skip);

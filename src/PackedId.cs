@@ -10,16 +10,16 @@ internal sealed partial class PackedId
 	/// <returns>Returns a string that represent the current object.</returns>
 	public override string ToString()
 	{
-		// Builds a new name table on every call and passes ypl()'s result to it, so nothing is
+		// Builds a new name table on every call and passes GetCode()'s result to it, so nothing is
 		// cached between calls.
 		NameHashTable table = new NameHashTable();
-		return table.uxh(ypl());
+		return table.Format(GetCode());
 	}
 
 	/// <summary>
 	/// The code the id stands for.
 	/// </summary>
-	internal uint ypl()
+	internal uint GetCode()
 	{
 		return code;
 	}

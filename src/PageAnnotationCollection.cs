@@ -78,13 +78,13 @@ internal sealed partial class PageAnnotationCollection : ObjectEnumerable
 	/// </summary>
 	private void Load(DocumentRenderer source)
 	{
-		ValueList annotations = PdfReader.ucc(source.GetRoot().lwx(StringLookup.sfz(-1029363602))) as ValueList;
+		ValueList annotations = PdfReader.Resolve(source.GetRoot().Get(StringLookup.sfz(-1029363602))) as ValueList;
 		if (annotations != null)
 		{
 			cache = new Dictionary<ItemWrapper, PropertyBag>();
-			for (int i = 0; i < annotations.wre(); i++)
+			for (int i = 0; i < annotations.Count(); i++)
 			{
-				PropertyBag annotation = PdfReader.ucc(annotations[i]) as PropertyBag;
+				PropertyBag annotation = PdfReader.Resolve(annotations[i]) as PropertyBag;
 				if (annotation == null)
 				{
 					continue;

@@ -26,8 +26,8 @@ internal sealed class PageCanvas
 	/// Draws an element onto the page: the element writes its operators into the page's content
 	/// stream, from the page origin.
 	/// </summary>
-	internal void xkg(SelectPdf.Universal.PdfPageElement element)
+	internal void Draw(SelectPdf.Universal.PdfPageElement element)
 	{
-		((IDrawable)element).__n0279438b403104191e38654a(Shape, 0f, 0f);
+		((IDrawable)element).Draw(Shape, 0f, 0f);
 	}
 }

@@ -236,16 +236,16 @@ internal sealed class PageDrawingState
 		// dpi is 96, so the integer division dpi / 96 gives exactly 1 and leaves the
 		// 1.33333333333333 factor unchanged.
 		int dpi = 96;
-		style.FillColor = Matrix2D2.afim();
-		Matrix2D2 transform = Metrics.ldx();
-		// Passes afir() and afis() of the Metrics transform, each divided by 1.333, to the
+		style.FillColor = Matrix2D2.Identity();
+		Matrix2D2 transform = Metrics.GetTransform();
+		// Passes GetOffsetX() and GetOffsetY() of the Metrics transform, each divided by 1.333, to the
 		// two-float afim; ShadowColor gets the same pair below.
-		style.FillColor.afim((float)(transform.afir() / 1.333), (float)(transform.afis() / 1.333));
+		style.FillColor.Translate((float)(transform.GetOffsetX() / 1.333), (float)(transform.GetOffsetY() / 1.333));
 		style.ShadowColor = new Matrix2D2(1.0, 0.0, 0.0, 1.0, 0.0, 0.0);
-		style.ShadowColor.afim((float)(transform.afir() / 1.333), (float)(transform.afis() / 1.333));
-		// With afin() = afiq() = 1 and height 800, the arguments become 1.333..., 0, 0, -1.333...,
+		style.ShadowColor.Translate((float)(transform.GetOffsetX() / 1.333), (float)(transform.GetOffsetY() / 1.333));
+		// With GetM11() = GetM22() = 1 and height 800, the arguments become 1.333..., 0, 0, -1.333...,
 		// 0, 800. The fourth argument is negative, and the last one scales with the page height.
-		style.BackgroundColor = new Matrix2D2(1.33333333333333 * (dpi / 96) * transform.afin(), 0.0, 0.0, -1.33333333333333 * (dpi / 96) * transform.afiq(), 0.0, height * transform.afiq());
+		style.BackgroundColor = new Matrix2D2(1.33333333333333 * (dpi / 96) * transform.GetM11(), 0.0, 0.0, -1.33333333333333 * (dpi / 96) * transform.GetM22(), 0.0, height * transform.GetM22());
 		// Pushing the style twice means one frame is still left on the stack after a single Pop.
 		Frames.Push(style);
 		Frames.Push(style);
@@ -266,12 +266,12 @@ internal sealed class PageDrawingState
 		TransformFrame style = new TransformFrame();
 		int dpi = 96;
 		style.Width = 1f;
-		style.FillColor = Matrix2D2.afim();
-		style.FillColor.afim((float)(metrics.ldx().afir() / 1.333), (float)(metrics.ldx().afis() / 1.333));
+		style.FillColor = Matrix2D2.Identity();
+		style.FillColor.Translate((float)(metrics.GetTransform().GetOffsetX() / 1.333), (float)(metrics.GetTransform().GetOffsetY() / 1.333));
 		style.ShadowColor = new Matrix2D2(1.0, 0.0, 0.0, 1.0, 0.0, 0.0);
-		style.ShadowColor.afim((float)(metrics.ldx().afir() / 1.333), (float)(metrics.ldx().afis() / 1.333));
-		Matrix2D2 transform = metrics.ldx();
-		style.BackgroundColor = new Matrix2D2(1.33333333333333 * (dpi / 96) * transform.afin(), 0.0, 0.0, -1.33333333333333 * (dpi / 96) * transform.afiq(), 0.0, height * transform.afiq());
+		style.ShadowColor.Translate((float)(metrics.GetTransform().GetOffsetX() / 1.333), (float)(metrics.GetTransform().GetOffsetY() / 1.333));
+		Matrix2D2 transform = metrics.GetTransform();
+		style.BackgroundColor = new Matrix2D2(1.33333333333333 * (dpi / 96) * transform.GetM11(), 0.0, 0.0, -1.33333333333333 * (dpi / 96) * transform.GetM22(), 0.0, height * transform.GetM22());
 		Frames.Push(style);
 		Frames.Push(style);
 		this.document = document;

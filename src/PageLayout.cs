@@ -21,7 +21,7 @@ internal static class PageLayout
     /// Padding is a struct, so assigning Margin copies the four edges rather than sharing them.
     /// </summary>
     public PageLayout.Padding Margin;
-    public ColorValue Tint = ColorValue.eul();
+    public ColorValue Tint = ColorValue.CreateEmpty();
   }
 
   private struct Padding

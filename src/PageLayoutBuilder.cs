@@ -50,7 +50,7 @@ internal partial class PageLayoutBuilder : ColumnSpecBase
     else if (page is PageSession)
     {
       // For a document page, the page index is its position in the owning document's page list.
-      this.SetPageIndex((((object) page as PageSession).GetDocument() as LoadedPdfDocument).akuy().IndexOf(page));
+      this.SetPageIndex((((object) page as PageSession).GetDocument() as LoadedPdfDocument).GetPages().IndexOf(page));
       this.hasParentPage = false;
     }
     // The starting location depends only on the page's own rotation. 90 gives the origin; 180
@@ -124,11 +124,6 @@ internal partial class PageLayoutBuilder : ColumnSpecBase
   internal void SetLocation(FloatPoint value)
   {
     this.location = value;
-  }
-
-  internal void vms(FloatPoint value)
-  {
-    this.SetLocation(value);
   }
 
   internal FloatPoint GetLocation()

@@ -92,6 +92,6 @@ internal sealed partial class PageLoader
 	/// </summary>
 	private ApiClient CreateClient(float x, float y)
 	{
-		return BundleLoader.rgd(x, y, true, zoom, false);
+		return BundleLoader.CreateClient(x, y, true, zoom, false);
 	}
 }

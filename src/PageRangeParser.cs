@@ -1,7 +1,7 @@
 /*
- * Page ranges for split mode: aitj turns a ranges text such as "1,3,5-10" (open end "7-"
+ * Page ranges for split mode: ParseRanges turns a ranges text such as "1,3,5-10" (open end "7-"
  * allowed) into the list of 1-based block numbers within 1..count, in the order given and
- * without repeats; an empty text selects every block. gon gives the same selection back as
+ * without repeats; an empty text selects every block. NormalizeRanges gives the same selection back as
  * text for the engine request.
  */
 using System.Collections.Generic;
@@ -9,7 +9,7 @@ using System.Globalization;
 
 internal static class PageRangeParser
 {
-	internal static List<int> aitj(string ranges, int count)
+	internal static List<int> ParseRanges(string ranges, int count)
 	{
 		List<int> result = new List<int>();
 		if (string.IsNullOrEmpty(ranges) || ranges.Trim().Length == 0)
@@ -58,9 +58,9 @@ internal static class PageRangeParser
 		return result;
 	}
 
-	internal static string gon(string ranges, int count)
+	internal static string NormalizeRanges(string ranges, int count)
 	{
-		List<int> blocks = aitj(ranges, count);
+		List<int> blocks = ParseRanges(ranges, count);
 		string[] parts = new string[blocks.Count];
 		for (int i = 0; i < parts.Length; i++)
 		{

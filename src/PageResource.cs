@@ -55,7 +55,7 @@ internal abstract partial class PageResource : Annotation
     /// </summary>
     internal void Update(PropertyBag properties)
     {
-        aoak(properties);
+        SetAnnotationDictionary(properties);
     }
 
     /// <summary>
@@ -63,7 +63,7 @@ internal abstract partial class PageResource : Annotation
     /// </summary>
     internal void Update(string propertyName)
     {
-        ymq(propertyName);
+        OnPropertyChanged(propertyName);
     }
 
     /// <summary>
@@ -82,7 +82,7 @@ internal abstract partial class PageResource : Annotation
     /// </summary>
     internal DateTime ReadDate(string key)
     {
-        EncodedText value = PdfReader.Resolve(aoak().Get(key)) as EncodedText;
+        EncodedText value = PdfReader.Resolve(GetDictionary().Get(key)) as EncodedText;
         string text = value == null ? string.Empty : value.Decode();
         if (text.StartsWith("D:"))
             text = text.Substring(2);

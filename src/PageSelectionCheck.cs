@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 internal static class PageSelectionCheck
 {
-	internal static bool acvt(LoadedPdfDocument document, double pageHeight, double marginTop, double marginBottom, List<int> pages)
+	internal static bool HasRequestedPages(LoadedPdfDocument document, double pageHeight, double marginTop, double marginBottom, List<int> pages)
 	{
 		return document.GetPageCount() == pages.Count;
 	}

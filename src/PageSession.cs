@@ -67,7 +67,7 @@ internal sealed partial class PageSession : DocumentRenderer
     /// <summary>
     /// The document the page belongs to.
     /// </summary>
-    internal PdfDocumentBase alzu()
+    internal PdfDocumentBase GetDocument()
     {
         return animation;
     }
@@ -75,7 +75,7 @@ internal sealed partial class PageSession : DocumentRenderer
     /// <summary>
     /// The page's MediaBox, inherited through the page tree; Rect.Empty when there is none.
     /// </summary>
-    internal Rect alzt()
+    internal Rect GetMediaBox()
     {
         return ReadBox("MediaBox");
     }
@@ -83,7 +83,7 @@ internal sealed partial class PageSession : DocumentRenderer
     /// <summary>
     /// The page's CropBox, inherited through the page tree; Rect.Empty when there is none.
     /// </summary>
-    internal Rect amaa()
+    internal Rect GetCropBox()
     {
         return ReadBox("CropBox");
     }
@@ -92,10 +92,10 @@ internal sealed partial class PageSession : DocumentRenderer
     /// The visible rectangle: the CropBox clipped to the MediaBox, or the MediaBox when the page
     /// has no CropBox.
     /// </summary>
-    internal Rect qit()
+    internal Rect GetVisibleBox()
     {
-        Rect media = alzt();
-        Rect crop = amaa();
+        Rect media = GetMediaBox();
+        Rect crop = GetCropBox();
         if (crop == Rect.Empty)
         {
             return media;
@@ -104,11 +104,11 @@ internal sealed partial class PageSession : DocumentRenderer
         {
             return crop;
         }
-        float left = Math.Max(crop.vzd(), media.vzd());
-        float bottom = Math.Max(crop.vze(), media.vze());
-        float right = Math.Min(crop.vzd() + crop.vzf(), media.vzd() + media.vzf());
-        float top = Math.Min(crop.vze() + crop.vzg(), media.vze() + media.vzg());
-        return Rect.vzd(left, bottom, Math.Max(left, right), Math.Max(bottom, top));
+        float left = Math.Max(crop.GetX(), media.GetX());
+        float bottom = Math.Max(crop.GetY(), media.GetY());
+        float right = Math.Min(crop.GetX() + crop.GetWidth(), media.GetX() + media.GetWidth());
+        float top = Math.Min(crop.GetY() + crop.GetHeight(), media.GetY() + media.GetHeight());
+        return Rect.FromEdges(left, bottom, Math.Max(left, right), Math.Max(bottom, top));
     }
 
     /// <summary>
@@ -116,22 +116,14 @@ internal sealed partial class PageSession : DocumentRenderer
     /// </summary>
     private Rect ReadBox(string key)
     {
-        ValueList box = PdfReader.ucc(GetRoot().GetInherited(reader, key, "Parent")) as ValueList;
-        return box != null && box.wre() > 3 ? box.anod() : Rect.Empty;
-    }
-
-    /// <summary>
-    /// The document the page belongs to.
-    /// </summary>
-    internal PdfDocumentBase GetDocument()
-    {
-        return animation;
+        ValueList box = PdfReader.Resolve(GetRoot().GetInherited(reader, key, "Parent")) as ValueList;
+        return box != null && box.Count() > 3 ? box.ToRect() : Rect.Empty;
     }
 
     /// <summary>
     /// The annotations of the page.
     /// </summary>
-    internal List<Annotation> alzw()
+    internal List<Annotation> GetAnnotations()
     {
         return children;
     }

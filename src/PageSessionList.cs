@@ -1,6 +1,6 @@
 /*
- * The pages of a loaded document (LoadedPdfDocument.akuy): a view over the document's list of page
- * sessions, in file order, with their count (abkj), lookup by index and position of a page.
+ * The pages of a loaded document (LoadedPdfDocument.GetPages): a view over the document's list of page
+ * sessions, in file order, with their count (GetCount), lookup by index and position of a page.
  */
 using System.Collections.Generic;
 
@@ -19,7 +19,7 @@ internal sealed class PageSessionList
 	/// <summary>
 	/// The number of pages.
 	/// </summary>
-	internal int abkj()
+	internal int GetCount()
 	{
 		return pages.Count;
 	}

@@ -10,7 +10,7 @@ internal static class PageSizeResolver
 	/// Every named PdfPageSize member has a PdfCustomPageSize field of the same name; Custom has
 	/// none, and its caller reads the custom size instead (A4 is returned for it here).
 	/// </summary>
-	internal static AssetIndex ioa(PdfPageSize size)
+	internal static AssetIndex GetSize(PdfPageSize size)
 	{
 		System.Reflection.FieldInfo field = typeof(PdfCustomPageSize).GetField(size.ToString());
 		PdfCustomPageSize named = field != null ? (PdfCustomPageSize)field.GetValue(null) : PdfCustomPageSize.A4;

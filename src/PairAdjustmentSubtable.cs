@@ -1,7 +1,7 @@
 /*
  * PairAdjustmentSubtable: one subtable of a pair adjustment lookup (positioning type 2). It passes the block and
  * value_11 to ActionBase with null, keeps the options (PairAdjustmentGroup: the lookup's subtables), then hands the
- * subtable's offset value_12 to vzx, which reads it.
+ * subtable's offset value_12 to ReadSubtable, which reads it.
  */
 using System;
 using System.Collections.Generic;
@@ -17,7 +17,7 @@ internal sealed partial class PairAdjustmentSubtable : ActionBase
     internal PairAdjustmentSubtable(LayoutBlockBase value_10, int value_11, int value_12, PairAdjustmentGroup value_13)
         : base(value_10, value_11, null)
     {
-        // Stored before vzx runs, so vzx can read it.
+        // Stored before ReadSubtable runs, so ReadSubtable can read it.
         options = value_13;
         vzx(value_12);
     }
@@ -30,24 +30,24 @@ internal sealed partial class PairAdjustmentSubtable : ActionBase
     private void vzx(int offset)
     {
         BinaryTableReader reader = Reader;
-        reader.keq(offset);
-        int format = reader.akbz();
-        int coverage = reader.akbz();
-        int firstFormat = reader.akbz();
-        int secondFormat = reader.akbz();
-        int[] header = Block.aiva(format == 1 ? 1 : 4);
+        reader.Seek(offset);
+        int format = reader.ReadUInt16();
+        int coverage = reader.ReadUInt16();
+        int firstFormat = reader.ReadUInt16();
+        int secondFormat = reader.ReadUInt16();
+        int[] header = Block.ReadUInt16Array(format == 1 ? 1 : 4);
         if (format == 1)
         {
-            int[] sets = Block.aiva(header[0]);
+            int[] sets = Block.ReadUInt16Array(header[0]);
             indices = ReadCoverage(offset + coverage);
             for (int i = 0; i < sets.Length && i < indices.Count; i++)
             {
-                reader.keq(offset + sets[i]);
-                int count = reader.akbz();
+                reader.Seek(offset + sets[i]);
+                int count = reader.ReadUInt16();
                 Dictionary<int, GlyphPairAdjustment> pairs = new Dictionary<int, GlyphPairAdjustment>();
                 for (int j = 0; j < count; j++)
                 {
-                    int glyph = reader.akbz();
+                    int glyph = reader.ReadUInt16();
                     GlyphPairAdjustment pair = new GlyphPairAdjustment();
                     pair.First = ReadValue(firstFormat);
                     pair.Second = ReadValue(secondFormat);
@@ -68,8 +68,8 @@ internal sealed partial class PairAdjustmentSubtable : ActionBase
             }
             entryArrays[first] = row;
         }
-        firstMap = TableLocator.zkb(reader, offset + header[0]);
-        secondMap = TableLocator.zkb(reader, offset + header[1]);
+        firstMap = TableLocator.ReadClassDefinition(reader, offset + header[0]);
+        secondMap = TableLocator.ReadClassDefinition(reader, offset + header[1]);
         indices = ReadCoverage(offset + coverage);
     }
 

@@ -1,7 +1,7 @@
 /*
  * Holds the parameters of a curve over a field given by a degree m and up to three reduction
  * terms, together with coefficients a and b, the order and the cofactor. The constructor validates
- * the terms and converts a and b through Resolve. Equality delegates to xel.
+ * the terms and converts a and b through Resolve. Equality delegates to IsSameCurve.
  */
 using System;
 
@@ -66,7 +66,7 @@ internal sealed partial class PairRange : EllipticCurveBase
 		{
 			return false;
 		}
-		return xel(other);
+		return IsSameCurve(other);
 	}
 
 	public override int GetHashCode()
@@ -139,7 +139,7 @@ internal sealed partial class PairRange : EllipticCurveBase
 	/// <summary>
 	/// Same field and coefficients.
 	/// </summary>
-	private bool xel(PairRange other)
+	private bool IsSameCurve(PairRange other)
 	{
 		return fieldDegree == other.fieldDegree && firstTerm == other.firstTerm && secondTerm == other.secondTerm && thirdTerm == other.thirdTerm && EqualsCore(other);
 	}

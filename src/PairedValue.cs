@@ -29,15 +29,10 @@ internal sealed class PairedValue : IdentifiedValue
       return NodeList.Of(this.handle, this.data);
    }
 
-   internal static PairedValue afrb(object obj)
-   {
-      return GetInstance(obj);
-   }
-
    /// <summary>
    /// The first element (the issuer name).
    /// </summary>
-   internal ObjectHandle afrb()
+   internal ObjectHandle GetIssuer()
    {
       return this.handle;
    }
@@ -45,7 +40,7 @@ internal sealed class PairedValue : IdentifiedValue
    /// <summary>
    /// The second element (the serial number).
    /// </summary>
-   internal ByteData apsh()
+   internal ByteData GetSerialNumber()
    {
       return this.data;
    }

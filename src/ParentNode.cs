@@ -1,6 +1,6 @@
 /*
  * ParentNode: base of DestinationWrapper, which hands it the node built from the wrapped
- * destination's state through lrc. It keeps that node; no other member is used.
+ * destination's state through SetNode. It keeps that node; no other member is used.
  */
 internal abstract class ParentNode
 {
@@ -9,7 +9,7 @@ internal abstract class ParentNode
 	/// <summary>
 	/// Sets the node this parent holds.
 	/// </summary>
-	protected void lrc(czc value)
+	protected void SetNode(czc value)
 	{
 		node = value;
 	}

@@ -1,7 +1,7 @@
 /*
  * PatternList: a mark-to-base attachment lookup (positioning type 4), built from a layout block, an
  * index and values. It creates an empty Catalog list (one per subtable) and then calls
- * __nac85766a6a46faa272d32d09; a mark attaches to the base before it.
+ * ReadSubtables; a mark attaches to the base before it.
  */
 using System.Collections.Generic;
 
@@ -13,7 +13,7 @@ internal sealed class PatternList : ActionBase
    {
       // The list is created before the call, so it already exists when the call runs.
       catalogs = new List<Catalog>();
-      __nac85766a6a46faa272d32d09();
+      ReadSubtables();
    }
 
    protected override void ReadSubtable(int offset)

@@ -28,7 +28,7 @@ internal static partial class PatternTools
         {
             // The pattern is passed through vrr twice, the second time with ignoreCase, and no
             // regex is attached.
-            return new PatternMatcher(vrr(vrr(pattern), ignoreCase), ignoreCase, wholeWord, null);
+            return new PatternMatcher(FoldCase(NormalizeWhiteSpace(pattern), ignoreCase), ignoreCase, wholeWord, null);
         }
 
         public static PatternMatcher FromRegex(Regex regex)
@@ -75,7 +75,7 @@ internal static partial class PatternTools
     /// <summary>
     /// Follows reference wrappers to the value they hold; any other value is returned as it is.
     /// </summary>
-    internal static NodeValue vrq(NodeValue value)
+    internal static NodeValue Unwrap(NodeValue value)
     {
         while (value is ItemWrapper wrapper)
         {
@@ -87,7 +87,7 @@ internal static partial class PatternTools
     /// <summary>
     /// Search text with each run of white space made one space (null stays null).
     /// </summary>
-    internal static string vrr(string text)
+    internal static string NormalizeWhiteSpace(string text)
     {
         return text == null ? null : Regex.Replace(text, @"\s+", " ");
     }
@@ -95,7 +95,7 @@ internal static partial class PatternTools
     /// <summary>
     /// Search text in the case it is compared in: lower case when case is ignored.
     /// </summary>
-    internal static string vrr(string text, bool ignoreCase)
+    internal static string FoldCase(string text, bool ignoreCase)
     {
         return ignoreCase && text != null ? text.ToLowerInvariant() : text;
     }

@@ -17,7 +17,7 @@ internal abstract class PdfDocumentBase
 	/// <summary>
 	/// The font names used in the document, shared by its pages; created empty on first use.
 	/// </summary>
-	internal List<string> ajsd()
+	internal List<string> GetFontNames()
 	{
 		if (fontNames == null)
 		{
@@ -30,7 +30,7 @@ internal abstract class PdfDocumentBase
 	/// The character maps of the document's fonts, by font name, shared by its pages; created
 	/// empty on first use.
 	/// </summary>
-	internal Dictionary<string, ConcurrentDictionary<char, char>> ajse()
+	internal Dictionary<string, ConcurrentDictionary<char, char>> GetCharMaps()
 	{
 		if (charMaps == null)
 		{
@@ -52,17 +52,17 @@ internal abstract class PdfDocumentBase
 	/// <summary>
 	/// The reader the document's objects are resolved through.
 	/// </summary>
-	internal abstract PdfReader ajrw();
+	internal abstract PdfReader GetReader();
 
 	/// <summary>
 	/// The document's table of indirect objects.
 	/// </summary>
-	internal abstract IndirectObjectTable ajru();
+	internal abstract IndirectObjectTable GetObjectTable();
 
 	/// <summary>
 	/// The document's form (its AcroForm and fields).
 	/// </summary>
-	internal abstract Session __n1699a0bb2e324d844efd111c();
+	internal abstract Session GetForm();
 
 	internal sealed class FrameInfo
 	{

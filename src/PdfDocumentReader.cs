@@ -2,7 +2,7 @@
  * Opens a seekable PDF stream and locates its trailer. The constructor finds the header, checks
  * for an end marker near the file end, finds startxref and the xref offset it names, then parses
  * the trailer and follows its Prev chain through older sections. When expected keywords are
- * missing, it either throws or, if the options permit, passes objectCache to the lexer's alxu and
+ * missing, it either throws or, if the options permit, passes objectCache to the lexer's RebuildObjectOffsets and
  * sets isRepaired. Recovery mode can switch on partway through, and doing so also rewrites the
  * caller's PdfReader flags.
  */
@@ -125,7 +125,7 @@ internal sealed partial class PdfDocumentReader
 		allowRecovery = x.IsStrict;
 		recoveryEnabled = x.AllowRecovery;
 		stream = c;
-		int headerPosition = andr();
+		int headerPosition = FindHeader();
 		// A negative header position is fatal unless IsStrict is set, in which case parsing starts
 		// at byte 0.
 		if (headerPosition < 0)
@@ -138,13 +138,13 @@ internal sealed partial class PdfDocumentReader
 		}
 		readerOptions = x;
 		objectCache = new Dictionary<long, LongHandle>();
-		ObjectReader reader = andk();
-		PdfLexer pdfLexer = andl();
+		ObjectReader reader = CreateObjectReader();
+		PdfLexer pdfLexer = CreateLexer();
 		// With KeepObjects, the trailer comes straight from uqf and the whole xref walk below is
 		// skipped.
 		if (x.KeepObjects)
 		{
-			trailer = uqf(pdfLexer);
+			trailer = ReadLastTrailer(pdfLexer);
 			if (trailer == null)
 			{
 				throw new FontException("Document failed to read (xref not found)");
@@ -152,13 +152,13 @@ internal sealed partial class PdfDocumentReader
 			isRepaired = true;
 			return;
 		}
-		reader.yvj(headerPosition);
-		reader.yvu();
+		reader.SetPosition(headerPosition);
+		reader.SkipWhiteSpace();
 		// A nonzero headerOffset is later added to xref, Prev and cached offsets.
-		headerOffset = reader.yvi();
-		long offset = reader.yvx(0L, SeekOrigin.End);
-		andq();
-		long endMarker = reader.yvq(StringLookup.sfz(-1029609585));
+		headerOffset = reader.GetPosition();
+		long offset = reader.Seek(0L, SeekOrigin.End);
+		SkipTrailingWhiteSpace();
+		long endMarker = reader.FindBackward(StringLookup.sfz(-1029609585));
 		if (endMarker != -1L && !allowRecovery)
 		{
 			// The marker is treated as ending 5 bytes after its position; if data follows and the
@@ -166,8 +166,8 @@ internal sealed partial class PdfDocumentReader
 			// the marker's end are copied into memory, and parsing continues over that copy.
 			if (offset != endMarker + 5L)
 			{
-				reader.yvj(endMarker + 5L);
-				string tail = reader.yvv();
+				reader.SetPosition(endMarker + 5L);
+				string tail = reader.ReadToken();
 				if (tail != string.Empty && tail[0] != '\0' && tail[0] != '0')
 				{
 					MemoryStream trimmed = new MemoryStream();
@@ -191,30 +191,30 @@ internal sealed partial class PdfDocumentReader
 			}
 			if (endMarker == -1L)
 			{
-				reader.yvj(offset);
+				reader.SetPosition(offset);
 			}
 		}
-		long searchStart = reader.yvi();
-		offset = reader.yvq("startxref");
+		long searchStart = reader.GetPosition();
+		offset = reader.FindBackward("startxref");
 		long startXref = offset;
 		bool shifted = false;
 		// When startxref is missing, each spelling with one letter dropped is tried in turn, for
 		// example "tartxref" and then "sartxref", rewinding between tries.
 		if (offset < 0L)
 		{
-			reader.yvj(searchStart);
+			reader.SetPosition(searchStart);
 			string keyword = "startxref";
 			for (int i = 0; i < keyword.Length; i++)
 			{
 				string damaged = keyword.Remove(i, 1);
-				offset = reader.yvq(damaged);
+				offset = reader.FindBackward(damaged);
 				if (offset > 0L)
 				{
 					break;
 				}
-				reader.yvj(searchStart);
+				reader.SetPosition(searchStart);
 			}
-			reader.yvj(reader.yvi() + 9L);
+			reader.SetPosition(reader.GetPosition() + 9L);
 			// An offset beyond the stream is replaced by the number read on the next line.
 			if (offset > stream.Length)
 			{
@@ -222,34 +222,34 @@ internal sealed partial class PdfDocumentReader
 			}
 			if (x.IsStrict)
 			{
-				pdfLexer.alxu(objectCache, this);
+				pdfLexer.RebuildObjectOffsets(objectCache, this);
 				isRepaired = true;
 			}
 			else
 			{
 				throw new Exception("Xref stream is required for non xref stream pdf documents");
 			}
-			long xrefPosition = reader.yvq("xref");
+			long xrefPosition = reader.FindBackward("xref");
 			if (xrefPosition != -1L)
 			{
 				offset = xrefPosition;
 			}
-			pdfLexer.alxt(offset);
+			pdfLexer.Seek(offset);
 		}
 		else
 		{
-			pdfLexer.alxt(offset);
-			offset = pdfLexer.alxp();
-			// When the lexer's qcb() flag is set after the startxref value is read, recovery mode
+			pdfLexer.Seek(offset);
+			offset = pdfLexer.ReadStartXref();
+			// When the lexer's HasBadOffset() flag is set after the startxref value is read, recovery mode
 			// is forced: the caller's AllowRecovery is cleared and IsStrict is set, so the later
 			// checks on x take the recovery paths.
-			if (pdfLexer.qcb())
+			if (pdfLexer.HasBadOffset())
 			{
 				x.AllowRecovery = false;
 				x.IsStrict = true;
 				allowRecovery = true;
 				needsRecovery = true;
-				pdfLexer.alxu(objectCache, this);
+				pdfLexer.RebuildObjectOffsets(objectCache, this);
 				isRepaired = true;
 				if (recoveredOffset != -1L)
 				{
@@ -259,13 +259,13 @@ internal sealed partial class PdfDocumentReader
 			else
 			{
 				currentOffset = offset;
-				pdfLexer.alxt(offset);
+				pdfLexer.Seek(offset);
 				// When data precedes the header, the xref keyword is searched for; if it is found,
 				// its position is used and shifted marks that cached offsets must move, otherwise
 				// the stated offset is moved by headerOffset.
 				if (headerOffset != 0L)
 				{
-					long xrefPosition = reader.yvr("xref");
+					long xrefPosition = reader.FindForward("xref");
 					if (xrefPosition == -1L)
 					{
 						shifted = false;
@@ -275,22 +275,22 @@ internal sealed partial class PdfDocumentReader
 					else
 					{
 						offset = xrefPosition;
-						pdfLexer.alxt(offset);
+						pdfLexer.Seek(offset);
 						shifted = true;
 					}
 				}
 			}
 		}
 		string line = string.Empty;
-		if (!pdfLexer.qcb())
+		if (!pdfLexer.HasBadOffset())
 		{
 			line = reader.ReadLine();
 		}
 		// The line at the offset should contain "xref" or "obj"; if it does not, the next line is
 		// tried, such as when a blank line comes before "xref".
-		if (!pdfLexer.qcb() && !line.Contains("xref") && !line.Contains("obj") && !shifted)
+		if (!pdfLexer.HasBadOffset() && !line.Contains("xref") && !line.Contains("obj") && !shifted)
 		{
-			long linePosition = reader.yvi();
+			long linePosition = reader.GetPosition();
 			string nextLine = reader.ReadLine();
 			if (nextLine.Contains("xref"))
 			{
@@ -299,27 +299,27 @@ internal sealed partial class PdfDocumentReader
 			}
 			else if (x.IsStrict)
 			{
-				reader.yvj(startXref);
+				reader.SetPosition(startXref);
 			}
 			else
 			{
-				reader.yvj(linePosition);
+				reader.SetPosition(linePosition);
 			}
 		}
 		// If there is still no keyword, a caller that allows recovery is switched into recovery
 		// mode here, which also lets the next branch run because AllowRecovery is now false.
-		if (!pdfLexer.qcb() && x.AllowRecovery && !line.Contains("xref") && !line.Contains("obj") && !shifted)
+		if (!pdfLexer.HasBadOffset() && x.AllowRecovery && !line.Contains("xref") && !line.Contains("obj") && !shifted)
 		{
 			x.AllowRecovery = false;
 			x.IsStrict = true;
 			allowRecovery = true;
 			needsRecovery = true;
 		}
-		if (!pdfLexer.qcb() && !line.Contains("xref") && !line.Contains("obj") && !shifted && !x.AllowRecovery)
+		if (!pdfLexer.HasBadOffset() && !line.Contains("xref") && !line.Contains("obj") && !shifted && !x.AllowRecovery)
 		{
 			if (needsRecovery)
 			{
-				pdfLexer.alxu(objectCache, this);
+				pdfLexer.RebuildObjectOffsets(objectCache, this);
 				isRepaired = true;
 			}
 			else
@@ -329,10 +329,10 @@ internal sealed partial class PdfDocumentReader
 				if (offset > stream.Length)
 				{
 					offset = stream.Length;
-					reader.yvj(offset);
-					offset = reader.yvq("startxref");
+					reader.SetPosition(offset);
+					offset = reader.FindBackward("startxref");
 				}
-				long xrefPosition = reader.yvq("xref");
+				long xrefPosition = reader.FindBackward("xref");
 				if (xrefPosition != -1L)
 				{
 					offset = xrefPosition;
@@ -341,13 +341,13 @@ internal sealed partial class PdfDocumentReader
 				{
 					if (xrefPosition == -1L)
 					{
-						xrefPosition = reader.yvr("xref");
+						xrefPosition = reader.FindForward("xref");
 						if (xrefPosition != -1L)
 						{
 							offset = xrefPosition;
 						}
 					}
-					pdfLexer.alxu(objectCache, this);
+					pdfLexer.RebuildObjectOffsets(objectCache, this);
 					isRepaired = true;
 				}
 			}
@@ -355,13 +355,13 @@ internal sealed partial class PdfDocumentReader
 			{
 				offset = recoveredOffset;
 			}
-			pdfLexer.alxt(offset);
+			pdfLexer.Seek(offset);
 		}
-		else if (!pdfLexer.qcb() && allowRecovery)
+		else if (!pdfLexer.HasBadOffset() && allowRecovery)
 		{
 			if (line != "xref")
 			{
-				long xrefPosition = reader.yvq("xref");
+				long xrefPosition = reader.FindBackward("xref");
 				if (xrefPosition != -1L)
 				{
 					offset = xrefPosition;
@@ -372,7 +372,7 @@ internal sealed partial class PdfDocumentReader
 				}
 				if (xrefPosition == -1L)
 				{
-					xrefPosition = reader.yvr("xref");
+					xrefPosition = reader.FindForward("xref");
 					if (xrefPosition != -1L)
 					{
 						offset = xrefPosition;
@@ -386,22 +386,22 @@ internal sealed partial class PdfDocumentReader
 			{
 				needsRecovery = true;
 			}
-			pdfLexer.alxu(objectCache, this);
+			pdfLexer.RebuildObjectOffsets(objectCache, this);
 			isRepaired = true;
 			shifted = false;
 			if (recoveredOffset != -1L)
 			{
 				offset = recoveredOffset;
 			}
-			pdfLexer.alxt(offset);
+			pdfLexer.Seek(offset);
 		}
-		reader.yvj(offset);
+		reader.SetPosition(offset);
 		bool hasException = false;
 		// If parsing fails, the code falls back to uqf only in recovery mode; otherwise it throws
 		// "Trailer not found".
 		try
 		{
-			trailer = pdfLexer.qca(objectCache, this) as PropertyBag;
+			trailer = pdfLexer.ReadObject(objectCache, this) as PropertyBag;
 		}
 		catch (Exception)
 		{
@@ -409,7 +409,7 @@ internal sealed partial class PdfDocumentReader
 		}
 		if (hasException)
 		{
-			PropertyBag recovered = (allowRecovery ? uqf(pdfLexer) : null);
+			PropertyBag recovered = (allowRecovery ? ReadLastTrailer(pdfLexer) : null);
 			if (recovered == null)
 			{
 				throw new Exception("Trailer not found");
@@ -422,73 +422,73 @@ internal sealed partial class PdfDocumentReader
 		List<long> visited = new List<long>();
 		// Walks the Prev chain from the newest trailer toward older sections; section ends as the
 		// last one reached.
-		while (section.akol("Prev"))
+		while (section.ContainsKey("Prev"))
 		{
 			// The Prev value is rewritten in place: Prev 1000 with a headerOffset of 24 becomes
 			// 1024. In recovery mode with a zero offset it stays unchanged, but isRepaired is
 			// still set.
 			if (headerOffset != 0L || allowRecovery)
 			{
-				NumericValue prev = section.lwx("Prev") as NumericValue;
-				prev.rsh(prev.amib() + (int)headerOffset);
+				NumericValue prev = section.Get("Prev") as NumericValue;
+				prev.SetValue(prev.ToInt32() + (int)headerOffset);
 				isRepaired = true;
 			}
-			offset = (section.lwx("Prev") as NumericValue).amib();
-			andp().Add(offset);
-			ObjectReader probe = new ObjectReader(objectReader.yvk());
-			probe.yvj(offset);
+			offset = (section.Get("Prev") as NumericValue).ToInt32();
+			GetPreviousOffsets().Add(offset);
+			ObjectReader probe = new ObjectReader(objectReader.GetStream());
+			probe.SetPosition(offset);
 			previousOffset = offset;
-			string token = probe.yvv();
+			string token = probe.ReadToken();
 			// A section that does not start with "xref" is accepted only as an object header such
 			// as "12 0 obj": the first token is skipped, the second must be a nonnegative integer,
 			// and "obj" follows, possibly after one other looked-up token. Anything else ends the
 			// walk after a repair pass.
 			if (!token.Equals("xref"))
 			{
-				token = probe.yvv();
+				token = probe.ReadToken();
 				int number = 0;
 				if (int.TryParse(token, out number) && number >= 0)
 				{
-					token = probe.yvv();
+					token = probe.ReadToken();
 					if (token.Equals("obj"))
 					{
-						pdfLexer.alxt(offset);
-						section = pdfLexer.qca(objectCache, this) as PropertyBag;
+						pdfLexer.Seek(offset);
+						section = pdfLexer.ReadObject(objectCache, this) as PropertyBag;
 						goto CheckPrev;
 					}
 					if (token == StringLookup.sfz(-1029434808))
 					{
-						token = probe.yvv();
+						token = probe.ReadToken();
 						if (token.Equals("obj"))
 						{
-							pdfLexer.alxt(offset);
-							section = pdfLexer.qca(objectCache, this) as PropertyBag;
+							pdfLexer.Seek(offset);
+							section = pdfLexer.ReadObject(objectCache, this) as PropertyBag;
 							goto CheckPrev;
 						}
 					}
 				}
-				pdfLexer.alxu(objectCache, this);
+				pdfLexer.RebuildObjectOffsets(objectCache, this);
 				isRepaired = true;
 				break;
 			}
-			pdfLexer.alxt(offset);
-			section = pdfLexer.qca(objectCache, this) as PropertyBag;
+			pdfLexer.Seek(offset);
+			section = pdfLexer.ReadObject(objectCache, this) as PropertyBag;
 			// The trailer's XRefStm keeps the larger of its own value and this section's value.
-			if (section.akol("XRefStm") && trailer.akol("XRefStm") && (section.lwx("XRefStm") as NumericValue).amib() > (trailer.lwx("XRefStm") as NumericValue).amib())
+			if (section.ContainsKey("XRefStm") && trailer.ContainsKey("XRefStm") && (section.Get("XRefStm") as NumericValue).ToInt32() > (trailer.Get("XRefStm") as NumericValue).ToInt32())
 			{
-				(trailer.lwx("XRefStm") as NumericValue).rsh((section.lwx("XRefStm") as NumericValue).amib());
+				(trailer.Get("XRefStm") as NumericValue).SetValue((section.Get("XRefStm") as NumericValue).ToInt32());
 			}
 			CheckPrev:
-			if (allowRecovery && section != null && section.akol("Prev"))
+			if (allowRecovery && section != null && section.ContainsKey("Prev"))
 			{
 				// A Prev that points back to the section just read is a one-step loop: recovery
 				// mode stops walking, and any other mode treats it as an error.
-				if ((section.lwx("Prev") as NumericValue).amib() == previousOffset)
+				if ((section.Get("Prev") as NumericValue).ToInt32() == previousOffset)
 				{
 					break;
 				}
 			}
-			else if (section != null && section.akol("Prev") && (section.lwx("Prev") as NumericValue).amib() == previousOffset)
+			else if (section != null && section.ContainsKey("Prev") && (section.Get("Prev") as NumericValue).ToInt32() == previousOffset)
 			{
 				throw new Exception("The header Trailer prev entry points to a wrong xref offset");
 			}
@@ -502,7 +502,7 @@ internal sealed partial class PdfDocumentReader
 		if (headerOffset != 0L && shifted)
 		{
 			// The keys are copied first because entries are replaced during the loop. Each entry
-			// is rebuilt at its offset plus headerOffset; Packed entries keep almh(), and all
+			// is rebuilt at its offset plus headerOffset; Packed entries keep GetToken(), and all
 			// others become Normal.
 			long[] keys = new long[objectCache.Count];
 			objectCache.Keys.CopyTo(keys, 0);
@@ -510,29 +510,29 @@ internal sealed partial class PdfDocumentReader
 			{
 				long key = keys[k];
 				LongHandle entry = objectCache[key];
-				if (entry != null && entry.pbj() == EntryKind.Packed)
+				if (entry != null && entry.GetKind() == EntryKind.Packed)
 				{
-					objectCache[key] = new LongHandle(EntryKind.Packed, entry.almg() + headerOffset, entry.almh(), this);
+					objectCache[key] = new LongHandle(EntryKind.Packed, entry.GetOffset() + headerOffset, entry.GetToken(), this);
 				}
 				else
 				{
-					objectCache[key] = new LongHandle(EntryKind.Normal, entry.almg() + headerOffset, null, this);
+					objectCache[key] = new LongHandle(EntryKind.Normal, entry.GetOffset() + headerOffset, null, this);
 				}
 			}
 			isRepaired = true;
 		}
-		else if (headerOffset != 0L && headerOffset > 0L && !allowRecovery && !isRepaired && !section.akol("Prev"))
+		else if (headerOffset != 0L && headerOffset > 0L && !allowRecovery && !isRepaired && !section.ContainsKey("Prev"))
 		{
 			isRepaired = true;
 		}
-		if (allowRecovery && trailer.akol("Prev") && isRepaired)
+		if (allowRecovery && trailer.ContainsKey("Prev") && isRepaired)
 		{
-			trailer.lwy("Prev");
+			trailer.Remove("Prev");
 		}
 		// AllowRecovery is still true here only if the caller set it and no step above cleared it.
 		if (x.AllowRecovery)
 		{
-			uqf(objectCache, pdfLexer);
+			VerifyObjectOffsets(objectCache, pdfLexer);
 		}
 	}
 
@@ -549,7 +549,7 @@ internal sealed partial class PdfDocumentReader
 	/// <summary>
 	/// The position of the %PDF- header within the first 1024 bytes, or -1.
 	/// </summary>
-	private int andr()
+	private int FindHeader()
 	{
 		byte[] head = new byte[1024];
 		stream.Position = 0L;
@@ -560,7 +560,7 @@ internal sealed partial class PdfDocumentReader
 	/// <summary>
 	/// Builds the byte-level reader over the stream.
 	/// </summary>
-	private ObjectReader andk()
+	private ObjectReader CreateObjectReader()
 	{
 		objectReader = new ObjectReader(stream);
 		return objectReader;
@@ -569,7 +569,7 @@ internal sealed partial class PdfDocumentReader
 	/// <summary>
 	/// Builds the lexer over the byte-level reader.
 	/// </summary>
-	private PdfLexer andl()
+	private PdfLexer CreateLexer()
 	{
 		lexer = new PdfLexer(this, objectReader, readerOptions);
 		return lexer;
@@ -578,7 +578,7 @@ internal sealed partial class PdfDocumentReader
 	/// <summary>
 	/// The offsets of the older sections reached through /Prev (created on first use).
 	/// </summary>
-	private List<long> andp()
+	private List<long> GetPreviousOffsets()
 	{
 		if (previousOffsets == null)
 		{
@@ -591,19 +591,19 @@ internal sealed partial class PdfDocumentReader
 	/// Steps back from the current position (the end of the file) over trailing white space and
 	/// gives the position reached.
 	/// </summary>
-	private long andq()
+	private long SkipTrailingWhiteSpace()
 	{
-		long position = objectReader.yvi();
+		long position = objectReader.GetPosition();
 		while (position > 0L)
 		{
-			objectReader.yvj(position - 1L);
-			if (!ObjectReader.IsWhiteSpace(objectReader.yvm()))
+			objectReader.SetPosition(position - 1L);
+			if (!ObjectReader.IsWhiteSpace(objectReader.PeekByte()))
 			{
 				break;
 			}
 			position--;
 		}
-		objectReader.yvj(position);
+		objectReader.SetPosition(position);
 		return position;
 	}
 
@@ -612,14 +612,14 @@ internal sealed partial class PdfDocumentReader
 	/// a repair found; the object offsets are rebuilt first when none are known. Null when there is
 	/// none.
 	/// </summary>
-	private PropertyBag uqf(PdfLexer c)
+	private PropertyBag ReadLastTrailer(PdfLexer c)
 	{
 		if (objectCache.Count == 0)
 		{
-			c.alxu(objectCache, this);
+			c.RebuildObjectOffsets(objectCache, this);
 		}
-		objectReader.yvx(0L, SeekOrigin.End);
-		long offset = objectReader.yvq("trailer");
+		objectReader.Seek(0L, SeekOrigin.End);
+		long offset = objectReader.FindBackward("trailer");
 		if (offset == -1L)
 		{
 			offset = recoveredOffset;
@@ -628,36 +628,36 @@ internal sealed partial class PdfDocumentReader
 		{
 			return null;
 		}
-		c.alxt(offset);
-		return c.qca(objectCache, this) as PropertyBag;
+		c.Seek(offset);
+		return c.ReadObject(objectCache, this) as PropertyBag;
 	}
 
 	/// <summary>
 	/// Checks that every object offset in the table points at its "N G obj" header; when one does
 	/// not, the offsets are rebuilt by scanning the file.
 	/// </summary>
-	private void uqf(Dictionary<long, LongHandle> c, PdfLexer x)
+	private void VerifyObjectOffsets(Dictionary<long, LongHandle> c, PdfLexer x)
 	{
-		ObjectReader probe = new ObjectReader(objectReader.yvk());
+		ObjectReader probe = new ObjectReader(objectReader.GetStream());
 		foreach (KeyValuePair<long, LongHandle> entry in c)
 		{
-			if (entry.Value == null || entry.Value.pbj() != EntryKind.Normal)
+			if (entry.Value == null || entry.Value.GetKind() != EntryKind.Normal)
 			{
 				continue;
 			}
-			if (entry.Value.almg() >= 0L && entry.Value.almg() < probe.yvk().Length)
+			if (entry.Value.GetOffset() >= 0L && entry.Value.GetOffset() < probe.GetStream().Length)
 			{
-				probe.yvj(entry.Value.almg());
-				if (probe.yvv() == entry.Key.ToString(System.Globalization.CultureInfo.InvariantCulture))
+				probe.SetPosition(entry.Value.GetOffset());
+				if (probe.ReadToken() == entry.Key.ToString(System.Globalization.CultureInfo.InvariantCulture))
 				{
-					probe.yvv();
-					if (probe.yvv() == "obj")
+					probe.ReadToken();
+					if (probe.ReadToken() == "obj")
 					{
 						continue;
 					}
 				}
 			}
-			x.alxu(c, this);
+			x.RebuildObjectOffsets(c, this);
 			isRepaired = true;
 			return;
 		}

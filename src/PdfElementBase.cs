@@ -7,5 +7,5 @@ internal interface PdfElementBase
 	/// <summary>
 	/// The export options.
 	/// </summary>
-	PdfExportOptions __n3e3ff26296ccfe5fb74d32b0();
+	PdfExportOptions GetExportOptions();
 }

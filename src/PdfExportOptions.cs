@@ -62,7 +62,7 @@ internal sealed partial class PdfExportOptions
     /// <summary>
     /// The producer text of documents made with these options.
     /// </summary>
-    internal string zmm()
+    internal string GetProducer()
     {
         return primaryText;
     }
@@ -73,7 +73,7 @@ internal sealed partial class PdfExportOptions
         this.enabled = enabled;
         this.level = level;
         this.destinationClass = css;
-        this.backend = backend ?? BackendKind.ztb;
+        this.backend = backend ?? BackendKind.Default;
         this.primaryText = primaryText;
         this.secondaryText = secondaryText;
         // A null array becomes an empty one, so the items field is never null.
@@ -97,17 +97,9 @@ internal sealed partial class PdfExportOptions
     }
 
     /// <summary>
-    /// The errors of these options: oni makes them with the error factory.
-    /// </summary>
-    internal PdfExportOptions aokz()
-    {
-        return this;
-    }
-
-    /// <summary>
     /// The error for the message, made by the error factory.
     /// </summary>
-    internal Exception oni(string message)
+    internal Exception Handle(string message)
     {
         return errorFactory(message);
     }
@@ -116,7 +108,7 @@ internal sealed partial class PdfExportOptions
     /// The error for the message with <paramref name="inner"/> as its inner exception, when the
     /// factory's exception type takes one; the factory's error otherwise.
     /// </summary>
-    internal Exception oni(string message, Exception inner)
+    internal Exception Handle(string message, Exception inner)
     {
         Exception error = errorFactory(message);
         try
@@ -133,7 +125,7 @@ internal sealed partial class PdfExportOptions
     /// Whether the exception is one of these errors (of the type the factory makes), which
     /// callers let through unwrapped.
     /// </summary>
-    internal bool oni(Exception error)
+    internal bool Handle(Exception error)
     {
         return error != null && error.GetType() == errorFactory(string.Empty).GetType();
     }
@@ -141,40 +133,16 @@ internal sealed partial class PdfExportOptions
     /// <summary>
     /// The CSS class that marks destinations in the converted HTML.
     /// </summary>
-    internal string aoks()
+    internal string GetDestinationClass()
     {
         return destinationClass;
     }
     /// <summary>
-    /// The error handler of these options (the options themselves), as aokz.
-    /// </summary>
-    internal PdfExportOptions aolb()
-    {
-        return this;
-    }
-
-    /// <summary>
-    /// The error handler of these options, as aokz.
+    /// The error handler of these options (the options themselves), as GetErrorHandler.
     /// </summary>
     internal PdfExportOptions GetErrorHandler()
     {
         return this;
-    }
-
-    /// <summary>
-    /// Whether the exception is one of these errors, as oni(Exception).
-    /// </summary>
-    internal bool Handle(Exception error)
-    {
-        return oni(error);
-    }
-
-    /// <summary>
-    /// The error for the message, as oni(string).
-    /// </summary>
-    internal Exception Handle(string message)
-    {
-        return oni(message);
     }
 
     /// <summary>

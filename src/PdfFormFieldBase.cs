@@ -40,7 +40,7 @@ internal abstract class PdfFormFieldBase : ColumnSpecBase, INotifyPropertyChange
 	{
 		this.page = page;
 		fieldName = name;
-		fieldDictionary.lwy("T", new EncodedText(name));
+		fieldDictionary.Set("T", new EncodedText(name));
 	}
 
 	/// <summary>
@@ -59,7 +59,7 @@ internal abstract class PdfFormFieldBase : ColumnSpecBase, INotifyPropertyChange
 		set
 		{
 			mappingName = value;
-			fieldDictionary.lwy("TU", new EncodedText(value));
+			fieldDictionary.Set("TU", new EncodedText(value));
 		}
 	}
 
@@ -69,7 +69,7 @@ internal abstract class PdfFormFieldBase : ColumnSpecBase, INotifyPropertyChange
 		set
 		{
 			toolTip = value;
-			fieldDictionary.lwy("TM", new EncodedText(value));
+			fieldDictionary.Set("TM", new EncodedText(value));
 		}
 	}
 
@@ -109,14 +109,14 @@ internal abstract class PdfFormFieldBase : ColumnSpecBase, INotifyPropertyChange
 		set
 		{
 			flatten = value;
-			ooi("Flatten");
+			RaisePropertyChanged("Flatten");
 		}
 	}
 
 	/// <summary>
 	/// The field dictionary.
 	/// </summary>
-	internal PropertyBag aliy()
+	internal PropertyBag GetOwnDictionary()
 	{
 		return fieldDictionary;
 	}
@@ -124,7 +124,7 @@ internal abstract class PdfFormFieldBase : ColumnSpecBase, INotifyPropertyChange
 	/// <summary>
 	/// Replaces the field dictionary (a field read from a document uses the document's one).
 	/// </summary>
-	internal void aliy(PropertyBag dictionary)
+	internal void SetOwnDictionary(PropertyBag dictionary)
 	{
 		fieldDictionary = dictionary;
 	}
@@ -134,23 +134,13 @@ internal abstract class PdfFormFieldBase : ColumnSpecBase, INotifyPropertyChange
 	/// </summary>
 	internal FieldFlags GetFlags()
 	{
-		NumericValue flags = PdfReader.ucc(fieldDictionary.lwx("Ff")) as NumericValue;
-		return flags == null ? FieldFlags.Default : (FieldFlags)flags.amib();
+		NumericValue flags = PdfReader.Resolve(fieldDictionary.Get("Ff")) as NumericValue;
+		return flags == null ? FieldFlags.Default : (FieldFlags)flags.ToInt32();
 	}
 
 	internal void SetFlags(FieldFlags flags)
 	{
-		fieldDictionary.lwx("Ff", (int)flags);
-	}
-
-	internal FieldFlags __n37c1a20fa34283d497883a95()
-	{
-		return GetFlags();
-	}
-
-	internal void __n37c1a20fa34283d497883a95(FieldFlags flags)
-	{
-		SetFlags(flags);
+		fieldDictionary.SetValue("Ff", (int)flags);
 	}
 
 	/// <summary>
@@ -158,24 +148,19 @@ internal abstract class PdfFormFieldBase : ColumnSpecBase, INotifyPropertyChange
 	/// </summary>
 	internal virtual void ResetState()
 	{
-		NodeValue defaultValue = fieldDictionary.lwx("DV");
+		NodeValue defaultValue = fieldDictionary.Get("DV");
 		if (defaultValue != null)
-			fieldDictionary.lwy("V", defaultValue);
+			fieldDictionary.Set("V", defaultValue);
 		else
-			fieldDictionary.lwy("V");
+			fieldDictionary.Remove("V");
 	}
 
 	/// <summary>
 	/// Reports a changed property to the PropertyChanged handlers.
 	/// </summary>
-	internal void ooi(string propertyName)
-	{
-		PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-	}
-
 	internal void RaisePropertyChanged(string propertyName)
 	{
-		ooi(propertyName);
+		PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 	}
 
 	/// <summary>

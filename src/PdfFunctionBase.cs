@@ -28,19 +28,19 @@ internal abstract partial class PdfFunctionBase : IDuplicable
 	/// calculator; null for no dictionary or a type without a class here (2 exponential, 3
 	/// stitching).
 	/// </summary>
-	internal static PdfFunctionBase ykb(NodeValue value)
+	internal static PdfFunctionBase Create(NodeValue value)
 	{
-		PropertyBag dictionary = PdfReader.ucc(value) as PropertyBag;
+		PropertyBag dictionary = PdfReader.Resolve(value) as PropertyBag;
 		if (dictionary == null)
 		{
 			return null;
 		}
-		NumericValue type = PdfReader.ucc(dictionary.lwx("FunctionType")) as NumericValue;
+		NumericValue type = PdfReader.Resolve(dictionary.Get("FunctionType")) as NumericValue;
 		if (type == null)
 		{
 			return null;
 		}
-		switch (type.amib())
+		switch (type.ToInt32())
 		{
 			case 0:
 				return new ElementStyle(dictionary);
@@ -64,7 +64,7 @@ internal abstract partial class PdfFunctionBase : IDuplicable
 	/// </summary>
 	private static double[] ReadNumbers(PropertyBag dictionary, string key)
 	{
-		ValueList list = PdfReader.ucc(dictionary.lwx(key)) as ValueList;
+		ValueList list = PdfReader.Resolve(dictionary.Get(key)) as ValueList;
 		if (list == null)
 		{
 			return null;
@@ -72,8 +72,8 @@ internal abstract partial class PdfFunctionBase : IDuplicable
 		double[] numbers = new double[list.Count()];
 		for (int i = 0; i < numbers.Length; i++)
 		{
-			NumericValue number = PdfReader.ucc(list[i]) as NumericValue;
-			numbers[i] = number != null ? number.amic() : 0.0;
+			NumericValue number = PdfReader.Resolve(list[i]) as NumericValue;
+			numbers[i] = number != null ? number.ToSingle() : 0.0;
 		}
 		return numbers;
 	}

@@ -3,9 +3,9 @@
  * comments and inline images, plus a nesting depth, a token start index and a queue of pending
  * bytes. The public constructor checks its three collaborators and builds a ContentTokenizer over
  * the given ObjectReader. A private constructor reads from an in-memory byte array instead. The
- * nested enum lists the kinds of parse failure. qca reads cross-reference sections, trailers and
+ * nested enum lists the kinds of parse failure. ReadObject reads cross-reference sections, trailers and
  * objects (indirect references become ItemWrappers over the objects, read on first use through the
- * cross-reference entries); alxu rebuilds the entries by scanning the file for object headers.
+ * cross-reference entries); RebuildObjectOffsets rebuilds the entries by scanning the file for object headers.
  */
 using System;
 using System.Collections.Generic;
@@ -122,37 +122,37 @@ internal sealed class PdfLexer
     }
 
     /// <summary>
-    /// Set when the offset alxp read is not a usable cross-reference offset.
+    /// Set when the offset ReadStartXref read is not a usable cross-reference offset.
     /// </summary>
     private bool badOffset;
 
     /// <summary>
     /// Moves to the given offset, dropping any bytes queued from the old position.
     /// </summary>
-    internal void alxt(long offset)
+    internal void Seek(long offset)
     {
         pendingBytes.Clear();
         HasPendingToken = false;
-        objectReader.yvj(offset);
+        objectReader.SetPosition(offset);
     }
 
     /// <summary>
     /// Reads the startxref keyword at the current position and the offset after it. An offset
-    /// that is not a nonnegative integer inside the stream sets the flag qcb gives and reads as -1.
+    /// that is not a nonnegative integer inside the stream sets the flag HasBadOffset gives and reads as -1.
     /// </summary>
-    internal long alxp()
+    internal long ReadStartXref()
     {
-        objectReader.yvv();
+        objectReader.ReadToken();
         long offset;
-        badOffset = !long.TryParse(objectReader.yvv(), System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out offset)
-            || offset >= objectReader.yvk().Length;
+        badOffset = !long.TryParse(objectReader.ReadToken(), System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out offset)
+            || offset >= objectReader.GetStream().Length;
         return badOffset ? -1L : offset;
     }
 
     /// <summary>
-    /// True when the last offset alxp read was unusable.
+    /// True when the last offset ReadStartXref read was unusable.
     /// </summary>
-    internal bool qcb()
+    internal bool HasBadOffset()
     {
         return badOffset;
     }
@@ -170,12 +170,12 @@ internal sealed class PdfLexer
     /// cross-reference stream's entries added to cache; otherwise the value found there. Throws
     /// InvalidPdfException when no value is found.
     /// </summary>
-    internal NodeValue qca(Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
+    internal NodeValue ReadObject(Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
     {
         // The sections this one names (XRefStm, then Prev, and theirs) are read first with
         // references left unread, so that the references of the section read for the caller find
         // every object of the file.
-        long start = objectReader.yvi();
+        long start = objectReader.GetPosition();
         deferReferences = true;
         try
         {
@@ -185,7 +185,7 @@ internal sealed class PdfLexer
         {
             deferReferences = false;
         }
-        objectReader.yvj(start);
+        objectReader.SetPosition(start);
         NodeValue value = ReadSection(cache, reader);
         if (value == null)
             throw new InvalidPdfException("No PDF object at offset " + start);
@@ -203,21 +203,21 @@ internal sealed class PdfLexer
             return;
         foreach (string key in new[] { "XRefStm", "Prev" })
         {
-            NumericValue offset = section.lwx(key) as NumericValue;
-            if (offset != null && offset.amib() >= 0 && offset.amib() < objectReader.yvk().Length && visited.Add(offset.amib()))
+            NumericValue offset = section.Get(key) as NumericValue;
+            if (offset != null && offset.ToInt32() >= 0 && offset.ToInt32() < objectReader.GetStream().Length && visited.Add(offset.ToInt32()))
             {
-                objectReader.yvj(offset.amib());
+                objectReader.SetPosition(offset.ToInt32());
                 ReadOlderSections(ReadSection(cache, reader) as PropertyBag, cache, reader, visited);
             }
         }
     }
 
     /// <summary>
-    /// Reads one section or object at the current position, as qca describes.
+    /// Reads one section or object at the current position, as ReadObject describes.
     /// </summary>
     private NodeValue ReadSection(Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
     {
-        long start = objectReader.yvi();
+        long start = objectReader.GetPosition();
         if (!tokenizer.Next())
             return null;
 
@@ -235,14 +235,14 @@ internal sealed class PdfLexer
         {
             NodeValue value = ReadIndirect(cache, reader);
             PdfStreamObject stream = value as PdfStreamObject;
-            NormalizedString type = stream == null ? null : PdfReader.ucc(stream.lwx("Type")) as NormalizedString;
+            NormalizedString type = stream == null ? null : PdfReader.Resolve(stream.Get("Type")) as NormalizedString;
             if (type != null && type.GetText() == "XRef")
                 ReadXrefStream(stream, cache, reader);
             return value;
         }
 
         // Not an object header: the value starts at the first token.
-        objectReader.yvj(start);
+        objectReader.SetPosition(start);
         return ReadValue(cache, reader, tokenizer.Next());
     }
 
@@ -252,9 +252,9 @@ internal sealed class PdfLexer
     /// entries. The last "trailer" (or, without one, the last cross-reference stream object) becomes
     /// the reader's recoveredOffset.
     /// </summary>
-    internal void alxu(Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
+    internal void RebuildObjectOffsets(Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
     {
-        Stream input = objectReader.yvk();
+        Stream input = objectReader.GetStream();
         long saved = input.Position;
         byte[] data = new byte[input.Length];
         input.Position = 0L;
@@ -272,7 +272,7 @@ internal sealed class PdfLexer
             if (!long.TryParse(match.Groups[1].Value, out number))
                 continue;
             LongHandle entry;
-            if (!cache.TryGetValue(number, out entry) || entry == null || entry.pbj() != EntryKind.Packed)
+            if (!cache.TryGetValue(number, out entry) || entry == null || entry.GetKind() != EntryKind.Packed)
                 cache[number] = new LongHandle(EntryKind.Normal, match.Index, null, reader);
             int end = text.IndexOf("endobj", match.Index, StringComparison.Ordinal);
             if (xrefType.Match(text, match.Index, (end < 0 ? text.Length : end) - match.Index).Success)
@@ -315,25 +315,25 @@ internal sealed class PdfLexer
     /// </summary>
     private void ReadXrefStream(PdfStreamObject stream, Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
     {
-        ValueList widths = PdfReader.ucc(stream.lwx("W")) as ValueList;
+        ValueList widths = PdfReader.Resolve(stream.Get("W")) as ValueList;
         if (widths == null || widths.Count() < 3)
             return;
         int[] w = new int[3];
         for (int i = 0; i < 3; i++)
-            w[i] = (PdfReader.ucc(widths[i]) as NumericValue).amib();
-        ValueList index = PdfReader.ucc(stream.lwx("Index")) as ValueList;
+            w[i] = (PdfReader.Resolve(widths[i]) as NumericValue).ToInt32();
+        ValueList index = PdfReader.Resolve(stream.Get("Index")) as ValueList;
         List<long> ranges = new List<long>();
         if (index == null)
         {
             ranges.Add(0);
-            ranges.Add((PdfReader.ucc(stream.lwx("Size")) as NumericValue).amib());
+            ranges.Add((PdfReader.Resolve(stream.Get("Size")) as NumericValue).ToInt32());
         }
         else
         {
             for (int i = 0; i < index.Count(); i++)
-                ranges.Add((PdfReader.ucc(index[i]) as NumericValue).amib());
+                ranges.Add((PdfReader.Resolve(index[i]) as NumericValue).ToInt32());
         }
-        byte[] data = Decode(stream, stream.alod());
+        byte[] data = Decode(stream, stream.GetRawBytes());
         int row = w[0] + w[1] + w[2];
         int position = 0;
         for (int r = 0; r + 1 < ranges.Count; r += 2)
@@ -376,10 +376,10 @@ internal sealed class PdfLexer
     /// </summary>
     private static byte[] Decode(PropertyBag dictionary, byte[] data)
     {
-        NodeValue filter = PdfReader.ucc(dictionary.lwx("Filter"));
+        NodeValue filter = PdfReader.Resolve(dictionary.Get("Filter"));
         ValueList filters = filter as ValueList;
         if (filters != null && filters.Count() > 0)
-            filter = PdfReader.ucc(filters[0]);
+            filter = PdfReader.Resolve(filters[0]);
         if (!(filter is NormalizedString) || ((NormalizedString)filter).GetText() != "FlateDecode" || data.Length < 2)
             return data;
         MemoryStream output = new MemoryStream();
@@ -395,12 +395,12 @@ internal sealed class PdfLexer
             }
         }
         byte[] result = output.ToArray();
-        PropertyBag parameters = PdfReader.ucc(dictionary.lwx("DecodeParms")) as PropertyBag;
-        NumericValue predictor = parameters == null ? null : PdfReader.ucc(parameters.lwx("Predictor")) as NumericValue;
-        if (predictor == null || predictor.amib() < 10)
+        PropertyBag parameters = PdfReader.Resolve(dictionary.Get("DecodeParms")) as PropertyBag;
+        NumericValue predictor = parameters == null ? null : PdfReader.Resolve(parameters.Get("Predictor")) as NumericValue;
+        if (predictor == null || predictor.ToInt32() < 10)
             return result;
-        NumericValue columnsValue = PdfReader.ucc(parameters.lwx("Columns")) as NumericValue;
-        int columns = columnsValue == null ? 1 : columnsValue.amib();
+        NumericValue columnsValue = PdfReader.Resolve(parameters.Get("Columns")) as NumericValue;
+        int columns = columnsValue == null ? 1 : columnsValue.ToInt32();
         MemoryStream rows = new MemoryStream();
         byte[] previous = new byte[columns];
         for (int p = 0; p + columns < result.Length; p += columns + 1)
@@ -442,41 +442,41 @@ internal sealed class PdfLexer
         NodeValue value = ReadValue(cache, reader, tokenizer.Next());
         loadingEntry = null;
         PropertyBag dictionary = value as PropertyBag;
-        long afterValue = objectReader.yvi();
+        long afterValue = objectReader.GetPosition();
         if (dictionary == null || !tokenizer.Next() || !tokenizer.IsKeyword("stream"))
         {
-            objectReader.yvj(afterValue);
+            objectReader.SetPosition(afterValue);
             return value;
         }
-        int b = objectReader.yvl();
-        if (b == 13 && objectReader.yvm() == 10)
-            objectReader.yvl();
+        int b = objectReader.ReadByte();
+        if (b == 13 && objectReader.PeekByte() == 10)
+            objectReader.ReadByte();
         else if (b != 10 && b != 13)
-            objectReader.yvj(objectReader.yvi() - 1);
-        long start = objectReader.yvi();
-        NumericValue lengthValue = PdfReader.ucc(dictionary.lwx("Length")) as NumericValue;
-        long length = lengthValue == null ? -1L : lengthValue.amib();
-        bool usable = length >= 0 && start + length <= objectReader.yvk().Length;
+            objectReader.SetPosition(objectReader.GetPosition() - 1);
+        long start = objectReader.GetPosition();
+        NumericValue lengthValue = PdfReader.Resolve(dictionary.Get("Length")) as NumericValue;
+        long length = lengthValue == null ? -1L : lengthValue.ToInt32();
+        bool usable = length >= 0 && start + length <= objectReader.GetStream().Length;
         if (usable)
         {
-            objectReader.yvj(start + length);
-            string next = objectReader.yvv();
+            objectReader.SetPosition(start + length);
+            string next = objectReader.ReadToken();
             usable = next.StartsWith("endstream", StringComparison.Ordinal);
         }
         if (!usable)
         {
-            objectReader.yvj(start);
-            long end = objectReader.yvr("endstream");
-            length = (end < 0 ? objectReader.yvk().Length : end) - start;
+            objectReader.SetPosition(start);
+            long end = objectReader.FindForward("endstream");
+            length = (end < 0 ? objectReader.GetStream().Length : end) - start;
         }
         byte[] data = new byte[length];
-        objectReader.yvj(start);
+        objectReader.SetPosition(start);
         int count = 0;
         int n;
-        while (count < data.Length && (n = objectReader.yvk().Read(data, count, data.Length - count)) > 0)
+        while (count < data.Length && (n = objectReader.GetStream().Read(data, count, data.Length - count)) > 0)
             count += n;
-        objectReader.yvj(start + length);
-        objectReader.yvv();
+        objectReader.SetPosition(start + length);
+        objectReader.ReadToken();
         return new PdfStreamObject(dictionary, data);
     }
 
@@ -505,7 +505,7 @@ internal sealed class PdfLexer
                     string key = tokenizer.Text;
                     NodeValue entry = ReadValue(cache, reader, tokenizer.Next());
                     if (entry != null)
-                        dictionary.lwx(key, entry);
+                        dictionary.Set(key, entry);
                     else if (tokenizer.Kind == ContentTokenizer.TokenKind.DictionaryEnd)
                         break;
                 }
@@ -519,7 +519,7 @@ internal sealed class PdfLexer
                 {
                     NodeValue item = ReadValue(cache, reader, true);
                     if (item != null)
-                        array.wre(item);
+                        array.Add(item);
                 }
                 return array;
             }
@@ -547,13 +547,13 @@ internal sealed class PdfLexer
     private NodeValue ReadNumberOrReference(Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
     {
         string text = tokenizer.Text;
-        long after = objectReader.yvi();
+        long after = objectReader.GetPosition();
         long number;
         if (long.TryParse(text, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out number))
         {
             if (tokenizer.Next() && tokenizer.Kind == ContentTokenizer.TokenKind.Number && tokenizer.Next() && tokenizer.IsKeyword("R"))
                 return new ItemWrapper((deferReferences ? null : Load(number, cache, reader)) ?? new EmptyValue());
-            objectReader.yvj(after);
+            objectReader.SetPosition(after);
             tokenizer.Kind = ContentTokenizer.TokenKind.Number;
             tokenizer.Text = text;
             if (number <= int.MaxValue)
@@ -575,17 +575,17 @@ internal sealed class PdfLexer
         if (owner != null)
             return owner.Load(number, cache, reader);
         LongHandle entry;
-        if (!cache.TryGetValue(number, out entry) || entry == null || entry.pbj() == EntryKind.Free)
+        if (!cache.TryGetValue(number, out entry) || entry == null || entry.GetKind() == EntryKind.Free)
             return null;
         if (entry.Key != null)
             return entry.Key;
-        long saved = objectReader.yvi();
+        long saved = objectReader.GetPosition();
         LongHandle outerLoading = loadingEntry;
         try
         {
-            if (entry.pbj() == EntryKind.Normal)
+            if (entry.GetKind() == EntryKind.Normal)
             {
-                objectReader.yvj(entry.almg());
+                objectReader.SetPosition(entry.GetOffset());
                 if (tokenizer.Next() && tokenizer.Next() && tokenizer.Next() && tokenizer.IsKeyword("obj"))
                 {
                     loadingEntry = entry;
@@ -594,10 +594,10 @@ internal sealed class PdfLexer
             }
             else
             {
-                PdfStreamObject container = PdfReader.ucc(Load(entry.almg(), cache, reader)) as PdfStreamObject;
+                PdfStreamObject container = PdfReader.Resolve(Load(entry.GetOffset(), cache, reader)) as PdfStreamObject;
                 if (container != null)
                 {
-                    PdfLexer packed = new PdfLexer(Decode(container, container.alod()));
+                    PdfLexer packed = new PdfLexer(Decode(container, container.GetRawBytes()));
                     packed.owner = this;
                     entry.Key = packed.ReadPacked(number, container, entry, cache, reader);
                 }
@@ -606,7 +606,7 @@ internal sealed class PdfLexer
         finally
         {
             loadingEntry = outerLoading;
-            objectReader.yvj(saved);
+            objectReader.SetPosition(saved);
         }
         return entry.Key;
     }
@@ -618,13 +618,13 @@ internal sealed class PdfLexer
     /// </summary>
     private NodeValue ReadPacked(long number, PdfStreamObject container, LongHandle entry, Dictionary<long, LongHandle> cache, PdfDocumentReader reader)
     {
-        NumericValue count = PdfReader.ucc(container.lwx("N")) as NumericValue;
-        NumericValue first = PdfReader.ucc(container.lwx("First")) as NumericValue;
+        NumericValue count = PdfReader.Resolve(container.Get("N")) as NumericValue;
+        NumericValue first = PdfReader.Resolve(container.Get("First")) as NumericValue;
         if (count == null || first == null)
             return null;
-        int index = entry.almh() is int ? (int)entry.almh() : -1;
+        int index = entry.GetToken() is int ? (int)entry.GetToken() : -1;
         long offset = -1L;
-        for (int i = 0; i < count.amib() && tokenizer.Next(); i++)
+        for (int i = 0; i < count.ToInt32() && tokenizer.Next(); i++)
         {
             long objectNumber;
             long.TryParse(tokenizer.Text, out objectNumber);
@@ -635,7 +635,7 @@ internal sealed class PdfLexer
         }
         if (offset < 0)
             return null;
-        objectReader.yvj(first.amib() + offset);
+        objectReader.SetPosition(first.ToInt32() + offset);
         loadingEntry = entry;
         NodeValue value = ReadValue(cache, reader, tokenizer.Next());
         loadingEntry = null;

@@ -263,7 +263,7 @@ internal sealed partial class PdfReader : IDisposable {
     /// The value an indirect reference points at (following references to references); any other
     /// value, or null, as it is.
     /// </summary>
-    internal static NodeValue ucc(NodeValue value) {
+    internal static NodeValue Resolve(NodeValue value) {
         ItemWrapper reference = value as ItemWrapper;
         while (!ReferenceEquals(reference, null)) {
             value = reference.GetValue();
@@ -273,30 +273,18 @@ internal sealed partial class PdfReader : IDisposable {
     }
 
     internal static NodeValue Dereference(NodeValue value) {
-        return ucc(value);
-    }
-
-    internal static NodeValue Resolve(NodeValue value) {
-        return ucc(value);
-    }
-
-    internal NodeValue amxn(NodeValue value) {
-        return ucc(value);
+        return Resolve(value);
     }
 
     internal NodeValue ResolveObject(NodeValue value) {
-        return ucc(value);
+        return Resolve(value);
     }
 
     /// <summary>
     /// The document catalog: the root the reader found, resolved.
     /// </summary>
     internal PropertyBag GetCatalog() {
-        return ucc(root) as PropertyBag;
-    }
-
-    internal PropertyBag amwq() {
-        return GetCatalog();
+        return Resolve(root) as PropertyBag;
     }
 
     /// <summary>
@@ -333,7 +321,7 @@ internal sealed partial class PdfReader : IDisposable {
     /// <summary>
     /// Whether the reader reads its objects from a file (it has a document reader over a stream).
     /// </summary>
-    internal bool uce() {
+    internal bool HasDocumentReader() {
         return documentReader != null;
     }
 }

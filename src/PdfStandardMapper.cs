@@ -5,7 +5,7 @@ using SelectPdf.Universal;
 
 internal static class PdfStandardMapper
 {
-	internal static PdfStandardCode lna(PdfStandard standard)
+	internal static PdfStandardCode GetPdfStandardSettings(PdfStandard standard)
 	{
 		switch (standard)
 		{
@@ -16,13 +16,5 @@ internal static class PdfStandardMapper
 			default:
 				return PdfStandardCode.Full;
 		}
-	}
-
-	/// <summary>
-	/// The engine settings for a new document of the given standard.
-	/// </summary>
-	internal static PdfStandardCode GetPdfStandardSettings(PdfStandard standard)
-	{
-		return lna(standard);
 	}
 }

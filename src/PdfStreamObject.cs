@@ -113,23 +113,18 @@ internal partial class PdfStreamObject : PropertyBag, IStreamSink
 	/// <summary>
 	/// The stream's bytes as held (still encoded when the dictionary names a filter).
 	/// </summary>
-	internal byte[] alod()
-	{
-		return stream.ToArray();
-	}
-
 	internal byte[] GetRawBytes()
 	{
-		return alod();
+		return stream.ToArray();
 	}
 
 	/// <summary>
 	/// The decoded bytes: the held bytes run through the filters named under Filter, in order.
 	/// FlateDecode (zlib) is decoded; another filter throws NotSupportedException.
 	/// </summary>
-	internal byte[] alon()
+	internal byte[] GetDecodedBytes()
 	{
-		byte[] data = alod();
+		byte[] data = GetRawBytes();
 		NodeValue filter = this["Filter"];
 		ItemWrapper reference = filter as ItemWrapper;
 		if (!ReferenceEquals(reference, null))
@@ -148,7 +143,7 @@ internal partial class PdfStreamObject : PropertyBag, IStreamSink
 		}
 		foreach (NodeValue item in filters)
 		{
-			data = DecryptData(data, (item as NormalizedString)?.nxf());
+			data = DecryptData(data, (item as NormalizedString)?.GetName());
 		}
 		return data;
 	}
@@ -159,7 +154,7 @@ internal partial class PdfStreamObject : PropertyBag, IStreamSink
 	/// </summary>
 	private string GetEncryptionKey(PdfStreamObject source)
 	{
-		return (PdfReader.ucc(source["Filter"]) as NormalizedString)?.nxf();
+		return (PdfReader.Resolve(source["Filter"]) as NormalizedString)?.GetName();
 	}
 
 	/// <summary>
@@ -173,11 +168,6 @@ internal partial class PdfStreamObject : PropertyBag, IStreamSink
 			return Inflate(data);
 		}
 		throw new NotSupportedException(filter);
-	}
-
-	internal byte[] GetDecodedBytes()
-	{
-		return alon();
 	}
 
 	/// <summary>
@@ -202,35 +192,35 @@ internal partial class PdfStreamObject : PropertyBag, IStreamSink
 	/// Decodes the bytes in place: afterwards they are the decoded bytes, the dictionary names no
 	/// filter, and the stream counts as decoded (to be encoded again when written).
 	/// </summary>
-	internal void phc()
+	internal void Decode()
 	{
-		byte[] data = alon();
-		phb(data);
-		lwy("Filter");
-		lwy("DecodeParms");
+		byte[] data = GetDecodedBytes();
+		SetData(data);
+		Remove("Filter");
+		Remove("DecodeParms");
 		isDecoded = true;
 	}
 
 	/// <summary>
 	/// Replaces the bytes.
 	/// </summary>
-	internal void phb(byte[] data)
+	internal void SetData(byte[] data)
 	{
 		stream = new MemoryStream(data.Length);
 		WriteData(data);
 		isModified = true;
 	}
 
-	internal void phc(byte[] data)
+	internal void ReplaceData(byte[] data)
 	{
-		phb(data);
+		SetData(data);
 	}
 
 	/// <summary>
 	/// Whether the bytes are decoded, so that writing encodes them (true), or are written as they
 	/// are (false).
 	/// </summary>
-	internal void phb(bool decoded)
+	internal void SetDecoded(bool decoded)
 	{
 		isDecoded = decoded;
 	}
@@ -238,7 +228,7 @@ internal partial class PdfStreamObject : PropertyBag, IStreamSink
 	/// <summary>
 	/// The stream that holds the bytes; what is written to it is appended to them.
 	/// </summary>
-	internal Stream phb()
+	internal Stream GetDataStream()
 	{
 		isModified = true;
 		return stream;
@@ -277,7 +267,7 @@ internal partial class PdfStreamObject : PropertyBag, IStreamSink
 		{
 			return;
 		}
-		phb(cipher.Encrypt(alod(), (int)objectNumber, 0));
+		SetData(cipher.Encrypt(GetRawBytes(), (int)objectNumber, 0));
 		isEncrypted = true;
 	}
 }

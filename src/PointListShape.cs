@@ -1,6 +1,6 @@
 /*
  * Point-based control whose public constructors pass an optional ColorFill and BrushBase to the
- * base. Each one rejects a null point array and then hands the points to acsa.
+ * base. Each one rejects a null point array and then hands the points to SetPoints.
  */
 using System;
 using System.Collections.Generic;
@@ -15,7 +15,7 @@ internal sealed partial class PointListShape : ControlBase
 		{
 			throw new ArgumentNullException(StringLookup.sfz(-1029640162));
 		}
-		acsa(values);
+		SetPoints(values);
 	}
 
 	public PointListShape(ColorFill fill, FloatPoint[] values) : base(fill)
@@ -25,7 +25,7 @@ internal sealed partial class PointListShape : ControlBase
 			throw new ArgumentNullException(StringLookup.sfz(-1029640181));
 		}
 
-		acsa(values);
+		SetPoints(values);
 	}
 
 	public PointListShape(BrushBase node, FloatPoint[] values) : base(node)
@@ -34,7 +34,7 @@ internal sealed partial class PointListShape : ControlBase
 		{
 			throw new ArgumentNullException(StringLookup.sfz(-1029640140));
 		}
-		acsa(values);
+		SetPoints(values);
 	}
 
 	public PointListShape(ColorFill fill, BrushBase node, FloatPoint[] values) : base(fill, node)
@@ -43,7 +43,7 @@ internal sealed partial class PointListShape : ControlBase
 		{
 			throw new ArgumentNullException(StringLookup.sfz(-1029640159));
 		}
-		acsa(values);
+		SetPoints(values);
 	}
 
 	/// <summary>
@@ -58,7 +58,7 @@ internal sealed partial class PointListShape : ControlBase
 	/// <summary>
 	/// Takes the given points as the control's points, in order.
 	/// </summary>
-	private void acsa(FloatPoint[] values)
+	private void SetPoints(FloatPoint[] values)
 	{
 		points = new List<FloatPoint>(values);
 	}

@@ -6,7 +6,7 @@ internal sealed class PositionLayout : LayoutBlockBase
 {
 	internal PositionLayout(BinaryTableReader reader, int offset, TableLocator locator, FontFileReader area) : base(reader, offset, locator, area)
 	{
-		aiuz();
+		ReadTable();
 	}
 
 	/// <summary>
@@ -15,7 +15,7 @@ internal sealed class PositionLayout : LayoutBlockBase
 	/// extension (9); null for single adjustment, cursive attachment and the context lookups
 	/// (1, 3, 7, 8), which it does not read.
 	/// </summary>
-	internal override ActionBase __nabc1b590cc3b6547741ce4e8(int p0, int p1, int[] p2)
+	internal override ActionBase CreateLookup(int p0, int p1, int[] p2)
 	{
 		switch (p0)
 		{

@@ -4,7 +4,7 @@ internal sealed partial class PresentationActivation : ColumnSpecBase
 	{
 		// Field initializers run first, so isEnabled is already true and properties is an empty
 		// bag when this setup method runs.
-		this.__n2026787f4b4c113b6380e515();
+		this.SetDefaults();
 	}
 
 	private object layout;
@@ -25,7 +25,7 @@ internal sealed partial class PresentationActivation : ColumnSpecBase
 	/// Writes the defaults of a new activation: activated explicitly (/A /XA), deactivated when
 	/// the page becomes invisible (/D /PI).
 	/// </summary>
-	private void __n2026787f4b4c113b6380e515()
+	private void SetDefaults()
 	{
 		endReason = ActivationEndReason.PageInvisible;
 		properties["A"] = new NormalizedString("XA");

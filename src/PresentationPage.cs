@@ -30,37 +30,37 @@ internal sealed class PresentationPage : FileResource
    /// <summary>
    /// Recomputed from the asset on every read, so no copy is cached here.
    /// </summary>
-   public Model3DViewCollection Views => asset.abjg().apsu();
+   public Model3DViewCollection Views => asset.GetSettings().GetViews();
 
    public int DefaultView
    {
-      get => asset.abjg().apsr();
+      get => asset.GetSettings().GetDefaultView();
       set
       {
          // DefaultView, Type and OnInstantiate all go through the afsf overload that matches the
          // type of the value passed.
-         asset.abjg().afsf(value);
-         ymq(StringLookup.sfz(-1029598245));
+         asset.GetSettings().SetDefaultView(value);
+         OnPropertyChanged(StringLookup.sfz(-1029598245));
       }
    }
 
    public Model3DFormat Type
    {
-      get => asset.abjg().apss();
+      get => asset.GetSettings().GetFormat();
       set
       {
-         asset.abjg().afsf(value);
-         ymq(StringLookup.sfz(-1029353013));
+         asset.GetSettings().SetFormat(value);
+         OnPropertyChanged(StringLookup.sfz(-1029353013));
       }
    }
 
    public string OnInstantiate
    {
-      get => asset.abjg().apst();
+      get => asset.GetSettings().GetInstantiateScript();
       set
       {
-         asset.abjg().afsf(value);
-         ymq(StringLookup.sfz(-1029598259));
+         asset.GetSettings().SetInstantiateScript(value);
+         OnPropertyChanged(StringLookup.sfz(-1029598259));
       }
    }
 
@@ -71,13 +71,13 @@ internal sealed class PresentationPage : FileResource
       {
          // Activation is held only in this object and is not written into the asset.
          activation = value;
-         ymq(StringLookup.sfz(-1029598239));
+         OnPropertyChanged(StringLookup.sfz(-1029598239));
       }
    }
 
    public override string FileName
    {
-      get => asset.aozb();
+      get => asset.GetFileName();
       set
       {
          // Null throws NullReferenceException and empty throws ArgumentException. The asset is
@@ -92,26 +92,26 @@ internal sealed class PresentationPage : FileResource
             throw new System.ArgumentException(StringLookup.sfz(-1029598450));
          }
 
-         if (asset != null && asset.aozb() != value)
+         if (asset != null && asset.GetFileName() != value)
          {
-            asset.abjg(value);
+            asset.SetFileName(value);
          }
 
-         ymq(StringLookup.sfz(-1029598420));
+         OnPropertyChanged(StringLookup.sfz(-1029598420));
       }
    }
 
    public Animation3D Animation
    {
-      get => asset.abjg().afsf();
+      get => asset.GetSettings().GetAnimation();
       set
       {
          // Unlike the other setters, this one does nothing at all, including no ymq call, when the
          // asset or abjg() is null.
-         if (asset != null && asset.abjg() != null)
+         if (asset != null && asset.GetSettings() != null)
          {
-            asset.abjg().afsf(value);
-            ymq(StringLookup.sfz(-1029598371));
+            asset.GetSettings().SetAnimation(value);
+            OnPropertyChanged(StringLookup.sfz(-1029598371));
          }
       }
    }

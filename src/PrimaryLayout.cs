@@ -7,7 +7,7 @@ internal sealed partial class PrimaryLayout : LayoutBlockBase
 	internal PrimaryLayout(BinaryTableReader reader, int offset, TableLocator locator, FontFileReader area) : base(reader, offset, locator, area)
 	{
 		// This runs after the base constructor has stored reader, offset, locator and area.
-		aiuz();
+		ReadTable();
 	}
 
 	/// <summary>
@@ -15,7 +15,7 @@ internal sealed partial class PrimaryLayout : LayoutBlockBase
 	/// (2, 3), ligature, context and chained context (4 to 6) and extension (7) lookups; null for
 	/// reverse chaining (8), which applies from the end of a run.
 	/// </summary>
-	internal override ActionBase __nabc1b590cc3b6547741ce4e8(int p0, int p1, int[] p2)
+	internal override ActionBase CreateLookup(int p0, int p1, int[] p2)
 	{
 		switch (p0)
 		{

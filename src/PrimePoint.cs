@@ -33,7 +33,7 @@ internal sealed class PrimePoint : EcPointBase
 			return new byte[1];
 		}
 		int size = (((ModulusPair)encodingInfo).GetModulus().GetSize() + 7) / 8;
-		byte[] x = Pad(firstValue.ToBigNumber().aizk(), size);
+		byte[] x = Pad(firstValue.ToBigNumber().ToByteArray(), size);
 		if (compressed)
 		{
 			byte[] result = new byte[size + 1];
@@ -44,7 +44,7 @@ internal sealed class PrimePoint : EcPointBase
 		byte[] full = new byte[2 * size + 1];
 		full[0] = 4;
 		Array.Copy(x, 0, full, 1, size);
-		Array.Copy(Pad(secondValue.ToBigNumber().aizk(), size), 0, full, 1 + size, size);
+		Array.Copy(Pad(secondValue.ToBigNumber().ToByteArray(), size), 0, full, 1 + size, size);
 		return full;
 	}
 

@@ -3,7 +3,7 @@
  * folder and describes the process (install path + engine file name, with the folder and the
  * request, output and statistics file names as arguments); the state machine below starts it,
  * waits at most the request's timeout, kills it on timeout or cancellation and returns its exit
- * code. ndf tells whether the engine program is installed.
+ * code. IsEngineInstalled tells whether the engine program is installed.
  */
 internal sealed partial class ProcessRunner : LoaderBase
 {
@@ -12,12 +12,12 @@ internal sealed partial class ProcessRunner : LoaderBase
   /// </summary>
   internal static readonly ProcessRunner Instance = new ProcessRunner();
 
-  internal override int __n8bdb2aad0244ced16149e463(LoadRequest request)
+  internal override int Run(LoadRequest request)
   {
-    return this.__n8bdb2aad0244ced16149e463(request, System.Threading.CancellationToken.None).GetAwaiter().GetResult();
+    return this.RunAsync(request, System.Threading.CancellationToken.None).GetAwaiter().GetResult();
   }
 
-  internal override System.Threading.Tasks.Task<int> __n8bdb2aad0244ced16149e463(LoadRequest request, System.Threading.CancellationToken cancellationToken)
+  internal override System.Threading.Tasks.Task<int> RunAsync(LoadRequest request, System.Threading.CancellationToken cancellationToken)
   {
     ProcessRunner.ProcessWaitStateMachine machine = default(ProcessRunner.ProcessWaitStateMachine);
     machine.Builder = System.Runtime.CompilerServices.AsyncTaskMethodBuilder<int>.Create();
@@ -31,21 +31,21 @@ internal sealed partial class ProcessRunner : LoaderBase
   /// <summary>
   /// True when the engine program of the given kind exists in the install folder.
   /// </summary>
-  internal static bool ndf(string installPath, bool autoUpdate, BackendKind backend)
+  internal static bool IsEngineInstalled(string installPath, bool autoUpdate, BackendKind backend)
   {
-    return System.IO.File.Exists(System.IO.Path.Combine(installPath, backend.ztr()));
+    return System.IO.File.Exists(System.IO.Path.Combine(installPath, backend.GetExecutableName()));
   }
 
   /// <summary>
-  /// Writes the request JSON to xpk/xpl and returns the start info of the engine program, run in
+  /// Writes the request JSON to Folder/RequestId and returns the start info of the engine program, run in
   /// the call's folder with its output and error streams redirected.
   /// </summary>
   private static System.Diagnostics.ProcessStartInfo alas(LoadRequest request)
   {
-    System.IO.File.WriteAllText(System.IO.Path.Combine(request.xpk, request.xpl), request.xpo, new System.Text.UTF8Encoding(false));
-    System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo(System.IO.Path.Combine(request.xpp, request.xpu.ztr()));
-    info.Arguments = "\"" + request.xpk + "\" \"" + request.xpl + "\" \"" + request.xpm + "\" \"" + request.xpn + "\"";
-    info.WorkingDirectory = request.xpk;
+    System.IO.File.WriteAllText(System.IO.Path.Combine(request.Folder, request.RequestId), request.RequestJson, new System.Text.UTF8Encoding(false));
+    System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo(System.IO.Path.Combine(request.InstallPath, request.Backend.GetExecutableName()));
+    info.Arguments = "\"" + request.Folder + "\" \"" + request.RequestId + "\" \"" + request.OutputFile + "\" \"" + request.StatsFile + "\"";
+    info.WorkingDirectory = request.Folder;
     info.UseShellExecute = false;
     info.CreateNoWindow = true;
     info.RedirectStandardOutput = true;
@@ -73,7 +73,7 @@ internal sealed partial class ProcessRunner : LoaderBase
     /// <summary>
     /// Engine output lines go to the trace.
     /// </summary>
-    internal void ndn(object sender, System.Diagnostics.DataReceivedEventArgs e)
+    internal void OnOutputLine(object sender, System.Diagnostics.DataReceivedEventArgs e)
     {
       if (e.Data != null)
       {
@@ -81,7 +81,7 @@ internal sealed partial class ProcessRunner : LoaderBase
       }
     }
 
-    internal void ndo(object sender, System.Diagnostics.DataReceivedEventArgs e)
+    internal void OnErrorLine(object sender, System.Diagnostics.DataReceivedEventArgs e)
     {
       if (e.Data != null)
       {
@@ -164,19 +164,19 @@ internal sealed partial class ProcessRunner : LoaderBase
             // Attached before Start, so an exit that happens right away is still seen. The same
             // sources.ndr is also registered on the linked token below, so exit, timeout and
             // caller cancellation all reach it.
-            this.process.Exited += this.sources.ndr;
+            this.process.Exited += this.sources.OnExited;
             
             // Each handler delegate is created on first use and then reused by every later run.
             if (ProcessRunner.HandlerCache.OutputHandler == null)
             {
-              ProcessRunner.HandlerCache.OutputHandler = new System.Diagnostics.DataReceivedEventHandler(ProcessRunner.HandlerCache.Shared.ndn);
+              ProcessRunner.HandlerCache.OutputHandler = new System.Diagnostics.DataReceivedEventHandler(ProcessRunner.HandlerCache.Shared.OnOutputLine);
             }
             
             this.process.OutputDataReceived += ProcessRunner.HandlerCache.OutputHandler;
             
             if (ProcessRunner.HandlerCache.ErrorHandler == null)
             {
-              ProcessRunner.HandlerCache.ErrorHandler = new System.Diagnostics.DataReceivedEventHandler(ProcessRunner.HandlerCache.Shared.ndo);
+              ProcessRunner.HandlerCache.ErrorHandler = new System.Diagnostics.DataReceivedEventHandler(ProcessRunner.HandlerCache.Shared.OnErrorLine);
             }
             
             this.process.ErrorDataReceived += ProcessRunner.HandlerCache.ErrorHandler;
@@ -189,9 +189,9 @@ internal sealed partial class ProcessRunner : LoaderBase
             
             this.process.BeginErrorReadLine();
             
-            // Request.xpt is a millisecond count: CancelAfter uses it as is, and the timeout
+            // Request.TimeoutMs is a millisecond count: CancelAfter uses it as is, and the timeout
             // message divides it by 1000.
-            this.timeout = this.Request.xpt;
+            this.timeout = this.Request.TimeoutMs;
             
             // The linked source is cancelled by the caller's Token or by its own timer, so one
             // registration covers both causes.
@@ -208,7 +208,7 @@ internal sealed partial class ProcessRunner : LoaderBase
               
               // When the linked token is cancelled, sources.ndr is called. If the token is already
               // cancelled at this point, Register calls it immediately.
-              this.registration = this.linkedSource.Token.Register(this.sources.ndr);
+              this.registration = this.linkedSource.Token.Register(this.sources.OnCanceled);
             }
             
             try
@@ -307,7 +307,7 @@ internal sealed partial class ProcessRunner : LoaderBase
                 
                 // If the caller's token is set, the method reports cancellation with that token.
                 // Otherwise the linked source's own timer fired, and a timeout message is thrown
-                // with whole seconds: xpt 30000 gives 30, and 1500 gives 1 because of integer
+                // with whole seconds: TimeoutMs 30000 gives 30, and 1500 gives 1 because of integer
                 // division.
                 if (this.Token.IsCancellationRequested)
                 {
@@ -386,7 +386,7 @@ internal sealed partial class ProcessRunner : LoaderBase
     /// <summary>
     /// The process exited: the run is ready and a wait after a kill ends.
     /// </summary>
-    internal void ndr(object sender, System.EventArgs e)
+    internal void OnExited(object sender, System.EventArgs e)
     {
       this.ExitTcs.TrySetResult(true);
       this.ReadyTcs.TrySetResult(true);
@@ -395,7 +395,7 @@ internal sealed partial class ProcessRunner : LoaderBase
     /// <summary>
     /// Timeout or caller cancellation: the wait for the process ends as cancelled.
     /// </summary>
-    internal void ndr()
+    internal void OnCanceled()
     {
       this.ReadyTcs.TrySetCanceled();
     }

@@ -4,7 +4,7 @@
  * values are named by what selects them when no profile exists. Three components that differ give
  * the differing value, equal zero components give the zero value, and equal nonzero components
  * give the nonzero value. With a profile, tokens select channels and assign values, and channels
- * left unset are then filled from dict. A final pass checks each channel against rhj and either
+ * left unset are then filled from dict. A final pass checks each channel against GetCommonFilterKind and either
  * corrects the channel or throws.
  */
 using System;
@@ -20,7 +20,7 @@ internal sealed partial class ProfileParser : BlendBuffer
             // for the token that follows.
             byte mode = 0;
             bool[] cells = null;
-            string profile = rArray.__n775ec131a3cf0dfc3f629baa(bvj.sfz(-1029659292));
+            string profile = rArray.Get(bvj.sfz(-1029659292));
             // No profile string was found, so the values come entirely from dict.
             if (profile == null)
             {
@@ -28,23 +28,23 @@ internal sealed partial class ProfileParser : BlendBuffer
                 // and no channel gets its own value.
                 if (pos < 3)
                 {
-                    __nd9e668088a2fe423a39fb7a2(bvj.sfz(-1029260452));
+                    SetDefault(bvj.sfz(-1029260452));
                     return;
                 }
                 // When rArray reports this key, the whole set takes the nonzero value and
                 // per-channel values are skipped.
-                if (rArray.__ndbe8c535b286b53caab92caa(bvj.sfz(-1029238150)))
+                if (rArray.GetBool(bvj.sfz(-1029238150)))
                 {
-                    __nd9e668088a2fe423a39fb7a2(bvj.sfz(-1029660078));
+                    SetDefault(bvj.sfz(-1029660078));
                     return;
                 }
                 // Only the first three entries are filled. Each one is surfaces[0][0]'s value for
                 // component i.
-                int[] firstValues = new int[iip];
+                int[] firstValues = new int[componentCount];
                 for (int i = 0; i < 3; i++)
                 {
-                    DrawingSurface[][] surfaces = (DrawingSurface[][])dict.__nd9e668088a2fe423a39fb7a2(i);
-                    firstValues[i] = surfaces[0][0].__n5b02231d39abfaf9d0b7304d();
+                    DrawingSurface[][] surfaces = (DrawingSurface[][])dict.GetComponentDefault(i);
+                    firstValues[i] = surfaces[0][0].GetFilterKind();
                 }
                 bool differs = false;
                 for (int j = 1; j < 3; j++)
@@ -58,32 +58,32 @@ internal sealed partial class ProfileParser : BlendBuffer
                 // zero value, and components 5, 0, 5 set differs and give the differing value.
                 if (differs)
                 {
-                    __nd9e668088a2fe423a39fb7a2(bvj.sfz(-1029260452));
+                    SetDefault(bvj.sfz(-1029260452));
                 }
                 else
                 {
-                    DrawingSurface[][] surfaces = (DrawingSurface[][])dict.__nd9e668088a2fe423a39fb7a2(0);
-                    if (surfaces[0][0].__n5b02231d39abfaf9d0b7304d() == 0)
+                    DrawingSurface[][] surfaces = (DrawingSurface[][])dict.GetComponentDefault(0);
+                    if (surfaces[0][0].GetFilterKind() == 0)
                     {
-                        __nd9e668088a2fe423a39fb7a2(bvj.sfz(-1029660068));
+                        SetDefault(bvj.sfz(-1029660068));
                     }
                     else
                     {
-                        __nd9e668088a2fe423a39fb7a2(bvj.sfz(-1029660078));
+                        SetDefault(bvj.sfz(-1029660078));
                     }
                 }
                 // The same test runs for each channel k, reading dict with both a channel index
                 // and a component index, and the result is stored for channel k.
                 for (int k = 0; k < count; k++)
                 {
-                    int[] values = new int[iip];
+                    int[] values = new int[componentCount];
                     for (int l = 0; l < 3; l++)
                     {
-                        DrawingSurface[][] surfaces = (DrawingSurface[][])dict.__nd9e668088a2fe423a39fb7a2(k, l);
-                        values[l] = surfaces[0][0].__n5b02231d39abfaf9d0b7304d();
+                        DrawingSurface[][] surfaces = (DrawingSurface[][])dict.GetCellValue(k, l);
+                        values[l] = surfaces[0][0].GetFilterKind();
                     }
                     bool valuesDiffer = false;
-                    for (int m = 1; m < iip; m++)
+                    for (int m = 1; m < componentCount; m++)
                     {
                         if (values[m] != values[0])
                         {
@@ -92,18 +92,18 @@ internal sealed partial class ProfileParser : BlendBuffer
                     }
                     if (valuesDiffer)
                     {
-                        __nc429d321023fa8d93c0097cf(k, bvj.sfz(-1029260452));
+                        SetTileDefault(k, bvj.sfz(-1029260452));
                     }
                     else
                     {
-                        DrawingSurface[][] surfaces = (DrawingSurface[][])dict.__nd9e668088a2fe423a39fb7a2(k, 0);
-                        if (surfaces[0][0].__n5b02231d39abfaf9d0b7304d() == 0)
+                        DrawingSurface[][] surfaces = (DrawingSurface[][])dict.GetCellValue(k, 0);
+                        if (surfaces[0][0].GetFilterKind() == 0)
                         {
-                            __nc429d321023fa8d93c0097cf(k, bvj.sfz(-1029660068));
+                            SetTileDefault(k, bvj.sfz(-1029660068));
                         }
                         else
                         {
-                            __nc429d321023fa8d93c0097cf(k, bvj.sfz(-1029660078));
+                            SetTileDefault(k, bvj.sfz(-1029660078));
                         }
                     }
                 }
@@ -129,7 +129,7 @@ internal sealed partial class ProfileParser : BlendBuffer
                 {
                     // A 't' token parses a boolean mask over the channels. It then skips the reset
                     // at the end of the loop, so the selection carries over to the next token.
-                    cells = TileBase.SplitCells(token, iio);
+                    cells = TileBase.SplitCells(token, tileCount);
                     if (mode == 1)
                     {
                         mode = 3;
@@ -147,7 +147,7 @@ internal sealed partial class ProfileParser : BlendBuffer
                 {
                     if (mode == 0)
                     {
-                        __nd9e668088a2fe423a39fb7a2(bvj.sfz(-1029260452));
+                        SetDefault(bvj.sfz(-1029260452));
                     }
                     else if (mode == 2 && cells != null)
                     {
@@ -155,7 +155,7 @@ internal sealed partial class ProfileParser : BlendBuffer
                         {
                             if (cells[index])
                             {
-                                __nc429d321023fa8d93c0097cf(index, bvj.sfz(-1029260452));
+                                SetTileDefault(index, bvj.sfz(-1029260452));
                             }
                         }
                     }
@@ -169,7 +169,7 @@ internal sealed partial class ProfileParser : BlendBuffer
                     }
                     if (mode == 0)
                     {
-                        __nd9e668088a2fe423a39fb7a2(bvj.sfz(-1029660078));
+                        SetDefault(bvj.sfz(-1029660078));
                     }
                     else if (mode == 2 && cells != null)
                     {
@@ -177,15 +177,15 @@ internal sealed partial class ProfileParser : BlendBuffer
                         {
                             if (cells[index])
                             {
-                                // For a selected channel, rhj returning 1 picks the nonzero value
+                                // For a selected channel, GetCommonFilterKind returning 1 picks the nonzero value
                                 // and any other result picks the zero value.
-                                if (rhj(index, dict) == 1)
+                                if (GetCommonFilterKind(index, dict) == 1)
                                 {
-                                    __nc429d321023fa8d93c0097cf(index, bvj.sfz(-1029660078));
+                                    SetTileDefault(index, bvj.sfz(-1029660078));
                                 }
                                 else
                                 {
-                                    __nc429d321023fa8d93c0097cf(index, bvj.sfz(-1029660068));
+                                    SetTileDefault(index, bvj.sfz(-1029660068));
                                 }
                             }
                         }
@@ -200,23 +200,23 @@ internal sealed partial class ProfileParser : BlendBuffer
                 cells = null;
             }
             // If no token set the whole-set value, it becomes the differing value. Every channel
-            // for which __n7bfd790fc1f46f7da8ad382f returns false then gets the same dict-based
+            // for which HasTileDefault returns false then gets the same dict-based
             // test as the no-profile path.
-            if (__nc429d321023fa8d93c0097cf() == null)
+            if (GetDefault() == null)
             {
-                __nd9e668088a2fe423a39fb7a2(bvj.sfz(-1029260452));
+                SetDefault(bvj.sfz(-1029260452));
                 for (int channel = 0; channel < count; channel++)
                 {
-                    if (!__n7bfd790fc1f46f7da8ad382f(channel))
+                    if (!HasTileDefault(channel))
                     {
-                        int[] channelValues = new int[iip];
+                        int[] channelValues = new int[componentCount];
                         for (int component = 0; component < 3; component++)
                         {
-                            DrawingSurface[][] surfaces = (DrawingSurface[][])dict.__nd9e668088a2fe423a39fb7a2(channel, component);
-                            channelValues[component] = surfaces[0][0].__n5b02231d39abfaf9d0b7304d();
+                            DrawingSurface[][] surfaces = (DrawingSurface[][])dict.GetCellValue(channel, component);
+                            channelValues[component] = surfaces[0][0].GetFilterKind();
                         }
                         bool channelDiffers = false;
-                        for (int component = 1; component < iip; component++)
+                        for (int component = 1; component < componentCount; component++)
                         {
                             if (channelValues[component] != channelValues[0])
                             {
@@ -225,45 +225,45 @@ internal sealed partial class ProfileParser : BlendBuffer
                         }
                         if (channelDiffers)
                         {
-                            __nc429d321023fa8d93c0097cf(channel, bvj.sfz(-1029260452));
+                            SetTileDefault(channel, bvj.sfz(-1029260452));
                         }
                         else
                         {
-                            DrawingSurface[][] surfaces = (DrawingSurface[][])dict.__nd9e668088a2fe423a39fb7a2(channel, 0);
-                            if (surfaces[0][0].__n5b02231d39abfaf9d0b7304d() == 0)
+                            DrawingSurface[][] surfaces = (DrawingSurface[][])dict.GetCellValue(channel, 0);
+                            if (surfaces[0][0].GetFilterKind() == 0)
                             {
-                                __nc429d321023fa8d93c0097cf(channel, bvj.sfz(-1029660068));
+                                SetTileDefault(channel, bvj.sfz(-1029660068));
                             }
                             else
                             {
-                                __nc429d321023fa8d93c0097cf(channel, bvj.sfz(-1029660078));
+                                SetTileDefault(channel, bvj.sfz(-1029660078));
                             }
                         }
                     }
                 }
             }
             // Final pass from the highest channel down, skipping channels that hold the differing
-            // value. An rhj result of 0 must go with the zero value and a result of 1 with the
+            // value. An GetCommonFilterKind result of 0 must go with the zero value and a result of 1 with the
             // nonzero value; any other result throws.
             for (int channel = count - 1; channel >= 0; channel--)
             {
                 // A channel with no stored value would throw NullReferenceException at this Equals
                 // call.
-                if (!((string)__nc429d321023fa8d93c0097cf(channel)).Equals(bvj.sfz(-1029260452)))
+                if (!((string)GetTileDefault(channel)).Equals(bvj.sfz(-1029260452)))
                 {
-                    if (((string)__nc429d321023fa8d93c0097cf(channel)).Equals(bvj.sfz(-1029660078)))
+                    if (((string)GetTileDefault(channel)).Equals(bvj.sfz(-1029660078)))
                     {
-                        // A channel holding the nonzero value whose rhj result is 0 is switched to
-                        // the zero value. If __n7bfd790fc1f46f7da8ad382f reports that channel, the
+                        // A channel holding the nonzero value whose GetCommonFilterKind result is 0 is switched to
+                        // the zero value. If HasTileDefault reports that channel, the
                         // mismatch throws instead, naming the channel number.
-                        int kind = rhj(channel, dict);
+                        int kind = GetCommonFilterKind(channel, dict);
                         if (kind == 0)
                         {
-                            if (__n7bfd790fc1f46f7da8ad382f(channel))
+                            if (HasTileDefault(channel))
                             {
                                 throw new ArgumentException(bvj.sfz(-1029660348) + channel);
                             }
-                            __nc429d321023fa8d93c0097cf(channel, bvj.sfz(-1029660068));
+                            SetTileDefault(channel, bvj.sfz(-1029660068));
                         }
                         else
                         {
@@ -276,21 +276,21 @@ internal sealed partial class ProfileParser : BlendBuffer
                     }
                     else
                     {
-                        // Mirror case: a channel holding the zero value whose rhj result is 1 is
+                        // Mirror case: a channel holding the zero value whose GetCommonFilterKind result is 1 is
                         // switched to the nonzero value, or throws when
-                        // __n7bfd790fc1f46f7da8ad382f reports the channel.
-                        int kind = rhj(channel, dict);
+                        // HasTileDefault reports the channel.
+                        int kind = GetCommonFilterKind(channel, dict);
                         if (kind != 0)
                         {
                             if (kind != 1)
                             {
                                 throw new ArgumentException(bvj.sfz(-1029660526));
                             }
-                            if (__n7bfd790fc1f46f7da8ad382f(channel))
+                            if (HasTileDefault(channel))
                             {
                                 throw new ArgumentException(bvj.sfz(-1029660501) + channel);
                             }
-                            __nc429d321023fa8d93c0097cf(channel, bvj.sfz(-1029660078));
+                            SetTileDefault(channel, bvj.sfz(-1029660078));
                         }
                     }
                 }
@@ -301,15 +301,15 @@ internal sealed partial class ProfileParser : BlendBuffer
     /// The filter kind every filter of a channel shares in dict (the kind of filters[0][0]), or -1
     /// when the channel's filters are of different kinds.
     /// </summary>
-    private static int rhj(int channel, TileGrid dict)
+    private static int GetCommonFilterKind(int channel, TileGrid dict)
     {
-        DrawingSurface[][] filters = (DrawingSurface[][])dict.__nd9e668088a2fe423a39fb7a2(channel);
-        int kind = filters[0][0].__n5b02231d39abfaf9d0b7304d();
+        DrawingSurface[][] filters = (DrawingSurface[][])dict.GetComponentDefault(channel);
+        int kind = filters[0][0].GetFilterKind();
         foreach (DrawingSurface[] row in filters)
         {
             foreach (DrawingSurface filter in row)
             {
-                if (filter.__n5b02231d39abfaf9d0b7304d() != kind)
+                if (filter.GetFilterKind() != kind)
                 {
                     return -1;
                 }

@@ -106,7 +106,7 @@ sealed class ProjectionCompiler : IdentifiedValue
 	public override Asn1ValueBase Identity()
 	{
 		int size = pair is ModulusPair prime ? (prime.GetModulus().GetSize() + 7) / 8 : (((BinaryFieldElement)pair.afqx()).GetFieldSize() + 7) / 8;
-		return NodeList.Of(new OctetStringValue(Pad(pair.afqx().ToBigNumber().aizk(), size)), new OctetStringValue(Pad(pair.second.ToBigNumber().aizk(), size)), seed == null ? null : new BitStringValue(seed));
+		return NodeList.Of(new OctetStringValue(Pad(pair.afqx().ToBigNumber().ToByteArray(), size)), new OctetStringValue(Pad(pair.second.ToBigNumber().ToByteArray(), size)), seed == null ? null : new BitStringValue(seed));
 	}
 
 	private static byte[] Pad(byte[] bytes, int size)

@@ -52,7 +52,7 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
             NodeValue value = entry.Value;
             entries[key] = value;
         }
-        __n424920b447176a3af5a3a471(source.__n424920b447176a3af5a3a471());
+        SetReader(source.GetReader());
         SetValue(this);
         isInitialized = true;
         primaryHandler = source.primaryHandler;
@@ -87,10 +87,6 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
         isChanged = true;
     }
 
-    internal NodeValue lwx(string key) {
-        return this[key];
-    }
-
     internal NodeValue Get(string key) {
         return this[key];
     }
@@ -101,14 +97,6 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
 
     internal NodeValue Entry(string key) {
         return this[key];
-    }
-
-    internal void lwx(string key, NodeValue value) {
-        this[key] = value;
-    }
-
-    internal void lwy(string key, NodeValue value) {
-        this[key] = value;
     }
 
     internal void Set(string key, NodeValue value) {
@@ -130,15 +118,11 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     /// <summary>
     /// Stores a reference to the object that the given class stands for.
     /// </summary>
-    internal void lwx(string key, ColumnSpecBase value) {
+    internal void Set(string key, ColumnSpecBase value) {
         this[key] = value == null ? null : new ItemWrapper(value);
     }
 
-    internal void Set(string key, ColumnSpecBase value) {
-        lwx(key, value);
-    }
-
-    internal void lwx(string key, int value) {
+    internal void SetValue(string key, int value) {
         this[key] = new NumericValue(value);
     }
 
@@ -156,21 +140,14 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
         this[key] = new NormalizedString(name);
     }
 
-    internal void lwx(string key, float value) {
+    internal void SetValue(string key, float value) {
         this[key] = new NumericValue(value);
-    }
-
-    /// <summary>
-    /// Stores the time as a PDF date string (see Entry).
-    /// </summary>
-    internal void lwx(string key, DateTime time) {
-        Entry(key, time);
     }
 
     /// <summary>
     /// Stores the values as an array.
     /// </summary>
-    internal void lwx(string key, NodeValue[] values) {
+    internal void Set(string key, NodeValue[] values) {
         ValueList list = new ValueList();
         foreach (NodeValue value in values) {
             list.Add(value);
@@ -178,19 +155,11 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
         this[key] = list;
     }
 
-    internal void Set(string key, NodeValue[] values) {
-        lwx(key, values);
-    }
-
     /// <summary>
     /// Stores the text as a PDF string.
     /// </summary>
-    internal void akox(string key, string text) {
-        this[key] = new EncodedText(text);
-    }
-
     internal void SetString(string key, string text) {
-        akox(key, text);
+        this[key] = new EncodedText(text);
     }
 
     /// <summary>
@@ -203,11 +172,11 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     /// <summary>
     /// Stores the text as a PDF name when asName is set, otherwise as a PDF string.
     /// </summary>
-    internal void lwx(string key, string text, bool asName) {
+    internal void SetNameOrString(string key, string text, bool asName) {
         if (asName) {
             lwy(key, text);
         } else {
-            akox(key, text);
+            SetString(key, text);
         }
     }
 
@@ -217,17 +186,17 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     internal void Entry(string key, DateTime time) {
         TimeSpan offset = TimeZoneInfo.Local.GetUtcOffset(time);
         string zone = offset == TimeSpan.Zero ? "Z" : (offset < TimeSpan.Zero ? "-" : "+") + Math.Abs(offset.Hours).ToString("00") + "'" + Math.Abs(offset.Minutes).ToString("00") + "'";
-        akox(key, "D:" + time.ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture) + zone);
+        SetString(key, "D:" + time.ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture) + zone);
     }
 
     /// <summary>
     /// Removes the key.
     /// </summary>
-    internal void lwy(string key) {
-        akoj(new NormalizedString(key));
+    internal void Remove(string key) {
+        Remove(new NormalizedString(key));
     }
 
-    internal void akoj(NormalizedString key) {
+    internal void Remove(NormalizedString key) {
         if (entries.Remove(key)) {
             isChanged = true;
         }
@@ -236,20 +205,12 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     /// <summary>
     /// The number of entries.
     /// </summary>
-    internal int lwx() {
+    internal int Count() {
         return entries.Count;
     }
 
-    internal bool akol(string key) {
-        return entries.ContainsKey(new NormalizedString(key));
-    }
-
-    internal bool akoi(NormalizedString key) {
-        return entries.ContainsKey(key);
-    }
-
     internal bool ContainsKey(string key) {
-        return akol(key);
+        return entries.ContainsKey(new NormalizedString(key));
     }
 
     internal bool ContainsKey(NormalizedString key) {
@@ -259,24 +220,20 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     /// <summary>
     /// The keys.
     /// </summary>
-    internal ICollection<NormalizedString> akor() {
+    internal ICollection<NormalizedString> GetKeys() {
         return entries.Keys;
     }
 
     /// <summary>
     /// The values.
     /// </summary>
-    internal ICollection<NodeValue> akop() {
+    internal ICollection<NodeValue> GetValues() {
         return entries.Values;
     }
 
     /// <summary>
     /// The entries themselves (changes show in this dictionary).
     /// </summary>
-    internal Dictionary<NormalizedString, NodeValue> akos() {
-        return entries;
-    }
-
     internal Dictionary<NormalizedString, NodeValue> GetEntries() {
         return entries;
     }
@@ -311,7 +268,7 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     /// <summary>
     /// Marks the dictionary as changed.
     /// </summary>
-    internal void akow() {
+    internal void Update() {
         SetValue(this);
     }
 
@@ -337,18 +294,18 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     /// <summary>
     /// The reader the dictionary was loaded from, if any.
     /// </summary>
-    internal PdfReader __n424920b447176a3af5a3a471() {
+    internal PdfReader GetReader() {
         return reader;
     }
 
-    internal void __n424920b447176a3af5a3a471(PdfReader source) {
+    internal void SetReader(PdfReader source) {
         reader = source;
     }
 
     /// <summary>
     /// Adds a handler to the primary handler slot.
     /// </summary>
-    internal void lwx(ItemActivatedHandler handler) {
+    internal void AddActivatedHandler(ItemActivatedHandler handler) {
         primaryHandler += handler;
     }
 
@@ -359,14 +316,6 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     /// <summary>
     /// Adds a handler to the secondary handler slot.
     /// </summary>
-    internal void lwz(ItemActivatedHandler handler) {
-        secondaryHandler += handler;
-    }
-
-    internal void AddActivatedHandler(ItemActivatedHandler handler) {
-        primaryHandler += handler;
-    }
-
     internal void AddDeactivatedHandler(ItemActivatedHandler handler) {
         secondaryHandler += handler;
     }
@@ -398,32 +347,7 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     /// Removes the entry (as lwy does).
     /// </summary>
     internal void Put(string key) {
-        lwy(key);
-    }
-
-    /// <summary>
-    /// Marks the dictionary changed, as akow does.
-    /// </summary>
-    internal void Update() {
-        akow();
-    }
-
-    /// <summary>
-    /// Stores a PDF boolean, as SetFlag does.
-    /// </summary>
-    internal void lwx(string key, bool value) {
-        SetFlag(key, value);
-    }
-
-    /// <summary>
-    /// Removes the key, as lwy does.
-    /// </summary>
-    internal void Remove(string key) {
-        lwy(key);
-    }
-
-    internal void SetValue(string key, int value) {
-        lwx(key, value);
+        Remove(key);
     }
 
     internal void SetValue(string key, bool value) {
@@ -431,7 +355,7 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     }
 
     internal void SetValue(string key, ColumnSpecBase value) {
-        lwx(key, value);
+        Set(key, value);
     }
 
     /// <summary>
@@ -459,6 +383,6 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     /// Clears the key's entry (removes it, as lwy does).
     /// </summary>
     internal void SetItem(string key) {
-        lwy(key);
+        Remove(key);
     }
 }

@@ -1,7 +1,7 @@
 /*
  * Builds a pyramid of levels for a width by height grid. Each side is halved, rounding up, from
  * one level to the next until the grid reaches 1 by 1. Every level gets a distance array, passed
- * to ArrayHelpers.gvy with int.MaxValue, and a visited array of matching size.
+ * to ArrayHelpers.Fill with int.MaxValue, and a visited array of matching size.
  */
 using System;
 
@@ -44,7 +44,7 @@ internal sealed class PyramidLevels
 		for (int i = 0; i < LevelCount; i++)
 		{
 			Distances[i] = new int[height * width];
-			ArrayHelpers.gvy(Distances[i], int.MaxValue);
+			ArrayHelpers.Fill(Distances[i], int.MaxValue);
 			Visited[i] = new int[height * width];
 			width = width + 1 >> 1;
 			height = height + 1 >> 1;

@@ -29,8 +29,8 @@ internal sealed class RadioButtonListField : PdfFormFieldBase
         // No selection at first, so SelectedItem returns null until one is made.
         selectedIndex = -1;
         // ORs Radio into the current field flags, so any flags already set are kept.
-        this.__n37c1a20fa34283d497883a95(this.__n37c1a20fa34283d497883a95() | FieldFlags.Radio);
-        this.aliy().lwy("DV", new NormalizedString("RadioButton"));
+        this.SetFlags(this.GetFlags() | FieldFlags.Radio);
+        this.GetOwnDictionary().Set("DV", new NormalizedString("RadioButton"));
     }
 
     public int SelectedIndex
@@ -43,7 +43,7 @@ internal sealed class RadioButtonListField : PdfFormFieldBase
         {
             // Only 0 to Items count − 1 is accepted; reading Items here creates the list if
             // needed, so an empty group rejects every index.
-            if (value < 0 || value >= this.Items.acri())
+            if (value < 0 || value >= this.Items.GetCount())
             {
                 throw new System.NullReferenceException("SelectedIndex");
             }
@@ -60,7 +60,7 @@ internal sealed class RadioButtonListField : PdfFormFieldBase
                     List<string> allValues = new List<string>();
                     List<string> seenValues = new List<string>();
                     List<string> duplicateValues = new List<string>();
-                    for (int index = 0; index < this.Items.acri(); index++)
+                    for (int index = 0; index < this.Items.GetCount(); index++)
                     {
                         RadioButtonItem entry = items[index];
                         allValues.Add(entry.Value);
@@ -82,23 +82,23 @@ internal sealed class RadioButtonListField : PdfFormFieldBase
                     // Example: A, B, A with B selected stores "1".
                     if (allValues.Contains(selectedValue) && duplicateValues.Count > 0)
                     {
-                        this.aliy().lwx("V", selectedIndex.ToString(), true);
-                        this.aliy().lwx("AS", selectedIndex.ToString(), true);
+                        this.GetOwnDictionary().SetNameOrString("V", selectedIndex.ToString(), true);
+                        this.GetOwnDictionary().SetNameOrString("AS", selectedIndex.ToString(), true);
                     }
                     else
                     {
-                        this.aliy().lwx("V", selected.Value, true);
-                        this.aliy().lwx("AS", selected.Value, true);
+                        this.GetOwnDictionary().SetNameOrString("V", selected.Value, true);
+                        this.GetOwnDictionary().SetNameOrString("AS", selected.Value, true);
                     }
                 }
                 else
                 {
                     // With unison selection on, the value itself is stored even when other items
                     // share it.
-                    this.aliy().lwy("V", selected.Value);
-                    this.aliy().lwy("AS", selected.Value);
+                    this.GetOwnDictionary().lwy("V", selected.Value);
+                    this.GetOwnDictionary().lwy("AS", selected.Value);
                 }
-                this.ooi("SelectedIndex");
+                this.RaisePropertyChanged("SelectedIndex");
             }
         }
     }
@@ -123,7 +123,7 @@ internal sealed class RadioButtonListField : PdfFormFieldBase
                 int index = 0;
                 // The loop does not stop at the first match, so with duplicate values the last
                 // match wins. Example: A, B, A set to A selects index 2.
-                for (; index < this.Items.acri(); index++)
+                for (; index < this.Items.GetCount(); index++)
                 {
                     selected = items[index];
                     if (selected.Value == value)
@@ -154,25 +154,25 @@ internal sealed class RadioButtonListField : PdfFormFieldBase
                             // with lwy instead of lwx.
                             if (allValues.Contains(selected.Value) && duplicateValues.Count > 0)
                             {
-                                this.aliy().lwy("V", selectedIndex.ToString());
-                                this.aliy().lwy("AS", selectedIndex.ToString());
+                                this.GetOwnDictionary().lwy("V", selectedIndex.ToString());
+                                this.GetOwnDictionary().lwy("AS", selectedIndex.ToString());
                             }
                             else
                             {
-                                this.aliy().lwx("V", selected.Value, true);
-                                this.aliy().lwx("AS", selected.Value, true);
+                                this.GetOwnDictionary().SetNameOrString("V", selected.Value, true);
+                                this.GetOwnDictionary().SetNameOrString("AS", selected.Value, true);
                             }
                         }
                         else
                         {
-                            this.aliy().lwx("V", selected.Value, true);
-                            this.aliy().lwx("AS", selected.Value, true);
+                            this.GetOwnDictionary().SetNameOrString("V", selected.Value, true);
+                            this.GetOwnDictionary().SetNameOrString("AS", selected.Value, true);
                         }
                     }
                 }
             }
             // Called whether or not any item matched.
-            this.ooi("SelectedValue");
+            this.RaisePropertyChanged("SelectedValue");
         }
     }
 
@@ -199,7 +199,7 @@ internal sealed class RadioButtonListField : PdfFormFieldBase
             if (items == null)
             {
                 items = new NotifyingModel(this);
-                this.aliy().lwx("Opt", items);
+                this.GetOwnDictionary().Set("Opt", items);
             }
             return items;
         }
@@ -220,9 +220,9 @@ internal sealed class RadioButtonListField : PdfFormFieldBase
             // place.
             if (value)
             {
-                this.__n37c1a20fa34283d497883a95(this.__n37c1a20fa34283d497883a95() | FieldFlags.RichText);
+                this.SetFlags(this.GetFlags() | FieldFlags.RichText);
             }
-            this.ooi("AllowUnisonSelection");
+            this.RaisePropertyChanged("AllowUnisonSelection");
         }
     }
 }

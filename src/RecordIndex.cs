@@ -29,7 +29,7 @@ internal static class RecordIndex
 	/// Script prefix sent before the custom script: the stored location, or empty while no
 	/// records were registered (nothing in the library registers any yet).
 	/// </summary>
-	internal static string alla()
+	internal static string GetScriptPrefix()
 	{
 		lock (syncRoot)
 		{

@@ -28,39 +28,39 @@ internal sealed partial class RecordSummary
 	{
 		StringBuilder stringBuilder = new StringBuilder(StringLookup.sfz(-1029301804));
 		// None and Customer each get their own label, and every other kind shares a third label.
-		stringBuilder.Append((tpg() == bhe.None) ? StringLookup.sfz(-1029434808) : ((tpg() == bhe.Customer) ? StringLookup.sfz(-1029356174) : StringLookup.sfz(-1029308232)));
+		stringBuilder.Append((GetKind() == bhe.None) ? StringLookup.sfz(-1029434808) : ((GetKind() == bhe.Customer) ? StringLookup.sfz(-1029356174) : StringLookup.sfz(-1029308232)));
 		stringBuilder.Append(' ');
-		stringBuilder.Append(tph());
+		stringBuilder.Append(GetSource());
 		stringBuilder.Append(' ');
-		stringBuilder.Append(amtr());
+		stringBuilder.Append(GetReference());
 		stringBuilder.Append(' ');
-		stringBuilder.Append(tpj());
+		stringBuilder.Append(GetName());
 		stringBuilder.Append(' ');
-		stringBuilder.Append(amts().ToString(StringLookup.sfz(-1029293375)));
+		stringBuilder.Append(GetExpiry().ToString(StringLookup.sfz(-1029293375)));
 		return stringBuilder.ToString();
 	}
 
-	internal bhe tpg()
+	internal bhe GetKind()
 	{
 		return kind;
 	}
 
-	internal cug tph()
+	internal cug GetSource()
 	{
 		return source;
 	}
 
-	internal string tpj()
+	internal string GetName()
 	{
 		return name;
 	}
 
-	internal string amtr()
+	internal string GetReference()
 	{
 		return reference;
 	}
 
-	internal DateTime amts()
+	internal DateTime GetExpiry()
 	{
 		return expires;
 	}

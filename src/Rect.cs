@@ -32,8 +32,8 @@ internal partial struct Rect
     {
         x = location.amdd();
         y = location.qzh();
-        width = size.akbq();
-        height = size.kel();
+        width = size.GetWidth();
+        height = size.GetHeight();
     }
     public override bool Equals(object obj)
     {
@@ -43,11 +43,11 @@ internal partial struct Rect
             return false;
         }
         var other = (Rect)obj;
-        if (other.vzd() == this.vzd())
+        if (other.GetX() == this.GetX())
         {
-            if (other.vze() == this.vze() && other.vzf() == vzf())
+            if (other.GetY() == this.GetY() && other.GetWidth() == GetWidth())
             {
-                return other.vzg() == vzg();
+                return other.GetHeight() == GetHeight();
             }
         }
         return false;
@@ -63,13 +63,13 @@ internal partial struct Rect
         // between locales.
         var parts = new string[9];
         parts[0] = StringLookup.sfz(-1029292546);
-        parts[1] = vzd().ToString(CultureInfo.CurrentCulture);
+        parts[1] = GetX().ToString(CultureInfo.CurrentCulture);
         parts[2] = StringLookup.sfz(-1029289914);
-        parts[3] = vze().ToString(CultureInfo.CurrentCulture);
+        parts[3] = GetY().ToString(CultureInfo.CurrentCulture);
         parts[4] = StringLookup.sfz(-1029289872);
-        parts[5] = vzf().ToString(CultureInfo.CurrentCulture);
+        parts[5] = GetWidth().ToString(CultureInfo.CurrentCulture);
         parts[6] = StringLookup.sfz(-1029289858);
-        parts[7] = vzg().ToString(CultureInfo.CurrentCulture);
+        parts[7] = GetHeight().ToString(CultureInfo.CurrentCulture);
         parts[8] = StringLookup.sfz(-1029301294);
         return string.Concat(parts);
     }
@@ -79,12 +79,12 @@ internal partial struct Rect
     /// </summary>
     public static implicit operator Rect(Insets value)
     {
-        return new Rect(value.apln(), value.aevr(), value.aevs(), value.aevt());
+        return new Rect(value.GetX(), value.GetY(), value.GetWidth(), value.GetHeight());
     }
     public static bool operator ==(Rect value, Rect value_2)
     {
         // Compares the same four accessors as Equals, so both give the same answer.
-        return value.vzd() == value_2.vzd() && value.vze() == value_2.vze() && value.vzf() == value_2.vzf() && value.vzg() == value_2.vzg();
+        return value.GetX() == value_2.GetX() && value.GetY() == value_2.GetY() && value.GetWidth() == value_2.GetWidth() && value.GetHeight() == value_2.GetHeight();
     }
     public static bool operator !=(Rect value, Rect value_2)
     {
@@ -94,7 +94,7 @@ internal partial struct Rect
     /// <summary>
     /// The x value (left edge).
     /// </summary>
-    public float vzd()
+    public float GetX()
     {
         return x;
     }
@@ -102,7 +102,7 @@ internal partial struct Rect
     /// <summary>
     /// The y value (top edge).
     /// </summary>
-    public float vze()
+    public float GetY()
     {
         return y;
     }
@@ -110,7 +110,7 @@ internal partial struct Rect
     /// <summary>
     /// The width.
     /// </summary>
-    public float vzf()
+    public float GetWidth()
     {
         return width;
     }
@@ -118,85 +118,9 @@ internal partial struct Rect
     /// <summary>
     /// The height.
     /// </summary>
-    public float vzg()
-    {
-        return height;
-    }
-
-    public void vzd(float value)
-    {
-        x = value;
-    }
-
-    public void vze(float value)
-    {
-        y = value;
-    }
-
-    /// <summary>
-    /// Moves the rectangle to the point.
-    /// </summary>
-    public void vzd(FloatPoint location)
-    {
-        x = location.amdd();
-        y = location.qzh();
-    }
-
-    /// <summary>
-    /// Gives the rectangle the size.
-    /// </summary>
-    public void vzd(AssetIndex size)
-    {
-        width = size.akbq();
-        height = size.kel();
-    }
-
-    /// <summary>
-    /// The rectangle with the given left, top, right and bottom edges.
-    /// </summary>
-    public static Rect vzd(float left, float top, float right, float bottom)
-    {
-        return new Rect(left, top, right - left, bottom - top);
-    }
-
-    public float GetX()
-    {
-        return x;
-    }
-
-    public float GetY()
-    {
-        return y;
-    }
-
-    public float GetLeft()
-    {
-        return x;
-    }
-
-    public float GetTop()
-    {
-        return y;
-    }
-
-    public float GetWidth()
-    {
-        return width;
-    }
-
     public float GetHeight()
     {
         return height;
-    }
-
-    public float GetRight()
-    {
-        return x + width;
-    }
-
-    public float GetBottom()
-    {
-        return y + height;
     }
 
     public void SetX(float value)
@@ -210,35 +134,71 @@ internal partial struct Rect
     }
 
     /// <summary>
-    /// The position (x, y).
+    /// Moves the rectangle to the point.
     /// </summary>
-    public FloatPoint ankr()
+    public void SetLocation(FloatPoint location)
     {
-        return new FloatPoint(x, y);
+        x = location.amdd();
+        y = location.qzh();
     }
 
+    /// <summary>
+    /// Gives the rectangle the size.
+    /// </summary>
+    public void SetSize(AssetIndex size)
+    {
+        width = size.GetWidth();
+        height = size.GetHeight();
+    }
+
+    /// <summary>
+    /// The rectangle with the given left, top, right and bottom edges.
+    /// </summary>
+    public static Rect FromEdges(float left, float top, float right, float bottom)
+    {
+        return new Rect(left, top, right - left, bottom - top);
+    }
+
+    public float GetLeft()
+    {
+        return x;
+    }
+
+    public float GetTop()
+    {
+        return y;
+    }
+
+    public float GetRight()
+    {
+        return x + width;
+    }
+
+    public float GetBottom()
+    {
+        return y + height;
+    }
+
+    /// <summary>
+    /// The position (x, y).
+    /// </summary>
     public FloatPoint GetLocation()
     {
-        return ankr();
+        return new FloatPoint(x, y);
     }
 
     /// <summary>
     /// The size (width, height).
     /// </summary>
-    public AssetIndex anks()
-    {
-        return new AssetIndex(width, height);
-    }
-
     public AssetIndex GetSize()
     {
-        return anks();
+        return new AssetIndex(width, height);
     }
 
     /// <summary>
     /// Whether all four values are zero.
     /// </summary>
-    public bool ankt()
+    public bool IsEmpty()
     {
         return x == 0f && y == 0f && width == 0f && height == 0f;
     }

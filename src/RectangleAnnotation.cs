@@ -25,10 +25,10 @@ internal sealed class RectangleAnnotation : MarkupAnnotation
    internal RectangleAnnotation(PropertyBag properties, PdfReader pdfReader, Rect bounds)
       : base(properties, pdfReader)
    {
-      ymq(properties);
+      LoadFrom(properties);
       reader = pdfReader;
-      // The size comes from the inherited Bounds through vzf() and vzg(), not from the bounds
+      // The size comes from the inherited Bounds through GetWidth() and GetHeight(), not from the bounds
       // parameter.
-      appearance = new FormXObject(Bounds.vzf(), Bounds.vzg());
+      appearance = new FormXObject(Bounds.GetWidth(), Bounds.GetHeight());
    }
 }

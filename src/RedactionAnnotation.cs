@@ -10,7 +10,7 @@ internal sealed class RedactionAnnotation : Annotation
 {
 	ColorValue borderColor = default(ColorValue);
 
-	ColorValue fillColor = ((ColorValue)NodeKey.teu());
+	ColorValue fillColor = ((ColorValue)NodeKey.Transparent());
 	ColorValue textColor = default(ColorValue);
 	FontBase font = null;
 	TextAlignment alignment;
@@ -34,8 +34,8 @@ internal sealed class RedactionAnnotation : Annotation
 		set
 		{
 			textColor = value;
-			aoak().lwy(StringLookup.sfz(-1029431809), textColor.aijd());
-			ymq(StringLookup.sfz(-1029600383));
+			GetDictionary().Set(StringLookup.sfz(-1029431809), textColor.ToPdfArray());
+			OnPropertyChanged(StringLookup.sfz(-1029600383));
 		}
 	}
 
@@ -49,9 +49,9 @@ internal sealed class RedactionAnnotation : Annotation
 			if (alignment != value)
 			{
 				alignment = value;
-				aoak().lwy(StringLookup.sfz(-1029426333), new NumericValue((int)alignment));
+				GetDictionary().Set(StringLookup.sfz(-1029426333), new NumericValue((int)alignment));
 			}
-			ymq(StringLookup.sfz(-1029602444));
+			OnPropertyChanged(StringLookup.sfz(-1029602444));
 		}
 	}
 
@@ -61,8 +61,8 @@ internal sealed class RedactionAnnotation : Annotation
 		set
 		{
 			overlayText = value;
-			aoak().akox(StringLookup.sfz(-1029580878), overlayText);
-			ymq(StringLookup.sfz(-1029580878));
+			GetDictionary().SetString(StringLookup.sfz(-1029580878), overlayText);
+			OnPropertyChanged(StringLookup.sfz(-1029580878));
 		}
 	}
 
@@ -73,7 +73,7 @@ internal sealed class RedactionAnnotation : Annotation
 		{
 			// The font is kept only in the field; no dictionary entry is written.
 			font = value;
-			ymq(StringLookup.sfz(-1029361692));
+			OnPropertyChanged(StringLookup.sfz(-1029361692));
 		}
 	}
 
@@ -83,8 +83,8 @@ internal sealed class RedactionAnnotation : Annotation
 		set
 		{
 			borderColor = value;
-			aoak().lwy(StringLookup.sfz(-1029324986), borderColor.aijd());
-			ymq(StringLookup.sfz(-1029602494));
+			GetDictionary().Set(StringLookup.sfz(-1029324986), borderColor.ToPdfArray());
+			OnPropertyChanged(StringLookup.sfz(-1029602494));
 		}
 	}
 	public ColorValue AppearanceFillColor
@@ -93,18 +93,18 @@ internal sealed class RedactionAnnotation : Annotation
 		set
 		{
 			fillColor = value;
-			// When aijh() returns zero, no entry is written and ymq is skipped; in that case the
-			// one-argument lwy runs only if akol reports the key.
-			if (fillColor.aijh() != 0)
+			// When GetAlpha() returns zero, no entry is written and ymq is skipped; in that case the
+			// one-argument lwy runs only if ContainsKey reports the key.
+			if (fillColor.GetAlpha() != 0)
 			{
-				aoak().lwy(StringLookup.sfz(-1029580892), fillColor.aijd());
-				ymq(StringLookup.sfz(-1029580882));
+				GetDictionary().Set(StringLookup.sfz(-1029580892), fillColor.ToPdfArray());
+				OnPropertyChanged(StringLookup.sfz(-1029580882));
 			}
 			else
 			{
-				if (aoak().akol(StringLookup.sfz(-1029580892)))
+				if (GetDictionary().ContainsKey(StringLookup.sfz(-1029580892)))
 				{
-					aoak().lwy(StringLookup.sfz(-1029580892));
+					GetDictionary().Remove(StringLookup.sfz(-1029580892));
 				}
 			}
 		}
@@ -116,7 +116,7 @@ internal sealed class RedactionAnnotation : Annotation
 		set
 		{
 			border = value;
-			ymq(StringLookup.sfz(-1029598128));
+			OnPropertyChanged(StringLookup.sfz(-1029598128));
 		}
 	}
 
@@ -126,8 +126,8 @@ internal sealed class RedactionAnnotation : Annotation
 		set
 		{
 			repeatText = value;
-			aoak().lwx(StringLookup.sfz(-1029580856), repeatText);
-			ymq(StringLookup.sfz(-1029580809));
+			GetDictionary().SetFlag(StringLookup.sfz(-1029580856), repeatText);
+			OnPropertyChanged(StringLookup.sfz(-1029580809));
 		}
 	}
 
@@ -137,7 +137,7 @@ internal sealed class RedactionAnnotation : Annotation
 		set
 		{
 			flatten = value;
-			ymq(StringLookup.sfz(-1029595274));
+			OnPropertyChanged(StringLookup.sfz(-1029595274));
 		}
 	}
 
@@ -198,16 +198,16 @@ internal sealed class RedactionAnnotation : Annotation
 				foreach (Rect item in value)
 				{
 					rect = item;
-					if (rect.ankt())
+					if (rect.IsEmpty())
 					{
 						continue;
 					}
-					// A rect is kept only when ankt() is false, vzf() and vzg() are above zero,
+					// A rect is kept only when IsEmpty() is false, GetWidth() and GetHeight() are above zero,
 					// and all four values are neither NaN nor infinite. For example, of three
-					// rects where one has vzf() of 0, two are stored.
-					if (rect.vzf() > 0f && rect.vzg() > 0f && !float.IsNaN(rect.vzd()) && !float.IsNaN(rect.vze()) && !
-					float.IsNaN(rect.vzf()) && !float.IsNaN(rect.vzg()) && !float.IsInfinity(rect.vzd()) && !
-					float.IsInfinity(rect.vze()) && !float.IsInfinity(rect.vzf()) && !float.IsInfinity(rect.vzg()))
+					// rects where one has GetWidth() of 0, two are stored.
+					if (rect.GetWidth() > 0f && rect.GetHeight() > 0f && !float.IsNaN(rect.GetX()) && !float.IsNaN(rect.GetY()) && !
+					float.IsNaN(rect.GetWidth()) && !float.IsNaN(rect.GetHeight()) && !float.IsInfinity(rect.GetX()) && !
+					float.IsInfinity(rect.GetY()) && !float.IsInfinity(rect.GetWidth()) && !float.IsInfinity(rect.GetHeight()))
 					{
 						bounds.Add(rect);
 					}
@@ -217,7 +217,7 @@ internal sealed class RedactionAnnotation : Annotation
 			{
 				bounds = value;
 			}
-			ymq(StringLookup.sfz(-1029580826));
+			OnPropertyChanged(StringLookup.sfz(-1029580826));
 		}
 	}
 }

@@ -6,13 +6,13 @@
 internal sealed class ReedSolomonEncoder
 {
 	private readonly int[] log = new int[256];
-	private readonly int[] exp = new int[255];
+	private readonly int[] antilog = new int[255];
 
 	internal ReedSolomonEncoder()
 	{
 		for (int i = 0, value = 1; i < 255; i++)
 		{
-			exp[i] = value;
+			antilog[i] = value;
 			log[value] = i;
 			value <<= 1;
 			if (value > 255)
@@ -24,7 +24,7 @@ internal sealed class ReedSolomonEncoder
 
 	private int Multiply(int a, int b)
 	{
-		return a == 0 || b == 0 ? 0 : exp[(log[a] + log[b]) % 255];
+		return a == 0 || b == 0 ? 0 : antilog[(log[a] + log[b]) % 255];
 	}
 
 	/// <summary>
@@ -41,9 +41,9 @@ internal sealed class ReedSolomonEncoder
 		{
 			for (int j = i; j > 0; j--)
 			{
-				generator[j] = generator[j - 1] ^ Multiply(generator[j], exp[i]);
+				generator[j] = generator[j - 1] ^ Multiply(generator[j], antilog[i]);
 			}
-			generator[0] = Multiply(generator[0], exp[i]);
+			generator[0] = Multiply(generator[0], antilog[i]);
 		}
 		for (int block = 0; block < blocks; block++)
 		{

@@ -17,7 +17,7 @@ internal sealed class RenderContext
 	/// <summary>
 	/// The page being drawn; null when the context has none.
 	/// </summary>
-	internal PageCanvas __naf849cb47d452fc0731d77a7()
+	internal PageCanvas GetPage()
 	{
 		return page;
 	}

@@ -7,13 +7,13 @@ internal sealed class RenderSettings
 {
 	internal bool isVisible;
 
-	internal ColorValue colorA = ColorValue.eul();
+	internal ColorValue colorA = ColorValue.CreateEmpty();
 
-	internal ColorValue colorB = ColorValue.eul();
+	internal ColorValue colorB = ColorValue.CreateEmpty();
 
-	internal ColorValue colorC = ColorValue.eul();
+	internal ColorValue colorC = ColorValue.CreateEmpty();
 
-	internal ColorValue colorD = ColorValue.eul();
+	internal ColorValue colorD = ColorValue.CreateEmpty();
 
 	internal alk shape;
 

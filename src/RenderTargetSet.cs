@@ -71,7 +71,7 @@ internal sealed class RenderTargetSet
 		BaseLayer = new TileBase(width, height, 1);
 		// The validity buffer is the only one explicitly set to false after creation. SourceStream
 		// is never assigned here and stays null.
-		ValidityBuffer.__nd9e668088a2fe423a39fb7a2(false);
+		ValidityBuffer.SetDefault(false);
 	}
 
 	/// <summary>

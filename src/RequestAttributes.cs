@@ -13,17 +13,17 @@ internal sealed partial class RequestAttributes : IdentifiedValue
 
 	private RequestAttributes(NodeList items)
 	{
-		if (items.__n1f6a7560501ada1e7547e62c() > 0)
+		if (items.GetCount() > 0)
 		{
 			if (items[0] is BooleanValue)
 			{
-				authorityFlag = BooleanValue.nrv(items[0]);
+				authorityFlag = BooleanValue.GetInstance(items[0]);
 			}
 			else
 			{
-				pathLength = ByteData.rwc(items[0]);
+				pathLength = ByteData.FromObject(items[0]);
 			}
-			if (items.__n1f6a7560501ada1e7547e62c() > 1)
+			if (items.GetCount() > 1)
 			{
 				// A second item is read as the number only after a boolean first item, so a number
 				// followed by another item throws ArgumentException.
@@ -31,7 +31,7 @@ internal sealed partial class RequestAttributes : IdentifiedValue
 				{
 					throw new ArgumentException(",C=4B?$5:6#05?%;ks| MsPb[ Ms#Mh−Mh³ -|");
 				}
-				pathLength = ByteData.rwc(items[1]);
+				pathLength = ByteData.FromObject(items[1]);
 			}
 		}
 	}
@@ -40,17 +40,17 @@ internal sealed partial class RequestAttributes : IdentifiedValue
 	{
 		if (pathLength == null)
 		{
-			return ",C=4B?$5:6#05?%;ks| Ms⋮EfYx⋮E0nUr⋮Y³E³Mh−Mh³ Ms" + akhj().ToString() + "⋮Y⋮Y⋮I᜗⋮Y᜘᜗⋮Y⋮Y⋮I᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜙-᜕????⋮Y−᜘᜙⋮Y⋮Y⋮Y 9EsYx9E³Mh−Mh³ 5EuZl 7EsZi 7EsYj 7EsYy 4EsZi⋮I᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜙−᜕5E᜕᜙";
+			return ",C=4B?$5:6#05?%;ks| Ms⋮EfYx⋮E0nUr⋮Y³E³Mh−Mh³ Ms" + IsAuthority().ToString() + "⋮Y⋮Y⋮I᜗⋮Y᜘᜗⋮Y⋮Y⋮I᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜙-᜕????⋮Y−᜘᜙⋮Y⋮Y⋮Y 9EsYx9E³Mh−Mh³ 5EuZl 7EsZi 7EsYj 7EsYy 4EsZi⋮I᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜙−᜕5E᜕᜙";
 		}
-		return ",C=4B?$5:6#05?%;ks| Ms⋮EfYx⋮E0nUr⋮Y³E³Mh−Mh³ Ms" + akhj().ToString() + "⋮Y⋮Y⋮I᜗⋮Y᜘᜗⋮Y⋮Y⋮I᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜙Ms3 ᜙⋮Y−᜘᜙⋮Y⋮Y⋮Y 9EsYx9E³Mh−Mh³ Ms" + pathLength.rwc()?.ToString();
+		return ",C=4B?$5:6#05?%;ks| Ms⋮EfYx⋮E0nUr⋮Y³E³Mh−Mh³ Ms" + IsAuthority().ToString() + "⋮Y⋮Y⋮I᜗⋮Y᜘᜗⋮Y⋮Y⋮I᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜗᜙Ms3 ᜙⋮Y−᜘᜙⋮Y⋮Y⋮Y 9EsYx9E³Mh−Mh³ Ms" + pathLength.GetValue()?.ToString();
 	}
 
 	/// <summary>
 	/// Whether the flag is present and true.
 	/// </summary>
-	internal bool akhj()
+	internal bool IsAuthority()
 	{
-		return authorityFlag != null && authorityFlag.nrv();
+		return authorityFlag != null && authorityFlag.IsTrue();
 	}
 
 	/// <summary>

@@ -1,5 +1,5 @@
 /*
- * Holds a PropertyBag-based resource set filled by mta from the given properties. The values and
+ * Holds a PropertyBag-based resource set filled by SetDictionary from the given properties. The values and
  * streams lists start null.
  */
 using System.Collections.Generic;
@@ -15,13 +15,13 @@ internal sealed partial class ResourceBundle
 
    internal ResourceBundle(PropertyBag properties)
    {
-      mta(properties);
+      SetDictionary(properties);
    }
 
    /// <summary>
    /// Takes the dictionary the resources come from.
    /// </summary>
-   private void mta(PropertyBag properties)
+   private void SetDictionary(PropertyBag properties)
    {
       dictionary = properties;
    }

@@ -1,6 +1,6 @@
 /*
  * Parses and writes text maps from integer character codes to strings. ParseMap turns the bytes
- * into text with lrd, then reads single-code entries and range entries found between start and end
+ * into text with BytesToText, then reads single-code entries and range entries found between start and end
  * markers, taking each entry's fields from SplitFields. SerializeMap sorts the keys and writes
  * them in blocks of at most 100 entries, one byte per character. DecodeContext groups a text, two
  * PdfStreamObject tables, several int-keyed dictionaries, a scale starting at 1000 and options.
@@ -51,7 +51,7 @@ internal static partial class ResourceDecoder {
             if (data == null) {
                 return map;
             }
-            string text = ResourceDecoder.lrd(data);
+            string text = ResourceDecoder.BytesToText(data);
             // Single entries are read first and ranges second, so a code covered by both ends up
             // with the range's string.
             ParseCharEntries(text, map);
@@ -205,7 +205,7 @@ internal static partial class ResourceDecoder {
     /// <summary>
     /// The bytes of a character map as text, one character per byte.
     /// </summary>
-    internal static string lrd(byte[] data) {
+    internal static string BytesToText(byte[] data) {
         char[] chars = new char[data.Length];
         for (int i = 0; i < data.Length; i++) {
             chars[i] = (char)data[i];

@@ -1,6 +1,6 @@
 /*
  * Describes a resource whose fields are all fixed by the constructor. Only Kind is writable,
- * starting at BackendKind.ztb, and Data keeps the caller's array.
+ * starting at BackendKind.Default, and Data keeps the caller's array.
  */
 using System;
 
@@ -11,7 +11,7 @@ internal sealed class ResourceEntry {
     internal readonly int Size;
     internal readonly int Flags;
     internal readonly string Label;
-    internal BackendKind Kind = BackendKind.ztb;
+    internal BackendKind Kind = BackendKind.Default;
     internal ResourceEntry(byte[] data, string name, int offset, int size, int flags, string label) {
         Data = data;
         Name = name;

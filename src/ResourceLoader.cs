@@ -4,7 +4,7 @@
 /// </summary>
 internal abstract class ResourceLoader
 {
-	private BrushBase defaultNode = new SolidColorBrush((ColorValue)NodeKey.tfc());
+	private BrushBase defaultNode = new SolidColorBrush((ColorValue)NodeKey.Black());
 
 	internal abstract NodeKey Load(byte[] data, int length);
 

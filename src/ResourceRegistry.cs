@@ -8,7 +8,7 @@ using System.Text;
 internal sealed partial class ResourceRegistry
 {
 	/// <summary>
-	/// Shared by all instances; the static constructor creates it before alwc is called, so alwc
+	/// Shared by all instances; the static constructor creates it before RegisterDefaultFont is called, so RegisterDefaultFont
 	/// never finds it null.
 	/// </summary>
 	private static readonly Dictionary<ByteSequence, object> fontCache;
@@ -46,19 +46,19 @@ internal sealed partial class ResourceRegistry
 	}
 
 	/// <summary>
-	/// Runs once before the type is first used, creating the cache before alwc runs.
+	/// Runs once before the type is first used, creating the cache before RegisterDefaultFont runs.
 	/// </summary>
 	static ResourceRegistry()
 	{
 		fontCache = new Dictionary<ByteSequence, object>();
-		alwc();
+		RegisterDefaultFont();
 	}
 
 	#endregion
 	/// <summary>
 	/// Registers the default font, Helvetica 12, under the key of byte 0.
 	/// </summary>
-	private static void alwc()
+	private static void RegisterDefaultFont()
 	{
 		defaultFontKey = new ByteSequence(0);
 		defaultDescriptor = new TextLayoutEngine(FontFamilyName.Helvetica, 12f);

@@ -12,7 +12,7 @@ internal sealed class ResponderId : IdentifiedValue
 	/// <summary>
 	/// Reads the choice from the tagged value and returns this reader.
 	/// </summary>
-	internal ResponderId ohh(object obj)
+	internal ResponderId Read(object obj)
 	{
 		choice = TaggedObject.GetInstance(obj);
 		return this;

@@ -20,7 +20,7 @@ internal sealed class ResponseData
 		this.protectedHeight = protectedHeight;
 	}
 
-	internal static ResponseData qsb(int blocks, double top, double height, double protectedHeight)
+	internal static ResponseData Create(int blocks, double top, double height, double protectedHeight)
 	{
 		return new ResponseData(blocks, top, height, protectedHeight);
 	}
@@ -29,7 +29,7 @@ internal sealed class ResponseData
 	/// True when the engine cut as many blocks as requested, at the requested top margin, each as
 	/// high as the page height less both margins (to within half a point).
 	/// </summary>
-	internal bool qsb(double pageHeight, double marginTop, double marginBottom, List<int> requested)
+	internal bool MatchesRequestedBlocks(double pageHeight, double marginTop, double marginBottom, List<int> requested)
 	{
 		return this.blocks == requested.Count
 			&& System.Math.Abs(this.top - marginTop) < 0.5

@@ -1,6 +1,6 @@
 /*
  * What an asynchronous ApiClient call returns: the output bytes, the statistics (null when not
- * collected) and the conversion log. GetData/oqv, aljp and GetText/aljq read them.
+ * collected) and the conversion log. GetData/GetData, GetStatistics and GetText/GetText read them.
  */
 internal sealed class ResponseInfo
 {
@@ -14,10 +14,7 @@ internal sealed class ResponseInfo
 		this.stats = stats;
 		this.text = text;
 	}
-
 	internal byte[] GetData() { return this.data; }
-	internal byte[] oqv() { return this.data; }
-	internal ConversionStatistics aljp() { return this.stats; }
+	internal ConversionStatistics GetStatistics() { return this.stats; }
 	internal string GetText() { return this.text; }
-	internal string aljq() { return this.text; }
 }

@@ -50,7 +50,7 @@ internal sealed class ResultSource : IdentifiedValue
 	internal X509Extensions GetExtensions()
 	{
 		IdentifiedValue last = structure[structure.Count() - 1];
-		return last is TaggedObject tagged && tagged.GetVersion() == 1 ? X509Extensions.wyg(tagged, true) : null;
+		return last is TaggedObject tagged && tagged.GetVersion() == 1 ? X509Extensions.FromTagged(tagged, true) : null;
 	}
 
 	public override Asn1ValueBase Identity()

@@ -34,7 +34,7 @@ internal sealed partial class ReviewAnnotation : MarkupAnnotation
 		{
 			throw new NullReferenceException(StringLookup.sfz(-1029600055));
 		}
-		ymq(dictionary);
+		LoadFrom(dictionary);
 		this.reader = reader;
 		text = contents;
 		borderEffect = new ImageSettings(dictionary);
@@ -47,15 +47,15 @@ internal sealed partial class ReviewAnnotation : MarkupAnnotation
 	{
 		get
 		{
-			// Each read rebuilds the border through yph() and replaces the field.
-			border = yph();
+			// Each read rebuilds the border through GetBorder() and replaces the field.
+			border = GetBorder();
 			return border;
 		}
 		set
 		{
 			border = value;
-			aoak().lwx(StringLookup.sfz(-1029601496), border);
-			ymq(StringLookup.sfz(-1029598128));
+			GetDictionary().Set(StringLookup.sfz(-1029601496), border);
+			OnPropertyChanged(StringLookup.sfz(-1029598128));
 		}
 	}
 
@@ -70,7 +70,7 @@ internal sealed partial class ReviewAnnotation : MarkupAnnotation
 			{
 				// Both collections share the page and the bag; the flag passed is true here and
 				// false for Comments, which is all that tells them apart.
-				reviewHistoryCache = new ReviewCollection(Page, aoak(), true);
+				reviewHistoryCache = new ReviewCollection(Page, GetDictionary(), true);
 			}
 			return reviewHistoryCache;
 		}
@@ -85,7 +85,7 @@ internal sealed partial class ReviewAnnotation : MarkupAnnotation
 		{
 			if (commentsCache == null)
 			{
-				commentsCache = new ReviewCollection(Page, aoak(), false);
+				commentsCache = new ReviewCollection(Page, GetDictionary(), false);
 			}
 			return commentsCache;
 		}
@@ -108,8 +108,8 @@ internal sealed partial class ReviewAnnotation : MarkupAnnotation
 				throw new NullReferenceException(StringLookup.sfz(-1029601481));
 			}
 			borderEffect = value;
-			aoak().lwx(StringLookup.sfz(-1029666711), borderEffect);
-			ymq(StringLookup.sfz(-1029601481));
+			GetDictionary().Set(StringLookup.sfz(-1029666711), borderEffect);
+			OnPropertyChanged(StringLookup.sfz(-1029601481));
 		}
 	}
 }

@@ -34,9 +34,9 @@ internal sealed class ReviewCollection : IEnumerable<Annotation>
 		foreach (Annotation reply in page.children)
 		{
 			PropertyBag dictionary = reply.GetDictionary();
-			if (!ReferenceEquals(PdfReader.ucc(dictionary.lwx("IRT")), annotation))
+			if (!ReferenceEquals(PdfReader.Resolve(dictionary.Get("IRT")), annotation))
 				continue;
-			if (dictionary.akol("State") == reviews)
+			if (dictionary.ContainsKey("State") == reviews)
 				yield return reply;
 		}
 	}

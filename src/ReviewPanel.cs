@@ -165,12 +165,12 @@ internal sealed partial class ReviewPanel : MarkupAnnotation
     /// </summary>
     private void Initialize(PropertyBag properties)
     {
-        aoak(properties);
+        SetAnnotationDictionary(properties);
     }
 
     private void RaisePropertyChanged(string propertyName)
     {
-        ymq(propertyName);
+        OnPropertyChanged(propertyName);
     }
 
     /// <summary>
@@ -182,7 +182,7 @@ internal sealed partial class ReviewPanel : MarkupAnnotation
         if (value is EncodedText)
             return ((EncodedText)value).Decode();
         if (value is NormalizedString)
-            return ((NormalizedString)value).nxf();
+            return ((NormalizedString)value).GetName();
         return null;
     }
 
@@ -201,7 +201,7 @@ internal sealed partial class ReviewPanel : MarkupAnnotation
     private bool GetOpen()
     {
         BlobValue value = PdfReader.Resolve(GetDictionary().Get(StringLookup.Get(-1029601253))) as BlobValue;
-        return value != null ? value.aach() : open;
+        return value != null ? value.GetValue() : open;
     }
 
     private string ReadIconName()

@@ -19,7 +19,7 @@ internal sealed class RevocationListVerifier
 	/// <summary>
 	/// Whether the list's signature verifies with the issuer's public key.
 	/// </summary>
-	internal bool oei(AsymmetricAlgorithm key)
+	internal bool Verify(AsymmetricAlgorithm key)
 	{
 		return list.VerifyWith(key);
 	}

@@ -20,7 +20,7 @@ internal class RsaKeyParameters : FlaggedKey
 	/// <summary>
 	/// The modulus.
 	/// </summary>
-	internal ArbitraryPrecisionInteger kkc()
+	internal ArbitraryPrecisionInteger GetModulus()
 	{
 		return modulus;
 	}
@@ -28,7 +28,7 @@ internal class RsaKeyParameters : FlaggedKey
 	/// <summary>
 	/// The exponent.
 	/// </summary>
-	internal ArbitraryPrecisionInteger kkd()
+	internal ArbitraryPrecisionInteger GetExponent()
 	{
 		return exponent;
 	}

@@ -16,17 +16,17 @@ internal sealed partial class RsaPrivateCrtKeyParameters : RsaKeyParameters
   {
     // First and third go to the base constructor with true. Each of the other six values is passed
     // to nqr before being stored.
-    this.nqr(second);
+    this.CheckPositive(second);
     
-    this.nqr(fourth);
+    this.CheckPositive(fourth);
     
-    this.nqr(fifth);
+    this.CheckPositive(fifth);
     
-    this.nqr(sixth);
+    this.CheckPositive(sixth);
     
-    this.nqr(seventh);
+    this.CheckPositive(seventh);
     
-    this.nqr(eighth);
+    this.CheckPositive(eighth);
     
     this.second = second;
     
@@ -58,11 +58,11 @@ internal sealed partial class RsaPrivateCrtKeyParameters : RsaKeyParameters
       return false;
     }
     
-    // Compares the other RsaPrivateCrtKeyParameters's accessors with this instance's stored values: nqu with sixth, nqv
-    // with seventh, nqs with fourth, nqt with fifth, nqr with second, nqw with eighth, and kkd and
-    // kkc with this instance's own kkd and kkc. Any change to these pairings must be matched in
+    // Compares the other RsaPrivateCrtKeyParameters's accessors with this instance's stored values: GetExponentP with sixth, GetExponentQ
+    // with seventh, GetPrimeP with fourth, GetPrimeQ with fifth, nqr with second, GetCoefficient with eighth, and GetExponent and
+    // GetModulus with this instance's own GetExponent and GetModulus. Any change to these pairings must be matched in
     // GetHashCode.
-    return other.nqu().Equals(this.sixth) && other.nqv().Equals(this.seventh) && other.kkd().Equals(this.kkd()) && other.kkc().Equals(this.kkc()) && other.nqs().Equals(this.fourth) && other.nqt().Equals(this.fifth) && other.nqr().Equals(this.second) && other.nqw().Equals(this.eighth);
+    return other.GetExponentP().Equals(this.sixth) && other.GetExponentQ().Equals(this.seventh) && other.GetExponent().Equals(this.GetExponent()) && other.GetModulus().Equals(this.GetModulus()) && other.GetPrimeP().Equals(this.fourth) && other.GetPrimeQ().Equals(this.fifth) && other.GetPublicExponent().Equals(this.second) && other.GetCoefficient().Equals(this.eighth);
   }
   
   public override int GetHashCode()
@@ -70,13 +70,13 @@ internal sealed partial class RsaPrivateCrtKeyParameters : RsaKeyParameters
     // XORs the hashes of the same eight accessors that Equals compares, so equal Quads hash alike.
     // Because XOR ignores order, two Quads whose values are swapped between slots also share a
     // hash.
-    return this.nqu().GetHashCode() ^ this.nqv().GetHashCode() ^ this.kkd().GetHashCode() ^ this.kkc().GetHashCode() ^ this.nqs().GetHashCode() ^ this.nqt().GetHashCode() ^ this.nqr().GetHashCode() ^ this.nqw().GetHashCode();
+    return this.GetExponentP().GetHashCode() ^ this.GetExponentQ().GetHashCode() ^ this.GetExponent().GetHashCode() ^ this.GetModulus().GetHashCode() ^ this.GetPrimeP().GetHashCode() ^ this.GetPrimeQ().GetHashCode() ^ this.GetPublicExponent().GetHashCode() ^ this.GetCoefficient().GetHashCode();
   }
 
   /// <summary>
   /// A number of the private key must be positive.
   /// </summary>
-  private ArbitraryPrecisionInteger nqr(ArbitraryPrecisionInteger number)
+  private ArbitraryPrecisionInteger CheckPositive(ArbitraryPrecisionInteger number)
   {
     if (number == null)
     {
@@ -92,30 +92,30 @@ internal sealed partial class RsaPrivateCrtKeyParameters : RsaKeyParameters
   /// <summary>
   /// The public exponent.
   /// </summary>
-  internal ArbitraryPrecisionInteger nqr() => this.second;
+  internal ArbitraryPrecisionInteger GetPublicExponent() => this.second;
 
   /// <summary>
   /// The first prime.
   /// </summary>
-  internal ArbitraryPrecisionInteger nqs() => this.fourth;
+  internal ArbitraryPrecisionInteger GetPrimeP() => this.fourth;
 
   /// <summary>
   /// The second prime.
   /// </summary>
-  internal ArbitraryPrecisionInteger nqt() => this.fifth;
+  internal ArbitraryPrecisionInteger GetPrimeQ() => this.fifth;
 
   /// <summary>
   /// The private exponent modulo the first prime less one.
   /// </summary>
-  internal ArbitraryPrecisionInteger nqu() => this.sixth;
+  internal ArbitraryPrecisionInteger GetExponentP() => this.sixth;
 
   /// <summary>
   /// The private exponent modulo the second prime less one.
   /// </summary>
-  internal ArbitraryPrecisionInteger nqv() => this.seventh;
+  internal ArbitraryPrecisionInteger GetExponentQ() => this.seventh;
 
   /// <summary>
   /// The inverse of the second prime modulo the first.
   /// </summary>
-  internal ArbitraryPrecisionInteger nqw() => this.eighth;
+  internal ArbitraryPrecisionInteger GetCoefficient() => this.eighth;
 }

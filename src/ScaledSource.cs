@@ -44,28 +44,28 @@ internal sealed partial class ScaledSource
 			throw new ArgumentNullException(StringLookup.sfz(-1029565536));
 		}
 		// Copies through the other instance's accessor methods rather than through its fields.
-		source = other.amuh();
-		location = other.tsn();
-		scaleX = other.amui();
-		scaleY = other.tso();
+		source = other.GetImage();
+		location = other.GetPosition();
+		scaleX = other.GetScaleX();
+		scaleY = other.GetScaleY();
 	}
 
-	internal dlq amuh()
+	internal dlq GetImage()
 	{
 		return source;
 	}
 
-	internal FloatPoint tsn()
+	internal FloatPoint GetPosition()
 	{
 		return location;
 	}
 
-	internal float amui()
+	internal float GetScaleX()
 	{
 		return scaleX;
 	}
 
-	internal float tso()
+	internal float GetScaleY()
 	{
 		return scaleY;
 	}

@@ -68,9 +68,9 @@ internal sealed class SceneNode : Stylesheet
         structureType = StructureType.None;
         tagName = string.Empty;
 
-        // When apfi() returns null, a new ScopeState is assigned to AnnotationBuilder.currentScope
+        // When GetCurrentScope() returns null, a new ScopeState is assigned to AnnotationBuilder.currentScope
         // before the node is used.
-        if (AnnotationBuilder.apfi() == null)
+        if (AnnotationBuilder.GetCurrentScope() == null)
         {
             AnnotationBuilder.currentScope = new ScopeState();
         }

@@ -15,7 +15,7 @@ internal sealed class ScopedProvider : Asn1ContentParserBase, IAsn1Convertible
     public Asn1ValueBase Identity()
     {
         NodeList list = new NodeList();
-        for (object part = owner.__ne7d38fa33d0d3b35dc6c44fb(); part != null; part = owner.__ne7d38fa33d0d3b35dc6c44fb())
+        for (object part = owner.ReadNext(); part != null; part = owner.ReadNext())
         {
             list.GetItems().Add(part is IAsn1Convertible source ? source.Identity() : part);
         }

@@ -150,10 +150,10 @@ internal sealed class ScriptContext : axr
     {
         // A value of any other type leaves properties null, and Header then stays null as well.
         properties = (value as PropertyBag);
-        if (properties != null && properties.akoi(new NormalizedString(bvj.sfz(-1029433788))))
+        if (properties != null && properties.ContainsKey(new NormalizedString(bvj.sfz(-1029433788))))
         {
             // The entry is cast with as, so an entry of another type leaves Header null.
-            Header = (properties.akos()[new NormalizedString(bvj.sfz(-1029433788))] as NormalizedString);
+            Header = (properties.GetEntries()[new NormalizedString(bvj.sfz(-1029433788))] as NormalizedString);
         }
     }
     public ScriptContext(NodeValue value, string stringValue) : this(value)
@@ -161,30 +161,30 @@ internal sealed class ScriptContext : axr
         text = stringValue;
         // Header is non-null only when properties is, so the later uses of properties always have
         // a dictionary.
-        if (Header != null && Header.nxf() == bvj.sfz(-1029433366))
+        if (Header != null && Header.GetName() == bvj.sfz(-1029433366))
         {
-            Root = amfn(properties);
-            if (properties.akos().ContainsKey(new NormalizedString(bvj.sfz(-1029361903))))
+            Root = BuildStore(properties);
+            if (properties.GetEntries().ContainsKey(new NormalizedString(bvj.sfz(-1029361903))))
             {
-                // The nested entry passes through PdfReader.ucc before the cast. A result that is
+                // The nested entry passes through PdfReader.Resolve before the cast. A result that is
                 // not a PropertyBag skips attribute loading.
-                PropertyBag bag = (PdfReader.ucc(properties.lwx(bvj.sfz(-1029361903))) as PropertyBag);
+                PropertyBag bag = (PdfReader.Resolve(properties.Get(bvj.sfz(-1029361903))) as PropertyBag);
                 if (bag != null)
                 {
-                    ItemWrapper[] items = new ItemWrapper[bag.lwx()];
-                    NormalizedString[] keys = new NormalizedString[bag.lwx()];
-                    bag.akos().Values.CopyTo(items, 0);
+                    ItemWrapper[] items = new ItemWrapper[bag.Count()];
+                    NormalizedString[] keys = new NormalizedString[bag.Count()];
+                    bag.GetEntries().Values.CopyTo(items, 0);
                     // Keys are copied into an array and the values are enumerated, pairing each
                     // value with the key at the same position. This relies on both collections
                     // enumerating in the same order.
-                    bag.akos().Keys.CopyTo(keys, 0);
+                    bag.GetEntries().Keys.CopyTo(keys, 0);
                     int position = 0;
-                    foreach (ItemWrapper current in bag.akos().Values)
+                    foreach (ItemWrapper current in bag.GetEntries().Values)
                     {
-                        // Each entry is stored under its key's nxf() text. Add throws if two keys
+                        // Each entry is stored under its key's GetName() text. Add throws if two keys
                         // give the same text, and a value that is not a PdfStreamObject is stored
                         // as null.
-                        Attributes.Add(keys[position].nxf(), (current.zxa() as PdfStreamObject));
+                        Attributes.Add(keys[position].GetName(), (current.GetValue() as PdfStreamObject));
                         position++;
                     }
                 }

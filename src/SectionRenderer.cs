@@ -27,12 +27,12 @@ internal sealed class SectionRenderer
 		this.section = section;
 	}
 
-	internal IList<IRenderItem> wdo()
+	internal IList<IRenderItem> GetRenderItems()
 	{
 		return this.items;
 	}
 
-	internal void wdo(IPdfCanvas canvas, float x, float y, int first, int second, bool flag)
+	internal void Draw(IPdfCanvas canvas, float x, float y, int first, int second, bool flag)
 	{
 		ViewHost view = canvas as ViewHost;
 		PageContent page = view == null ? null : view.Page;
@@ -86,7 +86,7 @@ internal sealed class SectionRenderer
 		ConversionStatistics stats;
 		string log;
 		byte[] pdf = string.IsNullOrEmpty(section.Url) ? client.ConvertHtml(section.HtmlString, section.BaseUrl, out stats, out log) : client.ConvertUrl(section.Url, out stats, out log);
-		((IPdfPositionedElement)section).__nd1b6a1b9757e350458e12675(log);
+		((IPdfPositionedElement)section).SetConsoleLog(log);
 		DocumentEngine document = new DocumentEngine(null, DefaultValues.Standard);
 		document.LoadFromStreamBytes(new MemoryStream(pdf));
 		PageContent converted = document.GetPage(0);

@@ -37,17 +37,17 @@ internal abstract partial class SegmentFactory
     /// </summary>
     private static ResourceLoader CreateLoader(PropertyBag properties)
     {
-        NodeValue space = PdfReader.ucc(properties.lwx("ColorSpace"));
+        NodeValue space = PdfReader.Resolve(properties.Get("ColorSpace"));
         ValueList array = space as ValueList;
         if (array != null && array.Count() > 0)
         {
-            PropertyBag stream = array.Count() > 1 ? PdfReader.ucc(array[1]) as PropertyBag : null;
-            NumericValue count = stream != null ? PdfReader.ucc(stream.lwx("N")) as NumericValue : null;
+            PropertyBag stream = array.Count() > 1 ? PdfReader.Resolve(array[1]) as PropertyBag : null;
+            NumericValue count = stream != null ? PdfReader.Resolve(stream.Get("N")) as NumericValue : null;
             if (count != null)
             {
-                return new DeviceColorLoader(count.amib());
+                return new DeviceColorLoader(count.ToInt32());
             }
-            space = PdfReader.ucc(array[0]);
+            space = PdfReader.Resolve(array[0]);
         }
         string name = space is NormalizedString ? ((NormalizedString)space).GetText() : string.Empty;
         if (name == "DeviceGray" || name == "G" || name == "CalGray")

@@ -67,11 +67,6 @@ internal sealed class SequenceNode : IdentifiedValue
         return GetInstance(obj);
     }
 
-    internal static SequenceNode nvs(object obj)
-    {
-        return GetInstance(obj);
-    }
-
     /// <summary>
     /// The algorithm identifier, whichever form the node was built in.
     /// </summary>

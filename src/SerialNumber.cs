@@ -45,7 +45,7 @@ internal sealed class SerialNumber
 	/// <summary>
 	/// The issuer's name.
 	/// </summary>
-	internal ObjectHandle __n373026c719f434b3e436815e()
+	internal ObjectHandle GetIssuer()
 	{
 		return ObjectHandle.GetInstance(tbs[offset + 2]);
 	}
@@ -61,7 +61,7 @@ internal sealed class SerialNumber
 	/// <summary>
 	/// The subject's public key (RSA or elliptic curve).
 	/// </summary>
-	internal AsymmetricAlgorithm __n12e167cd0e6c3d7168758849()
+	internal AsymmetricAlgorithm GetPublicKey()
 	{
 		X509Certificate2 certificate = new X509Certificate2(encoded);
 		AsymmetricAlgorithm key = certificate.GetRSAPublicKey();
@@ -72,7 +72,7 @@ internal sealed class SerialNumber
 	/// The purposes of the extended key usage extension, as dotted identifiers, or null when the
 	/// certificate has none.
 	/// </summary>
-	internal IList __nb03ec2f7564d4e43ae39cc1e()
+	internal IList GetExtendedKeyUsages()
 	{
 		IdentifiedValue last = tbs[tbs.Count() - 1];
 		if (!(last is TaggedObject tagged) || tagged.GetVersion() != 3)
@@ -95,7 +95,7 @@ internal sealed class SerialNumber
 	/// <summary>
 	/// Throws CryptographicException unless the certificate's signature verifies with the key.
 	/// </summary>
-	internal void __neeab06ae4278aee8c5823edf(AsymmetricAlgorithm key)
+	internal void Verify(AsymmetricAlgorithm key)
 	{
 		byte[] signed = FirstElement(encoded);
 		byte[] signature = BitStringValue.FromObject(structure[2]).GetBytes();
@@ -169,7 +169,7 @@ internal sealed class SerialNumber
 			byte[] raw = new byte[2 * size];
 			for (int i = 0; i < 2; i++)
 			{
-				byte[] number = ByteData.FromObject(pair[i]).GetNumber().aizk();
+				byte[] number = ByteData.FromObject(pair[i]).GetNumber().ToByteArray();
 				int skip = Math.Max(0, number.Length - size);
 				Array.Copy(number, skip, raw, (i + 1) * size - (number.Length - skip), number.Length - skip);
 			}

@@ -35,10 +35,10 @@ internal partial class Session : ColumnSpecBase {
     private bool allowEdit = true;
     private NamedItem fields;
     public Session() {
-        columnSpec.pzx(this);
-        properties.lwx(StringLookup.sfz(-1029351548), columnSpec);
-        if (!(columnSpec.pzx() is LoadedForm)) {
-            properties.lwx(new ItemActivatedHandler(__n396fb4fd02068204cf289133));
+        columnSpec.SetSession(this);
+        properties.Set(StringLookup.sfz(-1029351548), columnSpec);
+        if (!(columnSpec.GetSession() is LoadedForm)) {
+            properties.AddActivatedHandler(new ItemActivatedHandler(OnDictionaryChanged));
         }
         // Assigned last, so isInitialized becomes true only after the wiring above completes
         // without an exception.
@@ -59,7 +59,7 @@ internal partial class Session : ColumnSpecBase {
     /// <summary>
     /// A change to the form dictionary marks the form changed.
     /// </summary>
-    internal void __n396fb4fd02068204cf289133(object sender, ReportEventArgs e) {
+    internal void OnDictionaryChanged(object sender, ReportEventArgs e) {
         isDirty = true;
     }
 
@@ -67,7 +67,7 @@ internal partial class Session : ColumnSpecBase {
     /// Records the form's change state (how signatures restrict changes) and marks the form
     /// changed.
     /// </summary>
-    internal void __n396fb4fd02068204cf289133(DocumentChangeState state) {
+    internal void SetChangeState(DocumentChangeState state) {
         changeState = state;
         isDirty = true;
     }
@@ -79,20 +79,16 @@ internal partial class Session : ColumnSpecBase {
         isDirty = modified;
     }
 
-    internal void lvv(bool modified) {
-        SetModified(modified);
-    }
-
     /// <summary>
     /// Whether viewers are asked to build the fields' appearances themselves (/NeedAppearances).
     /// </summary>
-    internal bool __na269fd58a01c0c7e2e961967() {
-        BlobValue needAppearances = PdfReader.ucc(properties.lwx("NeedAppearances")) as BlobValue;
-        return needAppearances != null && needAppearances.aach();
+    internal bool GetNeedAppearances() {
+        BlobValue needAppearances = PdfReader.Resolve(properties.Get("NeedAppearances")) as BlobValue;
+        return needAppearances != null && needAppearances.GetValue();
     }
 
     internal void SetNeedAppearances(bool needAppearances) {
-        properties.lwy("NeedAppearances", new BlobValue(needAppearances));
+        properties.Set("NeedAppearances", new BlobValue(needAppearances));
     }
 
     /// <summary>
@@ -117,11 +113,11 @@ internal partial class Session : ColumnSpecBase {
     /// <summary>
     /// The form's fields, made on first use; their array becomes the form dictionary's /Fields.
     /// </summary>
-    internal NamedItem akob() {
+    internal NamedItem GetFormFields() {
         if (fields == null) {
             fields = new NamedItem();
             fields.Form = this;
-            properties.lwy(StringLookup.Get(-1029316487), fields.GetValues());
+            properties.Set(StringLookup.Get(-1029316487), fields.GetValues());
         }
         return fields;
     }

@@ -6,12 +6,12 @@ internal sealed class SessionBackLink : ColumnSpecBase
 {
 	private Session session;
 
-	internal void pzx(Session owner)
+	internal void SetSession(Session owner)
 	{
 		session = owner;
 	}
 
-	internal Session pzx()
+	internal Session GetSession()
 	{
 		return session;
 	}

@@ -57,7 +57,7 @@ internal static class SetHelpers
     /// Inflates zlib data (a two-byte header, then DEFLATE blocks); null when the data is not
     /// valid zlib data.
     /// </summary>
-    internal static byte[] jwc(byte[] data)
+    internal static byte[] Inflate(byte[] data)
     {
         if (data == null || data.Length < 2 || (data[0] & 0x0F) != 8)
         {
@@ -83,7 +83,7 @@ internal static class SetHelpers
     /// columns samples of colors bytes each: every row starts with its filter type (None, Sub, Up,
     /// Average, Paeth). Data whose parameters name no PNG predictor comes back as it is.
     /// </summary>
-    internal static byte[] jwc(PdfStreamObject image, byte[] data, int columns, int colors)
+    internal static byte[] RemovePngPredictors(PdfStreamObject image, byte[] data, int columns, int colors)
     {
         PropertyBag parameters = PdfReader.Resolve(image.Get("DecodeParms")) as PropertyBag;
         NumericValue predictor = parameters == null ? null : PdfReader.Resolve(parameters.Get("Predictor")) as NumericValue;

@@ -17,12 +17,12 @@ internal sealed partial class SettingsSnapshot : ColumnSpecBase
 
 	public SettingsSnapshot()
 	{
-		amii();
+		InitializeEmpty();
 	}
 
 	/// <summary>
 	/// One key name from sfz is skipped. EncodedText is stored as koq() and NumericValue as
-	/// amic().ToString(); other value kinds are dropped. If two entries have the same nxf() key,
+	/// ToSingle().ToString(); other value kinds are dropped. If two entries have the same GetName() key,
 	/// Add throws ArgumentException.
 	/// </summary>
 	internal SettingsSnapshot(PropertyBag properties)
@@ -30,17 +30,17 @@ internal sealed partial class SettingsSnapshot : ColumnSpecBase
 		if (source == null)
 		{
 			source = properties;
-			foreach (KeyValuePair<NormalizedString, NodeValue> item in properties.akos())
+			foreach (KeyValuePair<NormalizedString, NodeValue> item in properties.GetEntries())
 			{
-				if (!(item.Key.nxf() == StringLookup.sfz(-1029353013)))
+				if (!(item.Key.GetName() == StringLookup.sfz(-1029353013)))
 				{
 					if (item.Value is EncodedText)
 					{
-						values.Add(item.Key.nxf(), ((EncodedText)(object)item.Value).koq());
+						values.Add(item.Key.GetName(), ((EncodedText)(object)item.Value).koq());
 					}
 					else if (item.Value is NumericValue)
 					{
-						values.Add(item.Key.nxf(), ((NumericValue)(object)item.Value).amic().ToString());
+						values.Add(item.Key.GetName(), ((NumericValue)(object)item.Value).ToSingle().ToString());
 					}
 				}
 			}
@@ -50,7 +50,7 @@ internal sealed partial class SettingsSnapshot : ColumnSpecBase
 	/// <summary>
 	/// An empty snapshot: an empty source bag and no keys.
 	/// </summary>
-	private void amii()
+	private void InitializeEmpty()
 	{
 		source = new PropertyBag();
 		keys = new string[0];

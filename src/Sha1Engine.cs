@@ -47,7 +47,7 @@ internal sealed class Sha1Engine : BlockDigest
         this.wordOffset = t.wordOffset;
     }
 
-    internal override string __n2c50d4af294e0a14ffe4f494()
+    internal override string GetAlgorithmName()
     {
         return "SHA-1";
     }

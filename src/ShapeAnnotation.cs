@@ -21,7 +21,7 @@ internal sealed partial class ShapeAnnotation : MarkupAnnotation
          throw new System.NullReferenceException(StringLookup.sfz(-1029600055));
       }
 
-      ymq(properties);
+      LoadFrom(properties);
       reader = pdfReader;
       // Sets the text field inherited from the base class rather than the Text property that
       // LineAnnotation uses.
@@ -39,7 +39,7 @@ internal sealed partial class ShapeAnnotation : MarkupAnnotation
          {
             // Created on first read and then reused. Passing true selects review history, while
             // Comments passes false.
-            reviewHistoryCache = new ReviewCollection(Page, aoak(), true);
+            reviewHistoryCache = new ReviewCollection(Page, GetDictionary(), true);
          }
 
          return reviewHistoryCache;
@@ -52,7 +52,7 @@ internal sealed partial class ShapeAnnotation : MarkupAnnotation
       {
          if (commentsCache == null)
          {
-            commentsCache = new ReviewCollection(Page, aoak(), false);
+            commentsCache = new ReviewCollection(Page, GetDictionary(), false);
          }
 
          return commentsCache;
@@ -63,17 +63,17 @@ internal sealed partial class ShapeAnnotation : MarkupAnnotation
    {
       get
       {
-         // Each read replaces the field with what mlw() returns, so a value stored by the setter
-         // is kept only if mlw reports it back.
-         border = mlw();
+         // Each read replaces the field with what GetBorder() returns, so a value stored by the setter
+         // is kept only if GetBorder reports it back.
+         border = GetBorder();
          return border;
       }
       set
       {
          border = value;
          // Uses the same dictionary key that LineAnnotation.LineBorder writes.
-         aoak().lwx(StringLookup.sfz(-1029601496), border);
-         ymq(StringLookup.sfz(-1029598128));
+         GetDictionary().Set(StringLookup.sfz(-1029601496), border);
+         OnPropertyChanged(StringLookup.sfz(-1029598128));
       }
    }
 
@@ -90,8 +90,8 @@ internal sealed partial class ShapeAnnotation : MarkupAnnotation
 
          // The new effect goes into the dictionary under its own key before ymq is told of the
          // change.
-         aoak().lwx(StringLookup.sfz(-1029666711), borderEffect);
-         ymq(StringLookup.sfz(-1029601481));
+         GetDictionary().Set(StringLookup.sfz(-1029666711), borderEffect);
+         OnPropertyChanged(StringLookup.sfz(-1029601481));
       }
    }
 }

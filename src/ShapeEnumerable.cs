@@ -1,7 +1,7 @@
 /*
  * Enumerates a list of aal items gathered for an xf owner. Each GetEnumerator call returns a new
  * struct cursor, boxed as IEnumerator, that starts before the first item, steps forward with
- * MoveNext against the count from mss(), and reads items through the collection's indexer.
+ * MoveNext against the count from Count(), and reads items through the collection's indexer.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -31,7 +31,7 @@ internal sealed partial class ShapeEnumerable : IEnumerable
    /// <summary>
    /// The number of shapes, read by the enumerator on every step.
    /// </summary>
-   internal int mss()
+   internal int Count()
    {
       return items.Count;
    }
@@ -58,8 +58,8 @@ internal sealed partial class ShapeEnumerable : IEnumerable
       {
          get
          {
-            // msv() runs before every indexed read of the current item.
-            msv();
+            // CheckPosition() runs before every indexed read of the current item.
+            CheckPosition();
             object current = enumerable[index];
             return current;
          }
@@ -70,7 +70,7 @@ internal sealed partial class ShapeEnumerable : IEnumerable
          ++index;
          // The index keeps growing on each further call past the end, and the method keeps
          // returning false.
-         return index < enumerable.mss();
+         return index < enumerable.Count();
       }
 
       public void Reset()
@@ -81,9 +81,9 @@ internal sealed partial class ShapeEnumerable : IEnumerable
       /// <summary>
       /// Throws when the enumerator is not on a shape (before MoveNext or past the end).
       /// </summary>
-      private void msv()
+      private void CheckPosition()
       {
-         if (index < 0 || index >= enumerable.mss())
+         if (index < 0 || index >= enumerable.Count())
          {
             throw new InvalidOperationException();
          }

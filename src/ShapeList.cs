@@ -1,6 +1,6 @@
 /*
  * A LayoutLookupBase built from a ListHost, an index and values. It creates an empty MappingTables list and
- * then calls __nd51732bfe59719ae65726002.
+ * then calls ReadSubtables.
  */
 using System.Collections.Generic;
 
@@ -12,6 +12,6 @@ internal sealed class ShapeList : LayoutLookupBase
    {
       // The list is created before the call, so it is in place when the call runs.
       tables = new List<MappingTables>();
-      __nd51732bfe59719ae65726002();
+      ReadSubtables();
    }
 }

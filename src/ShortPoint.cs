@@ -25,7 +25,7 @@ internal struct ShortPoint
     /// </summary>
     public static implicit operator ShortPoint(GridOffset offset)
     {
-        return new ShortPoint((short)offset.aiuo(), (short)offset.gsk());
+        return new ShortPoint((short)offset.GetX(), (short)offset.GetY());
     }
     public static implicit operator ShortPoint(FloatPoint point)
     {

@@ -51,33 +51,33 @@ internal sealed partial class Signature
 		{
 			SigningTime = signingDate.Value;
 		}
-		xdi(context, signatureName);
+		SetDisplayName(context, signatureName);
 		fieldData = new SignatureField(context, signatureName);
-		GeneratedPdfDocument pdfPage = context.ammg();
+		GeneratedPdfDocument pdfPage = context.GetGeneratedDocument();
 		Page = pdfPage;
 		// Adds the new field to the page's form before any appearance exists; the next call passes
 		// DocumentChangeState.None to that form.
-		pdfPage.amvx().akob().trt(fieldData);
-		pdfPage.amvx().__n396fb4fd02068204cf289133(DocumentChangeState.None);
-		// xdi listens on the page and xdj on the field's dictionary, so both sides are notified
+		pdfPage.GetOrCreateForm().GetFormFields().AddField(fieldData);
+		pdfPage.GetOrCreateForm().SetChangeState(DocumentChangeState.None);
+		// xdi listens on the page and OnFieldChanged on the field's dictionary, so both sides are notified
 		// when items are activated.
-		pdfPage.ajrx().lwx(new ItemActivatedHandler(xdi));
-		fieldData.aliy().lwx(new ItemActivatedHandler(xdj));
+		pdfPage.ajrx().AddActivatedHandler(new ItemActivatedHandler(OnCatalogChanged));
+		fieldData.GetOwnDictionary().AddActivatedHandler(new ItemActivatedHandler(OnFieldChanged));
 		// A field that is already signed keeps its existing look; only an unsigned field gets a
 		// freshly built appearance.
 		if (!fieldData.isSigned)
 		{
 			Appearance = new SignatureDictionary(pdfPage, this, certificateInfo);
-			pdfPage.ajru().ixp(Appearance.__ne9fc941690d5cdcb2864f5f7());
-			// -1 is passed to the appearance's element only when the page's uce() test is false.
-			if (!pdfPage.ajrw().uce())
+			pdfPage.GetObjectTable().Add(Appearance.GetDictionary());
+			// -1 is passed to the appearance's element only when the page's HasDocumentReader() test is false.
+			if (!pdfPage.GetReader().HasDocumentReader())
 			{
-				Appearance.__ne9fc941690d5cdcb2864f5f7().__n09d0ebd9560cb889c62b1ec5(-1);
+				Appearance.GetDictionary().__n09d0ebd9560cb889c62b1ec5(-1);
 			}
 			// Stores the appearance in the field under a fixed looked-up key, wrapped in an
-			// ItemWrapper, and only then calls aapq(false) on it.
-			fieldData.alam().aoak().lwy(StringLookup.sfz(-1029429632), new ItemWrapper(Appearance));
-			Appearance.aapq(false);
+			// ItemWrapper, and only then calls SetApplied(false) on it.
+			fieldData.GetWidget().GetDictionary().Set(StringLookup.sfz(-1029429632), new ItemWrapper(Appearance));
+			Appearance.SetApplied(false);
 		}
 	}
 
@@ -95,27 +95,27 @@ internal sealed partial class Signature
 		{
 			SigningTime = signingDate.Value;
 		}
-		xdi(context, signatureName);
+		SetDisplayName(context, signatureName);
 		fieldData = new SignatureField(context, signatureName);
 		// The constructors without a certificate mark the signature as named.
 		IsNamed = true;
-		GeneratedPdfDocument pdfPage = context.ammg();
+		GeneratedPdfDocument pdfPage = context.GetGeneratedDocument();
 		Page = pdfPage;
-		pdfPage.amvx().akob().trt(fieldData);
-		pdfPage.amvx().__n396fb4fd02068204cf289133(DocumentChangeState.None);
-		pdfPage.ajrx().lwx(new ItemActivatedHandler(xdi));
-		fieldData.aliy().lwx(new ItemActivatedHandler(xdj));
+		pdfPage.GetOrCreateForm().GetFormFields().AddField(fieldData);
+		pdfPage.GetOrCreateForm().SetChangeState(DocumentChangeState.None);
+		pdfPage.ajrx().AddActivatedHandler(new ItemActivatedHandler(OnCatalogChanged));
+		fieldData.GetOwnDictionary().AddActivatedHandler(new ItemActivatedHandler(OnFieldChanged));
 		if (!fieldData.isSigned)
 		{
 			// This SignatureDictionary is built without certificate data, unlike the certificate constructors.
 			Appearance = new SignatureDictionary(pdfPage, this);
-			pdfPage.ajru().ixp(Appearance.__ne9fc941690d5cdcb2864f5f7());
-			if (!pdfPage.ajrw().uce())
+			pdfPage.GetObjectTable().Add(Appearance.GetDictionary());
+			if (!pdfPage.GetReader().HasDocumentReader())
 			{
-				Appearance.__ne9fc941690d5cdcb2864f5f7().__n09d0ebd9560cb889c62b1ec5(-1);
+				Appearance.GetDictionary().__n09d0ebd9560cb889c62b1ec5(-1);
 			}
-			fieldData.alam().aoak().lwy(StringLookup.sfz(-1029429632), new ItemWrapper(Appearance));
-			Appearance.aapq(false);
+			fieldData.GetWidget().GetDictionary().Set(StringLookup.sfz(-1029429632), new ItemWrapper(Appearance));
+			Appearance.SetApplied(false);
 		}
 	}
 
@@ -133,27 +133,27 @@ internal sealed partial class Signature
 		{
 			SigningTime = signingDate.Value;
 		}
-		xdi(context, signatureName);
+		SetDisplayName(context, signatureName);
 		fieldData = new SignatureField(context, signatureName);
 		IsNamed = true;
 		// This path expects the session's page to be a LoadedPdfDocument and registers the field
-		// through akux().apcr() rather than amvx().akob().
-		LoadedPdfDocument page = context.alzu() as LoadedPdfDocument;
+		// through GetAcroForm().GetLoadedFields() rather than GetOrCreateForm().GetFormFields().
+		LoadedPdfDocument page = context.GetDocument() as LoadedPdfDocument;
 		Page = page;
-		page.akux().apcr().trt(fieldData);
-		page.akux().__n396fb4fd02068204cf289133(DocumentChangeState.None);
-		page.ajrx().lwx(new ItemActivatedHandler(xdi));
-		fieldData.aliy().lwx(new ItemActivatedHandler(xdj));
+		page.GetAcroForm().GetLoadedFields().Add(fieldData);
+		page.GetAcroForm().SetChangeState(DocumentChangeState.None);
+		page.ajrx().AddActivatedHandler(new ItemActivatedHandler(OnCatalogChanged));
+		fieldData.GetOwnDictionary().AddActivatedHandler(new ItemActivatedHandler(OnFieldChanged));
 		if (!fieldData.isSigned)
 		{
 			Appearance = new SignatureDictionary(page, this);
-			page.ajru().ixp(Appearance.__ne9fc941690d5cdcb2864f5f7());
-			if (!page.ajrw().uce())
+			page.GetObjectTable().Add(Appearance.GetDictionary());
+			if (!page.GetReader().HasDocumentReader())
 			{
-				Appearance.__ne9fc941690d5cdcb2864f5f7().__n09d0ebd9560cb889c62b1ec5(-1);
+				Appearance.GetDictionary().__n09d0ebd9560cb889c62b1ec5(-1);
 			}
-			fieldData.alam().aoak().lwy(StringLookup.sfz(-1029429632), new ItemWrapper(Appearance));
-			Appearance.aapq(false);
+			fieldData.GetWidget().GetDictionary().Set(StringLookup.sfz(-1029429632), new ItemWrapper(Appearance));
+			Appearance.SetApplied(false);
 		}
 	}
 
@@ -177,46 +177,46 @@ internal sealed partial class Signature
 		{
 			SigningTime = signingDate.Value;
 		}
-		xdi(renderer, signatureName);
+		SetDisplayName(renderer, signatureName);
 		fieldData = new SignatureField(renderer, signatureName);
 		// When the field already holds a list under the looked-up key, each entry that
-		// PdfReader.ucc resolves to a PropertyBag also gets xdj; entries resolving to anything
+		// PdfReader.Resolve resolves to a PropertyBag also gets OnFieldChanged; entries resolving to anything
 		// else are skipped by the null-conditional call.
-		if (fieldData.aliy().akol(StringLookup.sfz(-1029351516)))
+		if (fieldData.GetOwnDictionary().ContainsKey(StringLookup.sfz(-1029351516)))
 		{
-			ValueList valueList = PdfReader.ucc(fieldData.aliy().lwx(StringLookup.sfz(-1029351516))) as ValueList;
-			for (int num = 0; num < valueList.wre(); num++)
+			ValueList valueList = PdfReader.Resolve(fieldData.GetOwnDictionary().Get(StringLookup.sfz(-1029351516))) as ValueList;
+			for (int num = 0; num < valueList.Count(); num++)
 			{
-				PropertyBag propertyBag = PdfReader.ucc(valueList[num]) as PropertyBag;
-				propertyBag?.lwx(new ItemActivatedHandler(xdj));
+				PropertyBag propertyBag = PdfReader.Resolve(valueList[num]) as PropertyBag;
+				propertyBag?.AddActivatedHandler(new ItemActivatedHandler(OnFieldChanged));
 			}
 		}
-		Session session = page.__n1699a0bb2e324d844efd111c();
-		// A LoadedForm session keeps its fields in apcr(); any other session keeps them in
-		// akob().
+		Session session = page.GetForm();
+		// A LoadedForm session keeps its fields in GetLoadedFields(); any other session keeps them in
+		// GetFormFields().
 		if (session is LoadedForm formContext)
 		{
-			formContext.apcr().trt(fieldData);
+			formContext.GetLoadedFields().Add(fieldData);
 		}
 		else
 		{
-			session.akob().trt(fieldData);
+			session.GetFormFields().AddField(fieldData);
 		}
-		session.__n396fb4fd02068204cf289133(DocumentChangeState.None);
-		page.ajrx().lwx(new ItemActivatedHandler(xdi));
-		fieldData.aliy().lwx(new ItemActivatedHandler(xdj));
+		session.SetChangeState(DocumentChangeState.None);
+		page.ajrx().AddActivatedHandler(new ItemActivatedHandler(OnCatalogChanged));
+		fieldData.GetOwnDictionary().AddActivatedHandler(new ItemActivatedHandler(OnFieldChanged));
 		if (!fieldData.isSigned)
 		{
 			Appearance = new SignatureDictionary(page, this, certificateInfo);
-			page.ajru().ixp(Appearance.__ne9fc941690d5cdcb2864f5f7());
-			if (!page.ajrw().uce())
+			page.GetObjectTable().Add(Appearance.GetDictionary());
+			if (!page.GetReader().HasDocumentReader())
 			{
-				Appearance.__ne9fc941690d5cdcb2864f5f7().__n09d0ebd9560cb889c62b1ec5(-1);
+				Appearance.GetDictionary().__n09d0ebd9560cb889c62b1ec5(-1);
 			}
 			// Here the appearance is stored directly in the field's aliy() dictionary, not through
-			// alam().aoak().
-			fieldData.aliy().lwy(StringLookup.sfz(-1029429632), new ItemWrapper(Appearance));
-			Appearance.aapq(false);
+			// GetWidget().aoak().
+			fieldData.GetOwnDictionary().Set(StringLookup.sfz(-1029429632), new ItemWrapper(Appearance));
+			Appearance.SetApplied(false);
 		}
 	}
 
@@ -243,33 +243,33 @@ internal sealed partial class Signature
 		{
 			SigningTime = signingDate.Value;
 		}
-		LoadedForm formContext = page.__n1699a0bb2e324d844efd111c() as LoadedForm;
+		LoadedForm formContext = page.GetForm() as LoadedForm;
 		// The field is added to the form only when the session is a LoadedForm and the field has
 		// no form yet, so a field already attached to a form is not registered twice.
 		if (formContext != null && signatureField.Form == null)
 		{
-			formContext.apcr().trt(signatureField);
+			formContext.GetLoadedFields().Add(signatureField);
 		}
-		page.__n1699a0bb2e324d844efd111c().__n396fb4fd02068204cf289133(DocumentChangeState.None);
-		page.ajrx().lwx(new ItemActivatedHandler(xdi));
-		signatureField.aliy().lwx(new ItemActivatedHandler(xdj));
+		page.GetForm().SetChangeState(DocumentChangeState.None);
+		page.ajrx().AddActivatedHandler(new ItemActivatedHandler(OnCatalogChanged));
+		signatureField.GetOwnDictionary().AddActivatedHandler(new ItemActivatedHandler(OnFieldChanged));
 		Appearance = new SignatureDictionary(page, this, certificateInfo);
-		page.ajru().ixp(Appearance.__ne9fc941690d5cdcb2864f5f7());
-		if (!page.ajrw().uce())
+		page.GetObjectTable().Add(Appearance.GetDictionary());
+		if (!page.GetReader().HasDocumentReader())
 		{
-			Appearance.__ne9fc941690d5cdcb2864f5f7().__n09d0ebd9560cb889c62b1ec5(-1);
+			Appearance.GetDictionary().__n09d0ebd9560cb889c62b1ec5(-1);
 		}
-		signatureField.aliy().lwy(StringLookup.sfz(-1029429632), new ItemWrapper(Appearance));
-		// Copies the field's Bounds onto the object returned by aogw(), so both hold the same
+		signatureField.GetOwnDictionary().Set(StringLookup.sfz(-1029429632), new ItemWrapper(Appearance));
+		// Copies the field's Bounds onto the object returned by GetWidget(), so both hold the same
 		// rectangle.
-		signatureField.aogw().Bounds = signatureField.Bounds;
-		Appearance.aapq(false);
+		signatureField.GetWidget().Bounds = signatureField.Bounds;
+		Appearance.SetApplied(false);
 	}
 
 	/// <summary>
 	/// Names the signature after its field on the page: the field name becomes its display name.
 	/// </summary>
-	private void xdi(DocumentRenderer page, string signatureName)
+	private void SetDisplayName(DocumentRenderer page, string signatureName)
 	{
 		DisplayName = signatureName;
 	}
@@ -278,7 +278,7 @@ internal sealed partial class Signature
 	/// A change of the document catalog: a signature applied before no longer covers the document
 	/// as it is.
 	/// </summary>
-	private void xdi(object sender, ReportEventArgs e)
+	private void OnCatalogChanged(object sender, ReportEventArgs e)
 	{
 		IsValid = false;
 	}
@@ -286,9 +286,9 @@ internal sealed partial class Signature
 	/// <summary>
 	/// A change of the field's dictionary: its signature dictionary has to be applied again.
 	/// </summary>
-	private void xdj(object sender, ReportEventArgs e)
+	private void OnFieldChanged(object sender, ReportEventArgs e)
 	{
-		Appearance?.aapq(false);
+		Appearance?.SetApplied(false);
 	}
 
 	/// <summary>
@@ -422,7 +422,7 @@ internal sealed partial class Signature
 	/// revocation lists and the status response got from the addresses the certificate names. A
 	/// list or responder that cannot be reached leaves that certificate without it.
 	/// </summary>
-	internal void xdi(List<X509Certificate2> chain, bool download)
+	internal void CollectValidationData(List<X509Certificate2> chain, bool download)
 	{
 		certificates = chain;
 		chunks = new List<byte[]>();
@@ -430,7 +430,7 @@ internal sealed partial class Signature
 		serialNumbers = new List<SerialNumber>();
 		foreach (X509Certificate2 item in chain)
 		{
-			serialNumbers.Add(new CertificateParser().ofv(item.RawData));
+			serialNumbers.Add(new CertificateParser().ReadCertificate(item.RawData));
 		}
 		for (int i = 0; download && i < chain.Count; i++)
 		{
@@ -441,7 +441,7 @@ internal sealed partial class Signature
 			}
 			try
 			{
-				foreach (byte[] list in new CertificateCollector().aaoh(serialNumbers[i], null))
+				foreach (byte[] list in new CertificateCollector().DownloadRevocationLists(serialNumbers[i], null))
 				{
 					chunks.Add(list);
 				}
@@ -452,7 +452,7 @@ internal sealed partial class Signature
 			try
 			{
 				AsyncReadState state = new AsyncReadState();
-				if (state.afeu(serialNumbers[i], serialNumbers[issuer], null) != null)
+				if (state.FetchOcspResponse(serialNumbers[i], serialNumbers[issuer], null) != null)
 				{
 					blocks.Add(state.ReadBuffer());
 				}

@@ -1,5 +1,5 @@
 /*
- * SignatureAppearance: the signing certificate a signature field shows. anot() hands out the
+ * SignatureAppearance: the signing certificate a signature field shows. GetCertificateHandle() hands out the
  * certificate's native handle, which CertificateData(SignatureAppearance) loads through its
  * handle overload of Load.
  */
@@ -18,7 +18,7 @@ internal sealed class SignatureAppearance
 	/// <summary>
 	/// The native handle of the signing certificate.
 	/// </summary>
-	internal IntPtr anot()
+	internal IntPtr GetCertificateHandle()
 	{
 		return certificate.Handle;
 	}

@@ -17,19 +17,19 @@ internal sealed class SignatureContext
 		this.objectId = objectId;
 		try
 		{
-			SignerIdentifier content = info.hir();
-			// When wnd() is true the content is read as a single octet string that adds one value;
+			SignerIdentifier content = info.GetSignerIdentifier();
+			// When IsSubjectKeyIdentifier() is true the content is read as a single octet string that adds one value;
 			// otherwise a paired value adds two.
-			if (content.wnd())
+			if (content.IsSubjectKeyIdentifier())
 			{
-				OctetStringValue octetString = OctetStringValue.leu(content.anns());
-				sequence.rvg(octetString.kqs());
+				OctetStringValue octetString = OctetStringValue.GetInstance(content.GetIdentifier());
+				sequence.SetKeyIdentifier(octetString.GetOctets());
 			}
 			else
 			{
-				PairedValue pairedValue = PairedValue.afrb(content.anns());
-				sequence.rvg(pairedValue.afrb());
-				sequence.rvg(pairedValue.apsh().rwc());
+				PairedValue pairedValue = PairedValue.GetInstance(content.GetIdentifier());
+				sequence.SetIssuer(pairedValue.GetIssuer());
+				sequence.SetSerialNumber(pairedValue.GetSerialNumber().GetValue());
 			}
 		}
 		catch (Exception)
@@ -38,11 +38,11 @@ internal sealed class SignatureContext
 			// with a fixed message, so the original exception is not carried along.
 			throw new ArgumentException(StringLookup.sfz(-1029561638));
 		}
-		firstNode = info.ajba();
-		firstCollection = info.ajaz();
-		secondCollection = info.ajbc();
+		firstNode = info.GetDigestAlgorithm();
+		firstCollection = info.GetSignedAttributes();
+		secondCollection = info.GetUnsignedAttributes();
 		secondNode = info.his();
-		bytes = info.ajbb().__nbf8289c5a570d7a7ae7ad635();
+		bytes = info.GetSignature().GetOctets();
 		this.bitmap = bitmap;
 	}
 

@@ -1,8 +1,8 @@
 /*
  * SignatureDictionary: the signature dictionary of a new signature field, the value (/V) the field refers to. It
  * is made for the document, the signature and, when one is given, the signing certificate, and
- * carries the signing time the signature was given. __ne9fc941690d5cdcb2864f5f7 gives the
- * dictionary, which the document registers as an indirect object; aapq records whether the
+ * carries the signing time the signature was given. GetDictionary gives the
+ * dictionary, which the document registers as an indirect object; SetApplied records whether the
  * signature has been applied to it.
  */
 using System;
@@ -33,14 +33,14 @@ internal sealed class SignatureDictionary : ColumnSpecBase
 		// DateTime.MinValue otherwise).
 		if (signature.SigningTime != DateTime.MinValue)
 		{
-			dictionary.lwx(StringLookup.sfz(-1029436914), signature.SigningTime);
+			dictionary.Entry(StringLookup.sfz(-1029436914), signature.SigningTime);
 		}
 	}
 
 	/// <summary>
 	/// The signature dictionary.
 	/// </summary>
-	internal PropertyBag __ne9fc941690d5cdcb2864f5f7()
+	internal PropertyBag GetDictionary()
 	{
 		return dictionary;
 	}
@@ -48,7 +48,7 @@ internal sealed class SignatureDictionary : ColumnSpecBase
 	/// <summary>
 	/// Records whether the signature has been applied to the dictionary.
 	/// </summary>
-	internal void aapq(bool value)
+	internal void SetApplied(bool value)
 	{
 		applied = value;
 	}

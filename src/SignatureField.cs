@@ -7,9 +7,9 @@ internal sealed partial class SignatureField : AppearanceOwner
 	internal bool isVisible = true;
 
 	/// <summary>
-	/// Reads Appearance from whatever alam() returns, on every access.
+	/// Reads Appearance from whatever GetWidget() returns, on every access.
 	/// </summary>
-	public AppearanceSettings Appearance => alam().Appearance;
+	public AppearanceSettings Appearance => GetWidget().Appearance;
 
 	public Signature Signature
 	{
@@ -21,7 +21,7 @@ internal sealed partial class SignatureField : AppearanceOwner
 		{
 			signature = value;
 			// The value is stored before ooi receives the property name.
-			ooi("Signature");
+			RaisePropertyChanged("Signature");
 		}
 	}
 
@@ -34,15 +34,15 @@ internal sealed partial class SignatureField : AppearanceOwner
 		// nothing is flagged as FormFieldsChanged.
 		if (renderer is ViewHost)
 		{
-			info = (renderer as ViewHost).ammg();
+			info = (renderer as ViewHost).GetGeneratedDocument();
 		}
 		else if (renderer is PageSession)
 		{
-			info = (renderer as PageSession).alzu();
+			info = (renderer as PageSession).GetDocument();
 		}
 		if (info != null)
 		{
-			info.__n1699a0bb2e324d844efd111c().__n396fb4fd02068204cf289133(DocumentChangeState.FormFieldsChanged);
+			info.GetForm().SetChangeState(DocumentChangeState.FormFieldsChanged);
 		}
 	}
 
@@ -51,18 +51,10 @@ internal sealed partial class SignatureField : AppearanceOwner
 	}
 
 	/// <summary>
-	/// The field's widget annotation (its dictionary is the field's).
-	/// </summary>
-	internal StampAnnotation alam()
-	{
-		return GetWidget();
-	}
-
-	/// <summary>
 	/// The widget annotation that places the field on the page.
 	/// </summary>
-	internal StampAnnotation aogw()
+	internal StampAnnotation GetWidget()
 	{
-		return GetWidget();
+		return base.GetWidget();
 	}
 }

@@ -1,7 +1,7 @@
 /*
  * Collects the non-empty byte content of every stream in a value list. The value and each entry
- * are resolved through PatternTools.vrq, and entries of other kinds are skipped. A stream whose
- * phc or alod call throws is passed over rather than ending the sequence.
+ * are resolved through PatternTools.Unwrap, and entries of other kinds are skipped. A stream whose
+ * phc or GetRawBytes call throws is passed over rather than ending the sequence.
  */
 using System.Buffers;
 using System.Collections.Generic;
@@ -14,15 +14,15 @@ internal static partial class SignatureVerifier
     {
         private static IEnumerable<byte[]> EnumerateByteChunks(NodeValue value)
         {
-            ValueList items = PatternTools.vrq(value) as ValueList;
+            ValueList items = PatternTools.Unwrap(value) as ValueList;
             if (items == null)
             {
                 yield break;
             }
 
-            for (int i = 0; i < items.wre(); i++)
+            for (int i = 0; i < items.Count(); i++)
             {
-                PdfStreamObject cs = PatternTools.vrq(items[i]) as PdfStreamObject;
+                PdfStreamObject cs = PatternTools.Unwrap(items[i]) as PdfStreamObject;
                 if (cs == null)
                 {
                     continue;
@@ -31,10 +31,10 @@ internal static partial class SignatureVerifier
                 byte[] data;
                 try
                 {
-                    // phc runs before alod on each stream, and a throw from either drops only that
+                    // phc runs before GetRawBytes on each stream, and a throw from either drops only that
                     // entry.
-                    cs.phc();
-                    data = cs.alod();
+                    cs.Decode();
+                    data = cs.GetRawBytes();
                 }
                 catch
                 {

@@ -32,10 +32,10 @@ internal static partial class SignatureVerifier
     /// </summary>
     internal static byte[] SignAndVerify(byte[] bytes, string password, X509Certificate2 certificate, IEnumerable<X509Certificate2> extraCertificates, PdfExportOptions options)
     {
-        // A null certificate is reported through options.aokz().oni, not as an
+        // A null certificate is reported through options.GetErrorHandler().Handle, not as an
         // ArgumentNullException.
         if (bytes == null) { throw new ArgumentNullException(StringLookup.sfz(-1029321032)); }
-        if (certificate == null) { throw options.aokz().oni(StringLookup.sfz(-1029321051)); }
+        if (certificate == null) { throw options.GetErrorHandler().Handle(StringLookup.sfz(-1029321051)); }
         List<X509Certificate2> chain = BuildChain(certificate, extraCertificates);
         LoadedPdfDocument document = ParseSignature(bytes, password);
         byte[] output;
@@ -44,21 +44,21 @@ internal static partial class SignatureVerifier
             // When there are several signature fields, the one whose byte range ends furthest is
             // chosen. A null result means no field had a usable four-element range.
             LoadedSignatureField field = FindLargestSignature(document, bytes.Length);
-            if (field == null) { throw options.aokz().oni(StringLookup.sfz(-1029321197)); }
+            if (field == null) { throw options.GetErrorHandler().Handle(StringLookup.sfz(-1029321197)); }
             // The chain passed here starts with the signer certificate, followed by whatever
             // issuers BuildChain found.
-            field.Signature.xdi(chain, true);
-            document.ajrs().mmm(true);
+            field.Signature.CollectValidationData(chain, true);
+            document.GetSettings().SetIncremental(true);
             using (MemoryStream stream = new MemoryStream())
             {
-                document.__n1699a0bb2e324d844efd111c(stream);
+                document.Save(stream);
                 output = stream.ToArray();
             }
         }
-        catch (Exception ex) when (options.aokz().oni(ex))
+        catch (Exception ex) when (options.GetErrorHandler().Handle(ex))
         {
-            // Exceptions for which oni(ex) returns true propagate unchanged. The filter runs
-            // before the finally block, so the document has not yet been released when oni sees
+            // Exceptions for which Handle(ex) returns true propagate unchanged. The filter runs
+            // before the finally block, so the document has not yet been released when Handle sees
             // the exception.
             throw;
         }
@@ -66,13 +66,13 @@ internal static partial class SignatureVerifier
         {
             // Every other exception is wrapped: its message is appended to a looked-up prefix and
             // the original is kept as the inner exception.
-            throw options.aokz().oni(StringLookup.sfz(-1029321104) + ex.Message, ex);
+            throw options.GetErrorHandler().Handle(StringLookup.sfz(-1029321104) + ex.Message, ex);
         }
         finally
         {
             // Failures during release are swallowed so they cannot replace an exception that is
             // already propagating.
-            try { document.__n2f7471798746a9521521554e(true); } catch { }
+            try { document.Dispose(true); } catch { }
         }
 
         // The written bytes are parsed from scratch, so the check sees what was actually saved
@@ -82,7 +82,7 @@ internal static partial class SignatureVerifier
         {
             // Only the first uncovered certificate is reported; its Subject sits between two
             // looked-up message strings.
-            throw options.aokz().oni(StringLookup.sfz(-1029321340) + unverified.Subject + StringLookup.sfz(-1029321454));
+            throw options.GetErrorHandler().Handle(StringLookup.sfz(-1029321340) + unverified.Subject + StringLookup.sfz(-1029321454));
         }
         return output;
     }
@@ -158,12 +158,12 @@ internal static partial class SignatureVerifier
             if (left == null || right == null) { return false; }
             // The second document must carry the signed-data dictionary, read under the same key
             // LoadSignedData uses.
-            if (Unwrap(right.lwx(StringLookup.sfz(-1029321354))) == null) { return false; }
+            if (Unwrap(right.Get(StringLookup.sfz(-1029321354))) == null) { return false; }
             HashSet<long> visited = new HashSet<long>();
             Stack<KeyValuePair<NodeValue, NodeValue>> pending = new Stack<KeyValuePair<NodeValue, NodeValue>>();
             // Root keys are compared with that key left out of the key-set check.
             if (!SameAttributeSet(left, right, StringLookup.sfz(-1029321354))) { return false; }
-            foreach (NormalizedString key in left.akor()) { pending.Push(new KeyValuePair<NodeValue, NodeValue>(left[key], right[key])); }
+            foreach (NormalizedString key in left.GetKeys()) { pending.Push(new KeyValuePair<NodeValue, NodeValue>(left[key], right[key])); }
             // Caps the walk at 5,000,000 popped pairs. A larger graph is reported as not
             // equivalent rather than compared further.
             int budget = 5000000;
@@ -180,16 +180,16 @@ internal static partial class SignatureVerifier
                 if ((leftWrapper == null) != (rightWrapper == null)) { return false; }
                 if (leftWrapper != null)
                 {
-                    // A wrapper whose aona() is null gets -1. Pairs with id -1 are never recorded
+                    // A wrapper whose GetObjectId() is null gets -1. Pairs with id -1 are never recorded
                     // in visited, so they are compared each time they are reached.
-                    long leftId = leftWrapper.aona() != null ? leftWrapper.aona().wlr : -1L;
-                    long rightId = rightWrapper.aona() != null ? rightWrapper.aona().wlr : -1L;
+                    long leftId = leftWrapper.GetObjectId() != null ? leftWrapper.GetObjectId().objectNumber : -1L;
+                    long rightId = rightWrapper.GetObjectId() != null ? rightWrapper.GetObjectId().objectNumber : -1L;
                     if (leftId != rightId) return false;
                     // An id seen before is skipped, which ends cycles and avoids comparing shared
                     // objects twice. The ids already match, so tracking the left id is enough.
                     if (leftId >= 0L && !visited.Add(leftId)) continue;
-                    leftValue = leftWrapper.zxa();
-                    rightValue = rightWrapper.zxa();
+                    leftValue = leftWrapper.GetValue();
+                    rightValue = rightWrapper.GetValue();
                 }
                 if (!CompareNodes(leftValue, rightValue, pending)) return false;
             }
@@ -206,8 +206,8 @@ internal static partial class SignatureVerifier
     private static bool SameAttributeSet(PropertyBag first, PropertyBag second, string ignoredKey)
     {
         int count = 0;
-        foreach (NormalizedString key in first.akor()) { if (key.nxf() == ignoredKey) continue; if (!second.akoi(key)) return false; count++; }
-        foreach (NormalizedString key in second.akor()) { if (key.nxf() != ignoredKey) count--; }
+        foreach (NormalizedString key in first.GetKeys()) { if (key.GetName() == ignoredKey) continue; if (!second.ContainsKey(key)) return false; count++; }
+        foreach (NormalizedString key in second.GetKeys()) { if (key.GetName() != ignoredKey) count--; }
         return count == 0;
     }
 
@@ -225,7 +225,7 @@ internal static partial class SignatureVerifier
         {
             PdfStreamObject otherStream = (PdfStreamObject)right;
             // BytesEqual treats two null contents as different.
-            if (!BytesEqual(stream.alod(), otherStream.alod())) { return false; }
+            if (!BytesEqual(stream.GetRawBytes(), otherStream.GetRawBytes())) { return false; }
         }
         PropertyBag bag = left as PropertyBag;
         if (bag != null)
@@ -234,34 +234,34 @@ internal static partial class SignatureVerifier
             if (!SameAttributeSet(bag, otherBag, null)) { return false; }
             // Execution falls through from the stream check, so a stream that is also a
             // PropertyBag has its dictionary compared too, except for one looked-up key.
-            foreach (NormalizedString key in bag.akor()) { if (stream != null && key.nxf() == StringLookup.sfz(-1029361921)) continue; pending.Push(new KeyValuePair<NodeValue, NodeValue>(bag[key], otherBag[key])); }
+            foreach (NormalizedString key in bag.GetKeys()) { if (stream != null && key.GetName() == StringLookup.sfz(-1029361921)) continue; pending.Push(new KeyValuePair<NodeValue, NodeValue>(bag[key], otherBag[key])); }
             return true;
         }
         ValueList list = left as ValueList;
         if (list != null)
         {
             ValueList otherList = (ValueList)right;
-            if (list.wre() != otherList.wre()) { return false; }
+            if (list.Count() != otherList.Count()) { return false; }
             // Lists must have equal length; elements are paired by index.
-            for (int index = 0; index < list.wre(); index++) { pending.Push(new KeyValuePair<NodeValue, NodeValue>(list[index], otherList[index])); }
+            for (int index = 0; index < list.Count(); index++) { pending.Push(new KeyValuePair<NodeValue, NodeValue>(list[index], otherList[index])); }
             return true;
         }
         NormalizedString name = left as NormalizedString;
-        if (name != null) { return name.nxf() == ((NormalizedString)right).nxf(); }
+        if (name != null) { return name.GetName() == ((NormalizedString)right).GetName(); }
         EncodedText text = left as EncodedText;
         if (text != null) { return BytesEqual(text.akdt(), ((EncodedText)right).akdt()); }
         NumericValue number = left as NumericValue;
         // Numbers are equal only when all three accessors match.
-        if (number != null) { NumericValue otherNumber = (NumericValue)right; return number.amic() == otherNumber.amic() && number.rsh() == otherNumber.rsh() && number.amib() == otherNumber.amib(); }
+        if (number != null) { NumericValue otherNumber = (NumericValue)right; return number.ToSingle() == otherNumber.ToSingle() && number.ToInt64() == otherNumber.ToInt64() && number.ToInt32() == otherNumber.ToInt32(); }
         BlobValue blob = left as BlobValue;
-        if (blob != null) { return blob.aach() == ((BlobValue)right).aach(); }
+        if (blob != null) { return blob.GetValue() == ((BlobValue)right).GetValue(); }
         // Any type not handled above is unequal unless both values are EmptyValue.
         return left is EmptyValue;
     }
 
     private static NodeValue Unwrap(NodeValue node)
     {
-        return PatternTools.vrq(node);
+        return PatternTools.Unwrap(node);
     }
 
     /// <summary>
@@ -273,24 +273,24 @@ internal static partial class SignatureVerifier
     {
         if (certificate == null || issuer == null) return null;
         SerialNumber subject, issuerData;
-        try { var parser = new CertificateParser(); subject = parser.ofv(certificate.RawData); issuerData = parser.ofv(issuer.RawData); }
+        try { var parser = new CertificateParser(); subject = parser.ReadCertificate(certificate.RawData); issuerData = parser.ReadCertificate(issuer.RawData); }
         catch { return null; }
         var candidates = new List<byte[]>(); if (revocationData != null) candidates.AddRange(revocationData);
-        if (download) { try { ICollection<byte[]> fetched = new CertificateCollector().aaoh(subject, null); if (fetched != null) candidates.AddRange(fetched); } catch { } }
+        if (download) { try { ICollection<byte[]> fetched = new CertificateCollector().DownloadRevocationLists(subject, null); if (fetched != null) candidates.AddRange(fetched); } catch { } }
         bool found = false;
         foreach (byte[] data in candidates)
         {
             // Each candidate is parsed separately, so one malformed entry does not discard the
             // rest.
-            CertificateRevocationList list; try { list = CertificateRevocationList.kvn(new ByteReader(data).akdf()); } catch { continue; }
-            if (list == null || list.akgf() == null) continue;
-            // Entries whose akgf() rejects the subject's __n373026c719f434b3e436815e value are
+            CertificateRevocationList list; try { list = CertificateRevocationList.GetInstance(new ByteReader(data).ReadNext()); } catch { continue; }
+            if (list == null || list.GetIssuer() == null) continue;
+            // Entries whose GetIssuer() rejects the subject's GetIssuer value are
             // skipped.
-            if (!list.akgf().aalm(subject.__n373026c719f434b3e436815e())) continue;
+            if (!list.GetIssuer().IsSameName(subject.GetIssuer())) continue;
             // An exception during verification counts the entry as unverified.
-            bool verified; try { verified = new RevocationListVerifier(list).oei(issuerData.__n12e167cd0e6c3d7168758849()); } catch { verified = false; }
+            bool verified; try { verified = new RevocationListVerifier(list).Verify(issuerData.GetPublicKey()); } catch { verified = false; }
             if (!verified) continue;
-            if (list.kvn(subject)) return RevocationStatus.Revoked; else found = true;
+            if (list.IsRevoked(subject)) return RevocationStatus.Revoked; else found = true;
         }
         return found ? RevocationStatus.Good : null;
     }
@@ -299,55 +299,55 @@ internal static partial class SignatureVerifier
     {
         if (certificate == null || issuer == null) return null;
         SerialNumber subject, issuerData;
-        try { var parser = new CertificateParser(); subject = parser.ofv(certificate.RawData); issuerData = parser.ofv(issuer.RawData); }
+        try { var parser = new CertificateParser(); subject = parser.ReadCertificate(certificate.RawData); issuerData = parser.ReadCertificate(issuer.RawData); }
         catch { return null; }
         // GetSerialNumber returns the least significant byte first, so the bytes are reversed
         // before formatting. Example: {0x01,0x00} becomes {0x00,0x01}, the leading zero is
         // dropped, and the result is "01".
         string serial = FormatSerialNumber(certificate.GetSerialNumber(), true);
-        var responses = new List<OcspBasicResponse>(); if (responseData != null) foreach (byte[] data in responseData) { try { OcspBasicResponse response = new AsnReader(new MemoryStream(data)).anqd() as OcspBasicResponse; if (response != null) responses.Add(response); } catch { } }
-        if (download) { try { OcspBasicResponse fetched = new AsyncReadState().afeu(subject, issuerData, null); if (fetched != null) responses.Add(fetched); } catch { } }
+        var responses = new List<OcspBasicResponse>(); if (responseData != null) foreach (byte[] data in responseData) { try { OcspBasicResponse response = new AsnReader(new MemoryStream(data)).GetBasicResponse() as OcspBasicResponse; if (response != null) responses.Add(response); } catch { } }
+        if (download) { try { OcspBasicResponse fetched = new AsyncReadState().FetchOcspResponse(subject, issuerData, null); if (fetched != null) responses.Add(fetched); } catch { } }
         bool found = false;
         foreach (OcspBasicResponse response in responses)
         {
             // Responses that IsSerialRevoked does not accept are skipped entirely.
             if (!IsSerialRevoked(response, issuerData)) continue;
             OcspSingleResponse[] entries;
-            try { entries = response.alef(); } catch { continue; }
+            try { entries = response.GetResponses(); } catch { continue; }
             foreach (OcspSingleResponse entry in entries)
             {
                 // Entry serials are already most significant first, so they are not reversed. The
                 // comparison ignores case, so "0A1B" matches "0a1b".
-                if (!string.Equals(FormatSerialNumber(entry.apta().hll().Data, false), serial, StringComparison.OrdinalIgnoreCase)) continue;
-                AlgorithmChoiceReader status = entry.aptb() as AlgorithmChoiceReader;
-                // A null status marks the certificate as found. A kyi() of 1 returns Revoked at
+                if (!string.Equals(FormatSerialNumber(entry.GetCertificateId().hll().Data, false), serial, StringComparison.OrdinalIgnoreCase)) continue;
+                AlgorithmChoiceReader status = entry.GetStatus() as AlgorithmChoiceReader;
+                // A null status marks the certificate as found. A GetTag() of 1 returns Revoked at
                 // once. Any other value changes nothing.
                 if (status == null) found = true;
-                else if (status.kyi() == 1) return RevocationStatus.Revoked;
+                else if (status.GetTag() == 1) return RevocationStatus.Revoked;
             }
         }
         return found ? RevocationStatus.Good : null;
     }
 
     /// <summary>
-    /// Returns true if nzv accepts the issuer's __n12e167cd0e6c3d7168758849 value directly.
-    /// Otherwise it returns true if nzv accepts the value of an embedded item that passed
-    /// __neeab06ae4278aee8c5823edf with the issuer's value and lists the looked-up usage. An
+    /// Returns true if Verify accepts the issuer's GetPublicKey value directly.
+    /// Otherwise it returns true if Verify accepts the value of an embedded item that passed
+    /// Verify with the issuer's value and lists the looked-up usage. An
     /// exception on one embedded item moves on to the next.
     /// </summary>
     private static bool IsSerialRevoked(OcspBasicResponse response, SerialNumber issuer)
     {
-        try { if (response.nzv(issuer.__n12e167cd0e6c3d7168758849())) return true; } catch { }
+        try { if (response.Verify(issuer.GetPublicKey())) return true; } catch { }
         SerialNumber[] embedded;
-        try { embedded = response.aleg(); } catch { return false; }
+        try { embedded = response.GetCertificates(); } catch { return false; }
         foreach (SerialNumber candidate in embedded)
         {
             try
             {
-                candidate.__neeab06ae4278aee8c5823edf(issuer.__n12e167cd0e6c3d7168758849());
-                IList usages = candidate.__nb03ec2f7564d4e43ae39cc1e();
+                candidate.Verify(issuer.GetPublicKey());
+                IList usages = candidate.GetExtendedKeyUsages();
                 if (usages == null || !usages.Contains(StringLookup.sfz(-1029321376))) continue;
-                if (response.nzv(candidate.__n12e167cd0e6c3d7168758849())) return true;
+                if (response.Verify(candidate.GetPublicKey())) return true;
             }
             catch { }
         }
@@ -394,7 +394,7 @@ internal static partial class SignatureVerifier
         }
         finally
         {
-            try { document.__n2f7471798746a9521521554e(true); } catch { }
+            try { document.Dispose(true); } catch { }
         }
         return null;
     }
@@ -405,21 +405,21 @@ internal static partial class SignatureVerifier
     /// </summary>
     private static LoadedSignatureField FindLargestSignature(LoadedPdfDocument document, long length)
     {
-        if (document.akux() == null) { return null; }
+        if (document.GetAcroForm() == null) { return null; }
         LoadedSignatureField best = null;
         long bestEnd = -1;
-        foreach (object item in document.akux().apcr())
+        foreach (object item in document.GetAcroForm().GetLoadedFields())
         {
             LoadedSignatureField field = item as LoadedSignatureField;
             if (field != null)
             {
-                PropertyBag value = Unwrap(field.aliy().lwx(StringLookup.sfz(-1029429632))) as PropertyBag;
+                PropertyBag value = Unwrap(field.GetOwnDictionary().Get(StringLookup.sfz(-1029429632))) as PropertyBag;
                 if (value != null)
                 {
-                    ValueList range = Unwrap(value.lwx(StringLookup.sfz(-1029324475))) as ValueList;
+                    ValueList range = Unwrap(value.Get(StringLookup.sfz(-1029324475))) as ValueList;
                     // Only a range of exactly four elements is used. Its third and fourth elements
                     // give the start and length.
-                    if (range != null && range.wre() == 4)
+                    if (range != null && range.Count() == 4)
                     {
                         NumericValue start = Unwrap(range[2]) as NumericValue;
                         NumericValue count = Unwrap(range[3]) as NumericValue;
@@ -451,7 +451,7 @@ internal static partial class SignatureVerifier
         try
         {
             dictionary = Unwrap(
-                document.ajrx().lwx(StringLookup.sfz(-1029321354)) ) as PropertyBag;
+                document.ajrx().Get(StringLookup.sfz(-1029321354)) ) as PropertyBag;
         }
         catch { dictionary = null; }
 
@@ -460,13 +460,13 @@ internal static partial class SignatureVerifier
         SignatureData data = new SignatureData();
 
         foreach (byte[] value in EnumerateByteChunks(
-                dictionary.lwx(StringLookup.sfz(-1029321576)) ))
+                dictionary.Get(StringLookup.sfz(-1029321576)) ))
         {
             try
             {
                 // The parsed object is thrown away and the raw bytes are stored;
                 // CheckRevocationCrl parses them again.
-                if (new AsnReader(new MemoryStream(value)).anqd() is OcspBasicResponse)
+                if (new AsnReader(new MemoryStream(value)).GetBasicResponse() is OcspBasicResponse)
                     data.CertificateBytes.Add(
                       value );
             }
@@ -474,27 +474,27 @@ internal static partial class SignatureVerifier
         }
 
         foreach (byte[] value in EnumerateByteChunks(
-                    dictionary.lwx(StringLookup.sfz(-1029321596)) ))
+                    dictionary.Get(StringLookup.sfz(-1029321596)) ))
         {
             try
             {
-                CertificateRevocationList list = CertificateRevocationList.kvn(
-                         new ByteReader( value ).akdf()
+                CertificateRevocationList list = CertificateRevocationList.GetInstance(
+                         new ByteReader( value ).ReadNext()
                         );
-                if (list != null && list.akgf() != null)
+                if (list != null && list.GetIssuer() != null)
                     data.CrlBytes.Add(value);
             }
             catch { }
         }
 
         foreach (byte[] value in EnumerateByteChunks(
-               dictionary.lwx(StringLookup.sfz(-1029321551)) ))
+               dictionary.Get(StringLookup.sfz(-1029321551)) ))
         {
             try
             {
                     // An entry that fails to decode is dropped without notice.
                     data.Certificates.Add(
-                     CertificateDecoder.aouw( value, null  )
+                     CertificateDecoder.ReadCertificate( value, null  )
                     );
             }
             catch { }
@@ -542,9 +542,9 @@ internal static partial class SignatureVerifier
 
     private static long GetTimestampValue(NumericValue value)
     {
-        // Falls back to amib() only when rsh() is zero.
-        if (value.rsh() != 0L)
-            return value.rsh();
-        return value.amib();
+        // Falls back to ToInt32() only when rsh() is zero.
+        if (value.ToInt64() != 0L)
+            return value.ToInt64();
+        return value.ToInt32();
     }
 }

@@ -32,7 +32,7 @@ internal sealed class SignerIdentifier
 	/// <summary>
 	/// True when the identifier is the tagged subject key identifier.
 	/// </summary>
-	internal bool wnd()
+	internal bool IsSubjectKeyIdentifier()
 	{
 		return id is TaggedObject;
 	}
@@ -40,7 +40,7 @@ internal sealed class SignerIdentifier
 	/// <summary>
 	/// The identifier as it was read: the tagged key identifier or the issuer-and-serial sequence.
 	/// </summary>
-	internal IdentifiedValue anns()
+	internal IdentifiedValue GetIdentifier()
 	{
 		return id;
 	}

@@ -18,7 +18,7 @@ internal sealed partial class SliceView : IStreamWriter, IDisposable
 
 	public void Dispose()
 	{
-		__n9fc791e3d6248a20cc3cfce2();
+		DisposeBaseStream();
 	}
 
 	private readonly IStreamWriter baseStream;
@@ -60,7 +60,7 @@ internal sealed partial class SliceView : IStreamWriter, IDisposable
 	/// <summary>
 	/// Disposes the base writer.
 	/// </summary>
-	private void __n9fc791e3d6248a20cc3cfce2()
+	private void DisposeBaseStream()
 	{
 		baseStream.Dispose();
 	}

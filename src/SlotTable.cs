@@ -17,6 +17,6 @@ internal sealed class SlotTable : LayoutLookupBase
 	/// <param name="indexes">The indexes.</param>
 	internal SlotTable(ListHost host, int index, int[] indexes) : base(host, index, indexes)
 	{
-		__nd51732bfe59719ae65726002();
+		ReadSubtables();
 	}
 }

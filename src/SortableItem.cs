@@ -10,13 +10,13 @@ internal abstract class SortableItem
 	private float secondaryKey;
 
 	/// <summary>The key compared first (ascending).</summary>
-	internal float __n818aaec3859234199d04a136()
+	internal float GetPrimaryKey()
 	{
 		return primaryKey;
 	}
 
 	/// <summary>The key compared last (descending).</summary>
-	internal float __n8ff8d1fcebf23b4f84c31980()
+	internal float GetSecondaryKey()
 	{
 		return secondaryKey;
 	}

@@ -21,32 +21,32 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 
 	/// <summary>
 	/// Reads the sound entry of the annotation dictionary. When the resolved sound dictionary has a
-	/// text entry, its decoded text becomes a file name, and alod runs on the wrapped stream before
+	/// text entry, its decoded text becomes a file name, and GetRawBytes runs on the wrapped stream before
 	/// SoundData is made with that name. Otherwise an empty SoundData is made. In both paths the
 	/// raw entry must be an ItemWrapper, or ArgumentNullException is thrown.
 	/// </summary>
 	internal SoundAnnotation(PropertyBag dictionary, PdfReader reader, Rect bounds) : base(dictionary, reader)
 	{
-		// The key is read twice: once resolved through PdfReader.ucc to reach the dictionary, and
+		// The key is read twice: once resolved through PdfReader.Resolve to reach the dictionary, and
 		// once raw to reach the wrapper.
 		string soundKey = StringLookup.sfz(-1029307047);
-		PropertyBag soundDictionary = PdfReader.ucc(dictionary.lwx(soundKey)) as PropertyBag;
-		EncodedText title = PdfReader.ucc(soundDictionary.lwx(StringLookup.sfz(-1029423772))) as EncodedText;
+		PropertyBag soundDictionary = PdfReader.Resolve(dictionary.Get(soundKey)) as PropertyBag;
+		EncodedText title = PdfReader.Resolve(soundDictionary.Get(StringLookup.sfz(-1029423772))) as EncodedText;
 		if (title != null)
 		{
 			string fileName = title.koq();
-			ItemWrapper wrapper = dictionary.lwx(soundKey) as ItemWrapper;
+			ItemWrapper wrapper = dictionary.Get(soundKey) as ItemWrapper;
 			if (wrapper == null)
 			{
 				throw new ArgumentNullException();
 			}
-			(wrapper.zxa() as PdfStreamObject).alod();
+			(wrapper.GetValue() as PdfStreamObject).GetRawBytes();
 			annotationDictionary = dictionary;
 			pdfReader = reader;
 			sound = new SoundData(fileName, true);
 			return;
 		}
-		if ((dictionary.lwx(soundKey) as ItemWrapper) == null)
+		if ((dictionary.Get(soundKey) as ItemWrapper) == null)
 		{
 			throw new ArgumentNullException();
 		}
@@ -67,7 +67,7 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 			// same kind of collection with false. Both caches are fields of MarkupAnnotation.
 			if (reviewHistoryCache is null)
 			{
-				reviewHistoryCache = new ReviewCollection(this.Page, this.aoak(), true);
+				reviewHistoryCache = new ReviewCollection(this.Page, this.GetDictionary(), true);
 			}
 			return reviewHistoryCache;
 		}
@@ -79,7 +79,7 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 		{
 			if (commentsCache is null)
 			{
-				commentsCache = new ReviewCollection(this.Page, this.aoak(), false);
+				commentsCache = new ReviewCollection(this.Page, this.GetDictionary(), false);
 			}
 			return commentsCache;
 		}
@@ -89,18 +89,18 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 	{
 		get
 		{
-			return alwi();
+			return GetSound();
 		}
 		// Removes the old value under the sound key, stores a new wrapper around the sound, then
-		// calls akow on the dictionary and reports with ymq under the same key.
+		// calls Update on the dictionary and reports with ymq under the same key.
 		set
 		{
 			sound = value;
-			this.aoak().lwy(StringLookup.sfz(-1029307047));
+			this.GetDictionary().Remove(StringLookup.sfz(-1029307047));
 			ItemWrapper wrapper = new ItemWrapper(sound);
-			this.aoak().lwy(StringLookup.sfz(-1029307047), wrapper);
-			this.aoak().akow();
-			this.ymq(StringLookup.sfz(-1029307047));
+			this.GetDictionary().Set(StringLookup.sfz(-1029307047), wrapper);
+			this.GetDictionary().Update();
+			this.OnPropertyChanged(StringLookup.sfz(-1029307047));
 		}
 	}
 
@@ -108,8 +108,8 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 	{
 		get
 		{
-			// Read through pyv, not from the file name used to build the SoundData.
-			return pyv();
+			// Read through GetFileName, not from the file name used to build the SoundData.
+			return GetFileName();
 		}
 	}
 
@@ -117,15 +117,15 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 	{
 		get
 		{
-			return alwh();
+			return GetIcon();
 		}
 		// Writes icon.ToString() under one key, but reports the change through ymq under a
-		// different key. The getter reads through alwh, not this field.
+		// different key. The getter reads through GetIcon, not this field.
 		set
 		{
 			icon = value;
-			this.aoak().lwy(StringLookup.sfz(-1029351698), icon.ToString());
-			this.ymq(StringLookup.sfz(-1029601276));
+			this.GetDictionary().lwy(StringLookup.sfz(-1029351698), icon.ToString());
+			this.OnPropertyChanged(StringLookup.sfz(-1029601276));
 		}
 	}
 
@@ -134,7 +134,7 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 	/// <summary>
 	/// The sound the annotation plays.
 	/// </summary>
-	private SoundData alwi()
+	private SoundData GetSound()
 	{
 		return sound;
 	}
@@ -143,10 +143,10 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 	/// The file name stored in the sound dictionary (the entry the constructor reads), or an empty
 	/// name when there is none.
 	/// </summary>
-	private string pyv()
+	private string GetFileName()
 	{
-		PropertyBag soundDictionary = PdfReader.ucc(this.aoak().lwx(StringLookup.sfz(-1029307047))) as PropertyBag;
-		EncodedText title = soundDictionary == null ? null : PdfReader.ucc(soundDictionary.lwx(StringLookup.sfz(-1029423772))) as EncodedText;
+		PropertyBag soundDictionary = PdfReader.Resolve(this.GetDictionary().Get(StringLookup.sfz(-1029307047))) as PropertyBag;
+		EncodedText title = soundDictionary == null ? null : PdfReader.Resolve(soundDictionary.Get(StringLookup.sfz(-1029423772))) as EncodedText;
 		return title == null ? string.Empty : title.koq();
 	}
 
@@ -154,10 +154,10 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 	/// The icon named under the key the Icon setter writes; the last icon set (Speaker at first)
 	/// when the entry is absent or names no AudioDevice.
 	/// </summary>
-	private AudioDevice alwh()
+	private AudioDevice GetIcon()
 	{
-		NormalizedString name = PdfReader.ucc(this.aoak().lwx(StringLookup.sfz(-1029351698))) as NormalizedString;
+		NormalizedString name = PdfReader.Resolve(this.GetDictionary().Get(StringLookup.sfz(-1029351698))) as NormalizedString;
 		AudioDevice device;
-		return name != null && Enum.TryParse(name.nxf(), out device) ? device : icon;
+		return name != null && Enum.TryParse(name.GetName(), out device) ? device : icon;
 	}
 }

@@ -9,7 +9,7 @@ internal sealed class IndexedTable : ActionBase {
     /// </summary>
     internal IndexedTable(LayoutBlockBase block, int id, int[] values) : base(block, id, values) {
         index = new System.Collections.Generic.Dictionary<int, int[]>();
-        __nac85766a6a46faa272d32d09();
+        ReadSubtables();
     }
 
     /// <summary>

@@ -29,7 +29,7 @@ internal sealed class StatusDescriptor : LayerBase, ITiledImageSource, IImageGeo
         _lookup = targets.Lookup;
         _source = source;
         _values = values;
-        _enabled = !settings.__ndbe8c535b286b53caab92caa(StringLookup.Get(-1029580503));
+        _enabled = !settings.GetBool(StringLookup.Get(-1029580503));
     }
 
     public override string ToString()

@@ -24,7 +24,7 @@ internal sealed partial class StreamAnalyzer
 	/// </summary>
 	private int ReadPacketHeader()
 	{
-		short marker = reader.__n0c4e0b51c30b346054ac24fa();
+		short marker = reader.ReadInt16();
 		if (marker == -39)
 		{
 			stopped = true;
@@ -34,9 +34,9 @@ internal sealed partial class StreamAnalyzer
 		{
 			throw new InvalidDataException("No tile-part at " + (reader.GetPosition() - 2));
 		}
-		reader.__n0c4e0b51c30b346054ac24fa();
-		int tile = (ushort)reader.__n0c4e0b51c30b346054ac24fa();
-		int length = (ushort)reader.__n0c4e0b51c30b346054ac24fa() << 16 | (ushort)reader.__n0c4e0b51c30b346054ac24fa();
+		reader.ReadInt16();
+		int tile = (ushort)reader.ReadInt16();
+		int length = (ushort)reader.ReadInt16() << 16 | (ushort)reader.ReadInt16();
 		int partIndex = reader.ReadByte();
 		int partCount = reader.ReadByte();
 		if (tile >= Total)
@@ -67,10 +67,10 @@ internal sealed partial class StreamAnalyzer
 		firstPackets[tile] = partCount;
 		layers[tile][part] = partIndex;
 		packetLengths[tile][part] = length;
-		while ((marker = reader.__n0c4e0b51c30b346054ac24fa()) != -109)
+		while ((marker = reader.ReadInt16()) != -109)
 		{
 			int start = reader.GetPosition();
-			int segment = (ushort)reader.__n0c4e0b51c30b346054ac24fa();
+			int segment = (ushort)reader.ReadInt16();
 			Context.ReadSegment(tile, marker);
 			reader.Seek(start + segment);
 		}
@@ -161,7 +161,7 @@ internal sealed partial class StreamAnalyzer
 	/// One code-block of the current tile (currentIndex): component, code-block row and column in
 	/// its subband, the subband (node.nodeIndex is its resolution level times 4 plus its band: 0
 	/// LL, 1 HL, 2 LH, 3 HH), the first layer and the number of layers (-1 for all kept). The block
-	/// gets its indexes (aeyv, aeyu), missing bit-planes (aeyw), place in the subband (Health,
+	/// gets its indexes (Row, Column), missing bit-planes (MissingBitPlanes), place in the subband (Health,
 	/// MaxHealth) and size (Level, Experience), data (Data) and its length (Gold), coding passes
 	/// (Score), layers that added passes (Kills), whether later layers hold more (IsAlive), the
 	/// passes before its first one (Deaths) and, when the data has several codeword segments, their
@@ -175,9 +175,9 @@ internal sealed partial class StreamAnalyzer
 		Frame f = tile[component][level][band][row * Context.GetBlockColumns(currentIndex, component, level, band) + column];
 		int last = layerCount < 0 ? keptLayers[currentIndex] : Math.Min(keptLayers[currentIndex], firstLayer + layerCount);
 		block = block ?? new CodedCodeBlock();
-		block.aeyv = row;
-		block.aeyu = column;
-		block.aeyw = Math.Max(f.ZeroPlanes, 0);
+		block.Row = row;
+		block.Column = column;
+		block.MissingBitPlanes = Math.Max(f.ZeroPlanes, 0);
 		block.Health = f.X;
 		block.MaxHealth = f.Y;
 		block.Level = f.Width;

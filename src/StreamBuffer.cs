@@ -1,6 +1,6 @@
 /*
  * Image-backed shape that reads from a stream. Both constructors end in Initialize; the
- * two-argument one first passes its flag to jpf. Dispose runs DisposeCore(true) and then
+ * two-argument one first passes its flag to SetOwnsStream. Dispose runs DisposeCore(true) and then
  * suppresses finalization.
  */
 using System;
@@ -14,7 +14,7 @@ internal sealed partial class StreamBuffer : ShapeBase, IDisposable
     }
     public StreamBuffer(Stream c, bool x)
     {
-        this.jpf(x);
+        this.SetOwnsStream(x);
         this.Initialize(c);
     }
     public void Dispose()
@@ -34,7 +34,7 @@ internal sealed partial class StreamBuffer : ShapeBase, IDisposable
     /// <summary>
     /// Sets whether disposing the buffer also closes the stream it reads.
     /// </summary>
-    private void jpf(bool x)
+    private void SetOwnsStream(bool x)
     {
         this.ownsStream = x;
     }

@@ -1,7 +1,7 @@
 /*
  * Sets up a cipher object over a key and nonce and allocates the fixed-size working buffers its
  * state uses. Construction checks both arguments for null, picks the mode from the key length,
- * copies the nonce and allocates every buffer. Only then does it call rxg with the original key
+ * copies the nonce and allocates every buffer. Only then does it call InitializeGcm with the original key
  * and nonce. Dispose zeroes the working buffers once.
  */
 using System;
@@ -83,15 +83,15 @@ internal sealed partial class StreamCipher : IDisposable
 		// compactTag also sizes outputBlock: 16 bytes when true, 32 when false.
 		outputBlock = new byte[compactTag ? 16 : 32];
 		// Copies at most 12 nonce bytes. An 8-byte nonce leaves the last 4 at zero, and a 16-byte
-		// nonce contributes only its first 12 here, though the cipher constructor and rxg still
+		// nonce contributes only its first 12 here, though the cipher constructor and InitializeGcm still
 		// receive the whole array.
 		Array.Copy(nonce, 0, nonceBlock, 0, Math.Min(nonce.Length, 12));
 		encoder = new DefaultCipher();
-		sink = amim();
+		sink = CreateMultiplier();
 		hashKey = new byte[16];
 		blockA = new byte[16];
 		blockB = new byte[16];
-		rxg(key, nonce);
+		InitializeGcm(key, nonce);
 	}
 
 	public void Dispose()
@@ -111,7 +111,7 @@ internal sealed partial class StreamCipher : IDisposable
 	/// <summary>
 	/// The GHASH multiplier the hash subkey is handed to.
 	/// </summary>
-	private IByteSink amim()
+	private IByteSink CreateMultiplier()
 	{
 		return new GcmMultiplier();
 	}
@@ -122,7 +122,7 @@ internal sealed partial class StreamCipher : IDisposable
 	/// counter 1 (other lengths: the GHASH of the nonce and its bit length). The counter starts
 	/// from J0's last four bytes; blockA keeps the encrypted J0 that masks the tag.
 	/// </summary>
-	private void rxg(byte[] key, byte[] nonce)
+	private void InitializeGcm(byte[] key, byte[] nonce)
 	{
 		encoder.Encode(true, new RawKeyMaterial(key));
 		encoder.EncodeBlock(new byte[16], 0, hashKey, 0);

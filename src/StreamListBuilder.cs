@@ -7,7 +7,7 @@ using System.IO;
 
 internal static class StreamListBuilder
 {
-	internal static List<object> gpm(string text, string[] texts, Stream stream, Stream[] streams)
+	internal static List<object> BuildList(string text, string[] texts, Stream stream, Stream[] streams)
 	{
 		List<object> list = new List<object>();
 		if (text != null)

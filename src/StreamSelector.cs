@@ -1,6 +1,6 @@
 /*
  * Wraps a tagged object. Version 0 is read through an ArgumentLoader and any other version through
- * Asn1Set.wjs.
+ * Asn1Set.GetInstance.
  */
 using SelectPdf;
 
@@ -12,10 +12,10 @@ internal sealed class StreamSelector : IdentifiedValue
 		if (version == 0)
 		{
 			ArgumentLoader loader = new ArgumentLoader();
-			inner = loader.agdk(tagged, false);
+			inner = loader.FromTagged(tagged, false);
 			return;
 		}
-		inner = Asn1Set.wjs(tagged, false);
+		inner = Asn1Set.GetInstance(tagged, false);
 	}
 
 	private IdentifiedValue inner;

@@ -1,7 +1,7 @@
 /*
  * Wraps a writable output Stream. The constructor rejects a null stream with ArgumentNullException
  * and a non-writable one with ArgumentException, and marks the sink as buffered when the stream
- * cannot both read and seek. Dispose hands off to aisd.
+ * cannot both read and seek. Dispose hands off to ReleaseStream.
  */
 using System;
 using System.IO;
@@ -41,14 +41,14 @@ internal sealed class StreamSink : StreamBase, IDisposable
 
     public void Dispose()
     {
-        aisd();
+        ReleaseStream();
     }
 
     /// <summary>
     /// Flushes what was written and lets go of the output stream; the stream itself stays open,
     /// as it belongs to the caller.
     /// </summary>
-    private void aisd()
+    private void ReleaseStream()
     {
         if (BaseStream != null)
         {

@@ -1,5 +1,5 @@
 /*
- * Both constructors end in waq, and a raw Stream is first wrapped in a StreamBuffer.
+ * Both constructors end in SetSource, and a raw Stream is first wrapped in a StreamBuffer.
  */
 using System.IO;
 
@@ -8,17 +8,17 @@ internal sealed partial class StreamSource
     private ShapeBase source;
     public StreamSource(ShapeBase value_26)
     {
-        waq(value_26);
+        SetSource(value_26);
     }
     public StreamSource(Stream value_28)
     {
-        waq(new StreamBuffer(value_28));
+        SetSource(new StreamBuffer(value_28));
     }
 
     /// <summary>
     /// Takes the source.
     /// </summary>
-    private void waq(ShapeBase value)
+    private void SetSource(ShapeBase value)
     {
         source = value;
     }

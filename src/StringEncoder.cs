@@ -6,7 +6,7 @@ using System.Text;
 
 internal static class StringEncoder
 {
-	internal static string njc(string value)
+	internal static string Encode(string value)
 	{
 		return Convert.ToBase64String(Encoding.UTF8.GetBytes(value));
 	}
@@ -14,7 +14,7 @@ internal static class StringEncoder
 	/// <summary>
 	/// Decodes a stored value; false when there is none or it is not Base64.
 	/// </summary>
-	internal static bool njc(string encoded, out string value)
+	internal static bool TryDecode(string encoded, out string value)
 	{
 		value = null;
 		if (string.IsNullOrEmpty(encoded))

@@ -8,7 +8,7 @@ internal static class StructureUtils
 	/// The owner of the standard attributes of a structure type: Table for the table parts, List
 	/// for the list parts, Layout for everything else.
 	/// </summary>
-	internal static AttributeValue lqt(TagName tag)
+	internal static AttributeValue GetAttributeOwner(TagName tag)
 	{
 		switch (tag)
 		{
@@ -31,7 +31,7 @@ internal static class StructureUtils
 	/// The standard structure type name of a tag, as written after the slash in the structure tree
 	/// and before BDC in a content stream.
 	/// </summary>
-	internal static string aknp(TagName tag)
+	internal static string GetStructureTypeName(TagName tag)
 	{
 		switch (tag)
 		{

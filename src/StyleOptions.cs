@@ -29,9 +29,9 @@ internal sealed class StyleOptions : BorderedShape
 	internal override BrushBase BuildSegment(Matrix2D2 transform)
 	{
 		PropertyBag shading = new PropertyBag(GetDictionary());
-		NumericValue type = PdfReader.ucc(shading.lwx("ShadingType")) as NumericValue;
-		ValueList coords = PdfReader.ucc(shading.lwx("Coords")) as ValueList;
-		int kind = type != null ? type.amib() : 0;
+		NumericValue type = PdfReader.Resolve(shading.Get("ShadingType")) as NumericValue;
+		ValueList coords = PdfReader.Resolve(shading.Get("Coords")) as ValueList;
+		int kind = type != null ? type.ToInt32() : 0;
 		ColorValue background = GetBackground();
 		if (coords == null || !(kind == 2 && coords.Count() >= 4 || kind == 3 && coords.Count() >= 6))
 		{
@@ -40,8 +40,8 @@ internal sealed class StyleOptions : BorderedShape
 		float[] values = new float[coords.Count()];
 		for (int i = 0; i < values.Length; i++)
 		{
-			NumericValue number = PdfReader.ucc(coords[i]) as NumericValue;
-			values[i] = number != null ? number.amic() : 0f;
+			NumericValue number = PdfReader.Resolve(coords[i]) as NumericValue;
+			values[i] = number != null ? number.ToSingle() : 0f;
 		}
 		int step = kind == 2 ? 2 : 3;
 		FloatPoint start = Map(transform, values[0], values[1]);
@@ -60,7 +60,7 @@ internal sealed class StyleOptions : BorderedShape
 		}
 		// The colours given above only stand until the read dictionary, with its own function,
 		// takes their place.
-		brush.fhb(shading);
+		brush.SetDictionary(shading);
 		return brush;
 	}
 

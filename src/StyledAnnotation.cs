@@ -60,13 +60,13 @@ internal sealed class StyledAnnotation : Annotation
 				throw new ArgumentException(StringLookup.sfz(-1029595173));
 			}
 			// Same 0 to 1 check as the base class; a changed value is passed down the appearance
-			// settings chain through pcg().yrt().pqn().
+			// settings chain through GetNormal().yrt().pqn().
 			if (!opacity.Equals(value))
 			{
 				opacity = value;
-				appearanceSettings.pcg().yrt().pqn(opacity);
+				appearanceSettings.GetNormal().GetGraphics().pqn(opacity);
 			}
-			ymq(StringLookup.sfz(-1029595161));
+			OnPropertyChanged(StringLookup.sfz(-1029595161));
 		}
 	}
 }

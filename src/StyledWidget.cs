@@ -23,9 +23,9 @@ internal partial class StyledWidget : CheckableWidgetBase
 			if (style != value)
 			{
 				style = value;
-				aoui().WidgetAppearance.tyh(tbm(style));
+				GetAppearance().WidgetAppearance.SetCaption(GetMarkCharacter(style));
 			}
-			ooi(StringLookup.sfz(-1029601525));
+			RaisePropertyChanged(StringLookup.sfz(-1029601525));
 		}
 	}
 
@@ -33,7 +33,7 @@ internal partial class StyledWidget : CheckableWidgetBase
 	/// The ZapfDingbats character a check box or radio button with the given mark shows (its
 	/// /MK /CA caption).
 	/// </summary>
-	private static string tbm(MarkerShape shape)
+	private static string GetMarkCharacter(MarkerShape shape)
 	{
 		switch (shape)
 		{

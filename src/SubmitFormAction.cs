@@ -25,6 +25,6 @@ internal sealed class SubmitFormAction : ContentVisibility
 			throw new ArgumentException(StringLookup.sfz(-1029580155), StringLookup.sfz(-1029580115));
 		}
 		this.target = target;
-		ajon().lwy(StringLookup.sfz(-1029438104), new EncodedText(this.target));
+		ajon().Set(StringLookup.sfz(-1029438104), new EncodedText(this.target));
 	}
 }

@@ -12,7 +12,7 @@ internal static class SymbolFontUnicodeMap
 	/// The Unicode value of each code 0-255 of the named font (0 where the code has none), or
 	/// null for a font that is not known.
 	/// </summary>
-	internal static int[] xvb(string fontName)
+	internal static int[] GetUnicodeMap(string fontName)
 	{
 		if (fontName != "Symbol" && fontName != "SymbolMT")
 		{

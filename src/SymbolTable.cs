@@ -117,7 +117,7 @@ internal sealed partial class SymbolTable
 		collection.Import(bytes.ToArray(), new string(password), System.Security.Cryptography.X509Certificates.X509KeyStorageFlags.Exportable);
 		foreach (System.Security.Cryptography.X509Certificates.X509Certificate2 certificate in collection)
 		{
-			SerialNumber parsed = new CertificateParser().ofv(certificate.RawData);
+			SerialNumber parsed = new CertificateParser().ReadCertificate(certificate.RawData);
 			CertificateKey entry = new CertificateKey(parsed);
 			string alias = string.IsNullOrEmpty(certificate.FriendlyName) ? certificate.Thumbprint : certificate.FriendlyName;
 			this.certificateEntries.Add(alias, entry);
@@ -143,6 +143,6 @@ internal sealed partial class SymbolTable
 		{
 			throw new System.ArgumentException(StringLookup.Get(-1029555890));
 		}
-		return NodeList.Of(new SequenceNode(new ObjectIdentifier("1.2.840.113549.1.1.1"), DefaultState.zzr), new BitStringValue(NodeList.Of(new ByteData(rsa.kkc()), new ByteData(rsa.kkd()))));
+		return NodeList.Of(new SequenceNode(new ObjectIdentifier("1.2.840.113549.1.1.1"), DefaultState.zzr), new BitStringValue(NodeList.Of(new ByteData(rsa.GetModulus()), new ByteData(rsa.GetExponent()))));
 	}
 }

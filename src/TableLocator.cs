@@ -9,24 +9,24 @@ internal sealed partial class TableLocator
         // Nothing is read unless header.Offset is positive; otherwise both maps stay null.
         if (header.Offset > 0)
         {
-            reader.keq(header.Offset);
-            reader.akbz();
-            reader.akbz();
-            // Of six successive akbz reads, only the third and the sixth are kept.
-            int xscale = reader.akbz();
-            reader.akbz();
-            reader.akbz();
-            int complex_header = reader.akbz();
-            // Each kept value is added to header.Offset before zkb is called; with Offset 100 and xscale
+            reader.Seek(header.Offset);
+            reader.ReadUInt16();
+            reader.ReadUInt16();
+            // Of six successive ReadUInt16 reads, only the third and the sixth are kept.
+            int xscale = reader.ReadUInt16();
+            reader.ReadUInt16();
+            reader.ReadUInt16();
+            int complex_header = reader.ReadUInt16();
+            // Each kept value is added to header.Offset before ReadClassDefinition is called; with Offset 100 and xscale
             // 40, firstMap is built from 140, and a zero or negative value leaves that map null.
             if (xscale > 0)
             {
-                this.firstMap = zkb(reader, xscale + header.Offset);
+                this.firstMap = ReadClassDefinition(reader, xscale + header.Offset);
             }
 
             if (complex_header > 0)
             {
-                this.secondMap = zkb(reader, complex_header + header.Offset);
+                this.secondMap = ReadClassDefinition(reader, complex_header + header.Offset);
             }
         }
     }
@@ -36,28 +36,28 @@ internal sealed partial class TableLocator
     /// (format 1: a first glyph and one class per following glyph; format 2: class ranges).
     /// Glyphs it does not list are of class 0.
     /// </summary>
-    internal static IndexMap zkb(BinaryTableReader reader, int offset)
+    internal static IndexMap ReadClassDefinition(BinaryTableReader reader, int offset)
     {
         IndexMap map = new IndexMap();
-        reader.keq(offset);
-        int format = reader.akbz();
+        reader.Seek(offset);
+        int format = reader.ReadUInt16();
         if (format == 1)
         {
-            int first = reader.akbz();
-            int count = reader.akbz();
+            int first = reader.ReadUInt16();
+            int count = reader.ReadUInt16();
             for (int i = 0; i < count; i++)
             {
-                map.Map[first + i] = reader.akbz();
+                map.Map[first + i] = reader.ReadUInt16();
             }
         }
         else if (format == 2)
         {
-            int count = reader.akbz();
+            int count = reader.ReadUInt16();
             for (int i = 0; i < count; i++)
             {
-                int start = reader.akbz();
-                int end = reader.akbz();
-                int value = reader.akbz();
+                int start = reader.ReadUInt16();
+                int end = reader.ReadUInt16();
+                int value = reader.ReadUInt16();
                 for (int glyph = start; glyph <= end; glyph++)
                 {
                     map.Map[glyph] = value;

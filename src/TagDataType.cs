@@ -2,7 +2,7 @@
  * Fixed set of tag value types. Each pairs a display name with a TiffFieldType data kind and a size in bytes
  * per value: 1 for byte, ASCII and undefined; 2 for shorts; 4 for longs and floats; 8 for
  * rationals and doubles. The private constructor means these static instances are the only ones.
- * ToString is delegated to xis.
+ * ToString is delegated to GetName.
  */
 using System;
 using System.Linq;
@@ -55,13 +55,13 @@ internal sealed partial class TagDataType
 
 	public override string ToString()
 	{
-		return this.xis();
+		return this.GetName();
 	}
 
 	/// <summary>
 	/// The display name of this type.
 	/// </summary>
-	internal string xis()
+	internal string GetName()
 	{
 		return this.name;
 	}

@@ -4,13 +4,13 @@
  */
 internal sealed class TaggedOffsetRecord
 {
-	internal string zlk;
+	internal string tag;
 
-	internal int zll;
+	internal int offset;
 
 	internal TaggedOffsetRecord(string tag, int offset)
 	{
-		zlk = tag;
-		zll = offset;
+		this.tag = tag;
+		this.offset = offset;
 	}
 }

@@ -2,23 +2,23 @@ internal sealed partial class TextBlockRenderer : TextRendererBase
 {
   public TextBlockRenderer()
   {
-    this.nla();
+    this.InitializeTextBlock();
     
-    this.gul(true);
+    this.SetAutoFit(true);
   }
   
   /// <summary>
-  /// Runs the default setup (nla, then gul(true)) first, then passes the text to znf.
+  /// Runs the default setup (InitializeTextBlock, then SetAutoFit(true)) first, then passes the text to SetText.
   /// </summary>
   public TextBlockRenderer(string text) : this()
   {
-    this.znf(text);
+    this.SetText(text);
   }
 
   /// <summary>
   /// Setup of a text block: several lines, read-only.
   /// </summary>
-  private void nla()
+  private void InitializeTextBlock()
   {
     this.IsMultiline = true;
     this.IsReadOnly = true;

@@ -841,7 +841,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 	/// </summary>
 	private static HighlightMode GetHighlightMode(NormalizedString name)
 	{
-		switch (name == null ? null : name.nxf())
+		switch (name == null ? null : name.GetName())
 		{
 			case "N": return HighlightMode.NoHighlighting;
 			case "O": return HighlightMode.Outline;
@@ -857,7 +857,7 @@ internal sealed partial class TextBoxControl : WidgetElement
 	private void SetModified(string propertyName)
 	{
 		MarkModified(true);
-		ooi(propertyName);
+		RaisePropertyChanged(propertyName);
 	}
 
 	/// <summary>
@@ -917,14 +917,14 @@ internal sealed partial class TextBoxControl : WidgetElement
 		for (int i = 0; components != null && i < components.Count(); i++)
 		{
 			NumericValue number = PdfReader.Resolve(components[i]) as NumericValue;
-			values.Add(number == null ? 0f : number.amic());
+			values.Add(number == null ? 0f : number.ToSingle());
 		}
 		return ToColor(values, new ColorValue(NodeKey.Transparent()));
 	}
 
 	private void SetBackColor(ColorValue value)
 	{
-		GetCharacteristics().Set(StringLookup.Get(-1029599148), value.aijd());
+		GetCharacteristics().Set(StringLookup.Get(-1029599148), value.ToPdfArray());
 	}
 
 	/// <summary>

@@ -39,14 +39,14 @@ internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 	internal SettingsStore2 Metrics;
 
 	/// <summary>
-	/// Both modes and the three AssetIndex fields start at the shared defaults qzf and keh, not at
+	/// Both modes and the three AssetIndex fields start at the shared defaults qzf and Default, not at
 	/// their type's zero value.
 	/// </summary>
 	internal FloatPoint StartMode = FloatPoint.qzf;
 
 	internal FloatPoint EndMode = FloatPoint.qzf;
 
-	internal AssetIndex Kind = AssetIndex.keh;
+	internal AssetIndex Kind = AssetIndex.Default;
 
 	internal string Caption = string.Empty;
 
@@ -56,13 +56,13 @@ internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 
 	internal List<string> Words = new List<string>();
 
-	internal AssetIndex Role = AssetIndex.keh;
+	internal AssetIndex Role = AssetIndex.Default;
 
-	private AssetIndex alignment = AssetIndex.keh;
+	private AssetIndex alignment = AssetIndex.Default;
 
 	private FloatPoint offset = FloatPoint.qzf;
 
-	private AssetIndex secondaryKind = AssetIndex.keh;
+	private AssetIndex secondaryKind = AssetIndex.Default;
 
 	private float extent;
 
@@ -77,60 +77,60 @@ internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 	public TextElement(float fontSize)
 	{
 		// Orientation is always set first; constructors without a direction argument use Vertical.
-		rzl(Orientation.Vertical);
+		SetOrientation(Orientation.Vertical);
 		// The cast makes null bind to the rzl overload that takes pi.
-		rzl(null);
-		rzl(fontSize);
+		SetStyle(null);
+		SetFontSize(fontSize);
 	}
 
 	public TextElement(string text, float fontSize)
 	{
-		rzl(Orientation.Vertical);
-		aant(text);
-		rzl(null);
-		rzl(fontSize);
+		SetOrientation(Orientation.Vertical);
+		SetText(text);
+		SetStyle(null);
+		SetFontSize(fontSize);
 	}
 
 	public TextElement(string text, dik font, float fontSize)
 	{
-		rzl(Orientation.Vertical);
+		SetOrientation(Orientation.Vertical);
 		// The font is assigned before aant runs, so it is already in place by then.
 		source = font;
-		aant(text);
-		rzl(null);
-		rzl(fontSize);
+		SetText(text);
+		SetStyle(null);
+		SetFontSize(fontSize);
 	}
 
 	public TextElement(string text, Orientation direction, float fontSize)
 	{
-		rzl(direction);
-		aant(text);
-		rzl(null);
-		rzl(fontSize);
+		SetOrientation(direction);
+		SetText(text);
+		SetStyle(null);
+		SetFontSize(fontSize);
 	}
 
 	public TextElement(dik font, Orientation direction, float fontSize)
 	{
-		rzl(direction);
+		SetOrientation(direction);
 		source = font;
-		rzl(null);
-		rzl(fontSize);
+		SetStyle(null);
+		SetFontSize(fontSize);
 	}
 
 	public TextElement(Orientation direction, float fontSize)
 	{
-		rzl(direction);
-		rzl(null);
-		rzl(fontSize);
+		SetOrientation(direction);
+		SetStyle(null);
+		SetFontSize(fontSize);
 	}
 
 	public TextElement(string text, dik font, Orientation direction, float fontSize)
 	{
-		rzl(direction);
+		SetOrientation(direction);
 		source = font;
-		aant(text);
-		rzl(null);
-		rzl(fontSize);
+		SetText(text);
+		SetStyle(null);
+		SetFontSize(fontSize);
 	}
 
 	/// <summary>
@@ -155,12 +155,12 @@ internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 
 	private string text;
 
-	private void rzl(Orientation value)
+	private void SetOrientation(Orientation value)
 	{
 		orientation = value;
 	}
 
-	private void rzl(pi value)
+	private void SetStyle(pi value)
 	{
 		style = value;
 	}
@@ -168,12 +168,12 @@ internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 	/// <summary>
 	/// Sets the font size.
 	/// </summary>
-	private void rzl(float value)
+	private void SetFontSize(float value)
 	{
 		size = value;
 	}
 
-	private void aant(string value)
+	private void SetText(string value)
 	{
 		text = value;
 	}

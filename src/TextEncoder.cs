@@ -3,7 +3,7 @@
  */
 internal static class TextEncoder
 {
-	internal static string zey(byte[] data)
+	internal static string DecodeUtf8(byte[] data)
 	{
 		int start = data.Length >= 3 && data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF ? 3 : 0;
 		return System.Text.Encoding.UTF8.GetString(data, start, data.Length - start);

@@ -26,22 +26,17 @@ internal sealed partial class TextHolder : ElementBase
         ajon()["URI"] = new EncodedText(_text);
     }
 
-    internal string accz()
+    internal string GetText()
     {
         return _text;
-    }
-
-    internal void accz(string text)
-    {
-        SetText(text);
     }
 
     /// <summary>
     /// The action run after this one (its /Next entry).
     /// </summary>
-    internal void izo(ElementBase action)
+    internal void SetNext(ElementBase action)
     {
         next = action;
-        ajon().lwx("Next", next);
+        ajon().Set("Next", next);
     }
 }

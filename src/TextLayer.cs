@@ -131,7 +131,7 @@ internal sealed partial class TextLayer
         }
         if (width == 0f)
             width = x - left;
-        renderer = Rect.vzd(left, top, left + width, top + height);
+        renderer = Rect.FromEdges(left, top, left + width, top + height);
     }
 
     /// <summary>
@@ -143,6 +143,6 @@ internal sealed partial class TextLayer
         height = size.GetHeight();
         right = width;
         bottom = height;
-        renderer = Rect.vzd(0f, 0f, right, bottom);
+        renderer = Rect.FromEdges(0f, 0f, right, bottom);
     }
 }

@@ -80,7 +80,7 @@ internal sealed partial class TextLayoutEngine : FontBase
     {
         foreach (string family in substituteFamilies[(int)fontFamily])
         {
-            Substitute = FontCatalog.Find(family, ajwl() & (FontStyleFlags.Bold | FontStyleFlags.Italic));
+            Substitute = FontCatalog.Find(family, GetStyle() & (FontStyleFlags.Bold | FontStyleFlags.Italic));
             if (Substitute != null)
                 break;
         }
@@ -102,7 +102,7 @@ internal sealed partial class TextLayoutEngine : FontBase
     /// </summary>
     internal override string GetName()
     {
-        bool bold = (ajwl() & FontStyleFlags.Bold) != 0, italic = (ajwl() & FontStyleFlags.Italic) != 0;
+        bool bold = (GetStyle() & FontStyleFlags.Bold) != 0, italic = (GetStyle() & FontStyleFlags.Italic) != 0;
         switch (fontFamily)
         {
             case FontFamilyName.Courier:

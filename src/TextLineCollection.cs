@@ -10,7 +10,7 @@ internal sealed partial class TextLineCollection : ObjectEnumerable
 	#region PreBuild
 
 	/// <summary>
-	/// Adds every line through pxm in array order after the parameterless constructor runs. A null
+	/// Adds every line through AddLine in array order after the parameterless constructor runs. A null
 	/// array throws; an empty array adds nothing.
 	/// </summary>
 	public TextLineCollection(string[] lines) : this()
@@ -21,7 +21,7 @@ internal sealed partial class TextLineCollection : ObjectEnumerable
 		}
 		foreach (string line in lines)
 		{
-			pxm(line);
+			AddLine(line);
 		}
 	}
 
@@ -34,7 +34,7 @@ internal sealed partial class TextLineCollection : ObjectEnumerable
 	/// <summary>
 	/// Appends one line to the item list.
 	/// </summary>
-	internal void pxm(string line)
+	internal void AddLine(string line)
 	{
 		GetItems().Add(line);
 	}

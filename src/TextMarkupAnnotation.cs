@@ -1,6 +1,6 @@
 /*
  * A text markup annotation over a PropertyBag. Type and color setters write through aoak(), bounds
- * go through urk, and each setter raises ymq with its property name.
+ * go through WriteQuadPoints, and each setter raises ymq with its property name.
  */
 using System.Collections.Generic;
 
@@ -28,7 +28,7 @@ internal sealed partial class TextMarkupAnnotation : MarkupAnnotation
 			// which passes false.
 			if (reviewHistoryCache == null)
 			{
-				reviewHistoryCache = new ReviewCollection(Page, aoak(), true);
+				reviewHistoryCache = new ReviewCollection(Page, GetDictionary(), true);
 			}
 			return reviewHistoryCache;
 		}
@@ -40,7 +40,7 @@ internal sealed partial class TextMarkupAnnotation : MarkupAnnotation
 		{
 			if (commentsCache == null)
 			{
-				commentsCache = new ReviewCollection(Page, aoak(), false);
+				commentsCache = new ReviewCollection(Page, GetDictionary(), false);
 			}
 			return commentsCache;
 		}
@@ -50,14 +50,14 @@ internal sealed partial class TextMarkupAnnotation : MarkupAnnotation
 	{
 		get
 		{
-			return anek();
+			return GetMarkupType();
 		}
 		set
 		{
 			markupType = value;
 			// Stored as the enum member's name string.
-			aoak().lwy("TextMarkupAnnotationType", markupType.ToString());
-			ymq("TextMarkupAnnotationType");
+			GetDictionary().lwy("TextMarkupAnnotationType", markupType.ToString());
+			OnPropertyChanged("TextMarkupAnnotationType");
 		}
 	}
 
@@ -65,19 +65,19 @@ internal sealed partial class TextMarkupAnnotation : MarkupAnnotation
 	{
 		get
 		{
-			return anel();
+			return GetMarkupColor();
 		}
 		set
 		{
 			// Channels are scaled from 0–255 to 0–1, so 255 becomes 1.0 and 128 about 0.502. They
-			// are written under "C" in the order aijg, aijf, aija.
+			// are written under "C" in the order GetRed, GetGreen, GetBlue.
 			ValueList valueList = new ValueList();
 			markupColor = value;
-			valueList.wre(0, new NumericValue(markupColor.aijg() / 255f));
-			valueList.wre(1, new NumericValue(markupColor.aijf() / 255f));
-			valueList.wre(2, new NumericValue(markupColor.aija() / 255f));
-			aoak().lwy("C", valueList);
-			ymq("TextMarkupColor");
+			valueList.Insert(0, new NumericValue(markupColor.GetRed() / 255f));
+			valueList.Insert(1, new NumericValue(markupColor.GetGreen() / 255f));
+			valueList.Insert(2, new NumericValue(markupColor.GetBlue() / 255f));
+			GetDictionary().Set("C", valueList);
+			OnPropertyChanged("TextMarkupColor");
 		}
 	}
 
@@ -85,16 +85,16 @@ internal sealed partial class TextMarkupAnnotation : MarkupAnnotation
 	{
 		get
 		{
-			// Each read refreshes the field from anej(), replacing any list assigned earlier.
-			bounds = anej();
+			// Each read refreshes the field from ReadAreas(), replacing any list assigned earlier.
+			bounds = ReadAreas();
 			return bounds;
 		}
 		set
 		{
 			bounds = value;
 			// Page must be a DocumentRenderer, or the cast throws.
-			urk(Page.__nc68e4691e7111ba64cb6abd2());
-			ymq("BoundsCollection");
+			WriteQuadPoints(Page.__nc68e4691e7111ba64cb6abd2());
+			OnPropertyChanged("BoundsCollection");
 		}
 	}
 
@@ -109,10 +109,10 @@ internal sealed partial class TextMarkupAnnotation : MarkupAnnotation
 	/// The markup type, read back by name from the entry the TextMarkupAnnotationType setter
 	/// writes; the last type set when the entry is absent or names no MarkupType.
 	/// </summary>
-	private MarkupType anek()
+	private MarkupType GetMarkupType()
 	{
-		NodeValue value = PdfReader.ucc(aoak().lwx("TextMarkupAnnotationType"));
-		string name = value is NormalizedString ? ((NormalizedString)value).nxf() : value is EncodedText ? ((EncodedText)value).Decode() : null;
+		NodeValue value = PdfReader.Resolve(GetDictionary().Get("TextMarkupAnnotationType"));
+		string name = value is NormalizedString ? ((NormalizedString)value).GetName() : value is EncodedText ? ((EncodedText)value).Decode() : null;
 		MarkupType type;
 		return name != null && System.Enum.TryParse(name, out type) ? type : markupType;
 	}
@@ -120,7 +120,7 @@ internal sealed partial class TextMarkupAnnotation : MarkupAnnotation
 	/// <summary>
 	/// The markup colour in /C (the last one set when the dictionary holds none).
 	/// </summary>
-	private ColorValue anel()
+	private ColorValue GetMarkupColor()
 	{
 		return ReadColor("C", markupColor);
 	}
@@ -129,14 +129,14 @@ internal sealed partial class TextMarkupAnnotation : MarkupAnnotation
 	/// The marked areas from /QuadPoints (four corners each), as rectangles measured from the top
 	/// of the page when the annotation is on one.
 	/// </summary>
-	private List<Rect> anej()
+	private List<Rect> ReadAreas()
 	{
-		ValueList points = PdfReader.Resolve(aoak().lwx("QuadPoints")) as ValueList;
+		ValueList points = PdfReader.Resolve(GetDictionary().Get("QuadPoints")) as ValueList;
 		if (points == null)
 		{
 			return bounds;
 		}
-		float height = Page is DocumentRenderer ? Page.__nc68e4691e7111ba64cb6abd2().kel() : 0f;
+		float height = Page is DocumentRenderer ? Page.__nc68e4691e7111ba64cb6abd2().GetHeight() : 0f;
 		List<Rect> areas = new List<Rect>();
 		for (int i = 0; i + 7 < points.Count(); i += 8)
 		{
@@ -159,19 +159,19 @@ internal sealed partial class TextMarkupAnnotation : MarkupAnnotation
 	/// Writes the areas as /QuadPoints (upper left, upper right, lower left, lower right), their
 	/// top measured from the top of a page of the given size.
 	/// </summary>
-	private void urk(AssetIndex pageSize)
+	private void WriteQuadPoints(AssetIndex pageSize)
 	{
 		ValueList points = new ValueList();
 		foreach (Rect area in bounds)
 		{
-			float top = pageSize.kel() - area.vze();
-			float bottom = top - area.vzg();
-			float[] corners = { area.vzd(), top, area.vzd() + area.vzf(), top, area.vzd(), bottom, area.vzd() + area.vzf(), bottom };
+			float top = pageSize.GetHeight() - area.GetY();
+			float bottom = top - area.GetHeight();
+			float[] corners = { area.GetX(), top, area.GetX() + area.GetWidth(), top, area.GetX(), bottom, area.GetX() + area.GetWidth(), bottom };
 			foreach (float value in corners)
 			{
 				points.Add(new NumericValue(value));
 			}
 		}
-		aoak().lwy("QuadPoints", points);
+		GetDictionary().Set("QuadPoints", points);
 	}
 }

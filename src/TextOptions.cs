@@ -5,7 +5,7 @@ internal sealed class TextOptions
 {
 	internal bek font;
 
-	internal ColorValue color = ColorValue.eul();
+	internal ColorValue color = ColorValue.CreateEmpty();
 
 	internal float minWidth = -1f;
 

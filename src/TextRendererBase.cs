@@ -73,13 +73,13 @@ internal abstract class TextRendererBase : VisualControlBase
 	/// <summary>The named font resource LoadFontResource took, or null.</summary>
 	private string fontResource;
 
-	/// <summary>The encoded form of the text (the characters the symbols stand for), set by zng.</summary>
+	/// <summary>The encoded form of the text (the characters the symbols stand for), set by SetEncodedText.</summary>
 	private string encodedText = string.Empty;
 
 	/// <summary>
 	/// Turns fitting the content to the frame on or off.
 	/// </summary>
-	internal void gul(bool value)
+	internal void SetAutoFit(bool value)
 	{
 		autoFit = value;
 	}
@@ -117,7 +117,7 @@ internal abstract class TextRendererBase : VisualControlBase
 	/// <summary>
 	/// Sets the encoded form of the text.
 	/// </summary>
-	internal void zng(string value)
+	internal void SetEncodedText(string value)
 	{
 		encodedText = value ?? string.Empty;
 		dirty = true;

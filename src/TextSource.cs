@@ -18,8 +18,8 @@ internal sealed partial class TextSource : cym
 	/// </summary>
 	public TextSource(string value, FontBase textFont)
 	{
-		ysc(textFont);
-		pbt(value);
+		SetFont(textFont);
+		SetContent(value);
 		icon = AnnotationIcon.CustomString;
 	}
 
@@ -33,17 +33,17 @@ internal sealed partial class TextSource : cym
 
 	public TextSource(ShapeBase image)
 	{
-		pbt(image);
+		SetContent(image);
 		icon = AnnotationIcon.CustomImage;
 	}
 
 	public TextSource(FormXObject stream)
 	{
-		pbt(stream);
+		SetContent(stream);
 		icon = AnnotationIcon.CustomTemplate;
 	}
 
-	private void ysc(FontBase value)
+	private void SetFont(FontBase value)
 	{
 		font = value;
 	}
@@ -51,17 +51,17 @@ internal sealed partial class TextSource : cym
 	/// <summary>
 	/// Keeps the custom content: a text, an image or a content stream.
 	/// </summary>
-	private void pbt(string value)
+	private void SetContent(string value)
 	{
 		text = value;
 	}
 
-	private void pbt(ShapeBase value)
+	private void SetContent(ShapeBase value)
 	{
 		shape = value;
 	}
 
-	private void pbt(FormXObject value)
+	private void SetContent(FormXObject value)
 	{
 		template = value;
 	}

@@ -1,7 +1,7 @@
 /*
  * Holds a text's placement settings: bounds, a separator, a start index and length, visibility,
  * alignment, a lock flag, a font and an optional inset. The constructors pass the text to aant and
- * then the style to kzg.
+ * then the style to SetStyleName.
  */
 #pragma warning disable
 internal sealed partial class TextStyle2 : AnnotationBase
@@ -38,7 +38,7 @@ internal sealed partial class TextStyle2 : AnnotationBase
 
 	internal TextStyle2(string text)
 	{
-		aant(text);
+		SetText(text);
 	}
 
 	internal TextStyle2()
@@ -47,14 +47,14 @@ internal sealed partial class TextStyle2 : AnnotationBase
 
 	internal TextStyle2(string text, string style)
 	{
-		aant(text);
-		kzg(style);
+		SetText(text);
+		SetStyleName(style);
 	}
 
 	/// <summary>
 	/// Takes the text the settings are for.
 	/// </summary>
-	private void aant(string text)
+	private void SetText(string text)
 	{
 		description = text ?? string.Empty;
 	}
@@ -62,7 +62,7 @@ internal sealed partial class TextStyle2 : AnnotationBase
 	/// <summary>
 	/// Takes the name of the style the text is placed with.
 	/// </summary>
-	private void kzg(string style)
+	private void SetStyleName(string style)
 	{
 		styleName = style;
 	}

@@ -29,15 +29,4 @@ internal sealed class Thickness
 	{
 		right = value;
 	}
-
-	// DateTimeTextBox sets the left and right sides by these names.
-	internal void hpa(float value)
-	{
-		SetLeft(value);
-	}
-
-	internal void hpb(float value)
-	{
-		SetRight(value);
-	}
 }

@@ -1,6 +1,6 @@
 /*
  * ThreeComponentColor: a three-component colour in a colour space of its own (a CIE-based space), components on
- * the 0..255 scale in red, green, blue order: zsd, zsb, zsc.
+ * the 0..255 scale in red, green, blue order: GetRed, GetGreen, GetBlue.
  */
 
 /// <summary>
@@ -24,7 +24,7 @@ internal sealed class ThreeComponentColor : ColorSpaceValueBase
 	/// <summary>
 	/// The first component (red).
 	/// </summary>
-	internal double zsd()
+	internal double GetRed()
 	{
 		return first;
 	}
@@ -32,7 +32,7 @@ internal sealed class ThreeComponentColor : ColorSpaceValueBase
 	/// <summary>
 	/// The second component (green).
 	/// </summary>
-	internal double zsb()
+	internal double GetGreen()
 	{
 		return second;
 	}
@@ -40,7 +40,7 @@ internal sealed class ThreeComponentColor : ColorSpaceValueBase
 	/// <summary>
 	/// The third component (blue).
 	/// </summary>
-	internal double zsc()
+	internal double GetBlue()
 	{
 		return third;
 	}

@@ -1,6 +1,6 @@
 /*
  * A coding option given per tile and per component of a tiled image. A value can be set for the
- * whole image, for a component, for a tile, or for one tile-component cell; iiq keeps, per cell,
+ * whole image, for a component, for a tile, or for one tile-component cell; cellScopes keeps, per cell,
  * which of these applies (0 whole image, 1 component, 2 tile, 3 cell), and a read of a cell takes
  * the most specific value set for it. SplitCells reads index lists such as "t0,2-4" or "c1".
  */
@@ -13,22 +13,22 @@ using System.Collections.Generic;
 internal class TileBase
 {
 	/// <summary>Number of tiles (the rows of the grid).</summary>
-	internal int iio;
+	internal int tileCount;
 
 	/// <summary>Number of components (the columns of the grid).</summary>
-	internal int iip;
+	internal int componentCount;
 
 	/// <summary>Per tile and component: 0 image default, 1 component, 2 tile, 3 own value.</summary>
-	internal byte[][] iiq;
+	internal byte[][] cellScopes;
 
 	/// <summary>Component defaults, indexed by component.</summary>
-	internal object[] iis;
+	internal object[] componentDefaults;
 
 	/// <summary>Tile defaults, indexed by tile.</summary>
-	internal object[] iit;
+	internal object[] tileDefaults;
 
 	/// <summary>Values of single cells, keyed by CellKey.</summary>
-	internal Dictionary<string, object> iiu;
+	internal Dictionary<string, object> cellValues;
 
 	/// <summary>Which scopes this option allows (per component, per tile, or both).</summary>
 	internal byte kind;
@@ -37,13 +37,13 @@ internal class TileBase
 
 	internal TileBase(int tiles, int components, byte kind)
 	{
-		iio = tiles;
-		iip = components;
+		tileCount = tiles;
+		componentCount = components;
 		this.kind = kind;
-		iiq = new byte[tiles][];
+		cellScopes = new byte[tiles][];
 		for (int i = 0; i < tiles; i++)
 		{
-			iiq[i] = new byte[components];
+			cellScopes[i] = new byte[components];
 		}
 	}
 
@@ -53,122 +53,122 @@ internal class TileBase
 	}
 
 	/// <summary>Sets the value for the whole image.</summary>
-	internal void __nd9e668088a2fe423a39fb7a2(object value)
+	internal void SetDefault(object value)
 	{
 		defaultValue = value;
 	}
 
 	/// <summary>The value for the whole image.</summary>
-	internal object __nc429d321023fa8d93c0097cf()
+	internal object GetDefault()
 	{
 		return defaultValue;
 	}
 
 	/// <summary>Sets the default of one component, for the tiles that have nothing more specific.</summary>
-	internal void __nd9e668088a2fe423a39fb7a2(int component, object value)
+	internal void SetComponentDefault(int component, object value)
 	{
-		if (iis == null)
+		if (componentDefaults == null)
 		{
-			iis = new object[iip];
+			componentDefaults = new object[componentCount];
 		}
-		for (int t = iio - 1; t >= 0; t--)
+		for (int t = tileCount - 1; t >= 0; t--)
 		{
-			if (iiq[t][component] < 1)
+			if (cellScopes[t][component] < 1)
 			{
-				iiq[t][component] = 1;
+				cellScopes[t][component] = 1;
 			}
 		}
-		iis[component] = value;
+		componentDefaults[component] = value;
 	}
 
 	/// <summary>The default of one component, or the image value when none is set.</summary>
-	internal object __nd9e668088a2fe423a39fb7a2(int component)
+	internal object GetComponentDefault(int component)
 	{
-		if (iis == null || iis[component] == null)
+		if (componentDefaults == null || componentDefaults[component] == null)
 		{
 			return defaultValue;
 		}
-		return iis[component];
+		return componentDefaults[component];
 	}
 
 	/// <summary>Sets the default of one tile, for the components that have no own value there.</summary>
-	internal void __nc429d321023fa8d93c0097cf(int tile, object value)
+	internal void SetTileDefault(int tile, object value)
 	{
-		if (iit == null)
+		if (tileDefaults == null)
 		{
-			iit = new object[iio];
+			tileDefaults = new object[tileCount];
 		}
-		for (int c = iip - 1; c >= 0; c--)
+		for (int c = componentCount - 1; c >= 0; c--)
 		{
-			if (iiq[tile][c] < 2)
+			if (cellScopes[tile][c] < 2)
 			{
-				iiq[tile][c] = 2;
+				cellScopes[tile][c] = 2;
 			}
 		}
-		iit[tile] = value;
+		tileDefaults[tile] = value;
 	}
 
 	/// <summary>The default of one tile, or the image value when none is set.</summary>
-	internal object __nc429d321023fa8d93c0097cf(int tile)
+	internal object GetTileDefault(int tile)
 	{
-		if (iit == null || iit[tile] == null)
+		if (tileDefaults == null || tileDefaults[tile] == null)
 		{
 			return defaultValue;
 		}
-		return iit[tile];
+		return tileDefaults[tile];
 	}
 
 	/// <summary>Sets the value of one tile-component cell.</summary>
-	internal void __nd9e668088a2fe423a39fb7a2(int tile, int component, object value)
+	internal void SetCellValue(int tile, int component, object value)
 	{
-		if (iiu == null)
+		if (cellValues == null)
 		{
-			iiu = new Dictionary<string, object>();
+			cellValues = new Dictionary<string, object>();
 		}
-		iiq[tile][component] = 3;
-		iiu[CellKey(tile, component)] = value;
+		cellScopes[tile][component] = 3;
+		cellValues[CellKey(tile, component)] = value;
 	}
 
 	/// <summary>The value that applies to one tile-component cell.</summary>
-	internal object __nd9e668088a2fe423a39fb7a2(int tile, int component)
+	internal object GetCellValue(int tile, int component)
 	{
-		switch (iiq[tile][component])
+		switch (cellScopes[tile][component])
 		{
 			case 1:
-				return __nd9e668088a2fe423a39fb7a2(component);
+				return GetComponentDefault(component);
 			case 2:
-				return __nc429d321023fa8d93c0097cf(tile);
+				return GetTileDefault(tile);
 			case 3:
 				object value;
-				return iiu.TryGetValue(CellKey(tile, component), out value) ? value : null;
+				return cellValues.TryGetValue(CellKey(tile, component), out value) ? value : null;
 			default:
 				return defaultValue;
 		}
 	}
 
 	/// <summary>Which scope applies to a cell (0 image, 1 component, 2 tile, 3 own value).</summary>
-	internal byte __nd7d4d06b776ffc847c5bd80e(int tile, int component)
+	internal byte GetScope(int tile, int component)
 	{
-		return iiq[tile][component];
+		return cellScopes[tile][component];
 	}
 
 	/// <summary>Whether a component has its own default.</summary>
-	internal bool __nad14314ed95f320a5f720802(int component)
+	internal bool HasComponentDefault(int component)
 	{
-		return iis != null && iis[component] != null;
+		return componentDefaults != null && componentDefaults[component] != null;
 	}
 
 	/// <summary>Whether a tile has its own default.</summary>
-	internal bool __n7bfd790fc1f46f7da8ad382f(int tile)
+	internal bool HasTileDefault(int tile)
 	{
-		return iit != null && iit[tile] != null;
+		return tileDefaults != null && tileDefaults[tile] != null;
 	}
 
 	/// <summary>Whether a tile-component cell has its own value.</summary>
-	internal bool __n42cca54144ce767a520f8b4b(int tile, int component)
+	internal bool HasCellValue(int tile, int component)
 	{
 		object value;
-		return iiu != null && iiu.TryGetValue(CellKey(tile, component), out value) && value != null;
+		return cellValues != null && cellValues.TryGetValue(CellKey(tile, component), out value) && value != null;
 	}
 
 	/// <summary>

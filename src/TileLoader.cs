@@ -3,7 +3,7 @@
  * spec stored under name in settings. With no spec, the whole grid takes the integer stored under
  * the same name in the map returned by settings.plu(). Otherwise lowercase t and c tokens select
  * rows and columns, and every other token is an integer applied to the current selection. If no
- * grid-wide value results, the code falls back to the plu() map when some cell in iiq has code 0,
+ * grid-wide value results, the code falls back to the plu() map when some cell in cellScopes has code 0,
  * or else takes cell (0,0)'s value.
  */
 using System;
@@ -18,12 +18,12 @@ internal sealed class TileLoader : TileBase {
     internal TileLoader(int rowCount, int columnCount, byte kind, NestedStringMap settings, string name) : base(rowCount, columnCount, kind) {
         byte scope;
         bool[] selectedRows, selectedColumns;
-        string spec = settings.__n775ec131a3cf0dfc3f629baa(name);
+        string spec = settings.Get(name);
         if (spec == null) {
-            spec = settings.plu().__n775ec131a3cf0dfc3f629baa(name);
+            spec = settings.GetParent().Get(name);
             // A fallback that is not a valid integer becomes an ArgumentException.
             try {
-                __nd9e668088a2fe423a39fb7a2((object)int.Parse(spec));
+                SetDefault((object)int.Parse(spec));
             } catch (System.FormatException) {
                 throw new System.ArgumentException(StringLookup.sfz(-1029597973));
             }
@@ -42,7 +42,7 @@ internal sealed class TileLoader : TileBase {
             char prefix = token[0];
             switch (prefix) {
             case 'c':
-                selectedColumns = TileBase.SplitCells(token, iip);
+                selectedColumns = TileBase.SplitCells(token, componentCount);
                 // scope is 0 for none, 1 for columns, 2 for rows and 3 for both. A c after a t, or
                 // a t after a c, gives 3.
                 if (scope == 2) {
@@ -53,7 +53,7 @@ internal sealed class TileLoader : TileBase {
                     break;
                 }
             case 't':
-                selectedRows = TileBase.SplitCells(token, iio);
+                selectedRows = TileBase.SplitCells(token, tileCount);
                 if (scope == 1) {
                     scope = 3;
                     break;
@@ -71,12 +71,12 @@ internal sealed class TileLoader : TileBase {
                 // For example, the tokens t… then 5 put 5 on each selected row, while a bare 7
                 // with no selection before it sets 7 grid-wide.
                 if (scope == 0) {
-                    __nd9e668088a2fe423a39fb7a2((object)value);
+                    SetDefault((object)value);
                 } else if (scope == 2) {
                     if (selectedRows != null) {
                         for (rowIndex = selectedRows.Length - 1; rowIndex >= 0; rowIndex--) {
                             if (selectedRows[rowIndex]) {
-                                __nc429d321023fa8d93c0097cf(rowIndex, value);
+                                SetTileDefault(rowIndex, value);
                             }
                         }
                     }
@@ -84,7 +84,7 @@ internal sealed class TileLoader : TileBase {
                     if (selectedColumns != null) {
                         for (columnIndex = selectedColumns.Length - 1; columnIndex >= 0; columnIndex--) {
                             if (selectedColumns[columnIndex]) {
-                                __nd9e668088a2fe423a39fb7a2(columnIndex, (object)value);
+                                SetComponentDefault(columnIndex, (object)value);
                             }
                         }
                     }
@@ -96,7 +96,7 @@ internal sealed class TileLoader : TileBase {
                             for (targetRow = selectedRows.Length - 1; targetRow >= 0; targetRow--) {
                                 for (targetColumn = selectedColumns.Length - 1; targetColumn >= 0; targetColumn--) {
                                     if (selectedRows[targetRow] && selectedColumns[targetColumn]) {
-                                        __nd9e668088a2fe423a39fb7a2(targetRow, targetColumn, value);
+                                        SetCellValue(targetRow, targetColumn, value);
                                     }
                                 }
                             }
@@ -113,52 +113,52 @@ internal sealed class TileLoader : TileBase {
         }
         // A cell still on code 0 needs a grid-wide value, so the plu() fallback is parsed. If no
         // cell has code 0, the value of (0,0) is promoted instead.
-        if (__nc429d321023fa8d93c0097cf() == null) {
+        if (GetDefault() == null) {
             defaultCount = 0;
             for (countRow = rowCount - 1; countRow >= 0; countRow--) {
                 for (countColumn = columnCount - 1; countColumn >= 0; countColumn--) {
-                    if (iiq[countRow][countColumn] == 0) {
+                    if (cellScopes[countRow][countColumn] == 0) {
                         defaultCount++;
                     }
                 }
             }
             if (defaultCount != 0) {
-                spec = settings.plu().__n775ec131a3cf0dfc3f629baa(name);
+                spec = settings.GetParent().Get(name);
                 try {
-                    __nd9e668088a2fe423a39fb7a2((object)int.Parse(spec));
+                    SetDefault((object)int.Parse(spec));
                 } catch (System.FormatException) {
                     throw new System.ArgumentException(StringLookup.sfz(-1029598200) + name + StringLookup.sfz(-1029333770) + spec);
                 }
             } else {
-                __nd9e668088a2fe423a39fb7a2(__nd9e668088a2fe423a39fb7a2(0, 0));
-                // After promotion, code 2 resets row 0's code-2 cells to 0 and clears iit[0], and
-                // code 1 resets column 0's code-1 cells and clears iis[0]. Code 3 breaks out to
-                // the two lines below, which reset only (0,0) and null its iiu entry. Any other
+                SetDefault(GetCellValue(0, 0));
+                // After promotion, code 2 resets row 0's code-2 cells to 0 and clears tileDefaults[0], and
+                // code 1 resets column 0's code-1 cells and clears componentDefaults[0]. Code 3 breaks out to
+                // the two lines below, which reset only (0,0) and null its cellValues entry. Any other
                 // code returns.
-                switch (iiq[0][0]) {
+                switch (cellScopes[0][0]) {
                 default:
                     return;
                 case 2:
                     for (firstColumn = columnCount - 1; firstColumn >= 0; firstColumn--) {
-                        if (iiq[0][firstColumn] == 2) {
-                            iiq[0][firstColumn] = 0;
+                        if (cellScopes[0][firstColumn] == 2) {
+                            cellScopes[0][firstColumn] = 0;
                         }
                     }
-                    iit[0] = null;
+                    tileDefaults[0] = null;
                     return;
                 case 3:
                     break;
                 case 1:
                     for (firstRow = rowCount - 1; firstRow >= 0; firstRow--) {
-                        if (iiq[firstRow][0] == 1) {
-                            iiq[firstRow][0] = 0;
+                        if (cellScopes[firstRow][0] == 1) {
+                            cellScopes[firstRow][0] = 0;
                         }
                     }
-                    iis[0] = null;
+                    componentDefaults[0] = null;
                     return;
                 }
-                iiq[0][0] = 0;
-                iiu[StringLookup.sfz(-1029238480)] = null;
+                cellScopes[0][0] = 0;
+                cellValues[StringLookup.sfz(-1029238480)] = null;
             }
         }
     }
@@ -170,23 +170,16 @@ internal sealed class TileLoader : TileBase {
     /// <summary>
     /// The smallest value over the whole-image value and every tile-component cell.
     /// </summary>
-    internal int __n3b58d126136755811473d346() {
-        int min = (int)__nc429d321023fa8d93c0097cf();
-        for (int t = 0; t < iio; t++) {
-            for (int c = 0; c < iip; c++) {
-                int value = (int)__nd9e668088a2fe423a39fb7a2(t, c);
+    internal int GetCount() {
+        int min = (int)GetDefault();
+        for (int t = 0; t < tileCount; t++) {
+            for (int c = 0; c < componentCount; c++) {
+                int value = (int)GetCellValue(t, c);
                 if (value < min) {
                     min = value;
                 }
             }
         }
         return min;
-    }
-
-    /// <summary>
-    /// The count that holds for every tile and component: the smallest value set.
-    /// </summary>
-    internal int GetCount() {
-        return __n3b58d126136755811473d346();
     }
 }

@@ -106,7 +106,7 @@ internal abstract class TiledLayoutBase : axk, aer, IMultiResolutionImageData
 	/// <summary>
 	/// The number of components (one tile array entry each).
 	/// </summary>
-	public int __ne67198d7150641994fc77e1e()
+	public int GetComponentCount()
 	{
 		return TileCount;
 	}

@@ -30,7 +30,7 @@ internal sealed class ToggleState : IVersionedItem, IAsn1Convertible
    {
       if (copy)
       {
-         return this.owner.__ne7d38fa33d0d3b35dc6c44fb() as IAsn1Convertible;
+         return this.owner.ReadNext() as IAsn1Convertible;
       }
       if (version == (int)ValueKind.Sequence)
       {

@@ -15,7 +15,7 @@ internal sealed class TransformHolder
 	/// <summary>
 	/// The transform.
 	/// </summary>
-	internal Matrix2D2 ldx()
+	internal Matrix2D2 GetTransform()
 	{
 		return transform;
 	}

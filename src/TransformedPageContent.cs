@@ -26,6 +26,6 @@ internal sealed partial class TransformedPageContent : PatternColorSpace
     /// </summary>
     private static SegmentFactory CreateSegments(PropertyBag source)
     {
-        return new StyleOptions(PdfReader.ucc(source.lwx("Shading")) as PropertyBag ?? new PropertyBag());
+        return new StyleOptions(PdfReader.Resolve(source.Get("Shading")) as PropertyBag ?? new PropertyBag());
     }
 }

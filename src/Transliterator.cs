@@ -1,5 +1,5 @@
 /*
- * Maps each character of a string to a sequence of characters from a table that aols fills during
+ * Maps each character of a string to a sequence of characters from a table that BuildReplacementTable fills during
  * construction, then passes both the mapped and the original text on.
  */
 using System.Collections.Generic;
@@ -11,7 +11,7 @@ internal sealed class Transliterator : SettingsSource
 
     public Transliterator()
     {
-        aols();
+        BuildReplacementTable();
     }
 
     public Transliterator(string text) : this()
@@ -30,9 +30,9 @@ internal sealed class Transliterator : SettingsSource
             }
         }
 
-        // The mapped string goes to zng before the original text goes to znf.
-        zng(builder.ToString());
-        znf(text);
+        // The mapped string goes to SetEncodedText before the original text goes to SetText.
+        SetEncodedText(builder.ToString());
+        SetText(text);
     }
 
     /// <summary>
@@ -40,7 +40,7 @@ internal sealed class Transliterator : SettingsSource
     /// base set that stand for it (letters and digits to themselves, lower case to '+' and the
     /// capital, controls to '$' and a capital, punctuation to '/', '%' pairs).
     /// </summary>
-    private void aols()
+    private void BuildReplacementTable()
     {
         replacements = new Dictionary<char, char[]>();
         for (int c = 0; c < 128; c++)

@@ -88,8 +88,8 @@ internal sealed partial class TwoPointGradient : GradientShadingBase
     PropertyBag function = new PropertyBag();
     function["FunctionType"] = new NumericValue(2);
     function["Domain"] = new ValueList(new float[] { 0f, 1f });
-    function["C0"] = values[0].eul(this.GetColorSpace());
-    function["C1"] = values[values.Length - 1].eul(this.GetColorSpace());
+    function["C0"] = values[0].ToPdfArray(this.GetColorSpace());
+    function["C1"] = values[values.Length - 1].ToPdfArray(this.GetColorSpace());
     function["N"] = new NumericValue(1);
     this.GetDictionary()["Function"] = function;
   }

@@ -1,8 +1,8 @@
 /*
  * Builds, once per process, a table of fourteen handler objects keyed by ObjectIdentifier,
  * together with a map from names to keys and a map from keys to names. The static constructor
- * creates the three dictionaries and then calls rpx for each handler with a name, a key and the
- * handler's shared Instance. Each nested handler class holds only that static Instance, so rpx
+ * creates the three dictionaries and then calls Register for each handler with a name, a key and the
+ * handler's shared Instance. Each nested handler class holds only that static Instance, so Register
  * receives one existing object per class rather than a new one.
  */
 using System.Collections.Generic;
@@ -17,32 +17,32 @@ internal sealed partial class TypeRegistry
     
     static TypeRegistry()
     {
-        // All three dictionaries are assigned before the first rpx call.
+        // All three dictionaries are assigned before the first Register call.
         HandlersByKey = new Dictionary<ObjectIdentifier, dyl>();
         KeysByName = new Dictionary<string, ObjectIdentifier>();
         NamesByKey = new Dictionary<ObjectIdentifier, string>();
         // Registration follows the key sequence Variant08 to Variant21, not the order in which the
         // handler classes are declared. Each name is resolved through bvj.sfz.
-        rpx(bvj.sfz(-1029553678), ExtendedKeys.Variant08, TypeRegistry.IdleHandler.Instance);
-        rpx(bvj.sfz(-1029553688), ExtendedKeys.Variant09, TypeRegistry.DeathHandler.Instance);
-        rpx(bvj.sfz(-1029553890), ExtendedKeys.Variant10, TypeRegistry.SwimHandler.Instance);
-        rpx(bvj.sfz(-1029553868), ExtendedKeys.Variant11, TypeRegistry.WalkHandler.Instance);
-        rpx(bvj.sfz(-1029553878), ExtendedKeys.Variant12, TypeRegistry.DashHandler.Instance);
-        rpx(bvj.sfz(-1029553856), ExtendedKeys.Variant13, TypeRegistry.JumpHandler.Instance);
-        rpx(bvj.sfz(-1029553802), ExtendedKeys.Variant14, TypeRegistry.AttackHandler.Instance);
-        rpx(bvj.sfz(-1029553812), ExtendedKeys.Variant15, TypeRegistry.RunHandler.Instance);
-        rpx(bvj.sfz(-1029554046), ExtendedKeys.Variant16, TypeRegistry.SpawnHandler.Instance);
-        rpx(bvj.sfz(-1029553992), ExtendedKeys.Variant17, TypeRegistry.GlideHandler.Instance);
-        rpx(bvj.sfz(-1029554002), ExtendedKeys.Variant18, TypeRegistry.GuardHandler.Instance);
-        rpx(bvj.sfz(-1029553980), ExtendedKeys.Variant19, TypeRegistry.ClimbHandler.Instance);
-        rpx(bvj.sfz(-1029553926), ExtendedKeys.Variant20, TypeRegistry.FallHandler.Instance);
-        rpx(bvj.sfz(-1029554160), ExtendedKeys.Variant21, TypeRegistry.HurtHandler.Instance);
+        Register(bvj.sfz(-1029553678), ExtendedKeys.Variant08, TypeRegistry.IdleHandler.Instance);
+        Register(bvj.sfz(-1029553688), ExtendedKeys.Variant09, TypeRegistry.DeathHandler.Instance);
+        Register(bvj.sfz(-1029553890), ExtendedKeys.Variant10, TypeRegistry.SwimHandler.Instance);
+        Register(bvj.sfz(-1029553868), ExtendedKeys.Variant11, TypeRegistry.WalkHandler.Instance);
+        Register(bvj.sfz(-1029553878), ExtendedKeys.Variant12, TypeRegistry.DashHandler.Instance);
+        Register(bvj.sfz(-1029553856), ExtendedKeys.Variant13, TypeRegistry.JumpHandler.Instance);
+        Register(bvj.sfz(-1029553802), ExtendedKeys.Variant14, TypeRegistry.AttackHandler.Instance);
+        Register(bvj.sfz(-1029553812), ExtendedKeys.Variant15, TypeRegistry.RunHandler.Instance);
+        Register(bvj.sfz(-1029554046), ExtendedKeys.Variant16, TypeRegistry.SpawnHandler.Instance);
+        Register(bvj.sfz(-1029553992), ExtendedKeys.Variant17, TypeRegistry.GlideHandler.Instance);
+        Register(bvj.sfz(-1029554002), ExtendedKeys.Variant18, TypeRegistry.GuardHandler.Instance);
+        Register(bvj.sfz(-1029553980), ExtendedKeys.Variant19, TypeRegistry.ClimbHandler.Instance);
+        Register(bvj.sfz(-1029553926), ExtendedKeys.Variant20, TypeRegistry.FallHandler.Instance);
+        Register(bvj.sfz(-1029554160), ExtendedKeys.Variant21, TypeRegistry.HurtHandler.Instance);
     }
 
     /// <summary>
     /// Records one registration in all three maps: name to key, key to handler, key to name.
     /// </summary>
-    private static void rpx(string name, ObjectIdentifier key, dyl handler)
+    private static void Register(string name, ObjectIdentifier key, dyl handler)
     {
         KeysByName.Add(name, key);
         HandlersByKey.Add(key, handler);

@@ -12,7 +12,7 @@ internal sealed class UriLink : LinkAnnotationBase
 	{
 		get
 		{
-			return uriHolder.accz();
+			return uriHolder.GetText();
 		}
 		set
 		{
@@ -22,11 +22,11 @@ internal sealed class UriLink : LinkAnnotationBase
 			}
 			// The holder is written only when the text differs, but ymq("Uri") still runs when it
 			// is unchanged.
-			if (uriHolder.accz() != value)
+			if (uriHolder.GetText() != value)
 			{
-				uriHolder.accz(value);
+				uriHolder.SetText(value);
 			}
-			ymq("Uri");
+			OnPropertyChanged("Uri");
 		}
 	}
 
@@ -39,8 +39,8 @@ internal sealed class UriLink : LinkAnnotationBase
 		set
 		{
 			base.Action = value;
-			uriHolder.izo(value);
-			ymq("Action");
+			uriHolder.SetNext(value);
+			OnPropertyChanged("Action");
 		}
 	}
 

@@ -9,22 +9,22 @@ internal sealed partial class ValueBundle
 	private bool isExplicit;
 
 	/// <summary>
-	/// Each constructor packs its arguments in order into a new cfb array for pax; only one, two or
+	/// Each constructor packs its arguments in order into a new cfb array for SetValues; only one, two or
 	/// four values are accepted.
 	/// </summary>
 	public ValueBundle(cfb first)
 	{
-		pax(new cfb[] { first });
+		SetValues(new cfb[] { first });
 	}
 
 	public ValueBundle(cfb first, cfb second)
 	{
-		pax(new cfb[] { first, second });
+		SetValues(new cfb[] { first, second });
 	}
 
 	public ValueBundle(cfb first, cfb second, cfb third, cfb fourth)
 	{
-		pax(new cfb[] { first, second, third, fourth });
+		SetValues(new cfb[] { first, second, third, fourth });
 	}
 
 	private cfb[] values;
@@ -32,7 +32,7 @@ internal sealed partial class ValueBundle
 	/// <summary>
 	/// Keeps the values; isUniform tells whether all of them are the same value.
 	/// </summary>
-	private void pax(cfb[] items)
+	private void SetValues(cfb[] items)
 	{
 		values = items;
 		hasValue = true;

@@ -46,7 +46,7 @@ internal sealed class ValueList : NodeValue, IEnumerable<NodeValue>
 	/// <summary>
 	/// The number of items.
 	/// </summary>
-	internal int wre()
+	internal int Count()
 	{
 		return items.Count;
 	}
@@ -54,7 +54,7 @@ internal sealed class ValueList : NodeValue, IEnumerable<NodeValue>
 	/// <summary>
 	/// Appends an item.
 	/// </summary>
-	internal void wre(NodeValue value)
+	internal void Add(NodeValue value)
 	{
 		items.Add(value);
 	}
@@ -62,7 +62,7 @@ internal sealed class ValueList : NodeValue, IEnumerable<NodeValue>
 	/// <summary>
 	/// Inserts an item at the index.
 	/// </summary>
-	internal void wre(int index, NodeValue value)
+	internal void Insert(int index, NodeValue value)
 	{
 		items.Insert(index, value);
 	}
@@ -70,7 +70,7 @@ internal sealed class ValueList : NodeValue, IEnumerable<NodeValue>
 	/// <summary>
 	/// Removes the item at the index.
 	/// </summary>
-	internal void annx(int index)
+	internal void RemoveAt(int index)
 	{
 		items.RemoveAt(index);
 	}
@@ -78,19 +78,9 @@ internal sealed class ValueList : NodeValue, IEnumerable<NodeValue>
 	/// <summary>
 	/// The items themselves (changes show in the array).
 	/// </summary>
-	internal List<NodeValue> annz()
-	{
-		return items;
-	}
-
 	internal List<NodeValue> GetItems()
 	{
 		return items;
-	}
-
-	internal int Count()
-	{
-		return items.Count;
 	}
 
 	internal int GetCount()
@@ -103,43 +93,28 @@ internal sealed class ValueList : NodeValue, IEnumerable<NodeValue>
 		return items.Count;
 	}
 
-	internal void Add(NodeValue value)
-	{
-		items.Add(value);
-	}
-
-	internal void Insert(int index, NodeValue value)
-	{
-		items.Insert(index, value);
-	}
-
-	internal void RemoveAt(int index)
-	{
-		items.RemoveAt(index);
-	}
-
 	/// <summary>
 	/// The PDF rectangle array [left bottom right top] of the rectangle: x, y, x + width,
 	/// y + height.
 	/// </summary>
-	internal static ValueList wre(Rect rect)
+	internal static ValueList FromRect(Rect rect)
 	{
-		return new ValueList(new float[] { rect.vzd(), rect.vze(), rect.vzd() + rect.vzf(), rect.vze() + rect.vzg() });
+		return new ValueList(new float[] { rect.GetX(), rect.GetY(), rect.GetX() + rect.GetWidth(), rect.GetY() + rect.GetHeight() });
 	}
 
 	/// <summary>
 	/// The rectangle of a PDF rectangle array, corners in either order; items that are not
 	/// numbers count as 0.
 	/// </summary>
-	internal Rect anod()
+	internal Rect ToRect()
 	{
 		float[] corners = new float[4];
 		for (int i = 0; i < 4 && i < items.Count; i++)
 		{
 			NumericValue number = items[i] as NumericValue;
-			corners[i] = number != null ? number.amic() : 0f;
+			corners[i] = number != null ? number.ToSingle() : 0f;
 		}
-		return Rect.vzd(System.Math.Min(corners[0], corners[2]), System.Math.Min(corners[1], corners[3]), System.Math.Max(corners[0], corners[2]), System.Math.Max(corners[1], corners[3]));
+		return Rect.FromEdges(System.Math.Min(corners[0], corners[2]), System.Math.Min(corners[1], corners[3]), System.Math.Max(corners[0], corners[2]), System.Math.Max(corners[1], corners[3]));
 	}
 
 	public IEnumerator<NodeValue> GetEnumerator()
@@ -155,7 +130,7 @@ internal sealed class ValueList : NodeValue, IEnumerable<NodeValue>
 	/// <summary>
 	/// Removes all items.
 	/// </summary>
-	internal void anoc()
+	internal void Clear()
 	{
 		items.Clear();
 	}

@@ -23,7 +23,7 @@ internal sealed class ValueRangeParser : TileBase
         : base(tileCount, componentCount, specType)
     {
         // A missing setting is an error rather than a fallback to defaults.
-        string parameter = settings.__n775ec131a3cf0dfc3f629baa(StringLookup.Get(-1029618936));
+        string parameter = settings.Get(StringLookup.Get(-1029618936));
         if (parameter == null)
         {
             throw new ArgumentException(StringLookup.Get(-1029618886));
@@ -41,7 +41,7 @@ internal sealed class ValueRangeParser : TileBase
             char first = token[0];
             if (first == 't')
             {
-                tileFlags = SplitCells(token, iio);
+                tileFlags = SplitCells(token, base.tileCount);
                 // A tile selector after a component selector (state 1) gives state 3; in any other
                 // state it gives 2. Repeating a selector, or adding a third one, therefore drops
                 // back to a single kind. Example: a tile token, a component token, then 8 moves
@@ -51,7 +51,7 @@ internal sealed class ValueRangeParser : TileBase
             }
             if (first == 'c')
             {
-                componentFlags = SplitCells(token, iip);
+                componentFlags = SplitCells(token, base.componentCount);
                 state = state == 2 ? (byte)3 : (byte)1;
                 continue;
             }
@@ -73,7 +73,7 @@ internal sealed class ValueRangeParser : TileBase
 
             if (state == 0)
             {
-                __nd9e668088a2fe423a39fb7a2((object)value);
+                SetDefault((object)value);
             }
             else if (state == 2)
             {
@@ -83,7 +83,7 @@ internal sealed class ValueRangeParser : TileBase
                     {
                         if (tileFlags[tile])
                         {
-                            __nc429d321023fa8d93c0097cf(tile, value);
+                            SetTileDefault(tile, value);
                         }
                     }
                 }
@@ -96,7 +96,7 @@ internal sealed class ValueRangeParser : TileBase
                     {
                         if (componentFlags[component])
                         {
-                            __nd9e668088a2fe423a39fb7a2(component, (object)value);
+                            SetComponentDefault(component, (object)value);
                         }
                     }
                 }
@@ -109,7 +109,7 @@ internal sealed class ValueRangeParser : TileBase
                     {
                         if (tileFlags[tile] && componentFlags[component])
                         {
-                            __nd9e668088a2fe423a39fb7a2(tile, component, value);
+                            SetCellValue(tile, component, value);
                         }
                     }
                 }
@@ -122,15 +122,15 @@ internal sealed class ValueRangeParser : TileBase
             componentFlags = null;
         }
 
-        // No overall default was given, so count the cells whose iiq entry is still 0.
-        if (__nc429d321023fa8d93c0097cf() == null)
+        // No overall default was given, so count the cells whose cellScopes entry is still 0.
+        if (GetDefault() == null)
         {
             int unspecified = 0;
             for (int tile = tileCount - 1; tile >= 0; tile--)
             {
                 for (int component = componentCount - 1; component >= 0; component--)
                 {
-                    if (iiq[tile][component] == 0)
+                    if (cellScopes[tile][component] == 0)
                     {
                         unspecified++;
                     }
@@ -141,7 +141,7 @@ internal sealed class ValueRangeParser : TileBase
             {
                 // At least one cell has no value, so the default comes from the settings' defaults
                 // under the same key.
-                __nd9e668088a2fe423a39fb7a2((object)int.Parse(settings.plu().__n775ec131a3cf0dfc3f629baa(StringLookup.Get(-1029618936))));
+                SetDefault((object)int.Parse(settings.GetParent().Get(StringLookup.Get(-1029618936))));
                 return;
             }
 
@@ -149,32 +149,32 @@ internal sealed class ValueRangeParser : TileBase
             // default. The branches below reset to 0 only entries of that same kind in tile 0's
             // row or component 0's column, then drop the matching tile default, component default
             // or pair entry.
-            __nd9e668088a2fe423a39fb7a2(__nd9e668088a2fe423a39fb7a2(0, 0));
-            switch (iiq[0][0])
+            SetDefault(GetCellValue(0, 0));
+            switch (cellScopes[0][0])
             {
                 case 2:
                     for (int component = componentCount - 1; component >= 0; component--)
                     {
-                        if (iiq[0][component] == 2)
+                        if (cellScopes[0][component] == 2)
                         {
-                            iiq[0][component] = 0;
+                            cellScopes[0][component] = 0;
                         }
                     }
-                    iit[0] = null;
+                    tileDefaults[0] = null;
                     return;
                 case 1:
                     for (int tile = tileCount - 1; tile >= 0; tile--)
                     {
-                        if (iiq[tile][0] == 1)
+                        if (cellScopes[tile][0] == 1)
                         {
-                            iiq[tile][0] = 0;
+                            cellScopes[tile][0] = 0;
                         }
                     }
-                    iis[0] = null;
+                    componentDefaults[0] = null;
                     return;
                 case 3:
-                    iiq[0][0] = 0;
-                    iiu[StringLookup.Get(-1029238480)] = null;
+                    cellScopes[0][0] = 0;
+                    cellValues[StringLookup.Get(-1029238480)] = null;
                     return;
                 default:
                     return;

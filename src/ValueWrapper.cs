@@ -23,6 +23,6 @@ internal sealed class ValueWrapper : ResultProviderBase
             return null;
         }
         TaggedObject tagged = sequence[sequence.Count() - 1] as TaggedObject;
-        return tagged == null ? null : X509Extensions.wyg(tagged, true);
+        return tagged == null ? null : X509Extensions.FromTagged(tagged, true);
     }
 }

@@ -1,5 +1,5 @@
 /*
- * Document renderer built on a new PropertyBag; the constructor then runs ammk before the instance
+ * Document renderer built on a new PropertyBag; the constructor then runs MarkAsPage before the instance
  * is returned.
  */
 #pragma warning disable CS1591
@@ -20,7 +20,7 @@ internal sealed class ViewHost : DocumentRenderer, IPdfCanvas
     private System.EventHandler changed;
     public ViewHost() : base(new PropertyBag())
     {
-        this.ammk();
+        this.MarkAsPage();
     }
 
     /// <summary>
@@ -34,7 +34,7 @@ internal sealed class ViewHost : DocumentRenderer, IPdfCanvas
     /// <summary>
     /// The generated document that owns the page's section, or null.
     /// </summary>
-    internal GeneratedPdfDocument ammg()
+    internal GeneratedPdfDocument GetGeneratedDocument()
     {
         return sip()?.aleu() as GeneratedPdfDocument;
     }
@@ -42,7 +42,7 @@ internal sealed class ViewHost : DocumentRenderer, IPdfCanvas
     /// <summary>
     /// The loaded document that owns the page's section, or null.
     /// </summary>
-    internal PdfDocumentBase ammh()
+    internal PdfDocumentBase GetLoadedDocument()
     {
         return sip()?.aleu() as LoadedPdfDocument;
     }
@@ -50,7 +50,7 @@ internal sealed class ViewHost : DocumentRenderer, IPdfCanvas
     /// <summary>
     /// Marks the new dictionary as a page.
     /// </summary>
-    private void ammk()
+    private void MarkAsPage()
     {
         GetRoot()["Type"] = new NormalizedString("Page");
     }
@@ -63,7 +63,7 @@ internal sealed class ViewHost : DocumentRenderer, IPdfCanvas
         return Page != null && Page.Content.Length == 0 ? Page : null;
     }
 
-    AssetIndex IPdfCanvas.pqk()
+    AssetIndex IPdfCanvas.GetSize()
     {
         return Page != null ? Page.Size : __nc68e4691e7111ba64cb6abd2();
     }

@@ -36,25 +36,25 @@ internal partial class VisualControlBase
     internal bool IsEnabled;
 
     /// <summary>
-    /// Every construction path runs aolj first, because the text constructor chains here.
+    /// Every construction path runs InitializeDefaults first, because the text constructor chains here.
     /// </summary>
     public VisualControlBase()
     {
-        aolj();
+        InitializeDefaults();
     }
 
     /// <summary>
-    /// znf receives the text only after the parameterless setup has run.
+    /// SetText receives the text only after the parameterless setup has run.
     /// </summary>
     public VisualControlBase(string text) : this()
     {
-        znf(text);
+        SetText(text);
     }
 
     /// <summary>
     /// Common setup of every constructor: the shape starts visible and enabled.
     /// </summary>
-    private void aolj()
+    private void InitializeDefaults()
     {
         IsVisible = true;
         IsEnabled = true;
@@ -63,7 +63,7 @@ internal partial class VisualControlBase
     /// <summary>
     /// Sets the text of the shape.
     /// </summary>
-    internal void znf(string value)
+    internal void SetText(string value)
     {
         text = value;
     }

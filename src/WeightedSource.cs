@@ -16,7 +16,7 @@ internal sealed class WeightedSource : ColorSpaceValueBase
   /// <summary>
   /// The colour's components in its colour space.
   /// </summary>
-  internal double[] nmg()
+  internal double[] GetComponents()
   {
     return weights;
   }

@@ -10,20 +10,15 @@ internal sealed class WidgetAppearance
 {
 	private int rotation;
 
-	private ColorValue borderColor = ColorValue.eul();
+	private ColorValue borderColor = ColorValue.CreateEmpty();
 
-	private ColorValue backColor = ColorValue.eul();
+	private ColorValue backColor = ColorValue.CreateEmpty();
 
 	private string caption = string.Empty;
 
-	internal int tyh()
+	internal int GetRotation()
 	{
 		return rotation;
-	}
-
-	internal void tyh(int angle)
-	{
-		rotation = angle;
 	}
 
 	internal void Apply(int angle)
@@ -31,14 +26,9 @@ internal sealed class WidgetAppearance
 		rotation = angle;
 	}
 
-	internal ColorValue amvm()
+	internal ColorValue GetBorderColor()
 	{
 		return borderColor;
-	}
-
-	internal void tyh(ColorValue color)
-	{
-		borderColor = color;
 	}
 
 	internal void Apply(ColorValue color)
@@ -46,19 +36,14 @@ internal sealed class WidgetAppearance
 		borderColor = color;
 	}
 
-	internal ColorValue tyi()
+	internal ColorValue GetBackColor()
 	{
 		return backColor;
 	}
 
-	internal void tyi(ColorValue color)
+	internal void SetBackColor(ColorValue color)
 	{
 		backColor = color;
-	}
-
-	internal void tyh(string normalCaption)
-	{
-		caption = normalCaption;
 	}
 
 	internal void SetCaption(string normalCaption)

@@ -1,7 +1,7 @@
 /*
  * WidgetBuilder: a brush that paints an area with a tile drawn once (a coloured tiling pattern).
  * Its stream holds the tile's content and the pattern dictionary; the rectangle gives the tile's
- * box and steps, and the graphics (alnl) draw into the tile with the stream's resources.
+ * box and steps, and the graphics (GetGraphics) draw into the tile with the stream's resources.
  */
 internal partial class WidgetBuilder : BrushBase, ColumnSpecBase
 {
@@ -27,7 +27,7 @@ internal partial class WidgetBuilder : BrushBase, ColumnSpecBase
 
 	/// <summary>
 	/// Every constructor creates a fresh PdfStreamObject and CssRules, stores the rules under DR in
-	/// the stream's dictionary, then calls pet with the rectangle and alni. scale stays 0 in
+	/// the stream's dictionary, then calls pet with the rectangle and InitializePattern. scale stays 0 in
 	/// constructors that do not pass it.
 	/// </summary>
 	public WidgetBuilder(Rect rect)
@@ -36,7 +36,7 @@ internal partial class WidgetBuilder : BrushBase, ColumnSpecBase
 		rules = new CssRules();
 		((PropertyBag)stream)["DR"] = rules;
 		pet(rect);
-		alni();
+		InitializePattern();
 	}
 
 	public WidgetBuilder(Rect rect, float scaleFactor)
@@ -46,7 +46,7 @@ internal partial class WidgetBuilder : BrushBase, ColumnSpecBase
 		rules = new CssRules();
 		((PropertyBag)stream)["DR"] = rules;
 		pet(rect);
-		alni();
+		InitializePattern();
 	}
 
 	public WidgetBuilder(Rect rect, ViewHost host)
@@ -56,9 +56,9 @@ internal partial class WidgetBuilder : BrushBase, ColumnSpecBase
 		rules = new CssRules();
 		((PropertyBag)stream)["DR"] = rules;
 		pet(rect);
-		alni();
-		// Runs after alni and dereferences host, so a null host throws here.
-		alnl().pqj(host.ammg().amvy());
+		InitializePattern();
+		// Runs after InitializePattern and dereferences host, so a null host throws here.
+		GetGraphics().pqj(host.GetGeneratedDocument().GetColorSpace());
 	}
 
 	/// <summary>
@@ -74,7 +74,7 @@ internal partial class WidgetBuilder : BrushBase, ColumnSpecBase
 		rules = new CssRules();
 		((PropertyBag)stream)["DR"] = rules;
 		pet(rect);
-		alni();
+		InitializePattern();
 	}
 
 	/// <summary>
@@ -85,9 +85,9 @@ internal partial class WidgetBuilder : BrushBase, ColumnSpecBase
 	{
 		bounds = rect;
 		PropertyBag dictionary = stream;
-		dictionary["BBox"] = new ValueList(new float[] { rect.vzd(), rect.vze(), rect.vzd() + rect.vzf(), rect.vze() + rect.vzg() });
-		dictionary["XStep"] = new NumericValue(rect.vzf());
-		dictionary["YStep"] = new NumericValue(rect.vzg());
+		dictionary["BBox"] = new ValueList(new float[] { rect.GetX(), rect.GetY(), rect.GetX() + rect.GetWidth(), rect.GetY() + rect.GetHeight() });
+		dictionary["XStep"] = new NumericValue(rect.GetWidth());
+		dictionary["YStep"] = new NumericValue(rect.GetHeight());
 		isBuilt = false;
 	}
 
@@ -95,7 +95,7 @@ internal partial class WidgetBuilder : BrushBase, ColumnSpecBase
 	/// Makes the stream a coloured tiling pattern with constant spacing and gives it the graphics
 	/// the tile is drawn with (of the tile's size, on the stream's resources).
 	/// </summary>
-	private void alni()
+	private void InitializePattern()
 	{
 		PropertyBag dictionary = stream;
 		dictionary["Type"] = new NormalizedString("Pattern");
@@ -106,13 +106,13 @@ internal partial class WidgetBuilder : BrushBase, ColumnSpecBase
 		{
 			dictionary["Matrix"] = new ValueList(new float[] { scale, 0f, 0f, scale, origin.GetX(), origin.GetY() });
 		}
-		layout = new ContentGraphics(new AssetIndex(bounds.vzf(), bounds.vzg()), () => rules, stream);
+		layout = new ContentGraphics(new AssetIndex(bounds.GetWidth(), bounds.GetHeight()), () => rules, stream);
 	}
 
 	/// <summary>
 	/// The graphics the tile is drawn with.
 	/// </summary>
-	internal ContentGraphics alnl()
+	internal ContentGraphics GetGraphics()
 	{
 		return layout;
 	}
@@ -149,7 +149,7 @@ internal partial class WidgetBuilder : BrushBase, ColumnSpecBase
 	{
 		if (scale == 0f && area is Rect rect)
 		{
-			((PropertyBag)stream)["Matrix"] = new ValueList(new float[] { 1f, 0f, 0f, 1f, rect.vzd(), rect.vze() });
+			((PropertyBag)stream)["Matrix"] = new ValueList(new float[] { 1f, 0f, 0f, 1f, rect.GetX(), rect.GetY() });
 		}
 		isBuilt = true;
 	}
@@ -160,8 +160,8 @@ internal partial class WidgetBuilder : BrushBase, ColumnSpecBase
 	public override BrushBase Clone()
 	{
 		WidgetBuilder copy = (WidgetBuilder)MemberwiseClone();
-		copy.stream = new PdfStreamObject(new PropertyBag(stream), stream.alod());
-		copy.alni();
+		copy.stream = new PdfStreamObject(new PropertyBag(stream), stream.GetRawBytes());
+		copy.InitializePattern();
 		return copy;
 	}
 }

@@ -67,6 +67,9 @@ internal partial class WidgetElement : FormElement
     {
     }
 
+    /// <summary>
+    /// Marks the field changed (IsDirty).
+    /// </summary>
     internal void SetDirtyFlag(bool dirty)
     {
         IsDirty = dirty;
@@ -77,7 +80,7 @@ internal partial class WidgetElement : FormElement
     /// </summary>
     internal void MarkChanged(string propertyName)
     {
-        ooi(propertyName);
+        RaisePropertyChanged(propertyName);
     }
 
     /// <summary>
@@ -885,7 +888,7 @@ internal partial class WidgetElement : FormElement
     {
         ValueList kids = GetKids();
         int position = -1;
-        for (int i = 0; kids != null && i < kids.wre() && position < 0; i++)
+        for (int i = 0; kids != null && i < kids.Count() && position < 0; i++)
             if (ReferenceEquals(PdfReader.Resolve(kids[i]), properties))
                 position = i;
         return new BindingRecord(this, position, properties);
@@ -901,7 +904,7 @@ internal partial class WidgetElement : FormElement
         if (defaultValue != null)
             GetFieldDictionary().Set(StringLookup.Get(-1029429632), defaultValue);
         else
-            GetFieldDictionary().lwy(StringLookup.Get(-1029429632));
+            GetFieldDictionary().Remove(StringLookup.Get(-1029429632));
         SetDirtyFlag(true);
     }
 
@@ -942,7 +945,7 @@ internal partial class WidgetElement : FormElement
         ValueList box = PdfReader.Resolve(field.Get(StringLookup.Get(-1029347113))) as ValueList;
         if (box == null)
             box = PdfReader.Resolve(GetWidgetDictionary(field, reader).Get(StringLookup.Get(-1029347113))) as ValueList;
-        return box != null && box.wre() > 3 ? box.anod() : Rect.Empty;
+        return box != null && box.Count() > 3 ? box.ToRect() : Rect.Empty;
     }
 
     internal BorderLineStyle GetBorderStyle()
@@ -966,8 +969,8 @@ internal partial class WidgetElement : FormElement
     /// </summary>
     internal void UpdateWidget()
     {
-        widgetStyle.WidgetBorder.ydm(GetBorderStyle());
-        widgetStyle.WidgetBorder.ydm(GetBorderWidth());
+        widgetStyle.WidgetBorder.SetStyle(GetBorderStyle());
+        widgetStyle.WidgetBorder.SetWidth(GetBorderWidth());
         Refresh(true);
     }
 
@@ -989,11 +992,11 @@ internal partial class WidgetElement : FormElement
     /// </summary>
     internal static ColorValue GetPdfColor(ValueList array)
     {
-        float[] components = new float[array.wre()];
+        float[] components = new float[array.Count()];
         for (int i = 0; i < components.Length; i++)
         {
             NumericValue number = PdfReader.Resolve(array[i]) as NumericValue;
-            components[i] = number == null ? 0f : number.amic();
+            components[i] = number == null ? 0f : number.ToSingle();
         }
         return ToColor(components);
     }
@@ -1018,7 +1021,7 @@ internal partial class WidgetElement : FormElement
     /// </summary>
     internal void SetBorderColor(ColorValue color)
     {
-        GetCharacteristics().Set(StringLookup.Get(-1029666697), color.aijd());
+        GetCharacteristics().Set(StringLookup.Get(-1029666697), color.ToPdfArray());
     }
 
     internal float GetBorderWidth()
@@ -1065,7 +1068,7 @@ internal partial class WidgetElement : FormElement
     /// </summary>
     internal ColorValue GetBorderData()
     {
-        return zdd();
+        return GetTextColor();
     }
 
     internal int GetDefaultValue()
@@ -1108,7 +1111,7 @@ internal partial class WidgetElement : FormElement
             flags |= AnnotationFlag.Hidden;
         if (visibility == FlagVisibility.Visible || visibility == FlagVisibility.HiddenPrintable)
             flags |= AnnotationFlag.Print;
-        GetWidgetDictionary(GetMergedDictionary(), GetReader()).lwx(StringLookup.Get(-1029438104), (int)flags);
+        GetWidgetDictionary(GetMergedDictionary(), GetReader()).SetValue(StringLookup.Get(-1029438104), (int)flags);
         IsHidden = (flags & AnnotationFlag.Hidden) != 0;
         VisibleDirty = true;
     }
@@ -1116,7 +1119,7 @@ internal partial class WidgetElement : FormElement
     private AnnotationFlag GetAnnotationFlags()
     {
         NumericValue flags = PdfReader.Resolve(GetWidgetDictionary(GetMergedDictionary(), GetReader()).Get(StringLookup.Get(-1029438104))) as NumericValue;
-        return flags == null ? 0 : (AnnotationFlag)flags.amib();
+        return flags == null ? 0 : (AnnotationFlag)flags.ToInt32();
     }
 
     /// <summary>
@@ -1126,12 +1129,12 @@ internal partial class WidgetElement : FormElement
     {
         PropertyBag characteristics = PdfReader.Resolve(GetWidgetDictionary(GetMergedDictionary(), GetReader()).Get(StringLookup.Get(-1029333725))) as PropertyBag;
         NumericValue angle = characteristics == null ? null : PdfReader.Resolve(characteristics.Get(StringLookup.Get(-1029426505))) as NumericValue;
-        return angle == null ? 0 : angle.amib();
+        return angle == null ? 0 : angle.ToInt32();
     }
 
     internal void SetRotationAngle(int angle)
     {
-        GetCharacteristics().lwx(StringLookup.Get(-1029426505), angle);
+        GetCharacteristics().SetValue(StringLookup.Get(-1029426505), angle);
     }
 
     /// <summary>
@@ -1174,17 +1177,9 @@ internal partial class WidgetElement : FormElement
     /// <summary>
     /// Marks the appearance to be rebuilt (StyleDirty).
     /// </summary>
-    internal void vgn(bool changed)
+    internal void SetStyleDirty(bool changed)
     {
         StyleDirty = changed;
-    }
-
-    /// <summary>
-    /// Marks the field changed (IsDirty).
-    /// </summary>
-    internal void vgo(bool changed)
-    {
-        SetDirtyFlag(changed);
     }
 
     /// <summary>
@@ -1192,7 +1187,7 @@ internal partial class WidgetElement : FormElement
     /// </summary>
     internal BrushBase GetPadding()
     {
-        return new SolidColorBrush(aohl());
+        return new SolidColorBrush(GetBackgroundColor());
     }
 
     internal BrushBase GetMargin()
@@ -1202,27 +1197,27 @@ internal partial class WidgetElement : FormElement
 
     internal BrushBase GetInset()
     {
-        return new SolidColorBrush(zdd());
+        return new SolidColorBrush(GetTextColor());
     }
 
     /// <summary>
     /// The background colour (/MK /BG); transparent when absent.
     /// </summary>
-    internal ColorValue aohl()
+    internal ColorValue GetBackgroundColor()
     {
         return ReadCharacteristicColor(GetWidgetDictionary(GetMergedDictionary(), GetReader()), "BG");
     }
 
-    internal void zde(ColorValue color)
+    internal void SetBackgroundColor(ColorValue color)
     {
-        GetCharacteristics().Set("BG", color.aijd());
-        widgetStyle.WidgetAppearance.tyi(color);
+        GetCharacteristics().Set("BG", color.ToPdfArray());
+        widgetStyle.WidgetAppearance.SetBackColor(color);
     }
 
     /// <summary>
     /// The text colour the default-appearance string (/DA) sets; black when it sets none.
     /// </summary>
-    internal ColorValue zdd()
+    internal ColorValue GetTextColor()
     {
         EncodedText appearance = PdfReader.Resolve(GetWidgetDictionary(GetMergedDictionary(), GetReader()).GetInherited(GetReader(), StringLookup.Get(-1029333718), StringLookup.Get(-1029362053))) as EncodedText;
         float[] color = appearance == null ? null : ReadOperands(appearance.GetText(), "rg", 3) ?? ReadOperands(appearance.GetText(), "k", 4) ?? ReadOperands(appearance.GetText(), "g", 1);
@@ -1232,7 +1227,7 @@ internal partial class WidgetElement : FormElement
     /// <summary>
     /// Rewrites the default-appearance string of the widget with the colour, keeping its font.
     /// </summary>
-    internal void zdd(ColorValue color)
+    internal void SetTextColor(ColorValue color)
     {
         DefaultAppearance appearance = new DefaultAppearance();
         FontBase font = Font;
@@ -1279,7 +1274,7 @@ internal partial class WidgetElement : FormElement
     {
         PropertyBag border = PdfReader.Resolve(widget.Get(StringLookup.Get(-1029601496))) as PropertyBag;
         NumericValue width = border == null ? null : PdfReader.Resolve(border.Get("W")) as NumericValue;
-        return width == null ? 1f : width.amic();
+        return width == null ? 1f : width.ToSingle();
     }
 
     /// <summary>

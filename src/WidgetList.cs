@@ -11,7 +11,7 @@ internal sealed class WidgetList : IEnumerable<SignatureItem>
 {
 	private readonly List<SignatureItem> items = new List<SignatureItem>();
 
-	internal void unv(SignatureItem item)
+	internal void Add(SignatureItem item)
 	{
 		items.Add(item);
 	}

@@ -26,24 +26,24 @@ internal sealed class WidgetStyle
 		set { bounds = value; }
 	}
 
-	internal FloatPoint Location => bounds.ankr();
+	internal FloatPoint Location => bounds.GetLocation();
 
-	internal AssetIndex Size => bounds.anks();
+	internal AssetIndex Size => bounds.GetSize();
 
 	/// <summary>
 	/// Moves the rectangle, keeping its size.
 	/// </summary>
-	internal void ymq(FloatPoint location)
+	internal void SetLocation(FloatPoint location)
 	{
-		bounds.vzd(location);
+		bounds.SetLocation(location);
 	}
 
 	/// <summary>
 	/// Resizes the rectangle, keeping its location.
 	/// </summary>
-	internal void ymq(AssetIndex size)
+	internal void SetSize(AssetIndex size)
 	{
-		bounds.vzd(size);
+		bounds.SetSize(size);
 	}
 
 	/// <summary>

@@ -13,7 +13,7 @@ internal sealed class WrappedHandler : IdentifiedValue
     }
     public WrappedHandler(EllipticCurveBase keyPair, OctetStringValue octets)
     {
-        pair = keyPair.Resolve(octets.__nbf8289c5a570d7a7ae7ad635());
+        pair = keyPair.Resolve(octets.GetOctets());
     }
 
     /// <summary>

@@ -40,7 +40,7 @@ internal sealed class WriterOptions
    /// <summary>
    /// The PDF version to write.
    /// </summary>
-   internal FrameworkVersion mmm()
+   internal FrameworkVersion GetVersion()
    {
       return version;
    }
@@ -54,7 +54,7 @@ internal sealed class WriterOptions
    /// Whether a save appends its changes to the bytes the document was read from (an
    /// incremental update, which leaves signed bytes as they are) instead of writing it anew.
    /// </summary>
-   internal void mmm(bool value)
+   internal void SetIncremental(bool value)
    {
       incremental = value;
    }

@@ -57,7 +57,7 @@ internal sealed class X509Extensions : IdentifiedValue
  /// <summary>
  /// The extensions inside a tagged value (explicitly tagged, as they always are).
  /// </summary>
- internal static X509Extensions wyg(TaggedObject tagged, bool isExplicit)
+ internal static X509Extensions FromTagged(TaggedObject tagged, bool isExplicit)
  {
   return FromObject(tagged.ToEncodedValue());
  }

@@ -10,7 +10,7 @@ internal sealed class XfaCheckButtonField : NodeSettingsBase
 	/// <summary>
 	/// Sets the check button's state in its data node and marks the field changed.
 	/// </summary>
-	internal void agdc(bool value)
+	internal void SetChecked(bool value)
 	{
 		if (targetNode != null)
 			targetNode.InnerText = value ? "1" : "0";

@@ -1,6 +1,6 @@
 /*
  * Abstract XML node that keeps its document reader. The base stores the node, name, prefix and
- * namespace first; then the required reader is stored before __n5bf99d075dca9a0e11fddffa runs.
+ * namespace first; then the required reader is stored before RunInitialize runs.
  */
 using System;
 using System.Xml.Linq;
@@ -18,6 +18,6 @@ internal abstract class XmlBackedNode : NamedXmlNode
 			throw new ArgumentNullException(",C=4B?$5:6#05?%;ks| Ms_LCden9a!mezjci9fj0&ibpmen9Ag×Ofntpmeo2g5");
 		}
 		reader = documentReader;
-		__n5bf99d075dca9a0e11fddffa();
+		RunInitialize();
 	}
 }

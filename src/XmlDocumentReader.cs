@@ -37,11 +37,11 @@ internal sealed partial class XmlDocumentReader : ColumnSpecBase
             throw new System.ArgumentNullException(StringLookup.Get(-1029493617));
         }
         // Only this path creates a PdfStreamObject, and the writer path leaves it null. Load and
-        // Initialize are registered as handlers through lwx and lwz before the first Load call
+        // Initialize are registered as handlers through lwx and AddDeactivatedHandler before the first Load call
         // runs.
         this.stream = new PdfStreamObject();
-        this.stream.lwx(new ItemActivatedHandler(this.Load));
-        this.stream.lwz(new ItemActivatedHandler(this.Initialize));
+        this.stream.AddActivatedHandler(new ItemActivatedHandler(this.Load));
+        this.stream.AddDeactivatedHandler(new ItemActivatedHandler(this.Initialize));
         this.Load(xDocument1);
     }
 
@@ -94,7 +94,7 @@ internal sealed partial class XmlDocumentReader : ColumnSpecBase
     /// </summary>
     private void Load(object sender, ReportEventArgs e)
     {
-        byte[] data = stream.alon();
+        byte[] data = stream.GetDecodedBytes();
         if (data == null || data.Length == 0)
         {
             return;
@@ -117,14 +117,14 @@ internal sealed partial class XmlDocumentReader : ColumnSpecBase
         }
         string packet = "<?xpacket begin=\"\uFEFF\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?>\n"
             + xDocument.Root.ToString(SaveOptions.DisableFormatting) + "\n<?xpacket end=\"w\"?>";
-        stream.phb(new System.Text.UTF8Encoding(false).GetBytes(packet));
+        stream.SetData(new System.Text.UTF8Encoding(false).GetBytes(packet));
         HasChanges = false;
     }
 
     /// <summary>
     /// The rdf:RDF element that holds the schema descriptions (the root when there is none).
     /// </summary>
-    internal XElement slw()
+    internal XElement GetRdfElement()
     {
         XElement root = xDocument.Root;
         XElement rdf = root.Name == RdfNamespace + "RDF" ? root : root.Element(RdfNamespace + "RDF");

@@ -86,13 +86,13 @@ internal sealed class XrefTableReader
 		}
 		try
 		{
-			reader.yvx(0L, SeekOrigin.End);
-			if (reader.yvq("startxref") == -1L)
+			reader.Seek(0L, SeekOrigin.End);
+			if (reader.FindBackward("startxref") == -1L)
 			{
 				throw new FontException("Invalid PDF file");
 			}
-			reader.yvv();
-			long offset = ParseLong(reader.yvv());
+			reader.ReadToken();
+			long offset = ParseLong(reader.ReadToken());
 			while (offset >= 0L && !offsets.Contains(offset))
 			{
 				offsets.Add(offset);
@@ -161,7 +161,7 @@ internal sealed class XrefTableReader
 		int position = text.LastIndexOf("trailer", StringComparison.Ordinal);
 		if (position >= 0)
 		{
-			reader.yvj(position + 7);
+			reader.SetPosition(position + 7);
 			try
 			{
 				Trailer = ReadValue(reader) as Dictionary<string, object>;
@@ -201,24 +201,24 @@ internal sealed class XrefTableReader
 	/// </summary>
 	Dictionary<string, object> ReadSection(long offset)
 	{
-		reader.yvj(offset);
-		string token = reader.yvv();
+		reader.SetPosition(offset);
+		string token = reader.ReadToken();
 		if (token == "xref")
 		{
 			while (true)
 			{
-				token = reader.yvv();
+				token = reader.ReadToken();
 				if (token == "trailer" || token.Length == 0)
 				{
 					break;
 				}
 				long first = ParseLong(token);
-				long count = ParseLong(reader.yvv());
+				long count = ParseLong(reader.ReadToken());
 				for (long i = 0; i < count; i++)
 				{
-					long position = ParseLong(reader.yvv());
-					reader.yvv();
-					string kind = reader.yvv();
+					long position = ParseLong(reader.ReadToken());
+					reader.ReadToken();
+					string kind = reader.ReadToken();
 					if (kind == "n" && !entries.ContainsKey(first + i))
 					{
 						entries[first + i] = new long[] { 1L, position };
@@ -231,7 +231,7 @@ internal sealed class XrefTableReader
 			}
 			return ReadValue(reader) as Dictionary<string, object> ?? throw new FontException("Trailer not found");
 		}
-		reader.yvj(offset);
+		reader.SetPosition(offset);
 		Dictionary<string, object> xref = ReadIndirect(reader) as Dictionary<string, object>;
 		if (xref == null || !"XRef".Equals(Get(xref, "Type")))
 		{
@@ -288,7 +288,7 @@ internal sealed class XrefTableReader
 		{
 			if (entry[0] == 1L)
 			{
-				reader.yvj(entry[1]);
+				reader.SetPosition(entry[1]);
 				value = ReadIndirect(reader);
 			}
 			else
@@ -298,11 +298,11 @@ internal sealed class XrefTableReader
 				int first = (int)(long)Get(container, "First");
 				for (long i = 0; i <= entry[2]; i++)
 				{
-					packed.yvv();
-					long position = ParseLong(packed.yvv());
+					packed.ReadToken();
+					long position = ParseLong(packed.ReadToken());
 					if (i == entry[2])
 					{
-						packed.yvj(first + position);
+						packed.SetPosition(first + position);
 						value = ReadValue(packed);
 					}
 				}
@@ -456,9 +456,9 @@ internal sealed class XrefTableReader
 	/// </summary>
 	object ReadIndirect(ObjectReader source)
 	{
-		long number = ParseLong(source.yvv());
-		int generation = (int)ParseLong(source.yvv());
-		if (source.yvv() != "obj")
+		long number = ParseLong(source.ReadToken());
+		int generation = (int)ParseLong(source.ReadToken());
+		if (source.ReadToken() != "obj")
 		{
 			throw new FontException("Invalid PDF object");
 		}
@@ -469,28 +469,28 @@ internal sealed class XrefTableReader
 			value = DecryptValue(value, key);
 		}
 		Dictionary<string, object> dictionary = value as Dictionary<string, object>;
-		long position = source.yvi();
-		if (dictionary != null && source.yvv() == "stream")
+		long position = source.GetPosition();
+		if (dictionary != null && source.ReadToken() == "stream")
 		{
-			int b = source.yvl();
+			int b = source.ReadByte();
 			if (b == 13)
 			{
-				b = source.yvl();
+				b = source.ReadByte();
 			}
-			long start = b == 10 ? source.yvi() : source.yvi() - 1;
+			long start = b == 10 ? source.GetPosition() : source.GetPosition() - 1;
 			object length = Get(dictionary, "Length");
 			int count = length is long ? (int)(long)length : 0;
 			if (!(length is long))
 			{
-				source.yvj(start);
-				count = (int)(source.yvr("endstream") - start);
+				source.SetPosition(start);
+				count = (int)(source.FindForward("endstream") - start);
 			}
 			byte[] data = new byte[count];
-			source.yvj(start);
+			source.SetPosition(start);
 			int read = 0;
 			while (read < count)
 			{
-				int n = source.yvk().Read(data, read, count - read);
+				int n = source.GetStream().Read(data, read, count - read);
 				if (n <= 0)
 				{
 					break;
@@ -505,7 +505,7 @@ internal sealed class XrefTableReader
 		}
 		else
 		{
-			source.yvj(position);
+			source.SetPosition(position);
 		}
 		return value;
 	}
@@ -515,33 +515,33 @@ internal sealed class XrefTableReader
 	/// </summary>
 	object ReadValue(ObjectReader source)
 	{
-		source.yvu();
-		while (source.yvm() == '%')
+		source.SkipWhiteSpace();
+		while (source.PeekByte() == '%')
 		{
 			source.ReadLine();
-			source.yvu();
+			source.SkipWhiteSpace();
 		}
-		int b = source.yvm();
+		int b = source.PeekByte();
 		if (b == '/')
 		{
-			source.yvl();
+			source.ReadByte();
 			return ReadName(source);
 		}
 		if (b == '(')
 		{
-			source.yvl();
+			source.ReadByte();
 			return ReadLiteral(source);
 		}
 		if (b == '[')
 		{
-			source.yvl();
+			source.ReadByte();
 			List<object> array = new List<object>();
 			while (true)
 			{
-				source.yvu();
-				if (source.yvm() == ']' || source.yvm() == -1)
+				source.SkipWhiteSpace();
+				if (source.PeekByte() == ']' || source.PeekByte() == -1)
 				{
-					source.yvl();
+					source.ReadByte();
 					return array;
 				}
 				array.Add(ReadValue(source));
@@ -549,20 +549,20 @@ internal sealed class XrefTableReader
 		}
 		if (b == '<')
 		{
-			source.yvl();
-			if (source.yvm() != '<')
+			source.ReadByte();
+			if (source.PeekByte() != '<')
 			{
 				return ReadHex(source);
 			}
-			source.yvl();
+			source.ReadByte();
 			Dictionary<string, object> dictionary = new Dictionary<string, object>();
 			while (true)
 			{
-				source.yvu();
-				int c = source.yvl();
+				source.SkipWhiteSpace();
+				int c = source.ReadByte();
 				if (c == '>' || c == -1)
 				{
-					source.yvl();
+					source.ReadByte();
 					return dictionary;
 				}
 				if (c != '/')
@@ -573,17 +573,17 @@ internal sealed class XrefTableReader
 				dictionary[key] = ReadValue(source);
 			}
 		}
-		string token = source.yvv();
+		string token = source.ReadToken();
 		long number;
 		if (long.TryParse(token, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out number))
 		{
-			long position = source.yvi();
+			long position = source.GetPosition();
 			long generation;
-			if (long.TryParse(source.yvv(), NumberStyles.None, CultureInfo.InvariantCulture, out generation) && source.yvv() == "R")
+			if (long.TryParse(source.ReadToken(), NumberStyles.None, CultureInfo.InvariantCulture, out generation) && source.ReadToken() == "R")
 			{
 				return new IndirectObjectId(number, (int)generation);
 			}
-			source.yvj(position);
+			source.SetPosition(position);
 			return number;
 		}
 		double real;
@@ -606,12 +606,12 @@ internal sealed class XrefTableReader
 	{
 		StringBuilder name = new StringBuilder();
 		int b;
-		while ((b = source.yvm()) != -1 && !ObjectReader.IsWhiteSpace(b) && !ObjectReader.IsDelimiter(b))
+		while ((b = source.PeekByte()) != -1 && !ObjectReader.IsWhiteSpace(b) && !ObjectReader.IsDelimiter(b))
 		{
-			source.yvl();
+			source.ReadByte();
 			if (b == '#')
 			{
-				b = Convert.ToInt32(((char)source.yvl()).ToString() + (char)source.yvl(), 16);
+				b = Convert.ToInt32(((char)source.ReadByte()).ToString() + (char)source.ReadByte(), 16);
 			}
 			name.Append((char)b);
 		}
@@ -623,11 +623,11 @@ internal sealed class XrefTableReader
 		MemoryStream text = new MemoryStream();
 		int depth = 1;
 		int b;
-		while ((b = source.yvl()) != -1)
+		while ((b = source.ReadByte()) != -1)
 		{
 			if (b == '\\')
 			{
-				b = source.yvl();
+				b = source.ReadByte();
 				int e = "nrtbf".IndexOf((char)b);
 				if (e >= 0)
 				{
@@ -636,17 +636,17 @@ internal sealed class XrefTableReader
 				else if (b >= '0' && b <= '7')
 				{
 					int code = b - '0';
-					for (int i = 0; i < 2 && source.yvm() >= '0' && source.yvm() <= '7'; i++)
+					for (int i = 0; i < 2 && source.PeekByte() >= '0' && source.PeekByte() <= '7'; i++)
 					{
-						code = code * 8 + source.yvl() - '0';
+						code = code * 8 + source.ReadByte() - '0';
 					}
 					b = code & 0xFF;
 				}
 				else if (b == 13 || b == 10)
 				{
-					if (b == 13 && source.yvm() == 10)
+					if (b == 13 && source.PeekByte() == 10)
 					{
-						source.yvl();
+						source.ReadByte();
 					}
 					continue;
 				}
@@ -668,7 +668,7 @@ internal sealed class XrefTableReader
 	{
 		StringBuilder digits = new StringBuilder();
 		int b;
-		while ((b = source.yvl()) != -1 && b != '>')
+		while ((b = source.ReadByte()) != -1 && b != '>')
 		{
 			if (!ObjectReader.IsWhiteSpace(b))
 			{

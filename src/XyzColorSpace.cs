@@ -1,6 +1,6 @@
 /// <summary>
 /// Colour space with a three-value white point of 0.9505, 1 and 1.089 and three further arrays,
-/// with aolt run at construction.
+/// with InitializeDefaults run at construction.
 /// </summary>
 internal sealed class XyzColorSpace : ColorSpaceBase, ColumnSpecBase
 {
@@ -19,13 +19,13 @@ internal sealed class XyzColorSpace : ColorSpaceBase, ColumnSpecBase
 
     public XyzColorSpace()
     {
-        aolt();
+        InitializeDefaults();
     }
 
     /// <summary>
     /// The defaults of the other entries: black point 0 0 0, gamma 1 1 1 and the identity matrix.
     /// </summary>
-    private void aolt()
+    private void InitializeDefaults()
     {
         firstValues = new double[] { 0, 0, 0 };
         secondValues = new double[] { 1, 1, 1 };

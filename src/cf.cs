@@ -230,11 +230,11 @@ internal sealed partial class TextBoxField : MarkupAnnotation
     this.textColor = TextBoxField.ReadColor(dictionary, "AP_DAT_FtxC");
     this.borderColor = TextBoxField.ReadColor(dictionary, "AP_DAT_BdrC");
     this.fillColor = TextBoxField.ReadColor(dictionary, "AP_DAT_BgC");
-    EncodedText text = PdfReader.ucc(dictionary.lwx("AP_DAT_FonT")) as EncodedText;
+    EncodedText text = PdfReader.Resolve(dictionary.Get("AP_DAT_FonT")) as EncodedText;
     this.overlayText = text == null ? string.Empty : text.Decode();
-    BlobValue repeat = PdfReader.ucc(dictionary.lwx("AP_DAT_Repeat")) as BlobValue;
+    BlobValue repeat = PdfReader.Resolve(dictionary.Get("AP_DAT_Repeat")) as BlobValue;
     this.repeatText = repeat != null && repeat.GetValue();
-    NumericValue alignment = PdfReader.ucc(dictionary.lwx("AP_DAT_Q")) as NumericValue;
+    NumericValue alignment = PdfReader.Resolve(dictionary.Get("AP_DAT_Q")) as NumericValue;
     this.textAlignment = alignment == null ? TextAlignment.Left : (TextAlignment) alignment.ToInt32();
     this.isApplied = false;
   }
@@ -256,9 +256,9 @@ internal sealed partial class TextBoxField : MarkupAnnotation
   /// </summary>
   private static ColorValue ReadColor(PropertyBag dictionary, string key)
   {
-    ValueList components = PdfReader.ucc(dictionary.lwx(key)) as ValueList;
+    ValueList components = PdfReader.Resolve(dictionary.Get(key)) as ValueList;
     if (components == null)
-      return ColorValue.eul();
+      return ColorValue.CreateEmpty();
     int count = components.Count();
     if (count == 1)
       return new ColorValue(MarkupAnnotation.ReadNumber(components[0]));
@@ -266,7 +266,7 @@ internal sealed partial class TextBoxField : MarkupAnnotation
       return new ColorValue((byte) (MarkupAnnotation.ReadNumber(components[0]) * 255f), (byte) (MarkupAnnotation.ReadNumber(components[1]) * 255f), (byte) (MarkupAnnotation.ReadNumber(components[2]) * 255f));
     if (count == 4)
       return new ColorValue(MarkupAnnotation.ReadNumber(components[0]), MarkupAnnotation.ReadNumber(components[1]), MarkupAnnotation.ReadNumber(components[2]), MarkupAnnotation.ReadNumber(components[3]));
-    return ColorValue.eul();
+    return ColorValue.CreateEmpty();
   }
 
   private ColorValue GetTextColor() => this.textColor;
@@ -306,7 +306,7 @@ internal sealed partial class TextBoxField : MarkupAnnotation
   private void LoadBounds()
   {
     List<Rect> bounds = new List<Rect>();
-    ValueList points = PdfReader.ucc(this.GetDictionary().lwx("QuadPoints")) as ValueList;
+    ValueList points = PdfReader.Resolve(this.GetDictionary().Get("QuadPoints")) as ValueList;
     int count = points == null ? 0 : points.Count();
     for (int i = 0; i + 7 < count; i += 8)
     {
@@ -323,7 +323,7 @@ internal sealed partial class TextBoxField : MarkupAnnotation
       bounds.Add(new Rect(left, bottom, right - left, top - bottom));
     }
     if (bounds.Count == 0)
-      bounds.Add(this.pva(this.GetDictionary(), this.reader));
+      bounds.Add(this.ReadRect(this.GetDictionary(), this.reader));
     this.boundsCollection = bounds;
   }
 

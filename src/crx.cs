@@ -1,5 +1,5 @@
 /*
- * crx: an entry that EntryComparer orders by its position, xjd().
+ * crx: an entry that EntryComparer orders by its position, GetPosition().
  */
 internal sealed class crx : edq
 {
@@ -13,7 +13,7 @@ internal sealed class crx : edq
 	/// <summary>
 	/// The position the entries are ordered by.
 	/// </summary>
-	internal int xjd()
+	internal int GetPosition()
 	{
 		return position;
 	}

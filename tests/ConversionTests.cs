@@ -14,13 +14,13 @@ public class ConversionTests
 		Directory.CreateDirectory(folder);
 		try
 		{
-			string engine = Path.Combine(folder, BackendKind.ztb.ztr());
+			string engine = Path.Combine(folder, BackendKind.Default.GetExecutableName());
 			File.WriteAllText(engine, "#!/bin/sh\nexec sleep 30\n");
 			File.SetUnixFileMode(engine, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
-			LoadRequest request = new LoadRequest { xpk = folder, xpl = "request", xpm = "output", xpn = "stats", xpo = "{}", xpp = folder, xpt = 1000, xpu = BackendKind.ztb };
+			LoadRequest request = new LoadRequest { Folder = folder, RequestId = "request", OutputFile = "output", StatsFile = "stats", RequestJson = "{}", InstallPath = folder, TimeoutMs = 1000, Backend = BackendKind.Default };
 
 			Stopwatch watch = Stopwatch.StartNew();
-			Assert.ThrowsAny<Exception>(() => ProcessRunner.Instance.__n8bdb2aad0244ced16149e463(request));
+			Assert.ThrowsAny<Exception>(() => ProcessRunner.Instance.Run(request));
 			Assert.InRange(watch.ElapsedMilliseconds, 900, 15000);
 			Assert.False(File.Exists(Path.Combine(folder, "output")));
 		}

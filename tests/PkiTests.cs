@@ -51,11 +51,11 @@ public class PkiTests
 			CertificateRequest request = ec ? new CertificateRequest("CN=Test", (ECDsa)key, HashAlgorithmName.SHA256) : new CertificateRequest("CN=Test", (RSA)key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
 			request.CertificateExtensions.Add(new X509EnhancedKeyUsageExtension(new OidCollection { new Oid("1.3.6.1.5.5.7.3.9") }, false));
 			X509Certificate2 certificate = request.CreateSelfSigned(System.DateTimeOffset.Now.AddDays(-1), System.DateTimeOffset.Now.AddDays(1));
-			SerialNumber parsed = new CertificateParser().ofv(certificate.RawData);
+			SerialNumber parsed = new CertificateParser().ReadCertificate(certificate.RawData);
 			Assert.Equal(certificate.RawData, Asn1ValueBase.FromBytes(certificate.RawData).GetEncoded());
-			parsed.__neeab06ae4278aee8c5823edf(parsed.__n12e167cd0e6c3d7168758849());
-			Assert.Equal("1.3.6.1.5.5.7.3.9", parsed.__nb03ec2f7564d4e43ae39cc1e()[0]);
-			Assert.Equal("2.5.4.3=Test", parsed.__n373026c719f434b3e436815e().ToString());
+			parsed.Verify(parsed.GetPublicKey());
+			Assert.Equal("1.3.6.1.5.5.7.3.9", parsed.GetExtendedKeyUsages()[0]);
+			Assert.Equal("2.5.4.3=Test", parsed.GetIssuer().ToString());
 		}
 	}
 

@@ -11,7 +11,7 @@ public class TaggedContentTests
 {
 	private sealed class Canvas : IPdfCanvas
 	{
-		public AssetIndex pqk() { return default(AssetIndex); }
+		public AssetIndex GetSize() { return default(AssetIndex); }
 	}
 
 	private static string Text(MemoryStream s) { return Encoding.GetEncoding(28591).GetString(s.ToArray()); }
@@ -22,12 +22,12 @@ public class TaggedContentTests
 		MemoryStream stream = new MemoryStream();
 		PdfShape shape = new PdfShape(stream, true);
 		Canvas canvas = new Canvas();
-		ContentTagInfo th = new ContentTagInfo { xvp = StructureUtils.aknp(TagName.TableHeader), xvr = "Total (net)", xvs = "en" };
-		Assert.True(MarkedContentHelper.abdg(th, canvas, shape));
-		Assert.True(MarkedContentHelper.abdg(new ContentTagInfo { xvp = "Span" }, canvas, shape));
-		MarkedContentHelper.abdh(canvas, true);
-		MarkedContentHelper.abdh(canvas, true);
-		MarkedContentHelper.abdh(canvas, true);
+		ContentTagInfo th = new ContentTagInfo { xvp = StructureUtils.GetStructureTypeName(TagName.TableHeader), xvr = "Total (net)", xvs = "en" };
+		Assert.True(MarkedContentHelper.BeginMarking(th, canvas, shape));
+		Assert.True(MarkedContentHelper.BeginMarking(new ContentTagInfo { xvp = "Span" }, canvas, shape));
+		MarkedContentHelper.EndMarking(canvas, true);
+		MarkedContentHelper.EndMarking(canvas, true);
+		MarkedContentHelper.EndMarking(canvas, true);
 		Assert.Equal("/TH <</MCID 0/Alt (Total \\(net\\))/Lang (en)>> BDC\n/Span <</MCID 1>> BDC\nEMC\nEMC\n", Text(stream));
 	}
 
@@ -36,9 +36,9 @@ public class TaggedContentTests
 	{
 		MemoryStream stream = new MemoryStream();
 		Canvas canvas = new Canvas();
-		Assert.False(MarkedContentHelper.abdg(new ContentTagInfo(), canvas, new PdfShape(stream, true)));
-		Assert.False(MarkedContentHelper.abdg(new ContentTagInfo { xvp = "P" }, canvas, new PdfShape(stream, false)));
-		Assert.True(MarkedContentHelper.abdg(new ContentTagInfo { xvp = "P", xvt = true }, canvas, new PdfShape(stream, true)));
+		Assert.False(MarkedContentHelper.BeginMarking(new ContentTagInfo(), canvas, new PdfShape(stream, true)));
+		Assert.False(MarkedContentHelper.BeginMarking(new ContentTagInfo { xvp = "P" }, canvas, new PdfShape(stream, false)));
+		Assert.True(MarkedContentHelper.BeginMarking(new ContentTagInfo { xvp = "P", xvt = true }, canvas, new PdfShape(stream, true)));
 		Assert.Equal("/Artifact BMC\n", Text(stream));
 	}
 }

@@ -105,7 +105,7 @@ namespace SelectPdf.Universal
 		{
 			get
 			{
-				return _children.ues();
+				return _children.GetCount();
 			}
 		}
 
@@ -143,9 +143,9 @@ namespace SelectPdf.Universal
 
 			// Creates the native entry through the title-only overload, where Insert passes a
 			// position as well.
-			var curr = _children.ues(text);
+			var curr = _children.Add(text);
 			// The destination's state becomes the target of the new entry.
-			curr.__n17b847ddc9eddc7bc7443126(destination.GetState());
+			curr.SetDestination(destination.GetState());
 			var b = new PdfBookmark(curr, _outlines, _rootOutline, _parent);
 
 			return b;
@@ -177,12 +177,12 @@ namespace SelectPdf.Universal
 			// The page is resolved before the entry is created, so a bad page index throws while
 			// the collection is still unchanged.
 			DocumentRenderer page = this.GetPageFromIndex(pageIndex);
-			var curr = _children.ues(text);
+			var curr = _children.Add(text);
 			// The target combines the resolved page with the point (x, y); the two-argument Add
 			// and Insert pass 0, 0.
 			var target = new PageLayoutBuilder(page);
-			target.vms(new FloatPoint(x, y));
-			curr.__n17b847ddc9eddc7bc7443126(target);
+			target.SetLocation(new FloatPoint(x, y));
+			curr.SetDestination(target);
 			return new PdfBookmark(curr, _outlines, _rootOutline, _parent);
 		}
 
@@ -202,11 +202,11 @@ namespace SelectPdf.Universal
 
 			// Index may equal the count, which places the entry after the last one: with 2
 			// entries, 0 to 2 are accepted and 3 throws.
-			if (index < 0 || index > _children.ues())
+			if (index < 0 || index > _children.GetCount())
 				throw new ArgumentOutOfRangeException(StringResources.sfz(-1029293725));
 
-			NodeLink obj = _children.ues(index, text);
-			obj.__n17b847ddc9eddc7bc7443126(destination.GetState());
+			NodeLink obj = _children.Insert(index, text);
+			obj.SetDestination(destination.GetState());
 
 			return new PdfBookmark(obj, _outlines, _rootOutline, _parent);
 		}
@@ -238,14 +238,14 @@ namespace SelectPdf.Universal
 
 			// Both the position check and the page lookup run before the entry is created, so
 			// either failure leaves the collection unchanged.
-			if (index < 0 || index > _children.ues())
+			if (index < 0 || index > _children.GetCount())
 				throw new ArgumentOutOfRangeException(StringResources.sfz(-1029293927));
 
 			DocumentRenderer page = this.GetPageFromIndex(pageIndex);
-			var obj = _children.ues(index, text);
+			var obj = _children.Insert(index, text);
 			var target = new PageLayoutBuilder(page);
-			target.vms(new FloatPoint(x, y));
-			obj.__n17b847ddc9eddc7bc7443126(target);
+			target.SetLocation(new FloatPoint(x, y));
+			obj.SetDestination(target);
 
 			return new PdfBookmark(obj, _outlines, _rootOutline, _parent);
 		}
@@ -261,13 +261,13 @@ namespace SelectPdf.Universal
 
 			// Compares native entries by reference and removes only the first match; a bookmark
 			// that is not in this collection is ignored without an exception.
-			for (int i = 0; i < _children.ues(); i++)
+			for (int i = 0; i < _children.GetCount(); i++)
 			{
 				// Both sides are cast to object so the test is reference identity, whatever
 				// equality the native type defines.
 				if (_children[i] == bookmark.GetNativeBookmark())
 				{
-					_children.amyp(i);
+					_children.RemoveAt(i);
 					return;
 				}
 			}
@@ -281,10 +281,10 @@ namespace SelectPdf.Universal
 		{
 			// Unlike Insert, index must be strictly below the count, since it has to name an
 			// existing entry.
-			if (index < 0 || index >= _children.ues())
+			if (index < 0 || index >= _children.GetCount())
 				throw new ArgumentOutOfRangeException(StringResources.sfz(-1029293937));
 
-			_children.amyp(index);
+			_children.RemoveAt(index);
 		}
 
 		/// <summary>
@@ -297,8 +297,8 @@ namespace SelectPdf.Universal
 				throw new ArgumentNullException(StringResources.sfz(-1029293896));
 
 			// Removal by title, including what happens for a missing or repeated title, is left to
-			// amyq.
-			_children.amyq(text);
+			// Remove.
+			_children.Remove(text);
 		}
 
 		/// <summary>
@@ -308,9 +308,9 @@ namespace SelectPdf.Universal
 		{
 			// Always removes index 0 and re-reads the count, so the loop ends when the list is
 			// empty; an already empty list does nothing.
-			while (_children.ues() > 0)
+			while (_children.GetCount() > 0)
 			{
-				_children.amyp(0);
+				_children.RemoveAt(0);
 			}
 		}
 
@@ -321,7 +321,7 @@ namespace SelectPdf.Universal
 		{
 			// Yields lazily and re-reads the count on every step, so entries added or removed
 			// while enumerating change what the loop sees.
-			for (int i = 0; i < _children.ues(); i++)
+			for (int i = 0; i < _children.GetCount(); i++)
 			{
 				PdfBookmark b = new PdfBookmark(_children[i], _outlines, _rootOutline, _parent);
 				yield return b;
@@ -346,25 +346,25 @@ namespace SelectPdf.Universal
 			{
 				// Accepts 0 to count - 1: with 5 pages, pageIndex 5 or -1 throws, and the message
 				// contains the page count.
-				if (pageIndex < 0 || pageIndex >= _outlines.amvs().pvw())
+				if (pageIndex < 0 || pageIndex >= _outlines.GetPages().pvw())
 				{
 					throw new ArgumentOutOfRangeException(StringResources.sfz(-1029293915),
-						StringResources.sfz(-1029293906) + _outlines.amvs().pvw().ToString() +
+						StringResources.sfz(-1029293906) + _outlines.GetPages().pvw().ToString() +
 						StringResources.sfz(-1029293844));
 				}
 
-				return _outlines.amvs()[pageIndex];
+				return _outlines.GetPages()[pageIndex];
 			}
 			else if (_rootOutline != null)
 			{
-				if (pageIndex < 0 || pageIndex >= _rootOutline.akuy().abkj())
+				if (pageIndex < 0 || pageIndex >= _rootOutline.GetPages().GetCount())
 				{
 					throw new ArgumentOutOfRangeException(StringResources.sfz(-1029294052),
-						StringResources.sfz(-1029293906) + _rootOutline.akuy().abkj().ToString() +
+						StringResources.sfz(-1029293906) + _rootOutline.GetPages().GetCount().ToString() +
 						StringResources.sfz(-1029293844));
 				}
 
-				return _rootOutline.akuy()[pageIndex];
+				return _rootOutline.GetPages()[pageIndex];
 			}
 			// Reached only when neither outline root was given, which only the entry-list
 			// constructor allows.
@@ -427,10 +427,10 @@ namespace SelectPdf.Universal
 				// The rectangle always starts at 0, 0; only its width and height come from the
 				// page size.
 				float x = 0, y = 0;
-				AssetIndex trSize = page.pqk();
-				float width = trSize.akbq();
-				AssetIndex brSize = page.pqk();
-				float height = brSize.kel();
+				AssetIndex trSize = page.GetSize();
+				float width = trSize.GetWidth();
+				AssetIndex brSize = page.GetSize();
+				float height = brSize.GetHeight();
 				return new RectangleF(x, y, width, height);
 			}
 		}
@@ -448,8 +448,8 @@ namespace SelectPdf.Universal
 
 			// Null text is measured as an empty string, so the result depends only on the font for
 			// that case.
-			AssetIndex size = font.GetFontObject().jto(text ?? string.Empty, PdfFont.GetFontInfo());
-			return new SizeF(size.akbq(), size.kel());
+			AssetIndex size = font.GetFontObject().GetTextSize(text ?? string.Empty, PdfFont.GetFontInfo());
+			return new SizeF(size.GetWidth(), size.GetHeight());
 		}
 	}
 
@@ -506,7 +506,7 @@ namespace SelectPdf.Universal
 		{
 			// An empty Color maps to the same native value as PdfColor.Empty, so IsEmpty stays
 			// true after conversion.
-			this.nativeColor = color.IsEmpty ? ColorValue.eul() : new ColorValue(color.R, color.G, color.B);
+			this.nativeColor = color.IsEmpty ? ColorValue.CreateEmpty() : new ColorValue(color.R, color.G, color.B);
 		}
 
 		/// <summary>
@@ -514,7 +514,7 @@ namespace SelectPdf.Universal
 		/// </summary>
 		PdfColor()
 		{
-			this.nativeColor = ColorValue.eul();
+			this.nativeColor = ColorValue.CreateEmpty();
 		}
 
 		#endregion
@@ -533,11 +533,11 @@ namespace SelectPdf.Universal
 		{
 			get
 			{
-				return this.nativeColor.aijg();
+				return this.nativeColor.GetRed();
 			}
 			set
 			{
-				this.nativeColor.eun(value);
+				this.nativeColor.SetRed(value);
 			}
 		}
 		/// <summary>
@@ -547,11 +547,11 @@ namespace SelectPdf.Universal
 		{
 			get
 			{
-				return this.nativeColor.aijf();
+				return this.nativeColor.GetGreen();
 			}
 			set
 			{
-				this.nativeColor.eum(value);
+				this.nativeColor.SetGreen(value);
 			}
 		}
 		/// <summary>
@@ -561,11 +561,11 @@ namespace SelectPdf.Universal
 		{
 			get
 			{
-				return this.nativeColor.aija();
+				return this.nativeColor.GetBlue();
 			}
 			set
 			{
-				this.nativeColor.eul(value);
+				this.nativeColor.SetBlue(value);
 			}
 		}
 
@@ -576,11 +576,11 @@ namespace SelectPdf.Universal
 		{
 			get
 			{
-				return this.nativeColor.euo();
+				return this.nativeColor.GetGray();
 			}
 			set
 			{
-				this.nativeColor.eum(value);
+				this.nativeColor.SetGray(value);
 			}
 		}
 
@@ -591,11 +591,11 @@ namespace SelectPdf.Universal
 		{
 			get
 			{
-				return this.nativeColor.eum();
+				return this.nativeColor.GetCyan();
 			}
 			set
 			{
-				this.nativeColor.eul(value);
+				this.nativeColor.SetCyan(value);
 			}
 		}
 		/// <summary>
@@ -605,11 +605,11 @@ namespace SelectPdf.Universal
 		{
 			get
 			{
-				return this.nativeColor.euq();
+				return this.nativeColor.GetMagenta();
 			}
 			set
 			{
-				this.nativeColor.euo(value);
+				this.nativeColor.SetMagenta(value);
 			}
 		}
 		/// <summary>
@@ -619,11 +619,11 @@ namespace SelectPdf.Universal
 		{
 			get
 			{
-				return this.nativeColor.eus();
+				return this.nativeColor.GetYellow();
 			}
 			set
 			{
-				this.nativeColor.eup(value);
+				this.nativeColor.SetYellow(value);
 			}
 		}
 		/// <summary>
@@ -633,11 +633,11 @@ namespace SelectPdf.Universal
 		{
 			get
 			{
-				return this.nativeColor.eup();
+				return this.nativeColor.GetBlack();
 			}
 			set
 			{
-				this.nativeColor.eun(value);
+				this.nativeColor.SetBlack(value);
 			}
 		}
 		/// <summary>
@@ -660,7 +660,7 @@ namespace SelectPdf.Universal
 			{
 				// Read from the native value, so a color made from an empty Color reports true as
 				// well.
-				return this.nativeColor.aiiz();
+				return this.nativeColor.IsEmpty();
 			}
 		}
 		#endregion

@@ -57,7 +57,7 @@ namespace SelectPdf.Universal
         /// </summary>
         internal static AsyncGate CreateEngine()
         {
-            return ConversionLimiter.aihb();
+            return ConversionLimiter.GetGate();
         }
 
         /// <summary>
@@ -293,11 +293,11 @@ namespace SelectPdf.Universal
             // The count before the limit is the sum of the two counts; for example, xkm 5 and xkn
             // 3 give 8.
             conversionResult.SetPdfPageCountBeforeLimit(result.xkm + result.xkn);
-            conversionResult.SetWebPageSize(new SizeF(result.xko.akbq(), result.xko.kel()));
-            conversionResult.SetPdfPageSize(new SizeF(result.xkp.akbq(), result.xkp.kel()));
+            conversionResult.SetWebPageSize(new SizeF(result.xko.GetWidth(), result.xko.GetHeight()));
+            conversionResult.SetPdfPageSize(new SizeF(result.xkp.GetWidth(), result.xkp.GetHeight()));
             conversionResult.SetPdfPageScaleFactor(result.xkq);
             conversionResult.PdfPageLastIndex = result.xkr;
-            conversionResult.PdfPageLastRectangle = new RectangleF(result.xks.vzd(), result.xks.vze(), result.xks.vzf(), result.xks.vzg());
+            conversionResult.PdfPageLastRectangle = new RectangleF(result.xks.GetX(), result.xks.GetY(), result.xks.GetWidth(), result.xks.GetHeight());
 
             // When xkt is null, SetPdfPagesRectangles is never called, so the result keeps
             // whatever page rectangles it starts with.
@@ -306,7 +306,7 @@ namespace SelectPdf.Universal
                 RectangleF[] rects = new RectangleF[result.xkt.Length];
                 for (int i = 0; i < result.xkt.Length; ++i)
                 {
-                    rects[i] = new RectangleF(result.xkt[i].vzd(), result.xkt[i].vze(), result.xkt[i].vzf(), result.xkt[i].vzg());
+                    rects[i] = new RectangleF(result.xkt[i].GetX(), result.xkt[i].GetY(), result.xkt[i].GetWidth(), result.xkt[i].GetHeight());
                 }
                 conversionResult.SetPdfPagesRectangles(rects);
             }
@@ -326,34 +326,34 @@ namespace SelectPdf.Universal
             return conversionResult;
         }
 
-        PdfExportOptions PdfElementBase.__n3e3ff26296ccfe5fb74d32b0()
+        PdfExportOptions PdfElementBase.GetExportOptions()
         {
             return DefaultValues.icw;
         }
 
-        IPdfConversionSettings IHtmlConverter.__nbb2b20f675d7f64d9410c98f()
+        IPdfConversionSettings IHtmlConverter.GetOptions()
         {
             return Options;
         }
 
-        ISectionContainer IHtmlConverter.__nf244e1435b32a0933313497a()
+        ISectionContainer IHtmlConverter.GetHeader()
         {
             return Header;
         }
 
-        ISectionContainer IHtmlConverter.__na1b074dc5b58adc2fa76fa72()
+        ISectionContainer IHtmlConverter.GetFooter()
         {
             return Footer;
         }
 
-        IEnumerable<SectionRenderer> IHtmlConverter.__n285dc7fd91b2971c323815c9(bool printMediaType)
+        IEnumerable<SectionRenderer> IHtmlConverter.GetSectionRenderers(bool printMediaType)
         {
             // The iterator is returned without being enumerated here. The flag selects the
             // header (true) or the footer (false).
             return GetSectionsToConvert(printMediaType);
         }
 
-        int IHtmlConverter.__n9cb1b2bf59d7e5c60357732d(bool isHeader)
+        int IHtmlConverter.GetFirstPageNumber(bool isHeader)
         {
             // Any false value selects the footer, so only true selects the header's first page
             // number.
@@ -364,12 +364,12 @@ namespace SelectPdf.Universal
             return Header.FirstPageNumber;
         }
 
-        DocumentEngine IHtmlConverter.__n285dc7fd91b2971c323815c9(PdfStandardCode document)
+        DocumentEngine IHtmlConverter.CreateDocument(PdfStandardCode document)
         {
             return new PdfDocument(document).impl;
         }
 
-        void IHtmlConverter.__n285dc7fd91b2971c323815c9(DocumentEngine result)
+        void IHtmlConverter.ApplyDocumentOptions(DocumentEngine result)
         {
             // The order below writes document information first, then security options, then
             // viewer preferences, all taken from the current Options.
@@ -379,16 +379,16 @@ namespace SelectPdf.Universal
             DocumentOptionsApplier.xvn(pdfDocument, Options.ViewerPreferences);
         }
 
-        void IHtmlConverter.__n285dc7fd91b2971c323815c9(string html, List<IndexedSource> httpPostParameters, string httpPostUsername, string httpPostPassword, string httpCookiesUsername, string httpCookiesPassword)
+        void IHtmlConverter.SetHtmlRequest(string html, List<IndexedSource> httpPostParameters, string httpPostUsername, string httpPostPassword, string httpCookiesUsername, string httpCookiesPassword)
         {
-            ConverterSettings settings = Options.GetCssSelectorSet().amsf();
+            ConverterSettings settings = Options.GetCssSelectorSet().GetSettings();
             string htmlContent = html;
             // The delegate is created lazily and cached in a static field. This is unsynchronized,
             // so concurrent first calls may each build one, and the last assignment is kept.
             Converter<IndexedSource, FontEntry> converter = ConverterCache.cachedConverter;
             if (converter == null)
             {
-                converter = new Converter<IndexedSource, FontEntry>(ConverterCache.Instance.ahbw);
+                converter = new Converter<IndexedSource, FontEntry>(ConverterCache.Instance.ConvertPostParameter);
                 ConverterCache.cachedConverter = converter;
             }
             // httpPostParameters must not be null, because ConvertAll is called on it to map each
@@ -396,7 +396,7 @@ namespace SelectPdf.Universal
             settings.aaxr(new HtmlRequestInfo(htmlContent, httpPostParameters.ConvertAll<FontEntry>(converter).ToArray(), httpPostUsername, httpPostPassword, httpCookiesUsername, httpCookiesPassword));
         }
 
-        bool IHtmlConverter.__n4e6eda2772f3e3233526adc1()
+        bool IHtmlConverter.IsRunning()
         {
             return IsRunning();
         }
@@ -414,7 +414,7 @@ namespace SelectPdf.Universal
             /// <summary>
             /// A post parameter as the entry the converter settings keep for it.
             /// </summary>
-            internal FontEntry ahbw(IndexedSource source)
+            internal FontEntry ConvertPostParameter(IndexedSource source)
             {
                 return new FontEntry();
             }

@@ -240,7 +240,7 @@ namespace SelectPdf.Universal
         }
 
         /// <summary>
-        /// Named sizes are resolved by PageSizeResolver.ioa. Only Custom reads PdfPageCustomSize,
+        /// Named sizes are resolved by PageSizeResolver.GetSize. Only Custom reads PdfPageCustomSize,
         /// and its Width and Height are copied into a new AssetIndex. Orientation is not
         /// applied here; it travels separately through GetPageOrientation.
         /// </summary>
@@ -248,7 +248,7 @@ namespace SelectPdf.Universal
         {
             if (this.PdfPageSize != SelectPdf.Universal.PdfPageSize.Custom)
             {
-                return PageSizeResolver.ioa(this.PdfPageSize);
+                return PageSizeResolver.GetSize(this.PdfPageSize);
             }
             SelectPdf.Universal.Drawing.SizeF pdfPageCustomSize = PdfPageCustomSize;
             return new AssetIndex(pdfPageCustomSize.Width, PdfPageCustomSize.Height);
@@ -415,7 +415,7 @@ namespace SelectPdf.Universal
         internal string GetDecodedPath()
         {
             string decoded;
-            if (StringEncoder.njc(GetPathOption(), out decoded))
+            if (StringEncoder.TryDecode(GetPathOption(), out decoded))
             {
                 return decoded;
             }
@@ -428,7 +428,7 @@ namespace SelectPdf.Universal
         /// </summary>
         internal void SetEncodedPath(string value)
         {
-            SetPathOption(string.IsNullOrEmpty(value) ? null : StringEncoder.njc(value));
+            SetPathOption(string.IsNullOrEmpty(value) ? null : StringEncoder.Encode(value));
         }
 
         /// <summary>
@@ -717,7 +717,7 @@ namespace SelectPdf.Universal
 
         /// <summary>
         /// Left unset it is the enum's zero member. GetPdfStandard converts it with
-        /// PdfStandardMapper.lna instead of a numeric cast.
+        /// PdfStandardMapper.GetPdfStandardSettings instead of a numeric cast.
         /// </summary>
         public PdfStandard PdfStandard
         {
@@ -735,7 +735,7 @@ namespace SelectPdf.Universal
 
         PdfStandardCode IPdfDocumentOptions.GetPdfStandard()
         {
-            return PdfStandardMapper.lna(this.PdfStandard);
+            return PdfStandardMapper.GetPdfStandardSettings(this.PdfStandard);
         }
 
         public PdfColorSpace ColorSpace
@@ -761,11 +761,11 @@ namespace SelectPdf.Universal
         {
             get
             {
-                return ConversionLimiter.aiha();
+                return ConversionLimiter.GetLimit();
             }
             set
             {
-                ConversionLimiter.ekh(value);
+                ConversionLimiter.SetLimit(value);
             }
         }
 
@@ -797,7 +797,7 @@ namespace SelectPdf.Universal
         private bool pdfPassThrough;
 
         /// <summary>
-        /// Created with the instance. GetSelectorList passes on whatever its tde method returns.
+        /// Created with the instance. GetSelectorList passes on whatever its GetNames method returns.
         /// </summary>
         internal CssSelectorSet GetCssSelectorSet()
         {
@@ -1203,7 +1203,7 @@ namespace SelectPdf.Universal
         private string chromiumEngineTemporaryFilesPath;
 
         /// <summary>
-        /// GetHeaderArguments passes this value to StreamListBuilder.gpm as its first argument, in
+        /// GetHeaderArguments passes this value to StreamListBuilder.BuildList as its first argument, in
         /// the same slot that GetFooterArguments fills with the footer template.
         /// </summary>
         internal string GetChromiumExtraArgs()
@@ -1219,7 +1219,7 @@ namespace SelectPdf.Universal
         private string chromiumExtraArgs;
 
         /// <summary>
-        /// GetHeaderArguments passes this array as the second argument to gpm.
+        /// GetHeaderArguments passes this array as the second argument to BuildList.
         /// </summary>
         internal string[] GetCssFilePaths()
         {
@@ -1235,7 +1235,7 @@ namespace SelectPdf.Universal
 
         /// <summary>
         /// The single header stream and the header stream array are stored separately. Both go to
-        /// gpm in that order, the single stream before the array.
+        /// BuildList in that order, the single stream before the array.
         /// </summary>
         internal System.IO.Stream GetHeaderStream()
         {
@@ -1262,7 +1262,7 @@ namespace SelectPdf.Universal
         private System.IO.Stream[] headerStreams;
 
         /// <summary>
-        /// The first argument to gpm in GetFooterArguments.
+        /// The first argument to BuildList in GetFooterArguments.
         /// </summary>
         internal string GetFooterTemplate()
         {
@@ -1277,7 +1277,7 @@ namespace SelectPdf.Universal
         private string footerTemplate;
 
         /// <summary>
-        /// The second argument to gpm in GetFooterArguments.
+        /// The second argument to BuildList in GetFooterArguments.
         /// </summary>
         internal string[] GetHtmlFragments()
         {
@@ -1292,7 +1292,7 @@ namespace SelectPdf.Universal
         private string[] htmlFragments;
 
         /// <summary>
-        /// The footer stream and the footer stream array are the third and fourth arguments to gpm
+        /// The footer stream and the footer stream array are the third and fourth arguments to BuildList
         /// in GetFooterArguments.
         /// </summary>
         internal System.IO.Stream GetFooterStream()
@@ -1408,7 +1408,7 @@ namespace SelectPdf.Universal
 
         string[] IPdfConversionSettings.GetSelectorList()
         {
-            return GetCssSelectorSet().tde();
+            return GetCssSelectorSet().GetNames();
         }
 
         bool IPdfConversionSettings.GetPdfPassThrough()
@@ -1423,11 +1423,11 @@ namespace SelectPdf.Universal
 
         /// <summary>
         /// Collects the footer template, the HTML fragments, the single footer stream and the
-        /// footer stream array, in that order, into one list through StreamListBuilder.gpm.
+        /// footer stream array, in that order, into one list through StreamListBuilder.BuildList.
         /// </summary>
         System.Collections.Generic.List<object> IPdfConversionSettings.GetFooterArguments()
         {
-            return StreamListBuilder.gpm(GetFooterTemplate(), GetHtmlFragments(), GetFooterStream(), GetFooterStreams());
+            return StreamListBuilder.BuildList(GetFooterTemplate(), GetHtmlFragments(), GetFooterStream(), GetFooterStreams());
         }
 
         /// <summary>
@@ -1436,7 +1436,7 @@ namespace SelectPdf.Universal
         /// </summary>
         System.Collections.Generic.List<object> IPdfConversionSettings.GetHeaderArguments()
         {
-            return StreamListBuilder.gpm(GetChromiumExtraArgs(), GetCssFilePaths(), GetHeaderStream(), GetHeaderStreams());
+            return StreamListBuilder.BuildList(GetChromiumExtraArgs(), GetCssFilePaths(), GetHeaderStream(), GetHeaderStreams());
         }
 
         /// <summary>

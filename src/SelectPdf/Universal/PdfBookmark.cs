@@ -1,6 +1,6 @@
 /*
  * Wraps one node of a PDF outline tree and reads and writes its title, colour, style and
- * destination straight through the wrapped NodeLink held in ahho, so changes reach the node at
+ * destination straight through the wrapped NodeLink held in nativeBookmark, so changes reach the node at
  * once and only the child collection is cached. Each bookmark keeps the two page sources it was
  * created with, a GeneratedPdfDocument and a LoadedPdfDocument, and passes both to its children so page lookups
  * work at every depth. Lookups try the GeneratedPdfDocument pages first and fall back to the LoadedPdfDocument
@@ -16,7 +16,7 @@ namespace SelectPdf.Universal
 	/// </summary>
 	public partial class PdfBookmark
 	{
-		private NodeLink ahho;
+		private NodeLink nativeBookmark;
 
 		private GeneratedPdfDocument nativePages;
 
@@ -44,12 +44,12 @@ namespace SelectPdf.Universal
 
 		internal NodeLink GetNativeBookmark()
 		{
-			return ahho;
+			return nativeBookmark;
 		}
 
 		private void SetNativeBookmark(NodeLink c)
 		{
-			ahho = c;
+			nativeBookmark = c;
 		}
 
 		internal GeneratedPdfDocument GetNativePages()
@@ -83,7 +83,7 @@ namespace SelectPdf.Universal
 			}
 			set
 			{
-				GetNativeBookmark().__n17b847ddc9eddc7bc7443126(value);
+				GetNativeBookmark().SetTitle(value);
 			}
 		}
 
@@ -159,7 +159,7 @@ namespace SelectPdf.Universal
 				{
 					throw new ArgumentNullException("Destination", "Destination can not be null.");
 				}
-				GetNativeBookmark().__n17b847ddc9eddc7bc7443126(value.GetState());
+				GetNativeBookmark().SetDestination(value.GetState());
 			}
 		}
 
@@ -257,11 +257,11 @@ namespace SelectPdf.Universal
 			DocumentRenderer page;
 			if (GetNativePages() != null)
 			{
-				if (pageIndex < 0 || pageIndex >= GetNativePages().amvs().pvw())
+				if (pageIndex < 0 || pageIndex >= GetNativePages().GetPages().pvw())
 				{
 					throw new ArgumentOutOfRangeException("Invalid page index.");
 				}
-				page = GetNativePages().amvs()[pageIndex];
+				page = GetNativePages().GetPages()[pageIndex];
 			}
 			else
 			{
@@ -269,17 +269,17 @@ namespace SelectPdf.Universal
 				{
 					throw new InvalidOperationException("Invalid document.");
 				}
-				if (pageIndex < 0 || pageIndex >= GetNativePageList().akuy().abkj())
+				if (pageIndex < 0 || pageIndex >= GetNativePageList().GetPages().GetCount())
 				{
 					throw new ArgumentOutOfRangeException("Invalid page index.");
 				}
-				page = GetNativePageList().akuy()[pageIndex];
+				page = GetNativePageList().GetPages()[pageIndex];
 			}
 			// A new PageLayoutBuilder replaces the earlier destination object as a whole, so only
 			// the given page and location make up the result.
 			PageLayoutBuilder destination = new PageLayoutBuilder(page);
 			destination.SetLocation(new FloatPoint(x, y));
-			GetNativeBookmark().__n17b847ddc9eddc7bc7443126(destination);
+			GetNativeBookmark().SetDestination(destination);
 		}
 
 		/// <summary>
@@ -298,7 +298,7 @@ namespace SelectPdf.Universal
 				ViewHost view = c.GetPage() as ViewHost;
 				if (view != null)
 				{
-					int num = GetNativePages().amvs().IndexOf(view);
+					int num = GetNativePages().GetPages().IndexOf(view);
 					if (num >= 0)
 					{
 						return new PdfPage(view, num);
@@ -310,11 +310,11 @@ namespace SelectPdf.Universal
 			// does not match.
 			if (GetNativePageList() != null)
 			{
-				for (int i = 0; i < GetNativePageList().akuy().abkj(); i++)
+				for (int i = 0; i < GetNativePageList().GetPages().GetCount(); i++)
 				{
-					if (GetNativePageList().akuy()[i] == c.GetPage())
+					if (GetNativePageList().GetPages()[i] == c.GetPage())
 					{
-						return new PdfPage(GetNativePageList().akuy()[i], i);
+						return new PdfPage(GetNativePageList().GetPages()[i], i);
 					}
 				}
 			}

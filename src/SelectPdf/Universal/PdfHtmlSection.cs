@@ -265,7 +265,7 @@ namespace SelectPdf.Universal {
         /// renderer and returns that list unchanged.
         /// </summary>
         internal override System.Collections.Generic.IList<IRenderItem> GetElements() {
-            return this.GetOrCreateRenderer().wdo();
+            return this.GetOrCreateRenderer().GetRenderItems();
         }
         #endregion
         #region public properties
@@ -710,7 +710,7 @@ namespace SelectPdf.Universal {
         /// creating it first if needed.
         /// </summary>
         internal override void DrawSection(IPdfCanvas canvas, float x, float y, int first, int second, bool flag) {
-            this.GetOrCreateRenderer().wdo(canvas, x, y, first, second, flag);
+            this.GetOrCreateRenderer().Draw(canvas, x, y, first, second, flag);
         }
         #endregion
 
@@ -718,26 +718,26 @@ namespace SelectPdf.Universal {
         /// These explicit IPdfPositionedElement members are reachable only through that interface.
         /// They return the inherited X, Y, Width and Height as they are at the time of the call.
         /// </summary>
-        float IPdfPositionedElement.__ne5aa0da85b275ed738aeae18() {
+        float IPdfPositionedElement.GetX() {
             return this.X;
         }
 
-        float IPdfPositionedElement.__nc5cf46ba0867bc3ac237d441() {
+        float IPdfPositionedElement.GetY() {
             return this.Y;
         }
 
-        float IPdfPositionedElement.__nf0ae2e96961b2f4aa266e225() {
+        float IPdfPositionedElement.GetWidth() {
             return this.Width;
         }
 
-        float IPdfPositionedElement.__nd5b5250b749b2cc30428ace9() {
+        float IPdfPositionedElement.GetHeight() {
             return this.Height;
         }
 
         /// <summary>
         /// Returns the raw field, so when the section was built from markup this is null.
         /// </summary>
-        string IPdfPositionedElement.__ncae10b778797d0acd31621cc() {
+        string IPdfPositionedElement.GetUrl() {
             return this.url;
         }
 
@@ -745,11 +745,11 @@ namespace SelectPdf.Universal {
         /// Raw field as well, so for an address-based section this and the base address come back
         /// null.
         /// </summary>
-        string IPdfPositionedElement.__nb9392b8ad8ccc9dadcfd4b8e() {
+        string IPdfPositionedElement.GetHtml() {
             return this.htmlString;
         }
 
-        string IPdfPositionedElement.__n9c8a71a0774e3d3569547523() {
+        string IPdfPositionedElement.GetBaseUrl() {
             return this.baseUrl;
         }
 
@@ -757,15 +757,15 @@ namespace SelectPdf.Universal {
         /// Reads through the public property. For this and the two link flags that gives the same
         /// value as the field.
         /// </summary>
-        string IPdfPositionedElement.__n59f7070d446a9b4936117dc9() {
+        string IPdfPositionedElement.GetPageRanges() {
             return this.PageRanges;
         }
 
-        bool IPdfPositionedElement.__n0d9107cc15d9a72e73abdc0c() {
+        bool IPdfPositionedElement.GetExternalLinksEnabled() {
             return this.ExternalLinksEnabled;
         }
 
-        bool IPdfPositionedElement.__ne7ae282fb541d0d613b19545() {
+        bool IPdfPositionedElement.GetInternalLinksEnabled() {
             return this.InternalLinksEnabled;
         }
 
@@ -773,7 +773,7 @@ namespace SelectPdf.Universal {
         /// Records the log string reported through this interface, which then becomes visible
         /// through ConsoleLog.
         /// </summary>
-        void IPdfPositionedElement.__nd1b6a1b9757e350458e12675(string log) {
+        void IPdfPositionedElement.SetConsoleLog(string log) {
             this.SetConsoleLog(log);
         }
 
@@ -845,7 +845,7 @@ namespace SelectPdf.Universal {
 
         // The page loader's view of this section: its address or HTML and base address, and the
         // export options of the section element.
-        PdfExportOptions RequestOptions.GetContext() { return ((PdfElementBase)this).__n3e3ff26296ccfe5fb74d32b0(); }
+        PdfExportOptions RequestOptions.GetContext() { return ((PdfElementBase)this).GetExportOptions(); }
         string RequestOptions.GetAddress() { return this.Url; }
         string RequestOptions.GetHtml() { return this.HtmlString; }
         string RequestOptions.GetBaseAddress() { return this.BaseUrl; }

@@ -124,7 +124,7 @@ namespace SelectPdf.Universal {
             float pdfGraphicsScaleY, int splittedXIndex, int splittedYIndex, bool forceNoClip) {
             // render image section
             ImageRenderer.RenderFromImage(pdfContext, _imageStream, X, Y, Width, Height,
-                pdfGraphicsScaleX, _transparency, ((PdfElementBase)this).__n3e3ff26296ccfe5fb74d32b0());
+                pdfGraphicsScaleX, _transparency, ((PdfElementBase)this).GetExportOptions());
         }
     }
 }

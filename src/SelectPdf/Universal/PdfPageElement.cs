@@ -75,7 +75,7 @@ namespace SelectPdf.Universal
 		#region Inner-Methods
 
 		/// <summary>
-		/// Uses c.qrt as the page index and reads the rectangle through vzd, vze, vzf and vzg as X,
+		/// Uses c.qrt as the page index and reads the rectangle through vzd, vze, GetWidth and GetHeight as X,
 		/// Y, width and height; ToRenderState does the reverse, so a round trip keeps the same five
 		/// numbers.
 		/// </summary>
@@ -83,7 +83,7 @@ namespace SelectPdf.Universal
 		{
 			Rect rectangle = c.qru;
 			PdfRenderingResult pdfRenderingResult;
-			pdfRenderingResult = new PdfRenderingResult(c.qrt, new RectangleF(rectangle.vzd(), rectangle.vze(), rectangle.vzf(), rectangle.vzg()));
+			pdfRenderingResult = new PdfRenderingResult(c.qrt, new RectangleF(rectangle.GetX(), rectangle.GetY(), rectangle.GetWidth(), rectangle.GetHeight()));
 			return pdfRenderingResult;
 		}
 
@@ -107,7 +107,7 @@ namespace SelectPdf.Universal
 			RectangleF[] array = new RectangleF[c.Length];
 			for (int i = 0; i < c.Length; i++)
 			{
-				array[i] = new RectangleF(c[i].vzd(), c[i].vze(), c[i].vzf(), c[i].vzg());
+				array[i] = new RectangleF(c[i].GetX(), c[i].GetY(), c[i].GetWidth(), c[i].GetHeight());
 			}
 			return array;
 		}
@@ -116,7 +116,7 @@ namespace SelectPdf.Universal
 
 		#endregion
 
-		PdfExportOptions PdfElementBase.__n3e3ff26296ccfe5fb74d32b0()
+		PdfExportOptions PdfElementBase.GetExportOptions()
 		{
 			return DefaultValues.icw;
 		}
@@ -138,26 +138,26 @@ namespace SelectPdf.Universal
 		/// Both IDrawable entry points only forward, so subclasses change drawing by overriding
 		/// DrawGraphics or DrawShape.
 		/// </summary>
-		void IDrawable.__n0279438b403104191e38654a(IPdfCanvas g, float x, float y, int width, int height)
+		void IDrawable.Draw(IPdfCanvas g, float x, float y, int width, int height)
 		{
 			this.DrawGraphics(g, x, y, width, height);
 		}
 
-		void IDrawable.__n0279438b403104191e38654a(PdfShape g, float x, float y)
+		void IDrawable.Draw(PdfShape g, float x, float y)
 		{
 			this.DrawShape(g, x, y);
 		}
 
 		internal PdfRenderingResult RenderWithin(RenderContext c, RectangleF rectangle)
 		{
-			PageCanvas page = c.__naf849cb47d452fc0731d77a7();
+			PageCanvas page = c.GetPage();
 			// A current page is required, and the method fails before changing anything when the
 			// context has none.
 			if (page == null)
 			{
 				throw new PdfDocumentException(StringResources.sfz(-1029362074));
 			}
-			page.xkg(this);
+			page.Draw(this);
 			PdfRenderingResult pdfRenderingResult;
 			// The returned rectangle is exactly the one passed in; the element's content never
 			// changes it.
@@ -184,11 +184,11 @@ namespace SelectPdf.Universal
 
 		internal void BeginMarking(IPdfCanvas c, PdfShape rt)
 		{
-			this.isMarked = MarkedContentHelper.abdg(this.CreateTagInfo(), c, rt);
+			this.isMarked = MarkedContentHelper.BeginMarking(this.CreateTagInfo(), c, rt);
 		}
 		internal void EndMarking(IPdfCanvas c)
 		{
-			MarkedContentHelper.abdh(c, this.isMarked);
+			MarkedContentHelper.EndMarking(c, this.isMarked);
 			this.isMarked = false;
 		}
 
@@ -200,8 +200,8 @@ namespace SelectPdf.Universal
 		internal ContentTagInfo CreateTagInfo()
 		{
 			ContentTagInfo attributes = new ContentTagInfo();
-			attributes.xvo = this.GetTag().HasValue ? StructureUtils.lqt((TagName)this.GetTag().Value) : null;
-			attributes.xvp = this.GetTag() == null ? null : StructureUtils.aknp((TagName)this.GetTag().Value);
+			attributes.xvo = this.GetTag().HasValue ? StructureUtils.GetAttributeOwner((TagName)this.GetTag().Value) : null;
+			attributes.xvp = this.GetTag() == null ? null : StructureUtils.GetStructureTypeName((TagName)this.GetTag().Value);
 			attributes.xvq = this.GetTag() == ElementTag.TableHeader;
 			attributes.xvr = this.GetLabel();
 			attributes.xvs = this.GetLanguage();
@@ -211,27 +211,27 @@ namespace SelectPdf.Universal
 
 		internal bool TryMark(IPdfCanvas c, PdfShape rt)
 		{
-			return MarkedContentHelper.abdh(this.CreateTagInfo(), c, rt);
+			return MarkedContentHelper.IsMarked(this.CreateTagInfo(), c, rt);
 		}
 
 		internal MarkedContent GetMarker(PdfShape rt)
 		{
-			return MarkedContentHelper.abdg(this.CreateTagInfo(), rt);
+			return MarkedContentHelper.CreateMarker(this.CreateTagInfo(), rt);
 		}
 
 		internal void ApplyTag(IPdfCanvas c, PdfShape rt)
 		{
-			MarkedContentHelper.aovw(this.CreateTagInfo(), c, rt);
+			MarkedContentHelper.WriteMarkedPoint(this.CreateTagInfo(), c, rt);
 		}
 
 		internal void DrawText(TextRun c, PdfShape rt, string text)
 		{
-			MarkedContentHelper.abdg(this.CreateTagInfo(), c, rt, text);
+			MarkedContentHelper.SetRunText(this.CreateTagInfo(), c, rt, text);
 		}
 
 		internal void AppendText(TextRun c, PdfShape rt, string text)
 		{
-			MarkedContentHelper.abdi(this.CreateTagInfo(), c, rt, text);
+			MarkedContentHelper.AppendRunText(this.CreateTagInfo(), c, rt, text);
 		}
 		#endregion
 	}

@@ -90,7 +90,7 @@ namespace SelectPdf.Universal
 		}
 		#endregion
 
-		PdfExportOptions PdfElementBase.__n3e3ff26296ccfe5fb74d32b0()
+		PdfExportOptions PdfElementBase.GetExportOptions()
 		{
 			return DefaultValues.icw;
 		}
