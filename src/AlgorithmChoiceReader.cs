@@ -11,8 +11,8 @@ internal sealed class AlgorithmChoiceReader : IdentifiedValue
 
 	internal AlgorithmChoiceReader(TaggedObject tagged)
 	{
-		choiceTag = tagged.__nfd4c876b509179a83606284e();
-		int num = tagged.__nfd4c876b509179a83606284e();
+		choiceTag = tagged.GetVersion();
+		int num = tagged.GetVersion();
 		if (num == 0 || num == 2)
 		{
 			parameters = new DefaultState(0);

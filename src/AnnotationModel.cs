@@ -88,7 +88,7 @@ internal sealed partial class AnnotationModel : MarkupAnnotation
 		{
 			highlightMode = value;
 			// Stored under H as GetHighlightModeName's conversion of the mode.
-			GetDictionary().lwy("H", GetHighlightModeName(highlightMode));
+			GetDictionary().SetName("H", GetHighlightModeName(highlightMode));
 			GetDictionary().Update();
 			OnPropertyChanged("HighlightMode");
 		}

@@ -85,6 +85,4 @@ internal sealed class BlockBuffers : IStreamEncoder
 	}
 
 	public int GetBlockSize() => this.blockSize;
-
-	public int __n84848483d51f44b3b5bf3830() => this.blockSize;
 }

@@ -16,7 +16,7 @@ internal class BufferedBlockCipher : pu
             throw new System.ArgumentNullException(StringLookup.Get(-1029561119));
         }
         Source = encoder;
-        Buffer = new byte[encoder.__n84848483d51f44b3b5bf3830()];
+        Buffer = new byte[encoder.GetBlockSize()];
         BufferPosition = 0;
     }
 

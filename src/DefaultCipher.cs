@@ -42,6 +42,4 @@ internal sealed class DefaultCipher : IStreamEncoder
 	}
 
 	public int GetBlockSize() => 16;
-
-	public int __n84848483d51f44b3b5bf3830() => 16;
 }

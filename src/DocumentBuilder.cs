@@ -760,13 +760,13 @@ internal sealed partial class DocumentBuilder
 		}
 		PropertyBag markInfo = new PropertyBag();
 		markInfo[StringLookup.sfz(-1029308110)] = new BlobValue(true);
-		document.ajrx()[StringLookup.sfz(-1029308127)] = markInfo;
-		document.ajrx()[StringLookup.sfz(-1029363490)] = rootRef;
+		document.GetRoot()[StringLookup.sfz(-1029308127)] = markInfo;
+		document.GetRoot()[StringLookup.sfz(-1029363490)] = rootRef;
 		// The title is set only when the document has none, so an existing value is never
 		// replaced.
-		if (!string.IsNullOrEmpty(OutputName) && !document.ajrx().ContainsKey(StringLookup.sfz(-1029347158)))
+		if (!string.IsNullOrEmpty(OutputName) && !document.GetRoot().ContainsKey(StringLookup.sfz(-1029347158)))
 		{
-			document.ajrx()[StringLookup.sfz(-1029347158)] = new EncodedText(OutputName);
+			document.GetRoot()[StringLookup.sfz(-1029347158)] = new EncodedText(OutputName);
 		}
 		// Sets a default entry on each target page that lacks one. Existing values are left alone.
 		foreach (LinkRecord link in Links)
@@ -833,7 +833,7 @@ internal sealed partial class DocumentBuilder
 		stream.Set(StringLookup.sfz(-1029433788), new NormalizedString(StringLookup.sfz(-1029353335)));
 		stream.SetDecoded(false);
 		stream.ReplaceData(bytes);
-		document.ajrx().Set(StringLookup.sfz(-1029353320), new ItemWrapper(stream));
+		document.GetRoot().Set(StringLookup.sfz(-1029353320), new ItemWrapper(stream));
 	}
 
 	/// <summary>

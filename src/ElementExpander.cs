@@ -24,11 +24,11 @@ internal static partial class ElementExpander
     {
         if (document == null || entries == null || entries.Count == 0)
             return null;
-        if (document.ajrx() == null)
+        if (document.GetRoot() == null)
             return null;
         // Everything captured below, both the name map and the element children, is read from this
         // one form bag.
-        PropertyBag form = Unwrap(document.ajrx().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
+        PropertyBag form = Unwrap(document.GetRoot().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
         if (form == null)
             return null;
         // Keyed by page bag identity, so two pages with equal contents stay separate. Entries with
@@ -230,9 +230,9 @@ internal static partial class ElementExpander
         ContextHolder holder = new ContextHolder();
         if (document == null || nodes == null || nodes.Count == 0)
             return 0;
-        if (document.ajrx() == null)
+        if (document.GetRoot() == null)
             return 0;
-        PropertyBag form = Unwrap(document.ajrx().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
+        PropertyBag form = Unwrap(document.GetRoot().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
         if (form == null)
             return 0;
         // Bindings resolve only through the ids EnsureGuid stored, so with none present nothing

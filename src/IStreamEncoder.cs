@@ -9,9 +9,4 @@ internal interface IStreamEncoder
 	int EncodeBlock(byte[] input, int inputOffset, byte[] output, int outputOffset);
 
 	int GetBlockSize();
-
-	/// <summary>
-	/// The block size again, under the name the buffered encoders call.
-	/// </summary>
-	int __n84848483d51f44b3b5bf3830();
 }

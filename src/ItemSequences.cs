@@ -47,12 +47,12 @@ internal static partial class ItemSequences
         if (document == null || ranges == null || ranges.Count == 0)
             return 0;
 
-        if (document.ajrx() == null)
+        if (document.GetRoot() == null)
             return 0;
 
         // The looked-up value is resolved by PdfReader.Resolve, and anything other than a dictionary
         // means there is nothing to merge into.
-        structureRoot = PdfReader.Resolve(document.ajrx().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
+        structureRoot = PdfReader.Resolve(document.GetRoot().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
         if (structureRoot == null)
             return 0;
 
@@ -93,10 +93,10 @@ internal static partial class ItemSequences
         LoadedPdfDocument sourceFile = new LoadedPdfDocument(range.ImageBytes);
         try
         {
-            if (sourceFile.ajrx() == null)
+            if (sourceFile.GetRoot() == null)
                 return 0;
 
-            sourceRoot = PdfReader.Resolve(sourceFile.ajrx().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
+            sourceRoot = PdfReader.Resolve(sourceFile.GetRoot().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
             if (sourceRoot == null)
                 return 0;
 

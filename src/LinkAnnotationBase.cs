@@ -42,7 +42,7 @@ internal abstract partial class LinkAnnotationBase : Annotation
             // through aoak() and then notifies with ymq.
             highlightMode = value;
             string modeName = this.GetModeName(highlightMode);
-            this.GetDictionary().lwy("H", modeName);
+            this.GetDictionary().SetName("H", modeName);
             OnPropertyChanged("HighlightMode");
         }
     }

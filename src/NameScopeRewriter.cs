@@ -154,12 +154,12 @@ internal static partial class NameScopeRewriter {
     /// padding, so filler cells, which are not in entries, never get a scope.
     /// </summary>
     private static void RewriteModuleBody(LoadedPdfDocument document, bool includeSecondary) {
-        if (document.ajrx() == null) {
+        if (document.GetRoot() == null) {
             return;
         }
         // The root is the dictionary stored under this key in the object returned by GetRoot; without
         // it nothing is changed.
-        PropertyBag root = Unwrap(document.ajrx().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
+        PropertyBag root = Unwrap(document.GetRoot().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
         if (root == null) {
             return;
         }
@@ -226,10 +226,10 @@ internal static partial class NameScopeRewriter {
     /// updated.
     /// </summary>
     private static void PrepareModule(LoadedPdfDocument document) {
-        if (document.ajrx() == null) {
+        if (document.GetRoot() == null) {
             return;
         }
-        PropertyBag root = Unwrap(document.ajrx().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
+        PropertyBag root = Unwrap(document.GetRoot().Get(StringLookup.sfz(-1029363490))) as PropertyBag;
         if (root == null) {
             return;
         }

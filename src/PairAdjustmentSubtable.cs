@@ -1,7 +1,7 @@
 /*
  * PairAdjustmentSubtable: one subtable of a pair adjustment lookup (positioning type 2). It passes the block and
  * value_11 to ActionBase with null, keeps the options (PairAdjustmentGroup: the lookup's subtables), then hands the
- * subtable's offset value_12 to ReadSubtable, which reads it.
+ * subtable's offset value_12 to ReadPairSubtable, which reads it.
  */
 using System;
 using System.Collections.Generic;
@@ -17,9 +17,9 @@ internal sealed partial class PairAdjustmentSubtable : ActionBase
     internal PairAdjustmentSubtable(LayoutBlockBase value_10, int value_11, int value_12, PairAdjustmentGroup value_13)
         : base(value_10, value_11, null)
     {
-        // Stored before ReadSubtable runs, so ReadSubtable can read it.
+        // Stored before ReadPairSubtable runs, so ReadPairSubtable can read it.
         options = value_13;
-        vzx(value_12);
+        ReadPairSubtable(value_12);
     }
 
     /// <summary>
@@ -27,7 +27,7 @@ internal sealed partial class PairAdjustmentSubtable : ActionBase
     /// with a value record for each glyph; format 2 classes both glyphs (two class definitions)
     /// and keeps a row of value record pairs, by second class, per first class.
     /// </summary>
-    private void vzx(int offset)
+    private void ReadPairSubtable(int offset)
     {
         BinaryTableReader reader = Reader;
         reader.Seek(offset);
@@ -75,7 +75,7 @@ internal sealed partial class PairAdjustmentSubtable : ActionBase
 
     protected override void ReadSubtable(int offset)
     {
-        vzx(offset);
+        ReadPairSubtable(offset);
     }
 
     /// <summary>

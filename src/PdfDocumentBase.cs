@@ -44,11 +44,6 @@ internal abstract class PdfDocumentBase
 	/// </summary>
 	internal abstract PropertyBag GetRoot();
 
-	internal PropertyBag ajrx()
-	{
-		return GetRoot();
-	}
-
 	/// <summary>
 	/// The reader the document's objects are resolved through.
 	/// </summary>

@@ -165,7 +165,7 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     /// <summary>
     /// Stores the text as a PDF name.
     /// </summary>
-    internal void lwy(string key, string name) {
+    internal void SetName(string key, string name) {
         this[key] = new NormalizedString(name);
     }
 
@@ -174,7 +174,7 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     /// </summary>
     internal void SetNameOrString(string key, string text, bool asName) {
         if (asName) {
-            lwy(key, text);
+            SetName(key, text);
         } else {
             SetString(key, text);
         }
@@ -337,14 +337,14 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     }
 
     /// <summary>
-    /// Stores a name (as lwy does).
+    /// Stores a name (as SetName does).
     /// </summary>
     internal void Put(string key, string name) {
-        lwy(key, name);
+        SetName(key, name);
     }
 
     /// <summary>
-    /// Removes the entry (as lwy does).
+    /// Removes the entry (as Remove(string) does).
     /// </summary>
     internal void Put(string key) {
         Remove(key);
@@ -366,13 +366,6 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     }
 
     /// <summary>
-    /// Stores the text as a PDF name, as SetValue does.
-    /// </summary>
-    internal void SetName(string key, string name) {
-        SetValue(key, name);
-    }
-
-    /// <summary>
     /// Stores a PDF boolean under the key.
     /// </summary>
     internal void SetBoolean(string key, bool value) {
@@ -380,7 +373,7 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     }
 
     /// <summary>
-    /// Clears the key's entry (removes it, as lwy does).
+    /// Clears the key's entry (removes it, as Remove(string) does).
     /// </summary>
     internal void SetItem(string key) {
         Remove(key);

@@ -95,8 +95,8 @@ internal sealed class RadioButtonListField : PdfFormFieldBase
                 {
                     // With unison selection on, the value itself is stored even when other items
                     // share it.
-                    this.GetOwnDictionary().lwy("V", selected.Value);
-                    this.GetOwnDictionary().lwy("AS", selected.Value);
+                    this.GetOwnDictionary().SetName("V", selected.Value);
+                    this.GetOwnDictionary().SetName("AS", selected.Value);
                 }
                 this.RaisePropertyChanged("SelectedIndex");
             }
@@ -154,8 +154,8 @@ internal sealed class RadioButtonListField : PdfFormFieldBase
                             // with lwy instead of lwx.
                             if (allValues.Contains(selected.Value) && duplicateValues.Count > 0)
                             {
-                                this.GetOwnDictionary().lwy("V", selectedIndex.ToString());
-                                this.GetOwnDictionary().lwy("AS", selectedIndex.ToString());
+                                this.GetOwnDictionary().SetName("V", selectedIndex.ToString());
+                                this.GetOwnDictionary().SetName("AS", selectedIndex.ToString());
                             }
                             else
                             {

@@ -61,7 +61,7 @@ internal sealed partial class Signature
 		pdfPage.GetOrCreateForm().SetChangeState(DocumentChangeState.None);
 		// xdi listens on the page and OnFieldChanged on the field's dictionary, so both sides are notified
 		// when items are activated.
-		pdfPage.ajrx().AddActivatedHandler(new ItemActivatedHandler(OnCatalogChanged));
+		pdfPage.GetRoot().AddActivatedHandler(new ItemActivatedHandler(OnCatalogChanged));
 		fieldData.GetOwnDictionary().AddActivatedHandler(new ItemActivatedHandler(OnFieldChanged));
 		// A field that is already signed keeps its existing look; only an unsigned field gets a
 		// freshly built appearance.
@@ -103,7 +103,7 @@ internal sealed partial class Signature
 		Page = pdfPage;
 		pdfPage.GetOrCreateForm().GetFormFields().AddField(fieldData);
 		pdfPage.GetOrCreateForm().SetChangeState(DocumentChangeState.None);
-		pdfPage.ajrx().AddActivatedHandler(new ItemActivatedHandler(OnCatalogChanged));
+		pdfPage.GetRoot().AddActivatedHandler(new ItemActivatedHandler(OnCatalogChanged));
 		fieldData.GetOwnDictionary().AddActivatedHandler(new ItemActivatedHandler(OnFieldChanged));
 		if (!fieldData.isSigned)
 		{
@@ -142,7 +142,7 @@ internal sealed partial class Signature
 		Page = page;
 		page.GetAcroForm().GetLoadedFields().Add(fieldData);
 		page.GetAcroForm().SetChangeState(DocumentChangeState.None);
-		page.ajrx().AddActivatedHandler(new ItemActivatedHandler(OnCatalogChanged));
+		page.GetRoot().AddActivatedHandler(new ItemActivatedHandler(OnCatalogChanged));
 		fieldData.GetOwnDictionary().AddActivatedHandler(new ItemActivatedHandler(OnFieldChanged));
 		if (!fieldData.isSigned)
 		{
@@ -203,7 +203,7 @@ internal sealed partial class Signature
 			session.GetFormFields().AddField(fieldData);
 		}
 		session.SetChangeState(DocumentChangeState.None);
-		page.ajrx().AddActivatedHandler(new ItemActivatedHandler(OnCatalogChanged));
+		page.GetRoot().AddActivatedHandler(new ItemActivatedHandler(OnCatalogChanged));
 		fieldData.GetOwnDictionary().AddActivatedHandler(new ItemActivatedHandler(OnFieldChanged));
 		if (!fieldData.isSigned)
 		{
@@ -251,7 +251,7 @@ internal sealed partial class Signature
 			formContext.GetLoadedFields().Add(signatureField);
 		}
 		page.GetForm().SetChangeState(DocumentChangeState.None);
-		page.ajrx().AddActivatedHandler(new ItemActivatedHandler(OnCatalogChanged));
+		page.GetRoot().AddActivatedHandler(new ItemActivatedHandler(OnCatalogChanged));
 		signatureField.GetOwnDictionary().AddActivatedHandler(new ItemActivatedHandler(OnFieldChanged));
 		Appearance = new SignatureDictionary(page, this, certificateInfo);
 		page.GetObjectTable().Add(Appearance.GetDictionary());

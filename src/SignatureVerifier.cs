@@ -153,8 +153,8 @@ internal static partial class SignatureVerifier
     {
         try
         {
-            PropertyBag left = first.ajrx();
-            PropertyBag right = second.ajrx();
+            PropertyBag left = first.GetRoot();
+            PropertyBag right = second.GetRoot();
             if (left == null || right == null) { return false; }
             // The second document must carry the signed-data dictionary, read under the same key
             // LoadSignedData uses.
@@ -451,7 +451,7 @@ internal static partial class SignatureVerifier
         try
         {
             dictionary = Unwrap(
-                document.ajrx().Get(StringLookup.sfz(-1029321354)) ) as PropertyBag;
+                document.GetRoot().Get(StringLookup.sfz(-1029321354)) ) as PropertyBag;
         }
         catch { dictionary = null; }
 

@@ -124,7 +124,7 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 		set
 		{
 			icon = value;
-			this.GetDictionary().lwy(StringLookup.sfz(-1029351698), icon.ToString());
+			this.GetDictionary().SetName(StringLookup.sfz(-1029351698), icon.ToString());
 			this.OnPropertyChanged(StringLookup.sfz(-1029601276));
 		}
 	}

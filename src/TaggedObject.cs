@@ -38,11 +38,6 @@ internal class TaggedObject : Asn1ValueBase, IVersionedItem, IAsn1Convertible
         return Tag;
     }
 
-    internal int __nfd4c876b509179a83606284e()
-    {
-        return Tag;
-    }
-
     /// <summary>
     /// The value inside the tag (for an implicit tag, the contents as they were read).
     /// </summary>

@@ -56,7 +56,7 @@ internal sealed partial class TextMarkupAnnotation : MarkupAnnotation
 		{
 			markupType = value;
 			// Stored as the enum member's name string.
-			GetDictionary().lwy("TextMarkupAnnotationType", markupType.ToString());
+			GetDictionary().SetName("TextMarkupAnnotationType", markupType.ToString());
 			OnPropertyChanged("TextMarkupAnnotationType");
 		}
 	}
