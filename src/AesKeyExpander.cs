@@ -1,6 +1,6 @@
 /*
- * State for AES with a chosen key size. The constructor sizes the key buffer through rqx(size),
- * copies the key in and then runs rqx().
+ * State for AES with a chosen key size. The constructor sizes the key buffer through SetKeySize(size),
+ * copies the key in and then runs ExpandKey().
  */
 using System;
 
@@ -37,7 +37,7 @@ internal sealed partial class AesKeyExpander
     {
         keySize = size;
         SetKeySize(size);
-        // The length comes from keyWords as set by rqx(size), so that call must come first.
+        // The length comes from keyWords as set by SetKeySize(size), so that call must come first.
         key = new byte[keyWords * 4];
         // CopyTo throws when keyBytes is longer than the buffer; a shorter key leaves the
         // remaining bytes zero.

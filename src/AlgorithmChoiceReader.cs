@@ -25,7 +25,7 @@ internal sealed class AlgorithmChoiceReader : IdentifiedValue
 	/// </summary>
 	public override Asn1ValueBase Identity()
 	{
-		return new ContextValue(false, choiceTag, parameters ?? DefaultState.zzr);
+		return new ContextValue(false, choiceTag, parameters ?? DefaultState.Value);
 	}
 
 	/// <summary>

@@ -11,7 +11,7 @@ internal sealed partial class AnimationController : ColorSpaceBase, ColumnSpecBa
     private PdfStreamObject stream = new PdfStreamObject();
     
     /// <summary>
-    /// Sets up the stream, fixes componentCount at 3 and attaches rku as its handler, and only then
+    /// Sets up the stream, fixes componentCount at 3 and attaches OnItemActivated as its handler, and only then
     /// calls SetDefaults, so SetDefaults runs with this state in place.
     /// </summary>
     public AnimationController() : base()

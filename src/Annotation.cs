@@ -1,7 +1,7 @@
 /*
  * Holds the shared state of every annotation and mirrors most property writes into a property bag.
  * Setters compare the new value with the cached field, update the field, and write or remove the
- * matching entry through dictionary or aoak(). They then call ymq with a key on every assignment,
+ * matching entry through dictionary or GetDictionary(). They then call OnPropertyChanged with a key on every assignment,
  * whether or not the value changed. Getters for opacity, text, author and subject first look for a
  * stored entry, and when one of the expected type is there they refresh the cached field from it
  * before returning. Each constructor calls InitializeFields before anything else, and the
@@ -132,7 +132,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 
 	/// <summary>
 	/// Starts true; when false, the Bounds setter still stores a changed rectangle but skips the
-	/// ymq call.
+	/// OnPropertyChanged call.
 	/// </summary>
 	internal bool autoRefresh = true;
 
@@ -266,7 +266,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		Rect rect = bounds;
 		if (page != null)
 		{
-			rect.SetY(page.__nc68e4691e7111ba64cb6abd2().GetHeight() - (bounds.GetY() + bounds.GetHeight()));
+			rect.SetY(page.GetSize().GetHeight() - (bounds.GetY() + bounds.GetHeight()));
 		}
 		return rect;
 	}
@@ -343,7 +343,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 				ColorSpace colorSpace = ColorSpace.RGB;
 				if (Page != null)
 				{
-					colorSpace = Page.sip().aler().GetDocument().GetColorSpace();
+					colorSpace = Page.sip().GetSectionCollection().GetDocument().GetColorSpace();
 				}
 				ValueList components = color.ToPdfArray(colorSpace);
 				// A non-zero GetAlpha() result writes the component list; zero removes the entry
@@ -474,7 +474,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		set
 		{
 			// Re-reads the Bounds property so a subclass override supplies the starting rectangle,
-			// then changes it through vzd and writes the whole rectangle back.
+			// then changes it through SetLocation and writes the whole rectangle back.
 			bounds = Bounds;
 			bounds.SetLocation(value);
 			GetDictionary().Set(StringLookup.sfz(-1029347113), ValueList.FromRect(bounds));
@@ -494,7 +494,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 		set
 		{
 			// Same steps as Location but with the size value; unlike Bounds, the entry is written
-			// and ymq runs even when nothing changed.
+			// and OnPropertyChanged runs even when nothing changed.
 			bounds = Bounds;
 			bounds.SetSize(value);
 			GetDictionary().Set(StringLookup.sfz(-1029347113), ValueList.FromRect(bounds));
@@ -521,7 +521,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 				EncodedText storedText = PdfReader.Resolve(GetDictionary().Get(StringLookup.sfz(-1029361730))) as EncodedText;
 				if (storedText != null)
 				{
-					text = storedText.koq();
+					text = storedText.GetText();
 				}
 			}
 			return text;
@@ -560,7 +560,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 					EncodedText storedAuthor = GetDictionary().Get(StringLookup.sfz(-1029363478)) as EncodedText;
 					if (storedAuthor != null)
 					{
-						author = storedAuthor.koq();
+						author = storedAuthor.GetText();
 					}
 				}
 			}
@@ -571,7 +571,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 					EncodedText storedTitle = GetDictionary().Get(StringLookup.sfz(-1029423772)) as EncodedText;
 					if (storedTitle != null)
 					{
-						return author = storedTitle.koq();
+						return author = storedTitle.GetText();
 					}
 				}
 			}
@@ -609,7 +609,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 				EncodedText storedSubject = PdfReader.Resolve(GetDictionary().Get(StringLookup.sfz(-1029363687))) as EncodedText;
 				if (storedSubject != null)
 				{
-					subject = storedSubject.koq();
+					subject = storedSubject.GetText();
 				}
 			}
 			else if (GetDictionary().ContainsKey(StringLookup.sfz(-1029302771)))
@@ -617,7 +617,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 				EncodedText storedValue = PdfReader.Resolve(GetDictionary().Get(StringLookup.sfz(-1029302771))) as EncodedText;
 				if (storedValue != null)
 				{
-					subject = storedValue.koq();
+					subject = storedValue.GetText();
 				}
 			}
 			return subject;
@@ -841,7 +841,7 @@ internal abstract partial class Annotation : ColumnSpecBase, INotifyPropertyChan
 	}
 
 	/// <summary>
-	/// Reports a changed property, as ymq does (the line annotations' setters call it).
+	/// Reports a changed property, as OnPropertyChanged does (the line annotations' setters call it).
 	/// </summary>
 	internal void NotifyChange(string propertyName)
 	{

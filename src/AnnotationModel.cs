@@ -1,6 +1,6 @@
 /*
  * Models an annotation backed by a PropertyBag. Each setter writes its value into the bag reached
- * through aoak(), sometimes calls Update, and then passes the property name to ymq.
+ * through GetDictionary(), sometimes calls Update, and then passes the property name to OnPropertyChanged.
  * ExtendedAppearance, Actions and Appearance are created lazily on first get.
  */
 using System;
@@ -112,7 +112,7 @@ internal sealed partial class AnnotationModel : MarkupAnnotation
 		}
 		set
 		{
-			// The bag is touched only when the value changes, but ymq runs on every set.
+			// The bag is touched only when the value changes, but OnPropertyChanged runs on every set.
 			if (TextAlignment != value)
 			{
 				textAlignment = value;
@@ -130,7 +130,7 @@ internal sealed partial class AnnotationModel : MarkupAnnotation
 			if (actions == null)
 			{
 				actions = new StyleBundle();
-				// The AA key goes through lwy before the new bundle is written under it with lwx,
+				// The AA key goes through Remove before the new bundle is written under it with Set,
 				// and Update follows.
 				GetDictionary().Remove("AA");
 				GetDictionary().Set("AA", actions);

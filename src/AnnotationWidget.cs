@@ -119,8 +119,7 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
         }
         set
         {
-            // ymq is called with a point here and with a size in Size; overload resolution picks
-            // the method by argument type.
+            // The style's rectangle is moved here, keeping its size; Size resizes it with SetSize.
             this.style.SetLocation(value);
             this.RaisePropertyChanged(StringLookup.sfz(-1029595388));
         }
@@ -321,7 +320,7 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
     }
 
     /// <summary>
-    /// Reports a changed property, as ooi does.
+    /// Reports a changed property, as RaisePropertyChanged does.
     /// </summary>
     internal void NotifyChanged(string propertyName)
     {

@@ -212,8 +212,8 @@ internal sealed partial class ApiClient
     private bool autoUpdate;
 
     /// <summary>
-    /// Passed to ServiceHost.acvs on its own to decide IsPortable, and together with backend to
-    /// obtain the service that runs the request.
+    /// Passed to ServiceHost.IsRemote on its own to decide IsPortable, and together with backend
+    /// to ServiceHost.GetRunner to obtain the service that runs the request.
     /// </summary>
     private ConnectionTarget target;
 
@@ -1258,8 +1258,7 @@ internal sealed partial class ApiClient
     }
 
     /// <summary>
-    /// Uses the single-argument ServiceHost.acvs overload; SendAsync and Send use the two-argument
-    /// overload to get the service.
+    /// Uses ServiceHost.IsRemote; SendAsync and Send use ServiceHost.GetRunner to get the service.
     /// </summary>
     internal bool IsPortable()
     {
@@ -1919,7 +1918,7 @@ internal sealed partial class ApiClient
             }
             catch (System.Exception ex)
             {
-                this.innerError = DocumentException.zfo(ex);
+                this.innerError = DocumentException.Unwrap(ex);
                 errRecognized = IsRetryableError(ex.Message);
                 errMessage = ex.Message;
                 if (ex.InnerException != null)
@@ -2180,7 +2179,7 @@ internal sealed partial class ApiClient
         {
             // innerError holds the wrapped exception, and the retry flag comes from the message
             // text. When there is an inner exception, its message becomes the stack part.
-            this.innerError = DocumentException.zfo(ex);
+            this.innerError = DocumentException.Unwrap(ex);
             errRecognized = IsRetryableError(ex.Message);
             errMessage = ex.Message;
             if (ex.InnerException != null)
@@ -2567,20 +2566,20 @@ internal sealed partial class ApiClient
         Newtonsoft.Json.Linq.JObject cardObj = saiData.Value<Newtonsoft.Json.Linq.JObject>(StringLookup.sfz(-1029327591));
         if (cardObj != null)
         {
-            this.Statistics().ona(cardObj.Value<int>(StringLookup.sfz(-1029327607)));
-            this.Statistics().onb(cardObj.Value<int>(StringLookup.sfz(-1029327558)));
+            this.Statistics().SetContentWidth(cardObj.Value<int>(StringLookup.sfz(-1029327607)));
+            this.Statistics().SetContentHeight(cardObj.Value<int>(StringLookup.sfz(-1029327558)));
             // In remote mode the reported height is capped at ViewportHeight.
-            if (this.IsRemoteMode() && this.Statistics().aliu() > this.viewportHeight)
+            if (this.IsRemoteMode() && this.Statistics().ContentHeight() > this.viewportHeight)
             {
-                this.Statistics().onb(this.viewportHeight);
+                this.Statistics().SetContentHeight(this.viewportHeight);
             }
 
-            this.Statistics().omy((int)cardObj.Value<double>(StringLookup.sfz(-1029337996)));
-            this.Statistics().omz((int)cardObj.Value<double>(StringLookup.sfz(-1029338009)));
-            this.Statistics().omy(cardObj.Value<string>(StringLookup.sfz(-1029327570)) ?? string.Empty);
-            this.Statistics().ona(cardObj.Value<string>(StringLookup.sfz(-1029327549)) ?? string.Empty);
-            this.Statistics().omz(cardObj.Value<string>(StringLookup.sfz(-1029327494)) ?? string.Empty);
-            this.Statistics().omy(cardObj.Value<double>(StringLookup.sfz(-1029327728)));
+            this.Statistics().SetPageWidth((int)cardObj.Value<double>(StringLookup.sfz(-1029337996)));
+            this.Statistics().SetPageHeight((int)cardObj.Value<double>(StringLookup.sfz(-1029338009)));
+            this.Statistics().SetTitle(cardObj.Value<string>(StringLookup.sfz(-1029327570)) ?? string.Empty);
+            this.Statistics().SetKeywords(cardObj.Value<string>(StringLookup.sfz(-1029327549)) ?? string.Empty);
+            this.Statistics().SetDescription(cardObj.Value<string>(StringLookup.sfz(-1029327494)) ?? string.Empty);
+            this.Statistics().SetScale(cardObj.Value<double>(StringLookup.sfz(-1029327728)));
 
             bool protectContent = cardObj.Value<bool?>(StringLookup.sfz(-1029327065)).GetValueOrDefault();
             bool filePathProtect = cardObj.Value<bool?>(StringLookup.sfz(-1029327012)).GetValueOrDefault();
@@ -2644,7 +2643,7 @@ internal sealed partial class ApiClient
                 }
 
                 this.ConversionLog(stats.ToString());
-                this.Statistics().onb(this.ConversionLog());
+                this.Statistics().SetLog(this.ConversionLog());
             }
         }
     }
@@ -2701,7 +2700,7 @@ internal sealed partial class ApiClient
     {
         /// <summary>
         /// A fresh instance serves a single RewriteLinks call. Aliases compare keys ordinally,
-        /// NextAlias starts at 0, and AliasFor is bound to rewriter.agzs.
+        /// NextAlias starts at 0, and AliasFor is bound to rewriter.GetAlias.
         /// </summary>
         public System.Collections.Generic.Dictionary<string, string> Aliases;
 

@@ -1,6 +1,6 @@
 /// <summary>
 /// Holds normal, rollover, down and disabled FormXObject appearances for one Annotation; the
-/// constructor hands itself to that owner through ymq.
+/// constructor hands itself to that owner through SetAppearance.
 /// </summary>
 internal sealed class AppearanceSettings : ColumnSpecBase
 {

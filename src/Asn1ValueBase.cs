@@ -117,7 +117,7 @@ internal abstract class Asn1ValueBase : IdentifiedValue {
 	/// Reads one element at position (moved past it), not beyond end. Universal types map to
 	/// ByteData (INTEGER), BooleanValue, OctetStringValue, ObjectIdentifier, NodeList (SEQUENCE),
 	/// Asn1Set (SET), BitStringValue, DateValue (UTCTime), TimeString (GeneralizedTime),
-	/// TextValue (the string types) and DefaultState.zzr (NULL). A tagged element becomes a
+	/// TextValue (the string types) and DefaultState.Value (NULL). A tagged element becomes a
 	/// ContextValue, or an ExplicitTag when it came with a BER indefinite length; a constructed one
 	/// holding exactly one element is explicit, otherwise it holds its elements as a NodeList.
 	/// </summary>
@@ -236,7 +236,7 @@ internal abstract class Asn1ValueBase : IdentifiedValue {
 			case ValueKind.OctetString:
 				return new OctetStringValue(contents);
 			case ValueKind.Null:
-				return DefaultState.zzr;
+				return DefaultState.Value;
 			case ValueKind.ObjectIdentifier:
 				return new ObjectIdentifier(contents);
 			case ValueKind.UtcTime:

@@ -48,7 +48,7 @@ internal sealed class AsyncReadState
 		byte[] request;
 		using (System.Security.Cryptography.SHA1 sha1 = System.Security.Cryptography.SHA1.Create())
 		{
-			EnvelopeData id = new EnvelopeData(new SequenceNode(new ObjectIdentifier("1.3.14.3.2.26"), DefaultState.zzr), new OctetStringValue(sha1.ComputeHash(certificate.GetIssuer().GetBytes())), new OctetStringValue(sha1.ComputeHash(keyBits)), new ByteData(certificate.GetSerial()));
+			EnvelopeData id = new EnvelopeData(new SequenceNode(new ObjectIdentifier("1.3.14.3.2.26"), DefaultState.Value), new OctetStringValue(sha1.ComputeHash(certificate.GetIssuer().GetBytes())), new OctetStringValue(sha1.ComputeHash(keyBits)), new ByteData(certificate.GetSerial()));
 			request = NodeList.Of(NodeList.Of(NodeList.Of(NodeList.Of(id)))).GetEncoded();
 		}
 		buffer = CertificateCollector.Fetch(url, request, "application/ocsp-request");

@@ -1,6 +1,6 @@
 /*
  * A pair whose two components must both be present or both absent, or ArgumentException is thrown.
- * When present, BinaryFieldElement.CheckSameField runs on the first with the second, then with encodingInfo.afqx().
+ * When present, BinaryFieldElement.CheckSameField runs on the first with the second, then with encodingInfo.GetCoefficientA().
  */
 using System;
 
@@ -25,7 +25,7 @@ internal sealed class BinaryFieldPoint : BinaryFieldPointBase
 		if (first != null)
 		{
 			BinaryFieldElement.CheckSameField(firstValue, second);
-			BinaryFieldElement.CheckSameField(firstValue, encodingInfo.afqx());
+			BinaryFieldElement.CheckSameField(firstValue, encodingInfo.GetCoefficientA());
 		}
 	}
 }

@@ -24,7 +24,7 @@ internal abstract class BinaryFieldPointBase : EcPointBase
 	/// </summary>
 	internal override byte[] EncodeBytes(bool compressed)
 	{
-		if (akha())
+		if (IsInfinity())
 		{
 			return new byte[1];
 		}
@@ -59,7 +59,7 @@ internal abstract class BinaryFieldPointBase : EcPointBase
 
 	private int FieldBits()
 	{
-		return ((BinaryFieldElement)encodingInfo.afqx()).GetFieldSize();
+		return ((BinaryFieldElement)encodingInfo.GetCoefficientA()).GetFieldSize();
 	}
 
 	/// <summary>
@@ -67,11 +67,11 @@ internal abstract class BinaryFieldPointBase : EcPointBase
 	/// </summary>
 	internal override EcPointBase MergeWith(EcPointBase other)
 	{
-		if (akha())
+		if (IsInfinity())
 		{
 			return other;
 		}
-		if (other.akha())
+		if (other.IsInfinity())
 		{
 			return this;
 		}
@@ -82,7 +82,7 @@ internal abstract class BinaryFieldPointBase : EcPointBase
 			return dy.IsZero() ? CloneValue() : encodingInfo.GetInfinity();
 		}
 		FieldElementBase lambda = dy.Divide(dx);
-		FieldElementBase x3 = lambda.Square().Add(lambda).Add(dx).Add(encodingInfo.afqx());
+		FieldElementBase x3 = lambda.Square().Add(lambda).Add(dx).Add(encodingInfo.GetCoefficientA());
 		FieldElementBase y3 = lambda.Multiply(firstValue.Add(x3)).Add(x3).Add(secondValue);
 		return Make(x3, y3);
 	}
@@ -92,7 +92,7 @@ internal abstract class BinaryFieldPointBase : EcPointBase
 	/// </summary>
 	internal override EcPointBase ApplyWith(EcPointBase other)
 	{
-		return other.akha() ? this : MergeWith(other.Normalize());
+		return other.IsInfinity() ? this : MergeWith(other.Normalize());
 	}
 
 	/// <summary>
@@ -100,7 +100,7 @@ internal abstract class BinaryFieldPointBase : EcPointBase
 	/// </summary>
 	internal override EcPointBase CloneValue()
 	{
-		if (akha())
+		if (IsInfinity())
 		{
 			return this;
 		}
@@ -109,7 +109,7 @@ internal abstract class BinaryFieldPointBase : EcPointBase
 			return encodingInfo.GetInfinity();
 		}
 		FieldElementBase lambda = firstValue.Add(secondValue.Divide(firstValue));
-		FieldElementBase x3 = lambda.Square().Add(lambda).Add(encodingInfo.afqx());
+		FieldElementBase x3 = lambda.Square().Add(lambda).Add(encodingInfo.GetCoefficientA());
 		FieldElementBase one = encodingInfo.Resolve(ArbitraryPrecisionInteger.One);
 		FieldElementBase y3 = firstValue.Square().Add(lambda.Add(one).Multiply(x3));
 		return Make(x3, y3);
@@ -120,7 +120,7 @@ internal abstract class BinaryFieldPointBase : EcPointBase
 	/// </summary>
 	internal override EcPointBase Normalize()
 	{
-		return akha() ? this : Make(firstValue, firstValue.Add(secondValue));
+		return IsInfinity() ? this : Make(firstValue, firstValue.Add(secondValue));
 	}
 
 	/// <summary>

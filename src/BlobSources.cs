@@ -56,7 +56,7 @@ internal static partial class BlobSources {
         Dictionary<PropertyBag, Dictionary<string, NodeValue>> colorantCache = new Dictionary<PropertyBag, Dictionary<string, NodeValue>>(new ReferenceEqualityComparer());
         int count = 0;
         for (int index = 0; index < document.GetPages().GetCount(); index++) {
-            PropertyBag page = document.GetPages()[index].aiql();
+            PropertyBag page = document.GetPages()[index].GetRoot();
             if (page == null) {
                 continue;
             }
@@ -671,7 +671,7 @@ internal static partial class BlobSources {
         EncodedText text = lookup as EncodedText;
         PdfStreamObject stream = lookup as PdfStreamObject;
         if (text != null) {
-            table = text.akdt();
+            table = text.GetBytes();
         }
         else if (stream != null) {
             try {
@@ -1091,7 +1091,7 @@ internal static partial class BlobSources {
     /// <summary>
     /// Tries each candidate from EnumerateSampleData in turn and returns the first that yields
     /// exactly width × height × 3 bytes, or null. A candidate of that exact size is used as is.
-    /// Otherwise, when the key is present, SetHelpers.jwc is tried, with a longer result trimmed to
+    /// Otherwise, when the key is present, SetHelpers.RemovePngPredictors is tried, with a longer result trimmed to
     /// size. Finally the candidate is decoded as a bitmap.
     /// </summary>
     internal static byte[] GetDecodedSamples(PdfStreamObject image, int width, int height) {
@@ -1108,7 +1108,7 @@ internal static partial class BlobSources {
                 byte[] decoded = null;
                 try {
                     byte[] input;
-                    // The single-argument SetHelpers.jwc pass runs first only when the candidate
+                    // The single-argument SetHelpers.Inflate pass runs first only when the candidate
                     // is short and carries the looked-up filter; if it returns null, the candidate
                     // itself is used.
                     if (candidate.Length >= width * height * 3 || !HasFilterName(image, StringLookup.sfz(-1029317842))) {

@@ -29,7 +29,7 @@ internal sealed partial class BooleanValue : Asn1ValueBase
   
   public override string ToString()
   {
-    // Which of the two lookup strings is returned depends on nrv(), not on the raw byte directly.
+    // Which of the two lookup strings is returned depends on IsTrue(), not on the raw byte directly.
     if (this.IsTrue())
     {
       return StringLookup.sfz(-1029615733);

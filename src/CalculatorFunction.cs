@@ -1,8 +1,8 @@
 /*
- * A PostScript calculator function (FunctionType 4). Built from a PropertyBag. acpd is applied to
- * the source (the number of outputs, from /Range) and, when that source is a PdfStreamObject,
- * applied again to the same object through contentStream (the program: its tokens, numbers and
- * the matching brace of each block).
+ * A PostScript calculator function (FunctionType 4). Built from a PropertyBag. ReadOutputCount
+ * reads the source (the number of outputs, from /Range) and, when that source is a
+ * PdfStreamObject, ParseProgram reads the same object through contentStream (the program: its
+ * tokens, numbers and the matching brace of each block).
  */
 using System.Collections.Generic;
 

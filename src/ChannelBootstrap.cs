@@ -52,7 +52,7 @@ internal sealed class ChannelBootstrap : IBitWriter
                   return;
             }
             // An option name that is not in the table throws KeyNotFoundException.
-            sequence = new SequenceNode(identifiersByName[c.GetAlgorithmName()], DefaultState.zzr);
+            sequence = new SequenceNode(identifiersByName[c.GetAlgorithmName()], DefaultState.Value);
       }
 
       /// <summary>

@@ -30,7 +30,7 @@ internal sealed class CheckListItem : CheckBoxFieldBase
 		}
 		set
 		{
-			// When bit 0 of this flag value is set, the change is skipped, but ooi still runs.
+			// When bit 0 of this flag value is set, the change is skipped, but RaisePropertyChanged still runs.
 			if ((1 & (int)this.GetFlags()) == 0)
 			{
 				if (Items.GetCount() > 0)

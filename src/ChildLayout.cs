@@ -1,6 +1,6 @@
 /*
- * Given a non-null session, passes each non-null child from acta(i) to AddAnnotation
- * while noView is raised, then calls acta with the session.
+ * Given a non-null session, passes each non-null child from GetPageAnnotation(i) to AddAnnotation
+ * while noView is raised, then calls UpdateIsLoaded with the session.
  */
 using System;
 

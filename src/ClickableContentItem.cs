@@ -1,6 +1,6 @@
 /// <summary>
 /// Represents a clickable annotation whose activation mode, embedded content and presentation style
-/// are stored in internal fields. Each public setter stores its value and then calls ymq with a key
+/// are stored in internal fields. Each public setter stores its value and then calls OnPropertyChanged with a key
 /// for that property. The appearance settings are created the first time they are read.
 /// </summary>
 internal sealed class ClickableContentItem : Annotation
@@ -50,7 +50,7 @@ internal sealed class ClickableContentItem : Annotation
 		}
 		set
 		{
-			// A null value leaves Body unchanged, but ymq still runs.
+			// A null value leaves Body unchanged, but OnPropertyChanged still runs.
 			if (value != null)
 			{
 				Body = value;

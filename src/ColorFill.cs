@@ -10,8 +10,8 @@ using System;
 internal sealed partial class ColorFill : IDuplicable
 {
    /// <summary>
-   /// Starts from ColorValue.eul(). The FadeLayer and AlphaColor branches of the ColorSpaceValueBase constructor only call
-   /// eum, so they adjust this default instead of building a new value.
+   /// Starts from ColorValue.CreateEmpty(). The FadeLayer and AlphaColor branches of the ColorSpaceValueBase constructor only call
+   /// SetGray and SetGreen, so they adjust this default instead of building a new value.
    /// </summary>
    private ColorValue color = ColorValue.CreateEmpty();
 
@@ -114,22 +114,22 @@ internal sealed partial class ColorFill : IDuplicable
       sourceColor.GetColorSpace();
       source = sourceColor;
       // The type tests run in order and the first match wins. An ColorSpaceValueBase of none of these types leaves
-      // color at its eul() default.
+      // color at its CreateEmpty() default.
       if (sourceColor is DeviceRgbColor == true)
       {
          DeviceRgbColor rgbColor = sourceColor as DeviceRgbColor;
          rgbSource = rgbColor;
          // Each component is cast to byte, so it must already lie in 0–255 to keep its meaning.
-         color = new ColorValue((byte)rgbSource.wbx(), (byte)rgbSource.wbw(), (byte)rgbSource.wbv());
+         color = new ColorValue((byte)rgbSource.GetRed(), (byte)rgbSource.GetGreen(), (byte)rgbSource.GetBlue());
       }
       else if (sourceColor is DeviceGrayColor == true)
       {
          DeviceGrayColor grayColor = sourceColor as DeviceGrayColor;
          graySource = grayColor;
-         // The constructor gets the value after truncation through byte, and eum then gets the
+         // The constructor gets the value after truncation through byte, and SetGray then gets the
          // same value without that cast. For a gray value of 0.5 that gives 0 and 0.5.
-         color = new ColorValue((byte)graySource.nlc());
-         color.SetGray(System.Convert.ToSingle(graySource.nlc()));
+         color = new ColorValue((byte)graySource.GetGrayLevel());
+         color.SetGray(System.Convert.ToSingle(graySource.GetGrayLevel()));
       }
       else if (sourceColor is ThreeComponentColor == true)
       {
@@ -139,7 +139,7 @@ internal sealed partial class ColorFill : IDuplicable
       else if (sourceColor is WeightedSource == true)
       {
          WeightedSource weighted = sourceColor as WeightedSource;
-         // The type of GetColorSpace().rku() decides how many entries of GetComponents() are read: one for CieGrayColorSpace, three
+         // The type of GetColorSpace().GetComponentSpace() decides how many entries of GetComponents() are read: one for CieGrayColorSpace, three
          // for XyzColorSpace and afd, a count that depends on the name for RgbConverter, and three
          // otherwise.
          if (weighted.GetColorSpace().GetComponentSpace() is CieGrayColorSpace == true)
@@ -186,12 +186,12 @@ internal sealed partial class ColorFill : IDuplicable
       else if (sourceColor is FadeLayer == true)
       {
          FadeLayer fade = sourceColor as FadeLayer;
-         color.SetGray((float)fade.nnj());
+         color.SetGray((float)fade.GetOpacity());
       }
       else if (sourceColor is AlphaColor == true)
       {
          AlphaColor alphaColor = sourceColor as AlphaColor;
-         // GetAlpha() is cast to byte before it reaches eum, unlike the FadeLayer branch.
+         // GetAlpha() is cast to byte before it reaches SetGreen, unlike the FadeLayer branch.
          color.SetGreen((byte)alphaColor.GetAlpha());
       }
    }

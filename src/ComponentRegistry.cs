@@ -1,5 +1,5 @@
 /*
- * Passes positions and names to lwa. The static constructor runs CreateInstanceList once, before the first
+ * Passes positions and names to SetPositions and SetNames. The static constructor runs CreateInstanceList once, before the first
  * instance is created or a static member is used.
  */
 using System.Collections.Generic;

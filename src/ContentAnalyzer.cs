@@ -4,9 +4,9 @@
  * ReadContentStreams joins every page stream into one Latin-1 string, and Tokenize splits that
  * string into tokens. Each walker gathers non-operator tokens as operands and clears them after
  * every operator, so an operator reads its arguments from the end of the list. ExtractValueMap
- * keeps the largest agth result for each marked-content id, FindMatches recurses into form
+ * keeps the largest TransformY result for each marked-content id, FindMatches recurses into form
  * XObjects to list image placements with their full matrix, and ComputeMinimumY keeps the smallest
- * agth result over text, painted paths, XObjects and shadings.
+ * TransformY result over text, painted paths, XObjects and shadings.
  */
 using System;
 using System.Collections.Generic;
@@ -17,7 +17,7 @@ internal static partial class ContentAnalyzer
 {
     /// <summary>
     /// Returns an empty map for a null page or empty content. Each key is an MCID taken from a BDC
-    /// operand list. Each value is the largest agth result over positions drawn while that id is
+    /// operand list. Each value is the largest TransformY result over positions drawn while that id is
     /// the innermost open section.
     /// </summary>
     public static Dictionary<int, double> ExtractValueMap(PropertyBag page)
@@ -33,9 +33,9 @@ internal static partial class ContentAnalyzer
         // Only ctm is saved by q and restored by Q; the text and line matrices are reset by BT
         // instead.
         var stateStack = new Stack<Matrix>();
-        var ctm = Matrix.agth();
-        var textMatrix = Matrix.agth();
-        var lineMatrix = Matrix.agth();
+        var ctm = Matrix.Identity();
+        var textMatrix = Matrix.Identity();
+        var lineMatrix = Matrix.Identity();
         var markedContent = new Stack<int>();
 
         var operands = new List<string>();
@@ -59,14 +59,14 @@ internal static partial class ContentAnalyzer
                         ctm = stateStack.Pop();
                     break;
                 case "cm":
-                    // ReadMatrix falls back to Matrix.agth() when fewer than six operands precede
+                    // ReadMatrix falls back to Matrix.Identity() when fewer than six operands precede
                     // cm.
                     var matrix = ReadMatrix(operands, 6);
-                    ctm = matrix.agth(ctm);
+                    ctm = matrix.Multiply(ctm);
                     break;
                 case "BT":
-                    textMatrix = Matrix.agth();
-                    lineMatrix = Matrix.agth();
+                    textMatrix = Matrix.Identity();
+                    lineMatrix = Matrix.Identity();
                     break;
                 case "Tm":
                     textMatrix = ReadMatrix(operands, 6);
@@ -78,17 +78,17 @@ internal static partial class ContentAnalyzer
                     // Td and TD share this path; the leading side effect of TD only matters to
                     // ComputeMinimumY.
                     matrix = ReadTranslation(operands);
-                    lineMatrix = matrix.agth(lineMatrix);
+                    lineMatrix = matrix.Multiply(lineMatrix);
                     textMatrix = lineMatrix;
                     // A value is recorded on a move as well as on a show, so a section positioned
                     // by Td still gets a value.
-                    RecordValue(markedContent, result, textMatrix.agth(ctm), 0, 0);
+                    RecordValue(markedContent, result, textMatrix.Multiply(ctm), 0, 0);
                     break;
                 case "Tj":
                 case "TJ":
                 case "'":
                 case "\"":
-                    RecordValue(markedContent, result, textMatrix.agth(ctm), 0, 0);
+                    RecordValue(markedContent, result, textMatrix.Multiply(ctm), 0, 0);
                     break;
                 case "re":
                     if (operands.Count < 4)
@@ -140,7 +140,7 @@ internal static partial class ContentAnalyzer
         var id = markedContent.Peek();
         if (id < 0)
             return;
-        var value = matrix.agth(x, y);
+        var value = matrix.TransformY(x, y);
         double existing;
         if (!values.TryGetValue(id, out existing) || value > existing)
             values[id] = value;
@@ -169,7 +169,7 @@ internal static partial class ContentAnalyzer
     private static Matrix ReadMatrix(List<string> operands, int count)
     {
         if (operands.Count < count)
-            return Matrix.agth();
+            return Matrix.Identity();
         var start = operands.Count - count;
         return new Matrix
         {
@@ -183,12 +183,12 @@ internal static partial class ContentAnalyzer
     }
 
     /// <summary>
-    /// Starts from Matrix.agth() and sets only Value5 and Value6, from the last two operands; "5
+    /// Starts from Matrix.Identity() and sets only Value5 and Value6, from the last two operands; "5
     /// -14 Td" sets them to 5 and -14.
     /// </summary>
     private static Matrix ReadTranslation(List<string> operands)
     {
-        var translation = Matrix.agth();
+        var translation = Matrix.Identity();
         if (operands.Count >= 2)
         {
             translation.Value5 = ParseNumber(operands[operands.Count - 2]);
@@ -308,7 +308,7 @@ internal static partial class ContentAnalyzer
 
     /// <summary>
     /// Returns an empty list when the page or resources are null or the content is empty. Otherwise
-    /// it starts CollectMatches at depth 0 with Matrix.agth(), an empty path and an empty visited
+    /// it starts CollectMatches at depth 0 with Matrix.Identity(), an empty path and an empty visited
     /// set.
     /// </summary>
     internal static List<ImageOccurrence> FindMatches(PropertyBag page, PropertyBag resources)
@@ -320,7 +320,7 @@ internal static partial class ContentAnalyzer
         if (string.IsNullOrEmpty(content))
             return matches;
 
-        CollectMatches(content, resources, Matrix.agth(), new List<KeyValuePair<PropertyBag, string>>(), 0, new HashSet<PdfStreamObject>(), matches);
+        CollectMatches(content, resources, Matrix.Identity(), new List<KeyValuePair<PropertyBag, string>>(), 0, new HashSet<PdfStreamObject>(), matches);
         return matches;
     }
 
@@ -357,7 +357,7 @@ internal static partial class ContentAnalyzer
                     break;
                 case "cm":
                     var transform = ReadMatrix(operands, 6);
-                    ctm = transform.agth(ctm);
+                    ctm = transform.Multiply(ctm);
                     break;
                 case "Do":
                     // Only a name operand such as "/Im1" is looked up, with the slash stripped to
@@ -393,9 +393,9 @@ internal static partial class ContentAnalyzer
                             else if (subtype != null && subtype.GetName() == "Form" && !visited.Contains(xobj))
                             {
                                 // The form's Matrix entry is used only when it has exactly six
-                                // entries; otherwise Matrix.agth() is used. Non-numeric entries
+                                // entries; otherwise Matrix.Identity() is used. Non-numeric entries
                                 // read as 0.
-                                var formMatrix = Matrix.agth();
+                                var formMatrix = Matrix.Identity();
                                 var matrixArray = PdfReader.Resolve(xobj.Get("Matrix")) as ValueList;
                                 if (matrixArray != null && matrixArray.Count() == 6)
                                 {
@@ -419,7 +419,7 @@ internal static partial class ContentAnalyzer
                                     // walked. A form that draws itself is therefore skipped, while
                                     // the same form drawn twice in sequence is entered both times.
                                     visited.Add(xobj);
-                                    CollectMatches(formContent, formResources, formMatrix.agth(ctm), path, depth + 1, visited, matches);
+                                    CollectMatches(formContent, formResources, formMatrix.Multiply(ctm), path, depth + 1, visited, matches);
                                     visited.Remove(xobj);
                                 }
                             }
@@ -474,7 +474,7 @@ internal static partial class ContentAnalyzer
 
     /// <summary>
     /// Returns NaN for a null page, empty content, or content that draws none of the handled
-    /// operators; otherwise it returns the smallest agth result over drawn positions.
+    /// operators; otherwise it returns the smallest TransformY result over drawn positions.
     /// </summary>
     public static double ComputeMinimumY(PropertyBag page)
     {
@@ -486,9 +486,9 @@ internal static partial class ContentAnalyzer
             return double.NaN;
 
         var stateStack = new Stack<Matrix>();
-        var ctm = Matrix.agth();
-        var textMatrix = Matrix.agth();
-        var lineMatrix = Matrix.agth();
+        var ctm = Matrix.Identity();
+        var textMatrix = Matrix.Identity();
+        var lineMatrix = Matrix.Identity();
         // Font size, leading and rise are not reset by BT and not saved by q, so they carry across
         // the whole content.
         var fontSize = 0.0;
@@ -519,11 +519,11 @@ internal static partial class ContentAnalyzer
                     break;
                 case "cm":
                     var matrix = ReadMatrix(operands, 6);
-                    ctm = matrix.agth(ctm);
+                    ctm = matrix.Multiply(ctm);
                     break;
                 case "BT":
-                    textMatrix = Matrix.agth();
-                    lineMatrix = Matrix.agth();
+                    textMatrix = Matrix.Identity();
+                    lineMatrix = Matrix.Identity();
                     break;
                 case "Tm":
                     textMatrix = ReadMatrix(operands, 6);
@@ -547,7 +547,7 @@ internal static partial class ContentAnalyzer
                     break;
                 case "Td":
                     matrix = ReadTranslation(operands);
-                    lineMatrix = matrix.agth(lineMatrix);
+                    lineMatrix = matrix.Multiply(lineMatrix);
                     textMatrix = lineMatrix;
                     break;
                 case "TD":
@@ -556,7 +556,7 @@ internal static partial class ContentAnalyzer
                     if (operands.Count >= 2)
                         leading = -ParseNumber(operands[operands.Count - 1]);
                     var translation = ReadTranslation(operands);
-                    lineMatrix = translation.agth(lineMatrix);
+                    lineMatrix = translation.Multiply(lineMatrix);
                     textMatrix = lineMatrix;
                     break;
                 case "T*":
@@ -568,14 +568,14 @@ internal static partial class ContentAnalyzer
                 case "TJ":
                     // The bottom of the text is estimated as rise minus a quarter of the font
                     // size; with size 12 and rise 0 the offset is -3.
-                    UpdateMinimum(ref minimum, textMatrix.agth(ctm), 0, rise - 0.25 * fontSize);
+                    UpdateMinimum(ref minimum, textMatrix.Multiply(ctm), 0, rise - 0.25 * fontSize);
                     break;
                 case "'":
                 case "\"":
                     // ' and " move to the next line before showing, so the shift comes first.
                     lineMatrix = ShiftBy(lineMatrix, leading);
                     textMatrix = lineMatrix;
-                    UpdateMinimum(ref minimum, textMatrix.agth(ctm), 0, rise - 0.25 * fontSize);
+                    UpdateMinimum(ref minimum, textMatrix.Multiply(ctm), 0, rise - 0.25 * fontSize);
                     break;
                 case "re":
                     if (operands.Count >= 4)
@@ -586,10 +586,10 @@ internal static partial class ContentAnalyzer
                         var height = ParseNumber(operands[operands.Count - 1]);
                         // All four corners are added, because under a rotated or flipped ctm any
                         // of them can give the smallest value.
-                        points.Add(ctm.agth(rectX, rectY));
-                        points.Add(ctm.agth(rectX + width, rectY));
-                        points.Add(ctm.agth(rectX, rectY + height));
-                        points.Add(ctm.agth(rectX + width, rectY + height));
+                        points.Add(ctm.TransformY(rectX, rectY));
+                        points.Add(ctm.TransformY(rectX + width, rectY));
+                        points.Add(ctm.TransformY(rectX, rectY + height));
+                        points.Add(ctm.TransformY(rectX + width, rectY + height));
                     }
                     break;
                 case "m":
@@ -649,7 +649,7 @@ internal static partial class ContentAnalyzer
     }
 
     /// <summary>
-    /// Reads the last count operands as x, y pairs and adds one agth result per pair; fewer
+    /// Reads the last count operands as x, y pairs and adds one TransformY result per pair; fewer
     /// operands than count add nothing.
     /// </summary>
     private static void AddQuadPoints(List<double> points, Matrix matrix, List<string> operands, int count)
@@ -658,25 +658,25 @@ internal static partial class ContentAnalyzer
             return;
         var start = operands.Count - count;
         for (var i = start; i + 1 < operands.Count; i += 2)
-            points.Add(matrix.agth(ParseNumber(operands[i]), ParseNumber(operands[i + 1])));
+            points.Add(matrix.TransformY(ParseNumber(operands[i]), ParseNumber(operands[i + 1])));
     }
 
     private static void UpdateMinimum(ref double minimum, Matrix matrix, double x, double y)
     {
-        var v = matrix.agth(x, y);
+        var v = matrix.TransformY(x, y);
         if (double.IsNaN(minimum) || v < minimum)
             minimum = v;
     }
 
     /// <summary>
-    /// Builds a matrix from Matrix.agth() with Value6 set to -offset, then combines it with matrix
-    /// through agth.
+    /// Builds a matrix from Matrix.Identity() with Value6 set to -offset, then combines it with matrix
+    /// through Multiply.
     /// </summary>
     private static Matrix ShiftBy(Matrix matrix, double offset)
     {
-        var shift = Matrix.agth();
+        var shift = Matrix.Identity();
         shift.Value6 = -offset;
-        return shift.agth(matrix);
+        return shift.Multiply(matrix);
     }
 
     /// <summary>
@@ -731,7 +731,7 @@ internal static partial class ContentAnalyzer
         /// <summary>
         /// The identity matrix.
         /// </summary>
-        public static Matrix agth()
+        public static Matrix Identity()
         {
             return new Matrix { Value1 = 1, Value4 = 1 };
         }
@@ -740,7 +740,7 @@ internal static partial class ContentAnalyzer
         /// This matrix followed by other (this × other), as "cm" concatenates onto the current
         /// matrix.
         /// </summary>
-        public Matrix agth(Matrix other)
+        public Matrix Multiply(Matrix other)
         {
             return new Matrix
             {
@@ -756,7 +756,7 @@ internal static partial class ContentAnalyzer
         /// <summary>
         /// The y coordinate of the point (x, y) mapped through the matrix.
         /// </summary>
-        public double agth(double x, double y)
+        public double TransformY(double x, double y)
         {
             return Value2 * x + Value4 * y + Value6;
         }

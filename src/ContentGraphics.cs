@@ -270,7 +270,7 @@ internal sealed partial class ContentGraphics
 	/// <summary>
 	/// Attaches the document the engine draws for.
 	/// </summary>
-	internal void pqj(PdfDocumentBase document)
+	internal void SetDocument(PdfDocumentBase document)
 	{
 		animation = document;
 	}
@@ -278,7 +278,7 @@ internal sealed partial class ContentGraphics
 	/// <summary>
 	/// Sets the document's default colour space, the one colours are given in.
 	/// </summary>
-	internal void pqj(ColorSpace space)
+	internal void SetColorSpace(ColorSpace space)
 	{
 		colorSpace = space;
 	}
@@ -356,7 +356,7 @@ internal sealed partial class ContentGraphics
 	/// <summary>
 	/// Sets the opacity the content is drawn with (0 to 1).
 	/// </summary>
-	internal void pqn(float value)
+	internal void SetOpacity(float value)
 	{
 		opacity = value;
 	}

@@ -1,6 +1,6 @@
 /*
  * ContentLexer: the lexer TextDecoder works through a content byte array with. It keeps the bytes and the
- * StringBuilder it gathers token text in; aiym() hands that builder out, and TextDecoder takes it
+ * StringBuilder it gathers token text in; GetBuilder() hands that builder out, and TextDecoder takes it
  * right after creating the lexer.
  */
 using System.Text;
@@ -19,7 +19,7 @@ internal sealed class ContentLexer
 	/// <summary>
 	/// The builder the lexer gathers token text in.
 	/// </summary>
-	internal StringBuilder aiym()
+	internal StringBuilder GetBuilder()
 	{
 		return builder;
 	}

@@ -9,30 +9,30 @@ internal sealed class ContentTagInfo
 	/// <summary>
 	/// Owner of the standard attributes of the tag; null when the content has no tag.
 	/// </summary>
-	internal AttributeValue? xvo;
+	internal AttributeValue? attributeOwner;
 
 	/// <summary>
 	/// Standard structure type name of the tag (P, TH, ...); null when the content has no tag.
 	/// </summary>
-	internal string xvp;
+	internal string structureType;
 
 	/// <summary>
 	/// True for a table header cell.
 	/// </summary>
-	internal bool xvq;
+	internal bool isTableHeader;
 
 	/// <summary>
 	/// Alternate text (label) of the content.
 	/// </summary>
-	internal string xvr;
+	internal string alternateText;
 
 	/// <summary>
 	/// Natural language of the content (a language tag such as en-US).
 	/// </summary>
-	internal string xvs;
+	internal string language;
 
 	/// <summary>
 	/// True when the content is hidden from the structure: it is marked as an artifact.
 	/// </summary>
-	internal bool xvt;
+	internal bool isArtifact;
 }

@@ -24,7 +24,7 @@ internal sealed class ConversionRunner
 		this.converter = converter;
 	}
 
-	internal DocumentEngine gwm(string url, string html, string baseUrl, bool isUrl)
+	internal DocumentEngine Convert(string url, string html, string baseUrl, bool isUrl)
 	{
 		ApiClient client = this.CreateClient();
 		ConversionStatistics stats;
@@ -33,7 +33,7 @@ internal sealed class ConversionRunner
 		return this.CreateDocument(client, pdf, stats, log);
 	}
 
-	internal async Task<DocumentEngine> gwm(string url, string html, string baseUrl, bool isUrl, CancellationToken cancellationToken)
+	internal async Task<DocumentEngine> ConvertAsync(string url, string html, string baseUrl, bool isUrl, CancellationToken cancellationToken)
 	{
 		ApiClient client = this.CreateClient();
 		ResponseInfo response = isUrl
@@ -42,7 +42,7 @@ internal sealed class ConversionRunner
 		return this.CreateDocument(client, response.GetData(), response.GetStatistics(), response.GetText());
 	}
 
-	internal ConversionData gwm()
+	internal ConversionData GetConversionData()
 	{
 		return this.data;
 	}
@@ -210,25 +210,25 @@ internal sealed class ConversionRunner
 		AssetIndex size = this.PageSize();
 		float scale = (float)client.ViewportWidth() / client.SourceWidth();
 		int pages = document.GetPageCount();
-		this.data.xkm = pages;
-		this.data.xkn = 0;
-		this.data.xkp = new AssetIndex(size.GetWidth(), size.GetHeight());
-		this.data.xkq = scale;
-		this.data.xkr = pages - 1;
-		this.data.xkt = new Rect[pages];
+		this.data.PageCount = pages;
+		this.data.PagesOverLimit = 0;
+		this.data.PdfPageSize = new AssetIndex(size.GetWidth(), size.GetHeight());
+		this.data.PageScaleFactor = scale;
+		this.data.LastPageIndex = pages - 1;
+		this.data.PageRectangles = new Rect[pages];
 		for (int i = 0; i < pages; i++)
 		{
-			this.data.xkt[i] = new Rect(options.MarginLeft, options.MarginTop, size.GetWidth() - options.MarginLeft - options.MarginRight, size.GetHeight() - options.MarginTop - options.MarginBottom);
+			this.data.PageRectangles[i] = new Rect(options.MarginLeft, options.MarginTop, size.GetWidth() - options.MarginLeft - options.MarginRight, size.GetHeight() - options.MarginTop - options.MarginBottom);
 		}
-		this.data.xks = pages > 0 ? this.data.xkt[pages - 1] : new Rect(0, 0, 0, 0);
-		this.data.xky = log;
+		this.data.LastPageRectangle = pages > 0 ? this.data.PageRectangles[pages - 1] : new Rect(0, 0, 0, 0);
+		this.data.ConsoleLog = log;
 		if (stats != null)
 		{
-			this.data.xko = new AssetIndex(stats.ContentWidth(), stats.aliu());
-			this.data.xku = true;
-			this.data.xkv = stats.Title();
-			this.data.xkw = stats.Keywords();
-			this.data.xkx = stats.Description();
+			this.data.WebPageSize = new AssetIndex(stats.ContentWidth(), stats.ContentHeight());
+			this.data.HasWebPageInformation = true;
+			this.data.Title = stats.Title();
+			this.data.Keywords = stats.Keywords();
+			this.data.Description = stats.Description();
 		}
 		return document;
 	}

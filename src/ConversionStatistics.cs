@@ -15,18 +15,18 @@ internal sealed class ConversionStatistics
 	private double scale;
 	private string log = string.Empty;
 
-	internal void ona(int value) { this.contentWidth = value; }
-	internal void onb(int value) { this.contentHeight = value; }
-	internal void omy(int value) { this.pageWidth = value; }
-	internal void omz(int value) { this.pageHeight = value; }
-	internal void omy(string value) { this.title = value; }
-	internal void ona(string value) { this.keywords = value; }
-	internal void omz(string value) { this.description = value; }
-	internal void omy(double value) { this.scale = value; }
-	internal void onb(string value) { this.log = value; }
+	internal void SetContentWidth(int value) { this.contentWidth = value; }
+	internal void SetContentHeight(int value) { this.contentHeight = value; }
+	internal void SetPageWidth(int value) { this.pageWidth = value; }
+	internal void SetPageHeight(int value) { this.pageHeight = value; }
+	internal void SetTitle(string value) { this.title = value; }
+	internal void SetKeywords(string value) { this.keywords = value; }
+	internal void SetDescription(string value) { this.description = value; }
+	internal void SetScale(double value) { this.scale = value; }
+	internal void SetLog(string value) { this.log = value; }
 
 	/// <summary>Content height in pixels.</summary>
-	internal int aliu() { return this.contentHeight; }
+	internal int ContentHeight() { return this.contentHeight; }
 
 	internal int ContentWidth() { return this.contentWidth; }
 	internal string Title() { return this.title; }

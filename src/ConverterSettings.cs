@@ -1,6 +1,6 @@
 /*
  * Collects what the converter reports back for the CSS selectors of a conversion (one HtmlRequestInfo
- * per report, added through aaxr), in the order reported.
+ * per report, added through AddReport), in the order reported.
  */
 using System.Collections.Generic;
 
@@ -8,7 +8,7 @@ internal sealed class ConverterSettings
 {
 	private readonly List<HtmlRequestInfo> reports = new List<HtmlRequestInfo>();
 
-	internal void aaxr(HtmlRequestInfo report)
+	internal void AddReport(HtmlRequestInfo report)
 	{
 		this.reports.Add(report);
 	}

@@ -18,8 +18,8 @@ internal partial class CopyableState
 	#region PreBuild
 
 	/// <summary>
-	/// Runs the parameterless constructor first, then copies three values through the pue overloads
-	/// and the visibility flag. A null source throws before anything is copied.
+	/// Runs the parameterless constructor first, then copies three values through SetBounds,
+	/// SetColorSpace and SetZoomMode, and the visibility flag. A null source throws before anything is copied.
 	/// </summary>
 	public CopyableState(CopyableState source) : this()
 	{
@@ -27,10 +27,10 @@ internal partial class CopyableState
 		{
 			throw new ArgumentNullException(StringLookup.sfz(-1029639339));
 		}
-		pue(source.altu());
-		pue(source.pue());
-		pue(source.altv());
-		isVisible = source.altw();
+		SetBounds(source.GetBounds());
+		SetColorSpace(source.GetColorSpace());
+		SetZoomMode(source.GetZoomMode());
+		isVisible = source.IsVisible();
 	}
 
 	#endregion
@@ -42,37 +42,37 @@ internal partial class CopyableState
 	{
 	}
 
-	internal Rect altu()
+	internal Rect GetBounds()
 	{
 		return bounds;
 	}
 
-	internal void pue(Rect value)
+	internal void SetBounds(Rect value)
 	{
 		bounds = value;
 	}
 
-	internal object pue()
+	internal object GetColorSpace()
 	{
 		return colorSpace;
 	}
 
-	internal void pue(object value)
+	internal void SetColorSpace(object value)
 	{
 		colorSpace = value;
 	}
 
-	internal ZoomMode altv()
+	internal ZoomMode GetZoomMode()
 	{
 		return zoomMode;
 	}
 
-	internal void pue(ZoomMode value)
+	internal void SetZoomMode(ZoomMode value)
 	{
 		zoomMode = value;
 	}
 
-	internal bool altw()
+	internal bool IsVisible()
 	{
 		return isVisible;
 	}

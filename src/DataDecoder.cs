@@ -1,7 +1,7 @@
 /*
  * Decodes image data from a BitStream. It registers markerTable in the given map under 'H' and
  * records the stream's starting value as expectedLength. It then checks for a required leading
- * value and passes each following value to mld until state has bit 64 set, and finally calls akts.
+ * value and passes each following value to ReadMarkerSegment until state has bit 64 set, and finally calls EndMainHeader.
  */
 using System.Collections.Generic;
 using System.IO;
@@ -66,18 +66,18 @@ internal sealed partial class DataDecoder
          throw new System.ArgumentException(StringLookup.sfz(-1029618962));
       }
 
-      // state is reset first so that no earlier value can end the loop before mld has run.
+      // state is reset first so that no earlier value can end the loop before ReadMarkerSegment has run.
       state = 0;
       do
       {
-         this.mld(stream.ReadInt16(), stream);
+         this.ReadMarkerSegment(stream.ReadInt16(), stream);
       }
       while ((state & 64) == 0);
 
-      // Calls the one-argument overload with the current value minus 2 before akts runs, so 100
+      // Calls the one-argument overload with the current value minus 2 before EndMainHeader runs, so 100
       // becomes 98.
       stream.Seek(stream.GetPosition() - 2);
-      akts();
+      EndMainHeader();
    }
 
    /// <summary>The image and tile geometry of the SIZ segment, and the number of components.</summary>
@@ -89,7 +89,7 @@ internal sealed partial class DataDecoder
    /// gives the image and tile geometry and the component count, COD (0xFF52) and QCD (0xFF5C) are
    /// noted as found, and the rest is skipped.
    /// </summary>
-   private void mld(short marker, BitStream stream)
+   private void ReadMarkerSegment(short marker, BitStream stream)
    {
       previousMarker = currentMarker;
       currentMarker = marker;
@@ -136,7 +136,7 @@ internal sealed partial class DataDecoder
    /// Ends the main header: SIZ, COD and QCD must all have been read (a code stream without them
    /// is invalid), and the tile grid follows from the image and tile geometry.
    /// </summary>
-   private void akts()
+   private void EndMainHeader()
    {
       if ((state & 7) != 7 || tileWidth <= 0 || tileHeight <= 0)
       {
@@ -148,43 +148,37 @@ internal sealed partial class DataDecoder
    }
 
    /// <summary>The number of image components.</summary>
-   internal int __n1b0ada305eb7a80717d9fdbd() => components;
+   internal int GetComponentCount() => components;
 
    /// <summary>The image width.</summary>
-   internal int __nf92e2c42f3f125c818827023() => imageRight - imageLeft;
+   internal int GetWidth() => imageRight - imageLeft;
 
    /// <summary>The image height.</summary>
-   internal int __n3cddfdc0f08a44def082ced6() => imageBottom - imageTop;
+   internal int GetHeight() => imageBottom - imageTop;
 
    /// <summary>The horizontal offset of the image on the reference grid.</summary>
-   internal int __n233988900db4ec54d8e04cfd() => imageLeft;
+   internal int GetImageOffsetX() => imageLeft;
 
    /// <summary>The vertical offset of the image on the reference grid.</summary>
-   internal int __ne52e1319a6e237c866fcb37a() => imageTop;
+   internal int GetImageOffsetY() => imageTop;
 
    /// <summary>The tile width.</summary>
-   internal int __n3f753d4d67c615784959a771() => tileWidth;
+   internal int GetTileWidth() => tileWidth;
 
    /// <summary>The tile height.</summary>
-   internal int __n16c3482004b247ed9978f18f() => tileHeight;
+   internal int GetTileHeight() => tileHeight;
 
    /// <summary>
    /// The origin of the tile grid (x as row, y as column), written into the given coordinate, or
    /// into a new one when it is null.
    /// </summary>
-   internal Coordinate mld(Coordinate origin)
+   internal Coordinate GetTileOrigin(Coordinate origin)
    {
       Coordinate result = origin ?? new Coordinate();
       result.row = tileLeft;
       result.column = tileTop;
       return result;
    }
-
-   /// <summary>The width of the image on the reference grid (the header keeps no component subsampling).</summary>
-   internal int GetWidth() => __nf92e2c42f3f125c818827023();
-
-   /// <summary>The height of the image, as GetWidth.</summary>
-   internal int GetHeight() => __n3cddfdc0f08a44def082ced6();
 
    public override string ToString() => description;
 }

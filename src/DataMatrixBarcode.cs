@@ -47,22 +47,22 @@ internal sealed partial class DataMatrixBarcode : PaintableBase
   
   public DataMatrixBarcode()
   {
-    this.albp();
+    this.BuildSymbolSizes();
   }
   
   /// <summary>
-  /// Chains to the default constructor so albp runs before the source string is passed to gtl.
+  /// Chains to the default constructor so BuildSymbolSizes runs before the source string is passed to Encode.
   /// </summary>
   public DataMatrixBarcode(string source) : this()
   {
-    this.gtl(source);
+    this.Encode(source);
   }
 
   /// <summary>
   /// Builds the table of the square ECC 200 symbol sizes (size, data region size, data and
   /// error-correction codewords, blocks) and the Reed-Solomon coder.
   /// </summary>
-  private void albp()
+  private void BuildSymbolSizes()
   {
     int[] sizes = { 10, 8, 3, 5, 1, 12, 10, 5, 7, 1, 14, 12, 8, 10, 1, 16, 14, 12, 12, 1, 18, 16, 18, 14, 1, 20, 18, 22, 18, 1,
       22, 20, 30, 20, 1, 24, 22, 36, 24, 1, 26, 24, 44, 28, 1, 32, 14, 62, 36, 1, 36, 16, 86, 42, 1, 40, 18, 114, 48, 1,
@@ -79,7 +79,7 @@ internal sealed partial class DataMatrixBarcode : PaintableBase
   /// <summary>
   /// Encodes the text (its ISO 8859-1 bytes) and lays out the symbol in Grid.
   /// </summary>
-  private void gtl(string source)
+  private void Encode(string source)
   {
     data = Encoding.GetEncoding(28591).GetBytes(source);
     List<byte> codewords = new List<byte>();

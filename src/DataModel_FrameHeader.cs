@@ -4,8 +4,8 @@ internal sealed partial class DataModel
 	{
 		public FrameHeader(DataModel model)
 		{
-			// The constructor only passes the owning model to fca.
-			this.fca(model);
+			// The constructor only passes the owning model to SetOwner.
+			this.SetOwner(model);
 		}
 
 		public override string ToString()
@@ -40,7 +40,7 @@ internal sealed partial class DataModel
 		/// <summary>
 		/// Keeps the model this part belongs to.
 		/// </summary>
-		private void fca(DataModel model)
+		private void SetOwner(DataModel model)
 		{
 			this.owner = model;
 		}

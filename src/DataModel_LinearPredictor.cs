@@ -4,7 +4,7 @@ internal sealed partial class DataModel
 	{
 		public LinearPredictor(DataModel model)
 		{
-			this.fci(model);
+			this.SetOwner(model);
 		}
 
 		public override string ToString()
@@ -15,7 +15,7 @@ internal sealed partial class DataModel
 			// x picks both the label and the entry layout. 0 prints three-field entries, and any
 			// other value prints four fields with a decoded value. Values above 2 still use the
 			// four-field layout but get no label.
-			int x = this.__n9eb84bc70e38cabc2447ffa5();
+			int x = this.GetQuantizationType();
 			if (x == 0)
 			{
 				toString += "tiff ";
@@ -28,7 +28,7 @@ internal sealed partial class DataModel
 			{
 				toString += "big endian tiff ";
 			}
-			toString = toString + "" + this.__n560d47c5835d624ebcf198fd().ToString() + "\n";
+			toString = toString + "" + this.GetGuardBitCount().ToString() + "\n";
 			int num;
 			if (x == 0)
 			{
@@ -122,7 +122,7 @@ internal sealed partial class DataModel
 		/// <summary>
 		/// Keeps the model this part belongs to.
 		/// </summary>
-		private void fci(DataModel model)
+		private void SetOwner(DataModel model)
 		{
 			this.owner = model;
 		}
@@ -131,7 +131,7 @@ internal sealed partial class DataModel
 		/// The quantization kind: the style value without its guard-bit count (0 none, 1 derived,
 		/// 2 expounded).
 		/// </summary>
-		public int __n9eb84bc70e38cabc2447ffa5()
+		public int GetQuantizationType()
 		{
 			if (this.cachedKind == -1)
 			{
@@ -143,7 +143,7 @@ internal sealed partial class DataModel
 		/// <summary>
 		/// The number of guard bits: bits 5 to 7 of the style value.
 		/// </summary>
-		public int __n560d47c5835d624ebcf198fd()
+		public int GetGuardBitCount()
 		{
 			if (this.cachedCount == -1)
 			{

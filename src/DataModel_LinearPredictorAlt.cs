@@ -4,7 +4,7 @@ internal sealed partial class DataModel
 	{
 		public LinearPredictorAlt(DataModel model)
 		{
-			this.fcp(model);
+			this.SetOwner(model);
 		}
 
 		public override string ToString()
@@ -14,7 +14,7 @@ internal sealed partial class DataModel
 			toString += "\n         tag count type field len  data\n         ";
 			// 0 selects the three-field layout; any other value selects the four-field one, and
 			// only 0, 1 and 2 add a label.
-			int x = this.__nde5915c06f364fce9b6078dc();
+			int x = this.GetQuantizationType();
 			if (x == 0)
 			{
 				toString += "tiff ";
@@ -27,7 +27,7 @@ internal sealed partial class DataModel
 			{
 				toString += "big endian tiff ";
 			}
-			toString = toString + "" + this.__nfed2ad9eefff49a0cdf6ec87().ToString() + "\n";
+			toString = toString + "" + this.GetGuardBitCount().ToString() + "\n";
 			int num;
 			if (x == 0)
 			{
@@ -120,7 +120,7 @@ internal sealed partial class DataModel
 		/// <summary>
 		/// Keeps the model this part belongs to.
 		/// </summary>
-		private void fcp(DataModel model)
+		private void SetOwner(DataModel model)
 		{
 			this.owner = model;
 		}
@@ -129,7 +129,7 @@ internal sealed partial class DataModel
 		/// The quantization kind: the style value without its guard-bit count (0 none, 1 derived,
 		/// 2 expounded).
 		/// </summary>
-		public int __nde5915c06f364fce9b6078dc()
+		public int GetQuantizationType()
 		{
 			if (this.cachedKind == -1)
 			{
@@ -141,7 +141,7 @@ internal sealed partial class DataModel
 		/// <summary>
 		/// The number of guard bits: bits 5 to 7 of the style value.
 		/// </summary>
-		public int __nfed2ad9eefff49a0cdf6ec87()
+		public int GetGuardBitCount()
 		{
 			if (this.cachedCount == -1)
 			{

@@ -4,8 +4,8 @@ internal sealed partial class DataModel
 	{
 		public QuantizerTable(DataModel model)
 		{
-			// The constructor only passes the owning model to fdc.
-			this.fdc(model);
+			// The constructor only passes the owning model to SetOwner.
+			this.SetOwner(model);
 		}
 
 		public override string ToString()
@@ -153,7 +153,7 @@ internal sealed partial class DataModel
 		/// <summary>
 		/// Keeps the model this part belongs to.
 		/// </summary>
-		private void fdc(DataModel model)
+		private void SetOwner(DataModel model)
 		{
 			this.owner = model;
 		}

@@ -1,6 +1,6 @@
 /*
  * Produces a readable text summary of a JPEG scan header. The constructor passes the owning model
- * to fbu. ToString then only reads the public fields and changes none of them. It turns the two
+ * to SetOwner. ToString then only reads the public fields and changes none of them. It turns the two
  * bit-flag ints into named words and turns the shift and nibble fields into powers of two.
  */
 using System;
@@ -11,7 +11,7 @@ internal sealed partial class DataModel
 	{
 		public ScanTable(DataModel model)
 		{
-			this.fbu(model);
+			this.SetOwner(model);
 		}
 
 		public override string ToString()
@@ -126,7 +126,7 @@ internal sealed partial class DataModel
 		/// <summary>
 		/// Keeps the model this part belongs to.
 		/// </summary>
-		private void fbu(DataModel model)
+		private void SetOwner(DataModel model)
 		{
 			this.owner = model;
 		}

@@ -4,7 +4,7 @@ internal sealed partial class DataModel
 	{
 		public Segment(DataModel model)
 		{
-			this.fes(model);
+			this.SetOwner(model);
 		}
 
 		public override string ToString()
@@ -39,7 +39,7 @@ internal sealed partial class DataModel
 		/// <summary>
 		/// Keeps the model this part belongs to.
 		/// </summary>
-		private void fes(DataModel model)
+		private void SetOwner(DataModel model)
 		{
 			this.owner = model;
 		}

@@ -4,7 +4,7 @@ internal sealed partial class DataModel
 	{
 		public TableLayout(DataModel model)
 		{
-			this.fdz(model);
+			this.SetOwner(model);
 		}
 
 		public override string ToString()
@@ -25,7 +25,7 @@ internal sealed partial class DataModel
 				string str = toString;
 				// Sample values come from a helper method indexed by i rather than straight from
 				// an array.
-				int num2 = this.__n262e2e216b8c8ce373056024(i);
+				int num2 = this.GetBitDepth(i);
 				toString = str + num2.ToString() + "/";
 			}
 			toString += "\n";
@@ -33,7 +33,7 @@ internal sealed partial class DataModel
 			for (int j = 0; j < this.entryCount; j++)
 			{
 				// Block factors likewise come from a helper indexed by j.
-				toString = toString + this.__ne7eac184ccf05e8f4eef5ef6(j).ToString() + "/";
+				toString = toString + this.IsSigned(j).ToString() + "/";
 			}
 			toString += "\n";
 			toString += "  h and v factors = ";
@@ -92,7 +92,7 @@ internal sealed partial class DataModel
 		/// <summary>
 		/// Keeps the model this header belongs to.
 		/// </summary>
-		private void fdz(DataModel model)
+		private void SetOwner(DataModel model)
 		{
 			this.owner = model;
 		}
@@ -100,7 +100,7 @@ internal sealed partial class DataModel
 		/// <summary>
 		/// The original bit depth of component i: the low seven bits of its sample entry plus 1.
 		/// </summary>
-		public int __n262e2e216b8c8ce373056024(int i)
+		public int GetBitDepth(int i)
 		{
 			if (this.entryOrder == null)
 			{
@@ -116,7 +116,7 @@ internal sealed partial class DataModel
 		/// <summary>
 		/// Whether the samples of component i were signed: the top bit of its sample entry.
 		/// </summary>
-		public bool __ne7eac184ccf05e8f4eef5ef6(int i)
+		public bool IsSigned(int i)
 		{
 			if (this.validEntries == null)
 			{

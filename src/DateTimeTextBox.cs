@@ -1,6 +1,6 @@
 /*
  * Label widget whose two constructors run the same steps in the same order. Each applies two size
- * values through wsf and wsg, passes the version string to aant, and then sets both SetLeft and SetRight on
+ * values through SetWidth and SetHeight, passes the version string to SetText, and then sets both SetLeft and SetRight on
  * the margins to 3. Only the float overload takes the sizes directly; the other reads them from an
  * AssetIndex. The margins start at zero on every side before the constructor changes them.
  */
@@ -22,17 +22,17 @@ internal sealed partial class DateTimeTextBox : FixedSizeTextBoxBase
     private Thickness margins = new Thickness(0F, 0F, 0F, 0F);
     public DateTimeTextBox(string versionString, AssetIndex documentSize)
     {
-        this.wsf(documentSize.GetWidth());
-        this.wsg(documentSize.GetHeight());
-        this.aant(versionString);
+        this.SetWidth(documentSize.GetWidth());
+        this.SetHeight(documentSize.GetHeight());
+        this.SetText(versionString);
         this.GetMargins().SetLeft(3f);
         this.GetMargins().SetRight(3f);
     }
     public DateTimeTextBox(string versionString, float documentSizeWidth, float documentSizeHeight)
     {
-        this.wsf(documentSizeWidth);
-        this.wsg(documentSizeHeight);
-        this.aant(versionString);
+        this.SetWidth(documentSizeWidth);
+        this.SetHeight(documentSizeHeight);
+        this.SetText(versionString);
         this.GetMargins().SetLeft(3f);
         this.GetMargins().SetRight(3f);
     }

@@ -203,12 +203,12 @@ internal sealed class DecodeContext
 			return result;
 		}
 		DataDecoder d = streamDictionary;
-		Coordinate origin = d.mld(null);
+		Coordinate origin = d.GetTileOrigin(null);
 		int p = tile % analyzer.Cols, q = tile / analyzer.Cols;
-		int tx0 = Math.Max(origin.row + p * d.__n3f753d4d67c615784959a771(), d.__n233988900db4ec54d8e04cfd());
-		int ty0 = Math.Max(origin.column + q * d.__n16c3482004b247ed9978f18f(), d.__ne52e1319a6e237c866fcb37a());
-		int tx1 = Math.Min(origin.row + (p + 1) * d.__n3f753d4d67c615784959a771(), d.__n233988900db4ec54d8e04cfd() + d.__nf92e2c42f3f125c818827023());
-		int ty1 = Math.Min(origin.column + (q + 1) * d.__n16c3482004b247ed9978f18f(), d.__ne52e1319a6e237c866fcb37a() + d.__n3cddfdc0f08a44def082ced6());
+		int tx0 = Math.Max(origin.row + p * d.GetTileWidth(), d.GetImageOffsetX());
+		int ty0 = Math.Max(origin.column + q * d.GetTileHeight(), d.GetImageOffsetY());
+		int tx1 = Math.Min(origin.row + (p + 1) * d.GetTileWidth(), d.GetImageOffsetX() + d.GetWidth());
+		int ty1 = Math.Min(origin.column + (q + 1) * d.GetTileHeight(), d.GetImageOffsetY() + d.GetHeight());
 		int layers = GetLayers(tile);
 		result = new Level[subX.Length][];
 		for (int c = 0; c < subX.Length; c++)

@@ -1,6 +1,6 @@
 /*
  * Holds a width, an RGB colour that defaults to 0,0,0, and a name. ToString renders '/' with
- * actw(), then the width, a looked-up token and the colour, separated by spaces.
+ * GetFontName(), then the width, a looked-up token and the colour, separated by spaces.
  */
 using System.Globalization;
 using System.Text;
@@ -19,7 +19,7 @@ internal sealed partial class DefaultAppearance
 	{
 		var builder = new StringBuilder();
 		builder.Append('/');
-		builder.Append(actw());
+		builder.Append(GetFontName());
 		builder.Append(' ');
 		// Invariant culture keeps the decimal point a dot, so 1.5 prints as 1.5 under every
 		// locale.
@@ -35,7 +35,7 @@ internal sealed partial class DefaultAppearance
 	/// <summary>
 	/// The name written after the '/'.
 	/// </summary>
-	private string actw()
+	private string GetFontName()
 	{
 		return name;
 	}

@@ -8,9 +8,7 @@
 /// </summary>
 internal sealed class DefaultState : Asn1ValueBase
 {
-	internal static readonly DefaultState zzr = new DefaultState(0);
-
-	internal static readonly DefaultState Value = zzr;
+	internal static readonly DefaultState Value = new DefaultState(0);
 
 	/// <summary>
 	/// The argument carries nothing; every NULL is alike.

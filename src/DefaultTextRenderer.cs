@@ -1,5 +1,5 @@
 /// <summary>
-/// Text renderer whose constructor calls SetAutoFit(true) and then zni; the text overload then passes the
+/// Text renderer whose constructor calls SetAutoFit(true) and then ApplyDefaults; the text overload then passes the
 /// text to SetText.
 /// </summary>
 internal sealed class DefaultTextRenderer : TextRendererBase
@@ -7,7 +7,7 @@ internal sealed class DefaultTextRenderer : TextRendererBase
     public DefaultTextRenderer()
     {
         SetAutoFit(true);
-        zni();
+        ApplyDefaults();
     }
 
     public DefaultTextRenderer(string text) : this()
@@ -18,7 +18,7 @@ internal sealed class DefaultTextRenderer : TextRendererBase
     /// <summary>
     /// Default setup: single line, text aligned to the bottom.
     /// </summary>
-    private void zni()
+    private void ApplyDefaults()
     {
         IsMultiline = false;
         VerticalAlign = TextRendererVerticalAlign.Bottom;

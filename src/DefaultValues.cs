@@ -12,7 +12,7 @@ internal sealed class DefaultValues
 	/// <summary>
 	/// The export options the public objects share: the library's own name as producer text.
 	/// </summary>
-	internal static readonly PdfExportOptions icw = new PdfExportOptions(typeof(DefaultValues).Assembly.GetName().Name, null, null, 0, 0, null);
+	internal static readonly PdfExportOptions SharedExportOptions = new PdfExportOptions(typeof(DefaultValues).Assembly.GetName().Name, null, null, 0, 0, null);
 
 	internal readonly AssetIndex PageSize = new AssetIndex(595.28f, 841.89f);
 

@@ -2,7 +2,7 @@
  * Flate (zlib) writer: compresses the bytes written to it into a target stream. With the zlib
  * format on it writes the two-byte zlib header, hands the data to the framework's DeflateStream
  * and ends with the big-endian Adler-32 checksum of the uncompressed data, which is what a PDF
- * FlateDecode filter reads. Finishing (xop() or a write with finish set) flushes the compressor,
+ * FlateDecode filter reads. Finishing (Finish() or a write with finish set) flushes the compressor,
  * writes the checksum once and closes the target only when asked to at construction.
  */
 using System;
@@ -32,7 +32,7 @@ internal sealed class DeflateWriter
 	/// <summary>
 	/// Compresses count bytes from offset; finish ends the compressed data after them.
 	/// </summary>
-	internal void xop(byte[] buffer, int offset, int count, bool finish)
+	internal void Write(byte[] buffer, int offset, int count, bool finish)
 	{
 		if (finished)
 		{
@@ -56,7 +56,7 @@ internal sealed class DeflateWriter
 		}
 		if (finish)
 		{
-			xop();
+			Finish();
 		}
 	}
 
@@ -64,7 +64,7 @@ internal sealed class DeflateWriter
 	/// Ends the compressed data: flushes the compressor and writes the checksum. Later calls do
 	/// nothing.
 	/// </summary>
-	internal void xop()
+	internal void Finish()
 	{
 		if (finished)
 		{

@@ -17,7 +17,7 @@ internal sealed class DeviceGrayColor : ColorSpaceValueBase
 	/// <summary>
 	/// The gray level, 0..1.
 	/// </summary>
-	internal double nlc()
+	internal double GetGrayLevel()
 	{
 		return level;
 	}

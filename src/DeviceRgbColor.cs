@@ -23,7 +23,7 @@ internal sealed class DeviceRgbColor : ColorSpaceValueBase
 	/// <summary>
 	/// Red, 0..255.
 	/// </summary>
-	internal double wbx()
+	internal double GetRed()
 	{
 		return red;
 	}
@@ -31,7 +31,7 @@ internal sealed class DeviceRgbColor : ColorSpaceValueBase
 	/// <summary>
 	/// Green, 0..255.
 	/// </summary>
-	internal double wbw()
+	internal double GetGreen()
 	{
 		return green;
 	}
@@ -39,7 +39,7 @@ internal sealed class DeviceRgbColor : ColorSpaceValueBase
 	/// <summary>
 	/// Blue, 0..255.
 	/// </summary>
-	internal double wbv()
+	internal double GetBlue()
 	{
 		return blue;
 	}

@@ -23,7 +23,7 @@ internal sealed class DigestInfo : IdentifiedValue
 		digest = OctetStringValue.GetInstance(sequence[1]).GetOctets();
 	}
 
-	internal static DigestInfo ogr(object obj)
+	internal static DigestInfo GetInstance(object obj)
 	{
 		if (obj == null || obj is DigestInfo)
 		{

@@ -346,10 +346,10 @@ internal sealed partial class DocumentBuilder
 		}
 		Links.Add(new LinkRecord
 		{
-			PageNode = host.aiql(),
+			PageNode = host.GetRoot(),
 			Image = stream.content,
 			Resolver = document.GetReader(),
-			TargetNode = page.aiql()
+			TargetNode = page.GetRoot()
 		});
 	}
 
@@ -1483,7 +1483,7 @@ internal sealed partial class DocumentBuilder
 		foreach (string key in keys)
 		{
 			EncodedText text = ResolveValue(context.Resolver, node.Get(key)) as EncodedText;
-			if (text != null && !string.IsNullOrEmpty(text.koq()))
+			if (text != null && !string.IsNullOrEmpty(text.GetText()))
 			{
 				return true;
 			}
@@ -1812,7 +1812,7 @@ internal sealed partial class DocumentBuilder
 				int index = context.NextIndex++;
 				member[StringLookup.sfz(-1029353199)] = new NumericValue(index);
 				EncodedText contents = ResolveValue(null, member.Get(StringLookup.sfz(-1029361730))) as EncodedText;
-				if (contents == null || string.IsNullOrEmpty(contents.koq()))
+				if (contents == null || string.IsNullOrEmpty(contents.GetText()))
 				{
 					// Missing text comes from the node name for the special subtype, otherwise
 					// from the type name, and finally from the kind string.
@@ -1907,7 +1907,7 @@ internal sealed partial class DocumentBuilder
 			int index = context.NextIndex++;
 			member[StringLookup.sfz(-1029353199)] = new NumericValue(index);
 			EncodedText contents = ResolveValue(null, member.Get(StringLookup.sfz(-1029361730))) as EncodedText;
-			if (contents == null || string.IsNullOrEmpty(contents.koq()))
+			if (contents == null || string.IsNullOrEmpty(contents.GetText()))
 			{
 				member[StringLookup.sfz(-1029361730)] = new EncodedText(ResolveNodeName(member) ?? StringLookup.sfz(-1029304757));
 			}
@@ -1979,14 +1979,14 @@ internal sealed partial class DocumentBuilder
 		for (PropertyBag current = node; current != null; current = ResolveValue(null, current.Get(StringLookup.sfz(-1029362053))) as PropertyBag)
 		{
 			EncodedText tooltip = ResolveValue(null, current.Get(StringLookup.sfz(-1029302730))) as EncodedText;
-			if (tooltip != null && !string.IsNullOrEmpty(tooltip.koq()))
+			if (tooltip != null && !string.IsNullOrEmpty(tooltip.GetText()))
 			{
-				return tooltip.koq();
+				return tooltip.GetText();
 			}
 			EncodedText name = ResolveValue(null, current.Get(StringLookup.sfz(-1029423772))) as EncodedText;
-			if (name != null && !string.IsNullOrEmpty(name.koq()) && (object)current != node)
+			if (name != null && !string.IsNullOrEmpty(name.GetText()) && (object)current != node)
 			{
-				return name.koq();
+				return name.GetText();
 			}
 		}
 		return null;
@@ -2020,7 +2020,7 @@ internal sealed partial class DocumentBuilder
 		{
 			return null;
 		}
-		return text.koq();
+		return text.GetText();
 	}
 
 	/// <summary>
@@ -2045,7 +2045,7 @@ internal sealed partial class DocumentBuilder
 
 	/// <summary>
 	/// Marks the stream as visited before reading it, so cycles through nested images end. Without
-	/// preserveAll, a first vtz pass lists names, FilterNames picks the ones to protect, and the
+	/// preserveAll, a first MarkArtifacts pass lists names, FilterNames picks the ones to protect, and the
 	/// list is cleared before the rewrite pass fills it again. Named images of the nested subtype
 	/// are then scanned with their own resources.
 	/// </summary>
@@ -2111,7 +2111,7 @@ internal sealed partial class DocumentBuilder
 	}
 
 	/// <summary>
-	/// For each link image with slots, calls vtz with the highest slot id plus one as the first
+	/// For each link image with slots, calls TagUnmarkedContent with the highest slot id plus one as the first
 	/// free id; for example, keys {0, 3} give 4. PendingEntry gives the entry.aglr callbacks access
 	/// to the record and its slots. The stream is replaced only when something was inserted.
 	/// </summary>
@@ -3184,7 +3184,7 @@ internal sealed partial class DocumentBuilder
 		NodeValue resolved = ResolveValue(reader, value);
 		if (resolved is EncodedText text)
 		{
-			target[key] = new EncodedText(text.koq());
+			target[key] = new EncodedText(text.GetText());
 		}
 		else if (resolved is NormalizedString name)
 		{

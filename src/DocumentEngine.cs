@@ -129,7 +129,7 @@ internal sealed class DocumentEngine
 	/// <summary>
 	/// The public document that owns the engine (what a conversion hands back).
 	/// </summary>
-	internal object agoe
+	internal object Owner
 	{
 		get
 		{
@@ -174,7 +174,7 @@ internal sealed class DocumentEngine
 	/// <summary>
 	/// Whether bookmarks and pages live in the imported output document.
 	/// </summary>
-	internal bool agqb()
+	internal bool IsOutputDocumentInUse()
 	{
 		return outputMode && outputDocument != null;
 	}
@@ -182,7 +182,7 @@ internal sealed class DocumentEngine
 	/// <summary>
 	/// The imported output document.
 	/// </summary>
-	internal LoadedPdfDocument aqan()
+	internal LoadedPdfDocument GetOutputDocument()
 	{
 		return outputDocument;
 	}
@@ -191,7 +191,7 @@ internal sealed class DocumentEngine
 	/// The generated document model (its outlines and, in its one section, the page objects of
 	/// the engine's pages as they are now); made on first use.
 	/// </summary>
-	internal GeneratedPdfDocument aqam()
+	internal GeneratedPdfDocument GetUpdatedContentDocument()
 	{
 		ContentDocument();
 		if (contentDocument.GetSections().GetCount() == 0)
@@ -291,7 +291,7 @@ internal sealed class DocumentEngine
 	/// <summary>
 	/// Runs before an element is drawn on a page: waits for the pages still being produced.
 	/// </summary>
-	internal void aqbg()
+	internal void PrepareToDraw()
 	{
 		ThrowIfClosed();
 		WaitForPending();
@@ -756,7 +756,7 @@ internal sealed class DocumentEngine
 			return number;
 		}
 		type0Fonts[font] = number = writer.ReserveObject();
-		FontMetrics metrics = font.ajwn();
+		FontMetrics metrics = font.GetMetrics();
 		SortedSet<char> used = new SortedSet<char>();
 		foreach (PageContent page in pages)
 		{
@@ -1412,7 +1412,7 @@ internal sealed class DocumentEngine
 	/// </summary>
 	private string WriteOutlines(WriterState writer, Stream output, int[] pageObjects)
 	{
-		NativeBookmarkCollection root = agqb() ? aqan().GetOutlines() : aqam().GetOutlines();
+		NativeBookmarkCollection root = IsOutputDocumentInUse() ? GetOutputDocument().GetOutlines() : GetUpdatedContentDocument().GetOutlines();
 		if (root.GetCount() == 0)
 		{
 			return "";

@@ -1,6 +1,6 @@
 /*
  * Exception that carries an integer code and a detail string beside the message and inner
- * exception, both stored through zfo.
+ * exception, stored through SetCode and SetDetail.
  */
 using System;
 
@@ -13,16 +13,16 @@ internal sealed partial class DocumentException : Exception
     public DocumentException(string message, int code, string detail, Exception innerException)
         : base(message, innerException)
     {
-        this.zfo(code);
-        this.zfo(detail);
+        this.SetCode(code);
+        this.SetDetail(detail);
     }
 
-    internal void zfo(int value)
+    internal void SetCode(int value)
     {
         this.code = value;
     }
 
-    internal void zfo(string value)
+    internal void SetDetail(string value)
     {
         this.detail = value;
     }
@@ -31,7 +31,7 @@ internal sealed partial class DocumentException : Exception
     /// The exception to keep as the cause of an engine failure: single-item aggregates (from
     /// tasks) are unwrapped to the exception they carry.
     /// </summary>
-    internal static Exception zfo(Exception ex)
+    internal static Exception Unwrap(Exception ex)
     {
         while (ex is AggregateException aggregate && aggregate.InnerExceptions.Count == 1)
         {

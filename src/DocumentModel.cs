@@ -1,6 +1,6 @@
 /*
  * DocumentModel: the model behind ObjectRecord, ResourceRegistry2, ServiceRegistry and
- * SessionContext; it is built over a DocumentSession and hands it back through ajzi (SessionContext
+ * SessionContext; it is built over a DocumentSession and hands it back through GetSession (SessionContext
  * builds its RenderContext4 from it).
  */
 internal sealed class DocumentModel
@@ -15,7 +15,7 @@ internal sealed class DocumentModel
 	/// <summary>
 	/// The session the model was built over.
 	/// </summary>
-	internal DocumentSession ajzi()
+	internal DocumentSession GetSession()
 	{
 		return session;
 	}

@@ -6,7 +6,7 @@ using SelectPdf.Universal;
 
 internal static class DocumentOptionsApplier
 {
-	internal static void xvn(PdfDocument document, HtmlToPdfDocumentInformation information)
+	internal static void Apply(PdfDocument document, HtmlToPdfDocumentInformation information)
 	{
 		PdfDocumentInformation target = document.DocumentInformation;
 		target.Title = information.Title;
@@ -18,7 +18,7 @@ internal static class DocumentOptionsApplier
 		target.Language = information.Language;
 	}
 
-	internal static void xvn(PdfDocument document, PdfSecurityOptions security)
+	internal static void Apply(PdfDocument document, PdfSecurityOptions security)
 	{
 		PdfDocumentSecurity target = document.Security;
 		target.EncryptMetadata = security.EncryptMetadata;
@@ -35,7 +35,7 @@ internal static class DocumentOptionsApplier
 		target.Algorithm = security.Algorithm;
 	}
 
-	internal static void xvn(PdfDocument document, HtmlToPdfViewerPreferences preferences)
+	internal static void Apply(PdfDocument document, HtmlToPdfViewerPreferences preferences)
 	{
 		PdfViewerPreferences target = document.ViewerPreferences;
 		target.HideToolbar = preferences.HideToolbar;

@@ -40,7 +40,7 @@ internal sealed partial class DocumentPageCollection : IEnumerable
 	/// <summary>
 	/// The number of pages: the pages of all sections of the document.
 	/// </summary>
-	internal int pvw()
+	internal int GetCount()
 	{
 		int count = 0;
 		foreach (EnumerableList section in document.GetSections())
@@ -123,18 +123,18 @@ internal sealed partial class DocumentPageCollection : IEnumerable
 		{
 			get
 			{
-				// pwa runs before the owner is indexed.
-				this.pwa();
+				// ThrowIfNotOnItem runs before the owner is indexed.
+				this.ThrowIfNotOnItem();
 				return owner[index];
 			}
 		}
 
 		public bool MoveNext()
 		{
-			// Advances even past the end. If pvw() returns 2, the calls return true, true, false,
+			// Advances even past the end. If GetCount() returns 2, the calls return true, true, false,
 			// false, and the index climbs each time.
 			index++;
-			return index < owner.pvw();
+			return index < owner.GetCount();
 		}
 
 		public void Reset()
@@ -145,9 +145,9 @@ internal sealed partial class DocumentPageCollection : IEnumerable
 		/// <summary>
 		/// Current is only valid between a MoveNext that returned true and the end of the pages.
 		/// </summary>
-		private void pwa()
+		private void ThrowIfNotOnItem()
 		{
-			if (index < 0 || index >= owner.pvw())
+			if (index < 0 || index >= owner.GetCount())
 			{
 				throw new InvalidOperationException();
 			}

@@ -195,7 +195,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
 
     private bool isCached;
 
-    private FloatPoint origin = FloatPoint.qzf;
+    private FloatPoint origin = FloatPoint.Empty;
 
     private bool isRendered;
 
@@ -280,7 +280,7 @@ internal abstract class DocumentRenderer : ColumnSpecBase
     /// The page size: the width and height of the page's MediaBox, inherited through the page
     /// tree; AssetIndex.Default when the page has none.
     /// </summary>
-    internal AssetIndex __nc68e4691e7111ba64cb6abd2()
+    internal AssetIndex GetSize()
     {
         ValueList box = PdfReader.Resolve(GetRoot().GetInherited(null, "MediaBox", "Parent")) as ValueList;
         return box != null && box.Count() > 3 ? box.ToRect().GetSize() : AssetIndex.Default;
@@ -292,14 +292,6 @@ internal abstract class DocumentRenderer : ColumnSpecBase
     internal IPdfCanvas GetCanvas()
     {
         return this as IPdfCanvas;
-    }
-
-    /// <summary>
-    /// The page size (see __nc68e4691e7111ba64cb6abd2).
-    /// </summary>
-    internal AssetIndex GetSize()
-    {
-        return __nc68e4691e7111ba64cb6abd2();
     }
 
     /// <summary>
@@ -339,18 +331,10 @@ internal abstract class DocumentRenderer : ColumnSpecBase
     }
 
     /// <summary>
-    /// The page dictionary the renderer stands for (see GetRoot).
-    /// </summary>
-    internal PropertyBag aiql()
-    {
-        return GetRoot();
-    }
-
-    /// <summary>
-    /// The page size, as __nc68e4691e7111ba64cb6abd2 gives it.
+    /// The page size, as GetSize gives it.
     /// </summary>
     internal AssetIndex GetPageSize()
     {
-        return __nc68e4691e7111ba64cb6abd2();
+        return GetSize();
     }
 }

@@ -136,7 +136,7 @@ internal partial struct DoubleRect : IFormattable
    /// <summary>
    /// The empty rectangle.
    /// </summary>
-   internal static DoubleRect apqc()
+   internal static DoubleRect GetEmpty()
    {
       return DoubleRect.empty;
    }

@@ -25,19 +25,19 @@ internal sealed partial class Drawable : IPdfCanvas
   
   public Drawable(float left, float top, float width, float height)
   {
-    // Position is applied through nre and nrf, and the size goes into a new FormXObject.
-    this.nre(left);
+    // Position is applied through SetLeft and SetTop, and the size goes into a new FormXObject.
+    this.SetLeft(left);
     
-    this.nrf(top);
+    this.SetTop(top);
     
     this.content = new FormXObject(width, height);
   }
   
   public Drawable(float left, float top, float width, float height, ViewHost host)
   {
-    this.nre(left);
+    this.SetLeft(left);
     
-    this.nrf(top);
+    this.SetTop(top);
     
     this.content = new FormXObject(width, height);
     
@@ -47,19 +47,19 @@ internal sealed partial class Drawable : IPdfCanvas
     {
       if (host.GetGeneratedDocument() != null)
       {
-        this.content.GetGraphics().pqj(host.GetGeneratedDocument());
+        this.content.GetGraphics().SetDocument(host.GetGeneratedDocument());
       }
     }
     
     // This call dereferences host and host.GetGeneratedDocument() without the checks above, so both must be
     // non-null.
-    this.alcs().pqj(host.GetGeneratedDocument().GetColorSpace());
+    this.GetGraphics().SetColorSpace(host.GetGeneratedDocument().GetColorSpace());
   }
 
   /// <summary>
   /// Moves the drawable horizontally: its left position.
   /// </summary>
-  internal void nre(float left)
+  internal void SetLeft(float left)
   {
     this.origin = new FloatPoint(left, this.origin.GetY());
   }
@@ -67,7 +67,7 @@ internal sealed partial class Drawable : IPdfCanvas
   /// <summary>
   /// Moves the drawable vertically: its top position.
   /// </summary>
-  internal void nrf(float top)
+  internal void SetTop(float top)
   {
     this.origin = new FloatPoint(this.origin.GetX(), top);
   }
@@ -75,7 +75,7 @@ internal sealed partial class Drawable : IPdfCanvas
   /// <summary>
   /// The graphics engine of the drawable's content.
   /// </summary>
-  internal ContentGraphics alcs()
+  internal ContentGraphics GetGraphics()
   {
     return this.content.GetGraphics();
   }
@@ -120,8 +120,8 @@ internal sealed partial class Drawable : IPdfCanvas
   
   internal void SetBounds(Rect bounds)
   {
-    this.nre(bounds.GetX());
-    this.nrf(bounds.GetY());
+    this.SetLeft(bounds.GetX());
+    this.SetTop(bounds.GetY());
     this.content.SetSize(new AssetIndex(bounds.GetWidth(), bounds.GetHeight()));
   }
   

@@ -82,7 +82,7 @@ internal sealed partial class DrawingDefaults
 		return new DrawingDefaults(owner, dicts.ItemOffset(0), dicts.ItemLength(0), System.Text.Encoding.ASCII.GetString(names.GetItem(0)));
 	}
 
-	internal OwnerControl amux()
+	internal OwnerControl GetOwner()
 	{
 		return Owner;
 	}

@@ -82,7 +82,7 @@ internal abstract class DrawingSurface : DrawingPrimitive
   /// <summary>
   /// The option table of the filters: one row with the option name first.
   /// </summary>
-  internal static string[][] epj()
+  internal static string[][] GetOptionTable()
   {
     return names;
   }

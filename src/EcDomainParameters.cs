@@ -1,6 +1,6 @@
 /*
  * Groups an origin, a label, two ArbitraryPrecisionInteger values and a salt. Every argument except the salt is
- * rejected if null, and equality beyond the reference and type checks is left to ryf.
+ * rejected if null, and equality beyond the reference and type checks is left to HasEqualValues.
  */
 using System;
 using System.Runtime.CompilerServices;
@@ -55,7 +55,7 @@ internal sealed partial class EcDomainParameters
 		{
 			return false;
 		}
-		return ryf(other);
+		return HasEqualValues(other);
 	}
 
 	public override int GetHashCode()
@@ -68,7 +68,7 @@ internal sealed partial class EcDomainParameters
 	/// <summary>
 	/// Same curve, base point, numbers and salt.
 	/// </summary>
-	private bool ryf(EcDomainParameters other)
+	private bool HasEqualValues(EcDomainParameters other)
 	{
 		return Origin.Equals(other.Origin) && Label.Equals(other.Label) && First.Equals(other.First) && Second.Equals(other.Second) && ByteArrayHelper.AreEqual(Salt, other.Salt);
 	}

@@ -30,7 +30,7 @@ internal abstract class EcKeyBase
 	/// <summary>
 	/// True when other has the same flag and the same domain.
 	/// </summary>
-	protected bool sfl(EcKeyBase other)
+	protected bool HasEqualValues(EcKeyBase other)
 	{
 		return isPrivate == other.isPrivate && Equals(credentials, other.credentials) && Equals(identifier, other.identifier);
 	}

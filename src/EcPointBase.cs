@@ -55,20 +55,20 @@ internal abstract partial class EcPointBase
 		{
 			return false;
 		}
-		// When akha() holds here, equality depends only on akha() also holding for the other, not
+		// When IsInfinity() holds here, equality depends only on IsInfinity() also holding for the other, not
 		// on the components.
-		if (akha())
+		if (IsInfinity())
 		{
-			return other.akha();
+			return other.IsInfinity();
 		}
 		return firstValue.Equals(other.firstValue) && secondValue.Equals(other.secondValue);
 	}
 
 	public override int GetHashCode()
 	{
-		if (akha())
+		if (IsInfinity())
 		{
-			// Every instance where akha() holds hashes to 0, which matches Equals treating all
+			// Every instance where IsInfinity() holds hashes to 0, which matches Equals treating all
 			// such instances as equal.
 			return 0;
 		}
@@ -78,7 +78,7 @@ internal abstract partial class EcPointBase
 	/// <summary>
 	/// The point at infinity (the group's neutral element) has no coordinates.
 	/// </summary>
-	internal bool akha()
+	internal bool IsInfinity()
 	{
 		return firstValue == null && secondValue == null;
 	}

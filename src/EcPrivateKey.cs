@@ -37,18 +37,18 @@ internal sealed partial class EcPrivateKey : EcKeyBase
 		{
 			return false;
 		}
-		return sfl(other);
+		return HasEqualValues(other);
 	}
 
-	private bool sfl(EcPrivateKey other)
+	private bool HasEqualValues(EcPrivateKey other)
 	{
-		return value.Equals(other.value) && base.sfl(other);
+		return value.Equals(other.value) && base.HasEqualValues(other);
 	}
 
 	public override int GetHashCode()
 	{
 		// Combines the number's hash with the base hash by XOR; equality beyond the reference and
-		// type checks is left to sfl.
+		// type checks is left to HasEqualValues.
 		return value.GetHashCode() ^ base.GetHashCode();
 	}
 }

@@ -2,19 +2,19 @@ internal sealed partial class EditableTextBox : TextRendererBase
 {
 	public EditableTextBox()
 	{
-		gtc();
+		ApplyDefaults();
 	}
 
 	public EditableTextBox(string text) : this()
 	{
-		// Chains to the parameterless constructor, so gtc() runs before SetText sets the text.
+		// Chains to the parameterless constructor, so ApplyDefaults() runs before SetText sets the text.
 		SetText(text);
 	}
 
 	/// <summary>
 	/// Setup of an editable box: it takes focus and is neither read-only nor locked.
 	/// </summary>
-	private void gtc()
+	private void ApplyDefaults()
 	{
 		Focusable = true;
 		IsReadOnly = false;

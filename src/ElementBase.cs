@@ -23,7 +23,7 @@ internal abstract partial class ElementBase : ColumnSpecBase
     /// <summary>
     /// The action dictionary.
     /// </summary>
-    internal PropertyBag ajon()
+    internal PropertyBag GetDictionary()
     {
         return properties;
     }

@@ -32,7 +32,7 @@ internal static partial class ElementExpander
         if (form == null)
             return null;
         // Keyed by page bag identity, so two pages with equal contents stay separate. Entries with
-        // a negative or out-of-range PageIndex, or whose page has no aiql() bag, are dropped. When
+        // a negative or out-of-range PageIndex, or whose page has no GetRoot() bag, are dropped. When
         // two entries name the same page, the later entry wins.
         Dictionary<PropertyBag, SourceEntry> entriesByPage = new Dictionary<PropertyBag, SourceEntry>(new IdentityComparer());
         foreach (SourceEntry entry in entries)
@@ -44,8 +44,8 @@ internal static partial class ElementExpander
                 PageSession page = document.GetPages()[entry.PageIndex] as PageSession;
                 if (page == null)
                     continue;
-                if (page.aiql() != null)
-                    entriesByPage[page.aiql()] = entry;
+                if (page.GetRoot() != null)
+                    entriesByPage[page.GetRoot()] = entry;
             }
         }
         if (entriesByPage.Count == 0)
@@ -214,7 +214,7 @@ internal static partial class ElementExpander
     {
         EncodedText id = Unwrap(stream.Get(StringLookup.sfz(-1029329164))) as EncodedText;
         if (id != null)
-            return id.koq();
+            return id.GetText();
         string value = Guid.NewGuid().ToString(StringLookup.sfz(-1029436983));
         ((PropertyBag)stream)[StringLookup.sfz(-1029329164)] = new EncodedText(value);
         return value;
@@ -314,7 +314,7 @@ internal static partial class ElementExpander
         // that carries the finished context.
         DocumentBuilder.AdjustHeadingLevels(form, new int[1], new Predicate<PropertyBag>(holder.aglv));
         // For each stream with unlinked slots, its bytes and the collected slot indexes are passed
-        // to ComparisonTables.vtz, and a non-null result replaces the stream data. A stream whose
+        // to ComparisonTables.RemoveMarkedContentMarkers, and a non-null result replaces the stream data. A stream whose
         // bytes cannot be read is left as it is.
         foreach (KeyValuePair<PdfStreamObject, List<int>> pending in pendingIndexes)
         {
@@ -955,7 +955,7 @@ internal static partial class ElementExpander
         Dictionary<object, bool> visited = new Dictionary<object, bool>(new IdentityComparer());
         for (int i = 0; i < document.GetPages().GetCount(); ++i)
         {
-            PropertyBag page = document.GetPages()[i].aiql();
+            PropertyBag page = document.GetPages()[i].GetRoot();
             if (page != null)
                 CollectTypesRecursive(Unwrap(page.Get(StringLookup.sfz(-1029361722))) as PropertyBag, types, visited, 0);
         }
@@ -978,8 +978,8 @@ internal static partial class ElementExpander
                 continue;
             visited[stream] = true;
             EncodedText id = Unwrap(stream.Get(StringLookup.sfz(-1029329164))) as EncodedText;
-            if (id != null && !types.ContainsKey(id.koq()))
-                types[id.koq()] = stream;
+            if (id != null && !types.ContainsKey(id.GetText()))
+                types[id.GetText()] = stream;
             CollectTypesRecursive(Unwrap(stream.Get(StringLookup.sfz(-1029361722))) as PropertyBag, types, visited, depth + 1);
         }
     }
@@ -1047,7 +1047,7 @@ internal static partial class ElementExpander
     {
         if (index < 0 || index >= document.GetPages().GetCount())
             return null;
-        return document.GetPages()[index].aiql();
+        return document.GetPages()[index].GetRoot();
     }
 
     /// <summary>
@@ -1146,7 +1146,7 @@ internal static partial class ElementExpander
         NumericValue number = value as NumericValue;
         if (number != null)
         {
-            // Numbers for which amid() or IsLong() is true are rebuilt from ToInt32() or rsh(). Other
+            // Numbers for which amid() or IsLong() is true are rebuilt from ToInt32() or ToInt64(). Other
             // whole floats below 2^31 in magnitude become ints, so 4.0 gives 4 while 4.5 stays a
             // float.
             if (number.amid())
@@ -1160,7 +1160,7 @@ internal static partial class ElementExpander
         }
         EncodedText text = value as EncodedText;
         if (text != null)
-            return new EncodedText(text.koq());
+            return new EncodedText(text.GetText());
         BlobValue blob = value as BlobValue;
         if (blob != null)
             return new BlobValue(blob.GetValue());
@@ -1179,7 +1179,7 @@ internal static partial class ElementExpander
     {
         EncodedText text = Unwrap(value) as EncodedText;
         if (text != null)
-            return text.koq();
+            return text.GetText();
         return null;
     }
 

@@ -1,6 +1,6 @@
 /*
  * Non-generic enumerable over the owner's entries. GetEnumerator returns a boxed struct that walks
- * the list by index, asking yne() for the count and the list indexer for each element.
+ * the list by index, asking GetCount() for the count and the list indexer for each element.
  */
 using System;
 using System.Collections;
@@ -50,7 +50,7 @@ internal sealed partial class ElementLayoutList : IEnumerable
 	/// <summary>
 	/// The number of element layouts, read by the enumerator on every step.
 	/// </summary>
-	internal int yne()
+	internal int GetCount()
 	{
 		return layouts.Count;
 	}
@@ -68,8 +68,8 @@ internal sealed partial class ElementLayoutList : IEnumerable
 		{
 			get
 			{
-				// yni() runs before every read of Current, ahead of indexing the list.
-				yni();
+				// ThrowIfNotOnItem() runs before every read of Current, ahead of indexing the list.
+				ThrowIfNotOnItem();
 				return list[index];
 			}
 		}
@@ -99,7 +99,7 @@ internal sealed partial class ElementLayoutList : IEnumerable
 			index++;
 			// The count is read on every step, so a list that grows during enumeration is walked
 			// to its new end; past the end, index keeps rising with each call.
-			return index < list.yne();
+			return index < list.GetCount();
 		}
 
 		/// <summary>
@@ -113,9 +113,9 @@ internal sealed partial class ElementLayoutList : IEnumerable
 		/// <summary>
 		/// Throws when the enumerator is not on an element (before MoveNext or past the end).
 		/// </summary>
-		private void yni()
+		private void ThrowIfNotOnItem()
 		{
-			if (index < 0 || index >= list.yne())
+			if (index < 0 || index >= list.GetCount())
 			{
 				throw new InvalidOperationException();
 			}

@@ -1,17 +1,17 @@
 /*
- * Where an element's rendering ended: the index of the last page it reached (qrt) and the
- * rectangle it took there (qru). PdfPageElement converts it to and from PdfRenderingResult.
+ * Where an element's rendering ended: the index of the last page it reached (lastPageIndex) and the
+ * rectangle it took there (lastPageBounds). PdfPageElement converts it to and from PdfRenderingResult.
  */
 
 internal sealed class ElementRenderState
 {
-	internal int qrt;
+	internal int lastPageIndex;
 
-	internal Rect qru;
+	internal Rect lastPageBounds;
 
 	internal ElementRenderState(int pageIndex, Rect rectangle)
 	{
-		qrt = pageIndex;
-		qru = rectangle;
+		lastPageIndex = pageIndex;
+		lastPageBounds = rectangle;
 	}
 }

@@ -35,7 +35,7 @@ internal abstract partial class EllipticCurveBase
    /// <summary>
    /// The curve coefficient a.
    /// </summary>
-   internal FieldElementBase afqx()
+   internal FieldElementBase GetCoefficientA()
    {
       return this.first;
    }

@@ -196,7 +196,7 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         {
             throw new System.ArgumentNullException("fontDefinition");
         }
-        // Because && binds tighter than ||, options.ydy(true) is called when conformance is
+        // Because && binds tighter than ||, options.SetEmbedded(true) is called when conformance is
         // neither 0 nor Pdf_X1A2001, or whenever the document is already initialized; this happens
         // before any option is read.
         if (!options.IsEmbedded())
@@ -261,7 +261,7 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         if (options != null)
         {
             // Captured before the flags change; a source name containing '+' is rewritten through
-            // akpg only when the source's Load() result differs from options.IsEmbedded().
+            // RemoveSubsetTag only when the source's Load() result differs from options.IsEmbedded().
             bool sameEmbedding = font.Load().Equals(options.IsEmbedded());
             isStandard = options.IsStandard();
             isVertical = options.yea();
@@ -283,9 +283,9 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
             }
             IsEmbedded = options.alreadyEmbedded;
             SetStyle(options.GetStyle());
-            if (font.ajwn().PostScriptName != null && font.ajwn().PostScriptName.Contains("+") && !sameEmbedding)
+            if (font.GetMetrics().PostScriptName != null && font.GetMetrics().PostScriptName.Contains("+") && !sameEmbedding)
             {
-                fontName = akpg(font.ajwn().PostScriptName);
+                fontName = RemoveSubsetTag(font.GetMetrics().PostScriptName);
             }
         }
         // Runs whether or not options were given; with null options only the name and encodingInfo
@@ -378,7 +378,7 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         if (!document.GetFontNames().Contains(font.GetName()))
             document.GetFontNames().Add(font.GetName());
         if (engine != null)
-            engine.pqj(document);
+            engine.SetDocument(document);
     }
 
     private void Load(string name, FontStyleFlags style)
@@ -460,14 +460,14 @@ internal sealed partial class EmbeddedFont : FontBase, IDisposable
         released = true;
         disposed = true;
     }
-    internal FontMetrics ajwn()
+    internal FontMetrics GetMetrics()
     {
         return metrics;
     }
     /// <summary>
     /// The name without its subset tag (the six letters and '+' in front).
     /// </summary>
-    private static string akpg(string name)
+    private static string RemoveSubsetTag(string name)
     {
         return name.Substring(name.IndexOf('+') + 1);
     }

@@ -213,17 +213,12 @@ internal sealed partial class EncodedText : NodeValue, IStreamSink
 	/// <summary>
 	/// The text.
 	/// </summary>
-	internal string koq()
+	internal string GetText()
 	{
 		return text;
 	}
 
 	internal string GetValue()
-	{
-		return text;
-	}
-
-	internal string GetText()
 	{
 		return text;
 	}
@@ -237,7 +232,7 @@ internal sealed partial class EncodedText : NodeValue, IStreamSink
 	/// The bytes of the string as written in the file; a string built from text alone gets its
 	/// bytes from EncodeText.
 	/// </summary>
-	internal byte[] akdt()
+	internal byte[] GetBytes()
 	{
 		if (bytes == null && text != null)
 		{
@@ -251,7 +246,7 @@ internal sealed partial class EncodedText : NodeValue, IStreamSink
 	/// Text of PDF string bytes: big-endian UTF-16 after a 254, 255 marker, otherwise one character
 	/// per byte.
 	/// </summary>
-	internal static string kor(byte[] value)
+	internal static string DecodeText(byte[] value)
 	{
 		if (value.Length >= 2 && value[0] == 254 && value[1] == 255)
 		{
@@ -329,7 +324,7 @@ internal sealed partial class EncodedText : NodeValue, IStreamSink
 	/// </summary>
 	public override string ToString()
 	{
-		byte[] data = akdt() ?? new byte[0];
+		byte[] data = GetBytes() ?? new byte[0];
 		System.Text.StringBuilder result = new System.Text.StringBuilder(data.Length + 2);
 		if (isHex)
 		{
@@ -384,7 +379,7 @@ internal sealed partial class EncodedText : NodeValue, IStreamSink
 		{
 			return;
 		}
-		bytes = cipher.Encrypt(akdt(), (int)objectNumber, 0);
+		bytes = cipher.Encrypt(GetBytes(), (int)objectNumber, 0);
 		isEncrypted = true;
 		isDecrypted = false;
 	}

@@ -44,7 +44,7 @@ internal sealed class EntityModel : Item, IDocumentSource
     /// <summary>
     /// The writer the model was made with.
     /// </summary>
-    internal ObjectWriter anjh()
+    internal ObjectWriter GetWriter()
     {
         return writer;
     }

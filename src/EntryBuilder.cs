@@ -13,7 +13,7 @@ internal sealed partial class EntryBuilder
         block.GetReader().Seek(index);
         foreach (TaggedOffsetRecord entry in block.ReadTaggedRecords(index))
         {
-            zjl(entry);
+            ReadDefaultLanguageSystem(entry);
         }
     }
 
@@ -21,7 +21,7 @@ internal sealed partial class EntryBuilder
     /// Reads a script's default language system (a reserved offset, the required feature, then the
     /// feature indices) and keeps it under the script's tag; a script without one adds nothing.
     /// </summary>
-    private void zjl(TaggedOffsetRecord entry)
+    private void ReadDefaultLanguageSystem(TaggedOffsetRecord entry)
     {
         BinaryTableReader reader = block.GetReader();
         reader.Seek(entry.offset);

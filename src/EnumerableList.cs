@@ -71,14 +71,14 @@ internal sealed partial class EnumerableList : ColumnSpecBase, IEnumerable
     /// <summary>
     /// The document the section belongs to.
     /// </summary>
-    internal PdfDocumentBase aleu()
+    internal PdfDocumentBase GetDocument()
     {
         return owner;
     }
     /// <summary>
     /// The document's page collection the section belongs to.
     /// </summary>
-    internal LazyCollection aler()
+    internal LazyCollection GetSectionCollection()
     {
         return lazyItems;
     }

@@ -42,7 +42,7 @@ internal sealed class EnvelopeData : IdentifiedValue
 	/// <summary>
 	/// The certificate's serial number.
 	/// </summary>
-	internal ByteData hll()
+	internal ByteData GetSerialNumber()
 	{
 		return serial;
 	}

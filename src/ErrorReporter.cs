@@ -9,7 +9,7 @@ internal static class ErrorReporter
 	/// <summary>
 	/// Writes the message to the trace listeners as an error.
 	/// </summary>
-	internal static void qrr(string message)
+	internal static void ReportError(string message)
 	{
 		Trace.TraceError(message);
 	}
@@ -17,8 +17,8 @@ internal static class ErrorReporter
 	/// <summary>
 	/// Writes the message, preceded by <paramref name="label"/> when there is one, as an error.
 	/// </summary>
-	internal static void qrr(string message, string label)
+	internal static void ReportError(string message, string label)
 	{
-		qrr(string.IsNullOrEmpty(label) ? message : label + ": " + message);
+		ReportError(string.IsNullOrEmpty(label) ? message : label + ": " + message);
 	}
 }

@@ -1,7 +1,7 @@
 /*
  * Holds the settings and running state for one export pass, such as flags, counters, form-filling
  * and signing switches, named streams and namespace strings. Both constructors take an
- * ObjectWriter, either directly or from the model's anjh(), and create a RendererHost bound to
+ * ObjectWriter, either directly or from the model's GetWriter(), and create a RendererHost bound to
  * this instance. They set the green-sequence and bottom-punctuation keys to NodeKey.White() and the
  * top key to NodeKey.Empty. Every other field keeps its default: nullables start null, the two
  * namespace strings empty and _culeCL 1033.
@@ -95,7 +95,7 @@ internal sealed class ExportSettings : ecw
     {
         // Only this constructor stores the model; the other leaves _model null.
         this._model = model;
-        this._writer = model.anjh();
+        this._writer = model.GetWriter();
         this._asciiScanner = new RendererHost(this);
         this._greenSequence = NodeKey.White();
         this._topHangingPunctuation = NodeKey.Empty;

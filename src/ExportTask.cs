@@ -1,8 +1,8 @@
 /*
  * Attachment annotation whose two constructors reject a null destination, pass the dictionary to
- * ymq and keep the reader for later lookups. FileName and DestinationArray setters resolve the "F"
- * entry of aoak() through the reader and write into the resolved dictionaries. They then call Update
- * on aoak() and pass the property name to ymq. Without "F", FileName does nothing, while
+ * LoadFrom and keep the reader for later lookups. FileName and DestinationArray setters resolve the "F"
+ * entry of GetDictionary() through the reader and write into the resolved dictionaries. They then call Update
+ * on GetDictionary() and pass the property name to OnPropertyChanged. Without "F", FileName does nothing, while
  * DestinationArray still rebuilds its list.
  */
 using System;
@@ -31,20 +31,20 @@ internal sealed partial class ExportTask : MarkupAnnotation
 		}
 		this.LoadFrom(dictionary);
 		this.reader = reader;
-		// Here destination is only null-checked; the value list goes to ffj instead.
-		this.ffj(values);
+		// Here destination is only null-checked; the value list goes to SetDestinationList instead.
+		this.SetDestinationList(values);
 	}
 
 	public string FileName
 	{
 		get
 		{
-			return this.aikx();
+			return this.GetFileName();
 		}
 		set
 		{
 			PropertyBag fileSpec = this.GetDictionary();
-			// Without an "F" entry the setter writes nothing and never reaches ymq.
+			// Without an "F" entry the setter writes nothing and never reaches OnPropertyChanged.
 			if (this.GetDictionary().ContainsKey("F"))
 			{
 				fileSpec = this.reader.ResolveObject(this.GetDictionary().Get("F")) as PropertyBag;
@@ -66,7 +66,7 @@ internal sealed partial class ExportTask : MarkupAnnotation
 	{
 		get
 		{
-			return this.aiky();
+			return this.GetDestinationArray();
 		}
 		set
 		{
@@ -75,32 +75,32 @@ internal sealed partial class ExportTask : MarkupAnnotation
 				throw new NullReferenceException(StringLookup.sfz(-1029600229));
 			}
 			// The comparison is by reference, so reassigning the same array skips the rebuild even
-			// if its elements changed. ymq below still runs.
+			// if its elements changed. OnPropertyChanged below still runs.
 			if (value != this.destination)
 			{
 				this.destination = value;
-				if (this.ffj() != null)
+				if (this.GetDestinationList() != null)
 				{
-					this.ffj().Clear();
+					this.GetDestinationList().Clear();
 				}
 				else
 				{
-					this.ffj(new ValueList());
+					this.SetDestinationList(new ValueList());
 				}
 				// Builds a PDF XYZ destination from the first three elements, so value needs at
 				// least three. {3, 100, 700} yields 2, XYZ, 100, 700 and an empty entry.
-				this.ffj().Add(new NumericValue(value[0] - 1));
-				this.ffj().Add(new NormalizedString("XYZ"));
-				this.ffj().Add(new NumericValue(value[1]));
-				this.ffj().Add(new NumericValue(value[2]));
-				this.ffj().Add(new EmptyValue());
+				this.GetDestinationList().Add(new NumericValue(value[0] - 1));
+				this.GetDestinationList().Add(new NormalizedString("XYZ"));
+				this.GetDestinationList().Add(new NumericValue(value[1]));
+				this.GetDestinationList().Add(new NumericValue(value[2]));
+				this.GetDestinationList().Add(new EmptyValue());
 				PropertyBag fileSpec = this.GetDictionary();
 				if (this.GetDictionary().ContainsKey("F"))
 				{
 					fileSpec = (this.reader.ResolveObject(this.GetDictionary().Get("F")) as PropertyBag);
-					// The "EF" entry is cleared through lwy and then set to the rebuilt list.
+					// The "EF" entry is cleared through Remove and then set to the rebuilt list.
 					fileSpec.Remove("EF");
-					fileSpec.Set("EF", this.ffj());
+					fileSpec.Set("EF", this.GetDestinationList());
 					if (fileSpec.ContainsKey("UF"))
 					{
 						fileSpec["RelationshipType"] = new NormalizedString("Alternative");
@@ -123,12 +123,12 @@ internal sealed partial class ExportTask : MarkupAnnotation
 	/// <summary>
 	/// The destination in the target file: [page index, /XYZ, left, top, zoom].
 	/// </summary>
-	private ValueList ffj()
+	private ValueList GetDestinationList()
 	{
 		return destinationList;
 	}
 
-	private void ffj(ValueList values)
+	private void SetDestinationList(ValueList values)
 	{
 		destinationList = values;
 	}
@@ -137,7 +137,7 @@ internal sealed partial class ExportTask : MarkupAnnotation
 	/// The target file's name, read where the FileName setter writes it (under "FS" in the
 	/// file specification's "FS" entry); null when the annotation has no "F" entry.
 	/// </summary>
-	private string aikx()
+	private string GetFileName()
 	{
 		if (!GetDictionary().ContainsKey("F"))
 		{
@@ -153,9 +153,9 @@ internal sealed partial class ExportTask : MarkupAnnotation
 	/// The destination as the DestinationArray setter takes it (page number from 1, left, top),
 	/// read from the destination list; the last array set when there is no list.
 	/// </summary>
-	private int[] aiky()
+	private int[] GetDestinationArray()
 	{
-		ValueList values = ffj();
+		ValueList values = GetDestinationList();
 		if (values == null || values.Count() < 4)
 		{
 			return destination;

@@ -12,7 +12,7 @@ internal sealed class FadeLayer : ColorSpaceValueBase
   /// <summary>
   /// The opacity, 0..1.
   /// </summary>
-  internal double nnj()
+  internal double GetOpacity()
   {
     return opacity;
   }

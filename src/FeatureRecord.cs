@@ -7,12 +7,12 @@ internal struct FeatureRecord
 
 	internal int[] Lookups;
 
-	internal void aewa(string tag)
+	internal void SetTag(string tag)
 	{
 		Tag = tag;
 	}
 
-	internal void aewa(int[] lookups)
+	internal void SetLookups(int[] lookups)
 	{
 		Lookups = lookups;
 	}

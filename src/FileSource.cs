@@ -1,6 +1,6 @@
 /*
  * Describes a file source given either a stream or only a path, plus a numeric id; both
- * constructors hand the path to emb.
+ * constructors hand the path to SetPath.
  */
 using System.IO;
 
@@ -16,21 +16,21 @@ internal sealed partial class FileSource
   {
     this.stream = stream;
     this.id = id;
-    this.emb(path);
+    this.SetPath(path);
   }
 
   internal FileSource(string path, uint id)
   {
-    // Here emb runs before id is assigned, so id is still 0 during that call, and the stream field
+    // Here SetPath runs before id is assigned, so id is still 0 during that call, and the stream field
     // stays null.
-    this.emb(path);
+    this.SetPath(path);
     this.id = id;
   }
 
   /// <summary>
   /// Stores the path of the source.
   /// </summary>
-  private void emb(string path)
+  private void SetPath(string path)
   {
     this.path = path;
   }

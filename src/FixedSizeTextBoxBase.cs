@@ -45,22 +45,6 @@ internal abstract class FixedSizeTextBoxBase
 		return padding;
 	}
 
-	// DateTimeTextBox calls the same four members by these names.
-	internal void wsf(float value)
-	{
-		SetWidth(value);
-	}
-
-	internal void wsg(float value)
-	{
-		SetHeight(value);
-	}
-
-	internal void aant(string value)
-	{
-		SetText(value);
-	}
-
 	internal Thickness GetMargins()
 	{
 		return GetPadding();

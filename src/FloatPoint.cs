@@ -9,13 +9,8 @@ internal struct FloatPoint
 {
 	private float x;
 	private float y;
-
-	/// <summary>
-	/// The point at 0, 0 (all three names are used).
-	/// </summary>
-	public static readonly FloatPoint Empty = default(FloatPoint);
 	public static readonly FloatPoint Origin = default(FloatPoint);
-	public static readonly FloatPoint qzf = default(FloatPoint);
+	public static readonly FloatPoint Empty = default(FloatPoint);
 
 	public FloatPoint(float x, float y)
 	{
@@ -29,16 +24,6 @@ internal struct FloatPoint
 	}
 
 	public float GetY()
-	{
-		return y;
-	}
-
-	public float amdd()
-	{
-		return x;
-	}
-
-	public float qzh()
 	{
 		return y;
 	}

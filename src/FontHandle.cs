@@ -118,7 +118,7 @@ internal sealed class FontHandle
 		if (font is TextLayoutEngine)
 			return ((TextLayoutEngine)font).GetFamily().ToString();
 		if (font is EmbeddedFont)
-			return ((EmbeddedFont)font).ajwn().FamilyName;
+			return ((EmbeddedFont)font).GetMetrics().FamilyName;
 		return font.GetName();
 	}
 

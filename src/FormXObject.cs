@@ -1,7 +1,7 @@
 /*
  * Builds page content objects, either fresh from a size or rectangle, or around an existing
  * content stream, and works out the page size, position and box entries from the inputs. New pages
- * create a PdfStreamObject, apply the size or rectangle through SetSize or yrt, then call MarkAsForm(). Pages
+ * create a PdfStreamObject, apply the size or rectangle through SetSize or SetBounds, then call MarkAsForm(). Pages
  * built from bytes also copy the stream and resources into the new content. Wrapping an existing
  * stream reads its box entry and, optionally, its matrix to derive pageSize, and the stream-based
  * constructors end by setting initialized.
@@ -122,7 +122,7 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 	{
 		content = new PdfStreamObject();
 		// The four values are packed into one rectangle so position and size are applied together
-		// through yrt.
+		// through SetBounds.
 		Rect rrn = new Rect(x, y, width, height);
 		SetBounds(rrn);
 		MarkAsForm();
@@ -175,14 +175,14 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 		}
 		else if (page != null && (page.GetMediaBox().GetX() > 0f || page.GetMediaBox().GetY() > 0f))
 		{
-			// The GetMediaBox() box is used only when vzd() is less than vze(); otherwise the plain size
+			// The GetMediaBox() box is used only when GetX() is less than GetY(); otherwise the plain size
 			// is applied.
 			if (page.GetMediaBox().GetX() < page.GetMediaBox().GetY())
 			{
 				Rect box = page.GetMediaBox();
 				ValueList values = ValueList.FromRect(box);
-				// A box whose vze() is positive, larger than GetWidth() and equal to GetHeight() is stored as
-				// 0, 0, GetWidth(), vze(). For example, vzd 0, vze 100, GetWidth 50, GetHeight 100 becomes the
+				// A box whose GetY() is positive, larger than GetWidth() and equal to GetHeight() is stored as
+				// 0, 0, GetWidth(), GetY(). For example, GetX 0, GetY 100, GetWidth 50, GetHeight 100 becomes the
 				// list 0, 0, 50, 100.
 				if (box.GetY() > 0f && box.GetWidth() > 0f && box.GetY() > box.GetWidth() && box.GetY() == box.GetHeight() && values != null && values.Count() > 3)
 				{
@@ -197,7 +197,7 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 				{
 					position = new FloatPoint(box.GetX(), box.GetY());
 					// Both offsets positive gives a page size with hasSize set; otherwise a size
-					// is still recorded when vze() differs from GetHeight(), but hasSize stays false.
+					// is still recorded when GetY() differs from GetHeight(), but hasSize stays false.
 					if (page.GetMediaBox().GetX() > 0f && page.GetMediaBox().GetY() > 0f)
 					{
 						pageSize = new AssetIndex(box.GetWidth(), box.GetHeight());
@@ -214,7 +214,7 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 				SetSize(size);
 			}
 		}
-		else if (location.amdd() < 0f || location.qzh() < 0f)
+		else if (location.GetX() < 0f || location.GetY() < 0f)
 		{
 			// A negative location component keeps the location by applying it together with the
 			// size.
@@ -242,8 +242,8 @@ internal sealed partial class FormXObject : StyleBase, ColumnSpecBase
 		if (host != null)
 		{
 			// The host's first non-null source wins, in the order GetGeneratedDocument(), GetLoadedDocument(), then the
-			// document's aleu(); a PageSession with its own GetDocument() value overrides all of them.
-			info = host.GetGeneratedDocument() ?? host.GetLoadedDocument() ?? host.sip()?.aleu();
+			// document's GetDocument(); a PageSession with its own GetDocument() value overrides all of them.
+			info = host.GetGeneratedDocument() ?? host.GetLoadedDocument() ?? host.sip()?.GetDocument();
 		}
 		PageSession session = renderer as PageSession;
 		if (session != null && session.GetDocument() != null)

@@ -1,7 +1,7 @@
 /*
  * Abstract base for a form drawing object. The constructor rejects a null dictionary, builds a
  * fresh XObject dictionary with Subtype 2, then hands the given dictionary and the RGB colour
- * space to fhb. Subclasses supply Initialize.
+ * space to SetDictionary and SetColorSpace. Subclasses supply Initialize.
  */
 using System;
 

@@ -51,7 +51,7 @@ internal partial struct GridOffset
 
 	public static bool operator ==(GridOffset left, GridOffset right)
 	{
-		// Equality compares the results of GetX() and gsk(), not the fields directly.
+		// Equality compares the results of GetX() and GetY(), not the fields directly.
 		return left.GetX() == right.GetX()
 			&& left.GetY() == right.GetY();
 	}
@@ -85,7 +85,7 @@ internal partial struct GridOffset
 	public static implicit operator GridOffset(FloatPoint point)
 	{
 		// Casting to int truncates toward zero, so 2.7 becomes 2 and -2.7 becomes -2.
-		return new GridOffset((int)point.amdd(), (int)point.qzh());
+		return new GridOffset((int)point.GetX(), (int)point.GetY());
 	}
 
 	/// <summary>

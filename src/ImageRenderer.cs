@@ -193,7 +193,7 @@ internal static class ImageRenderer
 	private static FontMetrics GlyphIds(PageContent page, string resource)
 	{
 		EmbeddedFont font = page.Fonts[int.Parse(resource.Substring(1), CultureInfo.InvariantCulture)] as EmbeddedFont;
-		return font == null || font.GetDescriptor() == null || font.GetFontProgram() == null ? null : font.ajwn();
+		return font == null || font.GetDescriptor() == null || font.GetFontProgram() == null ? null : font.GetMetrics();
 	}
 
 	/// <summary>

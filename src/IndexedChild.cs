@@ -1,12 +1,12 @@
 internal partial class IndexedChild : SizedTableBase
 {
     /// <summary>
-    /// Stores the given index unchanged and starts from the state that DoubleRect.apqc() returns.
+    /// Stores the given index unchanged and starts from the state that DoubleRect.GetEmpty() returns.
     /// </summary>
     public IndexedChild(HuffmanNode c, ushort x) : base(c)
     {
         this.index = x;
-        this.AssignState(DoubleRect.apqc());
+        this.AssignState(DoubleRect.GetEmpty());
     }
     private readonly ushort index;
     private short offset;

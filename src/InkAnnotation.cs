@@ -1,6 +1,6 @@
 /*
  * Annotation read from an existing PropertyBag and PdfReader. Its setters write border settings
- * into the aoak() dictionary and report them through ymq, while the review and comment collections
+ * into the GetDictionary() dictionary and report them through OnPropertyChanged, while the review and comment collections
  * are built lazily and cached.
  */
 using System;
@@ -17,7 +17,7 @@ internal sealed class InkAnnotation : MarkupAnnotation
 
 	internal InkAnnotation(PropertyBag source, PdfReader reader, Rect bounds, string content) : base(source, reader)
 	{
-		// A null content throws before ymq runs or any field here is set.
+		// A null content throws before LoadFrom runs or any field here is set.
 		if (content == null)
 		{
 			throw new System.NullReferenceException(StringLookup.sfz(-1029600055));

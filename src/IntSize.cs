@@ -22,7 +22,7 @@ internal partial struct IntSize
     /// <param name="offset">The offset with the two values.</param>
     public IntSize(GridOffset offset)
     {
-        // Takes the width from the offset's GetX and the height from its gsk.
+        // Takes the width from the offset's GetX and the height from its GetY.
         this.width = offset.GetX();
         this.height = offset.GetY();
     }
@@ -47,7 +47,7 @@ internal partial struct IntSize
     /// <returns>The <see cref="AssetIndex" />.</returns>
     public static implicit operator AssetIndex(IntSize size)
     {
-        // Reads the two values through GetWidth and zjx and converts both to float.
+        // Reads the two values through GetWidth and GetHeight and converts both to float.
         return new AssetIndex(size.GetWidth(), size.GetHeight());
     }
 
@@ -71,8 +71,7 @@ internal partial struct IntSize
     /// <returns>The subtracting result.</returns>
     public static IntSize operator -(IntSize left, IntSize right)
     {
-        // Subtraction is handed to the static two-argument zjx, which is a different overload from
-        // the parameterless instance zjx called elsewhere in this struct.
+        // Subtraction is handed to the static two-argument Subtract.
         return Subtract(left, right);
     }
 
@@ -86,7 +85,7 @@ internal partial struct IntSize
     /// </returns>
     public static bool operator ==(IntSize left, IntSize right)
     {
-        // Compares the results of GetWidth and zjx on both sides, while Equals(object) compares the
+        // Compares the results of GetWidth and GetHeight on both sides, while Equals(object) compares the
         // width and height fields directly.
         return left.GetWidth() == right.GetWidth() && left.GetHeight() == right.GetHeight();
     }

@@ -1,8 +1,8 @@
 /// <summary>
 /// Holds a list of items with one current selection and copies each selection change into the store
-/// that aliy() returns. The item collection is built the first time Items is read and is registered
+/// that GetOwnDictionary() returns. The item collection is built the first time Items is read and is registered
 /// in that store once. The selection setters write the chosen index as a one-element ValueList and
-/// the chosen item's txs() text as EncodedText, then call ooi. The selection starts at -1.
+/// the chosen item's GetValue() text as EncodedText, then call RaisePropertyChanged. The selection starts at -1.
 /// </summary>
 internal abstract class ItemListControl : AnnotationWidget
 {

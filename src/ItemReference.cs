@@ -22,7 +22,7 @@ internal sealed class ItemReference : IdentifiedValue
 			rawArgs = items;
 			referenceValue = ByteData.FromObject(items[0]);
 			offsetValue = TimeValue.hhs(items[1]);
-			resolvedName = EncodedText.kor(referenceValue.GetValue().ToByteArray());
+			resolvedName = EncodedText.DecodeText(referenceValue.GetValue().ToByteArray());
 		}
 	}
 

@@ -71,7 +71,7 @@ internal static partial class ItemSequences
             }
             catch (Exception ex)
             {
-                ErrorReporter.qrr(StringLookup.sfz(-1029307230) + ex.Message, debugLabel);
+                ErrorReporter.ReportError(StringLookup.sfz(-1029307230) + ex.Message, debugLabel);
             }
         }
 
@@ -193,8 +193,8 @@ internal static partial class ItemSequences
             if (targetIndex < 0 || targetIndex >= targetFile.GetPages().GetCount())
                 break;
 
-            PropertyBag sourcePage = sourceFile.GetPages()[index].aiql();
-            PropertyBag targetPage = targetFile.GetPages()[targetIndex].aiql();
+            PropertyBag sourcePage = sourceFile.GetPages()[index].GetRoot();
+            PropertyBag targetPage = targetFile.GetPages()[targetIndex].GetRoot();
             if (sourcePage == null || targetPage == null)
                 continue;
 
@@ -281,7 +281,7 @@ internal static partial class ItemSequences
     }
 
     /// <summary>
-    /// Returns the koq() value of the name entry, or null when the node or entry is missing or is
+    /// Returns the GetText() value of the name entry, or null when the node or entry is missing or is
     /// not an EncodedText.
     /// </summary>
     private static string GetNameValue(PropertyBag node)
@@ -293,7 +293,7 @@ internal static partial class ItemSequences
         if (value == null)
             return null;
 
-        return value.koq();
+        return value.GetText();
     }
 
     /// <summary>

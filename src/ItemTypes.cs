@@ -40,10 +40,10 @@ internal static class ItemTypes
     {
       this.bounds = bounds;
       this.builder = builder;
-      // Each label gets its own new ContentTagInfo holding the text in xvr, so labels never share a
+      // Each label gets its own new ContentTagInfo holding the text in alternateText, so labels never share a
       // config.
       ContentTagInfo config = new ContentTagInfo();
-      config.xvr = text;
+      config.alternateText = text;
       this.config = config;
       this.options = options;
     }
@@ -54,7 +54,7 @@ internal static class ItemTypes
     internal float[] positions;
     internal Glyphs glyphs;
     /// <summary>
-    /// Fill and stroke both start from ColorValue.eul(), and the line width starts at 1.
+    /// Fill and stroke both start from ColorValue.CreateEmpty(), and the line width starts at 1.
     /// </summary>
     internal ColorValue fill = ColorValue.CreateEmpty();
     internal ColorValue stroke = ColorValue.CreateEmpty();

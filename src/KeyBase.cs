@@ -1,6 +1,7 @@
 /*
  * KeyBase: what identifies a signer's certificate: its key identifier, or its issuer's name and
- * serial number. Each part is set through rvg and read back through its getter.
+ * serial number. Each part is set through its setter (SetKeyIdentifier,
+ * SetSerialNumber, SetIssuer) and read back through its getter.
  */
 
 /// <summary>

@@ -1,6 +1,6 @@
 /*
- * Holds a list, a fill rule and a matrix; the constructor hands rxz a new empty list and the
- * afim() matrix.
+ * Holds a list, a fill rule and a matrix; the constructor hands SetItems a new empty list and SetMatrix the
+ * Identity() matrix.
  */
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -349,7 +349,7 @@ internal sealed partial class LeaderLineAnnotation : MarkupAnnotation {
     /// page has no box.
     /// </summary>
     private static ValueList GetPageBox(PageSession page, ValueList box) {
-        PropertyBag dictionary = page == null ? null : page.aiql();
+        PropertyBag dictionary = page == null ? null : page.GetRoot();
         ValueList media = dictionary == null ? null : PdfReader.Resolve(dictionary.Get("MediaBox")) as ValueList;
         return media ?? box;
     }

@@ -1,6 +1,6 @@
 /*
  * A line annotation that writes its border and its begin and end line-ending styles into the
- * annotation dictionary reached through aoak(), then calls ymq with a looked-up key after each
+ * annotation dictionary reached through GetDictionary(), then calls OnPropertyChanged with a looked-up key after each
  * change. Review history and comments are two ReviewCollection views over that same dictionary,
  * each created on first read and cached.
  */
@@ -77,7 +77,7 @@ internal sealed partial class LineAnnotation : MarkupAnnotation
       set
       {
          // The begin style sits at index 0 and the end style at index 1. Each setter removes only
-         // its own index with RemoveAt and inserts the new entry there with wre, so [A, B] with a new
+         // its own index with RemoveAt and inserts the new entry there with Insert, so [A, B] with a new
          // begin style C becomes [C, B].
          ValueList endings = GetLineEndings();
          if (endings == null)
@@ -89,7 +89,7 @@ internal sealed partial class LineAnnotation : MarkupAnnotation
             endings.RemoveAt(0);
          }
 
-         // The enum value is converted by name through mij before it is stored.
+         // The enum value is converted by name through ParseLineEnding before it is stored.
          endings.Insert(0, new NormalizedString(ParseLineEnding(value.ToString())));
          GetDictionary().Set(StringLookup.sfz(-1029602951), endings);
          OnPropertyChanged(StringLookup.sfz(-1029599285));

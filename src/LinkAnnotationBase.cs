@@ -39,7 +39,7 @@ internal abstract partial class LinkAnnotationBase : Annotation
         set
         {
             // Besides storing the mode, the setter writes its name from GetModeName under key H
-            // through aoak() and then notifies with ymq.
+            // through GetDictionary() and then notifies with OnPropertyChanged.
             highlightMode = value;
             string modeName = this.GetModeName(highlightMode);
             this.GetDictionary().SetName("H", modeName);

@@ -164,7 +164,7 @@ internal partial class ListBoxControl : WidgetElement
 		{
 			return ReadSelectedIndices();
 		}
-		// The index and value setters both pass through pzn overloads and report with the same ooi
+		// The index and value setters (SelectIndices, SelectValues) report with the same RaisePropertyChanged
 		// key.
 		set
 		{
@@ -215,7 +215,7 @@ internal partial class ListBoxControl : WidgetElement
 			return GetBackgroundColor();
 		}
 		// Stores the color through SetBackgroundColor. Unless the form's check returns true, it marks this
-		// element and its base with SetStyleDirty and SetDirtyFlag. The ooi report always follows.
+		// element and its base with SetStyleDirty and SetDirtyFlag. The RaisePropertyChanged report always follows.
 		set
 		{
 			var color = value;
@@ -236,7 +236,7 @@ internal partial class ListBoxControl : WidgetElement
 			var color = this.GetTextColor();
 			return color;
 		}
-		// Same steps as the BackColor setter, but no ooi report follows.
+		// Same steps as the BackColor setter, but no RaisePropertyChanged report follows.
 		set
 		{
 			var color = value;

@@ -1,9 +1,9 @@
 /*
  * Loads a PDF document from a byte array or a stream, optionally with a password, a read-only flag
  * and a leave-open flag, and tracks parsing, ownership and lifecycle state in many flags.
- * Byte-array overloads turn the data into a stream with mru, chain to the matching stream
+ * Byte-array overloads turn the data into a stream with CreateStream, chain to the matching stream
  * overload, and then mark the stream as owned. Stream overloads reject null and zero-length input
- * before calling mru. The overload with an errors list records failures instead of throwing.
+ * before calling Parse. The overload with an errors list records failures instead of throwing.
  * Dispose chooses between two cleanup paths based on ShouldCloseStream().
  */
 using System;
@@ -221,7 +221,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
       : this(CreateStream(data))
    {
       // These lines run after the chained stream constructor has finished, so fromBytes and
-      // ownsStream are still false while that constructor calls mru.
+      // ownsStream are still false while that constructor calls Parse.
       fromBytes = true;
       ownsStream = true;
    }
@@ -267,7 +267,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
 
       if (stream.Position != 0L)
       {
-         // Moves the stream back to position 0 before mru sees it.
+         // Moves the stream back to position 0 before Parse sees it.
          stream.Position = 0L;
       }
 
@@ -286,7 +286,7 @@ internal sealed partial class LoadedPdfDocument : PdfDocumentBase, IDisposable
          throw new FontException(StringLookup.sfz(-1029570644));
       }
 
-      // It is GetSeekableStream's result, not the caller's stream, that is rewound and passed to mru.
+      // It is GetSeekableStream's result, not the caller's stream, that is rewound and passed to Parse.
       Stream input = GetSeekableStream(stream);
       isReadOnly = readOnly;
       if (input.Position != 0L)

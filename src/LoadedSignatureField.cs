@@ -125,7 +125,7 @@ internal sealed partial class LoadedSignatureField : WidgetElement
 		}
 		set
 		{
-			// The setter marks the element with SetStyleDirty(true) and reports through ooi; it writes no
+			// The setter marks the element with SetStyleDirty(true) and reports through RaisePropertyChanged; it writes no
 			// dictionary entry itself.
 			signature = value;
 			this.SetStyleDirty(true);

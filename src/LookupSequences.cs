@@ -13,7 +13,7 @@ internal static partial class LookupSequences
         Dictionary<PdfStreamObject, double[]> displaySizes = new Dictionary<PdfStreamObject, double[]>();
         for (int page = 0; page < document.GetPages().GetCount(); page++)
         {
-            PropertyBag pageNode = document.GetPages()[page].aiql();
+            PropertyBag pageNode = document.GetPages()[page].GetRoot();
             PropertyBag resources = GetRootNode(pageNode);
             if (pageNode == null || resources == null) continue;
             double scale = pageScale != null ? pageScale(page) : 1d;
@@ -37,7 +37,7 @@ internal static partial class LookupSequences
             }
             catch (Exception ex)
             {
-                ErrorReporter.qrr(StringLookup.sfz(-1029317744) + ex.Message);
+                ErrorReporter.ReportError(StringLookup.sfz(-1029317744) + ex.Message);
             }
         }
         return count;
@@ -50,7 +50,7 @@ internal static partial class LookupSequences
         HashSet<PdfStreamObject> seenImages = new HashSet<PdfStreamObject>();
         HashSet<PropertyBag> visited = new HashSet<PropertyBag>();
         for (int page = 0; page < document.GetPages().GetCount(); page++)
-            CollectImages(GetRootNode(document.GetPages()[page].aiql()), images, seenImages, visited, 0);
+            CollectImages(GetRootNode(document.GetPages()[page].GetRoot()), images, seenImages, visited, 0);
         int count = 0;
         foreach (PdfStreamObject image in images)
         {
@@ -60,7 +60,7 @@ internal static partial class LookupSequences
             }
             catch (Exception ex)
             {
-                ErrorReporter.qrr(StringLookup.sfz(-1029317700) + ex.Message);
+                ErrorReporter.ReportError(StringLookup.sfz(-1029317700) + ex.Message);
             }
         }
         return count;
@@ -237,7 +237,7 @@ internal static partial class LookupSequences
         List<ImageUsage> usages = new List<ImageUsage>();
         for (int page = 0; page < document.GetPages().GetCount(); page++)
         {
-            PropertyBag pageNode = document.GetPages()[page].aiql();
+            PropertyBag pageNode = document.GetPages()[page].GetRoot();
             foreach (ContentAnalyzer.ImageOccurrence match in ContentAnalyzer.FindMatches(pageNode, GetRootNode(pageNode)))
             {
                 PdfStreamObject mask = ResolveReference(match.Resource.Get(StringLookup.sfz(-1029317532))) as PdfStreamObject;

@@ -13,7 +13,7 @@ internal sealed class MacData : IdentifiedValue
 
 	private MacData(NodeList items)
 	{
-		signerInfo = DigestInfo.ogr(items[0]);
+		signerInfo = DigestInfo.GetInstance(items[0]);
 		signatureBytes = ((OctetStringValue)items[1]).GetOctets();
 		if (items.GetCount() == 3)
 		{

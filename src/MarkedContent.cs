@@ -35,13 +35,13 @@ internal sealed class MarkedContent
 			return null;
 		}
 		StringBuilder sb = new StringBuilder("<</MCID ").Append(Mcid);
-		if (!string.IsNullOrEmpty(Attributes.xvr))
+		if (!string.IsNullOrEmpty(Attributes.alternateText))
 		{
-			sb.Append("/Alt ").Append(ToLiteral(Attributes.xvr));
+			sb.Append("/Alt ").Append(ToLiteral(Attributes.alternateText));
 		}
-		if (!string.IsNullOrEmpty(Attributes.xvs))
+		if (!string.IsNullOrEmpty(Attributes.language))
 		{
-			sb.Append("/Lang ").Append(ToLiteral(Attributes.xvs));
+			sb.Append("/Lang ").Append(ToLiteral(Attributes.language));
 		}
 		return sb.Append(">>").ToString();
 	}

@@ -22,15 +22,15 @@ internal static class MarkedContentHelper
 		{
 			return null;
 		}
-		if (attributes.xvt)
+		if (attributes.isArtifact)
 		{
 			return new MarkedContent("Artifact", -1, attributes);
 		}
-		if (attributes.xvp == null)
+		if (attributes.structureType == null)
 		{
 			return null;
 		}
-		return new MarkedContent(attributes.xvp, rt.NextMcid(), attributes);
+		return new MarkedContent(attributes.structureType, rt.NextMcid(), attributes);
 	}
 
 	/// <summary>
@@ -68,7 +68,7 @@ internal static class MarkedContentHelper
 	/// </summary>
 	internal static bool IsMarked(ContentTagInfo attributes, IPdfCanvas c, PdfShape rt)
 	{
-		return rt.Tagged && (attributes.xvt || attributes.xvp != null);
+		return rt.Tagged && (attributes.isArtifact || attributes.structureType != null);
 	}
 
 	/// <summary>
@@ -78,7 +78,7 @@ internal static class MarkedContentHelper
 	{
 		if (IsMarked(attributes, c, rt))
 		{
-			rt.Write("/" + (attributes.xvt ? "Artifact" : attributes.xvp) + " MP");
+			rt.Write("/" + (attributes.isArtifact ? "Artifact" : attributes.structureType) + " MP");
 		}
 	}
 

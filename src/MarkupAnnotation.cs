@@ -120,7 +120,7 @@ internal partial class MarkupAnnotation : PageResource
 		{
 			innerColor = value;
 			// A nonzero GetAlpha() stores the ToPdfArray value under the key. A zero removes any existing
-			// entry instead. ymq runs in both cases.
+			// entry instead. OnPropertyChanged runs in both cases.
 			if (innerColor.GetAlpha() != 0)
 			{
 				this.GetDictionary().Set(StringLookup.sfz(-1029613248), innerColor.ToPdfArray());
@@ -164,7 +164,7 @@ internal partial class MarkupAnnotation : PageResource
 		}
 		set
 		{
-			// Writes through SetString under one key and reports through ymq under another; Subject
+			// Writes through SetString under one key and reports through OnPropertyChanged under another; Subject
 			// follows the same pattern.
 			this.author = value;
 			this.GetDictionary().SetString(StringLookup.sfz(-1029423772), this.author);
@@ -210,13 +210,13 @@ internal partial class MarkupAnnotation : PageResource
 			if (this.name == string.Empty && this.GetDictionary().ContainsKey(StringLookup.sfz(-1029595443)))
 			{
 				EncodedText storedName = this.GetDictionary().Get(StringLookup.sfz(-1029595443)) as EncodedText;
-				this.name = storedName.koq();
+				this.name = storedName.GetText();
 			}
 			return this.name;
 		}
 		set
 		{
-			// A null or empty name throws. An equal name skips the dictionary write, but ymq runs
+			// A null or empty name throws. An equal name skips the dictionary write, but OnPropertyChanged runs
 			// either way.
 			if ((value == null) || (value == string.Empty))
 			{
@@ -240,20 +240,20 @@ internal partial class MarkupAnnotation : PageResource
 			Rect rect = ReadRect(GetDictionary(), GetReader());
 			string primaryBoxKey = StringLookup.sfz(-1029332491);
 			string secondaryBoxKey = StringLookup.sfz(-1029332593);
-			if (Page != null && Page.aiql().ContainsKey(primaryBoxKey))
+			if (Page != null && Page.GetRoot().ContainsKey(primaryBoxKey))
 			{
-				ValueList box = Page.aiql().Get(primaryBoxKey) as ValueList;
+				ValueList box = Page.GetRoot().Get(primaryBoxKey) as ValueList;
 				if (box == null)
 				{
 					// The box may be stored directly as an array or behind an ItemWrapper; this
 					// lookup unwraps the wrapper.
-					box = (Page.aiql().Get(primaryBoxKey) as ItemWrapper).GetValue() as ValueList;
+					box = (Page.GetRoot().Get(primaryBoxKey) as ItemWrapper).GetValue() as ValueList;
 				}
 				NumericValue left = PdfReader.Resolve(box[0]) as NumericValue;
 				NumericValue bottom = PdfReader.Resolve(box[1]) as NumericValue;
 				NumericValue right = PdfReader.Resolve(box[2]) as NumericValue;
 				NumericValue top = PdfReader.Resolve(box[3]) as NumericValue;
-				AssetIndex pageSize = Page.__nc68e4691e7111ba64cb6abd2();
+				AssetIndex pageSize = Page.GetSize();
 				bool useBox = true;
 				// The box is ignored when it starts at 0,0 and neither its right edge equals GetWidth
 				// nor its top equals GetHeight. For example, box [0,0,600,800] against 612 and 792 falls
@@ -280,14 +280,14 @@ internal partial class MarkupAnnotation : PageResource
 			}
 			// Checked only when the first box key is absent. A box with nonpositive left and
 			// bottom whose right and top both differ from the page size falls back to GetHeight.
-			if (Page != null && Page.aiql().ContainsKey(secondaryBoxKey))
+			if (Page != null && Page.GetRoot().ContainsKey(secondaryBoxKey))
 			{
-				ValueList box = PdfReader.Resolve(Page.aiql().Get(secondaryBoxKey)) as ValueList;
+				ValueList box = PdfReader.Resolve(Page.GetRoot().Get(secondaryBoxKey)) as ValueList;
 				NumericValue left = PdfReader.Resolve(box[0]) as NumericValue;
 				NumericValue bottom = PdfReader.Resolve(box[1]) as NumericValue;
 				NumericValue right = PdfReader.Resolve(box[2]) as NumericValue;
 				NumericValue top = PdfReader.Resolve(box[3]) as NumericValue;
-				AssetIndex pageSize = Page.__nc68e4691e7111ba64cb6abd2();
+				AssetIndex pageSize = Page.GetSize();
 				if (!(left.ToSingle() > 0f) && !(bottom.ToSingle() > 0f)
 					&& !pageSize.GetWidth().Equals(right.ToSingle())
 					&& !pageSize.GetHeight().Equals(top.ToSingle()))
@@ -311,7 +311,7 @@ internal partial class MarkupAnnotation : PageResource
 			}
 			else if (Page != null)
 			{
-				AssetIndex pageSize = Page.__nc68e4691e7111ba64cb6abd2();
+				AssetIndex pageSize = Page.GetSize();
 				rect.SetY(pageSize.GetHeight() - (rect.GetY() + rect.GetHeight()));
 			}
 			else
@@ -333,16 +333,16 @@ internal partial class MarkupAnnotation : PageResource
 			{
 				throw new NullReferenceException(StringLookup.sfz(-1029582325));
 			}
-			AssetIndex pageSize = Page.__nc68e4691e7111ba64cb6abd2();
+			AssetIndex pageSize = Page.GetSize();
 			float pageHeight = pageSize.GetHeight();
 			string primaryBoxKey = StringLookup.sfz(-1029332491);
 			string secondaryBoxKey = StringLookup.sfz(-1029332593);
-			if (Page != null && Page.aiql().ContainsKey(primaryBoxKey))
+			if (Page != null && Page.GetRoot().ContainsKey(primaryBoxKey))
 			{
-				ValueList box = Page.aiql().Get(primaryBoxKey) as ValueList;
+				ValueList box = Page.GetRoot().Get(primaryBoxKey) as ValueList;
 				if (box == null)
 				{
-					box = (Page.aiql().Get(primaryBoxKey) as ItemWrapper).GetValue() as ValueList;
+					box = (Page.GetRoot().Get(primaryBoxKey) as ItemWrapper).GetValue() as ValueList;
 				}
 				NumericValue left = PdfReader.Resolve(box[0]) as NumericValue;
 				NumericValue bottom = PdfReader.Resolve(box[1]) as NumericValue;
@@ -365,9 +365,9 @@ internal partial class MarkupAnnotation : PageResource
 					rect.SetY(pageSize.GetHeight() - (rect.GetY() + rect.GetHeight()));
 				}
 			}
-			else if (Page != null && Page.aiql().ContainsKey(secondaryBoxKey))
+			else if (Page != null && Page.GetRoot().ContainsKey(secondaryBoxKey))
 			{
-				ValueList box = PdfReader.Resolve(Page.aiql().Get(secondaryBoxKey)) as ValueList;
+				ValueList box = PdfReader.Resolve(Page.GetRoot().Get(secondaryBoxKey)) as ValueList;
 				NumericValue left = PdfReader.Resolve(box[0]) as NumericValue;
 				NumericValue bottom = PdfReader.Resolve(box[1]) as NumericValue;
 				NumericValue right = PdfReader.Resolve(box[2]) as NumericValue;
@@ -407,7 +407,7 @@ internal partial class MarkupAnnotation : PageResource
 			}
 			target.Set(StringLookup.sfz(-1029347113), rectValues);
 			OnPropertyChanged(StringLookup.sfz(-1029649661));
-			// ymq reports the change first, then iva(true) marks the annotation.
+			// OnPropertyChanged reports the change first, then iva(true) marks the annotation.
 			this.iva(true);
 		}
 	}
@@ -660,7 +660,7 @@ internal partial class MarkupAnnotation : PageResource
 	private string ReadText(string key)
 	{
 		EncodedText stored = PdfReader.Resolve(GetDictionary().Get(key)) as EncodedText;
-		return stored != null ? stored.koq() : string.Empty;
+		return stored != null ? stored.GetText() : string.Empty;
 	}
 
 	/// <summary>

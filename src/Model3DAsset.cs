@@ -1,8 +1,8 @@
 /*
  * Model3DAsset: the 3D artwork a PresentationPage shows, read from a stream: its data, its file name (that
  * of a file stream), its format (U3D or PRC, from the data's first bytes), its views, the view
- * shown first, the script run when it is instantiated and its animation. abjg() gives the artwork
- * itself, whose afsf overloads set those settings.
+ * shown first, the script run when it is instantiated and its animation. GetSettings() gives the artwork
+ * itself, whose setters (SetDefaultView and the others) set those settings.
  */
 using System.IO;
 

@@ -168,8 +168,8 @@ internal static partial class NameScopeRewriter {
         System.Collections.Generic.Dictionary<PropertyBag, int> pageIndices = new System.Collections.Generic.Dictionary<PropertyBag, int>(new ReferenceNodeComparer());
         for (int i = 0; i < document.GetPages().GetCount(); i++) {
             PageSession page = document.GetPages()[i];
-            if (page != null && page.aiql() != null) {
-                pageIndices[page.aiql()] = i;
+            if (page != null && page.GetRoot() != null) {
+                pageIndices[page.GetRoot()] = i;
             }
         }
         ApplyTypeRenames(root);
@@ -183,7 +183,7 @@ internal static partial class NameScopeRewriter {
         System.Collections.Generic.List<RenameEntry> noEntries = new System.Collections.Generic.List<RenameEntry>();
         for (int i = 0; i < document.GetPages().GetCount(); i++) {
             PageSession page = document.GetPages()[i];
-            if (page == null || page.aiql() == null) {
+            if (page == null || page.GetRoot() == null) {
                 continue;
             }
             // Pages with no grouped entries still get their content cleaned and font maps
@@ -193,8 +193,8 @@ internal static partial class NameScopeRewriter {
             }
             // May detach entries (setting Removed) and add or remove index children; later steps
             // skip removed entries.
-            CollectRenamePlan(page.aiql(), i, pageEntries, pageIndices, root, includeSecondary);
-            ApplyNameMap(page.aiql());
+            CollectRenamePlan(page.GetRoot(), i, pageEntries, pageIndices, root, includeSecondary);
+            ApplyNameMap(page.GetRoot());
         }
         foreach (RenameEntry entry in entries) {
             if (entry.Removed) {
@@ -483,7 +483,8 @@ internal static partial class NameScopeRewriter {
     }
 
     /// <summary>
-    /// Rewrites one page's content in three passes through ComparisonTables.vtz and stores it only
+    /// Rewrites one page's content in three passes through ComparisonTables (FixMcids,
+    /// RemoveMarkedContentMarkers, MarkArtifacts) and stores it only
     /// if a pass returned new bytes. It keeps the entries' index children in step with any
     /// reassignment, removal or drop.
     /// </summary>
@@ -1227,7 +1228,7 @@ internal static partial class NameScopeRewriter {
         if (text == null) {
             return null;
         }
-        return text.koq();
+        return text.GetText();
     }
 
     /// <summary>

@@ -13,7 +13,7 @@ internal sealed class NamedBlob : NodeList
 	internal NamedBlob(string oid, byte[] parameters)
 	{
 		ObjectIdentifierValue identifier = new ObjectIdentifierValue(oid);
-		this.GetItems().Add(new SequenceNode(identifier, DefaultState.zzr));
+		this.GetItems().Add(new SequenceNode(identifier, DefaultState.Value));
 		this.GetItems().Add(Asn1ValueBase.CreateOctetString(parameters));
 	}
 

@@ -13,7 +13,7 @@ internal class NamedItem : ObjectEnumerable, ColumnSpecBase
 	private ValueList values = new ValueList();
 
 	/// <summary>
-	/// The form the collection belongs to; the fields added through trt get it as their form.
+	/// The form the collection belongs to; the fields added through AddField get it as their form.
 	/// </summary>
 	internal Session Form;
 

@@ -1,6 +1,6 @@
 /*
  * Wraps bytes as an octet-string value. The bytes are given directly, where null throws, or read
- * from another value via kqs, where an IOException becomes an ArgumentException.
+ * from another value via GetEncoded, where an IOException becomes an ArgumentException.
  */
 using System;
 using System.IO;

@@ -48,7 +48,7 @@ internal sealed class PageDrawingState
 
 	internal FloatPoint Direction;
 
-	private FloatPoint origin = FloatPoint.qzf;
+	private FloatPoint origin = FloatPoint.Empty;
 
 	/// <summary>
 	/// openBrackets and closeBrackets pair by index: '(' at 0 matches ')' at 0, and '&lt;' at 2
@@ -239,7 +239,7 @@ internal sealed class PageDrawingState
 		style.FillColor = Matrix2D2.Identity();
 		Matrix2D2 transform = Metrics.GetTransform();
 		// Passes GetOffsetX() and GetOffsetY() of the Metrics transform, each divided by 1.333, to the
-		// two-float afim; ShadowColor gets the same pair below.
+		// two-float Translate; ShadowColor gets the same pair below.
 		style.FillColor.Translate((float)(transform.GetOffsetX() / 1.333), (float)(transform.GetOffsetY() / 1.333));
 		style.ShadowColor = new Matrix2D2(1.0, 0.0, 0.0, 1.0, 0.0, 0.0);
 		style.ShadowColor.Translate((float)(transform.GetOffsetX() / 1.333), (float)(transform.GetOffsetY() / 1.333));

@@ -1,6 +1,6 @@
 /// <summary>
 /// Declares two private data holders: ShapeSettings, with position, size, scale, opacity, rotation,
-/// visibility, stacking order, a margin and a tint that starts from ColorValue.eul(), and a Padding
+/// visibility, stacking order, a margin and a tint that starts from ColorValue.CreateEmpty(), and a Padding
 /// struct with four float edges.
 /// </summary>
 internal static class PageLayout

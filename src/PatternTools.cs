@@ -26,7 +26,7 @@ internal static partial class PatternTools
 
         public static PatternMatcher Create(string pattern, bool ignoreCase, bool wholeWord)
         {
-            // The pattern is passed through vrr twice, the second time with ignoreCase, and no
+            // The pattern goes through NormalizeWhiteSpace, then FoldCase with ignoreCase, and no
             // regex is attached.
             return new PatternMatcher(FoldCase(NormalizeWhiteSpace(pattern), ignoreCase), ignoreCase, wholeWord, null);
         }

@@ -140,7 +140,7 @@ internal sealed partial class PdfDocumentReader
 		objectCache = new Dictionary<long, LongHandle>();
 		ObjectReader reader = CreateObjectReader();
 		PdfLexer pdfLexer = CreateLexer();
-		// With KeepObjects, the trailer comes straight from uqf and the whole xref walk below is
+		// With KeepObjects, the trailer comes straight from ReadLastTrailer and the whole xref walk below is
 		// skipped.
 		if (x.KeepObjects)
 		{
@@ -397,7 +397,7 @@ internal sealed partial class PdfDocumentReader
 		}
 		reader.SetPosition(offset);
 		bool hasException = false;
-		// If parsing fails, the code falls back to uqf only in recovery mode; otherwise it throws
+		// If parsing fails, the code falls back to ReadLastTrailer only in recovery mode; otherwise it throws
 		// "Trailer not found".
 		try
 		{

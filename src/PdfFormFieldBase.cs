@@ -1,7 +1,7 @@
 /*
  * PdfFormFieldBase: the base of every form field, both those created on a page (AnnotationWidget,
  * RadioButtonListField) and those read from a document (FormElement). It owns the field dictionary
- * (aliy()), the page the field sits on, the form (Session) that lists it, and the field flags
+ * (GetOwnDictionary()), the page the field sits on, the form (Session) that lists it, and the field flags
  * (/Ff); the flag-backed properties ReadOnly, Required and Export, the name entries and the
  * property-changed notification are shared by all fields.
  */

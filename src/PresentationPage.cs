@@ -1,7 +1,7 @@
 /*
  * A 3D presentation page resource built from a stream that is wrapped in a Model3DAsset asset. It exposes
  * the asset's views, default view, format, instantiate script, file name and animation. Each
- * setter writes through asset.abjg() or asset, then calls ymq with a looked-up key.
+ * setter writes through asset.GetSettings() or asset, then calls OnPropertyChanged with a looked-up key.
  */
 using System;
 using System.IO.Compression;
@@ -37,8 +37,7 @@ internal sealed class PresentationPage : FileResource
       get => asset.GetSettings().GetDefaultView();
       set
       {
-         // DefaultView, Type and OnInstantiate all go through the afsf overload that matches the
-         // type of the value passed.
+         // DefaultView, Type and OnInstantiate each go through the settings' own setter.
          asset.GetSettings().SetDefaultView(value);
          OnPropertyChanged(StringLookup.sfz(-1029598245));
       }
@@ -81,7 +80,7 @@ internal sealed class PresentationPage : FileResource
       set
       {
          // Null throws NullReferenceException and empty throws ArgumentException. The asset is
-         // renamed only when the name differs, but ymq is called in either case.
+         // renamed only when the name differs, but OnPropertyChanged is called in either case.
          if (value == null)
          {
             throw new System.NullReferenceException(StringLookup.sfz(-1029598448));
@@ -106,8 +105,8 @@ internal sealed class PresentationPage : FileResource
       get => asset.GetSettings().GetAnimation();
       set
       {
-         // Unlike the other setters, this one does nothing at all, including no ymq call, when the
-         // asset or abjg() is null.
+         // Unlike the other setters, this one does nothing at all, including no OnPropertyChanged call, when the
+         // asset or GetSettings() is null.
          if (asset != null && asset.GetSettings() != null)
          {
             asset.GetSettings().SetAnimation(value);

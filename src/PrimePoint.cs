@@ -28,7 +28,7 @@ internal sealed class PrimePoint : EcPointBase
 	/// </summary>
 	internal override byte[] EncodeBytes(bool compressed)
 	{
-		if (akha())
+		if (IsInfinity())
 		{
 			return new byte[1];
 		}
@@ -61,11 +61,11 @@ internal sealed class PrimePoint : EcPointBase
 	/// </summary>
 	internal override EcPointBase MergeWith(EcPointBase other)
 	{
-		if (akha())
+		if (IsInfinity())
 		{
 			return other;
 		}
-		if (other.akha())
+		if (other.IsInfinity())
 		{
 			return this;
 		}
@@ -82,7 +82,7 @@ internal sealed class PrimePoint : EcPointBase
 
 	internal override EcPointBase ApplyWith(EcPointBase other)
 	{
-		return other.akha() ? this : MergeWith(other.Normalize());
+		return other.IsInfinity() ? this : MergeWith(other.Normalize());
 	}
 
 	/// <summary>
@@ -90,11 +90,11 @@ internal sealed class PrimePoint : EcPointBase
 	/// </summary>
 	internal override EcPointBase CloneValue()
 	{
-		if (akha() || secondValue.IsZero())
+		if (IsInfinity() || secondValue.IsZero())
 		{
 			return encodingInfo.GetInfinity();
 		}
-		FieldElementBase lambda = firstValue.Square().Multiply(Number(3)).Add(encodingInfo.afqx()).Divide(secondValue.Multiply(Number(2)));
+		FieldElementBase lambda = firstValue.Square().Multiply(Number(3)).Add(encodingInfo.GetCoefficientA()).Divide(secondValue.Multiply(Number(2)));
 		FieldElementBase x3 = lambda.Square().Subtract(firstValue.Multiply(Number(2)));
 		return Make(x3, lambda.Multiply(firstValue.Subtract(x3)).Subtract(secondValue));
 	}
@@ -104,7 +104,7 @@ internal sealed class PrimePoint : EcPointBase
 	/// </summary>
 	internal override EcPointBase Normalize()
 	{
-		return akha() ? this : Make(firstValue, Number(0).Subtract(secondValue));
+		return IsInfinity() ? this : Make(firstValue, Number(0).Subtract(secondValue));
 	}
 
 	internal override EcPointBase ReadFrom(ArbitraryPrecisionInteger value)

@@ -161,9 +161,9 @@ internal sealed partial class ProcessRunner : LoaderBase
             
             this.sources.ExitTcs = new System.Threading.Tasks.TaskCompletionSource<bool>(System.Threading.Tasks.TaskCreationOptions.RunContinuationsAsynchronously);
             
-            // Attached before Start, so an exit that happens right away is still seen. The same
-            // sources.ndr is also registered on the linked token below, so exit, timeout and
-            // caller cancellation all reach it.
+            // Attached before Start, so an exit that happens right away is still seen. The linked
+            // token below gets sources.OnCanceled, so exit, timeout and caller cancellation all
+            // reach the sources.
             this.process.Exited += this.sources.OnExited;
             
             // Each handler delegate is created on first use and then reused by every later run.
@@ -206,7 +206,7 @@ internal sealed partial class ProcessRunner : LoaderBase
               // against the limit.
               this.linkedSource.CancelAfter(this.timeout);
               
-              // When the linked token is cancelled, sources.ndr is called. If the token is already
+              // When the linked token is cancelled, sources.OnCanceled is called. If the token is already
               // cancelled at this point, Register calls it immediately.
               this.registration = this.linkedSource.Token.Register(this.sources.OnCanceled);
             }

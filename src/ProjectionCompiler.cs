@@ -105,8 +105,8 @@ sealed class ProjectionCompiler : IdentifiedValue
 	/// </summary>
 	public override Asn1ValueBase Identity()
 	{
-		int size = pair is ModulusPair prime ? (prime.GetModulus().GetSize() + 7) / 8 : (((BinaryFieldElement)pair.afqx()).GetFieldSize() + 7) / 8;
-		return NodeList.Of(new OctetStringValue(Pad(pair.afqx().ToBigNumber().ToByteArray(), size)), new OctetStringValue(Pad(pair.second.ToBigNumber().ToByteArray(), size)), seed == null ? null : new BitStringValue(seed));
+		int size = pair is ModulusPair prime ? (prime.GetModulus().GetSize() + 7) / 8 : (((BinaryFieldElement)pair.GetCoefficientA()).GetFieldSize() + 7) / 8;
+		return NodeList.Of(new OctetStringValue(Pad(pair.GetCoefficientA().ToBigNumber().ToByteArray(), size)), new OctetStringValue(Pad(pair.second.ToBigNumber().ToByteArray(), size)), seed == null ? null : new BitStringValue(seed));
 	}
 
 	private static byte[] Pad(byte[] bytes, int size)

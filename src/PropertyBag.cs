@@ -33,7 +33,7 @@ internal partial class PropertyBag : NodeValue, IValueHolder {
     }
     /// <summary>
     /// Copy constructor: rejects null, copies every entry into a new dictionary, carries over the
-    /// __n424920b447176a3af5a3a471 value, calls SetValue(this), and copies primaryHandler but not
+    /// reader (SetReader(source.GetReader())), calls SetValue(this), and copies primaryHandler but not
     /// secondaryHandler.
     /// </summary>
     internal PropertyBag(PropertyBag source) {

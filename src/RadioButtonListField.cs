@@ -4,7 +4,7 @@
  * created on first access and registered as the Opt entry at that moment. When
  * AllowUnisonSelection is off and any two items share a value, V and AS hold the selected index as
  * text rather than the value, so equal values can still be told apart. Each setter ends by calling
- * ooi with the property name.
+ * RaisePropertyChanged with the property name.
  */
 using System;
 using System.Collections.Generic;
@@ -47,7 +47,7 @@ internal sealed class RadioButtonListField : PdfFormFieldBase
             {
                 throw new System.NullReferenceException("SelectedIndex");
             }
-            // Assigning the current index again does nothing at all, not even the ooi call.
+            // Assigning the current index again does nothing at all, not even the RaisePropertyChanged call.
             if (selectedIndex != value)
             {
                 selectedIndex = value;
@@ -151,7 +151,7 @@ internal sealed class RadioButtonListField : PdfFormFieldBase
                                 }
                             }
                             // Same rule as in SelectedIndex, except that the index form is written
-                            // with lwy instead of lwx.
+                            // with SetName instead of SetNameOrString.
                             if (allValues.Contains(selected.Value) && duplicateValues.Count > 0)
                             {
                                 this.GetOwnDictionary().SetName("V", selectedIndex.ToString());

@@ -30,8 +30,8 @@ internal partial struct Rect
     /// </summary>
     public Rect(FloatPoint location, AssetIndex size)
     {
-        x = location.amdd();
-        y = location.qzh();
+        x = location.GetX();
+        y = location.GetY();
         width = size.GetWidth();
         height = size.GetHeight();
     }
@@ -138,8 +138,8 @@ internal partial struct Rect
     /// </summary>
     public void SetLocation(FloatPoint location)
     {
-        x = location.amdd();
-        y = location.qzh();
+        x = location.GetX();
+        y = location.GetY();
     }
 
     /// <summary>

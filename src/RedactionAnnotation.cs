@@ -1,6 +1,6 @@
 /*
  * Annotation holding text, colours, font, border and bounds. Most setters store the value, mirror
- * it into the dictionary from aoak(), then call ymq with a key for that property. Appearance views
+ * it into the dictionary from GetDictionary(), then call OnPropertyChanged with a key for that property. Appearance views
  * are built lazily and cached in inherited fields. The bounds list keeps only positive, finite
  * rectangles.
  */
@@ -44,7 +44,7 @@ internal sealed class RedactionAnnotation : Annotation
 		get { RedactionAnnotation self = this; return self.alignment; }
 		set
 		{
-			// The dictionary is written only when the alignment actually changes, but ymq runs on
+			// The dictionary is written only when the alignment actually changes, but OnPropertyChanged runs on
 			// every assignment; the enum is stored as its integer value.
 			if (alignment != value)
 			{
@@ -93,8 +93,8 @@ internal sealed class RedactionAnnotation : Annotation
 		set
 		{
 			fillColor = value;
-			// When GetAlpha() returns zero, no entry is written and ymq is skipped; in that case the
-			// one-argument lwy runs only if ContainsKey reports the key.
+			// When GetAlpha() returns zero, no entry is written and OnPropertyChanged is skipped; in that case the
+			// one-argument Remove runs only if ContainsKey reports the key.
 			if (fillColor.GetAlpha() != 0)
 			{
 				GetDictionary().Set(StringLookup.sfz(-1029580892), fillColor.ToPdfArray());

@@ -116,7 +116,7 @@ internal sealed partial class ResourceCatalog : ObjectEnumerable, ColumnSpecBase
 			{
 				continue;
 			}
-			string name = key.koq();
+			string name = key.GetText();
 			names.Add(name);
 			references[name] = reference;
 			count++;

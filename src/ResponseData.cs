@@ -1,6 +1,6 @@
 /*
  * The block grid the engine reports for protected content in split mode: blocks across, the top
- * offset and the block height, with the protected height. qsb(...) on an instance tells whether
+ * offset and the block height, with the protected height. MatchesRequestedBlocks(...) on an instance tells whether
  * that grid already matches the blocks ApiClient asked for, so the output needs no re-cutting.
  */
 using System.Collections.Generic;

@@ -28,7 +28,7 @@ internal sealed partial class ReviewAnnotation : MarkupAnnotation
 	/// <param name="contents">The text of the annotation.</param>
 	internal ReviewAnnotation(PropertyBag dictionary, PdfReader reader, Rect bounds, string contents) : base(dictionary, reader)
 	{
-		// Null contents throws before ymq sees the dictionary; the text is then set on the field
+		// Null contents throws before LoadFrom sees the dictionary; the text is then set on the field
 		// only, not written to the bag.
 		if (contents == null)
 		{
@@ -102,7 +102,7 @@ internal sealed partial class ReviewAnnotation : MarkupAnnotation
 		}
 		set
 		{
-			// Null is rejected; a new effect is written to the bag and then ymq runs.
+			// Null is rejected; a new effect is written to the bag and then OnPropertyChanged runs.
 			if (value == null)
 			{
 				throw new NullReferenceException(StringLookup.sfz(-1029601481));

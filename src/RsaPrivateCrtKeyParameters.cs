@@ -15,7 +15,7 @@ internal sealed partial class RsaPrivateCrtKeyParameters : RsaKeyParameters
   internal RsaPrivateCrtKeyParameters(ArbitraryPrecisionInteger first, ArbitraryPrecisionInteger second, ArbitraryPrecisionInteger third, ArbitraryPrecisionInteger fourth, ArbitraryPrecisionInteger fifth, ArbitraryPrecisionInteger sixth, ArbitraryPrecisionInteger seventh, ArbitraryPrecisionInteger eighth) : base(true, first, third)
   {
     // First and third go to the base constructor with true. Each of the other six values is passed
-    // to nqr before being stored.
+    // to CheckPositive before being stored.
     this.CheckPositive(second);
     
     this.CheckPositive(fourth);
@@ -59,7 +59,7 @@ internal sealed partial class RsaPrivateCrtKeyParameters : RsaKeyParameters
     }
     
     // Compares the other RsaPrivateCrtKeyParameters's accessors with this instance's stored values: GetExponentP with sixth, GetExponentQ
-    // with seventh, GetPrimeP with fourth, GetPrimeQ with fifth, nqr with second, GetCoefficient with eighth, and GetExponent and
+    // with seventh, GetPrimeP with fourth, GetPrimeQ with fifth, GetPublicExponent with second, GetCoefficient with eighth, and GetExponent and
     // GetModulus with this instance's own GetExponent and GetModulus. Any change to these pairings must be matched in
     // GetHashCode.
     return other.GetExponentP().Equals(this.sixth) && other.GetExponentQ().Equals(this.seventh) && other.GetExponent().Equals(this.GetExponent()) && other.GetModulus().Equals(this.GetModulus()) && other.GetPrimeP().Equals(this.fourth) && other.GetPrimeQ().Equals(this.fifth) && other.GetPublicExponent().Equals(this.second) && other.GetCoefficient().Equals(this.eighth);

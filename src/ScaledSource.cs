@@ -8,7 +8,7 @@ internal sealed partial class ScaledSource
 {
 	private dlq source;
 
-	private FloatPoint location = FloatPoint.qzf;
+	private FloatPoint location = FloatPoint.Empty;
 
 	private float scaleX = 1f;
 

@@ -1,6 +1,6 @@
 /*
  * Renderer of one HTML section of a header or footer (PdfHtmlSection.GetOrCreateRenderer). It
- * hands no render items ahead of drawing (wdo()). Drawing (wdo(canvas, ...)) converts the
+ * hands no render items ahead of drawing (GetRenderItems()). Drawing (Draw(canvas, ...)) converts the
  * section's URL or HTML with the engine once (the section's options: engine path, temporary
  * folder, web page width, media type, scripts, background, delays, cookies, headers, CSS, HTTP
  * cache), reads the first page of the engine's PDF and places it as a form XObject at the

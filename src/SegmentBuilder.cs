@@ -17,8 +17,8 @@ internal sealed class SegmentBuilder
             value_6.GetReader().Seek(value_8.offset + 2);
             int value_9 = value_6.GetReader().ReadUInt16();
             var value = default(FeatureRecord);
-            value.aewa(value_8.tag);
-            value.aewa(value_6.ReadUInt16Array(value_9));
+            value.SetTag(value_8.tag);
+            value.SetLookups(value_6.ReadUInt16Array(value_9));
             entries.Add(value);
         }
     }

@@ -94,6 +94,6 @@ internal sealed class SequenceNode : IdentifiedValue
         {
             return nodes;
         }
-        return NodeList.Of(identifier, hasParameters ? parameters ?? DefaultState.zzr : null);
+        return NodeList.Of(identifier, hasParameters ? parameters ?? DefaultState.Value : null);
     }
 }

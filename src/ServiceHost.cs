@@ -1,6 +1,6 @@
 /*
- * Chooses how ApiClient reaches the engine: acvs(target) tells whether the target is a remote
- * service, acvs(target, backend) returns the object that runs a request (the engine program as a
+ * Chooses how ApiClient reaches the engine: IsRemote(target) tells whether the target is a remote
+ * service, GetRunner(target, backend) returns the object that runs a request (the engine program as a
  * child process), and PrepareLocalEngine prepares a local engine before its install path is checked.
  */
 internal static class ServiceHost

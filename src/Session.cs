@@ -1,8 +1,8 @@
 /*
  * Holds the state of one session: status flags, event handlers, name-keyed lists of PdfFormFieldBase
  * bindings, and a map from PropertyBag to DocumentRenderer. The constructor links a new SessionBackLink back
- * to this session through pzx and stores it in the PropertyBag under a fixed key. It registers an
- * ItemActivatedHandler only when columnSpec.pzx() does not return a LoadedForm.
+ * to this session through SetSession and stores it in the PropertyBag under a fixed key. It registers an
+ * ItemActivatedHandler only when columnSpec.GetSession() does not return a LoadedForm.
  */
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 /*
  * The link a form (Session) keeps in its own dictionary back to itself: the session stores a new
- * SessionBackLink there under a fixed key, and pzx gives the session it was linked to.
+ * SessionBackLink there under a fixed key, and GetSession gives the session it was linked to.
  */
 internal sealed class SessionBackLink : ColumnSpecBase
 {

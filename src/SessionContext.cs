@@ -60,8 +60,8 @@ internal sealed class SessionContext
     internal SessionContext(DocumentModel document)
     {
         this.document = document;
-        // The render context is built once here from the document's ajzi result; every other field
+        // The render context is built once here from the document's GetSession result; every other field
         // keeps its default of Guid.Empty, null, false or zero.
-        this.renderContext = new RenderContext4(document.ajzi());
+        this.renderContext = new RenderContext4(document.GetSession());
     }
 }

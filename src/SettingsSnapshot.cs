@@ -21,7 +21,7 @@ internal sealed partial class SettingsSnapshot : ColumnSpecBase
 	}
 
 	/// <summary>
-	/// One key name from sfz is skipped. EncodedText is stored as koq() and NumericValue as
+	/// One key name from sfz is skipped. EncodedText is stored as GetText() and NumericValue as
 	/// ToSingle().ToString(); other value kinds are dropped. If two entries have the same GetName() key,
 	/// Add throws ArgumentException.
 	/// </summary>
@@ -36,7 +36,7 @@ internal sealed partial class SettingsSnapshot : ColumnSpecBase
 				{
 					if (item.Value is EncodedText)
 					{
-						values.Add(item.Key.GetName(), ((EncodedText)(object)item.Value).koq());
+						values.Add(item.Key.GetName(), ((EncodedText)(object)item.Value).GetText());
 					}
 					else if (item.Value is NumericValue)
 					{

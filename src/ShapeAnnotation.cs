@@ -88,7 +88,7 @@ internal sealed partial class ShapeAnnotation : MarkupAnnotation
             throw new System.NullReferenceException(StringLookup.sfz(-1029601481));
          }
 
-         // The new effect goes into the dictionary under its own key before ymq is told of the
+         // The new effect goes into the dictionary under its own key before OnPropertyChanged is told of the
          // change.
          GetDictionary().Set(StringLookup.sfz(-1029666711), borderEffect);
          OnPropertyChanged(StringLookup.sfz(-1029601481));

@@ -29,6 +29,6 @@ internal struct ShortPoint
     }
     public static implicit operator ShortPoint(FloatPoint point)
     {
-        return new ShortPoint((short)point.amdd(), (short)point.qzh());
+        return new ShortPoint((short)point.GetX(), (short)point.GetY());
     }
 }

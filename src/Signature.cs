@@ -59,7 +59,7 @@ internal sealed partial class Signature
 		// DocumentChangeState.None to that form.
 		pdfPage.GetOrCreateForm().GetFormFields().AddField(fieldData);
 		pdfPage.GetOrCreateForm().SetChangeState(DocumentChangeState.None);
-		// xdi listens on the page and OnFieldChanged on the field's dictionary, so both sides are notified
+		// OnCatalogChanged listens on the page and OnFieldChanged on the field's dictionary, so both sides are notified
 		// when items are activated.
 		pdfPage.GetRoot().AddActivatedHandler(new ItemActivatedHandler(OnCatalogChanged));
 		fieldData.GetOwnDictionary().AddActivatedHandler(new ItemActivatedHandler(OnFieldChanged));
@@ -213,8 +213,8 @@ internal sealed partial class Signature
 			{
 				Appearance.GetDictionary().__n09d0ebd9560cb889c62b1ec5(-1);
 			}
-			// Here the appearance is stored directly in the field's aliy() dictionary, not through
-			// GetWidget().aoak().
+			// Here the appearance is stored directly in the field's GetOwnDictionary() dictionary, not through
+			// GetWidget().GetDictionary().
 			fieldData.GetOwnDictionary().Set(StringLookup.sfz(-1029429632), new ItemWrapper(Appearance));
 			Appearance.SetApplied(false);
 		}

@@ -20,7 +20,7 @@ internal sealed partial class SignatureField : AppearanceOwner
 		set
 		{
 			signature = value;
-			// The value is stored before ooi receives the property name.
+			// The value is stored before RaisePropertyChanged receives the property name.
 			RaisePropertyChanged("Signature");
 		}
 	}

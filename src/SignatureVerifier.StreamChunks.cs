@@ -1,7 +1,7 @@
 /*
  * Collects the non-empty byte content of every stream in a value list. The value and each entry
  * are resolved through PatternTools.Unwrap, and entries of other kinds are skipped. A stream whose
- * phc or GetRawBytes call throws is passed over rather than ending the sequence.
+ * Decode or GetRawBytes call throws is passed over rather than ending the sequence.
  */
 using System.Buffers;
 using System.Collections.Generic;
@@ -31,7 +31,7 @@ internal static partial class SignatureVerifier
                 byte[] data;
                 try
                 {
-                    // phc runs before GetRawBytes on each stream, and a throw from either drops only that
+                    // Decode runs before GetRawBytes on each stream, and a throw from either drops only that
                     // entry.
                     cs.Decode();
                     data = cs.GetRawBytes();

@@ -249,7 +249,7 @@ internal static partial class SignatureVerifier
         NormalizedString name = left as NormalizedString;
         if (name != null) { return name.GetName() == ((NormalizedString)right).GetName(); }
         EncodedText text = left as EncodedText;
-        if (text != null) { return BytesEqual(text.akdt(), ((EncodedText)right).akdt()); }
+        if (text != null) { return BytesEqual(text.GetBytes(), ((EncodedText)right).GetBytes()); }
         NumericValue number = left as NumericValue;
         // Numbers are equal only when all three accessors match.
         if (number != null) { NumericValue otherNumber = (NumericValue)right; return number.ToSingle() == otherNumber.ToSingle() && number.ToInt64() == otherNumber.ToInt64() && number.ToInt32() == otherNumber.ToInt32(); }
@@ -265,7 +265,7 @@ internal static partial class SignatureVerifier
     }
 
     /// <summary>
-    /// Returns Revoked at the first verified entry for which kvn(subject) is true. Returns Good if
+    /// Returns Revoked at the first verified entry for which IsRevoked(subject) is true. Returns Good if
     /// at least one entry verified and none was revoked. Returns null when a certificate is null,
     /// parsing fails, or no entry survives. Errors while downloading are ignored.
     /// </summary>
@@ -318,7 +318,7 @@ internal static partial class SignatureVerifier
             {
                 // Entry serials are already most significant first, so they are not reversed. The
                 // comparison ignores case, so "0A1B" matches "0a1b".
-                if (!string.Equals(FormatSerialNumber(entry.GetCertificateId().hll().Data, false), serial, StringComparison.OrdinalIgnoreCase)) continue;
+                if (!string.Equals(FormatSerialNumber(entry.GetCertificateId().GetSerialNumber().Data, false), serial, StringComparison.OrdinalIgnoreCase)) continue;
                 AlgorithmChoiceReader status = entry.GetStatus() as AlgorithmChoiceReader;
                 // A null status marks the certificate as found. A GetTag() of 1 returns Revoked at
                 // once. Any other value changes nothing.
@@ -542,7 +542,7 @@ internal static partial class SignatureVerifier
 
     private static long GetTimestampValue(NumericValue value)
     {
-        // Falls back to ToInt32() only when rsh() is zero.
+        // Falls back to ToInt32() only when ToInt64() is zero.
         if (value.ToInt64() != 0L)
             return value.ToInt64();
         return value.ToInt32();

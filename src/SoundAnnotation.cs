@@ -34,7 +34,7 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 		EncodedText title = PdfReader.Resolve(soundDictionary.Get(StringLookup.sfz(-1029423772))) as EncodedText;
 		if (title != null)
 		{
-			string fileName = title.koq();
+			string fileName = title.GetText();
 			ItemWrapper wrapper = dictionary.Get(soundKey) as ItemWrapper;
 			if (wrapper == null)
 			{
@@ -92,7 +92,7 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 			return GetSound();
 		}
 		// Removes the old value under the sound key, stores a new wrapper around the sound, then
-		// calls Update on the dictionary and reports with ymq under the same key.
+		// calls Update on the dictionary and reports with OnPropertyChanged under the same key.
 		set
 		{
 			sound = value;
@@ -119,7 +119,7 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 		{
 			return GetIcon();
 		}
-		// Writes icon.ToString() under one key, but reports the change through ymq under a
+		// Writes icon.ToString() under one key, but reports the change through OnPropertyChanged under a
 		// different key. The getter reads through GetIcon, not this field.
 		set
 		{
@@ -147,7 +147,7 @@ internal sealed partial class SoundAnnotation : MarkupAnnotation
 	{
 		PropertyBag soundDictionary = PdfReader.Resolve(this.GetDictionary().Get(StringLookup.sfz(-1029307047))) as PropertyBag;
 		EncodedText title = soundDictionary == null ? null : PdfReader.Resolve(soundDictionary.Get(StringLookup.sfz(-1029423772))) as EncodedText;
-		return title == null ? string.Empty : title.koq();
+		return title == null ? string.Empty : title.GetText();
 	}
 
 	/// <summary>

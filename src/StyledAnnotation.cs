@@ -60,11 +60,11 @@ internal sealed class StyledAnnotation : Annotation
 				throw new ArgumentException(StringLookup.sfz(-1029595173));
 			}
 			// Same 0 to 1 check as the base class; a changed value is passed down the appearance
-			// settings chain through GetNormal().yrt().pqn().
+			// settings chain through GetNormal().GetGraphics().SetOpacity().
 			if (!opacity.Equals(value))
 			{
 				opacity = value;
-				appearanceSettings.GetNormal().GetGraphics().pqn(opacity);
+				appearanceSettings.GetNormal().GetGraphics().SetOpacity(opacity);
 			}
 			OnPropertyChanged(StringLookup.sfz(-1029595161));
 		}

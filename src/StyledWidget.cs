@@ -18,7 +18,7 @@ internal partial class StyledWidget : CheckableWidgetBase
 		}
 		set
 		{
-			// Only a changed value is stored and passed to the widget appearance, but ooi runs on
+			// Only a changed value is stored and passed to the widget appearance, but RaisePropertyChanged runs on
 			// every set, even an unchanged one.
 			if (style != value)
 			{

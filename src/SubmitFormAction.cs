@@ -1,5 +1,5 @@
 /*
- * Holds a non-empty target string and records it at construction in the dictionary from ajon() as
+ * Holds a non-empty target string and records it at construction in the dictionary from GetDictionary() as
  * EncodedText; the request method defaults to Post and the export format to Fdf.
  */
 using System;
@@ -25,6 +25,6 @@ internal sealed class SubmitFormAction : ContentVisibility
 			throw new ArgumentException(StringLookup.sfz(-1029580155), StringLookup.sfz(-1029580115));
 		}
 		this.target = target;
-		ajon().Set(StringLookup.sfz(-1029438104), new EncodedText(this.target));
+		GetDictionary().Set(StringLookup.sfz(-1029438104), new EncodedText(this.target));
 	}
 }

@@ -143,6 +143,6 @@ internal sealed partial class SymbolTable
 		{
 			throw new System.ArgumentException(StringLookup.Get(-1029555890));
 		}
-		return NodeList.Of(new SequenceNode(new ObjectIdentifier("1.2.840.113549.1.1.1"), DefaultState.zzr), new BitStringValue(NodeList.Of(new ByteData(rsa.GetModulus()), new ByteData(rsa.GetExponent()))));
+		return NodeList.Of(new SequenceNode(new ObjectIdentifier("1.2.840.113549.1.1.1"), DefaultState.Value), new BitStringValue(NodeList.Of(new ByteData(rsa.GetModulus()), new ByteData(rsa.GetExponent()))));
 	}
 }

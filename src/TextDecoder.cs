@@ -37,7 +37,7 @@ internal sealed class TextDecoder
     public TextDecoder(byte[] content)
     {
         lexer = new ContentLexer(content);
-        builder = lexer.aiym();
+        builder = lexer.GetBuilder();
         document = new Document();
     }
 

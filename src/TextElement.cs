@@ -1,8 +1,8 @@
 /*
  * Holds one piece of text with its orientation, font, size and a set of layout fields, including
  * links to a parent and a next element. Every public constructor follows one order: set the
- * orientation, store the font directly in source if one is given, set the text through aant, pass
- * a null pi to rzl, then apply the font size.
+ * orientation, store the font directly in source if one is given, set the text through SetText, pass
+ * a null pi to SetStyle, then apply the font size.
  */
 using System.Xml;
 using System.Collections.Generic;
@@ -39,12 +39,12 @@ internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 	internal SettingsStore2 Metrics;
 
 	/// <summary>
-	/// Both modes and the three AssetIndex fields start at the shared defaults qzf and Default, not at
+	/// Both modes and the three AssetIndex fields start at the shared defaults Empty and Default, not at
 	/// their type's zero value.
 	/// </summary>
-	internal FloatPoint StartMode = FloatPoint.qzf;
+	internal FloatPoint StartMode = FloatPoint.Empty;
 
-	internal FloatPoint EndMode = FloatPoint.qzf;
+	internal FloatPoint EndMode = FloatPoint.Empty;
 
 	internal AssetIndex Kind = AssetIndex.Default;
 
@@ -60,7 +60,7 @@ internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 
 	private AssetIndex alignment = AssetIndex.Default;
 
-	private FloatPoint offset = FloatPoint.qzf;
+	private FloatPoint offset = FloatPoint.Empty;
 
 	private AssetIndex secondaryKind = AssetIndex.Default;
 
@@ -78,7 +78,7 @@ internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 	{
 		// Orientation is always set first; constructors without a direction argument use Vertical.
 		SetOrientation(Orientation.Vertical);
-		// The cast makes null bind to the rzl overload that takes pi.
+		// The cast makes null bind to the SetStyle overload that takes pi.
 		SetStyle(null);
 		SetFontSize(fontSize);
 	}
@@ -94,7 +94,7 @@ internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 	public TextElement(string text, dik font, float fontSize)
 	{
 		SetOrientation(Orientation.Vertical);
-		// The font is assigned before aant runs, so it is already in place by then.
+		// The font is assigned before SetText runs, so it is already in place by then.
 		source = font;
 		SetText(text);
 		SetStyle(null);
@@ -134,8 +134,8 @@ internal sealed partial class TextElement : LayoutShapeBase, IDuplicable
 	}
 
 	/// <summary>
-	/// Calls no rzl, so orientation keeps its enum default rather than Vertical, and no font size
-	/// is applied.
+	/// Calls no setter (SetOrientation, SetStyle, SetFontSize), so orientation keeps its enum
+	/// default rather than Vertical, and no font size is applied.
 	/// </summary>
 	internal TextElement()
 	{

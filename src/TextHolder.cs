@@ -22,8 +22,8 @@ internal sealed partial class TextHolder : ElementBase
     internal void SetText(string text)
     {
         _text = text ?? string.Empty;
-        ajon()["S"] = new NormalizedString("URI");
-        ajon()["URI"] = new EncodedText(_text);
+        GetDictionary()["S"] = new NormalizedString("URI");
+        GetDictionary()["URI"] = new EncodedText(_text);
     }
 
     internal string GetText()
@@ -37,6 +37,6 @@ internal sealed partial class TextHolder : ElementBase
     internal void SetNext(ElementBase action)
     {
         next = action;
-        ajon().Set("Next", next);
+        GetDictionary().Set("Next", next);
     }
 }

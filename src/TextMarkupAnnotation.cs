@@ -1,6 +1,6 @@
 /*
- * A text markup annotation over a PropertyBag. Type and color setters write through aoak(), bounds
- * go through WriteQuadPoints, and each setter raises ymq with its property name.
+ * A text markup annotation over a PropertyBag. Type and color setters write through GetDictionary(), bounds
+ * go through WriteQuadPoints, and each setter raises OnPropertyChanged with its property name.
  */
 using System.Collections.Generic;
 
@@ -93,7 +93,7 @@ internal sealed partial class TextMarkupAnnotation : MarkupAnnotation
 		{
 			bounds = value;
 			// Page must be a DocumentRenderer, or the cast throws.
-			WriteQuadPoints(Page.__nc68e4691e7111ba64cb6abd2());
+			WriteQuadPoints(Page.GetSize());
 			OnPropertyChanged("BoundsCollection");
 		}
 	}
@@ -136,7 +136,7 @@ internal sealed partial class TextMarkupAnnotation : MarkupAnnotation
 		{
 			return bounds;
 		}
-		float height = Page is DocumentRenderer ? Page.__nc68e4691e7111ba64cb6abd2().GetHeight() : 0f;
+		float height = Page is DocumentRenderer ? Page.GetSize().GetHeight() : 0f;
 		List<Rect> areas = new List<Rect>();
 		for (int i = 0; i + 7 < points.Count(); i += 8)
 		{

@@ -1,6 +1,6 @@
 /*
  * Holds a text's placement settings: bounds, a separator, a start index and length, visibility,
- * alignment, a lock flag, a font and an optional inset. The constructors pass the text to aant and
+ * alignment, a lock flag, a font and an optional inset. The constructors pass the text to SetText and
  * then the style to SetStyleName.
  */
 #pragma warning disable

@@ -10,7 +10,7 @@ using System;
 
 internal sealed partial class TileGrid : TileBase {
     internal TileGrid(int rowCount, int columnCount, byte kind, GridSource source, NestedStringMap settings) : base(rowCount, columnCount, kind) {
-        settings.CheckOptions('F', NestedStringMap.GetOptionNames(DrawingSurface.epj()));
+        settings.CheckOptions('F', NestedStringMap.GetOptionNames(DrawingSurface.GetOptionTable()));
         int row, column;
         byte scope;
         bool[] selectedRows, selectedColumns;

@@ -1,9 +1,9 @@
 /*
  * Sets grid-wide, row, column and cell integer values for a rowCount by columnCount grid from the
  * spec stored under name in settings. With no spec, the whole grid takes the integer stored under
- * the same name in the map returned by settings.plu(). Otherwise lowercase t and c tokens select
+ * the same name in the map returned by settings.GetParent(). Otherwise lowercase t and c tokens select
  * rows and columns, and every other token is an integer applied to the current selection. If no
- * grid-wide value results, the code falls back to the plu() map when some cell in cellScopes has code 0,
+ * grid-wide value results, the code falls back to the GetParent() map when some cell in cellScopes has code 0,
  * or else takes cell (0,0)'s value.
  */
 using System;
@@ -111,7 +111,7 @@ internal sealed class TileLoader : TileBase {
                 break;
             }
         }
-        // A cell still on code 0 needs a grid-wide value, so the plu() fallback is parsed. If no
+        // A cell still on code 0 needs a grid-wide value, so the GetParent() fallback is parsed. If no
         // cell has code 0, the value of (0,0) is promoted instead.
         if (GetDefault() == null) {
             defaultCount = 0;

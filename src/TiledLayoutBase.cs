@@ -78,22 +78,22 @@ internal abstract class TiledLayoutBase : axk, aer, IMultiResolutionImageData
 	{
 		Surface = targets;
 		Source = decoder;
-		TileCount = decoder.__n1b0ada305eb7a80717d9fdbd();
+		TileCount = decoder.GetComponentCount();
 		Widths = new int[TileCount];
 		Heights = new int[TileCount];
 		Offsets = new int[TileCount];
 		Indices = new int[TileCount];
-		TopPadding = decoder.__nf92e2c42f3f125c818827023();
-		BottomPadding = decoder.__n3cddfdc0f08a44def082ced6();
-		LeftPadding = decoder.__n233988900db4ec54d8e04cfd();
-		RightPadding = decoder.__ne52e1319a6e237c866fcb37a();
-		// Passing null to mld returns a coordinate whose row becomes FirstCellX and whose column
+		TopPadding = decoder.GetWidth();
+		BottomPadding = decoder.GetHeight();
+		LeftPadding = decoder.GetImageOffsetX();
+		RightPadding = decoder.GetImageOffsetY();
+		// Passing null to GetTileOrigin returns a coordinate whose row becomes FirstCellX and whose column
 		// becomes FirstCellY.
-		Coordinate result = decoder.mld(null);
+		Coordinate result = decoder.GetTileOrigin(null);
 		FirstCellX = result.row;
 		FirstCellY = result.column;
-		CellWidth = decoder.__n3f753d4d67c615784959a771();
-		CellHeight = decoder.__n16c3482004b247ed9978f18f();
+		CellWidth = decoder.GetTileWidth();
+		CellHeight = decoder.GetTileHeight();
 		// This is a ceiling division. If LeftPadding plus TopPadding minus FirstCellX is 100 and
 		// CellWidth is 32, then Cols is (100 + 31) / 32 = 4. A zero cell size throws
 		// DivideByZeroException.

@@ -1,6 +1,6 @@
 /*
  * A URI link action over a rectangle whose text lives in a TextHolder; that holder also receives
- * every assigned Action, and each setter raises ymq with the property name.
+ * every assigned Action, and each setter raises OnPropertyChanged with the property name.
  */
 using System;
 
@@ -20,7 +20,7 @@ internal sealed class UriLink : LinkAnnotationBase
 			{
 				throw new NullReferenceException("A null input that is not allowed");
 			}
-			// The holder is written only when the text differs, but ymq("Uri") still runs when it
+			// The holder is written only when the text differs, but OnPropertyChanged("Uri") still runs when it
 			// is unchanged.
 			if (uriHolder.GetText() != value)
 			{

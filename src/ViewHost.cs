@@ -36,7 +36,7 @@ internal sealed class ViewHost : DocumentRenderer, IPdfCanvas
     /// </summary>
     internal GeneratedPdfDocument GetGeneratedDocument()
     {
-        return sip()?.aleu() as GeneratedPdfDocument;
+        return sip()?.GetDocument() as GeneratedPdfDocument;
     }
 
     /// <summary>
@@ -44,7 +44,7 @@ internal sealed class ViewHost : DocumentRenderer, IPdfCanvas
     /// </summary>
     internal PdfDocumentBase GetLoadedDocument()
     {
-        return sip()?.aleu() as LoadedPdfDocument;
+        return sip()?.GetDocument() as LoadedPdfDocument;
     }
 
     /// <summary>
@@ -65,7 +65,7 @@ internal sealed class ViewHost : DocumentRenderer, IPdfCanvas
 
     AssetIndex IPdfCanvas.GetSize()
     {
-        return Page != null ? Page.Size : __nc68e4691e7111ba64cb6abd2();
+        return Page != null ? Page.Size : GetSize();
     }
 
     /// <summary>

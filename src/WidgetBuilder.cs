@@ -58,11 +58,11 @@ internal partial class WidgetBuilder : BrushBase, ColumnSpecBase
 		pet(rect);
 		InitializePattern();
 		// Runs after InitializePattern and dereferences host, so a null host throws here.
-		GetGraphics().pqj(host.GetGeneratedDocument().GetColorSpace());
+		GetGraphics().SetColorSpace(host.GetGeneratedDocument().GetColorSpace());
 	}
 
 	/// <summary>
-	/// Unlike the public ViewHost constructor, this one does not call pqj.
+	/// Unlike the public ViewHost constructor, this one does not call SetColorSpace.
 	/// </summary>
 	internal WidgetBuilder(Rect rect, float scaleFactor, ViewHost host, FloatPoint point, cvg format)
 	{

@@ -26,7 +26,7 @@ internal sealed class WriteOnlyStream : Stream
 
   public override bool CanWrite => true;
 
-  public override void Flush() => this.writer.xop();
+  public override void Flush() => this.writer.Finish();
 
   public override long Length => throw new NotSupportedException();
 
@@ -44,7 +44,7 @@ internal sealed class WriteOnlyStream : Stream
 
   /// <summary>
   /// Forwards exactly count bytes starting at offset. Flush, by contrast, calls the argument-free
-  /// xop overload.
+  /// Finish overload.
   /// </summary>
-  public override void Write(byte[] buffer, int offset, int count) => this.writer.xop(buffer, offset, count, false);
+  public override void Write(byte[] buffer, int offset, int count) => this.writer.Write(buffer, offset, count, false);
 }

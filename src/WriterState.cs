@@ -156,7 +156,7 @@ internal sealed class WriterState
 	internal static byte[] Deflate(byte[] data, PdfCompressionCode level)
 	{
 		MemoryStream ms = new MemoryStream();
-		new DeflateWriter(ms, true, level == PdfCompressionCode.Best ? DeflateCompressionLevel.Best : DeflateCompressionLevel.Fast, false).xop(data, 0, data.Length, true);
+		new DeflateWriter(ms, true, level == PdfCompressionCode.Best ? DeflateCompressionLevel.Best : DeflateCompressionLevel.Fast, false).Write(data, 0, data.Length, true);
 		return ms.ToArray();
 	}
 

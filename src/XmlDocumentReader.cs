@@ -37,7 +37,7 @@ internal sealed partial class XmlDocumentReader : ColumnSpecBase
             throw new System.ArgumentNullException(StringLookup.Get(-1029493617));
         }
         // Only this path creates a PdfStreamObject, and the writer path leaves it null. Load and
-        // Initialize are registered as handlers through lwx and AddDeactivatedHandler before the first Load call
+        // Initialize are registered as handlers through AddActivatedHandler and AddDeactivatedHandler before the first Load call
         // runs.
         this.stream = new PdfStreamObject();
         this.stream.AddActivatedHandler(new ItemActivatedHandler(this.Load));

@@ -1,5 +1,5 @@
 /*
- * pi: the style of a TextElement (handed to rzl, null by default) and the layout LabelOptions
+ * pi: the style of a TextElement (handed to SetStyle, null by default) and the layout LabelOptions
  * creates at once; no member is read, so it holds none.
  */
 internal sealed class pi

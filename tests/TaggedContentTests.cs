@@ -22,9 +22,9 @@ public class TaggedContentTests
 		MemoryStream stream = new MemoryStream();
 		PdfShape shape = new PdfShape(stream, true);
 		Canvas canvas = new Canvas();
-		ContentTagInfo th = new ContentTagInfo { xvp = StructureUtils.GetStructureTypeName(TagName.TableHeader), xvr = "Total (net)", xvs = "en" };
+		ContentTagInfo th = new ContentTagInfo { structureType = StructureUtils.GetStructureTypeName(TagName.TableHeader), alternateText = "Total (net)", language = "en" };
 		Assert.True(MarkedContentHelper.BeginMarking(th, canvas, shape));
-		Assert.True(MarkedContentHelper.BeginMarking(new ContentTagInfo { xvp = "Span" }, canvas, shape));
+		Assert.True(MarkedContentHelper.BeginMarking(new ContentTagInfo { structureType = "Span" }, canvas, shape));
 		MarkedContentHelper.EndMarking(canvas, true);
 		MarkedContentHelper.EndMarking(canvas, true);
 		MarkedContentHelper.EndMarking(canvas, true);
@@ -37,8 +37,8 @@ public class TaggedContentTests
 		MemoryStream stream = new MemoryStream();
 		Canvas canvas = new Canvas();
 		Assert.False(MarkedContentHelper.BeginMarking(new ContentTagInfo(), canvas, new PdfShape(stream, true)));
-		Assert.False(MarkedContentHelper.BeginMarking(new ContentTagInfo { xvp = "P" }, canvas, new PdfShape(stream, false)));
-		Assert.True(MarkedContentHelper.BeginMarking(new ContentTagInfo { xvp = "P", xvt = true }, canvas, new PdfShape(stream, true)));
+		Assert.False(MarkedContentHelper.BeginMarking(new ContentTagInfo { structureType = "P" }, canvas, new PdfShape(stream, false)));
+		Assert.True(MarkedContentHelper.BeginMarking(new ContentTagInfo { structureType = "P", isArtifact = true }, canvas, new PdfShape(stream, true)));
 		Assert.Equal("/Artifact BMC\n", Text(stream));
 	}
 }

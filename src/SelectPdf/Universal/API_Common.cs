@@ -45,7 +45,7 @@ namespace SelectPdf.Universal
 		readonly PdfBookmark _parent;
 
 		/// <summary>
-		/// Builds the top-level collection of a document; the document.impl.agqb() test decides
+		/// Builds the top-level collection of a document; the document.impl.IsOutputDocumentInUse() test decides
 		/// which outline root is fetched and where the entry list comes from.
 		/// </summary>
 		internal PdfBookmarksCollection(PdfDocument document)
@@ -55,14 +55,14 @@ namespace SelectPdf.Universal
 
 			_document = document;
 
-			if (document.impl.agqb())
+			if (document.impl.IsOutputDocumentInUse())
 			{
-				_rootOutline = document.impl.aqan();
+				_rootOutline = document.impl.GetOutputDocument();
 				_children = _rootOutline.GetOutlines();
 			}
 			else
 			{
-				_outlines = document.impl.aqam();
+				_outlines = document.impl.GetUpdatedContentDocument();
 				_children = _outlines.GetOutlines();
 			}
 		}
@@ -346,10 +346,10 @@ namespace SelectPdf.Universal
 			{
 				// Accepts 0 to count - 1: with 5 pages, pageIndex 5 or -1 throws, and the message
 				// contains the page count.
-				if (pageIndex < 0 || pageIndex >= _outlines.GetPages().pvw())
+				if (pageIndex < 0 || pageIndex >= _outlines.GetPages().GetCount())
 				{
 					throw new ArgumentOutOfRangeException(StringResources.sfz(-1029293915),
-						StringResources.sfz(-1029293906) + _outlines.GetPages().pvw().ToString() +
+						StringResources.sfz(-1029293906) + _outlines.GetPages().GetCount().ToString() +
 						StringResources.sfz(-1029293844));
 				}
 
@@ -399,14 +399,14 @@ namespace SelectPdf.Universal
 		public abstract PdfRenderingResult Add(PdfPageElement element);
 
 		/// <summary>
-		/// Shared rendering path for subclasses; the document step aqbg runs before the element
+		/// Shared rendering path for subclasses; the document step PrepareToDraw runs before the element
 		/// renders and is skipped when there is no document.
 		/// </summary>
 		internal PdfRenderingResult RenderElement(PdfPageElement element)
 		{
 			var document = CanvasDocument;
 			if (document != null)
-				document.impl.aqbg();
+				document.impl.PrepareToDraw();
 
 			// The canvas is handed to the element, which draws itself onto it.
 			return element.Render(Canvas);

@@ -3,7 +3,7 @@
  * details of the last successful conversion in ConversionResult. Every conversion path takes an
  * interlocked flag first, so a second conversion started on the same instance while one is in
  * progress throws InvalidOperationException. The flag is released in a finally block. Each
- * conversion builds a ConversionRunner over this instance, takes the document from the agoe field
+ * conversion builds a ConversionRunner over this instance, takes the document from the Owner field
  * of the returned DocumentEngine, and copies the runner's ConversionData into a new
  * HtmlToPdfResult. The explicit interface members hand that runner the options, header, footer and
  * page numbering, and apply document information, security and viewer preferences to the produced
@@ -253,11 +253,11 @@ namespace SelectPdf.Universal
             try
             {
                 ConversionRunner renderer = new ConversionRunner(this);
-                DocumentEngine invokeResult = renderer.gwm(url, htmlString, baseUrl, urlconversion);
+                DocumentEngine invokeResult = renderer.Convert(url, htmlString, baseUrl, urlconversion);
                 // The result is stored only after the runner returns normally; if it throws,
                 // ConversionResult keeps the previous conversion's value.
-                conversionResult = BuildResult(renderer.gwm());
-                return (PdfDocument)invokeResult.agoe;
+                conversionResult = BuildResult(renderer.GetConversionData());
+                return (PdfDocument)invokeResult.Owner;
             }
             finally
             {
@@ -275,9 +275,9 @@ namespace SelectPdf.Universal
                 ConversionRunner renderer = new ConversionRunner(this);
                 // ConfigureAwait(false) resumes on a thread-pool thread without the caller's
                 // context. The lock stays held across the await until the finally block runs.
-                DocumentEngine invokeResult = await renderer.gwm(url, htmlString, baseUrl, urlconversion, cancellationToken).ConfigureAwait(false);
-                conversionResult = BuildResult(renderer.gwm());
-                return (PdfDocument)invokeResult.agoe;
+                DocumentEngine invokeResult = await renderer.ConvertAsync(url, htmlString, baseUrl, urlconversion, cancellationToken).ConfigureAwait(false);
+                conversionResult = BuildResult(renderer.GetConversionData());
+                return (PdfDocument)invokeResult.Owner;
             }
             finally
             {
@@ -289,46 +289,46 @@ namespace SelectPdf.Universal
         {
             HtmlToPdfResult conversionResult = new HtmlToPdfResult();
 
-            conversionResult.SetPdfPageCount(result.xkm);
-            // The count before the limit is the sum of the two counts; for example, xkm 5 and xkn
+            conversionResult.SetPdfPageCount(result.PageCount);
+            // The count before the limit is the sum of the two counts; for example, PageCount 5 and PagesOverLimit
             // 3 give 8.
-            conversionResult.SetPdfPageCountBeforeLimit(result.xkm + result.xkn);
-            conversionResult.SetWebPageSize(new SizeF(result.xko.GetWidth(), result.xko.GetHeight()));
-            conversionResult.SetPdfPageSize(new SizeF(result.xkp.GetWidth(), result.xkp.GetHeight()));
-            conversionResult.SetPdfPageScaleFactor(result.xkq);
-            conversionResult.PdfPageLastIndex = result.xkr;
-            conversionResult.PdfPageLastRectangle = new RectangleF(result.xks.GetX(), result.xks.GetY(), result.xks.GetWidth(), result.xks.GetHeight());
+            conversionResult.SetPdfPageCountBeforeLimit(result.PageCount + result.PagesOverLimit);
+            conversionResult.SetWebPageSize(new SizeF(result.WebPageSize.GetWidth(), result.WebPageSize.GetHeight()));
+            conversionResult.SetPdfPageSize(new SizeF(result.PdfPageSize.GetWidth(), result.PdfPageSize.GetHeight()));
+            conversionResult.SetPdfPageScaleFactor(result.PageScaleFactor);
+            conversionResult.PdfPageLastIndex = result.LastPageIndex;
+            conversionResult.PdfPageLastRectangle = new RectangleF(result.LastPageRectangle.GetX(), result.LastPageRectangle.GetY(), result.LastPageRectangle.GetWidth(), result.LastPageRectangle.GetHeight());
 
-            // When xkt is null, SetPdfPagesRectangles is never called, so the result keeps
+            // When PageRectangles is null, SetPdfPagesRectangles is never called, so the result keeps
             // whatever page rectangles it starts with.
-            if (result.xkt != null)
+            if (result.PageRectangles != null)
             {
-                RectangleF[] rects = new RectangleF[result.xkt.Length];
-                for (int i = 0; i < result.xkt.Length; ++i)
+                RectangleF[] rects = new RectangleF[result.PageRectangles.Length];
+                for (int i = 0; i < result.PageRectangles.Length; ++i)
                 {
-                    rects[i] = new RectangleF(result.xkt[i].GetX(), result.xkt[i].GetY(), result.xkt[i].GetWidth(), result.xkt[i].GetHeight());
+                    rects[i] = new RectangleF(result.PageRectangles[i].GetX(), result.PageRectangles[i].GetY(), result.PageRectangles[i].GetWidth(), result.PageRectangles[i].GetHeight());
                 }
                 conversionResult.SetPdfPagesRectangles(rects);
             }
 
-            // WebPageInformation is created and filled only when xku is set; otherwise it is left
+            // WebPageInformation is created and filled only when HasWebPageInformation is set; otherwise it is left
             // unset on the result.
-            if (result.xku)
+            if (result.HasWebPageInformation)
             {
                 conversionResult.SetWebPageInformation(new WebPageInformation());
-                conversionResult.WebPageInformation.Title = result.xkv;
-                conversionResult.WebPageInformation.Keywords = result.xkw;
-                conversionResult.WebPageInformation.Description = result.xkx;
+                conversionResult.WebPageInformation.Title = result.Title;
+                conversionResult.WebPageInformation.Keywords = result.Keywords;
+                conversionResult.WebPageInformation.Description = result.Description;
             }
 
-            conversionResult.SetConsoleLog(result.xky);
+            conversionResult.SetConsoleLog(result.ConsoleLog);
 
             return conversionResult;
         }
 
         PdfExportOptions PdfElementBase.GetExportOptions()
         {
-            return DefaultValues.icw;
+            return DefaultValues.SharedExportOptions;
         }
 
         IPdfConversionSettings IHtmlConverter.GetOptions()
@@ -373,10 +373,10 @@ namespace SelectPdf.Universal
         {
             // The order below writes document information first, then security options, then
             // viewer preferences, all taken from the current Options.
-            PdfDocument pdfDocument = (PdfDocument)result.agoe;
-            DocumentOptionsApplier.xvn(pdfDocument, Options.PdfDocumentInformation);
-            DocumentOptionsApplier.xvn(pdfDocument, Options.SecurityOptions);
-            DocumentOptionsApplier.xvn(pdfDocument, Options.ViewerPreferences);
+            PdfDocument pdfDocument = (PdfDocument)result.Owner;
+            DocumentOptionsApplier.Apply(pdfDocument, Options.PdfDocumentInformation);
+            DocumentOptionsApplier.Apply(pdfDocument, Options.SecurityOptions);
+            DocumentOptionsApplier.Apply(pdfDocument, Options.ViewerPreferences);
         }
 
         void IHtmlConverter.SetHtmlRequest(string html, List<IndexedSource> httpPostParameters, string httpPostUsername, string httpPostPassword, string httpCookiesUsername, string httpCookiesPassword)
@@ -393,7 +393,7 @@ namespace SelectPdf.Universal
             }
             // httpPostParameters must not be null, because ConvertAll is called on it to map each
             // IndexedSource to a FontEntry before the settings receive the source.
-            settings.aaxr(new HtmlRequestInfo(htmlContent, httpPostParameters.ConvertAll<FontEntry>(converter).ToArray(), httpPostUsername, httpPostPassword, httpCookiesUsername, httpCookiesPassword));
+            settings.AddReport(new HtmlRequestInfo(htmlContent, httpPostParameters.ConvertAll<FontEntry>(converter).ToArray(), httpPostUsername, httpPostPassword, httpCookiesUsername, httpCookiesPassword));
         }
 
         bool IHtmlConverter.IsRunning()

@@ -20,10 +20,10 @@ namespace SelectPdf.Universal
         private DateTime _creationDate;
         private string _keywords;
         /// <summary>
-        /// Initialized from DefaultValues.icw.GetProducer() when the object is created, so every new
+        /// Initialized from DefaultValues.SharedExportOptions.GetProducer() when the object is created, so every new
         /// instance starts with that producer value.
         /// </summary>
-        private string _producer = DefaultValues.icw.GetProducer();
+        private string _producer = DefaultValues.SharedExportOptions.GetProducer();
         private string _subject;
         private string _title;
         private string _language;

@@ -393,7 +393,7 @@ namespace SelectPdf.Universal
 
         /// <summary>
         /// Raw stored value with no encoding or decoding. GetDecodedPath and SetEncodedPath run
-        /// values through StringEncoder.njc on the way in and out.
+        /// values through StringEncoder.TryDecode and StringEncoder.Encode on the way out and in.
         /// </summary>
         internal string GetPathOption()
         {
@@ -408,7 +408,7 @@ namespace SelectPdf.Universal
         private string pathOption;
 
         /// <summary>
-        /// Returns the decoded text only when the njc overload with an out parameter reports
+        /// Returns the decoded text only when the TryDecode overload with an out parameter reports
         /// success. Otherwise it returns null, so a missing value and one that cannot be decoded
         /// look the same to callers.
         /// </summary>
@@ -423,7 +423,7 @@ namespace SelectPdf.Universal
         }
 
         /// <summary>
-        /// A null or empty input stores null without calling njc. A value set here can be read back
+        /// A null or empty input stores null without calling Encode. A value set here can be read back
         /// through GetDecodedPath.
         /// </summary>
         internal void SetEncodedPath(string value)

@@ -257,7 +257,7 @@ namespace SelectPdf.Universal
 			DocumentRenderer page;
 			if (GetNativePages() != null)
 			{
-				if (pageIndex < 0 || pageIndex >= GetNativePages().GetPages().pvw())
+				if (pageIndex < 0 || pageIndex >= GetNativePages().GetPages().GetCount())
 				{
 					throw new ArgumentOutOfRangeException("Invalid page index.");
 				}

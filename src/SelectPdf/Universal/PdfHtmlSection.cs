@@ -261,7 +261,7 @@ namespace SelectPdf.Universal {
         }
 
         /// <summary>
-        /// Supplies the section's render items by calling the parameterless wdo on the shared
+        /// Supplies the section's render items by calling the parameterless GetRenderItems on the shared
         /// renderer and returns that list unchanged.
         /// </summary>
         internal override System.Collections.Generic.IList<IRenderItem> GetElements() {
@@ -706,7 +706,7 @@ namespace SelectPdf.Universal {
         #region protected methods
         /// <summary>
         /// Passes the canvas, the position and the two int values and flag unchanged to the
-        /// renderer's wdo overload. It uses the same renderer instance that GetElements gets,
+        /// renderer's Draw overload. It uses the same renderer instance that GetElements gets,
         /// creating it first if needed.
         /// </summary>
         internal override void DrawSection(IPdfCanvas canvas, float x, float y, int first, int second, bool flag) {

@@ -75,15 +75,15 @@ namespace SelectPdf.Universal
 		#region Inner-Methods
 
 		/// <summary>
-		/// Uses c.qrt as the page index and reads the rectangle through vzd, vze, GetWidth and GetHeight as X,
+		/// Uses c.lastPageIndex as the page index and reads the rectangle through GetX, GetY, GetWidth and GetHeight as X,
 		/// Y, width and height; ToRenderState does the reverse, so a round trip keeps the same five
 		/// numbers.
 		/// </summary>
 		internal static PdfRenderingResult ToRenderingResult(ElementRenderState c)
 		{
-			Rect rectangle = c.qru;
+			Rect rectangle = c.lastPageBounds;
 			PdfRenderingResult pdfRenderingResult;
-			pdfRenderingResult = new PdfRenderingResult(c.qrt, new RectangleF(rectangle.GetX(), rectangle.GetY(), rectangle.GetWidth(), rectangle.GetHeight()));
+			pdfRenderingResult = new PdfRenderingResult(c.lastPageIndex, new RectangleF(rectangle.GetX(), rectangle.GetY(), rectangle.GetWidth(), rectangle.GetHeight()));
 			return pdfRenderingResult;
 		}
 
@@ -118,7 +118,7 @@ namespace SelectPdf.Universal
 
 		PdfExportOptions PdfElementBase.GetExportOptions()
 		{
-			return DefaultValues.icw;
+			return DefaultValues.SharedExportOptions;
 		}
 
 		internal virtual System.Threading.Tasks.Task RenderAsync(IPdfCanvas c, System.Threading.CancellationToken token)
@@ -194,18 +194,18 @@ namespace SelectPdf.Universal
 
 		/// <summary>
 		/// A new object is built on each call, so changes to tag, label, language or hidden show up
-		/// in the next marking. Example: with tag TableHeader, xvq is true and xvo and xvp come
-		/// from that tag; with no tag, xvo and xvp are null and xvq is false.
+		/// in the next marking. Example: with tag TableHeader, isTableHeader is true and attributeOwner and structureType come
+		/// from that tag; with no tag, attributeOwner and structureType are null and isTableHeader is false.
 		/// </summary>
 		internal ContentTagInfo CreateTagInfo()
 		{
 			ContentTagInfo attributes = new ContentTagInfo();
-			attributes.xvo = this.GetTag().HasValue ? StructureUtils.GetAttributeOwner((TagName)this.GetTag().Value) : null;
-			attributes.xvp = this.GetTag() == null ? null : StructureUtils.GetStructureTypeName((TagName)this.GetTag().Value);
-			attributes.xvq = this.GetTag() == ElementTag.TableHeader;
-			attributes.xvr = this.GetLabel();
-			attributes.xvs = this.GetLanguage();
-			attributes.xvt = this.IsHidden();
+			attributes.attributeOwner = this.GetTag().HasValue ? StructureUtils.GetAttributeOwner((TagName)this.GetTag().Value) : null;
+			attributes.structureType = this.GetTag() == null ? null : StructureUtils.GetStructureTypeName((TagName)this.GetTag().Value);
+			attributes.isTableHeader = this.GetTag() == ElementTag.TableHeader;
+			attributes.alternateText = this.GetLabel();
+			attributes.language = this.GetLanguage();
+			attributes.isArtifact = this.IsHidden();
 			return attributes;
 		}
 

@@ -92,7 +92,7 @@ namespace SelectPdf.Universal
 
 		PdfExportOptions PdfElementBase.GetExportOptions()
 		{
-			return DefaultValues.icw;
+			return DefaultValues.SharedExportOptions;
 		}
 	}
 }
