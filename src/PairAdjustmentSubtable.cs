@@ -1,7 +1,7 @@
 /*
  * PairAdjustmentSubtable: one subtable of a pair adjustment lookup (positioning type 2). It passes the block and
- * value_11 to ActionBase with null, keeps the options (PairAdjustmentGroup: the lookup's subtables), then hands the
- * subtable's offset value_12 to ReadPairSubtable, which reads it.
+ * value to ActionBase with null, keeps the options (PairAdjustmentGroup: the lookup's subtables), then hands the
+ * subtable's offset to ReadPairSubtable, which reads it.
  */
 using System;
 using System.Collections.Generic;
@@ -14,12 +14,12 @@ internal sealed partial class PairAdjustmentSubtable : ActionBase
     private PairAdjustmentGroup options;
     private Dictionary<int, Dictionary<int, GlyphPairAdjustment>> entriesByKey = new Dictionary<int, Dictionary<int, GlyphPairAdjustment>>();
     private IDictionary<int, GlyphPairAdjustment[]> entryArrays = new Dictionary<int, GlyphPairAdjustment[]>();
-    internal PairAdjustmentSubtable(LayoutBlockBase value_10, int value_11, int value_12, PairAdjustmentGroup value_13)
-        : base(value_10, value_11, null)
+    internal PairAdjustmentSubtable(LayoutBlockBase block, int value, int offset, PairAdjustmentGroup group)
+        : base(block, value, null)
     {
         // Stored before ReadPairSubtable runs, so ReadPairSubtable can read it.
-        options = value_13;
-        ReadPairSubtable(value_12);
+        options = group;
+        ReadPairSubtable(offset);
     }
 
     /// <summary>

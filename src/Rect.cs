@@ -81,14 +81,14 @@ internal partial struct Rect
     {
         return new Rect(value.GetX(), value.GetY(), value.GetWidth(), value.GetHeight());
     }
-    public static bool operator ==(Rect value, Rect value_2)
+    public static bool operator ==(Rect left, Rect right)
     {
         // Compares the same four accessors as Equals, so both give the same answer.
-        return value.GetX() == value_2.GetX() && value.GetY() == value_2.GetY() && value.GetWidth() == value_2.GetWidth() && value.GetHeight() == value_2.GetHeight();
+        return left.GetX() == right.GetX() && left.GetY() == right.GetY() && left.GetWidth() == right.GetWidth() && left.GetHeight() == right.GetHeight();
     }
-    public static bool operator !=(Rect value, Rect value_2)
+    public static bool operator !=(Rect left, Rect right)
     {
-        return !(value == value_2);
+        return !(left == right);
     }
 
     /// <summary>

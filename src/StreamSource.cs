@@ -6,13 +6,13 @@ using System.IO;
 internal sealed partial class StreamSource
 {
     private ShapeBase source;
-    public StreamSource(ShapeBase value_26)
+    public StreamSource(ShapeBase shape)
     {
-        SetSource(value_26);
+        SetSource(shape);
     }
-    public StreamSource(Stream value_28)
+    public StreamSource(Stream stream)
     {
-        SetSource(new StreamBuffer(value_28));
+        SetSource(new StreamBuffer(stream));
     }
 
     /// <summary>
