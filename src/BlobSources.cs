@@ -1744,7 +1744,7 @@ internal static partial class BlobSources {
     /// </summary>
     internal static NodeValue UnwrapReference(NodeValue value) {
         ItemWrapper wrapper = value as ItemWrapper;
-        if (wrapper != null) {
+        if (!ReferenceEquals(wrapper, null)) {
             return wrapper.GetValue();
         }
 
