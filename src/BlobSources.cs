@@ -252,7 +252,7 @@ internal static partial class BlobSources {
         // A function shared by several dictionaries is converted once; later dictionaries that
         // share it only get the name swap.
         if (!visited.Contains(function)) {
-            if (!CanConvertColorSpaceChain(function, 0, UnwrapReference(colorSpace), processor)) {
+            if (!CanConvertColorSpaceChain(function, 0, UnwrapReference(colorSpace), processor, true)) {
                 return 0;
             }
             visited.Add(function);
@@ -267,9 +267,10 @@ internal static partial class BlobSources {
     /// Checks and converts a function in place so that it yields four output components; returns
     /// false when it can't, or when nesting goes deeper than 8. An array of functions is always
     /// refused. The numeric type picks the strategy: 2 converts two three-value arrays, 3 converts
-    /// every sub-function, and 0 or 4 need a stream plus an Rgb space.
+    /// every sub-function, and 0 or 4 need a stream plus an Rgb space. With apply false it only
+    /// checks, and changes nothing.
     /// </summary>
-    private static bool CanConvertColorSpaceChain(NodeValue function, int depth, NodeValue colorSpace, SampleProcessor processor) {
+    private static bool CanConvertColorSpaceChain(NodeValue function, int depth, NodeValue colorSpace, SampleProcessor processor, bool apply) {
         if (depth > 8) {
             return false;
         }
@@ -291,13 +292,13 @@ internal static partial class BlobSources {
 
         switch (functionType.ToInt32()) {
         case 2:
-            return ConvertPairOfColorArrays(dictionary, colorSpace, processor);
+            return ConvertPairOfColorArrays(dictionary, colorSpace, processor, apply);
         case 3:
-            return ConvertColorSpaceArray(dictionary, depth, colorSpace, processor);
+            return ConvertColorSpaceArray(dictionary, depth, colorSpace, processor, apply);
         case 0:
-            return stream != null && ClassifyColorSpace(colorSpace, 0) == ColorSpaceKind.Rgb && ConvertStreamColorSpace(stream, colorSpace, processor);
+            return stream != null && ClassifyColorSpace(colorSpace, 0) == ColorSpaceKind.Rgb && ConvertStreamColorSpace(stream, colorSpace, processor, apply);
         case 4:
-            return stream != null && ClassifyColorSpace(colorSpace, 0) == ColorSpaceKind.Rgb && ConvertPostScriptFunction(stream);
+            return stream != null && ClassifyColorSpace(colorSpace, 0) == ColorSpaceKind.Rgb && ConvertPostScriptFunction(stream, apply);
         default:
             return false;
         }
@@ -308,7 +309,7 @@ internal static partial class BlobSources {
     /// is set to four 0–1 pairs. For example, a function with three-value arrays ends up with
     /// four-value arrays and range [0 1 0 1 0 1 0 1].
     /// </summary>
-    private static bool ConvertPairOfColorArrays(PropertyBag function, NodeValue colorSpace, SampleProcessor processor) {
+    private static bool ConvertPairOfColorArrays(PropertyBag function, NodeValue colorSpace, SampleProcessor processor, bool apply) {
         ValueList low = UnwrapReference(function.Get(StringLookup.sfz(-1029312577))) as ValueList;
         ValueList high = UnwrapReference(function.Get(StringLookup.sfz(-1029312602))) as ValueList;
         if (low == null || high == null || low.Count() != 3 || high.Count() != 3) {
@@ -321,6 +322,10 @@ internal static partial class BlobSources {
             return false;
         }
 
+        if (!apply) {
+            return true;
+        }
+
         function[StringLookup.sfz(-1029312577)] = convertedLow;
         function[StringLookup.sfz(-1029312602)] = convertedHigh;
         function[StringLookup.sfz(-1029321814)] = CreateDefaultRange(4);
@@ -329,19 +334,24 @@ internal static partial class BlobSources {
     }
 
     /// <summary>
-    /// Every sub-function must convert, and an empty list is refused. Only after all succeed is the
-    /// outer range widened to four pairs.
+    /// Every sub-function must convert, and an empty list is refused. When converting, a check of
+    /// every sub-function runs first, so none is changed unless all can be; only then is the outer
+    /// range widened to four pairs.
     /// </summary>
-    private static bool ConvertColorSpaceArray(PropertyBag function, int depth, NodeValue colorSpace, SampleProcessor processor) {
+    private static bool ConvertColorSpaceArray(PropertyBag function, int depth, NodeValue colorSpace, SampleProcessor processor, bool apply) {
         ValueList functions = UnwrapReference(function.Get(StringLookup.sfz(-1029312559))) as ValueList;
-        if (functions == null || functions.Count() == 0 || !CanConvertFunctionUnchanged(function, depth, colorSpace, processor)) {
+        if (functions == null || functions.Count() == 0 || (apply && !ConvertColorSpaceArray(function, depth, colorSpace, processor, false))) {
             return false;
         }
 
         for (int i = 0; i < functions.Count(); i++) {
-            if (!CanConvertColorSpaceChain(UnwrapReference(functions[i]), depth + 1, colorSpace, processor)) {
+            if (!CanConvertColorSpaceChain(UnwrapReference(functions[i]), depth + 1, colorSpace, processor, apply)) {
                 return false;
             }
+        }
+
+        if (!apply) {
+            return true;
         }
 
         function[StringLookup.sfz(-1029321814)] = CreateDefaultRange(4);
@@ -350,75 +360,11 @@ internal static partial class BlobSources {
     }
 
     /// <summary>
-    /// Applies the same checks as CanConvertColorSpaceChain without changing the function, so a
-    /// stitching function is only converted when every sub-function can be.
-    /// </summary>
-    private static bool CanConvertFunctionUnchanged(NodeValue function, int depth, NodeValue colorSpace, SampleProcessor processor) {
-        if (depth > 8 || function is ValueList) {
-            return false;
-        }
-
-        PdfStreamObject stream = function as PdfStreamObject;
-        PropertyBag dictionary = stream != null ? stream : function as PropertyBag;
-        NumericValue functionType = dictionary != null ? UnwrapReference(dictionary.Get(StringLookup.sfz(-1029312630))) as NumericValue : null;
-        if (functionType == null) {
-            return false;
-        }
-
-        switch (functionType.ToInt32()) {
-        case 2:
-            ValueList low = UnwrapReference(dictionary.Get(StringLookup.sfz(-1029312577))) as ValueList;
-            ValueList high = UnwrapReference(dictionary.Get(StringLookup.sfz(-1029312602))) as ValueList;
-            return low != null && high != null && low.Count() == 3 && high.Count() == 3 && ConvertColorArrayValues(low, colorSpace, processor) != null && ConvertColorArrayValues(high, colorSpace, processor) != null;
-        case 3:
-            ValueList functions = UnwrapReference(dictionary.Get(StringLookup.sfz(-1029312559))) as ValueList;
-            if (functions == null || functions.Count() == 0) {
-                return false;
-            }
-            for (int i = 0; i < functions.Count(); i++) {
-                if (!CanConvertFunctionUnchanged(UnwrapReference(functions[i]), depth + 1, colorSpace, processor)) {
-                    return false;
-                }
-            }
-            return true;
-        case 0:
-        case 4:
-            break;
-        default:
-            return false;
-        }
-
-        ValueList range = UnwrapReference(dictionary.Get(StringLookup.sfz(-1029321814))) as ValueList;
-        if (stream == null || ClassifyColorSpace(colorSpace, 0) != ColorSpaceKind.Rgb || range == null || range.Count() != 6) {
-            return false;
-        }
-
-        byte[] data;
-        try {
-            data = stream.GetDecodedBytes();
-        }
-        catch (Exception) {
-            return false;
-        }
-
-        if (data == null || data.Length == 0) {
-            return false;
-        }
-
-        if (functionType.ToInt32() == 4) {
-            return BytesToString(data, 0, data.Length).LastIndexOf('}') >= 0;
-        }
-
-        NumericValue bits = UnwrapReference(stream.Get(StringLookup.sfz(-1029312575))) as NumericValue;
-        return bits != null && bits.ToInt32() == 8 && data.Length % 3 == 0 && processor.Process(colorSpace, data, data.Length / 3) != null;
-    }
-
-    /// <summary>
     /// Accepts only 8-bit samples with a six-entry range, meaning three outputs. The decoded bytes
     /// are treated as RGB triples; for example, 768 bytes give 256 entries for the processor. The
     /// result is stored decoded, so both filter-related keys are removed.
     /// </summary>
-    private static bool ConvertStreamColorSpace(PdfStreamObject stream, NodeValue colorSpace, SampleProcessor processor) {
+    private static bool ConvertStreamColorSpace(PdfStreamObject stream, NodeValue colorSpace, SampleProcessor processor, bool apply) {
         NumericValue bits = UnwrapReference(stream.Get(StringLookup.sfz(-1029312575))) as NumericValue;
         ValueList range = UnwrapReference(stream.Get(StringLookup.sfz(-1029321814))) as ValueList;
         if (bits == null || bits.ToInt32() != 8 || range == null || range.Count() != 6) {
@@ -443,6 +389,10 @@ internal static partial class BlobSources {
             return false;
         }
 
+        if (!apply) {
+            return true;
+        }
+
         stream.SetData(converted);
         stream.Remove(StringLookup.sfz(-1029361954));
         stream.Remove(StringLookup.sfz(-1029361971));
@@ -457,7 +407,7 @@ internal static partial class BlobSources {
     /// looked-up text is inserted just before the last '}'. For example, "{ a }" becomes "{ a " +
     /// inserted + "}". A body with no '}' is refused.
     /// </summary>
-    private static bool ConvertPostScriptFunction(PdfStreamObject stream) {
+    private static bool ConvertPostScriptFunction(PdfStreamObject stream, bool apply) {
         ValueList range = UnwrapReference(stream.Get(StringLookup.sfz(-1029321814))) as ValueList;
         if (range == null || range.Count() != 6) {
             return false;
@@ -479,6 +429,10 @@ internal static partial class BlobSources {
         int end = text.LastIndexOf('}');
         if (end < 0) {
             return false;
+        }
+
+        if (!apply) {
+            return true;
         }
 
         string rewritten = text.Substring(0, end) + StringLookup.sfz(-1029312523) + text.Substring(end);
