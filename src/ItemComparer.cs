@@ -19,10 +19,9 @@ internal sealed class ItemComparer : IComparer
       return -1;
     if (second is ShapeStyle2 && !(first is ShapeStyle2))
       return 1;
-    if (first is ShapeStyle2 && second is ShapeStyle2)
-      return first.GetSecondaryKey() != second.GetSecondaryKey() ? (int) -(first.GetSecondaryKey() - second.GetSecondaryKey()) : 0;
-    // The difference is negated, so the higher second key sorts first: keys 5 and 2 give -(5 - 2)
-    // = -3, placing the first item ahead.
+    // Two ShapeStyle2 items, like two other items, are ordered by the second key. The difference
+    // is negated, so the higher second key sorts first: keys 5 and 2 give -(5 - 2) = -3, placing
+    // the first item ahead.
     return first.GetSecondaryKey() != second.GetSecondaryKey() ? (int) -(first.GetSecondaryKey() - second.GetSecondaryKey()) : 0;
   }
 }
