@@ -107,7 +107,9 @@ internal sealed class ConversionRunner
 		ProxyConfig proxy = ((IConversionRequest)options).GetProxyConfig();
 		if (proxy != null && !string.IsNullOrEmpty(proxy.HostName))
 		{
-			client.ProxyAddress(proxy.PortNumber > 0 ? proxy.HostName + ":" + proxy.PortNumber : proxy.HostName);
+			// a proxy kind given goes in as the address's scheme (http://, socks4://, socks5://)
+			string scheme = proxy.Type == NetworkProxyType.None ? "" : proxy.Type.ToString().ToLowerInvariant() + "://";
+			client.ProxyAddress(scheme + (proxy.PortNumber > 0 ? proxy.HostName + ":" + proxy.PortNumber : proxy.HostName));
 			if (!string.IsNullOrEmpty(proxy.Username))
 			{
 				client.ProxyUser(proxy.Username + ":" + proxy.Password);

@@ -2,7 +2,7 @@
  * Conversion options that reach the converted document through HtmlToPdf and the stand-in engine:
  * image compression and resolution, the compression level of the page content, the link kinds
  * kept and where an internal link leads, the HTTP cache of the page and of an HTML section, local
- * file access and the web page height.
+ * file access, the web page height and the kind of proxy.
  */
 using System.Text.Json;
 using SelectPdf.Universal;
@@ -88,6 +88,26 @@ public class ConversionOptionsTests
 		{
 			File.Delete(file);
 		}
+	}
+
+	[Fact]
+	public void ProxyTypeChoosesTheProtocolSpokenToTheProxy()
+	{
+		var proxy = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		proxy.Start();
+		Task<int> firstByte = Task.Run(async () =>
+		{
+			using var client = await proxy.AcceptTcpClientAsync();
+			proxy.Stop();
+			return client.GetStream().ReadByte();
+		});
+		HtmlToPdf converter = Converter();
+		converter.Options.ProxyOptions.HostName = "127.0.0.1";
+		converter.Options.ProxyOptions.PortNumber = ((System.Net.IPEndPoint)proxy.LocalEndpoint).Port;
+		converter.Options.ProxyOptions.Type = NetworkProxyType.Socks5;
+		// the proxy takes one connection and answers nothing, so the page can't load
+		Assert.ThrowsAny<Exception>(() => converter.ConvertUrl("http://proxied.invalid/"));
+		Assert.Equal(5, firstByte.Result);
 	}
 
 	[Fact]

@@ -99,7 +99,7 @@ namespace SelectPdf.Universal
 		}
 
 		/// <summary>
-		/// Reads host name, port number, username and password at the moment of the call and puts
+		/// Reads host name, port number, proxy kind, username and password at the moment of the call and puts
 		/// them into a new ProxyConfig, so call it only after all settings are made.
 		/// </summary>
 		internal ProxyConfig ToNativeProxy()
@@ -108,6 +108,7 @@ namespace SelectPdf.Universal
 			{
 				HostName = HostName,
 				PortNumber = PortNumber,
+				Type = Type,
 				Username = Username,
 				Password = Password
 			};
