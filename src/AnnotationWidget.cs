@@ -235,13 +235,12 @@ internal abstract partial class AnnotationWidget : PdfFormFieldBase
         }
         set
         {
-            // Only a change from true to false takes effect: the field is cleared and Hidden is
-            // assigned to the annotation flags. Assigning true changes nothing, but the
-            // notification is still raised.
-            if (this.visible != value && !value)
+            // Hiding assigns Hidden to the annotation flags; showing again clears it. The
+            // notification is raised either way.
+            if (this.visible != value)
             {
                 this.visible = value;
-                this.style.AnnotationFlags = AnnotationFlag.Hidden;
+                this.style.AnnotationFlags = value ? this.style.AnnotationFlags & ~AnnotationFlag.Hidden : AnnotationFlag.Hidden;
             }
             this.RaisePropertyChanged(StringLookup.sfz(-1029579692));
         }
