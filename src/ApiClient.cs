@@ -1694,7 +1694,7 @@ internal sealed partial class ApiClient
 
     /// <summary>
     /// A new UrlRewriter is created per call, so the alias map and counter start empty for each
-    /// document. Text without the lookup marker is returned untouched. The four passes run in
+    /// document. Text without the lookup marker is returned untouched. The five passes run in
     /// order, each on the output of the one before.
     /// </summary>
     internal static string RewriteLinks(string html)
@@ -1712,6 +1712,7 @@ internal sealed partial class ApiClient
         html = rewriteHttpsPattern.Replace(html, new System.Text.RegularExpressions.MatchEvaluator(rewriter.Rewrite));
         html = rewriteHttpPattern.Replace(html, new System.Text.RegularExpressions.MatchEvaluator(rewriter.Rewrite));
         html = rewriteSrcPattern.Replace(html, new System.Text.RegularExpressions.MatchEvaluator(rewriter.Rewrite));
+        html = rewriteHrefPattern.Replace(html, new System.Text.RegularExpressions.MatchEvaluator(rewriter.Rewrite));
         html = rewriteCssPattern.Replace(html, new System.Text.RegularExpressions.MatchEvaluator(rewriter.Rewrite));
         return html;
     }
