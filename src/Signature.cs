@@ -4,8 +4,7 @@
  * already holds a signature, it also builds a SignatureDictionary appearance, adds that to the page and stores it
  * in the field. The constructors differ in where the document, form and page come from, whether a
  * certificate is supplied, and whether a new field is created or an existing one is reused.
- * DownloadAsync writes a payload to a stream obtained from a URL, then reads the reply of a second
- * request to that URL into a byte array.
+ * DownloadAsync posts a payload to a URL and reads the reply into a byte array.
  */
 using System;
 using System.Collections.Generic;
@@ -292,17 +291,13 @@ internal sealed partial class Signature
 	}
 
 	/// <summary>
-	/// Returns the body of the GET reply for url; the payload is written to the stream from the
-	/// first call and that stream is disposed before the GET is sent.
+	/// Posts the payload to url and returns the body of the reply.
 	/// </summary>
 	private static async Task<byte[]> DownloadAsync(string url, byte[] payload)
 	{
 		using HttpClient client = new HttpClient();
 		client.BaseAddress = new Uri(url);
-		Stream requestStream = await client.GetStreamAsync(url);
-		requestStream.Write(payload, 0, payload.Length);
-		requestStream.Dispose();
-		using HttpResponseMessage response = await client.GetAsync(url);
+		using HttpResponseMessage response = await client.PostAsync(url, new ByteArrayContent(payload));
 		using Stream responseStream = await response.Content.ReadAsStreamAsync();
 		MemoryStream memoryStream = new MemoryStream();
 		byte[] buffer = new byte[1024];
