@@ -203,13 +203,12 @@ internal sealed partial class StreamAnalyzer : TiledLayoutBase
 						packetLengths[component][packetIndex] = reader.GetLength() - 2 - packetStart;
 					}
 				}
-				catch (EndOfStreamException ex)
+				catch (EndOfStreamException)
 				{
 					// Running out of data inside a header marks the packet as ending at the stream
-					// length. The error is then rethrown as a plain Exception, which the outer
-					// EndOfStreamException handler does not catch.
+					// length. The error is then rethrown to the outer EndOfStreamException handler.
 					packetEnds[component][packetIndex] = reader.GetLength();
-					throw new Exception(ex.Message);
+					throw;
 				}
 				int position = reader.GetPosition();
 				// With packed headers in mode -1, a header that ends beyond the budget stops the
