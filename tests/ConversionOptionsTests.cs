@@ -107,6 +107,8 @@ public class ConversionOptionsTests
 		converter.Options.ProxyOptions.Type = NetworkProxyType.Socks5;
 		// the proxy takes one connection and answers nothing, so the page can't load
 		Assert.ThrowsAny<Exception>(() => converter.ConvertUrl("http://proxied.invalid/"));
+		// a proxy never asked stops waiting, so the test fails instead of hanging
+		proxy.Stop();
 		Assert.Equal(5, firstByte.Result);
 	}
 
